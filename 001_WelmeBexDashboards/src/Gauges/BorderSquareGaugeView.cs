@@ -1,0 +1,94 @@
+namespace WelmeBex.Dashboards.Gauges;
+
+using WelmeBex.Core;
+using WelmeBex.Maui;
+using WelmeBex.Core.Logging;
+using WelmeBex.Utilities.Settings.Dashboards;
+
+/// <summary>
+/// A class for creating a border around a square guage, which can have rounded corners.
+/// </summary>
+/// <remarks>
+/// Use for one-off borders, e.g., the map gauge.
+/// </remarks>
+internal class BorderSquareGaugeView : SquareGaugeView
+{
+    /// <summary>
+    /// Backing field for <see cref="FrameStyle"/>
+    /// </summary>
+    private GaugeFrameStyle frameStyle;
+
+    /// <summary>
+    /// The border corner radius.
+    /// </summary>
+    private double cornerRadius;
+
+    /// <summary>
+    /// Gets the frame style.
+    /// </summary>
+    /// <value>The frame style.</value>
+    protected override GaugeFrameStyle FrameStyle
+    {
+        // The frame style stays unset until SetFrameStyle is called.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => frameStyle;
+    }
+
+    /// <summary>
+    /// Sets the frame style.
+    /// </summary>
+    /// <param name="style">The style.</param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal void SetFrameStyle(GaugeFrameStyle style)
+    {
+        frameStyle = style;
+    }
+
+    #region Protected Accessors and Methods
+
+    /// <summary>
+    /// Gets a value indicating whether [responds to gestures].
+    /// </summary>
+    /// <value><c>true</c> if [responds to gestures]; otherwise, <c>false</c>.</value>
+    protected override bool RespondsToGestures
+    {
+        // False keeps the frame from handling gestures, so touches go to the map gauge that
+        // contains it.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => false;
+    }
+
+    // This gauge type is only used with update at: Rate100Hz,
+    // which takes care of updating position and orientation, and everything.
+    // So, do nothing when the value changes.
+    public override double CurrentValue
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+        }
+    }
+
+    // This gauge type is only used with update at: Rate100Hz,
+    // which takes care of changing the filter pole to the desired rate.
+    // So, do nothing when the filter pole changes.
+    public override double FilterPole
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+        }
+    }
+
+    /// <summary>
+    /// Do nothing. We only care about the frame for this one.
+    /// </summary>
+    /// <param name="canvas">The canvas.</param>
+    /// <param name="drawingRects">The drawing rect.</param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void DrawForeground(ICanvas canvas, in DrawingRects drawingRects)
+    {
+    }
+
+    #endregion
+}

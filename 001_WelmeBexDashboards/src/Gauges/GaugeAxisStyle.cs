@@ -1,0 +1,99 @@
+using System.Globalization;
+using System.Xml;
+using WelmeBex.Core.Graphics;
+
+namespace WelmeBex.Dashboards.Gauges
+{
+	/// <summary>
+	/// Describes the styling for an axis in a gauge.
+	/// </summary>
+	public class GaugeAxisStyle
+	{
+		#region Fields
+
+		/// <summary>
+		/// The four parts start unset and ToXml writes each unconditionally, so a caller assigns
+		/// all four before saving.
+		/// </summary>
+		GaugeAxisTickStyle _minorTicks;
+		GaugeAxisTickStyle _majorTicks;
+		GaugeAxisTickLabelStyle _tickLabels;
+		GaugeAxisBaselineStyle _baseline;
+
+		#endregion
+
+		/// <summary>
+		/// Gets or sets the appearance of the minor axis tick marks.
+		/// </summary>
+		public GaugeAxisTickStyle MinorTicks { set => _minorTicks = value; }
+
+		/// <summary>
+		/// Gets or sets the appearance of the major axis tick marks.
+		/// </summary>
+		public GaugeAxisTickStyle MajorTicks { set => _majorTicks = value; }
+	
+		/// <summary>
+		/// Gets or sets the appearance of the axis tick mark labels.
+		/// </summary>
+		public GaugeAxisTickLabelStyle TickLabels { set => _tickLabels = value; }
+
+		/// <summary>
+		/// Gets or sets the appearance of the axis baseline.
+		/// </summary>
+		public GaugeAxisBaselineStyle Baseline { set => _baseline = value; }
+
+		/// <summary>
+		/// Writes the gauge style's properties to an XML stream.
+		/// </summary>
+		/// <param name="writer">XML stream body to which the gauge style's properties are to be written.</param>
+		/// <param name="cultureInfo">Culture assuming when reading/writing floating point style properties from/to XML records.</param>
+		public void ToXml(XmlWriter writer, CultureInfo cultureInfo)
+		{
+			// Each part is wrapped in its own element so FromXml can find it by name with
+			// SelectSingleNode.
+			writer.WriteStartElement("MinorTicks");
+			_minorTicks.ToXml(writer, cultureInfo);
+			writer.WriteEndElement();
+
+			writer.WriteStartElement("MajorTicks");
+			_majorTicks.ToXml(writer, cultureInfo);
+			writer.WriteEndElement();
+
+			writer.WriteStartElement("TickLabels");
+			_tickLabels.ToXml(writer, cultureInfo);
+			writer.WriteEndElement();
+
+			writer.WriteStartElement("Baseline");
+			_baseline.ToXml(writer, cultureInfo);
+			writer.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Reads the gauge style's properties from an XML node.
+		/// </summary>
+		/// <param name="xmlNode">XML node within which to read the gauge style's properties.</param>
+		/// <param name="cultureInfo">Culture assuming when reading/writing floating point style properties from/to XML records.</param>
+		public void FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
+		{
+			// Parts whose element is absent keep their current values, so a partial file only
+			// overrides what it names.
+			XmlNode child;
+
+			child = xmlNode.SelectSingleNode("MinorTicks");
+			if (child != null)
+				_minorTicks.FromXml(child, cultureInfo);
+
+			child = xmlNode.SelectSingleNode("MajorTicks");
+			if (child != null)
+				_majorTicks.FromXml(child, cultureInfo);
+
+			child = xmlNode.SelectSingleNode("TickLabels");
+			if (child != null)
+				_tickLabels.FromXml(child, cultureInfo);
+
+			child = xmlNode.SelectSingleNode("Baseline");
+			if (child != null)
+				_baseline.FromXml(child, cultureInfo);
+		}
+	}
+}

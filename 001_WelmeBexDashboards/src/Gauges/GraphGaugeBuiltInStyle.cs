@@ -1,0 +1,64 @@
+namespace WelmeBex.Dashboards.Gauges;
+
+using System.ComponentModel;
+
+/// <summary>
+/// An enumeration of the possible styles of a graph gauge.
+/// </summary>
+[Obfuscation(ApplyToMembers = true, Exclude = false)]
+public enum GraphGaugeBuiltInStyle
+{
+    /// <summary>
+    /// The dark
+    /// </summary>
+    [Description("Dark")]
+    Dark,
+
+    /// <summary>
+    /// The dark blue.
+    /// </summary>
+    [Description("Dark Blue")]
+    DarkBlue,
+
+    /// <summary>
+    /// The dark red.
+    /// </summary>
+    [Description("Dark Red")]
+    DarkRed,
+
+    /// <summary>
+    /// The light.
+    /// </summary>
+    [Description("Light")]
+    Light,
+
+    /// <summary>
+    /// The frameless.
+    /// </summary>
+    [Description("Frameless")]
+    Frameless,
+
+    /// <summary>
+    /// The neon green.
+    /// </summary>
+    [Description("Neon Green")]
+    NeonGreen,
+
+    /// <summary>
+    /// The neon blue.
+    /// </summary>
+    [Description("Neon Blue")]
+    NeonBlue,
+
+    /// <summary>
+    /// The neon orange.
+    /// </summary>
+    [Description("Neon Orange")]
+    NeonOrange,
+
+    /// <summary>
+    /// The neon yellow.
+    /// </summary>
+    [Description("Neon Yellow")]
+    NeonYellow
+}

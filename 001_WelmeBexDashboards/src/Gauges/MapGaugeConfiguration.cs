@@ -1,0 +1,127 @@
+using System.Globalization;
+using System.Xml;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Settings;
+using WelmeBex.Utilities.XmlIo;
+
+namespace WelmeBex.Dashboards.Gauges
+{
+  /// <summary>
+  /// Configuration for the map gauge.
+  /// </summary>
+  public class MapGaugeConfiguration : GaugeConfiguration
+  {
+    #region Fields
+    
+    private MapDisplayMode mapDisplayMode;
+    private GaugeMapStyle gaugeStyle;
+            
+    #endregion
+
+    #region Construction
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="MapGaugeConfiguration"/> class.
+    /// </summary>
+    /// <param name="style">The style of the map gauge.</param>
+    public MapGaugeConfiguration(GaugeMapStyle style)
+      : base(style)
+    {
+      gaugeStyle = style;
+      mapDisplayMode = MapDisplayMode.MapVacuumInchesMercury;
+    }
+
+    /// <summary>
+    /// Creates the configuration from a configuration Xml node.
+    /// </summary>
+    public MapGaugeConfiguration()
+    {
+    }
+
+    #endregion
+    
+    #region Public properties
+
+    /// <summary>
+    /// Sets the map display mode.
+    /// </summary>
+    /// <value>The map display mode.</value>
+    public MapDisplayMode MapDisplayMode
+    {
+      set
+      {
+        mapDisplayMode = value;
+        RaisePropertyChanged();
+      }
+    }
+
+    public GaugeMapStyle Style
+    {
+      set
+      {
+        gaugeStyle = value;
+        RaisePropertyChanged();
+      }
+    }
+
+    #endregion
+
+    #region Public methods
+
+    public override void SetStyle(GaugeStyle style)
+    {
+      // Throws InvalidCastException unless the style passed in is a GaugeMapStyle.
+      gaugeStyle = (GaugeMapStyle)style;
+      base.SetStyle(style);
+    }
+
+    #endregion
+
+    #region Xml Management Methods
+    
+    public override void ToXml(XmlWriter writer, CultureInfo cultureInfo)
+    {
+      // The base fields, the style and the display mode are all written inside one
+      // MapGaugeConfiguration element, and FromXml reads them back from that same node.
+      XposeWriter.WriteStartElement(writer, nameof(MapGaugeConfiguration));
+      
+      base.ToXml(writer, cultureInfo);
+
+      gaugeStyle.ToXml(writer, cultureInfo);
+      
+      XposeWriter.WriteAttribute(writer, nameof(MapDisplayMode), mapDisplayMode);
+
+      XposeWriter.WriteEndElement(writer);
+    }
+
+    // Disable warning - base class is never null.
+#pragma warning disable CS8775
+
+    public override void FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
+    {
+      base.FromXml(xmlNode, cultureInfo);
+
+      // The base FromXml has already filled style. It is wrapped here as a map style, and both
+      // references are then pointed at the same object so that they stay in sync.
+      gaugeStyle = new GaugeMapStyle(style);
+      style = gaugeStyle;
+      
+      gaugeStyle.FromXml(xmlNode, cultureInfo);
+      
+      // For files at version 12, the display mode is taken from the global settings and the stored
+      // attribute is ignored. Any other version reads the attribute and falls back to vacuum
+      // inches of mercury.
+      if (XposeXmlVersion.HasCurrentVersion(12, "12"))
+      {
+        mapDisplayMode = Settings.Instance.MapDisplayMode;
+      }
+      else
+      {
+        mapDisplayMode = xmlNode.AttributeValueAsEnum(nameof(MapDisplayMode), MapDisplayMode.MapVacuumInchesMercury);
+      }
+    }
+#pragma warning restore CS8775
+
+    #endregion
+  }
+}

@@ -1,0 +1,20 @@
+namespace WelmeBex.Dashboards.Gauges
+{
+  /// <summary>
+  /// Provides access to platform specific functionality.
+  /// </summary>
+  public class PlatformContext
+  {
+    private static PlatformContext instance;
+
+    private PlatformContext()
+    {
+    }
+
+    /// <summary>
+    /// Created lazily on first access. The ??= is not locked, so two threads racing here could each
+    /// build an instance.
+    /// </summary>
+    public static PlatformContext Instance => instance ??= new PlatformContext();
+  }
+}

@@ -1,0 +1,13 @@
+namespace WelmeBex.Dashboards;
+
+/// <summary>
+/// An interface that provides an interaction point between the ArcGauge and its ArcGaugePageLayout.
+/// </summary>
+public interface IDashboardPageLayout : IDashboardLayout
+{
+    /// <summary>
+    /// Gets the dashboard page.
+    /// </summary>
+    /// <value>The dashboard page.</value>
+    SingleDashboardPage Dashboard { get; }
+}

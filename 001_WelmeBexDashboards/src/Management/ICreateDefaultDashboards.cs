@@ -1,0 +1,16 @@
+using WelmeBex.Utilities;
+
+namespace WelmeBex.Dashboards.Management
+{
+    /// <summary>
+    /// Creates default dashboards
+    /// </summary>
+    public interface ICreateDefaultDashboards
+    {
+        /// <summary>
+        /// Creates the default dashboards.
+        /// </summary>
+        /// <returns></returns>
+        IList<Dashboard> CreateDefaultDashboards();
+    }
+}

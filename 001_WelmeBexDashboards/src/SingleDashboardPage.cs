@@ -1,0 +1,817 @@
+using System.Globalization;
+using System.Xml;
+using WelmeBex.Core.Graphics;
+using WelmeBex.Core.Logging;
+using WelmeBex.Dashboards.Gauges;
+using WelmeBexUtilities.DataFiles;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Resources.FileParsing.DOM;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.VehicleManagement;
+
+namespace WelmeBex.Dashboards
+{
+    /// <summary>
+    /// One dashboard page: its gauge list, its backing XML file and its .bkp copy, and the platform
+    /// layout supplied by a derived class.
+    /// </summary>
+    public abstract class SingleDashboardPage
+    {
+        const string RESOURCE_ID_RootNode   = "dashboarddescriptionfile";
+        const string RESOURCE_ID_SettingsNode = "dashboardsettings";
+        const string RESOURCE_ID_BackGroundColor = "backgroundcolor";
+        const string RESOURCE_ID_BackgroundColorName = "backgroundcolorname";
+
+        /// <summary>
+        /// Only the major part of the active file version is written; for example "3.2" becomes 3.
+        /// </summary>
+        static readonly int FileVersion = Convert.ToInt32(
+                                                    VehicleReason.ActiveDashboardFileVersion.Split('.')[0]);
+
+        /// <summary>
+        /// Kept as a constant so every save rotates the existing file to .bkp before writing.
+        /// </summary>
+        private const bool CreateBackupWhenSaving = true;
+
+        public readonly List<DashboardItem> DashboardItems;
+
+        // Store the current filepath so we can check against it
+        // when calls to save/load are made after opening a dashboard
+        // and changing the dashboard item selection value
+        private string filePath;
+
+        // Write to the log 
+        private readonly IUnitSystemProvider unitSystemProvider;
+        private readonly IMessageLogService messageLogService;
+        private readonly IDashboardPreferences dashboardPreferences;
+        private readonly IMainThreadService mainThreadService;
+
+        // Control loading and layout
+        private bool isLoaded;
+        private IEditModeListener? editModeListener;
+        private IOnLongClickListener longClickListener;
+        private IDashboardPageLayout dashboardLayout;
+        private bool isInflated;
+
+        // Sync
+        private readonly Object DashboardItemsSyncLock;
+        /// <summary>
+        /// saveLock serializes delete, move and write on the dashboard and backup files. The C#
+        /// lock can be re-entered by the same thread, so nested calls such as Save calling
+        /// DeleteBackup do not block.
+        /// </summary>
+        private readonly object saveLock;
+        private readonly object loadingSyncLock;
+
+        // Push button responder
+        private readonly IPushButtonGaugeResponder pushButtonGaugeResponder;
+
+        protected SingleDashboardPage(string filePath,
+                                      IUnitSystemProvider unitSystemProvider,
+                                      IMessageLogService messageLogService,
+                                      IDashboardPreferences dashboardPreferences,
+                                      IMainThreadService mainThreadService,
+                                      IPushButtonGaugeResponder pushButtonGaugeResponder)
+        {
+            this.unitSystemProvider    = unitSystemProvider;
+            this.messageLogService     = messageLogService;
+            this.dashboardPreferences  = dashboardPreferences;
+            this.mainThreadService     = mainThreadService;
+
+            DashboardItems             = new List<DashboardItem>();
+            this.filePath              = filePath;
+            isLoaded                   = false;
+            isInflated                 = false;
+            editModeListener           = null;
+            DashboardItemsSyncLock     = new Object();
+            saveLock                   = new object();
+            loadingSyncLock            = new object();
+            this.pushButtonGaugeResponder = pushButtonGaugeResponder;
+
+            // Derived classes for each platform will implement this
+            longClickListener    = null;
+        }
+
+        protected abstract IDashboardPageLayout CreateLayout(bool alwaysUsePortraitOrientation = false);
+        public string FileName => Path.GetFileNameWithoutExtension(filePath);
+        internal UnitSystem UnitSystem => unitSystemProvider.SelectedUnitSystem;
+        public IDashboardPreferences DashboardPreferences => dashboardPreferences;
+        public IPushButtonGaugeResponder PushButtonGaugeResponder => pushButtonGaugeResponder;
+        public abstract IMapProvider MapProvider { get; }
+        public abstract IMapProvider PlaceholderMapProvider { get; }
+        public string FilePath => filePath;
+        public Color BackgroundColor { set; private get; } = ColorManager.Instance.GetColor(StandardColorNames.Black);
+        public PID[] RequiredPIDs { get; private set; } = [];
+
+        #region Add, Delete, Sort Dashboard Items
+        /// <summary>
+        /// Replace the dashboard item with another
+        /// </summary>
+        /// <param name="context">Context for loading</param>
+        /// <param name="oldItem">Old item to replace</param>
+        /// <param name="newItem">Replacement item</param>
+        public void ReplaceDashboardItem(PlatformContext context, DashboardItem oldItem, DashboardItem newItem)
+        {
+            // Replaces a dashboard item in (hopefully) exactly the same spot as it was before
+            AddDashboardItem(context, newItem);
+
+            // Remove everything over and set location
+            // Hide and remove
+            RemoveViewFromLayout(oldItem.View);
+
+            // Remove the item from the gauge list
+            DashboardItems.Remove(oldItem);
+
+            // Force a PID check
+            ReloadEnhancedAndPlaceholderPIDs();
+        }
+        #endregion
+
+        /// <summary>
+        /// Add a new item to the dashboard
+        /// </summary>
+        /// <param name="context">Context for user display</param>
+        /// <param name="item">New item to add</param>
+        public void AddDashboardItem(PlatformContext context, DashboardItem item)
+        {
+            lock (DashboardItemsSyncLock)
+            {
+                DashboardItems.Add(item);
+                // The PIDs are recomputed while the lock is held, so RequiredPIDs already includes
+                // the new item's parameters when this returns.
+                ReloadEnhancedAndPlaceholderPIDs();
+
+                // Before inflation only the list is updated; views are created later by
+                // FinalizeInflateAfterLoading.
+                if (isInflated)
+                {
+                    item.Inflate(context, DashboardPreferences, messageLogService);
+                    InflateAndAddViewToLayout(context, item);
+
+                    // Do immediately, otherwise OEMDashboardGauge may not show when user selects it, and
+                    // it won't draw until after they add at least one more item to the dashboard
+                    item.Refresh();
+                }
+            }
+        }
+
+        public void BringToFront(DashboardItem item)
+        {
+            // Lock here because Xamarin bug could break code (Sorting too fast and is fixed by recompiling)
+            lock (DashboardItemsSyncLock)
+            {
+                // Remove and re-insert at the end
+                DashboardItems.Remove(item);
+                // List order is the drawing and save order: the last item is frontmost, and this
+                // order is written back to the file.
+                DashboardItems.Add(item);
+
+                LayoutBringViewToFront(item.View);
+            }
+        }
+
+        public void SendToBack(DashboardItem item)
+        {
+            lock (DashboardItemsSyncLock)
+            {
+                // Remove and re-insert at the front
+                DashboardItems.Remove(item);
+                // Index 0 is the backmost item and the first one written to XML.
+                DashboardItems.Insert(0, item);
+
+                LayoutSendViewToBack(item.View);
+            }
+        }
+
+        /// <summary>
+        /// No longer the top fragment
+        /// </summary>
+        public void SetNotActive()
+        {
+            // Cut down on CPU load by suspending gauge animations
+            lock (DashboardItemsSyncLock)
+            {
+                foreach (DashboardItem item in DashboardItems)
+                {
+                    // Bug fix OP-169: Prevent Dashboard Console exception after using Logging Test Profile feature 
+                    // Attempting to reset a value on a gauge that no longer exists
+                    item.View.SetNotActive();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reset current values on all gauges 
+        /// </summary>
+        public void ResetAllCurrentValues()
+        {
+            lock (DashboardItemsSyncLock)
+            {
+                foreach (DashboardItem item in DashboardItems)
+                {
+                    // Bug fix OP-169: Prevent Dashboard Console exception after using Logging Test Profile feature 
+                    // Attempting to reset a value on a gauge that no longer exists
+                    item.View.ResetAllCurrentValues();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Clear min max values on all gauges
+        /// </summary>
+        public void ResetAllDashboardMinMaxGaugeIndicators()
+        {
+            lock (DashboardItemsSyncLock)
+            {
+                foreach (DashboardItem item in DashboardItems)
+                {
+                    item.View.ClearMinMaxIndicator();
+                }
+            }
+        }
+
+        public void DisableEditMode()
+        {
+            lock (DashboardItemsSyncLock)
+            {
+                foreach (DashboardItem item in DashboardItems)
+                {
+                    // Bug fix OP-169: Prevent Dashboard Console exception after using Logging Test Profile feature 
+                    // Attempting to reset a value on a gauge that no longer exists
+                    item.View.DisableEditMode();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds RequiredPIDs as the distinct union of each item's PID, plus either its
+        /// enhanced-monitor PIDs or its user-chosen enhanced PIDs, depending on
+        /// UseEnhancedDataRequest.
+        /// </summary>
+        public void ReloadEnhancedAndPlaceholderPIDs()
+        {
+            // Nullable Referance W/Warnings - Collection should never be null
+            List<PID> pids = new();
+
+            lock (DashboardItemsSyncLock)
+            {
+                foreach (DashboardItem item in DashboardItems)
+                {
+                    // Add the basic view
+                    pids.Add(item.RequiredPID);
+
+                    // Bug #145: Don't auto query for PIDs on the Dashboard if the Dashboard has
+                    // been set to log enhanced Data, this will be handled by the new enhanced
+                    // data logging functionality which allows the user to select the enhanced
+                    // specific Parameter(s)
+                    if (item.ViewSettings.UseEnhancedDataRequest == false)
+                    {
+                        // Add any enhanced information as well
+                        // Null Exception condition handled in if expression
+                        EnhancedPIDInformation enhancedPID = item?.EnhancedPIDMonitor;
+                        if (enhancedPID is not null)
+                        {
+                            pids.AddRange(enhancedPID.RequiredPIDs);
+                        }
+                    }
+                    else
+                    {
+                        var enhacnedPIDsToLog = item?.ViewSettings.EnhancedPIDs;
+                        if (enhacnedPIDsToLog is not null)
+                        {
+                            pids.AddRange(enhacnedPIDsToLog);
+                        }
+                    }
+                }
+            }
+
+            // Distinct removes PIDs shared by several gauges, so each one is requested only once.
+            RequiredPIDs = pids.Distinct().ToArray();
+        }
+
+        #region Save / Load
+        public void Delete()
+        {
+            lock (saveLock)
+            {
+                // The main file and its backup are both removed; a missing file is skipped.
+                foreach (string path in new[] { filePath, $"{filePath}.bkp" })
+                {
+                    if (File.Exists(path))
+                    {
+                        File.Delete(path);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Save dashboard
+        /// </summary>
+        public void Save()
+        {
+            // When we get a call to save but it is the same file path
+            // don't allow it to be called twice because of thread timing issues
+            if(filePath.Equals(VehicleReason.ActiveDashboardFileName))
+            {
+                return;
+            }
+            Save(filePath);
+        }
+
+        /// <summary>
+        /// Save to a specific path
+        /// IMPORTANT NOTE: We cannot safely add string literals, or formatting functionality, to thread which requires permission to read or write data.
+        /// Fix for OP-128, use lock to prevent simultaneous files.move(), file.delete, file.save().
+        /// </summary>
+        /// <param name="dashboardFilePath">Path to new dashboard</param>
+        private void Save(string dashboardFilePath)
+        {
+            // We are using a lock here to isolate IFileAccess commands. This was implemented to resolve a bug that caused us not to have a dashboard, when saving a modified dashboard.
+            // The issue is we may have multiple threads trying to call File.Delete, File.Move, File.WriteAllText, at the same time, on the same directory.
+            // Unfortunately, they are not thread safe. They should be wrapped in try catch blocks, but they are not, by design. 
+            lock (saveLock)
+            {
+                // The XML is first built completely in memory, so a failure during serialization
+                // leaves the files on disk untouched.
+                using var memoryStream = new MemoryStream();
+
+                // Get writing settings
+                var cultureInfo = CultureInfo.InvariantCulture;
+                XmlWriterSettings settings = new()
+                {
+                    Encoding = System.Text.Encoding.UTF8,
+                    ConformanceLevel = ConformanceLevel.Document,
+                    Indent = true,
+                };
+
+                // Write to XML
+                using var writer = XmlWriter.Create(memoryStream, settings);
+                toXml(writer, cultureInfo);
+                writer.Flush();
+
+                // Delete the backup file so we can create a new one
+                if (CreateBackupWhenSaving)
+                {
+                    // Order matters: remove the old .bkp, move the current file to .bkp, then
+                    // write. File.Move throws if the target already exists.
+                    DeleteBackup(dashboardFilePath);
+
+                    if (File.Exists(dashboardFilePath))
+                    {
+                        File.Move(dashboardFilePath, $"{dashboardFilePath}.bkp");
+                    }
+                }
+
+                // Save the current dashboard
+                File.WriteAllBytes(dashboardFilePath, memoryStream.ToArray());
+            }
+        }
+
+        private void DeleteBackup(string backupFilePath)
+        {
+            lock (saveLock)
+            {
+                var backupPath = $"{backupFilePath}.bkp";
+                if (File.Exists(backupPath))
+                {
+                    File.Delete(backupPath);
+                }
+            }
+        }
+
+        private void Load()
+        {
+            Load(filePath);
+        }
+
+        /// <summary>
+        /// Load dashboard and create layout according to platform
+        /// Fix for OP-128, use lock to prevent simultaneous files.move(), file.delete, file.save().
+        /// </summary>
+        /// <param name="dashboardFilePath">Filepath to load</param>
+        private void Load(string dashboardFilePath)
+        {
+            // If the main file fails to load, the .bkp is loaded instead and saved back over the
+            // main path.
+            try
+            {
+                // Load file inside of a lock
+                // Fix for OP-128, use lock to prevent simultaneous files.move(), file.delete, file.save().
+                lock (saveLock)
+                {
+                    LoadCore(dashboardFilePath);
+                }
+            }
+            catch (Exception loadException)
+            {
+                messageLogService.WriteMessage($"Error loading dashboard {dashboardFilePath} with this error: {loadException}");
+
+                // Possible error with file save. Load the backup
+                try
+                {
+                    // Use .Bkp extension if the file didn't load
+                    string dashboardBackupFileName = $"{dashboardFilePath}.bkp";
+
+                    messageLogService.WriteMessage($"Loading backup: {dashboardBackupFileName}");
+
+                    // This backup load runs outside saveLock, unlike the first attempt.
+                    LoadCore(dashboardBackupFileName);
+
+                    messageLogService.WriteMessage(
+                        $"{dashboardBackupFileName} Loaded. Replacing {dashboardFilePath}");
+
+                    // The ! has no effect at runtime; if dashboardLayout is null here, this
+                    // throws, and the exception is caught and logged below.
+                    dashboardLayout.ShowBackupLoadedMessage();
+
+                    // Save it over the file that didn't load
+                    Save();
+                }
+                catch (Exception backupLoadException)
+                {
+                    messageLogService.WriteMessage(
+                        $"Error loading backup dashboard {backupLoadException}");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Wrap LoadCore so we can use lock to prevent simultaeouns files save, delete, load
+        /// </summary>
+        /// <param name="dashboardFilePath">filepath to load</param>
+        private void LoadCore(string dashboardFilePath)
+        {
+            // Remove anything that may be loaded
+            dashboardLayout?.RemoveAllViews();
+            // Items are cleared before the existence check, so a missing file leaves an empty page
+            // with no error.
+            DashboardItems.Clear();
+
+
+            // Reset the background to black, unless we end up using another color
+            if(!dashboardPreferences.ShowDashboardInBlackAndWhite)
+            {
+                // In black-and-white mode the current background is kept unless the file sets one.
+                BackgroundColor = ColorManager.Instance.GetColor(StandardColorNames.Black);
+            }
+            
+
+            // Make sure we have the latest unit system
+            var unitSystem = VehicleReason.ActiveVehicle.VehicleOption.UnitSystem;
+
+            // See if it is one we can handle from the file
+            if (!File.Exists(dashboardFilePath))
+            {
+                // File does not exist
+                return;
+            }
+
+            XmlReaderSettings settings = new()
+            {
+                IgnoreComments = true,
+                IgnoreWhitespace = true,
+                IgnoreProcessingInstructions = true
+            };
+
+            using var reader  = XmlReader.Create(dashboardFilePath, settings);
+
+            // Load the contents
+            var cultureInfo = CultureInfo.InvariantCulture;
+
+            try
+            {
+                // reader.Name matches both start and end tags. Item subtrees are consumed by
+                // ReadSubtree, which leaves the reader positioned on the item's end tag.
+                while (reader.Read())
+                {
+                    switch (reader.Name)
+                    {
+                        case RESOURCE_ID_SettingsNode:
+                        {
+                            var backgroundColorName = reader.GetAttribute(RESOURCE_ID_BackgroundColorName);
+
+                            // Files without a colour name attribute fall back to reading the older
+                            // colour-value attribute.
+                            if ( backgroundColorName == null)
+                            {
+                                // Fallback to old convention
+                                var bgColor = XMLHelper.ReadColor(reader, cultureInfo, RESOURCE_ID_BackGroundColor);
+                                // Load the background color in
+                                BackgroundColor = bgColor;
+                            }
+                            else
+                            {
+                                var bgColor = ColorManager.Instance.GetColor(backgroundColorName);
+                                BackgroundColor = bgColor;
+                            }
+
+                            break;
+                        }
+
+                        case StringLiterals.DashboardItem:
+                        {
+                            // We have new content to create, so find the type of item
+                            DashboardItemType type = Enum.Parse<DashboardItemType>(reader.GetAttribute(StringLiterals.TypeAttribute));
+
+                            // Current model is a tempoary box that holds the gauge
+                            DashboardItem? newView = null;
+                            switch (type)
+                            {
+                                case DashboardItemType.ArcGauge:
+                                {
+                                    newView = new ArcGaugeDashboardItem();
+                                    break;
+                                }
+
+                                case DashboardItemType.ClockGauge:
+                                {
+                                    newView = new ClockGaugeDashboardItem();
+                                    break;
+                                }
+
+                                case DashboardItemType.CompassGauge:
+                                {
+                                    newView = new CompassGaugeDashboardItem();
+                                    break;
+                                }
+
+                                // DO NOT REMOVE - Three Strikes Your Out logic is invoking a case that is not implemented,
+                                // In their logic they instantiate a secondary instances of Dashboard items,
+                                // however they have not implemented their instantiate code
+                                // This causes a crash when using 3 strikes, for example when you delete a UI item
+                                default: continue;
+                            }
+
+                            // Load data into it
+                            newView.FromXml(reader.ReadSubtree(), unitSystem, cultureInfo, messageLogService);
+                            DashboardItems.Add(newView);
+
+                            break;
+                        }
+
+                        case StringLiterals.DashboardMapItem:
+                        {
+                            // Add a map, map does not call load so load the contents from file
+                            ViewDashboardMapItem newView = new(MapProvider);
+                            newView.FromXml(reader.ReadSubtree(), unitSystem, cultureInfo, messageLogService);
+                            DashboardItems.Add(newView);
+
+                            break;
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                reader.Close();
+            }
+        }
+
+        /// <summary>
+        /// Write out parameter blocks
+        /// </summary>
+        /// <param name="writer">XML document to write to</param>
+        /// <param name="cultureInfo">Culture to write with</param>
+        private void toXml(XmlWriter writer, System.Globalization.CultureInfo cultureInfo)
+        {
+            // Write out a root node
+            writer.WriteStartDocument();
+            // The element names written here must match the names LoadCore switches on, or saved
+            // files will not reload.
+            writer.WriteStartElement(RESOURCE_ID_RootNode);
+
+            // Write out the dashboard version
+            writer.WriteAttributeString(StringLiterals.FileVersionAttribute, FileVersion.ToString(cultureInfo));
+
+            // Write dashboard settings
+            writer.WriteStartElement(RESOURCE_ID_SettingsNode);
+            // Only the colour name is written, so the older colour-value form is read on load but
+            // never written.
+            writer.WriteAttributeString(RESOURCE_ID_BackgroundColorName, BackgroundColor.ColorName);
+            writer.WriteEndElement();
+
+            // Write out each child in order
+            foreach (DashboardItem child in DashboardItems)
+            {
+                child.ToXml(writer, cultureInfo);
+            }
+
+            // Close everything out
+            writer.WriteEndElement();
+            writer.WriteEndDocument();
+        }
+        #endregion
+
+        public void BeginSave()
+        {
+            // Fire-and-forget: exceptions from this save are not observed by any caller.
+            Task.Run(() => Save());
+        }
+
+        /// <summary>
+        /// Set the response bundle for the data coming in so the dashboard shows
+        /// the right information
+        /// </summary>
+        /// <param name="pidResponse">Response that was just parsed</param>
+        public void SetPIDResponse(PIDResponse pidResponse)
+        {
+            // Make sure we don't delete one in the middle of accessing it
+            lock (DashboardItemsSyncLock)
+            {
+                // Pass in the same value to each
+                var format = VehicleReason.ActiveVehicle.VehicleOption.UnitSystem;
+                foreach (DashboardItem item in DashboardItems)
+                {
+                    item.SetPIDResponse(pidResponse, unitSystem: format);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Remove the dashboard from the device if it is inflated
+        /// </summary>
+        public void Deflate()
+        {
+            // Sets the layout to null, so later layout calls through ?. do nothing until a new
+            // layout is assigned.
+            if (isInflated)
+            {
+                // Linear layout handles all the cleanup
+                dashboardLayout?.RemoveAllViews();
+                dashboardLayout?.Deflate();
+
+                // Remove the listeners
+                editModeListener = null;
+                dashboardLayout = null;
+                isInflated = false;
+            }
+        }
+
+        /// <summary>
+        /// Invalidate / redraw all layout parameters
+        /// </summary>
+        public void InvalidateLayout()
+        {
+            dashboardLayout?.InvalidateLayout();
+
+            // Just invalidate one pass through here
+            foreach (DashboardItem di in DashboardItems)
+            {
+                di.View.InvalidateLayout();
+            }
+        }
+
+        /// <summary>
+        /// Take the next gauge and add it to the screen for display
+        /// </summary>
+        /// <param name="item">Dashboard gauge wrapper</param>
+        private void InflateAndAddViewToLayout(PlatformContext context, DashboardItem item)
+        {
+            // Don't add when inflating for the editor
+            if(editModeListener != null)
+            {
+                // Note: Throwing an exception here causes a crash during a test , after we have already logged the exception and stack trace
+                // This is related to a profile test item that has not been implemented yet, PPP Zero to Sixty and Quarter Mile
+                return;
+            }
+
+            // When an edit-mode listener is present, the view is not added to the layout.
+            dashboardLayout?.AddView(context, item.View);
+        }
+
+        /// <summary>
+        /// Bring a gauge item in the screen to the foreground on the screen
+        /// </summary>
+        /// <param name="view">Gauge view object to bring to the foreground</param>
+        private void LayoutBringViewToFront(IGaugeView view)
+        {
+            lock (DashboardItemsSyncLock)
+            {
+                dashboardLayout?.BringChildToFront(view);
+            }
+        }
+
+        /// <summary>
+        /// Send a gauge item in the screen back in the layout
+        /// </summary>
+        /// <param name="view">Gauge view object to assign values to</param>
+        private void LayoutSendViewToBack(IGaugeView view)
+        {
+            lock (DashboardItemsSyncLock)
+            {
+                dashboardLayout?.SendChildToBack(view);
+            }
+        }
+
+        /// <summary>
+        /// Remove a gauge item in the screen to hide it
+        /// </summary>
+        /// <param name="view">Gauge view object to remove from the layout</param>
+        private void RemoveViewFromLayout(IGaugeView view)
+        {
+            dashboardLayout?.RemoveView(view);
+        }
+
+        #region Load Task (with and without callback)
+        /// <summary>
+        /// Callback after loading of data and inflation is complete
+        /// </summary>
+        /// <param name="onLoadCompleted">Action to call when done loading</param>
+        public void BeginLoadAndInflate(Action<SingleDashboardPage>? onLoadCompleted = null)
+        {
+            // Load and inflate run on a thread-pool thread; the callback runs there too, not on
+            // the UI thread.
+            Task.Run(() =>
+            {
+                // While we are editing the dashboard we don't need to load vehicle data into the page.
+                if (editModeListener is null)
+                {
+                    // The load happens before VIN check so we can display it when invalid VIN
+                    // if we don't have this loaded, this page will never load into memory until restart of application
+                    Load();
+                    FinalizeInflateAfterLoading();
+                }
+
+                onLoadCompleted?.Invoke(this);
+            });
+        }
+
+        /// <summary>
+        /// Optional setter for notifying the layout when an error loading data occurs
+        /// </summary>
+        private void SetErrorLoadingText()
+        {
+            dashboardLayout?.ShowLoadingErrorMessage();
+        }
+        #endregion
+
+        /// <summary>
+        /// Inflate the gauges and the layout without loading any data Backup file
+        /// this is required for the VIN states and for the editor
+        /// </summary>
+        public void InflateWithoutLoad()
+        {
+            FinalizeInflateAfterLoading();
+        }
+
+        /// <summary>
+        /// Each item is inflated; its view is added to the layout only if isLoaded is set.
+        /// Otherwise the layout is deflated and set to null on the first item, and the remaining
+        /// layout calls do nothing.
+        /// </summary>
+        private void FinalizeInflateAfterLoading()
+        {
+            // Inflate will make sure this doesn't run twice
+            lock (DashboardItemsSyncLock)
+            {
+                var context = VehicleReason.Locator.GetService<PlatformContext>();
+                // Do on main thread and wait for each to complete
+                foreach (DashboardItem di in DashboardItems)
+                {
+                    // Inflate all the parts here as well in case our views are not rendering for some reason
+                    di.Inflate(context, DashboardPreferences, messageLogService);
+
+                    // Take care of our errors
+                    if (!isLoaded)
+                    {
+                        dashboardLayout?.Deflate();
+                        dashboardLayout = null;
+                    }
+                    else
+                    {
+                        InflateAndAddViewToLayout(context, di);
+                    }
+                }
+
+                // One layout invalidation per item, only for a page that is loaded but not yet
+                // inflated.
+                if (isLoaded && !isInflated)
+                {
+                    // Just invalidate one pass through all the dashboard items
+                    foreach (DashboardItem di in DashboardItems)
+                    {
+                        di.View.InvalidateLayout();
+                    }
+                }
+            }
+        }
+
+        private void View_EditModeChanged(object sender, EventArgs e)
+        {
+            // Show the layout as being edited with the listener
+            // Visual layout on the edit mode
+            // Assumes this is the App.MainPage when this is called
+            var platformContext = VehicleReason.Locator.GetService<PlatformContext>();
+            // Assumes an edit-mode listener is set whenever this handler is attached; if it is
+            // null, this throws.
+            editModeListener!.OnEditModeChanged(platformContext, (IGaugeView)sender);
+        }
+    }
+
+    // WARNING - DO NOT CHANGE THE XML element and attribute NAMES BELOW UNTIL
+    //           UPGRADE PROCESSING OF DASHBOARDS, LOGGING PROFILES AND VRD ARE COMPLETED.
+}

@@ -1,0 +1,17 @@
+using WelmeBex.WebServices;
+
+namespace WelmeBex.InAppPurchasing
+{
+    /// <summary>
+    /// InAppEntry product metadata for Mazda
+    /// </summary>
+    internal partial class MazdaInAppProductMetadata : InAppProductMetadata
+    {
+        /// <summary>
+        /// Only Mazda is covered by this family.
+        /// </summary>
+        private static readonly string MazdaName = "Mazda";
+        
+        private static readonly string IdentifierFormatString;
+    }
+}

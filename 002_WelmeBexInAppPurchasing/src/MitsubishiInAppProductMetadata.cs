@@ -1,0 +1,17 @@
+using WelmeBex.WebServices;
+
+namespace WelmeBex.InAppPurchasing
+{
+    /// <summary>
+    /// InAppEntry product metadata for Mitsubishi
+    /// </summary>
+    internal partial class MitsubishiInAppProductMetadata : InAppProductMetadata
+    {
+        /// <summary>
+        /// Only Mitsubishi is covered by this family.
+        /// </summary>
+        private static readonly string MitsubishiName = "Mitsubishi";
+        
+        private static readonly string IdentifierFormatString;
+    }
+}

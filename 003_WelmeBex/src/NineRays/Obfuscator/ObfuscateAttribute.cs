@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.CompilerServices;
+namespace NineRays.Obfuscator
+{
+	/// <summary>
+	/// No AttributeUsage is declared, so it can be applied to any target.
+	/// </summary>
+	internal class ObfuscateAttribute : Attribute
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ObfuscateAttribute()
+		{
+		}
+	}
+}

@@ -1,0 +1,30 @@
+namespace WelmeBex.Enhanced.Common;
+
+/// <summary>
+/// A vehicle object used to track details about each vehicle.
+/// </summary>
+internal abstract class Vehicle
+{
+    readonly int year;
+    readonly string make;
+    readonly string model;
+    string option;
+
+    internal int Year => year;
+
+    /// <summary>
+    /// Vehicle's Make. Ex: Ford
+    /// </summary>
+    internal virtual string Make => make;
+
+    /// <summary>
+    /// Vehicle's Model: Ex: Mustang GT. 
+    /// </summary>
+    internal virtual string Model => model;
+
+    /// <summary>
+    /// The setter is private protected, so only derived classes in this assembly can set the
+    /// option.
+    /// </summary>
+    internal string Option { get; private protected set; }
+}

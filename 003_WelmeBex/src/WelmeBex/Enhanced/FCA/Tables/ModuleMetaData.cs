@@ -1,0 +1,27 @@
+using SQLite;
+
+namespace WelmeBex.Enhanced.FCA.Tables
+{
+	/// <summary>
+	/// Lookup row referenced by Module.ModuleMetaDataId.
+	/// </summary>
+	public class ModuleMetaData
+	{
+		#region Fields
+
+		int _id;
+		string _description;
+
+		#endregion
+
+		#region Properties
+
+		[PrimaryKey, AutoIncrement, Preserve(Conditional = true)]
+		public int Id { get; set; }
+
+		[Preserve(Conditional = true)]
+		public string Description { get; set; }
+
+		#endregion
+	}
+}

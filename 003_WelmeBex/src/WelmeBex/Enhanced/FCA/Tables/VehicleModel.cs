@@ -1,0 +1,16 @@
+namespace WelmeBex.Enhanced.FCA.Tables;
+
+/// <summary>
+/// Stored vehicle model; Name compares case-insensitively in SQLite queries.
+/// </summary>
+public class VehicleModel
+{
+    [Preserve(Conditional = true)]
+    [SQLite.PrimaryKeyAttribute]
+    [SQLite.AutoIncrementAttribute]
+    public int Id { get; set; }
+
+    [Preserve(Conditional = true)]
+    [SQLite.Collation("NOCASE")]
+    public string Name { get; set; } = string.Empty;
+}

@@ -1,0 +1,31 @@
+using System.Reflection;
+using WelmeBex.OBD2.Communications.Channels;
+using WelmeBex.OBD2.Logging;
+
+namespace WelmeBex.OBD2.Communications.Adapters
+{
+    /// <summary>
+    /// For communicators that set the header as a separate mode step before sending.
+    /// </summary>
+    abstract class ModalHeaderCommunicator : Communicator
+    {
+        protected abstract void SetHeaderCore(Channel channel, OBDHeader header);
+    }
+
+    /// <summary>
+    /// Features an adapter may or may not support.
+    /// </summary>
+    [Obfuscation(Exclude = false)]
+    public enum AdapterFeature
+    {
+        Mode02,
+        Mode03,
+        Mode04,
+        Mode05,
+        Mode06,
+        Mode07,
+        Mode08,
+        Mode0A,
+        EnhancedModes
+    }
+}

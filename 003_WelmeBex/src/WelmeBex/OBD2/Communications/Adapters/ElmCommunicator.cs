@@ -1,0 +1,490 @@
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using WelmeBex.OBD2.Communications.Drivers;
+using WelmeBex.Core.IO;
+using WelmeBex.OBD2.Communications.Resolution;
+using WelmeBex.OBD2.Serialization;
+using WelmeBex.OBD2.Diagnostics;
+using WelmeBex.OBD2.Convert;
+using WelmeBex.OBD2.Communications.Channels;
+using WelmeBex.OBD2.Responses;
+using System.IO;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.Logging;
+
+namespace WelmeBex.OBD2.Communications.Adapters
+{
+    internal class ElmCommunicator : ModalHeaderCommunicator
+    {
+        #region constants
+        /// <summary>
+        /// Amount of time to wait for a response to the first read when connecting to a pre-1.5b interface
+        /// </summary>
+        private static readonly int PreConnectReadTimeout = 1000;
+        /// <summary>
+        /// Amount of time to spent attempting to write to the interface,
+        /// </summary>
+        private static readonly int PreConnectWriteTimeout = PreConnectReadTimeout - 500;
+        /// <summary>
+        /// The post connect read timeout for the ELM interface.
+        /// This is longer due tot he prompt handshake protocol requirment between the
+        /// ScanTool.net software and the interface. The ECU can't respond during this time so
+        /// it can take a while for the interface to respond.
+        /// </summary>
+        private static readonly int PostScantoolConnectReadTimeout = 5000;
+        /// <summary>
+        /// Works out to 5000 - 500 = 4500 ms, again 500 ms under the read timeout.
+        /// </summary>
+        private static readonly int PostScantoolConnectWriteTimeout = PostScantoolConnectReadTimeout - 500;
+        /// <summary>
+        /// Unlike the ELM, the IxtaVel MX+ doesn't seem to have a long command read timeout
+        /// anymore. Previously this was 15 seconds (deprecated in v4.0), was necessary when the
+        /// tool would communicatie with the interface over USB. These longer timeouts were required
+        /// for a stack overflow that would cause the tool to destabilize.
+        /// Update 5/18 observations don't show within typical timeout for some interfaces
+        /// UPDATE 12/18 BLE module is much slower than expected. From ~0.200ms to ~1300 with some models.
+        /// Do not change unless testing.
+        /// </summary>
+        private static readonly int PostConnectWriteTimeout = 1500;
+        /// <summary>
+        /// Any supported ELM-style messages should be sent with a carriage return at the end so they are executed
+        /// by the device immediately.
+        /// </summary>
+        private static readonly char MessageTerminator = '\r';
+        /// <summary>
+        /// The terminator as a single byte for writes to the raw stream.
+        /// </summary>
+        private static readonly byte MessageTerminatorByte = (byte)MessageTerminator;
+        /// <summary>
+        /// ST chips use this to terminate prior communications within the IC read buffers
+        /// </summary>
+        private static byte ReceiveMessageTerminatorByte = 13; // carriage return: \r (13/0x0D)
+        #endregion
+        #region members
+        protected CommunicationDriver communicationDriver;
+        private AsciiStreamWriter writer;
+        /// <summary>
+        /// When changing the baud rate, IxtaVel open and closes the COM port. Storng reference to be able to close when needed.
+        /// </summary>
+        private System.IO.Stream baseSerialPortInputStream;
+        /// <summary>
+        /// When changing the baud rate, IxtaVel open and closes the COM port. Storng reference to be able to close when needed.
+        /// </summary>
+        private System.IO.Stream baseSerialPortOutputStream;
+        private AsciiCommunicationBuffer communicationBuffer;
+        private bool cancelConnect;
+        /// <summary>
+        /// Remembers the InterfaceType used to connect to the interface from called from ConnectAsync
+        /// </summary>
+        private InterfaceCommunicationType interfaceCommunicationType;
+        /// <summary>
+        /// Remembers the connection settings used to connect to the interface from the call from ConnectAsync
+        /// </summary>
+        private ConnectionSettings connectionSettings;
+        /// <summary>
+        /// Settings the adapter is put into on connect. This object also tracks what the adapter
+        /// has reported since.
+        /// </summary>
+        protected readonly ElmState elmState = new ElmState
+        {
+            IsEchoOn = true,
+            // This is the overal CAN Multi-Frame setting for the ELM interface. This will send
+            // CAN messages with DataLengthOptimization ON (going back to the ECU and replying instead
+            // of just repeating). Do not modify unless testing.
+            IsAllowLongMessagesEnabled = true,
+            IsCANMultiFrameSendEnabled = true,
+            LineEndings = ElmLineEndings.CarriageReturn
+        };
+        private readonly UserMessageTracker userMessageTracker = new UserMessageTracker();
+        private readonly ElmVehicleResponseProcessor vehicleResponseProcessor;
+        private HardwareDevice hardwareDevice;
+        #endregion
+        #region properties
+        /// <summary>
+        /// The new timeout is passed straight to the open driver only on a serial link. Other links
+        /// keep the driver's current timeout until it is set elsewhere.
+        /// </summary>
+        internal override int PostConnectReadTimeout 
+        {
+            get => base.PostConnectReadTimeout;
+            set
+            {
+                base.PostConnectReadTimeout = value;
+                if (interfaceCommunicationType == InterfaceCommunicationType.Elm327_AllSerial)
+                {
+                    if (communicationDriver != null)
+                        communicationDriver.ReadTimeout = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Any link type not listed gives an empty name rather than throwing.
+        /// </summary>
+        internal override string AdapterName => interfaceCommunicationType switch
+        {
+            InterfaceCommunicationType.Elm327_AllSerial => nameof(InterfaceCommunicationType.Elm327_AllSerial),
+            InterfaceCommunicationType.Bluetooth_IxtaVel => nameof(InterfaceCommunicationType.Bluetooth_IxtaVel),
+            InterfaceCommunicationType.BluetoothLE_IxtaVel => nameof(InterfaceCommunicationType.BluetoothLE_IxtaVel),
+            InterfaceCommunicationType.Emulated => nameof(InterfaceCommunicationType.Emulated),
+            InterfaceCommunicationType.Elm327_Wifi => nameof(InterfaceCommunicationType.Elm327_Wifi),
+            _ => string.Empty
+        };
+
+        protected override VehicleResponseProcessor VehicleResponseProcessor => vehicleResponseProcessor;
+
+        internal override int AdapterErrorCount => elmState.AdapterErrorCount;
+
+        internal System.Version AdapterVersion => elmState.ActiveAdaptiveTiming.Version;
+
+        internal override int ReadTimeout => communicationDriver == null ? default : communicationDriver.ReadTimeout;
+
+        internal override int WriteTimeout => communicationDriver == null ? default : communicationDriver.WriteTimeout;
+
+        /// <summary>
+        /// The hardware device.
+        /// </summary>
+        /// <value>The hardware device.</value>
+        /// <remarks>
+        /// Though we are using BLE-Serial for Bluetooth-based devices in the MAUI app, the tool must know what device is connected to s
+        /// select appropriate help documents and known issues
+        /// </remarks>
+        internal HardwareDevice HardwareDevice
+        {
+            get
+            {
+                // A device is inferred only while it is still Unknown, and only for the two
+                // IxtaVel Bluetooth links. Once set it is kept, and other link types stay Unknown
+                // until assigned.
+                if (hardwareDevice == HardwareDevice.Unknown)
+                {
+                    switch (interfaceCommunicationType)
+                    {
+                        case InterfaceCommunicationType.Bluetooth_IxtaVel:
+                            hardwareDevice = HardwareDevice.IxtaVelMXPlus;
+                            break;
+                        case InterfaceCommunicationType.BluetoothLE_IxtaVel:
+                            hardwareDevice = HardwareDevice.IxtaVelMXplusBluetoothLE;
+                            break;
+                    }
+                }
+                return hardwareDevice;
+            }
+            set
+            {
+                hardwareDevice = value;
+            }
+        }
+
+        internal bool IsSTCommandSetSupported => elmState.ActiveAdaptiveTiming.Model == CommandLayer.ELM327;
+
+        /// <summary>
+        /// Only the two IxtaVel Bluetooth link types count as an IxtaVel device.
+        /// </summary>
+        private bool IsConnectedToIxtaVelDevice { get => interfaceCommunicationType == InterfaceCommunicationType.Bluetooth_IxtaVel || interfaceCommunicationType == InterfaceCommunicationType.BluetoothLE_IxtaVel; }
+
+        /// <summary>
+        /// Both the adapter model and MultiLinq support are required. Either one alone is not
+        /// enough.
+        /// </summary>
+        internal override bool IsJ1850Supported => elmState.ActiveAdaptiveTiming.Model == CommandLayer.OBDLINX_MXPLUS && elmState.IsIxtaVelWithMultiLinq;
+
+        internal override bool IsMSCANSupported => elmState.ActiveAdaptiveTiming.Model == CommandLayer.OBDLINX && elmState.IsIxtaVelWithMultiLinq;
+
+        internal override bool AreOneByteHeadersSupported => elmState.ActiveAdaptiveTiming.Model == CommandLayer.ELM327 || elmState.ActiveAdaptiveTiming.Model == CommandLayer.OBDLINX_MXPLUS;
+
+        /// <summary>
+        /// Adapters that report version 1.0 or later get their set-header reply checked. Earlier
+        /// versions are not checked.
+        /// </summary>
+        private bool VerifySetHeaderResponse => elmState.ActiveAdaptiveTiming.Version >= new Version(1, 0);
+        #endregion
+        #region methods
+        private string ErrorOpeningCommunicationsResolution
+        {
+            get { return string.Empty; }
+        }
+        #endregion
+
+        /// <summary>
+        /// The writer is disposed first, then the streams under it, and the driver last. Each field
+        /// is set to null, so a second Dispose does nothing.
+        /// </summary>
+        public override void Dispose()
+        {
+            writer?.Dispose();
+            writer = null;
+            baseSerialPortInputStream?.Dispose();
+            baseSerialPortInputStream = null;
+            baseSerialPortOutputStream?.Dispose();
+            baseSerialPortOutputStream = null;
+            communicationBuffer?.Dispose();
+            communicationBuffer = null;
+            communicationDriver?.Dispose();
+            communicationDriver = null;
+        }
+
+        /// <summary>
+        /// A command queued for the adapter, tagged with whether it is an adapter command, a query
+        /// or a vehicle message.
+        /// </summary>
+        internal class AdapterMessage
+        {
+            private readonly AdapterMessageType _MessageType;
+            private readonly string _Message;
+
+            internal AdapterMessageType MessageType { get { return _MessageType; } }
+
+            internal string Message { get { return _Message; } }
+        }
+
+        internal class ElmCommandAdapterMessageResponse : AdapterMessageResponse
+        {
+            private readonly bool _Succeeded;
+
+            internal bool Succeeded { get => _Succeeded; }
+        }
+
+        /// <summary>
+        /// Controls retries for one read: how many, whether an unknown reply is retried, and
+        /// whether a timeout on the last try disconnects.
+        /// </summary>
+        internal struct ReadWithRetryOptions
+        {
+            private readonly bool _RetryOnUnknownResponse;
+            private readonly int _NumberOfRetries;
+            private readonly bool _DisconnectOnLastRetryTimeout;
+            private readonly bool _ReadUntilTimeout;
+
+            internal bool RetryOnUnknownResponse { get { return _RetryOnUnknownResponse; } }
+
+            internal int NumberOfRetries { get { return _NumberOfRetries; } }
+
+            internal bool DisconnectOnLastRetryTimeout { get { return _DisconnectOnLastRetryTimeout; } }
+
+            internal bool ReadUntilTimeout { get { return _ReadUntilTimeout; } }
+        }
+
+        internal struct ReadElmCommandOptions
+        {
+            private readonly bool _VerifyResponse;
+            private readonly bool _RemoveCommandFromResponse;
+            private readonly int _NumberOfRetries;
+
+            private ReadElmCommandOptions(bool verifyResponse, bool removeCommandFromResponse, int numberOfRetries)
+            {
+                _VerifyResponse = verifyResponse;
+                _RemoveCommandFromResponse = removeCommandFromResponse;
+                _NumberOfRetries = numberOfRetries;
+            }
+
+            /// <summary>
+            /// Both presets strip the echoed command from the reply and use the default retry
+            /// count. They differ only in whether the reply is checked.
+            /// </summary>
+            internal static ElmCommunicator.ReadElmCommandOptions Verify => new(true, true, DefaultReadOptions.DefaultNumberOfRetries);
+
+            internal static ElmCommunicator.ReadElmCommandOptions DoNotVerify => new(false, true, DefaultReadOptions.DefaultNumberOfRetries);
+
+            internal bool VerifyResponse { get => _VerifyResponse; }
+
+            internal bool RemoveCommandFromResponse { get => _RemoveCommandFromResponse; }
+
+            internal int NumberOfRetries { get => _NumberOfRetries; }
+        }
+
+        /// <summary>
+        /// What the adapter is set to and what it has reported since connecting. Many feature
+        /// checks read the model and version from ActiveAdaptiveTiming.
+        /// </summary>
+        internal class ElmState
+        {
+            #region members
+            private bool isEchoOn;
+            private bool isAllowLongMessagesEnabled;
+            private bool isCANMultiFrameSendEnabled;
+            private ElmLineEndings lineEndings;
+            private double maxVoltageRead;
+            private int adapterErrorCount;
+            private string productID;
+            private readonly CommandSupport commandSupport = new CommandSupport();
+            private ElmAdaptiveTiming activeAdaptiveTiming;
+            private bool supportsCommandBatching;
+            /// <summary>
+            /// Starts false until the adapter reports MultiLinq support.
+            /// </summary>
+            private bool isIxtaVelWithMultiLinq = false;
+            /// <summary>
+            /// The fast-init times currently set on the adapter, so they are sent again only when a
+            /// channel needs different values.
+            /// </summary>
+            private int activeKWPFastInitLowTime;
+            private int activeKWPFastInitHighTime;
+            #endregion
+            #region properties
+            /// <summary>
+            /// Do not set to false unless testing
+            /// 
+            /// Wifi version 1.1 and 1.2 prevent this from working
+            /// 
+            /// This is required for APDUs that use a first response of O/X/SYN and a second response of O/X/R
+            /// </summary>
+            internal bool IsEchoOn { get => isEchoOn; set => isEchoOn = value; }
+            
+            internal bool IsAllowLongMessagesEnabled { get => isAllowLongMessagesEnabled; set => isAllowLongMessagesEnabled = value; }
+            
+            internal bool IsCANMultiFrameSendEnabled { get => isCANMultiFrameSendEnabled; set => isCANMultiFrameSendEnabled = value; }
+            
+            internal ElmLineEndings LineEndings { get => lineEndings; set => lineEndings = value; }
+            
+            internal double MaxVoltageRead { get => maxVoltageRead; set => maxVoltageRead = value; }
+            
+            internal int AdapterErrorCount { get => adapterErrorCount; set => adapterErrorCount = value; }
+            
+            internal string ProductId { get => productID; set => productID = value; }
+            
+            internal CommandSupport CommandSupport => commandSupport;
+            
+            internal ElmAdaptiveTiming ActiveAdaptiveTiming { get => activeAdaptiveTiming; set => activeAdaptiveTiming = value; }
+            
+            internal bool SupportsCommandBatching { get => supportsCommandBatching; set => supportsCommandBatching = value; }
+            
+            internal bool IsIxtaVelWithMultiLinq { get => isIxtaVelWithMultiLinq; set => isIxtaVelWithMultiLinq = value; }
+            
+            internal int ActiveKWPFastInitLowTime { get => activeKWPFastInitLowTime; set => activeKWPFastInitLowTime = value; }
+            
+            internal int ActiveKWPFastInitHighTime { get => activeKWPFastInitHighTime; set => activeKWPFastInitHighTime = value; }
+            #endregion
+        }
+
+        /// <summary>
+        /// Remembers which warnings were already shown so each appears at most once per connection.
+        /// </summary>
+        private class UserMessageTracker
+        {
+            private bool adapterFeaturesNotAvailableWarningDisplayed;
+
+            internal bool AdapterFeaturesNotAvailableWarningDisplayed { get => adapterFeaturesNotAvailableWarningDisplayed; set => adapterFeaturesNotAvailableWarningDisplayed = value; }
+        }
+
+        /// <summary>
+        /// A probe reply used to judge a connection. A match on the positive fragment means the ECU
+        /// answered. A match on the negative fragment means it answered but rejected the request.
+        /// </summary>
+        internal class ConnectionVerifier
+        {
+            private readonly string positiveResponseFragment;
+            private readonly string negativeResponseFragment;
+            private readonly string _Message;
+
+            private ConnectionVerifier(string positiveResponseFragment, string negativeResponseFragment, string message)
+            {
+                this.positiveResponseFragment = positiveResponseFragment;
+                this.negativeResponseFragment = negativeResponseFragment;
+                _Message = message;
+            }
+
+            /// <summary>
+            /// A new instance is returned on each access.
+            /// </summary>
+            internal static ElmCommunicator.ConnectionVerifier OBD2 { get => new("41 00 BE 3E B8 11", "7F 01 11", "Ready"); }
+
+            internal static ElmCommunicator.ConnectionVerifier OBDonUDS { get => new("62 F1 90", "7F 22 11", string.Empty); }
+
+            internal string Message { get => _Message; }
+        }
+
+        /// <summary>
+        /// Records which optional adapter commands were found to work. Each defaults to
+        /// unsupported.
+        /// </summary>
+        internal class CommandSupport
+        {
+            private bool _ATCRA = default;
+            private bool _ATAR = default;
+
+            internal bool ATCRA { get => _ATCRA; set => _ATCRA = value; }
+
+            internal bool ATAR { get => _ATAR; set => _ATAR = value; }
+        }
+
+        internal abstract class AdapterMessageResponse
+        {
+            private readonly ElmCommunicator.AdapterMessage _Request;
+        }
+
+        internal enum AdapterMessageType
+        {
+            ElmCommand,
+            ElmQuery,
+            Vehicle
+        }
+
+        internal static class DefaultReadOptions
+        {
+            /// <summary>
+            /// A static field that is not readonly, so a change here affects every later use of the
+            /// Verify and DoNotVerify presets.
+            /// </summary>
+            internal static int DefaultNumberOfRetries = 2;
+        }
+
+        internal class ElmQueryAdapterMessageResponse : AdapterMessageResponse
+        {
+            private readonly string _Response;
+        }
+
+        /// <summary>
+        /// Adapter commands kept as hex text of their bytes, in the same form the message log uses.
+        /// </summary>
+        private static class IxtaVelCommands
+        {
+            internal static readonly string FirmwareID = MessageLog.ASCIIToHexString("AT@1\r");
+            internal static readonly string HardwareDeviceID = MessageLog.ASCIIToHexString("AT@6\r");
+            internal static readonly string DeviceSummary = MessageLog.ASCIIToHexString("AT@D\r");
+            internal static readonly string SerialNumber = MessageLog.ASCIIToHexString("AT@S\r");
+            internal static readonly string ManufacturerID = MessageLog.ASCIIToHexString("AT@VM\r");
+            internal static readonly string GetPowerSaveSettings = MessageLog.BytesToHexString(new byte[] { 0xC2, 0x11, 0x23, 0xD5, 0x30 });
+            internal static readonly string SetOBDBaudRate = MessageLog.ASCIIToHexString("STP33 STBR");
+            internal static readonly string LEDsOn = MessageLog.ASCIIToHexString("ATL1\r");
+            internal static readonly string LEDsOff = MessageLog.ASCIIToHexString("ATL0\r");
+            internal static readonly string SetMXPPairingMode = MessageLog.ASCIIToHexString("STP33 STBR");
+            internal static readonly string DisableMultiFrameCANSegmentation = MessageLog.ASCIIToHexString("STCSEGT1\r");
+            internal static readonly string EnableMultiFrameCANSegmentation = MessageLog.ASCIIToHexString("STCSEGT0\r");
+        }
+
+        internal class VehicleAdapterMessageResponse : AdapterMessageResponse
+        {
+            /// <summary>
+            /// The Vehicle command response that tells the command type, payload, and any other data in the response
+            /// Because this has an inherent response time, we will encapsulate it within a response class
+            /// </summary>
+            private readonly string _VehicleMessage;
+        }
+    }
+
+    /// <summary>
+    /// Outcome of one attempt to reach the vehicle on a channel. Protocol stays null unless one was
+    /// identified.
+    /// </summary>
+    internal class VehicleConnectionResult
+    {
+        private bool _DidConnect;
+        private bool _IsPossibleProtocol;
+        private CommunicationProtocol? _Protocol = null;
+
+        internal bool DidConnect { get => _DidConnect; set => _DidConnect = value; }
+
+        /// <summary>
+        /// Set when the protocol could not be confirmed but was not ruled out either.
+        /// </summary>
+        internal bool IsPossibleProtocol { get => _IsPossibleProtocol; set => _IsPossibleProtocol = value; }
+
+        internal CommunicationProtocol? Protocol { get => _Protocol; set => _Protocol = value; }
+
+        internal bool IsOBDonUDS { get => _IsOBDonUDS; set => _IsOBDonUDS = value; }
+
+        private bool _IsOBDonUDS;
+    }
+}

@@ -1,0 +1,73 @@
+using WelmeBex.OBD2.Messages;
+
+namespace WelmeBex.OBD2.Communications.Channels
+{
+    /// <summary>
+    /// Represents a standardized order of hardware communications used to communicate with a specific ECU/Protocol (ex. ISO 15765-4 CAN at 11-bit 500k)
+    /// </summary>
+    /// <remarks>
+    /// ChannelConfiguration has all the information to open/create the channel. Most critically this includes the Protocol, header(s) and flow control message(s).
+    /// If the adapter supports it, we can setup multiple channels with the interface.
+    /// A channel is identified by a communication pipe number. (ex. STPX pipeid, EEA1 communication module, etc.)
+    /// </remarks>
+    internal class Channel : IToolAddressProvider
+    {
+        #region Fields
+        /// <summary>
+        /// The pipe number that identifies this channel on the adapter.
+        /// </summary>
+        private readonly int number;
+        private readonly ChannelConfiguration configuration;
+
+        /// <summary>
+        /// Filled in once the vehicle reports the protocol it actually uses. Until then the
+        /// configured protocol is used.
+        /// </summary>
+        private CommunicationProtocol? actualProtocol;
+
+        /// <summary>
+        /// The minimum vehicle communication time override for this channel
+        /// Before IxtaVel devices had EN50 support to determine channel timing;
+        ///  we had to hardcode this. Now this member is only used to override the
+        ///  protocol minimum value in certain cases, ex. -Do A0
+        /// </summary>
+        private int? minVehicleCommunicationTimeOverrideMsec;
+        private OBDHeader header;
+        #endregion
+        #region Properties
+        internal int Number { get => number; }
+
+        internal ChannelConfiguration Configuration { get => configuration; }
+
+        public byte ToolAddress { get => configuration.ToolAddress; }
+
+        /// <summary>
+        /// A detected protocol takes priority over the configured one, so the CAN and J1850 checks
+        /// follow the vehicle rather than the configuration.
+        /// </summary>
+        internal CommunicationProtocol Protocol { get => actualProtocol.HasValue ? actualProtocol.Value : configuration.Protocol; }
+
+        internal bool IsCAN { get => CommunicationProtocolHelper.IsCAN(Protocol); }
+
+        internal bool IsJ1850 { get => CommunicationProtocolHelper.IsJ1850(Protocol); }
+
+        /// <summary>
+        /// The override replaces the protocol minimum when it is set. Otherwise the minimum comes
+        /// from the active protocol, so it changes once a protocol is detected.
+        /// </summary>
+        internal int MinVehicleCommunicationTimeMsec { get => minVehicleCommunicationTimeOverrideMsec.HasValue ? minVehicleCommunicationTimeOverrideMsec.Value : Protocol.GetMinVehicleCommunicationTimeMsec(); }
+
+        internal OBDHeader Header { get { return header; } private set { header = value; } }
+
+        internal ChannelCommunicationState CommunicationState { get => communicationState; }
+
+        internal bool IsOpen { get; private set; }
+        #endregion
+
+        private readonly ChannelCommunicationState communicationState;
+        /// <summary>
+        /// Marks that the header must be sent to the adapter again before the next message.
+        /// </summary>
+        private bool headerRefreshRequired;
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace WelmeBex.OBD2.Communications;
+
+/// <summary>
+/// Custom timeout exception that provides the total number of millisecond of timeout
+/// </summary>
+internal class CommunicationTimeoutException : TimeoutException
+{
+    private readonly double totalMilliseconds;
+    public double TotalMilliseconds
+    {
+        get { return totalMilliseconds; }
+    }
+}

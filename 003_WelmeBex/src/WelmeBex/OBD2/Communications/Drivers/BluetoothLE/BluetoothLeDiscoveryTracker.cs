@@ -1,0 +1,55 @@
+namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
+{
+    /// <summary>
+    /// Class used to track Bluetooth LE service and characteristic discovery.
+    /// </summary>
+    internal class BluetoothLeDiscoveryTracker
+    {
+        /// <summary>
+        /// Four flags, one per part needed; the link is usable only when all are found.
+        /// </summary>
+        private bool discoveredRxService;
+        private bool discoveredTxService;
+        private bool discoveredRxCharacteristic;
+        private bool discoveredTxCharacteristic;
+        /// <summary>
+        /// Null until a matching pair is found; HasServiceAndCharacteristicPairs relies on this.
+        /// </summary>
+        private ServiceAndCharacteristicPairs serviceAndCharacteristicPairs;
+
+        /// <summary>
+        /// Gets or sets whether the device has discovered the Rx service.
+        /// </summary>
+        internal bool DiscoveredRxService { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the device has discovered the Tx service.
+        /// </summary>
+        internal bool DiscoveredTxService { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the device has discovered the Rx characteristic.
+        /// </summary>
+        internal bool DiscoveredRxCharacteristic { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the device has discovered the Tx characteristic.
+        /// </summary>
+        internal bool DiscoveredTxCharacteristic { get; set; }
+
+        /// <summary>
+        /// The service and characteristic pairs discovered.
+        /// </summary>
+        internal ServiceAndCharacteristicPairs ServiceAndCharacteristicPairs { get; }
+
+        /// <summary>
+        /// Gets whether we've discovered any service and characteristic pairs.
+        /// </summary>
+        internal bool HasServiceAndCharacteristicPairs => ServiceAndCharacteristicPairs != null;
+
+        /// <summary>
+        /// True only when both services and both characteristics have been found.
+        /// </summary>
+        internal bool DiscoveredAllServicesAndCharacteristics { get; }
+    }
+}

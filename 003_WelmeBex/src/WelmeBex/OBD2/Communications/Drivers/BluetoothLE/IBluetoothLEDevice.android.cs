@@ -1,0 +1,31 @@
+using Android.Bluetooth;
+using Android.Bluetooth.LE;
+using Android.Runtime;
+using Java.Util;
+using WelmeBex.OBD2.Logging;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
+{
+    /// <summary>
+    /// A BLE link to one device; services must be found before Write is used.
+    /// </summary>
+    interface IBluetoothLEDevice
+        : IDisposable
+    {
+        string Identifier { get; }
+        BLEConnectionState ConnectionState { get; }
+        string DeviceName { get; }
+        /// <summary>
+        /// The time limit is in milliseconds, and the cancellation token can end the attempt
+        /// sooner.
+        /// </summary>
+        Task ConnectAsync(int maximumConnectionTimeMsec, CancellationToken cancellationToken);
+        void Disconnect();
+        Task<bool> DiscoverServicesAsync();
+        void Write(byte[] value);
+
+    }
+}

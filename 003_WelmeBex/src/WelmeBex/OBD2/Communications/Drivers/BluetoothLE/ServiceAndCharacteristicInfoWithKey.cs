@@ -1,0 +1,15 @@
+using Java.Lang;
+using Java.Util;
+using Android.Bluetooth;
+
+namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
+{
+    /// <summary>
+    /// Service and characteristic info with a key attached, used for lookup.
+    /// </summary>
+    class ServiceAndCharacteristicInfoWithKey
+        : ServiceAndCharacteristicInfo
+    {
+        readonly string key;
+    }
+}

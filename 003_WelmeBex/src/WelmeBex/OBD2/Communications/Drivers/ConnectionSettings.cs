@@ -1,0 +1,20 @@
+namespace WelmeBex.OBD2.Communications.Drivers
+{
+    /// <summary>
+    /// Base class for a adapter connection type specific settings.
+    /// </summary>
+    public abstract class ConnectionSettings
+    {
+        /// <summary>
+        /// Defaults to true, so connecting attempts a rate change unless a subclass turns it off.
+        /// </summary>
+        private bool changeCommunicationRateOnConnect = true;
+
+        /// <summary>
+        /// Name used to describe this connection type, such as in logs or UI.
+        /// </summary>
+        internal abstract string GetConnectionName();
+
+        public bool ChangeCommunicationRateOnConnect => changeCommunicationRateOnConnect;
+    }
+}

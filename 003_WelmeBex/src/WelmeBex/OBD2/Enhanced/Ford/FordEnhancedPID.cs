@@ -1,0 +1,33 @@
+using WelmeBex.OBD2.Parameters;
+
+namespace WelmeBex.OBD2.Enhanced.Ford
+{
+    public class FordEnhancedPID : EnhancedPID
+    {
+        readonly PIDType pidType;
+        int mdxDocumentId;
+
+        /// <summary>
+        /// Ford enhanced PIDs always use mode 0x22, whatever value is stored elsewhere.
+        /// </summary>
+        internal override byte Mode
+        {
+            get { return 0x22; }
+        }
+
+        /// <summary>
+        /// The PID type is taken from construction rather than fixed, so one class serves every
+        /// make this provider handles.
+        /// </summary>
+        public override PIDType PIDType
+        {
+            get { return pidType; }
+        }
+
+        internal int MdxDocumentId
+        {
+            get { return mdxDocumentId; }
+            set { mdxDocumentId = value; }
+        }
+    }
+}

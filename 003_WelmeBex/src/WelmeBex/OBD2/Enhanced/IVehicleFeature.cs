@@ -1,0 +1,7 @@
+namespace WelmeBex.OBD2.Enhanced
+{
+    public interface IVehicleFeature
+    {
+        string Feature { get; }
+    }
+}

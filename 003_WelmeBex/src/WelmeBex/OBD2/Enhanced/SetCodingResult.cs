@@ -1,0 +1,47 @@
+using WelmeBex.Enhanced.Common;
+using WelmeBex.Enhanced.Common.Tables;
+
+namespace WelmeBex.OBD2.Enhanced
+{
+	/// <summary>
+	/// Result of one coding change, keeping the settings before and after along with any failure
+	/// message.
+	/// </summary>
+	public class SetCodingResult
+	{
+		private bool succeeded;
+		private string failedErrorMessage;
+		private readonly EnhancedCoding coding;
+		private IEnhancedCodingSetting previousSetting;
+		private IEnhancedCodingSetting newSetting;
+
+		public bool Succeeded
+		{
+			get => this.succeeded;
+			internal set => this.succeeded = value;
+		}
+
+		/// <summary>
+		/// Meaningful only when Succeeded is false.
+		/// </summary>
+		public string FailedErrorMessage
+		{
+			get => this.failedErrorMessage;
+			internal set => this.failedErrorMessage = value;
+		}
+
+		public EnhancedCoding Coding => this.coding;
+
+		public IEnhancedCodingSetting PreviousSetting
+		{
+			get => this.previousSetting;
+			internal set => this.previousSetting = value;
+		}
+
+		public IEnhancedCodingSetting NewSetting
+		{
+			get => this.newSetting;
+			internal set => this.newSetting = value;
+		}
+	}
+}

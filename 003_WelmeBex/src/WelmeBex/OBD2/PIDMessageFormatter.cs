@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using WelmeBex.Communication;
+
+namespace WelmeBex.OBD2
+{
+    /// <summary>
+    /// Provides methods to format the PID request message for any vehicle OBD2 protocol.
+    /// </summary>
+    internal static class PIDMessageFormatter
+    {
+        /// <summary>
+        /// All of the state below is static, so it is shared by every caller.
+        /// </summary>
+        private static int ECUIdIndex = 1;
+        private static CommunicationProtocol CommunicationProtocol;
+        /// <summary>
+        /// Never initialized in this class, so registering a pair before the dictionary exists
+        /// throws NullReferenceException.
+        /// </summary>
+        private static Dictionary<ushort, ushort> canIdPairs;
+
+        internal static void Register11BitCANIdPair(ushort toolToEcuAddress, ushort ecuToToolAddress)
+        {
+            // Dictionary.Add throws ArgumentException when the tool-to-ECU address is already
+            // registered.
+            canIdPairs.Add(toolToEcuAddress, ecuToToolAddress);
+        }
+
+        internal static void Clear11BitCANIdPairs()
+        {
+            // The null check allows clearing before any dictionary exists.
+            if (canIdPairs != null) canIdPairs.Clear();
+        }
+
+        internal static void SetCommunicationProtocol(CommunicationProtocol protocol)
+        {
+            CommunicationProtocol = protocol;
+        }
+    }
+}

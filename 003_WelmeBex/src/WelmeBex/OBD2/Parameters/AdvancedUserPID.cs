@@ -1,0 +1,264 @@
+using WelmeBex.Core;
+using WelmeBex.Core.Validation;
+using WelmeBex.OBD2.Cache;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.Parameters.Parser;
+using WelmeBex.Resources;
+
+namespace WelmeBex.OBD2.Parameters;
+
+#region AdvancedUserPID class
+
+/// <summary>
+/// Provides a means for creating user-defined Parameter IDs
+/// </summary>
+public partial class AdvancedUserPID : UserPID
+{
+    #region Fields
+
+    /// <summary>
+    /// Manufacturer name; the predefined list stores "None" as an empty string.
+    /// </summary>
+    private string manufacturer;
+    private string obd2Header;
+    private byte canExtendedAddress;
+    private uint ecuResponseAddressCAN;
+    private string obd2Mode;
+    private string pidRequestNumber;
+    private string notes;
+    private OBDFormula formula;
+    private double metricToEnglishScaleFactor;
+    private double metricToEnglishOffset;
+    private int numberOfDecimalPlaces;
+
+    /// <summary>
+    /// Set when the cached vehicle message must be rebuilt before the next request.
+    /// </summary>
+    private bool clearMessageCache;
+    private VehicleMessage vehicleMessage;
+
+    /// <summary>
+    /// Maps manufacturer keys to functions that return display names, so lookups stay lazy.
+    /// </summary>
+    private static readonly Dictionary<string, Func<string>> Manufacturers;
+
+    #endregion
+
+    #region Classes
+
+    /// <summary>
+    /// Column positions for a CSV import, found from the header row.
+    /// </summary>
+    private class CsvColumnMap
+    {
+        #region Fields
+
+        private int shortDescriptionColumn;
+        private int nameDescriptionColumn;
+        private int shortNameColumn;
+        private int minValueColumn;
+        private int maxValueColumn;
+        private int equationColumn;
+        private int modeAndPidColumn;
+        private int unitsColumn;
+        private int metricUnitsColumn;
+        private int englishUnitsColumn;
+        private int priorityColumn;
+        private int metricToEnglishScaleFactorColumn;
+        private int metricToEnglishOffsetColumn;
+        private int categoryColumn;
+        private int canExtendedAddressColumn;
+        private int ecuResponseAddressCANColumn;
+        private int numberOfDecimalPlacesColumn;
+
+        private bool isInitialized;
+        private int maxShortDescriptionColumn;
+
+        #endregion
+
+        #region Properties
+
+        internal int NameDescriptionColumn { get; private set; }
+
+        internal int ShortNameColumn { get; private set; }
+
+        internal int MinValueColumn { get; private set; }
+
+        internal int MaxValueColumn { get; private set; }
+
+        internal int EquationColumn { get; private set; }
+
+        internal int ModeAndPidColumn { get; private set; }
+
+        internal int HeaderColumn { get; private set; }
+
+        /// <summary>
+        /// False when any required column is missing from the header row.
+        /// </summary>
+        internal bool AreAllRequiredColumnsAvailable { get; private set; }
+
+        internal int MinNumberOfColumns { get; private set; }
+
+        #endregion
+    }
+
+    #endregion
+
+    #region Properties
+
+    #region Public
+
+    #region Input Properties
+
+    /// <summary>
+    /// Gets or sets the manufacturer
+    /// </summary>
+    public string Manufacturer
+    {
+        get => this.manufacturer;
+        set => this.manufacturer = value;
+    }
+
+    /// <summary>
+    /// Gets the header portion of the adapter command for an OBD2 call
+    /// </summary>
+    public string OBD2Header
+    {
+        get => this.obd2Header;
+        private set => this.obd2Header = value;
+    }
+
+    /// <summary>
+    /// Gets or sets the ECU's CAN extended address
+    /// </summary>
+    public byte CANExtendedAddress
+    {
+        get => this.canExtendedAddress;
+        set => this.canExtendedAddress = value;
+    }
+
+    /// <summary>
+    /// Gets or sets the CAN address expected in the ECU response
+    /// </summary>
+    public uint EcuResponseAddressCAN
+    {
+        get => this.ecuResponseAddressCAN;
+        set => this.ecuResponseAddressCAN = value;
+    }
+
+    /// <summary>
+    /// Gets the OBD2 mode - the first byte of the message
+    /// </summary>
+    public string OBD2Mode
+    {
+        get => this.obd2Mode;
+        private set => this.obd2Mode = value;
+    }
+
+    /// <summary>
+    /// Gets the PID numeric value - the second byte of the message
+    /// </summary>
+    public string PIDRequestNumber
+    {
+        get => this.pidRequestNumber;
+        private set => this.pidRequestNumber = value;
+    }
+
+    /// <summary>
+    /// Gets an optional notes field
+    /// </summary>
+    public string Notes
+    {
+        get => this.notes;
+        set => this.notes = value;
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Gets the formula this instance uses
+    /// </summary>
+    public OBDFormula Formula
+    {
+        get => this.formula;
+        private set => this.formula = value;
+    }
+
+    /// <summary>
+    /// Gets the metric to English scale factor
+    /// </summary>
+    public double MetricToEnglishScaleFactor
+    {
+        get => this.metricToEnglishScaleFactor;
+        private set => this.metricToEnglishScaleFactor = value;
+    }
+
+    /// <summary>
+    /// Gets the metric to English offset
+    /// </summary>
+    public double MetricToEnglishOffset
+    {
+        get => this.metricToEnglishOffset;
+        private set => this.metricToEnglishOffset = value;
+    }
+
+    /// <summary>
+    /// Passes straight through to the formula, so the formula must be set before this is read.
+    /// </summary>
+    internal PID[] DependentPIDs => this.formula.DependentPIDs;
+
+    #endregion
+
+    #region Overridden
+
+    /// <inheritdoc/>
+    public override PIDType PIDType => PIDType.UserAdvanced;
+    #endregion
+
+    /// <summary>
+    /// Modes 01, 02 and 09 count as read-only; any other mode string, including null, does not.
+    /// </summary>
+    public bool IsOBD2ModeReadOnly => this.OBD2Mode == "01" || this.OBD2Mode == "02" || this.OBD2Mode == "09";
+
+    /// <summary>
+    /// Set per instance, unlike the base default of zero.
+    /// </summary>
+    public override int NumberOfDecimalPlaces => this.numberOfDecimalPlaces;
+
+    #endregion
+
+    /// <summary>
+    /// Gets a collection of predefined PIDs
+    /// </summary>
+    /// <exception cref="AssemblyResourceException" />
+    public static IList<NameManufacturerCategory> PredefinedPids
+    {
+        // Builds a new list on every read, reading the embedded CSV again each time.
+        get
+        {
+            var output = new List<NameManufacturerCategory>();
+
+            var stream = AssemblyResourceProvider.Value.GetEmbeddedFile("DefaultAutomotivePIDs.csv");
+            using (var streamReader = new StreamReader(stream))
+            {
+                while (!streamReader.EndOfStream)
+                {
+                    // Each line must have at least three comma-separated fields or indexing
+                    // throws; quoted commas are not handled.
+                    var p = streamReader.ReadLine().Split(",");
+
+                    // Field 1 equal to "None" becomes an empty manufacturer; fields 0 and 2 are
+                    // name and category.
+                    output.Add(new NameManufacturerCategory(p[0], p[1] == "None" ? string.Empty : p[1], p[2]));
+                }
+            }
+
+            // The reader has already disposed the stream; disposing it again does no harm.
+            stream.Dispose();
+
+            return output;
+        }
+    }
+}
+
+#endregion

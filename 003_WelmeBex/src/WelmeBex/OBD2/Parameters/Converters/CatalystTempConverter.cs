@@ -1,0 +1,14 @@
+using WelmeBex.OBD2.Interfaces;
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Parameters.Responses;
+
+namespace WelmeBex.OBD2.Parameters.Converters
+{
+    /// <summary>
+    /// Temperature for the one PID a subclass names.
+    /// </summary>
+    internal abstract class CatalystTempConverter : BaseConverter
+    {
+        protected abstract PID PID { get; }
+    }
+}

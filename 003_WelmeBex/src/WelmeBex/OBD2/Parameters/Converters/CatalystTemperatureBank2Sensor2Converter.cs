@@ -1,0 +1,13 @@
+namespace WelmeBex.OBD2.Parameters.Converters
+{
+    /// <summary>
+    /// Decodes catalyst temperature for bank 2, sensor 2.
+    /// </summary>
+    internal class CatalystTemperatureBank2Sensor2Converter : CatalystTempConverter
+    {
+        protected override PID PID
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace WelmeBex.OBD2.Parameters.Converters
+{
+    /// <summary>
+    /// Decodes long-term secondary oxygen trim for banks 2 and 4.
+    /// </summary>
+    internal class LongTermSecondaryOxygenSensorTrimBank2Bank4Converter : SecondaryOxygenSensorConverter
+    {
+        protected override PID PID
+        {
+            get;
+        }
+
+        protected override PID PID2
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace WelmeBex.OBD2.Parameters.Converters
+{
+    /// <summary>
+    /// Decodes voltage and trim for oxygen sensor 2.
+    /// </summary>
+    internal class OxygenSensor2DataConverter : OxygenSensorConverter
+    {
+        protected override PID PIDVolts
+        {
+            get;
+        }
+
+        protected override PID PIDTrim
+        {
+            get;
+        }
+    }
+}

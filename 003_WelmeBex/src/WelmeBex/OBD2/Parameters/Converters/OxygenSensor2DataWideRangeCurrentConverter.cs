@@ -1,0 +1,18 @@
+namespace WelmeBex.OBD2.Parameters.Converters
+{
+    /// <summary>
+    /// Decodes lambda and current for wide-range oxygen sensor 2.
+    /// </summary>
+    internal class OxygenSensor2DataWideRangeCurrentConverter : OxygenSensorLambdaCurrentConverter
+    {
+        protected override PID PIDLambda
+        {
+            get;
+        }
+
+        protected override PID PIDCurrent
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace WelmeBex.OBD2.Parameters.Converters
+{
+    /// <summary>
+    /// Decodes lambda and voltage for wide-range oxygen sensor 7.
+    /// </summary>
+    internal class OxygenSensor7DataWideRangeConverter : OxygenSensorLambdaConverter
+    {
+        protected override PID PIDLambda
+        {
+            get;
+        }
+
+        protected override PID PIDVoltage
+        {
+            get;
+        }
+    }
+}

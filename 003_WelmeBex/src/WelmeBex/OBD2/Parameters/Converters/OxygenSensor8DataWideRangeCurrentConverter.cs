@@ -1,0 +1,18 @@
+namespace WelmeBex.OBD2.Parameters.Converters
+{
+    /// <summary>
+    /// Decodes lambda and current for wide-range oxygen sensor 8.
+    /// </summary>
+    internal class OxygenSensor8DataWideRangeCurrentConverter : OxygenSensorLambdaCurrentConverter
+    {
+        protected override PID PIDLambda
+        {
+            get;
+        }
+        
+        protected override PID PIDCurrent
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace WelmeBex.OBD2.Parameters.Converters
+{
+    /// <summary>
+    /// Decodes short-term fuel trim for bank 1.
+    /// </summary>
+    internal class ShortTermFuelTrimBank1Converter : FuelPercentageTrimConverter
+    {
+        protected override PID PID
+        {
+            get;
+        }
+
+        protected override PID PID2
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using WelmeBex.Resources.General;
+
+
+namespace WelmeBex.OBD2.Parameters
+{
+    /// <summary>
+    /// Bounds for fuel readings, kept alongside the chosen fuel display type.
+    /// </summary>
+    public class FuelUnitedBounds : UnitedBounds
+    {
+        private readonly FuelDisplayType fuelDisplayType;
+    }
+}

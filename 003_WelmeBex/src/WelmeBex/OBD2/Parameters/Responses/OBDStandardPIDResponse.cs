@@ -1,0 +1,33 @@
+namespace WelmeBex.OBD2.Parameters.Responses
+{
+    /// <summary>
+    /// Represents a response to PIDs such as OBD2StandardsVehiclesDesignedTo.
+    /// </summary>
+    public class OBDStandardPIDResponse : PIDResponse
+    {
+        #region Fields
+
+        /// <summary>
+        /// The decoded OBD standard.
+        /// </summary>
+        private readonly OBDStandard obdStandard;
+
+        #endregion
+
+        #region Properties
+
+        #region Public
+
+        public OBDStandard OBDStandard => this.obdStandard;
+
+        /// <summary>
+        /// Shows the number and the decoded standard.
+        /// </summary>
+        public override string ValueDescription => $"{this.Value}: {this.obdStandard}";
+
+        public override bool HasValueDescription { get => true; }
+
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,57 @@
+using WelmeBex.Core.Conversion;
+using WelmeBex.OBD2.Interpreters;
+using WelmeBex.OBD2.Units;
+
+namespace WelmeBex.OBD2.Parameters.Responses
+{
+    /// <summary>
+    /// Represents the measured value of a PID.
+    /// </summary>
+    public class PIDResponse : GenericPIDResponse
+    {
+        #region Fields
+
+        /// <summary>
+        /// Decides whether Value returns the metric or the English figure.
+        /// </summary>
+        private UnitSystem unitSystem;
+
+        #endregion
+
+        #region Properties
+
+        #region Public
+
+        /// <summary>
+        /// Obtains the presented in the preferred unit system
+        /// </summary>
+        public double Value => this.unitSystem == UnitSystem.Metric ? this.ValueMetric : this.ValueEnglish;
+
+        /// <summary>
+        /// Gets the unit name in the response's unit system
+        /// </summary>
+        public string UnitName { get => this.PID.Converter.UnitNames(this.unitSystem)[0]; }
+
+        /// <summary>
+        /// Obtains the value presented in metric units
+        /// </summary>
+        public double ValueMetric { get; private set; }
+
+        /// <summary>
+        /// Obtains the value presented in English units
+        /// </summary>
+        public double ValueEnglish => this.ValueMetric * this.PID.Converter.ToEnglishScaleFactor + this.PID.Converter.EnglishOffset;
+
+        #endregion
+
+        #region Internal
+
+        /// <summary>
+        /// Sets/gets the response's unit system
+        /// </summary>
+        public UnitSystem UnitSystem { get => this.unitSystem; set => this.unitSystem = value; }
+
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+namespace WelmeBex.OBD2.Parameters.Responses
+{
+    /// <summary>
+    /// Mass Air Flow Scale factor
+    /// </summary>
+    public class TestConfiguration2PIDResponse : GenericPIDResponse
+    {
+        /// <summary>
+        /// Scale factor applied to mass air flow readings.
+        /// </summary>
+        public double MassAirFlowScale
+        {
+            get;
+        }
+
+        private readonly double massAirFlowScale;
+    }
+}

@@ -1,0 +1,38 @@
+namespace WelmeBex.OBD2.Responses;
+
+/// <summary>
+/// Use to capture negative responses
+/// </summary>
+internal class NegativeResponseData
+{
+    /// <summary>
+    /// Records which module refused a request, in which mode, and with which response code.
+    /// </summary>
+    private EcuId ecu;
+    private byte mode;
+    private NegativeResponseCode responseCode;
+
+    public NegativeResponseData()
+    {
+    }
+
+    /// <summary>
+    /// Write-only; the module id can be stored here but not read back through this property.
+    /// </summary>
+    private EcuId Ecu
+    {
+        set => ecu = value;
+    }
+
+    internal byte Mode
+    {
+        get;
+        private set;
+    }
+
+    internal NegativeResponseCode ResponseCode
+    {
+        get;
+        private set;
+    }
+}

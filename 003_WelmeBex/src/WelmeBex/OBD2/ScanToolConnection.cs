@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using WelmeBex.OBD2.Communications.Adapters;
+using WelmeBex.OBD2.Communications.Channels;
+using WelmeBex.OBD2.Exceptions;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Responses;
+
+namespace WelmeBex.OBD2
+{
+    public class ScanToolConnection : ScanToolBase
+    {
+        /// <summary>
+        /// This is volatile so that a cancel request made on another thread is seen by the connect
+        /// loop without locking.
+        /// </summary>
+        private volatile bool cancelConnect;
+
+        internal AvailableEcu[] AvailableECUs { get; set; }
+
+        /// <summary>
+        /// This returns null rather than an empty sequence when no ECUs are known, so callers must
+        /// check for null.
+        /// </summary>
+        internal IEnumerable<EcuId> AvailableEcuIds
+        {
+            get
+            {
+                if (AvailableECUs == null)
+                    return null;
+
+                // The list is presized to the ECU count so it never has to grow while it is being
+                // filled.
+                var ecuIds = new List<EcuId>(AvailableECUs.Length);
+
+                foreach (var ecu in AvailableECUs)
+                    ecuIds.Add(ecu.EcuId);
+
+                return ecuIds;
+            }
+        }
+
+        public ConnectionInformation ConnectionInformation { get; private set; }
+
+        /// <summary>
+        /// This is false whenever no connection information exists yet, so it can be read safely
+        /// before a connection is made.
+        /// </summary>
+        public bool IsOBDonUDS => ConnectionInformation != null && ConnectionInformation.IsOBDonUDS;
+
+        private AvailableEcu[] availableEcus;
+        private ConnectionInformation connectionInformation;
+
+        private struct GenericOBD2ConnectionResult
+        {
+            private Communications.Channels.Channel channel;
+            private WelmeBex.OBD2.Communications.ConnectionProfile connectionProfile;
+            private CommunicationProtocol? detectedProtocol;
+            private CommunicationProtocol? lastProtocolTried;
+            private bool isPossibleProtocol;
+            private bool isOBDonUDS;
+
+            internal Communications.Channels.Channel Channel
+            {
+                get { return channel; }
+                set { channel = value; }
+            }
+
+            internal WelmeBex.OBD2.Communications.ConnectionProfile ConnectionProfile
+            {
+                get { return connectionProfile; }
+                set { connectionProfile = value; }
+            }
+
+            internal CommunicationProtocol? DetectedProtocol
+            {
+                get { return detectedProtocol; }
+                set { detectedProtocol = value; }
+            }
+
+            /// <summary>
+            /// A protocol counts as detected only when DetectedProtocol holds a value.
+            /// </summary>
+            internal bool HasDetectedProtocol => DetectedProtocol != null;
+
+            internal CommunicationProtocol? LastProtocolTried
+            {
+                set { lastProtocolTried = value; }
+            }
+
+            internal bool IsPossibleProtocol
+            {
+                get { return isPossibleProtocol; }
+                set { isPossibleProtocol = value; }
+            }
+
+            internal bool IsOBDonUDS
+            {
+                get { return isOBDonUDS; }
+                set { isOBDonUDS = value; }
+            }
+        }
+
+        private class EnhancedModuleConnectionResult
+        {
+            private readonly bool isConnected;
+            private readonly VehicleResponse vehicleResponse;
+
+            internal bool IsConnected => isConnected;
+            /// <summary>
+            /// This is true only for a connected module whose response was negative, a timeout, no
+            /// response or a failed connection, and it reads VehicleResponse only after IsConnected
+            /// has been checked.
+            /// </summary>
+            internal bool IsConnectedAndHasOnlyNegativeData => IsConnected && VehicleResponse.IsNegativeOrTimeoutOrNoResponseOrUnableToConnect;
+
+            internal VehicleResponse VehicleResponse => vehicleResponse;
+        }
+    }
+}

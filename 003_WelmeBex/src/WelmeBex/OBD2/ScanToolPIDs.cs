@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using WelmeBex.OBD2.Communications.Adapters;
+using WelmeBex.OBD2.Communications.Channels;
+using WelmeBex.OBD2.Exceptions;
+using WelmeBex.OBD2.Interfaces;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Commands.DataModelCommands.Service01;
+using WelmeBex.OBD2.Parameters.Commands.DataObjects;
+using WelmeBex.OBD2.Parameters.Commands.DataObjects.SpecialInformation;
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Parameters.Decoders;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Responses;
+
+namespace WelmeBex.OBD2;
+
+public partial class ScanToolPIDs : ScanToolBase, IPIDProvider
+{
+    /// <summary>
+    /// This is internal so that trouble-code code can check PID support directly.
+    /// </summary>
+    internal EcuSupportedPIDs supportedPIDs = new();
+    private bool supportedPIDsRead;
+    private Dictionary<WelmeBex.OBD2.Parameters.PID, byte> expectedResponses;
+    private int invalidResponseCount;
+    private int incorrectResponseCount;
+
+    private readonly ConverterOptions converterOptions;
+    internal bool IsService01Supported {get; set;}
+
+    internal ConverterOptions ConverterOptions => converterOptions;
+
+    [UsedImplicitly] public PID[] SupportedPIDs => supportedPIDs.ToArray();
+
+    public IEnumerable<PID> NumericSAEPIDs
+    {
+        get
+        {
+            return supportedPIDs.NumericSAEPIDs;
+        }
+    }
+
+    public IEnumerable<PID> AllSAEPIDs => supportedPIDs.AllSAEPIDs;
+
+    /// <summary>
+    /// This is false both when there is no PID table and when the table lists zero PIDs.
+    /// </summary>
+    public bool HasPIDSupport => supportedPIDs != null && supportedPIDs.TotalPIDsSupported > 0;
+
+    /// <summary>
+    /// This groups PIDs for one multi-PID read by how they must be handled: unsupported, variable
+    /// length, remaining, and grouped per ECU.
+    /// </summary>
+    private struct ReadMultipleSaePidsData
+    {
+        private readonly List<PIDUpdate> unsupportedPIDs;
+        private readonly List<PIDUpdate> variableLengthPIDs;
+        private readonly List<PIDUpdate> remainingPIDs;
+        private readonly Dictionary<EcuId, List<PIDUpdate>> pidsGroupedByEcuId;
+
+        internal List<PIDUpdate> UnsupportedPIDs => unsupportedPIDs;
+
+        internal List<PIDUpdate> VariableLengthPIDs => variableLengthPIDs;
+
+        internal List<PIDUpdate> RemainingPIDs => remainingPIDs;
+
+        internal Dictionary<EcuId, List<PIDUpdate>> PIDsGroupedByEcuId => pidsGroupedByEcuId;
+    }
+
+    internal class SupportedPids0AndEcus
+    {
+        private EcuSupportedPIDs supportedPIDs;
+        private List<EcuId> availableEcus;
+        private bool payloadIsMissingCRC;
+
+        internal EcuSupportedPIDs SupportedPIDs
+        {
+            get { return supportedPIDs; }
+            set { supportedPIDs = value; }
+        }
+
+        internal List<EcuId> AvailableEcus
+        {
+            get { return availableEcus; }
+            set { availableEcus = value; }
+        }
+
+        internal bool PayloadIsMissingCRC
+        {
+            get { return payloadIsMissingCRC; }
+            set { payloadIsMissingCRC = value; }
+        }
+    }
+}

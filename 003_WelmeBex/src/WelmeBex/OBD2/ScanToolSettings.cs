@@ -1,0 +1,58 @@
+using System.Diagnostics.CodeAnalysis;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Communications.Adapters;
+using WelmeBex.OBD2.Communications.Channels;
+using WelmeBex.OBD2.Exceptions;
+using WelmeBex.OBD2.Parameters;
+
+namespace WelmeBex.OBD2
+{
+    public class ScanToolSettings : ScanToolBase
+    {
+        private OBD2.Communications.InterfaceCommunicationType interfaceCommunicationType;
+        private bool attemptReadingUnsupportedPids;
+        private bool sendExpectedNumberOfResponses;
+        private EcuResponseWaitTime ecuResponseWaitTime;
+        private bool supportsEnhancedDiagnostics;
+
+        public InterfaceCommunicationType InterfaceCommunicationType
+        {
+            get { return interfaceCommunicationType; }
+            set { interfaceCommunicationType = value; }
+        }
+
+        public bool AttemptReadingUnsupportedPids
+        {
+            get { return attemptReadingUnsupportedPids; }
+            set { attemptReadingUnsupportedPids = value; }
+        }
+
+        public bool SendExpectedNumberOfResponses
+        {
+            get { return sendExpectedNumberOfResponses; }
+            internal set { sendExpectedNumberOfResponses = value; }
+        }
+
+        /// <summary>
+        /// This reads and writes the flag directly on the EcuResponseWaitTime instance.
+        /// </summary>
+        public bool DisableJ1850SafeMode
+        {
+            get { return ecuResponseWaitTime.DisableJ1850SafeMode; }
+            set { ecuResponseWaitTime.DisableJ1850SafeMode = value;}
+        }
+
+        /// <summary>
+        /// This is read-only to callers and reflects the interface that is currently connected.
+        /// </summary>
+        public bool DoesConnectedInterfaceSupportEnhancedDiagnostics => supportsEnhancedDiagnostics;
+
+        internal EcuResponseWaitTime EcuResponseWaitTime
+        {
+            get { return ecuResponseWaitTime; }
+            set { ecuResponseWaitTime = value; }
+        }
+
+        public bool CombineSaePidRequests {get; set;}
+    }
+}

@@ -1,0 +1,20 @@
+using System.Diagnostics.CodeAnalysis;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Units;
+
+namespace WelmeBex.OBD2
+{
+    public class ScanToolUnits : ScanToolBase, IUnitSystemProvider
+    {
+        private UnitSystem unitSystemAtConnect;
+        private UnitSystem unitSystem;
+
+        public UnitSystem UnitSystemAtConnect { get; private set; }
+
+        public UnitSystem UnitSystem
+        {
+            get { return unitSystem; }
+            set { unitSystem = value; }
+        }
+    }
+}

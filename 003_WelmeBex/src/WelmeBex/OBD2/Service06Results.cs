@@ -1,0 +1,26 @@
+namespace WelmeBex.OBD2
+{
+    using System.Collections;
+    using System.Collections.Generic;
+
+    /// <summary>Provides the detail results of Service 06 (MIDS/TIDS)</summary>
+    /// <remarks>See for example, SAE J1979</remarks>
+    public partial class Service06Results : IEnumerable<TestResult>
+	{
+		/// <summary>
+		/// Holds both MID and TID results through the shared TestResult base.
+		/// </summary>
+		private readonly List<TestResult> testResults;
+		/// <summary>
+		/// Flags the CAN response format, so callers know which kind of TestResult entries to
+		/// expect.
+		/// </summary>
+		private readonly bool isCAN;
+
+		/// <summary>Can the vehicle support CAN</summary>
+		/// <remarks>Responses to 067F command, see SAE J1979.</remarks>
+		public bool IsCAN => isCAN;
+
+		public int Count => testResults.Count;
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Xml;
+
+namespace WelmeBex.OBD2
+{
+	/// <summary>
+	/// A string that will uniquely identify this PID from all extended PID.
+	/// </summary>
+	public class UniqueId
+	{
+		/// <summary>
+		/// Constructs a new instance of this class.
+		/// </summary>
+		/// <param name="value">.</param>
+		public UniqueId(string value)
+		{
+			// Stored as given; a null or empty value is not rejected.
+			Value = value;
+		}
+
+		/// <summary>
+		/// String representation of <c>UniqueId</c>
+		/// </summary>
+		/// <value>The value.</value>
+		public string Value { get; private set; }
+	}
+}

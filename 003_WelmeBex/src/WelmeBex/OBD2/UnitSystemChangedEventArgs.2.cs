@@ -1,0 +1,11 @@
+using System;
+
+namespace WelmeBex.OBD2
+{
+    public class UnitSystemChangedEventArgs : EventArgs
+    {
+        public UnitSystemChangedEventArgs(UnitSystem unitSystem)
+        {
+        }
+    }
+}

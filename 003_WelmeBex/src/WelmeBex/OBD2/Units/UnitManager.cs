@@ -1,0 +1,91 @@
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Settings;
+using WelmeBex.Resources;
+using System;
+using System.Collections.Generic;
+using WelmeBex.OBD2.Constants;
+using System.Timers;
+
+namespace WelmeBex.OBD2.Units
+{
+    /// <summary>
+    /// A measurement unit with its key, localized name and description, and a conversion from
+    /// metric.
+    /// </summary>
+    public class Unit
+    {
+        #region Properties: Unit
+
+        public string Key
+        {
+            get { return key; }
+            internal set { key = value; }
+        }
+        private string key;
+        /// <summary>
+        /// This is the long form
+        /// </summary>
+        public string Name => GetName();
+        internal UnitNameProviderDelegate GetName
+        {
+            get { return getName; }
+            set { getName = value; }
+        }
+        private UnitNameProviderDelegate getName;
+
+        public string Description => GetDescription();
+        internal Func<string> GetDescription
+        {
+            get { return getDescription; }
+            set { getDescription = value; }
+        }
+        private Func<string> getDescription;
+
+        /// <summary>
+        /// Converts a metric value into this unit.
+        /// </summary>
+        public UnitSystemConverter ConvertFromMetric
+        {
+            get { return convertFromMetric; }
+            internal set { convertFromMetric = value; }
+        }
+        private UnitSystemConverter convertFromMetric;
+        #endregion
+    }
+
+    /// <summary>
+    /// The units for one category, with distinct metric and English defaults.
+    /// </summary>
+    public class UnitGroup
+    {
+        #region Static Unit Keys
+        /// <summary>
+        /// Keys for the extra metric and English units outside the default pair.
+        /// </summary>
+        internal static readonly string OtherMetricKey;
+        internal static readonly string OtherEnglishKey;
+        #endregion
+        private readonly Dictionary<string, Unit> units;
+
+        /// <summary>
+        /// Throws KeyNotFoundException for an unknown key.
+        /// </summary>
+        internal Unit this[string key] => units[key];
+
+        public UnitCategory Category => category;
+
+        public bool IsConfigurable { get; }
+
+        public Unit Metric => metric;
+
+        public Unit English => english;
+        /// <summary>
+        /// Every unit in the group, including Metric and English.
+        /// </summary>
+        public IEnumerable<Unit> All => units.Values;
+        private readonly UnitCategory category;
+        private readonly Unit metric;
+        private readonly Unit english;
+    }
+}

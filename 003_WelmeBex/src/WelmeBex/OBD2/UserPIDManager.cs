@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using NineRays.Obfuscator;
+
+namespace WelmeBex.OBD2
+{
+	[Obfuscate]
+	public static class UserPIDManager
+	{
+		private static string userDefinedPIDPath;
+		public static string UserDefinedPIDPath
+		{
+			get { return userDefinedPIDPath; }
+		}
+		private static readonly string FileVersion = "4";
+
+		public static readonly string FileExtension = ".2upid";
+
+		private static readonly Dictionary<UniqueId, UserPID> userDefinedPIDs = new Dictionary<UniqueId, UserPID>();
+
+		/// <summary>
+		/// Files are read in the order the file system returns; a version mismatch throws and stops
+		/// loading the rest.
+		/// </summary>
+		private static void loadExistingPIDs()
+		{
+			if (!Directory.Exists(UserDefinedPIDPath))
+			{
+				return;
+			}
+			
+			string[] pidFiles = Directory.GetFiles(UserDefinedPIDPath, "*" + FileExtension);
+
+			foreach (string file in pidFiles)
+			{
+				AdvancedUserPID pid;
+				using (FileStream stream = new FileStream(file, FileMode.Open))
+				{
+					BinaryReader reader = new BinaryReader(stream);
+					// Header order must match save: version, name, manufacturer, number, enhanced
+					// flag.
+					string version = reader.ReadString();
+					if (version != FileVersion)
+					{
+						throw new InvalidOperationException("Incompatible version");
+					}
+					string name = reader.ReadString();
+					string manufacturer = reader.ReadString();
+					int userPIDNumber = reader.ReadInt32();
+					bool isEnhanced = reader.ReadBoolean();
+					if (isEnhanced)
+					{
+						// The concrete constructor reads the rest of the stream, so the header
+						// must already be consumed.
+						pid = new EnhancedUserPID(stream, reader);
+					}
+					else
+					{
+						pid = new SimpleUserPID(stream, reader);
+					}
+				}
+
+				// Adding after the stream is closed; a duplicate UniqueId across files throws
+				// here.
+				AddUserDefinedPID(pid, true);
+			}
+		}
+
+		public static void Save(UserPID pid)
+		{
+			// The file name comes from the PID name, so two PIDs with the same name overwrite one
+			// file.
+			using (var stream = new FileStream(Path.Combine(UserDefinedPIDPath, pid.Name + FileExtension), FileMode.Create))
+			{
+				save(pid, stream);
+			}
+		}
+
+		private static void save(UserPID pid, Stream stream)
+		{
+			BinaryWriter writer = new BinaryWriter(stream);
+			// Field order must match loadExistingPIDs.
+			writer.Write(FileVersion);
+			writer.Write(pid.Name);
+			writer.Write(pid.Manufacturer);
+			writer.Write(pid.UserPIDNumber);
+			writer.Write(pid is EnhancedUserPID);
+
+			pid.Save(writer);
+		}
+
+		private static void Delete(UserPID pid)
+		{
+			// The name is used as a search pattern, so wildcard characters in it can match other
+			// files.
+			foreach (var file in Directory.GetFiles(UserDefinedPIDPath, pid.Name + FileExtension))
+			{
+				File.Delete(file);
+			}
+		}
+
+		public static void Initialize(string userDefinedPIDPath)
+		{
+			UserPIDManager.userDefinedPIDPath = userDefinedPIDPath;
+
+			loadExistingPIDs();
+		}
+
+		public static void Uninitialize()
+		{
+			userDefinedPIDs.Clear();
+		}
+
+		public static void AddUserDefinedPID(UserPID userDefinedPID)
+		{
+			// Registered before saving, so a duplicate throws before any file is written.
+			AddUserDefinedPID(userDefinedPID, false);
+
+			Save(userDefinedPID);
+		}
+
+		private static void AddUserDefinedPID(UserPID userDefinedPID, bool addingFromFile)
+		{
+			// Duplicates by UniqueId are rejected whether added by the user or from a file.
+			if (userDefinedPIDs.ContainsKey(userDefinedPID.UniqueId))
+			{
+				throw new ArgumentException("There is already a UserPID for that Year, EcuId, and Userpid number");
+			}
+
+			if (!addingFromFile)
+			{
+				userDefinedPIDs.Add(userDefinedPID.UniqueId, userDefinedPID);
+			}
+			else
+			{
+				userDefinedPIDs.Add(userDefinedPID.UniqueId, userDefinedPID);
+			}
+		}
+
+		public static void RemoveUserDefinedPID(UserPID userDefinedPID)
+		{
+			userDefinedPIDs.Remove(userDefinedPID.UniqueId);
+				Delete(userDefinedPID);
+		}
+
+		public static void RemoveAllUserDefinedPIDs()
+		{
+			// Clears memory first, then deletes every matching file in the folder, including ones
+			// never loaded.
+			userDefinedPIDs.Clear();
+			foreach (var file in Directory.GetFiles(UserDefinedPIDPath, "*" + FileExtension))
+			{
+				File.Delete(file);
+			}
+		}
+
+		public static void ExportUserDefinedPID(UserPID userDefinedPID, string folderPath)
+		{
+			// Writes the same format as Save, so an exported file can be loaded from the PID
+			// folder.
+			using (var stream = new FileStream(Path.Combine(folderPath, string.Format("{0}{1}", userDefinedPID.Name, UserPIDManager.FileExtension)), FileMode.Create))
+			{
+				save(userDefinedPID, stream);
+			}
+		}
+	}
+}

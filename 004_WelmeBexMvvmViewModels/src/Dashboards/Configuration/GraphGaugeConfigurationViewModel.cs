@@ -1,0 +1,166 @@
+using WelmeBex.AppCore.Extensions;
+using WelmeBex.AppCore.PIDs;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Core;
+using WelmeBex.Dashboards;
+using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Graphing.Primitives;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace WelmeBex.Mvvm.ViewModels.Dashboards.Configuration;
+
+public class GraphGaugeConfigurationViewModel : ConfigurationViewModel
+{
+    private readonly GraphGaugeConfiguration configuration;
+
+    /// <summary>
+    /// Four characters is enough for the largest allowed sample count, 9999.
+    /// </summary>
+    public const int NumberOfSamplesMaxLength = 4;
+
+    const int MaxNumberOfSamples = 9999;
+
+    private string title;
+    private bool autoMinMax;
+    private string min;
+    private string max;
+    private string numberOfSamples;
+
+    readonly string[] numberDecimalsOptions;
+    private int numberOfDecimalsSelectedIndex;
+
+    readonly string[] graphTypeOptions;
+    private int graphTypeSelectedIndex;
+
+    public string Title
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => title;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            title = value;
+            changesMade = true;
+        }
+    }
+
+    public bool AutoMinMax
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => autoMinMax;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            autoMinMax = value;
+            changesMade = true;
+        }
+    }
+
+    public string Min
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => min;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            min = value;
+            changesMade = true;
+        }
+    }
+
+    public string Max
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => max;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            max = value;
+            changesMade = true;
+        }
+    }
+
+    public string NumberOfSamples
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => numberOfSamples;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            // The entered text is clamped to the range 0 to 9999 before it is stored.
+            numberOfSamples = value.LimitRange(0, MaxNumberOfSamples);
+            changesMade = true;
+        }
+    }
+
+    public string[] NumberOfDecimalsOptions
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => numberDecimalsOptions;
+    }
+
+    public int NumberOfDecimalsSelectedIndex
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => numberOfDecimalsSelectedIndex;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            numberOfDecimalsSelectedIndex = value;
+            changesMade = true;
+        }
+    }
+
+    public string[] GraphTypeOptions
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => graphTypeOptions;
+    }
+
+    public int GraphTypeSelectedIndex
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get => graphTypeSelectedIndex;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        set
+        {
+            graphTypeSelectedIndex = value;
+            changesMade = true;
+        }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void HandleNewPidSelected()
+    {
+        // Min and Max are reloaded from the graph only when the new item's numerical type differs
+        // from the one the configuration was set up for. If the type matches, the user's range is
+        // kept.
+        if (configuration.NumericalTypeForLoggableItem != ConfiguredLoggableItem.LoggableItemNumericalType)
+        {
+            Min = configuration.Graph.Min.ToString();
+            Max = configuration.Graph.Max.ToString();
+        }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void ApplyChanges()
+    {
+        configuration.Title = title;
+        configuration.AutoMinMax = autoMinMax;
+        // double.Parse and int.Parse use the current culture, so the text must be in that
+        // culture's number format.
+        configuration.Min = double.Parse(min);
+        configuration.Max = double.Parse(max);
+        configuration.NumberOfSamples = int.Parse(numberOfSamples);
+        configuration.NumberOfDecimals =
+            (NumberOfDecimals)Enum.ToObject(typeof(NumberOfDecimals), numberOfDecimalsSelectedIndex);
+        // The graph style comes from the index by its position in the enum, so GraphTypeOptions
+        // must follow the enum order.
+        configuration.GraphStyle =
+            (GraphGaugeType)Enum.ToObject(typeof(GraphGaugeType), graphTypeSelectedIndex);
+        configuration.LoggableItem = ConfiguredLoggableItem;
+    }
+}

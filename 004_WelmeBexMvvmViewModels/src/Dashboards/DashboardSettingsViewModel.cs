@@ -1,0 +1,60 @@
+using System.Diagnostics.CodeAnalysis;
+using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Core;
+using WelmeBex.Dashboards;
+using WelmeBex.Debug;
+using WelmeBex.Presentation.Printing;
+using ColorSelectorViewModel = WelmeBex.Mvvm.ViewModels.Color.ColorSelectorViewModel;
+
+namespace WelmeBex.Mvvm.ViewModels.Dashboards;
+
+public partial class DashboardSettingsViewModel : ICloseableAsync
+{
+    private readonly IErrorService errorService;
+    private bool userCanceled;
+    private readonly ColorSelectorViewModel colorSelector;
+    private AsyncEventHandler? closeRequested;
+
+
+    public DashboardSettingsViewModel(SingleDashboardPage dashboardPage, IDialogService dialogService,
+        IErrorService errorService)
+    {
+        this.errorService = errorService;
+    }
+
+    [RelayCommand, UsedImplicitly]
+    [ExcludeFromCodeCoverage]
+    private async Task Cancel()
+    {
+        // Set before raising the close request so handlers can tell a cancel from OK.
+        userCanceled = true;
+        if (closeRequested != null)
+            await closeRequested.Invoke(this, EventArgs.Empty);
+    }
+
+    [RelayCommand, UsedImplicitly]
+    [ExcludeFromCodeCoverage]
+    private async Task OK()
+    {
+        // OK leaves userCanceled unchanged, so after a Cancel it still reads true.
+        if (closeRequested != null)
+            await closeRequested.Invoke(this, EventArgs.Empty);
+    }
+
+    /// <summary>
+    /// Handlers are awaited in sequence through closeRequested; with none subscribed, OK and Cancel
+    /// do not close anything.
+    /// </summary>
+    public event AsyncEventHandler? CloseRequested
+    {
+        add => closeRequested += value;
+        remove => closeRequested -= value;
+    }
+
+    /// <summary>
+    /// Exposes the selector view model itself, so bindings edit the background colour in place.
+    /// </summary>
+    public ColorSelectorViewModel BackgroundColor => colorSelector;
+}

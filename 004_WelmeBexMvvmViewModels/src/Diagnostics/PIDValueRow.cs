@@ -1,0 +1,84 @@
+using CommunityToolkit.Mvvm.Input;
+using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.OBD2.Extensions;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Services;
+
+namespace WelmeBex.Mvvm.ViewModels.Diagnostics;
+
+/// <summary>
+/// One displayed value with its statistics. Min, Max, Mean and Value are text that is already
+/// formatted, and an empty string means no statistics yet.
+/// </summary>
+public class PIDValueRow : ObservableViewModel
+{
+    private          string       value;
+    private          string       min;
+    private          string       max;
+    private          string       mean;
+    private          bool         isPageInEditMode;
+    private          bool         isConnected;
+
+    public string Name
+    {
+        get;
+        init;
+    }
+
+    public string Value
+    {
+        get => value;
+        set => Set(ref this.value, value);
+    }
+
+    public string Min
+    {
+        get => min;
+        set => Set(ref min, value);
+    }
+
+    public string Max
+    {
+        get => max;
+        set => Set(ref max, value);
+    }
+
+    public string Mean
+    {
+        get => mean;
+        set => Set(ref mean, value);
+    }
+
+    /// <summary>
+    /// CanEdit is computed, so changing IsPageInEditMode or IsConnected does not raise a change for
+    /// CanEdit on its own.
+    /// </summary>
+    public bool CanEdit => IsPageInEditMode && IsConnected;
+
+    public bool IsPageInEditMode
+    {
+        get => isPageInEditMode;
+        set => Set(ref isPageInEditMode, value);
+    }
+
+    /// <summary>
+    /// Internal, so only the view model sets it; deselected rows are set to false rather than
+    /// removed.
+    /// </summary>
+    internal bool IsConnected
+    {
+        get => isConnected;
+        set => Set(ref isConnected, value);
+    }
+
+    /// <summary>
+    /// The view model compares Item by reference, so a row is tied to the exact instance it was
+    /// created from.
+    /// </summary>
+    internal LoggableItem Item
+    {
+        get;
+        init;
+    }
+}

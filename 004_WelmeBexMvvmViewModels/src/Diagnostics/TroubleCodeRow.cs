@@ -1,0 +1,18 @@
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.OBD2.JoinApi;
+using WelmeBex.OBD2.TroubleCodes;
+
+namespace WelmeBex.Mvvm.ViewModels.Diagnostics;
+
+public class TroubleCodeRow : NameDetailsImageRow
+{
+    private readonly TroubleCode? code;
+
+    /// <summary>
+    /// Init-only; the code is set when the row is built and has no public getter.
+    /// </summary>
+    public TroubleCode? Code
+    {
+        init => code = value;
+    }
+}

@@ -1,0 +1,118 @@
+using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore.PIDs;
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Graphing;
+using WelmeBex.Mvvm.Core;
+using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Resources;
+
+namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing;
+
+public partial class EditGraphViewModel : ObservableViewModel
+{
+    private readonly IUnitSystemProvider unitSystemProvider;
+    private readonly IDialogService dialogService;
+    private readonly ILoggableItemSupportService loggableItemSupportService;
+    private readonly IErrorService errorService;
+    private readonly ChangeTracker changeTracker;
+    private GraphConfiguration graphConfiguration;
+    private int graphNumber;
+    private readonly ObservableRangeCollection<GraphItemViewModel> graphItems;
+    /// <summary>
+    /// Defaults to three; the add command is disabled once GraphItems reaches this count.
+    /// </summary>
+    private int maximumNumberOfGraphItems = 3;
+
+    public EditGraphViewModel(IUnitSystemProvider unitSystemProvider, IDialogService dialogService,
+        ILoggableItemSupportService loggableItemSupportService, IErrorService errorService)
+    {
+        EntityName = Strings.Logs_Graphing_EditGraphEntityName;
+        this.unitSystemProvider = unitSystemProvider;
+        this.dialogService = dialogService;
+        this.loggableItemSupportService = loggableItemSupportService;
+        this.errorService = errorService;
+        graphConfiguration = new GraphConfiguration(SortOrder.Descending, string.Empty, Colors.Orange);
+        graphItems = [];
+    }
+
+    public bool ChangesMade { get; }
+    public ObservableRangeCollection<GraphItemViewModel> GraphItems => graphItems;
+    public bool IsNotEmpty => graphItems.IsNotEmpty;
+    public int MaximumNumberOfGraphItems { set => maximumNumberOfGraphItems = value; }
+
+    /// <summary>
+    /// Gets whether or not new <see cref="GraphItemViewModel">GraphItems</see> can be added.
+    /// </summary>
+    private bool CanAddGraphItems => graphItems.Count < maximumNumberOfGraphItems;
+
+    /// <summary>
+    /// CanExecute is evaluated by the generated command; this class does not itself ask it to
+    /// re-query after the list changes.
+    /// </summary>
+    [RelayCommand(CanExecute = nameof(CanAddGraphItems))]
+    private async Task AddAsync()
+    {
+        if (IsNotBusy)
+        {
+            IsBusy = true;
+            var configuration = graphConfiguration;
+            // Copies are taken before the query, because the LINQ select is deferred and runs only
+            // inside AddRange.
+            int graphNumber = this.graphNumber;
+            var unitSystem = unitSystemProvider.UnitSystem;
+            var addedGraphItemViewModels = from graphItem in configuration.GraphItems
+                                           select GraphItemViewModel.Create(graphItem, unitSystem, graphNumber);
+            graphItems.AddRange(addedGraphItemViewModels);
+            // Assumes AddRange added at least one item; on an empty list with no configured items
+            // this index throws.
+            var graphItemViewModel = graphItems[^1];
+            // The busy flag must be cleared first, or SelectPidAsync would see the view model as
+            // busy and do nothing.
+            IsBusy = false;
+            await SelectPidAsync(graphItemViewModel);
+        }
+    }
+
+    [RelayCommand]
+    private async Task DeleteAsync(GraphItemViewModel? graphItemViewModel)
+    {
+        if (IsNotBusy)
+        {
+            IsBusy = true;
+            if (graphItemViewModel is not null)
+            {
+                // The dialog defaults to No, so dismissing it keeps the item.
+                bool deleteItem = await dialogService.DisplayConfirmationAsync(Strings.Logs_Graphing_EditGraphDeleteGraphItemTitle, string.Format(Strings.Logs_Graphing_EditGraphDeleteGraphItemMessage, graphItemViewModel.FormalName), IAsyncDialogService.Response.No);
+                if (deleteItem)
+                {
+                    await errorService.HandleIfErrorExistsAsync(EntityName);
+                    graphItems.Remove(graphItemViewModel);
+                }
+                await errorService.HandleIfErrorExistsAsync(EntityName);
+            }
+            IsBusy = false;
+        }
+    }
+
+    [RelayCommand]
+    private async Task SelectPidAsync(GraphItemViewModel? graphItemViewModel)
+    {
+        if (IsNotBusy)
+        {
+            IsBusy = true;
+            var pid = await loggableItemSupportService.SelectPidAsync(Strings.Logs_Graphing_EditGraphSelectGraphItemDialogTitle);
+            // Nothing changes unless a PID is picked and its loggable item is a GraphItem;
+            // cancelling leaves the row as it was.
+            if (pid is OBD2.Parameters.PID chosenPid && (await loggableItemSupportService.CreateLoggableItemFromPIDAsync(chosenPid, Strings.Logs_Graphing_EditGraphUserDefinedDisplayNameTitle)).Item is GraphItem graphItem)
+            {
+                // The item keeps its own graph number, not the one currently set on this view
+                // model.
+                graphItemViewModel!.Value = GraphItemViewModel.Create(graphItem, unitSystemProvider.UnitSystem, graphItemViewModel.GraphNumber);
+                await errorService.HandleIfErrorExistsAsync(EntityName);
+            }
+            IsBusy = false;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace WelmeBex.Mvvm.ViewModels.Logs;
+
+/// <summary>
+/// One row in a log file list, with a name, details and an in-progress flag.
+/// </summary>
+public interface ILogFileRow
+{
+	string Name { get; }
+
+	string Details { get; }
+
+	bool IsInProgress { get; }
+}

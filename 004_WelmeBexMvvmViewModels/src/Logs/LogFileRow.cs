@@ -1,0 +1,47 @@
+using WelmeBex.Utilities.Logging.Csv;
+
+namespace WelmeBex.Mvvm.ViewModels.Logs;
+
+public class LogFileRow
+{
+    #region Constructors - Internal
+
+    /// <summary>
+    /// Details is built once here, so later changes to the display item are not shown in this row.
+    /// </summary>
+    internal LogFileRow(CSVLogDisplayItem csvLogDisplayItem)
+    {
+        CsvLogDisplayItem = csvLogDisplayItem;
+        Name = csvLogDisplayItem.FileName;
+
+        // Only items whose friendly name matches the VIN label exactly (ordinal, case-sensitive)
+        // count; if several match, the first one is used.
+        var csvFileLoggerItems = CsvLogDisplayItem.GetCsvFileLoggerItems().
+            Where(v => string.CompareOrdinal(LogFileDisplayNameStringResources.VIN, v.FriendlyName) == 0).ToList();
+
+        var newLine = Environment.NewLine;
+        var vinString = string.Empty;
+        // Without a VIN item the VIN line is omitted entirely rather than shown blank.
+        if (csvFileLoggerItems.Count > 0)
+        {
+            vinString = $"{newLine}{LogFileDisplayNameStringResources.VIN}{csvFileLoggerItems.First().DisplayText}{newLine}";
+        }
+
+        Details = $"{csvLogDisplayItem.FolderName}{vinString}{newLine}{DepreciatedDisplayNamesStringResources.Calculated_Measurements}{csvLogDisplayItem.NumberOfCalculatedItems}{newLine}{DepreciatedDisplayNamesStringResources.PID_Measurements}{csvLogDisplayItem.NumberOfPIDItems}{newLine}{newLine}";
+    }
+
+    #endregion
+
+    #region Properties - Internal
+
+    internal CSVLogDisplayItem CsvLogDisplayItem { get; }
+
+    #endregion
+
+    #region Properties - Public
+
+    public string Name { get; }
+    public string Details { get; }
+
+    #endregion
+}

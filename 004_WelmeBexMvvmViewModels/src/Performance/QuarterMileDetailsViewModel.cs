@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using WelmeBex.AppCore.Models;
+using WelmeBex.AppCore.Services;
+using CommunityToolkit.Mvvm.Input;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities.Extensions;
+using WelmeBex.Utilities.Performance;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Navigation.Routes;
+using WelmeBex.Utilities.Services;
+
+namespace WelmeBex.Mvvm.ViewModels.Performance;
+
+public partial class QuarterMileDetailsViewModel
+{
+    private readonly IAppInformationService appInformationService;
+    private readonly IVehicleManagementService vehicleManagementService;
+    private readonly IDialogService dialogService;
+    private readonly IDirectoryService directoryService;
+    private readonly IErrorService errorService;
+
+    private QuarterMileResults results;
+
+
+    public QuarterMileDetailsViewModel(IAppInformationService appInformationService,
+        IVehicleManagementService vehicleManagementService, IDialogService dialogService,
+        IDirectoryService directoryService, IErrorService errorService)
+    {
+        this.appInformationService = appInformationService;
+        this.vehicleManagementService = vehicleManagementService;
+        this.dialogService = dialogService;
+        this.directoryService = directoryService;
+        this.errorService = errorService;
+
+        DistanceIntervals = [];
+        SpeedSplits = [];
+    }
+
+    #region Bindable
+    public string Date { get; private set; }
+
+    public List<DistanceInterval> DistanceIntervals { get; }
+
+    public List<SpeedSplit> SpeedSplits { get; }
+    #endregion //Bindable
+
+    /// <summary>
+    /// Intended to be called once per instance. The lists are only appended to, so a second call
+    /// would duplicate the rows.
+    /// </summary>
+    public void SetResults(QuarterMileResults quarterMileResults)
+    {
+        results = quarterMileResults;
+
+        Date = results.Created.ToString();
+
+        foreach (var distance in results.Distances)
+        {
+            DistanceInterval distanceIntervalToAdd = new DistanceInterval
+            {
+                IsMeters = results.IsMetricResults &&
+                           (results.LengthOfRun == QuarterMileRunLength.EighthMile ||
+                            results.LengthOfRun == QuarterMileRunLength.QuarterMile),
+                Name = distance.Name,
+                Time = string.Format(DistanceInterval.TimeFormatString, distance.Time),
+                Dates = string.Format(DistanceInterval.DateTimeFormatString,
+                    distance.StartDateTime, distance.EndDateTime)
+            };
+
+            DistanceIntervals.Add(distanceIntervalToAdd);
+        }
+
+        foreach (var split in results.Splits)
+        {
+            SpeedSplit splitToAdd = new SpeedSplit
+            {
+                Speed = string.Format("{0} {1}", split.Speed,
+                    results.IsMetricResults ?
+                        StringConstants.SpeedUnitStringMetric :
+                        StringConstants.SpeedUnitStringImperial),
+                Time = string.Format(DistanceInterval.TimeFormatString, split.Time)
+            };
+
+            SpeedSplits.Add(splitToAdd);
+        }
+    }
+
+    #region RelayCommands
+    [RelayCommand]
+    private async Task Share()
+    {
+        // The results are written to a file so they can be shared. The file is deleted after the
+        // share sheet returns.
+        string fileName = await directoryService.SaveQuarterMileRunAsync(results);
+
+        await dialogService.PresentShareFileAsync(fileName,
+            "Quarter Mile results");
+        directoryService.DeleteFileFromTemporaryDirectory(fileName);
+    }
+    #endregion //RelayCommands
+}
+
+public class SpeedSplit
+{
+    public string Speed { get; init; }
+
+    public string Time { get; init; }
+
+    /// <summary>
+    /// Marks the final split so the view can style it differently.
+    /// </summary>
+    public bool IsLast { get; internal set; }
+
+    public bool IsNotLast => !IsLast;
+}

@@ -1,0 +1,12 @@
+namespace WelmeBex.Mvvm.ViewModels.Setup;
+
+/// <summary>
+/// Progress of connection verification during setup.
+/// </summary>
+internal enum ConnectionVerificationState
+{
+	Waiting,
+	Connecting,
+	Connected,
+	Failed
+}

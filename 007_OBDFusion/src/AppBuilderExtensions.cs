@@ -1,0 +1,66 @@
+using Microsoft.Extensions.Options;
+using Syncfusion.Maui.Toolkit.Hosting;
+using CommunityToolkit.Maui.Core;
+using CommunityToolkit.Mvvm.Messaging;
+using WelmeBex.Mvvm;
+using WelmeBex.Core.Logging;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.VehicleManagement;
+using WelmeBex.AppCore.Services;
+using WelmeBex.OBD2.Enhanced;
+
+using WelmeBex.Maui;
+using WelmeBex.Maui.Views.LicenseConfirmation;
+
+namespace OBDFusion;
+
+internal static class AppBuilderExtensions
+{
+    public static MauiAppBuilder AddSharedServices(this MauiAppBuilder builder)
+    {
+        builder
+            .ConfigureSyncfusionControls()
+            .ConfigureMauiHandlers(handlers =>
+            {
+                #pragma warning disable MAUI0001
+                // Every MAUI ProgressBar is drawn by the Syncfusion linear progress indicator
+                // handler instead of the default one.
+                handlers.AddHandler<Microsoft.Maui.Controls.ProgressBar, Syncfusion.Maui.Toolkit.Handlers.LinearProgressIndicatorHandler>();
+                #pragma warning restore MAUI0001
+            })
+            .ConfigureEssentials(essentials =>
+            {
+                essentials.UseVersionTracking();
+            })
+            .ConfigureFonts(fonts =>
+            {
+            })
+            .UseMauiCommunityToolkitCore() // .UseMauiCommunityToolkitCore() for Community.Maui.Core
+            ;
+
+        // Using the static default keeps injected callers and direct VersionTracking calls on the
+        // same instance.
+        builder.Services.AddSingleton(_ => VersionTracking.Default);
+        builder.Services.AddSingleton<IMessageLogService, MessageLogService>();
+        // A factory method builds the instance; it runs on first resolution, not at registration.
+        builder.Services.AddSingleton(typeof(IVehicleManagementBase), VehicleManager.Create);
+        builder.Services.AddSingleton(typeof(IDashboardService), DashboardService.Create);
+        builder.Services.AddSingleton<IActiveDownloadState, ActiveDownloadState>();
+        builder.Services.AddSingleton<IEnhancedDiagnosticLicenseVerifier, OBDFusionLicenseVerifier>();
+        builder.Services.AddSingleton<WelmeBex.Vehicles.Database.IVehicleMakeDatabaseHelper, VehicleMakeDatabaseHelper>();
+        // The provider receives the service provider, so it can resolve other services at runtime.
+        builder.Services.AddSingleton<WelmeBex.OBD2.Units.IUnitSystemProvider>(static serviceProvider =>
+    {
+        return new WelmeBex.OBD2.Units.UnitSystemProvider(serviceProvider);
+    });
+        builder.Services.AddSingleton<IMessenger>(static serviceProvider =>
+        {
+            // Every IMessenger injection gets the process-wide weak-reference messenger, so
+            // messages sent by code that uses WeakReferenceMessenger.Default directly reach these
+            // recipients too.
+            return WeakReferenceMessenger.Default;
+        });
+
+        return builder;
+    }
+}

@@ -1,0 +1,40 @@
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Controls;
+using Syncfusion.Maui.Core.Hosting;
+using Microsoft.Maui.Hosting;
+using WelmeBex.AppCore.Services;
+using OBDFusion.Services;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Settings;
+using WelmeBex.AppCore;
+using WelmeBex.AppCore.Logging;
+using WelmeBex.AppCore.PIDs;
+using WelmeBex.AppCore.Views;
+using Plugin.StoreReview;
+using CommunityToolkit.Maui;
+using OBDFusion.Pages;
+using Syncfusion.Maui.Toolkit.Hosting;
+using WelmeBex.Maui.Images;
+using WelmeBex.Maui.Crashing;
+using WelmeBex.Maui;
+using WelmeBex.Maui.Views;
+using CommunityToolkit.Mvvm.Messaging;
+using OBDFusion.Pages.Gauges;
+using OBDFusion.Views;
+using OBDFusion.ViewModels;
+
+namespace OBDFusion;
+
+public static partial class MauiProgram
+{
+    /// <summary>
+    /// Adds the page.
+    /// </summary>
+    /// <param name="mauiAppBuilder">The maui application builder.</param>
+    private static void AddPage<T>(MauiAppBuilder mauiAppBuilder) where T : class
+    {
+        // Registered as singletons, so page state persists across navigations for the app's
+        // lifetime.
+        mauiAppBuilder.Services.AddSingleton<T>();
+    }
+}

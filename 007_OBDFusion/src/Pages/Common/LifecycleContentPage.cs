@@ -1,0 +1,111 @@
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Services;
+using Microsoft.Extensions.DependencyInjection;
+using OBDFusion.Services;
+
+namespace OBDFusion.Pages.Common;
+
+/// <summary>
+/// Base page that passes loaded, unloaded, appearing and disappearing events to one lifecycle
+/// responder.
+/// </summary>
+public abstract class LifecycleContentPage : ContentPage
+{
+    private readonly ILifecycleResponder _lifecycleResponder;
+
+    #region Constructor
+
+    protected LifecycleContentPage(ILifecycleResponder lifecycleResponder, bool isModal = false)
+        : base()
+    {
+        // A null responder throws, so later handlers never need a null check.
+        _lifecycleResponder = lifecycleResponder ?? throw new ArgumentNullException(nameof(lifecycleResponder));
+
+        this.Loaded  += LifecycleContentPage_Loaded;
+        this.Unloaded += LifecycleContentPage_Unloaded;
+    }
+
+    #endregion
+
+    #region Events
+
+    /// <summary>
+    /// async void handler, so exceptions are caught here; otherwise they would escape to the app's
+    /// synchronization context.
+    /// </summary>
+    private async void LifecycleContentPage_Unloaded(object? sender, EventArgs e)
+    {
+        try
+        {
+            await _lifecycleResponder.OnLifecycleUnloadedAsync();
+        }
+        catch(Exception ex)
+        {
+        }
+    }
+    private async void LifecycleContentPage_Loaded(object? sender, EventArgs e)
+    {
+        try
+        {
+            await _lifecycleResponder.OnLifecycleLoadedAsync();
+        }
+        catch(Exception ex)
+        {
+        }
+    }
+
+    #endregion
+
+    #region Lifecycle Methods
+
+    /// <summary>
+    /// The base call sits inside the try so a throw from it is logged, not crashed on.
+    /// </summary>
+    protected override async void OnAppearing()
+    {
+        try
+        {
+            base.OnAppearing();
+            await _lifecycleResponder.OnLifecycleAppearingAsync();
+        }
+        catch(Exception ex)
+        {
+            LogError(ex);
+        }
+    }
+
+    protected override async void OnDisappearing()
+    {
+        try
+        {
+            base.OnDisappearing();
+            await _lifecycleResponder.OnLifecycleDisappearingAsync();
+        }
+        catch (Exception ex)
+        {
+            LogError(ex);
+        }
+    }
+
+    #endregion
+
+    #region Helper Methods
+
+    /// <summary>
+    /// Never throws: any failure while resolving or using the error service is swallowed.
+    /// </summary>
+    protected static void LogError(Exception ex)
+    {
+        try
+        {
+            // Records the main page's type name, which may differ from this page or be null.
+            var pageName = Application.Current?.MainPage?.GetType()?.Name;
+            
+            var errorService = FusionServiceProvider.GetRequiredService<WelmeBex.AppCore.Services.IErrorService>();
+            errorService.HandleError(pageName, ex);
+        }
+        catch { }
+    }
+
+    #endregion
+}

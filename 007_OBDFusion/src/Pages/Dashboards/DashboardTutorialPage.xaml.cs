@@ -1,0 +1,16 @@
+using WelmeBex.AppCore.Services;
+using WelmeBex.Maui.Services;
+using WelmeBex.Utilities.Settings;
+
+namespace OBDFusion.Pages.Dashboards;
+
+public partial class DashboardTutorialPage : ContentPage
+{
+	public DashboardTutorialPage(WelmeBex.Utilities.Settings.Preferences preferences, IErrorService errorService)
+	{
+		this.preferences = preferences;
+		// The page binds to itself, so XAML bindings read its own properties.
+		BindingContext = this;
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,29 @@
+using OBDFusion.Helpers;
+using OBDFusion.Pages.Common;
+using OBDFusion.Services;
+using WelmeBex.Mvvm.ViewModels.Monitors;
+
+
+namespace OBDFusion.Pages.Monitors;
+
+public partial class
+	OxygenSensorsPage : LifecycleContentPage
+{
+	public
+	OxygenSensorsPage()
+	{
+		InitializeComponent();
+
+        var viewModel = new OxygenSensorsViewModel();
+
+        // The event writes the flag back onto the model, so the bound "none monitored" view stays
+        // in sync.
+        viewModel.NoOxygenSensorsMonitoredChanged += static (model, value) =>
+        {
+            model.NoOxygenSensorsMonitored = value;
+        };
+
+        BindingContext = viewModel;
+        return;
+	}
+}

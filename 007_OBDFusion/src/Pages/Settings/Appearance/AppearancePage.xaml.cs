@@ -1,0 +1,19 @@
+using WelmeBex.AppCore.Services;
+
+namespace OBDFusion.Pages.Settings.Appearance;
+
+public class
+AppearancePage : SettingsCategoryPage
+{
+	/// <summary>
+	/// Adds nothing to the base class; the navigation and error services are passed straight
+	/// through.
+	/// </summary>
+	public
+	AppearancePage(INavigationService navigationService, IErrorService errorService)
+		: base(navigationService, errorService)
+	{
+        return;
+
+	}
+}

@@ -1,0 +1,25 @@
+using OBDFusion.Pages.Common;
+
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.ViewModels;
+using WelmeBex.Mvvm.ViewModels.Settings;
+
+namespace OBDFusion.Pages.Settings;
+
+/// <summary>
+/// A page that lists the user-defined parameter IDs (PIDs).
+/// </summary>
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class UserDefinedPidsPage : LifecycleContentPage
+{
+    /// <summary>
+    /// Initializes a new instance of the <see cref="UserDefinedPidsPage"/> class.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public UserDefinedPidsPage()
+    {
+        // The binding context is not set here, so it has to come from the XAML or from the base
+        // page.
+        InitializeComponent();
+    }
+}

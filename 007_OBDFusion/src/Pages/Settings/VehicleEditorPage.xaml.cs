@@ -1,0 +1,18 @@
+using OBDFusion.Pages.Common;
+
+using WelmeBex.Mvvm.ViewModels.Settings;
+
+namespace OBDFusion.Pages.Settings;
+
+/// <summary>
+/// A page that allows the user to edit vehicle data.
+/// </summary>
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class VehicleEditorPage : LifecycleContentPage
+{
+    /// <summary>
+    /// Called when the close button is clicked. Closes the page.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void CloseButtonOnClicked(object? sender, EventArgs e) => viewModel.ClosePage();
+}

@@ -1,0 +1,13 @@
+namespace OBDFusion.Pages.Setup;
+
+using OBDFusion.Pages.Common;
+
+#pragma warning disable XLS0006
+
+/// <summary>
+/// Setup assistant page for bluetooth pairing page.
+/// </summary>
+[XamlCompilation(XamlCompilationOptions.Compile)] // To prevent reflection
+public partial class SetupAssistantBluetoothPairingPage : NextSequencerContentPage
+{
+}

@@ -1,0 +1,8 @@
+using OBDFusion.Views;
+using WelmeBex.Mvvm.ViewModels.Trips;
+
+namespace OBDFusion.Pages.Trips;
+
+public partial class TripEventSelectionView : PopupView
+{
+}

@@ -1,0 +1,12 @@
+namespace OBDFusion.Pages.Trips;
+
+using OBDFusion.Pages.Common;
+using WelmeBex.Mvvm.ViewModels.Trips;
+
+/// <summary>
+/// Trip statistics page.
+/// </summary>
+[XamlCompilation(XamlCompilationOptions.Compile)] // Prevent reflection
+public partial class TripStatisticsPage : LifecycleContentPage
+{
+}

@@ -1,0 +1,15 @@
+using Microsoft.Maui.ApplicationModel;
+using CommunityToolkit.Maui.Extensions;
+using WelmeBex.Maui.Crashing;
+using WelmeBex.Utilities.Settings;
+
+namespace OBDFusion.Services;
+
+/// <summary>
+/// Platform name comes from DeviceInfo, so on this iOS build it is the iOS platform string.
+/// </summary>
+public sealed class AppInformationService : MauiAppInformationService
+{
+    public override string PlatformName
+        => DeviceInfo.Current.Platform.ToString();
+}

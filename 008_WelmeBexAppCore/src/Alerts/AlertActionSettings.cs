@@ -1,0 +1,151 @@
+using WelmeBex.AppCore.Messages.Alerts;
+using WelmeBex.Utilities;
+using System.Globalization;
+
+namespace WelmeBex.AppCore.Alerts;
+
+using System.Xml;
+
+/// <summary>
+/// Settings for action to perform when an Alert changes state.
+/// </summary>
+public class AlertActionSettings
+{
+    /// <summary>
+    /// The AlertActionType settings.
+    /// </summary>
+    private AlertActionType actionType;
+
+    /// <summary>
+    /// The indicator for whether or not the settings have changed.
+    /// </summary>
+    private bool settingsChanged;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="AlertActionSettings"/> class.
+    /// </summary>
+    public AlertActionSettings()
+    {
+    }
+
+    /// <summary>
+    /// Sets the AlertActionType for the instance.
+    /// </summary>
+    public AlertActionType ActionType
+    {
+        // Assigning the whole value replaces every flag and does not mark the settings as changed.
+        set => this.actionType = value;
+    }
+
+    /// <summary>
+    /// Gets a value indicating whether or not any of the AlertActionType values are set.
+    /// </summary>
+    public bool HasAnyActions => this.actionType != AlertActionType.None;
+
+    /// <summary>
+    /// Sets the display notification value for the <see cref="AlertActionType"/> value.
+    /// </summary>
+    public bool DisplayNotification
+    {
+        set => this.UpdateAlertActionType(AlertActionType.DisplayNotification, value);
+    }
+
+    /// <summary>
+    /// Sets the display or close dialog value for the <see cref="AlertActionType"/> value.
+    /// </summary>
+    public bool DisplayOrCloseDialog
+    {
+        set => this.UpdateAlertActionType(AlertActionType.DisplayOrCloseDialog, value);
+    }
+
+    /// <summary>
+    /// Sets the vibrate value for the <see cref="AlertActionType"/> value.
+    /// </summary>
+    public bool Vibrate
+    {
+        set => this.UpdateAlertActionType(AlertActionType.Vibrate, value);
+    }
+
+    /// <summary>
+    /// Sets the speak value for the <see cref="AlertActionType"/> value.
+    /// </summary>
+    public bool Speak
+    {
+        set => this.UpdateAlertActionType(AlertActionType.Speak, value);
+    }
+
+    /// <summary>
+    /// Sets the play sound value for the <see cref="AlertActionType"/> value.
+    /// </summary>
+    public bool PlaySound
+    {
+        set => this.UpdateAlertActionType(AlertActionType.PlaySound, value);
+    }
+
+    /// <summary>
+    /// Sets the add trip event value for the <see cref="AlertActionType"/> value.
+    /// </summary>
+    public bool AddTripEvent
+    {
+        set => this.UpdateAlertActionType(AlertActionType.AddTripEvent, value);
+    }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether or not the alert settings have changed.
+    /// </summary>
+    public bool SettingsChanged
+    {
+        get => this.settingsChanged;
+        internal set => this.settingsChanged = value;
+    }
+
+    /// <summary>
+    /// Updates an Alert action type field.
+    /// </summary>
+    /// <param name="actionType">The alert action type.</param>
+    /// <param name="value">The new value for the action type.</param>
+    private void UpdateAlertActionType(AlertActionType actionType, bool value)
+    {
+        AlertActionType oldActionType = this.actionType;
+
+        if (value)
+        {
+            // The action types are bit flags: setting one keeps the others, and clearing one
+            // removes only that bit.
+            this.actionType |= actionType;
+        }
+        else
+        {
+            this.actionType &= ~actionType;
+        }
+
+        // The changed flag is cumulative: it becomes true when a bit actually flips and stays true
+        // until code in this assembly clears it.
+        this.settingsChanged |= oldActionType != this.actionType;
+    }
+
+    /// <summary>
+    /// Expresses the settings as an XML instance.
+    /// </summary>
+    /// <param name="writer">The xml writer to use.</param>
+    /// <param name="cultureInfo">The culture information.</param>
+    internal void ToXml(XmlTextWriter writer, CultureInfo cultureInfo)
+    {
+        writer.WriteAttributeString(
+            AttributeNames.AlertActionType,
+            this.actionType.ToString());
+    }
+
+    /// <summary>
+    /// Reads the settings from an XML instance.
+    /// </summary>
+    /// <param name="xmlNode">The xml node to use.</param>
+    /// <param name="cultureInfo">The culture information.</param>
+    internal void FromXmlInstance(XmlNode xmlNode, CultureInfo cultureInfo)
+    {
+        // If the attribute is missing or cannot be parsed, TryParse yields the enum default, and
+        // that is stored anyway.
+        Enum.TryParse(xmlNode.AttributeValue(AttributeNames.AlertActionType), out AlertActionType actionType);
+        this.actionType = actionType;
+    }
+}

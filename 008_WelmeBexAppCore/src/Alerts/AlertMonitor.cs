@@ -1,0 +1,256 @@
+using CommunityToolkit.Mvvm.Messaging;
+using WelmeBex.Core.Logging;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Services;
+using WelmeBex.Utilities.Settings;
+using WelmeBex.AppCore.Services;
+
+
+namespace WelmeBex.AppCore.Alerts;
+
+public partial class AlertMonitor : IReadPIDs, IAlertMonitor
+{
+   private readonly IPIDMonitor pidMonitor;
+   private readonly ScanTool scanTool;
+   private readonly IVehicleManagementService vehicleManagementService;
+   private readonly IAlertNotifier alertNotifier;
+   private readonly IFilePathService filePathService;
+   private readonly IMessageLogService messageLogService;
+   private readonly LockableQueue<AlertState> alertQueue = [ ];
+   private Task? alertDispatcherTask = null;
+
+   public AlertConfiguration Configuration { get; }
+   private readonly AlertConfiguration initialConfiguration;
+   private bool mustReloadConfiguration = false;
+   public bool IsMonitoring { get; private set; } = false;
+
+    public event EventHandler? RequiredPIDsChanged;
+
+   public AlertMonitor( IPIDMonitor pidMonitor, ScanTool scanTool,
+      IVehicleManagementService vehicleManagementService, IAlertNotifier alertNotifier,
+      IFilePathService filePathService, IMessageLogService messageLogService, IMessenger messenger )
+   {
+      this.pidMonitor = pidMonitor;
+      this.scanTool = scanTool;
+      this.vehicleManagementService = vehicleManagementService;
+      this.alertNotifier = alertNotifier;
+      this.filePathService = filePathService;
+      this.messageLogService = messageLogService;
+
+      Configuration =  new AlertConfiguration( FilePath: "" );
+      initialConfiguration = new AlertConfiguration( FilePath: "" );
+
+      // Load it here
+      _ = LoadConfigurationAsync();
+
+      pidMonitor.NewPIDResponseArrived += PidMonitorOnNewPIDResponseArrived;
+      scanTool.BeforeConnecting += ScanToolOnBeforeConnecting;
+      vehicleManagementService.NewEnhancedDiagnosticLoaded += VehicleManagementServiceOnNewEnhancedDiagnosticLoaded;
+
+      Configuration.AlertConfigurationChanged += OnAlertConfigurationChanged;
+      WelmeBex.Utilities.Services.SettingsManager.Instance.Messenger.Register<SettingsImportedMessage>( this,
+         SettingsImportedMessageHandler );
+    }
+
+   /// <summary>
+   /// Moves one queued state out under the queue lock. A deactivation is sent on the spot; an
+   /// activation is left to the background dispatcher task.
+   /// </summary>
+   private void HandleNewAlertsAvailable()
+   {
+      // Single thread access is guaranteed because accesses to the queue happen inside the monitoring loop,
+      // serially
+      bool started;
+      AlertState alertState;
+      lock( alertQueue )
+      {
+         started = alertDispatcherTask is not null;
+         if( !alertQueue.TryDequeue( out var dequeuedAlertState ) )
+            return;
+
+         alertState = dequeuedAlertState;
+         if( !alertState.IsActive )
+            DispatchAlertNow( alertState );
+      }
+
+      // Here, only active alerts remain
+
+      if( !started )
+      {
+         // Only the first call starts the dispatcher. It empties the queue and then ends. The
+         // field is never cleared, so later active states are only sent if they arrive while the
+         // loop is still running.
+         alertDispatcherTask = Task.Run( async () =>
+         {
+            while( alertQueue.TryDequeue( out var dequeuedAlertState ) )
+            {
+               DispatchAlertNow( dequeuedAlertState );
+            }
+         } );
+      }
+   }
+
+   /// <summary>
+   /// async void, so any exception from the notifier is not seen by the caller. Completion is
+   /// marked and logged only after the notifier's task finishes.
+   /// </summary>
+   private async void DispatchAlertNow( AlertState alertState )
+   {
+      // Single thread access is guaranteed because accesses to the queue happen inside the monitoring
+      // loop, serially
+
+      var type = alertState.IsActive ? "Activated" : "Deactivated";
+
+      AlertActionSettings actionSettings;
+      // Since the AlertConfiguration can be changed while we're processing an alert, we may get stale
+      // settings data, but it's fine - we'll get the latest that was successfully captured (created)
+      lock( this )
+      {
+         actionSettings = alertState.Alert.ActionSettings;
+      }
+
+      await alertNotifier.NotifyAlertChangedAsync( alertState, actionSettings );
+
+      alertState.SetNotificationCompleted();
+
+      messageLogService.Message( MessageLogLevel.Info, $"Notified Alert Changed - {type}: {alertState.Alert.Name}", "Alert" );
+   }
+
+   /// <summary>
+   /// Works on every PID response, but only while monitoring. It records only alerts whose active
+   /// state flips, so a reading that stays above the threshold is reported once, not on every
+   /// sample.
+   /// </summary>
+   private void PidMonitorOnNewPIDResponseArrived( object? sender, PIDResponseEventArgs e )
+   {
+      List<Alert>? activeAlerts = null;
+      lock( this )
+      {
+         if( !IsMonitoring )
+            return;
+
+         AlertConfiguration config = Configuration;
+         if( config is not null && config.Alerts is not null && config.Alerts.Length > 0 )
+         {
+            // Iterates over a copy, so the loop does not walk the configuration's own array.
+            List<Alert> allAlerts = config.Alerts.Select( x => x ).ToList();
+
+            foreach( var alert in allAlerts )
+            {
+               PIDAlert? pidAlert = alert as PIDAlert;
+               if( pidAlert is null )
+                  continue;
+
+               double evaluateResponse = pidAlert.LoggableItem.EvaluateResponse( e.ResponseField );
+               // GreaterThan and LessThan include the threshold itself. Example: threshold 100 and
+               // reading 100 is active for both.
+               bool isActive = pidAlert.ThresholdComparison switch
+               {
+                  AlertThresholdComparison.GreaterThan => evaluateResponse >= pidAlert.Threshold,
+                  AlertThresholdComparison.LessThan => evaluateResponse <= pidAlert.Threshold,
+                  AlertThresholdComparison.EqualTo => Math.Round( Math.Abs( evaluateResponse - pidAlert.Threshold ) ) <  0.0000001d,
+                  AlertThresholdComparison.NotEqualTo => Math.Round( Math.Abs( evaluateResponse - pidAlert.Threshold ) ) >  0.0000001d,
+                  _ => false
+               };
+
+               if( pidAlert.IsActive != isActive )
+               {
+                  pidAlert.IsActive = isActive;
+
+                  if( activeAlerts is null )
+                     activeAlerts = new List<Alert>();
+
+                  activeAlerts.Add( pidAlert );
+               }
+            }
+         }
+      }
+
+      if( activeAlerts is not null )
+      {
+         // States are built and queued outside the monitor lock. Only the queue lock is held here.
+         lock( alertQueue )
+         {
+            foreach( var activeAlert in activeAlerts )
+            {
+               // The message value is taken from e.Nrc.DisplayValue as it is at the moment of the
+               // event.
+               var alertState = new AlertState( activeAlert, activeAlert.IsActive, e.Nrc.DisplayValue );
+               alertQueue.Enqueue( alertState );
+         }
+         }
+
+         HandleNewAlertsAvailable();
+      }
+   }
+
+    private void ScanToolOnBeforeConnecting( object? sender, BeforeConnectingEventArgs e )
+    {
+    }
+
+   /// <summary>
+   /// Reloads only when monitoring is on. RequiredPIDsChanged is raised only if the load reports
+   /// success.
+   /// </summary>
+   private async void VehicleManagementServiceOnNewEnhancedDiagnosticLoaded( object? sender, EventArgs e )
+   {
+      bool shouldStart = false;
+      lock( this )
+      {
+         if( IsMonitoring )
+         {
+            mustReloadConfiguration = true;
+            shouldStart = true;
+         }
+
+      }
+
+      if( shouldStart )
+      {
+         if( await LoadConfigurationAsync().ConfigureAwait( false ) )
+         {
+            RequiredPIDsChanged?.Invoke( this, EventArgs.Empty );
+         }
+      }
+   }
+
+    private void OnAlertConfigurationChanged(object? sender, EventArgs e)
+    {
+        RequiredPIDsChanged?.Invoke( this, EventArgs.Empty );
+    }
+
+    private async void SettingsImportedMessageHandler( object recipient, SettingsImportedMessage message )
+    {
+      // A backup import always reloads, whether monitoring or not, and raises no
+      // RequiredPIDsChanged. Other imports reload only while monitoring.
+      if( message.Value == SettingsImportedType.SettingsBackup )
+      {
+         await LoadConfigurationAsync();
+
+         return;
+      }
+
+      bool mustUpdateConfiguration = false;
+      lock( this )
+      {
+        if (IsMonitoring)
+        {
+            mustReloadConfiguration = true;
+            mustUpdateConfiguration = true;
+        }
+      }
+
+      if( mustUpdateConfiguration )
+      {
+        if (await LoadConfigurationAsync())
+        {
+            RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
+        }
+      }
+    }
+
+    public PID[] RequiredPIDs { get; }
+}

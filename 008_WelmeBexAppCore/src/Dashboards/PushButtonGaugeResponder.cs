@@ -1,0 +1,90 @@
+using WelmeBex.AppCore.Connection;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards.Gauges;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Sensors;
+using WelmeBex.Utilities.VehicleManagement;
+
+namespace WelmeBex.AppCore.Dashboards
+{
+    /// <summary>
+    /// Starts and stops data logging from dashboard push buttons, connecting to the adapter first
+    /// when needed.
+    /// </summary>
+    public class PushButtonGaugeResponder : IPushButtonGaugeResponder
+    {
+        public PushButtonGaugeResponder(
+            ScanTool scanTool,
+            IVehicleManagementService vehicleManagementService,
+            LoggingManager loggingManager,
+            ISensorManagerService sensorManagerService,
+            IDialogService dialogService)
+        {
+            this.scanTool = scanTool;
+            this.vehicleManagementService = vehicleManagementService;
+            this.loggingManager = loggingManager;
+            this.sensorManagerService = sensorManagerService;
+            this.dialogService = dialogService;
+        }
+
+        private readonly ScanTool scanTool;
+        private readonly IVehicleManagementService vehicleManagementService;
+        private readonly LoggingManager loggingManager;
+        private readonly ISensorManagerService sensorManagerService;
+        private readonly IDialogService dialogService;
+
+        public bool IsLoggingActive => loggingManager.IsLoggingActive;
+
+        /// <summary>
+        /// This is async void, so exceptions it does not catch cannot be awaited by callers. If the
+        /// connection fails, it returns without showing an error here.
+        /// </summary>
+        private async void PerformStartLogging()
+        {
+            if (scanTool.IsConnected == false)
+            {
+                var connectionHandler = new ConnectionHandler(vehicleManagementService, scanTool, sensorManagerService, dialogService);
+                var success = await connectionHandler.ConnectToAdapterAsync();
+
+                if (success == false)
+                {
+                    return;
+                }
+            }
+            
+            try
+            {
+                // The options are created with null.
+                await loggingManager.BeginLoggingAsync(new LoggingOptions(null));
+            }
+            catch (OBD2.Exceptions.ScanToolException ex)
+            {
+                var text = $"The adapter reported an error while trying to start logging:\n\n{ex.Message}";
+
+                var title = "Adapter Error";
+                var buttons = new string[] { "OK" };
+
+                await dialogService.DisplayActionSheet(text, title, cancel: null, destruction: null, buttons);
+            }
+            catch(Exception ex)
+            {
+                var text = $"An error occurred while trying to start logging:\n\n{ex.Message}";
+
+                var title = "Error";
+                var buttons = new string[] { "OK" };
+
+                await dialogService.DisplayActionSheet(text, title, cancel: null, destruction: null, buttons);
+            }
+        }
+
+        /// <summary>
+        /// This is async void, and nothing here catches an exception from EndLoggingAsync.
+        /// </summary>
+        private async void PerformStopLogging()
+        {
+            await loggingManager.EndLoggingAsync();
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace WelmeBex.AppCore.Primitives;
+
+/// <summary>
+/// Outcome of an action sheet, set once through init-only properties.
+/// </summary>
+public class ActionSheetResult
+{
+    private readonly bool mSelectedCancel;
+    private readonly bool mSelectedDestruction;
+    private readonly int mSelectedButtonIndex;
+
+    public bool SelectedCancel
+    {
+        init => mSelectedCancel = value;
+    }
+
+    public bool SelectedDestruction
+    {
+        init => mSelectedDestruction = value;
+    }
+
+    public int SelectedButtonIndex
+    {
+        init => mSelectedButtonIndex = value;
+    }
+
+    /// <summary>
+    /// True only when neither cancel nor destruction was chosen and the index is zero or more; a
+    /// negative index means no button.
+    /// </summary>
+    public bool WasButtonSelected => !mSelectedCancel && !mSelectedDestruction && mSelectedButtonIndex >= 0;
+}

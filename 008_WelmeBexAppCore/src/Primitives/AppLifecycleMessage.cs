@@ -1,0 +1,11 @@
+namespace WelmeBex.AppCore.Primitives;
+
+/// <summary>
+/// Carries one lifecycle state change to message recipients.
+/// </summary>
+public class AppLifecycleMessage(AppLifecycleState state)
+{
+    private readonly AppLifecycleState mState = state;
+
+    public AppLifecycleState State => mState;
+}

@@ -1,0 +1,22 @@
+namespace WelmeBex.AppCore.Primitives;
+
+/// <summary>
+/// Name and VIN entered when a vehicle is added by hand; both must be supplied.
+/// </summary>
+public class ManuallyAddVehicleResult
+{
+    private readonly string mVehicleName;
+    private readonly string mVehicleVin;
+
+    public required string VehicleName
+    {
+        get => mVehicleName;
+        init => mVehicleName = value;
+    }
+
+    public required string VehicleVin
+    {
+        get => mVehicleVin;
+        init => mVehicleVin = value;
+    }
+}

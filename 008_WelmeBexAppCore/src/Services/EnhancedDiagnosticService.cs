@@ -1,0 +1,51 @@
+using WelmeBex.InAppPurchasing;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.CommunicationInterfaces;
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.Utilities.OBD2;
+using WelmeBex.Utilities.Services;
+
+namespace WelmeBex.AppCore.Services;
+
+/// <summary>
+/// An implementation of the <see cref="IEnhancedDiagnosticService" /> interface to provide enhanced diagnostic access.
+/// </summary>
+public class EnhancedDiagnosticService : IEnhancedDiagnosticService, IEnhancedModuleProvider
+{
+    /// <summary>
+    /// Constructor for the <see cref="EnhancedDiagnosticService" /> class.
+    /// </summary>
+    /// <param name="scanTool">The scan tool instance.</param>
+    /// <param name="inAppPurchaseService">The in-app purchase service instance.</param>
+    /// <param name="directoryService">The directory service instance.</param>
+    /// <param name="errorService">The error service instance.</param>
+    /// <param name="dialogService">The dialog service instance.</param>
+    public EnhancedDiagnosticService(ScanTool scanTool, IInAppPurchaseService inAppPurchaseService, IDirectoryService directoryService, IErrorService errorService, IDialogService dialogService)
+    {
+        this.scanTool = scanTool;
+        this.errorService = errorService;
+        this.dialogService = dialogService;
+        // The manager is built once here and shared through Manager, so every caller sees the same
+        // enhanced diagnostic state for the lifetime of this service.
+        di = new EnhancedDiagnosticManager(scanTool, inAppPurchaseService, directoryService);
+    }
+
+    /// <summary>
+    /// A value indicating whether the dongle supports enhanced diagnostic functions.
+    /// </summary>
+    public bool SupportsEnhancedDiagnostics => (scanTool.IsConnected) && (scanTool.Dongle != null) && scanTool.Dongle.AdapterProperties.IsEnhancedDiagnosticsModeSupported;
+
+    /// <summary>
+    /// The enhanced diagnostic service.
+    /// </summary>
+    public IEnhancedDiagnosticManager Manager => di;
+
+    /// <summary>
+    /// SupportsEnhancedDiagnostics reads the scan tool live on every call, so the answer changes as
+    /// the dongle connects or disconnects.
+    /// </summary>
+    private readonly ScanTool scanTool;
+    private readonly IErrorService errorService;
+    private readonly IDialogService dialogService;
+    private readonly IEnhancedDiagnosticManager di;
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Threading.Tasks;
+
+namespace WelmeBex.AppCore.Services
+{
+    /// <summary>
+    /// Controls screen behavior that affects the app, such as keeping the screen awake and showing
+    /// the status bar.
+    /// </summary>
+    public interface IDeviceDisplayService
+    {
+        /// <summary>
+        /// Raised when the device's display properties change, for example its size or orientation.
+        /// </summary>
+        event EventHandler DisplayInfoChanged;
+
+        /// <summary>
+        /// Lets the screen turn off again under the normal system timeout.
+        /// </summary>
+        Task DisableKeepScreenOnAsync();
+        /// <summary>
+        /// Keeps the screen awake; the result is true if the request succeeded.
+        /// </summary>
+        Task<Boolean> EnableKeepScreenOnAsync();
+
+        /// <summary>
+        /// Switches the status bar between shown and hidden.
+        /// </summary>
+        void ShowOrHideStatusBar();
+    }
+}

@@ -1,0 +1,40 @@
+using System.Threading.Tasks;
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.Utilities.OBD2;
+using WelmeBex.Utilities.VehicleManagement;
+
+namespace WelmeBex.AppCore.Services
+{
+    /// <summary>
+    /// Represents a service that provides enhanced diagnostic centric methods.
+    /// </summary>
+    public interface IEnhancedDiagnosticService : IEnhancedModuleProvider
+    {
+        /// <summary>
+        /// The enhanced diagnostic manager instance that is used to manage various enhanced diagnostic providers.
+        /// </summary>
+        IEnhancedDiagnosticManager Manager { get; }
+        /// <summary>
+        /// Indicates whether the app supports enhanced diagnostic capabilities.
+        /// </summary>
+        bool SupportsEnhancedDiagnostics { get; }
+
+        /// <summary>
+        /// Indicates whether the enhanced diagnostic providers have been loaded.
+        /// </summary>
+        bool AreEnhancedDiagnosticsLoaded(Vehicle vehicle);
+
+        /// <summary>
+        /// Asynchronously loads the licensed diagnostic providers.
+        /// </summary>
+        /// <param name="vehicleDatabaseProxy">A vehicle database proxy to obtain the necessary vehicle information.</param>
+        Task LoadLicensedDiagnosticProvidersAsync(IVehicleDatabaseProxy vehicleDatabaseProxy);
+
+        /// <summary>
+        /// Returns the enhanced diagnostic service with zero retries and skips OEM handshake
+        /// in order to allow normal PID communications to be visible alongside enhanced PIDs.
+        /// </summary>
+        /// <returns>The enhanced diagnostic instance.</returns>
+        EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions();
+    }
+}

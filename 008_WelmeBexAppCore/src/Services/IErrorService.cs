@@ -1,0 +1,60 @@
+using System;
+using System.Net.Http;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using WelmeBex.Core.Logging;
+using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Logging.Providers;
+
+namespace WelmeBex.AppCore.Services;
+
+/// <summary>
+/// IErrorService
+/// </summary>
+public interface IErrorService : IMessageLogService
+{
+    /// <summary>
+    /// Gets the logger.
+    /// </summary>
+    /// <value>
+    /// The logger.
+    /// </value>
+    public IDebugLogger Logger { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Displays the error.
+    /// </summary>
+    /// <param name="ex">The ex.</param>
+    /// <param name="context">The context.</param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task DisplayError(Exception ex, string? context = null);
+
+    /// <summary>
+    /// Logs the error.
+    /// </summary>
+    /// <param name="ex">The ex.</param>
+    /// <param name="context">The context.</param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void LogError(Exception ex, string? context = null);
+
+    /// <summary>
+    /// Initializes this instance.
+    /// </summary>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task InitializeAsync();
+
+    /// <summary>
+    /// Sets the debug logging.
+    /// </summary>
+    /// <param name="enabled">if set to <c>true</c> [enabled].</param>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task SetDebugLoggingEnabledAsync(bool enabled);
+
+    /// <summary>
+    /// Shutdowns this instance.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Shutdown();
+}

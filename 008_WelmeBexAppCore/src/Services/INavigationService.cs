@@ -1,0 +1,133 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Navigation;
+using WelmeBex.Utilities.Logging.Csv;
+using WelmeBex.Graphing;
+
+#nullable enable
+
+namespace WelmeBex.AppCore.Services;
+
+/// <summary>
+/// INavigationService
+/// </summary>
+public interface INavigationService
+{
+    /// <summary>
+    /// Pushes the asynchronous.
+    /// </summary>
+    /// <param name="pageType">Type of the page.</param>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    Task PushAsync(Type pageType);
+
+    /// <summary>
+    /// Pops the modal asynchronous.
+    /// </summary>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    Task PopModalAsync();
+
+    /// <summary>
+    /// Waits for modal to close asynchronous.
+    /// </summary>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    Task WaitForModalToCloseAsync();
+
+    /// <summary>
+    /// Pops the asynchronous.
+    /// </summary>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    Task PopAsync();
+
+    /// <summary>
+    /// Gets the page appearing awaiter.
+    /// </summary>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    IPageAppearingAwaiter GetPageAppearingAwaiter();
+
+    /// <summary>
+    /// Gets the dashboard.
+    /// </summary>
+    /// <value>
+    /// The dashboard.
+    /// </value>
+    IDashboardNavigation Dashboard { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the vehicle editor.
+    /// </summary>
+    /// <value>
+    /// The vehicle editor.
+    /// </value>
+    IVehicleEditorNavigation VehicleEditor { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the trouble code.
+    /// </summary>
+    /// <value>
+    /// The trouble code.
+    /// </value>
+    ITroubleCodeNavigation TroubleCode { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the performance.
+    /// </summary>
+    /// <value>
+    /// The performance.
+    /// </value>
+    IPerformanceNavigation Performance { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the log.
+    /// </summary>
+    /// <value>
+    /// The log.
+    /// </value>
+    ILogNavigation Log { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the diagnostic.
+    /// </summary>
+    /// <value>
+    /// The diagnostic.
+    /// </value>
+    IDiagnosticNavigation Diagnostic { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the settings.
+    /// </summary>
+    /// <value>
+    /// The settings.
+    /// </value>
+    ISettingsNavigation Settings { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the customize.
+    /// </summary>
+    /// <value>
+    /// The customize.
+    /// </value>
+    ICustomizeNavigation Customize { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the help.
+    /// </summary>
+    /// <value>
+    /// The help.
+    /// </value>
+    IHelpNavigation Help { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Gets the view.
+    /// </summary>
+    /// <value>
+    /// The view.
+    /// </value>
+    IViewNavigation View { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+}

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.OBD2.Interfaces;
+using WelmeBex.Utilities.VehicleManagement;
+
+namespace WelmeBex.AppCore.Services;
+
+/// <summary>
+/// IVehicleManagementService
+/// </summary>
+public interface IVehicleManagementService : 
+    IVehicleManagementBase, 
+    IVinResolver, 
+    IVehicleDatabaseProxy, 
+    IPIDProvider
+{
+    /// <summary>
+    /// Displays the possible vehicles selector asynchronous.
+    /// </summary>
+    /// <param name="possibleVehicles">The possible vehicles.</param>
+    /// <param name="displayVehicleEditorButton">if set to <c>true</c> [display vehicle editor button].</param>
+    /// <param name="isDisplayingDueToBetterVehicleMatch">if set to <c>true</c> [is displaying due to better vehicle match].</param>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    Task<VinDecodedVehicle?> DisplayPossibleVehiclesSelectorAsync(
+        List<VinDecodedVehicle> possibleVehicles,
+        bool displayVehicleEditorButton,
+        bool isDisplayingDueToBetterVehicleMatch);
+
+    /// <summary>
+    /// Determines whether the specified year has licensed enhanced diagnostics.
+    /// </summary>
+    /// <param name="year">The year.</param>
+    /// <param name="make">The make.</param>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    bool HasLicensedEnhancedDiagnostics(int year, string make);
+
+    /// <summary>
+    /// Opens the purchase extras for vehicle page.
+    /// </summary>
+    /// <param name="vehicle">The vehicle.</param>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    Task OpenPurchaseExtrasForVehiclePageAsync(Vehicle vehicle);
+
+    /// <summary>
+    /// Scans for supported enhanced pids asynchronous.
+    /// </summary>
+    /// <param name="rescan">if set to <c>true</c> [rescan].</param>
+    /// <param name="networks">The networks that can be specified, or null for all networks</param>
+    /// <returns></returns>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    Task ScanForSupportedEnhancedPidsAsync(bool rescan, EnhancedNetwork[]? networks = null);
+}

@@ -1,0 +1,11 @@
+using WelmeBex.InAppPurchasing;
+using WelmeBex.Resources;
+
+namespace WelmeBex.AppCore.Services;
+
+/// <summary>
+/// An implementation of the <see cref="IInAppPurchaseDialogService" /> interface.
+/// </summary>
+public class InAppPurchaseDialogService(IDialogService dialogService) : IInAppPurchaseDialogService
+{
+}

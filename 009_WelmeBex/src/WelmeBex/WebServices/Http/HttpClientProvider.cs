@@ -1,0 +1,11 @@
+namespace WelmeBex.WebServices.Http;
+
+public static class HttpClientProvider
+{
+    private static readonly Lazy<HttpClient> _httpClient;
+
+    /// <summary>
+    /// The client is created on first access and that one instance is reused after that.
+    /// </summary>
+    public static HttpClient Shared => _httpClient.Value;
+}
