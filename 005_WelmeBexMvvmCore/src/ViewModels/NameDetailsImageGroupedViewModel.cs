@@ -22,6 +22,7 @@ public class NameDetailsImageGroupedViewModel :
     [MethodImpl(MethodImplOptions.NoInlining)]
     public NameDetailsImageGroupedViewModel(
         IEnumerable<NameDetailsImageGroup> items)
+        : base(items)
     {
     }
 }

@@ -39,11 +39,12 @@ public class SelectedECUEventArgs : EventArgs
         }
     }
 
-    /// <summary>
-    /// Write-only; the stored value is not exposed by this class.
-    /// </summary>
     public EcuId ActiveECU
     {
+        get
+        {
+            return _activeECU;
+        }
         set
         {
             _activeECU = value;

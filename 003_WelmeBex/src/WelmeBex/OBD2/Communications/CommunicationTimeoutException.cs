@@ -7,9 +7,10 @@ namespace WelmeBex.OBD2.Communications;
 /// </summary>
 internal class CommunicationTimeoutException : TimeoutException
 {
-    private readonly double totalMilliseconds;
+    private double totalMilliseconds;
     public double TotalMilliseconds
     {
         get { return totalMilliseconds; }
+        set { totalMilliseconds = value; }
     }
 }

@@ -7,6 +7,11 @@ namespace WelmeBex.OBD2.Enhanced;
 /// </summary>
 public class VehicleIdEventArgs : EventArgs
 {
+    public VehicleIdEventArgs(int vehicleId)
+        : this(vehicleId.ToString(System.Globalization.CultureInfo.InvariantCulture))
+    {
+    }
+
     public VehicleIdEventArgs( string vehicleId )
     {
         VehicleId = vehicleId;

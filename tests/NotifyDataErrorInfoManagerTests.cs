@@ -1,0 +1,25 @@
+using WelmeBex.Mvvm.Core;
+using Xunit;
+
+namespace WelmeBex.Tests;
+
+public class NotifyDataErrorInfoManagerTests
+{
+    [Fact]
+    public void KeepsOneMessagePerPropertyAndOnlyClearingNotifies()
+    {
+        var manager = new NotifyDataErrorInfoManager();
+        var raised = new List<string?>();
+        manager.ErrorsChanged += (_, e) => raised.Add(e.PropertyName);
+
+        manager.UpdateErrors(false, "Name", "Required");
+        manager.UpdateErrors(false, "Name", "TooLong");
+        Assert.Equal(new object[] { "TooLong" }, manager.GetErrors("Name").Cast<object>());
+        Assert.Empty(raised);
+
+        manager.UpdateErrors(true, "Name");
+        Assert.False(manager.HasErrors);
+        Assert.Equal(new[] { "Name" }, raised);
+        Assert.Throws<ArgumentException>(() => manager.AddError("Name", "two words"));
+    }
+}
