@@ -34,6 +34,7 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public DashboardSelectorSelectionStates SelectedState
         {
+            get => selectedState;
             set { selectedState = value; }
         }
 

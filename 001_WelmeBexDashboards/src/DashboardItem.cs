@@ -59,6 +59,7 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public LoggableItem LoggableItem
         {
+            get => loggableItem;
             set
             {
                 if (value != null)

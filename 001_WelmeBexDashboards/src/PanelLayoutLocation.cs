@@ -67,6 +67,7 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public float WidthPercentage
         {
+            get => widthPercentage;
             set { widthPercentage = value; }
         }
 
@@ -75,6 +76,7 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public float HeightPercentage
         {
+            get => heightPercentage;
             set { heightPercentage = value; }
         }
 
@@ -83,6 +85,7 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public float LeftPercentage
         {
+            get => leftPercentage;
             set { leftPercentage = value; }
         }
 
@@ -91,12 +94,14 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public float TopPercentage
         {
+            get => topPercentage;
             set { topPercentage = value; }
         }
 
         // WelmeBexUtilities 4.33.x.x Enhancement - default created when not part of DashboardItem
         public bool IsSquare
         {
+            get => isSquare;
             set { isSquare = value; }
         }
 

@@ -1,6 +1,8 @@
 using System.Runtime.InteropServices;
 using WelmeBex.OBD2.Filter;
 
+using Microsoft.Maui.Graphics;
+
 namespace WelmeBex.Dashboards.Gauges;
 
 public sealed partial class ArcGaugeView : GaugeView
@@ -69,6 +71,7 @@ public sealed partial class ArcGaugeView : GaugeView
 
     public override double FilterPole
     {
+        get => Pole;
         set { filter.Pole = value; }
     }
 

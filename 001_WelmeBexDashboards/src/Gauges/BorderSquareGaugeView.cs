@@ -1,3 +1,5 @@
+using Microsoft.Maui.Graphics;
+
 namespace WelmeBex.Dashboards.Gauges;
 
 using WelmeBex.Core;

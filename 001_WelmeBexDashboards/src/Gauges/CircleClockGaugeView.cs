@@ -1,5 +1,7 @@
 using WelmeBex.OBD2.Filter;
 
+using Microsoft.Maui.Graphics;
+
 namespace WelmeBex.Dashboards.Gauges;
 
 public class CircleClockGaugeView : CircleGaugeView, IClockGaugeView
@@ -30,6 +32,7 @@ public class CircleClockGaugeView : CircleGaugeView, IClockGaugeView
     /// </summary>
     public override double CurrentValue
     {
+        get => currentValue;
         set
         {
             // Do not filter value as it is not used here
@@ -39,6 +42,7 @@ public class CircleClockGaugeView : CircleGaugeView, IClockGaugeView
 
     public override double FilterPole
     {
+        get => Pole;
         set { filter.Pole = value; }
     }
     #endregion

@@ -1,3 +1,5 @@
+using Microsoft.Maui.Graphics;
+
 namespace WelmeBex.Dashboards.Gauges;
 
 public abstract partial class CircleGaugeView : GaugeView

@@ -44,6 +44,7 @@ public class ClockGaugeConfiguration : GaugeConfiguration
 
     public ClockGaugeShape Shape
     {
+        get => shape;
         // Init-only. The value is set at construction or read from XML, and there is no getter.
         init
         {

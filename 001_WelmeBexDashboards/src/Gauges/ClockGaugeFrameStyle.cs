@@ -22,12 +22,12 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets the color to use when drawing the numeric value.
 		/// </summary>
-		public Color ValueColor { set => _valueColor = value; }
+		public Color ValueColor { get => _valueColor; set => _valueColor = value; }
 
 		/// <summary>
 		/// Gets or sets the scaling factor applied to the size of the numeric value, as a proportion of the gauge.
 		/// </summary>
-		public float ValueFontScale { set => _valueFontScale = value; }
+		public float ValueFontScale { get => _valueFontScale; set => _valueFontScale = value; }
 
 		/// <summary>
 		/// Writes the gauge style's properties to an XML stream.

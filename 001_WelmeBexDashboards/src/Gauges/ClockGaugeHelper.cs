@@ -1,5 +1,7 @@
 using System.Globalization;
 
+using Microsoft.Maui.Graphics;
+
 namespace WelmeBex.Dashboards.Gauges;
 
 internal class ClockGaugeHelper

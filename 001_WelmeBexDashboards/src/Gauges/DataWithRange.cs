@@ -36,11 +36,13 @@ namespace WelmeBex.Dashboards.Gauges
 
     internal double MinValue
     {
+      get => minValue;
       set => minValue = value;
     }
 
     internal double MaxValue
     {
+      get => maxValue;
       set => maxValue = value;
     }
 

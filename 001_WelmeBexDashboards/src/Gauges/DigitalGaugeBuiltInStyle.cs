@@ -67,4 +67,22 @@ public enum DigitalGaugeBuiltInStyle
     /// </summary>
     [Description("Head-Up Display")]
     Hud,
+
+    [Description("Classic")]
+    Classic,
+
+    [Description("Neon")]
+    Neon,
+
+    [Description("Neon Cobalt")]
+    NeonCobalt,
+
+    [Description("Neon Gold")]
+    NeonGold,
+
+    [Description("Neon Magenta")]
+    NeonMagenta,
+
+    [Description("Neon Red")]
+    NeonRed,
 }

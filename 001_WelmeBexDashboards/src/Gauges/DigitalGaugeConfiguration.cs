@@ -23,6 +23,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public GaugeDigitalStyle Style
         {
+            get => style;
             set => style = value;
         }
 

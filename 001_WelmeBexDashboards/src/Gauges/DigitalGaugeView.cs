@@ -167,6 +167,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         protected float HeaderFooterXOffset
         {
+            get => headerFooterXOffset;
             set => headerFooterXOffset = value;
         }
 

@@ -25,5 +25,11 @@ namespace WelmeBex.Dashboards.Gauges
             // Text center is only used for text alignment, so arc calculations never depend on it.
             TextCenter = textCenter;
         }
+
+        public PointF InnerPoint { get; }
+
+        public PointF OuterPoint { get; }
+
+        public PointF TextCenter { get; }
     }
 }

@@ -18,6 +18,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public float LineLength
     {
+      get => lineLength;
       set
       {
         lineLength = value;
@@ -27,6 +28,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public bool ValueVisible
     {
+      get => valueVisible;
       set
       {
         valueVisible = value;
@@ -36,6 +38,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public ArcGaugeLocation GaugeLocation
     {
+      get => gaugeLocation;
       set
       {
         gaugeLocation = value;

@@ -56,6 +56,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public GaugeAxisStyle Axis
     {
+      get => axisStyle;
       set
       {
         axisStyle = value;
@@ -65,6 +66,7 @@ namespace WelmeBex.Dashboards.Gauges
     
     public GaugeArcFrameStyle Frame
     {
+      get => artArcFrameStyle;
       set
       {
         artArcFrameStyle = value;
@@ -74,6 +76,7 @@ namespace WelmeBex.Dashboards.Gauges
     
     public GaugeRangeStyle Range
     {
+      get => rangeStyle;
       set
       {
         rangeStyle = value;

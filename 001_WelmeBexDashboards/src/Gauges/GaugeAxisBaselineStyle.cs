@@ -23,17 +23,17 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets the axis baseline color.
 		/// </summary>
-		public Color Color { set => _color = value; }
+		public Color Color { get => _color; set => _color = value; }
 
 		/// <summary>
 		/// Gets or sets the position of the axis baseline, as a proportion of the gauge.
 		/// </summary>
-		public float Position { set => _position = value; }
+		public float Position { get => _position; set => _position = value; }
 
 		/// <summary>
 		/// Gets or sets the width of the axis baseline, as a proportion of the gauge.
 		/// </summary>
-		public float Width { set => _width = value; }
+		public float Width { get => _width; set => _width = value; }
 
 		/// <summary>
 		/// Writes the gauge style's properties to an XML stream.

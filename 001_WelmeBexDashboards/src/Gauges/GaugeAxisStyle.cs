@@ -9,6 +9,13 @@ namespace WelmeBex.Dashboards.Gauges
 	/// </summary>
 	public class GaugeAxisStyle
 	{
+		/// <summary>
+		/// The colours of the scale beyond and up to the current value.
+		/// </summary>
+		public Color UnusedSectionColor { get; set; } = Color.FromWhite(0.3f);
+
+		public Color UsedSectionColor { get; set; } = Color.White;
+
 		#region Fields
 
 		/// <summary>
@@ -25,22 +32,22 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets the appearance of the minor axis tick marks.
 		/// </summary>
-		public GaugeAxisTickStyle MinorTicks { set => _minorTicks = value; }
+		public GaugeAxisTickStyle MinorTicks { get => _minorTicks; set => _minorTicks = value; }
 
 		/// <summary>
 		/// Gets or sets the appearance of the major axis tick marks.
 		/// </summary>
-		public GaugeAxisTickStyle MajorTicks { set => _majorTicks = value; }
+		public GaugeAxisTickStyle MajorTicks { get => _majorTicks; set => _majorTicks = value; }
 	
 		/// <summary>
 		/// Gets or sets the appearance of the axis tick mark labels.
 		/// </summary>
-		public GaugeAxisTickLabelStyle TickLabels { set => _tickLabels = value; }
+		public GaugeAxisTickLabelStyle TickLabels { get => _tickLabels; set => _tickLabels = value; }
 
 		/// <summary>
 		/// Gets or sets the appearance of the axis baseline.
 		/// </summary>
-		public GaugeAxisBaselineStyle Baseline { set => _baseline = value; }
+		public GaugeAxisBaselineStyle Baseline { get => _baseline; set => _baseline = value; }
 
 		/// <summary>
 		/// Writes the gauge style's properties to an XML stream.

@@ -26,12 +26,12 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets a value indicating whether the tick mark labels are to be shown.
 		/// </summary>
-		public bool Visible { set => _visible = value; }
+		public bool Visible { get => _visible; set => _visible = value; }
     
 		/// <summary>
 		/// Gets or sets the color to use when drawing the tick mark labels.
 		/// </summary>
-		public Color Color { set => _color = value; }
+		public Color Color { get => _color; set => _color = value; }
 
 		/// <summary>
 		/// Gets or sets a value indicating whether tick mark labels are to be vertical or horizontal.
@@ -39,17 +39,17 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <remarks>
 		/// Radial gauges only.
 		/// </remarks>
-		public bool Rotate { set => _rotate = value; }
+		public bool Rotate { get => _rotate; set => _rotate = value; }
 
 		/// <summary>
 		/// Gets or sets a scaling factor applied to the size of the tick mark labels' fonts, as a proportion of the gauge.
 		/// </summary>
-		public float FontScale { set => _fontScale = value; }
+		public float FontScale { get => _fontScale; set => _fontScale = value; }
 
 		/// <summary>
 		/// Gets or sets the distance by which tick mark labels are outset from their tick marks.
 		/// </summary>
-		public float OffsetFromTickline { set => _offsetFromTickline = value; }
+		public float OffsetFromTickline { get => _offsetFromTickline; set => _offsetFromTickline = value; }
 
 		/// <summary>
 		/// Writes the gauge style's properties to an XML stream.

@@ -24,17 +24,17 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets the color of the axis tick marks.
 		/// </summary>
-		public Color Color { set => _color = value; }
+		public Color Color { get => _color; set => _color = value; }
     
 		/// <summary>
 		/// Gets or sets the width of the axis tick marks.
 		/// </summary>
-		public float Width { set => _width = value; }
+		public float Width { get => _width; set => _width = value; }
 
 		/// <summary>
 		/// Gets or sets the length of the axis tick marks.
 		/// </summary>
-		public float Length { set => _length = value; }
+		public float Length { get => _length; set => _length = value; }
 
 		/// <summary>
 		/// Writes the gauge style's properties to an XML stream.

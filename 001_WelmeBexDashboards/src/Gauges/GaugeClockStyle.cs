@@ -49,7 +49,7 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets the appearance of the gauge's frame and display area.
 		/// </summary>
-		public ClockGaugeFrameStyle Frame { set => _frame = value; }
+		public ClockGaugeFrameStyle Frame { get => _frame; set => _frame = value; }
 
 		#endregion
 

@@ -22,27 +22,27 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets a value indicating whether the gauge's rose is visible.
 		/// </summary>
-		public bool Visible { set => _visible = value; }
+		public bool Visible { get => _visible; set => _visible = value; }
 
 		/// <summary>
 		/// Gets or sets the color of the rose.
 		/// </summary>
-		public Color Color { set => _color = value; }
+		public Color Color { get => _color; set => _color = value; }
 
 		/// <summary>
 		/// Gets or sets the width of the rose tines, as a proportion of the gauge.
 		/// </summary>
-		public float Width { set => _width = value; }
+		public float Width { get => _width; set => _width = value; }
 
 		/// <summary>
 		/// Gets or sets the length of the north, east, south, and west tines, as a proportion of the gauge.
 		/// </summary>
-		public float MajorLength { set => _majorLength = value; }
+		public float MajorLength { get => _majorLength; set => _majorLength = value; }
 
 		/// <summary>
 		/// Gets or sets the length of northeast, southeast, southwest, and northwest tines, as a proportion of the gauge.
 		/// </summary>
-		public float MinorLength { set => _minorLength = value; }
+		public float MinorLength { get => _minorLength; set => _minorLength = value; }
 
 		/// <summary>
 		/// Writes the gauge style's properties to an XML stream.

@@ -44,7 +44,7 @@ namespace WelmeBex.Dashboards.Gauges
         /// <summary>
         /// Gets or sets the appearance of the rose in the face of the gauge.
         /// </summary>
-        public GaugeCompassRoseStyle Rose { set => _rose = value; }
+        public GaugeCompassRoseStyle Rose { get => _rose; set => _rose = value; }
 
         #endregion
 

@@ -21,18 +21,69 @@ namespace WelmeBex.Dashboards.Gauges
         private NumberOfDecimals numDecimals;
         private System.EventHandler configurationChanged;
 
+        /// <summary>
+        /// The style of the gauge; configurations that keep their own typed style field set both.
+        /// </summary>
+        protected GaugeStyle style;
+
+        private readonly GaugeType gaugeType;
+
+        private readonly NumberFormat numberFormat;
+
         protected GaugeConfiguration()
         {
         }
 
-        public abstract GaugeConfiguration Clone();
+        protected GaugeConfiguration(GaugeType gaugeType, NumberFormat numberFormat)
+        {
+            this.gaugeType = gaugeType;
+            this.numberFormat = numberFormat;
+        }
 
-        public abstract void SetStyle(GaugeStyle style);
+        protected GaugeConfiguration(GaugeStyle style)
+        {
+            this.style = style;
+        }
 
-        public abstract GaugeStyle GetStyle();
+        public GaugeType GaugeType => gaugeType;
+
+        /// <summary>
+        /// The font size and colour of the gauge's value text.
+        /// </summary>
+        public GaugeFontConfiguration FontConfiguration { get; private set; } = new();
+
+        /// <summary>
+        /// A copy with its own fonts and no subscribers; the style is shared until one is set.
+        /// </summary>
+        public virtual GaugeConfiguration Clone()
+        {
+            var copy = (GaugeConfiguration)MemberwiseClone();
+            copy.configurationChanged = null;
+            copy.FontConfiguration = FontConfiguration.Clone();
+            return copy;
+        }
+
+        public virtual void SetStyle(GaugeStyle style)
+        {
+            this.style = style;
+            ChangesMade();
+        }
+
+        public virtual GaugeStyle GetStyle() => style;
+
+        protected void notifyConfigurationChanged() => ChangesMade();
+
+        protected void RaisePropertyChanged() => ChangesMade();
+
+        /// <summary>
+        /// A missing attribute reads as 0.
+        /// </summary>
+        protected static double stringToDouble(string text, CultureInfo cultureInfo) =>
+            text is null ? 0.0 : double.Parse(text, NumberStyles.Float, cultureInfo);
 
         public string Title1
         {
+            get => title1;
             set
             {
                 // Null and empty titles are treated as equal, so switching between them raises no
@@ -47,6 +98,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public string Title2
         {
+            get => title2;
             set
             {
                 if (title2 != value)
@@ -59,6 +111,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public NumberOfDecimals NumDecimals
         {
+            get => numDecimals;
             set
             {
                 if (numDecimals != value)

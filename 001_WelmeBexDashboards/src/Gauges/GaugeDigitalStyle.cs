@@ -55,12 +55,12 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets the appearance of the gauge's frame and display area.
 		/// </summary>
-		public GaugeDigitalFrameStyle Frame { set => _frame = value; }
+		public GaugeDigitalFrameStyle Frame { get => _frame; set => _frame = value; }
 
 		/// <summary>
 		/// Gets or sets the appearance of the gauge when its value has gone out of normal operating range.
 		/// </summary>
-		public GaugeWarningStyle Warning { set => _warning = value; }
+		public GaugeWarningStyle Warning { get => _warning; set => _warning = value; }
 
 		#endregion
 

@@ -16,6 +16,18 @@ namespace WelmeBex.Dashboards.Gauges
 		/// Fields not set by a preset keep their prior values, so presets applied in sequence can
 		/// mix.
 		/// </summary>
+		float _frameThickness;
+		Color _innerBackgroundColor;
+		Color _outerBackgroundColor;
+		float _backgroundGradientRadius;
+		Color _innerBackgroundBackColor;
+		Color _outerBackgroundBackColor;
+		float _backgroundBackGradientRadius;
+		Color _glassColor;
+		Color _bevelColor1;
+		Color _bevelColor2;
+		Color _edgeColor;
+		Color _titleColor;
 		float _edgeWidth;
 		float _titlePosition;
 		bool _glassEffect;
@@ -30,15 +42,26 @@ namespace WelmeBex.Dashboards.Gauges
 
 		#region Informational/Configuration
 
+		public float FrameThickness { get => _frameThickness; set => _frameThickness = value; }
+
+		public Color OuterBorderColor { get; set; } = Color.Black;
+
+		public Color InnerBorderColor { get; set; } = Color.Black;
+
+		/// <summary>
+		/// The frames' other name for the title colour.
+		/// </summary>
+		public Color TitleFontColor { get => _titleColor; set => _titleColor = value; }
+
 		/// <summary>
 		/// Gets or sets the interior background color.
 		/// </summary>
-		public Color InnerBackgroundColor { set => _innerBackgroundColor = value; }
+		public Color InnerBackgroundColor { get => _innerBackgroundColor; set => _innerBackgroundColor = value; }
     
 		/// <summary>
 		/// Gets or sets the outer background color.
 		/// </summary>
-		public Color OuterBackgroundColor { set => _outerBackgroundColor = value; }
+		public Color OuterBackgroundColor { get => _outerBackgroundColor; set => _outerBackgroundColor = value; }
 
 		/// <summary>
 		/// Gets or sets the distance at which the interior background color transitions to the edge color.
@@ -46,17 +69,17 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <remarks>
 		/// This value acts as a proportion of the gauge.
 		/// </remarks>
-		public float BackgroundGradientRadius { set => _backgroundGradientRadius = value; }
+		public float BackgroundGradientRadius { get => _backgroundGradientRadius; set => _backgroundGradientRadius = value; }
 
 		/// <summary>
 		/// Gets or sets the interior backplane color.
 		/// </summary>
-		public Color InnerBackgroundBackColor { set => _innerBackgroundBackColor = value; }
+		public Color InnerBackgroundBackColor { get => _innerBackgroundBackColor; set => _innerBackgroundBackColor = value; }
     
 		/// <summary>
 		/// Gets or sets the outer backplane color.
 		/// </summary>
-		public Color OuterBackgroundBackColor { set => _outerBackgroundBackColor = value; }
+		public Color OuterBackgroundBackColor { get => _outerBackgroundBackColor; set => _outerBackgroundBackColor = value; }
 
 		/// <summary>
 		/// Gets or sets the distance at which the interior backplane color transitions to the edge color.
@@ -64,57 +87,57 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <remarks>
 		/// This value acts as a proportion of the gauge.
 		/// </remarks>
-		public float BackgroundBackGradientRadius { set => _backgroundBackGradientRadius = value; }
+		public float BackgroundBackGradientRadius { get => _backgroundBackGradientRadius; set => _backgroundBackGradientRadius = value; }
 
 		/// <summary>
 		/// Gets or sets a value indicating whether the frame is to have a glass effect.
 		/// </summary>
-		public bool GlassEffect { set => _glassEffect = value; }
+		public bool GlassEffect { get => _glassEffect; set => _glassEffect = value; }
 
 		/// <summary>
 		/// Gets or sets the color of the glass effect.
 		/// </summary>
-		public Color GlassColor { set => _glassColor = value; }
+		public Color GlassColor { get => _glassColor; set => _glassColor = value; }
 
 		/// <summary>
 		/// Gets or sets the width of the sloping portion of the frame edge, as a proportion of the gauge.
 		/// </summary>
-		public float BevelWidth { set => _bevelWidth = value; }
+		public float BevelWidth { get => _bevelWidth; set => _bevelWidth = value; }
 
 		/// <summary>
 		/// Gets or sets the flatness of the sloping portion of the frame edge.
 		/// </summary>
-		public float BevelFlatness { set => _bevelFlatness = value; }
+		public float BevelFlatness { get => _bevelFlatness; set => _bevelFlatness = value; }
 
 		/// <summary>
 		/// Gets or sets the upper-left color of the sloping portion of the frame edge.
 		/// </summary>
-		public Color BevelColor1 { set => _bevelColor1 = value; }
+		public Color BevelColor1 { get => _bevelColor1; set => _bevelColor1 = value; }
 
 		/// <summary>
 		/// Gets or sets the lower-right color of the sloping portion of the frame edge.
 		/// </summary>
-		public Color BevelColor2 { set => _bevelColor2 = value; }
+		public Color BevelColor2 { get => _bevelColor2; set => _bevelColor2 = value; }
 
 		/// <summary>
 		/// Gets or sets the title color.
 		/// </summary>
-		public Color TitleColor { set => _titleColor = value; }
+		public Color TitleColor { get => _titleColor; set => _titleColor = value; }
 
 		/// <summary>
 		/// Gets or sets a scaling factor applied to the size of the title fonts, as a proportion of the gauge.
 		/// </summary>
-		public float TitleFontScale { set => _titleFontScale = value; }
+		public float TitleFontScale { get => _titleFontScale; set => _titleFontScale = value; }
 
 		/// <summary>
 		/// Gets or sets the position of the gauge's title label.
 		/// </summary>
-		public float TitlePosition { set => _titlePosition = value; }
+		public float TitlePosition { get => _titlePosition; set => _titlePosition = value; }
 
 		/// <summary>
 		/// Gets or sets the horizontal offset of the gauge's title label.
 		/// </summary>
-		public float TitleHorizontalPosition { set => _titleHorizontalPosition = value; }
+		public float TitleHorizontalPosition { get => _titleHorizontalPosition; set => _titleHorizontalPosition = value; }
     
 		#endregion
     

@@ -29,7 +29,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GraphLineWidth.
     /// </value>
-    public float GraphLineWidth { set { graphLineWidth = value; } }
+    public float GraphLineWidth { get => graphLineWidth; set { graphLineWidth = value; } }
 
     /// <summary>
     /// Gets or sets GraphColor.
@@ -45,7 +45,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The AxisLineWidth.
     /// </value>
-    public float AxisLineWidth { set { axisLineWidth = value; } }
+    public float AxisLineWidth { get => axisLineWidth; set { axisLineWidth = value; } }
 
     /// <summary>
     /// Gets or sets LabelFontScale.
@@ -53,7 +53,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The LabelFontScale.
     /// </value>
-    public float LabelFontScale { set { labelFontScale = value; } }
+    public float LabelFontScale { get => labelFontScale; set { labelFontScale = value; } }
 
     /// <summary>
     /// Gets or sets NumberOfYAxisLabels.
@@ -61,7 +61,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The NumberOfYAxisLabels.
     /// </value>
-    public int NumberOfYAxisLabels { set { numberOfYAxisLabels = value; } }
+    public int NumberOfYAxisLabels { get => numberOfYAxisLabels; set { numberOfYAxisLabels = value; } }
 
     /// <summary>
     /// Gets or sets AxisColor.
@@ -77,7 +77,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GridLineWidth.
     /// </value>
-    public float GridLineWidth { set { gridLineWidth = value; } }
+    public float GridLineWidth { get => gridLineWidth; set { gridLineWidth = value; } }
 
     /// <summary>
     /// Gets or sets GridColor.

@@ -50,6 +50,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// </value>
     public GaugeGraphAxisStyle Axis
     {
+      get => axis;
       set { axis = value; }
     }
     #endregion

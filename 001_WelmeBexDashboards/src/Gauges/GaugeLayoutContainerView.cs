@@ -119,6 +119,7 @@ public abstract class GaugeLayoutContainerView : AbsoluteLayout, IGaugeView, IPa
     /// </summary>
     public GaugeEditMode GaugeEditMode
     {
+        get => gaugeEditMode;
         [MethodImpl(MethodImplOptions.NoInlining)]
         private set => gaugeEditMode = value;
     }
@@ -141,6 +142,7 @@ public abstract class GaugeLayoutContainerView : AbsoluteLayout, IGaugeView, IPa
     /// </summary>
     public virtual bool DisplayBoundingBox
     {
+        get => displayBoundingBox;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {

@@ -53,7 +53,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugeFrameStyle.
     /// </value>
-    public GaugeFrameStyle Frame { set { frame = value; } }
+    public GaugeFrameStyle Frame { get => frame; set { frame = value; } }
     #endregion
 
     #region Methods

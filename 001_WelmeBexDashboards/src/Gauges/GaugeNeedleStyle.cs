@@ -30,7 +30,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The Visible.
     /// </value>
-    public bool Visible { set { visible = value; } }
+    public bool Visible { get => visible; set { visible = value; } }
 
     /// <summary>
     /// Gets or sets StartingLength.
@@ -38,7 +38,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The StartingLength.
     /// </value>
-    public float StartingLength { set { startingLength = value; } }
+    public float StartingLength { get => startingLength; set { startingLength = value; } }
 
     /// <summary>
     /// Gets or sets Length.
@@ -46,7 +46,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The Length.
     /// </value>
-    public float Length { set { length = value; } }
+    public float Length { get => length; set { length = value; } }
 
     /// <summary>
     /// Gets or sets Width.
@@ -54,7 +54,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The Width.
     /// </value>
-    public float Width { set { width = value; } }
+    public float Width { get => width; set { width = value; } }
 
     /// <summary>
     /// Gets or sets Color.
@@ -70,7 +70,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The BorderWidth.
     /// </value>
-    public float BorderWidth { set { borderWidth = value; } }
+    public float BorderWidth { get => borderWidth; set { borderWidth = value; } }
 
     /// <summary>
     /// Gets or sets BorderColor.
@@ -86,7 +86,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The Mirror.
     /// </value>
-    public bool Mirror { set { mirror = value; } }
+    public bool Mirror { get => mirror; set { mirror = value; } }
 
     /// <summary>
     /// Gets or sets MirrorColor.
@@ -102,7 +102,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The Rotate.
     /// </value>
-    public bool Rotate { set { rotate = value; } }
+    public bool Rotate { get => rotate; set { rotate = value; } }
 
     /// <summary>
     /// Gets or sets CanChangeRotate.
@@ -110,7 +110,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The CanChangeRotate.
     /// </value>
-    public bool CanChangeRotate { set { canChangeRotate = value; } }
+    public bool CanChangeRotate { get => canChangeRotate; set { canChangeRotate = value; } }
     #endregion
 
     #region Methods

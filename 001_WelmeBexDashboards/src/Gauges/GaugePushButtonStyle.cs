@@ -56,7 +56,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugePushButtonFrameStyle.
     /// </value>
-    public GaugePushButtonFrameStyle Frame { set { frame = value; } }
+    public GaugePushButtonFrameStyle Frame { get => frame; set { frame = value; } }
 
     /// <summary>
     /// Gets or sets UseBoldFont.
@@ -64,7 +64,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The UseBoldFont.
     /// </value>
-    public bool UseBoldFont { set { useBoldFont = value; } }
+    public bool UseBoldFont { get => useBoldFont; set { useBoldFont = value; } }
     #endregion
 
     #region Methods

@@ -12,6 +12,13 @@ namespace WelmeBex.Dashboards.Gauges
   public class GaugeRadialFrameStyle : GaugeValueFrameStyle, IHasValueVisible
   {
     /// <summary>
+    /// Size and position of the minimum and maximum labels, as fractions of the gauge.
+    /// </summary>
+    public float MinMaxFontScale { get; set; }
+
+    public float MinMaxPosition { get; set; }
+
+    /// <summary>
     /// Angles are kept as raw floats, and no range or start-before-end order is enforced here.
     /// </summary>
     private float angleStart;
@@ -25,7 +32,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The AngleStart.
     /// </value>
-    public float AngleStart { set { angleStart = value; } }
+    public float AngleStart { get => angleStart; set { angleStart = value; } }
 
     /// <summary>
     /// Gets or sets AngleEnd.
@@ -33,7 +40,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The AngleEnd.
     /// </value>
-    public float AngleEnd { set { angleEnd = value; } }
+    public float AngleEnd { get => angleEnd; set { angleEnd = value; } }
 
     /// <summary>
     /// Gets or sets a value indicating whether the ValueVisible is visible.
@@ -41,7 +48,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     ///   <c>true</c> if ValueVisible; otherwise, <c>false</c>.
     /// </value>
-    public bool ValueVisible { set { valueVisible = value; } }
+    public bool ValueVisible { get => valueVisible; set { valueVisible = value; } }
 
     /// <summary>
     /// Gets or sets a value indicating whether the MinMaxVisible is visible.
@@ -49,7 +56,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     ///   <c>true</c> if MinMaxVisible; otherwise, <c>false</c>.
     /// </value>
-    public bool MinMaxVisible { set { minMaxVisible = value; } }
+    public bool MinMaxVisible { get => minMaxVisible; set { minMaxVisible = value; } }
 
     /// <summary>
     /// Gets or sets MinColor.

@@ -24,7 +24,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The KnobRadius.
     /// </value>
-    public float KnobRadius { set { knobRadius = value; } }
+    public float KnobRadius { get => knobRadius; set { knobRadius = value; } }
 
     /// <summary>
     /// Gets or sets KnobBorderWidth.
@@ -32,7 +32,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The KnobBorderWidth.
     /// </value>
-    public float KnobBorderWidth { set { knobBorderWidth = value; } }
+    public float KnobBorderWidth { get => knobBorderWidth; set { knobBorderWidth = value; } }
 
     /// <summary>
     /// Gets or sets KnobColor.

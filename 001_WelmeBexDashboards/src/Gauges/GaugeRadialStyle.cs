@@ -59,7 +59,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugeAxisStyle.
     /// </value>
-    public GaugeAxisStyle Axis { set { axis = value; } }
+    public GaugeAxisStyle Axis { get => axis; set { axis = value; } }
 
     /// <summary>
     /// Gets or sets Needle.
@@ -67,7 +67,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugeRadialNeedleStyle.
     /// </value>
-    public GaugeRadialNeedleStyle Needle { set { needle = value; } }
+    public GaugeRadialNeedleStyle Needle { get => needle; set { needle = value; } }
 
     /// <summary>
     /// Gets or sets Frame.
@@ -75,7 +75,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugeRadialFrameStyle.
     /// </value>
-    public GaugeRadialFrameStyle Frame { set { frame = value; } }
+    public GaugeRadialFrameStyle Frame { get => frame; set { frame = value; } }
 
     /// <summary>
     /// Gets or sets Range.
@@ -83,7 +83,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugeRangeStyle.
     /// </value>
-    public GaugeRangeStyle Range { set { range = value; } }
+    public GaugeRangeStyle Range { get => range; set { range = value; } }
 
     /// <summary>
     /// Gets or sets Warning.
@@ -91,7 +91,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugeWarningStyle.
     /// </value>
-    public GaugeWarningStyle Warning { set { warning = value; } }
+    public GaugeWarningStyle Warning { get => warning; set { warning = value; } }
 
     /// <summary>
     /// Gets or sets UseBoldFont.
@@ -99,7 +99,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The UseBoldFont.
     /// </value>
-    public bool UseBoldFont { set { useBoldFont = value; } }
+    public bool UseBoldFont { get => useBoldFont; set { useBoldFont = value; } }
     #endregion
 
     #region Methods

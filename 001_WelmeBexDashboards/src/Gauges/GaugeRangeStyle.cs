@@ -48,7 +48,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The range inner position.
     /// </value>
-    public float RangeInnerPosition { set { this.rangeInnerPosition = value; } }
+    public float RangeInnerPosition { get => rangeInnerPosition; set { this.rangeInnerPosition = value; } }
 
     /// <summary>
     /// Gets or sets RangeOuterPosition.
@@ -56,7 +56,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The range outer position.
     /// </value>
-    public float RangeOuterPosition { set { this.rangeOuterPosition = value; } }
+    public float RangeOuterPosition { get => rangeOuterPosition; set { this.rangeOuterPosition = value; } }
 
     /// <summary>
     /// Gets or sets the the RangeBorderWidth.
@@ -64,7 +64,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The range border width.
     /// </value>
-    public float RangeBorderWidth { set { this.rangeBorderWidth = value; } }
+    public float RangeBorderWidth { get => rangeBorderWidth; set { this.rangeBorderWidth = value; } }
 
     /// <summary>
     /// Gets or sets RangeBorderColor.
@@ -80,7 +80,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The fill enabled.
     /// </value>
-    public bool FillEnabled { set { this.fillEnabled = value; } }
+    public bool FillEnabled { get => fillEnabled; set { this.fillEnabled = value; } }
 
     /// <summary>
     /// Gets or sets FillInnerPosition.
@@ -88,7 +88,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The fill inner position.
     /// </value>
-    public float FillInnerPosition { set { this.fillInnerPosition = value; } }
+    public float FillInnerPosition { get => fillInnerPosition; set { this.fillInnerPosition = value; } }
 
     /// <summary>
     /// Gets or sets FillOuterPosition.
@@ -96,7 +96,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The fill outer position.
     /// </value>
-    public float FillOuterPosition { set { this.fillOuterPosition = value; } }
+    public float FillOuterPosition { get => fillOuterPosition; set { this.fillOuterPosition = value; } }
 
     /// <summary>
     /// Gets or sets FillColor.
@@ -112,7 +112,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The fill border width.
     /// </value>
-    public float FillBorderWidth { set { this.fillBorderWidth = value; } }
+    public float FillBorderWidth { get => fillBorderWidth; set { this.fillBorderWidth = value; } }
 
     /// <summary>
     /// Gets or sets FillBorderColor.
@@ -217,7 +217,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The minimum value to draw the range.
     /// </value>
-    public float MinValue { set { this.minValue = value; } }
+    public float MinValue { get => minValue; set { this.minValue = value; } }
 
     /// <summary>
     /// Gets or sets the the maximum value to draw the range.
@@ -225,7 +225,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The maximum value to draw the range.
     /// </value>
-    public float MaxValue { set { this.maxValue = value; } }
+    public float MaxValue { get => maxValue; set { this.maxValue = value; } }
 
     /// <summary>
     /// Gets or sets the the Color of the range.

@@ -2,7 +2,7 @@ namespace WelmeBex.Dashboards.Gauges;
 
 using Microsoft.Maui.Graphics;
 using WelmeBex.Core;
-using WelmeBex.Core.Extensions;
+using WelmeBex.Core.Graphics;
 using System.Xml;
 using WelmeBex.Resources.Dashboards;
 using WelmeBex.Core.Diagnostics;
@@ -12,6 +12,34 @@ using WelmeBex.Core.Diagnostics;
 /// </summary>
 public abstract class GaugeStyle
 {
+    /// <summary>
+    /// The hands of the gauge, in drawing order; the styles that have hands save them as Cursors.
+    /// </summary>
+    protected readonly List<GaugeCursor> _cursors = [];
+
+    public IReadOnlyList<GaugeCursor> Cursors => _cursors;
+
+    /// <summary>
+    /// True when the node was written by a style of the named type (its FileType attribute).
+    /// </summary>
+    protected static bool FileVersionCheck(XmlNode xmlNode, string typeName) =>
+        string.Equals(xmlNode?.Attributes?["FileType"]?.Value, typeName, StringComparison.Ordinal);
+
+    /// <summary>
+    /// Sets the style of hand number index, adding hands up to it as needed.
+    /// </summary>
+    protected void SetCursor(int index, GaugeCursorStyle style)
+    {
+        while (_cursors.Count <= index)
+        {
+            _cursors.Add(new GaugeCursor());
+        }
+
+        _cursors[index].Style = style;
+    }
+
+    protected void AddCursor(GaugeCursorStyle style) => _cursors.Add(new GaugeCursor(style));
+
     /// <summary>
     /// Gets the current file version.
     /// </summary>
@@ -42,7 +70,7 @@ public abstract class GaugeStyle
     /// </summary>
     /// <returns></returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected abstract GaugeStyle CreateNew();
+    protected virtual GaugeStyle CreateNew() => (GaugeStyle)Activator.CreateInstance(GetType());
 
     /// <summary>
     /// Saves this style to a file with the provided name.

@@ -11,6 +11,7 @@ public class GaugeTemplate
     /// <value>The template's name.</value>
     public string Name
     {
+        get => name;
         // This is init-only, so a template's name is fixed once the object has been built.
         [MethodImpl(MethodImplOptions.NoInlining)]
         init => name = value;
@@ -29,6 +30,7 @@ public class GaugeTemplate
     /// <value>The style.</value>
     public GaugeStyle Style
     {
+        get => style;
         // This is init-only, so the style instance is fixed once the template has been built.
         [MethodImpl(MethodImplOptions.NoInlining)]
         init => style = value;

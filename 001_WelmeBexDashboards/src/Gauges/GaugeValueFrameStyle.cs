@@ -30,42 +30,42 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets the color to use when drawing the units label.
 		/// </summary>
-		public Color UnitsColor { set => _unitsColor = value; }
+		public Color UnitsColor { get => _unitsColor; set => _unitsColor = value; }
 
 		/// <summary>
 		/// Gets or sets the scaling factor applied to the size of the units label, as a proportion of the gauge.
 		/// </summary>
-		public float UnitsFontScale { set => _unitsFontScale = value; }
+		public float UnitsFontScale { get => _unitsFontScale; set => _unitsFontScale = value; }
 
 		/// <summary>
 		/// Gets or sets the position of the gauge's units label.
 		/// </summary>
-		public float UnitsPosition { set => _unitsPosition = value; }
+		public float UnitsPosition { get => _unitsPosition; set => _unitsPosition = value; }
 
 		/// <summary>
 		/// Gets or sets the horizontal offset of the gauge's units label.
 		/// </summary>
-		public float UnitsHorizontalPosition { set => _unitsHorizontalPosition = value; }
+		public float UnitsHorizontalPosition { get => _unitsHorizontalPosition; set => _unitsHorizontalPosition = value; }
 
 		/// <summary>
 		/// Gets or sets the color to use when drawing the numeric value.
 		/// </summary>
-		public Color ValueColor { set => _valueColor = value; }
+		public Color ValueColor { get => _valueColor; set => _valueColor = value; }
 
 		/// <summary>
 		/// Gets or sets the scaling factor applied to the size of the numeric value, as a proportion of the gauge.
 		/// </summary>
-		public float ValueFontScale { set => _valueFontScale = value; }
+		public float ValueFontScale { get => _valueFontScale; set => _valueFontScale = value; }
 
 		/// <summary>
 		/// Gets or sets the position of the numeric value.
 		/// </summary>
-		public float ValuePosition { set => _valuePosition = value; }
+		public float ValuePosition { get => _valuePosition; set => _valuePosition = value; }
 
 		/// <summary>
 		/// Gets or sets the horizontal offset of the numberic value.
 		/// </summary>
-		public float ValueHorizontalPosition { set => _valueHorizontalPosition = value; }
+		public float ValueHorizontalPosition { get => _valueHorizontalPosition; set => _valueHorizontalPosition = value; }
 
 		#endregion
 

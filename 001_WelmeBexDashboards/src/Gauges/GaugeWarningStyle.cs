@@ -19,10 +19,40 @@ public class GaugeWarningStyle
     /// <value>The warnings.</value>
     public List<GaugeWarning> Warnings
     {
+        get => gaugeWarnings;
         // The private setter means the list can be replaced only from inside this class, as
         // FromXml does.
         [MethodImpl(MethodImplOptions.NoInlining)]
         private set => gaugeWarnings = value;
+    }
+
+    /// <summary>
+    /// The colour of the first warning, which is made when there is none.
+    /// </summary>
+    public WelmeBex.Core.Graphics.Color Color
+    {
+        set => FirstWarning.Color = value;
+    }
+
+    /// <summary>
+    /// The threshold of the first warning, which is made when there is none.
+    /// </summary>
+    public double Value
+    {
+        set => FirstWarning.Value = value;
+    }
+
+    private GaugeWarning FirstWarning
+    {
+        get
+        {
+            if (gaugeWarnings.Count == 0)
+            {
+                gaugeWarnings.Add(new GaugeWarning { Comparison = ThresholdComparison.GreaterThan });
+            }
+
+            return gaugeWarnings[0];
+        }
     }
 
     /// <summary>
@@ -117,6 +147,7 @@ public class GaugeWarning
     /// <value>The value.</value>
     public double Value
     {
+        get => thresholdValue;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set => thresholdValue = value;
     }
@@ -127,6 +158,7 @@ public class GaugeWarning
     /// <value>The comparison.</value>
     public ThresholdComparison Comparison
     {
+        get => thresholdComparison;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set => thresholdComparison = value;
     }
@@ -137,6 +169,7 @@ public class GaugeWarning
     /// <value>The color.</value>
     public WelmeBex.Core.Graphics.Color Color
     {
+        get => color;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set => color = value;
     }
@@ -146,6 +179,7 @@ public class GaugeWarning
     /// </summary>
     public double Value2
     {
+        get => thresholdValue2;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set => thresholdValue2 = value;
     }
@@ -155,6 +189,7 @@ public class GaugeWarning
     /// </summary>
     public ThresholdComparison Comparison2
     {
+        get => thresholdComparison2;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set => thresholdComparison2 = value;
     }
@@ -178,4 +213,60 @@ public class GaugeWarning
         // member breaks reading of existing files.
         writer.WriteNonNullableAttributeString(XmlKeys.ThresholdComparison2, thresholdComparison2.ToString());
     }
+
+    /// <summary>
+    /// Reads what ToXml writes; missing attributes keep their values.
+    /// </summary>
+    public void FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
+    {
+        if (xmlNode.AttributeText(XmlKeys.ThresholdValue) is { } value)
+        {
+            thresholdValue = double.Parse(value, CultureInfo.InvariantCulture);
+        }
+
+        if (xmlNode.AttributeText(XmlKeys.ThresholdComparison) is { } comparison)
+        {
+            thresholdComparison = Enum.Parse<ThresholdComparison>(comparison);
+        }
+
+        if (xmlNode.AttributeText(XmlKeys.Color) is { } colorText)
+        {
+            color = new WelmeBex.Core.Graphics.Color(colorText);
+        }
+
+        if (xmlNode.AttributeText(XmlKeys.ThresholdValue2) is { } value2)
+        {
+            thresholdValue2 = double.Parse(value2, CultureInfo.InvariantCulture);
+        }
+
+        if (xmlNode.AttributeText(XmlKeys.ThresholdComparison2) is { } comparison2)
+        {
+            thresholdComparison2 = Enum.Parse<ThresholdComparison>(comparison2);
+        }
+    }
+
+    /// <summary>
+    /// True when the value meets the first comparison and, where one is set, the second.
+    /// </summary>
+    public bool IsWarning(double value) =>
+        Compare(value, thresholdComparison, thresholdValue)
+        && (thresholdComparison2 == ThresholdComparison.None || Compare(value, thresholdComparison2, thresholdValue2));
+
+    private static bool Compare(double value, ThresholdComparison comparison, double threshold) => comparison switch
+    {
+        ThresholdComparison.EqualTo => value == threshold,
+        ThresholdComparison.NotEqualTo => value != threshold,
+        ThresholdComparison.GreaterThan => value > threshold,
+        ThresholdComparison.LessThan => value < threshold,
+        _ => false,
+    };
+
+    public Microsoft.Maui.Graphics.Color WarningColor => color.AsMaui;
+
+    /// <summary>
+    /// The range the warning covers, for drawing it: from the lower to the upper threshold.
+    /// </summary>
+    public double LowerValue => thresholdComparison2 == ThresholdComparison.None ? thresholdValue : Math.Min(thresholdValue, thresholdValue2);
+
+    public double UpperValue => thresholdComparison2 == ThresholdComparison.None ? thresholdValue : Math.Max(thresholdValue, thresholdValue2);
 }

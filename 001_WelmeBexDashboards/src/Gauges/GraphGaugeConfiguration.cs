@@ -28,11 +28,13 @@ namespace WelmeBex.Dashboards.Gauges
 
         public int NumberOfPoints
         {
+            get => numberOfPoints;
             set => numberOfPoints = value;
         }
 
         public bool AutoMinMax
         {
+            get => autoMinMax;
             set
             {
                 if (autoMinMax != value)
@@ -45,6 +47,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public double MinValue
         {
+            get => minValue;
             set
             {
                 if (minValue != value)
@@ -57,6 +60,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public double MaxValue
         {
+            get => maxValue;
             set
             {
                 if (maxValue != value)
@@ -69,6 +73,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public GraphGaugeType GraphType
         {
+            get => graphType;
             set => graphType = value;
         }
 

@@ -21,6 +21,7 @@ namespace WelmeBex.Dashboards.Gauges
         /// </summary>
         public override double CurrentValue
         {
+            get => CurrentValue;
             set
             {
                 dataBuffer.AddValue(value);

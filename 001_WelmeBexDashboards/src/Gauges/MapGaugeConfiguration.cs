@@ -48,6 +48,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>The map display mode.</value>
     public MapDisplayMode MapDisplayMode
     {
+      get => mapDisplayMode;
       set
       {
         mapDisplayMode = value;
@@ -57,6 +58,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public GaugeMapStyle Style
     {
+      get => gaugeStyle;
       set
       {
         gaugeStyle = value;

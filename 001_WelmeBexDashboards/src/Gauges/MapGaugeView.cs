@@ -52,6 +52,7 @@ public partial class MapGaugeView : GaugeLayoutContainerView
     /// </summary>
     public override bool DisplayBoundingBox
     {
+        get => DisplayBoundingBox;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {

@@ -35,3 +35,28 @@ namespace WelmeBex.Dashboards.Gauges
         [Description("5")] Five,
     }
 }
+
+namespace WelmeBex.Dashboards.Gauges
+{
+    public static class NumberOfDecimalsExtensions
+    {
+        extension(NumberOfDecimals numberOfDecimals)
+        {
+            public int IntValue => (int)numberOfDecimals;
+        }
+
+        extension(NumberOfDecimals)
+        {
+            /// <summary>
+            /// The decimal count a configuration has when its file names none.
+            /// </summary>
+            public static string DEFAULT_NUM_DECIMALS => "2";
+
+            /// <summary>
+            /// Counts beyond the enum's range are clamped to it.
+            /// </summary>
+            public static NumberOfDecimals Create(int count) =>
+                (NumberOfDecimals)Math.Clamp(count, (int)NumberOfDecimals.Zero, (int)NumberOfDecimals.Five);
+        }
+    }
+}

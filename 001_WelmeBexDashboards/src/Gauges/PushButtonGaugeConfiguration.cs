@@ -47,6 +47,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>The button action.</value>
     public PushButtonAction Action
     {
+      get => buttonAction;
       set
       {
         buttonAction = value;
@@ -56,6 +57,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public GaugePushButtonStyle Style
     {
+      get => gaugeStyle;
       set
       {
         gaugeStyle = value;

@@ -6,6 +6,12 @@ namespace WelmeBex.Dashboards.Gauges
 {
     public partial class RadialGaugeConfiguration : GaugeConfiguration
     {
+        /// <summary>
+        /// Each multiplier by the text ToXml writes for it.
+        /// </summary>
+        private static readonly Dictionary<string, ValueMultiplier> VALUE_MULTIPLIER_MAP =
+            Enum.GetValues<ValueMultiplier>().ToDictionary(multiplier => multiplier.GuiString);
+
         private ValueMultiplier valueMultiplier;
 
         private double minValue;
@@ -25,6 +31,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public ValueMultiplier ValueMultiplier
         {
+            get => valueMultiplier;
             set
             {
                 if (value != valueMultiplier)
@@ -37,6 +44,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public double MinValue
         {
+            get => minValue;
             set
             {
                 if (minValue != value)
@@ -49,6 +57,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public double MaxValue
         {
+            get => maxValue;
             set
             {
                 if (maxValue != value)
@@ -61,6 +70,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public GaugeRadialStyle Style
         {
+            get => style;
             set => style = value;
         }
 

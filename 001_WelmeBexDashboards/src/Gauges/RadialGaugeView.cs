@@ -76,6 +76,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// </summary>
     public override double CurrentValue
     {
+      get => currentValue;
       set
       {
         currentValue = value;
@@ -91,6 +92,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public override double FilterPole
     {
+      get => Pole;
       set
       {
         filter.Pole = value;

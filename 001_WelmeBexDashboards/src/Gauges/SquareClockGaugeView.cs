@@ -29,6 +29,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public override double CurrentValue 
     { 
+      get => currentValue;
       set
       {
         currentValue = value;
@@ -49,6 +50,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public override double FilterPole
     {
+      get => FilterPole;
       set
       {
         clockGaugeHelper.FilterPole = value;

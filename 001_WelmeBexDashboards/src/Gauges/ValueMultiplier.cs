@@ -19,3 +19,24 @@ namespace WelmeBex.Dashboards.Gauges
         [Description("x1000")]  x1000 = 1000,
     }
 }
+
+namespace WelmeBex.Dashboards.Gauges
+{
+    public static class ValueMultiplierExtensions
+    {
+        extension(ValueMultiplier valueMultiplier)
+        {
+            /// <summary>
+            /// The multiplier's text as the user sees it and as files store it.
+            /// </summary>
+            public string GuiString =>
+                typeof(ValueMultiplier).GetField(valueMultiplier.ToString())?.GetCustomAttribute<System.ComponentModel.DescriptionAttribute>()?.Description
+                ?? valueMultiplier.ToString();
+        }
+
+        extension(ValueMultiplier)
+        {
+            public static ValueMultiplier VALUE_MULTIPLIER_ONE => ValueMultiplier.x1;
+        }
+    }
+}

@@ -1382,5 +1382,16 @@ namespace WelmeBex.Resources.General
         /// numbers of all existing keys unchanged.
         /// </summary>
         ExtraFineText,
+        ResetTotalFuelEconomy,
+        StartOrStopLogging,
+        CalibrateDeviceSensors,
+        ResetTrip,
+        Graph_Line,
+        Graph_Bar,
+        NoneLabel,
+        Left,
+        Right,
+        Top,
+        Bottom,
     }
 }

@@ -1,0 +1,10 @@
+namespace WelmeBex.Utilities
+{
+    /// <summary>
+    /// What a map gauge shows.
+    /// </summary>
+    public enum MapDisplayMode
+    {
+        MapVacuumInchesMercury,
+    }
+}
