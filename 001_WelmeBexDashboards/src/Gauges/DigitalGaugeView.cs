@@ -27,6 +27,7 @@ namespace WelmeBex.Dashboards.Gauges
         /// </summary>
         public override double CurrentValue
         {
+            get => currentValue;
             set
             {
                 if (RootBinding is not null && RootBinding.TryGetTarget(out LoggableItem target))
@@ -89,6 +90,12 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         public DigitalGaugeConfiguration Configuration => configuration;
+
+        /// <summary>
+        /// A digital gauge draws once it has a size and is shown, or is being edited.
+        /// </summary>
+        public override bool DoDrawingActivities() =>
+            Width > 0 && Height > 0 && (IsVisible || IsEditModeEnabled);
 
         public override double FilterPole
         {

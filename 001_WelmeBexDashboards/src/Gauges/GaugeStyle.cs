@@ -86,6 +86,17 @@ public abstract class GaugeStyle
     }
 
     /// <summary>
+    /// Loads this style from the template file with the provided name.
+    /// </summary>
+    /// <param name="fileName">The fully qualified path to the file name.</param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Load(string fileName)
+    {
+        using var stream = File.OpenRead(fileName);
+        Load(stream);
+    }
+
+    /// <summary>
     /// Saves this style to the provided stream.
     /// </summary>
     /// <param name="stream">The stream to save to.</param>

@@ -99,7 +99,13 @@ namespace WelmeBex.Dashboards.Gauges
         /// The touch handler is created on first use only.
         /// </summary>
         private TouchMotionHandler TouchMotionHandler => _touchMotionHandler
-            ?? (_touchMotionHandler = new TouchMotionHandler(this, gestureRecognizerManager ?? new GestureRecognizerManager(null)));
+            ?? (_touchMotionHandler = new TouchMotionHandler(panelLayoutLocation, dashboardPreferences));
+
+        /// <summary>
+        /// In edit mode a drag moves the gauge, or resizes it when it starts in the resize box.
+        /// </summary>
+        bool IHandleTouchMotion.DoTouchMotion(TouchMotion touchMotion, float x, float y) =>
+            IsEditModeEnabled && TouchMotionHandler.DoTouchMotion(touchMotion, x, y, ResizeRect.Contains(x, y));
 
         public void SetBackdrop(WelmeBex.Core.Graphics.Color color)
         {

@@ -5,7 +5,6 @@ using WelmeBex.OBD2.Diagnostics;
 using Microsoft.Maui.Graphics;
 
 using Color = WelmeBex.Core.Graphics.Color;
-using Font = WelmeBex.Core.Graphics.Font;
 
 namespace WelmeBex.Dashboards.Gauges
 {

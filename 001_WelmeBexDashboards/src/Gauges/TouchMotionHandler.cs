@@ -25,6 +25,38 @@ namespace WelmeBex.Dashboards.Gauges
     }
     #endregion
 
+    private bool resizing;
+
+    /// <summary>
+    /// Down marks the start of a drag; each Move shifts the panel, or scales it when the drag
+    /// started in the resize box, by the distance since the last event.
+    /// </summary>
+    internal bool DoTouchMotion(TouchMotion touchMotion, float x, float y, bool inResizeBox)
+    {
+      switch (touchMotion)
+      {
+        case TouchMotion.Down:
+          resizing = inResizeBox;
+          break;
+        case TouchMotion.Move:
+          var isLandscape = dashboardPreferences.HorizontalDimension > dashboardPreferences.VerticalDimension;
+          if (resizing)
+          {
+            HandleResizeMotion(x - startX, y - startY, isLandscape, (float)dashboardPreferences.HorizontalDimension, (float)dashboardPreferences.VerticalDimension);
+          }
+          else
+          {
+            HandleMoveMotion(x - startX, y - startY, isLandscape);
+          }
+
+          break;
+      }
+
+      startX = x;
+      startY = y;
+      return true;
+    }
+
     #region Private methods
     
     private void HandleMoveMotion(float dx, float dy, bool isLandscape)
