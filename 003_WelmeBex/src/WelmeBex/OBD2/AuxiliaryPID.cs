@@ -1,3 +1,6 @@
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Units;
+
 namespace WelmeBex.OBD2
 {
 	/// <summary>
@@ -5,7 +8,13 @@ namespace WelmeBex.OBD2
 	/// </summary>
 	public class AuxiliaryPID : PID
 	{
-		public override string ShortDescription { get; }
-		public override PIDType PIDType { get; }
+		internal AuxiliaryPID(string name, int number, UpdatePriority priority, UnitCategory unitCategory, UnitedBounds bounds)
+			: base(name, number, true, priority, unitCategory, bounds, new Parameters.UniqueId(name))
+		{
+		}
+
+		public override string ShortDescription => this.Name;
+
+		public override Parameters.PIDType PIDType => Parameters.PIDType.Adapter;
 	}
 }

@@ -1,3 +1,5 @@
+using WelmeBex.OBD2.Parameters;
+
 using System;
 using System.Linq;
 using System.Diagnostics.CodeAnalysis;
@@ -42,7 +44,7 @@ namespace WelmeBex.OBD2
 						};
 
                     // Sanity check the pids so there aren't any "conflicts"
-                    var ids = all.Select(pid => pid.ID);
+                    var ids = all.Select(pid => pid.UniqueId);
                     // The ID count is compared with the distinct ID count; any difference means at
                     // least two pids share an ID.
                     int idCount = ids.Count();
@@ -60,7 +62,7 @@ namespace WelmeBex.OBD2
                             // number of duplicates.
                             foreach (var uniqueId in uniqueIds)
                             {
-                                if (pid.ID == uniqueId)
+                                if (pid.UniqueId.Equals(uniqueId))
                                 {
                                     idCount--;
                                 }

@@ -1,22 +1,11 @@
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
 	/// <summary>
 	/// This class represents a particular Oxygen sensor Parameter ID, loadable in a variety of forms, and useable within
 	/// the PIDEngine.
 	/// </summary>
-	public partial class O2SAEPID : SAEPID
+	public partial class O2SAEPID
 	{
-		private int oxygenSensorNumber;
-		private string descriptionKey;
-
-		private OxygenSensorBankConfiguration configuration;
-
-		/// <summary>
-		/// Sets the bank and sensor number.
-		/// </summary>
-		/// <value>The bank and sensor number.</value>
-		internal OxygenSensorBankConfiguration Configuration { set { configuration = value; } }
-
 		/// <summary>
 		/// Maps a 1-based sensor number to bank and sensor, two sensors per bank: 1 gives bank 1
 		/// sensor 1, 2 gives bank 1 sensor 2, 3 gives bank 2 sensor 1.

@@ -2,43 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Globalization;
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Units;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
 	/// <summary>
 	/// A Parameter ID (PID) is the means by which we ask a vehicle for its data, and specifically which data we are interested in.
 	/// </summary>
-	public abstract class PID
+	public abstract partial class PID
 	{
-		/// <summary>
-		/// Held in a field rather than an auto-property so the public getter and internal setter
-		/// can share it.
-		/// </summary>
-		private  UniqueId uniqueId;
-
-		private static SAEPIDs saePIDs;
 		private static AuxiliaryPIDs auxiliaryPIDs;
-		private static CalculatedPIDs calculatedPIDs;
-		private static ExtensionPIDs extensions;
 
-		/// <summary>
-		/// One loader per PID type; registering the same type again replaces the earlier loader.
-		/// </summary>
-		private static Dictionary<PIDType, Loader> pidTypeLoaders = new Dictionary<PIDType, Loader>();
-		/// <summary>
-		/// One loader per type name; a repeated name overwrites the previous entry without error.
-		/// </summary>
-		private static Dictionary<string, Loader> pidLoaders = new Dictionary<string, Loader>();
-
-		/// <summary>
-		/// Short, one-line description of this PID.
-		/// </summary>
-		public abstract string ShortDescription { get;  }
-
-		/// <summary>
-		/// The type of this PID, either J1979, Extension, Calculated, 
-		/// </summary>
-		public abstract PIDType PIDType { get; }
 
 		/// <summary>
 		///  This constructor instantiates a PID describing a numeric PID (unless isNumeric is false) with no special units
@@ -55,7 +30,7 @@ namespace WelmeBex.OBD2
 		{
 			Name = name;
 			Number = number;
-			IsNumeric = isNumeric;
+			this.isNumeric = isNumeric;
 			Priority = priority;
 			// Each PID gets its own UnitGroup built from the category, not a shared instance.
 			UnitGroup = new UnitGroup(unitCategory);
@@ -79,11 +54,15 @@ namespace WelmeBex.OBD2
 		{
 			Name = name;
 			Number = number;
-			IsNumeric = isNumeric;
+			this.isNumeric = isNumeric;
 			// Only this constructor sets Converter; PIDs built through the others leave it null.
-			Converter = converter;
+			this.converter = converter;
 			Priority = priority;
 			UnitGroup = new UnitGroup(unitCategory);
+			if (converter != null)
+			{
+				converter.Owner = this;
+			}
 			Bounds = bounds;
 			this.uniqueId = uniqueId;
 		}
@@ -104,75 +83,13 @@ namespace WelmeBex.OBD2
 			// constructor.
 			Name = name;
 			Number = number;
-			IsNumeric = isNumeric;
+			this.isNumeric = isNumeric;
 			Priority = priority;
 			Bounds = bounds;
 			this.uniqueId = uniqueId;
 		}
 
-		/// <summary>
-		/// The human readable name of the PID.
-		/// </summary>
-		public String Name { get; protected set; }
 
-		/// <summary>
-		/// The number by which it is identified.
-		/// </summary>
-		public int Number { get; protected set; }
-
-		/// <summary>
-		/// True if the response to the PID if a numeric.
-		/// </summary>
-		public bool IsNumeric { get; private set; }
-
-		/// <summary>
-		/// A more detailed description of the PID.
-		/// </summary>
-		public virtual String Description { get; protected set; }
-
-		/// <summary>
-		/// External converter.
-		/// </summary>
-		internal PIDConverter Converter { get; private set; }
-
-		/// <summary>
-		/// The priority [low, standard, high] which with to poll the data in the OBD2 command queue.
-		/// </summary>
-		public UpdatePriority Priority { get; protected set; }
-
-		/// <summary>
-		/// The PID's unit group.
-		/// </summary>
-		public UnitGroup UnitGroup { get; protected set; }
-
-		/// <summary>
-		/// United bounds.
-		/// </summary>
-		public UnitedBounds Bounds { get; protected set; }
-
-		/// <summary>
-		/// A string that will identify this PID relative to all other extended PIDs.
-		/// </summary>
-		public UniqueId UniqueId 
-		{
-			get { return uniqueId; }
-			internal set
-			{
-				uniqueId = value;
-			}
-		}
-
-		/// <summary>
-		/// A delegate that loads the PID identified by <c>uniqueId</c>.
-		/// </summary>
-		/// <param name="uniqueId">A string that will uniquely identify this PID from all extended PID</param>
-		public delegate PID Loader(UniqueId uniqueId);
-
-		/// <summary>
-		/// Gets the collection of SAE J1979 PIDs.
-		/// </summary>
-		/// <value>The sae.</value>
-		public static SAEPIDs SAE { get { return saePIDs; } }
 
 		/// <summary>
 		/// Gets the auxiliary PIDs.
@@ -180,17 +97,6 @@ namespace WelmeBex.OBD2
 		/// <value>The auxiliary.</value>
 		public static AuxiliaryPIDs Aux { get { return auxiliaryPIDs; } }
 
-		/// <summary>
-		/// Gets the calculated PIDs.
-		/// </summary>
-		/// <value>The calculated.</value>
-		public static CalculatedPIDs Calculated { get { return calculatedPIDs; } }
-
-		/// <summary>
-		/// Gets the loadable extensions.
-		/// </summary>
-		/// <value>The extensions.</value>
-		public static ExtensionPIDs Extensions { get { return extensions; } }
 
 
 		/// <summary>
@@ -235,18 +141,5 @@ namespace WelmeBex.OBD2
 			pidTypeLoaders[pidType] = loader;
 		}
 
-		/// <summary>
-		/// Registers the PID loader.
-		/// </summary>
-		/// <param name="typeName">.</param>
-		/// <param name="pidType">.</param>
-		/// <param name="loader">.</param>
-		public static void RegisterPIDLoader (string typeName, PIDType pidType, Loader loader)
-		{
-			// Stored by name first, then also becomes the loader for its PID type, replacing any
-			// loader another name registered for that type.
-			pidLoaders [typeName] = loader;
-			RegisterPIDTypeLoader (pidType, loader);
-		}
 	}
 }

@@ -1,32 +1,39 @@
 using System;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters.Converters
 {
     /// <summary>
     /// Base for converters that decode a fixed-length payload; the length is fixed when the
     /// converter is constructed.
     /// </summary>
-    internal abstract class PIDConverter
+    internal abstract partial class PIDConverter
     {
-        private int expectedDataLength;
-        internal int ExpectedDataLength { get { return expectedDataLength; } }
-        public PIDConverter(int expectedDataLength) {
-                this.expectedDataLength = expectedDataLength;
+        public PIDConverter(int expectedDataLength)
+            : this(expectedDataLength, expectedDataLength)
+        {
         }
 
-        public abstract PIDResult Convert(byte[] data, DateTime timeStamp, UnitSystem unitSystem);
-
-        internal abstract GenericPIDResponse Convert(PID pid, DateTime timeStamp, double value, UnitSystem unitSystem);
+        public PIDResult Convert(byte[] data, DateTime timeStamp, UnitSystem unitSystem)
+        {
+            return this.Convert(data, timeStamp, unitSystem, ConverterOptions.Default);
+        }
 
         /// <summary>
         /// Must run before indexing into data. A wrong length throws OBDException, whose message
-        /// gives the actual and expected lengths.
+        /// gives the actual and expected lengths; a variable-length converter takes any length
+        /// from MinAllowedDataLength up to ExpectedDataLength.
         /// </summary>
-        protected void errorCheckDataSize(byte[] data)
+        protected void errorCheckDataSize(ReadOnlySpan<byte> data)
         {
-            // A null array throws NullReferenceException here rather than OBDException.
-            if (data.Length != expectedDataLength)            
-                throw new OBDException(string.Format(Strings.InvalidPIDResponse, data.Length, expectedDataLength));
+            bool allowed = this.IsVariableLength
+                ? data.Length >= this.minAllowedDataLength && data.Length <= this.expectedDataLength
+                : data.Length == this.expectedDataLength;
+            if (!allowed)
+                throw new OBDException(string.Format(InvalidPIDResponse, data.Length, this.expectedDataLength));
         }
+
+        private const string InvalidPIDResponse = "The PID response holds {0} data bytes where {1} were expected.";
     }
 }

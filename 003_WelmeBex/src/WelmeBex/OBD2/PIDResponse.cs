@@ -1,123 +1,40 @@
 using System;
 using System.Xml;
+using WelmeBex.OBD2.Units;
 
-namespace WelmeBex.OBD2 {
+namespace WelmeBex.OBD2.Parameters.Responses {
     /// <summary>
-    /// Keeps metric and English values side by side; Value and UnitName follow the display system
-    /// that was last set.
+    /// Keeps the metric value; Value and UnitName follow the display system that was last set.
     /// </summary>
-    public class PIDResponse : GenericPIDResponse {
-        private UnitSystem displayUnitSystem;
-        private string displayUnitName;
-        public double Value { get; private set; }
-        public string UnitName { get { return displayUnitName; }}
-        /// <summary>
-        /// Value of PID response in Metric unit.
-        /// </summary>
-        public double ValueMetric { get; private set; }
-        /// <summary>
-        /// Value of PID response in English unit.
-        /// </summary>
-        public double ValueEnglish { get; private set; }
-        /// <summary>
-        /// Sets the display unit system. This will impact the <see cref="PIDResponse.Value"/>,
-        /// <see cref="PIDResponse.UnitName"/>
-        /// </summary>
-        public UnitSystem UnitSystem {
-            // Value and UnitName start empty until the display system is first changed away from
-            // its default.
-            set {
-                // Setting the current system again is a no-op. This means setting the default
-                // system first never fills in Value.
-                if (displayUnitSystem == value)
-                    return;
-                // Values not matched by a case still get stored below without updating Value or
-                // UnitName.
-                switch (value) {
-                    case UnitSystem.Metric:
-                        this.Value = ValueMetric;
-                        this.displayUnitName = pid.UnitMetricName;
-                        break;
-                    case UnitSystem.English:
-                        this.Value = ValueEnglish;
-                        this.displayUnitName = pid.UnitEnglishName;
-                        break;
-                }
-                displayUnitSystem = value;
-            }
-        }
-
-        public virtual string ValueDescription { get; internal set; }
-        public virtual bool HasValueDecsription { get { return false; } }
+    public partial class PIDResponse {
 
         /// <summary>
-        /// This overload leaves ValueMetric and ValueEnglish at 0.
+        /// The numeric value is the metric one; the English value follows from the PID's units.
         /// </summary>
         internal PIDResponse(PID pid, DateTime timeStamp, double numericValue)
             : base(pid, timeStamp, numericValue) {
+            this.ValueMetric = numericValue;
         }
 
         internal PIDResponse(PID pid, DateTime timeStamp, double numericValue, double englishValue, double metricValue)
             : base(pid, timeStamp, numericValue) {
-            this.ValueEnglish = englishValue;
             this.ValueMetric = metricValue;
         }
 
         /// <summary>
-        /// Calibrates the value in the current display system, then derives the other system by the
-        /// ratio of the PID's unit factors. For example, with scale 2, offset 1 and metric 10, the
+        /// Calibrates the value in the current display system, then derives the metric value back
+        /// through the PID's English scale. For example, with scale 2, offset 1 and metric 10, the
         /// new metric value is 21.
         /// </summary>
         public void CalibrateValue(double scale, double offset) {
-            if (displayUnitSystem == UnitSystem.Metric) {
-                Value = scale * ValueMetric + offset;
-                ValueMetric = Value;
-                // Divides by the metric unit factor, so a zero factor gives Infinity or NaN.
-                ValueEnglish = ValueMetric / pid.GetInUnit(OBDUnit.MetricSystem) * pid.GetInUnit(OBDUnit.EnglishSystem);
+            if (this.UnitSystem != UnitSystem.English) {
+                ValueMetric = scale * ValueMetric + offset;
             }
             else {
-                Value = scale * ValueEnglish + offset;
-                ValueEnglish = Value;
-                ValueMetric = ValueEnglish / pid.GetInUnit(OBDUnit.EnglishSystem) * pid.GetInUnit(OBDUnit.MetricSystem);
+                double english = scale * ValueEnglish + offset;
+                // Divides by the English scale factor, so a zero factor gives Infinity or NaN.
+                ValueMetric = pid.Converter == null ? english : (english - pid.Converter.EnglishOffset) / pid.Converter.ToEnglishScaleFactor;
             }
         }
-    }
-
-    /// <summary>
-    /// All three value slots get the same raw value, so both unit systems show the same number.
-    /// </summary>
-    public class ExternalPIDResponse : PIDResponse {
-        internal ExternalPIDResponse(ExternalParameter parameter, DateTime timeStamp, double value)
-            : base(parameter, timeStamp, value, value, value) {
-            // Switching away from the default display system is what fills in Value and UnitName.
-            this.UnitSystem = UnitSystem.English;
-        }
-
-        public void SetValueDescription(string description) {
-            this.ValueDescription = description;
-        }
-
-        /// <summary>
-        /// Writes ValueDescription rather than the numeric value, and that description may be null
-        /// if it was never set.
-        /// </summary>
-        public override void ToXml(XmlWriter writer, System.Globalization.CultureInfo cultureInfo) {
-            writer.WriteStartElement("CustomParameter");
-            writer.WriteAttributeString("Name", pid.Name);
-            writer.WriteAttributeString("Value", this.ValueDescription);
-            writer.WriteEndElement();
-        }
-    }
-
-    public class TroubleCodePIDResponse : GenericPIDResponse {
-        private TroubleCode troubleCode;
-        /// <summary>
-        /// The raw numeric value is always 0; the payload lives in TroubleCode.
-        /// </summary>
-        internal TroubleCodePIDResponse(PID pid, DateTime timeStamp, TroubleCode troubleCode)
-            : base(pid, timeStamp, 0) {
-                this.troubleCode = troubleCode;
-        }
-        public TroubleCode TroubleCode { get {return troubleCode;}}
     }
 }

@@ -5,20 +5,20 @@ using System.Xml;
 using System.Globalization;
 using System.Linq;
 using NineRays.Obfuscator;
+using WelmeBex.OBD2.Units;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters.Responses
 {
 	/// <summary>
 	/// Holds one or more responses in order; Response and PIDResponse read only the first.
 	/// </summary>
 	[Obfuscate]
-	public class PIDResult : IEnumerable<GenericPIDResponse>
+	public partial class PIDResult : IEnumerable<GenericPIDResponse>
 	{
-		List<GenericPIDResponse> responses;
-
 		internal PIDResult(GenericPIDResponse response)
 		{
-			responses = new List<GenericPIDResponse> { response };
+			responses = new GenericPIDResponse[] { response };
+			response.Parent = this;
 		}
 
 		/// <summary>
@@ -27,64 +27,15 @@ namespace WelmeBex.OBD2
 		/// </summary>
 		internal PIDResult(params GenericPIDResponse[] responses)
 		{
-			this.responses = new List<GenericPIDResponse>(responses);
+			this.responses = (GenericPIDResponse[])responses.Clone();
+			foreach (GenericPIDResponse response in responses)
+			{
+				response.Parent = this;
+			}
 		}
 
 		internal DateTime Time { get; private set; }
 
-		/// <summary>
-		/// Write-only; pushes the unit system to every response so all are read in the same units.
-		/// </summary>
-		internal UnitSystem UnitSystem
-		{
-			set
-			{
-				foreach (GenericPIDResponse response in responses)
-				{
-					response.UnitSystem = value;
-				}
-			}
-		}
-
-		/// <summary>
-		/// Gets the <see cref="GenericPIDResponse"/> from this instance.
-		/// </summary>
-		/// <remarks>If this response contains more than one response, only the first will be returned.</remarks>
-		public GenericPIDResponse Response
-		{
-			get { return responses[0]; }
-		}
-
-		/// <summary>
-		/// Gets the <see cref="PIDResponse"/> from this instance. Throws an exception if <see cref="Response"/> is not of type
-		/// <see cref="PIDResponse"/>.
-		/// </summary>
-		/// <remarks>If this response contains more than one response, only the first will be returned.</remarks>
-		/// <exception cref="NotSupportedException"> thrown when <see cref="Response"/> is not of type <see cref="PIDResponse"/>
-		/// </exception>
-		public PIDResponse PIDResponse
-		{
-			get
-			{
-				// Checks the first response only; later responses may be of other types.
-				if (!(Response is PIDResponse))
-				{
-					throw new NotSupportedException();
-				}
-
-				return (PIDResponse)responses[0];
-			}
-		}
-
-		public GenericPIDResponse this[int index]
-		{
-			get { return responses[index]; }
-		}
-
-		public int Count
-		{
-			get { return responses.Count; }
-		}
 
 		/// <summary>
 		/// Converts the instance to an Xml form and writes the converted xml to the
@@ -98,14 +49,14 @@ namespace WelmeBex.OBD2
 			writer.WriteStartElement("PIDResult");
 			foreach (GenericPIDResponse response in responses)
 			{
-				response.WriteToXml(writer, cultureInfo);
+				response.ToXml(writer, cultureInfo);
 			}
 			writer.WriteEndElement();
 		}
 
 		public IEnumerator<GenericPIDResponse> GetEnumerator()
 		{
-			return responses.GetEnumerator();
+			return ((IEnumerable<GenericPIDResponse>)responses).GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()

@@ -1,41 +1,23 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Units
 {
     /// <summary>
     /// Represents a collection of units
     /// </summary>
-    public class UnitGroup
+    public partial class UnitGroup
     {
 
-        /// <summary>
-        /// Key for other metric units; set in the static constructor.
-        /// </summary>
-        internal static readonly string OtherMetricKey;
-        /// <summary>
-        /// Key for other English units; set in the static constructor.
-        /// </summary>
-        internal static readonly string OtherEnglishKey;
 
         /// <summary>
         /// Runs once, before the first use of the class, to set the keys.
         /// </summary>
         static UnitGroup()
         {
+            OtherMetricKey = "OtherMetric";
+            OtherEnglishKey = "OtherEnglish";
         }
-
-        #region Fields
-
-        /// <summary>
-        /// Units by key; the indexer throws KeyNotFoundException when a key is missing.
-        /// </summary>
-        private Dictionary<string, Unit> units;
-        /// <summary>
-        /// Category the group's units belong to.
-        /// </summary>
-        private UnitCategory category;
-        #endregion
 
         #region Constructors
 
@@ -49,6 +31,14 @@ namespace WelmeBex.OBD2
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UnitGroup(UnitCategory category, Unit metric, Unit english, params Unit[] otherUnits)
         {
+            this.category = category;
+            this.metric = metric;
+            this.english = english;
+            this.units = new Dictionary<string, Unit> { { metric.Key, metric }, { english.Key, english } };
+            foreach (Unit unit in otherUnits ?? [])
+            {
+                this.units.Add(unit.Key, unit);
+            }
         }
 
         /// <summary>
@@ -59,75 +49,45 @@ namespace WelmeBex.OBD2
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal UnitGroup(UnitCategory category, Unit unit)
         {
+            this.category = category;
+            this.metric = unit;
+            this.units = new Dictionary<string, Unit> { { unit.Key, unit } };
+        }
+
+        /// <summary>
+        /// The standard metric and English units of the category, converted by
+        /// <see cref="StandardUnitConverter"/>; a category with one unit is not configurable.
+        /// </summary>
+        internal UnitGroup(UnitCategory category)
+        {
+            this.category = category;
+            StandardUnitConverter.GetUnits(category, out string metricName, out string englishName, out UnitSystemConverter toEnglish);
+            this.metric = new Unit(metricName, () => metricName, value => value);
+            this.units = new Dictionary<string, Unit> { { metricName, this.metric } };
+            if (englishName != metricName)
+            {
+                this.english = new Unit(englishName, () => englishName, toEnglish);
+                this.units.Add(englishName, this.english);
+            }
+        }
+
+        /// <summary>
+        /// A group named in each form (display, singular, plural and singular with their short
+        /// forms) for the given system; a null system means one unit serves both systems.
+        /// </summary>
+        internal UnitGroup(UnitNames display, UnitNames singular, UnitNames plural, UnitNames singularFull, UnitSystem unitSystem, string[] allowString = null)
+        {
+            this.category = UnitCategory.Other;
+            this.allowString = allowString;
+            this.metric = new Unit(plural.MetricShortName ?? display.MetricName, () => display.MetricName, value => value);
+            this.units = new Dictionary<string, Unit> { { this.metric.Key ?? string.Empty, this.metric } };
+            if (unitSystem != null && display.EnglishName != display.MetricName)
+            {
+                this.english = new Unit(plural.EnglishShortName ?? display.EnglishName, () => display.EnglishName, value => value);
+                this.units[this.english.Key ?? string.Empty] = this.english;
+            }
         }
 #endregion
 
-        #region Indexers
-
-        /// <summary>
-        /// Retrieves the unit of measure associated with the specified <paramref name="key"/>.
-        /// </summary>
-        /// <param name="key">The key.</param>
-        internal Unit this[string key]
-        {
-            // Throws KeyNotFoundException for an unknown key; it never returns null.
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return units[key]; }
-        }
-        #endregion
-
-        #region Properties
-
-        /// <summary>
-        /// Gets the category of unit the <see cref="UnitGroup"/> contains.
-        /// </summary>
-        public UnitCategory Category
-        {
-            // Private setter keeps the category fixed from outside.
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set;
-        }
-
-        /// <summary>
-        /// Gets a value indicating whether the units are configurable. If false, <see cref="Metric"/> will be set to the only unit.
-        /// </summary>
-        public bool IsConfigurable
-        {
-            // False when the group holds only one unit.
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
-        }
-
-        /// <summary>
-        /// Gets the metric unit. If <see cref="IsConfigurable"/> is false, this will be set to the only available unit.
-        /// </summary>
-        public Unit Metric
-        {
-            // The only unit when the group is not configurable.
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
-        }
-
-        /// <summary>
-        /// Gets the english unit. If <see cref="IsConfigurable"/> is false, this will be null.
-        /// </summary>
-        public Unit English
-        {
-            // Null when the group is not configurable.
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
-        }
-
-        /// <summary>
-        /// Gets an enumerator containing all possible units.
-        /// </summary>
-        public IEnumerable<Unit> All
-        {
-            // Every unit in the group.
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
-        }
-#endregion
     }
 }

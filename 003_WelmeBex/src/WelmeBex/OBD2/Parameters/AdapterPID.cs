@@ -1,3 +1,6 @@
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Units;
+
 namespace WelmeBex.OBD2.Parameters;
 
 /// <summary>
@@ -5,6 +8,11 @@ namespace WelmeBex.OBD2.Parameters;
 /// </summary>
 public class AdapterPID : PID
 {
+    internal AdapterPID(string name, int number, PIDConverter converter, UpdatePriority priority, UnitCategory unitCategory, UnitedBounds bounds)
+        : base(name, number, true, converter, priority, unitCategory, bounds, new UniqueId(nameof(AdapterPID) + name))
+    {
+    }
+
     public override string ShortDescription => this.Name;
 
     public override PIDType PIDType => PIDType.Adapter;

@@ -1,6 +1,3 @@
-using WelmeBex.Core;
-using WelmeBex.Core.Validation;
-using WelmeBex.OBD2.Cache;
 using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Parameters.Parser;
 using WelmeBex.Resources;

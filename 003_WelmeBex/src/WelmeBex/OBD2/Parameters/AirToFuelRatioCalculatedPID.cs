@@ -1,4 +1,3 @@
-using WelmeBex.OBD2.Helpers;
 using WelmeBex.OBD2.Parameters.Responses;
 
 namespace WelmeBex.OBD2.Parameters;

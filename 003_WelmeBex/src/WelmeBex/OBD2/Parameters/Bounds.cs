@@ -11,17 +11,17 @@ namespace WelmeBex.OBD2.Parameters
 		/// <summary>
 		/// the lower limit of the valid range
 		/// </summary>
-		public double Min
+		public Bounds(double min, double max)
 		{
-			get;
+			this.min = min;
+			this.max = max;
 		}
+
+		public double Min => this.min;
 
 		/// <summary>
 		/// the upper limit of the valid range
 		/// </summary>
-		public double Max
-		{
-			get;
-		}
+		public double Max => this.max;
 	}
 }

@@ -1,4 +1,3 @@
-using WelmeBex.Core.Conversion;
 
 namespace WelmeBex.OBD2.Parameters;
 

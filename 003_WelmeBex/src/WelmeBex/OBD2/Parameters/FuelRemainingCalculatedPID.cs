@@ -2,7 +2,6 @@ using WelmeBex.OBD2.Filter;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Parameters.Parser;
 using WelmeBex.OBD2.Units;
-using WelmeBex.Core;
 using static WelmeBex.OBD2.Parameters.SAEPIDs;
 
 namespace WelmeBex.OBD2.Parameters;

@@ -1,4 +1,3 @@
-using WelmeBex.Core.ExtensionMethods;
 using WelmeBex.OBD2.Parameters.Responses;
 using System.Dynamic;
 using System.Xml;

@@ -1,7 +1,17 @@
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Units;
+
 namespace WelmeBex.OBD2.Parameters;
 
-public class O2SAEPID : SAEPID
+public partial class O2SAEPID : SAEPID
 {
+    internal O2SAEPID(string name, int number, int subResponse, bool isNumeric, PIDConverter converter, UpdatePriority priority, UnitCategory unitCategory, UnitedBounds bounds, int oxygenSensorNumber, string descriptionKey)
+        : base(name, number, subResponse, isNumeric, converter, priority, unitCategory, bounds, false)
+    {
+        this.oxygenSensorNumber = oxygenSensorNumber;
+        this.descriptionKey = descriptionKey;
+    }
+
     private readonly int oxygenSensorNumber;
     private readonly string descriptionKey;
     private OxygenSensorBankConfiguration configuration;

@@ -1,7 +1,6 @@
 using WelmeBex.OBD2.Parameters.Parser.Tokens;
 using WelmeBex.OBD2.Parameters.Parser;
 using System.Collections;
-using WelmeBex.Core;
 
 namespace WelmeBex.OBD2.Parameters;
 
@@ -22,6 +21,57 @@ public class OBDFormula
     /// </summary>
     private readonly PID[] dependentPIDs;
     private readonly bool requiresVehicleData;
+
+    #endregion
+
+    #region Constructors
+
+    private OBDFormula(string equation, Stack<Token> rpnStack, PID[] dependentPIDs, bool requiresVehicleData)
+    {
+        this.equation = equation;
+        this.rpnStack = rpnStack;
+        this.dependentPIDs = dependentPIDs;
+        this.requiresVehicleData = requiresVehicleData;
+    }
+
+    /// <summary>
+    /// Parses a user's equation, such as ((A*256)+B)/4. A malformed equation throws
+    /// FormatException, whose message says what is wrong.
+    /// </summary>
+    public static OBDFormula Parse(string equation)
+    {
+        List<Token> postfix = new OBDEquationParser().Parse(equation);
+        // The stack holds the first token on top, so enumerating it gives postfix order.
+        var rpnStack = new Stack<Token>(Enumerable.Reverse(postfix));
+        PID[] dependentPIDs = postfix.OfType<ReadPidFunctionToken>().Select(t => t.PID).Where(p => p != null).ToArray();
+        return new OBDFormula(equation, rpnStack, dependentPIDs, postfix.OfType<ReadPidFunctionToken>().Any());
+    }
+
+    /// <summary>
+    /// Whether the equation parses; when not, the message says why.
+    /// </summary>
+    public static bool IsValid(string equation, out string errorMessage)
+    {
+        try
+        {
+            Parse(equation);
+            errorMessage = null;
+            return true;
+        }
+        catch (FormatException e)
+        {
+            errorMessage = e.Message;
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Evaluates the equation over the data bytes of a response, A being the first.
+    /// </summary>
+    public double Evaluate(ReadOnlySpan<byte> data)
+    {
+        return OBDEquationParser.Evaluate(this.rpnStack, data);
+    }
 
     #endregion
 

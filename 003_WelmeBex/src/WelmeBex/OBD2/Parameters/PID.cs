@@ -1,16 +1,13 @@
-using WelmeBex.OBD2.Parameters.Messages;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Parameters.Converters;
 using WelmeBex.OBD2.Units;
-using WelmeBex.OBD2.Communication;
-using WelmeBex.Core;
 
 namespace WelmeBex.OBD2.Parameters
 {
     /// <summary>
     /// Represents an OBD2 Parameter
     /// </summary>
-    public abstract class PID
+    public abstract partial class PID
     {
         #region Fields
 
@@ -29,11 +26,7 @@ namespace WelmeBex.OBD2.Parameters
         /// </summary>
         private static readonly SAEPIDs intrinsicPIDs = new SAEPIDs();
         private static readonly AdapterPIDs adapterPIDs = new AdapterPIDs();
-        private static readonly System.Lazy<CalculatedPIDs> calculatedPIDs = new System.Lazy<CalculatedPIDs>(() => new CalculatedPIDs());
-        private static readonly FuelPIDs fuelPIDs = new FuelPIDs();
-        private static readonly System.Lazy<SystemPIDs> systemPIDs = new System.Lazy<SystemPIDs>(() => new SystemPIDs());
-        private static readonly System.Lazy<HybridEVPIDs> hybridEVPIDs = new System.Lazy<HybridEVPIDs>(() => new HybridEVPIDs());
-        private static readonly System.Lazy<ExtensionPIDs> extensions = new System.Lazy<ExtensionPIDs>(() => new ExtensionPIDs());
+        private static readonly global::System.Lazy<ExtensionPIDs> extensions = new global::System.Lazy<ExtensionPIDs>(() => new ExtensionPIDs());
 
         #endregion
 
@@ -49,27 +42,6 @@ namespace WelmeBex.OBD2.Parameters
             { PIDType.SAE, (uniqueId) => SAE.Find(int.Parse(uniqueId.Value)) }
         };
 
-        /// <summary>
-        /// Keyed by type-name prefix; the rest of the id is the full type name of the PID.
-        /// </summary>
-        private static readonly Dictionary<string, Loader> pidLoaders = new()
-        {
-            { nameof(CalculatedPID), (uniqueId) =>
-                {
-                    // Strips a prefix of SAEPID's length; since that matches neither
-                    // "CalculatedPID" nor its length, this lookup finds nothing.
-                    var pidId = uniqueId.Value.Substring(nameof(SAEPID).Length);
-
-                    // Null when no calculated PID has that type name.
-                    var pid = Calculated.All.FirstOrDefault(p => p.GetType().ToString() == pidId) as CalculatedPID;
-
-                    return pid;
-                }},
-            { nameof(FuelPID), (uniqueId) => Fuel.All.FirstOrDefault(p => p.GetType().ToString() == uniqueId.Value.Substring(nameof(FuelPID).Length)) },
-            { nameof(SystemPID), (uniqueId) => System.All.FirstOrDefault(p => p.GetType().ToString() == uniqueId.Value.Substring(nameof(SystemPID).Length)) },
-            { nameof(HybridEVPID), (uniqueId) => HybridEV.All.FirstOrDefault(p => p.GetType().ToString() == uniqueId.Value.Substring(nameof(HybridEVPID).Length)) },
-            { nameof(UserPID), (uniqueId) => (PID)UserPIDs.Find(uniqueId) }
-        };
 
         #endregion
 
@@ -112,16 +84,9 @@ namespace WelmeBex.OBD2.Parameters
 
         public static AdapterPIDs Adapter => adapterPIDs;
 
-        /// <summary>
-        /// Touching this builds every calculated PID on first access.
-        /// </summary>
-        public static CalculatedPIDs Calculated => calculatedPIDs.Value;
 
-        public static FuelPIDs Fuel => fuelPIDs;
 
-        public static SystemPIDs System => systemPIDs.Value;
 
-        public static HybridEVPIDs HybridEV => hybridEVPIDs.Value;
 
         public static ExtensionPIDs Extensions => extensions.Value;
         #endregion

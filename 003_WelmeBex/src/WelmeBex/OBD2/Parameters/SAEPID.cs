@@ -1,10 +1,21 @@
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Units;
+
 namespace WelmeBex.OBD2.Parameters;
 
 /// <summary>
 /// Represents an intrinsic OBD-II PID.
 /// </summary>
-public class SAEPID : PID
+public partial class SAEPID : PID
 {
+    internal SAEPID(string name, int number, int subResponse, bool isNumeric, PIDConverter converter, UpdatePriority priority, UnitCategory unitCategory, UnitedBounds bounds, bool isInternal)
+        : base(name, number, isNumeric, converter, priority, unitCategory, bounds, new UniqueId(number.ToString()))
+    {
+        this.SubResponse = subResponse;
+        this.units = (int)unitCategory;
+        this.isInternal = isInternal;
+    }
+
     private readonly int units;
     private readonly bool isInternal;
 

@@ -7,5 +7,16 @@ public class UniqueId
 {
     private readonly string value;
 
+    public UniqueId(string value)
+    {
+        this.value = value;
+    }
+
+    public override bool Equals(object obj) => obj is UniqueId other && other.value == this.value;
+
+    public override int GetHashCode() => this.value?.GetHashCode() ?? 0;
+
+    public override string ToString() => this.value;
+
     public string Value => this.value;
 }

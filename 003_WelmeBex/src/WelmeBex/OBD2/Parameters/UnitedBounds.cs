@@ -11,14 +11,22 @@ namespace WelmeBex.OBD2.Parameters
         /// Shared range for percentage values, reused instead of building a new one for each
         /// parameter.
         /// </summary>
-        public static readonly UnitedBounds Percentage;
+        public static readonly UnitedBounds Percentage = new UnitedBounds(new Bounds(0, 100));
 
         /// <summary>
         /// Only the metric range is stored; any other unit system has to be derived from it.
         /// </summary>
-        internal Bounds Metric
+        internal Bounds Metric => this.metricBounds;
+
+        public UnitedBounds(Bounds metricBounds)
         {
-            get;
+            this.metricBounds = metricBounds;
+        }
+
+        public UnitedBounds(Bounds metricBounds, UnitCategory unitCategory)
+        {
+            this.metricBounds = metricBounds;
+            this.unitGroup = new UnitGroup(unitCategory);
         }
     }
 }

@@ -1,4 +1,3 @@
-using WelmeBex.Core;
 using WelmeBex.OBD2.Messages;
 using WelmeBex.Resources;
 using System.Xml;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using WelmeBex.OBD2.Communications;
-using WelmeBex.Core;
 using Debug = System.Diagnostics.Debug;
 
 namespace WelmeBex.OBD2.Parameters
@@ -22,7 +21,7 @@ namespace WelmeBex.OBD2.Parameters
 		/// Keyed by UniqueId, so a second definition with the same id replaces or collides with the
 		/// first instead of adding another entry.
 		/// </summary>
-		private static readonly Dictionary<UniqueId, UserPID> userDefinedPIDs;
+		private static readonly Dictionary<UniqueId, UserPID> userDefinedPIDs = new Dictionary<UniqueId, UserPID>();
 
 		private static string userDefinedPIDPath;
 
@@ -30,7 +29,15 @@ namespace WelmeBex.OBD2.Parameters
 		/// the path that the UserPIDManager uses for storing custom user
 		/// PID definition data
 		/// </summary>
-		public static string UserDefinedPIDPath { get; }
+		public static string UserDefinedPIDPath { get => userDefinedPIDPath; }
+
+		/// <summary>
+		/// The user-defined PID of that id, or null.
+		/// </summary>
+		internal static UserPID Find(UniqueId uniqueId)
+		{
+			return userDefinedPIDs.TryGetValue(uniqueId, out UserPID pid) ? pid : null;
+		}
 		#endregion
 	}
 }

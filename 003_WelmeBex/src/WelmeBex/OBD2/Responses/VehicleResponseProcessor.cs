@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using WelmeBex.Resources.General;
-using WelmeBex.Core.Utilities;
 using WelmeBex.OBD2.Messages;
 using System.Diagnostics.CodeAnalysis;
 

@@ -1,10 +1,8 @@
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Logging;
-using WelmeBex.OBD2.Settings;
 using WelmeBex.Resources;
 using System;
 using System.Collections.Generic;
-using WelmeBex.OBD2.Constants;
 using System.Timers;
 
 namespace WelmeBex.OBD2.Units
@@ -15,6 +13,14 @@ namespace WelmeBex.OBD2.Units
     /// </summary>
     public class Unit
     {
+        internal Unit(string key, UnitNameProviderDelegate getName, UnitSystemConverter convertFromMetric)
+        {
+            this.key = key;
+            this.getName = getName;
+            this.getDescription = () => getName();
+            this.convertFromMetric = convertFromMetric;
+        }
+
         #region Properties: Unit
 
         public string Key
@@ -57,7 +63,7 @@ namespace WelmeBex.OBD2.Units
     /// <summary>
     /// The units for one category, with distinct metric and English defaults.
     /// </summary>
-    public class UnitGroup
+    public partial class UnitGroup
     {
         #region Static Unit Keys
         /// <summary>
@@ -75,7 +81,7 @@ namespace WelmeBex.OBD2.Units
 
         public UnitCategory Category => category;
 
-        public bool IsConfigurable { get; }
+        public bool IsConfigurable => english != null;
 
         public Unit Metric => metric;
 
@@ -87,5 +93,6 @@ namespace WelmeBex.OBD2.Units
         private readonly UnitCategory category;
         private readonly Unit metric;
         private readonly Unit english;
+        private readonly string[] allowString;
     }
 }

@@ -5,9 +5,6 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class CatalystTemperatureBank1Sensor1Converter : CatalystTempConverter
     {
-        protected override PID PID
-        {
-            get;
-        }
+        protected override PID PID => PID.SAE.CatalystTemperatureBank1Sensor1;
     }
 }

@@ -5,25 +5,22 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     public class ConverterOptions
     {
-        internal static readonly ConverterOptions Default;
+        internal static readonly ConverterOptions Default = new ConverterOptions();
 
         /// <summary>
         /// When set, converters skip the support byte of a response.
         /// </summary>
         internal bool IgnoreSupportByte
         {
-            get;
-            set;
+            get => this.ignoreSupportByte;
+            set => this.ignoreSupportByte = value;
         }
 
-        internal ConverterOptionsTestConfiguration TestConfiguration
-        {
-            get;
-        }
+        internal ConverterOptionsTestConfiguration TestConfiguration => this.testConfiguration;
 
         private bool ignoreSupportByte;
 
-        private readonly ConverterOptionsTestConfiguration testConfiguration;
+        private readonly ConverterOptionsTestConfiguration testConfiguration = new ConverterOptionsTestConfiguration();
 
         /// <summary>
         /// Scale factors taken from the test configuration responses and applied while converting

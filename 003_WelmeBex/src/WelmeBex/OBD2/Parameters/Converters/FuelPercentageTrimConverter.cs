@@ -1,3 +1,4 @@
+using System;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 
@@ -19,9 +20,21 @@ namespace WelmeBex.OBD2.Parameters.Converters
             get;
         }
 
-        internal override bool IsVariableLength
+        internal override bool IsVariableLength => true;
+
+        protected FuelPercentageTrimConverter()
+            : base(2, 1)
         {
-            get;
+        }
+
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            // SAE J1979: (A - 128) * 100 / 128 percent, with B for the second bank when sent.
+            if (bytes.Length == 1)
+            {
+                return this.Numeric(timeStamp, (this.PID, (bytes[0] - 128) * 100.0 / 128.0));
+            }
+            return this.Numeric(timeStamp, (this.PID, (bytes[0] - 128) * 100.0 / 128.0), (this.PID2, (bytes[1] - 128) * 100.0 / 128.0));
         }
     }
 }

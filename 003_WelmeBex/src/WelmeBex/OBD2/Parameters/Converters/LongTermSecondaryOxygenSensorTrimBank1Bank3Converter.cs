@@ -5,14 +5,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class LongTermSecondaryOxygenSensorTrimBank1Bank3Converter : SecondaryOxygenSensorConverter
     {
-        protected override PID PID
-        {
-            get;
-        }
+        protected override PID PID => PID.SAE.LongTermSecondaryOxygenSensorTrimBank1;
 
-        protected override PID PID2
-        {
-            get;
-        }
+        protected override PID PID2 => PID.SAE.LongTermSecondaryOxygenSensorTrimBank3;
     }
 }

@@ -5,14 +5,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class OxygenSensor1DataWideRangeCurrentConverter : OxygenSensorLambdaCurrentConverter
     {
-        protected override PID PIDLambda
-        {
-            get;
-        }
+        protected override PID PIDLambda => PID.SAE.OxygenSensor1LambdaWideRangeCurrent;
 
-        protected override PID PIDCurrent
-        {
-            get;
-        }
+        protected override PID PIDCurrent => PID.SAE.OxygenSensor1CurrentWideRange;
     }
 }

@@ -5,14 +5,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class OxygenSensor2DataWideRangeCurrentConverter : OxygenSensorLambdaCurrentConverter
     {
-        protected override PID PIDLambda
-        {
-            get;
-        }
+        protected override PID PIDLambda => PID.SAE.OxygenSensor2LambdaWideRangeCurrent;
 
-        protected override PID PIDCurrent
-        {
-            get;
-        }
+        protected override PID PIDCurrent => PID.SAE.OxygenSensor2CurrentWideRange;
     }
 }

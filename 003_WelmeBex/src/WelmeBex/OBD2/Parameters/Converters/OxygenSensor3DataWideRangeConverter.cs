@@ -5,14 +5,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class OxygenSensor3DataWideRangeConverter : OxygenSensorLambdaConverter
     {
-        protected override PID PIDLambda
-        {
-            get;
-        }
+        protected override PID PIDLambda => PID.SAE.OxygenSensor3LambdaWideRange;
 
-        protected override PID PIDVoltage
-        {
-            get;
-        }
+        protected override PID PIDVoltage => PID.SAE.OxygenSensor3VoltageWideRange;
     }
 }

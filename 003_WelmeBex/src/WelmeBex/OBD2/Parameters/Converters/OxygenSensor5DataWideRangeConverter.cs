@@ -5,14 +5,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class OxygenSensor5DataWideRangeConverter : OxygenSensorLambdaConverter
     {
-        protected override PID PIDLambda
-        {
-            get;
-        }
+        protected override PID PIDLambda => PID.SAE.OxygenSensor5LambdaWideRange;
 
-        protected override PID PIDVoltage
-        {
-            get;
-        }
+        protected override PID PIDVoltage => PID.SAE.OxygenSensor5VoltageWideRange;
     }
 }

@@ -5,14 +5,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class OxygenSensor8DataConverter : OxygenSensorConverter
     {
-        protected override PID PIDVolts
-        {
-            get;
-        }
+        protected override PID PIDVolts => PID.SAE.OxygenSensor8Voltage;
 
-        protected override PID PIDTrim
-        {
-            get;
-        }
+        protected override PID PIDTrim => PID.SAE.OxygenSensor8ShortTermFuelTrim;
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using WelmeBex.OBD2.Interfaces;
 using WelmeBex.OBD2.Parameters.Converters;
 using WelmeBex.OBD2.Parameters.Responses;
@@ -11,5 +12,16 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected abstract PID PIDVolts { get; }
         protected abstract PID PIDTrim { get; }
+
+        protected OxygenSensorConverter()
+            : base(2)
+        {
+        }
+
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            // SAE J1979: A / 200 volts, and (B - 128) * 100 / 128 percent short term fuel trim.
+            return this.Numeric(timeStamp, (this.PIDVolts, bytes[0] / 200.0), (this.PIDTrim, (bytes[1] - 128) * 100.0 / 128.0));
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using WelmeBex.OBD2.Interfaces;
 using WelmeBex.OBD2.Parameters.Converters;
 using WelmeBex.OBD2.Parameters.Responses;
@@ -11,5 +12,18 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected abstract PID PIDLambda { get; }
         protected abstract PID PIDCurrent { get; }
+
+        protected OxygenSensorLambdaCurrentConverter()
+            : base(4)
+        {
+        }
+
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            // SAE J1979: (A * 256 + B) / 32768 equivalence ratio, (C * 256 + D) / 256 - 128 milliamps.
+            return this.Numeric(timeStamp,
+                (this.PIDLambda, (bytes[0] * 256 + bytes[1]) / 32768.0),
+                (this.PIDCurrent, (bytes[2] * 256 + bytes[3]) / 256.0 - 128));
+        }
     }
 }

@@ -8,11 +8,11 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// Base class for converters that turn response bytes, or a single numeric value, into a
     /// decoded PID response.
     /// </summary>
-    internal abstract class PIDConverter
+    internal abstract partial class PIDConverter
     {
         internal int ExpectedDataLength
         {
-            get;
+            get => this.expectedDataLength;
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace WelmeBex.OBD2.Parameters.Converters
         /// </summary>
         internal int MinAllowedDataLength
         {
-            get;
+            get => this.minAllowedDataLength;
         }
 
         internal virtual bool IsVariableLength
@@ -31,10 +31,50 @@ namespace WelmeBex.OBD2.Parameters.Converters
 
         public abstract PIDResult Convert(ReadOnlySpan<byte> data, DateTime time, UnitSystem unitSystem, ConverterOptions options);
 
-        internal abstract GenericPIDResponse Convert(PID pid, DateTime time, double value, UnitSystem unitSystem);
-
         private readonly int expectedDataLength;
 
         private readonly int minAllowedDataLength;
+
+        protected PIDConverter(int expectedDataLength, int minAllowedDataLength)
+        {
+            this.expectedDataLength = expectedDataLength;
+            this.minAllowedDataLength = minAllowedDataLength;
+        }
+
+        /// <summary>
+        /// The PID that holds this converter; its unit group gives the English scale and names.
+        /// </summary>
+        internal PID Owner { get; set; }
+
+        /// <summary>
+        /// Multiplies a metric value to give the English one, after which EnglishOffset is added.
+        /// </summary>
+        internal double ToEnglishScaleFactor => this.ToEnglish(1) - this.ToEnglish(0);
+
+        internal double EnglishOffset => this.ToEnglish(0);
+
+        /// <summary>
+        /// The unit names of the owner's group in the given system.
+        /// </summary>
+        internal string[] UnitNames(UnitSystem unitSystem)
+        {
+            UnitGroup group = this.Owner?.UnitGroup;
+            Unit unit = unitSystem == UnitSystem.English && group?.English != null ? group.English : group?.Metric;
+            return [unit?.Name ?? string.Empty];
+        }
+
+        private double ToEnglish(double metric)
+        {
+            Unit english = this.Owner?.UnitGroup?.English;
+            return english == null ? metric : english.ConvertFromMetric(metric);
+        }
+
+        /// <summary>
+        /// A numeric response of the owner, stamped with the time and shown in the unit system.
+        /// </summary>
+        internal virtual GenericPIDResponse Convert(PID pid, DateTime time, double value, UnitSystem unitSystem)
+        {
+            return new PIDResponse(pid, time, value) { UnitSystem = unitSystem };
+        }
     }
 }

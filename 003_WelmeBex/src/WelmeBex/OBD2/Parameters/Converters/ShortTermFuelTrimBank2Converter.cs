@@ -5,14 +5,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class ShortTermFuelTrimBank2Converter : FuelPercentageTrimConverter
     {
-        protected override PID PID
-        {
-            get;
-        }
+        protected override PID PID => PID.SAE.ShortTermFuelTrimBank2;
 
-        protected override PID PID2
-        {
-            get;
-        }
+        protected override PID PID2 => PID.SAE.ShortTermFuelTrimBank4;
     }
 }

@@ -5,9 +5,6 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class ThrottlePositionConverter : PercentageConverter
     {
-        protected override PID PID
-        {
-            get;
-        }
+        protected override PID PID => PID.SAE.ThrottlePosition;
     }
 }

@@ -26,5 +26,10 @@ namespace WelmeBex.OBD2.Parameters.Parser
         Float32 = 7,
 
         Combine = 8,
+        /// <summary>
+        /// Conditional(condition, then, else): the second argument when the first is not zero,
+        /// else the third.
+        /// </summary>
+        Conditional = 9,
     }
 }

@@ -18,5 +18,11 @@ namespace WelmeBex.OBD2.Parameters.Parser
 
         public readonly int Precedence;
         public readonly Asso Associativity;
+
+        public PrecedenceAssociativity(int precedence, Asso associativity)
+        {
+            this.Precedence = precedence;
+            this.Associativity = associativity;
+        }
     }
 }

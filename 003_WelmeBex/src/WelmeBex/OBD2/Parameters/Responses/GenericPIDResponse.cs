@@ -1,12 +1,10 @@
-using WelmeBex.OBD2.Interpreters;
-using WelmeBex.Core;
 
 namespace WelmeBex.OBD2.Parameters.Responses
 {
     /// <summary>
     /// Represents the abstract class for all kinds of PID responses, including numeric and nominal responses.
     /// </summary>
-    public abstract class GenericPIDResponse
+    public abstract partial class GenericPIDResponse
     {
         #region Fields
 

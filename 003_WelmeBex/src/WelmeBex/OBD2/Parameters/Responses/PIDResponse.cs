@@ -1,5 +1,3 @@
-using WelmeBex.Core.Conversion;
-using WelmeBex.OBD2.Interpreters;
 using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2.Parameters.Responses
@@ -7,7 +5,7 @@ namespace WelmeBex.OBD2.Parameters.Responses
     /// <summary>
     /// Represents the measured value of a PID.
     /// </summary>
-    public class PIDResponse : GenericPIDResponse
+    public partial class PIDResponse : GenericPIDResponse
     {
         #region Fields
 
@@ -25,12 +23,12 @@ namespace WelmeBex.OBD2.Parameters.Responses
         /// <summary>
         /// Obtains the presented in the preferred unit system
         /// </summary>
-        public double Value => this.unitSystem == UnitSystem.Metric ? this.ValueMetric : this.ValueEnglish;
+        public double Value => this.unitSystem == UnitSystem.English ? this.ValueEnglish : this.ValueMetric;
 
         /// <summary>
         /// Gets the unit name in the response's unit system
         /// </summary>
-        public string UnitName { get => this.PID.Converter.UnitNames(this.unitSystem)[0]; }
+        public string UnitName { get => this.PID.Converter?.UnitNames(this.unitSystem)[0] ?? string.Empty; }
 
         /// <summary>
         /// Obtains the value presented in metric units
@@ -40,7 +38,7 @@ namespace WelmeBex.OBD2.Parameters.Responses
         /// <summary>
         /// Obtains the value presented in English units
         /// </summary>
-        public double ValueEnglish => this.ValueMetric * this.PID.Converter.ToEnglishScaleFactor + this.PID.Converter.EnglishOffset;
+        public double ValueEnglish => this.PID.Converter == null ? this.ValueMetric : this.ValueMetric * this.PID.Converter.ToEnglishScaleFactor + this.PID.Converter.EnglishOffset;
 
         #endregion
 

@@ -5,7 +5,7 @@ namespace WelmeBex.OBD2.Parameters.Responses
     /// <summary>
     /// Holds every response to one request; responses[0] is the main one.
     /// </summary>
-    public class PIDResult
+    public partial class PIDResult
     {
         #region Fields
 

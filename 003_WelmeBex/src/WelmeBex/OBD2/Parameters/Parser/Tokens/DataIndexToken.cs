@@ -5,10 +5,12 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal class DataIndexToken : IdentifierToken
     {
-        internal int DataIndex
+        internal DataIndexToken(int dataIndex)
         {
-            get;
+            this.dataIndex = dataIndex;
         }
+
+        internal int DataIndex => this.dataIndex;
 
         private readonly int dataIndex;
     }

@@ -5,10 +5,12 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal class DoubleValueToken : IdentifierToken
     {
-        internal double Value
+        internal DoubleValueToken(double value)
         {
-            get;
+            this.value = value;
         }
+
+        internal double Value => this.value;
 
         private readonly double value;
     }

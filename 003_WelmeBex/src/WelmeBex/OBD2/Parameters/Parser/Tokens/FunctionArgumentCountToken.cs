@@ -5,10 +5,12 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal class FunctionArgumentCountToken : IdentifierToken
     {
-        public int ArgumentCount
+        internal FunctionArgumentCountToken(int argumentCount)
         {
-            get;
+            this.argumentCount = argumentCount;
         }
+
+        public int ArgumentCount => this.argumentCount;
 
         private readonly int argumentCount;
     }

@@ -7,10 +7,12 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal class FunctionOperatorToken : Token
     {
-        internal Function Function
+        internal FunctionOperatorToken(Function function)
         {
-            get;
+            this.function = function;
         }
+
+        internal Function Function => this.function;
 
         private readonly Function function;
     }

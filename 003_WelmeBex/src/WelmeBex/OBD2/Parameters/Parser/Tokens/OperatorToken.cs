@@ -5,10 +5,12 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal class OperatorToken : Token
     {
-        internal MathOperator Operator
+        internal OperatorToken(MathOperator mathOperator)
         {
-            get;
+            this.mathOperator = mathOperator;
         }
+
+        internal MathOperator Operator => this.mathOperator;
 
         private readonly MathOperator mathOperator;
     }

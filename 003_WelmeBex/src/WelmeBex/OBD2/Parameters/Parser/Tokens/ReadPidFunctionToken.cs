@@ -6,9 +6,14 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal abstract class ReadPidFunctionToken : IdentifierToken
     {
+        protected ReadPidFunctionToken(string uniqueId)
+        {
+            this.uniqueId = uniqueId;
+        }
+
         public virtual PID PID
         {
-            get;
+            get => this.pid;
         }
 
         protected PID pid;

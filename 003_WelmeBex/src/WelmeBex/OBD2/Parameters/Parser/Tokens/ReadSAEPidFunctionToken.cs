@@ -5,9 +5,12 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal class ReadSAEPidFunctionToken : ReadPidFunctionToken
     {
-        protected override PIDType PIDType
+        internal ReadSAEPidFunctionToken(string argument)
+            : base(argument)
         {
-            get;
+
         }
+
+        protected override PIDType PIDType => PIDType.SAE;
     }
 }

@@ -5,15 +5,15 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal class ReadUserPidByModeAndAddressFunctionToken : ReadPidFunctionToken
     {
-        protected override PIDType PIDType
+        internal ReadUserPidByModeAndAddressFunctionToken(string argument)
+            : base(argument)
         {
-            get;
+            this.modeAndAddress = argument;
         }
 
-        public override PID PID
-        {
-            get;
-        }
+        protected override PIDType PIDType => PIDType.AdvancedUser;
+
+        public override PID PID => null;
 
         private readonly string modeAndAddress;
     }

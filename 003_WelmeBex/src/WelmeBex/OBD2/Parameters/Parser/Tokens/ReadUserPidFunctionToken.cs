@@ -5,9 +5,12 @@ namespace WelmeBex.OBD2.Parameters.Parser.Tokens
     /// </summary>
     internal class ReadUserPidFunctionToken : ReadPidFunctionToken
     {
-        protected override PIDType PIDType
+        internal ReadUserPidFunctionToken(string argument)
+            : base(argument)
         {
-            get;
+
         }
+
+        protected override PIDType PIDType => PIDType.AdvancedUser;
     }
 }

@@ -1,0 +1,126 @@
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
+using Xunit;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// Decodes mode 01 responses through the converters the SAE PID table gives each PID, and parses
+/// and evaluates the equations of user PIDs.
+/// </summary>
+public class PIDsTests
+{
+    private static readonly DateTime Time = new DateTime(2024, 5, 1, 12, 0, 0);
+
+    private static PIDResult Decode(SAEPID pid, UnitSystem unitSystem, params byte[] data)
+    {
+        return pid.Converter.Convert(data, Time, unitSystem);
+    }
+
+    [Fact]
+    public void EngineSpeedDecodesTwoBytesInQuarterRpm()
+    {
+        // 41 0C 1A F8
+        PIDResponse response = Decode(PID.SAE.EngineRPM, UnitSystem.Metric, 0x1A, 0xF8).PIDResponse;
+
+        Assert.Equal(1726, response.Value);
+        Assert.Equal("rpm", response.UnitName);
+        Assert.Equal(Time, response.Time);
+        Assert.Same(PID.SAE.EngineRPM, response.PID);
+    }
+
+    [Fact]
+    public void CoolantTemperatureIsShownInCelsiusOrFahrenheit()
+    {
+        // 41 05 7B
+        PIDResponse metric = Decode(PID.SAE.EngineCoolantTemp, UnitSystem.Metric, 0x7B).PIDResponse;
+        PIDResponse english = Decode(PID.SAE.EngineCoolantTemp, UnitSystem.English, 0x7B).PIDResponse;
+
+        Assert.Equal(83, metric.Value);
+        Assert.Equal("°C", metric.UnitName);
+        Assert.Equal(181.4, english.Value, 6);
+        Assert.Equal("°F", english.UnitName);
+    }
+
+    [Fact]
+    public void EngineLoadIsAPercentageOfFullScale()
+    {
+        Assert.Equal(100, Decode(PID.SAE.EngineLoad, UnitSystem.Metric, 0xFF).PIDResponse.Value, 6);
+        Assert.Equal(40, Decode(PID.SAE.EngineLoad, UnitSystem.Metric, 0x66).PIDResponse.Value, 6);
+    }
+
+    [Fact]
+    public void FuelTrimDecodesOneOrTwoBanks()
+    {
+        PIDResult both = Decode(PID.SAE.ShortTermFuelTrimBank1, UnitSystem.Metric, 0x80, 0x90);
+        PIDResult one = Decode(PID.SAE.ShortTermFuelTrimBank1, UnitSystem.Metric, 0x70);
+
+        Assert.Equal(2, both.Count);
+        Assert.Equal(0, ((PIDResponse)both[0]).Value);
+        Assert.Same(PID.SAE.ShortTermFuelTrimBank3, both[1].PID);
+        Assert.Equal(12.5, ((PIDResponse)both[1]).Value);
+        Assert.Equal(1, one.Count);
+        Assert.Equal(-12.5, one.PIDResponse.Value);
+    }
+
+    [Fact]
+    public void OxygenSensorGivesVoltageAndTrim()
+    {
+        PIDResult result = Decode(PID.SAE.OxygenSensor1Voltage, UnitSystem.Metric, 0x5A, 0x60);
+
+        Assert.Same(PID.SAE.OxygenSensor1Voltage, result[0].PID);
+        Assert.Equal(0.45, ((PIDResponse)result[0]).Value, 6);
+        Assert.Equal("V", ((PIDResponse)result[0]).UnitName);
+        Assert.Same(PID.SAE.OxygenSensor1ShortTermFuelTrim, result[1].PID);
+        Assert.Equal(-25, ((PIDResponse)result[1]).Value);
+    }
+
+    [Fact]
+    public void SignedValuesAreReadInTwosComplement()
+    {
+        // Evaporative system vapour pressure, PID 32: signed (A * 256 + B) / 4 Pa.
+        Assert.Equal(-1, Decode(PID.SAE.EvapSystemVaporPressure, UnitSystem.Metric, 0xFF, 0xFC).PIDResponse.Value);
+        Assert.Equal(0, Decode(PID.SAE.EvapSystemVaporPressure, UnitSystem.Metric, 0x00, 0x00).PIDResponse.Value);
+    }
+
+    [Fact]
+    public void AResponseOfTheWrongLengthIsRejected()
+    {
+        Assert.Throws<OBDException>(() => Decode(PID.SAE.EngineRPM, UnitSystem.Metric, 0x1A));
+    }
+
+    [Theory]
+    [InlineData("((A*256)+B)/4", 1726)]
+    [InlineData("A*256+B/4", 6718)]
+    [InlineData("2^3^2", 512)]
+    [InlineData("{A:3}+{B:7}", 2)]
+    public void EquationsFollowPrecedenceAndAssociativity(string equation, double expected)
+    {
+        Assert.Equal(expected, OBDFormula.Parse(equation).Evaluate(new byte[] { 0x1A, 0xF8 }), 6);
+    }
+
+    [Fact]
+    public void EquationWithAFunctionAndAConditional()
+    {
+        OBDFormula formula = OBDFormula.Parse("Conditional(A:7, Abs(Int16((A*256)+B)), B*2)");
+
+        Assert.Equal(2, formula.Evaluate(new byte[] { 0xFF, 0xFE }));
+        Assert.Equal(0x7C, formula.Evaluate(new byte[] { 0x7F, 0x3E }));
+    }
+
+    [Theory]
+    [InlineData("((A*256)+B/4")]
+    [InlineData("A*256)+B")]
+    [InlineData("A+")]
+    [InlineData("Abs(A, B)")]
+    [InlineData("A $ B")]
+    [InlineData("")]
+    public void AMalformedEquationIsRejected(string equation)
+    {
+        Assert.Throws<FormatException>(() => OBDFormula.Parse(equation));
+        Assert.False(OBDFormula.IsValid(equation, out string message));
+        Assert.False(string.IsNullOrEmpty(message));
+    }
+}
