@@ -56,6 +56,21 @@ public enum ClockGaugeBuiltInStyle
     [Description("Neon Orange")]
     NeonOrange,
 
+    [Description("Neon")]
+    Neon,
+
+    [Description("Neon Cobalt")]
+    NeonCobalt,
+
+    [Description("Neon Gold")]
+    NeonGold,
+
+    [Description("Neon Magenta")]
+    NeonMagenta,
+
+    [Description("Neon Red")]
+    NeonRed,
+
     /// <summary>
     /// The neon yellow.
     /// </summary>

@@ -45,5 +45,8 @@ namespace WelmeBex.Dashboards.Gauges
         /// Neon Yellow
         /// </summary>
         [Description("Neon Yellow")] NeonYellow,
+        [Description("Neon Red")] NeonRed,
+        [Description("Neon Cyan")] NeonCyan,
+        [Description("Neon Purple")] NeonPurple,
     }
 }

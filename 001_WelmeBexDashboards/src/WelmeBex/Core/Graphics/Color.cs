@@ -49,6 +49,8 @@ namespace WelmeBex.Core.Graphics
         /// </summary>
         public string ColorName => name ?? Hex;
 
+        public string Name => ColorName;
+
         public Microsoft.Maui.Graphics.Color AsMaui => Microsoft.Maui.Graphics.Color.FromRgba(R, G, B, A);
 
         public static Color Argb(int a, int r, int g, int b) =>
