@@ -3,11 +3,17 @@ namespace WelmeBex.Resources
     using System;
     
     /// <summary>
-    /// Only properties may carry this attribute; other targets fail compilation.
+    /// Properties and enum members may carry this attribute; other targets fail compilation.
     /// </summary>
-    [AttributeUsageAttribute(System.AttributeTargets.Property)]
+    [AttributeUsageAttribute(System.AttributeTargets.Property | System.AttributeTargets.Field)]
     public class ShortDescriptionAttribute : Attribute {
     
         private readonly string shortDescription;
+
+        public ShortDescriptionAttribute(string shortDescription) {
+            this.shortDescription = shortDescription;
+        }
+
+        public string ShortDescription => shortDescription;
     }
 }

@@ -6175,5 +6175,93 @@ namespace WelmeBex.Resources.General
                 return "You must select a Bluetooth device to connect";
             }
         }
+
+        public static string Automatic
+        {
+            get
+            {
+                return "Automatic";
+            }
+        }
+
+        public static string Manual
+        {
+            get
+            {
+                return "Manual";
+            }
+        }
+
+        public static string Off
+        {
+            get
+            {
+                return "Off";
+            }
+        }
+
+        public static string USB
+        {
+            get
+            {
+                return "USB";
+            }
+        }
+
+        public static string Interface_Wifi
+        {
+            get
+            {
+                return "Wi-Fi";
+            }
+        }
+
+        public static string Interface_BluetoothLE
+        {
+            get
+            {
+                return "Bluetooth LE";
+            }
+        }
+
+        public static string Interface_DemoMode
+        {
+            get
+            {
+                return "Demo Mode";
+            }
+        }
+
+        public static string EcuResponseTimeoutAuto
+        {
+            get
+            {
+                return "Auto";
+            }
+        }
+
+        public static string PairingModeAutomatic
+        {
+            get
+            {
+                return "Automatic";
+            }
+        }
+
+        public static string PairingModeManual
+        {
+            get
+            {
+                return "Manual";
+            }
+        }
+
+        /// <summary>
+        /// The text of the property named by the key, or null when there is none.
+        /// </summary>
+        public static string Get(string key)
+        {
+            return typeof(Strings).GetProperty(key)?.GetValue(null) as string;
+        }
     }
 }

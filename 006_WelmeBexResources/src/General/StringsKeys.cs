@@ -1382,5 +1382,15 @@ namespace WelmeBex.Resources.General
         /// numbers of all existing keys unchanged.
         /// </summary>
         ExtraFineText,
+        Automatic,
+        Manual,
+        Off,
+        USB,
+        Interface_Wifi,
+        Interface_BluetoothLE,
+        Interface_DemoMode,
+        EcuResponseTimeoutAuto,
+        PairingModeAutomatic,
+        PairingModeManual,
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using WelmeBex.Resources.General;
 
 namespace WelmeBex.OBD2;
@@ -12,6 +13,12 @@ public class CommunicationException : WelmeBexException
     /// exceptions.
     /// </summary>
     private readonly string _resolution;
+
+    public CommunicationException(string message, string resolution = null, Exception innerException = null)
+        : base(message, innerException)
+    {
+        _resolution = resolution;
+    }
 
     /// <summary>
     /// Gets a user resolution for the communication exception.

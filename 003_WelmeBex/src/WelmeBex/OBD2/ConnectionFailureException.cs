@@ -16,6 +16,13 @@ public class ConnectionFailureException : CommunicationException
     private readonly InterfaceCommunicationType _communicationType;
     private readonly ConnectionFailureReason _reason;
 
+    public ConnectionFailureException(InterfaceCommunicationType communicationType, ConnectionFailureReason reason, string resolution = null, Exception innerException = null)
+        : base(reason.ToString(), resolution, innerException)
+    {
+        _communicationType = communicationType;
+        _reason = reason;
+    }
+
     /// <summary>
     /// Gets the reason for the connection failure.
     /// </summary>

@@ -8,25 +8,36 @@ namespace WelmeBex.OBD2;
 /// <summary>
 /// Provides information about the connection to the vehicle.
 /// </summary>
-public class ConnectionInformation
+public partial class ConnectionInformation
 {
     /// <summary>
     /// This is the only field here with a plain internal setter, and changing it changes the
     /// channel used for generic OBD2 requests.
     /// </summary>
     private Channel _genericOBD2Channel;
-    private readonly EnhancedNetworks _enhancedNetworks;
     private bool _isScanningForEnhancedPIDs;
     /// <summary>
     /// This flag and the enhanced PID scanning flag can be set internally after construction, so
     /// callers may see their values change.
     /// </summary>
     private bool _isOBDonUDS;
+    private readonly CommunicationProtocol? _genericOBD2Protocol;
+    private readonly string _adapterName;
+
+    internal ConnectionInformation(Channel genericOBD2Channel, CommunicationProtocol? genericOBD2Protocol, string adapterName, bool isOBDonUDS)
+    {
+        _genericOBD2Channel = genericOBD2Channel;
+        _genericOBD2Protocol = genericOBD2Protocol;
+        _adapterName = adapterName;
+        _isOBDonUDS = isOBDonUDS;
+    }
+
+    public string AdapterName => _adapterName;
 
     /// <summary>
     /// Gets whether the connection is or would use generic OBD2 mode.
     /// </summary>
-    public bool IsGenericOBD2 { get; }
+    public bool IsGenericOBD2 => _genericOBD2Channel != null;
 
     /// <summary>
     /// Gets or sets the channel used to communicate with the vehicle in generic OBD2 mode.
@@ -44,17 +55,12 @@ public class ConnectionInformation
     /// <summary>
     /// Gets the communication protocol used to communicate with the vehicle in generic OBD2 mode.
     /// </summary>
-    public CommunicationProtocol? GenericOBD2Protocol { get; }
+    public CommunicationProtocol? GenericOBD2Protocol => _genericOBD2Protocol;
 
     /// <summary>
     /// Gets the profile used for the connection.
     /// </summary>
     public ConnectionProfile ConnectionProfile { get; }
-
-    /// <summary>
-    /// Gets the (immutable) data from OEM and aftermarket networks.
-    /// </summary>
-    public EnhancedNetworks EnhancedNetworks => _enhancedNetworks;
 
     /// <summary>
     /// Gets whether the connection can scan for enhanced PIDs.

@@ -72,7 +72,7 @@ public class ConnectionStatusDetailsEventArgs : EventArgs
         {
             // Disconnected whenever the interface is down, regardless of the ECU flag; Connecting
             // takes precedence over ECUConnected while the interface is up.
-            return InterfaceConnected ? (Connecting ? ConnectionStatus.ConnectingECU : ECUConnected ? ConnectionStatus.Connected : ConnectionStatus.InterfaceConnectedECUDisconnected) : ConnectionStatus.Disconnected;
+            return InterfaceConnected ? (Connecting ? ConnectionStatus.Connecting : ECUConnected ? ConnectionStatus.ConnectedToECU : ConnectionStatus.ConnectedToInterface) : ConnectionStatus.NotConnected;
         }
     }
 }

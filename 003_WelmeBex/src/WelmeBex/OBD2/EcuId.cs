@@ -20,6 +20,16 @@ public class EcuId : IComparable
     private byte _variant;
 
     /// <summary>
+    /// Initialization address that every OBD module answers on K-line.
+    /// </summary>
+    internal const byte OBDAllSystems = 0x13;
+
+    public EcuId(ushort id)
+    {
+        _id = id;
+    }
+
+    /// <summary>
     /// Gets the raw ECU Id (2 bytes).
     /// </summary>
     public ushort Id
@@ -65,6 +75,19 @@ public class EcuId : IComparable
     /// occurs in the same position in the sort order as obj. Greater than zero This instance follows obj in the sort order.
     /// </returns>
     /// <exception cref="ArgumentException">obj is not the same type as this instance.</exception>
+    /// <summary>
+    /// Two ids are the same module when their address and extended address match.
+    /// </summary>
+    public override bool Equals(object obj)
+    {
+        return obj is EcuId other && other._id == _id && other._extendedId == _extendedId;
+    }
+
+    public override int GetHashCode()
+    {
+        return HashCode.Combine(_id, _extendedId);
+    }
+
     public int CompareTo(object obj)
     {
         // A null argument or any other type throws rather than returning a sort position.

@@ -11,6 +11,11 @@ public class IncorrectResponseException : WelmeBexException
 {
     private readonly IncorrectResponseReason _reason;
 
+    internal IncorrectResponseException(IncorrectResponseReason reason, string message) : base(message)
+    {
+        _reason = reason;
+    }
+
     /// <summary>
     /// Gets the reason for the exception.
     /// </summary>

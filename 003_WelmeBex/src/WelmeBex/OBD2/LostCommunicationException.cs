@@ -15,6 +15,13 @@ public class LostCommunicationException : CommunicationException
     private readonly LostCommunicationReason _reason;
     private readonly LostCommunicationSource _source;
 
+    public LostCommunicationException(LostCommunicationReason reason, LostCommunicationSource source, Exception innerException = null)
+        : base($"{source} {reason}", null, innerException)
+    {
+        _reason = reason;
+        _source = source;
+    }
+
     /// <summary>
     /// Gets the reason for the lost communication exception.
     /// </summary>

@@ -1333,30 +1333,6 @@ namespace WelmeBex.OBD2
     #region Global Exception Classes
 
     /// <summary>
-    /// Custom exception class for this Namespace
-    /// </summary>
-    [Serializable]
-    public class WelmeBexException : Exception
-    {
-        /// <summary>
-        /// Class constructor
-        /// </summary>
-        public WelmeBexException() { }
-
-        /// <summary>
-        /// Class constructor
-        /// </summary>
-        /// <param name="message">Exception message</param>
-        public WelmeBexException(string message) : base(message) { }
-        /// <summary>
-        /// Class constructor
-        /// </summary>
-        /// <param name="message">Exception message</param>
-        /// <param name="innerException">Exception that generated this one</param>
-        public WelmeBexException(string message, Exception innerException) : base(message, innerException) { }
-    } 
-
-    /// <summary>
     /// Exception thrown when an error response is recieved from the ECU
     /// </summary>
     [Serializable]

@@ -1,9 +1,9 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using WelmeBex.Core.Logging;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Exceptions;
 using WelmeBex.OBD2.Interfaces;
 using WelmeBex.OBD2.Logging;
 using WelmeBex.OBD2.Responses;
@@ -12,7 +12,7 @@ using WelmeBex.Resources;
 
 namespace WelmeBex.OBD2
 {
-    public partial class ScanTool : IFileLoaderContextProvider
+    public partial class ScanTool
     {
         private readonly MessageLog messageLog;
         private DeviceInformation deviceInformation;
@@ -30,6 +30,37 @@ namespace WelmeBex.OBD2
 
         private Communicator communicator;
 
+        public ScanTool() : this(null)
+        {
+        }
+
+        public ScanTool(IMessageLogService messageLogService)
+        {
+            messageLog = new MessageLog(messageLogService);
+            connection = new ScanToolConnection(this);
+            status = new ScanToolStatus(this);
+            settings = new ScanToolSettings(this);
+        }
+
+        /// <summary>
+        /// Runs the action; an adapter or vehicle error is logged instead of thrown, and when asked
+        /// it counts toward the consecutive timeouts.
+        /// </summary>
+        internal void ExecuteAndCatchException(Action action, bool shouldCheckForPossibleError = true)
+        {
+            try
+            {
+                action();
+                consecutiveTimeoutCount = 0;
+            }
+            catch (Exception ex) when (ex is WelmeBexException || ex is System.IO.IOException || ex is TimeoutException)
+            {
+                messageLog.WriteLine(ex.Message);
+                if (shouldCheckForPossibleError)
+                    consecutiveTimeoutCount++;
+            }
+        }
+
         /// <summary>
         /// This wraps a value-returning call in the void overload, and if an exception is caught
         /// the result stays default(T), for example null, 0 or false.
@@ -46,7 +77,29 @@ namespace WelmeBex.OBD2
             return result;
         }
 
-        internal Communicator Communicator => communicator;
+        internal Communicator Communicator { get => communicator; set => communicator = value; }
+
+        private DateTime LastCommunicationTime => communicator?.LastVehicleCommunicationTime ?? default;
+
+        public bool IsConnected => Status.IsConnected;
+
+        public void Cancel() => Connection.CancelConnect();
+
+        public void Disconnect() => Connection.Disconnect();
+
+        /// <summary>
+        /// Sends a message on the generic OBD-II channel to the active ECU (all ECUs when none is
+        /// chosen) and returns the vehicle's reply.
+        /// </summary>
+        internal VehicleResponse ReadVehicleData(Messages.VehicleMessage message)
+        {
+            var channel = Connection.ConnectionInformation?.GenericOBD2Channel;
+            if (communicator == null || channel == null || !communicator.IsConnected)
+                throw new InvalidOperationException("Connect before reading from the vehicle.");
+
+            lock (communicator.CommLock)
+                return communicator.ReadData(channel, message, activeECU);
+        }
 
         /// <summary>
         /// This throws if it is read before ConnectionInformation has been set, because that value
@@ -61,20 +114,10 @@ namespace WelmeBex.OBD2
         private readonly ScanToolConnection connection;
         private readonly ScanToolStatus status;
         private readonly ScanToolSettings settings;
-        private readonly ScanToolUnits units;
-        private readonly ScanToolPIDs pids;
-        private readonly ScanToolTroubleCodes troubleCodes;
-        private readonly ScanToolService09 service09;
-        private readonly ScanToolPIDCalibration pidCalibration;
 
         public ScanToolConnection Connection => connection;
         public ScanToolStatus Status => status;
         public ScanToolSettings Settings => settings;
-        public ScanToolUnits Units => units;
-        public ScanToolPIDs PIDs => pids;
-        public ScanToolTroubleCodes TroubleCodes => troubleCodes;
-        public ScanToolService09 Service09 => service09;
-        public ScanToolPIDCalibration PIDCalibration => pidCalibration;
 
         /// <summary>
         /// The property name is spelt differently from the field it returns, and callers use the
@@ -88,12 +131,6 @@ namespace WelmeBex.OBD2
 
         private bool automaticallyDisableUnsupportedRequests;
 
-        private readonly OBDHeaderCache headerCache;
-
-        /// <summary>
-        /// This follows a shared constant rather than any per-connection setting.
-        /// </summary>
-        internal bool DisableMode09 => SAEConstants.DisableMode09;
 
         public EcuId ActiveEcu
         {
@@ -101,45 +138,11 @@ namespace WelmeBex.OBD2
             internal set { activeECU = value; }
         }
 
-        /// <summary>
-        /// This reads and writes the flag through ITCDiagnostics, keyed on this ScanTool, instead
-        /// of storing it in a field here.
-        /// </summary>
-        internal bool IsCompressionEngine
-        {
-            get { return ITCDiagnostics.IsCompressionIgnition(this); }
-            set { ITCDiagnostics.IsCompressionIgnition(this, value); }
-        }
-
-        /// <summary>
-        /// These feature objects start as null, so their public properties return null until they
-        /// are assigned.
-        /// </summary>
-        private ScanToolFreezeFrame _freezeFrame = null;
-
-        private ScanToolPowerSave _powerSave = null;
-
-        private ScanToolService05 _service05 = null;
-
-        private ScanToolService06 _service06 = null;
-
-        private ScanToolService08 _service08 = null;
-
         [UsedImplicitly]
         public MessageLog MessageLog => messageLog;
 
         [UsedImplicitly]
         public DateTime LastVehicleCommunicationTime => LastCommunicationTime;
-
-        public ScanToolFreezeFrame FreezeFrame => _freezeFrame;
-
-        public ScanToolPowerSave PowerSave => _powerSave;
-
-        public ScanToolService05 Service05 => _service05;
-
-        public ScanToolService06 Service06 => _service06;
-
-        public ScanToolService08 Service08 => _service08;
 
         private class NegativeResponseRetryConditions
         {

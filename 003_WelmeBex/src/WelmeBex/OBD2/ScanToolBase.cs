@@ -7,6 +7,11 @@ namespace WelmeBex.OBD2
     {
         private readonly ScanTool scanTool;
 
+        internal ScanToolBase(ScanTool scanTool)
+        {
+            this.scanTool = scanTool;
+        }
+
         protected ScanTool ScanTool => scanTool;
     }
 }

@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Communications.Drivers;
 using System.Diagnostics.CodeAnalysis;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Exceptions;
 using WelmeBex.OBD2.Logging;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Responses;
@@ -11,6 +14,92 @@ namespace WelmeBex.OBD2
 {
     public class ScanToolConnection : ScanToolBase
     {
+        internal ScanToolConnection(ScanTool scanTool) : base(scanTool)
+        {
+        }
+
+        /// <summary>
+        /// Connects to the adapter of the given type, then to the vehicle's OBD-II ECUs. The demo
+        /// mode uses the built-in simulated vehicle; the other types go through an ELM-style
+        /// adapter. A failure is a ConnectionFailureException whose Reason tells why.
+        /// </summary>
+        public async Task ConnectAsync(InterfaceCommunicationType interfaceCommunicationType, ConnectionSettings connectionSettings, CommunicationSettings communicationSettings = null)
+        {
+            cancelConnect = false;
+            ScanTool.Status.IsConnecting = true;
+            ScanTool.Settings.InterfaceCommunicationType = interfaceCommunicationType;
+            Communicator communicator = interfaceCommunicationType == InterfaceCommunicationType.DemoMode
+                ? new VirtualCommunicator(ScanTool.MessageLog)
+                : new ElmCommunicator(ScanTool.MessageLog);
+            ScanTool.Communicator = communicator;
+            try
+            {
+                await communicator.ConnectAsync(interfaceCommunicationType, connectionSettings, communicationSettings ?? new CommunicationSettings()).ConfigureAwait(false);
+                if (cancelConnect)
+                    throw new OperationCanceledException();
+
+                var result = ConnectToGenericOBD2(communicator);
+                if (!result.HasDetectedProtocol)
+                    throw new ConnectionFailureException(interfaceCommunicationType, result.IsPossibleProtocol ? ConnectionFailureReason.UnableToConnectToVehicle : ConnectionFailureReason.NoOBD2CompliantECUsFound);
+
+                ConnectionInformation = new ConnectionInformation(result.Channel, result.DetectedProtocol, communicator.AdapterName, result.IsOBDonUDS);
+                ScanTool.Status.ConnectionId++;
+                ScanTool.MessageLog.WriteConnectionMessage("Connected");
+            }
+            catch
+            {
+                communicator.Disconnect(false);
+                communicator.Dispose();
+                ScanTool.Communicator = null;
+                throw;
+            }
+            finally
+            {
+                ScanTool.Status.IsConnecting = false;
+            }
+        }
+
+        /// <summary>
+        /// Opens a channel on automatic protocol search and asks for the supported PIDs.
+        /// </summary>
+        private GenericOBD2ConnectionResult ConnectToGenericOBD2(Communicator communicator)
+        {
+            var result = new GenericOBD2ConnectionResult();
+            var channel = communicator.OpenChannel(new ChannelConfiguration { Protocol = CommunicationProtocol.Automatic, ToolAddress = 0xF1 });
+            if (channel == null)
+                return result;
+
+            result.LastProtocolTried = CommunicationProtocol.Automatic;
+            var vehicle = communicator.TryConnectingToVehicle(channel);
+            result.IsPossibleProtocol = vehicle.IsPossibleProtocol;
+            result.IsOBDonUDS = vehicle.IsOBDonUDS;
+            if (vehicle.DidConnect)
+            {
+                result.Channel = channel;
+                result.DetectedProtocol = vehicle.Protocol ?? channel.Protocol;
+            }
+            else
+            {
+                communicator.CloseChannel(channel);
+            }
+            return result;
+        }
+
+        public void CancelConnect()
+        {
+            cancelConnect = true;
+            ScanTool.Communicator?.CancelConnect();
+        }
+
+        public void Disconnect()
+        {
+            var communicator = ScanTool.Communicator;
+            ScanTool.Communicator = null;
+            ConnectionInformation = null;
+            communicator?.Disconnect(true);
+            communicator?.Dispose();
+        }
+
         /// <summary>
         /// This is volatile so that a cancel request made on another thread is seen by the connect
         /// loop without locking.

@@ -2,18 +2,22 @@ using System.Diagnostics.CodeAnalysis;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Exceptions;
 using WelmeBex.OBD2.Parameters;
 
 namespace WelmeBex.OBD2
 {
     public class ScanToolSettings : ScanToolBase
     {
+        internal ScanToolSettings(ScanTool scanTool) : base(scanTool)
+        {
+        }
+
         private OBD2.Communications.InterfaceCommunicationType interfaceCommunicationType;
         private bool attemptReadingUnsupportedPids;
         private bool sendExpectedNumberOfResponses;
         private EcuResponseWaitTime ecuResponseWaitTime;
         private bool supportsEnhancedDiagnostics;
+        private bool disableJ1850SafeMode;
 
         public InterfaceCommunicationType InterfaceCommunicationType
         {
@@ -33,13 +37,10 @@ namespace WelmeBex.OBD2
             internal set { sendExpectedNumberOfResponses = value; }
         }
 
-        /// <summary>
-        /// This reads and writes the flag directly on the EcuResponseWaitTime instance.
-        /// </summary>
         public bool DisableJ1850SafeMode
         {
-            get { return ecuResponseWaitTime.DisableJ1850SafeMode; }
-            set { ecuResponseWaitTime.DisableJ1850SafeMode = value;}
+            get { return disableJ1850SafeMode; }
+            set { disableJ1850SafeMode = value;}
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Exceptions;
 using WelmeBex.OBD2.Parameters;
 
 namespace WelmeBex.OBD2
@@ -11,6 +10,10 @@ namespace WelmeBex.OBD2
     //Provides properties that provide the status of a particular ScanTool and its vehicle connection
     public partial class ScanToolStatus : ScanToolBase
     {
+        internal ScanToolStatus(ScanTool scanTool) : base(scanTool)
+        {
+        }
+
         private int connectionId;
         private bool isConnecting;
         private bool connectInitComplete;
@@ -25,49 +28,18 @@ namespace WelmeBex.OBD2
         /// This is true only when an ELM interface was detected and its channel reports a J1850
         /// protocol.
         /// </summary>
-        public bool IsConnectedToJ1850Protocol => ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.ELMDetected &&
-                                                  ELMDiagnostics.IsJ1850Protocol(ScanTool.Communicator.Channel);
+        public bool IsConnectedToJ1850Protocol => ScanTool.Communicator is ElmCommunicator &&
+                                                  ScanTool.Connection.ConnectionInformation?.GenericOBD2Channel?.IsJ1850 == true;
 
-        public ApplicationProtocol ApplicationProtocol
-        {
-            get
-            {
-                // This maps the detected interface type to a protocol, for example STN2120 or VPW1
-                // maps to J1850VPW, and any type not listed maps to Unknown.
-                if (ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.STN2120 ||
-                    ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.VPW1)
-                {
-                    return ApplicationProtocol.J1850VPW;
-                }
-                else if (ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.PWM1)
-                {
-                    return ApplicationProtocol.J1850PWM;
-                }
-                else if (ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.ISO1)
-                {
-                    return ApplicationProtocol.ISO9141;
-                }
-                else if (ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.KWP1 ||
-                         ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.SLOW ||
-                         ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.FAST)
-                {
-                    return ApplicationProtocol.ISO14230KWP;
-                }
-                else if (ScanTool.Settings.InterfaceCommunicationType == InterfaceCommunicationType.STN1110)
-                {
-                    return ApplicationProtocol.ISO15765;
-                }
-                else
-                {
-                    return ApplicationProtocol.Unknown;
-                }
-            }
-        }
+        /// <summary>
+        /// OBD on UDS when the vehicle answered that way, else classic J1979.
+        /// </summary>
+        public ApplicationProtocol ApplicationProtocol => ScanTool.Connection.IsOBDonUDS ? ApplicationProtocol.OBDonUDS : ApplicationProtocol.J1979Classic;
 
         /// <summary>
         /// Each read asks _IsConnected again, because ConnectionStatus is not cached.
         /// </summary>
-        public bool IsConnected => (ConnectionStatus == ConnectionStatus.Connected);
+        public bool IsConnected => (ConnectionStatus == ConnectionStatus.ConnectedToECU);
 
         public bool IsConnecting
         {
@@ -102,11 +74,18 @@ namespace WelmeBex.OBD2
         }
 
         /// <summary>
-        /// This queries the adapter on each read, and if an exception is caught the default value
-        /// is passed on to ConvertToBoolean.
+        /// Ordered by progress: no communicator, connecting, the adapter alone, or adapter and ECU.
         /// </summary>
-        internal bool IsEngineRunning => Converter.ConvertToBoolean(ScanTool.ExecuteAndCatchException(()=> ScanTool.Communicator.Channel.ExecuteParameterCommand(InternalTransmitParameterCommands.IsEngineRunning).ParameterValue, true));
+        private ConnectionStatus _IsConnected()
+        {
+            var communicator = ScanTool.Communicator;
+            if (isConnecting)
+                return ConnectionStatus.Connecting;
+            if (communicator == null || !communicator.IsInterfaceConnected)
+                return ConnectionStatus.NotConnected;
+            return communicator.IsECUConnected ? ConnectionStatus.ConnectedToECU : ConnectionStatus.ConnectedToInterface;
+        }
 
-        private TriStateBoolean IsVehicleInMotion => Converter.ConvertToTriStateBoolean(ScanTool.ExecuteAndCatchException(()=> ScanTool.Communicator.Channel.ExecuteParameterCommand(InternalTransmitParameterCommands.IsVehicleInMotion).ParameterValue, true));
+        private int CheckAdapterErrorCount() => ScanTool.Communicator?.AdapterErrorCount ?? 0;
     }
 }

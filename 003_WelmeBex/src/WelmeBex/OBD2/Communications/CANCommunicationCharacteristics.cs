@@ -10,6 +10,11 @@ namespace WelmeBex.OBD2.Communications
         CANBusPins pins;
         int baudRate;
 
+        /// <summary>
+        /// The priority byte MS-CAN requests carry; null on other CAN buses.
+        /// </summary>
+        internal byte? MSCANPrioritizationByte { get; set; }
+
         public CANBusPins CANBusPins
         {
             get { return pins; }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WelmeBex.OBD2.Communications.Elm327;
 
 namespace WelmeBex.OBD2.Communications
 {

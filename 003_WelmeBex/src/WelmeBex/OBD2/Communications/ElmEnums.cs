@@ -14,16 +14,6 @@ namespace WelmeBex.OBD2.Communications
         internal static readonly int BR500K;
     }
 
-    [Obfuscation(ApplyToMembers = false, Exclude = false)]
-    public enum InterfaceCommunicationType
-    {
-        [GeneralResourcefulDescription(StringsKeys.USB)]Usb,
-        [GeneralResourcefulDescription(StringsKeys.WiFi)]Wifi,
-        [GeneralResourcefulDescription(StringsKeys.Bluetooth)]Bluetooth,
-        [GeneralResourcefulDescription(StringsKeys.DemoMode)]DemoMode,
-        [GeneralResourcefulDescription(StringsKeys.BluetoothLE)]BluetoothLE
-    }
-    
 
     /// <summary>
     /// Default is 0 and means automatic timing; all other values are milliseconds.
@@ -90,6 +80,11 @@ namespace WelmeBex.OBD2.Communications
         [Description("IxtaVel EX")]IxtaVelEX = 24,
         [Description("IxtaVel CX")]IxtaVelCX = 25,
         [Description("Carbyte")]Carbyte = 26,
+        [Description("IxtaVel MX+ Bluetooth LE")]IxtaVelMXplusBluetoothLE = 27,
+        /// <summary>
+        /// Not yet known: the device is inferred from the link type when it is first read.
+        /// </summary>
+        [Description("Unknown")]Unknown = -1,
     }
 
     [Obfuscation(ApplyToMembers = false, Exclude = false)]

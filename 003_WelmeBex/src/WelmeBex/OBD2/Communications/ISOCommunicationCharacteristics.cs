@@ -1,4 +1,3 @@
-using WelmeBex.Core.Shared;
 using WelmeBex.OBD2.Messages;
 
 namespace WelmeBex.OBD2.Communications

@@ -1,4 +1,3 @@
-using WelmeBex.OBD2.Communications.Elm327;
 
 namespace WelmeBex.OBD2.Communications
 {

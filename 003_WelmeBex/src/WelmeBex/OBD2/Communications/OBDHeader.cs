@@ -22,6 +22,22 @@ namespace WelmeBex.OBD2.Communications
         private string headerString;
         private bool requiresLongerResponseTime;
 
+        internal OBDHeader(CommunicationProtocol obdProtocol, CommunicationAddressingMode addressingMode, params byte[] bytes)
+        {
+            this.obdProtocol = obdProtocol;
+            this.addressingMode = addressingMode;
+            // Cloned so later changes to the caller's array do not alter the header.
+            this.bytes = (byte[])bytes.Clone();
+        }
+
+        /// <summary>
+        /// A fixed header is the same for every message body.
+        /// </summary>
+        public OBDHeader GetHeader(params byte[] body)
+        {
+            return this;
+        }
+
         internal CommunicationProtocol ObdProtocol { get { return obdProtocol; } }
 
         internal CommunicationAddressingMode AddressingMode { get { return addressingMode; } }

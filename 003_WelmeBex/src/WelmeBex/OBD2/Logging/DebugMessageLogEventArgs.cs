@@ -12,16 +12,6 @@ namespace WelmeBex.OBD2.Logging
         ApplicationStatus = 3,
     }
 
-    public class MessageLogEventArgs : EventArgs
-    {
-        public MessageLogEventArgs(string message)
-        {
-            this.Message = message;
-        }
-
-        public string Message { get; private set; }
-    }
-
     public class DebugMessageLogEventArgs : EventArgs
     {
         /// <summary>

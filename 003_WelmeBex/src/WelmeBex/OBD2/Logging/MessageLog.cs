@@ -1,26 +1,57 @@
+using System;
+using System.Text;
 using WelmeBex.Core.Logging;
 
 namespace WelmeBex.OBD2.Logging
 {
     /// <summary>
-    /// An object to hold ongoing OBD2 message logging
+    /// The library's log: lines go to the app's log service, and connection progress is raised to
+    /// whoever shows it.
     /// </summary>
     public class MessageLog
     {
-        /// <summary>
-        /// Held as read only, so the service cannot be swapped after construction.
-        /// </summary>
         private readonly IMessageLogService messageLogService;
 
-        /// <summary>
-        /// Gets the message log service.
-        /// </summary>
-        /// <value>The message log service.</value>
+        public MessageLog()
+        {
+        }
+
+        public MessageLog(IMessageLogService messageLogService)
+        {
+            this.messageLogService = messageLogService;
+        }
+
         internal IMessageLogService MessageLogService => messageLogService;
 
+        internal bool IsDebugLoggingEnabled { get; set; }
+
         /// <summary>
-        /// Indicates of debug logging is enabled
+        /// Raised for each progress line written while connecting.
         /// </summary>
-        internal bool IsDebugLoggingEnabled { get; }
+        public event EventHandler<MessageLogEventArgs> ConnectionMessageAvailable;
+
+        internal void WriteLine(string message)
+        {
+            messageLogService?.Write(message);
+        }
+
+        internal void WriteConnectionMessage(string message)
+        {
+            WriteLine(message);
+            ConnectionMessageAvailable?.Invoke(this, new MessageLogEventArgs(message));
+        }
+
+        /// <summary>
+        /// Bytes as uppercase hex pairs separated by spaces, for example "41 0C 1A F8".
+        /// </summary>
+        internal static string BytesToHexString(byte[] bytes)
+        {
+            return bytes == null ? string.Empty : BitConverter.ToString(bytes).Replace("-", " ");
+        }
+
+        internal static string ASCIIToHexString(string ascii)
+        {
+            return BytesToHexString(Encoding.ASCII.GetBytes(ascii));
+        }
     }
 }

@@ -13,6 +13,13 @@ namespace WelmeBex.OBD2.Messages
 
         internal int PidNumber { get; }
 
+        internal Mode01Message(int pidNumber, bool forceOverrideDontSendExpectedResponses = false)
+            : base(0x01, (byte)pidNumber)
+        {
+            PidNumber = pidNumber;
+            this.forceOverrideDontSendExpectedResponses = forceOverrideDontSendExpectedResponses;
+        }
+
         /// <summary>
         /// Indicates if expected responses should be sent with this communication.
         /// </summary>

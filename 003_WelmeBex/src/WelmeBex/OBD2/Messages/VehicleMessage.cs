@@ -16,6 +16,25 @@ namespace WelmeBex.OBD2.Messages
         private byte[] payload;
         private OBDHeader header;
 
+        internal VehicleMessage(params byte[] payload) : this(null, payload)
+        {
+        }
+
+        /// <summary>
+        /// A null header leaves the channel's header in place.
+        /// </summary>
+        internal VehicleMessage(OBDHeader header, params byte[] payload)
+        {
+            this.header = header;
+            this.payload = payload;
+            PayloadLength = payload.Length;
+            OBDMode = payload.Length > 0 ? payload[0] : (byte)0;
+            // A positive reply echoes the request with 0x40 added to the mode, for example 01 0C
+            // is answered by 41 0C; a refusal is 7F and the mode.
+            PositiveResponsePattern = payload.Length > 0 ? MessageLog.BytesToHexString(new[] { (byte)(OBDMode + 0x40) }) : string.Empty;
+            NegativeResponsePattern = MessageLog.BytesToHexString(new byte[] { 0x7F, OBDMode });
+        }
+
         /// <summary>
         /// Payload of the message, which can be empty
         /// </summary>
@@ -40,7 +59,7 @@ namespace WelmeBex.OBD2.Messages
         /// </summary>
         internal byte OBDMode { get; }
 
-        internal OBDHeader Header { get; private set; }
+        internal OBDHeader Header { get => header; private set => header = value; }
 
         internal string PositiveResponsePattern { get; }
 

@@ -11,10 +11,14 @@ namespace WelmeBex.OBD2.Messages
         private byte numberOfExpectedResponses;
         private bool sendExpectedResponses;
 
+        internal VehicleMessageWithExpectedResponses(params byte[] payload) : base(payload)
+        {
+        }
+
         /// <summary>
         /// Can have multiple expected responses
         /// </summary>
-        internal byte NumberOfExpectedResponses { get; set; }
+        internal byte NumberOfExpectedResponses { get => numberOfExpectedResponses; set => numberOfExpectedResponses = value; }
 
         /// <summary>
         /// Indicates to request the number of expected responses (should be 1) on request

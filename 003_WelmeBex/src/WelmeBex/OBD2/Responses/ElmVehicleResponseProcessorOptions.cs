@@ -16,25 +16,33 @@ namespace WelmeBex.OBD2.Responses
         private ElmLineEndings lineEndings;
         private bool payloadIsMissingCRC;
 
+        internal ElmVehicleResponseProcessorOptions(EcuId filterEcu, bool isUsingCANExtendedAddressing, ElmLineEndings lineEndings, bool payloadIsMissingCRC)
+        {
+            this.filterEcu = filterEcu;
+            this.isUsingCANExtendedAddressing = isUsingCANExtendedAddressing;
+            this.lineEndings = lineEndings;
+            this.payloadIsMissingCRC = payloadIsMissingCRC;
+        }
+
         /// <summary>
         /// The private setters mean these options are set only from inside the struct.
         /// </summary>
         internal EcuId FilterEcu
         {
-            get;
-            private set;
+            get => filterEcu;
+            private set => filterEcu = value;
         }
 
         internal bool IsUsingCANExtendedAddressing
         {
-            get;
-            private set;
+            get => isUsingCANExtendedAddressing;
+            private set => isUsingCANExtendedAddressing = value;
         }
 
         internal ElmLineEndings LineEndings
         {
-            get;
-            private set;
+            get => lineEndings;
+            private set => lineEndings = value;
         }
 
         /// <summary>
@@ -43,8 +51,8 @@ namespace WelmeBex.OBD2.Responses
         /// </summary>
         internal bool PayloadIsMissingCRC
         {
-            get;
-            private set;
+            get => payloadIsMissingCRC;
+            private set => payloadIsMissingCRC = value;
         }
     }
 }

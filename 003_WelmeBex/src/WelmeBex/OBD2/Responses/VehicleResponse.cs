@@ -23,14 +23,25 @@ internal class VehicleResponse : Response
     private readonly VehicleResponseTable data;
     private readonly DateTime timeStamp;
 
+    internal VehicleResponse(VehicleResponseTable data, DateTime timeStamp)
+    {
+        this.data = data;
+        this.timeStamp = timeStamp;
+    }
+
     internal bool HasData
     {
-        get;
+        get { return data.HasData; }
     }
+
+    /// <summary>
+    /// No ECU answered positively: a refusal, no reply or no connection.
+    /// </summary>
+    internal bool IsNegativeOrTimeoutOrNoResponseOrUnableToConnect => !HasData;
 
     internal bool HasNegativeResponseData
     {
-        get;
+        get { return data.HasNegativeResponseData; }
     }
 
     /// <summary>
@@ -39,16 +50,16 @@ internal class VehicleResponse : Response
     /// </summary>
     internal bool IncompleteResponseDetected
     {
-        get;
+        get { return data.IncompleteResponseDetected; }
     }
 
     internal VehicleResponseTable Data
     {
-        get;
+        get { return data; }
     }
 
     internal DateTime TimeStamp
     {
-        get;
+        get { return timeStamp; }
     }
 }

@@ -30,9 +30,17 @@ namespace WelmeBex.OBD2.Responses
 		/// </summary>
 		private readonly string rawData;
 
+		internal VehicleResponseTable(string rawData, bool incompleteResponseDetected = false)
+		{
+			data = new Dictionary<EcuId, List<byte[]>>();
+			negativeResponses = new Dictionary<EcuId, byte[]>();
+			this.rawData = rawData;
+			this.incompleteResponseDetected = incompleteResponseDetected;
+		}
+
 		internal bool HasData
 		{
-			get;
+			get { return data.Count > 0; }
 		}
 
         /// <summary>
@@ -40,7 +48,7 @@ namespace WelmeBex.OBD2.Responses
         /// </summary>
         internal IEnumerable<EcuId> PositiveResponseEcuIds
         {
-            get;
+            get { return data.Keys; }
         }
 
         /// <summary>
@@ -48,29 +56,57 @@ namespace WelmeBex.OBD2.Responses
         /// </summary>
         internal Dictionary<EcuId, List<byte[]>> Data
 		{
-			get;
-			private set;
+			get { return data; }
+			private set { data = value; }
 		}
 
 		internal Dictionary<EcuId, byte[]> NegativeResponses
 		{
-			get;
-			private set;
+			get { return negativeResponses; }
+			private set { negativeResponses = value; }
 		}
 
 		internal bool HasNegativeResponseData
 		{
-			get;
+			get { return negativeResponses.Count > 0; }
 		}
 
 		internal bool IncompleteResponseDetected
 		{
-			get;
+			get { return incompleteResponseDetected; }
 		}
 
 		internal string RawData
 		{
-			get;
+			get { return rawData; }
+		}
+	
+		/// <summary>
+		/// A reply starting with 7F is a negative response; any other reply is kept as one more
+		/// positive response of that ECU.
+		/// </summary>
+		internal void Add(EcuId ecu, byte[] response)
+		{
+			if (response.Length > 0 && response[0] == 0x7F)
+			{
+				negativeResponses[ecu] = response;
+				return;
+			}
+
+			if (!data.TryGetValue(ecu, out var responses))
+				data[ecu] = responses = new List<byte[]>();
+
+			responses.Add(response);
+		}
+
+		public IEnumerator<KeyValuePair<EcuId, List<byte[]>>> GetEnumerator()
+		{
+			return data.GetEnumerator();
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return GetEnumerator();
 		}
 	}
 }

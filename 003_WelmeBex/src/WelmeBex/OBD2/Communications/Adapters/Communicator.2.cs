@@ -9,6 +9,10 @@ namespace WelmeBex.OBD2.Communications.Adapters
     /// </summary>
     abstract class ModalHeaderCommunicator : Communicator
     {
+        protected ModalHeaderCommunicator(MessageLog messageLog, ChannelController channelController) : base(messageLog, channelController)
+        {
+        }
+
         protected abstract void SetHeaderCore(Channel channel, OBDHeader header);
     }
 

@@ -1,12 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using WelmeBex.OBD2.Communications.Resolution;
 using WelmeBex.OBD2.Communications.Drivers;
-using WelmeBex.OBD2.Diagnostics;
-using WelmeBex.OBD2.SupportedMessages;
-using WelmeBex.Core.Shared;
-using WelmeBex.OBD2.Convert;
 using WelmeBex.OBD2.Communications.Channels;
 using WelmeBex.OBD2.Responses;
 using WelmeBex.OBD2.Messages;
@@ -48,6 +43,12 @@ namespace WelmeBex.OBD2.Communications.Adapters
         private DateTime lastVehicleCommunicationTime;
         private ChannelController channelController;
         #endregion fields
+
+        protected Communicator(MessageLog messageLog, ChannelController channelController)
+        {
+            this.messageLog = messageLog;
+            this.channelController = channelController;
+        }
 
         protected abstract VehicleResponseProcessor VehicleResponseProcessor { get; }
 
@@ -120,6 +121,18 @@ namespace WelmeBex.OBD2.Communications.Adapters
         /// </summary>
         protected abstract void DisconnectCore(bool isUserDisconnecting);
         internal abstract void CancelConnect();
+
+        /// <summary>
+        /// Ends the link to the adapter and the vehicle.
+        /// </summary>
+        internal void Disconnect(bool isUserDisconnecting)
+        {
+            IsUserDisconnecting = isUserDisconnecting;
+            DisconnectCore(isUserDisconnecting);
+            IsECUConnected = false;
+            IsInterfaceConnected = false;
+        }
+
         internal abstract Channel OpenChannel(ChannelConfiguration channelConfiguration);
         internal abstract void CloseChannel(Channel channel);
         internal abstract VehicleConnectionResult TryConnectingToVehicle(Channel channel);

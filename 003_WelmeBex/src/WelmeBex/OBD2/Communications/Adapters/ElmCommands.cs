@@ -106,4 +106,22 @@ namespace WelmeBex.OBD2.Communications.Adapters
         internal static readonly string Searching = RSP("SEARCHING...");
         internal static readonly string BufferFull = RSP("BUFFER FULL");
     }
+
+    internal static partial class ELMCommands
+    {
+        /// <summary>
+        /// The adapter ends each line of a reply with a carriage return.
+        /// </summary>
+        internal static readonly string EndOfResponse = "\r";
+
+        /// <summary>
+        /// Commands are kept as typed; the terminator is added when one is sent.
+        /// </summary>
+        private static string Cmd(string command) => command;
+    }
+
+    internal static partial class ELMResponses
+    {
+        private static string RSP(string response) => response;
+    }
 }

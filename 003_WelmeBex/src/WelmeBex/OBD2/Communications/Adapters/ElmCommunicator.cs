@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using System.Runtime.CompilerServices;
 using WelmeBex.OBD2.Communications.Drivers;
-using WelmeBex.Core.IO;
-using WelmeBex.OBD2.Communications.Resolution;
-using WelmeBex.OBD2.Serialization;
-using WelmeBex.OBD2.Diagnostics;
-using WelmeBex.OBD2.Convert;
 using WelmeBex.OBD2.Communications.Channels;
 using WelmeBex.OBD2.Responses;
 using System.IO;
@@ -94,12 +92,16 @@ namespace WelmeBex.OBD2.Communications.Adapters
             // of just repeating). Do not modify unless testing.
             IsAllowLongMessagesEnabled = true,
             IsCANMultiFrameSendEnabled = true,
-            LineEndings = ElmLineEndings.CarriageReturn
+            LineEndings = ElmLineEndings.InterFrame
         };
         private readonly UserMessageTracker userMessageTracker = new UserMessageTracker();
-        private readonly ElmVehicleResponseProcessor vehicleResponseProcessor;
-        private HardwareDevice hardwareDevice;
+        private readonly ElmVehicleResponseProcessor vehicleResponseProcessor = new ElmVehicleResponseProcessor();
+        private HardwareDevice hardwareDevice = HardwareDevice.Unknown;
         #endregion
+
+        internal ElmCommunicator(MessageLog messageLog) : base(messageLog, new ElmChannelController())
+        {
+        }
         #region properties
         /// <summary>
         /// The new timeout is passed straight to the open driver only on a serial link. Other links
@@ -111,10 +113,10 @@ namespace WelmeBex.OBD2.Communications.Adapters
             set
             {
                 base.PostConnectReadTimeout = value;
-                if (interfaceCommunicationType == InterfaceCommunicationType.Elm327_AllSerial)
+                if (interfaceCommunicationType == InterfaceCommunicationType.Usb)
                 {
                     if (communicationDriver != null)
-                        communicationDriver.ReadTimeout = value;
+                        communicationDriver.SetTimeouts(value, communicationDriver.WriteTimeout);
                 }
             }
         }
@@ -124,11 +126,11 @@ namespace WelmeBex.OBD2.Communications.Adapters
         /// </summary>
         internal override string AdapterName => interfaceCommunicationType switch
         {
-            InterfaceCommunicationType.Elm327_AllSerial => nameof(InterfaceCommunicationType.Elm327_AllSerial),
-            InterfaceCommunicationType.Bluetooth_IxtaVel => nameof(InterfaceCommunicationType.Bluetooth_IxtaVel),
-            InterfaceCommunicationType.BluetoothLE_IxtaVel => nameof(InterfaceCommunicationType.BluetoothLE_IxtaVel),
-            InterfaceCommunicationType.Emulated => nameof(InterfaceCommunicationType.Emulated),
-            InterfaceCommunicationType.Elm327_Wifi => nameof(InterfaceCommunicationType.Elm327_Wifi),
+            InterfaceCommunicationType.Usb => nameof(InterfaceCommunicationType.Usb),
+            InterfaceCommunicationType.Bluetooth => nameof(InterfaceCommunicationType.Bluetooth),
+            InterfaceCommunicationType.BluetoothLE => nameof(InterfaceCommunicationType.BluetoothLE),
+            InterfaceCommunicationType.DemoMode => nameof(InterfaceCommunicationType.DemoMode),
+            InterfaceCommunicationType.Wifi => nameof(InterfaceCommunicationType.Wifi),
             _ => string.Empty
         };
 
@@ -161,10 +163,10 @@ namespace WelmeBex.OBD2.Communications.Adapters
                 {
                     switch (interfaceCommunicationType)
                     {
-                        case InterfaceCommunicationType.Bluetooth_IxtaVel:
+                        case InterfaceCommunicationType.Bluetooth:
                             hardwareDevice = HardwareDevice.IxtaVelMXPlus;
                             break;
-                        case InterfaceCommunicationType.BluetoothLE_IxtaVel:
+                        case InterfaceCommunicationType.BluetoothLE:
                             hardwareDevice = HardwareDevice.IxtaVelMXplusBluetoothLE;
                             break;
                     }
@@ -182,7 +184,7 @@ namespace WelmeBex.OBD2.Communications.Adapters
         /// <summary>
         /// Only the two IxtaVel Bluetooth link types count as an IxtaVel device.
         /// </summary>
-        private bool IsConnectedToIxtaVelDevice { get => interfaceCommunicationType == InterfaceCommunicationType.Bluetooth_IxtaVel || interfaceCommunicationType == InterfaceCommunicationType.BluetoothLE_IxtaVel; }
+        private bool IsConnectedToIxtaVelDevice { get => interfaceCommunicationType == InterfaceCommunicationType.Bluetooth || interfaceCommunicationType == InterfaceCommunicationType.BluetoothLE; }
 
         /// <summary>
         /// Both the adapter model and MultiLinq support are required. Either one alone is not
@@ -203,8 +205,280 @@ namespace WelmeBex.OBD2.Communications.Adapters
         #region methods
         private string ErrorOpeningCommunicationsResolution
         {
-            get { return string.Empty; }
+            get { return interfaceCommunicationType == InterfaceCommunicationType.Wifi ? WifiDriver.ErrorConnectingResolution : string.Empty; }
         }
+
+        /// <summary>
+        /// Opens the transport and brings the adapter into the state the library reads it in:
+        /// reset, echo on, no line feeds, headers on and the adaptive timing of the settings. The
+        /// vehicle itself is searched for later, by TryConnectingToVehicle.
+        /// </summary>
+        internal override async Task ConnectAsync(InterfaceCommunicationType interfaceCommunicationType, ConnectionSettings connectionSettings, CommunicationSettings communicationSettings)
+        {
+            this.interfaceCommunicationType = interfaceCommunicationType;
+            this.connectionSettings = connectionSettings;
+            CommunicationSettings = communicationSettings;
+            cancelConnect = false;
+            isConnecting = true;
+
+            communicationDriver = CreateDriver(interfaceCommunicationType);
+            communicationDriver.InitializeCommunicator(connectionSettings);
+            communicationDriver.SetTimeouts(PreConnectReadTimeout, PreConnectWriteTimeout);
+            messageLog?.WriteConnectionMessage($"Connecting to {connectionSettings.GetConnectionName()}");
+            try
+            {
+                await communicationDriver.OpenCommunicationsAsync().ConfigureAwait(false);
+            }
+            catch (ConnectionFailureException)
+            {
+                isConnecting = false;
+                throw;
+            }
+            catch (Exception ex)
+            {
+                isConnecting = false;
+                throw new ConnectionFailureException(interfaceCommunicationType, ConnectionFailureReason.ErrorOccurredOpeningCommunications, ErrorOpeningCommunicationsResolution, ex);
+            }
+
+            baseSerialPortInputStream = communicationDriver.GetBaseInputStream();
+            baseSerialPortOutputStream = communicationDriver.GetBaseOutputStream();
+            writer = new AsciiStreamWriter(baseSerialPortOutputStream);
+            communicationBuffer = new AsciiCommunicationBuffer((byte)'>');
+
+            try
+            {
+                communicationDriver.SetTimeouts(PostScantoolConnectReadTimeout, PostScantoolConnectWriteTimeout);
+                var identity = SendElmCommand(ELMCommands.Reset, ReadElmCommandOptions.DoNotVerify);
+                CheckForCancel();
+                elmState.ActiveAdaptiveTiming = ElmAdapterVersion.Parse(identity);
+                if (elmState.ActiveAdaptiveTiming == null)
+                    throw new ConnectionFailureException(interfaceCommunicationType, ConnectionFailureReason.FailedToOpenCommunicationsWithAdapter, ErrorOpeningCommunicationsResolution);
+                messageLog?.WriteConnectionMessage(identity);
+
+                SendElmCommand(elmState.IsEchoOn ? ELMCommands.EnableEcho : ELMCommands.DisableEcho, ReadElmCommandOptions.Verify);
+                SendElmCommand(ELMCommands.DisableLineFeeds, ReadElmCommandOptions.Verify);
+                SendElmCommand(ELMCommands.EnableHeaders, ReadElmCommandOptions.Verify);
+                var adaptiveTiming = communicationSettings?.ElmAdaptiveTiming ?? ElmAdaptiveTiming.Normal;
+                SendElmCommand(adaptiveTiming == ElmAdaptiveTiming.Off ? ELMCommands.DisableAdaptiveTiming
+                    : adaptiveTiming == ElmAdaptiveTiming.Aggressive ? ELMCommands.EnableAggressiveAdaptiveTiming
+                    : ELMCommands.EnableNormalAdaptiveTiming, ReadElmCommandOptions.Verify);
+                foreach (var command in communicationSettings?.InterfaceInitializationCommands ?? Enumerable.Empty<string>())
+                    SendElmCommand(command, ReadElmCommandOptions.DoNotVerify);
+                CheckForCancel();
+
+                communicationDriver.SetTimeouts(PostConnectReadTimeout, PostConnectWriteTimeout);
+                IsInterfaceConnected = true;
+            }
+            catch (TimeoutException ex)
+            {
+                DisconnectCore(false);
+                throw new ConnectionFailureException(interfaceCommunicationType, ConnectionFailureReason.TimeoutConnectingToAdapter, ErrorOpeningCommunicationsResolution, ex);
+            }
+            catch (Exception ex) when (ex is not ConnectionFailureException && ex is not OperationCanceledException)
+            {
+                DisconnectCore(false);
+                throw new ConnectionFailureException(interfaceCommunicationType, ConnectionFailureReason.ErrorOccurredWhileConnecting, ErrorOpeningCommunicationsResolution, ex);
+            }
+            finally
+            {
+                isConnecting = false;
+            }
+        }
+
+        private CommunicationDriver CreateDriver(InterfaceCommunicationType type) => type switch
+        {
+            InterfaceCommunicationType.Wifi => new WifiDriver(messageLog),
+            _ => throw new ConnectionFailureException(type, ConnectionFailureReason.NoCommunicationChannelsAvailable)
+        };
+
+        private void CheckForCancel()
+        {
+            if (cancelConnect)
+            {
+                messageLog?.WriteLine("Connection cancelled.");
+                throw new OperationCanceledException("Connection cancelled.");
+            }
+        }
+
+        internal override void CancelConnect()
+        {
+            cancelConnect = true;
+            communicationDriver?.CancelConnect();
+        }
+
+        protected override void DisconnectCore(bool isUserDisconnecting)
+        {
+            if (IsInterfaceConnected && communicationDriver != null)
+            {
+                try
+                {
+                    SendElmCommand(ELMCommands.CloseProtocol, ReadElmCommandOptions.DoNotVerify);
+                }
+                catch (Exception ex) when (ex is IOException || ex is TimeoutException || ex is ObjectDisposedException || ex is InvalidOperationException)
+                {
+                    // The link is going away; a lost reply changes nothing.
+                }
+            }
+            Dispose();
+        }
+
+        /// <summary>
+        /// Writes one command with its terminator and reads the reply up to the adapter's '>'
+        /// prompt, without the echoed command. A reply that does not arrive within the read
+        /// timeout raises a TimeoutException.
+        /// </summary>
+        private string SendElmCommand(string command, ReadElmCommandOptions options)
+        {
+            lock (syncLock)
+            {
+                for (var attempt = 0; ; attempt++)
+                {
+                    communicationBuffer.Clear();
+                    messageLog?.WriteLine("Sent: " + command);
+                    writer.Write(command + MessageTerminator);
+                    var response = ReadUntilPrompt();
+                    if (options.RemoveCommandFromResponse && elmState.IsEchoOn && response.StartsWith(command, StringComparison.OrdinalIgnoreCase))
+                        response = response.Substring(command.Length);
+                    response = response.Trim('\r', '\n', ' ');
+                    messageLog?.WriteLine("Received: " + response);
+
+                    if (!options.VerifyResponse || !response.Contains(ELMResponses.UnknownCommandResponse))
+                        return response;
+
+                    elmState.AdapterErrorCount++;
+                    if (attempt >= options.NumberOfRetries)
+                        throw new IncorrectResponseException(IncorrectResponseException.IncorrectResponseReason.Other, $"{command}: {response}");
+                }
+            }
+        }
+
+        private string ReadUntilPrompt()
+        {
+            var deadline = DateTime.UtcNow.AddMilliseconds(ReadTimeout);
+            var single = new byte[1];
+            while (true)
+            {
+                int read;
+                try
+                {
+                    read = baseSerialPortInputStream.Read(single, 0, 1);
+                }
+                catch (IOException ex)
+                {
+                    throw new TimeoutException("No reply from the adapter.", ex);
+                }
+                if (read == 0)
+                    throw new IOException("The adapter closed the connection.");
+                if (communicationBuffer.AddByte(single[0]))
+                    return communicationBuffer.Contents;
+                if (DateTime.UtcNow > deadline)
+                    throw new TimeoutException("No reply from the adapter.");
+            }
+        }
+
+        internal override Channel OpenChannel(ChannelConfiguration channelConfiguration) => ChannelController.Open(channelConfiguration);
+
+        internal override void CloseChannel(Channel channel) => ChannelController.Close(channel);
+
+        protected override void SetHeaderCore(Channel channel, OBDHeader header)
+        {
+            var response = SendElmCommand(ELMCommands.SetHeaders + header.HeaderString.Replace(" ", string.Empty), ReadElmCommandOptions.DoNotVerify);
+            if (VerifySetHeaderResponse && !response.Contains(ELMResponses.OK))
+                throw new IncorrectResponseException(IncorrectResponseException.IncorrectResponseReason.Other, $"{ELMCommands.SetHeaders}: {response}");
+            channel.SetHeader(header);
+        }
+
+        /// <summary>
+        /// Sends the OBD-II probe; the adapter searches the protocols on the first request
+        /// (SEARCHING...), and a reply that matches the verifier means a vehicle answered. The
+        /// protocol found is then read with ATDPN ("A6" is automatic, found protocol 6).
+        /// </summary>
+        internal override VehicleConnectionResult TryConnectingToVehicle(Channel channel)
+        {
+            var result = new VehicleConnectionResult();
+            var verifier = ConnectionVerifier.OBD2;
+            var response = SendElmCommand(new VehicleMessage(0x01, 0x00).PayloadString, ReadElmCommandOptions.DoNotVerify);
+            if (verifier.IsNegative(response))
+            {
+                result.IsPossibleProtocol = true;
+                return result;
+            }
+            if (!verifier.IsPositive(response))
+                return result;
+
+            var protocolNumber = SendElmCommand(ELMCommands.GetCommunicationProtocol, ReadElmCommandOptions.Verify).TrimStart('A', 'a');
+            if (int.TryParse(protocolNumber, System.Globalization.NumberStyles.HexNumber, null, out var number) && Enum.IsDefined(typeof(CommunicationProtocol), number))
+            {
+                result.Protocol = (CommunicationProtocol)number;
+                channel.SetActualProtocol(result.Protocol.Value);
+            }
+            result.DidConnect = true;
+            IsECUConnected = true;
+            return result;
+        }
+
+        internal override void ReinitializeConnection(Channel channel, bool lastConnectionFailed)
+        {
+            if (lastConnectionFailed)
+                SendElmCommand(ELMCommands.WarmStart, ReadElmCommandOptions.DoNotVerify);
+        }
+
+        /// <summary>
+        /// Sends the message and splits the reply by ECU. Adapter texts such as NO DATA, ? and
+        /// CAN ERROR come back as a response without data that says why.
+        /// </summary>
+        internal override VehicleResponse ReadData(Channel channel, VehicleMessage message, EcuId tool)
+        {
+            if (message.Header != null && !ReferenceEquals(message.Header, channel.Header))
+                SetHeaderCore(channel, message.Header);
+
+            string response;
+            try
+            {
+                response = SendElmCommand(message.PayloadString, ReadElmCommandOptions.DoNotVerify);
+            }
+            catch (Exception ex) when (ex is IOException || ex is TimeoutException || ex is ObjectDisposedException)
+            {
+                IsECUConnected = false;
+                IsInterfaceConnected = false;
+                throw new LostCommunicationException(LostCommunicationReason.LinkFailure, LostCommunicationSource.Interface, ex);
+            }
+
+            var now = DateTime.Now;
+            LastVehicleCommunicationTime = now;
+            if (response.Contains(ELMResponses.NoDataResponse) || response.Contains(ELMResponses.UnableToConnectResponse))
+                return new NoDataVehicleResponse(NoVehicleDataReason.NoDataResponse, response, now);
+            if (response.Contains(ELMResponses.UnknownCommandResponse))
+                return new NoDataVehicleResponse(NoVehicleDataReason.UnknownCommandResponse, response, now);
+            if ((response + ELMCommands.EndOfResponse).Contains(ELMResponses.CANErrorResponse))
+                return new NoDataVehicleResponse(NoVehicleDataReason.CanErrorResponse, response, now);
+
+            var options = new ElmVehicleResponseProcessorOptions(tool, channel.CommunicationState.IsUsingCANExtendedAddressing, elmState.LineEndings, PayloadIsMissingCRC);
+            var table = vehicleResponseProcessor.Process(response.Replace(ELMResponses.Searching, string.Empty), options, channel.IsCAN);
+            return new VehicleResponse(table, now);
+        }
+
+        internal override bool VerifyInterfaceConnection()
+        {
+            try
+            {
+                return SendElmCommand(ELMCommands.ReadInputVoltage, ReadElmCommandOptions.Verify).Length > 0;
+            }
+            catch (Exception ex) when (ex is IOException || ex is TimeoutException || ex is ObjectDisposedException)
+            {
+                return false;
+            }
+        }
+
+        internal override DeviceInformation ReadDeviceInformation() => null;
+
+        /// <summary>
+        /// An ELM-style adapter passes every OBD-II mode through; manufacturer modes need an
+        /// adapter that reports its command set.
+        /// </summary>
+        internal override bool IsFeatureSupported(AdapterFeature feature) => feature != AdapterFeature.EnhancedModes || IsSTCommandSetSupported;
+
+        internal override void SetTimeouts(int readTimeout, int writeTimeout) => communicationDriver?.SetTimeouts(readTimeout, writeTimeout);
         #endregion
 
         /// <summary>
@@ -309,7 +583,7 @@ namespace WelmeBex.OBD2.Communications.Adapters
             private int adapterErrorCount;
             private string productID;
             private readonly CommandSupport commandSupport = new CommandSupport();
-            private ElmAdaptiveTiming activeAdaptiveTiming;
+            private ElmAdapterVersion activeAdaptiveTiming;
             private bool supportsCommandBatching;
             /// <summary>
             /// Starts false until the adapter reports MultiLinq support.
@@ -346,7 +620,7 @@ namespace WelmeBex.OBD2.Communications.Adapters
             
             internal CommandSupport CommandSupport => commandSupport;
             
-            internal ElmAdaptiveTiming ActiveAdaptiveTiming { get => activeAdaptiveTiming; set => activeAdaptiveTiming = value; }
+            internal ElmAdapterVersion ActiveAdaptiveTiming { get => activeAdaptiveTiming; set => activeAdaptiveTiming = value; }
             
             internal bool SupportsCommandBatching { get => supportsCommandBatching; set => supportsCommandBatching = value; }
             
@@ -393,6 +667,44 @@ namespace WelmeBex.OBD2.Communications.Adapters
             internal static ElmCommunicator.ConnectionVerifier OBDonUDS { get => new("62 F1 90", "7F 22 11", string.Empty); }
 
             internal string Message { get => _Message; }
+
+            /// <summary>
+            /// The reply carries the fragment's service and PID bytes, for example 41 00.
+            /// </summary>
+            internal bool IsPositive(string response) => response.Contains(positiveResponseFragment.Substring(0, 5));
+
+            internal bool IsNegative(string response) => response.Contains(negativeResponseFragment);
+        }
+
+        /// <summary>
+        /// The model and version an adapter gives in its identify reply, for example "ELM327 v1.5".
+        /// </summary>
+        internal class ElmAdapterVersion
+        {
+            internal CommandLayer Model { get; private set; }
+
+            internal Version Version { get; private set; }
+
+            internal static ElmAdapterVersion Parse(string identity)
+            {
+                var match = Regex.Match(identity ?? string.Empty, @"(ELM327|OBDLink MX\+|OBDLink)\s+v?(\d+\.\d+)", RegexOptions.IgnoreCase);
+                if (!match.Success)
+                    return null;
+
+                var model = match.Groups[1].Value.ToUpperInvariant();
+                return new ElmAdapterVersion
+                {
+                    Model = model == "ELM327" ? CommandLayer.ELM327 : model.EndsWith("+") ? CommandLayer.OBDLINX_MXPLUS : CommandLayer.OBDLINX,
+                    Version = Version.Parse(match.Groups[2].Value)
+                };
+            }
+        }
+
+        internal enum CommandLayer
+        {
+            ELM327,
+            OBDLINX,
+            OBDLINX_MXPLUS
         }
 
         /// <summary>

@@ -1,11 +1,11 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
-using System.Net.Sockets;
+using System.Threading.Tasks;
+using WelmeBex.OBD2.Communications.Channels;
 using WelmeBex.OBD2.Communications.Drivers;
-using WelmeBex.OBD2.EcuInfo;
-using WelmeBex.OBD2.InfoTypes;
-using WelmeBex.OBD2.InfoValues;
-using WelmeBex.OBD2.OBDII;
-using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Responses;
 
 namespace WelmeBex.OBD2.Communications.Adapters
@@ -22,9 +22,9 @@ namespace WelmeBex.OBD2.Communications.Adapters
     {
         /// <summary>
         /// Replaced as a whole rather than mutated field by field, so it is not readonly; holds the
-        /// protocol and connection flag the base class sees.
+        /// protocol and connection flag the base class sees. It is null until Connect and after Disconnect.
         /// </summary>
-        private CommunicatorState communicatorState = new CommunicatorState();
+        private CommunicatorState communicatorState;
         private readonly VehicleSimulator vehicleSimulator;
         private readonly VehicleResponseProcessor vehicleResponseProcessor;
 
@@ -34,6 +34,11 @@ namespace WelmeBex.OBD2.Communications.Adapters
         /// </summary>
         private int readTimeout;
         private int writeTimeout;
+
+        internal VirtualCommunicator(MessageLog messageLog) : base(messageLog, null)
+        {
+            vehicleSimulator = VehicleSimulator.Create();
+        }
 
         /// <summary>
         /// Gets the response parser and correlator used to handle raw responses.
@@ -86,6 +91,110 @@ namespace WelmeBex.OBD2.Communications.Adapters
         /// </summary>
         internal override int AdapterErrorCount => 0;
 
+        private void ThrowOnCommunicatorNotConnected()
+        {
+            if (communicatorState == null)
+                throw new InvalidOperationException("Run Connect before calling this method.");
+        }
+
+        /// <summary>
+        /// Connect finishes in one step: the simulated vehicle is built with the values below and
+        /// there is no adapter handshake.
+        /// </summary>
+        internal override Task ConnectAsync(InterfaceCommunicationType interfaceCommunicationType, ConnectionSettings connectionSettings, CommunicationSettings communicationSettings)
+        {
+            if (communicatorState != null)
+                throw new InvalidOperationException("Disconnect before calling connect again.");
+
+            if (interfaceCommunicationType != InterfaceCommunicationType.DemoMode)
+                throw new InvalidOperationException("Virtual communicator does not support any communication except virtual.");
+
+            CommunicationSettings = communicationSettings;
+            communicatorState = new CommunicatorState();
+            readTimeout = writeTimeout = DefaultPostConnectReadTimeout;
+            IsInterfaceConnected = true;
+            messageLog?.WriteConnectionMessage(AdapterName);
+            return Task.CompletedTask;
+        }
+
+        protected override void DisconnectCore(bool isUserDisconnecting)
+        {
+            // The state is cleared, so every guarded call throws until the next Connect.
+            communicatorState = null;
+            if (vehicleSimulator != null)
+                vehicleSimulator.IsConnected = false;
+        }
+
+        internal override void CancelConnect() { }
+
+        internal override Channel OpenChannel(ChannelConfiguration channelConfiguration)
+        {
+            ThrowOnCommunicatorNotConnected();
+            var channel = new Channel(0, channelConfiguration);
+            channel.Open();
+            return channel;
+        }
+
+        internal override void CloseChannel(Channel channel) => channel.Close();
+
+        /// <summary>
+        /// The vehicle counts as found when an ECU answers the supported-PIDs request; the channel
+        /// then takes the simulator's protocol.
+        /// </summary>
+        internal override VehicleConnectionResult TryConnectingToVehicle(Channel channel)
+        {
+            ThrowOnCommunicatorNotConnected();
+            var result = new VehicleConnectionResult();
+            var response = ReadData(channel, new VehicleMessage(0x01, 0x00), null);
+            if (response.HasData)
+            {
+                channel.SetActualProtocol(vehicleSimulator.OBD2Protocol);
+                communicatorState.OBD2Protocol = vehicleSimulator.OBD2Protocol;
+                communicatorState.IsConnected = vehicleSimulator.IsConnected = true;
+                IsECUConnected = true;
+                result.DidConnect = true;
+                result.Protocol = vehicleSimulator.OBD2Protocol;
+            }
+            return result;
+        }
+
+        internal override void ReinitializeConnection(Channel channel, bool lastConnectionFailed) { }
+
+        /// <summary>
+        /// Each simulated ECU answers from its own state; an ECU with nothing to say stays silent,
+        /// and a request no ECU answers gives NO DATA as an adapter would.
+        /// </summary>
+        internal override VehicleResponse ReadData(Channel channel, VehicleMessage message, EcuId tool)
+        {
+            ThrowOnCommunicatorNotConnected();
+            var now = DateTime.Now;
+            var table = new VehicleResponseTable(message.PayloadString);
+            foreach (var ecu in vehicleSimulator.Ecus)
+            {
+                var reply = ecu.Respond(message.Payload, now);
+                if (reply != null)
+                    table.Add(ecu.Ecu, reply);
+            }
+            LastVehicleCommunicationTime = now;
+            if (!table.HasData && !table.HasNegativeResponseData)
+                return new NoDataVehicleResponse(NoVehicleDataReason.NoDataResponse, message.PayloadString, now);
+            return new VehicleResponse(table, now);
+        }
+
+        internal override bool VerifyInterfaceConnection() => communicatorState != null;
+
+        internal override DeviceInformation ReadDeviceInformation() => null;
+
+        internal override bool IsFeatureSupported(AdapterFeature feature) => feature != AdapterFeature.EnhancedModes;
+
+        internal override void SetTimeouts(int readTimeout, int writeTimeout)
+        {
+            this.readTimeout = readTimeout;
+            this.writeTimeout = writeTimeout;
+        }
+
+        public override void Dispose() { }
+
         /// <summary>
         /// Internal state of this virtual communicator.
         /// </summary>
@@ -118,6 +227,87 @@ namespace WelmeBex.OBD2.Communications.Adapters
             /// it.
             /// </summary>
             public VehicleSimulatorEcu[] Ecus { get; }
+
+            private VehicleSimulator(CommunicationProtocol protocol, params VehicleSimulatorEcu[] ecus)
+            {
+                OBD2Protocol = protocol;
+                Ecus = ecus;
+            }
+
+            /// <summary>
+            /// One engine ECU on 11-bit CAN. Each sine provider takes frequency in Hz, minimum,
+            /// maximum and number of bytes, in the raw units of the PID: for example the raw RPM
+            /// swings 700 to 3200 at 10 Hz in 2 bytes, and module voltage 12000 to 16000 mV at 1 Hz.
+            /// </summary>
+            internal static VehicleSimulator Create()
+            {
+                var engine = new VehicleSimulatorEcu(
+                    new PIDWithResponse(0x01 /* MIL status */, new ConstantPIDValueProvider(0x00, 0x07, 0xE5, 0x00)),
+                    new PIDWithResponse(0x0C /* engine RPM */, new SineWavePIDValueProvider(10, 700, 3200, 2)),
+                    new PIDWithResponse(0x0D /* vehicle speed */, new SineWavePIDValueProvider(10, 0, 20, 1)),
+                    new PIDWithResponse(0x11 /* throttle position */, new SineWavePIDValueProvider(0.5, 30, 90, 1)),
+                    new PIDWithResponse(0x34 /* O2 sensor 1 wide range lambda, current */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
+                    new PIDWithResponse(0x35 /* O2 sensor 2 */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
+                    new PIDWithResponse(0x36 /* O2 sensor 3 */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
+                    new PIDWithResponse(0x37 /* O2 sensor 4 */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
+                    new PIDWithResponse(0x38 /* O2 sensor 5 */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
+                    new PIDWithResponse(0x39 /* O2 sensor 6 */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
+                    new PIDWithResponse(0x3A /* O2 sensor 7 */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
+                    new PIDWithResponse(0x3B /* O2 sensor 8 */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
+                    new PIDWithResponse(0x05 /* engine coolant temperature */, new SineWavePIDValueProvider(0.5, 30, 90, 1)),
+                    new PIDWithResponse(0x0F /* intake air temperature */, new SineWavePIDValueProvider(0.5, 0, 90, 1)),
+                    new PIDWithResponse(0x42 /* module voltage */, new SineWavePIDValueProvider(1, 12000, 16000, 2)),
+                    new PIDWithResponse(0x44 /* commanded equivalence ratio */, new SineWavePIDValueProvider(0.01, 30, 80, 2)),
+                    new PIDWithResponse(0x2F /* fuel tank level input */, new SineWavePIDValueProvider(0.01, 102, 204, 1)),
+                    new PIDWithResponse(0x47 /* absolute throttle position B */, new SineWavePIDValueProvider(0.5, 30, 100, 1)),
+                    new PIDWithResponse(0x48 /* absolute throttle position C */, new SineWavePIDValueProvider(0.5, 30, 100, 1)),
+                    new PIDWithResponse(0x49 /* accelerator pedal position D */, new SineWavePIDValueProvider(0.5, 30, 100, 1)),
+                    new PIDWithResponse(0x4A /* accelerator pedal position E */, new SineWavePIDValueProvider(0.5, 30, 100, 1)),
+                    new PIDWithResponse(0x4B /* accelerator pedal position F */, new SineWavePIDValueProvider(0.5, 30, 100, 1)),
+                    new PIDWithResponse(0x02 /* DTC that caused the freeze frame */, new ConstantPIDValueProvider(0xff, 0xff)))
+                {
+                    Ecu = new EcuId(0x7E8),
+                    EcuName = "ECM-EngineControl",
+                    TroubleCodes = new[]
+                    {
+                        new TroubleCodeResponse { Code = new byte[] { 0x0a, 0xaa, 0x0b, 0xbb }, Mode = 0x47 },
+                        new TroubleCodeResponse { Code = new byte[] { 0x01, 0x11 }, Mode = 0x43 }
+                    },
+                    // Keys are PID numbers; a null entry marks a PID that is listed but has no
+                    // freeze frame data.
+                    FreezeFrameBytes = new Dictionary<byte, byte[]>
+                    {
+                        { 0x00, new byte[] { 0x00, 0x00, 0x00 } },
+                        { 0x01, new byte[] { 0xff, 0xff } },
+                        { 0x05, new byte[] { 0xdc, 0xdc, 0xdc, 0xdc, 0xdc } },
+                        { 0x07, new byte[] { 0x33, 0x33, 0x33, 0x33 } },
+                        { 0x13, new byte[] { 0x66, 0x66 } },
+                        { 0x15, new byte[] { 0x55, 0x55, 0x55, 0x55 } },
+                        { 0x20, new byte[] { 0xee, 0x0d, 0xcd } },
+                        { 0x23, null },
+                        { 0x2f, new byte[] { 0xab } },
+                        { 0x30, new byte[] { 0x03 } },
+                        { 0x31, new byte[] { 0x00, 0x77 } },
+                        { 0x33, new byte[] { 0xbb } },
+                        { 0x34, new byte[] { 0x18, 0x00 } },
+                        { 0x42, new byte[] { 0x34, 0x12 } },
+                        { 0x43, new byte[] { 0xff, 0xff, 0xff, 0xff } },
+                        { 0x44, new byte[] { 0xee, 0xee } },
+                        { 0x45, new byte[] { 0xee } },
+                        { 0x4d, new byte[] { 0xee, 0x00 } },
+                        { 0x5c, new byte[] { 0xdd } },
+                        { 0x78, null },
+                        { 0x7f, null }
+                    },
+                    Mode06Bytes = new[] { new byte[] { 0x01, 0x47 }, new byte[] { 0x02, 0x00 }, new byte[] { 0x03, 0x00, 0x00, 0x00 }, new byte[] { 0x04, 0x47 }, new byte[] { 0xff } },
+                    // The VIN is seven ASCII bytes spelling "TESTVIN", not a full-length VIN.
+                    VinBytes = new[] { (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'V', (byte)'I', (byte)'N' },
+                    InPerformanceTrackingCounterBytes = new byte[] { 1, 2, 3 },
+                    CalibrationIDBytes = new byte[] { 0x49, 0x44, 0x00, 0x00 },
+                    CalibrationVerificationBytes = new byte[] { 0x64, 0x00, 0x00, 0x00 }
+                };
+                return new VehicleSimulator(CommunicationProtocol.ISO15765_4CAN_11_500, engine);
+            }
         }
 
         /// <summary>
@@ -167,7 +357,105 @@ namespace WelmeBex.OBD2.Communications.Adapters
             public byte[] CalibrationVerificationBytes { get; set; }
 
             public string EcuName { get; set; }
-            public InfoTypeResponse[] InfoTypeResponses { get; set; }
+
+            internal VehicleSimulatorEcu(params PIDWithResponse[] saePidsWithResponseProvider)
+            {
+                this.saePidsWithResponseProvider = saePidsWithResponseProvider.ToList();
+                // The support-bitmap PIDs (00, 20, 40 ...) are computed from the value PIDs, each
+                // also reporting whether the next range holds any.
+                supportedSaePidsWithResponseProvider = new List<PIDWithResponse>();
+                for (byte range = 0x00; range < 0xE0; range += 0x20)
+                    supportedSaePidsWithResponseProvider.Add(new PIDWithResponse(range, new ConstantPIDValueProvider(SupportBitmap(range, this.saePidsWithResponseProvider.Select(p => p.Pid)))));
+            }
+
+            /// <summary>
+            /// Four bytes: bit 7 of the first byte is PID range+1, the last bit says whether any
+            /// PID above range+0x20 is supported.
+            /// </summary>
+            private static byte[] SupportBitmap(int range, IEnumerable<byte> numbers)
+            {
+                var bitmap = new byte[4];
+                foreach (var number in numbers)
+                {
+                    var offset = number - range - 1;
+                    if (offset >= 0 && offset < 32)
+                        bitmap[offset / 8] |= (byte)(0x80 >> (offset % 8));
+                    else if (offset >= 32)
+                        bitmap[3] |= 0x01;
+                }
+                return bitmap;
+            }
+
+            /// <summary>
+            /// The reply of this ECU to a request, or null when it has nothing to say: modes 01 and
+            /// 02 answer each supported PID, 03, 07 and 0A their codes, 04 clears them, 06 its test
+            /// results and 09 its information types; other modes are refused.
+            /// </summary>
+            internal byte[] Respond(byte[] request, DateTime now)
+            {
+                var mode = request[0];
+                var reply = new List<byte> { (byte)(mode + 0x40) };
+                switch (mode)
+                {
+                    case 0x01:
+                        foreach (var number in request.Skip(1))
+                        {
+                            var pid = supportedSaePidsWithResponseProvider.Concat(saePidsWithResponseProvider).FirstOrDefault(p => p.Pid == number);
+                            if (pid == null)
+                                continue;
+                            reply.Add(number);
+                            reply.AddRange(pid.GetValue(now));
+                        }
+                        return reply.Count > 1 ? reply.ToArray() : null;
+                    case 0x02:
+                        if (request.Length < 2 || !FreezeFrameBytes.TryGetValue(request[1], out var frameData) || frameData == null)
+                            return null;
+                        reply.Add(request[1]);
+                        reply.Add(request.Length > 2 ? request[2] : (byte)0);
+                        reply.AddRange(frameData);
+                        return reply.ToArray();
+                    case 0x03:
+                    case 0x07:
+                    case 0x0A:
+                        var codes = TroubleCodes.Where(c => c.Mode == mode + 0x40).SelectMany(c => c.Code).ToArray();
+                        reply.Add((byte)(codes.Length / 2));
+                        reply.AddRange(codes);
+                        return reply.ToArray();
+                    case 0x04:
+                        TroubleCodes = Array.Empty<TroubleCodeResponse>();
+                        FreezeFrameBytes = new Dictionary<byte, byte[]>();
+                        return reply.ToArray();
+                    case 0x06:
+                        var result = Mode06Bytes.FirstOrDefault(b => request.Length > 1 && b[0] == request[1]);
+                        if (result == null)
+                            return null;
+                        reply.AddRange(result);
+                        return reply.ToArray();
+                    case 0x09:
+                        var infoTypes = new Dictionary<byte, byte[]>
+                        {
+                            { 0x02, VinBytes },
+                            { 0x04, CalibrationIDBytes },
+                            { 0x06, CalibrationVerificationBytes },
+                            { 0x08, InPerformanceTrackingCounterBytes },
+                            { 0x0A, System.Text.Encoding.ASCII.GetBytes(EcuName) }
+                        };
+                        var infoType = request.Length > 1 ? request[1] : (byte)0;
+                        reply.Add(infoType);
+                        if (infoType == 0x00)
+                        {
+                            reply.AddRange(SupportBitmap(0, infoTypes.Keys));
+                            return reply.ToArray();
+                        }
+                        if (!infoTypes.TryGetValue(infoType, out var value))
+                            return null;
+                        reply.Add(1);
+                        reply.AddRange(value);
+                        return reply.ToArray();
+                    default:
+                        return new byte[] { 0x7F, mode, (byte)NegativeResponseCode.ServiceNotSupported };
+                }
+            }
         }
 
         /// <summary>
@@ -180,12 +468,20 @@ namespace WelmeBex.OBD2.Communications.Adapters
             /// One provider per response, so a PID can yield several replies to one request.
             /// </summary>
             private readonly PIDValueProvider[] valueProviders;
-            private readonly PID pid;
+            private readonly byte pid;
+
+            public PIDWithResponse(byte pid, params PIDValueProvider[] valueProviders)
+            {
+                this.pid = pid;
+                this.valueProviders = valueProviders;
+            }
 
             /// <summary>
-            /// Read-only; the PID is fixed for the life of the instance.
+            /// Read-only; the PID number is fixed for the life of the instance.
             /// </summary>
-            public PID Pid => pid;
+            public byte Pid => pid;
+
+            public byte[] GetValue(DateTime now) => valueProviders[0].GetValue(now);
         }
 
         /// <summary>
@@ -220,6 +516,13 @@ namespace WelmeBex.OBD2.Communications.Adapters
             /// Returned the same on every call regardless of the time passed in.
             /// </summary>
             private readonly byte[] values;
+
+            public ConstantPIDValueProvider(params byte[] values)
+            {
+                this.values = values;
+            }
+
+            public override byte[] GetValue(DateTime now) => values;
         }
 
         /// <summary>
@@ -242,6 +545,27 @@ namespace WelmeBex.OBD2.Communications.Adapters
             /// used.
             /// </summary>
             private static readonly DateTime StartTime = DateTime.UtcNow;
+
+            public SineWavePIDValueProvider(double frequencyHz, double min, double max, int numberOfBytes)
+            {
+                this.frequencyHz = frequencyHz;
+                this.min = min;
+                this.max = max;
+                this.numberOfBytes = numberOfBytes;
+            }
+
+            /// <summary>
+            /// The value at that instant, big-endian in numberOfBytes bytes.
+            /// </summary>
+            public override byte[] GetValue(DateTime now)
+            {
+                var seconds = (now.ToUniversalTime() - StartTime).TotalSeconds;
+                var value = (ulong)Math.Round(min + (max - min) * (Math.Sin(2 * Math.PI * frequencyHz * seconds) + 1) / 2);
+                var bytes = new byte[numberOfBytes];
+                for (var i = numberOfBytes - 1; i >= 0; i--, value >>= 8)
+                    bytes[i] = (byte)value;
+                return bytes;
+            }
         }
     }
 }

@@ -69,5 +69,28 @@ namespace WelmeBex.OBD2.Communications.Channels
         /// Marks that the header must be sent to the adapter again before the next message.
         /// </summary>
         private bool headerRefreshRequired;
+
+        internal Channel(int number, ChannelConfiguration configuration)
+        {
+            this.number = number;
+            this.configuration = configuration;
+            this.header = configuration.Header;
+            this.communicationState = new ChannelCommunicationState();
+        }
+
+        internal void Open() => IsOpen = true;
+
+        internal void Close() => IsOpen = false;
+
+        /// <summary>
+        /// The protocol the adapter found, which stands in for the configured one.
+        /// </summary>
+        internal void SetActualProtocol(CommunicationProtocol protocol) => actualProtocol = protocol;
+
+        internal void SetHeader(OBDHeader header)
+        {
+            headerRefreshRequired = !ReferenceEquals(this.header, header);
+            Header = header;
+        }
     }
 }

@@ -17,6 +17,25 @@ namespace WelmeBex.OBD2.Communications.Channels
         /// </summary>
         internal Channel[] Channels { get => GetChannels().ToArray(); }
 
+        /// <summary>
+        /// Allocates a channel for the configuration, or null when all channels are in use.
+        /// </summary>
+        internal Channel Open(ChannelConfiguration configuration)
+        {
+            if (Channels.Length >= MaxChannels)
+                return null;
+
+            var channel = AllocateChannel(configuration);
+            channel.Open();
+            return channel;
+        }
+
+        internal void Close(Channel channel)
+        {
+            channel.Close();
+            RemoveChannel(channel);
+        }
+
         protected abstract IEnumerable<Channel> GetChannels();
         protected abstract Channel AllocateChannel(ChannelConfiguration configuration);
         protected abstract void RemoveChannel(Channel channel);

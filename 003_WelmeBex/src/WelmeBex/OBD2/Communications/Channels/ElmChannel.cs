@@ -11,6 +11,10 @@ namespace WelmeBex.OBD2.Communications.Channels
         /// </summary>
         internal bool ChangedKwpFastInitTimes { get => changedKwpFastInitTimes; set => changedKwpFastInitTimes = value; }
 
+        internal ElmChannel(int number, ChannelConfiguration configuration) : base(number, configuration)
+        {
+        }
+
         private bool setProtocolSucceeded;
         /// <summary>
         /// Indicates if we have changed the initialization timing for this channel

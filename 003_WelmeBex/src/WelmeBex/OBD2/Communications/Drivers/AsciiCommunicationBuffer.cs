@@ -1,10 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace WelmeBex.OBD2.Communications.Drivers
 {
     /// <summary>
     /// A wrapper of a buffer of ASCII bytes that conveys a message.
     /// A terminator can be specified to indicated the end of the message.
     /// </summary>
-    public class AsciiCommunicationBuffer : ICommunicationBuffer
+    public class AsciiCommunicationBuffer : ICommunicationBuffer, IDisposable
     {
         /// <summary>
         /// Byte that marks the end of a message; data after it belongs to the next message.
@@ -21,16 +25,50 @@ namespace WelmeBex.OBD2.Communications.Drivers
         /// </summary>
         private bool containsQuestionMark;
 
-        public bool IsBufferFull { get; }
+        public AsciiCommunicationBuffer(byte messageTerminatorByte)
+        {
+            this.messageTerminatorByte = messageTerminatorByte;
+            buffer = new List<char>();
+        }
 
-        public int Count { get; }
+        /// <summary>
+        /// Adds a byte and returns true when it is the terminator, which ends the message and is
+        /// not kept.
+        /// </summary>
+        public bool AddByte(byte newByte)
+        {
+            if (newByte == messageTerminatorByte)
+                return true;
+
+            var character = (char)newByte;
+            containsQuestionMark |= character == '?';
+            containsNonHexLetter |= char.IsLetter(character) && !Uri.IsHexDigit(character);
+            buffer.Add(character);
+            return false;
+        }
+
+        public void Clear()
+        {
+            buffer.Clear();
+            containsNonHexLetter = false;
+            containsQuestionMark = false;
+        }
+
+        public void Dispose() => Clear();
+
+        /// <summary>
+        /// The list grows as needed, so the buffer is never full.
+        /// </summary>
+        public bool IsBufferFull => false;
+
+        public int Count => buffer.Count;
 
         /// <summary>
         /// Converts this buffer to a printable string.
         /// </summary>
-        public string Contents { get; }
+        public string Contents => new string(buffer.ToArray());
 
-        internal AsciiBufferContents BufferContents { get; }
+        internal AsciiBufferContents BufferContents => new AsciiBufferContents(Contents, containsNonHexLetter, containsQuestionMark);
     }
 
     /// <summary>
@@ -42,10 +80,17 @@ namespace WelmeBex.OBD2.Communications.Drivers
         private readonly bool containsNonHexLetter;
         private readonly bool containsQuestionMark;
 
-        internal string Contents { get; }
+        internal AsciiBufferContents(string contents, bool containsNonHexLetter, bool containsQuestionMark)
+        {
+            this.contents = contents;
+            this.containsNonHexLetter = containsNonHexLetter;
+            this.containsQuestionMark = containsQuestionMark;
+        }
 
-        internal bool ContainsNonHexLetter { get; }
+        internal string Contents => contents;
 
-        internal bool ContainsQuestionMark { get; }
+        internal bool ContainsNonHexLetter => containsNonHexLetter;
+
+        internal bool ContainsQuestionMark => containsQuestionMark;
     }
 }

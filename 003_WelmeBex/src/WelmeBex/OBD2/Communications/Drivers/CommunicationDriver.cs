@@ -18,6 +18,11 @@ namespace WelmeBex.OBD2.Communications.Drivers
         /// </summary>
         protected CancellationTokenSource connectionCancellationTokenSource;
 
+        protected CommunicationDriver(MessageLog messageLog)
+        {
+            this.messageLog = messageLog;
+        }
+
         internal abstract bool IsOpen { get; }
         internal abstract int ReadTimeout { get; }
         internal abstract int WriteTimeout { get; }
@@ -26,6 +31,21 @@ namespace WelmeBex.OBD2.Communications.Drivers
         /// Set up from the connection settings before the link is opened.
         /// </summary>
         internal abstract void InitializeCommunicator(ConnectionSettings settings);
+
+        /// <summary>
+        /// Opens the link; CancelConnect stops an open that is still running.
+        /// </summary>
+        internal async Task OpenCommunicationsAsync()
+        {
+            connectionCancellationTokenSource = new CancellationTokenSource();
+            await OpenCommunicationsCoreAsync(connectionCancellationTokenSource.Token).ConfigureAwait(false);
+        }
+
+        internal void CancelConnect()
+        {
+            connectionCancellationTokenSource?.Cancel();
+        }
+
         protected abstract Task OpenCommunicationsCoreAsync(CancellationToken cancellationToken);
         internal abstract System.IO.Stream GetBaseInputStream();
         internal abstract System.IO.Stream GetBaseOutputStream();

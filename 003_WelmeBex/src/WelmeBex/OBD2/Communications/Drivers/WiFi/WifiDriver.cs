@@ -1,7 +1,10 @@
+using System;
+using System.IO;
 using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using WelmeBex.OBD2.Communications.Drivers;
 using WelmeBex.OBD2.Logging;
-using WelmeBex.OBD2.OBDII;
 using WelmeBex.Resources;
 
 namespace WelmeBex.OBD2.Communications.Drivers.WiFi
@@ -28,6 +31,12 @@ namespace WelmeBex.OBD2.Communications.Drivers.WiFi
         private int receiveTimeout = 5000;
         private int sendTimeout = 5000;
 
+        internal WifiDriver(MessageLog messageLog) : base(messageLog)
+        {
+        }
+
+        private bool IsConnected => tcpClient != null && tcpClient.Connected;
+
         #region Communication driver overrides
 
         /// <summary>
@@ -38,6 +47,77 @@ namespace WelmeBex.OBD2.Communications.Drivers.WiFi
         internal override int ReadTimeout => receiveTimeout;
 
         internal override int WriteTimeout => sendTimeout;
+
+        internal override void InitializeCommunicator(ConnectionSettings settings)
+        {
+            wifiSettings = (WifiSettings)settings;
+        }
+
+        /// <summary>
+        /// Connects to the host and port of the settings. A connect that outlasts the read
+        /// timeout fails as a timeout; a refused or unreachable address fails as no connection.
+        /// </summary>
+        protected override async Task OpenCommunicationsCoreAsync(CancellationToken cancellationToken)
+        {
+            if (string.IsNullOrWhiteSpace(wifiSettings?.Host))
+                throw new ConnectionFailureException(InterfaceCommunicationType.Wifi, ConnectionFailureReason.WiFiUnableToEstablishAConnection, ErrorConnectingResolution);
+
+            messageLog?.WriteLine($"Connecting to {wifiSettings.GetConnectionName()}");
+            tcpClient = new TcpClient { NoDelay = true, ReceiveTimeout = receiveTimeout, SendTimeout = sendTimeout };
+
+            using var timeout = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
+            timeout.CancelAfter(receiveTimeout);
+            try
+            {
+                await tcpClient.ConnectAsync(wifiSettings.Host, wifiSettings.Port, timeout.Token).ConfigureAwait(false);
+            }
+            catch (OperationCanceledException ex) when (!cancellationToken.IsCancellationRequested)
+            {
+                CloseCommunications();
+                throw new ConnectionFailureException(InterfaceCommunicationType.Wifi, ConnectionFailureReason.WiFiTimeoutConnectingToDevice, ErrorConnectingResolution, ex);
+            }
+            catch (SocketException ex)
+            {
+                CloseCommunications();
+                throw new ConnectionFailureException(InterfaceCommunicationType.Wifi, ConnectionFailureReason.WiFiUnableToEstablishAConnection, ErrorConnectingResolution, ex);
+            }
+        }
+
+        internal override Stream GetBaseInputStream() => tcpClient.GetStream();
+
+        internal override Stream GetBaseOutputStream() => tcpClient.GetStream();
+
+        internal override void ClearInputBuffer()
+        {
+            var stream = tcpClient.GetStream();
+            var discard = new byte[256];
+            while (stream.DataAvailable)
+                stream.Read(discard, 0, discard.Length);
+        }
+
+        internal override bool IsDataAvailable(Stream stream) => ((NetworkStream)stream).DataAvailable;
+
+        internal override void SetTimeouts(int read, int write)
+        {
+            receiveTimeout = read;
+            sendTimeout = write;
+            if (tcpClient != null)
+            {
+                tcpClient.ReceiveTimeout = read;
+                tcpClient.SendTimeout = write;
+            }
+        }
+
+        internal override void CloseCommunications()
+        {
+            tcpClient?.Close();
+            tcpClient = null;
+        }
+
+        public override void Dispose()
+        {
+            CloseCommunications();
+        }
 
         #endregion Communication driver overrides
 

@@ -13,9 +13,22 @@ namespace WelmeBex.OBD2.Communications.Drivers.WiFi
         private int port = 35000;
 
         /// <summary>
-        /// Gets the default.
+        /// Name or address of the adapter; nothing until the user or the app's settings give one.
         /// </summary>
-        public static WifiSettings Default { get; }
+        private string host;
+
+        /// <summary>
+        /// Gets the default: port 35000 and no host.
+        /// </summary>
+        public static WifiSettings Default { get; } = new WifiSettings();
+
+        public string Host
+        {
+            get => host;
+            set => host = value;
+        }
+
+        public WifiAdapterTypes WifiAdapterType { get; set; }
 
         /// <summary>
         /// Gets or sets the port.
@@ -25,5 +38,16 @@ namespace WelmeBex.OBD2.Communications.Drivers.WiFi
             get => port;
             set => port = value;
         }
+
+        internal override string GetConnectionName() => $"{host}:{port}";
+    }
+
+    /// <summary>
+    /// Which kind of Wi-Fi adapter the settings were made for.
+    /// </summary>
+    public enum WifiAdapterTypes
+    {
+        generic,
+        ixtavel_v1_point_5
     }
 }

@@ -1,0 +1,58 @@
+using WelmeBex.OBD2.Interfaces;
+
+namespace WelmeBex.OBD2
+{
+    public partial class ScanTool : IFileLoaderContextProvider
+    {
+        private readonly ScanToolUnits units;
+        private readonly ScanToolPIDs pids;
+        private readonly ScanToolTroubleCodes troubleCodes;
+        private readonly ScanToolService09 service09;
+        private readonly ScanToolPIDCalibration pidCalibration;
+        public ScanToolUnits Units => units;
+        public ScanToolPIDs PIDs => pids;
+        public ScanToolTroubleCodes TroubleCodes => troubleCodes;
+        public ScanToolService09 Service09 => service09;
+        public ScanToolPIDCalibration PIDCalibration => pidCalibration;
+        private readonly OBDHeaderCache headerCache;
+
+        /// <summary>
+        /// This follows a shared constant rather than any per-connection setting.
+        /// </summary>
+        internal bool DisableMode09 => SAEConstants.DisableMode09;
+
+        /// <summary>
+        /// This reads and writes the flag through ITCDiagnostics, keyed on this ScanTool, instead
+        /// of storing it in a field here.
+        /// </summary>
+        internal bool IsCompressionEngine
+        {
+            get { return ITCDiagnostics.IsCompressionIgnition(this); }
+            set { ITCDiagnostics.IsCompressionIgnition(this, value); }
+        }
+
+        /// <summary>
+        /// These feature objects start as null, so their public properties return null until they
+        /// are assigned.
+        /// </summary>
+        private ScanToolFreezeFrame _freezeFrame = null;
+
+        private ScanToolPowerSave _powerSave = null;
+
+        private ScanToolService05 _service05 = null;
+
+        private ScanToolService06 _service06 = null;
+
+        private ScanToolService08 _service08 = null;
+
+        public ScanToolFreezeFrame FreezeFrame => _freezeFrame;
+
+        public ScanToolPowerSave PowerSave => _powerSave;
+
+        public ScanToolService05 Service05 => _service05;
+
+        public ScanToolService06 Service06 => _service06;
+
+        public ScanToolService08 Service08 => _service08;
+    }
+}

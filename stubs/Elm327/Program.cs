@@ -1,0 +1,246 @@
+// Stands in for an ELM327-style OBD-II adapter plugged into a car: it listens on a TCP port of
+// 127.0.0.1 as a Wi-Fi adapter does, answers the AT commands, and answers OBD-II requests on an
+// 11-bit 500 kbaud CAN bus (protocol 6) from the vehicle state it is given, encoded per SAE J1979.
+//
+//   dotnet Elm327.dll --port 35000 --rpm 1726 --speed 50 --coolant 83 --vin 1HGCM82633A004352
+//                     --stored P0301,P0420 --pending P0171 --engine-running true
+//   dotnet Elm327.dll --port 35000 --state vehicle.txt      (the same keys, one "key=value" a line)
+//
+// Port 0 takes a free port; the port listened on is printed as "Listening on 127.0.0.1:<port>".
+using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+
+var options = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+for (var i = 0; i + 1 < args.Length; i += 2)
+    options[args[i].TrimStart('-')] = args[i + 1];
+if (options.TryGetValue("state", out var stateFile))
+    foreach (var line in File.ReadAllLines(stateFile).Where(l => l.Contains('=')))
+        options.TryAdd(line[..line.IndexOf('=')].Trim(), line[(line.IndexOf('=') + 1)..].Trim());
+
+var vehicle = new Vehicle(options);
+var listener = new TcpListener(IPAddress.Loopback, int.Parse(options.GetValueOrDefault("port", "35000"), CultureInfo.InvariantCulture));
+listener.Start();
+Console.WriteLine($"Listening on 127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}");
+
+while (true)
+{
+    var client = await listener.AcceptTcpClientAsync();
+    _ = Task.Run(() => new Adapter(vehicle).Serve(client));
+}
+
+/// <summary>
+/// The car: its live values, its trouble codes and its VIN.
+/// </summary>
+class Vehicle
+{
+    internal double Rpm, Speed, Coolant;
+    internal bool EngineRunning;
+    internal string Vin;
+    internal List<string> StoredCodes, PendingCodes;
+
+    internal Vehicle(Dictionary<string, string> options)
+    {
+        double Number(string key, string fallback) => double.Parse(options.GetValueOrDefault(key, fallback), CultureInfo.InvariantCulture);
+        List<string> Codes(string key) => options.GetValueOrDefault(key, "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).ToList();
+        Rpm = Number("rpm", "800");
+        Speed = Number("speed", "0");
+        Coolant = Number("coolant", "90");
+        Vin = options.GetValueOrDefault("vin", "1HGCM82633A004352");
+        StoredCodes = Codes("stored");
+        PendingCodes = Codes("pending");
+        EngineRunning = bool.Parse(options.GetValueOrDefault("engine-running", Rpm > 0 ? "true" : "false"));
+    }
+
+    /// <summary>
+    /// The ECU's answer to one request, or null when it does not answer (NO DATA).
+    /// </summary>
+    internal byte[] Respond(byte[] request)
+    {
+        lock (this)
+        {
+            var mode = request[0];
+            switch (mode)
+            {
+                case 0x01 when request.Length > 1:
+                    var reply = new List<byte> { 0x41 };
+                    foreach (var pid in request.Skip(1))
+                    {
+                        var value = Mode01(pid);
+                        if (value == null)
+                            continue;
+                        reply.Add(pid);
+                        reply.AddRange(value);
+                    }
+                    return reply.Count > 1 ? reply.ToArray() : null;
+                case 0x03:
+                    return Codes(0x43, StoredCodes);
+                case 0x07:
+                    return Codes(0x47, PendingCodes);
+                case 0x0A:
+                    return Codes(0x4A, new List<string>());
+                case 0x04:
+                    // Codes are cleared only with the engine off: conditions not correct otherwise.
+                    if (EngineRunning)
+                        return new byte[] { 0x7F, 0x04, 0x22 };
+                    StoredCodes.Clear();
+                    PendingCodes.Clear();
+                    return new byte[] { 0x44 };
+                case 0x09 when request.Length > 1:
+                    return request[1] switch
+                    {
+                        0x00 => new byte[] { 0x49, 0x00, 0x40, 0x00, 0x00, 0x00 },
+                        0x02 => new byte[] { 0x49, 0x02, 0x01 }.Concat(Encoding.ASCII.GetBytes(Vin)).ToArray(),
+                        _ => null
+                    };
+                default:
+                    return new byte[] { 0x7F, mode, 0x11 };
+            }
+        }
+    }
+
+    /// <summary>
+    /// Mode 01 data bytes per SAE J1979: 00 and 20 the support bitmaps, 01 the monitor status
+    /// (MIL and stored-code count), 05 coolant A-40 °C, 0C RPM (256A+B)/4, 0D speed A km/h.
+    /// </summary>
+    private byte[] Mode01(byte pid)
+    {
+        switch (pid)
+        {
+            case 0x00:
+                // PIDs 01, 05, 0C and 0D, and none above 0x20.
+                return new byte[] { 0x88, 0x18, 0x00, 0x00 };
+            case 0x01:
+                var count = Math.Min(StoredCodes.Count, 0x7F);
+                return new byte[] { (byte)((count > 0 ? 0x80 : 0) | count), 0x07, 0x65, 0x00 };
+            case 0x05:
+                return new[] { (byte)Math.Clamp(Coolant + 40, 0, 255) };
+            case 0x0C:
+                var raw = (int)Math.Clamp(Math.Round(Rpm * 4), 0, 0xFFFF);
+                return new[] { (byte)(raw >> 8), (byte)raw };
+            case 0x0D:
+                return new[] { (byte)Math.Clamp(Speed, 0, 255) };
+            default:
+                return null;
+        }
+    }
+
+    /// <summary>
+    /// A code such as P0301 is two bytes: the letter (P, C, B, U) in the top two bits, then the
+    /// four digits; on CAN the reply carries the count first.
+    /// </summary>
+    private static byte[] Codes(byte responseMode, List<string> codes)
+    {
+        var reply = new List<byte> { responseMode, (byte)codes.Count };
+        foreach (var code in codes)
+        {
+            var value = ("PCBU".IndexOf(char.ToUpperInvariant(code[0])) << 14) | int.Parse(code[1..], NumberStyles.HexNumber);
+            reply.Add((byte)(value >> 8));
+            reply.Add((byte)value);
+        }
+        return reply.ToArray();
+    }
+}
+
+/// <summary>
+/// One client's session with the adapter: its AT settings and the ISO 15765-4 framing of replies.
+/// </summary>
+class Adapter
+{
+    const string Identity = "ELM327 v1.5";
+    readonly Vehicle vehicle;
+    bool echo = true, lineFeeds = true, headers, spaces = true, searched;
+
+    internal Adapter(Vehicle vehicle) => this.vehicle = vehicle;
+
+    internal void Serve(TcpClient client)
+    {
+        using (client)
+        {
+            var stream = client.GetStream();
+            var command = new StringBuilder();
+            int next;
+            while ((next = stream.ReadByte()) >= 0)
+            {
+                if (next != '\r')
+                {
+                    if (next != '\n')
+                        command.Append((char)next);
+                    continue;
+                }
+                var text = command.ToString();
+                command.Clear();
+                var reply = (echo ? text + "\r" : "") + Answer(text.Replace(" ", "").ToUpperInvariant()) + End + End + ">";
+                var bytes = Encoding.ASCII.GetBytes(reply);
+                stream.Write(bytes, 0, bytes.Length);
+            }
+        }
+    }
+
+    string End => lineFeeds ? "\r\n" : "\r";
+
+    string Answer(string command)
+    {
+        if (command.StartsWith("AT"))
+            return AtCommand(command[2..]);
+        if (command.Length < 2 || command.Length % 2 != 0 || !command.All(Uri.IsHexDigit))
+            return "?";
+
+        var request = Convert.FromHexString(command);
+        var prefix = searched ? "" : "SEARCHING..." + End;
+        searched = true;
+        var response = vehicle.Respond(request);
+        return prefix + (response == null ? "NO DATA" : Frame(response));
+    }
+
+    string AtCommand(string command)
+    {
+        switch (command)
+        {
+            case "Z":
+            case "WS":
+                echo = true; lineFeeds = true; headers = false; spaces = true; searched = false;
+                return End + Identity;
+            case "I":
+                return Identity;
+            case "E0": echo = false; return "OK";
+            case "E1": echo = true; return "OK";
+            case "L0": lineFeeds = false; return "OK";
+            case "L1": lineFeeds = true; return "OK";
+            case "H0": headers = false; return "OK";
+            case "H1": headers = true; return "OK";
+            case "S0": spaces = false; return "OK";
+            case "S1": spaces = true; return "OK";
+            case "D": case "PC": case "AT0": case "AT1": case "AT2": return "OK";
+            case "DPN": return searched ? "A6" : "0";
+            case "RV": return "12.6V";
+        }
+        if (command.StartsWith("SP") || command.StartsWith("SH") || command.StartsWith("ST"))
+            return "OK";
+        return "?";
+    }
+
+    /// <summary>
+    /// A reply of up to 7 bytes is one single frame; a longer one is a first frame and
+    /// consecutive frames (sequence 1, 2, ... 0F, 0) of ECU 7E8.
+    /// </summary>
+    string Frame(byte[] message)
+    {
+        string Hex(IEnumerable<byte> bytes) => string.Join(spaces ? " " : "", bytes.Select(b => b.ToString("X2")));
+        var id = spaces ? "7E8 " : "7E8";
+        if (message.Length <= 7)
+            return headers ? id + Hex(new[] { (byte)message.Length }.Concat(message)) : Hex(message);
+
+        var lines = new List<string>();
+        lines.Add(headers ? id + Hex(new byte[] { (byte)(0x10 | (message.Length >> 8)), (byte)message.Length }.Concat(message.Take(6)))
+                          : message.Length.ToString("X3") + End + "0: " + Hex(message.Take(6)));
+        var sequence = 1;
+        for (var offset = 6; offset < message.Length; offset += 7, sequence++)
+        {
+            var chunk = message.Skip(offset).Take(7);
+            lines.Add(headers ? id + Hex(new[] { (byte)(0x20 | (sequence & 0x0F)) }.Concat(chunk)) : $"{sequence & 0x0F:X}: " + Hex(chunk));
+        }
+        return string.Join(End, lines);
+    }
+}

@@ -1,0 +1,145 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Communications.Drivers.WiFi;
+using WelmeBex.OBD2.Messages;
+using Xunit;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// Connecting a ScanTool to the emulated adapter and, over Wi-Fi, to the ELM327 stand-in, and
+/// reading values through the connection.
+/// </summary>
+public class ConnectionTests
+{
+    /// <summary>
+    /// Engine RPM is (256A+B)/4 per SAE J1979.
+    /// </summary>
+    private static double ReadEngineRpm(ScanTool scanTool)
+    {
+        var response = scanTool.ReadVehicleData(new Mode01Message(0x0C));
+        var data = Assert.Single(Assert.Single(response.Data).Value);
+        Assert.Equal(new byte[] { 0x41, 0x0C }, data[..2]);
+        return (data[2] * 256 + data[3]) / 4.0;
+    }
+
+    [Fact]
+    public async Task EmulatedAdapterConnectsAndAnswersEngineRpm()
+    {
+        var scanTool = new ScanTool();
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+
+        Assert.True(scanTool.IsConnected);
+        Assert.Equal(CommunicationProtocol.ISO15765_4CAN_11_500, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
+        // The simulated raw RPM swings between 700 and 3200.
+        Assert.InRange(ReadEngineRpm(scanTool), 175, 800);
+    }
+
+    [Fact]
+    public async Task EmulatedAdapterClearsItsCodesOnMode04()
+    {
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+
+        Assert.Equal(new byte[] { 0x47, 0x02, 0x0a, 0xaa, 0x0b, 0xbb }, Assert.Single(Assert.Single(scanTool.ReadVehicleData(new VehicleMessage(0x07)).Data).Value));
+        scanTool.ReadVehicleData(new VehicleMessage(0x04));
+
+        Assert.Equal(new byte[] { 0x47, 0x00 }, Assert.Single(Assert.Single(scanTool.ReadVehicleData(new VehicleMessage(0x07)).Data).Value));
+    }
+
+    [Fact]
+    public async Task WifiConnectsToTheElm327StandInAndReadsItsEngineRpm()
+    {
+        using var adapter = Elm327StandIn.Start("--rpm", "1726", "--speed", "50");
+        var scanTool = new ScanTool();
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = adapter.Port });
+
+        Assert.True(scanTool.IsConnected);
+        Assert.Equal(CommunicationProtocol.ISO15765_4CAN_11_500, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
+        Assert.Equal(1726, ReadEngineRpm(scanTool));
+        scanTool.Disconnect();
+        Assert.False(scanTool.IsConnected);
+    }
+
+    [Fact]
+    public async Task WifiReassemblesTheMultiFrameVinAndReportsARefusal()
+    {
+        using var adapter = Elm327StandIn.Start("--vin", "1HGCM82633A004352", "--stored", "P0301");
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = adapter.Port });
+
+        var vin = Assert.Single(Assert.Single(scanTool.ReadVehicleData(new VehicleMessage(0x09, 0x02)).Data).Value);
+        Assert.Equal("1HGCM82633A004352", System.Text.Encoding.ASCII.GetString(vin[3..]));
+
+        // The engine runs, so clearing codes is refused with 7F 04 22.
+        var refusal = scanTool.ReadVehicleData(new VehicleMessage(0x04));
+        Assert.False(refusal.HasData);
+        Assert.Equal(new byte[] { 0x7F, 0x04, 0x22 }, Assert.Single(refusal.Data.NegativeResponses).Value);
+    }
+
+    [Fact]
+    public async Task WifiToAPortWhereNothingListensFailsWithItsReason()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        var scanTool = new ScanTool();
+
+        var failure = await Assert.ThrowsAsync<ConnectionFailureException>(() =>
+            scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = port }));
+
+        Assert.Equal(ConnectionFailureReason.WiFiUnableToEstablishAConnection, failure.Reason);
+        Assert.False(scanTool.IsConnected);
+    }
+
+    [Fact]
+    public async Task WifiWithoutAHostFailsWithoutConnecting()
+    {
+        var scanTool = new ScanTool();
+
+        var failure = await Assert.ThrowsAsync<ConnectionFailureException>(() =>
+            scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, WifiSettings.Default));
+
+        Assert.Equal(ConnectionFailureReason.WiFiUnableToEstablishAConnection, failure.Reason);
+    }
+
+    /// <summary>
+    /// stubs/Elm327 run as its own process on a free port of 127.0.0.1.
+    /// </summary>
+    private sealed class Elm327StandIn : IDisposable
+    {
+        private readonly Process process;
+
+        internal int Port { get; }
+
+        private Elm327StandIn(Process process, int port)
+        {
+            this.process = process;
+            Port = port;
+        }
+
+        internal static Elm327StandIn Start(params string[] vehicleState)
+        {
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Elm327.dll"));
+            foreach (var argument in new[] { "--port", "0" }.Concat(vehicleState))
+                start.ArgumentList.Add(argument);
+            var process = Process.Start(start)!;
+            var line = process.StandardOutput.ReadLine()!;
+            return new Elm327StandIn(process, int.Parse(line[(line.LastIndexOf(':') + 1)..]));
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+            process.Dispose();
+        }
+    }
+}
