@@ -1428,5 +1428,15 @@ namespace WelmeBex.Resources.General
         Right,
         Top,
         Bottom,
+        Automatic,
+        Manual,
+        Off,
+        USB,
+        Interface_Wifi,
+        Interface_BluetoothLE,
+        Interface_DemoMode,
+        EcuResponseTimeoutAuto,
+        PairingModeAutomatic,
+        PairingModeManual,
     }
 }

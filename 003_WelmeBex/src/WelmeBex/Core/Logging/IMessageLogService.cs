@@ -24,5 +24,7 @@ namespace WelmeBex.Core.Logging
         void LogMessage(string tag, string message);
 
         void Post(LogLevel level, string tag, string message);
+
+        void Write(string message);
     }
 }
