@@ -7,14 +7,10 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using WelmeBex.AppCore;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
-using WelmeBex.Maui.Crashing;
 using System.Diagnostics;
 using OBDFusion.Pages.Settings;
-using OBDFusion.Resources.Styles;
 using OBDFusion.Views;
-using Syncfusion.Licensing;
 
 namespace OBDFusion;
 
@@ -73,6 +69,25 @@ public sealed partial class App : Application
             }
         });
     }
+
+    private Page firstPage;
+
+    private void startPage(Page page) => firstPage = page;
+
+    /// <summary>
+    /// The platform asks for the app's window once; the startup runs on its first activation.
+    /// </summary>
+    protected override Window CreateWindow(IActivationState? activationState)
+    {
+        var window = new Window(firstPage);
+        window.Activated += Window_Activated;
+        return window;
+    }
+
+    /// <summary>
+    /// The plain splash page runs no animations, so there is nothing to wait for.
+    /// </summary>
+    private Task WaitForAllSplashAnimationsToCompleteAsync() => Task.CompletedTask;
 
     private void setAppTheme()
     {

@@ -11,6 +11,15 @@ using WelmeBex.OBD2.Enhanced;
 
 using WelmeBex.Maui;
 using WelmeBex.Maui.Views.LicenseConfirmation;
+using WelmeBex.Utilities.Settings;
+using OBDFusion.Pages.Dashboards;
+using OBDFusion.Pages.Diagnostics;
+using OBDFusion.Pages.Maps;
+using OBDFusion.Pages.Monitors;
+using OBDFusion.Pages.Settings;
+using OBDFusion.Pages.Trips;
+using OBDFusion.Services;
+using OBDFusion.ViewModels;
 
 namespace OBDFusion;
 
@@ -53,6 +62,10 @@ internal static class AppBuilderExtensions
     {
         return new WelmeBex.OBD2.Units.UnitSystemProvider(serviceProvider);
     });
+        builder.Services.AddSingleton<Preferences>();
+        builder.Services.AddSingleton<IDeviceInformationService, DeviceInformationService>();
+        builder.Services.AddSingleton<LauncherPageManager, MauiLauncherPageManager>();
+        builder.Services.AddSingleton<PostSplashNavigationHandler>();
         builder.Services.AddSingleton<IMessenger>(static serviceProvider =>
         {
             // Every IMessenger injection gets the process-wide weak-reference messenger, so
@@ -61,6 +74,27 @@ internal static class AppBuilderExtensions
             return WeakReferenceMessenger.Default;
         });
 
+        return builder;
+    }
+
+    public static MauiAppBuilder AddViewModels(this MauiAppBuilder builder)
+    {
+        builder.Services.AddSingleton<MauiMainPageViewModel>();
+        return builder;
+    }
+
+    /// <summary>
+    /// The pages the launcher opens.
+    /// </summary>
+    public static MauiAppBuilder RegisterSharedPages(this MauiAppBuilder builder)
+    {
+        builder.Services.AddTransient<DashboardPage>();
+        builder.Services.AddTransient<TroubleCodesPage>();
+        builder.Services.AddTransient<MonitorsPage>();
+        builder.Services.AddTransient<TripsPage>();
+        builder.Services.AddTransient<MapsPage>();
+        builder.Services.AddTransient<SettingsPage>();
+        builder.Services.AddTransient<HelpPage>();
         return builder;
     }
 }

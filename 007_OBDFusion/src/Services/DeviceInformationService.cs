@@ -60,4 +60,8 @@ public sealed class DeviceInformationService : IDeviceInformationService
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get => DeviceInfo.Idiom == DeviceIdiom.Phone;
 	}
+
+	public DevicePlatform Platform => DeviceInfo.Platform;
+
+	public DeviceIdiom DeviceType => DeviceInfo.Idiom;
 }

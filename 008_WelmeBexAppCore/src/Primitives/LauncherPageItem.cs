@@ -63,6 +63,11 @@ public class LauncherPageItem : ObservableViewModel
     }
 
     /// <summary>
+    /// Where the tile may be shown; FirstPage is the first item shown on the launcher.
+    /// </summary>
+    public PageAvailability Availability { get; init; }
+
+    /// <summary>
     /// Write-only; selection changes raise property notifications for the bound tile.
     /// </summary>
     public bool IsSelected

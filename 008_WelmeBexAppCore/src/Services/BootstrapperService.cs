@@ -305,7 +305,7 @@ namespace WelmeBex.AppCore.Services
         /// IsInitialized becomes true even when some steps failed, so check initializationErrors
         /// for failures.
         /// </summary>
-        public async Task<TimeSpan> InitializeAsync()
+        public async Task<TimeSpan> InitializeAsync(CancellationToken cancellationToken = default)
         {
             this.IsInitializing = true;
 

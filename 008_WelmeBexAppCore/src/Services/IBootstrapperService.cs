@@ -13,7 +13,7 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         bool IsInitialized { get; }
         /// <summary>
-        /// True while InitializeServicesAsync is running; a caller can use it to avoid starting a
+        /// True while InitializeAsync is running; a caller can use it to avoid starting a
         /// second initialization.
         /// </summary>
         bool IsInitializing { get; }
@@ -22,6 +22,6 @@ namespace WelmeBex.AppCore.Services
         /// Asynchronously initializes the bootstrapper.
         /// </summary>
         /// <returns>The bootstrap results.</returns>
-        Task<TimeSpan> InitializeServicesAsync();
+        Task<TimeSpan> InitializeAsync(CancellationToken cancellationToken);
     }
 }

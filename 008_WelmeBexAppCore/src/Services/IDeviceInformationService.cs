@@ -15,5 +15,11 @@ namespace WelmeBex.AppCore.Services
         bool IsTablet { get; }
         bool IsDesktop { get; }
         bool IsPhone { get; }
+
+        /// <summary>
+        /// The platform and the form factor themselves.
+        /// </summary>
+        Microsoft.Maui.Devices.DevicePlatform Platform { get; }
+        Microsoft.Maui.Devices.DeviceIdiom DeviceType { get; }
     }
 }

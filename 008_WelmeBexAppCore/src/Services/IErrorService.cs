@@ -3,8 +3,6 @@ using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using WelmeBex.Core.Logging;
-using WelmeBex.Utilities.Logging;
-using WelmeBex.Utilities.Logging.Providers;
 
 namespace WelmeBex.AppCore.Services;
 
@@ -27,7 +25,7 @@ public interface IErrorService : IMessageLogService
     /// <param name="ex">The ex.</param>
     /// <param name="context">The context.</param>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public Task DisplayError(Exception ex, string? context = null);
+    public Task ShowError(Exception ex, string? context = null);
 
     /// <summary>
     /// Logs the error.

@@ -37,6 +37,11 @@ public abstract class LauncherPageManager
     public abstract LauncherPageItem DashboardsPage { get; }
 
     /// <summary>
+    /// Shows the page the app starts on, once the splash is done.
+    /// </summary>
+    public abstract Task PerformStartupNavigationAsync();
+
+    /// <summary>
     /// Resets the page order to the default order.
     /// </summary>
     public void ResetPageOrder()

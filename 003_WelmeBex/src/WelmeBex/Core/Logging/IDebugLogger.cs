@@ -1,0 +1,8 @@
+namespace WelmeBex.Core.Logging;
+
+/// <summary>
+/// A running debug log.
+/// </summary>
+public interface IDebugLogger
+{
+}

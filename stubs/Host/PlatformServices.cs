@@ -1,0 +1,121 @@
+// Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
+// device information, the main thread), which throw on plain net10.0. MAUI's own setters for them
+// are internal, so they are called by reflection.
+using System.Reflection;
+using System.Text.Json;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Devices;
+using Microsoft.Maui.Storage;
+
+namespace WelmeBex.Host;
+
+public static class PlatformServices
+{
+    public static void Install(HostDispatcher dispatcher, string dataDirectory)
+    {
+        Directory.CreateDirectory(dataDirectory);
+        Set(typeof(FileSystem), "SetCurrent", new HostFileSystem(dataDirectory));
+        Set(typeof(Preferences), "SetDefault", new HostPreferences(Path.Combine(dataDirectory, "preferences.json")));
+        Set(typeof(AppInfo), "SetCurrent", new HostAppInfo());
+        Set(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
+        typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
+            .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
+    }
+
+    private static void Set(Type type, string setter, object implementation) =>
+        type.GetMethod(setter, BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [implementation]);
+
+    private sealed class HostFileSystem(string dataDirectory) : IFileSystem
+    {
+        public string CacheDirectory { get; } = Directory.CreateDirectory(Path.Combine(dataDirectory, "cache")).FullName;
+        public string AppDataDirectory => dataDirectory;
+
+        public Task<Stream> OpenAppPackageFileAsync(string filename) =>
+            Task.FromResult<Stream>(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filename)));
+
+        public Task<bool> AppPackageFileExistsAsync(string filename) =>
+            Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
+    }
+
+    /// <summary>Preferences kept as invariant strings in one JSON file, per shared name.</summary>
+    private sealed class HostPreferences(string path) : IPreferences
+    {
+        private readonly Dictionary<string, Dictionary<string, string>> values =
+            File.Exists(path) ? JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, string>>>(File.ReadAllText(path))! : [];
+
+        private Dictionary<string, string> Shared(string? sharedName) =>
+            values.TryGetValue(sharedName ?? "", out var shared) ? shared : values[sharedName ?? ""] = [];
+
+        public bool ContainsKey(string key, string? sharedName = null) => Shared(sharedName).ContainsKey(key);
+
+        public void Remove(string key, string? sharedName = null)
+        {
+            lock (values) { Shared(sharedName).Remove(key); Save(); }
+        }
+
+        public void Clear(string? sharedName = null)
+        {
+            lock (values) { Shared(sharedName).Clear(); Save(); }
+        }
+
+        public void Set<T>(string key, T value, string? sharedName = null)
+        {
+            lock (values)
+            {
+                if (value is null)
+                    Shared(sharedName).Remove(key);
+                else
+                    Shared(sharedName)[key] = value switch
+                    {
+                        DateTime dateTime => dateTime.ToBinary().ToString(),
+                        DateTimeOffset offset => offset.ToString("O"),
+                        IFormattable formattable => formattable.ToString(null, System.Globalization.CultureInfo.InvariantCulture),
+                        _ => value.ToString()!
+                    };
+                Save();
+            }
+        }
+
+        public T Get<T>(string key, T defaultValue, string? sharedName = null)
+        {
+            lock (values)
+            {
+                if (!Shared(sharedName).TryGetValue(key, out var text))
+                    return defaultValue;
+                object value = typeof(T) == typeof(DateTime) ? DateTime.FromBinary(long.Parse(text))
+                    : typeof(T) == typeof(DateTimeOffset) ? DateTimeOffset.Parse(text)
+                    : Convert.ChangeType(text, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+                return (T)value;
+            }
+        }
+
+        private void Save() => File.WriteAllText(path, JsonSerializer.Serialize(values));
+    }
+
+    private sealed class HostAppInfo : IAppInfo
+    {
+        private static readonly AssemblyName App = typeof(OBDFusion.MauiProgram).Assembly.GetName();
+
+        public string PackageName => App.Name!;
+        public string Name => App.Name!;
+        public string VersionString => App.Version!.ToString(3);
+        public Version Version => App.Version!;
+        public string BuildString => App.Version!.Revision.ToString();
+        public AppTheme RequestedTheme => AppTheme.Light;
+        public AppPackagingModel PackagingModel => AppPackagingModel.Unpackaged;
+        public LayoutDirection RequestedLayoutDirection => LayoutDirection.LeftToRight;
+        public void ShowSettingsUI() { }
+    }
+
+    private sealed class HostDeviceInfo : IDeviceInfo
+    {
+        public string Model => Environment.MachineName;
+        public string Manufacturer => "";
+        public string Name => Environment.MachineName;
+        public string VersionString => Environment.OSVersion.VersionString;
+        public Version Version => Environment.OSVersion.Version;
+        public DevicePlatform Platform { get; } = DevicePlatform.Create("Linux");
+        public DeviceIdiom Idiom => DeviceIdiom.Desktop;
+        public DeviceType DeviceType => DeviceType.Physical;
+    }
+}

@@ -1,0 +1,260 @@
+// Stands in for the platform's window and screen: it holds the app's window, shows the current
+// page as text and passes taps, typing and back presses to MAUI's controls.
+using System.Collections;
+using System.Reflection;
+using System.Text;
+using Microsoft.Maui;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Controls;
+
+namespace WelmeBex.Host;
+
+public sealed class Screen
+{
+    private readonly HostDispatcher dispatcher;
+    private readonly MauiApp mauiApp;
+    private Window window = null!;
+    private int activity;
+
+    public Screen(HostDispatcher dispatcher)
+    {
+        this.dispatcher = dispatcher;
+        mauiApp = OBDFusion.MauiProgram.CreateMauiApp();
+    }
+
+    /// <summary>Resolves the application and creates its window, as a platform does at launch.</summary>
+    public bool Start()
+    {
+        var application = mauiApp.Services.GetRequiredService<IApplication>();
+        if (application is Application app && Application.Current is null)
+            Application.Current = app;
+        window = (Window)application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
+        ((IWindow)window).Created();
+        return true;
+    }
+
+    public bool Activate()
+    {
+        ((IWindow)window).Activated();
+        return true;
+    }
+
+    /// <summary>Waits until the app has dispatched nothing for a while, so its navigation has settled.</summary>
+    public void WaitUntilQuiet()
+    {
+        for (int i = 0; i < 30; i++)
+        {
+            int before = dispatcher.InvokeAsync(() => Task.FromResult(++activity)).Result;
+            Thread.Sleep(600);
+            if (dispatcher.InvokeAsync(() => Task.FromResult(activity)).Result == before && dispatcher.IsIdle)
+                return;
+        }
+    }
+
+    public Page CurrentPage
+    {
+        get
+        {
+            Page page = window.Page!;
+            while (true)
+            {
+                if (page.Navigation.ModalStack.Count > 0 && page.Navigation.ModalStack[^1] != page)
+                    page = page.Navigation.ModalStack[^1];
+                else if (page is NavigationPage { CurrentPage: { } current })
+                    page = current;
+                else if (page is FlyoutPage { Detail: { } detail })
+                    page = detail;
+                else if (page is Shell { CurrentPage: { } shellPage })
+                    page = shellPage;
+                else if (page is TabbedPage { CurrentPage: { } tab })
+                    page = tab;
+                else
+                    return page;
+            }
+        }
+    }
+
+    public string Print()
+    {
+        var text = new StringBuilder();
+        Page page = CurrentPage;
+        text.AppendLine($"== {page.GetType().Name}: {page.Title}");
+        foreach (var (element, line) in Visible(page))
+            text.AppendLine("  " + line);
+        return text.ToString().TrimEnd();
+    }
+
+    public string Run(string command)
+    {
+        string verb = command.Split(' ', 2)[0];
+        string argument = command.Length > verb.Length ? command[(verb.Length + 1)..].Trim() : "";
+        switch (verb)
+        {
+            case "":
+            case "print":
+                return "";
+            case "tap":
+                return Tap(argument);
+            case "type":
+                return Type(argument);
+            case "back":
+                return Back();
+            default:
+                return $"Unknown command \"{verb}\": print, tap TEXT, type [FIELD=]TEXT, back, quit.";
+        }
+    }
+
+    private string Tap(string text)
+    {
+        foreach (var (element, line) in Visible(CurrentPage))
+        {
+            switch (element)
+            {
+                case Button button when button.Text == text:
+                    if (!button.IsEnabled)
+                        return $"\"{text}\" is disabled.";
+                    button.SendClicked();
+                    return "";
+                case Item item when item.Texts.Contains(text):
+                    item.Tap();
+                    return "";
+                case View view when view is Label { Text: { } label } && label == text && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any():
+                    SendTapped(view);
+                    return "";
+            }
+        }
+        return $"No \"{text}\" to tap on this page.";
+    }
+
+    private string Type(string argument)
+    {
+        var entries = Visible(CurrentPage).Select(v => v.Element).OfType<InputView>().ToList();
+        int split = argument.IndexOf('=');
+        InputView? entry = split < 0 ? (entries.Count == 1 ? entries[0] : null)
+            : entries.FirstOrDefault(e => e.Placeholder == argument[..split] || e.Text == argument[..split]);
+        if (entry is null)
+            return entries.Count == 0 ? "No entry on this page." : $"Which entry? type FIELD=TEXT, FIELD its placeholder or text.";
+        entry.Text = split < 0 ? argument : argument[(split + 1)..];
+        if (entry is Entry field)
+            field.SendCompleted();
+        return "";
+    }
+
+    private string Back()
+    {
+        Page root = window.Page!;
+        if (root.Navigation.ModalStack.Count > 0)
+        {
+            _ = root.Navigation.PopModalAsync();
+            return "";
+        }
+        return root.SendBackButtonPressed() ? "" : "Nothing to go back to.";
+    }
+
+    private static void SendTapped(View view)
+    {
+        foreach (var gesture in view.GestureRecognizers.OfType<TapGestureRecognizer>())
+            typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .Invoke(gesture, [view, null]);
+    }
+
+    /// <summary>The labels, entries, buttons and list items of a page, in visual-tree order.</summary>
+    private IEnumerable<(object Element, string Line)> Visible(Element root)
+    {
+        foreach (var child in Children(root))
+        {
+            if (child is VisualElement { IsVisible: false })
+                continue;
+            switch (child)
+            {
+                case Label label when !string.IsNullOrEmpty(label.Text ?? label.FormattedText?.ToString()):
+                    yield return (label, $"label: {label.Text ?? label.FormattedText.ToString()}");
+                    break;
+                case Button button:
+                    yield return (button, $"button: {button.Text}");
+                    break;
+                case InputView input:
+                    yield return (input, $"entry: {input.Text}" + (string.IsNullOrEmpty(input.Placeholder) ? "" : $" ({input.Placeholder})"));
+                    break;
+            }
+            if (child is ItemsView or ListView)
+            {
+                foreach (var item in Items((VisualElement)child))
+                    yield return (item, "item: " + string.Join(" | ", item.Texts));
+            }
+            else if (child is Element element)
+            {
+                foreach (var inner in Visible(element))
+                    yield return inner;
+            }
+        }
+    }
+
+    private static IEnumerable<object> Children(Element element) => element switch
+    {
+        ContentPage page => page.Content is null ? [] : [page.Content],
+        _ => ((IVisualTreeElement)element).GetVisualChildren()
+    };
+
+    private readonly Dictionary<object, Item> items = [];
+
+    /// <summary>The items a list shows, each built from the list's item template as the platform does.</summary>
+    private IEnumerable<Item> Items(VisualElement list)
+    {
+        IEnumerable? source = list switch { ItemsView view => view.ItemsSource, ListView view => view.ItemsSource, _ => null };
+        DataTemplate? template = list switch { ItemsView view => view.ItemTemplate, ListView view => view.ItemTemplate, _ => null };
+        foreach (object data in source ?? Array.Empty<object>())
+        {
+            if (!items.TryGetValue(data, out var item) || item.List != list)
+            {
+                var selected = template is DataTemplateSelector selector ? selector.SelectTemplate(data, list) : template;
+                object? content = selected?.CreateContent();
+                var view = content is ViewCell cell ? cell.View : content as View;
+                if (view != null)
+                {
+                    view.BindingContext = data;
+                    view.Parent = list;
+                }
+                items[data] = item = new Item(list, data, view);
+            }
+            yield return item;
+        }
+    }
+
+    private sealed class Item(VisualElement list, object data, View? view)
+    {
+        public VisualElement List => list;
+
+        public List<string> Texts => view is null ? [data.ToString()!]
+            : new Screen.TextCollector().Collect(view);
+
+        public void Tap()
+        {
+            if (view != null && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+                SendTapped(view);
+            else if (list is SelectableItemsView selectable)
+                selectable.SelectedItem = data;
+            else if (list is ListView listView)
+            {
+                listView.SelectedItem = data;
+                int index = listView.ItemsSource.Cast<object>().ToList().IndexOf(data);
+                listView.NotifyRowTapped(index, listView.TemplatedItems[index]);
+            }
+        }
+    }
+
+    private sealed class TextCollector
+    {
+        public List<string> Collect(Element element)
+        {
+            var texts = new List<string>();
+            if (element is Label { Text: { Length: > 0 } text })
+                texts.Add(text);
+            else if (element is Button { Text: { Length: > 0 } buttonText })
+                texts.Add(buttonText);
+            foreach (var child in ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>())
+                texts.AddRange(Collect(child));
+            return texts;
+        }
+    }
+}
