@@ -6,7 +6,7 @@ namespace WelmeBex.InAppPurchasing
     /// <summary>
     /// Event args for an add-on download event
     /// </summary>
-    internal class AddOnDownloadEventArgs : EventArgs
+    internal partial class AddOnDownloadEventArgs : EventArgs
     {
         /// <summary>
         /// Holds the download this event reports on; the constructor stores it without a null

@@ -1,7 +1,6 @@
 using System.Globalization;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
-using WelmeBex.Core;
 using WelmeBex.Core.Logging;
 
 namespace WelmeBex.InAppPurchasing
@@ -42,9 +41,9 @@ namespace WelmeBex.InAppPurchasing
             Progress = new DownloadProgress();
             ProductIdentifierToDownload = productIdentifierToDownload;
             ProductIdentifiers = productIdentifiers;
-            // Every download starts as NotStarted; only derived classes and the completion handler
+            // Every download starts as Waiting; only derived classes and the completion handler
             // move it on.
-            State = DownloadState.NotStarted;
+            State = DownloadState.Waiting;
             this.messageLogService = messageLogService;
             DownloadUpdatesHandler = downloadUpdatesHandler;
         }
@@ -99,7 +98,7 @@ namespace WelmeBex.InAppPurchasing
             // Pause is offered only while a transfer is running or already paused; finished,
             // failed, canceled and not-started downloads report false.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => State is DownloadState.InProgress or DownloadState.Paused;
+            get => State is DownloadState.Active or DownloadState.Paused;
         }
 
         /// <summary>
@@ -111,7 +110,7 @@ namespace WelmeBex.InAppPurchasing
             // culture, before being placed in the localized status format.
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => string.Format(CultureInfo.CurrentCulture,
-                                 Resources.Strings.AddOn_Download_StatusFormatString,
+                                 Resources.General.Strings.AddOn_Download_StatusFormatString,
                                  Progress.FormattedBytesReceived,
                                  Progress.FormattedTotalBytesToReceive);
         }
@@ -149,9 +148,9 @@ namespace WelmeBex.InAppPurchasing
                 Progress.BytesReceived = bytesReceived;
                 Progress.TotalBytesToReceive = totalBytesToReceive;
             
-                // The handler receives the full list of product identifiers, since one download
-                // can serve several products.
-                DownloadUpdatesHandler.HandleDownloadProgressUpdated(featureIdentifier, percentage, bytesReceived, totalBytesToReceive, ProductIdentifiers, this);
+                // The handler receives this download with its full list of product identifiers,
+                // since one download can serve several products.
+                DownloadUpdatesHandler.OnDownloadUpdated(this, featureIdentifier);
         }
 
         /// <summary>
@@ -170,9 +169,12 @@ namespace WelmeBex.InAppPurchasing
                 _                               => DownloadState.Failed
             };
             
-            // The state is assigned before the handler is notified, so the handler sees the final
-            // state.
-            DownloadUpdatesHandler.HandleDownloadCompleted(featureIdentifier, State, exception, ProductIdentifiers, this);
+            // The state is assigned before the handler is notified of a failure, so the handler
+            // sees the final state.
+            if (State == DownloadState.Failed)
+            {
+                DownloadUpdatesHandler.OnDownloadFailed(this, exception);
+            }
 
             // Subscribers are notified last, after the handler has processed the outcome.
             OnDownloadComplete(new EventArgs());
@@ -192,5 +194,14 @@ namespace WelmeBex.InAppPurchasing
             // Raised on the calling thread; with no subscribers nothing happens.
             DownloadComplete?.Invoke(this, e);
         }
+
+        /// <summary>
+        /// Whether the exception or any exception inside it matches
+        /// </summary>
+        private static bool Contains(Exception exception, Func<Exception, bool> match)
+            => exception is not null
+               && (match(exception)
+                   || Contains(exception.InnerException, match)
+                   || exception is AggregateException aggregate && aggregate.InnerExceptions.Any(inner => Contains(inner, match)));
     }
 }

@@ -11,51 +11,59 @@ namespace WelmeBex.InAppPurchasing
         /// Display names for each manufacturer group, kept in one place for reuse in product and
         /// category text.
         /// </summary>
-        private static readonly string FordName;
-        private static readonly string FordLincolnMercuryName;
-        private static readonly string MazdaName;
-        private static readonly string ToyotaName;
-        private static readonly string ToyotaLexusScionName;
-        private static readonly string NissanName;
-        private static readonly string NissanInfinitiName;
-        private static readonly string FcaName;
-        private static readonly string FcaChryslerDodgeJeepRamFIATAlfaRomeoName;
-        private static readonly string MitsubishiName;
-        internal static readonly string GMName;
-        internal static readonly string HondaName;
-        internal static readonly string HondaAcuraName;
-        internal static readonly string HyundaiName;
-        internal static readonly string HyundaiKiaName;
+        private static readonly string FordName = "Ford";
+        private static readonly string FordLincolnMercuryName = "Ford/Lincoln/Mercury";
+        private static readonly string MazdaName = "Mazda";
+        private static readonly string ToyotaName = "Toyota";
+        private static readonly string ToyotaLexusScionName = "Toyota/Lexus/Scion";
+        private static readonly string NissanName = "Nissan";
+        private static readonly string NissanInfinitiName = "Nissan/Infiniti";
+        private static readonly string FcaName = "FCA";
+        private static readonly string FcaChryslerDodgeJeepRamFIATAlfaRomeoName = "Chrysler/Dodge/Jeep/Ram/FIAT/Alfa-Romeo";
+        private static readonly string MitsubishiName = "Mitsubishi";
+        internal static readonly string GMName = "GM";
+        internal static readonly string HondaName = "Honda";
+        internal static readonly string HondaAcuraName = "Honda/Acura";
+        internal static readonly string HyundaiName = "Hyundai";
+        internal static readonly string HyundaiKiaName = "Hyundai/Kia";
         /// <summary>
         /// Each manufacturer's supported model years form a pair; keep the minimum at or below the
         /// maximum.
         /// </summary>
-        internal static readonly int FordMinYear;
-        internal static readonly int FordMaxYear;
-        internal static readonly int MazdaMinYear;
-        internal static readonly int MazdaMaxYear;
-        internal static readonly int NissanMinYear;
-        internal static readonly int NissanMaxYear;
-        internal static readonly int ToyotaMinYear;
-        internal static readonly int ToyotaMaxYear;
-        internal static readonly int FcaMinYear;
-        internal static readonly int FcaMaxYear;
-        internal static readonly int MitsubishiMinYear;
-        internal static readonly int MitsubishiMaxYear;
+        internal static readonly int FordMinYear = 1996;
+        internal static readonly int FordMaxYear = 2024;
+        internal static readonly int MazdaMinYear = 2002;
+        internal static readonly int MazdaMaxYear = 2024;
+        internal static readonly int NissanMinYear = 2000;
+        internal static readonly int NissanMaxYear = 2024;
+        internal static readonly int ToyotaMinYear = 1996;
+        internal static readonly int ToyotaMaxYear = 2024;
+        internal static readonly int FcaMinYear = 2004;
+        internal static readonly int FcaMaxYear = 2024;
+        internal static readonly int MitsubishiMinYear = 2006;
+        internal static readonly int MitsubishiMaxYear = 2024;
         /// <summary>
         /// Shared prefix for the in-app product identifiers.
         /// </summary>
-        internal static readonly string BundleIdentifier;
+        internal static readonly string BundleIdentifier = "com.welmebex.obdfusion";
         /// <summary>
         /// Controls whether a product covering every model year is offered alongside the per-year
         /// products.
         /// </summary>
-        private static readonly bool IncludeAllModelYearAddOn;
+        private static readonly bool IncludeAllModelYearAddOn = false;
         /// <summary>
         /// Source metadata from which ProductCategories is built; it must be populated before
         /// InitializeInAppProductIdentifiers runs, or Select throws.
         /// </summary>
-        private static readonly List<InAppProductMetadataCategory> ProductMetadataCategories;
+        private static readonly List<InAppProductMetadataCategory> ProductMetadataCategories = new()
+        {
+            CreateCategory(FordLincolnMercuryName, FordMinYear, FordMaxYear, year => new FordInAppProductMetadata(year)),
+            CreateCategory(MazdaName, MazdaMinYear, MazdaMaxYear, year => new MazdaInAppProductMetadata(year)),
+            CreateCategory(ToyotaLexusScionName, ToyotaMinYear, ToyotaMaxYear, year => new ToyotaInAppProductMetadata(year)),
+            CreateCategory(NissanInfinitiName, NissanMinYear, NissanMaxYear, year => new NissanInAppProductMetadata(year)),
+            CreateCategory(FcaChryslerDodgeJeepRamFIATAlfaRomeoName, FcaMinYear, FcaMaxYear, year => new FcaInAppProductMetadata(year)),
+            CreateCategory(MitsubishiName, MitsubishiMinYear, MitsubishiMaxYear, year => new MitsubishiInAppProductMetadata(year))
+        };
 
         /// <summary>
         /// Stays null until InitializeInAppProductIdentifiers runs; callers must initialize before
@@ -94,15 +102,39 @@ namespace WelmeBex.InAppPurchasing
             List<InAppProductIdentifierCategory> productCategories = ProductMetadataCategories.Select(metadataCategory => new InAppProductIdentifierCategory(metadataCategory.Name,
                     metadataCategory.Description,
                     metadataCategory.Products.Select(product => product.Identifier).ToList(),
+                    metadataCategory.Restrictions,
                     metadataCategory.HasDownloadableContent,
-                    metadataCategory.UsesSharedDatabase,
-                    metadataCategory.Restrictions))
+                    metadataCategory.UsesSharedDatabase))
                 .ToList();
 
             // Published only after the whole list is built, so readers never see a partly built
             // list.
             ProductCategories = productCategories;
         }
+
+        /// <summary>
+        /// A category of one add-on per model year, newest first
+        /// </summary>
+        private static InAppProductMetadataCategory CreateCategory(string name, int minYear, int maxYear, Func<int, InAppProductMetadata> createProduct)
+            => new InAppProductMetadataCategory(name,
+                                                $"Enhanced OEM diagnostics for {name} vehicles, one add-on per model year.",
+                                                Enumerable.Range(minYear, maxYear - minYear + 1).Reverse().Select(createProduct).ToList(),
+                                                hasDownloadableContent: true);
+
+        /// <summary>
+        /// The metadata of a product, or null for an identifier that no category holds
+        /// </summary>
+        internal static InAppProductMetadata GetProductMetadata(string productIdentifier)
+            => ProductMetadataCategories.SelectMany(category => category.Products).FirstOrDefault(product => product.Identifier == productIdentifier);
+
+        /// <summary>
+        /// The products whose model years and manufacturers cover the vehicle
+        /// </summary>
+        internal static IEnumerable<string> GetProductIdentifiersForYearAndMake(int year, string make)
+            => ProductMetadataCategories.SelectMany(category => category.Products)
+                                        .Where(product => (product.YearMax == 0 ? product.YearMin == year : product.YearMin <= year && year <= product.YearMax)
+                                                          && product.Manufacturers.Contains(make, StringComparer.OrdinalIgnoreCase))
+                                        .Select(product => product.Identifier);
     }
 
     /// <summary>

@@ -18,10 +18,18 @@ namespace WelmeBex.InAppPurchasing
         private static readonly string FIATName = "FIAT";
         private static readonly string AlfaRomeoName = "Alfa-Romeo";
         /// <summary>
-        /// Set elsewhere in the partial class; used to tag products as belonging to the FCA family.
+        /// Used to tag products as belonging to the FCA family.
         /// </summary>
-        internal static readonly string ManufacturerIdentifierName;
+        internal static readonly string ManufacturerIdentifierName = "fca";
         
-        private static readonly string IdentifierFormatString;
+        private static readonly string IdentifierFormatString = $"{EnhancedDiagnosticProductHelper.BundleIdentifier}.enhanced.{ManufacturerIdentifierName}.{{0}}";
+
+        /// <summary>
+        /// The add-on for one model year
+        /// </summary>
+        internal FcaInAppProductMetadata(int year)
+            : base(string.Format(IdentifierFormatString, year), year, new[] { ChryslerName, DodgeName, JeepName, RamName, FIATName, AlfaRomeoName })
+        {
+        }
     }
 }

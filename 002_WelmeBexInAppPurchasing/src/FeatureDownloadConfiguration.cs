@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using WelmeBex.Core;
 
 namespace WelmeBex.InAppPurchasing
 {
@@ -13,6 +12,17 @@ namespace WelmeBex.InAppPurchasing
         /// </summary>
         private readonly string _featureIdentifier;
         private readonly string _localFileDirectory;
+
+        /// <summary>
+        /// Configuration for retrieving downloadable content for a feature from our web services
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal FeatureDownloadConfiguration(string featureIdentifier, string localFileDirectory, string channel = null)
+            : base(channel)
+        {
+            _featureIdentifier = featureIdentifier;
+            _localFileDirectory = localFileDirectory;
+        }
 
         /// <summary>
         /// Feature identifier used as the hash key in the features.json metadata file

@@ -3,9 +3,7 @@ using System.Net.Http.Json;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
-using WelmeBex.Core;
 using WelmeBex.Core.Logging;
-using WelmeBex.Models;
 using WelmeBex.WebServices;
 using WelmeBex.WebServices.InAppPurchasing;
 
@@ -14,7 +12,7 @@ namespace WelmeBex.InAppPurchasing
     /// <summary>
     /// Event args for the event raised while purchases are being verified
     /// </summary>
-    public class VerifyingPurchasesEventArgs : EventArgs
+    public partial class VerifyingPurchasesEventArgs : EventArgs
     {
         /// <summary>
         /// The same list instance is shared with the caller, so later changes to it are visible to

@@ -26,6 +26,8 @@ public class FeatureVersionConfiguration
     public required string AppName
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
+        internal get => appName!;
+        [MethodImpl(MethodImplOptions.NoInlining)]
         init => appName = value;
     }
 
@@ -33,11 +35,15 @@ public class FeatureVersionConfiguration
     public required string Platform
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
+        internal get => platform!;
+        [MethodImpl(MethodImplOptions.NoInlining)]
         init => platform = value;
     }
 
     public required string AppVersion
     {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal get => appVersion!;
         [MethodImpl(MethodImplOptions.NoInlining)]
         init => appVersion = value;
     }

@@ -17,6 +17,14 @@ namespace WelmeBex.InAppPurchasing
         /// <summary>
         /// Pattern that produces the Ford product identifiers.
         /// </summary>
-        private static readonly string IdentifierFormatString;
+        private static readonly string IdentifierFormatString = $"{EnhancedDiagnosticProductHelper.BundleIdentifier}.enhanced.ford.{{0}}";
+
+        /// <summary>
+        /// The add-on for one model year
+        /// </summary>
+        internal FordInAppProductMetadata(int year)
+            : base(string.Format(IdentifierFormatString, year), year, new[] { FordName, LincolnName, MercuryName })
+        {
+        }
     }
 }

@@ -82,4 +82,39 @@ namespace WelmeBex.InAppPurchasing
     {
         Action DownloadFeature(FeatureDownloadConfiguration configuration, DownloadProgressUpdater progressPercentageUpdater, DownloadCompleteNotifier downloadComplete, IMessageLogService messageLogService);
     }
+
+    /// <summary>
+    /// Downloads a purchased feature from our web services, sending the purchase's receipt.
+    /// </summary>
+    public class GenericDownloader : IAddOnDownloader
+    {
+        private readonly string receiptData;
+
+        public GenericDownloader(string receiptData)
+        {
+            this.receiptData = receiptData;
+        }
+
+        public Action DownloadFeature(FeatureDownloadConfiguration configuration, DownloadProgressUpdater progressPercentageUpdater, DownloadCompleteNotifier downloadComplete, IMessageLogService messageLogService)
+            => WebServices.Downloads.FeatureDownloadManager.DownloadFeature(ToWebServiceConfiguration(configuration),
+                                                                            receiptData,
+                                                                            new WebServices.Downloads.DownloadProgressUpdater(progressPercentageUpdater),
+                                                                            new WebServices.Downloads.DownloadCompleteNotifier(downloadComplete),
+                                                                            messageLogService);
+
+        /// <summary>
+        /// The web services' form of the configuration; the archive goes into the local file
+        /// directory under the name that extraction looks for.
+        /// </summary>
+        internal static WebServices.Downloads.FeatureDownloadConfiguration ToWebServiceConfiguration(FeatureDownloadConfiguration configuration)
+            => new WebServices.Downloads.FeatureDownloadConfiguration(configuration.FeatureIdentifier,
+                                                                      configuration.LocalFileDirectory,
+                                                                      Path.Combine(configuration.LocalFileDirectory, AddOn.GetDownloadedFeatureFileName(configuration.FeatureIdentifier)),
+                                                                      configuration.HasChannel ? configuration.Channel : null)
+            {
+                AppName = configuration.AppName,
+                Platform = configuration.Platform,
+                AppVersion = configuration.AppVersion
+            };
+    }
 }

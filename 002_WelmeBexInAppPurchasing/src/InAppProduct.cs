@@ -1,5 +1,3 @@
-using WelmeBex.Utilities.DebugLogger;
-
 using Plugin.InAppBilling;
 
 using System.Runtime.CompilerServices;
@@ -32,6 +30,13 @@ public class InAppProduct : InAppProductBase
     private InAppProduct(InAppBillingProduct product, IProductInformationProvider productInformationProvider, bool isDownloadable, string downloadVersion)
         : base(productInformationProvider, isDownloadable, downloadVersion)
         => this.product = product;
+
+    /// <summary>
+    /// Pairs a product that the store listed with the provider's purchase and download state.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static InAppProduct FromStoreProduct(InAppBillingProduct product, IProductInformationProvider productInformationProvider, bool isDownloadable, string downloadVersion)
+        => new InAppProduct(product, productInformationProvider, isDownloadable, downloadVersion);
 
     private InAppBillingProduct Product { [MethodImpl(MethodImplOptions.NoInlining)] get => product; }
 

@@ -1,7 +1,3 @@
-using WelmeBex.Utilities;
-
-using Plugin.InAppBilling;
-
 using System.Runtime.CompilerServices;
 
 namespace WelmeBex.InAppPurchasing;
@@ -33,18 +29,18 @@ public abstract class InAppProductBase
     /// A failed purchase verification overrides a recorded purchase, so a product whose
     /// verification failed never counts as purchased.
     /// </summary>
-    public bool WasPurchased { [MethodImpl(MethodImplOptions.NoInlining)] get => !DidPurchaseVerifyFail && productInformationProvider!.WasItemPurchased(ProductIdentifier); }
-    public bool DidPurchaseVerifyFail { [MethodImpl(MethodImplOptions.NoInlining)] get => productInformationProvider!.DidPurchaseVerifyFail(ProductIdentifier); }
+    public bool WasPurchased { [MethodImpl(MethodImplOptions.NoInlining)] get => !DidPurchaseVerifyFail && productInformationProvider!.WasProductPurchased(ProductIdentifier); }
+    public bool DidPurchaseVerifyFail { [MethodImpl(MethodImplOptions.NoInlining)] get => productInformationProvider!.DidProductPurchaseVerificationFail(ProductIdentifier); }
 
     /// <summary>
     /// Passes the version this product offers; how it compares with the installed version is
     /// decided by the provider.
     /// </summary>
-    public bool IsNewContentAvailable { [MethodImpl(MethodImplOptions.NoInlining)] get => productInformationProvider!.IsContentAvailableForUpdate(ProductIdentifier, downloadVersion); }
+    public bool IsNewContentAvailable { [MethodImpl(MethodImplOptions.NoInlining)] get => productInformationProvider!.IsNewContentVersionAvailable(ProductIdentifier, downloadVersion); }
 
     public bool IsDownloadable { [MethodImpl(MethodImplOptions.NoInlining)] get => isDownloadable; }
 
-    public bool WasContentDownloaded { [MethodImpl(MethodImplOptions.NoInlining)] get => productInformationProvider!.WasContentDownloaded(ProductIdentifier); }
+    public bool WasContentDownloaded { [MethodImpl(MethodImplOptions.NoInlining)] get => productInformationProvider!.DoesContentExistForProduct(ProductIdentifier); }
     /// <summary>
     /// Only purchased products report a pending download; IsDownloadable is not checked here.
     /// </summary>

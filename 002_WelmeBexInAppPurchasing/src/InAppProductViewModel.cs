@@ -1,5 +1,4 @@
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.DebugLogger;
 
 using Plugin.InAppBilling;
 

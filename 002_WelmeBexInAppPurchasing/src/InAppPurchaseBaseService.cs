@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using WelmeBex.Core.Logging;
-using WelmeBex.Membership;
 using WelmeBex.OBD2;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.VehicleManagement;
@@ -40,12 +39,20 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 									   IAppInformationService appInformationService,
 									   IVehicleMakeDatabaseHelper vehicleMakeDatabaseProvider)
 	{
+		this.scanTool = scanTool;
+		this.messageLogService = messageLogService;
+		this.appInformationService = appInformationService;
+		this.vehicleMakeDatabaseProvider = vehicleMakeDatabaseProvider;
+		addOnDownloadQueue = new AddOnDownloadQueue(MaxNumberOfConcurrentDownloads);
+		fileUtilities = CreateInAppPurchaseFileUtilities(directoryService);
+		EnhancedDiagnosticProductHelper.InitializeInAppProductIdentifiers();
+		ProductCategories = EnhancedDiagnosticProductHelper.ProductCategories;
 	}
 
 	protected InAppPurchaseFileUtilitiesBase FileUtilities
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get => fileUtilities;
 	}
 
 	internal List<InAppProductIdentifierCategory> ProductCategories
@@ -80,19 +87,21 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	protected bool AreProductCategoryViewModelsAvailable
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get => productCategoryViewModels != null;
 	}
 
 	public bool HasActiveDownloads
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get => addOnDownloadQueue.HasPendingAddOnDownloads;
 	}
 
 	public event EventHandler HasActiveDownloadsChanged;
 
 	public string FeatureDownloadChannel
 	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get => addOnDownloadQueue.FeatureDownloadChannel;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
@@ -131,14 +140,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected void OnProductContentDownloadUpdated(InAppPurchaseDownloadEventArgs e)
 	{
-		if (productContentDownloadUpdated != null)
-		{
-			// The event args are rebuilt so that every update carries the current
-			// purchase-verification state of the product, whatever the caller passed.
-			bool purchaseVerificationFailed = DidProductPurchaseVerificationFail(e.ProductIdentifier);
-			e = new InAppPurchaseDownloadEventArgs(e.ProductIdentifier, e.StatusMessage, e.ProgressPercent, purchaseVerificationFailed, e.DownloadAttemptNumber);
-			productContentDownloadUpdated(this, e);
-		}
+		productContentDownloadUpdated?.Invoke(this, e);
 	}
 
 	public event EventHandler<InAppPurchaseDownloadFailedEventArgs> ProductContentDownloadFailed
@@ -225,7 +227,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 			List<string> products2Unlock = FileUtilities.GetVersionChangedProductIdentifiers(productIdsOfPendingDownloads);
 			if (licenseFeatureInformation != null)
 			{
-				List<string> list2 = licenseFeatureInformation.Select((LicenseFeatureInformation lfi) => lfi.ProductIdentifier).ToList();
+				List<string> list2 = licenseFeatureInformation.Select((LicenseFeatureInformation lfi) => lfi.FeatureIdentifier).ToList();
 				// Only products that the store reports as purchased, that appear in the license
 				// information, and that pass IsFeatureLicensed are added, and each is added once.
 				products2Unlock.AddRange(list.Where((string p) => list2.Contains(p) && IsFeatureLicensed(p) && !products2Unlock.Contains(p)));
@@ -238,10 +240,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 			{
 				if (!productIdsOfCurrentlyUnlockedProducts.Contains(p))
 				{
-					FileUtilities.UnlockProduct(new InAppProductMetadata
-					{
-						ProductIdentifier = p
-					});
+					FileUtilities.UnlockProduct(p);
 				}
 			});
 		}
@@ -250,19 +249,19 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnDownloadStarted(IDownloadInfo downloadProgress)
 	{
-		this.productContentDownloadStarted?.Invoke(this, new InAppPurchaseDownloadEventArgs(downloadProgress.ProductIdentifier));
+		this.productContentDownloadStarted?.Invoke(this, new InAppPurchaseDownloadEventArgs(downloadProgress));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnDownloadUpdated(IDownloadInfo downloadProgress, string featureIdentifier)
 	{
-		this.OnProductContentDownloadUpdated(new InAppPurchaseDownloadEventArgs(downloadProgress.ProductIdentifier, downloadProgress.StatusMessage, downloadProgress.ProgressPercent, downloadAttemptNumber: downloadProgress.DownloadAttemptNumber));
+		this.OnProductContentDownloadUpdated(new InAppPurchaseDownloadEventArgs(downloadProgress));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void OnDownloadFailed(IDownloadInfo downloadProgress, Exception error)
 	{
-		this.productContentDownloadFailed?.Invoke(this, new InAppPurchaseDownloadFailedEventArgs(downloadProgress.ProductIdentifier, error, download: downloadProgress as AddOnDownload));
+		this.productContentDownloadFailed?.Invoke(this, new InAppPurchaseDownloadFailedEventArgs(downloadProgress, error));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -274,11 +273,10 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void StopAllDownloads(List<InAppProductViewModel> productViewModels)
 	{
-		// Progress and status are reset on every view model passed in before the queue is stopped.
+		// Every view model passed in stops its downloads before the queue is stopped.
 		productViewModels.ForAll(delegate(InAppProductViewModel p)
 		{
-			p.StatusMessage = null;
-			p.DownloadProgressPercent = 0;
+			p.StopAllDownloads();
 		});
 		addOnDownloadQueue.StopAllDownloads();
 	}
@@ -298,18 +296,18 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 		{
 			foreach (InAppProductIdentifierCategory productCategory in ProductCategories)
 			{
-				string categoryName = productCategory.CategoryData.CategoryName;
+				string categoryName = productCategory.Name;
 				// Reuses an existing category view model that has the same category name,
 				// otherwise creates one. The collection is rebuilt as a new ReadOnlyCollection
 				// after each category, so a collection handed out earlier never changes.
 				InAppProductCategoryViewModel inAppProductCategoryViewModel = ((from categoryModel in productCategoryViewModels ?? Enumerable.Empty<InAppProductCategoryViewModel>()
-																				where categoryModel.ProductCategory.CategoryData.CategoryName == categoryName
+																				where categoryModel.Name == categoryName
 																				select categoryModel).FirstOrDefault() ?? new InAppProductCategoryViewModel(productCategory));
 				// Existing product view models are refreshed without raising download-started or
 				// download-cancelled notifications.
 				if (productCategoryViewModels != null)
 				{
-					foreach (InAppProductViewModel productIdentifierViewModel in inAppProductCategoryViewModel.ProductIdentifierViewModels)
+					foreach (InAppProductViewModel productIdentifierViewModel in inAppProductCategoryViewModel.Products)
 					{
 						inAppProductCategoryViewModel.UpdateProductViewModelIfNeededWithoutRaisingDownloadingStartedOrCancelled(productIdentifierViewModel);
 					}
@@ -344,7 +342,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void StartDownloadForAllProductsInCategory(InAppProductCategoryViewModel viewModel)
 	{
-		viewModel.ProductIdentifierViewModels.ForAll(delegate(InAppProductViewModel productViewModel)
+		viewModel.Products.ForAll(delegate(InAppProductViewModel productViewModel)
 		{
 			StartDownload(productViewModel.ProductIdentifier);
 		});
@@ -353,14 +351,11 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void StartDownload(string productIdentifier)
 	{
-		// Looks the product up in the shared category list first; an identifier not found there
+		// Looks the product up in the category list first; an identifier not found there
 		// still gets a bare view model carrying only the identifier, so the download can proceed
 		// without catalog data.
-		InAppProductViewModel productViewModel = XnuGlobal.ProductCategoryViewModels.SelectMany((InAppProductCategoryViewModel model) => model.ProductIdentifierViewModels).FirstOrDefault((InAppProductViewModel p) => p.ProductInfo.ProductIdentifier == productIdentifier) ?? new InAppProductViewModel(new InAppProductMetadata
-		{
-			ProductIdentifier = productIdentifier
-		});
-		if (productViewModel.ProductInfo.IsSharedProduct)
+		InAppProductViewModel productViewModel = productCategoryViewModels?.SelectMany((InAppProductCategoryViewModel model) => model.Products).FirstOrDefault((InAppProductViewModel p) => p.ProductIdentifier == productIdentifier) ?? new InAppProductViewModel(productIdentifier, DoesProductIdentifierUseSharedDatabase(productIdentifier), isDownloadable: true);
+		if (productViewModel.UsesSharedDatabase)
 		{
 			startDownloadOfSharedDatabaseAddOn(productViewModel);
 		}
@@ -416,7 +411,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void finishSharedDatabaseDownload(InAppProductViewModel productViewModel, SharedDatabaseProductForDownload productForDownload)
 	{
-		if (productViewModel.ProductInfo.IsSharedProduct)
+		if (productViewModel.UsesSharedDatabase)
 		{
 			if (productForDownload != null)
 			{
@@ -424,7 +419,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 			}
 			else
 			{
-				productViewModel.DisplaySharedDatabaseInstallationErrorAlert();
+				Alert.ShowAlert("NoDatabaseProblem".Resx());
 			}
 		}
 	}
@@ -432,7 +427,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected void StartDownloadCore(string productIdentifier, InAppProductViewModel productViewModel, Func<IAddOnDownloader> downloadProviderFactory)
 	{
-		if (productViewModel.ProductInfo.IsSharedProduct)
+		if (productViewModel.UsesSharedDatabase)
 		{
 			startDownloadOfSharedDatabaseAddOn(productViewModel);
 		}
@@ -464,7 +459,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 		if (DoesContentVersionDictionaryContainProductIdentifier(productIdentifier))
 		{
 			string contentVersion = GetContentVersionForProduct(productIdentifier);
-			AddOnDownload download = addOnDownloader.CreateDownload(contentVersion, productIdentifier);
+			AddOnDownload download = createDownload(addOnDownloader, contentVersion, productIdentifier);
 			new WifiAccessControl().RequestAccessToWifiIfNeeded(delegate
 			{
 				enqueueDownload(download);
@@ -508,7 +503,8 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void AddOnDownloadQueue_DownloadCompletedSuccessfully(object sender, AddOnDownloadEventArgs e)
 	{
-		FileUtilities.ExtractDownloadedFeature(e.ProductIdentifier);
+		FileUtilities.ExtractDownloadedFeature(e.Download.ProductIdentifier);
+		FileUtilities.LoadProductContentInformationFromFile();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -528,6 +524,7 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 		XnuGlobal.ApplicationActivated += XnuGlobal_ApplicationActivated;
 		XnuGlobal.ApplicationDidBecomeActive += XnuGlobal_ApplicationActivated;
 		XnuGlobal.ApplicationEnteringForeground += XnuGlobal_ApplicationEnteringForeground;
+		IsInitialized = true;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -568,6 +565,92 @@ public abstract partial class InAppPurchaseBaseService : IHandleDownloadUpdates,
 			checkBuildModeChangedFile();
 		}
 	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	protected abstract Task DownloadContentVersionsForProductIdsAsync();
+
+	/// <summary>
+	/// A download of the product's content at the given version, into the intermediate directory,
+	/// from the current feature download channel.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private AddOnDownload createDownload(IAddOnDownloader addOnDownloader, string contentVersion, string productIdentifier)
+	{
+		var configuration = new FeatureDownloadConfiguration(productIdentifier, FileUtilities.IntermediateDownloadDirectory, addOnDownloadQueue.FeatureDownloadChannel)
+		{
+			AppName = appInformationService.AppName,
+			Platform = Environment.OSVersion.Platform.ToString(),
+			AppVersion = appInformationService.Version
+		};
+		return new AddOnDownload(addOnDownloader, configuration, contentVersion, messageLogService, this);
+	}
+
+	/// <summary>
+	/// Purchased products of the categories that use a shared database
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private Task<List<SharedDatabaseProductForDownload>> GetSharedDatabaseProductsForDownloadAsync()
+		=> Task.FromResult(ProductCategories.Where(category => category.UsesSharedDatabase)
+											.SelectMany(category => category.ProductIdentifiers)
+											.Where(WasProductPurchased)
+											.Select(productIdentifier => new SharedDatabaseProductForDownload
+											{
+												ProductIdentifier = productIdentifier,
+												IsSharedProduct = true,
+												WasPurchased = true,
+												NeedsUpdated = !DoesContentExistForProduct(productIdentifier),
+												Downloader = new SharedDatabaseDownloader()
+											})
+											.ToList());
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private Task StartDownloadOfUpdatedVehicleDatabaseAddOnAsync(InAppProductViewModel productViewModel, IAddOnDownloader downloader)
+	{
+		startDownloadOfAddOnFromOurServer(productViewModel.ProductIdentifier, productViewModel, downloader);
+		return Task.CompletedTask;
+	}
+
+	/// <summary>
+	/// A failed download, or with no download a re-check, tells listeners that the active
+	/// downloads changed.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void AddOnDownloadQueue_DownloadFailed(object sender, AddOnDownloadEventArgs e)
+	{
+		HasActiveDownloadsChanged?.Invoke(this, EventArgs.Empty);
+	}
+
+	/// <summary>
+	/// Another build mode may hold other content, so the content information is read again.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void AppConfiguration_BuildModeChanged(object sender, EventArgs e)
+	{
+		FileUtilities.LoadProductContentInformationFromFile();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void checkBuildModeChangedFile()
+	{
+		AppConfiguration_BuildModeChanged(this, EventArgs.Empty);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public bool DoesProductIdentifierUseSharedDatabase(string productIdentifier)
+		=> ProductCategories.Any(category => category.UsesSharedDatabase && category.ProductIdentifiers.Contains(productIdentifier));
+
+	/// <summary>
+	/// Only content on the device can have a newer version.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public bool IsNewContentVersionAvailable(string productIdentifier, string downloadContentVersion)
+		=> downloadContentVersion != null && DoesContentExistForProduct(productIdentifier) && GetCurrentContentVersion(productIdentifier) != downloadContentVersion;
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public string GetCurrentContentVersion(string productIdentifier) => FileUtilities.GetContentVersion(productIdentifier);
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public bool DoesContentExistForProduct(string productIdentifier) => FileUtilities.GetUnlockedProductIdentifiers().Contains(productIdentifier);
 
 	internal class SharedDatabaseProductForDownload
 	{

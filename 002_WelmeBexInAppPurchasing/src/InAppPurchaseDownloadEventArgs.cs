@@ -1,9 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
-using WelmeBex.Core;
 using WelmeBex.Core.Logging;
-using WelmeBex.Utilities;
 using WelmeBex.WebServices;
 
 namespace WelmeBex.InAppPurchasing
@@ -11,7 +9,7 @@ namespace WelmeBex.InAppPurchasing
     /// <summary>
     /// Event args for an in-app purchase download event
     /// </summary>
-    public class InAppPurchaseDownloadEventArgs : EventArgs
+    public partial class InAppPurchaseDownloadEventArgs : EventArgs
     {
         /// <summary>
         /// The shared interface, so subscribers can read download state without depending on the

@@ -1,9 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
-using WelmeBex.Core;
 using WelmeBex.Core.Logging;
-using WelmeBex.Utilities;
 using WelmeBex.WebServices;
 
 namespace WelmeBex.InAppPurchasing
@@ -11,7 +9,7 @@ namespace WelmeBex.InAppPurchasing
     /// <summary>
     /// Event args for a failed in-app purchase download
     /// </summary>
-    public class InAppPurchaseDownloadFailedEventArgs : EventArgs
+    public partial class InAppPurchaseDownloadFailedEventArgs : EventArgs
     {
         /// <summary>
         /// Both the failed download and the cause are carried so subscribers can report which

@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
+using System.IO.Compression;
 using System.Runtime.Versioning;
+using WelmeBex.Utilities.Services;
 
 namespace WelmeBex.InAppPurchasing;
 
@@ -7,6 +9,12 @@ namespace WelmeBex.InAppPurchasing;
 [SupportedOSPlatform("maccatalyst10.0")]
 public class InAppPurchaseFileUtilities : InAppPurchaseFileUtilitiesBase
 {
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	internal InAppPurchaseFileUtilities(ISharedDatabaseVerifier sharedDatabaseVerifier, IDirectoryService directoryService)
+		: base(sharedDatabaseVerifier, directoryService)
+	{
+	}
+
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected override void ExcludeFileFromBackup(string fileNameAndPath)
 	{
@@ -26,5 +34,6 @@ public class InAppPurchaseFileUtilities : InAppPurchaseFileUtilitiesBase
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static void ExtractFiles(string zipFileName, string outputDirectory)
 	{
+		ZipFile.ExtractToDirectory(zipFileName, outputDirectory, overwriteFiles: true);
 	}
 }

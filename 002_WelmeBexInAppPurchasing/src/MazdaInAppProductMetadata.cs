@@ -12,6 +12,14 @@ namespace WelmeBex.InAppPurchasing
         /// </summary>
         private static readonly string MazdaName = "Mazda";
         
-        private static readonly string IdentifierFormatString;
+        private static readonly string IdentifierFormatString = $"{EnhancedDiagnosticProductHelper.BundleIdentifier}.enhanced.mazda.{{0}}";
+
+        /// <summary>
+        /// The add-on for one model year
+        /// </summary>
+        internal MazdaInAppProductMetadata(int year)
+            : base(string.Format(IdentifierFormatString, year), year, new[] { MazdaName })
+        {
+        }
     }
 }

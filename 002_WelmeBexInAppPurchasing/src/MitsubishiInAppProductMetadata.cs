@@ -12,6 +12,14 @@ namespace WelmeBex.InAppPurchasing
         /// </summary>
         private static readonly string MitsubishiName = "Mitsubishi";
         
-        private static readonly string IdentifierFormatString;
+        private static readonly string IdentifierFormatString = $"{EnhancedDiagnosticProductHelper.BundleIdentifier}.enhanced.mitsubishi.{{0}}";
+
+        /// <summary>
+        /// The add-on for one model year
+        /// </summary>
+        internal MitsubishiInAppProductMetadata(int year)
+            : base(string.Format(IdentifierFormatString, year), year, new[] { MitsubishiName })
+        {
+        }
     }
 }

@@ -13,6 +13,14 @@ namespace WelmeBex.InAppPurchasing
         private static readonly string NissanName = "Nissan";
         private static readonly string InfinitiName = "Infiniti";
         
-        private static readonly string IdentifierFormatString;
+        private static readonly string IdentifierFormatString = $"{EnhancedDiagnosticProductHelper.BundleIdentifier}.enhanced.nissan.{{0}}";
+
+        /// <summary>
+        /// The add-on for one model year
+        /// </summary>
+        internal NissanInAppProductMetadata(int year)
+            : base(string.Format(IdentifierFormatString, year), year, new[] { NissanName, InfinitiName })
+        {
+        }
     }
 }

@@ -23,6 +23,12 @@ namespace WelmeBex.InAppPurchasing
 
         internal ProductContentLocation ContentLocation => location;
 
+        internal string ContentVersion { get; set; }
+
+        internal DateTime DateContentVersionLastQueriedUtc { get; set; }
+
+        internal DateTime DateContentVersionLastUpdatedUtc { get; set; }
+
         internal string ManifestVersion
         {
             set => manifestVersion = value;

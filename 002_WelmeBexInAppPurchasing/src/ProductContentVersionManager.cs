@@ -23,6 +23,12 @@ namespace WelmeBex.InAppPurchasing
 			contentVersionByProductIdentifier = contentVersionsByIdentifier;
         }
 
+		public bool Contains(string productIdentifier)
+			=> contentVersionByProductIdentifier?.ContainsKey(productIdentifier) == true;
+
+		public string GetContentVersion(string productIdentifier)
+			=> contentVersionByProductIdentifier?.GetValueOrDefault(productIdentifier);
+
 		public void Clear()
 		{
 			contentVersionByProductIdentifier = null;

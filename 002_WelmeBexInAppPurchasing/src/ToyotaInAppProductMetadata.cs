@@ -14,6 +14,14 @@ namespace WelmeBex.InAppPurchasing
         private static readonly string LexusName = "Lexus";
         private static readonly string ScionName = "Scion";
         
-        private static readonly string IdentifierFormatString;
+        private static readonly string IdentifierFormatString = $"{EnhancedDiagnosticProductHelper.BundleIdentifier}.enhanced.toyota.{{0}}";
+
+        /// <summary>
+        /// The add-on for one model year
+        /// </summary>
+        internal ToyotaInAppProductMetadata(int year)
+            : base(string.Format(IdentifierFormatString, year), year, new[] { ToyotaName, LexusName, ScionName })
+        {
+        }
     }
 }

@@ -166,6 +166,14 @@ namespace WelmeBex.Resources.General
             }
         }
 
+        public static string AddOn_Download_StatusFormatString
+        {
+            get
+            {
+                return "{0} of {1}";
+            }
+        }
+
         public static string AddOnsNeedDownloadedMessageText
         {
             get
@@ -3546,6 +3554,14 @@ namespace WelmeBex.Resources.General
             }
         }
 
+        public static string NoDatabaseProblem
+        {
+            get
+            {
+                return "The vehicle database for this add-on is not installed.";
+            }
+        }
+
         public static string NoDataReceivedText
         {
             get
@@ -3704,6 +3720,14 @@ namespace WelmeBex.Resources.General
             get
             {
                 return "Number Format";
+            }
+        }
+
+        public static string NumberOfConcurrentDownloadsExceeded
+        {
+            get
+            {
+                return "Two add-ons are downloading already; this one starts when one of them ends.";
             }
         }
 
@@ -4267,6 +4291,14 @@ namespace WelmeBex.Resources.General
             }
         }
 
+        public static string ProductAlreadyDownloadingOrPurchased
+        {
+            get
+            {
+                return "The add-on {0} is downloading or installed already.";
+            }
+        }
+
         public static string ProductIDText
         {
             get
@@ -4684,6 +4716,14 @@ namespace WelmeBex.Resources.General
             get
             {
                 return "Result";
+            }
+        }
+
+        public static string RetrieveContentVersionFailedMessage
+        {
+            get
+            {
+                return "The content version of an add-on could not be read.";
             }
         }
 

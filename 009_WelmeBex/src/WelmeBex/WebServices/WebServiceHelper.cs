@@ -11,6 +11,19 @@ namespace WelmeBex.WebServices
     /// </summary>
     public static class WebServiceHelper
     {
-        private static XmlWriterSettings XmlWriterSettings { get; }
+        private static XmlWriterSettings XmlWriterSettings { get; } = new XmlWriterSettings { OmitXmlDeclaration = true };
+
+        /// <summary>
+        /// The XML text that the given writer action writes.
+        /// </summary>
+        internal static string WriteXml(Action<XmlWriter> write)
+        {
+            var text = new System.IO.StringWriter();
+            using (XmlWriter writer = XmlWriter.Create(text, XmlWriterSettings))
+            {
+                write(writer);
+            }
+            return text.ToString();
+        }
     }
 }

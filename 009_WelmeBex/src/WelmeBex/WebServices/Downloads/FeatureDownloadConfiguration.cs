@@ -5,6 +5,14 @@ public class FeatureDownloadConfiguration : FeatureVersionConfiguration
     private readonly string downloadZipFilePath;
     private readonly string localFileDirectoryPath;
 
+    public FeatureDownloadConfiguration(string featureIdentifier, string localFileDirectory, string downloadZipFile, string? channel = null)
+        : base(channel)
+    {
+        FeatureIdentifier = featureIdentifier;
+        localFileDirectoryPath = localFileDirectory;
+        downloadZipFilePath = downloadZipFile;
+    }
+
     public string FeatureIdentifier { get; }
 
     public string LocalFileDirectory => new DirectoryInfo(localFileDirectoryPath).FullName;

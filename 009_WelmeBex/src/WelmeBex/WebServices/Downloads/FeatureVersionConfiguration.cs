@@ -21,16 +21,19 @@ public class FeatureVersionConfiguration
 
     public required string AppName
     {
+        get => appName;
         init => appName = value;
     }
 
     public required string Platform
     {
+        get => platform;
         init => platform = value;
     }
 
     public required string AppVersion
     {
+        get => appVersion;
         init => appVersion = value;
     }
 

@@ -46,7 +46,7 @@ public class AppleFeatureDownloadRequest
     /// Element order is fixed: identifier, receipt, then the optional application, so the receiving
     /// side can rely on it.
     /// </summary>
-    private void WriteToXml(XmlWriter writer)
+    internal void WriteToXml(XmlWriter writer)
     {
         writer.WriteStartElement(XmlNodes.AppleFeatureDownloadRequest);
 

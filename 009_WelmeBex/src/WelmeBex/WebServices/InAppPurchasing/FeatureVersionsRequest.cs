@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Xml;
 
 namespace WelmeBex.WebServices.InAppPurchasing
 {
@@ -19,6 +20,12 @@ namespace WelmeBex.WebServices.InAppPurchasing
 
         public string FeatureIdentifier { get; set; }
         public string Version { get; set; }
+
+        internal static FeatureVersion FromXml(XmlNode node) => new FeatureVersion
+        {
+            FeatureIdentifier = node[XmlNodes.FeatureIdentifier]?.InnerText,
+            Version = node[XmlNodes.Version]?.InnerText
+        };
     }
 
     /// <summary>
@@ -36,5 +43,16 @@ namespace WelmeBex.WebServices.InAppPurchasing
         private List<FeatureVersion>    m_versions;
 
         public List<FeatureVersion> Versions { get; set; }
+
+        public static FeatureVersions FromXml(string xml)
+        {
+            var document = new XmlDocument();
+            document.LoadXml(xml);
+            XmlNode versions = document[XmlNodes.FeatureVersions]?[XmlNodes.Versions];
+            return new FeatureVersions
+            {
+                Versions = versions?.ChildNodes.OfType<XmlElement>().Select(FeatureVersion.FromXml).ToList() ?? new List<FeatureVersion>()
+            };
+        }
     }
 }

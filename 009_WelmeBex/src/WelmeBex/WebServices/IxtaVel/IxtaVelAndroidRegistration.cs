@@ -26,5 +26,13 @@ namespace WelmeBex.WebServices.IxtaVel
         /// Written inside a "Build" element.
         /// </summary>
         public AndroidBuildInformation Build { get; set; }
+
+        protected override void WriteToXml( System.Xml.XmlWriter writer )
+        {
+            base.WriteToXml( writer );
+            writer.WriteStartElement( XmlNodes.Build );
+            Build.WriteToXml( writer );
+            writer.WriteEndElement();
+        }
     }
 }

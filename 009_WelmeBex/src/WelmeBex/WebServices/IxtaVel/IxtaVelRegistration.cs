@@ -54,9 +54,19 @@ namespace WelmeBex.WebServices.IxtaVel
         public string DeviceSummary { get; set; }
 
         /// <summary>
-        /// Subclasses write their own elements here, such as the Android build details.
+        /// Writes the fields common to every platform; subclasses add their own elements after
+        /// them, such as the Android build details.
         /// </summary>
-        protected abstract void WriteToXml( XmlWriter writer );
+        protected virtual void WriteToXml( XmlWriter writer )
+        {
+            writer.WriteElementString( XmlNodes.Authentication, Authentication );
+            writer.WriteElementString( XmlNodes.DeviceName, DeviceName );
+            writer.WriteElementString( XmlNodes.Vendor, Vendor );
+            writer.WriteElementString( XmlNodes.FirmwareId, FirmwareId );
+            writer.WriteElementString( XmlNodes.HardwareId, HardwareId );
+            writer.WriteElementString( XmlNodes.SerialNumber, SerialNumber );
+            writer.WriteElementString( XmlNodes.DeviceSummary, DeviceSummary );
+        }
     }
 
     /// <summary>
@@ -101,5 +111,17 @@ namespace WelmeBex.WebServices.IxtaVel
         public string Model { get; set; }
         public string Product { get; }
 
+        internal void WriteToXml( XmlWriter writer )
+        {
+            writer.WriteElementString( XmlNodes.AndroidId, AndroidId );
+            writer.WriteElementString( XmlNodes.Brand, Brand );
+            writer.WriteElementString( XmlNodes.Device, Device );
+            writer.WriteElementString( XmlNodes.BuildId, BuildId );
+            writer.WriteElementString( XmlNodes.Hardware, Hardware );
+            writer.WriteElementString( XmlNodes.Host, Host );
+            writer.WriteElementString( XmlNodes.Manufacturer, Manufacturer );
+            writer.WriteElementString( XmlNodes.Model, Model );
+            writer.WriteElementString( XmlNodes.Product, Product );
+        }
     }
 }
