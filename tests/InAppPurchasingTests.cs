@@ -116,6 +116,13 @@ public class InAppPurchasingTests : IDisposable
         LicenseFeatureInformation information = Assert.Single(service.GetLicenseFeatureInformation());
         Assert.True(information.Downloaded);
         Assert.Equal("1.2", information.Version);
+
+        // Once the server offers 1.3, the bought product shows an update.
+        File.Copy(Path.Combine(folder, "server", FordProduct, "1.2.zip"), Path.Combine(folder, "server", FordProduct, "1.3.zip"));
+        InAppProductViewModel restarted = await LoadProductAsync(await CreateServiceAsync(), FordProduct);
+        Assert.Equal("1.2", restarted.CurrentContentVersion);
+        Assert.True(restarted.WasPurchasedAndNewContentDownloadIsAvailable);
+        Assert.False(restarted.WasPurchasedButDoesNotRequireDownloadOrUpdate);
     }
 
     private sealed class AppFolders(string appDataDirectory) : IDirectoryService
