@@ -1417,5 +1417,16 @@ namespace WelmeBex.Resources.General
         PriorityMedium,
         PriorityMediumHigh,
         PriorityHigh,
+        ResetTotalFuelEconomy,
+        StartOrStopLogging,
+        CalibrateDeviceSensors,
+        ResetTrip,
+        Graph_Line,
+        Graph_Bar,
+        NoneLabel,
+        Left,
+        Right,
+        Top,
+        Bottom,
     }
 }
