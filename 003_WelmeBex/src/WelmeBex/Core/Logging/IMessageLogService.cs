@@ -26,5 +26,7 @@ namespace WelmeBex.Core.Logging
         void Post(LogLevel level, string tag, string message);
 
         void Write(string message);
+
+        void Error(Exception exception, object sender);
     }
 }
