@@ -15,7 +15,7 @@ namespace WelmeBex.Tests;
 /// </summary>
 public class InAppPurchasingTests : IDisposable
 {
-    private const string FordProduct = "com.welmebex.obdfusion.enhanced.ford.2015";
+    private const string FordProduct = "com.welmebex.diagnostics.enhanced.ford.2015";
 
     private readonly string folder = Directory.CreateTempSubdirectory("inapp").FullName;
     private readonly FeatureDownloadServer.FeatureDownloadServer server;
@@ -132,7 +132,7 @@ public class InAppPurchasingTests : IDisposable
 
     private sealed class AppInformation : IAppInformationService
     {
-        public string AppName => "OBDFusion";
+        public string AppName => "WelmeBex";
         public string Version => "1.0";
     }
 

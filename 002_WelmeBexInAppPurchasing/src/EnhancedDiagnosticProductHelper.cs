@@ -45,7 +45,7 @@ namespace WelmeBex.InAppPurchasing
         /// <summary>
         /// Shared prefix for the in-app product identifiers.
         /// </summary>
-        internal static readonly string BundleIdentifier = "com.welmebex.obdfusion";
+        internal static readonly string BundleIdentifier = "com.welmebex.diagnostics";
         /// <summary>
         /// Controls whether a product covering every model year is offered alongside the per-year
         /// products.
