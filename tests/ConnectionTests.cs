@@ -3,6 +3,8 @@ using System.Net;
 using System.Net.Sockets;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
+using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using WelmeBex.OBD2.Messages;
 using Xunit;
@@ -107,6 +109,25 @@ public class ConnectionTests
             scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, WifiSettings.Default));
 
         Assert.Equal(ConnectionFailureReason.WiFiUnableToEstablishAConnection, failure.Reason);
+    }
+
+    /// <summary>
+    /// This machine has no Bluetooth radio: classic Bluetooth ends at InTheHand.Net.Bluetooth's
+    /// answer, Bluetooth LE at the stand-in's.
+    /// </summary>
+    [Fact]
+    public async Task BluetoothWithoutARadioFailsWithItsReason()
+    {
+        var scanTool = new ScanTool();
+
+        var classic = await Assert.ThrowsAsync<ConnectionFailureException>(() =>
+            scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Bluetooth, new BluetoothSettings("00:1D:A5:68:98:8B")));
+        var lowEnergy = await Assert.ThrowsAsync<ConnectionFailureException>(() =>
+            scanTool.Connection.ConnectAsync(InterfaceCommunicationType.BluetoothLE, new BluetoothLeSettings(BluetoothLEConnectionMode.Automatic)));
+
+        Assert.Equal(ConnectionFailureReason.BluetoothNotEnabled, classic.Reason);
+        Assert.Equal(ConnectionFailureReason.BluetoothLENotSupportedByThisDevice, lowEnergy.Reason);
+        Assert.False(scanTool.IsConnected);
     }
 
     /// <summary>

@@ -56,8 +56,7 @@ namespace WelmeBex.OBD2.Communications
     }
 
     /// <summary>
-    /// The numbers are not in a row (13 jumps to 23), so keep the existing values; they may be
-    /// stored.
+    /// Keep the existing values; they may be stored.
     /// </summary>
     [Obfuscation(ApplyToMembers = false, Exclude = false)]
     public enum HardwareDevice
@@ -76,6 +75,15 @@ namespace WelmeBex.OBD2.Communications
         [Description("Ready-or-Not")]ReadyOrNot = 11,
         [Description("microOBD 200")]MicroOBD = 12,
         [Description("Multiprotocol OBD II to UART Interpreter")]MultiprotocolOBDIItoUARTInterpreter = 13,
+        [Description("Automatic Car Adapter")]AutomaticCarAdapter = 14,
+        [Description("LELink")]LELink = 15,
+        [Description("Carista")]Carista = 16,
+        [Description("Viecar")]Viecar = 17,
+        [Description("Kiwi 3")]Kiwi3 = 18,
+        [Description("Vinli")]Vinli = 19,
+        [Description("Vgate iCar")]VgateiCar = 20,
+        [Description("Veepeak")]Veepeak = 21,
+        [Description("Cacagoo")]Cacagoo = 22,
         [Description("IxtaVel MX+")]IxtaVelMXPlus = 23,
         [Description("IxtaVel EX")]IxtaVelEX = 24,
         [Description("IxtaVel CX")]IxtaVelCX = 25,

@@ -3,6 +3,8 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
+using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
+using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using System.Runtime.CompilerServices;
 using WelmeBex.OBD2.Communications.Drivers;
 using WelmeBex.OBD2.Communications.Channels;
@@ -205,7 +207,16 @@ namespace WelmeBex.OBD2.Communications.Adapters
         #region methods
         private string ErrorOpeningCommunicationsResolution
         {
-            get { return interfaceCommunicationType == InterfaceCommunicationType.Wifi ? WifiDriver.ErrorConnectingResolution : string.Empty; }
+            get
+            {
+                return interfaceCommunicationType switch
+                {
+                    InterfaceCommunicationType.Wifi => WifiDriver.ErrorConnectingResolution,
+                    InterfaceCommunicationType.Bluetooth => BluetoothDriver.ErrorConnectingResolution,
+                    InterfaceCommunicationType.BluetoothLE => BluetoothLeDriver.ErrorConnectingResolution,
+                    _ => string.Empty
+                };
+            }
         }
 
         /// <summary>
@@ -288,6 +299,8 @@ namespace WelmeBex.OBD2.Communications.Adapters
         private CommunicationDriver CreateDriver(InterfaceCommunicationType type) => type switch
         {
             InterfaceCommunicationType.Wifi => new WifiDriver(messageLog),
+            InterfaceCommunicationType.Bluetooth => new BluetoothDriver(messageLog),
+            InterfaceCommunicationType.BluetoothLE => new BluetoothLeDriver(messageLog),
             _ => throw new ConnectionFailureException(type, ConnectionFailureReason.NoCommunicationChannelsAvailable)
         };
 

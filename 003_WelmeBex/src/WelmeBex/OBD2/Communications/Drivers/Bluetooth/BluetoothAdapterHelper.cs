@@ -1,4 +1,4 @@
-using Android.Bluetooth;
+using InTheHand.Net.Bluetooth;
 
 namespace WelmeBex.OBD2.Communications.Drivers.Bluetooth;
 
@@ -9,15 +9,30 @@ public static class BluetoothAdapterHelper
     /// every access.
     /// </summary>
     private static bool _attemptedGettingAdapter;
-    private static BluetoothAdapter _bluetoothAdapter;
+    private static BluetoothRadio _bluetoothAdapter;
 
-    public static BluetoothAdapter BluetoothAdapter
+    /// <summary>
+    /// The machine's radio, or null where there is none or it cannot be reached.
+    /// </summary>
+    public static BluetoothRadio BluetoothAdapter
     {
-        get;
+        get
+        {
+            if (!_attemptedGettingAdapter)
+            {
+                _attemptedGettingAdapter = true;
+                try
+                {
+                    _bluetoothAdapter = BluetoothRadio.Default;
+                }
+                catch (System.Exception)
+                {
+                    _bluetoothAdapter = null;
+                }
+            }
+            return _bluetoothAdapter;
+        }
     }
 
-    public static bool IsBluetoothSupported
-    {
-        get;
-    }
+    public static bool IsBluetoothSupported => BluetoothAdapter != null;
 }

@@ -1,4 +1,3 @@
-using Android.Bluetooth;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Communications.Channels;
@@ -15,5 +14,7 @@ namespace WelmeBex.OBD2.Communications.Drivers.Bluetooth
     {
         private BluetoothDriver bluetoothDriver;
         readonly MessageLog messageLog;
+
+        public void Dispose() => bluetoothDriver?.Dispose();
     }
 }

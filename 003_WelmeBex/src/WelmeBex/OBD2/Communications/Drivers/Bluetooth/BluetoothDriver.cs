@@ -1,18 +1,14 @@
 using System;
+using System.IO;
 using System.Threading;
-using Android.Bluetooth;
-using Android.OS;
-using Java.IO;
-using Java.Lang;
-using Java.Util;
-using WelmeBex.OBD2.Abstractions;
+using System.Threading.Tasks;
+using InTheHand.Net;
+using InTheHand.Net.Bluetooth;
+using InTheHand.Net.Sockets;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Adapters;
-using WelmeBex.OBD2.Communications.Adapters.ELM327;
-using WelmeBex.OBD2.Exceptions;
-using WelmeBex.OBD2.Extensions;
 using WelmeBex.OBD2.Logging;
-using WelmeBex.OBD2.Properties;
+using WelmeBex.Resources;
 
 using String = System.String;
 using Thread = System.Threading.Thread;
@@ -24,56 +20,131 @@ namespace WelmeBex.OBD2.Communications.Drivers.Bluetooth;
 /// </summary>
 internal class BluetoothDriver : CommunicationDriver
 {
-    protected BluetoothSocket bluetoothSocket;
+    protected BluetoothClient bluetoothSocket;
     protected BluetoothSettings bluetoothSettings;
-    private int readTimeout;
-    private int writeTimeout;
+    private int readTimeout = 5000;
+    private int writeTimeout = 5000;
+    private Stream stream;
+
+    internal BluetoothDriver(MessageLog messageLog) : base(messageLog)
+    {
+    }
 
     /// <summary>
     /// Serial Port Profile UUID, which SPP-style OBD adapters expose for RFCOMM.
     /// </summary>
-    internal static UUID BluetoothSerialPortUUID
-    {
-        get;
-    }
+    internal static Guid BluetoothSerialPortUUID => BluetoothService.SerialPort;
 
-    internal override bool IsOpen
-    {
-        get;
-    }
+    internal override bool IsOpen => bluetoothSocket != null && bluetoothSocket.Connected;
 
-    internal override int ReadTimeout
-    {
-        get;
-    }
+    internal override int ReadTimeout => readTimeout;
 
-    internal override int WriteTimeout
-    {
-        get;
-    }
+    internal override int WriteTimeout => writeTimeout;
 
     /// <summary>
-    /// Some Android stacks fail with the public socket API, so a socket may be created through
-    /// reflection as a fallback.
+    /// Some stacks fail with the service lookup, so a socket may be opened on RFCOMM channel 1
+    /// directly as a fallback. A quick connect skips it.
     /// </summary>
-    private bool ShouldTryCreatingSocketUsingReflection
-    {
-        get;
-    }
+    private bool ShouldTryCreatingSocketUsingReflection => !bluetoothSettings.QuickConnect;
 
-    internal static string ErrorConnectingResolution
-    {
-        get;
-    }
+    internal static string ErrorConnectingResolution => OBD2Localization.PleaseVerifyThatTheSpecifiedDeviceIsAvailableOnTheExpectedPort;
 
     /// <summary>
     /// When set, only insecure RFCOMM sockets are tried, which avoids pairing or encryption
-    /// requirements.
+    /// requirements. A quick connect goes straight to them.
     /// </summary>
-    private bool UseOnlyInsecureCommunications
+    private bool UseOnlyInsecureCommunications => bluetoothSettings.QuickConnect;
+
+    internal override void InitializeCommunicator(ConnectionSettings settings)
     {
-        get;
+        bluetoothSettings = (BluetoothSettings)settings;
     }
+
+    /// <summary>
+    /// Checks the radio, then connects to the adapter's serial port service: secure, insecure,
+    /// then on channel 1. The last failure is reported.
+    /// </summary>
+    protected override async Task OpenCommunicationsCoreAsync(CancellationToken cancellationToken)
+    {
+        if (bluetoothSettings == null || !bluetoothSettings.HasDeviceAddress || !BluetoothAddress.TryParse(bluetoothSettings.DeviceAddress, out var address))
+            throw new ConnectionFailureException(InterfaceCommunicationType.Bluetooth, ConnectionFailureReason.BluetoothUnableToConnectToDevice, ErrorConnectingResolution);
+
+        try
+        {
+            if (bluetoothSettings.DefaultAdapter?.Mode == RadioMode.PowerOff)
+                throw new ConnectionFailureException(InterfaceCommunicationType.Bluetooth, ConnectionFailureReason.BluetoothNotEnabled);
+        }
+        catch (Exception ex) when (ex is not ConnectionFailureException)
+        {
+            throw new ConnectionFailureException(InterfaceCommunicationType.Bluetooth, ConnectionFailureReason.BluetoothNotEnabled, ErrorConnectingResolution, ex);
+        }
+
+        messageLog?.WriteLine($"Connecting to {bluetoothSettings.GetConnectionName()}");
+        var result = new BluetoothTryConnectResult();
+        if (!UseOnlyInsecureCommunications)
+            result = await TryConnectAsync(new BluetoothEndPoint(address, BluetoothSerialPortUUID), true, cancellationToken).ConfigureAwait(false);
+        if (!result.Succeed)
+            result = await TryConnectAsync(new BluetoothEndPoint(address, BluetoothSerialPortUUID), false, cancellationToken).ConfigureAwait(false);
+        if (!result.Succeed && ShouldTryCreatingSocketUsingReflection)
+            result = await TryConnectAsync(new BluetoothEndPoint(address, BluetoothSerialPortUUID, 1), false, cancellationToken).ConfigureAwait(false);
+        if (!result.Succeed)
+            throw new ConnectionFailureException(InterfaceCommunicationType.Bluetooth, ConnectionFailureReason.BluetoothUnableToConnectToDevice, ErrorConnectingResolution, result.Failure);
+
+        stream = bluetoothSocket.GetStream();
+        SetTimeouts(readTimeout, writeTimeout);
+    }
+
+    private async Task<BluetoothTryConnectResult> TryConnectAsync(BluetoothEndPoint endPoint, bool secure, CancellationToken cancellationToken)
+    {
+        CloseCommunications();
+        bluetoothSocket = new BluetoothClient { Authenticate = secure, Encrypt = secure };
+        try
+        {
+            await Task.Run(() => bluetoothSocket.Connect(endPoint), cancellationToken).WaitAsync(TimeSpan.FromMilliseconds(readTimeout), cancellationToken).ConfigureAwait(false);
+            return new BluetoothTryConnectResult { Succeed = true };
+        }
+        catch (Exception ex) when (ex is not OperationCanceledException)
+        {
+            messageLog?.WriteLine($"Bluetooth connect ({(secure ? "secure" : "insecure")}, {endPoint}) failed: {ex.Message}");
+            CloseCommunications();
+            return new BluetoothTryConnectResult { FailureMessage = ex.Message, Failure = ex };
+        }
+    }
+
+    internal override Stream GetBaseInputStream() => stream;
+
+    internal override Stream GetBaseOutputStream() => stream;
+
+    internal override void ClearInputBuffer()
+    {
+        if (bluetoothSettings.DoNotClearInputBuffer || stream is not System.Net.Sockets.NetworkStream networkStream)
+            return;
+        var discard = new byte[256];
+        while (networkStream.DataAvailable)
+            networkStream.Read(discard, 0, discard.Length);
+    }
+
+    internal override bool IsDataAvailable(Stream stream) => stream is System.Net.Sockets.NetworkStream networkStream && networkStream.DataAvailable;
+
+    internal override void SetTimeouts(int readTimeout, int writeTimeout)
+    {
+        this.readTimeout = readTimeout;
+        this.writeTimeout = writeTimeout;
+        if (stream != null && stream.CanTimeout)
+        {
+            stream.ReadTimeout = readTimeout;
+            stream.WriteTimeout = writeTimeout;
+        }
+    }
+
+    internal override void CloseCommunications()
+    {
+        stream = null;
+        bluetoothSocket?.Dispose();
+        bluetoothSocket = null;
+    }
+
+    public override void Dispose() => CloseCommunications();
 
     /// <summary>
     /// Result of a single connect attempt, carrying the failure text for reporting when Succeed is
@@ -86,15 +157,17 @@ internal class BluetoothDriver : CommunicationDriver
 
         internal bool Succeed
         {
-            get;
-            set;
+            get => succeed;
+            set => succeed = value;
         }
 
         internal string FailureMessage
         {
-            get;
-            set;
+            get => failureMessage;
+            set => failureMessage = value;
         }
+
+        internal Exception Failure { get; set; }
 
         public BluetoothTryConnectResult()
         {

@@ -1,8 +1,7 @@
-using Android.Bluetooth;
+using InTheHand.Net.Bluetooth;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Communications.Drivers;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
-using WelmeBex.OBD2.Policies;
 
 namespace WelmeBex.OBD2.Communications.Drivers.Bluetooth;
 
@@ -14,33 +13,32 @@ public class BluetoothSettings : ConnectionSettings
     private readonly string deviceAddress;
     private bool quickConnect;
     private bool doNotClearInputBuffer;
-    private BluetoothAdapter defaultAdapter;
+    private BluetoothRadio defaultAdapter;
 
-    public static BluetoothSettings Default
+    /// <summary>
+    /// The adapter's MAC address, for example 00:1D:A5:68:98:8B.
+    /// </summary>
+    public BluetoothSettings(string deviceAddress)
     {
-        get;
+        this.deviceAddress = deviceAddress;
     }
 
-    public string DeviceAddress
-    {
-        get;
-    }
+    public static BluetoothSettings Default => new BluetoothSettings(null);
+
+    public string DeviceAddress => deviceAddress;
 
     /// <summary>
     /// False when no address was given, in which case the caller must choose or discover a device.
     /// </summary>
-    public bool HasDeviceAddress
-    {
-        get;
-    }
+    public bool HasDeviceAddress => !string.IsNullOrWhiteSpace(deviceAddress);
 
     /// <summary>
     /// When set, some connection steps can be skipped to connect faster.
     /// </summary>
     public bool QuickConnect
     {
-        get;
-        set;
+        get => quickConnect;
+        set => quickConnect = value;
     }
 
     /// <summary>
@@ -48,13 +46,18 @@ public class BluetoothSettings : ConnectionSettings
     /// </summary>
     public bool DoNotClearInputBuffer
     {
-        get;
-        set;
+        get => doNotClearInputBuffer;
+        set => doNotClearInputBuffer = value;
     }
 
-    public BluetoothAdapter DefaultAdapter
+    /// <summary>
+    /// The machine's Bluetooth radio; null where there is none.
+    /// </summary>
+    public BluetoothRadio DefaultAdapter
     {
-        get;
-        set;
+        get => defaultAdapter ??= BluetoothRadio.Default;
+        set => defaultAdapter = value;
     }
+
+    internal override string GetConnectionName() => deviceAddress;
 }

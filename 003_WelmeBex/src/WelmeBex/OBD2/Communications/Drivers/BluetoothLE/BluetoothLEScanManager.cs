@@ -1,22 +1,8 @@
-using System.Diagnostics;
 using System.Reflection;
-using System.Security.Cryptography.X509Certificates;
-using Android;
-
-using Android.Annotation;
-using Android.App;
-using Android.Bluetooth;
-using Android.Bluetooth.LE;
-using Android.Content;
-using Android.OS;
-using AndroidX.Core.App;
-using Java.Util;
+using InTheHand.Bluetooth;
 using WelmeBex.Core.Logging;
 using WelmeBex.Resources;
 using Exception = System.Exception;
-using Java.Lang;
-using Process = System.Diagnostics.Process;
-using Thread = System.Threading.Thread;
 
 namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
 {
@@ -24,15 +10,13 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
     /// Scans for Bluetooth LE OBD adapters.
     /// </summary>
     [Obfuscation(Exclude = false, ApplyToMembers = true, Feature = "SpecialNamespace=\"n\", SpecialName=\"qm\"")]
-    public class BluetoothLEScanManager : ScanCallback, IBluetoothLEScanManager, IDisposable
+    public class BluetoothLEScanManager : IBluetoothLEScanManager, IDisposable
     {
         private readonly IMessageLogService messageLogService;
         /// <summary>
         /// Guards against starting a second scan while one runs.
         /// </summary>
         private bool isScanning;
-        private BluetoothAdapter adapter;
-        private BluetoothManager bluetoothManager;
         /// <summary>
         /// Null when idle; replaced per scan so results from one scan do not leak into the next.
         /// </summary>
@@ -48,7 +32,78 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
             private set => isScanning = value;
         }
 
-        internal static bool IsBluetoothLESupportedOnThisDevice { get; }
+        internal static bool IsBluetoothLESupportedOnThisDevice => _isBluetoothLESupportedOnThisDevice == true;
+
+        public BluetoothLEScanManager(IMessageLogService messageLogService)
+        {
+            this.messageLogService = messageLogService;
+        }
+
+        public async Task InitializeAsync() => _isBluetoothLESupportedOnThisDevice ??= await InTheHand.Bluetooth.Bluetooth.GetAvailabilityAsync().ConfigureAwait(false);
+
+        public async Task<bool> IsBluetoothLESupportedAsync()
+        {
+            await InitializeAsync().ConfigureAwait(false);
+            return IsBluetoothLESupportedOnThisDevice;
+        }
+
+        public Task<bool> IsBluetoothEnabledAsync() => InTheHand.Bluetooth.Bluetooth.GetAvailabilityAsync();
+
+        /// <summary>
+        /// Listens to advertisements until the timeout, the cancellation or, when asked, the first
+        /// supported adapter; each device is reported once.
+        /// </summary>
+        public async Task<BluetoothLEScanResults> ScanForDevicesAsync(BluetoothLEScanOptions options, CancellationToken cancellationToken)
+        {
+            if (IsScanning)
+                throw new InvalidOperationException("A Bluetooth LE scan is already running.");
+            IsScanning = true;
+            var state = activeScanState = new ActiveScanState { ScanOptions = options, ScanCompleteTaskCompletionSource = new TaskCompletionSource() };
+            InTheHand.Bluetooth.Bluetooth.AdvertisementReceived += OnAdvertisementReceived;
+            try
+            {
+                var scan = await InTheHand.Bluetooth.Bluetooth.RequestLEScanAsync(new InTheHand.Bluetooth.BluetoothLEScanOptions { KeepRepeatedDevices = false }).ConfigureAwait(false);
+                messageLogService?.WriteMessage($"Bluetooth LE scan active: {scan.Active}");
+                if (scan.Active)
+                {
+                    try
+                    {
+                        await state.ScanCompleteTaskCompletionSource.Task.WaitAsync(TimeSpan.FromMilliseconds(options.TimeoutMilliseconds), cancellationToken).ConfigureAwait(false);
+                    }
+                    catch (Exception ex) when (ex is TimeoutException || ex is OperationCanceledException)
+                    {
+                    }
+                    finally
+                    {
+                        scan.Stop();
+                    }
+                }
+                lock (state.DiscoveredDevices)
+                    return new BluetoothLEScanResults(state.DiscoveredDevices.ToList());
+            }
+            finally
+            {
+                InTheHand.Bluetooth.Bluetooth.AdvertisementReceived -= OnAdvertisementReceived;
+                activeScanState = null;
+                IsScanning = false;
+            }
+        }
+
+        private void OnAdvertisementReceived(object sender, BluetoothAdvertisingEvent e)
+        {
+            var state = activeScanState;
+            if (state == null || (state.ScanOptions.HasDeviceIdentifier && e.Device.Id != state.ScanOptions.DeviceIdentifier))
+                return;
+            var device = new DiscoveredBleDevice(e.Device, e.Name, e.Rssi, e.Uuids);
+            lock (state.DiscoveredDevices)
+                if (state.DiscoveredDevices.Any(known => known.Identifier == device.Identifier) || !state.DiscoveredDevices.Add(device))
+                    return;
+            state.ScanOptions.OnDeviceDiscovered?.Invoke(device);
+            if (device.IsSupportedDevice && (state.ScanOptions.StopWhenSupportedDeviceFound || state.ScanOptions.HasDeviceIdentifier))
+                state.ScanCompleteTaskCompletionSource.TrySetResult();
+        }
+
+        public void Dispose() => activeScanState?.ScanCompleteTaskCompletionSource.TrySetResult();
 
         /// <summary>
         /// State of the scan currently in progress.
@@ -98,13 +153,13 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         private Action<IDiscoveredBleDevice> onDeviceDiscovered = null;
         private string deviceIdentifier = null;
 
-        internal static BluetoothLEScanOptions Default { get; }
+        internal static BluetoothLEScanOptions Default => new() { TimeoutMilliseconds = 10000 };
 
-        public bool StopWhenSupportedDeviceFound { get; set; }
+        public bool StopWhenSupportedDeviceFound { get => stopWhenSupportedDeviceFound; set => stopWhenSupportedDeviceFound = value; }
 
-        public int TimeoutMilliseconds { get; set; }
+        public int TimeoutMilliseconds { get => timeoutMilliseconds; set => timeoutMilliseconds = value; }
 
-        public Action<IDiscoveredBleDevice> OnDeviceDiscovered { get; set; }
+        public Action<IDiscoveredBleDevice> OnDeviceDiscovered { get => onDeviceDiscovered; set => onDeviceDiscovered = value; }
 
         internal string DeviceIdentifier
         {
@@ -129,8 +184,14 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         /// </summary>
         private readonly bool wasSupportedDeviceFound = false;
 
-        internal List<DiscoveredBleDevice> DiscoveredDevices { get; }
+        internal BluetoothLEScanResults(List<DiscoveredBleDevice> discoveredDevices)
+        {
+            this.discoveredDevices = discoveredDevices;
+            wasSupportedDeviceFound = discoveredDevices.Any(device => device.IsSupportedDevice);
+        }
 
-        public bool WasSupportedDeviceFound { get; }
+        internal List<DiscoveredBleDevice> DiscoveredDevices => discoveredDevices;
+
+        public bool WasSupportedDeviceFound => wasSupportedDeviceFound;
     }
 }

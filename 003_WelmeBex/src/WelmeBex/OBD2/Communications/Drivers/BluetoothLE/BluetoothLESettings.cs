@@ -1,9 +1,7 @@
 using System.Diagnostics;
 
-using Android.Bluetooth;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
-using WelmeBex.OBD2.Communications.Drivers.Logging;
 using WelmeBex.OBD2.Logging;
 using WelmeBex.OBD2.Responses;
 using Exception = System.Exception;
@@ -24,6 +22,11 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         private readonly BluetoothLEConnectionMode connectionMode;
 
         private static readonly string BluetoothLE = "Bluetooth LE";
+
+        public BluetoothLeSettings(BluetoothLEConnectionMode connectionMode)
+        {
+            this.connectionMode = connectionMode;
+        }
 
         public string Name
         {
@@ -48,5 +51,7 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         /// In manual mode the user picks the device instead of an automatic match.
         /// </summary>
         internal bool IsManualConnectionMode => ConnectionMode == BluetoothLEConnectionMode.Manual;
+
+        internal override string GetConnectionName() => HasIdentifier ? $"{BluetoothLE} {Name} ({Identifier})" : BluetoothLE;
     }
 }

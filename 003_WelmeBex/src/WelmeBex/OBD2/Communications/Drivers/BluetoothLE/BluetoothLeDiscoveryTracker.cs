@@ -20,27 +20,27 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         /// <summary>
         /// Gets or sets whether the device has discovered the Rx service.
         /// </summary>
-        internal bool DiscoveredRxService { get; set; }
+        internal bool DiscoveredRxService { get => discoveredRxService; set => discoveredRxService = value; }
 
         /// <summary>
         /// Gets or sets whether the device has discovered the Tx service.
         /// </summary>
-        internal bool DiscoveredTxService { get; set; }
+        internal bool DiscoveredTxService { get => discoveredTxService; set => discoveredTxService = value; }
 
         /// <summary>
         /// Gets or sets whether the device has discovered the Rx characteristic.
         /// </summary>
-        internal bool DiscoveredRxCharacteristic { get; set; }
+        internal bool DiscoveredRxCharacteristic { get => discoveredRxCharacteristic; set => discoveredRxCharacteristic = value; }
 
         /// <summary>
         /// Gets or sets whether the device has discovered the Tx characteristic.
         /// </summary>
-        internal bool DiscoveredTxCharacteristic { get; set; }
+        internal bool DiscoveredTxCharacteristic { get => discoveredTxCharacteristic; set => discoveredTxCharacteristic = value; }
 
         /// <summary>
         /// The service and characteristic pairs discovered.
         /// </summary>
-        internal ServiceAndCharacteristicPairs ServiceAndCharacteristicPairs { get; }
+        internal ServiceAndCharacteristicPairs ServiceAndCharacteristicPairs { get => serviceAndCharacteristicPairs; set => serviceAndCharacteristicPairs = value; }
 
         /// <summary>
         /// Gets whether we've discovered any service and characteristic pairs.
@@ -50,6 +50,6 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         /// <summary>
         /// True only when both services and both characteristics have been found.
         /// </summary>
-        internal bool DiscoveredAllServicesAndCharacteristics { get; }
+        internal bool DiscoveredAllServicesAndCharacteristics => discoveredRxService && discoveredTxService && discoveredRxCharacteristic && discoveredTxCharacteristic;
     }
 }

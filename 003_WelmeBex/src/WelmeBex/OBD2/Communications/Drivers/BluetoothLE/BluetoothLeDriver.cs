@@ -1,25 +1,34 @@
-using Java.Lang;
-using Java.Util;
-using WelmeBex.OBD2.Abstractions;
-using WelmeBex.OBD2.Enumerations;
-using WelmeBex.OBD2.Extensions;
+using InTheHand.Bluetooth;
 using WelmeBex.OBD2.Logging;
-using WelmeBex.OBD2.Properties;
+using WelmeBex.Resources;
 
 namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 
 internal class BluetoothLeDriver : BaseBluetoothLeDriver
 {
-    internal static string ErrorConnectingResolution
+    internal BluetoothLeDriver(MessageLog messageLog) : base(messageLog)
     {
-        get;
     }
+
+    internal static string ErrorConnectingResolution => OBD2Localization.PleaseVerifyThatTheSpecifiedDeviceIsAvailableOnTheExpectedPort;
 
     /// <summary>
     /// Resolution text shown to the user when connecting fails.
     /// </summary>
-    protected override string ConnectFailureResolution
+    protected override string ConnectFailureResolution => ErrorConnectingResolution;
+
+    protected override IBluetoothLEScanManager CreateBluetoothLEScanManager() => new BluetoothLEScanManager(null);
+
+    /// <summary>
+    /// The package asks for access itself when it first scans or connects.
+    /// </summary>
+    protected override Task EnsureBluetoothAuthorizedAsync(IBluetoothLEScanManager scanManager) => Task.CompletedTask;
+
+    protected override IBluetoothLEDevice FindConnectedBleDeviceByIdentifier(string macAddress, IBluetoothLEScanManager scanManager)
     {
-        get;
+        var device = BluetoothDevice.FromIdAsync(macAddress).GetAwaiter().GetResult();
+        return device?.Gatt.IsConnected == true ? new BluetoothLEDevice(device, messageLog) : null;
     }
+
+    protected override IBluetoothLEDevice CreateBluetoothLEDevice(DiscoveredBleDevice discoveredDevice, IBluetoothLEScanManager scanManager) => new BluetoothLEDevice(discoveredDevice.Peripheral, messageLog);
 }

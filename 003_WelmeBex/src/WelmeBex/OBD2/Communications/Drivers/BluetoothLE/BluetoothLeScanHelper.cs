@@ -18,5 +18,37 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         /// Created for the scan and released in Dispose.
         /// </summary>
         private IBluetoothLEScanManager bleScanManager;
+
+        /// <summary>
+        /// Signal strength steps in dBm between the bars a device list shows.
+        /// </summary>
+        public static readonly int SignalStrengthInterval = 20;
+
+        public BluetoothLeScanHelper(IMessageLogService messageLogService = null)
+        {
+            this.messageLogService = messageLogService;
+        }
+
+        /// <summary>
+        /// Raised for each device that the scan finds.
+        /// </summary>
+        public event Action<IDiscoveredBleDevice> OnDeviceFound;
+
+        /// <summary>
+        /// Scans until the timeout or the cancellation and returns the devices found; without
+        /// Bluetooth LE the list is empty.
+        /// </summary>
+        public async Task<IReadOnlyList<IDiscoveredBleDevice>> StartScanningAsync(CancellationToken cancellationToken)
+        {
+            bleScanManager = new BluetoothLEScanManager(messageLogService);
+            if (!await bleScanManager.IsBluetoothLESupportedAsync().ConfigureAwait(false) || !await bleScanManager.IsBluetoothEnabledAsync().ConfigureAwait(false))
+                return [];
+            var options = BluetoothLEScanOptions.Default;
+            options.OnDeviceDiscovered = device => OnDeviceFound?.Invoke(device);
+            var results = await bleScanManager.ScanForDevicesAsync(options, cancellationToken).ConfigureAwait(false);
+            return results.DiscoveredDevices;
+        }
+
+        public void Dispose() => bleScanManager?.Dispose();
     }
 }

@@ -1,5 +1,4 @@
-using Android.Bluetooth;
-using Android.OS;
+using InTheHand.Bluetooth;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 
 namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
@@ -19,63 +18,56 @@ internal class DiscoveredBleDevice : IDiscoveredBleDevice
     /// Receive and transmit service UUIDs are set after discovery and stay null until the device is
     /// recognized.
     /// </summary>
-    private ParcelUuid serviceRxUuid;
-    private ParcelUuid serviceTxUuid;
+    private BluetoothUuid? serviceRxUuid;
+    private BluetoothUuid? serviceTxUuid;
     private readonly bool isSupportedDevice;
+
+    /// <summary>
+    /// A device that advertises the adapters' serial service is recognized from the advertisement.
+    /// </summary>
+    internal DiscoveredBleDevice(BluetoothDevice peripheral, string name, int rssi, IEnumerable<BluetoothUuid> advertisedServices)
+    {
+        this.peripheral = peripheral;
+        this.rssi = rssi;
+        Name = name ?? peripheral.Name;
+        var serviceUuid = BluetoothUuid.FromGuid(Guid.Parse(new ServiceAndCharacteristicPairs().ServiceRxUUID));
+        if (advertisedServices.Contains(serviceUuid))
+            serviceRxUuid = serviceTxUuid = serviceUuid;
+        isSupportedDevice = AreServiceUUIDsSet;
+    }
 
     public string Name
     {
         get;
     }
 
-    public string Identifier
+    public string Identifier => peripheral.Id;
+
+    public int Rssi => rssi;
+
+    internal BluetoothDevice Peripheral => peripheral;
+
+    internal BluetoothUuid? ServiceRxUUID
     {
-        get;
+        get => serviceRxUuid;
+        set => serviceRxUuid = value;
     }
 
-    public int Rssi
+    internal BluetoothUuid? ServiceTxUUID
     {
-        get;
-    }
-
-    internal BluetoothDevice Peripheral
-    {
-        get;
-    }
-
-    internal ParcelUuid ServiceRxUUID
-    {
-        get;
-        set;
-    }
-
-    internal ParcelUuid ServiceTxUUID
-    {
-        get;
-        set;
+        get => serviceTxUuid;
+        set => serviceTxUuid = value;
     }
 
     /// <summary>
     /// Tells whether the UUIDs are already known before connecting, compared with
     /// AreServiceUUIDsSet, which only checks the fields.
     /// </summary>
-    internal bool AreServiceUUIDsKnown
-    {
-        get;
-    }
+    internal bool AreServiceUUIDsKnown => isSupportedDevice;
 
-    private bool AreServiceUUIDsSet
-    {
-        get;
-    }
+    private bool AreServiceUUIDsSet => serviceRxUuid != null && serviceTxUuid != null;
 
-    internal bool IsSupportedDevice
-    {
-        get;
-    }
+    internal bool IsSupportedDevice => isSupportedDevice;
 
-    public bool IsCompatible
-    {
-        get;
-    }
+    public bool IsCompatible => isSupportedDevice;
 }

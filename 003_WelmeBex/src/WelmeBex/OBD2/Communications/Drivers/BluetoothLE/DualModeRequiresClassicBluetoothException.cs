@@ -1,6 +1,4 @@
-using Android.Bluetooth;
-using WelmeBex.OBD2.Exceptions;
-using WelmeBex.OBD2.Properties;
+using InTheHand.Bluetooth;
 
 namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 
@@ -13,8 +11,11 @@ public class DualModeRequiresClassicBluetoothException : ConnectionFailureExcept
     private static readonly string ErrorResolution;
     private readonly BluetoothDevice bluetoothDevice;
 
-    public BluetoothDevice BluetoothDevice
+    internal DualModeRequiresClassicBluetoothException(BluetoothDevice bluetoothDevice)
+        : base(InterfaceCommunicationType.BluetoothLE, ConnectionFailureReason.BluetoothUnableToConnectToDevice, ErrorResolution)
     {
-        get;
+        this.bluetoothDevice = bluetoothDevice;
     }
+
+    public BluetoothDevice BluetoothDevice => bluetoothDevice;
 }

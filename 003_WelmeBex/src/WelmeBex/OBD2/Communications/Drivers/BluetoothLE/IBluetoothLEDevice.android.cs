@@ -1,7 +1,3 @@
-using Android.Bluetooth;
-using Android.Bluetooth.LE;
-using Android.Runtime;
-using Java.Util;
 using WelmeBex.OBD2.Logging;
 using System;
 using System.Threading;
@@ -18,6 +14,15 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         string Identifier { get; }
         BLEConnectionState ConnectionState { get; }
         string DeviceName { get; }
+        bool IsConnected { get; }
+        /// <summary>
+        /// How long a connect, write or discovery may take.
+        /// </summary>
+        int TimeoutMilliseconds { get; set; }
+        /// <summary>
+        /// Raised with the bytes of each notification the adapter sends.
+        /// </summary>
+        event EventHandler<ByteArrayEventArgs> DataAvailable;
         /// <summary>
         /// The time limit is in milliseconds, and the cancellation token can end the attempt
         /// sooner.

@@ -1,7 +1,3 @@
-using Java.Lang;
-using Java.Util;
-using Android.Bluetooth;
-
 namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using Android.Bluetooth;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Logging;
 
@@ -19,13 +18,41 @@ internal class BluetoothLEStream : BufferBackedStream
     /// </summary>
     public override int ReadTimeout
     {
-        get;
-        set;
+        get => readTimeout;
+        set => readTimeout = value;
     }
 
     public override int WriteTimeout
     {
-        get;
-        set;
+        get => writeTimeout;
+        set => writeTimeout = value;
+    }
+
+    internal BluetoothLEStream(IBluetoothLEDevice bluetoothLEDevice) : base(true)
+    {
+        this.bluetoothLEDevice = bluetoothLEDevice;
+        bluetoothLEDevice.DataAvailable += HandleDataAvailable;
+    }
+
+    /// <summary>
+    /// Notifications arrive on another thread and go straight into the buffer.
+    /// </summary>
+    private void HandleDataAvailable(object sender, ByteArrayEventArgs e) => AddToBuffer(e.Data);
+
+    protected override void ClearDeviceRxBuffer()
+    {
+    }
+
+    protected override bool IsDeviceDataAvailable() => false;
+
+    protected override int ReadFromDeviceToBuffer() => 0;
+
+    public override void Write(byte[] buffer, int offset, int count) => bluetoothLEDevice.Write(buffer.AsSpan(offset, count).ToArray());
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+            bluetoothLEDevice.DataAvailable -= HandleDataAvailable;
+        base.Dispose(disposing);
     }
 }
