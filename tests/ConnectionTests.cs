@@ -7,6 +7,7 @@ using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.Parameters;
 using Xunit;
 
 namespace WelmeBex.Tests;
@@ -18,14 +19,13 @@ namespace WelmeBex.Tests;
 public class ConnectionTests
 {
     /// <summary>
-    /// Engine RPM is (256A+B)/4 per SAE J1979.
+    /// Engine RPM read through the scan tool's PID read, decoded by the PID's converter.
     /// </summary>
     private static double ReadEngineRpm(ScanTool scanTool)
     {
-        var response = scanTool.ReadVehicleData(new Mode01Message(0x0C));
-        var data = Assert.Single(Assert.Single(response.Data).Value);
-        Assert.Equal(new byte[] { 0x41, 0x0C }, data[..2]);
-        return (data[2] * 256 + data[3]) / 4.0;
+        var rpm = scanTool.PIDs.ReadSaePid(PID.SAE.EngineRPM).PIDResponse;
+        Assert.Equal("rpm", rpm.UnitName);
+        return rpm.Value;
     }
 
     [Fact]

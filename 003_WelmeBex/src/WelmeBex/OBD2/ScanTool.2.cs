@@ -4,13 +4,9 @@ namespace WelmeBex.OBD2
 {
     public partial class ScanTool : IFileLoaderContextProvider
     {
-        private readonly ScanToolUnits units;
-        private readonly ScanToolPIDs pids;
         private readonly ScanToolTroubleCodes troubleCodes;
         private readonly ScanToolService09 service09;
         private readonly ScanToolPIDCalibration pidCalibration;
-        public ScanToolUnits Units => units;
-        public ScanToolPIDs PIDs => pids;
         public ScanToolTroubleCodes TroubleCodes => troubleCodes;
         public ScanToolService09 Service09 => service09;
         public ScanToolPIDCalibration PIDCalibration => pidCalibration;

@@ -40,6 +40,8 @@ namespace WelmeBex.OBD2
             connection = new ScanToolConnection(this);
             status = new ScanToolStatus(this);
             settings = new ScanToolSettings(this);
+            units = new ScanToolUnits(this);
+            pids = new ScanToolPIDs(this);
         }
 
         /// <summary>
@@ -83,7 +85,23 @@ namespace WelmeBex.OBD2
 
         public bool IsConnected => Status.IsConnected;
 
-        public void Cancel() => Connection.CancelConnect();
+        /// <summary>
+        /// Names that the app's parts use for IsConnected, for a connection made or being made,
+        /// and for the message log.
+        /// </summary>
+        public bool IsOpen => IsConnected;
+
+        public bool HasActiveConnection => IsConnected;
+
+        public bool Engaged => Status.IsConnectedOrConnecting;
+
+        public MessageLog Logger => messageLog;
+
+        public Task Cancel()
+        {
+            Connection.CancelConnect();
+            return Task.CompletedTask;
+        }
 
         public void Disconnect() => Connection.Disconnect();
 
@@ -118,6 +136,17 @@ namespace WelmeBex.OBD2
         public ScanToolConnection Connection => connection;
         public ScanToolStatus Status => status;
         public ScanToolSettings Settings => settings;
+        private readonly ScanToolUnits units;
+        private readonly ScanToolPIDs pids;
+        public ScanToolUnits Units => units;
+        public ScanToolPIDs PIDs => pids;
+
+        /// <summary>
+        /// The units under the names that the app's parts use.
+        /// </summary>
+        public IUnitSystemProvider UnitSystemProvider => units;
+
+        public UnitSystem UnitSystem => units.UnitSystem;
 
         /// <summary>
         /// The property name is spelt differently from the field it returns, and callers use the

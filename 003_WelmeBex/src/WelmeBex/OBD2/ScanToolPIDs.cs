@@ -3,12 +3,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Exceptions;
 using WelmeBex.OBD2.Interfaces;
+using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.OBD2.Parameters.Commands.DataModelCommands.Service01;
-using WelmeBex.OBD2.Parameters.Commands.DataObjects;
-using WelmeBex.OBD2.Parameters.Commands.DataObjects.SpecialInformation;
 using WelmeBex.OBD2.Parameters.Converters;
 using WelmeBex.OBD2.Parameters.Decoders;
 using WelmeBex.OBD2.Parameters.Responses;
@@ -31,6 +28,27 @@ public partial class ScanToolPIDs : ScanToolBase, IPIDProvider
     internal bool IsService01Supported {get; set;}
 
     internal ConverterOptions ConverterOptions => converterOptions;
+
+    internal ScanToolPIDs(ScanTool scanTool) : base(scanTool)
+    {
+        converterOptions = ConverterOptions.Default;
+    }
+
+    /// <summary>
+    /// Reads a mode 01 PID from the active ECU (all ECUs when none is chosen) and decodes the
+    /// first answer with the PID's converter in the scan tool's unit system. A PID that the
+    /// vehicle doesn't answer gives null.
+    /// </summary>
+    public PIDResult ReadSaePid(PID pid)
+    {
+        var response = ScanTool.ReadVehicleData(new Mode01Message(pid.Number));
+        var data = response.Data.SelectMany(ecu => ecu.Value).FirstOrDefault(bytes => bytes.Length > 2 && bytes[0] == 0x41 && bytes[1] == pid.Number);
+        return data == null ? null : pid.Converter.Convert(data.AsSpan(2), response.TimeStamp, ScanTool.Units.UnitSystem, converterOptions);
+    }
+
+    public IEnumerable<PID> GetNumericSAEPIDs() => NumericSAEPIDs;
+
+    public IEnumerable<PID> GetSAEPIDs() => AllSAEPIDs;
 
     [UsedImplicitly] public PID[] SupportedPIDs => supportedPIDs.ToArray();
 

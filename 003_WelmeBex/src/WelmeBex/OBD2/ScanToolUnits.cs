@@ -9,6 +9,10 @@ namespace WelmeBex.OBD2
         private UnitSystem unitSystemAtConnect;
         private UnitSystem unitSystem;
 
+        internal ScanToolUnits(ScanTool scanTool) : base(scanTool)
+        {
+        }
+
         public UnitSystem UnitSystemAtConnect { get; private set; }
 
         public UnitSystem UnitSystem

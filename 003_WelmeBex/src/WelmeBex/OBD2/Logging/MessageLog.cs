@@ -35,6 +35,13 @@ namespace WelmeBex.OBD2.Logging
             messageLogService?.Write(message);
         }
 
+        /// <summary>
+        /// WriteLine under the names the app's parts use.
+        /// </summary>
+        public void AddLog(string message) => WriteLine(message);
+
+        public void Error(string message) => WriteLine(message);
+
         internal void WriteConnectionMessage(string message)
         {
             WriteLine(message);

@@ -18,4 +18,6 @@ public class MessageLogEventArgs : EventArgs
     {
         get { return message; }
     }
+
+    public string Text => message;
 }

@@ -10,13 +10,13 @@ namespace WelmeBex.OBD2.Parameters
         /// <summary>
         /// The main lookup that answers which PIDs each module reports as supported.
         /// </summary>
-        private Dictionary<EcuId, SupportedPIDs> supportedPidsByEcu;
+        private Dictionary<EcuId, SupportedPIDs> supportedPidsByEcu = new();
         #endregion
 
         /// <summary>
         /// PIDs kept per module outside the supported set, read through SoftwareUnsupportedPIDs.
         /// </summary>
-        private Dictionary<EcuId, List<int>> supportedPIDsNotBySoftware;
+        private Dictionary<EcuId, List<int>> supportedPIDsNotBySoftware = new();
 
         #region tested ECU Ids
         /// <summary>
@@ -24,7 +24,7 @@ namespace WelmeBex.OBD2.Parameters
         /// </summary>
         internal EcuId[] EcuIds
         {
-            get;
+            get => supportedPidsByEcu.Keys.ToArray();
         }
         #endregion
 
@@ -34,7 +34,22 @@ namespace WelmeBex.OBD2.Parameters
         /// </summary>
         internal IEnumerable<KeyValuePair<EcuId, List<int>>> SoftwareUnsupportedPIDs
         {
-            get;
+            get => supportedPIDsNotBySoftware;
         }
+
+        /// <summary>
+        /// Every PID that any module supports, each once.
+        /// </summary>
+        internal PID[] ToArray() => supportedPidsByEcu.Values.SelectMany(pids => pids).Distinct().ToArray();
+
+        internal IEnumerable<PID> AllSAEPIDs => ToArray().OfType<SAEPID>();
+
+        internal IEnumerable<PID> NumericSAEPIDs => AllSAEPIDs.Where(pid => pid.IsNumeric);
+
+        internal int TotalPIDsSupported => supportedPidsByEcu.Values.Sum(pids => pids.Count);
+
+        public IEnumerator<KeyValuePair<EcuId, SupportedPIDs>> GetEnumerator() => supportedPidsByEcu.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

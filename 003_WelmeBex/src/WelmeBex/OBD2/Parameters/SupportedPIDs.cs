@@ -17,13 +17,15 @@ namespace WelmeBex.OBD2.Parameters
         /// </summary>
         private readonly HashSet<PID> supportedPIDs;
 
+        public SupportedPIDs(IEnumerable<PID> pids)
+        {
+            supportedPIDs = new HashSet<PID>(pids);
+        }
+
         /// <summary>
         /// The number PIDs supported
         /// </summary>
-        public int Count
-        {
-            get;
-        }
+        public int Count => supportedPIDs.Count;
 
         /// <summary>
         /// This is a set of all unique SAE standardized PID values.
@@ -31,7 +33,11 @@ namespace WelmeBex.OBD2.Parameters
         internal IEnumerable<int> UniqueSAEPidNumbers
         {
             // Distinct SAE PID numbers, so a number reported more than once appears once.
-            get;
+            get => supportedPIDs.OfType<SAEPID>().Select(pid => pid.Number).Distinct();
         }
+
+        public IEnumerator<PID> GetEnumerator() => supportedPIDs.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
