@@ -5,10 +5,8 @@ namespace WelmeBex
 	/// <summary>
 	/// Marker attribute with two flags and no behaviour of its own.
 	/// </summary>
-	internal sealed class PreserveAttribute : Attribute
+	internal sealed partial class PreserveAttribute : Attribute
 	{
-		public bool AllMembers;
-
 		public bool Conditional;
 	}
 }
