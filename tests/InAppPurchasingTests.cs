@@ -4,6 +4,7 @@ using WelmeBex.Core.Logging;
 using WelmeBex.InAppPurchasing;
 using WelmeBex.OBD2;
 using WelmeBex.Utilities.Services;
+using WelmeBex.Utilities.Settings;
 using WelmeBex.WebServices;
 using Xunit;
 
@@ -125,15 +126,17 @@ public class InAppPurchasingTests : IDisposable
         Assert.False(restarted.WasPurchasedButDoesNotRequireDownloadOrUpdate);
     }
 
-    private sealed class AppFolders(string appDataDirectory) : IDirectoryService
+    private sealed class AppFolders(string appDataDirectory) : BaseDirectoryService
     {
-        public string AppDataDirectory => appDataDirectory;
+        public override string AppDataDirectory => appDataDirectory;
     }
 
     private sealed class AppInformation : IAppInformationService
     {
         public string AppName => "WelmeBex";
         public string Version => "1.0";
+        public string PackageName => "WelmeBex";
+        public string PlatformName => "Linux";
     }
 
     private sealed class MessageLog : IMessageLogService

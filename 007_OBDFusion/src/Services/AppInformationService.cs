@@ -1,6 +1,4 @@
 using Microsoft.Maui.ApplicationModel;
-using CommunityToolkit.Maui.Extensions;
-using WelmeBex.Maui.Crashing;
 using WelmeBex.Utilities.Settings;
 
 namespace OBDFusion.Services;

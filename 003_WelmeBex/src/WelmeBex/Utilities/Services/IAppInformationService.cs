@@ -8,4 +8,11 @@ public interface IAppInformationService
     string AppName { get; }
 
     string Version { get; }
+
+    string PackageName { get; }
+
+    /// <summary>
+    /// The platform the app runs on.
+    /// </summary>
+    string PlatformName { get; }
 }

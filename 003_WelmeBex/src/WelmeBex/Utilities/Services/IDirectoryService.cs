@@ -6,4 +6,24 @@ namespace WelmeBex.Utilities.Services;
 public interface IDirectoryService
 {
     string AppDataDirectory { get; }
+
+    /// <summary>
+    /// The folder of the dashboard files.
+    /// </summary>
+    string DashboardDirectory { get; }
+
+    /// <summary>
+    /// The folder of the saved gauge templates; each kind of gauge keeps its own subfolder.
+    /// </summary>
+    string DashboardTemplateDirectory { get; }
+
+    /// <summary>
+    /// The folder of the app's databases (vehicles, dashboards).
+    /// </summary>
+    string GetDatabaseDirectory(string packageName);
+
+    /// <summary>
+    /// The path of the configuration file with that designation.
+    /// </summary>
+    string GetConfigurationFilePath(ConfigurationFileDesignations designation);
 }

@@ -13,6 +13,12 @@ public partial class VehicleManager
     public static string ManifestContentVersion { get; set; }
 
     /// <summary>
+    /// The app's vehicle management: the one <see cref="VehicleManagementBase" /> the app registers.
+    /// </summary>
+    public static object Create(IServiceProvider services) =>
+        services.GetService(typeof(VehicleManagementBase)) ?? throw new InvalidOperationException($"No {nameof(VehicleManagementBase)} is registered.");
+
+    /// <summary>
     /// The trimmed text of the file, or null when it can't be read.
     /// </summary>
     public static string FileSystemRetriever(string filePath, bool doNotLog, string failureMessage)
