@@ -1,4 +1,6 @@
+using System.Reflection;
 using SQLite;
+using WelmeBex.DtcDatabase.Tables;
 
 namespace WelmeBex.DtcDatabase.Database
 {
@@ -11,6 +13,97 @@ namespace WelmeBex.DtcDatabase.Database
 
 		private protected readonly string databasePath;
 		protected SQLiteConnection sqlConnection;
+
+		/// <summary>
+		/// The generic code and failure type texts the tables are built from, one "key=text" a line.
+		/// </summary>
+		private const string GenericDescriptionsResource = "WelmeBex.DtcDatabase.Data.GenericDtcDescriptions.txt";
+
+		internal DtcDatabase(string databasePath)
+		{
+			this.databasePath = databasePath;
+			sqlConnection = new SQLiteConnection(databasePath);
+		}
+
+		/// <summary>
+		/// Creates the tables that the table classes declare and fills them with the generic
+		/// descriptions: each code gets one text for both formats, and a failure type row for every
+		/// generic failure type byte.
+		/// </summary>
+		internal void Build()
+		{
+			sqlConnection.CreateTable<Dtc>();
+			sqlConnection.CreateTable<DtcDescription>();
+			sqlConnection.CreateTable<FailureType>();
+			sqlConnection.CreateTable<FtbDescription>();
+
+			var codes = new List<KeyValuePair<string, string>>();
+			var failureTypes = new List<KeyValuePair<byte, FtbDescription>>();
+			using (var reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(GenericDescriptionsResource)))
+			{
+				string line;
+				while ((line = reader.ReadLine()) != null)
+				{
+					int separator = line.IndexOf('=');
+					if (line.StartsWith('#') || separator < 0)
+					{
+						continue;
+					}
+
+					string key = line.Substring(0, separator);
+					string text = line.Substring(separator + 1);
+					if (key.Length == 2)
+					{
+						failureTypes.Add(new KeyValuePair<byte, FtbDescription>(Convert.ToByte(key, 16), new FtbDescription { Description = text }));
+					}
+					else
+					{
+						codes.Add(new KeyValuePair<string, string>(key, text));
+					}
+				}
+			}
+
+			sqlConnection.RunInTransaction(() =>
+			{
+				sqlConnection.InsertAll(failureTypes.Select(ftb => ftb.Value));
+				foreach (var code in codes)
+				{
+					var description = new DtcDescription { Description = code.Value };
+					sqlConnection.Insert(description);
+					var dtc = new Dtc { Code = code.Key, Description00Id = description.Id, Description04Id = description.Id };
+					sqlConnection.Insert(dtc);
+					sqlConnection.InsertAll(failureTypes.Select(ftb => new FailureType { Value = ftb.Key, DtcId = dtc.Id, DescriptionId = ftb.Value.Id }));
+				}
+			});
+		}
+
+		/// <summary>
+		/// Looks up the text of a code in the given format, followed by the text of its failure type
+		/// byte when the code has one; null when the code is not in the database.
+		/// </summary>
+		internal string GetDescription(string code, DtcFormat dtcFormat, byte failureType)
+		{
+			Dtc dtc = sqlConnection.Table<Dtc>().FirstOrDefault(row => row.Code == code);
+			if (dtc == null)
+			{
+				return null;
+			}
+
+			int descriptionId = dtcFormat == DtcFormat.Format04 ? dtc.Description04Id : dtc.Description00Id;
+			string description = sqlConnection.Find<DtcDescription>(descriptionId)?.Description;
+			FailureType failure = sqlConnection.Table<FailureType>().FirstOrDefault(row => row.DtcId == dtc.Id && row.Value == failureType);
+			if (failure != null)
+			{
+				description += " - " + sqlConnection.Find<FtbDescription>(failure.DescriptionId).Description;
+			}
+
+			return description;
+		}
+
+		public void Dispose()
+		{
+			sqlConnection.Dispose();
+		}
 
 		/// <summary>
 		/// Holds key material privately inside the database class; only DatabaseKey is reachable

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Text.Json;
 using WelmeBex.Core.Logging;
+using WelmeBex.DtcDatabase;
 using WelmeBex.DtcDatabase.Database;
 
 namespace WelmeBex.OBD2.TroubleCodes;
@@ -22,4 +24,45 @@ internal partial class DtcDescriptionProvider : IDtcDescriptionProvider, IDispos
     /// </summary>
     private string DatabasePath => Path.Combine(Core.Preferences.Preferences.GetPreferencesFolder(), "ScanTool_DTCBase.db");
     private string ManifestPath => Path.Combine(Core.Preferences.Preferences.GetPreferencesFolder(), "manifest.json");
+
+    internal DtcDescriptionProvider(IScanToolConfigurationProvider scanToolConfigurationProvider, IMessageLogService messageLogService)
+    {
+        this.scanToolConfigurationProvider = scanToolConfigurationProvider;
+        this.messageLogService = messageLogService;
+    }
+
+    /// <summary>
+    /// The description of the code in the given format, or null when the database has no text for
+    /// it. The database is built on first use in a process, and again whenever its manifest names
+    /// another version of this library.
+    /// </summary>
+    public string GetDtcDescription(string dtc, DtcFormat dtcFormat, byte failureType)
+    {
+        lock (typeof(DtcDescriptionProvider))
+        {
+            if (!isDatabaseInitialized)
+            {
+                var manifest = new DtcDatabaseManifest { Version = typeof(DtcDescriptionProvider).Assembly.GetName().Version.ToString() };
+                if (!File.Exists(ManifestPath) || JsonSerializer.Deserialize<DtcDatabaseManifest>(File.ReadAllText(ManifestPath)).Version != manifest.Version)
+                {
+                    File.Delete(DatabasePath);
+                    using (var database = new DtcDatabase.Database.DtcDatabase(DatabasePath))
+                    {
+                        database.Build();
+                    }
+                    File.WriteAllText(ManifestPath, JsonSerializer.Serialize(manifest));
+                }
+                isDatabaseInitialized = true;
+            }
+
+            dtcDatabase ??= new DtcDatabase.Database.DtcDatabase(DatabasePath);
+            return dtcDatabase.GetDescription(dtc, dtcFormat, failureType);
+        }
+    }
+
+    public void Dispose()
+    {
+        dtcDatabase?.Dispose();
+        dtcDatabase = null;
+    }
 }

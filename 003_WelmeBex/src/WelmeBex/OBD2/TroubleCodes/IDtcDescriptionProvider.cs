@@ -9,6 +9,6 @@ namespace WelmeBex.OBD2.TroubleCodes
     /// </summary>
     interface IDtcDescriptionProvider : IDisposable
     {
-        string GetDtcDescription(string localeString, DtcFormat dtcFormat, byte failureType);
+        string GetDtcDescription(string dtc, DtcFormat dtcFormat, byte failureType);
     }
 }

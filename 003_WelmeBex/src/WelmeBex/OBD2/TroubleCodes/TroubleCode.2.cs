@@ -14,6 +14,12 @@ namespace WelmeBex.OBD2.TroubleCodes
         Chassis                 = 0x03,
 
         Network                 = 0x04,
+
+        /// <summary>
+        /// Marks a generic OBD-II code when one is built; the code's own type is then read from its
+        /// bytes.
+        /// </summary>
+        OBD2                    = 0x05,
     };
 
     /// <summary>

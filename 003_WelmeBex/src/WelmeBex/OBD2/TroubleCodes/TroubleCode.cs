@@ -1,4 +1,4 @@
-using WelmeBex.OBD2.Packets;
+using WelmeBex.DtcDatabase;
 
 namespace WelmeBex.OBD2.TroubleCodes;
 
@@ -20,6 +20,36 @@ public partial class TroubleCode
     /// Placeholder code built from two zero bytes, so FailureCodeByte is null for it.
     /// </summary>
     public static readonly TroubleCode None = new TroubleCode(TroubleCodeStatus.Current, TroubleCodeType.OBD2, new byte[] { 0x00, 0x00 });
+
+    /// <summary>
+    /// Decodes a code from its raw bytes per SAE J2012: the top two bits of the first byte give the
+    /// letter (P, C, B, U), the next two bits the first digit, the rest of the two bytes the other
+    /// three hex digits; a third byte is the failure type. For example 0x03 0x01 gives "P0301" and
+    /// 0xC1 0x00 gives "U0100". The code type OBD2 marks a generic OBD-II code; the description
+    /// comes from the provider, when one is given, in the matching format.
+    /// </summary>
+    internal TroubleCode(TroubleCodeStatus status, TroubleCodeType codeType, byte[] rawCode, EcuId ecuId = null, IDtcDescriptionProvider descriptionProvider = null, byte udsStatus = 0)
+    {
+        this.status = status;
+        this.rawCode = rawCode;
+        this.ecuId = ecuId;
+        this.udsStatus = udsStatus;
+        isObd2Code = codeType == TroubleCodeType.OBD2;
+        traceCodeType = (rawCode[0] >> 6) switch
+        {
+            0 => TroubleCodeType.PowerTrain,
+            1 => TroubleCodeType.Chassis,
+            2 => TroubleCodeType.Body,
+            _ => TroubleCodeType.Network
+        };
+        code = $"{"PCBU"[rawCode[0] >> 6]}{(rawCode[0] >> 4) & 3}{rawCode[0] & 0x0F:X}{rawCode[1]:X2}";
+        if (rawCode.Length == 3)
+        {
+            failureType = $"{rawCode[2]:X2}";
+        }
+
+        description = descriptionProvider?.GetDtcDescription(code, isObd2Code ? DtcFormat.Format00 : DtcFormat.Format04, FailureCodeByte ?? 0);
+    }
 
     public TroubleCodeType CodeType => traceCodeType;
 
