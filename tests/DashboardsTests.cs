@@ -1,7 +1,13 @@
 using WelmeBex.Core.Graphics;
 using Color = WelmeBex.Core.Graphics.Color;
 using Path = System.IO.Path;
+using WelmeBex.Core.Logging;
+using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Settings.Dashboards;
 using Xunit;
 
 namespace WelmeBex.Tests;
@@ -75,4 +81,186 @@ public class DashboardsTests
         Assert.Equal(100, warning.LowerValue);
         Assert.Equal(200, warning.UpperValue);
     }
+
+    private const string DigitalRpmPage =
+        "<dashboarddescriptionfile fileversion=\"3\"><dashboardsettings backgroundcolorname=\"Black\" />" +
+        "<dashboarditem type=\"DigitalGauge\"><loggableitem pidtype=\"SAE\" uniqueid=\"12\" title=\"Engine speed\" />" +
+        "<location xmlns:e=\"urn:welmebex:dashboard:entry\" e:leftpercentage=\"10\" e:toppercentage=\"20\" e:widthpercentage=\"40\" e:heightpercentage=\"30\" />" +
+        "</dashboarditem></dashboarddescriptionfile>";
+
+    private static SingleDashboardPage LoadPage(string path)
+    {
+        var page = new TestDashboardPage(path);
+        var loaded = new TaskCompletionSource();
+        page.BeginLoadAndInflate(_ => loaded.SetResult());
+        Assert.True(loaded.Task.Wait(TimeSpan.FromSeconds(30)));
+        return page;
+    }
+
+    private static RecordingCanvas Draw(IGaugeView view, double width = 200, double height = 100)
+    {
+        var gauge = (GaugeView)view;
+        gauge.Layout(new Microsoft.Maui.Graphics.Rect(0, 0, width, height));
+        var canvas = RecordingCanvas.Create();
+        gauge.Draw((Microsoft.Maui.Graphics.ICanvas)canvas, new Microsoft.Maui.Graphics.RectF(0, 0, (float)width, (float)height));
+        return canvas;
+    }
+
+    private static PIDResponseValue Rpm(double rpm) => new(PID.SAE.EngineRPM, rpm);
+
+    [Fact]
+    public void LoadedDigitalGaugeDrawsTheValueOfItsPid()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, DigitalRpmPage);
+            var page = LoadPage(path);
+
+            var item = Assert.IsType<DigitalGaugeDashboardItem>(Assert.Single(page.DashboardItems));
+            Assert.Equal(40, item.Location.WidthPercentage);
+            Assert.Contains(PID.SAE.EngineRPM, page.RequiredPIDs);
+            page.SetPIDResponse(Rpm(1726).Response);
+
+            var canvas = Draw(item.View);
+            Assert.Contains("1726", canvas.Strings);
+            Assert.Contains("Engine speed", canvas.Strings);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void AddedGaugeIsSavedAndLoadsBack()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, DigitalRpmPage);
+            var page = LoadPage(path);
+            var speed = new DigitalGaugeDashboardItem(new LoggableItem(PID.SAE.VehicleSpeed), new PanelLayoutLocation(25, 25, 50, 50), page,
+                new DigitalGaugeConfiguration(new GaugeDigitalStyle(DigitalGaugeBuiltInStyle.NeonGold)));
+            page.AddDashboardItem(PlatformContext.Instance, speed);
+            page.Save();
+
+            var reloaded = LoadPage(path);
+
+            Assert.Equal(2, reloaded.DashboardItems.Count);
+            var item = reloaded.DashboardItems[1];
+            Assert.Same(PID.SAE.VehicleSpeed, item.LoggableItem.PID);
+            Assert.Equal(50, item.Location.LeftPercentage);
+            Assert.Equal(Color.FromRgba(220, 200, 30), ((DigitalGaugeConfiguration)item.ViewSettings).Style.Cursors[1].Style.Color);
+            Assert.True(File.Exists(path + ".bkp"));
+        }
+        finally
+        {
+            File.Delete(path);
+            File.Delete(path + ".bkp");
+        }
+    }
+
+    [Fact]
+    public void MalformedDashboardLoadsFromItsBackup()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, "<dashboarddescriptionfile><dashboarditem type=\"DigitalGauge\"><loggable");
+            File.WriteAllText(path + ".bkp", DigitalRpmPage);
+
+            var page = LoadPage(path);
+
+            Assert.IsType<DigitalGaugeDashboardItem>(Assert.Single(page.DashboardItems));
+        }
+        finally
+        {
+            File.Delete(path);
+            File.Delete(path + ".bkp");
+        }
+    }
+}
+
+/// <summary>
+/// A PID response decoded from the value's bytes, as an adapter's answer would be.
+/// </summary>
+internal sealed record PIDResponseValue(SAEPID Pid, double Value)
+{
+    public WelmeBex.OBD2.Parameters.Responses.PIDResponse Response =>
+        Pid.Converter.Convert(BitConverter.GetBytes((ushort)(Value * 4)).Reverse().ToArray(), DateTime.Now, UnitSystem.Metric).PIDResponse;
+}
+
+/// <summary>
+/// A canvas that records what is drawn on it.
+/// </summary>
+public class RecordingCanvas : System.Reflection.DispatchProxy
+{
+    public List<(string Name, object[] Arguments)> Calls { get; } = new();
+
+    public IEnumerable<string> Strings => Calls.Where(call => call.Name == "DrawString").Select(call => (string)call.Arguments[0]);
+
+    public static RecordingCanvas Create() => (RecordingCanvas)(object)Create<Microsoft.Maui.Graphics.ICanvas, RecordingCanvas>();
+
+    protected override object Invoke(System.Reflection.MethodInfo targetMethod, object[] args)
+    {
+        Calls.Add((targetMethod.Name, args));
+        if (targetMethod.Name == "GetStringSize")
+        {
+            float size = args.Length > 2 && args[2] is float fontSize ? fontSize : 12;
+            return new Microsoft.Maui.Graphics.SizeF(((string)args[0] ?? string.Empty).Length * size * 0.6F, size);
+        }
+
+        return targetMethod.ReturnType.IsValueType && targetMethod.ReturnType != typeof(void) ? Activator.CreateInstance(targetMethod.ReturnType) : null;
+    }
+}
+
+internal sealed class TestDashboardPage(string path) : SingleDashboardPage(path, new MetricUnits(), new TestLog(), new TestDashboardPreferences(), null, null)
+{
+    public override IMapProvider MapProvider => null;
+
+    public override IMapProvider PlaceholderMapProvider => null;
+
+    protected override IDashboardPageLayout CreateLayout(bool alwaysUsePortraitOrientation = false) => null;
+
+    private sealed class MetricUnits : IUnitSystemProvider
+    {
+        public UnitSystem UnitSystem => UnitSystem.Metric;
+    }
+}
+
+internal sealed class TestLog : IMessageLogService
+{
+    public List<string> Messages { get; } = new();
+
+    public void WriteMessage(string message) => Messages.Add(message);
+
+    public void WriteException(string message, Exception exception) => Messages.Add(message);
+
+    public void LogMessage(string tag, string message) => Messages.Add(message);
+
+    public void Post(LogLevel level, string tag, string message) => Messages.Add(message);
+
+    public void Write(string message) => Messages.Add(message);
+
+    public void Error(Exception exception, object sender) => Messages.Add(exception.Message);
+}
+
+internal sealed class TestDashboardPreferences : IDashboardPreferences
+{
+    public int GaugeGlassEffectPercentage => 0;
+
+    public int GaugeGlassEffectRimMaxDimensionPercentage => 0;
+
+    public bool ShowDashboardInBlackAndWhite => false;
+
+    public double HorizontalDimension => 1000;
+
+    public double VerticalDimension => 600;
+
+    public DashboardSnapToGridMode SnapToGrid => DashboardSnapToGridMode.Disabled;
+
+    public bool UseSimpleDashboardManagement => false;
+
+    public bool IsTraveling => false;
 }

@@ -2,12 +2,14 @@ namespace WelmeBex.Dashboards
 {
     using System.Globalization;
     using System.Xml;
-    using WelmeBex.Core.Localization;
     using WelmeBex.Core.Logging;
     using WelmeBex.Dashboards.Gauges;
     using WelmeBex.OBD2.Parameters;
     using WelmeBex.OBD2.Parameters.Responses;
+    using WelmeBex.OBD2.Units;
     using WelmeBex.Resources;
+    using AppResources = WelmeBex.Resources.AppResources;
+    using WelmeBex.Resources.FileParsing.DOM;
     using WelmeBex.Utilities;
     using WelmeBex.Utilities.Settings.Dashboards;
 
@@ -69,7 +71,7 @@ namespace WelmeBex.Dashboards
                     // Defaults are applied before saving so the file holds the settings derived
                     // from the new item, not the old ones.
                     this.SetDefaultsFromLoggableItem();
-                    this.parent.SaveToFile(true);
+                    this.parent.Save();
                 }
             }
         }
@@ -103,11 +105,30 @@ namespace WelmeBex.Dashboards
         public abstract void SetValue(double value);
 
         /// <summary>
+        /// The enhanced PIDs this item monitors beside its own; none unless an item has them.
+        /// </summary>
+        public virtual EnhancedPIDInformation EnhancedPIDMonitor => null;
+
+        /// <summary>
         /// Sets the PID response to the dashboard item.
         /// </summary>
         /// <param name="pidResponse">PID response to the dashboard item.</param>
         public virtual void SetPIDResponse(PIDResponse pidResponse)
         {
+        }
+
+        /// <summary>
+        /// A response to the item's PID, in the page's unit system, becomes the gauge's value.
+        /// </summary>
+        public void SetPIDResponse(PIDResponse pidResponse, UnitSystem unitSystem)
+        {
+            pidResponse.UnitSystem = unitSystem;
+            if (this.loggableItem.SetPIDResponse(pidResponse) && this.View is not null)
+            {
+                this.SetValue(pidResponse.Value);
+            }
+
+            this.SetPIDResponse(pidResponse);
         }
 
         /// <summary>
@@ -122,7 +143,7 @@ namespace WelmeBex.Dashboards
         /// <summary>
         /// Draws the view of this dashboard item on a user surface.
         /// </summary>
-        public abstract bool DoDrawingActivities();
+        public virtual bool DoDrawingActivities() => this.View is GaugeView view && view.DoDrawingActivities();
 
         /// <summary>
         /// Creates a view and any dependent actions within the view to prepare it for
@@ -161,12 +182,52 @@ namespace WelmeBex.Dashboards
         /// <param name="writer">Xml writer to store the settings in.</param>
         internal void ToXml(XmlWriter writer, CultureInfo cultureInfo)
         {
+            // A map is written as a map item; every other item names its type.
+            writer.WriteStartElement(this.DashboardItemType == DashboardItemType.MapGauge ? StringLiterals.DashboardMapItem : StringLiterals.DashboardItem);
+            writer.WriteAttributeString(StringLiterals.TypeAttribute, this.DashboardItemType.ToString());
+
             // Order is loggable item, location, item type, then view data; a reader that reads
             // them in sequence depends on this order.
             GaugeController.SaveToXml(writer, DashboardItem.LoggableItemName, this.loggableItem, cultureInfo);
             GaugeController.SaveToXml(writer, DashboardItem.LocationName, this.location, cultureInfo);
             GaugeController.SaveToXml(writer, DashboardItem.DashboardItemTypeName, this.DashboardItemType, cultureInfo);
             GaugeController.SaveToXml(writer, DashboardItem.ViewDataName, this.ViewSettings, cultureInfo);
+            writer.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Builds an item of the given type from the subtree ToXml wrote; null for a type this
+        /// version does not build, or an item whose PID is not known.
+        /// </summary>
+        internal static DashboardItem FromXml(XmlReader reader, DashboardItemType type, SingleDashboardPage parent, CultureInfo cultureInfo)
+        {
+            var document = new XmlDocument();
+            document.Load(reader);
+            XmlElement root = document.DocumentElement;
+            LoggableItem loggableItem = LoggableItem.FromXml(root[DashboardItem.LoggableItemName]);
+            PanelLayoutLocation location = PanelLayoutLocation.FromXml(root[DashboardItem.LocationName], cultureInfo);
+            XmlNode viewData = root[DashboardItem.ViewDataName]?.FirstChild;
+
+            T Read<T>(T configuration) where T : GaugeConfiguration
+            {
+                if (viewData is not null)
+                {
+                    configuration.FromXml(viewData, cultureInfo);
+                }
+
+                return configuration;
+            }
+
+            if (loggableItem is null)
+            {
+                return null;
+            }
+
+            return type switch
+            {
+                DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(loggableItem, location, parent, Read(new DigitalGaugeConfiguration(new GaugeDigitalStyle()))),
+                _ => null,
+            };
         }
 
         /// <summary>
@@ -178,7 +239,7 @@ namespace WelmeBex.Dashboards
             // through the parent page.
             if (saveToFile)
             {
-                this.parent.SaveToFile(true);
+                this.parent.Save();
             }
         }
 
@@ -189,9 +250,7 @@ namespace WelmeBex.Dashboards
         {
             // Only the configuration is updated here; the view shows the new units once it is
             // configured again.
-            windowsPreferences windowsPreferences = CommonData.GetOrCreateUserPreferences();
-
-            this.ViewSettings.SettingsUnitsSystem = windowsPreferences.UnitsSystem;
+            this.ViewSettings.SettingsUnitsSystem = this.parent.UnitSystem;
         }
 
         /// <summary>

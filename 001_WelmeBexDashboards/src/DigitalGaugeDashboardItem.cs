@@ -40,6 +40,7 @@ namespace WelmeBex.Dashboards
         {
             // Each Inflate makes a new view; the old one is dropped without any teardown.
             this.gaugeView = new DigitalGaugeView(context, this.gaugeConfiguration, dashboardPreferences, messageLogService);
+            this.gaugeView.RootBinding = new WeakReference<LoggableItem>(this.LoggableItem);
         }
 
         /// <summary>

@@ -10,4 +10,13 @@ public interface IDashboardPageLayout : IDashboardLayout
     /// </summary>
     /// <value>The dashboard page.</value>
     SingleDashboardPage Dashboard { get; }
+
+    /// <summary>
+    /// Lets go of the layout's views.
+    /// </summary>
+    void Deflate();
+
+    void ShowLoadingErrorMessage();
+
+    void ShowBackupLoadedMessage();
 }

@@ -106,6 +106,29 @@ namespace WelmeBex.Dashboards
         }
 
         /// <summary>
+        /// The left and top as fractions of the dashboard; a gauge keeps one place in both
+        /// orientations.
+        /// </summary>
+        public float HorizontalMarginLandscape { get => leftPercentage / 100.0f; set => leftPercentage = value * 100.0f; }
+
+        public float VerticalMarginLandscape { get => topPercentage / 100.0f; set => topPercentage = value * 100.0f; }
+
+        public float HorizontalMarginPortrait { get => HorizontalMarginLandscape; set => HorizontalMarginLandscape = value; }
+
+        public float VerticalMarginPortrait { get => VerticalMarginLandscape; set => VerticalMarginLandscape = value; }
+
+        /// <summary>
+        /// The width and height as fractions of the dashboard, the same in both orientations.
+        /// </summary>
+        public float PanelWidthScaleLandscape { get => widthPercentage / 100.0f; set => widthPercentage = value * 100.0f; }
+
+        public float PanelHeightScaleLandscape { get => heightPercentage / 100.0f; set => heightPercentage = value * 100.0f; }
+
+        public float PanelWidthScalePortrait { get => PanelWidthScaleLandscape; set => PanelWidthScaleLandscape = value; }
+
+        public float PanelHeightScalePortrait { get => PanelHeightScaleLandscape; set => PanelHeightScaleLandscape = value; }
+
+        /// <summary>
         /// Send the location to an XML document
         /// </summary>
         /// <param name="writer">XML document writer</param>
@@ -118,6 +141,15 @@ namespace WelmeBex.Dashboards
             writer.WriteAttributeString(RESOURCE_ID_TopPercentage, StringLiterals.EntryId, topPercentage.ToString(cultureInfo));
             writer.WriteAttributeString(RESOURCE_ID_WidthPercentage, StringLiterals.EntryId, widthPercentage.ToString(cultureInfo));
             writer.WriteAttributeString(RESOURCE_ID_HeightPercentage, StringLiterals.EntryId, heightPercentage.ToString(cultureInfo));
+        }
+
+        /// <summary>
+        /// Reads the location ToXml wrote; a missing attribute reads as 0.
+        /// </summary>
+        public static PanelLayoutLocation FromXml(XmlElement element, System.Globalization.CultureInfo cultureInfo)
+        {
+            float Read(string name) => element?.GetAttribute(name, StringLiterals.EntryId) is { Length: > 0 } text ? float.Parse(text, cultureInfo) : 0.0f;
+            return new PanelLayoutLocation(Read(RESOURCE_ID_WidthPercentage), Read(RESOURCE_ID_HeightPercentage), Read(RESOURCE_ID_LeftPercentage), Read(RESOURCE_ID_TopPercentage));
         }
 
         /// <summary>

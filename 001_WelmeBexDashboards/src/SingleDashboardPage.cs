@@ -3,14 +3,14 @@ using System.Xml;
 using WelmeBex.Core.Graphics;
 using WelmeBex.Core.Logging;
 using WelmeBex.Dashboards.Gauges;
-using WelmeBexUtilities.DataFiles;
+using WelmeBex.Core;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Resources.FileParsing.DOM;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings.Dashboards;
-using WelmeBex.Utilities.VehicleManagement;
+using Path = System.IO.Path;
 
 namespace WelmeBex.Dashboards
 {
@@ -97,7 +97,7 @@ namespace WelmeBex.Dashboards
 
         protected abstract IDashboardPageLayout CreateLayout(bool alwaysUsePortraitOrientation = false);
         public string FileName => Path.GetFileNameWithoutExtension(filePath);
-        internal UnitSystem UnitSystem => unitSystemProvider.SelectedUnitSystem;
+        internal UnitSystem UnitSystem => unitSystemProvider.UnitSystem;
         public IDashboardPreferences DashboardPreferences => dashboardPreferences;
         public IPushButtonGaugeResponder PushButtonGaugeResponder => pushButtonGaugeResponder;
         public abstract IMapProvider MapProvider { get; }
@@ -261,7 +261,7 @@ namespace WelmeBex.Dashboards
                 foreach (DashboardItem item in DashboardItems)
                 {
                     // Add the basic view
-                    pids.Add(item.RequiredPID);
+                    pids.AddRange(item.PIDs);
 
                     // Bug #145: Don't auto query for PIDs on the Dashboard if the Dashboard has
                     // been set to log enhanced Data, this will be handled by the new enhanced
@@ -446,7 +446,7 @@ namespace WelmeBex.Dashboards
         private void LoadCore(string dashboardFilePath)
         {
             // Remove anything that may be loaded
-            dashboardLayout?.RemoveAllViews();
+            dashboardLayout?.Clear();
             // Items are cleared before the existence check, so a missing file leaves an empty page
             // with no error.
             DashboardItems.Clear();
@@ -459,9 +459,6 @@ namespace WelmeBex.Dashboards
                 BackgroundColor = ColorManager.Instance.GetColor(StandardColorNames.Black);
             }
             
-
-            // Make sure we have the latest unit system
-            var unitSystem = VehicleReason.ActiveVehicle.VehicleOption.UnitSystem;
 
             // See if it is one we can handle from the file
             if (!File.Exists(dashboardFilePath))
@@ -517,37 +514,18 @@ namespace WelmeBex.Dashboards
                             // We have new content to create, so find the type of item
                             DashboardItemType type = Enum.Parse<DashboardItemType>(reader.GetAttribute(StringLiterals.TypeAttribute));
 
-                            // Current model is a tempoary box that holds the gauge
-                            DashboardItem? newView = null;
-                            switch (type)
+                            // The item is built from its subtree: its loggable item, location and view data
+                            DashboardItem? newView = DashboardItem.FromXml(reader.ReadSubtree(), type, this, cultureInfo);
+
+                            // DO NOT REMOVE - Three Strikes Your Out logic is invoking a case that is not implemented,
+                            // In their logic they instantiate a secondary instances of Dashboard items,
+                            // however they have not implemented their instantiate code
+                            // This causes a crash when using 3 strikes, for example when you delete a UI item
+                            if (newView is null)
                             {
-                                case DashboardItemType.ArcGauge:
-                                {
-                                    newView = new ArcGaugeDashboardItem();
-                                    break;
-                                }
-
-                                case DashboardItemType.ClockGauge:
-                                {
-                                    newView = new ClockGaugeDashboardItem();
-                                    break;
-                                }
-
-                                case DashboardItemType.CompassGauge:
-                                {
-                                    newView = new CompassGaugeDashboardItem();
-                                    break;
-                                }
-
-                                // DO NOT REMOVE - Three Strikes Your Out logic is invoking a case that is not implemented,
-                                // In their logic they instantiate a secondary instances of Dashboard items,
-                                // however they have not implemented their instantiate code
-                                // This causes a crash when using 3 strikes, for example when you delete a UI item
-                                default: continue;
+                                continue;
                             }
 
-                            // Load data into it
-                            newView.FromXml(reader.ReadSubtree(), unitSystem, cultureInfo, messageLogService);
                             DashboardItems.Add(newView);
 
                             break;
@@ -556,14 +534,19 @@ namespace WelmeBex.Dashboards
                         case StringLiterals.DashboardMapItem:
                         {
                             // Add a map, map does not call load so load the contents from file
-                            ViewDashboardMapItem newView = new(MapProvider);
-                            newView.FromXml(reader.ReadSubtree(), unitSystem, cultureInfo, messageLogService);
-                            DashboardItems.Add(newView);
+                            DashboardItem? newView = DashboardItem.FromXml(reader.ReadSubtree(), DashboardItemType.MapGauge, this, cultureInfo);
+                            if (newView is not null)
+                            {
+                                DashboardItems.Add(newView);
+                            }
 
                             break;
                         }
                     }
                 }
+
+                isLoaded = true;
+                ReloadEnhancedAndPlaceholderPIDs();
             }
             finally
             {
@@ -623,7 +606,7 @@ namespace WelmeBex.Dashboards
             lock (DashboardItemsSyncLock)
             {
                 // Pass in the same value to each
-                var format = VehicleReason.ActiveVehicle.VehicleOption.UnitSystem;
+                var format = UnitSystem;
                 foreach (DashboardItem item in DashboardItems)
                 {
                     item.SetPIDResponse(pidResponse, unitSystem: format);
@@ -641,7 +624,7 @@ namespace WelmeBex.Dashboards
             if (isInflated)
             {
                 // Linear layout handles all the cleanup
-                dashboardLayout?.RemoveAllViews();
+                dashboardLayout?.Clear();
                 dashboardLayout?.Deflate();
 
                 // Remove the listeners
@@ -680,7 +663,7 @@ namespace WelmeBex.Dashboards
             }
 
             // When an edit-mode listener is present, the view is not added to the layout.
-            dashboardLayout?.AddView(context, item.View);
+            dashboardLayout?.AddView(item.View);
         }
 
         /// <summary>
@@ -691,7 +674,7 @@ namespace WelmeBex.Dashboards
         {
             lock (DashboardItemsSyncLock)
             {
-                dashboardLayout?.BringChildToFront(view);
+                dashboardLayout?.BringViewToFront(view);
             }
         }
 
@@ -703,7 +686,7 @@ namespace WelmeBex.Dashboards
         {
             lock (DashboardItemsSyncLock)
             {
-                dashboardLayout?.SendChildToBack(view);
+                dashboardLayout?.SendViewToBack(view);
             }
         }
 
@@ -768,7 +751,8 @@ namespace WelmeBex.Dashboards
             // Inflate will make sure this doesn't run twice
             lock (DashboardItemsSyncLock)
             {
-                var context = VehicleReason.Locator.GetService<PlatformContext>();
+                var context = PlatformContext.Instance;
+                dashboardLayout ??= CreateLayout();
                 // Do on main thread and wait for each to complete
                 foreach (DashboardItem di in DashboardItems)
                 {
@@ -797,6 +781,8 @@ namespace WelmeBex.Dashboards
                         di.View.InvalidateLayout();
                     }
                 }
+
+                isInflated = true;
             }
         }
 
@@ -805,10 +791,9 @@ namespace WelmeBex.Dashboards
             // Show the layout as being edited with the listener
             // Visual layout on the edit mode
             // Assumes this is the App.MainPage when this is called
-            var platformContext = VehicleReason.Locator.GetService<PlatformContext>();
             // Assumes an edit-mode listener is set whenever this handler is attached; if it is
             // null, this throws.
-            editModeListener!.OnEditModeChanged(platformContext, (IGaugeView)sender);
+            editModeListener!.EditModeChanged(((IGaugeView)sender).IsEditModeEnabled);
         }
     }
 

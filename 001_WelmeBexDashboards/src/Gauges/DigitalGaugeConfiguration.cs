@@ -21,6 +21,23 @@ namespace WelmeBex.Dashboards.Gauges
         {
         }
 
+        /// <summary>
+        /// The warnings of the style, first match first.
+        /// </summary>
+        public IReadOnlyList<GaugeWarning> Warnings => style?.Warning?.Warnings ?? [];
+
+        /// <summary>
+        /// The colour the value is drawn on.
+        /// </summary>
+        public WelmeBex.Core.Graphics.Color ForegroundColor => style.Frame.InnerBackgroundColor;
+
+        /// <summary>
+        /// The lowest value expected; NaN when not known.
+        /// </summary>
+        public double MinValue { get; set; } = double.NaN;
+
+        public override GaugeStyle GetStyle() => style;
+
         public GaugeDigitalStyle Style
         {
             get => style;
@@ -44,7 +61,9 @@ namespace WelmeBex.Dashboards.Gauges
         public override void ToXml(XmlWriter writer, CultureInfo cultureInfo)
         {
             writer.WriteStartElement("Digital");
+            writer.WriteStartElement("DigitalStyle");
             style.ToXml(writer, cultureInfo);
+            writer.WriteEndElement();
             FontConfiguration.ToXml(writer, cultureInfo);
             writer.WriteEndElement();
 

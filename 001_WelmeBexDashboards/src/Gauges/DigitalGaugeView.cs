@@ -5,6 +5,7 @@ using Microsoft.Maui.Graphics;
 using WelmeBex.Core;
 using WelmeBex.Core.Logging;
 using WelmeBex.OBD2.Filter;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings.Dashboards;
 
 namespace WelmeBex.Dashboards.Gauges
@@ -66,6 +67,25 @@ namespace WelmeBex.Dashboards.Gauges
 
         private float headerFooterXOffset;
 
+        public DigitalGaugeView(PlatformContext context, DigitalGaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+            : base(context, configuration, dashboardPreferences, messageLogService)
+        {
+            this.configuration = configuration;
+            filter = new SinglePoleIIRFilter();
+            configuration.ConfigurationChanged += configuration_ConfigurationChanged;
+            EvaluateWarnings();
+        }
+
+        /// <summary>
+        /// Takes a changed configuration and draws afresh.
+        /// </summary>
+        public void Configure(DigitalGaugeConfiguration configuration)
+        {
+            EvaluateWarnings();
+            lastDrawnValue = -1.0F;
+            InvalidateDrawable();
+        }
+
         private string CurrentValueString {
             get {
                 if (RootBinding.TryGetTarget(out LoggableItem item))
@@ -74,7 +94,7 @@ namespace WelmeBex.Dashboards.Gauges
 
                     if (GaugeEditMode == GaugeEditMode.EDIT_MODE_ENABLED)
                     {
-                        double value = (Startup.S.rand.Next(500) % 2) * 10 + Startup.S.rand.Next(0, 100);
+                        double value = (Random.Shared.Next(500) % 2) * 10 + Random.Shared.Next(0, 100);
                         valueString = item.FormatValue(value);
                     }
                     else
@@ -102,7 +122,7 @@ namespace WelmeBex.Dashboards.Gauges
             set => filter.SetPole(value);
         }
 
-        protected override GaugeFrameStyle FrameStyle => Configuration.Style.FrameStyle;
+        protected override GaugeFrameStyle FrameStyle => Configuration.Style.Frame;
 
         protected virtual string FooterText => RootBinding is not null
             && RootBinding.TryGetTarget(out LoggableItem item) ? item.Units : null;
@@ -124,7 +144,6 @@ namespace WelmeBex.Dashboards.Gauges
 
             EvaluateWarnings();
             lastDrawnValue = -1.0F;
-            activeWarning?.CurrentValueChanged();
         }
 
         public void ForceCurrentValue()
@@ -239,7 +258,7 @@ namespace WelmeBex.Dashboards.Gauges
                         {
                             double valueRange = unstripedActiveWarning.UpperValue - unstripedActiveWarning.LowerValue;
                             double blockSize = valueRange / 5;
-                            double factor = Startup.S.rand.Next((int)valueRange);
+                            double factor = Random.Shared.Next((int)valueRange);
                             if (factor < blockSize)
                             {
                                 activeWarning = null;
@@ -248,7 +267,7 @@ namespace WelmeBex.Dashboards.Gauges
                     }
                     else if (IsEditModeEnabled && !double.IsNaN(Configuration.MinValue))
                     {
-                        if (Startup.S.rand.Next(500) % 2 == 0)
+                        if (Random.Shared.Next(500) % 2 == 0)
                         {
                             activeWarning = Configuration.Warnings[0];
                             canvas.FontColor = activeWarning.WarningColor;

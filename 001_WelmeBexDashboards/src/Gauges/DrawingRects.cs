@@ -34,6 +34,26 @@ namespace WelmeBex.Dashboards.Gauges
             halfHeight = height * 0.5F;
         }
 
+        /// <summary>
+        /// The rim is the largest square centred in the view, the inside of the rim 5% in from
+        /// it on each side, and the face 10% in.
+        /// </summary>
+        internal static DrawingRects For(float width, float height)
+        {
+            float side = Math.Max(0.0F, Math.Min(width, height));
+            RectF Inset(float fraction) => new((width - side) * 0.5F + side * fraction, (height - side) * 0.5F + side * fraction,
+                side * (1 - 2 * fraction), side * (1 - 2 * fraction));
+            return new DrawingRects(width, height) { RimRect = Inset(0.0F), RimInsideRect = Inset(0.05F), FaceRect = Inset(0.1F) };
+        }
+
+        internal readonly PointF FaceOrigin => faceRect.Center;
+
+        internal readonly RectF GaugeContent => rimRect;
+
+        internal readonly RectF Gauge => new(0, 0, width, height);
+
+        internal readonly RectF Surface => Gauge;
+
         internal readonly float Width => width;
 
         internal readonly float Height => height;

@@ -5,6 +5,8 @@ using System.Globalization;
 using Microsoft.Maui.Graphics;
 
 using WelmeBex.Core;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.Dashboards.Gauges
 {
@@ -48,6 +50,19 @@ namespace WelmeBex.Dashboards.Gauges
         public GaugeType GaugeType => gaugeType;
 
         /// <summary>
+        /// The unit system the gauge shows its values in.
+        /// </summary>
+        public UnitSystem SettingsUnitsSystem { get; set; }
+
+        /// <summary>
+        /// When set, the dashboard asks for the enhanced PIDs chosen here instead of the items'
+        /// own enhanced monitors.
+        /// </summary>
+        public bool UseEnhancedDataRequest { get; set; }
+
+        public PID[] EnhancedPIDs { get; set; }
+
+        /// <summary>
         /// The font size and colour of the gauge's value text.
         /// </summary>
         public GaugeFontConfiguration FontConfiguration { get; private set; } = new();
@@ -70,6 +85,8 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         public virtual GaugeStyle GetStyle() => style;
+
+        public GaugeStyle Style => GetStyle();
 
         protected void notifyConfigurationChanged() => ChangesMade();
 
@@ -154,6 +171,8 @@ namespace WelmeBex.Dashboards.Gauges
 
         public virtual void FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
         {
+            // ToXml writes these in a Config element, inside the node or beside it.
+            xmlNode = xmlNode["Config"] ?? xmlNode.ParentNode?["Config"] ?? xmlNode;
             if (xmlNode.Attributes != null)
             {
                 title1 = xmlNode.Attributes["Title"]?.Value;

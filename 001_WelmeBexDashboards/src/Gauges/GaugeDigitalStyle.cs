@@ -20,7 +20,7 @@ namespace WelmeBex.Dashboards.Gauges
 		/// Not assigned here; ToXml and FromXml use it directly, so it must be set before either is
 		/// called.
 		/// </summary>
-		GaugeWarningStyle _warning;
+		GaugeWarningStyle _warning = new GaugeWarningStyle();
 
 		#endregion
 
@@ -61,6 +61,17 @@ namespace WelmeBex.Dashboards.Gauges
 		/// Gets or sets the appearance of the gauge when its value has gone out of normal operating range.
 		/// </summary>
 		public GaugeWarningStyle Warning { get => _warning; set => _warning = value; }
+
+		public const int DIGITAL_STYLE_HIDE_TITLE = 1;
+
+		public const int DIGITAL_STYLE_HIDE_FOOTER = 2;
+
+		/// <summary>
+		/// The parts of the gauge that are hidden, as DIGITAL_STYLE_HIDE_ flags.
+		/// </summary>
+		public int HiddenParts { get; set; }
+
+		public static int operator &(GaugeDigitalStyle style, int flags) => style.HiddenParts & flags;
 
 		#endregion
 

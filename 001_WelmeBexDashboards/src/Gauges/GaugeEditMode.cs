@@ -19,5 +19,10 @@ public enum GaugeEditMode
     /// <summary>
     /// Resize mode.
     /// </summary>
-    Resize
+    Resize,
+
+    /// <summary>
+    /// Edit mode of a gauge that drags to move and resizes from its resize box.
+    /// </summary>
+    EDIT_MODE_ENABLED = Move
 }

@@ -20,6 +20,11 @@ public abstract class GaugeStyle
     public IReadOnlyList<GaugeCursor> Cursors => _cursors;
 
     /// <summary>
+    /// The tint of the gauge's panel; null for the default steel grey.
+    /// </summary>
+    public OcColor? PanelColor { get; set; }
+
+    /// <summary>
     /// True when the node was written by a style of the named type (its FileType attribute).
     /// </summary>
     protected static bool FileVersionCheck(XmlNode xmlNode, string typeName) =>

@@ -7,7 +7,7 @@ using Microsoft.Maui.Controls;
 using WelmeBex.Core;
 using WelmeBex.Core.Graphics;
 using WelmeBex.Core.Logging;
-using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings.Dashboards;
 
 namespace WelmeBex.Dashboards.Gauges
@@ -33,9 +33,13 @@ namespace WelmeBex.Dashboards.Gauges
 
         public abstract double CurrentValue { get; set; }
 
-        public abstract double FilterPole { set; }
+        public virtual double FilterPole { get => Pole; set => Pole = value; }
 
-        public abstract void Deflate();
+        protected double Pole { get; set; }
+
+        public virtual void Deflate()
+        {
+        }
 
         public abstract bool DoDrawingActivities();
 
@@ -45,10 +49,106 @@ namespace WelmeBex.Dashboards.Gauges
 
         protected abstract void DrawBackdrop(ICanvas canvas, in DrawingRects drawingRects, Microsoft.Maui.Graphics.Color color);
 
+        private readonly Stack<double> widths = new();
+
+        private readonly Stack<double> heights = new();
+
+        private readonly List<Action<ICanvas>> graphicsOperations = new();
+
         private GaugeView(IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
         {
             this.dashboardPreferences = dashboardPreferences;
             this.messageLogService = messageLogService;
+        }
+
+        /// <summary>
+        /// The view's rectangles for this draw.
+        /// </summary>
+        protected DrawingRects DrawingRects => DrawingRects.For((float)Width, (float)Height);
+
+        private ResizeBox ResizeRect => new((float)Width, (float)Height);
+
+        /// <summary>
+        /// The binding to the loggable item whose value the gauge shows.
+        /// </summary>
+        public WeakReference<LoggableItem> RootBinding { get; set; }
+
+        /// <summary>
+        /// Set false, the gauge is deflated and hidden.
+        /// </summary>
+        public bool IsActive
+        {
+            set
+            {
+                if (!value)
+                {
+                    SetNotActive();
+                }
+            }
+        }
+
+        public void SetValue(double value)
+        {
+            CurrentValue = value;
+            InvalidateDrawable();
+        }
+
+        public virtual void ResetCurrentValue()
+        {
+            SetValue(0.0);
+        }
+
+        public void ResetAllCurrentValues()
+        {
+            ResetCurrentValue();
+            ClearMinMaxIndicator();
+        }
+
+        public virtual void ClearMinMaxIndicator()
+        {
+        }
+
+        public void DisableEditMode()
+        {
+            SetEditMode(GaugeEditMode.None);
+        }
+
+        public void InvalidateLayout()
+        {
+            InvalidateMeasure();
+            InvalidateDrawable();
+        }
+
+        /// <summary>
+        /// The operation draws at the start of the next draw.
+        /// </summary>
+        protected void InsertGraphicsOperation(object tag, Action<ICanvas> operation)
+        {
+            lock (graphicsOperations)
+            {
+                graphicsOperations.Add(operation);
+            }
+
+            InvalidateDrawable();
+        }
+
+        protected GaugeController GaugeController { get; }
+
+        protected GaugeView(PlatformContext context, GaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+            : this(context, dashboardPreferences, messageLogService)
+        {
+            GaugeController = new GaugeController(configuration);
+        }
+
+        protected void InvalidateDrawable() => Invalidate();
+
+        /// <summary>
+        /// The relative difference of two values; 0 when both are 0.
+        /// </summary>
+        protected static double CALC_DEVIA(double value, double other)
+        {
+            double scale = Math.Max(Math.Abs(value), Math.Abs(other));
+            return scale == 0.0 ? 0.0 : Math.Abs(value - other) / scale;
         }
 
         public bool IsEditModeEnabled => GaugeEditMode == GaugeEditMode.EDIT_MODE_ENABLED;
@@ -146,7 +246,7 @@ namespace WelmeBex.Dashboards.Gauges
             else
             {
                 DisplayBoundingBox = false;
-                InputTransparent = Startup.S.IsTraveling;
+                InputTransparent = dashboardPreferences.IsTraveling;
             }
         }
 
@@ -176,7 +276,7 @@ namespace WelmeBex.Dashboards.Gauges
         protected GaugeView(PlatformContext context, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
             : this(dashboardPreferences, messageLogService)
         {
-            gestureRecognizerManager = new GestureRecognizerManager(context);
+            gestureRecognizerManager = new GestureRecognizerManager(this, messageLogService);
             Drawable = this;
             SizeChanged += GaugeView_SizeChanged;
         }
@@ -193,7 +293,7 @@ namespace WelmeBex.Dashboards.Gauges
             {
                 var parent = Parent;
                 return WelmeBex.Dashboards.Gauges.ExtensionMethods.InitOrThis(widths.Pop(),
-                    parent is ContentPanel panel ? panel.Width - panel.Padding.HorizontalThickness :
+                    parent is ContentView panel ? panel.Width - panel.Padding.HorizontalThickness :
                     parent is Layout view ? view.Width - view.Padding.HorizontalThickness :
                     double.NaN);
             }
@@ -205,7 +305,7 @@ namespace WelmeBex.Dashboards.Gauges
             {
                 var parent = Parent;
                 return WelmeBex.Dashboards.Gauges.ExtensionMethods.InitOrThis(heights.Pop(),
-                    parent is ContentPanel panel ? panel.Height - panel.Padding.VerticalThickness :
+                    parent is ContentView panel ? panel.Height - panel.Padding.VerticalThickness :
                     parent is Layout view ? view.Height - view.Padding.VerticalThickness :
                     double.NaN);
             }
@@ -215,7 +315,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         public void SetOnLongClickListener(IOnLongClickListener listener)
         {
-            gestureRecognizerManager.PressAndHoldAspect.OnLongClickListener = listener ?? PressAndHoldAspect.INVALID_ON_LONG_CLICK_LISTENER;
+            gestureRecognizerManager.SetOnLongClickListener(listener);
         }
 
         protected void DrawText(ICanvas canvas, string text, RectF bounds, HorizontalAlignment horizontalAlignment = HorizontalAlignment.Center,
@@ -233,6 +333,12 @@ namespace WelmeBex.Dashboards.Gauges
         /// </summary>
         public virtual void Draw(ICanvas canvas, RectF dirtyRect)
         {
+            lock (graphicsOperations)
+            {
+                graphicsOperations.ForEach(operation => operation(canvas));
+                graphicsOperations.Clear();
+            }
+
             if (DoDrawingActivities())
             {
                 DrawingRects drawingRects = DrawingRects;
@@ -264,11 +370,11 @@ namespace WelmeBex.Dashboards.Gauges
         /// </summary>
         protected void DrawGlassEffect(ICanvas canvas, in DrawingRects drawingRects, Microsoft.Maui.Graphics.Color solidGlassColor)
         {
-            if (Startup.S.DashboardPreferences.GaugeGlassEffectPercentage > 0)
+            if (dashboardPreferences.GaugeGlassEffectPercentage > 0)
             {
                 // This division is integer division if the percentage is an integer, so any value
                 // below 255 gives an alpha of zero.
-                var glassColor = solidGlassColor.WithAlpha(Startup.S.DashboardPreferences.GaugeGlassEffectPercentage / 255);
+                var glassColor = solidGlassColor.WithAlpha(dashboardPreferences.GaugeGlassEffectPercentage / 255);
                 var outerGlossGradientPaint = new LinearGradientPaint { StartColor = glassColor, EndColor = glassColor, StartPoint = new Microsoft.Maui.Graphics.Point(0.0, 0.0), EndPoint = new Microsoft.Maui.Graphics.Point(1.0, 1.0) };
                 SwapGradientColors(outerGlossGradientPaint);
 
@@ -317,10 +423,10 @@ namespace WelmeBex.Dashboards.Gauges
                 var innerGlossGradientPaint = new LinearGradientPaint { StartColor = innerRimGlassColor, EndColor = glassColor, StartPoint = new Microsoft.Maui.Graphics.Point(0.0, 0.0), EndPoint = new Microsoft.Maui.Graphics.Point(1.0, 1.0) };
                 SwapGradientColors(innerGlossGradientPaint);
 
-                var maxDimension = Startup.S.DashboardPreferences.GaugeGlassEffectRimMaxDimensionPercentage;
+                var maxDimension = dashboardPreferences.GaugeGlassEffectRimMaxDimensionPercentage;
                 // Example: with a maximum of 10 and a percentage of 255, the inset is (0 + 10) *
                 // 0.1 = 1.
-                var xInset = ((10 - maxDimension) + ((maxDimension / 255) * Startup.S.DashboardPreferences.GaugeGlassEffectPercentage)) * 0.1F;
+                var xInset = ((10 - maxDimension) + ((maxDimension / 255) * dashboardPreferences.GaugeGlassEffectPercentage)) * 0.1F;
 
                 const float yInset = 0.1F;
                 float startX;
@@ -376,19 +482,16 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         /// <summary>
-        /// The stroke size is saved by hand as well as through SaveState, and restored before
-        /// RestoreState.
+        /// The stroke size is saved through SaveState and restored by RestoreState.
         /// </summary>
         private void DrawResizeBox(ICanvas canvas, in DrawingRects drawingRects)
         {
-            var strokeSize = canvas.StrokeSize;
             canvas.SaveState();
             canvas.DisableAntialiasing = true;
             canvas.StrokeSize = 2;
             var bottomRight = new PointF(drawingRects.Width - ResizeRect.HorizontalMargin, drawingRects.Height - ResizeRect.VerticalMargin);
             canvas.DrawLine(ResizeRect.Left, bottomRight.Y, bottomRight.X, bottomRight.Y);
             canvas.DrawLine(bottomRight.X, bottomRight.Y, bottomRight.X, ResizeRect.Top);
-            canvas.StrokeSize = strokeSize;
             canvas.RestoreState();
         }
 
@@ -396,7 +499,6 @@ namespace WelmeBex.Dashboards.Gauges
         {
             if (IsEditModeEnabled)
             {
-                var strokeSize = canvas.StrokeSize;
                 canvas.SaveState();
                 canvas.DisableAntialiasing = true;
                 canvas.StrokeSize = 2;
@@ -404,7 +506,6 @@ namespace WelmeBex.Dashboards.Gauges
                 // The 2-unit inset keeps the 2-unit red stroke inside the view.
                 canvas.DrawRectangle(2.0F, 2.0F, drawingRects.Width - 2.0F, drawingRects.Height - 2.0F);
                 canvas.StrokeColor = Microsoft.Maui.Graphics.Colors.Black;
-                canvas.StrokeSize = strokeSize;
                 canvas.RestoreState();
             }
         }

@@ -2,7 +2,6 @@ namespace WelmeBex.Dashboards.Gauges;
 
 using Microsoft.Maui.Graphics;
 using WelmeBex.Core.Logging;
-using WelmeBex.Core.Logging.Bundles;
 
 /// <summary>
 /// A class to manage the gestures that were added the view.
@@ -106,7 +105,7 @@ internal class GestureRecognizerManager
     private void OnLongPress()
     {
         // A long press does nothing until a listener has been set.
-        longClickListener?.OnLongClick((View)gaugeView);
+        longClickListener?.OnLongClick(gaugeView);
     }
 
     /// <summary>
@@ -142,8 +141,9 @@ internal class GestureRecognizerManager
                 {
                     // The location is logged only when the pan completes, so a canceled pan is not
                     // logged.
-                    messageLogService.LogMessage(
-                        new DashboardItemLocationMessageBundle("Dashboard Item Location Panned", gaugeView.Location));
+                    var location = gaugeView.Location;
+                    messageLogService.LogMessage("Dashboard Item Location Panned",
+                        $"left {location.LeftPercentage}, top {location.TopPercentage}, width {location.WidthPercentage}, height {location.HeightPercentage}");
                     break;
                 }
         }

@@ -55,5 +55,17 @@ namespace WelmeBex.Dashboards.Gauges
         /// Deflates this instance.
         /// </summary>
         void Deflate();
+
+        bool IsActive { set; }
+
+        void ResetCurrentValue();
+
+        void ResetAllCurrentValues();
+
+        void ClearMinMaxIndicator();
+
+        void DisableEditMode();
+
+        void InvalidateLayout();
     }
 }

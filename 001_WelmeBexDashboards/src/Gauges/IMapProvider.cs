@@ -1,4 +1,4 @@
-using WelmeBex.Utilities.Settings;
+using WelmeBex.Utilities;
 using Microsoft.Maui.Controls;
 
 namespace WelmeBex.Dashboards.Gauges

@@ -1,4 +1,3 @@
-using WelmeBex.Utilities.VehicleManagement;
 using System.Threading.Tasks;
 
 namespace WelmeBex.Dashboards.Gauges

@@ -1,8 +1,9 @@
 using WelmeBex.Core.Graphics;
-using WelmeBex.Maui.Graphics;
+using Convert = WelmeBex.Maui.Graphics.Convert;
 using WelmeBex.OBD2.Colors;
-using WelmeBex.OBD2.Diagnostics;
 using Microsoft.Maui.Graphics;
+using WelmeBex.Core.Logging;
+using WelmeBex.Utilities.Settings.Dashboards;
 
 using Color = WelmeBex.Core.Graphics.Color;
 
@@ -22,6 +23,13 @@ namespace WelmeBex.Dashboards.Gauges
     private float InnerRadius => OuterRadius * 0.90f;
 
     protected bool redrawBackground;
+
+    private CircularBackground circularBackground = new();
+
+    protected SquareGaugeView(PlatformContext context, GaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+      : base(context, configuration, dashboardPreferences, messageLogService)
+    {
+    }
 
     #endregion
 
@@ -177,14 +185,17 @@ namespace WelmeBex.Dashboards.Gauges
 
     private void drawFace(ICanvas canvas, in DrawingRects drawingRects)
     {
-      // The cast throws unless this view's configuration is a ClockGaugeConfiguration.
-      var configuration = (ClockGaugeConfiguration)GaugeController.Configuration;
+      // Only a clock has a face here; other square gauges draw their own backdrop.
+      if (GaugeController.Configuration is not ClockGaugeConfiguration configuration)
+      {
+        return;
+      }
 
       // The backdrop and glass are rebuilt only when the cache is stale or missing. Otherwise the
       // cached FACE image is drawn.
       if (circularBackground.RefreshNeeded || !circularBackground.IsByteArray("FACE"))
       {
-        DrawBackdrop(canvas, drawingRects, configuration.GaugeStyle.Face.BackgroundColor.Value);
+        DrawBackdrop(canvas, drawingRects, configuration.Style.Frame.InnerBackgroundColor);
         drawGlassEffect(canvas, drawingRects);
       }
       else
@@ -212,16 +223,16 @@ namespace WelmeBex.Dashboards.Gauges
     {
       var configuration = (ClockGaugeConfiguration)GaugeController.Configuration;
 
-      if (configuration.GaugeStyle.Face.FaceVisible)
+      if (configuration.Style.Frame.GlassEffect)
       {
         var innerRadius = InnerRadius;
         var halfInnerWidth = drawingRects.FaceRect.Width * innerRadius / 2;
-        var borderColor = configuration.GaugeStyle.Face.BorderColor.Value;
+        var borderColor = configuration.Style.Frame.InnerBorderColor;
         var faceBorder = new FaceBorder();
         // The arcs are anchored at the top edge and at the full gauge surface height, which gives
         // a highlight on the top and the bottom of the glass.
         faceBorder.UpperArcPath = FaceBorder.Circle(drawingRects.FaceOrigin.X, 0, halfInnerWidth * 1.9f, halfInnerWidth * 1.1f);
-        faceBorder.LowerArcPath = FaceBorder.Circle(drawingRects.FaceOrigin.X, CircleGaugeView.GaugeSurface.Height, halfInnerWidth * 1.9f, halfInnerWidth * 1.1f);
+        faceBorder.LowerArcPath = FaceBorder.Circle(drawingRects.FaceOrigin.X, drawingRects.Surface.Height, halfInnerWidth * 1.9f, halfInnerWidth * 1.1f);
         faceBorder.PerformCommand(canvas);
       }
     }

@@ -1,6 +1,5 @@
 using System;
 using WelmeBex.Utilities.Settings.Dashboards;
-using WelmeBex.Utilities.Cors;
 
 namespace WelmeBex.Dashboards.Gauges 
 {

@@ -45,5 +45,10 @@ namespace WelmeBex.Utilities.Settings.Dashboards
         DashboardSnapToGridMode SnapToGrid { get; }
 
         bool UseSimpleDashboardManagement { get; }
+
+        /// <summary>
+        /// While travelling, touches pass through the gauges.
+        /// </summary>
+        bool IsTraveling { get; }
     }
 }
