@@ -10,6 +10,14 @@ internal abstract class Vehicle
     readonly string model;
     string option;
 
+    protected Vehicle(int year, string make, string model, string option)
+    {
+        this.year = year;
+        this.make = make;
+        this.model = model;
+        Option = option;
+    }
+
     internal int Year => year;
 
     /// <summary>
@@ -26,5 +34,5 @@ internal abstract class Vehicle
     /// The setter is private protected, so only derived classes in this assembly can set the
     /// option.
     /// </summary>
-    internal string Option { get; private protected set; }
+    internal string Option { get => option; private protected set => option = value; }
 }

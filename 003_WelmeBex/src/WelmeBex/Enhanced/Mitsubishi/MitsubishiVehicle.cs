@@ -1,4 +1,3 @@
-using WelmeBex.OBD2.Tables;
 using WelmeBex.Enhanced.Common.Tables;
 using WelmeBex.Enhanced.Common;
 
@@ -9,6 +8,10 @@ namespace WelmeBex.Enhanced.Mitsubishi
     /// </summary>
     class MitsubishiVehicle : Vehicle
     {
+        internal MitsubishiVehicle(int year, string make, string model, string option) : base(year, make, model, option)
+        {
+        }
+
         /// <summary>
         /// Tells whether some of diagnostic/function check info were resolved before
         /// Info means any document data info and also some other lower level data

@@ -1,9 +1,7 @@
 using WelmeBex.Enhanced.Common;
 using WelmeBex.Enhanced.Common.Tables;
-using WelmeBex.Enhanced.Common.Tables.Include;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Enhanced.Infrastructure;
 using WelmeBex.Resources;
 
 namespace WelmeBex.OBD2.Enhanced

@@ -1,6 +1,5 @@
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Extensions;
 using WelmeBex.OBD2.Parameters;
 
 namespace WelmeBex.OBD2.Enhanced

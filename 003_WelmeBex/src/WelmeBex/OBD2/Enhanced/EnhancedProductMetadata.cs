@@ -1,5 +1,4 @@
 using WelmeBex.Enhanced.Common;
-using WelmeBex.Enhanced.Common.Tables.Include;
 using WelmeBex.Resources;
 
 namespace WelmeBex.OBD2.Enhanced

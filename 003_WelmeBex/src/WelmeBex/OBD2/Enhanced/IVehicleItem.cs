@@ -1,5 +1,4 @@
 using System.Reflection;
-using Core.Miscellaneous.Tools;
 
 namespace WelmeBex.OBD2.Enhanced
 {

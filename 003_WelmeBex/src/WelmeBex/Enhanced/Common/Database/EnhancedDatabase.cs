@@ -1,6 +1,7 @@
 using System;
 
 using WelmeBex.Enhanced.Common.Tables;
+using WelmeBex.SqlCipher.SQLite.Extensions;
 using SQLite;
 
 namespace WelmeBex.Enhanced.Common.Database
@@ -10,6 +11,47 @@ namespace WelmeBex.Enhanced.Common.Database
         protected readonly string databasePath;
 
         protected SQLiteConnection sqlConnection;
+
+        protected EnhancedDatabase(string databasePath)
+        {
+            this.databasePath = databasePath;
+        }
+
+        internal bool IsOpen => sqlConnection != null;
+
+        internal void Open() => sqlConnection ??= GetNewDatabaseConnection(false);
+
+        internal void Close()
+        {
+            sqlConnection?.Close();
+            sqlConnection = null;
+        }
+
+        /// <summary>
+        /// Opens the database file read-only and keys it; a connection for async use is serialised.
+        /// </summary>
+        protected SQLiteConnection OpenConnection(string key, bool async)
+        {
+            var connection = new SQLiteConnection(databasePath, SQLiteOpenFlags.ReadOnly | (async ? SQLiteOpenFlags.FullMutex : SQLiteOpenFlags.NoMutex));
+            connection.SetKey(key);
+            return connection;
+        }
+
+        internal Version GetDatabaseVersion()
+        {
+            var version = sqlConnection.Table<DatabaseVersion>().OrderByDescending(v => v.Id).FirstOrDefault();
+            return version == null ? new Version(0, 0) : new Version(version.Major, version.Minor);
+        }
+
+        /// <summary>
+        /// Splits a short version such as "2.17" into its release (2) and build (17) numbers.
+        /// </summary>
+        protected static void GetSoftwareReleaseAndBuildNumbers(string shortVersion, out int releaseNumber, out int buildNumber)
+        {
+            var parts = shortVersion.Split('.');
+            releaseNumber = parts.Length > 0 && int.TryParse(parts[0], out var release) ? release : 0;
+            buildNumber = parts.Length > 1 && int.TryParse(parts[1], out var build) ? build : 0;
+        }
 
         internal abstract WelmeBex.Enhanced.Common.Vehicle CreateVehicle(int year, string make, string model, string option);
 

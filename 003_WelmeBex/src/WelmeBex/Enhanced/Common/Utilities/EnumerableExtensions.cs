@@ -12,4 +12,12 @@ public static class EnumerableExtensions
     /// </summary>
     public static IEnumerable<TSource> TakeChunk<TSource>(IEnumerable<TSource> source, int elementsToSkip, int elementsToTake) =>
         source.Take(elementsToSkip..(elementsToSkip + elementsToTake));
+
+    /// <summary>
+    /// The item as a sequence of one.
+    /// </summary>
+    public static IEnumerable<TSource> Yield<TSource>(this TSource item)
+    {
+        yield return item;
+    }
 }

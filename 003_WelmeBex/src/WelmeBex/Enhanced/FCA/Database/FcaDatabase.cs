@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using WelmeBex.Common.Exceptions;
 using WelmeBex.Enhanced.Common.Database;
 using WelmeBex.Enhanced.Common.Tables;
 using WelmeBex.Enhanced.FCA.Tables;
 using SQLite;
-using static WelmeBex.Resources.WindowsFS;
 
 namespace WelmeBex.Enhanced.FCA.Database
 {
@@ -49,7 +47,22 @@ namespace WelmeBex.Enhanced.FCA.Database
 		internal static Version SoftwareVersion => new(1, 7, 4, 0);
 		partial class DDTDocumentIdComparer : IEqualityComparer<DDTDocument>
 		{
+			public bool Equals(DDTDocument x, DDTDocument y) => x?.Id == y?.Id;
+
+			public int GetHashCode(DDTDocument obj) => obj.Id;
 		}
 		static string Key => "<database-key>";
+
+		internal static readonly string AbbreviatedFiatName = "FIAT";
+
+		internal FcaDatabase(string databasePath) : base(databasePath)
+		{
+		}
+
+		internal override Common.Vehicle CreateVehicle(int year, string make, string model, string option) => new FcaVehicle(year, make, model, option);
+
+		internal override Version GetSoftwareVersion() => SoftwareVersion;
+
+		internal override SQLiteConnection GetNewDatabaseConnection(bool async = true) => OpenConnection(Key, async);
 	}
 }

@@ -13,9 +13,17 @@ namespace WelmeBex.Enhanced.FCA.Database
 
 		#endregion
 
+		/// <summary>
+		/// The option of an FCA vehicle is its body style.
+		/// </summary>
+		internal FcaVehicle(int year, string make, string model, string bodyStyle) : base(year, make, model, bodyStyle)
+		{
+			BodyStyle = bodyStyle;
+		}
+
 		#region Properties
 
-		internal string BodyStyle { get; private set; }
+		internal string BodyStyle { get => _bodyStyle; private set => _bodyStyle = value; }
 
 		/// <summary>
 		/// Throws if Model is null. ToLower uses the current culture.

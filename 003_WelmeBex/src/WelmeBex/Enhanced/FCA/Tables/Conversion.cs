@@ -13,5 +13,10 @@ namespace WelmeBex.Enhanced.FCA.Tables
         /// </summary>
         /// <returns></returns>
         internal abstract string GetHashString();
+
+        /// <summary>
+        /// The kind of conversion, such as LinearConversion.
+        /// </summary>
+        public string Group => GetType().Name;
     }
 }

@@ -1,6 +1,5 @@
 using WelmeBex.Enhanced.Common.Tables;
 using SQLite;
-using Android.Annotation;
 
 namespace WelmeBex.Enhanced.FCA.Tables
 {

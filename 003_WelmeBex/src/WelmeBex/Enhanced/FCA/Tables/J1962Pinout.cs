@@ -1,5 +1,4 @@
 using SQLite;
-using Android.Annotation;
 
 namespace WelmeBex.Enhanced.FCA.Tables
 {

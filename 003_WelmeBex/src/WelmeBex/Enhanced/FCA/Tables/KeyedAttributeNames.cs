@@ -1,4 +1,3 @@
-using WelmeBex.DataStructures;
 using SQLite;
 
 #pragma warning disable CS1591
@@ -100,7 +99,7 @@ namespace WelmeBex.Enhanced.FCA.Tables
         /// Members take implicit values 0, 1, 2 and so on in declaration order, so inserting or
         /// reordering a member shifts the number of every member after it.
         /// </summary>
-        [Reflection.Obfuscation(Exclude = false)]        
+        [System.Reflection.Obfuscation(Exclude = false)]        
         internal enum Key
         {
             DDTDocument,

@@ -1,7 +1,6 @@
 using WelmeBex.Enhanced.Common.Utilities;
 using WelmeBex.Enhanced.FCA.Database;
 using SQLite;
-using Android.Annotation;
 
 namespace WelmeBex.Enhanced.FCA.Tables
 {

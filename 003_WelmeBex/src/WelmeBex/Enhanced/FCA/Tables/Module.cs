@@ -91,12 +91,16 @@ namespace WelmeBex.Enhanced.FCA.Tables
 		/// by reference, and first-seen order is kept.
 		/// </summary>
 		[Ignore]
-		internal List<DDTDocumentBus> UniqueBuses => DDTDocuments.Select(d => d.Bus).Distinct(new DDTDocumentBusComparer()).ToList();
+		internal List<DDTDocumentBus> UniqueBuses => DDTDocuments.SelectMany(d => d.Buses).Distinct(new DDTDocumentBusComparer()).ToList();
 
 		#endregion
 
 		partial class DDTDocumentBusComparer : IEqualityComparer<DDTDocumentBus>
 		{
+			public bool Equals(DDTDocumentBus x, DDTDocumentBus y) =>
+				x?.Bus == y?.Bus && x?.BaudRate == y?.BaudRate && x?.ToolToEcuAddress == y?.ToolToEcuAddress && x?.EcuToToolAddress == y?.EcuToToolAddress;
+
+			public int GetHashCode(DDTDocumentBus obj) => HashCode.Combine(obj.Bus, obj.BaudRate, obj.ToolToEcuAddress, obj.EcuToToolAddress);
 		}
 	}
 }

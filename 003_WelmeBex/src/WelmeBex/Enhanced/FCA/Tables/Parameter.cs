@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using WelmeBex.Common.Tables;
 using WelmeBex.Enhanced.Common.Tables;
-using static WelmeBex.Resources.WindowsFS;
 using SQLite;
 
 namespace WelmeBex.Enhanced.FCA.Tables

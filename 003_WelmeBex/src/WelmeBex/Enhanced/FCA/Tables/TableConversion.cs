@@ -23,5 +23,11 @@ namespace WelmeBex.Enhanced.FCA.Tables
 		public List<TableConversionState> States { get; set; }
 
 		#endregion
+
+		/// <summary>
+		/// The states' mask, range and text, in order, joined by ';'.
+		/// </summary>
+		internal override string GetHashString() =>
+			string.Join(";", States.Select(s => $"{s.Mask},{s.Min},{s.Max},{s.DisplayName}"));
 	}
 }

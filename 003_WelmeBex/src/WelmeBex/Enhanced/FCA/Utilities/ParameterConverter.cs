@@ -1,4 +1,3 @@
-using WelmeBex.Common;
 using WelmeBex.Enhanced.FCA.Database;
 using WelmeBex.Enhanced.FCA.Tables;
 

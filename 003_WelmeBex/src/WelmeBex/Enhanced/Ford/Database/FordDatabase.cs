@@ -7,6 +7,14 @@ internal partial class FordDatabase : MdbDatabase
 {
     internal static readonly string MdxParameterUniqueIdPrefix;
 
+    internal FordDatabase(string databasePath) : base(databasePath)
+    {
+    }
+
+    internal override Common.Vehicle CreateVehicle(int year, string make, string model, string option) => new FordVehicle(year, make, model, option);
+
+    internal override Version GetSoftwareVersion() => SoftwareVersion;
+
     internal static Version SoftwareVersion
     {
         get

@@ -4,6 +4,10 @@ namespace WelmeBex.Enhanced.Ford.Database;
 
 internal class FordVehicle : BaseVehicle
 {
+    internal FordVehicle(int year, string make, string model, string type) : base(year, make, model, type)
+    {
+    }
+
     int? resolvedMdxBuildId;
     bool? resolvedUsesMdxDatabase;
 

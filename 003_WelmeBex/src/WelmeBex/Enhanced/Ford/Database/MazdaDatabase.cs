@@ -10,8 +10,17 @@ internal partial class MazdaDatabase : MdbDatabase
     /// do not clash.
     /// </summary>
     internal static readonly string MazdaParameterUniqueIdPrefix;
+    internal static readonly string AbbreviatedMazdaName = "MZ";
     static readonly string MazdaVehicleParameterTableName;
     static readonly string MazdaDTCTableName;
+
+    internal MazdaDatabase(string databasePath) : base(databasePath)
+    {
+    }
+
+    internal override Common.Vehicle CreateVehicle(int year, string make, string model, string option) => new MazdaVehicle(year, make, model, option);
+
+    internal override Version GetSoftwareVersion() => SoftwareVersion;
 
     internal static Version SoftwareVersion
     {

@@ -4,6 +4,10 @@ namespace WelmeBex.Enhanced.Ford.Database;
 
 internal class MazdaVehicle : BaseVehicle
 {
+    internal MazdaVehicle(int year, string make, string model, string type) : base(year, make, model, type)
+    {
+    }
+
     int? resolvedSingleBuildId;
     bool doesNotHaveSingleBuildId;
     bool? usesMazdaParameters;

@@ -1,11 +1,18 @@
 using WelmeBex.Enhanced.Common.Database;
 using WelmeBex.Enhanced.Common.Utilities;
+using SQLite;
 
 namespace WelmeBex.Enhanced.Ford.Database;
 
 internal abstract class MdbDatabase : EnhancedDatabase
 {
     static string Key { get; }
+
+    protected MdbDatabase(string databasePath) : base(databasePath)
+    {
+    }
+
+    internal override SQLiteConnection GetNewDatabaseConnection(bool async = true) => OpenConnection(Key, async);
 
     /// <summary>
     /// These nested types hold the fields used to build Key.

@@ -1,6 +1,6 @@
 namespace WelmeBex.Enhanced.Ford.Tables
 {
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum FordConnectorCircuitry : int
     {
         /// <summary>
@@ -11,7 +11,7 @@ namespace WelmeBex.Enhanced.Ford.Tables
         SAE_J2284 = 2
     }
 
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum FordConnectorType : int
     {
         Unknown = 0,

@@ -6,7 +6,7 @@ namespace WelmeBex.Enhanced.Ford.Tables
     /// <summary>
     /// Values are powers of two so they can be combined; HasLookupTable | HasState is 3.
     /// </summary>
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     [Flags]
     public enum ConverterFlags
     {

@@ -5,7 +5,7 @@ namespace WelmeBex.Enhanced.Ford.Tables
     /// <summary>
     /// Enumeration of all the different MDX conversion types.
     /// </summary>
-    [Reflection.Obfuscation(Exclude = false)]    
+    [System.Reflection.Obfuscation(Exclude = false)]    
     public enum FordMdxConversionType : int
     {
         /// <summary>

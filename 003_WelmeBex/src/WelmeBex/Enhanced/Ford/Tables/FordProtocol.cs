@@ -3,7 +3,7 @@ using WelmeBex.Resources;
 
 namespace WelmeBex.Enhanced.Ford.Tables
 {
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum FordProtocol : int
     {
         /// <summary>

@@ -3,7 +3,7 @@ namespace WelmeBex.Enhanced.Ford.Tables
     /// <summary>
     /// Members are numbered implicitly from None = 0 in declaration order.
     /// </summary>
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum FordUnitType
     {
         None,

@@ -1,4 +1,3 @@
-using WelmeBex.DataStructures;
 using SQLite;
 
 #pragma warning disable CS1591
@@ -128,7 +127,7 @@ namespace WelmeBex.Enhanced.Ford.Tables
         /// <summary>
         /// Members take implicit values 0, 1, 2 and so on in declaration order.
         /// </summary>
-        [Reflection.Obfuscation(Exclude = false)]        
+        [System.Reflection.Obfuscation(Exclude = false)]        
         internal enum Key
         {
             DTCDescription,

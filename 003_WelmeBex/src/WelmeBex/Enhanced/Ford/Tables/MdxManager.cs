@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WelmeBex.Resources;
+using WelmeBex.Enhanced.Common.Utilities;
 
 namespace WelmeBex.Enhanced.Ford.Tables
 {
@@ -16,6 +17,13 @@ private readonly VehicleModuleMdx _vehicleModule;
 /// Changing this through the property clears part-number matches.
 /// </summary>
 private MdxDocument _selectedMdxDocument;
+
+/// <summary>
+/// Part-number matches found for the selected document.
+/// </summary>
+private readonly List<AssemblyPartNumberMatch> _assemblyPartNumberMatches = new();
+
+private void ClearAssemblyPartNumberMatches() => _assemblyPartNumberMatches.Clear();
 
 #region Constructors
 

@@ -4,7 +4,7 @@ namespace WelmeBex.Enhanced.Ford.Tables
     /// This enum indicates the conversion type to use when running raw bytes through formula: 
     /// (offset + (((multiplier / divisor) / unitMultiplier) * raw_response_value).toType())
     /// </summary>
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum NumericConverterMdxDataType
     {
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using WelmeBex.Enhanced.Common.Extensions;
 using WelmeBex.Enhanced.Ford.Tables.Mazda;
 using SQLite;
 using Resources = WelmeBex.OBD2.Resources;
@@ -77,7 +76,7 @@ namespace WelmeBex.Enhanced.Ford.Tables
         /// the unsupported key, otherwise an empty string.
         /// </summary>
         [Ignore]
-        public string Description => UniqueId.Contains(Resources.StringKeys.UnsupportedKey) ? Resources.Strings.CommentNotSupportedOnVehicle : string.Empty;
+        public string Description => UniqueId.Contains(OBD2.Resources.StringKeys.UnsupportedKey) ? OBD2.Resources.Strings.CommentNotSupportedOnVehicle : string.Empty;
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ namespace WelmeBex.Enhanced.Ford.Tables
     /// <summary>
     /// This enum is used to group features of a vehicle together.
     /// </summary>
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum VehicleFeatureCategory : int
     {
         /// <summary>

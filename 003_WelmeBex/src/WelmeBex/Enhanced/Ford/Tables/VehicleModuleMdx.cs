@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using SQLite;
 
 namespace WelmeBex.Enhanced.Ford.Tables
@@ -46,6 +47,12 @@ namespace WelmeBex.Enhanced.Ford.Tables
         /// </summary>
         [Ignore]
         public List<VehicleModuleMdxDocument> VehicleModuleMdxDocuments { get; set; }
+
+        /// <summary>
+        /// The documents of the loaded link rows.
+        /// </summary>
+        [Ignore]
+        internal List<MdxDocument> Documents => VehicleModuleMdxDocuments?.Select(d => d.MdxDocument).ToList();
     }
 
     /// <summary>

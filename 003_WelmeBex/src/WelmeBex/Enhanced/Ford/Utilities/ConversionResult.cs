@@ -16,25 +16,31 @@ namespace WelmeBex.Enhanced.Ford.Utilities
 
 		public double Value
 		{
+			get => _value;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_value = value;
 			}
 		}
 
 		public string StateDisplay
 		{
+			get => _stateDisplay;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_stateDisplay = value;
 			}
 		}
 
 		public FordUnitType UnitType
 		{
+			get => _unitType;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_unitType = value;
 			}
 		}
 

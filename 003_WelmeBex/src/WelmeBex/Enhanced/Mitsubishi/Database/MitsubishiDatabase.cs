@@ -3,7 +3,6 @@ using SQLite;
 using System;
 using WelmeBex.Enhanced.Common.Database;
 using WelmeBex.Enhanced.Mitsubishi.Utilities;
-using WelmeBex.Common;
 
 namespace WelmeBex.Enhanced.Mitsubishi.Database
 {
@@ -23,6 +22,16 @@ namespace WelmeBex.Enhanced.Mitsubishi.Database
                 return new Version(4,33,0,1354);
             }
         }
+
+        internal MitsubishiDatabase(string databasePath) : base(databasePath)
+        {
+        }
+
+        internal override Common.Vehicle CreateVehicle(int year, string make, string model, string option) => new MitsubishiVehicle(year, make, model, option);
+
+        internal override Version GetSoftwareVersion() => SoftwareVersion;
+
+        internal override SQLiteConnection GetNewDatabaseConnection(bool async = true) => OpenConnection(Key, async);
 
         /// <summary>
         /// Database key exposed only inside this class; the value comes from the nested holder so

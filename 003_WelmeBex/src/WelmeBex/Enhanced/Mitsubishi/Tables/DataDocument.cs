@@ -1,5 +1,4 @@
 using SQLite;
-using static WelmeBex.Enhanced.Mitsubishi.Models.Enums.Converter;
 
 namespace WelmeBex.Enhanced.Mitsubishi.Tables;
 

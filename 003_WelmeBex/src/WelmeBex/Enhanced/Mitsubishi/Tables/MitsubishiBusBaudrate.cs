@@ -12,7 +12,7 @@ namespace WelmeBex.Enhanced.Mitsubishi.Tables
     /// into a more comprehendible BusBaudrate. All unexpected values in this database have been observed
     /// to be set to BR500.
     /// </summary>
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum MitsubishiBusBaudrate : int
     {
         /// <summary>

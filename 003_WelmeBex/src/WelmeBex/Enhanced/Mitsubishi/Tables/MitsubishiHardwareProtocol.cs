@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace WelmeBex.Enhanced.Mitsubishi.Tables
 {
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum MitsubishiHardwareProtocol : int
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace WelmeBex.Enhanced.Mitsubishi.Tables
     /// <summary>
     /// An enum to identify the type of Mitsubishi DID.
     /// </summary>
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum MitsubishiParameterType : int
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace WelmeBex.Enhanced.Mitsubishi.Tables
     /// A converter used to convert the UnitType recieved from the WheelOnDatabase
     /// into a displayable, more legible unit type for the enhanced PID section.
     /// </summary>
-    [Reflection.Obfuscation(Exclude = false)]
+    [System.Reflection.Obfuscation(Exclude = false)]
     public enum MitsubishiUnitType
     {
         /// <summary>

@@ -1,8 +1,4 @@
-using WelmeBex.Enhanced.Mitsubishi.Models;
-using WelmeBex.Enhanced.Mitsubishi.Models.Enums;
 using WelmeBex.Enhanced.Mitsubishi.Utilities;
-using static WelmeBex.Enhanced.Mitsubishi.Models.Enums.Converter;
-using static WelmeBex.Resources.Language.MitsubishiEnhancedVehicleDataDocuments;
 
 namespace WelmeBex.Enhanced.Mitsubishi.Tables;
 

@@ -1,4 +1,3 @@
-using WelmeBex.Enhanced.Mitsubishi.Models.Enums;
 using SQLite;
 
 namespace WelmeBex.Enhanced.Mitsubishi.Tables

@@ -1,4 +1,3 @@
-using WelmeBex.Enhanced.Mitsubishi.Models;
 using WelmeBex.Enhanced.Mitsubishi.Tables;
 
 namespace WelmeBex.Enhanced.Mitsubishi.Utilities

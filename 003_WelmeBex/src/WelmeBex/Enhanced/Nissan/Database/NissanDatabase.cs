@@ -1,11 +1,7 @@
 namespace WelmeBex.Enhanced.Nissan.Database;
 
 using WelmeBex.Enhanced.Common.Database;
-using WelmeBex.Enhanced.Common.Exceptions;
-using WelmeBex.Enhanced.Common.Services;
-using WelmeBex.Enhanced.Nissan.Resources;
 using WelmeBex.Enhanced.Nissan.Tables;
-using WelmeBex.Enhanced.Nissan.Tables.Linkages;
 using SQLite;
 using System.Diagnostics.CodeAnalysis;
 
@@ -19,6 +15,14 @@ internal partial class NissanDatabase : EnhancedDatabase {
     /// Parsed on every access, so the string must stay a valid version.
     /// </summary>
     internal static Version SoftwareVersion => Version.Parse("1.29.0");
+
+    internal NissanDatabase(string databasePath) : base(databasePath) { }
+
+    internal override Common.Vehicle CreateVehicle(int year, string make, string model, string option) => new NissanVehicle(year, make, model, option);
+
+    internal override Version GetSoftwareVersion() => SoftwareVersion;
+
+    internal override SQLiteConnection GetNewDatabaseConnection(bool async = true) => OpenConnection(Key, async);
 
     #region Comparer Classes
 
@@ -91,6 +95,10 @@ internal partial class NissanDatabase : EnhancedDatabase {
         /// The comparison members are in the other part of this partial class.
         /// </summary>
         public SameDTCDescriptionEqualityComparer() { }
+
+        public bool Equals(DTC? x, DTC? y) => x?.Code == y?.Code && x?.Description == y?.Description;
+
+        public int GetHashCode(DTC obj) => HashCode.Combine(obj.Code, obj.Description);
     }
 
     #endregion

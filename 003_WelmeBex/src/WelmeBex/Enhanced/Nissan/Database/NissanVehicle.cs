@@ -6,6 +6,8 @@ using WelmeBex.Enhanced.Common;
 /// Adds the resolve outcome and the resolved make, model and option ids to a vehicle.
 /// </summary>
 internal class NissanVehicle : Vehicle {
+    internal NissanVehicle(int year, string make, string model, string option) : base(year, make, model, option) { }
+
     /// <summary>
     /// IsResolved and ResolveFailed are separate flags, so "not tried yet" and "failed" can be told
     /// apart.

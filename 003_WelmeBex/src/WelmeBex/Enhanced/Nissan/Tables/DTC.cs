@@ -1,6 +1,5 @@
 using WelmeBex.Enhanced.Nissan.Database;
 using SQLite;
-using static WelmeBex.Resources.WindowsFS;
 
 namespace WelmeBex.Enhanced.Nissan.Tables
 {

@@ -1,4 +1,3 @@
-using WelmeBex.DataStructures;
 using SQLite;
 
 #pragma warning disable CS1591
@@ -69,7 +68,7 @@ namespace WelmeBex.Enhanced.Nissan.Tables
         /// Members take implicit values 0, 1, 2 and so on in declaration order; append new keys at
         /// the end.
         /// </summary>
-        [Reflection.Obfuscation(Exclude = false)]        
+        [System.Reflection.Obfuscation(Exclude = false)]        
         internal enum Key
         {
             Document,

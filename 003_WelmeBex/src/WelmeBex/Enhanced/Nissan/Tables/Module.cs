@@ -1,6 +1,5 @@
 namespace WelmeBex.Enhanced.Nissan.Tables;
 
-using WelmeBex.Enhanced.Nissan.Tables.Linkages;
 using SQLite;
 
 /// <summary>

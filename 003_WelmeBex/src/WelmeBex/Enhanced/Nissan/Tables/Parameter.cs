@@ -1,7 +1,5 @@
 namespace WelmeBex.Enhanced.Nissan.Tables;
 
-using WelmeBex.Enhanced.Common.Services;
-using WelmeBex.Enhanced.Nissan.Resources;
 using SQLite;
 
 /// <summary>

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using WelmeBex.Enhanced.Nissan.Models;
-using WelmeBex.Enhanced.Nissan.Snapshots;
 using WelmeBex.Enhanced.Nissan.Tables;
-using WelmeBex.Resources.Logger;
-using static WelmeBex.Resources.WindowsFS;
 
 namespace WelmeBex.Enhanced.Nissan.Utilities;
 
@@ -15,7 +11,7 @@ internal class ParameterConverter
 {
 	internal int ExpectedDataSize => parameter.Size;
 	
-	internal bool IsNumeric => parameter.Numeric;
+	internal bool IsNumeric => parameter.DataType == NissanDataType.Float;
 	
 	internal int BytePosition => parameter.BytePosition;
 	

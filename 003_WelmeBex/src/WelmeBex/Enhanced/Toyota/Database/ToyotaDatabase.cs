@@ -1,6 +1,4 @@
-using WelmeBex.Core.Utilities;
 using WelmeBex.Enhanced.Common.Database;
-using WelmeBex.Enhanced.Common.Exceptions;
 using WelmeBex.Enhanced.Common.Tables;
 using WelmeBex.Enhanced.Toyota.Tables;
 using SQLite;
@@ -16,8 +14,20 @@ namespace WelmeBex.Enhanced.Toyota.Database
     {
         internal partial class SameEcuIdEqualityComparer : IEqualityComparer<WelmeBex.Enhanced.Toyota.Tables.Module>
         {
+            public bool Equals(WelmeBex.Enhanced.Toyota.Tables.Module x, WelmeBex.Enhanced.Toyota.Tables.Module y) => x?.EcuId == y?.EcuId;
 
+            public int GetHashCode(WelmeBex.Enhanced.Toyota.Tables.Module obj) => obj.EcuId;
         }
+
+        internal ToyotaDatabase(string databasePath) : base(databasePath)
+        {
+        }
+
+        internal override Common.Vehicle CreateVehicle(int year, string make, string model, string option) => new ToyotaVehicle(year, make, model, option);
+
+        internal override Version GetSoftwareVersion() => SoftwareVersion;
+
+        internal override SQLiteConnection GetNewDatabaseConnection(bool async = true) => OpenConnection(Key, async);
         /// <summary>
         /// Holds the pieces that together yield the database key, so the key string never appears
         /// whole as a single field.

@@ -1,5 +1,4 @@
 using WelmeBex.Enhanced.Common;
-using WelmeBex.Enhanced.Common.Exceptions;
 using WelmeBex.Enhanced.Toyota.Tables;
 
 namespace WelmeBex.Enhanced.Toyota.Database
@@ -9,6 +8,10 @@ namespace WelmeBex.Enhanced.Toyota.Database
     /// </summary>
     internal class ToyotaVehicle : WelmeBex.Enhanced.Common.Vehicle
     {
+        internal ToyotaVehicle(int year, string make, string model, string option) : base(year, make, model, option)
+        {
+        }
+
         /// <summary>
         /// Set once the make, model and option identifiers below have been resolved; check it
         /// before relying on them.

@@ -64,7 +64,7 @@ namespace WelmeBex.Enhanced.Toyota.Tables {
         [Ignore]
         internal bool CanReadValue {
             get {
-                return ReadValueType != CustomizationReadValueType.None;
+                return ReadValueType != CustomizationReadValueType.DoNotReadCurrentValue;
             }
         }
 

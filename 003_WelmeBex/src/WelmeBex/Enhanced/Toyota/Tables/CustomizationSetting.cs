@@ -26,5 +26,7 @@ namespace WelmeBex.Enhanced.Toyota.Tables {
 
         [Preserve(Conditional = true)]
         public int NameMetaDataId { get; set; }
+
+        public bool IsEqualTo(IEnhancedCodingSetting other) => other != null && other.Value == Value && other.Name == Name;
     }
 }

@@ -12,17 +12,21 @@ namespace WelmeBex.Enhanced.Toyota.Utilities
 
 		public double Value
 		{
+			get => _value;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_value = value;
 			}
 		}
 
 		public string StateDisplay
 		{
+			get => _stateDisplay;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_stateDisplay = value;
 			}
 		}
 

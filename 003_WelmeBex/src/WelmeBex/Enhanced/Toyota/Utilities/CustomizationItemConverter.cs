@@ -1,8 +1,6 @@
 namespace WelmeBex.Enhanced.Toyota.Utilities;
 
-using WelmeBex.Enhanced.Common.Services;
 using WelmeBex.Enhanced.Common.Tables;
-using WelmeBex.Enhanced.Toyota.Resources;
 using WelmeBex.Enhanced.Toyota.Tables;
 
 /// <summary>

@@ -9,4 +9,6 @@ internal class CustomizationItemResponse : IEnhancedCodingSetting {
     public int Value { get; set; }
 
     public string? Name { get; set; }
+
+    public bool IsEqualTo(IEnhancedCodingSetting other) => other != null && other.Value == Value && other.Name == Name;
 }

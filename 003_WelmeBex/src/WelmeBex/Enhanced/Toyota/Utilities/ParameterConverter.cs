@@ -1,7 +1,5 @@
 namespace WelmeBex.Enhanced.Toyota.Utilities;
 
-using WelmeBex.Enhanced.Common.Services;
-using WelmeBex.Enhanced.Toyota.Resources;
 using WelmeBex.Enhanced.Toyota.Tables;
 using System.Text;
 
@@ -25,9 +23,9 @@ internal class ParameterConverter {
     /// GetBytes(2000) gives four bytes, of which two are nonzero, so the result is 2 for Numeric,
     /// BitField and Dependent and 0 for other types.
     /// </summary>
-    internal int ExpectedDataSize => (dataType == ToyotaDataType.Numeric || dataType == ToyotaDataType.BitField || dataType == ToyotaDataType.Dependent) ? BitConverter.GetBytes(2000).Where(b => b != 0).Count() : 0;
+    internal int ExpectedDataSize => (IsNumeric || dataType == ToyotaDataType.PatternData || dataType == ToyotaDataType.MinMaxPattern) ? BitConverter.GetBytes(2000).Where(b => b != 0).Count() : 0;
 
-    internal bool IsNumeric => dataType == ToyotaDataType.Numeric;
+    internal bool IsNumeric => dataType is ToyotaDataType.DecimalData or ToyotaDataType.Signed8BitData or ToyotaDataType.Signed10BitData or ToyotaDataType.Signed10BitData2 or ToyotaDataType.Signed12BitData or ToyotaDataType.Unsigned10BitData;
 
     internal int BytePosition => bytePosition;
 }

@@ -1,6 +1,3 @@
-using Android.Content.Res;
-using WelmeBex.Core;
-using WelmeBex.Android.Extensions;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Enhanced.Ford.Database;

@@ -1,8 +1,6 @@
 using WelmeBex.Enhanced.Mitsubishi.Database;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Communications.Responses;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.OBD2.Parameters.Providers;
 using WelmeBex.Resources;
 using MitsubishiModule = WelmeBex.Enhanced.Mitsubishi.Tables.Module;
 

@@ -1,10 +1,7 @@
 using WelmeBex.Enhanced.Nissan.Database;
 using WelmeBex.Enhanced.Nissan.Tables;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Communications.Responses;
-using WelmeBex.OBD2.Extensions;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.OBD2.Parameters.Providers;
 using WelmeBex.Resources;
 using UDSResponse = WelmeBex.OBD2.Communications.Responses.UDSResponse;
 

@@ -1,6 +1,5 @@
 using WelmeBex.Enhanced.Nissan.Tables;
 using WelmeBex.OBD2.Communications;
-using WelmeBex.OBD2.Communications.RequestBuilders;
 
 namespace WelmeBex.OBD2.Enhanced.Nissan
 {

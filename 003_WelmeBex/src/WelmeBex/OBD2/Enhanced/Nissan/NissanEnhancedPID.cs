@@ -1,5 +1,4 @@
 using WelmeBex.OBD2.Communications;
-using WelmeBex.OBD2.Extensions;
 using WelmeBex.OBD2.Parameters;
 
 namespace WelmeBex.OBD2.Enhanced.Nissan

@@ -2,10 +2,7 @@ using WelmeBex.Enhanced.Toyota.Database;
 using WelmeBex.Enhanced.Toyota.Tables;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.OBD2.Communications.Responses;
-using WelmeBex.OBD2.Extensions;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.OBD2.Parameters.Providers;
 using WelmeBex.Resources;
 
 namespace WelmeBex.OBD2.Enhanced.Toyota

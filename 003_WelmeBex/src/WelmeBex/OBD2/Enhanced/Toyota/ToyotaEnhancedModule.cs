@@ -1,5 +1,4 @@
 using WelmeBex.OBD2.Communications;
-using WelmeBex.OBD2.Communications.Queries;
 
 namespace WelmeBex.OBD2.Enhanced.Toyota
 {

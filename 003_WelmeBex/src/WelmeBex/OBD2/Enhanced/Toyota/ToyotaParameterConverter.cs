@@ -1,4 +1,3 @@
-using WelmeBex.OBD2.Extensions;
 using WelmeBex.OBD2.Parameters.Converters;
 
 namespace WelmeBex.OBD2.Enhanced.Toyota

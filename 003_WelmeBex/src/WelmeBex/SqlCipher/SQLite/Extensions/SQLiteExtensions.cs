@@ -1,5 +1,4 @@
-using WelmeBex.Database.Exceptions;
-using WelmeBex.Database.Extensions;
+using System.Runtime.CompilerServices;
 using SQLite;
 
 namespace WelmeBex.SqlCipher.SQLite.Extensions
@@ -27,6 +26,37 @@ namespace WelmeBex.SqlCipher.SQLite.Extensions
         /// Disables the library's clearing of memory, which trades that protection for speed.
         /// </summary>
         static readonly string PragmaSQLCipherDisableMemorySecurity = "PRAGMA cipher_memory_security = OFF;";
+        /// <summary>
+        /// SQLite3 Multiple Ciphers reads SQLCipher files once its cipher scheme is set to SQLCipher;
+        /// SQLCipher itself ignores this pragma.
+        /// </summary>
+        static readonly string PragmaSQLCipherScheme = "PRAGMA cipher = 'sqlcipher';";
+
+        /// <summary>
+        /// sqlite-net sets the plain e_sqlite3 provider in its static constructor; the encrypting
+        /// build replaces it once, before any connection is opened.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void UseEncryptingProvider()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(SQLiteConnection).TypeHandle);
+            SQLitePCL.raw.SetProvider(new SQLitePCL.SQLite3Provider_sqlite3mc());
+        }
+
+        /// <summary>
+        /// Keys the connection with the SQLCipher settings the databases were made with. This must
+        /// run before anything else is read from the connection.
+        /// </summary>
+        internal static void SetKey(this SQLiteConnection connection, string key)
+        {
+            connection.ExecuteScalar<string>(PragmaSQLCipherScheme);
+            connection.ExecuteScalar<string>(PragmaSQLCipher3PageSize);
+            connection.ExecuteScalar<string>(PragmaSQLCipher3KDFIterations);
+            connection.ExecuteScalar<string>(PragmaSQLCipher3HMACAlgorithm);
+            connection.ExecuteScalar<string>(PragmaSQLCipher3KDFAlgorithm);
+            connection.ExecuteScalar<string>(PragmaSQLCipherDisableMemorySecurity);
+            connection.ExecuteScalar<string>(string.Format(PragmaKeyFormatString, key));
+        }
 
     }
 }
