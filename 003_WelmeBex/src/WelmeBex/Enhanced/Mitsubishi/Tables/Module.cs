@@ -17,6 +17,16 @@ public class Module
 	/// </summary>
 	private int groupNumber;
 
+	internal Module(DataDocumentModule dataDocumentModule, int vehicleYear, VehicleDataDocument vehicleDataDocument)
+	{
+		this.dataDocumentModule = dataDocumentModule;
+		this.vehicleYear = vehicleYear;
+		this.vehicleDataDocument = vehicleDataDocument;
+		DataDocument = vehicleDataDocument.DataDocument;
+		Name = vehicleDataDocument.ModuleName;
+		Description = vehicleDataDocument.ModuleDescription;
+	}
+
 	private DataDocumentModule DataDocumentModule => dataDocumentModule;
 
 	internal int VehicleYear => vehicleYear;

@@ -10,7 +10,7 @@ namespace WelmeBex.Enhanced.Mitsubishi.Tables
 		/// <summary>
 		/// Not stored; modules this parameter applies to.
 		/// </summary>
-		private readonly List<Module> modules;
+		private readonly List<Module> modules = new();
 
 		[PrimaryKey, AutoIncrement, Preserve(Conditional = true)]
 		public int Id { get; set; }

@@ -24,6 +24,95 @@ internal partial class NissanDatabase : EnhancedDatabase {
 
     internal override SQLiteConnection GetNewDatabaseConnection(bool async = true) => OpenConnection(Key, async);
 
+    /// <summary>
+    /// Looks up the make, model and option ids of the vehicle once; names compare without regard
+    /// to case, and a vehicle without an option matches any option.
+    /// </summary>
+    internal bool ResolveVehicle(NissanVehicle vehicle) {
+        if (vehicle.IsResolved || vehicle.ResolveFailed) {
+            return vehicle.IsResolved;
+        }
+
+        var make = vehicle.Make?.ToUpperInvariant();
+        var model = vehicle.Model?.ToUpperInvariant();
+        var option = vehicle.Option?.ToUpperInvariant();
+        var makeRow = sqlConnection.Table<VehicleMake>().FirstOrDefault(m => m.Name.ToUpper() == make);
+        var modelRow = sqlConnection.Table<VehicleModel>().FirstOrDefault(m => m.Name.ToUpper() == model);
+        var optionRow = string.IsNullOrEmpty(option) ? null : sqlConnection.Table<VehicleOption>().FirstOrDefault(o => o.Name.ToUpper() == option);
+        vehicle.ResolvedMakeId = makeRow?.Id ?? 0;
+        vehicle.ResolvedModelId = modelRow?.Id ?? 0;
+        vehicle.ResolvedOptionId = optionRow?.Id ?? 0;
+        vehicle.IsResolved = GetVehicleRows(vehicle).Any();
+        vehicle.ResolveFailed = !vehicle.IsResolved;
+        return vehicle.IsResolved;
+    }
+
+    private List<Vehicle> GetVehicleRows(NissanVehicle vehicle) {
+        int year = vehicle.Year, makeId = vehicle.ResolvedMakeId, modelId = vehicle.ResolvedModelId, optionId = vehicle.ResolvedOptionId;
+        var rows = sqlConnection.Table<Vehicle>().Where(v => v.Year == year && v.MakeId == makeId && v.ModelId == modelId);
+        return (optionId == 0 ? rows : rows.Where(v => v.OptionId == optionId)).ToList();
+    }
+
+    /// <summary>
+    /// The modules of the vehicle with their names and the vehicle links that name each module's
+    /// document.
+    /// </summary>
+    internal List<Module> GetModules(NissanVehicle vehicle) {
+        if (!ResolveVehicle(vehicle)) {
+            return new List<Module>();
+        }
+
+        var vehicleIds = GetVehicleRows(vehicle).Select(v => v.Id).ToList();
+        var links = sqlConnection.Table<VehicleModule>().Where(vm => vehicleIds.Contains(vm.VehicleId)).ToList();
+        var moduleIds = links.Select(l => l.ModuleId).Distinct().ToList();
+        var modules = sqlConnection.Table<Module>().Where(m => moduleIds.Contains(m.Id)).ToList();
+        foreach (var module in modules) {
+            var metaDataId = module.ModuleMetaDataId;
+            var metaData = sqlConnection.Table<ModuleMetaData>().FirstOrDefault(m => m.Id == metaDataId);
+            module.Name = metaData?.Name;
+            module.Description = metaData?.Description;
+            module.VehicleModules = links.Where(l => l.ModuleId == module.Id).ToArray();
+        }
+
+        return modules;
+    }
+
+    /// <summary>
+    /// The parameters of a document with their names and, for the discrete ones, their states.
+    /// </summary>
+    internal List<Parameter> GetParameters(int documentId) {
+        var parameters = sqlConnection.Table<Parameter>().Where(p => p.DocumentId == documentId).ToList();
+        foreach (var parameter in parameters) {
+            var metaDataId = parameter.ParameterMetaDataId;
+            var parameterId = parameter.Id;
+            var metaData = sqlConnection.Table<ParameterMetaData>().FirstOrDefault(m => m.Id == metaDataId);
+            parameter.Name = metaData?.Name;
+            parameter.Description = metaData?.Description;
+            var states = sqlConnection.Table<ParameterState>().Where(s => s.ParameterId == parameterId).ToArray();
+            foreach (var state in states) {
+                var displayId = state.ParameterStateDisplayId;
+                state.Display = sqlConnection.Table<ParameterStateDisplay>().FirstOrDefault(d => d.Id == displayId)?.Display;
+            }
+
+            parameter.States = states.Length == 0 ? null : states;
+        }
+
+        return parameters;
+    }
+
+    /// <summary>
+    /// The trouble codes a document describes, with their texts, one row per code and text.
+    /// </summary>
+    internal List<DTC> GetDTCs(int documentId) {
+        var dtcs = sqlConnection.Table<DTC>().Where(d => d.DocumentId == documentId).ToList();
+        foreach (var dtc in dtcs) {
+            var descriptionId = dtc.DescriptionId;
+            dtc.Description = sqlConnection.Table<DTCDescription>().FirstOrDefault(d => d.Id == descriptionId)?.Description;
+        }
+
+        return dtcs.Distinct(new SameDTCDescriptionEqualityComparer()).ToList();
+    }
+
     #region Comparer Classes
 
     #region KeyHolder Nested Classes (Unknown and Generated Methods)
