@@ -14,18 +14,18 @@ namespace WelmeBex.Enhanced.Common
         string databaseSignature;
         string signature;
 
-        public string Version { get; set; }
-        public string FeatureIdentifier { get; set; }
-        public string DatabaseFileName { get; set; }
-        public string DatabaseDirectoryRelativePath { get; set; }
-        public string Manufacturer { get; set; }
-        public int[] VehicleYears { get; set; }
+        public string Version { get => version; set => version = value; }
+        public string FeatureIdentifier { get => featureIdentifier; set => featureIdentifier = value; }
+        public string DatabaseFileName { get => databaseFileName; set => databaseFileName = value; }
+        public string DatabaseDirectoryRelativePath { get => databaseDirectoryRelativePath; set => databaseDirectoryRelativePath = value; }
+        public string Manufacturer { get => manufacturer; set => manufacturer = value; }
+        public int[] VehicleYears { get => vehicleYears; set => vehicleYears = value; }
         /// <summary>
         /// The setter is private, so the database signature can be assigned only inside this class.
         /// It is separate from Signature, which belongs to the manifest itself.
         /// </summary>
-        public string DatabaseSignature { get; private set; }
-        public string Signature { get; set; }
+        public string DatabaseSignature { get => databaseSignature; private set => databaseSignature = value; }
+        public string Signature { get => signature; set => signature = value; }
 
         // Xml Nodes
         static class XmlNodes
@@ -47,6 +47,29 @@ namespace WelmeBex.Enhanced.Common
 
         public EnhancedDiagnosticManifest()
         { }
+
+        /// <summary>
+        /// Reads a manifest file: one Manifest element whose children hold the values, the years
+        /// each in a Year element under VehicleYears.
+        /// </summary>
+        public static EnhancedDiagnosticManifest Load(string path)
+        {
+            var document = new XmlDocument();
+            document.Load(path);
+            var root = document.DocumentElement;
+            string Read(string name) => root[name]?.InnerText;
+            return new EnhancedDiagnosticManifest
+            {
+                Version = Read(XmlNodes.Version),
+                FeatureIdentifier = Read(XmlNodes.FeatureIdentifier),
+                Manufacturer = Read(XmlNodes.Manufacturer),
+                Signature = Read(XmlNodes.Signature),
+                DatabaseSignature = Read(XmlNodes.DatabaseSignature),
+                DatabaseFileName = Read(XmlNodes.DatabaseFileName),
+                DatabaseDirectoryRelativePath = Read(XmlNodes.DatabaseDirectoryRelativePath),
+                VehicleYears = root[XmlNodes.VehicleYears]?.GetElementsByTagName(XmlNodes.Year).Cast<XmlNode>().Select(y => int.Parse(y.InnerText)).ToArray() ?? Array.Empty<int>()
+            };
+        }
 
         static readonly string ManifestSignaturePublicKey;
         /// <summary>

@@ -25,6 +25,32 @@ namespace WelmeBex.OBD2.Enhanced
         private readonly Dictionary<string, object> providerDataCache = new Dictionary<string, object>();
 
         /// <summary>
+        /// Opens the provider's database for this diagnostic and loads the vehicle's modules, their
+        /// parameters and the networks the modules sit on.
+        /// </summary>
+        internal EnhancedDiagnostic(EnhancedDiagnosticProvider provider, WelmeBex.Enhanced.Common.Vehicle vehicle)
+        {
+            activeProvider = provider;
+            this.vehicle = vehicle;
+            provider.OpenDatabase();
+            modules = provider.GetAvailableModules(vehicle);
+            parameters = provider.GetAvailablePIDs(vehicle, modules);
+            _networks = modules
+                .GroupBy(m => m.RequiresOwnNetwork ? $"{m.NetworkGroupingCode}_{m.Identifier}" : m.NetworkGroupingCode)
+                .Select(g => new EnhancedNetwork(provider, vehicle, g.Key, g.ToList(), this))
+                .ToList();
+            Modules = modules;
+            Parameters = parameters;
+        }
+
+        internal WelmeBex.Enhanced.Common.Vehicle Vehicle => vehicle;
+
+        /// <summary>
+        /// Releases the provider's database.
+        /// </summary>
+        internal void Close() => activeProvider.CloseDatabase();
+
+        /// <summary>
         /// The provider that's backing this Enhanced Diagnostic Implementation
         /// </summary>
         internal EnhancedDiagnosticProvider Provider => activeProvider;

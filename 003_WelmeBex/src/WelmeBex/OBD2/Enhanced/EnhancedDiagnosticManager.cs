@@ -8,6 +8,8 @@ using WelmeBex.Resources;
 using WelmeBex.Enhanced.Common;
 using WelmeBex.Enhanced.Common.Tables;
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.Services;
+using WelmeBex.OBD2.Communications;
 
 namespace WelmeBex.OBD2.Enhanced
 {
@@ -41,6 +43,141 @@ namespace WelmeBex.OBD2.Enhanced
         private bool subscribedToVehicleDeletedFromDatabaseEvent;
 
         /// <summary>
+        /// The manufacturer data lies under the app's data folder; the licence answers come from the
+        /// verifier.
+        /// </summary>
+        public EnhancedDiagnosticManager(ScanTool scanTool, IEnhancedDiagnosticLicenseVerifier licenseVerifier, IDirectoryService directoryService)
+        {
+            this.licenseVerifier = licenseVerifier;
+            diagnosticDataRootPath = directoryService.AppDataDirectory;
+            messageLog = scanTool.MessageLog;
+        }
+
+        /// <summary>
+        /// Makes a provider for each manifest under the data folder whose feature the licence
+        /// verifier reports licensed; unlicensed manufacturers get none.
+        /// </summary>
+        public void LoadLicensedDiagnosticProviders(IVehicleDatabaseProxy vehicleProxy)
+        {
+            var manifestPaths = Directory.Exists(diagnosticDataRootPath)
+                ? Directory.GetFiles(diagnosticDataRootPath, ManifestFileName, SearchOption.AllDirectories)
+                : Array.Empty<string>();
+            var licensedProviders = new List<EnhancedDiagnosticProvider>();
+            foreach (var manifestPath in manifestPaths)
+            {
+                var manifest = EnhancedDiagnosticManifest.Load(manifestPath);
+                var attributes = licenseVerifier.GetLicensedFeatureAttributes(manifest.FeatureIdentifier);
+                if (attributes == null || !attributes.IsLicensed)
+                {
+                    continue;
+                }
+
+                var provider = CreateProvider(manifest, vehicleProxy);
+                if (provider == null)
+                {
+                    continue;
+                }
+
+                provider.InterfaceLicenseRestriction = attributes.InterfaceRestriction;
+                provider.PromptUserForApprovalResponder = promptUserForApprovalResponder;
+                licensedProviders.Add(provider);
+            }
+
+            lock (providerSyncLock)
+            {
+                CloseDiagnostic();
+                providers = licensedProviders.ToArray();
+                groupedPidLoaders = new Dictionary<PIDType, GroupedPlaceholderPIDLoaders>();
+                foreach (var provider in providers)
+                {
+                    if (!groupedPidLoaders.TryGetValue(provider.ProvidedPIDType, out var loaders))
+                    {
+                        loaders = new GroupedPlaceholderPIDLoaders(this, provider.ProvidedPIDType);
+                        groupedPidLoaders.Add(provider.ProvidedPIDType, loaders);
+                    }
+
+                    loaders.Add(provider.LoadPlaceholder);
+                }
+            }
+        }
+
+        private EnhancedDiagnosticProvider CreateProvider(EnhancedDiagnosticManifest manifest, IVehicleDatabaseProxy vehicleProxy)
+        {
+            var databasePath = Path.Combine(diagnosticDataRootPath, manifest.DatabaseDirectoryRelativePath ?? string.Empty, manifest.DatabaseFileName);
+            var manufacturer = Format.Capitalize(manifest.Manufacturer);
+            var years = manifest.VehicleYears;
+            var feature = manifest.FeatureIdentifier;
+            if (manufacturer == FordManufacturerName)
+            {
+                return new Ford.FordEnhancedDiagnosticProvider(new WelmeBex.Enhanced.Ford.Database.FordDatabase(databasePath), vehicleProxy, messageLog, years, feature);
+            }
+
+            if (manufacturer == MazdaManufacturerName)
+            {
+                return new Mazda.MazdaEnhancedDiagnosticProvider(new WelmeBex.Enhanced.Ford.Database.MazdaDatabase(databasePath), vehicleProxy, messageLog, years, feature);
+            }
+
+            if (manufacturer == ToyotaManufacturerName)
+            {
+                return new Toyota.ToyotaEnhancedDiagnosticProvider(new WelmeBex.Enhanced.Toyota.Database.ToyotaDatabase(databasePath), vehicleProxy, messageLog, years, feature);
+            }
+
+            if (manufacturer == NissanManufacturerName)
+            {
+                return new Nissan.NissanEnhancedDiagnosticProvider(new WelmeBex.Enhanced.Nissan.Database.NissanDatabase(databasePath), vehicleProxy, messageLog, years, feature);
+            }
+
+            if (manufacturer == FcaManufacturerName)
+            {
+                return new FCA.FcaEnhancedDiagnosticProvider(new WelmeBex.Enhanced.FCA.Database.FcaDatabase(databasePath), vehicleProxy, messageLog, years, feature);
+            }
+
+            if (manufacturer == MitsubishiManufacturerName)
+            {
+                return new Mitsubishi.MitsubishiEnhancedDiagnosticProvider(new WelmeBex.Enhanced.Mitsubishi.Database.MitsubishiDatabase(databasePath), vehicleProxy, messageLog, years, feature);
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Loads the diagnostic of the first licensed provider that serves the make in that year;
+        /// without one, Diagnostic stays null.
+        /// </summary>
+        public void LoadDiagnostic(int year, string make, string model, string submodel, IList<IVehicleEnhancedModule> modules)
+        {
+            lock (providerSyncLock)
+            {
+                CloseDiagnostic();
+                var provider = providers?.FirstOrDefault(p => p.Supports(year, make));
+                if (provider != null)
+                {
+                    diagnostic = new EnhancedDiagnostic(provider, provider.CreateVehicle(year, make, model, submodel));
+                    Diagnostic = diagnostic;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Closes the current diagnostic; false when there was none.
+        /// </summary>
+        public bool CloseDiagnostic()
+        {
+            lock (providerSyncLock)
+            {
+                if (diagnostic == null)
+                {
+                    return false;
+                }
+
+                diagnostic.Close();
+                diagnostic = null;
+                Diagnostic = null;
+                return true;
+            }
+        }
+
+        /// <summary>
         /// Gets the current enhanced diagnostic. This can be null if the vehicle isn't set.
         /// </summary>
         /// <value>The diagnostic.</value>
@@ -59,6 +196,25 @@ namespace WelmeBex.OBD2.Enhanced
             private readonly EnhancedDiagnosticManager diagnosticManager;
             private readonly PIDType pidType;
             private readonly List<PID.Loader> pidLoaders = new List<PID.Loader>();
+
+            /// <summary>
+            /// Registers one loader for the PID type that asks each provider's loader in turn.
+            /// </summary>
+            internal GroupedPlaceholderPIDLoaders(EnhancedDiagnosticManager diagnosticManager, PIDType pidType)
+            {
+                this.diagnosticManager = diagnosticManager;
+                this.pidType = pidType;
+                PID.RegisterPIDLoader(pidType.ToString(), pidType, Load);
+            }
+
+            internal void Add(PID.Loader loader) => pidLoaders.Add(loader);
+
+            /// <summary>
+            /// A PID of the loaded diagnostic with that id, else the first a provider makes of it.
+            /// </summary>
+            private PID Load(UniqueId uniqueId) =>
+                diagnosticManager.Diagnostic?.Parameters?.FirstOrDefault(p => p.PIDType == pidType && p.UniqueId?.Value == uniqueId.Value)
+                ?? pidLoaders.Select(loader => loader(uniqueId)).FirstOrDefault(pid => pid != null);
         }
     }
 }

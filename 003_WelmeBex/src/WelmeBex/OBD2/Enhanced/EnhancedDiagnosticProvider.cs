@@ -11,7 +11,7 @@ using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Decoders;
 using WelmeBex.OBD2.TroubleCodes;
-using WelmeBex.Resources;
+using WelmeBex.OBD2.Resources;
 
 namespace WelmeBex.OBD2.Enhanced
 {
@@ -37,6 +37,78 @@ namespace WelmeBex.OBD2.Enhanced
         private readonly object placeholderPidLoaderLock = new object();
         private IEnhancedDiagnosticLicenseInterfaceRestriction interfaceLicenseRestriction;
         private Action<PromptUserForApprovalData> promptUserForApprovalResponder;
+
+        protected EnhancedDiagnosticProvider(EnhancedDatabase database, IVehicleDatabaseProxy vehicleDatabaseProxy, MessageLog messageLog, int[] vehicleYears, string featureIdentifier)
+        {
+            this.database = database;
+            VehicleDatabaseProxy = vehicleDatabaseProxy;
+            this.messageLog = messageLog;
+            this.vehicleYears = vehicleYears;
+            this.featureIdentifier = featureIdentifier;
+        }
+
+        protected EnhancedDatabase Database => database;
+
+        /// <summary>
+        /// Whether the provider's modules take Toyota's one-byte addressing over CAN.
+        /// </summary>
+        internal virtual bool SupportsToyotaAddressingModeOverCAN => false;
+
+        /// <summary>
+        /// Opens the shared database for one more user; the first user opens it and checks that it
+        /// is new enough for this software.
+        /// </summary>
+        internal void OpenDatabase()
+        {
+            lock (databaseOpenSyncLock)
+            {
+                if (databaseOpenCount == 0)
+                {
+                    database.Open();
+                    if (!database.IsDatabaseCompatible)
+                    {
+                        database.Close();
+                        throw new IncompatibleDiagnosticDatabaseVersionException(true, EnhancedDiagnosticDatabaseOlderThanApplicationWarningMessage);
+                    }
+                }
+
+                databaseOpenCount++;
+            }
+        }
+
+        /// <summary>
+        /// Releases one user of the shared database; the last one closes it.
+        /// </summary>
+        internal void CloseDatabase()
+        {
+            lock (databaseOpenSyncLock)
+            {
+                if (databaseOpenCount > 0 && --databaseOpenCount == 0)
+                {
+                    database.Close();
+                }
+            }
+        }
+
+        internal WelmeBex.Enhanced.Common.Vehicle CreateVehicle(int year, string make, string model, string option) =>
+            database.CreateVehicle(year, make, model, option);
+
+        /// <summary>
+        /// Turns a saved PID id into this manufacturer's PID, one call at a time.
+        /// </summary>
+        internal PID LoadPlaceholder(UniqueId placeholderId)
+        {
+            lock (placeholderPidLoaderLock)
+            {
+                return LoadPlaceholderPID(placeholderId);
+            }
+        }
+
+        /// <summary>
+        /// Whether this provider serves the make in the model year.
+        /// </summary>
+        internal bool Supports(int year, string make) =>
+            vehicleYears.Contains(year) && Manufacturers.Contains(make?.ToUpperInvariant());
 
         internal abstract string[] Manufacturers { get; }
 

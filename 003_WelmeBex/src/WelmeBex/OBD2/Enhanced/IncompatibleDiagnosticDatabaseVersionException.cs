@@ -8,6 +8,11 @@ namespace WelmeBex.OBD2.Enhanced
     {
         private readonly bool diagnosticDatabaseUpdateNeeded;
 
+        public IncompatibleDiagnosticDatabaseVersionException(bool diagnosticDatabaseUpdateNeeded, string message) : base(message)
+        {
+            this.diagnosticDatabaseUpdateNeeded = diagnosticDatabaseUpdateNeeded;
+        }
+
         /// <summary>
         /// True is diagnostic database needs an update
         /// </summary>

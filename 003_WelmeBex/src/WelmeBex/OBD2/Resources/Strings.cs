@@ -6,6 +6,8 @@ namespace WelmeBex.OBD2.Resources
     internal static class Strings
     {
         internal static string CommentNotSupportedOnVehicle => "Not supported on this vehicle.";
+
+        internal static string EnhancedDiagnosticDatabaseOlderThanApplicationWarningMessage => "The enhanced diagnostic data is older than this app needs (version {0}); download it again.";
     }
 
     /// <summary>
