@@ -1,8 +1,4 @@
-using WelmeBex.Enhanced.Mitsubishi.Models;
-using WelmeBex.Enhanced.Mitsubishi.Models.Enums;
 using WelmeBex.Enhanced.Mitsubishi.Utilities;
-using static WelmeBex.Enhanced.Mitsubishi.Models.Enums.Converter;
-using static WelmeBex.Resources.Language.MitsubishiEnhancedVehicleDataDocuments;
 
 namespace WelmeBex.Enhanced.Mitsubishi.Tables;
 
@@ -20,6 +16,16 @@ public class Module
 	/// Kept apart from the public GroupNumber property, which has its own storage.
 	/// </summary>
 	private int groupNumber;
+
+	internal Module(DataDocumentModule dataDocumentModule, int vehicleYear, VehicleDataDocument vehicleDataDocument)
+	{
+		this.dataDocumentModule = dataDocumentModule;
+		this.vehicleYear = vehicleYear;
+		this.vehicleDataDocument = vehicleDataDocument;
+		DataDocument = vehicleDataDocument.DataDocument;
+		Name = vehicleDataDocument.ModuleName;
+		Description = vehicleDataDocument.ModuleDescription;
+	}
 
 	private DataDocumentModule DataDocumentModule => dataDocumentModule;
 
