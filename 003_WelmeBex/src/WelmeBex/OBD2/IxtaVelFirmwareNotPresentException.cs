@@ -1,3 +1,5 @@
+using WelmeBex.OBD2.Communications;
+
 namespace WelmeBex.OBD2;
 
 /// <summary>
@@ -9,6 +11,12 @@ public class IxtaVelFirmwareNotPresentException : ConnectionFailureException
     /// The serial number identifies the adapter that needs firmware, and it is read only.
     /// </summary>
     private readonly string _serialNumber;
+
+    public IxtaVelFirmwareNotPresentException(InterfaceCommunicationType communicationType, string serialNumber)
+        : base(communicationType, ConnectionFailureReason.FailedToOpenCommunicationsWithAdapter)
+    {
+        _serialNumber = serialNumber;
+    }
 
     /// <summary>
     /// Gets the serial number of the adapter affected.

@@ -6,10 +6,8 @@ namespace WelmeBex.OBD2
     {
         private readonly ScanToolTroubleCodes troubleCodes;
         private readonly ScanToolService09 service09;
-        private readonly ScanToolPIDCalibration pidCalibration;
         public ScanToolTroubleCodes TroubleCodes => troubleCodes;
         public ScanToolService09 Service09 => service09;
-        public ScanToolPIDCalibration PIDCalibration => pidCalibration;
         private readonly OBDHeaderCache headerCache;
 
         /// <summary>

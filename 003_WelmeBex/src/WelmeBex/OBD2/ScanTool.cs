@@ -42,6 +42,7 @@ namespace WelmeBex.OBD2
             settings = new ScanToolSettings(this);
             units = new ScanToolUnits(this);
             pids = new ScanToolPIDs(this);
+            pidCalibration = new ScanToolPIDCalibration(this);
         }
 
         /// <summary>
@@ -140,6 +141,8 @@ namespace WelmeBex.OBD2
         private readonly ScanToolPIDs pids;
         public ScanToolUnits Units => units;
         public ScanToolPIDs PIDs => pids;
+        private readonly ScanToolPIDCalibration pidCalibration;
+        public ScanToolPIDCalibration PIDCalibration => pidCalibration;
 
         /// <summary>
         /// The units under the names that the app's parts use.

@@ -7,6 +7,14 @@ namespace WelmeBex.OBD2
     {
         #region Constructors
 
+        /// <summary>
+        /// Speeds start unscaled.
+        /// </summary>
+        internal ScanToolPIDCalibration(ScanTool scanTool) : base(scanTool)
+        {
+            _vehicleSpeedScaleFactor = 1;
+        }
+
         #endregion
 
         #region Public Methods
