@@ -33,6 +33,10 @@ namespace WelmeBex.OBD2
         /// </summary>
         internal CommunicationTimeoutScope(ScanTool scantool)
         {
+            scanTool = scantool;
+            ScanTool = scantool;
+            previousReadTimeout = ReadTimeout;
+            previousWriteTimeout = WriteTimeout;
         }
 
         /// <summary>
@@ -45,7 +49,7 @@ namespace WelmeBex.OBD2
         /// </summary>
         internal int ReadTimeout
         {
-            get;
+            get => scanTool.Communicator.ReadTimeout;
         }
 
         /// <summary>
@@ -53,24 +57,31 @@ namespace WelmeBex.OBD2
         /// </summary>
         internal int WriteTimeout
         {
-            get;
+            get => scanTool.Communicator.WriteTimeout;
         }
 
         /// <summary>
         /// Both values are in milliseconds; Dispose later puts the old ones back.
         /// </summary>
-        internal void SetTimeouts(int readTimeout, int writeTimeout) { }
+        internal void SetTimeouts(int readTimeout, int writeTimeout)
+        {
+            scanTool.Communicator.SetTimeouts(readTimeout, writeTimeout);
+            timeoutsChanged = true;
+        }
 
         /// <summary>
         /// Changes only the read timeout; the write timeout stays as it is.
         /// </summary>
-        internal void SetReadTimeout(int readTimeout) { }
+        internal void SetReadTimeout(int readTimeout) => SetTimeouts(readTimeout, WriteTimeout);
         
         /// <summary>
         /// Puts back the timeouts held at construction.
         /// </summary>
         public void Dispose()
         {
+            if (timeoutsChanged)
+                scanTool.Communicator?.SetTimeouts(previousReadTimeout, previousWriteTimeout);
+            timeoutsChanged = false;
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using WelmeBex.IO.XML;
-using WelmeBex.OBD2.Diagnostics;
 
 namespace WelmeBex.OBD2.Communications
 {
@@ -13,7 +11,7 @@ namespace WelmeBex.OBD2.Communications
         /// <summary>
         /// The default communication type
         /// </summary>
-        public static readonly InterfaceCommunicationType Default = InterfaceCommunicationType.BluetoothLE_IxtaVel;
+        public static readonly InterfaceCommunicationType Default = InterfaceCommunicationType.BluetoothLE;
 
         /// <summary>
         /// Available interface communication types

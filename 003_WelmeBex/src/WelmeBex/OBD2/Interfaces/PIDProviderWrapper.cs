@@ -16,6 +16,18 @@ namespace WelmeBex.OBD2.Interfaces
         /// <summary>
         /// True if is a provider object that contains PID objects with supported PIDs based on Mode 01 PID 00,01, and 20
         /// </summary>
-        public bool HasPIDSupport { get; }
+        public bool HasPIDSupport => hasPIDSupport ??= actualProvider.HasPIDSupport;
+
+        /// <summary>
+        /// Asks the provider once and keeps its answers.
+        /// </summary>
+        public PIDProviderWrapper(IPIDProvider actualProvider)
+        {
+            this.actualProvider = actualProvider;
+        }
+
+        public IEnumerable<PID> GetNumericSAEPIDs() => numericSaePIDs ??= actualProvider.GetNumericSAEPIDs();
+
+        public IEnumerable<PID> GetSAEPIDs() => saePIDs ??= actualProvider.GetSAEPIDs();
     }
 }

@@ -15,6 +15,13 @@ namespace WelmeBex.OBD2.Logging
 
         #endregion
 
+        internal CommunicationDebugMessage(string sent, string received, DebugMessageType messageType, DateTime timeStamp)
+            : base(messageType, timeStamp)
+        {
+            writtenCommand = sent;
+            readResponse = received;
+        }
+
         #region Properties
 
         /// <summary>
@@ -38,7 +45,7 @@ namespace WelmeBex.OBD2.Logging
         /// <summary>
         /// Debug message text.
         /// </summary>
-        public override string Message { get; }
+        public override string Message => $"Sent: {Sent} Received: {Received}";
 
         #endregion
     }

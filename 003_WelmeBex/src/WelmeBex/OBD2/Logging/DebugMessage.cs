@@ -27,8 +27,9 @@ namespace WelmeBex.OBD2.Logging
         /// <param name="messageType">The type of debug Message.</param>
         /// <param name="timeStamp">The timestamp the message was generated at.</param>
         public DebugMessage(string message, DebugMessageType messageType, DateTime timeStamp)
+            : this(messageType, timeStamp)
         {
-
+            internalMsg = message;
         }
 
         /// <summary>
@@ -38,7 +39,8 @@ namespace WelmeBex.OBD2.Logging
         /// <param name="timeStamp">The timestamp the message was generated at.</param>
         internal DebugMessage(DebugMessageType messageType, DateTime timeStamp)
         {
-
+            internalMsgType = messageType;
+            internalTimeStamp = timeStamp;
         }
 
         #endregion

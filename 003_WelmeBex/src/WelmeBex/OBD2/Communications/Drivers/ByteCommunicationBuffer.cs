@@ -1,3 +1,5 @@
+using WelmeBex.OBD2.Logging;
+
 namespace WelmeBex.OBD2.Communications.Drivers
 {
     /// <summary>
@@ -9,16 +11,28 @@ namespace WelmeBex.OBD2.Communications.Drivers
         /// <summary>
         /// Protected so subclasses can inspect what has arrived when deciding the end of message.
         /// </summary>
-        protected readonly List<byte> buffer;
+        protected readonly List<byte> buffer = new();
 
-        public bool IsBufferFull { get; }
+        /// <summary>
+        /// The list grows as needed, so the buffer is never full.
+        /// </summary>
+        public bool IsBufferFull => false;
 
-        public int Count { get; }
+        public int Count => buffer.Count;
 
         /// <summary>
         /// Converts this buffer to a printable string.
         /// </summary>
-        public string Contents { get; }
+        public string Contents => MessageLog.BytesToHexString(buffer.ToArray());
+
+        /// <summary>
+        /// Keeps the byte and returns true when it ends the message.
+        /// </summary>
+        public bool AddByte(byte newByte)
+        {
+            buffer.Add(newByte);
+            return IsEndOfMessage(newByte);
+        }
 
         /// <summary>
         /// Called per received byte; returning true ends the message at that byte.
