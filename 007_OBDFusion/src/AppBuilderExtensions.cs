@@ -11,6 +11,7 @@ using WelmeBex.OBD2.Enhanced;
 
 using WelmeBex.Maui;
 using WelmeBex.Maui.Views.LicenseConfirmation;
+using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 using OBDFusion.Pages.Dashboards;
 using OBDFusion.Pages.Diagnostics;
@@ -52,7 +53,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton(_ => VersionTracking.Default);
         builder.Services.AddSingleton<IMessageLogService, MessageLogService>();
         // A factory method builds the instance; it runs on first resolution, not at registration.
+        builder.Services.AddSingleton<VehicleManagementBase, VehicleManagementService>();
         builder.Services.AddSingleton(typeof(IVehicleManagementBase), VehicleManager.Create);
+        builder.Services.AddSingleton(static serviceProvider => (IVehicleManagementService)serviceProvider.GetRequiredService<IVehicleManagementBase>());
         builder.Services.AddSingleton(typeof(IDashboardService), DashboardService.Create);
         builder.Services.AddSingleton<IActiveDownloadState, ActiveDownloadState>();
         builder.Services.AddSingleton<IEnhancedDiagnosticLicenseVerifier, OBDFusionLicenseVerifier>();
@@ -63,6 +66,14 @@ internal static class AppBuilderExtensions
         return new WelmeBex.OBD2.Units.UnitSystemProvider(serviceProvider);
     });
         builder.Services.AddSingleton<Preferences>();
+        builder.Services.AddSingleton<IDirectoryService, DirectoryService>();
+        builder.Services.AddSingleton<IAppInformationService, AppInformationService>();
+        builder.Services.AddSingleton<IFilePathService, FilePathService>();
+        builder.Services.AddSingleton<IMainThreadService, MainThreadService>();
+        builder.Services.AddSingleton<INetworkConnectivityService, NetworkConnectivityService>();
+        builder.Services.AddSingleton<IAppPlatformSettingsService, AppPlatformSettingsService>();
+        builder.Services.AddSingleton<IApplicationLicenseValidator, ApplicationLicenseValidator>();
+        builder.Services.AddSingleton<ILicenseService, LicenseService>();
         builder.Services.AddSingleton<IDeviceInformationService, DeviceInformationService>();
         builder.Services.AddSingleton<LauncherPageManager, MauiLauncherPageManager>();
         builder.Services.AddSingleton<PostSplashNavigationHandler>();

@@ -21,6 +21,50 @@ public class Preferences
     }
 
     /// <summary>
+    /// Connect to the last adapter on its own when the app starts or comes back; off by default.
+    /// </summary>
+    public bool AutoConnect
+    {
+        get => Get(nameof(AutoConnect), false);
+        set => Set(nameof(AutoConnect), value);
+    }
+
+    /// <summary>
+    /// The version of the licence agreement the user accepted; 0 when none was.
+    /// </summary>
+    public int AppLicenseAgreementVersionSetting
+    {
+        get => Get(nameof(AppLicenseAgreementVersionSetting), 0);
+        set => Set(nameof(AppLicenseAgreementVersionSetting), value);
+    }
+
+    /// <summary>
+    /// Write the debug log; each change is announced with IsDebugLoggingEnabledChanged.
+    /// </summary>
+    public bool IsDebugLoggingEnabled
+    {
+        get => Get(nameof(IsDebugLoggingEnabled), false);
+        set
+        {
+            Set(nameof(IsDebugLoggingEnabled), value);
+            IsDebugLoggingEnabledChanged?.Invoke(this, new BoolChangedEventArgs(value));
+        }
+    }
+
+    public event EventHandler<BoolChangedEventArgs>? IsDebugLoggingEnabledChanged;
+
+    /// <summary>
+    /// Announces the stored debug logging setting, so that logging left on starts with the app.
+    /// </summary>
+    public void Initialize()
+    {
+        if (IsDebugLoggingEnabled)
+        {
+            IsDebugLoggingEnabledChanged?.Invoke(this, new BoolChangedEventArgs(true));
+        }
+    }
+
+    /// <summary>
     /// The stored launcher page order, as page ids; null when none is stored.
     /// </summary>
     public int[]? IntArrayValue

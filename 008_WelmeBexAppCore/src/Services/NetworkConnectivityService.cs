@@ -1,0 +1,37 @@
+using System.Net;
+using System.Net.NetworkInformation;
+
+namespace WelmeBex.AppCore.Services;
+
+/// <summary>
+/// The device's network state, from its network interfaces.
+/// </summary>
+public class NetworkConnectivityService : INetworkConnectivityService
+{
+    public NetworkConnectivityService()
+    {
+        NetworkChange.NetworkAvailabilityChanged += (sender, e) => ConnectivityChanged?.Invoke(this, EventArgs.Empty);
+        NetworkChange.NetworkAddressChanged += (sender, e) => ConnectivityChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public bool HasInternetAccess => NetworkInterface.GetIsNetworkAvailable();
+
+    /// <summary>
+    /// True when the device answers a ping within the timeout.
+    /// </summary>
+    public async Task<bool> IsDeviceReachableAsync(IPAddress ipAddress, int timeoutMsec = 2000)
+    {
+        try
+        {
+            using var ping = new Ping();
+            PingReply reply = await ping.SendPingAsync(ipAddress, timeoutMsec);
+            return reply.Status == IPStatus.Success;
+        }
+        catch (PingException)
+        {
+            return false;
+        }
+    }
+
+    public event EventHandler? ConnectivityChanged;
+}
