@@ -37,7 +37,7 @@ public class LicenseService : ILicenseService
     /// <summary>
     /// A value indicating whether the terms of use has been accepted.
     /// </summary>
-    public bool IsTermsOfUseAccepted => licenseCheckTaskCompletionSource.Task.IsCompleted ? applicationLicenseValidator.IsTermsOfUseAccepted : false;
+    public bool IsTermsOfUseAccepted => licenseCheckTaskCompletionSource.Task.IsCompleted ? preferences.AppLicenseAgreementVersionSetting >= LicenseAgreementVersion : false;
 
     /// <summary>
     /// A value indicating whether the terms of use are being displayed.
@@ -52,8 +52,7 @@ public class LicenseService : ILicenseService
         MainThread.BeginInvokeOnMainThread(() =>
         {
             // Storing the current agreement version records acceptance; raising
-            // LicenseAgreementVersion presumably asks users again, depending on how the validator
-            // compares it.
+            // LicenseAgreementVersion asks users again.
             preferences.AppLicenseAgreementVersionSetting = LicenseAgreementVersion;
 
             IsDisplayingTermsOfUse = false;
@@ -62,6 +61,37 @@ public class LicenseService : ILicenseService
             // each display only once.
             licenseAgreementDisplayTaskCompletionSource!.SetResult();
         });
+    }
+
+    /// <summary>
+    /// Runs the licence check once and waits for it; true when the application is licensed.
+    /// </summary>
+    public async Task<bool> CheckLicensingAsync()
+    {
+        if (!applicationLicenseValidator.IsLicenseCheckComplete)
+        {
+            applicationLicenseValidator.PerformLicenseCheck();
+        }
+
+        await licenseCheckTaskCompletionSource.Task;
+
+        return IsLicensed;
+    }
+
+    /// <summary>
+    /// As CheckLicensingAsync, then waits until a licensed user has accepted the terms of use that
+    /// the completed check shows.
+    /// </summary>
+    public async Task<bool> CheckLicensingAndWaitAsync()
+    {
+        bool isLicensed = await CheckLicensingAsync();
+
+        while (isLicensed && !IsTermsOfUseAccepted)
+        {
+            await Task.Delay(100);
+        }
+
+        return isLicensed;
     }
 
     private async Task<bool> DisplayLicenseAgreementAsync()
