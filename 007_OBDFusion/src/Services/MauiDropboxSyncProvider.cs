@@ -1,4 +1,4 @@
-using WelmeBex.AppCore.Services;
+using WelmeBex.AppCore.Sync;
 
 namespace OBDFusion.Services;
 

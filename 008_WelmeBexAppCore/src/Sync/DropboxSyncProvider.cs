@@ -8,8 +8,6 @@ using Dropbox.Api.Files;
 using WelmeBex.OBD2.Logging;
 using WelmeBex.Resources.Resources;
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.Backup;
-using WelmeBex.Utilities.Extensions;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Sync;
 using File = System.IO.File;

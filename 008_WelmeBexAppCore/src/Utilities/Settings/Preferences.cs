@@ -7,7 +7,7 @@ namespace WelmeBex.Utilities.Settings;
 /// The app's settings, kept in the platform's preferences store; each change is announced with a
 /// <see cref="PreferenceChangedMessage" />.
 /// </summary>
-public class Preferences
+public partial class Preferences
 {
     private readonly IPreferences store = Microsoft.Maui.Storage.Preferences.Default;
 

@@ -1,0 +1,73 @@
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
+
+namespace WelmeBex.Utilities;
+
+/// <summary>
+/// Polls the vehicle for the monitored PIDs, one frame after another, while it runs on a connected
+/// scan tool, and hands on each value as it arrives.
+/// </summary>
+public interface IPIDMonitor
+{
+    PIDMonitorOptions Options { get; }
+
+    /// <summary>
+    /// The monitor is polling a connected vehicle.
+    /// </summary>
+    bool IsSessionValid { get; }
+
+    PollingMode PollingState { get; }
+
+    event EventHandler SessionStateChanged;
+
+    event EventHandler<PIDResponseEventArgs> NewPIDResponseArrived;
+
+    event EventHandler<PIDFrameCompletedEventArgs> PIDFrameCompleted;
+
+    /// <summary>
+    /// Starts polling the selected PIDs and those of the readers.
+    /// </summary>
+    void Start();
+
+    void Stop();
+
+    /// <summary>
+    /// Adds the reader's PIDs and starts polling.
+    /// </summary>
+    Task StartAsync(PollingMode pollingMode, IReadPIDs reader);
+
+    Task StopAsync();
+
+    /// <summary>
+    /// Stops polling and forgets the readers.
+    /// </summary>
+    Task StopEverything();
+
+    /// <summary>
+    /// Takes up changes to the selected PIDs and the readers' PIDs at the next frame.
+    /// </summary>
+    void UpdateMonitoredPIDs();
+}
+
+/// <summary>
+/// The PIDs the user chose to monitor (and log).
+/// </summary>
+public class PIDMonitorOptions
+{
+    public List<PID> SelectedPids { get; } = [];
+}
+
+public class PIDResponseEventArgs(GenericPIDResponse pidResponse) : EventArgs
+{
+    public GenericPIDResponse PIDResponse { get; } = pidResponse;
+}
+
+/// <summary>
+/// Every PID of the frame has been read; Responses holds their values in order.
+/// </summary>
+public class PIDFrameCompletedEventArgs(DateTime time, IReadOnlyList<GenericPIDResponse> responses) : EventArgs
+{
+    public DateTime Time { get; } = time;
+
+    public IReadOnlyList<GenericPIDResponse> Responses { get; } = responses;
+}

@@ -1,0 +1,22 @@
+namespace WelmeBex.Utilities.Logging;
+
+/// <summary>
+/// The settings CSV logging runs with.
+/// </summary>
+public interface ILoggingManagerSettingsProvider
+{
+    bool IsEnabled { get; }
+
+    LoggingTrigger Trigger { get; }
+
+    LoggingControl Control { get; }
+
+    /// <summary>
+    /// How often a line is written, in milliseconds.
+    /// </summary>
+    int SampleTime { get; }
+
+    string LogfileDirectory { get; }
+
+    bool IsLogfileDirectoryAvailable { get; }
+}

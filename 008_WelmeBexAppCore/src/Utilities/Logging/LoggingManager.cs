@@ -1,0 +1,168 @@
+using System.Globalization;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities.Logging.Csv;
+
+namespace WelmeBex.Utilities.Logging;
+
+/// <summary>
+/// CSV logging: while it runs, the PID monitor reads the logged PIDs, and a line of their values is
+/// written at most once per sample time to a file in the vehicle's folder of the log directory.
+/// </summary>
+public class LoggingManager : IReadPIDs
+{
+    /// <summary>
+    /// How starting a log ended.
+    /// </summary>
+    public enum StartLoggingResult
+    {
+        Started,
+        CanceledInPidsDialog,
+        CantCreateLogFile,
+    }
+
+    private readonly ILoggingManagerSettingsProvider settings;
+    private readonly IPIDMonitor pidMonitor;
+    private readonly IUnitSystemProvider unitSystemProvider;
+    private readonly object writerLock = new();
+    private StreamWriter writer;
+    private PID[] loggedPIDs = [];
+    private DateTime startTime;
+    private DateTime lastLineTime;
+    private List<CSVLogDisplayItem> csvLogFiles = [];
+
+    public LoggingManager(ILoggingManagerSettingsProvider settings, IPIDMonitor pidMonitor, IUnitSystemProvider unitSystemProvider)
+    {
+        this.unitSystemProvider = unitSystemProvider;
+        this.settings = settings;
+        this.pidMonitor = pidMonitor;
+    }
+
+    public bool IsLoggingCsv => writer != null;
+
+    public event EventHandler IsLoggingCsvChanged;
+
+    /// <summary>
+    /// The path of the file being written, or null.
+    /// </summary>
+    public string CurrentCsvFileName { get; private set; }
+
+    /// <summary>
+    /// The CSV logs found by the last refresh.
+    /// </summary>
+    public IReadOnlyList<CSVLogDisplayItem> CsvLogFiles => csvLogFiles;
+
+    public PID[] RequiredPIDs => loggedPIDs;
+
+    public event EventHandler RequiredPIDsChanged;
+
+    /// <summary>
+    /// Opens a new file in the vehicle's folder, writes the header and has the PID monitor read the
+    /// PIDs.
+    /// </summary>
+    public async Task<StartLoggingResult> StartLoggingCsvAsync(VehicleLog vehicleLog, IEnumerable<PID> pids)
+    {
+        if (IsLoggingCsv || !settings.IsEnabled)
+            return StartLoggingResult.CantCreateLogFile;
+
+        try
+        {
+            var folder = Path.Combine(settings.LogfileDirectory, vehicleLog.FolderName);
+            Directory.CreateDirectory(folder);
+            startTime = DateTime.Now;
+            CurrentCsvFileName = Path.Combine(folder, $"{startTime:yyyy-MM-dd_HH-mm-ss}.csv");
+            writer = new StreamWriter(CurrentCsvFileName, false);
+        }
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
+        {
+            CurrentCsvFileName = null;
+            return StartLoggingResult.CantCreateLogFile;
+        }
+
+        loggedPIDs = pids.Distinct().ToArray();
+        await writer.WriteLineAsync(CsvLine.Join(loggedPIDs.Select(pid => pid.Converter == null ? pid.Name : $"{pid.Name} ({pid.Converter.UnitNames(unitSystemProvider.UnitSystem)[0]})").Prepend("Time (s)")));
+        lastLineTime = DateTime.MinValue;
+
+        pidMonitor.PIDFrameCompleted += PidMonitor_PIDFrameCompleted;
+        RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
+        await pidMonitor.StartAsync(PollingMode.RealTimeCollection, this);
+        IsLoggingCsvChanged?.Invoke(this, EventArgs.Empty);
+        return StartLoggingResult.Started;
+    }
+
+    /// <summary>
+    /// Closes the file; the PID monitor no longer reads the logged PIDs for it.
+    /// </summary>
+    public async Task StopLoggingCsvAsync(VehicleLog vehicleLog)
+    {
+        if (!IsLoggingCsv)
+            return;
+
+        pidMonitor.PIDFrameCompleted -= PidMonitor_PIDFrameCompleted;
+        loggedPIDs = [];
+        RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
+
+        StreamWriter closing;
+        lock (writerLock)
+        {
+            closing = writer;
+            writer = null;
+        }
+        await closing.DisposeAsync();
+        CurrentCsvFileName = null;
+        IsLoggingCsvChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    private void PidMonitor_PIDFrameCompleted(object sender, PIDFrameCompletedEventArgs e)
+    {
+        if (e.Time - lastLineTime < TimeSpan.FromMilliseconds(settings.SampleTime))
+            return;
+
+        lastLineTime = e.Time;
+        var values = loggedPIDs.Select(pid => e.Responses.FirstOrDefault(response => response.PID == pid) switch
+        {
+            PIDResponse response => CsvLine.Format(response.Value),
+            GenericPIDResponse response => response.ValueDescription ?? string.Empty,
+            null => string.Empty,
+        });
+
+        lock (writerLock)
+        {
+            writer?.WriteLine(CsvLine.Join(values.Prepend((e.Time - startTime).TotalSeconds.ToString("F3", CultureInfo.InvariantCulture))));
+            writer?.Flush();
+        }
+    }
+
+    /// <summary>
+    /// Finds the CSV logs of every vehicle's folder in the log directory, newest first.
+    /// </summary>
+    public async Task RefreshCsvLogFilesAsync()
+    {
+        var files = settings.IsLogfileDirectoryAvailable
+            ? Directory.GetFiles(settings.LogfileDirectory, "*.csv", SearchOption.AllDirectories).OrderByDescending(File.GetLastWriteTime)
+            : Enumerable.Empty<string>();
+
+        var found = new List<CSVLogDisplayItem>();
+        foreach (var file in files.Where(file => file != CurrentCsvFileName))
+            found.Add(await CreateAsync(file));
+        csvLogFiles = found;
+    }
+
+    public static Task<CSVLogDisplayItem> CreateAsync(string filePath) => CSVLogDisplayItem.ReadAsync(filePath);
+
+    public Task DeleteLogFileAsync(string filePath)
+    {
+        File.Delete(filePath);
+        csvLogFiles = csvLogFiles.Where(file => file.FilePath != filePath).ToList();
+        return Task.CompletedTask;
+    }
+
+    public async Task DeleteAllLogFilesAsync()
+    {
+        await RefreshCsvLogFilesAsync();
+        foreach (var file in csvLogFiles)
+            File.Delete(file.FilePath);
+        csvLogFiles = [];
+    }
+}

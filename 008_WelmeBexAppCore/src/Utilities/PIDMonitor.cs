@@ -1,0 +1,162 @@
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities.Settings;
+
+namespace WelmeBex.Utilities;
+
+/// <summary>
+/// Polls the monitored mode 01 PIDs on a pool thread, a frame after another with the dwell time in
+/// between, and raises an event for each value and for each completed frame.
+/// </summary>
+public class PIDMonitor : IPIDMonitor
+{
+    private readonly ScanTool scanTool;
+    private readonly IUnitSystemProvider unitSystemProvider;
+    private readonly bool isKeepAliveEnabled;
+    private readonly int dwellTimeMSec;
+    private readonly List<IReadPIDs> readers = [];
+    private PID[] monitoredPIDs = [];
+    private CancellationTokenSource cancellation;
+    private Task polling = Task.CompletedTask;
+
+    public PIDMonitor(ScanTool scanTool, IPIDMonitorInitialization initialization, IUnitSystemProvider unitSystemProvider)
+    {
+        this.scanTool = scanTool;
+        this.unitSystemProvider = unitSystemProvider;
+        isKeepAliveEnabled = initialization.IsKeepAliveEnabled;
+        dwellTimeMSec = initialization.DwellTimeMSec;
+    }
+
+    public PIDMonitorOptions Options { get; } = new();
+
+    public bool IsSessionValid => cancellation != null && scanTool.IsConnected;
+
+    public PollingMode PollingState { get; private set; }
+
+    public event EventHandler SessionStateChanged;
+
+    public event EventHandler<PIDResponseEventArgs> NewPIDResponseArrived;
+
+    public event EventHandler<PIDFrameCompletedEventArgs> PIDFrameCompleted;
+
+    public void Start()
+    {
+        UpdateMonitoredPIDs();
+
+        if (cancellation != null)
+            return;
+
+        cancellation = new CancellationTokenSource();
+        var token = cancellation.Token;
+        polling = Task.Run(() => Poll(token));
+        SessionStateChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public void Stop() => StopAsync().GetAwaiter().GetResult();
+
+    public Task StartAsync(PollingMode pollingMode, IReadPIDs reader)
+    {
+        lock (readers)
+        {
+            if (!readers.Contains(reader))
+            {
+                readers.Add(reader);
+                reader.RequiredPIDsChanged += Reader_RequiredPIDsChanged;
+            }
+        }
+
+        PollingState = pollingMode;
+        Start();
+        return Task.CompletedTask;
+    }
+
+    public async Task StopAsync()
+    {
+        var running = cancellation;
+        if (running == null)
+            return;
+
+        running.Cancel();
+        await polling.ConfigureAwait(false);
+        cancellation = null;
+        PollingState = PollingMode.None;
+        running.Dispose();
+        SessionStateChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public async Task StopEverything()
+    {
+        await StopAsync().ConfigureAwait(false);
+
+        lock (readers)
+        {
+            foreach (var reader in readers)
+                reader.RequiredPIDsChanged -= Reader_RequiredPIDsChanged;
+            readers.Clear();
+        }
+
+        UpdateMonitoredPIDs();
+    }
+
+    public void UpdateMonitoredPIDs()
+    {
+        lock (readers)
+            monitoredPIDs = Options.SelectedPids.Concat(readers.SelectMany(reader => reader.RequiredPIDs)).Distinct().ToArray();
+    }
+
+    private void Reader_RequiredPIDsChanged(object sender, EventArgs e) => UpdateMonitoredPIDs();
+
+    private async Task Poll(CancellationToken token)
+    {
+        while (!token.IsCancellationRequested && scanTool.IsConnected)
+        {
+            var pids = monitoredPIDs;
+            var responses = new List<GenericPIDResponse>();
+
+            foreach (var pid in pids)
+            {
+                if (token.IsCancellationRequested)
+                    return;
+
+                foreach (var response in Read(pid))
+                {
+                    responses.Add(response);
+                    NewPIDResponseArrived?.Invoke(this, new PIDResponseEventArgs(response));
+                }
+            }
+
+            if (pids.Length == 0 && isKeepAliveEnabled)
+                scanTool.ExecuteAndCatchException(() => scanTool.ReadVehicleData(new Mode01Message(0)));
+            else if (pids.Length > 0)
+                PIDFrameCompleted?.Invoke(this, new PIDFrameCompletedEventArgs(DateTime.Now, responses));
+
+            try
+            {
+                await Task.Delay(dwellTimeMSec, token).ConfigureAwait(false);
+            }
+            catch (OperationCanceledException)
+            {
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reads a mode 01 PID of the active ECU (the first to answer) and converts its bytes; a PID
+    /// the vehicle doesn't answer gives nothing.
+    /// </summary>
+    private IEnumerable<GenericPIDResponse> Read(PID pid)
+    {
+        if (pid is not SAEPID || pid.Converter == null)
+            return [];
+
+        var reply = scanTool.ExecuteAndCatchException(() => scanTool.ReadVehicleData(new Mode01Message(pid.Number)));
+        var data = reply?.Data.SelectMany(ecu => ecu.Value).FirstOrDefault(bytes => bytes.Length > 2 && bytes[0] == 0x41 && bytes[1] == pid.Number);
+
+        return data == null ? [] : pid.Converter.Convert(data.AsSpan(2), reply.TimeStamp, unitSystemProvider.UnitSystem, ConverterOptions.Default);
+    }
+}

@@ -1,0 +1,11 @@
+namespace WelmeBex.Utilities.Sync;
+
+/// <summary>
+/// A file by its name and its full path.
+/// </summary>
+public class FileNamePath
+{
+    public string Name { get; set; }
+
+    public string Path { get; set; }
+}

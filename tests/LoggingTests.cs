@@ -1,0 +1,71 @@
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Settings;
+using WelmeBex.Utilities.VehicleManagement;
+using Xunit;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// CSV logging of the PIDs the monitor reads from the emulated adapter, and the log files found
+/// afterwards.
+/// </summary>
+public class LoggingTests : IDisposable
+{
+    private readonly string logDirectory = Directory.CreateTempSubdirectory("welmebex-logs-").FullName;
+
+    public void Dispose() => Directory.Delete(logDirectory, true);
+
+    private sealed class Settings(string directory) : ILoggingManagerSettingsProvider, IPIDMonitorInitialization, IUnitSystemProvider
+    {
+        public bool IsEnabled => true;
+        public LoggingTrigger Trigger => LoggingTrigger.PlayButton;
+        public LoggingControl Control => LoggingControl.PushLogButtons;
+        public int SampleTime => 0;
+        public string LogfileDirectory => directory;
+        public bool IsLogfileDirectoryAvailable => Directory.Exists(directory);
+        public bool IsKeepAliveEnabled => false;
+        public int DwellTimeMSec => 50;
+        public bool SupportsDataPlayback => false;
+        public UnitSystem UnitSystem => UnitSystem.Metric;
+    }
+
+    [Fact]
+    public async Task CsvLogOfTheEmulatedAdapterIsWrittenAndFound()
+    {
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        var vehicleLog = new VehicleLog(new Vehicle { Id = 1, Name = "Test car" });
+        var lines = 0;
+        var fourLines = new TaskCompletionSource();
+        pidMonitor.PIDFrameCompleted += (_, _) => { if (++lines == 4) fourLines.TrySetResult(); };
+
+        var result = await loggingManager.StartLoggingCsvAsync(vehicleLog, [PID.SAE.EngineRPM, PID.SAE.VehicleSpeed]);
+        var fileName = loggingManager.CurrentCsvFileName;
+        Assert.Equal(LoggingManager.StartLoggingResult.Started, result);
+        Assert.True(loggingManager.IsLoggingCsv);
+        Assert.True(pidMonitor.IsSessionValid);
+        await fourLines.Task.WaitAsync(TimeSpan.FromSeconds(20));
+        await loggingManager.StopLoggingCsvAsync(vehicleLog);
+        await pidMonitor.StopEverything();
+
+        Assert.False(loggingManager.IsLoggingCsv);
+        await loggingManager.RefreshCsvLogFilesAsync();
+        var log = Assert.Single(loggingManager.CsvLogFiles);
+        Assert.Equal(fileName, log.FilePath);
+        Assert.Equal("Test car", log.FolderName);
+        Assert.Equal(2, log.NumberOfPIDItems);
+        Assert.True(log.SamplesCount >= 3);
+        var rpm = log.GetCsvFileLoggerItems()[0];
+        Assert.StartsWith("Engine", rpm.FriendlyName);
+        // The simulated raw RPM swings between 700 and 3200.
+        Assert.InRange(double.Parse(rpm.DisplayText, System.Globalization.CultureInfo.InvariantCulture), 175, 800);
+    }
+}

@@ -1,0 +1,73 @@
+using WelmeBex.AppCore.Sync;
+using WelmeBex.Utilities.Services;
+using WelmeBex.Utilities.Sync;
+using Xunit;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// Syncing files to Dropbox through the cloud sync service, the Dropbox stand-in keeping the
+/// account in a folder.
+/// </summary>
+[Collection(nameof(SyncTests))]
+public class SyncTests : IDisposable
+{
+    private readonly string folder = Directory.CreateTempSubdirectory("welmebex-sync-").FullName;
+
+    public SyncTests() => Environment.SetEnvironmentVariable("DROPBOX_API_STANDIN_FOLDER", Path.Combine(folder, "dropbox"));
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("DROPBOX_API_STANDIN_FOLDER", null);
+        Directory.Delete(folder, true);
+    }
+
+    private sealed class AppData(string directory) : IDirectoryService
+    {
+        public string AppDataDirectory => directory;
+    }
+
+    /// <summary>
+    /// The browser's part of the sign-in: the sign-in page sends a code and the request's state
+    /// back.
+    /// </summary>
+    private sealed class SignedInDropbox : DropboxSyncProvider
+    {
+        public int SignIns { get; private set; }
+
+        protected override Task<DropboxAuthenticationResult> AuthenticateAsync(Uri authorizeUri, Uri callbackUri)
+        {
+            SignIns++;
+            var state = authorizeUri.Query.TrimStart('?').Split('&').Single(p => p.StartsWith("state=")).Substring(6);
+            return Task.FromResult(new DropboxAuthenticationResult { Code = "code1", State = state });
+        }
+    }
+
+    [Fact]
+    public async Task FileIsUploadedToDropboxAndTheSignInIsKept()
+    {
+        var local = Path.Combine(folder, "trip.csv");
+        await File.WriteAllTextAsync(local, "Time (s),Speed (km/h)\n0.000,50\n");
+        var dropbox = new SignedInDropbox();
+        var service = new CloudSyncService([dropbox], new AppData(Path.Combine(folder, "app")));
+        service.Initialize();
+
+        var provider = Assert.Single(await service.GetProvidersAsync());
+        Assert.False(provider.IsAuthorized);
+        var log = await service.UploadAsync(provider.Id, [new FileNamePath { Name = "trip.csv", Path = local }], null, CancellationToken.None);
+
+        Assert.Single(log);
+        Assert.True(provider.IsAuthorized);
+        Assert.Equal("trip.csv", Assert.Single(await provider.GetFileNamesAndPath("/WelmeBex")).Name);
+        Assert.Equal(await File.ReadAllTextAsync(local), await File.ReadAllTextAsync(Path.Combine(folder, "dropbox", "standin", "WelmeBex", "trip.csv")));
+
+        // A new start of the app connects with the kept sign-in, without the browser.
+        var again = new SignedInDropbox();
+        var restarted = new CloudSyncService([again], new AppData(Path.Combine(folder, "app")));
+        restarted.Initialize();
+        Assert.True(again.IsAuthorized);
+        Assert.True(await again.DeleteAsync("/WelmeBex/trip.csv"));
+        Assert.Equal(0, again.SignIns);
+        Assert.Empty(await again.GetFileNamesAndPath("/WelmeBex"));
+    }
+}
