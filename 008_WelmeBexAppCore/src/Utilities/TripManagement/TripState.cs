@@ -1,0 +1,7 @@
+namespace WelmeBex.Utilities.TripManagement;
+
+public enum TripState
+{
+    Closed,
+    InProgress,
+}
