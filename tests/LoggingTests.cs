@@ -42,7 +42,7 @@ public class LoggingTests : IDisposable
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var pidMonitor = new PIDMonitor(scanTool, settings, settings);
         var loggingManager = new LoggingManager(settings, pidMonitor, settings);
-        var vehicleLog = new VehicleLog(new Vehicle { Id = 1, Name = "Test car" });
+        var vehicleLog = new VehicleLog(new Vehicle { Id = "1", Name = "Test car" });
         var lines = 0;
         var fourLines = new TaskCompletionSource();
         pidMonitor.PIDFrameCompleted += (_, _) => { if (++lines == 4) fourLines.TrySetResult(); };

@@ -1,5 +1,5 @@
 using WelmeBex.AppCore.Sync;
-using WelmeBex.Utilities.Services;
+using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.Sync;
 using Xunit;
 
@@ -22,9 +22,9 @@ public class SyncTests : IDisposable
         Directory.Delete(folder, true);
     }
 
-    private sealed class AppData(string directory) : IDirectoryService
+    private sealed class AppData(string directory) : BaseDirectoryService
     {
-        public string AppDataDirectory => directory;
+        public override string AppDataDirectory => directory;
     }
 
     /// <summary>

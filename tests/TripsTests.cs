@@ -3,7 +3,6 @@ using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Distance;
-using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.TripManagement;
 using WelmeBex.Utilities.VehicleManagement;
@@ -21,9 +20,13 @@ public class TripsTests : IDisposable
 
     public void Dispose() => Directory.Delete(dataDirectory, true);
 
-    private sealed class Settings(string directory) : IDirectoryService, IPIDMonitorInitialization, IUnitSystemProvider
+    private sealed class AppData(string directory) : BaseDirectoryService
     {
-        public string AppDataDirectory => directory;
+        public override string AppDataDirectory => directory;
+    }
+
+    private sealed class Settings : IPIDMonitorInitialization, IUnitSystemProvider
+    {
         public bool IsKeepAliveEnabled => false;
         public int DwellTimeMSec => 20;
         public bool SupportsDataPlayback => false;
@@ -33,12 +36,13 @@ public class TripsTests : IDisposable
     [Fact]
     public async Task TripIsRecordedStoredAndListedWithItsStatistics()
     {
-        var settings = new Settings(dataDirectory);
+        var settings = new Settings();
+        var appData = new AppData(dataDirectory);
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var pidMonitor = new PIDMonitor(scanTool, settings, settings);
-        var tripManager = new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), settings);
-        var vehicle = new Vehicle { Id = 7, Name = "Test car" };
+        var tripManager = new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), appData);
+        var vehicle = new Vehicle { Id = "7", Name = "Test car" };
         var frames = 0;
         var recorded = new TaskCompletionSource();
         pidMonitor.PIDFrameCompleted += (_, _) => { if (++frames == 40) recorded.TrySetResult(); };
@@ -50,7 +54,7 @@ public class TripsTests : IDisposable
         await pidMonitor.StopEverything();
 
         Assert.Null(tripManager.CurrentTrip);
-        var trip = Assert.Single(await new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), settings).GetKnownTripsForVehicleAsync(vehicle));
+        var trip = Assert.Single(await new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), appData).GetKnownTripsForVehicleAsync(vehicle));
         Assert.False(trip.IsEmpty);
         Assert.True(trip.Duration > TimeSpan.Zero);
         // The emulated speed swings between 0 and 20 km/h.

@@ -17,7 +17,7 @@ public class VehicleLog
     /// <summary>
     /// The vehicle's name with the characters a file name can't hold replaced.
     /// </summary>
-    public string FolderName => string.Join("_", (string.IsNullOrWhiteSpace(Vehicle.Name) ? $"Vehicle {Vehicle.Id}" : Vehicle.Name).Split(Path.GetInvalidFileNameChars()));
+    public string FolderName => string.Join("_", (string.IsNullOrWhiteSpace(Vehicle.Description) ? Vehicle.Id : Vehicle.Description).Split(Path.GetInvalidFileNameChars()));
 
     public static bool TryCreate(Vehicle vehicle, out VehicleLog vehicleLog)
     {

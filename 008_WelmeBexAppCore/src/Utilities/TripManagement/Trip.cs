@@ -14,7 +14,7 @@ public class Trip
     public int Id { get; set; }
 
     [Indexed]
-    public int VehicleId { get; set; }
+    public string VehicleId { get; set; }
 
     public DateTime StartTime { get; set; }
 

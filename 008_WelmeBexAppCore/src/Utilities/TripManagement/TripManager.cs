@@ -20,7 +20,7 @@ public class TripManager : ITripManager, IReadPIDs
     private readonly IPIDMonitor pidMonitor;
     private readonly IDistanceCalculator distanceCalculator;
     private readonly IDirectoryService directoryService;
-    private readonly Dictionary<int, Vehicle> vehicles = [];
+    private readonly Dictionary<string, Vehicle> vehicles = [];
     private readonly object tripLock = new();
     private SQLiteConnection database;
     private PID[] requiredPIDs = [];
