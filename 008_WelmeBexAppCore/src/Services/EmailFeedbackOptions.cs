@@ -3,13 +3,9 @@ using Microsoft.Maui.Storage;
 
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Enhanced;
-using WelmeBex.OBD2.InfoTypes;
-using WelmeBex.OBD2.Vehicle;
-using WelmeBex.OBD2.Vehicle.Primitives;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
-using WelmeBex.Utilities.Validation;
 
 namespace WelmeBex.AppCore.Services;
 

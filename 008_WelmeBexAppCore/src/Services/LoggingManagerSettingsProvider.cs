@@ -1,4 +1,3 @@
-using WelmeBex.OBD2.InfoTypes;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Settings;
 
