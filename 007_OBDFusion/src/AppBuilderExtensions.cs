@@ -70,6 +70,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IAppInformationService, AppInformationService>();
         builder.Services.AddSingleton<IFilePathService, FilePathService>();
         builder.Services.AddSingleton<IMainThreadService, MainThreadService>();
+        builder.Services.AddSingleton<WelmeBex.OBD2.ScanTool>();
+        builder.Services.AddSingleton<IClipboardService, ClipboardService>();
+        builder.Services.AddSingleton<IDeviceDisplayService, DeviceDisplayService>();
         builder.Services.AddSingleton<INetworkConnectivityService, NetworkConnectivityService>();
         builder.Services.AddSingleton<IAppPlatformSettingsService, AppPlatformSettingsService>();
         builder.Services.AddSingleton<IApplicationLicenseValidator, ApplicationLicenseValidator>();
