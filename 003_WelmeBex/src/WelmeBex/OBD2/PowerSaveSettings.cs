@@ -1,5 +1,3 @@
-using Java.IO;
-using Java.Lang;
 
 namespace WelmeBex.OBD2
 {

@@ -1,7 +1,3 @@
-using CoreFoundation;
-using ExternalAccessory;
-using Foundation;
-using WelmeBex.Core.BluetoothConfiguration;
 using WelmeBex.Core.Logging;
 using System.Collections.Generic;
 using System.Runtime.Versioning;
@@ -20,8 +16,8 @@ public static class BluetoothScanHelper
     {
         SupportedProtocolDevices = [];
         // Two protocol strings map to the same hardware type.
-        SupportedProtocolDevices.Add("com.vgate.protocol", HardwareDevice.iCar2Like);
-        SupportedProtocolDevices.Add("com.vgatepro.protocol", HardwareDevice.iCar2Like);
+        SupportedProtocolDevices.Add("com.vgate.protocol", HardwareDevice.VgateiCar);
+        SupportedProtocolDevices.Add("com.vgatepro.protocol", HardwareDevice.VgateiCar);
         SupportedProtocolDevices.Add("com.obdii.protocol", HardwareDevice.Generic);
     }
 }

@@ -1,8 +1,5 @@
-using Foundation;
 using WelmeBex.Core.Logging;
 using WelmeBex.OBD2.Communications;
-using CoreBluetooth;
-using CoreFoundation;
 using System.Runtime.Versioning;
 using WelmeBex.OBD2;
 using System.Runtime.CompilerServices;
