@@ -32,9 +32,13 @@ public class ConnectionTests
     public async Task EmulatedAdapterConnectsAndAnswersEngineRpm()
     {
         var scanTool = new ScanTool();
+        var events = new List<string>();
+        scanTool.BeforeConnecting += (sender, e) => events.Add($"connecting {e.InterfaceCommunicationType}");
+        scanTool.AfterConnectionChanged += (sender, e) => events.Add($"connected {e.Connected}");
 
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
 
+        Assert.Equal(new[] { "connecting DemoMode", "connected True" }, events);
         Assert.True(scanTool.IsConnected);
         Assert.Equal(CommunicationProtocol.ISO15765_4CAN_11_500, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
         // The simulated raw RPM swings between 700 and 3200.

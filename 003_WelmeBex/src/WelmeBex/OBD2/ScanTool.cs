@@ -87,6 +87,17 @@ namespace WelmeBex.OBD2
         public bool IsConnected => Status.IsConnected;
 
         /// <summary>
+        /// Raised as a connection attempt starts, and when a connection is made or ended.
+        /// </summary>
+        public event EventHandler<BeforeConnectingEventArgs> BeforeConnecting;
+
+        public event EventHandler<ConnectionStateEventArgs> AfterConnectionChanged;
+
+        internal void OnBeforeConnecting(InterfaceCommunicationType interfaceCommunicationType) => BeforeConnecting?.Invoke(this, new BeforeConnectingEventArgs(interfaceCommunicationType));
+
+        internal void OnAfterConnectionChanged(bool connected, bool isUserDisconnecting) => AfterConnectionChanged?.Invoke(this, new ConnectionStateEventArgs(connected, isUserDisconnecting));
+
+        /// <summary>
         /// Names that the app's parts use for IsConnected, for a connection made or being made,
         /// and for the message log.
         /// </summary>

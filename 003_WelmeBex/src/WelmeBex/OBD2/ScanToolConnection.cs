@@ -25,6 +25,7 @@ namespace WelmeBex.OBD2
         /// </summary>
         public async Task ConnectAsync(InterfaceCommunicationType interfaceCommunicationType, ConnectionSettings connectionSettings, CommunicationSettings communicationSettings = null)
         {
+            ScanTool.OnBeforeConnecting(interfaceCommunicationType);
             cancelConnect = false;
             ScanTool.Status.IsConnecting = true;
             ScanTool.Settings.InterfaceCommunicationType = interfaceCommunicationType;
@@ -57,6 +58,7 @@ namespace WelmeBex.OBD2
             {
                 ScanTool.Status.IsConnecting = false;
             }
+            ScanTool.OnAfterConnectionChanged(true, false);
         }
 
         /// <summary>
@@ -98,6 +100,8 @@ namespace WelmeBex.OBD2
             ConnectionInformation = null;
             communicator?.Disconnect(true);
             communicator?.Dispose();
+            if (communicator != null)
+                ScanTool.OnAfterConnectionChanged(false, true);
         }
 
         /// <summary>
