@@ -73,6 +73,20 @@ public class ConnectionTests
     }
 
     [Fact]
+    public async Task WifiFallsBackToAnIsoProfileWhenTheSearchFindsNoVehicle()
+    {
+        // An ISO 9141-2 ECU that answers a five-baud initialization at address 7A only.
+        using var adapter = Elm327StandIn.Start("--bus", "iso9141", "--init-address", "7A", "--rpm", "1726");
+        var scanTool = new ScanTool();
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = adapter.Port });
+
+        Assert.Equal(CommunicationProtocol.ISO9141_2, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
+        Assert.Same(ConnectionProfiles.ISO4800BaudInitAddress7A, scanTool.Connection.ConnectionInformation.ConnectionProfile);
+        Assert.Equal(1726, ReadEngineRpm(scanTool));
+    }
+
+    [Fact]
     public async Task WifiReassemblesTheMultiFrameVinAndReportsARefusal()
     {
         using var adapter = Elm327StandIn.Start("--vin", "1HGCM82633A004352", "--stored", "P0301");

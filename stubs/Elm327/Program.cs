@@ -1,6 +1,10 @@
 // Stands in for an ELM327-style OBD-II adapter plugged into a car: it listens on a TCP port of
-// 127.0.0.1 as a Wi-Fi adapter does, answers the AT commands, and answers OBD-II requests on an
-// 11-bit 500 kbaud CAN bus (protocol 6) from the vehicle state it is given, encoded per SAE J1979.
+// 127.0.0.1 as a Wi-Fi adapter does, answers the AT commands, and answers OBD-II requests from the
+// vehicle state it is given, encoded per SAE J1979, on an 11-bit 500 kbaud CAN bus (protocol 6) or
+// on the K-line (--bus iso9141, kwp or kwp-fast: protocols 3, 4 and 5, the ECU at address 10). A
+// K-line ECU answers only at its speed (--iso-baud, 10400 by default) and, for a five-baud
+// initialization, at its address (--init-address, hex, 33 by default), as ATIB and ATIIA set them;
+// the automatic search tries 10400 baud and address 33.
 //
 //   dotnet Elm327.dll --port 35000 --rpm 1726 --speed 50 --coolant 83 --vin 1HGCM82633A004352
 //                     --stored P0301,P0420 --pending P0171 --engine-running true
@@ -39,6 +43,7 @@ class Vehicle
     internal bool EngineRunning;
     internal string Vin;
     internal List<string> StoredCodes, PendingCodes;
+    internal int Protocol, IsoBaud, InitAddress;
 
     internal Vehicle(Dictionary<string, string> options)
     {
@@ -51,6 +56,18 @@ class Vehicle
         StoredCodes = Codes("stored");
         PendingCodes = Codes("pending");
         EngineRunning = bool.Parse(options.GetValueOrDefault("engine-running", Rpm > 0 ? "true" : "false"));
+        Protocol = options.GetValueOrDefault("bus", "can") switch { "iso9141" => 3, "kwp" => 4, "kwp-fast" => 5, _ => 6 };
+        IsoBaud = (int)Number("iso-baud", "10400");
+        InitAddress = int.Parse(options.GetValueOrDefault("init-address", "33"), NumberStyles.HexNumber);
+    }
+
+    /// <summary>
+    /// Whether the adapter reaches the ECU on a protocol, at a K-line speed and initialization
+    /// address.
+    /// </summary>
+    internal bool Answers(int protocol, int isoBaud, int initAddress)
+    {
+        return protocol == Protocol && (protocol == 6 || (isoBaud == IsoBaud && (protocol == 5 || initAddress == InitAddress)));
     }
 
     /// <summary>
@@ -151,6 +168,7 @@ class Adapter
     const string Identity = "ELM327 v1.5";
     readonly Vehicle vehicle;
     bool echo = true, lineFeeds = true, headers, spaces = true, searched;
+    int protocol, isoBaud = 10400, initAddress = 0x33;
 
     internal Adapter(Vehicle vehicle) => this.vehicle = vehicle;
 
@@ -188,10 +206,14 @@ class Adapter
             return "?";
 
         var request = Convert.FromHexString(command);
-        var prefix = searched ? "" : "SEARCHING..." + End;
+        var reached = protocol == 0 ? (vehicle.Answers(vehicle.Protocol, 10400, 0x33) ? vehicle.Protocol : 0) : vehicle.Answers(protocol, isoBaud, initAddress) ? protocol : 0;
+        var kLine = protocol is 3 or 4 or 5;
+        var prefix = searched ? "" : protocol == 0 ? "SEARCHING..." + End : kLine ? "BUS INIT: ..." + (reached == 0 ? "" : "OK" + End) : "";
+        if (reached == 0)
+            return prefix + (protocol == 0 ? "UNABLE TO CONNECT" : kLine ? "ERROR" : "CAN ERROR");
         searched = true;
         var response = vehicle.Respond(request);
-        return prefix + (response == null ? "NO DATA" : Frame(response));
+        return prefix + (response == null ? "NO DATA" : reached == 6 ? Frame(response) : KLine(reached, response));
     }
 
     string AtCommand(string command)
@@ -201,6 +223,7 @@ class Adapter
             case "Z":
             case "WS":
                 echo = true; lineFeeds = true; headers = false; spaces = true; searched = false;
+                protocol = 0; isoBaud = 10400; initAddress = 0x33;
                 return End + Identity;
             case "I":
                 return Identity;
@@ -213,12 +236,40 @@ class Adapter
             case "S0": spaces = false; return "OK";
             case "S1": spaces = true; return "OK";
             case "D": case "PC": case "AT0": case "AT1": case "AT2": return "OK";
-            case "DPN": return searched ? "A6" : "0";
+            case "DPN": return protocol != 0 ? protocol.ToString() : searched ? "A" + vehicle.Protocol : "0";
             case "RV": return "12.6V";
+            case "IB10": isoBaud = 10400; return "OK";
+            case "IB48": isoBaud = 4800; return "OK";
+            case "IB96": isoBaud = 9600; return "OK";
         }
-        if (command.StartsWith("SP") || command.StartsWith("SH") || command.StartsWith("ST"))
+        if (command.StartsWith("SP") && command.Length == 3 && Uri.IsHexDigit(command[2]))
+        {
+            protocol = Convert.ToInt32(command[2..], 16);
+            searched = false;
+            return "OK";
+        }
+        if (command.StartsWith("IIA") && command.Length == 5 && command[3..].All(Uri.IsHexDigit))
+        {
+            initAddress = Convert.ToInt32(command[3..], 16);
+            searched = false;
+            return "OK";
+        }
+        if (command.StartsWith("SH") || command.StartsWith("ST"))
             return "OK";
         return "?";
+    }
+
+    /// <summary>
+    /// A K-line reply with headers is the header (ISO 9141-2: 48 6B 10; KWP: the format byte with
+    /// the length, F1, 10), the data and the sum of all bytes before it.
+    /// </summary>
+    string KLine(int protocol, byte[] message)
+    {
+        var header = protocol == 3 ? new byte[] { 0x48, 0x6B, 0x10 } : new byte[] { (byte)(0x80 | message.Length), 0xF1, 0x10 };
+        var bytes = headers ? header.Concat(message).ToList() : message.ToList();
+        if (headers)
+            bytes.Add((byte)bytes.Sum(b => b));
+        return string.Join(spaces ? " " : "", bytes.Select(b => b.ToString("X2")));
     }
 
     /// <summary>

@@ -24,8 +24,9 @@ public partial class ConnectionInformation
     private readonly CommunicationProtocol? _genericOBD2Protocol;
     private readonly string _adapterName;
 
-    internal ConnectionInformation(Channel genericOBD2Channel, CommunicationProtocol? genericOBD2Protocol, string adapterName, bool isOBDonUDS)
+    internal ConnectionInformation(Channel genericOBD2Channel, CommunicationProtocol? genericOBD2Protocol, string adapterName, bool isOBDonUDS, ConnectionProfile connectionProfile = null)
     {
+        ConnectionProfile = connectionProfile;
         _genericOBD2Channel = genericOBD2Channel;
         _genericOBD2Protocol = genericOBD2Protocol;
         _adapterName = adapterName;

@@ -43,7 +43,7 @@ namespace WelmeBex.OBD2
                 if (!result.HasDetectedProtocol)
                     throw new ConnectionFailureException(interfaceCommunicationType, result.IsPossibleProtocol ? ConnectionFailureReason.UnableToConnectToVehicle : ConnectionFailureReason.NoOBD2CompliantECUsFound);
 
-                ConnectionInformation = new ConnectionInformation(result.Channel, result.DetectedProtocol, communicator.AdapterName, result.IsOBDonUDS);
+                ConnectionInformation = new ConnectionInformation(result.Channel, result.DetectedProtocol, communicator.AdapterName, result.IsOBDonUDS, result.ConnectionProfile);
                 ScanTool.Status.ConnectionId++;
                 ScanTool.MessageLog.WriteConnectionMessage("Connected");
             }
@@ -79,9 +79,26 @@ namespace WelmeBex.OBD2
             {
                 result.Channel = channel;
                 result.DetectedProtocol = vehicle.Protocol ?? channel.Protocol;
+                return result;
             }
-            else
+            communicator.CloseChannel(channel);
+
+            // The search found no vehicle: the ISO and KWP fallback profiles are tried in turn.
+            foreach (var profile in ConnectionProfiles.All)
             {
+                if (cancelConnect)
+                    break;
+                channel = ScanTool.ExecuteAndCatchException(() => communicator.OpenChannel(profile), false);
+                if (channel == null)
+                    continue;
+                vehicle = ScanTool.ExecuteAndCatchException(() => communicator.TryConnectingToVehicle(channel), false);
+                if (vehicle?.DidConnect == true)
+                {
+                    result.Channel = channel;
+                    result.ConnectionProfile = profile;
+                    result.DetectedProtocol = vehicle.Protocol ?? channel.Protocol;
+                    return result;
+                }
                 communicator.CloseChannel(channel);
             }
             return result;

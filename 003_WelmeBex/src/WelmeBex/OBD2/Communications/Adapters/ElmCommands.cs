@@ -37,9 +37,13 @@ namespace WelmeBex.OBD2.Communications.Adapters
         /// </summary>
         internal static readonly string BypassInitializationSequence = Cmd("ATIIA");
         /// <summary>
-        /// The number added picks the ISO rate: 1 for 10400, 2 for 4800, 3 for 9600.
+        /// The number added picks the ISO rate: 10 for 10400, 48 for 4800, 96 for 9600.
         /// </summary>
-        internal static readonly string SetISOBaudRate = Cmd("ATIB"); //10400 = 1, 4800 = 2, 9600 = 3
+        internal static readonly string SetISOBaudRate = Cmd("ATIB");
+        /// <summary>
+        /// The protocol's number follows (0 searches automatically).
+        /// </summary>
+        internal static readonly string SetProtocol = Cmd("ATSP");
         internal static readonly string SetISOWakeupMessage = Cmd("ATIW");
         internal static readonly string SetISOInitAddress = Cmd("ATIIA"); //after this send either hex param (22 would be 0x22) or first byte of msg to use fast init
 

@@ -389,13 +389,58 @@ namespace WelmeBex.OBD2.Communications.Adapters
             }
         }
 
-        internal override Channel OpenChannel(ChannelConfiguration channelConfiguration) => ChannelController.Open(channelConfiguration);
+        internal override Channel OpenChannel(ChannelConfiguration channelConfiguration)
+        {
+            if (channelConfiguration is ConnectionProfile profile)
+                ApplyConnectionProfile(profile);
+            return ChannelController.Open(channelConfiguration);
+        }
+
+        /// <summary>
+        /// Puts the adapter on a fallback profile's K-line protocol (ISO 9141-2 or KWP with a
+        /// five-baud initialization, else KWP with a fast one), its speed, initialization address
+        /// and header.
+        /// </summary>
+        private void ApplyConnectionProfile(ConnectionProfile profile)
+        {
+            profile.Protocol = !profile.isoFiveBaudInitialization ? CommunicationProtocol.ISO14230_4KWP_FAST
+                : profile.channelType == ChannelType.ISO ? CommunicationProtocol.ISO9141_2 : CommunicationProtocol.ISO14230_4KWP;
+            SendElmCommand(ELMCommands.SetProtocol + ((int)profile.Protocol).ToString("X"), ReadElmCommandOptions.Verify);
+            if (profile.speed != null)
+                SendElmCommand(ELMCommands.SetISOBaudRate + (profile.speed == 4800 ? "48" : profile.speed == 9600 ? "96" : "10"), ReadElmCommandOptions.Verify);
+            if (profile.isoInitializationAddress != null)
+                SendElmCommand(ELMCommands.SetISOInitAddress + profile.isoInitializationAddress.Value.ToString("X2"), ReadElmCommandOptions.Verify);
+            if (profile.elmSetHeader != null)
+                SendElmCommand(ELMCommands.SetHeaders + profile.elmSetHeader.Replace(":", string.Empty), ReadElmCommandOptions.Verify);
+        }
+
+        /// <summary>
+        /// A profile's modules may answer under other headers; each reply line is read under the
+        /// header that the profile maps its own to.
+        /// </summary>
+        private static string MapResponseHeaders(Channel channel, string response)
+        {
+            if (channel.Configuration is not ConnectionProfile profile)
+                return response;
+            var lines = response.Split('\r');
+            foreach (var (header, mapped) in profile.isoResponseHeaderModuleToValue)
+            {
+                var text = header.Replace(':', ' ');
+                for (var i = 0; i < lines.Length; i++)
+                    if (lines[i].TrimStart().StartsWith(text, StringComparison.OrdinalIgnoreCase))
+                        lines[i] = mapped.Replace(':', ' ') + lines[i].TrimStart()[text.Length..];
+            }
+            return string.Join('\r', lines);
+        }
 
         internal override void CloseChannel(Channel channel) => ChannelController.Close(channel);
 
         protected override void SetHeaderCore(Channel channel, OBDHeader header)
         {
-            var response = SendElmCommand(ELMCommands.SetHeaders + header.HeaderString.Replace(" ", string.Empty), ReadElmCommandOptions.DoNotVerify);
+            var headerText = header.HeaderString.Replace(' ', ':');
+            if (channel.Configuration is ConnectionProfile profile && profile.isoRequestHeaderModuleToValue.TryGetValue(headerText, out var mappedHeader))
+                headerText = mappedHeader;
+            var response = SendElmCommand(ELMCommands.SetHeaders + headerText.Replace(":", string.Empty), ReadElmCommandOptions.DoNotVerify);
             if (VerifySetHeaderResponse && !response.Contains(ELMResponses.OK))
                 throw new IncorrectResponseException(IncorrectResponseException.IncorrectResponseReason.Other, $"{ELMCommands.SetHeaders}: {response}");
             channel.SetHeader(header);
@@ -467,7 +512,7 @@ namespace WelmeBex.OBD2.Communications.Adapters
                 return new NoDataVehicleResponse(NoVehicleDataReason.CanErrorResponse, response, now);
 
             var options = new ElmVehicleResponseProcessorOptions(tool, channel.CommunicationState.IsUsingCANExtendedAddressing, elmState.LineEndings, PayloadIsMissingCRC);
-            var table = vehicleResponseProcessor.Process(response.Replace(ELMResponses.Searching, string.Empty), options, channel.IsCAN);
+            var table = vehicleResponseProcessor.Process(MapResponseHeaders(channel, response.Replace(ELMResponses.Searching, string.Empty)), options, channel.IsCAN);
             return new VehicleResponse(table, now);
         }
 
