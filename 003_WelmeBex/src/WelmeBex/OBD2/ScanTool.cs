@@ -107,6 +107,11 @@ namespace WelmeBex.OBD2
 
         public bool Engaged => Status.IsConnectedOrConnecting;
 
+        /// <summary>
+        /// The emulated adapter is the simulation.
+        /// </summary>
+        public bool IsSimulationModeEnabled => Settings.InterfaceCommunicationType == InterfaceCommunicationType.DemoMode;
+
         public MessageLog Logger => messageLog;
 
         public Task Cancel()
