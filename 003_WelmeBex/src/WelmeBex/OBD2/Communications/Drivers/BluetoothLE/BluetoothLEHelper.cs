@@ -27,14 +27,14 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         private static List<ServiceAndCharacteristicPairs> knownPairs = [];
         #region Properties
 
-        internal static List<ServiceAndCharacteristicPairs> KnownServiceAndCharacteristicPairs { get; private set; }
+        internal static List<ServiceAndCharacteristicPairs> KnownServiceAndCharacteristicPairs { get => knownPairs; private set => knownPairs = value; }
 
         /// <summary>
         /// Distinct, so scanning filters list each service once even when many adapters share it.
         /// </summary>
-        internal static IEnumerable<string> DistinctKnownServiceRxUUIDs { get; }
+        internal static IEnumerable<string> DistinctKnownServiceRxUUIDs => knownPairs.Select(pair => pair.ServiceRxUUID).Distinct(StringComparer.OrdinalIgnoreCase);
 
-        internal static IEnumerable<string> DistinctKnownServiceTxUUIDs { get; }
+        internal static IEnumerable<string> DistinctKnownServiceTxUUIDs => knownPairs.Select(pair => pair.ServiceTxUUID).Distinct(StringComparer.OrdinalIgnoreCase);
         #endregion Properties
 
         /// <summary>
@@ -45,6 +45,8 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         private class BLEDeviceMap : IEnumerable
         {
             private readonly Dictionary<string, List<ServiceAndCharacteristicInfo>> backingDictionary = [];
+
+            public IEnumerator GetEnumerator() => backingDictionary.GetEnumerator();
 
             /// <summary>
             /// Throws KeyNotFoundException for an unknown name, so check membership first.
