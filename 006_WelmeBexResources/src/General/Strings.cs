@@ -43,6 +43,12 @@ namespace WelmeBex.Resources.General
             }
         }
 
+        public static string TestStatusEnumNotAvailable => "Not Available";
+
+        public static string TestStatusEnumIncomplete => "Incomplete";
+
+        public static string TestStatusEnumComplete => "Complete";
+
         public static string AboutText
         {
             get

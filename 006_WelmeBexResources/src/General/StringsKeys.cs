@@ -1438,5 +1438,10 @@ namespace WelmeBex.Resources.General
         EcuResponseTimeoutAuto,
         PairingModeAutomatic,
         PairingModeManual,
+        Minimum,
+        Maximum,
+        TestStatusEnumNotAvailable,
+        TestStatusEnumIncomplete,
+        TestStatusEnumComplete,
     }
 }

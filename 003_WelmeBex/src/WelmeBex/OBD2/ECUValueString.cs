@@ -13,6 +13,13 @@ namespace WelmeBex.OBD2
 		private readonly string value;
 
 		/// <summary>Gets the ID of the ECU</summary>
+		internal ECUValueString(EcuId ecuId, string ecuName, string value)
+		{
+			this.ecuId = ecuId;
+			this.ecuName = ecuName;
+			this.value = value;
+		}
+
 		public EcuId EcuId => ecuId;
 
 		/// <summary>Gets the descriptive ECU name</summary>

@@ -14,6 +14,14 @@ namespace WelmeBex.OBD2
 		private readonly string units;
 
 		/// <summary>Gets the value</summary>
+		internal LimitedValue(double value, double min, double max, string units)
+		{
+			this.value = value;
+			this.min = min;
+			this.max = max;
+			this.units = units;
+		}
+
 		public double Value => value;
 		/// <summary>Gets the minimum</summary>
 		public double Min => min;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Xml;
 
 namespace WelmeBex.OBD2;
@@ -22,6 +23,61 @@ public abstract class MonitorStatus
     private readonly TestStatus _particulateMatterFilter;
     private readonly TestStatus _exhaustGasSensor;
     private readonly TestStatus _egrSystem;
+
+    protected MonitorStatus(byte[] rawBytes, bool isCompressionEngine, TestStatus misfire, TestStatus fuelSystem, TestStatus componentTest,
+        TestStatus evaporativeSystem, TestStatus particulateMatterFilter, TestStatus exhaustGasSensor, TestStatus egrSystem)
+    {
+        this.rawBytes = rawBytes;
+        _isCompressionEngine = isCompressionEngine;
+        _misfire = misfire;
+        _fuelSystem = fuelSystem;
+        _componentTest = componentTest;
+        _evaporativeSystem = evaporativeSystem;
+        _particulateMatterFilter = particulateMatterFilter;
+        _exhaustGasSensor = exhaustGasSensor;
+        _egrSystem = egrSystem;
+    }
+
+    /// <summary>
+    /// A test from a pair of bitmaps as SAE J1979 sends them: a set bit in the first says the
+    /// vehicle has the test, a set bit in the second that the test has not completed.
+    /// </summary>
+    protected static TestStatus Test(string name, byte available, byte incomplete, int bit, bool isReady)
+    {
+        return new TestStatus(name, (available & (1 << bit)) != 0, (incomplete & (1 << bit)) == 0, isReady);
+    }
+
+    /// <summary>
+    /// A monitor that the standard requires, that the vehicle has and that has not completed is not
+    /// ready; its name is added to the list. The vehicle is ready when no more of them than the
+    /// standard allows are incomplete; a standard of none requires nothing.
+    /// </summary>
+    protected static bool IsReady(ReadinessStandard standard, List<string> notReadyMonitors, params (bool IsRequired, TestStatus Test)[] monitors)
+    {
+        if (standard.IsNone)
+        {
+            return true;
+        }
+
+        var notReady = monitors.Where(monitor => monitor.IsRequired && monitor.Test.IsAvailable && !monitor.Test.IsComplete).Select(monitor => monitor.Test.Name).ToList();
+        notReadyMonitors?.AddRange(notReady);
+        return notReady.Count <= standard.AllowedNotComplete;
+    }
+
+    /// <summary>
+    /// Writes the raw bytes and then each test with its status.
+    /// </summary>
+    protected void WriteXml(XmlWriter xmlWriter, CultureInfo culture)
+    {
+        xmlWriter.WriteElementString("RawBytes", System.Convert.ToHexString(rawBytes));
+        foreach (TestStatus test in GetTests())
+        {
+            xmlWriter.WriteStartElement("Test");
+            xmlWriter.WriteAttributeString("Name", test.Name);
+            xmlWriter.WriteAttributeString("Status", test.Status.ToString());
+            xmlWriter.WriteEndElement();
+        }
+    }
 
     /// <summary>
     /// Gets whether the engine is a compression engine.

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Xml;
+
 namespace WelmeBex.OBD2;
 
 /// <summary>
@@ -32,6 +36,29 @@ public class MonitorStatus101 : MonitorStatus
     /// </summary>
     private readonly TestStatus _noxAdsorberSystem;
     private readonly TestStatus _otherSystem;
+
+    /// <summary>
+    /// The tests in the order of the fields: the seven shared ones (misfire, fuel system,
+    /// comprehensive component, evaporative system, particulate matter filter, exhaust gas sensor,
+    /// EGR) and then the thirteen of this form.
+    /// </summary>
+    internal MonitorStatus101(byte[] rawBytes, bool isCompressionEngine, params TestStatus[] tests)
+        : base(rawBytes, isCompressionEngine, tests[0], tests[1], tests[2], tests[3], tests[4], tests[5], tests[6])
+    {
+        _engineCoolingSystem = tests[7];
+        _catalyst = tests[8];
+        _nmhcCatalyst = tests[9];
+        _heatedCatalyst = tests[10];
+        _noxCatalyst = tests[11];
+        _secondaryAirSystem = tests[12];
+        _boostPressureSystem = tests[13];
+        _crankcaseVentilationSystem = tests[14];
+        _vvtSystem = tests[15];
+        _directOzoneReductionSystem = tests[16];
+        _coldStartEmissionReductionSystem = tests[17];
+        _noxAdsorberSystem = tests[18];
+        _otherSystem = tests[19];
+    }
 
     /// <summary>
     /// Gets the status of the engine cooling system tests.
@@ -97,4 +124,31 @@ public class MonitorStatus101 : MonitorStatus
     /// Gets the status of the other system tests.
     /// </summary>
     public TestStatus OtherSystem => _otherSystem;
+
+    internal override bool IsReady(ReadinessStandard standard, List<string> notReadyMonitors)
+    {
+        return IsReady(standard, notReadyMonitors,
+            (standard.CatRequired, Catalyst),
+            (standard.CatRequired, NMHCCatalyst),
+            (standard.EvapRequired, EvaporativeSystem),
+            (standard.SecAirRequired, SecondaryAirSystem),
+            (standard.O2Required, ExhaustGasSensor),
+            (standard.O2HeaterRequired, ParticulateMatterFilter),
+            (standard.EGRRequired, EGRSystem));
+    }
+
+    public override List<TestStatus> GetTests()
+    {
+        return new List<TestStatus>
+        {
+            MisFire, FuelSystem, ComprehensiveComponent, EvaporativeSystem, ParticulateMatterFilter, ExhaustGasSensor, EGRSystem,
+            EngineCoolingSystem, Catalyst, NMHCCatalyst, HeatedCatalyst, NOxCatalyst, SecondaryAirSystem, BoostPressureSystem,
+            CrankcaseVentilationSystem, VVTSystem, DirectOzoneReductionSystem, ColdStartEmissionReductionSystem, NOxAdsorberSystem, OtherSystem
+        };
+    }
+
+    public override void ToXml(XmlWriter xmlWriter, CultureInfo culture)
+    {
+        WriteXml(xmlWriter, culture);
+    }
 }

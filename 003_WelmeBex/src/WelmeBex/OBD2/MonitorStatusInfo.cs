@@ -19,6 +19,17 @@ public class MonitorStatusInfo
     private readonly MonitorStatus _monitorStatus;
 
     /// <summary>
+    /// Decodes Service 01 PID 01 per SAE J1979: bit 7 of byte A is the MIL, bits 0-6 the number of
+    /// stored codes, bytes B to D the monitor status.
+    /// </summary>
+    internal MonitorStatusInfo(byte[] data)
+    {
+        _isMilOn = (data[0] & 0x80) != 0;
+        _numberOfTroubleCodes = data[0] & 0x7F;
+        _monitorStatus = new MonitorStatus01(data);
+    }
+
+    /// <summary>
     /// Gets the ECU ID.
     /// </summary>
     public EcuId EcuId

@@ -13,6 +13,11 @@ public class MonitorStatusInfoCollection : IEnumerable<MonitorStatusInfo>
     /// </summary>
     private readonly List<MonitorStatusInfo> monitorStatuses = new List<MonitorStatusInfo>();
 
+    internal MonitorStatusInfoCollection(IEnumerable<MonitorStatusInfo> monitorStatuses)
+    {
+        this.monitorStatuses.AddRange(monitorStatuses);
+    }
+
     /// <summary>
     /// Gets if one or more ECUs returned monitor data.
     /// </summary>

@@ -21,6 +21,16 @@ namespace WelmeBex.OBD2
 		/// <remarks>Responses to 067F command, see SAE J1979.</remarks>
 		public bool IsCAN => isCAN;
 
+		internal Service06Results(List<TestResult> testResults, bool isCAN)
+		{
+			this.testResults = testResults;
+			this.isCAN = isCAN;
+		}
+
 		public int Count => testResults.Count;
+
+		public IEnumerator<TestResult> GetEnumerator() => testResults.GetEnumerator();
+
+		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 }

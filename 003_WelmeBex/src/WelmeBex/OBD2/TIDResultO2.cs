@@ -19,6 +19,17 @@ namespace WelmeBex.OBD2
 		/// </summary>
 		private readonly bool passedValue;
 
+		internal TIDResultO2(TID tid, string description, string units, double value, double minimum, double maximum)
+		{
+			this.tid = tid;
+			this.description = description;
+			this.units = units;
+			this.value = value;
+			this.minimum = minimum;
+			this.maximum = maximum;
+			passedValue = minimum <= value && value <= maximum;
+		}
+
 		/// <summary>Gets the TID</summary>
 		public string TID { get => tid.ToString(); }
 

@@ -29,6 +29,13 @@ namespace WelmeBex.OBD2
 		/// <summary>System of Units to use for interpreting results</summary>
 		private UnitSystem unitSystem;
 
+		protected TestResult(TID tid, string tidDescription, string component)
+		{
+			this.tid = tid;
+			this.tidDescription = tidDescription;
+			this.component = component;
+		}
+
 		/// <summary>Get's the test results value</summary>
 		/// <returns>Value formatted as string</returns>
 		protected abstract string GetValue();

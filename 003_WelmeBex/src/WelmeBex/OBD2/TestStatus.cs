@@ -23,6 +23,14 @@ public class TestStatus
     private readonly string _name;
     private readonly bool _isReady;
 
+    internal TestStatus(string name, bool isAvailable, bool isComplete, bool isReady)
+    {
+        _name = name;
+        _isAvailable = isAvailable;
+        _isComplete = isComplete;
+        _isReady = isReady;
+    }
+
     /// <summary>
     /// Gets if the test is available (may be run) for the vehicle.
     /// </summary>

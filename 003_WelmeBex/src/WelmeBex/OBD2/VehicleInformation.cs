@@ -15,6 +15,13 @@ namespace WelmeBex.OBD2
 
 		private static readonly string NoECUString;
 
+		internal VehicleInformation(string vin, List<ECUValueString> calIds, List<ECUValueString> calVerificationNumbers)
+		{
+			this.vin = vin;
+			this.calIds = calIds;
+			this.calVerificationNumbers = calVerificationNumbers;
+		}
+
 		/// <summary>Gets the VIN or null if not supported</summary>
 		public string VehicleIdentificationNumber => vin;
 

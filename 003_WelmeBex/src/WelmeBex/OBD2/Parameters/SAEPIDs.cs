@@ -804,7 +804,7 @@ public class SAEPIDs
     internal SAEPIDs()
     {
         this.SupportedPIDs0 = new SAEPID(Names.SupportedPIDs0, 0, 0, false, null, UpdatePriority.Unknown, UnitCategory.None, null, false);
-        this.MonitorStatusSinceCodesCleared01 = new SAEPID(Names.MonitorStatusSinceCodesCleared01, 1, 0, false, null, UpdatePriority.VeryLow, UnitCategory.None, null, false);
+        this.MonitorStatusSinceCodesCleared01 = new SAEPID(Names.MonitorStatusSinceCodesCleared01, 1, 0, false, new MonitorStatusSinceCodesCleared01Converter(), UpdatePriority.VeryLow, UnitCategory.None, null, false);
         this.FreezeFrameDTC = new SAEPID(Names.FreezeFrameDTC, 2, 0, false, null, UpdatePriority.VeryLow, UnitCategory.None, null, false);
         this.FuelSystem1Status = new SAEPID(Names.FuelSystem1Status, 3, 0, true, new ScaledConverter(2, 0, 1, 0.0627450980392, 0, false), UpdatePriority.Unknown, UnitCategory.None, new UnitedBounds(new Bounds(0, 16)), false);
         this.FuelSystem2Status = new SAEPID(Names.FuelSystem2Status, 3, 1, true, new ScaledConverter(2, 1, 1, 0.0627450980392, 0, false), UpdatePriority.Unknown, UnitCategory.None, new UnitedBounds(new Bounds(0, 16)), false);
@@ -897,7 +897,7 @@ public class SAEPIDs
         this.CatalystTemperatureBank1Sensor2 = new SAEPID(Names.CatalystTemperatureBank1Sensor2, 62, 0, true, new CatalystTemperatureBank1Sensor2Converter(), UpdatePriority.Unknown, UnitCategory.Temperature, new UnitedBounds(new Bounds(-40, 6513.5)), false);
         this.CatalystTemperatureBank2Sensor2 = new SAEPID(Names.CatalystTemperatureBank2Sensor2, 63, 0, true, new CatalystTemperatureBank2Sensor2Converter(), UpdatePriority.Unknown, UnitCategory.Temperature, new UnitedBounds(new Bounds(-40, 6513.5)), false);
         this.SupportedPIDs2 = new SAEPID(Names.SupportedPIDs2, 64, 0, false, null, UpdatePriority.Unknown, UnitCategory.None, null, false);
-        this.MonitorStatusThisDriveCycle = new SAEPID(Names.MonitorStatusThisDriveCycle, 65, 0, false, null, UpdatePriority.VeryLow, UnitCategory.None, null, false);
+        this.MonitorStatusThisDriveCycle = new SAEPID(Names.MonitorStatusThisDriveCycle, 65, 0, false, new MonitorStatusThisDriveCycleConverter(), UpdatePriority.VeryLow, UnitCategory.None, null, false);
         this.ControlModuleVoltage = new SAEPID(Names.ControlModuleVoltage, 66, 0, true, new ScaledConverter(2, 0, 2, 0.001, 0, false), UpdatePriority.Low, UnitCategory.Volts, new UnitedBounds(new Bounds(0, 65.535)), false);
         this.AbsoluteLoadValue = new SAEPID(Names.AbsoluteLoadValue, 67, 0, true, new ScaledConverter(2, 0, 2, 0.392156862745, 0, false), UpdatePriority.Unknown, UnitCategory.Percentage, new UnitedBounds(new Bounds(0, 25700)), false);
         this.CommandEquivalenceRatio = new SAEPID(Names.CommandEquivalenceRatio, 68, 0, true, new ScaledConverter(2, 0, 2, 3.05e-05, 0, false), UpdatePriority.Unknown, UnitCategory.Ratio, new UnitedBounds(new Bounds(0, 1.9988175)), false);

@@ -17,6 +17,16 @@ internal class NegativeResponseData
     }
 
     /// <summary>
+    /// A refusal as the ECU sends it: 7F, the refused mode, the response code.
+    /// </summary>
+    internal NegativeResponseData(EcuId ecu, byte[] response)
+    {
+        this.ecu = ecu;
+        Mode = response[1];
+        ResponseCode = (NegativeResponseCode)response[2];
+    }
+
+    /// <summary>
     /// Write-only; the module id can be stored here but not read back through this property.
     /// </summary>
     private EcuId Ecu

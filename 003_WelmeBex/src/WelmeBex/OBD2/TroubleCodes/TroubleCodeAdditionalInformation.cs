@@ -9,14 +9,26 @@ namespace WelmeBex.OBD2.TroubleCodes;
 /// </summary>
 public class TroubleCodeAdditionalInformation
 {
-    private static PID[] PIDs
+    /// <summary>
+    /// The PIDs read with the codes: the monitor status with the MIL, and how long and how far the
+    /// vehicle has run with the MIL on and since the codes were cleared.
+    /// </summary>
+    internal static PID[] PIDs
     {
         get;
-    }
+    } = { PID.SAE.MonitorStatusSinceCodesCleared01, PID.SAE.DistanceTraveledWithMILOn, PID.SAE.TimeRunWithMILOn,
+          PID.SAE.NumWarmUpsSinceCodesCleared, PID.SAE.DistanceSinceCodesCleared, PID.SAE.TimeSinceTroubleCodesCleared };
 
     private readonly MonitorStatusInfoCollection monitorStatusCollection;
     private readonly PIDResultCollection pidResults;
     private readonly TroubleCode freezeFrameDTC;
+
+    internal TroubleCodeAdditionalInformation(MonitorStatusInfoCollection monitorStatusCollection, PIDResultCollection pidResults, TroubleCode freezeFrameDTC)
+    {
+        this.monitorStatusCollection = monitorStatusCollection;
+        this.pidResults = pidResults;
+        this.freezeFrameDTC = freezeFrameDTC;
+    }
 
     /// <summary>
     /// the current value of the indicator, MIL
@@ -25,7 +37,7 @@ public class TroubleCodeAdditionalInformation
     {
         // Null is a separate state from false, so callers must not read a missing value as the
         // indicator being off.
-        get;
+        get => monitorStatusCollection?.Any == true ? monitorStatusCollection.IsMILOn : null;
     }
 
     /// <summary>
@@ -33,12 +45,12 @@ public class TroubleCodeAdditionalInformation
     /// </summary>
     public string MILStatus
     {
-        get;
+        get => IsMILOn switch { true => "On", false => "Off", null => "N/A" };
     }
 
     public PIDResultCollection PIDResults
     {
-        get;
+        get => pidResults;
     }
 
     /// <summary>
@@ -47,6 +59,6 @@ public class TroubleCodeAdditionalInformation
     /// </summary>
     public TroubleCode FreezeFrameDTC
     {
-        get;
+        get => freezeFrameDTC;
     }
 }

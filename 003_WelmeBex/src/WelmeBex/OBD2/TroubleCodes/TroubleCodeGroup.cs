@@ -15,9 +15,27 @@ public class TroubleCodeGroup
     private readonly int currentCodesCount;
     private readonly TroubleCodeAdditionalInformation additionalInformation;
 
+    /// <summary>
+    /// A group with no codes, as after the codes were cleared.
+    /// </summary>
+    public TroubleCodeGroup() : this(Array.Empty<TroubleCode>(), null)
+    {
+    }
+
+    internal TroubleCodeGroup(TroubleCode[] codes, TroubleCodeAdditionalInformation additionalInformation)
+    {
+        this.codes = codes;
+        this.additionalInformation = additionalInformation;
+        pendingCodesCount = PendingCodes.Count();
+        confirmedCodesCount = ConfirmedCodes.Count();
+        permanentCodesCount = PermanentCodes.Count();
+        historicalCodesCount = HistoricalCodes.Count();
+        currentCodesCount = CurrentCodes.Count();
+    }
+
     public TroubleCode[] Codes
     {
-        get;
+        get => codes;
     }
 
     /// <summary>
@@ -25,28 +43,28 @@ public class TroubleCodeGroup
     /// </summary>
     public bool HasCodes
     {
-        get;
+        get => codes.Length > 0;
     }
 
     public IEnumerable<TroubleCode> PendingCodes
     {
-        get;
+        get => codes.Where(code => code.Status == TroubleCodeStatus.Pending);
     }
     public IEnumerable<TroubleCode> ConfirmedCodes
     {
-        get;
+        get => codes.Where(code => code.Status == TroubleCodeStatus.Stored);
     }
     public IEnumerable<TroubleCode> PermanentCodes
     {
-        get;
+        get => codes.Where(code => code.Status == TroubleCodeStatus.Permanent);
     }
     public IEnumerable<TroubleCode> HistoricalCodes
     {
-        get;
+        get => codes.Where(code => code.Status == TroubleCodeStatus.Historical);
     }
     public IEnumerable<TroubleCode> CurrentCodes
     {
-        get;
+        get => codes.Where(code => code.Status == TroubleCodeStatus.Current);
     }
 
     /// <summary>
@@ -55,44 +73,44 @@ public class TroubleCodeGroup
     /// </summary>
     public int PendingCodesCount
     {
-        get;
+        get => pendingCodesCount;
     }
     public int ConfirmedCodesCount
     {
-        get;
+        get => confirmedCodesCount;
     }
     public int PermanentCodesCount
     {
-        get;
+        get => permanentCodesCount;
     }
     public int HistoricalCodesCount
     {
-        get;
+        get => historicalCodesCount;
     }
     public int CurrentCodesCount
     {
-        get;
+        get => currentCodesCount;
     }
 
     public bool HasPendingCodes
     {
-        get;
+        get => pendingCodesCount > 0;
     }
     public bool HasConfirmedCodes
     {
-        get;
+        get => confirmedCodesCount > 0;
     }
     public bool HasPermanentCodes
     {
-        get;
+        get => permanentCodesCount > 0;
     }
     public bool HasHistoricalCodes
     {
-        get;
+        get => historicalCodesCount > 0;
     }
     public bool HasCurrentCodes
     {
-        get;
+        get => currentCodesCount > 0;
     }
 
     /// <summary>
@@ -100,11 +118,11 @@ public class TroubleCodeGroup
     /// </summary>
     public int TotalCodes
     {
-        get;
+        get => codes.Length;
     }
 
     public TroubleCodeAdditionalInformation AdditionalInformation
     {
-        get;
+        get => additionalInformation;
     }
 }

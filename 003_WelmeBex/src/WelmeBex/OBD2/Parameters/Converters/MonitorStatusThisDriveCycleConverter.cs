@@ -1,3 +1,6 @@
+using System;
+using WelmeBex.OBD2.Parameters.Responses;
+
 namespace WelmeBex.OBD2.Parameters.Converters
 {
     /// <summary>
@@ -5,9 +8,22 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class MonitorStatusThisDriveCycleConverter : BaseGenericConverter
     {
+        internal MonitorStatusThisDriveCycleConverter()
+            : base(4)
+        {
+        }
+
         internal override bool IsVariableLength
         {
-            get;
+            get => false;
+        }
+
+        /// <summary>
+        /// The four bytes of PID 41, laid out as PID 01 but with byte A unused.
+        /// </summary>
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            return new PIDResult(new MonitorStatusPIDResponse(PID.SAE.MonitorStatusThisDriveCycle, timeStamp, new MonitorStatus01(bytes.ToArray())));
         }
     }
 }

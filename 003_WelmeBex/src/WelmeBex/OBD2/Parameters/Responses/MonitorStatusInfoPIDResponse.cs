@@ -10,5 +10,11 @@ public class MonitorStatusInfoPIDResponse : GenericPIDResponse
     /// </summary>
     private readonly MonitorStatusInfo monitorStatusInfo;
 
+    internal MonitorStatusInfoPIDResponse(PID pid, DateTime timeStamp, MonitorStatusInfo monitorStatusInfo)
+        : base(pid, timeStamp, 0)
+    {
+        this.monitorStatusInfo = monitorStatusInfo;
+    }
+
     public MonitorStatusInfo MonitorStatusInfo => this.monitorStatusInfo;
 }

@@ -10,5 +10,11 @@ public class MonitorStatusPIDResponse : GenericPIDResponse
     /// </summary>
     private readonly MonitorStatus monitorStatus;
 
+    internal MonitorStatusPIDResponse(PID pid, DateTime timeStamp, MonitorStatus monitorStatus)
+        : base(pid, timeStamp, 0)
+    {
+        this.monitorStatus = monitorStatus;
+    }
+
     public MonitorStatus MonitorStatus => this.monitorStatus;
 }
