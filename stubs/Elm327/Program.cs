@@ -4,6 +4,8 @@
 //
 //   dotnet Elm327.dll --port 35000 --rpm 1726 --speed 50 --coolant 83 --vin 1HGCM82633A004352
 //                     --stored P0301,P0420 --pending P0171 --engine-running true
+//                     --tests 21/81/24=36/0/80        (Service 06: monitor/test/unit and scaling ID
+//                                                      in hex = value/minimum/maximum, comma-separated)
 //   dotnet Elm327.dll --port 35000 --state vehicle.txt      (the same keys, one "key=value" a line)
 //
 // Port 0 takes a free port; the port listened on is printed as "Listening on 127.0.0.1:<port>".
@@ -39,6 +41,7 @@ class Vehicle
     internal bool EngineRunning;
     internal string Vin;
     internal List<string> StoredCodes, PendingCodes;
+    internal List<(byte Mid, byte Tid, byte UnitAndScaling, ushort Value, ushort Min, ushort Max)> Tests;
 
     internal Vehicle(Dictionary<string, string> options)
     {
@@ -51,6 +54,12 @@ class Vehicle
         StoredCodes = Codes("stored");
         PendingCodes = Codes("pending");
         EngineRunning = bool.Parse(options.GetValueOrDefault("engine-running", Rpm > 0 ? "true" : "false"));
+        Tests = Codes("tests").Select(test =>
+        {
+            var ids = test.Split('=')[0].Split('/').Select(id => byte.Parse(id, NumberStyles.HexNumber)).ToArray();
+            var values = test.Split('=')[1].Split('/').Select(value => ushort.Parse(value, CultureInfo.InvariantCulture)).ToArray();
+            return (ids[0], ids[1], ids[2], values[0], values[1], values[2]);
+        }).ToList();
     }
 
     /// <summary>
@@ -87,6 +96,8 @@ class Vehicle
                     StoredCodes.Clear();
                     PendingCodes.Clear();
                     return new byte[] { 0x44 };
+                case 0x06 when request.Length > 1 && Tests.Count > 0:
+                    return Mode06(request[1]);
                 case 0x09 when request.Length > 1:
                     return request[1] switch
                     {
@@ -124,6 +135,37 @@ class Vehicle
             default:
                 return null;
         }
+    }
+
+    /// <summary>
+    /// Service 06 on CAN per SAE J1979: monitor IDs 00, 20, 40 ... give the bitmap of the
+    /// supported monitors of the next 32 (the last bit saying whether any above are); any other
+    /// monitor ID gives its tests, nine bytes each: the monitor ID, test ID, unit and scaling ID,
+    /// then value, minimum and maximum in two bytes each.
+    /// </summary>
+    private byte[] Mode06(byte mid)
+    {
+        var reply = new List<byte> { 0x46 };
+        if (mid % 0x20 == 0)
+        {
+            reply.Add(mid);
+            uint bitmap = 0;
+            foreach (var test in Tests)
+            {
+                var offset = test.Mid - mid - 1;
+                if (offset >= 0 && offset < 32)
+                    bitmap |= 0x80000000u >> offset;
+                else if (offset >= 32)
+                    bitmap |= 1;
+            }
+            reply.AddRange(new[] { (byte)(bitmap >> 24), (byte)(bitmap >> 16), (byte)(bitmap >> 8), (byte)bitmap });
+            return reply.ToArray();
+        }
+        foreach (var test in Tests.Where(test => test.Mid == mid))
+        {
+            reply.AddRange(new[] { test.Mid, test.Tid, test.UnitAndScaling, (byte)(test.Value >> 8), (byte)test.Value, (byte)(test.Min >> 8), (byte)test.Min, (byte)(test.Max >> 8), (byte)test.Max });
+        }
+        return reply.Count > 1 ? reply.ToArray() : null;
     }
 
     /// <summary>

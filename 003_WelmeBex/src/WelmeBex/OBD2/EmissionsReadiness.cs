@@ -29,6 +29,7 @@ public static class EmissionsReadiness
         {
             // Make sure that the file has been loaded.
             ParameterDefinitions.Load();
+            readinessStandards ??= ParameterDefinitions.ReadinessStandards;
 
             // The wrapper is read only for callers but stays a view over the live list, so later
             // additions show up through it.

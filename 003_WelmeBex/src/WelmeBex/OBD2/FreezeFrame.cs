@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using WelmeBex.OBD2.Communications;
-using WelmeBex.OBD2.Exceptions;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Decoders;
 using WelmeBex.OBD2.Parameters.Responses;
@@ -22,6 +21,15 @@ namespace WelmeBex.OBD2
         private readonly PIDResultCollection data;
         private readonly MonitorStatusInfoCollection monitorStatusInfo;
         private readonly byte dtcSnapshotRecordNumber;
+
+        internal FreezeFrame(EcuId ecuId, WelmeBex.OBD2.TroubleCodes.TroubleCode troubleCode, PIDResultCollection data, MonitorStatusInfoCollection monitorStatusInfo, byte dtcSnapshotRecordNumber)
+        {
+            this.ecuId = ecuId;
+            this.troubleCode = troubleCode;
+            this.data = data;
+            this.monitorStatusInfo = monitorStatusInfo;
+            this.dtcSnapshotRecordNumber = dtcSnapshotRecordNumber;
+        }
 
         public EcuId EcuId => ecuId;
 

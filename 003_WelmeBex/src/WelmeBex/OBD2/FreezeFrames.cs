@@ -9,6 +9,11 @@ namespace WelmeBex.OBD2
     {
         private readonly FreezeFrame[] frames;
 
+        internal FreezeFrames(FreezeFrame[] frames)
+        {
+            this.frames = frames;
+        }
+
         public FreezeFrame[] Frames => frames;
 
         /// <summary>

@@ -314,6 +314,15 @@ namespace WelmeBex.OBD2
         /// whatever _instance holds at the moment of the call.
         /// </summary>
         public static InfoTypes Instance => _instance;
+
+        /// <summary>
+        /// The info type of the catalogue with the number; null when it has none.
+        /// </summary>
+        internal InfoType Locate(int number)
+        {
+            return GetType().GetProperties().Where(property => property.PropertyType == typeof(InfoType))
+                .Select(property => (InfoType)property.GetValue(this)).FirstOrDefault(infoType => infoType?.Number == number);
+        }
         /// <summary>
         /// Display names for the items, keyed by the same member names as the properties. Entries
         /// are static readonly rather than const, so their values are read at run time instead of

@@ -27,6 +27,23 @@ public class ReadinessStandard
     /// </summary>
     private bool _isCustom;
 
+    internal ReadinessStandard(string name, string state, string county, string years, bool catRequired, bool evapRequired, bool secAirRequired,
+        bool o2Required, bool o2HeaterRequired, bool egrRequired, int allowedNotComplete)
+    {
+        Name = name;
+        _state = state;
+        _county = county;
+        _years = years;
+        _catRequired = catRequired;
+        _evapRequired = evapRequired;
+        _secAirRequired = secAirRequired;
+        _o2Required = o2Required;
+        _o2HeaterRequired = o2HeaterRequired;
+        _egrRequired = egrRequired;
+        _allowedNotComplete = allowedNotComplete;
+        IsNone = !(catRequired || evapRequired || secAirRequired || o2Required || o2HeaterRequired || egrRequired);
+    }
+
     /// <summary>
     /// The name of the standard.
     /// </summary>

@@ -19,8 +19,8 @@ namespace WelmeBex.OBD2
 
         /// <summary>
         /// Reads the on-board monitoring test results (Service 06) of every ECU. On CAN each
-        /// supported monitor ID gives its tests, nine bytes a test: the test ID, the unit and
-        /// scaling ID, and the value, minimum and maximum. On the older protocols each supported
+        /// supported monitor ID gives its tests, nine bytes a test: the monitor ID, the test ID, the
+        /// unit and scaling ID, and the value, minimum and maximum. On the older protocols each supported
         /// test ID gives its value and one limit per component.
         /// </summary>
         public Service06Results ReadTestResults()
@@ -35,10 +35,10 @@ namespace WelmeBex.OBD2
                     {
                         foreach (byte[] reply in read(monitors.Key, (byte)monitor))
                         {
-                            for (int i = 2; i + 9 <= reply.Length; i += 9)
+                            for (int i = 1; i + 9 <= reply.Length; i += 9)
                             {
-                                results.Add(new OBDMIDResult(monitors.Key, monitor, (TID)reply[i], reply[i + 1], BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 2)),
-                                    BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 4)), BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 6))));
+                                results.Add(new OBDMIDResult(monitors.Key, monitor, (TID)reply[i + 1], reply[i + 2], BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 3)),
+                                    BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 5)), BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 7))));
                             }
                         }
                     }

@@ -1564,6 +1564,15 @@ public class SAEPIDs
     /// holding null is yielded as null rather than skipped. A field added above must also be added
     /// here at the same position, or callers that walk All will never see it.
     /// </summary>
+    /// <summary>
+    /// The index-th PID of the table with the number (several PIDs can share one number, such as
+    /// the two banks of a fuel trim); null past the last.
+    /// </summary>
+    internal static SAEPID Locate(SAEPIDs saePids, int number, int index)
+    {
+        return saePids.All.Where(pid => pid.Number == number).ElementAtOrDefault(index);
+    }
+
     public IEnumerable<SAEPID> All
     {
         get

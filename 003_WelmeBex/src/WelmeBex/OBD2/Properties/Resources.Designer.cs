@@ -14,9 +14,16 @@ internal class Resources
         get;
     }
 
+    /// <summary>
+    /// The emission readiness standards, from the embedded Readiness.txt.
+    /// </summary>
     internal static string Readiness
     {
-        get;
+        get
+        {
+            using var reader = new System.IO.StreamReader(typeof(Resources).Assembly.GetManifestResourceStream("WelmeBex.OBD2.Properties.Readiness.txt"));
+            return reader.ReadToEnd();
+        }
     }
 
     internal static byte[] DtcDatabase
