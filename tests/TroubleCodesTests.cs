@@ -48,6 +48,21 @@ public class TroubleCodesTests
         Assert.False(ReadCodes(scanTool).HasCodes);
     }
 
+    [Theory]
+    [InlineData(new byte[] { 0x03, 0x01 }, "P0301", TroubleCodeType.PowerTrain, "Cylinder 1 Misfire Detected")]
+    [InlineData(new byte[] { 0x40, 0x35 }, "C0035", TroubleCodeType.Chassis, "Left Front Wheel Speed Sensor Circuit")]
+    [InlineData(new byte[] { 0x90, 0x00 }, "B1000", TroubleCodeType.Body, "ECU Malfunction")]
+    [InlineData(new byte[] { 0xC1, 0x00, 0x87 }, "U0100", TroubleCodeType.Network, "Lost Communication With ECM/PCM \"A\" - Missing Message")]
+    [InlineData(new byte[] { 0x12, 0x34 }, "P1234", TroubleCodeType.PowerTrain, null)]
+    public void CodesDecodeFromTheirBytesAndTakeTheirDescriptionFromTheDatabase(byte[] bytes, string code, TroubleCodeType type, string description)
+    {
+        using var descriptionProvider = new DtcDescriptionProvider(null, null);
+
+        var troubleCode = new TroubleCode(TroubleCodeStatus.Stored, bytes.Length == 2 ? TroubleCodeType.OBD2 : TroubleCodeType.None, bytes, null, descriptionProvider);
+
+        Assert.Equal((code, type, description), (troubleCode.Code, troubleCode.CodeType, troubleCode.Description));
+    }
+
     [Fact]
     public async Task AClearRefusedWhileTheEngineRunsReportsConditionsNotCorrect()
     {

@@ -21,6 +21,21 @@ namespace WelmeBex.OBD2
         private readonly string trackingCounterString;
         private readonly string description;
         /// <summary>Gets the ECU ID</summary>
+        /// <summary>
+        /// The counter at its index in the order SAE J1979 sends them, named after the tracker of a
+        /// spark or a compression engine.
+        /// </summary>
+        internal InPerformanceTrackingCounter(int trackingCounter, bool isCompressionEngine, int value, EcuId ecuId, string ecuName)
+        {
+            this.trackingCounter = trackingCounter;
+            this.isCompressionEngine = isCompressionEngine;
+            this.value = value;
+            this.ecuId = ecuId;
+            this.ecuName = ecuName;
+            trackingCounterString = isCompressionEngine ? ((InPerformanceTrackerCompression)trackingCounter).ToString() : ((InPerformanceTracker)trackingCounter).ToString();
+            description = trackingCounterString;
+        }
+
         public EcuId EcuId => ecuId;
         /// <summary>Gets the ECU's Name</summary>
         public string EcuName => ecuName;

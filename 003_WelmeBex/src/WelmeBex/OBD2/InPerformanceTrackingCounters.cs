@@ -18,7 +18,16 @@ namespace WelmeBex.OBD2
 																						 group itc by itc.EcuName;
 
 		/// <summary>Gets the number of Counters</summary>
+		internal InPerformanceTrackingCounters(List<InPerformanceTrackingCounter> trackingCounters)
+		{
+			this.trackingCounters = trackingCounters;
+		}
+
 		public int Count => trackingCounters.Count;
+
+		public IEnumerator<InPerformanceTrackingCounter> GetEnumerator() => trackingCounters.GetEnumerator();
+
+		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
 	}
 }

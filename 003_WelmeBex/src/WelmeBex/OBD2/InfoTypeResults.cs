@@ -12,6 +12,11 @@ namespace WelmeBex.OBD2
 		/// <summary>List of responses</summary>
 		private readonly List<InfoTypeResponse> responses;
 
+		internal InfoTypeResults(List<InfoTypeResponse> responses)
+		{
+			this.responses = responses;
+		}
+
 		/// <summary>Gets a list of responses</summary>
 		/// <returns>The responses</returns>
 		public List<InfoTypeResponse> Responses => responses;

@@ -18,6 +18,9 @@ using System.Resources;
 using System.Xml;
 using System.IO;
 using System.Globalization;
+using WelmeBex.DtcDatabase;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.TroubleCodes;
 
 namespace WelmeBex.OBD2
 {
@@ -884,6 +887,11 @@ namespace WelmeBex.OBD2
         private static Dictionary<string, string> customCodes = new Dictionary<string, string>();
 
         /// <summary>
+        /// The built-in code texts: the DtcDatabase.
+        /// </summary>
+        private static readonly DtcDescriptionProvider descriptionProvider = new DtcDescriptionProvider(null, null);
+
+        /// <summary>
         /// Gets or sets the CustomTroubleCodeFile name to be used to look up custom codes.
         /// </summary>
         public static string CustomTroubleCodeFileName
@@ -929,9 +937,9 @@ namespace WelmeBex.OBD2
                     break;
             }
 
-            // Clears the two category bits so that only the lower six bits form digits; the masked
-            // value is also what the TroubleCode receives. Continuing the example, 0x43 becomes
-            // 0x03, and with lo = 0x25 the code is "C0325".
+            // Clears the two category bits so that only the lower six bits form digits; the
+            // TroubleCode receives them back with the category. Continuing the example, 0x43
+            // becomes 0x03, and with lo = 0x25 the code is "C0325".
             hi &= 63;
 
             // code must have exactly 5 characters, so pad with zeroes
@@ -976,14 +984,16 @@ namespace WelmeBex.OBD2
                 }
             }
 
-            return new TroubleCode(hi, lo, troubleCodeType, code, codeText, status, tcStatusDtc);
+            var troubleCode = new TroubleCode(status, TroubleCodeType.OBD2, new byte[] { (byte)(hi | (codeTypeNumber << 6)), lo });
+            troubleCode.OverrideDescription(codeText, null);
+            return troubleCode;
         }
 
         private static string GetPowertrainTroubleCodeText(string code)
         {
-            // Looks up the code string as a resource key in the powertrain code table; the body,
-            // chassis and network methods below do the same with their own tables.
-            string text = Properties.TroubleCodes.PowerTrainCodes.ResourceManager.GetString(code, Properties.TroubleCodes.PowerTrainCodes.Culture);
+            // Looks up the code string in the DtcDatabase; the body, chassis and network methods
+            // below do the same.
+            string text = descriptionProvider.GetDtcDescription(code, DtcFormat.Format00, 0);
             if (string.IsNullOrEmpty(text))
             {
                 // Keys missing from the table, and empty texts, fall back to the generic
@@ -995,8 +1005,8 @@ namespace WelmeBex.OBD2
 
         private static string GetBodyTroubleCodeText(string code)
         {
-            // Same lookup and fallback as the powertrain method, using the body code table.
-            string text = Properties.TroubleCodes.BodyCodes.ResourceManager.GetString(code, Properties.TroubleCodes.BodyCodes.Culture);
+            // Same lookup and fallback as the powertrain method, in the DtcDatabase.
+            string text = descriptionProvider.GetDtcDescription(code, DtcFormat.Format00, 0);
             if (string.IsNullOrEmpty(text))
             {
                 text = Properties.Resources.ManufacturerDefinedText;
@@ -1006,8 +1016,8 @@ namespace WelmeBex.OBD2
 
         private static string GetChassisTroubleCodeText(string code)
         {
-            // Same lookup and fallback as the powertrain method, using the chassis code table.
-            string text = Properties.TroubleCodes.ChassisCodes.ResourceManager.GetString(code, Properties.TroubleCodes.ChassisCodes.Culture);
+            // Same lookup and fallback as the powertrain method, in the DtcDatabase.
+            string text = descriptionProvider.GetDtcDescription(code, DtcFormat.Format00, 0);
             if (string.IsNullOrEmpty(text))
             {
                 text = Properties.Resources.ManufacturerDefinedText;
@@ -1017,8 +1027,8 @@ namespace WelmeBex.OBD2
 
         private static string GetNetworkTroubleCodeText(string code)
         {
-            // Same lookup and fallback as the powertrain method, using the network code table.
-            string text = Properties.TroubleCodes.NetworkCodes.ResourceManager.GetString(code, Properties.TroubleCodes.NetworkCodes.Culture);
+            // Same lookup and fallback as the powertrain method, in the DtcDatabase.
+            string text = descriptionProvider.GetDtcDescription(code, DtcFormat.Format00, 0);
             if (string.IsNullOrEmpty(text))
             {
                 text = Properties.Resources.ManufacturerDefinedText;

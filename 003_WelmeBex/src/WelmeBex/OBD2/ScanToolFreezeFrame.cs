@@ -44,7 +44,7 @@ public partial class ScanToolFreezeFrame : ScanToolBase
 
             var troubleCode = new WelmeBex.OBD2.TroubleCodes.TroubleCode(WelmeBex.OBD2.TroubleCodes.TroubleCodeStatus.Stored, WelmeBex.OBD2.TroubleCodes.TroubleCodeType.OBD2,
                 codeBytes[..2], ecuFrame.Key, descriptionProvider);
-            var data = new PIDResultCollection();
+            var data = new PIDResultCollection { new PIDResult(new TroubleCodePIDResponse(PID.SAE.FreezeFrameDTC, System.DateTime.Now, troubleCode)) };
             foreach (SAEPID pid in readSupportedPIDs(ecuFrame.Key))
             {
                 byte[] value = read((byte)pid.Number).FirstOrDefault(frame => frame.Key.Equals(ecuFrame.Key)).Value;

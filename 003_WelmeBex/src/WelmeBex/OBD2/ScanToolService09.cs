@@ -62,6 +62,36 @@ namespace WelmeBex.OBD2
         }
 
         /// <summary>
+        /// Reads the vehicle information and the in-use performance tracking counters; the other
+        /// info types are decoded by the InfoTypes table, which gives none yet.
+        /// </summary>
+        public Service09Results ReadResults()
+        {
+            return new Service09Results(ReadVehicleInformation(), ReadInPerformanceTrackingCounters(), new InfoTypeResults(new List<InfoTypeResponse>()));
+        }
+
+        /// <summary>
+        /// Reads the in-use performance tracking counters: info type 08 for a spark engine, 0B for a
+        /// compression engine, two bytes a counter in the order SAE J1979 gives them.
+        /// </summary>
+        public InPerformanceTrackingCounters ReadInPerformanceTrackingCounters()
+        {
+            var counters = new List<InPerformanceTrackingCounter>();
+            foreach (var (infoType, isCompressionEngine) in new[] { ((byte)0x08, false), ((byte)0x0B, true) })
+            {
+                foreach (var item in readInfoType(infoType))
+                {
+                    for (int i = 0; i + 1 < item.Value.Length; i += 2)
+                    {
+                        counters.Add(new InPerformanceTrackingCounter(i / 2, isCompressionEngine, (item.Value[i] << 8) | item.Value[i + 1], item.Key, ecuNames?.GetValueOrDefault(item.Key)));
+                    }
+                }
+            }
+
+            return new InPerformanceTrackingCounters(counters);
+        }
+
+        /// <summary>
         /// Reads the name of each ECU (info type 0A).
         /// </summary>
         private void readEcuNames()

@@ -18,6 +18,13 @@ namespace WelmeBex.OBD2
 		private readonly InfoTypeResults infoTypeResults;
 
 
+		internal Service09Results(VehicleInformation vehicleInformation, InPerformanceTrackingCounters trackingCounters, InfoTypeResults infoTypeResults)
+		{
+			this.vehicleInformation = vehicleInformation;
+			this.trackingCounters = trackingCounters;
+			this.infoTypeResults = infoTypeResults;
+		}
+
 		/// <summary>Gets the <see cref="VehicleInformation"/> object</summary>
 		/// <remarks>This is the result of Info Type 2 request</remarks>
 		public VehicleInformation VehicleInformation => vehicleInformation;

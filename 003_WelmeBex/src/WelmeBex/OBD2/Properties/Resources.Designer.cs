@@ -26,6 +26,11 @@ internal class Resources
         }
     }
 
+    /// <summary>
+    /// The text of a code that has no generic description: its meaning is the manufacturer's.
+    /// </summary>
+    internal static string ManufacturerDefinedText => "Manufacturer defined code";
+
     internal static byte[] DtcDatabase
     {
         get;

@@ -175,6 +175,15 @@ public partial class TroubleCode
         }
     }
 
+    /// <summary>
+    /// Overrides the description and help text to the provided values
+    /// </summary>
+    internal void OverrideDescription(string description, string helpText)
+    {
+        Description = description;
+        HelpText = helpText;
+    }
+
     internal bool IsOBD2Code
     {
         get => isObd2Code;
