@@ -9,6 +9,13 @@ namespace WelmeBex.OBD2
         private readonly string description;
         private readonly bool isAvailable;
 
+        internal OxygenSensorLocation(int oxygenSensorLocationMask, string description, bool isAvailable)
+        {
+            this.oxygenSensorLocationMask = oxygenSensorLocationMask;
+            this.description = description;
+            this.isAvailable = isAvailable;
+        }
+
         internal int OxygenSensorLocationMask => oxygenSensorLocationMask;
 
         /// <summary>

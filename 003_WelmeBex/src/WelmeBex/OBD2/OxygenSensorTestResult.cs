@@ -8,7 +8,13 @@ namespace WelmeBex.OBD2 {
 		private readonly OxygenSensorLocation oxygenSensorLocation;
 		private readonly System.Collections.Generic.List<TIDResultO2> tids;
 
-		public OxygenSensorLocation OxygenSensor { get; }
-		public System.Collections.Generic.List<TIDResultO2> TIDs { get; }
+		internal OxygenSensorTestResult(OxygenSensorLocation oxygenSensorLocation, System.Collections.Generic.List<TIDResultO2> tids)
+		{
+			this.oxygenSensorLocation = oxygenSensorLocation;
+			this.tids = tids;
+		}
+
+		public OxygenSensorLocation OxygenSensor => oxygenSensorLocation;
+		public System.Collections.Generic.List<TIDResultO2> TIDs => tids;
 	}
 }

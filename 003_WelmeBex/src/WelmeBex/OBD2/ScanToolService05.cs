@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
+using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Communications.Adapters;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Converters;
@@ -11,6 +14,45 @@ namespace WelmeBex.OBD2
         internal ScanToolService05(ScanTool scanTool)
             : base(scanTool)
         {
+        }
+
+        /// <summary>
+        /// Reads the oxygen sensor monitoring test results (Service 05, the older protocols): for
+        /// each sensor that PID 13 reports present, the tests 01 to 0A that it answers, with value,
+        /// minimum and maximum one byte each, 0.005 V a bit for the voltages and 0.004 s for the
+        /// times. A test without limits is a constant, its limits its value.
+        /// </summary>
+        public Service05Results ReadTestResults()
+        {
+            byte[] present = ScanTool.ReadVehicleData(new Mode01Message(0x13)).Data.SelectMany(ecuResponses => ecuResponses.Value)
+                .FirstOrDefault(reply => reply.Length > 2 && reply[1] == 0x13);
+            var sensors = Enumerable.Range(0, 8).Select(bit => new OxygenSensorLocation(1 << bit, $"Bank {bit / 4 + 1} Sensor {bit % 4 + 1}",
+                present != null && (present[2] & (1 << bit)) != 0)).ToList();
+            var results = new List<OxygenSensorTestResult>();
+            bool testsComplete = true;
+            foreach (OxygenSensorLocation sensor in sensors.Where(sensor => sensor.Available))
+            {
+                var tests = new List<TIDResultO2>();
+                foreach (TID tid in Enum.GetValues<TID>().Where(tid => tid <= TID.SensorPeriod))
+                {
+                    byte[] reply = ScanTool.ReadVehicleData(new VehicleMessage(0x05, (byte)tid, (byte)sensor.OxygenSensorLocationMask)).Data
+                        .SelectMany(ecuResponses => ecuResponses.Value).FirstOrDefault(reply => reply.Length >= 4 && reply[1] == (byte)tid);
+                    if (reply == null)
+                    {
+                        testsComplete = false;
+                        continue;
+                    }
+
+                    bool isTime = tid is TID.RichtoLeanSwitchTime or TID.LeantoRichSwitchTime or TID.TimeBetweenSensorTransitions or TID.SensorPeriod;
+                    double scale = isTime ? 0.004 : 0.005;
+                    tests.Add(new TIDResultO2(tid, tid.ToString(), isTime ? "s" : "V", reply[3] * scale, (reply.Length >= 6 ? reply[4] : reply[3]) * scale,
+                        (reply.Length >= 6 ? reply[5] : reply[3]) * scale));
+                }
+
+                results.Add(new OxygenSensorTestResult(sensor, tests));
+            }
+
+            return new Service05Results(sensors.Where(sensor => sensor.Available).ToList(), results, testsComplete);
         }
 
         /// <summary>

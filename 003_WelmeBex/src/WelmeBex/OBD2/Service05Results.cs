@@ -13,8 +13,15 @@ namespace WelmeBex.OBD2 {
 		/// </summary>
 		private readonly bool testsComplete;
 
-		public System.Collections.Generic.List<OxygenSensorLocation> AvailableSensors { get; }
-		public System.Collections.Generic.List<OxygenSensorTestResult> TestResults { get; }
-		public bool TestsComplete { get; }
+		internal Service05Results(System.Collections.Generic.List<OxygenSensorLocation> availableSensors, System.Collections.Generic.List<OxygenSensorTestResult> results, bool testsComplete)
+		{
+			this.availableSensors = availableSensors;
+			this.results = results;
+			this.testsComplete = testsComplete;
+		}
+
+		public System.Collections.Generic.List<OxygenSensorLocation> AvailableSensors => availableSensors;
+		public System.Collections.Generic.List<OxygenSensorTestResult> TestResults => results;
+		public bool TestsComplete => testsComplete;
 	}
 }
