@@ -43,6 +43,11 @@ namespace WelmeBex.OBD2
             units = new ScanToolUnits(this);
             pids = new ScanToolPIDs(this);
             pidCalibration = new ScanToolPIDCalibration(this);
+            troubleCodes = new ScanToolTroubleCodes(this);
+            service09 = new ScanToolService09(this);
+            _freezeFrame = new ScanToolFreezeFrame(this);
+            _service05 = new ScanToolService05(this);
+            _service06 = new ScanToolService06(this);
         }
 
         /// <summary>
