@@ -22,21 +22,19 @@ public static class Bluetooth
     /// <summary>
     /// A scan needs a radio: the scan returned is not active.
     /// </summary>
-    public static Task<BluetoothLEScan> RequestLEScanAsync(BluetoothLEScanOptions options = null) => Task.FromResult(new BluetoothLEScan(options ?? new BluetoothLEScanOptions()));
+    public static Task<BluetoothLEScan> RequestLEScanAsync(BluetoothLEScanOptions options = null) => Task.FromResult(new BluetoothLEScan());
 }
 
 public sealed class BluetoothLEScanOptions
 {
     public bool KeepRepeatedDevices { get; set; }
-
-    public bool AcceptAllAdvertisements { get; set; }
 }
 
 public sealed class BluetoothLEScan
 {
-    internal BluetoothLEScan(BluetoothLEScanOptions options) => Options = options;
-
-    public BluetoothLEScanOptions Options { get; }
+    internal BluetoothLEScan()
+    {
+    }
 
     public bool Active { get; private set; }
 
@@ -76,8 +74,6 @@ public sealed class RemoteGattServer
     {
     }
 
-    public BluetoothDevice Device { get; private set; }
-
     public bool IsConnected { get; private set; }
 
     public Task ConnectAsync() => throw new InvalidOperationException("No Bluetooth radio.");
@@ -93,8 +89,6 @@ public sealed class GattService
     {
     }
 
-    public BluetoothUuid Uuid { get; private set; }
-
     public Task<GattCharacteristic> GetCharacteristicAsync(BluetoothUuid characteristic) => Task.FromResult<GattCharacteristic>(null);
 }
 
@@ -103,8 +97,6 @@ public sealed class GattCharacteristic
     private GattCharacteristic()
     {
     }
-
-    public BluetoothUuid Uuid { get; private set; }
 
     public event EventHandler<GattCharacteristicValueChangedEventArgs> CharacteristicValueChanged;
 
@@ -126,15 +118,9 @@ public readonly struct BluetoothUuid : IEquatable<BluetoothUuid>
 
     public static BluetoothUuid FromGuid(Guid uuid) => new(uuid);
 
-    public static implicit operator Guid(BluetoothUuid uuid) => uuid.Value;
-
-    public static implicit operator BluetoothUuid(Guid uuid) => new(uuid);
-
     public bool Equals(BluetoothUuid other) => Value == other.Value;
 
     public override bool Equals(object obj) => obj is BluetoothUuid other && Equals(other);
 
     public override int GetHashCode() => Value.GetHashCode();
-
-    public override string ToString() => Value.ToString();
 }
