@@ -87,6 +87,21 @@ public class ConnectionTests
     }
 
     [Fact]
+    public async Task ConnectionTestTellsAnAdapterWithoutAVehicleFromNoAdapter()
+    {
+        // A K-line ECU at an initialization address that no fallback profile uses.
+        using var adapter = Elm327StandIn.Start("--bus", "iso9141", "--init-address", "55");
+        var scanTool = new ScanTool();
+
+        var results = await scanTool.Connection.TestConnectionAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = adapter.Port });
+
+        Assert.True(results.InterfaceResult.DidConnect);
+        Assert.False(results.VehicleResult.DidConnect);
+        Assert.Equal(ConnectionFailureReason.NoOBD2CompliantECUsFound, Assert.IsType<ConnectionFailureException>(results.VehicleResult.Error).Reason);
+        Assert.False(scanTool.IsConnected);
+    }
+
+    [Fact]
     public async Task WifiReassemblesTheMultiFrameVinAndReportsARefusal()
     {
         using var adapter = Elm327StandIn.Start("--vin", "1HGCM82633A004352", "--stored", "P0301");

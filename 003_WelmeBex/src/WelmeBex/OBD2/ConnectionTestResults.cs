@@ -12,6 +12,12 @@ public class ConnectionTestResults
     private readonly ConnectionTestResult _interfaceResult;
     private readonly ConnectionTestResult _vehicleResult;
 
+    internal ConnectionTestResults(ConnectionTestResult interfaceResult, ConnectionTestResult vehicleResult)
+    {
+        _interfaceResult = interfaceResult;
+        _vehicleResult = vehicleResult;
+    }
+
     /// <summary>
     /// Gets details about the connection test to the interface.
     /// </summary>

@@ -62,6 +62,41 @@ namespace WelmeBex.OBD2
         }
 
         /// <summary>
+        /// Tries a connection and ends it: the adapter's result and the vehicle's are handed on,
+        /// so that a failure shows where it lies.
+        /// </summary>
+        public async Task<ConnectionTestResults> TestConnectionAsync(InterfaceCommunicationType interfaceCommunicationType, ConnectionSettings connectionSettings,
+            Func<ConnectionTestResult, Task> onInterfaceConnectionResultAsync = null, Func<ConnectionTestResult, Task> onVehicleConnectionResultAsync = null)
+        {
+            var interfaceResult = new ConnectionTestResult();
+            var vehicleResult = new ConnectionTestResult();
+            try
+            {
+                await ConnectAsync(interfaceCommunicationType, connectionSettings).ConfigureAwait(false);
+                interfaceResult.DidConnect = vehicleResult.DidConnect = true;
+            }
+            catch (ConnectionFailureException ex) when (ex.Reason is ConnectionFailureReason.NoOBD2CompliantECUsFound or ConnectionFailureReason.UnableToConnectToVehicle)
+            {
+                interfaceResult.DidConnect = true;
+                vehicleResult.Error = ex;
+            }
+            catch (Exception ex) when (ex is WelmeBexException || ex is OperationCanceledException)
+            {
+                interfaceResult.Error = vehicleResult.Error = ex;
+            }
+            finally
+            {
+                Disconnect();
+            }
+
+            if (onInterfaceConnectionResultAsync != null)
+                await onInterfaceConnectionResultAsync(interfaceResult).ConfigureAwait(false);
+            if (onVehicleConnectionResultAsync != null)
+                await onVehicleConnectionResultAsync(vehicleResult).ConfigureAwait(false);
+            return new ConnectionTestResults(interfaceResult, vehicleResult);
+        }
+
+        /// <summary>
         /// Opens a channel on automatic protocol search and asks for the supported PIDs.
         /// </summary>
         private GenericOBD2ConnectionResult ConnectToGenericOBD2(Communicator communicator)
