@@ -147,7 +147,7 @@ namespace WelmeBex.OBD2
             {
                 foreach (byte[] reply in ecuResponses.Value.Where(reply => reply.Length > 2 && reply[1] == pid.Number))
                 {
-                    yield return new KeyValuePair<EcuId, PIDResult>(ecuResponses.Key, pid.Converter.Convert(reply[2..], response.TimeStamp, Units.UnitSystem.Metric));
+                    yield return new KeyValuePair<EcuId, PIDResult>(ecuResponses.Key, pid.Converter.Convert(reply[2..], response.TimeStamp, ScanTool.Units.UnitSystem));
                 }
             }
         }

@@ -19,6 +19,18 @@ namespace WelmeBex.DtcDatabase.Database
 		/// </summary>
 		private const string GenericDescriptionsResource = "WelmeBex.DtcDatabase.Data.GenericDtcDescriptions.txt";
 
+		/// <summary>
+		/// Names the generic descriptions the tables are built from: the SHA-256 of their text.
+		/// </summary>
+		internal static string Signature
+		{
+			get
+			{
+				using var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(GenericDescriptionsResource);
+				return Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(stream));
+			}
+		}
+
 		internal DtcDatabase(string databasePath)
 		{
 			this.databasePath = databasePath;

@@ -33,8 +33,8 @@ internal partial class DtcDescriptionProvider : IDtcDescriptionProvider, IDispos
 
     /// <summary>
     /// The description of the code in the given format, or null when the database has no text for
-    /// it. The database is built on first use in a process, and again whenever its manifest names
-    /// another version of this library.
+    /// it. The database is built on first use in a process when its manifest names another version
+    /// of this library or other descriptions than those shipped.
     /// </summary>
     public string GetDtcDescription(string dtc, DtcFormat dtcFormat, byte failureType)
     {
@@ -42,8 +42,13 @@ internal partial class DtcDescriptionProvider : IDtcDescriptionProvider, IDispos
         {
             if (!isDatabaseInitialized)
             {
-                var manifest = new DtcDatabaseManifest { Version = typeof(DtcDescriptionProvider).Assembly.GetName().Version.ToString() };
-                if (!File.Exists(ManifestPath) || JsonSerializer.Deserialize<DtcDatabaseManifest>(File.ReadAllText(ManifestPath)).Version != manifest.Version)
+                var manifest = new DtcDatabaseManifest
+                {
+                    Version = typeof(DtcDescriptionProvider).Assembly.GetName().Version.ToString(),
+                    DatabaseSignature = DtcDatabase.Database.DtcDatabase.Signature
+                };
+                var stored = File.Exists(ManifestPath) ? JsonSerializer.Deserialize<DtcDatabaseManifest>(File.ReadAllText(ManifestPath)) : null;
+                if (stored?.Version != manifest.Version || stored.DatabaseSignature != manifest.DatabaseSignature)
                 {
                     File.Delete(DatabasePath);
                     using (var database = new DtcDatabase.Database.DtcDatabase(DatabasePath))
