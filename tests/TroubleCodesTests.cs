@@ -2,6 +2,7 @@ using WelmeBex.DtcDatabase;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
+using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Responses;
 using WelmeBex.OBD2.TroubleCodes;
 using WelmeBex.OBD2.Units;
@@ -92,6 +93,24 @@ public class TroubleCodesTests
         Assert.Equal(TestStatus.StatusValue.Complete, monitors.EvaporativeSystem.Status);
         Assert.Equal(TestStatus.StatusValue.NotAvailable, monitors.SecondaryAirOrBoostPressureSystem.Status);
         Assert.True(monitors.IsReady(EmissionsReadiness.ReadinessStandards.Single(standard => standard.Name == "All monitors complete"), new List<string>()));
+    }
+
+    [Fact]
+    public void ACompressionEngineIsReadyWhenNoMoreRequiredMonitorsAreIncompleteThanTheStandardAllows()
+    {
+        // PID 01: no MIL; compression engine with its continuous tests complete; NMHC catalyst,
+        // exhaust gas sensor and EGR supported, the exhaust gas sensor incomplete.
+        var response = (WelmeBex.OBD2.Parameters.Responses.MonitorStatusInfoPIDResponse)PID.SAE.MonitorStatusSinceCodesCleared01.Converter
+            .Convert(new byte[] { 0x00, 0x0F, 0xA1, 0x20 }, DateTime.Now, UnitSystem.Metric).Response;
+        var monitors = Assert.IsType<MonitorStatus01>(response.MonitorStatusInfo.MonitorStatus);
+        var notReady = new List<string>();
+
+        Assert.True(monitors.IsCompressionEngine);
+        Assert.False(monitors.IsReady(EmissionsReadiness.ReadinessStandards.Single(standard => standard.Name == "All monitors complete"), notReady));
+        Assert.Equal(new[] { "Exhaust Gas Sensor" }, notReady);
+        Assert.True(monitors.IsReady(EmissionsReadiness.ReadinessStandards.Single(standard => standard.Name == "EPA, model years 2001 and newer"), new List<string>()));
+        Assert.Equal("NMHC Catalyst", monitors.CatalystOrNMHCCatalyst.Name);
+        Assert.Equal(TestStatus.StatusValue.NotAvailable, monitors.EvaporativeSystem.Status);
     }
 
     [Fact]
