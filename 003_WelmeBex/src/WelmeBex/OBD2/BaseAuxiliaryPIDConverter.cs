@@ -1,22 +1,10 @@
 using System;
 
-namespace WelmeBex.OBD2
-{
+namespace WelmeBex.OBD2.Parameters.Converters {
     /// <summary>
     /// Base for converters that take PID data as a string rather than as raw bytes.
     /// </summary>
-    internal abstract class BaseAuxiliaryPIDConverter : PIDConverter
+    internal abstract class BaseAuxiliaryPIDConverter : BaseAdapterPIDConverter
     {
-        #region Commands
-
-        /// <summary>
-        /// Performs the actual conversion logic.
-        /// </summary>
-        /// <param name="data">String representation of the PID data.</param>
-        /// <param name="timeStamp">The timestamp the data was read at.</param>
-        /// <returns>The PIDResult instance encapsulating all information for the converted data.</returns>
-        protected abstract PIDResult convertCore(string data, DateTime timeStamp);
-
-        #endregion
     }
 }

@@ -2362,6 +2362,14 @@ public class SAEPIDs
     }
 
     /// <summary>
+    /// The slot at that place among the slots of one PID number, or null past the last.
+    /// </summary>
+    internal static SAEPID Locate(SAEPIDs pids, int number, int index)
+    {
+        return pids.All.Where(pid => pid != null && pid.Number == number).ElementAtOrDefault(index);
+    }
+
+    /// <summary>
     /// Each entry is the nameof text of the matching identifier, fixed when the code is compiled.
     /// Renaming an identifier changes the string it produces, so any text that was stored or
     /// compared under the old name will no longer match.

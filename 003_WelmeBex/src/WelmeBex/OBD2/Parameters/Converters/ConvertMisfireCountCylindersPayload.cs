@@ -1,3 +1,5 @@
+using System;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Resources;
 using WelmeBex.OBD2.Logging;
 
@@ -9,6 +11,19 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal abstract class Misfire8CylindersConverter : ConverterWithSupportedData
     {
+        protected Misfire8CylindersConverter()
+            : base(17)
+        {
+        }
+
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            // Eight cylinders of two-byte misfire counts.
+            PID[] pids = [this.DataPID1, this.DataPID2, this.DataPID3, this.DataPID4, this.DataPID5, this.DataPID6, this.DataPID7, this.DataPID8];
+            return this.ConvertSupported(bytes, timeStamp, options, this.SupportPID, pids, 2, (i, raw) => raw);
+        }
+
+
         protected abstract PID SupportPID { get; }
         protected abstract PID DataPID1 { get; }
         protected abstract PID DataPID2 { get; }
@@ -27,47 +42,47 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportPID
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCylinders1To8CurrentDataSupport;
+            get => PID.SAE.MisfireCylinder1To8CurrentDataSupported;
         }
 
         protected override PID DataPID1
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder1;
+            get => PID.SAE.MisfireCylinder1CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID2
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder2;
+            get => PID.SAE.MisfireCylinder2CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID3
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder3;
+            get => PID.SAE.MisfireCylinder3CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID4
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder4;
+            get => PID.SAE.MisfireCylinder4CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID5
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder5;
+            get => PID.SAE.MisfireCylinder5CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID6
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder6;
+            get => PID.SAE.MisfireCylinder6CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID7
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder7;
+            get => PID.SAE.MisfireCylinder7CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID8
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder8;
+            get => PID.SAE.MisfireCylinder8CountsLastCurrentDrivingCycles;
         }
     }
 
@@ -78,47 +93,47 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportPID
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCylinders9To16CurrentDataSupport;
+            get => PID.SAE.MisfireCylinder9To16CurrentDataSupported;
         }
 
         protected override PID DataPID1
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder9;
+            get => PID.SAE.MisfireCylinder9CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID2
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder10;
+            get => PID.SAE.MisfireCylinder10CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID3
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder11;
+            get => PID.SAE.MisfireCylinder11CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID4
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder12;
+            get => PID.SAE.MisfireCylinder12CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID5
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder13;
+            get => PID.SAE.MisfireCylinder13CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID6
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder14;
+            get => PID.SAE.MisfireCylinder14CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID7
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder15;
+            get => PID.SAE.MisfireCylinder15CountsLastCurrentDrivingCycles;
         }
 
         protected override PID DataPID8
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCurrentDataCylinder16;
+            get => PID.SAE.MisfireCylinder16CountsLastCurrentDrivingCycles;
         }
     }
 
@@ -129,47 +144,47 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportPID
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCylinders1To8EWMADataSupport;
+            get => PID.SAE.MisfireCylinder1To8EWMADataSupported;
         }
 
         protected override PID DataPID1
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder1;
+            get => PID.SAE.MisfireCylinder1Counts10TripEWMA;
         }
 
         protected override PID DataPID2
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder2;
+            get => PID.SAE.MisfireCylinder2Counts10TripEWMA;
         }
 
         protected override PID DataPID3
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder3;
+            get => PID.SAE.MisfireCylinder3Counts10TripEWMA;
         }
 
         protected override PID DataPID4
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder4;
+            get => PID.SAE.MisfireCylinder4Counts10TripEWMA;
         }
 
         protected override PID DataPID5
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder5;
+            get => PID.SAE.MisfireCylinder5Counts10TripEWMA;
         }
 
         protected override PID DataPID6
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder6;
+            get => PID.SAE.MisfireCylinder6Counts10TripEWMA;
         }
 
         protected override PID DataPID7
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder7;
+            get => PID.SAE.MisfireCylinder7Counts10TripEWMA;
         }
 
         protected override PID DataPID8
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder8;
+            get => PID.SAE.MisfireCylinder8Counts10TripEWMA;
         }
     }
 
@@ -180,47 +195,47 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportPID
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireCylinders9To16EWMADataSupport;
+            get => PID.SAE.MisfireCylinder9To16EWMADataSupported;
         }
 
         protected override PID DataPID1
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder9;
+            get => PID.SAE.MisfireCylinder9Counts10TripEWMA;
         }
 
         protected override PID DataPID2
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder10;
+            get => PID.SAE.MisfireCylinder10Counts10TripEWMA;
         }
 
         protected override PID DataPID3
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder11;
+            get => PID.SAE.MisfireCylinder11Counts10TripEWMA;
         }
 
         protected override PID DataPID4
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder12;
+            get => PID.SAE.MisfireCylinder12Counts10TripEWMA;
         }
 
         protected override PID DataPID5
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder13;
+            get => PID.SAE.MisfireCylinder13Counts10TripEWMA;
         }
 
         protected override PID DataPID6
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder14;
+            get => PID.SAE.MisfireCylinder14Counts10TripEWMA;
         }
 
         protected override PID DataPID7
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder15;
+            get => PID.SAE.MisfireCylinder15Counts10TripEWMA;
         }
 
         protected override PID DataPID8
         {
-            get => WelmeBex.OBD2.Parameters.PIDs.M1_MisfireEWMADataCylinder16;
+            get => PID.SAE.MisfireCylinder16Counts10TripEWMA;
         }
     }
 }

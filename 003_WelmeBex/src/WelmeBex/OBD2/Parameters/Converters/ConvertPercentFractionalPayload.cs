@@ -8,12 +8,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class HybridBatteryRemainingConverter : PercentageConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_HybridBatteryRemainingLife;
+        protected override PID PID => PID.SAE.HybridBatteryRemaining;
     }
 
     internal class RelativeAcceleratorPedalPositionConverter : PercentageConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_RelAccelPedalPos;
+        protected override PID PID => PID.SAE.RelativeAcceleratorPedalPosition;
     }
 
     /// <summary>
@@ -22,22 +22,22 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class IntakeAirTemperatureConverter : TemperatureConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_IntakeAirTemp;
+        protected override PID PID => PID.SAE.IntakeAirTemperature;
     }
 
     internal class CommandedEGRConverter : PercentageConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_CommandedEGR;
+        protected override PID PID => PID.SAE.CommandedEGR;
     }
 
     internal class CommandedEvaporativePurgeConverter : PercentageConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_CommandedEvaporativePurge;
+        protected override PID PID => PID.SAE.CommandedEvaporativePurge;
     }
 
     internal class AlcoholFuelPercentageConverter : PercentageConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_AlcoholFuelConcentration;
+        protected override PID PID => PID.SAE.AlcoholFuelPercentage;
     }
 
     internal class AmbientAirTempConverter : TemperatureConverter
@@ -45,6 +45,6 @@ namespace WelmeBex.OBD2.Parameters.Converters
         /// <summary>
         /// Temperature scaling, like the intake air converter, not a percentage.
         /// </summary>
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_AmbientAirTemp;
+        protected override PID PID => PID.SAE.AmbientAirTemp;
     }
 }

@@ -7,7 +7,7 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class AbsoluteThrottlePositionGConverter : PercentageConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_ThrottlePositionGroup;
+        protected override PID PID => PID.SAE.AbsoluteThrottlePositionG;
     }
 
     /// <summary>
@@ -15,6 +15,6 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class TractionBatteryPackStateOfHealthB2Converter : PercentageConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_TractionBatteryPackStateOfHealthB2;
+        protected override PID PID => PID.SAE.TractionBatteryPackStateOfHealth;
     }
 }

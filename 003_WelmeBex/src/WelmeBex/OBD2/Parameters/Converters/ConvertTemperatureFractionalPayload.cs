@@ -1,3 +1,5 @@
+using System;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Resources;
 
 namespace WelmeBex.OBD2.Parameters.Converters
@@ -8,6 +10,18 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal abstract class ExhaustGasTemperatureConverter : ConverterWithSupportedData
     {
+        protected ExhaustGasTemperatureConverter()
+            : base(9)
+        {
+        }
+
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            // SAE J1979: four sensors of (A * 256 + B) / 10 - 40 degrees Celsius each.
+            return this.ConvertSupported(bytes, timeStamp, options, this.SupportedPid, this.TemperaturePids, 2, (i, raw) => raw / 10.0 - 40);
+        }
+
+
         protected abstract PID SupportedPid { get; }
         protected abstract PID[] TemperaturePids { get; }
     }
@@ -19,13 +33,13 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportedPid
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs_78; }
+            get { return PID.SAE.ExhaustGasTemperatureBank1SensorDataSupported; }
         }
 
         protected override PID[] TemperaturePids
         {
-            get { return new []{ WelmeBex.OBD2.Parameters.PIDs.M1_Bank1Sensor1Temperature, WelmeBex.OBD2.Parameters.PIDs.M1_Bank1Sensor2Temperature,
-                WelmeBex.OBD2.Parameters.PIDs.M1_Bank1Sensor3Temperature, WelmeBex.OBD2.Parameters.PIDs.M1_Bank1Sensor4Temperature}; }
+            get { return new []{ PID.SAE.ExhaustGasTemperatureBank1Sensor1, PID.SAE.ExhaustGasTemperatureBank1Sensor2,
+                PID.SAE.ExhaustGasTemperatureBank1Sensor3, PID.SAE.ExhaustGasTemperatureBank1Sensor4}; }
         }
     }
 
@@ -36,13 +50,13 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportedPid
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs_79; }
+            get { return PID.SAE.ExhaustGasTemperatureBank2SensorDataSupported; }
         }
 
         protected override PID[] TemperaturePids
         {
-            get { return new[]{ WelmeBex.OBD2.Parameters.PIDs.M1_Bank2Sensor1Temperature, WelmeBex.OBD2.Parameters.PIDs.M1_Bank2Sensor2Temperature,
-                WelmeBex.OBD2.Parameters.PIDs.M1_Bank2Sensor3Temperature, WelmeBex.OBD2.Parameters.PIDs.M1_Bank2Sensor4Temperature}; }
+            get { return new[]{ PID.SAE.ExhaustGasTemperatureBank2Sensor1, PID.SAE.ExhaustGasTemperatureBank2Sensor2,
+                PID.SAE.ExhaustGasTemperatureBank2Sensor3, PID.SAE.ExhaustGasTemperatureBank2Sensor4}; }
         }
     }
 
@@ -54,13 +68,13 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportedPid
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs_98; }
+            get { return PID.SAE.ExhaustGasTemperatureBank1S5ToS8SensorDataSupported; }
         }
 
         protected override PID[] TemperaturePids
         {
-            get { return new[] { WelmeBex.OBD2.Parameters.PIDs.M1_Bank1Sensor1Temperature_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_Bank1Sensor2Temperature_Alternate,
-                WelmeBex.OBD2.Parameters.PIDs.M1_Bank1Sensor3Temperature_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_Bank1Sensor4Temperature_Alternate}; }
+            get { return new[] { PID.SAE.ExhaustGasTemperatureBank1Sensor5, PID.SAE.ExhaustGasTemperatureBank1Sensor6,
+                PID.SAE.ExhaustGasTemperatureBank1Sensor7, PID.SAE.ExhaustGasTemperatureBank1Sensor8}; }
         }
     }
 
@@ -71,13 +85,13 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportedPid
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs_99; }
+            get { return PID.SAE.ExhaustGasTemperatureBank2S5ToS8SensorDataSupported; }
         }
 
         protected override PID[] TemperaturePids
         {
-            get { return new[] { WelmeBex.OBD2.Parameters.PIDs.M1_Bank2Sensor1Temperature_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_Bank2Sensor2Temperature_Alternate,
-                WelmeBex.OBD2.Parameters.PIDs.M1_Bank2Sensor3Temperature_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_Bank2Sensor4Temperature_Alternate}; }
+            get { return new[] { PID.SAE.ExhaustGasTemperatureBank2Sensor5, PID.SAE.ExhaustGasTemperatureBank2Sensor6,
+                PID.SAE.ExhaustGasTemperatureBank2Sensor7, PID.SAE.ExhaustGasTemperatureBank2Sensor8}; }
         }
     }
 
@@ -87,6 +101,18 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal abstract class EngineRunTimeForAECDConverter : ConverterWithSupportedData
     {
+        protected EngineRunTimeForAECDConverter()
+            : base(41)
+        {
+        }
+
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            // SAE J1979: ten timers of four bytes, one second a count.
+            return this.ConvertSupported(bytes, timeStamp, options, this.SupportPid, this.TimerPids, 4, (i, raw) => raw);
+        }
+
+
         protected abstract PID SupportPid { get; }
         protected abstract PID[] TimerPids { get; }
     }
@@ -98,15 +124,15 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportPid
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_RunTimeForAECD81_88; }
+            get { return PID.SAE.RunTimeforAECD1to5Supported; }
         }
 
         protected override PID[] TimerPids
         {
-            get { return new []{WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_1, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_2, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_3,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_4, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_5, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_6,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_7, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_8, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_9,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_10}; }
+            get { return new []{PID.SAE.TotalRunTimeWithEIAECD1Timer1Active, PID.SAE.TotalRunTimeWithEIAECD1Timer2Active, PID.SAE.TotalRunTimeWithEIAECD2Timer1Active,
+                PID.SAE.TotalRunTimeWithEIAECD2Timer2Active, PID.SAE.TotalRunTimeWithEIAECD3Timer1Active, PID.SAE.TotalRunTimeWithEIAECD3Timer2Active,
+                PID.SAE.TotalRunTimeWithEIAECD4Timer1Active, PID.SAE.TotalRunTimeWithEIAECD4Timer2Active, PID.SAE.TotalRunTimeWithEIAECD5Timer1Active,
+                PID.SAE.TotalRunTimeWithEIAECD5Timer2Active}; }
         }
     }
 
@@ -117,63 +143,61 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         protected override PID SupportPid
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_RunTimeForAECD82_89; }
+            get { return PID.SAE.RunTimeforAECD6to10Supported; }
         }
 
         protected override PID[] TimerPids
         {
             get
             {
-                return new[]{WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_11, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_12, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_13,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_14, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_15, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_16,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_17, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_18, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_19,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_20}; 
+                return new[]{PID.SAE.TotalRunTimeWithEIAECD6Timer1Active, PID.SAE.TotalRunTimeWithEIAECD6Timer2Active, PID.SAE.TotalRunTimeWithEIAECD7Timer1Active,
+                PID.SAE.TotalRunTimeWithEIAECD7Timer2Active, PID.SAE.TotalRunTimeWithEIAECD8Timer1Active, PID.SAE.TotalRunTimeWithEIAECD8Timer2Active,
+                PID.SAE.TotalRunTimeWithEIAECD9Timer1Active, PID.SAE.TotalRunTimeWithEIAECD9Timer2Active, PID.SAE.TotalRunTimeWithEIAECD10Timer1Active,
+                PID.SAE.TotalRunTimeWithEIAECD10Timer2Active}; 
             }
         }
     }
 
     /// <summary>
-    /// Returns exactly the same support PID and timers as the 82 converter, so both yield the same
-    /// PIDs.
+    /// Timers 21 to 30 (AECD 11 to 15) behind support PID 89.
     /// </summary>
     internal class EngineRunTimeForAECD89Converter : EngineRunTimeForAECDConverter
     {
         protected override PID SupportPid
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_RunTimeForAECD82_89; }
+            get { return PID.SAE.RunTimeforAECD11to15Supported; }
         }
 
         protected override PID[] TimerPids
         {
             get
             {
-                return new[]{WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_11, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_12, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_13,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_14, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_15, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_16,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_17, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_18, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_19,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_20}; 
+                return new[]{PID.SAE.TotalRunTimeWithEIAECD11Timer1Active, PID.SAE.TotalRunTimeWithEIAECD11Timer2Active, PID.SAE.TotalRunTimeWithEIAECD12Timer1Active,
+                PID.SAE.TotalRunTimeWithEIAECD12Timer2Active, PID.SAE.TotalRunTimeWithEIAECD13Timer1Active, PID.SAE.TotalRunTimeWithEIAECD13Timer2Active,
+                PID.SAE.TotalRunTimeWithEIAECD14Timer1Active, PID.SAE.TotalRunTimeWithEIAECD14Timer2Active, PID.SAE.TotalRunTimeWithEIAECD15Timer1Active,
+                PID.SAE.TotalRunTimeWithEIAECD15Timer2Active}; 
             }
         }
     }
 
     /// <summary>
-    /// Timers 11 to 20 in their alternate form, gated by support PID 8A, kept apart from the
-    /// non-alternate timers.
+    /// Timers 31 to 40 (AECD 16 to 20) behind support PID 8A.
     /// </summary>
     internal class EngineRunTimeForAECD8AConverter : EngineRunTimeForAECDConverter
     {
         protected override PID SupportPid
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_RunTimeForAECD8A; }
+            get { return PID.SAE.RunTimeforAECD16to20Supported; }
         }
 
         protected override PID[] TimerPids
         {
             get
             {
-                return new[]{WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_11_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_12_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_13_Alternate,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_14_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_15_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_16_Alternate,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_17_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_18_Alternate, WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_19_Alternate,
-                WelmeBex.OBD2.Parameters.PIDs.M1_AECD_RunTime_20_Alternate}; 
+                return new[]{PID.SAE.TotalRunTimeWithEIAECD16Timer1Active, PID.SAE.TotalRunTimeWithEIAECD16Timer2Active, PID.SAE.TotalRunTimeWithEIAECD17Timer1Active,
+                PID.SAE.TotalRunTimeWithEIAECD17Timer2Active, PID.SAE.TotalRunTimeWithEIAECD18Timer1Active, PID.SAE.TotalRunTimeWithEIAECD18Timer2Active,
+                PID.SAE.TotalRunTimeWithEIAECD19Timer1Active, PID.SAE.TotalRunTimeWithEIAECD19Timer2Active, PID.SAE.TotalRunTimeWithEIAECD20Timer1Active,
+                PID.SAE.TotalRunTimeWithEIAECD20Timer2Active}; 
             }
         }
     }
@@ -183,6 +207,6 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// </summary>
     internal class ManifoldSurfaceTemperatureConverter : TemperatureConverter
     {
-        protected override PID PID => WelmeBex.OBD2.Parameters.PIDs.M1_ManifoldSurfaceTemperature;
+        protected override PID PID => PID.SAE.ManifoldSurfaceTemperature;
     }
 }

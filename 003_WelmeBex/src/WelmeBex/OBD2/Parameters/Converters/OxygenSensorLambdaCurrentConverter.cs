@@ -8,11 +8,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
     /// <summary>
     /// One response yields both lambda and current, each under its own PID.
     /// </summary>
-    internal abstract class OxygenSensorLambdaCurrentConverter : BaseConverter
+    internal abstract partial class OxygenSensorLambdaCurrentConverter : BaseConverter
     {
-        protected abstract PID PIDLambda { get; }
-        protected abstract PID PIDCurrent { get; }
-
         protected OxygenSensorLambdaCurrentConverter()
             : base(4)
         {
@@ -22,8 +19,8 @@ namespace WelmeBex.OBD2.Parameters.Converters
         {
             // SAE J1979: (A * 256 + B) / 32768 equivalence ratio, (C * 256 + D) / 256 - 128 milliamps.
             return this.Numeric(timeStamp,
-                (this.PIDLambda, (bytes[0] * 256 + bytes[1]) / 32768.0),
-                (this.PIDCurrent, (bytes[2] * 256 + bytes[3]) / 256.0 - 128));
+                (this.PIDLambda, (bytes[0] * 256 + bytes[1]) * LambdaScaleFactor),
+                (this.PIDCurrent, (bytes[2] * 256 + bytes[3]) * CurrentScaleFactor - 128));
         }
     }
 }

@@ -11,12 +11,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs0; }
+            get { return PID.SAE.SupportedPIDs0; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs0Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs0; }
         }
     }
 
@@ -28,12 +28,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs1; }
+            get { return PID.SAE.SupportedPIDs1; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs1Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs1; }
         }
     }
 
@@ -45,12 +45,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs2; }
+            get { return PID.SAE.SupportedPIDs2; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs2Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs2; }
         }
     }
 
@@ -61,12 +61,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs3; }
+            get { return PID.SAE.SupportedPIDs3; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs3Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs3; }
         }
     }
 
@@ -77,12 +77,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs4; }
+            get { return PID.SAE.SupportedPIDs4; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs4Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs4; }
         }
     }
 
@@ -93,12 +93,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs5; }
+            get { return PID.SAE.SupportedPIDs5; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs5Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs5; }
         }
     }
 
@@ -109,12 +109,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs6; }
+            get { return PID.SAE.SupportedPIDs6; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs6Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs6; }
         }
     }
 
@@ -125,12 +125,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs7; }
+            get { return PID.SAE.SupportedPIDs7; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs7Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs7; }
         }
     }
 
@@ -141,12 +141,12 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal override PID PID
         {
-            get { return WelmeBex.OBD2.Parameters.PIDs.M1_SupportedPIDs8; }
+            get { return PID.SAE.SupportedPIDs8; }
         }
 
         internal override PIDDecoderDelegate Decoder
         {
-            get { return new M1_SupportedPIDs8Decoder(); }
+            get { return SupportedPIDDecoder.GetSupportedIDs8; }
         }
     }
 }
