@@ -20,7 +20,7 @@ namespace WelmeBex.Dashboards.Gauges
 		/// Not assigned here; ToXml and FromXml use it directly, so it must be set before either is
 		/// called.
 		/// </summary>
-		GaugeWarningStyle _warning;
+		GaugeWarningStyle _warning = new GaugeWarningStyle();
 
 		#endregion
 
@@ -55,12 +55,23 @@ namespace WelmeBex.Dashboards.Gauges
 		/// <summary>
 		/// Gets or sets the appearance of the gauge's frame and display area.
 		/// </summary>
-		public GaugeDigitalFrameStyle Frame { set => _frame = value; }
+		public GaugeDigitalFrameStyle Frame { get => _frame; set => _frame = value; }
 
 		/// <summary>
 		/// Gets or sets the appearance of the gauge when its value has gone out of normal operating range.
 		/// </summary>
-		public GaugeWarningStyle Warning { set => _warning = value; }
+		public GaugeWarningStyle Warning { get => _warning; set => _warning = value; }
+
+		public const int DIGITAL_STYLE_HIDE_TITLE = 1;
+
+		public const int DIGITAL_STYLE_HIDE_FOOTER = 2;
+
+		/// <summary>
+		/// The parts of the gauge that are hidden, as DIGITAL_STYLE_HIDE_ flags.
+		/// </summary>
+		public int HiddenParts { get; set; }
+
+		public static int operator &(GaugeDigitalStyle style, int flags) => style.HiddenParts & flags;
 
 		#endregion
 
