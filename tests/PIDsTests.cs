@@ -110,6 +110,41 @@ public class PIDsTests
         Assert.Equal(0x7C, formula.Evaluate(new byte[] { 0x7F, 0x3E }));
     }
 
+    private static AdvancedUserPID UserPID(string equation)
+    {
+        return new AdvancedUserPID("Turbo speed", "Turbo speed", "Engine", "None", "7E0", "22", "1234", equation,
+            "rpm", "krpm", 0.001, 0, new Bounds(0, 16000), 0, UpdatePriority.Unknown, new UniqueId("turbo-speed"));
+    }
+
+    [Fact]
+    public void AUserPIDIsSavedLoadedAndDecodedThroughItsEquation()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        try
+        {
+            UserPIDManager.Initialize(folder);
+            UserPIDManager.AddUserDefinedPID(UserPID("((A*256)+B)/4"));
+            UserPIDManager.Uninitialize();
+            UserPIDManager.Initialize(folder);
+
+            var pid = (AdvancedUserPID)UserPIDManager.Find(new UniqueId("turbo-speed"));
+            PIDResponse metric = pid.Converter.Convert(new byte[] { 0x1A, 0xF8 }, Time, UnitSystem.Metric).PIDResponse;
+            PIDResponse english = pid.Converter.Convert(new byte[] { 0x1A, 0xF8 }, Time, UnitSystem.English).PIDResponse;
+
+            Assert.Equal("Engine", pid.Category);
+            Assert.Equal(0x1234, pid.Number);
+            Assert.Equal(1726, metric.Value);
+            Assert.Equal("rpm", metric.UnitName);
+            Assert.Equal(1.726, english.Value, 6);
+            Assert.Equal("krpm", english.UnitName);
+        }
+        finally
+        {
+            UserPIDManager.Uninitialize();
+            Directory.Delete(folder, true);
+        }
+    }
+
     [Theory]
     [InlineData("((A*256)+B/4")]
     [InlineData("A*256)+B")]
@@ -119,7 +154,7 @@ public class PIDsTests
     [InlineData("")]
     public void AMalformedEquationIsRejected(string equation)
     {
-        Assert.Throws<FormatException>(() => OBDFormula.Parse(equation));
+        Assert.Throws<FormatException>(() => UserPID(equation));
         Assert.False(OBDFormula.IsValid(equation, out string message));
         Assert.False(string.IsNullOrEmpty(message));
     }

@@ -1,22 +1,16 @@
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
 	/// <summary>
 	/// Predefined PIDs.
 	/// </summary>
-	public class NameManufacturerCategory
+	public partial class NameManufacturerCategory
 	{
-		string name;
-		string manufacturer;
-		string category;
-		string uniqueId;
-
 		public NameManufacturerCategory (string name, string manufacturer, string category, string uniqueId)
 		{
+			this.name = name;
+			this.manufacturer = manufacturer;
+			this.category = category;
+			this.uniqueId = uniqueId;
 		}
-
-		public string Name { get; private set; }
-		public string Manufacturer { get; private set; }
-		public string Category { get; private set; }
-		public string UniqueId { private get; set; }
 	}
 }

@@ -1,12 +1,12 @@
 using System;
 using System.Xml;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
 	/// <summary>
 	/// A string that will uniquely identify this PID from all extended PID.
 	/// </summary>
-	public class UniqueId
+	public partial class UniqueId
 	{
 		/// <summary>
 		/// Constructs a new instance of this class.
@@ -15,13 +15,7 @@ namespace WelmeBex.OBD2
 		public UniqueId(string value)
 		{
 			// Stored as given; a null or empty value is not rejected.
-			Value = value;
+			this.value = value;
 		}
-
-		/// <summary>
-		/// String representation of <c>UniqueId</c>
-		/// </summary>
-		/// <value>The value.</value>
-		public string Value { get; private set; }
 	}
 }

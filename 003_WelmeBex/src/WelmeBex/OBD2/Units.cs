@@ -6,47 +6,18 @@ using System.Xml;
 using System.Xml.Schema;
 using WelmeBex.Resources;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Units
 {
 	/// <summary>
 	/// Helper class for measurement units.
 	/// </summary>
-	public class Unit
+	public partial class Unit
 	{
-		#region Fields
-
-		/// <summary>
-		/// Unlike the name and description, the key does not change with translation.
-		/// </summary>
-		string key;	// The unchanging key for this specific unit
-		Func<string> getName;	// Gets the full name of this unit (translatable)
-		Func<string> getDescription;	// Gets the full description of this unit (translatable)
-
-		/// <summary>
-		/// Values are always held in metric, and each unit converts out of metric, never into it.
-		/// </summary>
-		Func<double, double> convertFromMetric;		// Convert the specified metric value into this measurement
-
-		#endregion
-
 		#region Constructor
 
 		public Unit()
 		{
 		}
-
-		#endregion
-
-		#region Public Properties
-
-		public string Key { get; internal set; }
-		public string Name { get; }
-		internal Func<string> GetName { get; set; }
-
-		public string Description { get; }
-		internal Func<string> GetDescription { get; set; }
-
-		public Func<double, double> ConvertFromMetric { get; internal set; }
 
 		#endregion
 	}
@@ -75,19 +46,22 @@ namespace WelmeBex.OBD2
 		/// Single-name form, used here only to build Empty.
 		/// </summary>
 		internal Units(string unitName)
+			: this(unitName, unitName)
 		{
 		}
 
 		public Units (string metricName, string englishName)
 		{
+			this.metricName = metricName;
+			this.englishName = englishName;
 		}
 
 		#endregion
 
 		#region Public Properties
 
-		public string EnglishName { get; private set; }
-		public string MetricName { get; private set; }
+		public string EnglishName { get => englishName; private set => englishName = value; }
+		public string MetricName { get => metricName; private set => metricName = value; }
 
 		#endregion
 		
@@ -96,6 +70,16 @@ namespace WelmeBex.OBD2
 
 		internal void ToXml(XmlWriter writer, CultureInfo cultureInfo)
 		{
+			writer.WriteElementString("MetricName", metricName);
+			writer.WriteElementString("EnglishName", englishName);
+		}
+
+		/// <summary>
+		/// Reads back what ToXml wrote.
+		/// </summary>
+		internal static Units FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
+		{
+			return new Units(xmlNode["MetricName"]?.InnerText ?? string.Empty, xmlNode["EnglishName"]?.InnerText ?? string.Empty);
 		}
 
 		#endregion
@@ -104,54 +88,29 @@ namespace WelmeBex.OBD2
 	/// <summary>
 	/// A collection of units that are consistently one measurement (English, Metric, or a custom system)
 	/// </summary>
-	public class UnitSystem
+	public partial class UnitSystem
 	{
-		#region Fields
-
-		/// <summary>
-		/// Set only by MakeImmutable and never reset in the code shown.
-		/// </summary>
-		bool isImmutable;
-		Dictionary<UnitCategory, string> configuration;
-		string description;
-
-		/// <summary>
-		/// Format version string for the unit system XML, kept apart from any program version.
-		/// </summary>
-		static readonly string FileVersion = "1.0";
-
-		/// <summary>
-		/// Backing stores for the shared Metric and English systems exposed as static properties.
-		/// </summary>
-		static UnitSystem metric;
-		static UnitSystem english;
-
-		#endregion
-		
-
-		static UnitSystem()
-		{
-		}
-
 		#region Constructors
 
 		public UnitSystem ()
+			: this(new Dictionary<UnitCategory, string>())
 		{
 		}
 
 		private UnitSystem (Dictionary<UnitCategory, string> config)
 		{
-			
+			configuration = config;
+			isMetric = true;
 		}
 
 		#endregion
 
 		#region Public Properties
 
-		public static UnitSystem Metric { get; private set; }
-		public static UnitSystem English { get; private set; }
-
-		public bool IsOtherMetric { get; }
+		/// <summary>
+		/// A system of the user's own whose units are taken from the metric groups.
+		/// </summary>
+		public bool IsOtherMetric => this != metric && this != english && isMetric;
 
 		#endregion
 
@@ -164,47 +123,48 @@ namespace WelmeBex.OBD2
 
 		public void ToXml(XmlWriter writer, CultureInfo cultureInfo)
 		{
+			writer.WriteStartElement("UnitSystem");
+			writer.WriteAttributeString("Version", FileVersion);
+			writer.WriteElementString("Description", description);
+			foreach (KeyValuePair<UnitCategory, string> pair in configuration)
+			{
+				writer.WriteStartElement("Unit");
+				writer.WriteAttributeString("Category", pair.Key.ToString());
+				writer.WriteString(pair.Value);
+				writer.WriteEndElement();
+			}
+			writer.WriteEndElement();
 		}
 
 		public void Save (string filePath)
 		{
+			using (XmlWriter writer = XmlWriter.Create(filePath, new XmlWriterSettings { Indent = true }))
+			{
+				ToXml(writer, CultureInfo.InvariantCulture);
+			}
 		}
 
 		#endregion
 		
 	}
+}
+
+namespace WelmeBex.OBD2.Parameters
+{
+	using WelmeBex.OBD2.Units;
+	using WelmeBex.OBD2.Messages;
 
 	/// <summary>
 	/// Defines the min/max bounds or limits of a gauge in a particular unit of measurement.
 	/// </summary>
-	public class Bounds
+	public partial class Bounds
 	{
-		#region Fields
-
-		double min;
-		double max;
-
-		#endregion
-
-		#region Constructor/Factory methods
-
-		public Bounds (double min, double max)
-		{
-		}
-
-		#endregion
-
-		#region Properties
-
-		public double Min { get; }
-		public double Max { get; }
-
-		#endregion
-
 		#region Methods
 
 		public void ToXml (XmlWriter writer, CultureInfo cultureInfo)
 		{
+			writer.WriteElementString("Min", min.ToString(cultureInfo));
+			writer.WriteElementString("Max", max.ToString(cultureInfo));
 		}
 
 		#endregion
@@ -214,54 +174,17 @@ namespace WelmeBex.OBD2
 	/// Defines the min/max bounds or limits of a gauge in two related units of measurement
 	/// (specified by <see cref="UnitGroup">UnitGroup</see>).
 	/// </summary>
-	public class UnitedBounds
+	public partial class UnitedBounds
 	{
-		#region Predefined Bounds
-
-		/// <summary>
-		/// Shared 0 to 100 bounds for any percentage gauge; the single-argument constructor takes
-		/// no converter or category.
-		/// </summary>
-		public static readonly UnitedBounds Percentage = new UnitedBounds (new Bounds (0, 100));
-
-		#endregion
-		
-
-		#region Fields
-
-		Bounds metricBounds;
-		UnitGroup unitGroup;
-
-		#endregion
-
-		#region Constructors
-
-		public UnitedBounds (Bounds metricBounds)
-		{
-		}
-
-		public UnitedBounds (Bounds metricBounds, UnitCategory unitCategory)
-		{
-		}
-
 		/// <summary>
 		/// Takes the converter from metric to English directly instead of looking one up by unit
 		/// category.
 		/// </summary>
 		public UnitedBounds (Bounds metricBounds, UnitSystemConverter metricToEnglishConverter)
 		{
+			this.metricBounds = metricBounds;
+			this.unitGroup = new UnitGroup(UnitCategory.Other, new Unit(UnitGroup.OtherMetricKey, () => string.Empty, value => value), new Unit(UnitGroup.OtherEnglishKey, () => string.Empty, metricToEnglishConverter));
 		}
-
-		#endregion
-
-		#region Public Properties
-
-		/// <summary>
-		/// Bounds are kept only in metric; other systems are reached through the unit group.
-		/// </summary>
-		internal Bounds Metric { get; }
-
-		#endregion
 	}
 
 	/// <summary>
@@ -269,50 +192,26 @@ namespace WelmeBex.OBD2
 	/// </summary>
 	[System.Diagnostics.CodeAnalysis.SuppressMessage ("WelmeBex.Coding", "WelmeBex002:MethodValidateArguments")]	// It is not practical to do this validation
 	[System.Diagnostics.CodeAnalysis.SuppressMessage ("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]	// Ignore this
-	public class AdvancedUserPID : UserPID
+	public partial class AdvancedUserPID
 	{
-		static readonly Dictionary<string, Func<string>> Manufacturers;
-
-		/// <summary>
-		/// Both mode and request number are hex text written without a 0x prefix.
-		/// </summary>
-		string obd2Mode;	// Reference mode (hex string without 0x) e.g. "22"
-		string pidRequestNumber;	// PID request number (hex string without 0x) e.g. "0105" for Engine Mass Air
-															// This will almost definitely not be the request number we send out
-															// That depends on the scantool we are using.
-		string header; // CAN header
-		string manufacturer;
-		string notes;
-		OBDFormula formula;
-
-		// Scale and offset values applied to the metric value to convert it to English
-		double scaleFactor;
-		double offset;
-
-		// Don't clear the message cache if we are a dependent PID.  If we are then they will have already done this.
-		bool clearMessageCache;
-
-		WelmeBex.OBD2.Messages.VehicleMessage vehicleMessage;
-
 		#region Properties
 
-		public string Manufacturer { private get; set; }
-		public string OBD2Header { get; private set; }
-		public string OBD2Mode { get; private set; }
-		public string PIDRequestNumber { get; private set; }
-		public string Notes { private get; set; }
-		public OBDFormula Formula { get; private set; }
-		public double MetricToEnglishScaleFactor { get; private set; }
-		public double MetricToEnglishOffset { get; private set; }
-
-		internal PID[] DependentPIDs { get; }
-
-		public override PIDType PIDType { get; }
-
-
-		public bool IsOBD2ModeReadOnly { get; }
-
-		internal WelmeBex.OBD2.Messages.VehicleMessage VehicleMessage { get; }
+		/// <summary>
+		/// The request for this PID: the mode byte then the PID request bytes, built again after
+		/// the settings change.
+		/// </summary>
+		internal WelmeBex.OBD2.Messages.VehicleMessage VehicleMessage
+		{
+			get
+			{
+				if (vehicleMessage == null || clearMessageCache)
+				{
+					vehicleMessage = new VehicleMessage(Convert.FromHexString(OBD2Mode + PIDRequestNumber));
+					clearMessageCache = false;
+				}
+				return vehicleMessage;
+			}
+		}
 
 		#endregion
 
@@ -320,49 +219,81 @@ namespace WelmeBex.OBD2
 
 		public override void ToXmlComplete(XmlWriter writer, CultureInfo cultureInfo)
 		{
+			writer.WriteElementString("Name", Name);
+			writer.WriteElementString("Description", Description);
+			writer.WriteElementString("Category", Category);
+			writer.WriteElementString("Manufacturer", Manufacturer);
+			writer.WriteElementString("Header", OBD2Header);
+			writer.WriteElementString("Mode", OBD2Mode);
+			writer.WriteElementString("PID", PIDRequestNumber);
+			writer.WriteElementString("Equation", Formula.Equation);
+			writer.WriteElementString("MetricUnits", UnitGroup.Metric.Name);
+			writer.WriteElementString("EnglishUnits", UnitGroup.English.Name);
+			writer.WriteElementString("ScaleFactor", MetricToEnglishScaleFactor.ToString(cultureInfo));
+			writer.WriteElementString("Offset", MetricToEnglishOffset.ToString(cultureInfo));
+			Bounds.Metric.ToXml(writer, cultureInfo);
+			writer.WriteElementString("DecimalPlaces", NumberOfDecimalPlaces.ToString(cultureInfo));
+			writer.WriteElementString("Priority", Priority.ToString());
+			writer.WriteElementString("UniqueId", UniqueId.Value);
+			writer.WriteElementString("Notes", Notes);
 		}
 
 		protected override void FromXmlCompleteInstance(XmlNode xmlNode, CultureInfo cultureInfo)
 		{
+			Define(xmlNode["Name"].InnerText, xmlNode["Description"]?.InnerText, xmlNode["Category"]?.InnerText, xmlNode["Manufacturer"]?.InnerText,
+				xmlNode["Header"]?.InnerText, xmlNode["Mode"].InnerText, xmlNode["PID"].InnerText, OBDFormula.Parse(xmlNode["Equation"].InnerText),
+				xmlNode["MetricUnits"]?.InnerText, xmlNode["EnglishUnits"]?.InnerText,
+				double.Parse(xmlNode["ScaleFactor"].InnerText, cultureInfo), double.Parse(xmlNode["Offset"].InnerText, cultureInfo),
+				new Bounds(double.Parse(xmlNode["Min"].InnerText, cultureInfo), double.Parse(xmlNode["Max"].InnerText, cultureInfo)),
+				int.Parse(xmlNode["DecimalPlaces"].InnerText, cultureInfo), Enum.Parse<UpdatePriority>(xmlNode["Priority"].InnerText));
+			UniqueId = new UniqueId(xmlNode["UniqueId"].InnerText);
+			Notes = xmlNode["Notes"]?.InnerText;
 		}
 
 		public override void Apply (UserPID userPID)
 		{
+			AdvancedUserPID pid = (AdvancedUserPID)userPID;
+			Define(pid.Name, pid.Description, pid.Category, pid.Manufacturer, pid.OBD2Header, pid.OBD2Mode, pid.PIDRequestNumber, pid.Formula,
+				pid.UnitGroup.Metric.Name, pid.UnitGroup.English.Name, pid.MetricToEnglishScaleFactor, pid.MetricToEnglishOffset, pid.Bounds.Metric,
+				pid.NumberOfDecimalPlaces, pid.Priority);
+			Notes = pid.Notes;
 		}
 		#endregion
 
 		/// <summary>
-		/// A pre-defined set of user-defined PIDS that can be used by everybody
+		/// A PID read back from the settings that ToXmlComplete wrote inside one element.
 		/// </summary>
-		public static IList<NameManufacturerCategory> PredefinedPids { get; }
-
+		internal static AdvancedUserPID FromXml(string xml)
+		{
+			XmlDocument document = new XmlDocument();
+			document.LoadXml(xml);
+			AdvancedUserPID pid = new AdvancedUserPID();
+			pid.FromXmlCompleteInstance(document.DocumentElement, CultureInfo.InvariantCulture);
+			return pid;
+		}
 
 		#region Helper Methods
+		/// <summary>
+		/// Adds the predefined PIDs of an XML list, one element a PID with Name, Manufacturer and
+		/// Category attributes.
+		/// </summary>
 		static void ReadNameManufacturerCategory (string rawXml, List<NameManufacturerCategory> pids)
 		{
+			XmlDocument document = new XmlDocument();
+			document.LoadXml(rawXml);
+			foreach (XmlNode node in document.DocumentElement.ChildNodes)
+			{
+				if (node.Attributes?["Name"] != null)
+				{
+					pids.Add(new NameManufacturerCategory(node.Attributes["Name"].Value, node.Attributes["Manufacturer"]?.Value ?? string.Empty, node.Attributes["Category"]?.Value ?? string.Empty, node.Attributes["UniqueId"]?.Value));
+				}
+			}
 		}
 		#endregion
 
         static AdvancedUserPID()
         {
-		}
-
-		/// <summary>
-		/// Holds column indexes into a CSV row of PID definitions, with MinNumberOfColumns as the
-		/// fewest a row may have.
-		/// </summary>
-		private class CsvColumnMap
-		{
-			internal int Name;
-			internal int ShortName;
-			internal int MinValue;
-			internal int MaxValue;
-			internal int Units;
-			internal int Equation;
-			internal int ModeAndPid;
-			internal int Header;
-			internal bool AllColumnsAvailable;
-			internal int MinNumberOfColumns;
+			Manufacturers = new Dictionary<string, Func<string>>();
 		}
 	}
 }

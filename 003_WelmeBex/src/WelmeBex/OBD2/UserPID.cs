@@ -2,18 +2,17 @@ using System;
 using System.Globalization;
 using System.Xml;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
 	/// <summary>
 	/// The abstract base class for structured user PIDs, i.e. any PID NOT found in the OBD2 PID spec.
 	/// </summary>
-	public abstract partial class UserPID : PID
+	public abstract partial class UserPID
 	{
 		/// <summary>
 		/// Default shown to the user when no category is given.
 		/// </summary>
 		string category = "No Category";
-		string description;
 
 		/// <summary>
 		/// Indicates a category for PIDs to be used when showing available data to the user.
@@ -33,56 +32,6 @@ namespace WelmeBex.OBD2
 					category = "No Category";
 				else
 					category = value.Trim();
-			}
-		}
-
-		/// <summary>
-		/// A description for this PID used when identifying it to the user.
-		/// </summary>
-		/// <value>The description.</value>
-		public override string Description 
-		{
-			protected set
-			{
-				description = value;
-			}
-		}
-
-		/// <summary>
-		/// Applies the user PID.
-		/// </summary>
-		/// <param name="userPID">User PID.</param>
-		public abstract void Apply(UserPID userPID);
-
-		/// <summary>
-		/// Froms the xml complete instance.
-		/// </summary>
-		/// <param name="xmlNode">Xml node.</param>
-		/// <param name="cultureInfo">Culture info.</param>
-		protected abstract void FromXmlCompleteInstance(XmlNode xmlNode, CultureInfo cultureInfo);
-
-		/// <summary>
-		/// Serializes to xml.
-		/// </summary>
-		/// <param name="writer">Writer.</param>
-		/// <param name="cultureInfo">Culture info.</param>
-		public abstract void ToXmlComplete(XmlWriter writer, CultureInfo cultureInfo);
-
-		/// <summary>
-		/// Only read here; nothing in this class assigns it, so ShortDescription returns null
-		/// unless a subclass part sets the field.
-		/// </summary>
-		string shortDescription;
-
-		/// <summary>
-		/// Gets the short description.
-		/// </summary>
-		/// <value>The short description.</value>
-		public override string ShortDescription 
-		{
-			get 
-			{
-				return shortDescription;
 			}
 		}
 

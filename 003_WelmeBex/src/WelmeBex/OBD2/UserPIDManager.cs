@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using NineRays.Obfuscator;
+using System.Globalization;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
-	[Obfuscate]
-	public static class UserPIDManager
+	public static partial class UserPIDManager
 	{
 		private static string userDefinedPIDPath;
 		public static string UserDefinedPIDPath
@@ -50,16 +49,8 @@ namespace WelmeBex.OBD2
 					string manufacturer = reader.ReadString();
 					int userPIDNumber = reader.ReadInt32();
 					bool isEnhanced = reader.ReadBoolean();
-					if (isEnhanced)
-					{
-						// The concrete constructor reads the rest of the stream, so the header
-						// must already be consumed.
-						pid = new EnhancedUserPID(stream, reader);
-					}
-					else
-					{
-						pid = new SimpleUserPID(stream, reader);
-					}
+					// The rest of the stream is the PID's own settings, as ToXmlComplete wrote them.
+					pid = AdvancedUserPID.FromXml(reader.ReadString());
 				}
 
 				// Adding after the stream is closed; a duplicate UniqueId across files throws
@@ -84,11 +75,19 @@ namespace WelmeBex.OBD2
 			// Field order must match loadExistingPIDs.
 			writer.Write(FileVersion);
 			writer.Write(pid.Name);
-			writer.Write(pid.Manufacturer);
-			writer.Write(pid.UserPIDNumber);
-			writer.Write(pid is EnhancedUserPID);
+			writer.Write((pid as AdvancedUserPID)?.Manufacturer ?? string.Empty);
+			writer.Write(pid.Number);
+			writer.Write(false);
 
-			pid.Save(writer);
+			var settings = new StringWriter(CultureInfo.InvariantCulture);
+			using (XmlWriter xmlWriter = XmlWriter.Create(settings))
+			{
+				xmlWriter.WriteStartElement("UserPID");
+				pid.ToXmlComplete(xmlWriter, CultureInfo.InvariantCulture);
+				xmlWriter.WriteEndElement();
+			}
+			writer.Write(settings.ToString());
+			writer.Flush();
 		}
 
 		private static void Delete(UserPID pid)

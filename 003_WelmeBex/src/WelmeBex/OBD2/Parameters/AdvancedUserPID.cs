@@ -1,4 +1,7 @@
 using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
 using WelmeBex.OBD2.Parameters.Parser;
 using WelmeBex.Resources;
 
@@ -41,7 +44,75 @@ public partial class AdvancedUserPID : UserPID
 
     #endregion
 
+    #region Constructors
+
+    /// <summary>
+    /// A user's PID read by sending the mode and PID request number (hex text such as "22" and
+    /// "0105") and working its value out of the response bytes with the equation. A malformed
+    /// equation throws FormatException.
+    /// </summary>
+    public AdvancedUserPID(string name, string description, string category, string manufacturer, string obd2Header, string obd2Mode, string pidRequestNumber, string equation,
+        string metricUnits, string englishUnits, double metricToEnglishScaleFactor, double metricToEnglishOffset, Bounds metricBounds, int numberOfDecimalPlaces, UpdatePriority priority, UniqueId uniqueId)
+        : base(name, 0, new FormulaConverter(), priority, null, uniqueId)
+    {
+        this.Define(name, description, category, manufacturer, obd2Header, obd2Mode, pidRequestNumber, OBDFormula.Parse(equation),
+            metricUnits, englishUnits, metricToEnglishScaleFactor, metricToEnglishOffset, metricBounds, numberOfDecimalPlaces, priority);
+    }
+
+    /// <summary>
+    /// An empty PID that FromXml fills.
+    /// </summary>
+    private AdvancedUserPID()
+        : base(string.Empty, 0, new FormulaConverter(), UpdatePriority.Unknown, null, null)
+    {
+    }
+
+    /// <summary>
+    /// Sets every setting; the units and bounds are built from the names, scale and offset.
+    /// </summary>
+    private void Define(string name, string description, string category, string manufacturer, string obd2Header, string obd2Mode, string pidRequestNumber, OBDFormula formula,
+        string metricUnits, string englishUnits, double metricToEnglishScaleFactor, double metricToEnglishOffset, Bounds metricBounds, int numberOfDecimalPlaces, UpdatePriority priority)
+    {
+        this.Name = name;
+        this.Description = description;
+        this.Category = category;
+        this.manufacturer = manufacturer;
+        this.obd2Header = obd2Header;
+        this.obd2Mode = obd2Mode;
+        this.pidRequestNumber = pidRequestNumber;
+        this.Number = Convert.ToInt32(pidRequestNumber, 16);
+        this.formula = formula;
+        this.metricToEnglishScaleFactor = metricToEnglishScaleFactor;
+        this.metricToEnglishOffset = metricToEnglishOffset;
+        this.numberOfDecimalPlaces = numberOfDecimalPlaces;
+        this.Priority = priority;
+        UnitSystemConverter toEnglish = value => value * metricToEnglishScaleFactor + metricToEnglishOffset;
+        this.UnitGroup = new UnitGroup(UnitCategory.Other, new Unit(UnitGroup.OtherMetricKey, () => metricUnits, value => value), new Unit(UnitGroup.OtherEnglishKey, () => englishUnits, toEnglish));
+        this.Bounds = new UnitedBounds(metricBounds, toEnglish);
+        this.clearMessageCache = true;
+    }
+
+    #endregion
+
     #region Classes
+
+    /// <summary>
+    /// Works the value out of the response bytes with the equation of the PID that holds it.
+    /// </summary>
+    private sealed class FormulaConverter : BaseConverter
+    {
+        internal FormulaConverter()
+            : base(int.MaxValue, 0)
+        {
+        }
+
+        internal override bool IsVariableLength => true;
+
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            return this.Numeric(timeStamp, (this.Owner, ((AdvancedUserPID)this.Owner).Formula.Evaluate(bytes)));
+        }
+    }
 
     /// <summary>
     /// Column positions for a CSV import, found from the header row.
@@ -209,7 +280,7 @@ public partial class AdvancedUserPID : UserPID
     #region Overridden
 
     /// <inheritdoc/>
-    public override PIDType PIDType => PIDType.UserAdvanced;
+    public override PIDType PIDType => PIDType.AdvancedUser;
     #endregion
 
     /// <summary>
@@ -246,7 +317,7 @@ public partial class AdvancedUserPID : UserPID
 
                     // Field 1 equal to "None" becomes an empty manufacturer; fields 0 and 2 are
                     // name and category.
-                    output.Add(new NameManufacturerCategory(p[0], p[1] == "None" ? string.Empty : p[1], p[2]));
+                    output.Add(new NameManufacturerCategory(p[0], p[1] == "None" ? string.Empty : p[1], p[2], null));
                 }
             }
 

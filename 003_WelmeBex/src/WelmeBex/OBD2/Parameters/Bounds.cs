@@ -3,7 +3,7 @@ namespace WelmeBex.OBD2.Parameters
 	/// <summary>
 	/// A numeric range that a value is checked against, holding both ends.
 	/// </summary>
-	public class Bounds
+	public partial class Bounds
 	{
 		private readonly double min;
 		private readonly double max;

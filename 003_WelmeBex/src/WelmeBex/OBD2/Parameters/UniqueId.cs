@@ -3,14 +3,9 @@ namespace WelmeBex.OBD2.Parameters;
 /// <summary>
 /// String key used to load a PID again; its prefix picks the loader.
 /// </summary>
-public class UniqueId
+public partial class UniqueId
 {
     private readonly string value;
-
-    public UniqueId(string value)
-    {
-        this.value = value;
-    }
 
     public override bool Equals(object obj) => obj is UniqueId other && other.value == this.value;
 

@@ -2,7 +2,7 @@ using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2.Parameters
 {
-    public class UnitedBounds
+    public partial class UnitedBounds
     {
         private readonly UnitGroup unitGroup;
         private readonly Bounds metricBounds;

@@ -1,6 +1,8 @@
 using WelmeBex.OBD2.Messages;
 using WelmeBex.Resources;
 using System.Xml;
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2.Parameters;
 
@@ -9,26 +11,26 @@ namespace WelmeBex.OBD2.Parameters;
 /// <summary>
 /// Provides a safe to add/delete interface for UserPIDs.
 /// </summary>
-public abstract class UserPID : PID
+public abstract partial class UserPID : PID
 {
     #region Fields
 
-    /// <summary>
-    /// Category grouping chosen by the user.
-    /// </summary>
-    private string category;
     private string description;
+
+    #endregion
+
+    #region Constructors
+
+    private protected UserPID(string name, int number, PIDConverter converter, UpdatePriority priority, UnitedBounds bounds, UniqueId uniqueId)
+        : base(name, number, true, converter, priority, UnitCategory.Other, bounds, uniqueId)
+    {
+    }
 
     #endregion
 
     #region Properties
 
     #region Public
-
-    /// <summary>
-    /// Gets the user-defined category for the PID.
-    /// </summary>
-    public string Category { get => this.category; protected set => this.category = value; }
 
     /// <summary>
     /// Gets the description of the PID.

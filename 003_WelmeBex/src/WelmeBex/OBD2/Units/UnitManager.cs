@@ -11,7 +11,7 @@ namespace WelmeBex.OBD2.Units
     /// A measurement unit with its key, localized name and description, and a conversion from
     /// metric.
     /// </summary>
-    public class Unit
+    public partial class Unit
     {
         internal Unit(string key, UnitNameProviderDelegate getName, UnitSystemConverter convertFromMetric)
         {
