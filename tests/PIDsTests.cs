@@ -78,6 +78,26 @@ public class PIDsTests
     }
 
     [Fact]
+    public void SupportedPIDsBitmapListsEachSlotOfTheSupportedPIDs()
+    {
+        // 41 00 08 18 00 01: PIDs 05, 0C, 0D and 20 are supported.
+        var response = (SupportedPIDsPIDResponse)Decode(PID.SAE.SupportedPIDs0, UnitSystem.Metric, 0x08, 0x18, 0x00, 0x01).Response;
+
+        Assert.Equal(new PID[] { PID.SAE.EngineCoolantTemp, PID.SAE.EngineRPM, PID.SAE.VehicleSpeed, PID.SAE.SupportedPIDs1 }, response.PIDs);
+    }
+
+    [Fact]
+    public void SupportByteGatesTheValuesThatFollowIt()
+    {
+        // 41 78 05 ...: exhaust gas temperature sensors 1 and 3 of bank 1, (A * 256 + B) / 10 - 40.
+        PIDResult result = Decode(PID.SAE.ExhaustGasTemperatureBank1Sensor1, UnitSystem.Metric, 0x05, 0x12, 0x34, 0xFF, 0xFF, 0x01, 0x90, 0xFF, 0xFF);
+
+        Assert.Equal(new PID[] { PID.SAE.ExhaustGasTemperatureBank1SensorDataSupported, PID.SAE.ExhaustGasTemperatureBank1Sensor1, PID.SAE.ExhaustGasTemperatureBank1Sensor3 }, result.Responses.Select(r => r.PID));
+        Assert.Equal(426, ((PIDResponse)result[1]).Value, 6);
+        Assert.Equal(0, ((PIDResponse)result[2]).Value, 6);
+    }
+
+    [Fact]
     public void SignedValuesAreReadInTwosComplement()
     {
         // Evaporative system vapour pressure, PID 32: signed (A * 256 + B) / 4 Pa.

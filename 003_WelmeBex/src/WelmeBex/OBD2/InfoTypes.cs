@@ -164,9 +164,9 @@ namespace WelmeBex.OBD2
 
         /// <summary>
         /// The shared catalogue returned by Instance. It is static, so every caller sees one
-        /// object. This class shows no assignment to it.
+        /// object.
         /// </summary>
-        static InfoTypes _instance;
+        static InfoTypes _instance = new InfoTypes();
 
         /// <summary>
         /// Each property reads Lazy.Value. The first read runs that item's factory and caches the
@@ -314,6 +314,21 @@ namespace WelmeBex.OBD2
         /// whatever _instance holds at the moment of the call.
         /// </summary>
         public static InfoTypes Instance => _instance;
+
+        /// <summary>
+        /// The item of that Info Type number, or null when the catalogue holds none.
+        /// </summary>
+        internal InfoType Locate(int number)
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(InfoTypes).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (field.GetValue(this) is Lazy<InfoType> item && item.Value?.Number == number)
+                {
+                    return item.Value;
+                }
+            }
+            return null;
+        }
         /// <summary>
         /// Display names for the items, keyed by the same member names as the properties. Entries
         /// are static readonly rather than const, so their values are read at run time instead of

@@ -1,3 +1,4 @@
+using System;
 using WelmeBex.OBD2.Interfaces;
 using WelmeBex.OBD2.Parameters.Decoders;
 using WelmeBex.OBD2.Parameters.Converters;
@@ -13,5 +14,15 @@ namespace WelmeBex.OBD2.Parameters.Converters
     {
         internal abstract PID PID { get; }
         internal abstract PIDDecoderDelegate Decoder { get; }
+
+        protected SupportedPIDsBaseConverter()
+            : base(4)
+        {
+        }
+
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            return new PIDResult(new GenericPIDResponse[] { new SupportedPIDsPIDResponse(this.PID, timeStamp, this.Decoder(bytes).ToArray()) });
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 namespace WelmeBex.OBD2.Parameters.Responses;
 
 /// <summary>
@@ -5,6 +6,12 @@ namespace WelmeBex.OBD2.Parameters.Responses;
 /// </summary>
 public class AuxiliaryInputStatusPIDResponse : PIDResponse
 {
+    internal AuxiliaryInputStatusPIDResponse(PID pid, DateTime timeStamp, double numericValue)
+        : base(pid, timeStamp, numericValue)
+    {
+        this.auxiliaryInputStatus = (AuxiliaryInputStatus)(int)numericValue;
+    }
+
     /// <summary>
     /// The decoded auxiliary input state.
     /// </summary>

@@ -1,3 +1,4 @@
+using System;
 namespace WelmeBex.OBD2.Parameters.Responses;
 
 /// <summary>
@@ -8,6 +9,12 @@ namespace WelmeBex.OBD2.Parameters.Responses;
 /// </remarks>
 public class BitMapSupportPIDResponse : PIDResponse
 {
+    internal BitMapSupportPIDResponse(PID pid, DateTime timeStamp, double numericValue)
+        : base(pid, timeStamp, numericValue)
+    {
+        this.supportByte = (byte)(int)numericValue;
+    }
+
     /// <summary>
     /// The bit-mapped byte as received; every set bit marks one supported PID.
     /// </summary>

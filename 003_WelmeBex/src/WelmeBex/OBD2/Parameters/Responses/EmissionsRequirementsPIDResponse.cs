@@ -1,3 +1,4 @@
+using System;
 namespace WelmeBex.OBD2.Parameters.Responses;
 
 /// <summary>
@@ -5,6 +6,12 @@ namespace WelmeBex.OBD2.Parameters.Responses;
 /// </summary>
 public class EmissionsRequirementsPIDResponse : PIDResponse
 {
+    internal EmissionsRequirementsPIDResponse(PID pid, DateTime timeStamp, double numericValue)
+        : base(pid, timeStamp, numericValue)
+    {
+        this.emissionsRequirements = (EmissionsRequirements)(int)numericValue;
+    }
+
     /// <summary>
     /// The decoded emissions requirement flags.
     /// </summary>

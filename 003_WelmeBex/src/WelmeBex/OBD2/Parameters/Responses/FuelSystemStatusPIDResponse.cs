@@ -1,3 +1,4 @@
+using System;
 namespace WelmeBex.OBD2.Parameters.Responses;
 
 /// <summary>
@@ -5,6 +6,12 @@ namespace WelmeBex.OBD2.Parameters.Responses;
 /// </summary>
 public class FuelSystemStatusPIDResponse : PIDResponse
 {
+    internal FuelSystemStatusPIDResponse(PID pid, DateTime timeStamp, double numericValue)
+        : base(pid, timeStamp, numericValue)
+    {
+        this.fuelSystemStatus = (FuelSystemStatus)(int)numericValue;
+    }
+
     /// <summary>
     /// The decoded fuel system state.
     /// </summary>

@@ -1,3 +1,4 @@
+using System;
 namespace WelmeBex.OBD2.Parameters.Responses
 {
     /// <summary>
@@ -6,16 +7,22 @@ namespace WelmeBex.OBD2.Parameters.Responses
     /// </summary>
     public class SecondaryAirStatusPIDResponse : PIDResponse
     {
+        internal SecondaryAirStatusPIDResponse(PID pid, DateTime timeStamp, double numericValue)
+            : base(pid, timeStamp, numericValue)
+        {
+            this.secondaryAirStatus = (SecondaryAirStatus)(int)numericValue;
+        }
+
         public SecondaryAirStatus SecondaryAirStatus
         {
-            get;
+            get => this.secondaryAirStatus;
         }
 
         public override string ValueDescription
         {
             get
             {
-                return SecondaryAirStatus.Descriptor;
+                return $"{this.Value}: {this.secondaryAirStatus}";
             }
         }
 

@@ -1,3 +1,5 @@
+using System;
+
 namespace WelmeBex.OBD2.Parameters.Responses
 {
     /// <summary>
@@ -5,9 +7,15 @@ namespace WelmeBex.OBD2.Parameters.Responses
     /// </summary>
     public class SupportedPIDsPIDResponse : GenericPIDResponse
     {
+        internal SupportedPIDsPIDResponse(PID pid, DateTime timeStamp, PID[] pids)
+            : base(pid, timeStamp, pids.Length)
+        {
+            this.pids = pids;
+        }
+
         public PID[] PIDs
         {
-            get;
+            get => this.pids;
         }
 
         private readonly PID[] pids;

@@ -4,40 +4,36 @@ namespace WelmeBex.OBD2.Parameters.Responses
     /// Holds the scale factors reported by the first test configuration, one factor for each
     /// measured quantity it covers.
     /// </summary>
-    public class TestConfiguration1PIDResponse : GenericPIDResponse
+    public partial class TestConfiguration1PIDResponse : GenericPIDResponse
     {
         /// <summary>
         /// Equivalence Ratio Scale factor
         /// </summary>
         public double EquivalenceRatioScale
         {
-            get;
+            get => this.equivalenceRatioScale;
         }
         /// <summary>
         /// Scale factor applied to oxygen sensor voltage readings.
         /// </summary>
         public double OxygenSensorVoltageScale
         {
-            get;
+            get => this.oxygenSensorVoltageScale;
         }
         public double OxygenSensorCurrentScale
         {
-            get;
+            get => this.oxygenSensorCurrentScale;
         }
         /// <summary>
         /// Scale factor applied to intake manifold pressure readings.
         /// </summary>
         public double IntakeManifoldPressureScale
         {
-            get;
+            get => this.intakeManifoldPressureScale;
         }
 
-        private readonly double equivalenceRatioScale;
 
-        private readonly double oxygenSensorVoltageScale;
 
-        private readonly double oxygenSensorCurrentScale;
 
-        private readonly double intakeManifoldPressureScale;
     }
 }

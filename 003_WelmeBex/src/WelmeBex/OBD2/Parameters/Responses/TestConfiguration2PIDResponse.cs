@@ -3,16 +3,15 @@ namespace WelmeBex.OBD2.Parameters.Responses
     /// <summary>
     /// Mass Air Flow Scale factor
     /// </summary>
-    public class TestConfiguration2PIDResponse : GenericPIDResponse
+    public partial class TestConfiguration2PIDResponse : GenericPIDResponse
     {
         /// <summary>
         /// Scale factor applied to mass air flow readings.
         /// </summary>
         public double MassAirFlowScale
         {
-            get;
+            get => this.massAirFlowScale;
         }
 
-        private readonly double massAirFlowScale;
     }
 }
