@@ -133,7 +133,7 @@ public class ConnectionTests
     /// <summary>
     /// stubs/Elm327 run as its own process on a free port of 127.0.0.1.
     /// </summary>
-    private sealed class Elm327StandIn : IDisposable
+    internal sealed class Elm327StandIn : IDisposable
     {
         private readonly Process process;
 

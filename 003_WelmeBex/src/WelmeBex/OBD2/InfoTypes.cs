@@ -164,9 +164,9 @@ namespace WelmeBex.OBD2
 
         /// <summary>
         /// The shared catalogue returned by Instance. It is static, so every caller sees one
-        /// object.
+        /// object. This class shows no assignment to it.
         /// </summary>
-        static InfoTypes _instance = new InfoTypes();
+        static InfoTypes _instance;
 
         /// <summary>
         /// Each property reads Lazy.Value. The first read runs that item's factory and caches the
@@ -316,18 +316,12 @@ namespace WelmeBex.OBD2
         public static InfoTypes Instance => _instance;
 
         /// <summary>
-        /// The item of that Info Type number, or null when the catalogue holds none.
+        /// The info type of the catalogue with the number; null when it has none.
         /// </summary>
         internal InfoType Locate(int number)
         {
-            foreach (System.Reflection.FieldInfo field in typeof(InfoTypes).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-            {
-                if (field.GetValue(this) is Lazy<InfoType> item && item.Value?.Number == number)
-                {
-                    return item.Value;
-                }
-            }
-            return null;
+            return GetType().GetProperties().Where(property => property.PropertyType == typeof(InfoType))
+                .Select(property => (InfoType)property.GetValue(this)).FirstOrDefault(infoType => infoType?.Number == number);
         }
         /// <summary>
         /// Display names for the items, keyed by the same member names as the properties. Entries

@@ -48,6 +48,11 @@ namespace WelmeBex.OBD2.Parameters
 
         internal int TotalPIDsSupported => supportedPidsByEcu.Values.Sum(pids => pids.Count);
 
+        /// <summary>
+        /// Whether any ECU supports the PID.
+        /// </summary>
+        internal bool HasSupportFor(PID pid) => supportedPidsByEcu.Values.Any(pids => pids.Contains(pid));
+
         public IEnumerator<KeyValuePair<EcuId, SupportedPIDs>> GetEnumerator() => supportedPidsByEcu.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
