@@ -78,6 +78,26 @@ public class PIDsTests
     }
 
     [Fact]
+    public void SupportedPIDsBitmapListsEachSlotOfTheSupportedPIDs()
+    {
+        // 41 00 08 18 00 01: PIDs 05, 0C, 0D and 20 are supported.
+        var response = (SupportedPIDsPIDResponse)Decode(PID.SAE.SupportedPIDs0, UnitSystem.Metric, 0x08, 0x18, 0x00, 0x01).Response;
+
+        Assert.Equal(new PID[] { PID.SAE.EngineCoolantTemp, PID.SAE.EngineRPM, PID.SAE.VehicleSpeed, PID.SAE.SupportedPIDs1 }, response.PIDs);
+    }
+
+    [Fact]
+    public void SupportByteGatesTheValuesThatFollowIt()
+    {
+        // 41 78 05 ...: exhaust gas temperature sensors 1 and 3 of bank 1, (A * 256 + B) / 10 - 40.
+        PIDResult result = Decode(PID.SAE.ExhaustGasTemperatureBank1Sensor1, UnitSystem.Metric, 0x05, 0x12, 0x34, 0xFF, 0xFF, 0x01, 0x90, 0xFF, 0xFF);
+
+        Assert.Equal(new PID[] { PID.SAE.ExhaustGasTemperatureBank1SensorDataSupported, PID.SAE.ExhaustGasTemperatureBank1Sensor1, PID.SAE.ExhaustGasTemperatureBank1Sensor3 }, result.Responses.Select(r => r.PID));
+        Assert.Equal(426, ((PIDResponse)result[1]).Value, 6);
+        Assert.Equal(0, ((PIDResponse)result[2]).Value, 6);
+    }
+
+    [Fact]
     public void SignedValuesAreReadInTwosComplement()
     {
         // Evaporative system vapour pressure, PID 32: signed (A * 256 + B) / 4 Pa.
@@ -110,6 +130,41 @@ public class PIDsTests
         Assert.Equal(0x7C, formula.Evaluate(new byte[] { 0x7F, 0x3E }));
     }
 
+    private static AdvancedUserPID UserPID(string equation)
+    {
+        return new AdvancedUserPID("Turbo speed", "Turbo speed", "Engine", "None", "7E0", "22", "1234", equation,
+            "rpm", "krpm", 0.001, 0, new Bounds(0, 16000), 0, UpdatePriority.Unknown, new UniqueId("turbo-speed"));
+    }
+
+    [Fact]
+    public void AUserPIDIsSavedLoadedAndDecodedThroughItsEquation()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        try
+        {
+            UserPIDManager.Initialize(folder);
+            UserPIDManager.AddUserDefinedPID(UserPID("((A*256)+B)/4"));
+            UserPIDManager.Uninitialize();
+            UserPIDManager.Initialize(folder);
+
+            var pid = (AdvancedUserPID)UserPIDManager.Find(new UniqueId("turbo-speed"));
+            PIDResponse metric = pid.Converter.Convert(new byte[] { 0x1A, 0xF8 }, Time, UnitSystem.Metric).PIDResponse;
+            PIDResponse english = pid.Converter.Convert(new byte[] { 0x1A, 0xF8 }, Time, UnitSystem.English).PIDResponse;
+
+            Assert.Equal("Engine", pid.Category);
+            Assert.Equal(0x1234, pid.Number);
+            Assert.Equal(1726, metric.Value);
+            Assert.Equal("rpm", metric.UnitName);
+            Assert.Equal(1.726, english.Value, 6);
+            Assert.Equal("krpm", english.UnitName);
+        }
+        finally
+        {
+            UserPIDManager.Uninitialize();
+            Directory.Delete(folder, true);
+        }
+    }
+
     [Theory]
     [InlineData("((A*256)+B/4")]
     [InlineData("A*256)+B")]
@@ -119,7 +174,7 @@ public class PIDsTests
     [InlineData("")]
     public void AMalformedEquationIsRejected(string equation)
     {
-        Assert.Throws<FormatException>(() => OBDFormula.Parse(equation));
+        Assert.Throws<FormatException>(() => UserPID(equation));
         Assert.False(OBDFormula.IsValid(equation, out string message));
         Assert.False(string.IsNullOrEmpty(message));
     }
