@@ -182,6 +182,73 @@ public class DashboardsTests
     }
 }
 
+public class RoundGaugesTests
+{
+    private static string Page(string type, string viewData) =>
+        "<dashboarddescriptionfile fileversion=\"3\"><dashboardsettings backgroundcolorname=\"Black\" />" +
+        $"<dashboarditem type=\"{type}\"><loggableitem pidtype=\"SAE\" uniqueid=\"12\" title=\"Engine speed\" />" +
+        "<location xmlns:e=\"urn:welmebex:dashboard:entry\" e:leftpercentage=\"0\" e:toppercentage=\"0\" e:widthpercentage=\"50\" e:heightpercentage=\"50\" />" +
+        $"<viewdata>{viewData}</viewdata></dashboarditem></dashboarddescriptionfile>";
+
+    private static T LoadAndDraw<T>(string path, string page, double rpm, out RecordingCanvas canvas) where T : DashboardItem
+    {
+        File.WriteAllText(path, page);
+        var item = Assert.IsType<T>(Assert.Single(LoadDashboardPage(path, out var loaded).DashboardItems));
+        loaded.SetPIDResponse(new PIDResponseValue(PID.SAE.EngineRPM, rpm).Response);
+        canvas = Draw(item.View);
+        return item;
+    }
+
+    private static SingleDashboardPage LoadDashboardPage(string path, out SingleDashboardPage page)
+    {
+        page = new TestDashboardPage(path);
+        var loaded = new TaskCompletionSource();
+        page.BeginLoadAndInflate(_ => loaded.SetResult());
+        Assert.True(loaded.Task.Wait(TimeSpan.FromSeconds(30)));
+        return page;
+    }
+
+    private static RecordingCanvas Draw(IGaugeView view)
+    {
+        var gauge = (GaugeView)view;
+        gauge.Layout(new Microsoft.Maui.Graphics.Rect(0, 0, 200, 200));
+        var canvas = RecordingCanvas.Create();
+        gauge.Draw((Microsoft.Maui.Graphics.ICanvas)canvas, new Microsoft.Maui.Graphics.RectF(0, 0, 200, 200));
+        return canvas;
+    }
+
+    /// <summary>
+    /// The direction of a line, in degrees, as the round gauges measure it: sin right, cos down.
+    /// </summary>
+    private static double Direction(object[] line) =>
+        Math.Atan2((float)line[2] - (float)line[0], (float)line[3] - (float)line[1]) * 180 / Math.PI;
+
+    [Fact]
+    public void RadialGaugeTurnsItsNeedleToThePidValueAndSavesItsScale()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            var item = LoadAndDraw<RadialGaugeDashboardItem>(path, Page("RadialGauge", "<Radial ValueMultiplier=\"1\" MinValue=\"0\" MaxValue=\"8000\" />"), 2000, out var canvas);
+
+            // A quarter of the 270 degree scale clockwise from its start at the lower left.
+            var needle = canvas.Calls.Last(call => call.Name == "DrawLine").Arguments;
+            Assert.Equal(-112.5, Direction(needle), 1);
+            Assert.Contains(canvas.Strings, text => text.Contains("2000"));
+
+            item.ChangesMade(true);
+            var reloaded = Assert.IsType<RadialGaugeDashboardItem>(Assert.Single(LoadDashboardPage(path, out _).DashboardItems));
+            Assert.Equal(8000, ((RadialGaugeConfiguration)reloaded.ViewSettings).MaxValueScale);
+            Assert.Equal(225, ((RadialGaugeConfiguration)reloaded.ViewSettings).GaugeStyle.Frame.AngleStart);
+        }
+        finally
+        {
+            File.Delete(path);
+            File.Delete(path + ".bkp");
+        }
+    }
+}
+
 /// <summary>
 /// A PID response decoded from the value's bytes, as an adapter's answer would be.
 /// </summary>

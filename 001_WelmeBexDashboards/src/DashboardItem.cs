@@ -226,6 +226,7 @@ namespace WelmeBex.Dashboards
             return type switch
             {
                 DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(loggableItem, location, parent, Read(new DigitalGaugeConfiguration(new GaugeDigitalStyle()))),
+                DashboardItemType.RadialGauge => new RadialGaugeDashboardItem(loggableItem, location, parent, Read(new RadialGaugeConfiguration(new GaugeRadialStyle()))),
                 _ => null,
             };
         }

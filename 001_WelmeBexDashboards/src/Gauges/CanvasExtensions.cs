@@ -21,5 +21,15 @@ namespace WelmeBex.Dashboards.Gauges
                 canvas.ClipPath(path);
             }
         }
+
+        extension(PathF path)
+        {
+            /// <summary>
+            /// Adds the arc of a circle from the start to the end angle, in degrees
+            /// counter-clockwise from the right.
+            /// </summary>
+            public void Arc(PointF center, float radius, float startAngle, float endAngle) =>
+                path.AddArc(center.X - radius, center.Y - radius, center.X + radius, center.Y + radius, startAngle, endAngle, false);
+        }
     }
 }

@@ -1,5 +1,12 @@
 using Microsoft.Maui.Graphics;
 
+using WelmeBex.Core.Graphics;
+using WelmeBex.Core.Logging;
+using WelmeBex.Utilities.Settings.Dashboards;
+
+using Color = Microsoft.Maui.Graphics.Color;
+using Colors = Microsoft.Maui.Graphics.Colors;
+
 namespace WelmeBex.Dashboards.Gauges;
 
 public abstract partial class CircleGaugeView : GaugeView
@@ -8,7 +15,32 @@ public abstract partial class CircleGaugeView : GaugeView
     private PathF? outerRimPath;
     private PathF? middleRimPath;
     protected bool redrawBackground;
+    private readonly GaugeConfiguration configuration;
+
+    /// <summary>
+    /// The images of the background kept between draws; none are kept here, so each draw paints
+    /// the background afresh.
+    /// </summary>
+    private protected CircularBackground circularBackground = new();
     #endregion
+
+    protected CircleGaugeView(PlatformContext context, GaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+        : base(context, configuration, dashboardPreferences, messageLogService)
+    {
+        this.configuration = configuration;
+    }
+
+    /// <summary>
+    /// The radii of the rim's outside and inside, as parts of the face's radius.
+    /// </summary>
+    protected static float OuterRadius => 1.0F;
+
+    protected static float InnerRadius => OuterRadius * 0.9F;
+
+    /// <summary>
+    /// The colour that text on the face is drawn against.
+    /// </summary>
+    protected OcColor FrameColor => configuration.Style.FaceColor;
 
     #region Protected Methods
     /// <summary>
@@ -37,7 +69,8 @@ public abstract partial class CircleGaugeView : GaugeView
     {
         generateRimsPathsIfNull(drawingRects);
 
-        canvas.FillColor = configuration.Style.RimColor;
+        // A gauge in a warning shows the warning's colour on its rim.
+        canvas.FillColor = ShownWarning?.WarningColor ?? configuration.Style.RimColor;
         canvas.FillPath(outerRimPath);
         canvas.FillPath(middleRimPath);
     }
@@ -186,4 +219,17 @@ public abstract partial class CircleGaugeView : GaugeView
     }
 
     #endregion
+}
+
+/// <summary>
+/// An ellipse about a centre, for finding points on it.
+/// </summary>
+internal sealed class Ellipse(PointF center, float width, float height)
+{
+    /// <summary>
+    /// The point at the end of a sweep from the start angle, in radians, counter-clockwise from
+    /// the right.
+    /// </summary>
+    public PointF DegreePoint(double start, double sweep) =>
+        new((float)(center.X + (width / 2 * Math.Cos(start + sweep))), (float)(center.Y - (height / 2 * Math.Sin(start + sweep))));
 }

@@ -24,7 +24,7 @@ namespace WelmeBex.Dashboards.Gauges
         /// <summary>
         /// The warnings of the style, first match first.
         /// </summary>
-        public IReadOnlyList<GaugeWarning> Warnings => style?.Warning?.Warnings ?? [];
+        public override IReadOnlyList<GaugeWarning> Warnings => style?.Warning?.Warnings ?? [];
 
         /// <summary>
         /// The colour the value is drawn on.

@@ -16,16 +16,44 @@ namespace WelmeBex.Dashboards.Gauges
 
 		public Color UsedSectionColor { get; set; } = Color.White;
 
+		/// <summary>
+		/// The colours of the scale, its labels and the reading, of the markers of the current,
+		/// lowest and highest values, and of a needle beyond its thresholds.
+		/// </summary>
+		public ComposeColor AxisColor { get; set; } = new(new OcColor(0xFF555555));
+
+		public ComposeColor LabelColor { get; set; } = new(OcColor.White);
+
+		public ComposeColor ValueTextColor { get; set; } = new(OcColor.White);
+
+		public ComposeColor MarkerColor { get; set; } = new(OcColor.White);
+
+		public ComposeColor MinimumColor { get; set; } = new(OcColor.Green);
+
+		public ComposeColor MaximumColor { get; set; } = new(OcColor.Red);
+
+		public ComposeColor OverrunMarkerColor { get; set; } = new(new OcColor(0x80FFFFFF));
+
+		public ComposeColor CriticalMarkerColor { get; set; } = new(OcColor.Red);
+
+		public ComposeColor WarningMarkerColor { get; set; } = new(OcColor.Yellow);
+
+		/// <summary>
+		/// Where the scale starts, clockwise from the top, and how far it turns.
+		/// </summary>
+		public Angle StartAngle { get; set; } = Angle.FromDegrees(225);
+
+		public Angle SweepAngle { get; set; } = Angle.FromDegrees(270);
+
 		#region Fields
 
 		/// <summary>
-		/// The four parts start unset and ToXml writes each unconditionally, so a caller assigns
-		/// all four before saving.
+		/// The four parts start at their defaults, which a style replaces.
 		/// </summary>
-		GaugeAxisTickStyle _minorTicks;
-		GaugeAxisTickStyle _majorTicks;
-		GaugeAxisTickLabelStyle _tickLabels;
-		GaugeAxisBaselineStyle _baseline;
+		GaugeAxisTickStyle _minorTicks = new();
+		GaugeAxisTickStyle _majorTicks = new();
+		GaugeAxisTickLabelStyle _tickLabels = new();
+		GaugeAxisBaselineStyle _baseline = new();
 
 		#endregion
 

@@ -86,6 +86,16 @@ namespace WelmeBex.Dashboards.Gauges
 
         public virtual GaugeStyle GetStyle() => style;
 
+        /// <summary>
+        /// The warnings of the gauge, first match first.
+        /// </summary>
+        public virtual IReadOnlyList<GaugeWarning> Warnings => [];
+
+        /// <summary>
+        /// A copy to draw from afresh.
+        /// </summary>
+        public GaugeConfiguration CreateNewObject() => Clone();
+
         public GaugeStyle Style => GetStyle();
 
         protected void notifyConfigurationChanged() => ChangesMade();

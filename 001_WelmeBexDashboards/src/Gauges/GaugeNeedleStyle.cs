@@ -65,6 +65,11 @@ namespace WelmeBex.Dashboards.Gauges
     public Color Color { set; private get; }
 
     /// <summary>
+    /// The colour the needle is drawn in.
+    /// </summary>
+    public OcColor NeedleColor => Color;
+
+    /// <summary>
     /// Gets or sets BorderWidth.
     /// </summary>
     /// <value>

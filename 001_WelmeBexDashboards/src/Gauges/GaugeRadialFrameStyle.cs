@@ -19,10 +19,11 @@ namespace WelmeBex.Dashboards.Gauges
     public float MinMaxPosition { get; set; }
 
     /// <summary>
-    /// Angles are kept as raw floats, and no range or start-before-end order is enforced here.
+    /// The scale runs clockwise from the start to the end angle, in degrees from the top; equal
+    /// angles make a full circle.
     /// </summary>
-    private float angleStart;
-    private float angleEnd;
+    private float angleStart = 225;
+    private float angleEnd = 135;
     private bool valueVisible;
     private bool minMaxVisible;
 
@@ -82,9 +83,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <param name="cultureInfo">CultureInfo</param>
     public override void ToXml(XmlWriter writer, CultureInfo cultureInfo)
     {
-      // The base attributes are written first, and FromXml reads them back in the same order. Both
-      // sides must call the base to stay symmetric.
-      base.ToXml(writer, cultureInfo);
+      // The attributes go before the base's elements, as an element's attributes must.
       // Floats go through cultureInfo, so the same culture must be passed to FromXml or decimal
       // separators will not parse.
       writer.WriteAttributeString("AngleStart", this.angleStart.ToString(cultureInfo));
@@ -98,6 +97,7 @@ namespace WelmeBex.Dashboards.Gauges
       // FromXml parses back.
       writer.WriteAttributeString("MinColor", this.MinColor.ToString());
       writer.WriteAttributeString("MaxColor", this.MaxColor.ToString());
+      base.ToXml(writer, cultureInfo);
     }
 
     /// <summary>

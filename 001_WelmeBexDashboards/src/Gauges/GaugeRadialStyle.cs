@@ -17,14 +17,20 @@ namespace WelmeBex.Dashboards.Gauges
     public static readonly string FileExtension = ".OctGaugeRadialStyle";
 
     /// <summary>
-    /// SetDefaultStyle sets all five parts. FromXml and SetNeonStyle assume none of them is null.
+    /// The parts are made with the style, so a derived style can shape them from the base
+    /// constructor on; SetDefaultStyle makes them afresh.
     /// </summary>
-    private GaugeAxisStyle axis; // Axis style of the radial gauge.
-    private GaugeRadialNeedleStyle needle; // Needle style of the radial gauge.
-    private GaugeRadialFrameStyle frame; // Frame style of the radial gauge.
-    private GaugeRangeStyle range; // Range style of the radial gauge.
-    private GaugeWarningStyle warning; // Warning style of the radial gauge.
+    protected GaugeAxisStyle _axis = new(); // Axis style of the radial gauge.
+    private GaugeRadialNeedleStyle needle = new(); // Needle style of the radial gauge.
+    protected GaugeRadialFrameStyle _frame = new(); // Frame style of the radial gauge.
+    private GaugeRangeStyle range = new(); // Range style of the radial gauge.
+    private GaugeWarningStyle warning = new(); // Warning style of the radial gauge.
     private bool useBoldFont;
+
+    /// <summary>
+    /// Coloured arcs along the scale, in drawing order.
+    /// </summary>
+    protected readonly List<GaugeRangeStyle> _ranges = [];
 
     #region Constructors
     /// <summary>
@@ -59,7 +65,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugeAxisStyle.
     /// </value>
-    public GaugeAxisStyle Axis { get => axis; set { axis = value; } }
+    public GaugeAxisStyle Axis { get => _axis; set { _axis = value; } }
 
     /// <summary>
     /// Gets or sets Needle.
@@ -75,7 +81,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GaugeRadialFrameStyle.
     /// </value>
-    public GaugeRadialFrameStyle Frame { get => frame; set { frame = value; } }
+    public GaugeRadialFrameStyle Frame { get => _frame; set { _frame = value; } }
 
     /// <summary>
     /// Gets or sets Range.
@@ -100,6 +106,25 @@ namespace WelmeBex.Dashboards.Gauges
     /// The UseBoldFont.
     /// </value>
     public bool UseBoldFont { get => useBoldFont; set { useBoldFont = value; } }
+
+    /// <summary>
+    /// The coloured arcs along the scale.
+    /// </summary>
+    public IReadOnlyList<GaugeRangeStyle> Ranges => _ranges;
+
+    /// <summary>
+    /// True when the gauge's title is drawn as text.
+    /// </summary>
+    public bool IsText { get; set; } = true;
+
+    /// <summary>
+    /// When set the needle eases towards the value from where it was last drawn.
+    /// </summary>
+    public bool NeedleSmoothing { get; set; }
+
+    public override Color RimColor => _frame.OuterBorderColor;
+
+    public override Color FaceColor => _frame.InnerBackgroundColor;
     #endregion
 
     #region Methods
@@ -108,9 +133,9 @@ namespace WelmeBex.Dashboards.Gauges
     /// </summary>
     protected virtual void SetDefaultStyle()
     {
-      axis = new GaugeAxisStyle();
+      _axis = new GaugeAxisStyle();
       needle = new GaugeRadialNeedleStyle();
-      frame = new GaugeRadialFrameStyle();
+      _frame = new GaugeRadialFrameStyle();
       range = new GaugeRangeStyle();
       warning = new GaugeWarningStyle();
       useBoldFont = false;
@@ -129,16 +154,20 @@ namespace WelmeBex.Dashboards.Gauges
 
       // This sets the bold flag as a side effect of saving, and the flag itself is not written.
       this.useBoldFont = true;
-      // Only the needle is wrapped here. The frame, axis, range and warning must open their own
-      // elements, since FromXml selects them as child nodes by name.
-      frame.ToXml(writer, cultureInfo);
-      axis.ToXml(writer, cultureInfo);
-      // The wrapper name must match the SelectSingleNode lookup for the needle in FromXml.
+      // Each part is wrapped in the element FromXml selects it by; the range opens its own.
+      writer.WriteStartElement("GaugeRadialFrameStyle");
+      _frame.ToXml(writer, cultureInfo);
+      writer.WriteEndElement();
+      writer.WriteStartElement("GaugeAxisStyle");
+      _axis.ToXml(writer, cultureInfo);
+      writer.WriteEndElement();
       writer.WriteStartElement("GaugeRadialNeedleStyle");
       needle.ToXml(writer, cultureInfo);
       writer.WriteEndElement(); // Close the element; ("GaugeRadialNeedleStyle");
       range.ToXml(writer, cultureInfo);
+      writer.WriteStartElement("GaugeWarningStyle");
       warning.ToXml(writer, cultureInfo);
+      writer.WriteEndElement();
 
       writer.WriteEndElement(); // Close the element; ("GaugeRadialStyle");
     }
@@ -150,15 +179,17 @@ namespace WelmeBex.Dashboards.Gauges
     /// <param name="cultureInfo">CultureInfo</param>
     public override void FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
     {
+      // A template holds the style's element inside its root.
+      xmlNode = xmlNode.SelectSingleNode("GaugeRadialStyle") ?? xmlNode;
       //check the file version.
       if(FileVersionCheck(xmlNode, this.GetType().FullName))
       {
         // Each part reads its own child node. A missing node gives null and that part's FromXml
         // fails.
         XmlNode frameNode = xmlNode.SelectSingleNode("GaugeRadialFrameStyle"); // Read GaugeRadialFrameStyle properties.
-        frame.FromXml(frameNode, cultureInfo);
+        _frame.FromXml(frameNode, cultureInfo);
         XmlNode axisNode = xmlNode.SelectSingleNode("GaugeAxisStyle"); // Read GaugeAxisStyle properties.
-        axis.FromXml(axisNode, cultureInfo);
+        _axis.FromXml(axisNode, cultureInfo);
         XmlNode needleNode = xmlNode.SelectSingleNode("GaugeRadialNeedleStyle"); // Read GaugeRadialNeedleStyle properties.
         needle.FromXml(needleNode, cultureInfo);
         XmlNode rangeNode = xmlNode.SelectSingleNode("GaugeRangeStyle"); // Read GaugeRangeStyle properties.
@@ -215,12 +246,12 @@ namespace WelmeBex.Dashboards.Gauges
       Color nonUsedColor = new Color(165, 44, 0);
       Color warningColor = new Color(255, 200, 0);
 
-      frame.TitleFontColor = primaryColor;
-      frame.InnerBackgroundColor = new Color(25);
-      frame.InnerBorderColor = primaryColor;
-      frame.OuterBorderColor = primaryColor;
-      axis.UnusedSectionColor = nonUsedColor;
-      axis.UsedSectionColor = primaryColor;
+      _frame.TitleFontColor = primaryColor;
+      _frame.InnerBackgroundColor = new Color(25);
+      _frame.InnerBorderColor = primaryColor;
+      _frame.OuterBorderColor = primaryColor;
+      _axis.UnusedSectionColor = nonUsedColor;
+      _axis.UsedSectionColor = primaryColor;
       needle.Color = primaryColor;
       needle.KnobColor = primaryColor;
       range.FillBorderColor = new Color(70);
@@ -231,6 +262,15 @@ namespace WelmeBex.Dashboards.Gauges
       range.FillEnabled = true;
       warning.Color = warningColor;
       warning.Value = 10;
+    }
+
+    /// <summary>
+    /// Adds a coloured arc to the scale.
+    /// </summary>
+    protected GaugeRangeStyle AddRange(GaugeRangeStyle range)
+    {
+      _ranges.Add(range);
+      return range;
     }
 
     /// <summary>

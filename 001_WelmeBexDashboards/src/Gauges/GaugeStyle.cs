@@ -25,6 +25,13 @@ public abstract class GaugeStyle
     public OcColor? PanelColor { get; set; }
 
     /// <summary>
+    /// The colours of a round gauge's rim and face.
+    /// </summary>
+    public virtual WelmeBex.Core.Graphics.Color RimColor => WelmeBex.Core.Graphics.Color.Black;
+
+    public virtual WelmeBex.Core.Graphics.Color FaceColor => WelmeBex.Core.Graphics.Color.Black;
+
+    /// <summary>
     /// True when the node was written by a style of the named type (its FileType attribute).
     /// </summary>
     protected static bool FileVersionCheck(XmlNode xmlNode, string typeName) =>

@@ -39,6 +39,74 @@ namespace WelmeBex.Dashboards.Gauges
 
         public virtual void Deflate()
         {
+            IsGaugeDeflated = true;
+        }
+
+        /// <summary>
+        /// True from Deflate until the view is inflated again.
+        /// </summary>
+        protected bool IsGaugeDeflated { get; private set; }
+
+        /// <summary>
+        /// Makes the view ready to draw again, after its configuration changed.
+        /// </summary>
+        public void Inflate(PlatformContext context, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+        {
+            IsGaugeDeflated = false;
+            RedrawBackground = true;
+            InvalidateDrawable();
+        }
+
+        /// <summary>
+        /// Set when the background is to be drawn afresh.
+        /// </summary>
+        protected bool RedrawBackground { get; set; } = true;
+
+        protected static Microsoft.Maui.Graphics.Color ShadowColor => Microsoft.Maui.Graphics.Colors.Black.WithAlpha(0.5F);
+
+        /// <summary>
+        /// The colour of the gauge's text.
+        /// </summary>
+        public Microsoft.Maui.Graphics.Color TextColor => GaugeController.Configuration.FontConfiguration.TextColor;
+
+        private GaugeWarning shownWarning;
+
+        /// <summary>
+        /// The warning the gauge shows; null when it shows none.
+        /// </summary>
+        protected GaugeWarning ShownWarning => shownWarning;
+
+        /// <summary>
+        /// True when the gauge's value is in one of its warnings, the first of which it gives.
+        /// </summary>
+        protected bool HasWarning(out GaugeWarning warning)
+        {
+            warning = GaugeController.Configuration.Warnings.FirstOrDefault(candidate => candidate.IsWarning(CurrentValue));
+            return warning is not null;
+        }
+
+        protected void ChangeToWarningState()
+        {
+            HasWarning(out shownWarning);
+            InvalidateDrawable();
+        }
+
+        protected void ResetWarning()
+        {
+            shownWarning = null;
+            InvalidateDrawable();
+        }
+
+        protected void UpdateWarningState()
+        {
+            if (HasWarning(out _))
+            {
+                ChangeToWarningState();
+            }
+            else
+            {
+                ResetWarning();
+            }
         }
 
         public abstract bool DoDrawingActivities();

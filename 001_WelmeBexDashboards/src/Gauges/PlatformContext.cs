@@ -16,5 +16,11 @@ namespace WelmeBex.Dashboards.Gauges
     /// build an instance.
     /// </summary>
     public static PlatformContext Instance => instance ??= new PlatformContext();
+
+    /// <summary>
+    /// Device pixels per unit the gauges draw in; the canvases here take device-independent
+    /// units, so one.
+    /// </summary>
+    public double ScreenDensity() => 1.0;
   }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Xml;
 using System.Globalization;
+using WelmeBex.Core.Constants;
+using WelmeBex.Core.Graphics;
 
 namespace WelmeBex.Dashboards.Gauges
 {
@@ -12,7 +14,7 @@ namespace WelmeBex.Dashboards.Gauges
         private static readonly Dictionary<string, ValueMultiplier> VALUE_MULTIPLIER_MAP =
             Enum.GetValues<ValueMultiplier>().ToDictionary(multiplier => multiplier.GuiString);
 
-        private ValueMultiplier valueMultiplier;
+        private ValueMultiplier valueMultiplier = ValueMultiplier.x1;
 
         private double minValue;
 
@@ -28,6 +30,148 @@ namespace WelmeBex.Dashboards.Gauges
         public RadialGaugeConfiguration()
         {
         }
+
+        public RadialGaugeConfiguration(GaugeType gaugeType)
+            : base(gaugeType, NumberFormat.Default)
+        {
+        }
+
+        public GaugeRadialStyle GaugeStyle => style;
+
+        public override GaugeStyle GetStyle() => style;
+
+        public override IReadOnlyList<GaugeWarning> Warnings => style?.Warning?.Warnings ?? [];
+
+        public string Title => Title1 ?? string.Empty;
+
+        /// <summary>
+        /// The ends of the scale.
+        /// </summary>
+        public double MinValueScale => minValue;
+
+        public double MaxValueScale => maxValue;
+
+        /// <summary>
+        /// The value whose width the reading is padded to.
+        /// </summary>
+        public double MaxValueUsed => maxValue;
+
+        /// <summary>
+        /// The radius of the scale, as a part of the face's.
+        /// </summary>
+        public float MaxScale => 1.0F;
+
+        /// <summary>
+        /// The lowest and highest values given to the gauge since its markers were reset; the
+        /// ends of the scale before any.
+        /// </summary>
+        public double DataMin => double.IsNaN(dataMin) ? minValue : dataMin;
+
+        public double DataMax => double.IsNaN(dataMax) ? maxValue : dataMax;
+
+        public double MinValueDisplayed => DataMin;
+
+        public double MaxValueDisplayed => DataMax;
+
+        private double dataMin = double.NaN;
+
+        private double dataMax = double.NaN;
+
+        internal void AddData(double value)
+        {
+            dataMin = double.IsNaN(dataMin) ? value : Math.Min(dataMin, value);
+            dataMax = double.IsNaN(dataMax) ? value : Math.Max(dataMax, value);
+        }
+
+        internal void ClearData() => dataMin = dataMax = double.NaN;
+
+        /// <summary>
+        /// Set, the reading shows DecimalPlacesToUse decimals.
+        /// </summary>
+        public bool DecimalPlacesOverride { get; set; }
+
+        public int DecimalPlacesToUse => NumDecimals.IntValue;
+
+        /// <summary>
+        /// Set, a reading of about zero puts the needle at zero.
+        /// </summary>
+        public bool StartAtZero { get; set; }
+
+        /// <summary>
+        /// The bands in which the needle takes the critical colour (the values of the style's
+        /// first warning) and the warning colour (those of its second), from the top threshold
+        /// up to the bottom one.
+        /// </summary>
+        public double CriticalTopThreshold => WarningBand(0).Top;
+
+        public double CriticalBottomThreshold => WarningBand(0).Bottom;
+
+        public double TolerableTopThreshold => WarningBand(1).Top;
+
+        public double TolerableBottomThreshold => WarningBand(1).Bottom;
+
+        /// <summary>
+        /// Example: a warning above 6000 on a scale of 0 to 8000 covers 6000 to 8000.
+        /// </summary>
+        private (double Top, double Bottom) WarningBand(int index)
+        {
+            if (index >= Warnings.Count)
+            {
+                return (double.NaN, double.NaN);
+            }
+
+            GaugeWarning warning = Warnings[index];
+            return warning.Comparison2 != ThresholdComparison.None ? (warning.LowerValue, warning.UpperValue)
+                : warning.Comparison == ThresholdComparison.GreaterThan ? (warning.Value, maxValue)
+                : warning.Comparison == ThresholdComparison.LessThan ? (minValue, warning.Value)
+                : (warning.Value, warning.Value);
+        }
+
+        private GaugeMinorTickNumber minorTickMarksPerMajorTick = GaugeMinorTickNumber.Two;
+
+        /// <summary>
+        /// The steps the scale has been turned right by since its first tick.
+        /// </summary>
+        private int rotation;
+
+        /// <summary>
+        /// The number of steps of the scale; setting it turns the scale back to its first tick.
+        /// </summary>
+        public GaugeMinorTickNumber MinorTickMarksPerMajorTick
+        {
+            get => minorTickMarksPerMajorTick;
+            set
+            {
+                minorTickMarksPerMajorTick = value;
+                rotation = 0;
+            }
+        }
+
+        /// <summary>
+        /// The turn of the scale, clockwise, in degrees; a full circle when its angles are equal.
+        /// </summary>
+        private double SweepDegrees
+        {
+            get
+            {
+                double sweep = (((style.Frame.AngleEnd - style.Frame.AngleStart) % 360) + 360) % 360;
+                return sweep == 0 ? 360 : sweep;
+            }
+        }
+
+        /// <summary>
+        /// The angles of the tick the scale is turned to and of the scale's end, as the views draw
+        /// them: a point at angle a lies sin(a) right of and cos(a) below the centre, so a start
+        /// of 225 degrees clockwise from the top is -45.
+        /// </summary>
+        public Angle MinimumAngle => Angle.FromDegrees(180 - style.Frame.AngleStart - (rotation * SweepDegrees / MinorTickMarksPerMajorTick.ToInt()));
+
+        public Angle MaximumAngle => Angle.FromDegrees(180 - style.Frame.AngleStart - SweepDegrees);
+
+        /// <summary>
+        /// Turns the scale one step clockwise; past its last tick it comes back to the first.
+        /// </summary>
+        public void RotateRight() => rotation = (rotation + 1) % (MinorTickMarksPerMajorTick.ToInt() + 1);
 
         public ValueMultiplier ValueMultiplier
         {
@@ -121,11 +265,11 @@ namespace WelmeBex.Dashboards.Gauges
                 }
             }
 
-            // Only the first RadialStyle child is applied; loading bypasses the setters, so no
+            // Only the first GaugeRadialStyle child is applied; loading bypasses the setters, so no
             // change events fire.
             foreach (XmlNode node in xmlNode.ChildNodes)
             {
-                if (node is XmlElement xmlElement && xmlElement.Name.Equals("RadialStyle", StringComparison.Ordinal))
+                if (node is XmlElement xmlElement && xmlElement.Name.Equals("GaugeRadialStyle", StringComparison.Ordinal))
                 {
                     style.FromXml(xmlElement, cultureInfo);
                     break;

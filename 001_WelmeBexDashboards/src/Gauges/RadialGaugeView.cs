@@ -9,8 +9,10 @@ using WelmeBex.Maui.Graphics;
 using WelmeBex.OBD2.Colors;
 using WelmeBex.OBD2.Filter;
 using WelmeBex.Resources;
-using WelmeBex.Utilities.Cors;
+using WelmeBex.Core.Logging;
+using WelmeBex.Utilities.Settings.Dashboards;
 using Microsoft.Maui.Graphics;
+using Convert = WelmeBex.Maui.Graphics.Convert;
 
 namespace WelmeBex.Dashboards.Gauges
 {
@@ -37,6 +39,11 @@ namespace WelmeBex.Dashboards.Gauges
 
     private readonly RadialGaugeConfiguration configuration;
     private double currentValue;
+
+    /// <summary>
+    /// The font last set on the canvas, which the canvas does not give back.
+    /// </summary>
+    private IFont font = DefaultFont;
     private const float ValueOffsetTextHeightMultiplier = 0.6f;
 
     #endregion
@@ -46,11 +53,10 @@ namespace WelmeBex.Dashboards.Gauges
     /// <summary>
     /// Initializes a new instance of the <see cref="RadialGaugeView"/> class.
     /// </summary>
-    /// <param name="gaugeController">The gauge controller.</param>
-    internal RadialGaugeView([NotNull] GaugeController gaugeController)
-      : base(gaugeController)
+    public RadialGaugeView(PlatformContext context, RadialGaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+      : base(context, configuration, dashboardPreferences, messageLogService)
     {
-      configuration = (RadialGaugeConfiguration)GaugeController.Configuration;
+      this.configuration = (RadialGaugeConfiguration)GaugeController.Configuration;
       configuration.ConfigurationChanged += configuration_ConfigurationChanged;
 
       filter = new SinglePoleIIRFilter();
@@ -80,13 +86,13 @@ namespace WelmeBex.Dashboards.Gauges
       set
       {
         currentValue = value;
+        configuration.AddData(value);
         filter.Update(value);
         minFilter.Update(configuration.DataMin);
         maxFilter.Update(configuration.DataMax);
 
         minValue = configuration.DataMin;
         maxValue = configuration.DataMax;
-        PanelLayout.BringSubviewsToFront();
       }
     }
 
@@ -121,6 +127,25 @@ namespace WelmeBex.Dashboards.Gauges
     }
 
     /// <summary>
+    /// A radial gauge draws once it has a size and is shown, or is being edited.
+    /// </summary>
+    public override bool DoDrawingActivities() => Width > 0 && Height > 0 && (IsVisible || IsEditModeEnabled);
+
+    /// <summary>
+    /// The markers start again from the next value.
+    /// </summary>
+    public override void ClearMinMaxIndicator()
+    {
+      configuration.ClearData();
+      ResetMinMax();
+    }
+
+    /// <summary>
+    /// The value in the units of the scale's multiplier. Example: 8000 at x1000 gives 8.
+    /// </summary>
+    private double FilterData(double value) => configuration.ValueMultiplier > 0 ? value / (int)configuration.ValueMultiplier : value;
+
+    /// <summary>
     /// Deferred until the next DrawForeground, which forces the min/max filters to the current
     /// values and then clears the flag.
     /// </summary>
@@ -128,6 +153,11 @@ namespace WelmeBex.Dashboards.Gauges
     {
       resetMinMaxPending = true;
     }
+
+    /// <summary>
+    /// Takes a changed configuration and draws afresh.
+    /// </summary>
+    public void Configure(RadialGaugeConfiguration configuration) => configuration_ConfigurationChanged(this, EventArgs.Empty);
 
     public void SetLastValueForEffect()
     {
@@ -140,7 +170,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// </summary>
     public void ForceCurrentValue()
     {
-      var value = GaugeController.Controller.Value;
+      var value = CurrentValue;
 
       filter.Force(value);
       lastDrawnValue = value;
@@ -155,7 +185,7 @@ namespace WelmeBex.Dashboards.Gauges
 
       evaluateWarnings(value);
 
-      InvalidateSurface();
+      InvalidateDrawable();
     }
     
     public void EvaluateWarnings()
@@ -190,7 +220,7 @@ namespace WelmeBex.Dashboards.Gauges
       lastDrawnValue = double.MinValue;
       ResetMinMax();
       UpdateWarningState();
-      InvalidateSurface();
+      InvalidateDrawable();
     }
 
     #endregion
@@ -255,10 +285,10 @@ namespace WelmeBex.Dashboards.Gauges
           }
         }
 
-        var labelSize = canvas.GetStringSize(valueString, canvas.Font, (float)(Constants.PrimaryFontHeightToWidthMultiplier * labelHeight));
+        var labelSize = canvas.GetStringSize(valueString, font, (float)(Constants.PrimaryFontHeightToWidthMultiplier * labelHeight));
 
-        var fontSize = labelHeight.FontSizeFor(valueString, canvas.Font, Constants.PrimaryFontHeightToWidthMultiplier, Constants.LabelWidthPadding);
-        var font = new Microsoft.Maui.Graphics.Font(canvas.Font.Name, canvas.Font.Weight, canvas.Font.StyleType);
+        var fontSize = labelHeight.FontSizeFor(valueString, font, Constants.PrimaryFontHeightToWidthMultiplier, Constants.LabelWidthPadding);
+        var labelFont = new Microsoft.Maui.Graphics.Font(font.Name, font.Weight, font.StyleType);
 
         var labelRect = new RectF(x - (labelSize.Width / 2), y - (labelHeight / 2), labelSize.Width, labelHeight);
 
@@ -277,7 +307,7 @@ namespace WelmeBex.Dashboards.Gauges
           canvas.StrokeColor = Convert.ToColor(configuration.GaugeStyle.Axis.AxisColor);
           canvas.StrokeSize = PanelFrameWidth.AxisTickSize;
           canvas.DrawLine(x1, y1, x, y);
-          canvas.Font = font;
+          canvas.Font = font = labelFont;
           canvas.FontSize = (float)fontSize;
           canvas.DrawString(valueString, labelRect, HorizontalAlignment.Center, VerticalAlignment.Center);
         }
@@ -307,7 +337,8 @@ namespace WelmeBex.Dashboards.Gauges
       var rangeMax = (configuration.MaxValueScale + configuration.MaxValueDisplayed) / 2;
       var range = configuration.MaxValueScale - configuration.MinValueScale;
 
-      for (var j = 0; j < ticks; ++j)
+      // The last step draws nothing and turns the scale back to its first tick.
+      for (var j = 0; j <= ticks; ++j)
       {
         var offset = scaled * 0.95f;
         var x1 = (float)(offset * Math.Sin(configuration.MinimumAngle.Radians));
@@ -353,7 +384,7 @@ namespace WelmeBex.Dashboards.Gauges
         var radiusScaleFactor = 1 / innerRadius;
 
         // Adjust the font size as needed for surface
-        var fontSize = Constants.GaugeTitleScaleFactor.FontSizeFor(configuration.Title, canvas.Font, Constants.PrimaryFontHeightToWidthMultiplier);
+        var fontSize = Constants.GaugeTitleScaleFactor.FontSizeFor(configuration.Title, font, Constants.PrimaryFontHeightToWidthMultiplier);
 
         // Get screen scaling
         var screenScale = PlatformContext.Instance.ScreenDensity();
@@ -417,12 +448,12 @@ namespace WelmeBex.Dashboards.Gauges
         var labelRect = new RectF(x - (rmax / 2 * radiusScaleFactor), y - (rmin / 3 * radiusScaleFactor), rmax * radiusScaleFactor, (rmin * 0.4f) * radiusScaleFactor);
 
         // 50% padded with 20% padding
-        var captionFontSize = Constants.CaptionPaddingFactor.FontSizeFor(newTitle, canvas.Font, Constants.PrimaryFontHeightToWidthMultiplier);
-        var captionFont = new Microsoft.Maui.Graphics.Font(canvas.Font.Name, canvas.Font.Weight, canvas.Font.StyleType);
+        var captionFontSize = Constants.CaptionPaddingFactor.FontSizeFor(newTitle, font, Constants.PrimaryFontHeightToWidthMultiplier);
+        var captionFont = new Microsoft.Maui.Graphics.Font(font.Name, font.Weight, font.StyleType);
 
         var bestAxisLabel = OcColor.BestColor(FrameColor, configuration.GaugeStyle.Axis.LabelColor, OcColor.White);
         canvas.FontColor = Convert.ToColor(bestAxisLabel);
-        canvas.Font = captionFont;
+        canvas.Font = font = captionFont;
         canvas.FontSize = (float)captionFontSize;
         canvas.DrawString(newTitle, labelRect, HorizontalAlignment.Center, VerticalAlignment.Center);
       }
@@ -442,14 +473,14 @@ namespace WelmeBex.Dashboards.Gauges
       var valueString = configuration.DecimalPlacesOverride ? (filter.FilterInitialized ? FilterData(currentValue).ToString() : "-?-") : (filter.FilterInitialized ? FilterData(currentValue).ToString() : "-?-");
       
       // Adjust the font size as needed for surface
-      var fontSize = Constants.GaugeReadingScaleFactor.FontSizeFor(valueString, canvas.Font, Constants.PrimaryFontHeightToWidthMultiplier);
+      var fontSize = Constants.GaugeReadingScaleFactor.FontSizeFor(valueString, font, Constants.PrimaryFontHeightToWidthMultiplier);
 
       // Get screen scaling
       var screenScale = PlatformContext.Instance.ScreenDensity();
       var scale = (canvas.DisplayScale * (float)screenScale) * Constants.GaugeReadingScaleFactor;
       var adjustedSize = (float)fontSize * scale * PushButtonContainer.ScreenResolutionAdjustment;
 
-      var valueStringSize = canvas.GetStringSize(valueString, canvas.Font, Constants.PrimaryFontHeightToWidthMultiplier * drawingRects.Surface.Width);
+      var valueStringSize = canvas.GetStringSize(valueString, font, Constants.PrimaryFontHeightToWidthMultiplier * drawingRects.Surface.Width);
       var valueStringHeight = valueStringSize.Height;
 
       // Adjustment to make the gauge value string show up nice
@@ -547,7 +578,7 @@ namespace WelmeBex.Dashboards.Gauges
       var bestValueColor = OcColor.BestColor(FrameColor, configuration.GaugeStyle.Axis.ValueTextColor, OcColor.White);
 
       canvas.FontColor = Convert.ToColor(bestValueColor);
-      canvas.Font = new Microsoft.Maui.Graphics.Font(Constants.LedFontName, FontWeights.Bold);
+      canvas.Font = font = new Microsoft.Maui.Graphics.Font(Constants.LedFontName, FontWeights.Bold);
       canvas.FontSize = (float)fontSize;
       canvas.DrawString(valueString, valueOffset, HorizontalAlignment.Center, VerticalAlignment.Center);
 
@@ -629,7 +660,7 @@ namespace WelmeBex.Dashboards.Gauges
 
       // The ratio of the data spread to the scale spread is scaled by 0.75. A 0/0 result gives
       // NaN, which is treated as no spread.
-      var range = 0.75 * Distance2D.Between(minValue, minFilter.Value, maxValue, maxFilter.Value) / Distance2D.Between(GaugeController.Configuration.MinValueScale, minFilter.Value, GaugeController.Configuration.MaxValueScale, maxFilter.Value);
+      var range = 0.75 * Distance2D.Between(minValue, minFilter.Value, maxValue, maxFilter.Value) / Distance2D.Between(configuration.MinValueScale, minFilter.Value, configuration.MaxValueScale, maxFilter.Value);
 
       if (double.IsNaN(range))
       {
@@ -703,8 +734,13 @@ namespace WelmeBex.Dashboards.Gauges
 
     protected override void DrawAdditionalBackground(ICanvas canvas, in DrawingRects drawingRects)
     {
+      // The scale and the ranges are drawn about the centre of the face, in units of its radius.
+      canvas.SaveState();
+      canvas.Translate(drawingRects.FaceOrigin.X, drawingRects.FaceOrigin.Y);
+      canvas.Scale(drawingRects.FaceRect.Width / 2, drawingRects.FaceRect.Width / 2);
       drawScale(canvas, drawingRects);
       drawRanges(canvas, drawingRects);
+      canvas.RestoreState();
       drawTitle(canvas, drawingRects);
     }
 

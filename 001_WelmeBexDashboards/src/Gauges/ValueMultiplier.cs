@@ -16,7 +16,10 @@ namespace WelmeBex.Dashboards.Gauges
         /// <summary>
         /// X1,000
         /// </summary>
+        [Description("x10")]  TenFold = 10,
+        [Description("x100")]  OneHundredFold = 100,
         [Description("x1000")]  x1000 = 1000,
+        [Description("Custom")]  Custom = -1,
     }
 }
 
