@@ -247,6 +247,26 @@ public class RoundGaugesTests
             File.Delete(path + ".bkp");
         }
     }
+
+    [Fact]
+    public void CompassTurnsItsRoseSoTheHeadingStandsUnderItsNeedle()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            LoadAndDraw<CompassGaugeDashboardItem>(path, Page("CompassGauge", "<Radial ValueMultiplier=\"1\" MinValue=\"0\" MaxValue=\"360\" />"), 90, out var canvas);
+
+            // Heading east: north is drawn to the left of the centre, the needle points up.
+            var north = canvas.Calls.Single(call => call.Name == "DrawString" && (string)call.Arguments[0] == "N").Arguments;
+            Assert.Equal(100 - (200 * 0.8F * 0.4F), (float)north[1], 2);
+            Assert.Equal(100, (float)north[2], 2);
+            Assert.Equal(180, Math.Abs(Direction(canvas.Calls.Last(call => call.Name == "DrawLine").Arguments)), 1);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
 }
 
 /// <summary>

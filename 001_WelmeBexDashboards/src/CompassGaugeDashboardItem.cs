@@ -1,3 +1,4 @@
+using WelmeBex.Core.Graphics;
 using WelmeBex.Core.Logging;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.OBD2.Parameters;
@@ -24,6 +25,12 @@ namespace WelmeBex.Dashboards
         private readonly CompassGaugeConfiguration gaugeConfiguration;
         private CompassGaugeView gaugeView;
 
+        internal CompassGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, CompassGaugeConfiguration gaugeConfiguration)
+            : base(loggableItem, location, parent)
+        {
+            this.gaugeConfiguration = gaugeConfiguration;
+        }
+
         #region Create / Update / Save
         public override void SetDefaultsFromLoggableItem()
         {
@@ -38,8 +45,8 @@ namespace WelmeBex.Dashboards
 
         protected override void configureGaugeFromLoggableItem()
         {
-            float minimumValue = (float)LoggablePIDItem.MinimumValue;
-            float maximumValue = (float)LoggablePIDItem.MaximumValue;
+            float minimumValue = (float)LoggableItem.MinimumValue;
+            float maximumValue = (float)LoggableItem.MaximumValue;
 
             // An item with a 0..0 range gets the compass default range, which avoids dividing by
             // zero below.

@@ -36,5 +36,11 @@ public enum CompassGaugeBuiltInStyle
     /// The light.
     /// </summary>
     [Description("Light")]
-    Light
+    Light,
+
+    [Description("Classic")]
+    Classic,
+
+    [Description("Retro")]
+    Retro
 }

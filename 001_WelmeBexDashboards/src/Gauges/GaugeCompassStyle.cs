@@ -124,9 +124,9 @@ namespace WelmeBex.Dashboards.Gauges
             switch(style)
             {
                 case CompassGaugeBuiltInStyle.Classic:
-					// A sweep of 360 with rotation 0 makes the axis a full circle.
-					_arcSweep = 360;
-					_arcRotation = 0;
+					// Equal start and end angles make the axis a full circle from the top.
+					_frame.AngleStart = 0;
+					_frame.AngleEnd = 0;
 
 					_axis.MinorTicks = new GaugeAxisTickStyle
 					{
@@ -176,8 +176,8 @@ namespace WelmeBex.Dashboards.Gauges
                     break;
 
                 case CompassGaugeBuiltInStyle.Retro:
-                    _arcSweep = 360;
-                    _arcRotation = 0;
+                    _frame.AngleStart = 0;
+                    _frame.AngleEnd = 0;
 
                     _axis.MinorTicks = new GaugeAxisTickStyle
                     {

@@ -121,6 +121,37 @@ namespace WelmeBex.Dashboards.Gauges
     /// The fill color of the border.
     /// </value>
     public Color FillBorderColor { set; private get; }
+
+    /// <summary>
+    /// A coloured arc along a round scale: shown or not, its turn and start in degrees clockwise
+    /// from the top, its distance in from the rim, length scale and width as parts of the radius,
+    /// and its colour.
+    /// </summary>
+    public bool Visible { get; set; }
+
+    public float ArcSweep { get; set; }
+
+    public float ArcRotation { get; set; }
+
+    public float Position { get; set; }
+
+    public float BarLengthScale { get; set; } = 1.0F;
+
+    public float BarWidth { get; set; }
+
+    public Color Color { get; set; }
+
+    /// <summary>
+    /// Which bands an arc gauge colours: the critical and warning ranges, and a colour bar whose
+    /// colour runs along the scale.
+    /// </summary>
+    public bool HasCriticalRange { get; set; }
+
+    public bool HasWarningRange { get; set; }
+
+    public bool HasColorBarMarkers { get; set; }
+
+    public GaugeColorBarRange ColorBarRange { get; set; }
     #endregion
 
     #region Methods
@@ -197,6 +228,16 @@ namespace WelmeBex.Dashboards.Gauges
     }
 
     #endregion
+  }
+
+  /// <summary>
+  /// The colours a colour bar runs between, from the start of the scale to its end.
+  /// </summary>
+  public sealed class GaugeColorBarRange(ComposeColor startColor, ComposeColor endColor)
+  {
+    public ComposeColor StartColor { get; } = startColor;
+
+    public ComposeColor EndColor { get; } = endColor;
   }
 
   /// <summary>

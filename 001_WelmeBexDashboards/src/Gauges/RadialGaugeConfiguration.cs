@@ -265,16 +265,10 @@ namespace WelmeBex.Dashboards.Gauges
                 }
             }
 
-            // Only the first GaugeRadialStyle child is applied; loading bypasses the setters, so no
-            // change events fire.
-            foreach (XmlNode node in xmlNode.ChildNodes)
-            {
-                if (node is XmlElement xmlElement && xmlElement.Name.Equals("GaugeRadialStyle", StringComparison.Ordinal))
-                {
-                    style.FromXml(xmlElement, cultureInfo);
-                    break;
-                }
-            }
+            // The style finds its parts in this element: a radial style its GaugeRadialStyle
+            // child, a compass style its Rose, Axis and Cursors. Loading bypasses the setters, so
+            // no change events fire.
+            style.FromXml(xmlNode, cultureInfo);
 
             base.FromXml(xmlNode, cultureInfo);
         }
