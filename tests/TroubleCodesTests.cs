@@ -78,6 +78,19 @@ public class TroubleCodesTests
     }
 
     [Fact]
+    public async Task TheFreezeFrameHoldsTheCodeThatStoredItAndItsValues()
+    {
+        using var adapter = Elm327StandIn.Start("--stored", "P0301,P0420", "--rpm", "1726", "--coolant", "83");
+        var scanTool = await ConnectAsync(adapter);
+
+        var frame = Assert.Single(scanTool.FreezeFrame.ReadFreezeFrames().Frames);
+
+        Assert.Equal(("P0301", "Cylinder 1 Misfire Detected"), (frame.TroubleCode.Code, frame.TroubleCode.Description));
+        Assert.Equal(1726, frame.Data.Select(result => result.Response).OfType<WelmeBex.OBD2.Parameters.Responses.PIDResponse>().Single(response => response.PID == PID.SAE.EngineRPM).Value);
+        Assert.Equal(83, frame.Data.Select(result => result.Response).OfType<WelmeBex.OBD2.Parameters.Responses.PIDResponse>().Single(response => response.PID == PID.SAE.EngineCoolantTemp).Value);
+    }
+
+    [Fact]
     public async Task ReadinessMonitorsAndTheMilAreReadFromPid01()
     {
         using var adapter = Elm327StandIn.Start("--stored", "P0301,P0420");

@@ -41,6 +41,7 @@ class Vehicle
     internal bool EngineRunning;
     internal string Vin;
     internal List<string> StoredCodes, PendingCodes;
+    internal string FreezeFrameCode;
     internal List<(byte Mid, byte Tid, byte UnitAndScaling, ushort Value, ushort Min, ushort Max)> Tests;
 
     internal Vehicle(Dictionary<string, string> options)
@@ -53,6 +54,7 @@ class Vehicle
         Vin = options.GetValueOrDefault("vin", "1HGCM82633A004352");
         StoredCodes = Codes("stored");
         PendingCodes = Codes("pending");
+        FreezeFrameCode = StoredCodes.FirstOrDefault();
         EngineRunning = bool.Parse(options.GetValueOrDefault("engine-running", Rpm > 0 ? "true" : "false"));
         Tests = Codes("tests").Select(test =>
         {
@@ -83,6 +85,9 @@ class Vehicle
                         reply.AddRange(value);
                     }
                     return reply.Count > 1 ? reply.ToArray() : null;
+                case 0x02 when request.Length > 2 && request[2] == 0x00:
+                    var frameValue = FreezeFrame(request[1]);
+                    return frameValue == null ? null : new byte[] { 0x42, request[1], 0x00 }.Concat(frameValue).ToArray();
                 case 0x03:
                     return Codes(0x43, StoredCodes);
                 case 0x07:
@@ -95,6 +100,7 @@ class Vehicle
                         return new byte[] { 0x7F, 0x04, 0x22 };
                     StoredCodes.Clear();
                     PendingCodes.Clear();
+                    FreezeFrameCode = null;
                     return new byte[] { 0x44 };
                 case 0x06 when request.Length > 1 && Tests.Count > 0:
                     return Mode06(request[1]);
@@ -135,6 +141,19 @@ class Vehicle
             default:
                 return null;
         }
+    }
+
+    /// <summary>
+    /// Service 02, frame 0: the values of PIDs 05, 0C and 0D stored with the first stored code,
+    /// which PID 02 gives; with no stored code PID 02 is 0000 and the frame holds nothing else.
+    /// </summary>
+    private byte[] FreezeFrame(byte pid)
+    {
+        if (pid == 0x02)
+            return FreezeFrameCode == null ? new byte[2] : Codes(0x42, new List<string> { FreezeFrameCode })[2..];
+        if (pid == 0x00)
+            return FreezeFrameCode == null ? new byte[] { 0x40, 0x00, 0x00, 0x00 } : new byte[] { 0x48, 0x18, 0x00, 0x00 };
+        return FreezeFrameCode != null && pid is 0x05 or 0x0C or 0x0D ? Mode01(pid) : null;
     }
 
     /// <summary>
