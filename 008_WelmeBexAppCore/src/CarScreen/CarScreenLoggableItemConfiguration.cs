@@ -1,4 +1,3 @@
-using WelmeBex.Utilities.Locations;
 using WelmeBex.Utilities.TripManagement;
 using System.Globalization;
 using System.Xml;

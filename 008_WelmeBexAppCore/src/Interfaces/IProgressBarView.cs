@@ -1,4 +1,4 @@
-using WelmeBex.Utilities.Http;
+using WelmeBex.WebServices.Http;
 
 namespace WelmeBex.AppCore.Interfaces
 {

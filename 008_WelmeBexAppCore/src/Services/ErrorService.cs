@@ -1,4 +1,5 @@
 using WelmeBex.Core.Logging;
+using WelmeBex.OBD2.Logging;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
@@ -121,7 +122,7 @@ public class ErrorService : IErrorService, IMessageLogService
     /// Add a general message that should be displayed to the user.
     /// </summary>
     /// <param name="message">The message to add to the queue.</param>
-    public void AddMessage(string message) => dialogService.ShowErrorMsg(message, LocalizedStrings.Instance.Strings["STR_Message_Information"]);
+    public void AddMessage(string message) => dialogService.DisplayOKAlert(LocalizedStrings.Instance.Strings["STR_Message_Information"], message);
 
     /// <summary>
     /// Add the error as a debug message and write it to standard out if debugging is enabled.
@@ -220,6 +221,51 @@ public class ErrorService : IErrorService, IMessageLogService
             }
         }
     }
+
+    /// <summary>
+    /// Logs the error and shows it to the user.
+    /// </summary>
+    public Task ShowError(Exception ex, string? context = null)
+    {
+        LogError(ex, context);
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// Logs an error that a step of the app ran into, and shows it to the user.
+    /// </summary>
+    public void NotifyError(Exception ex) => LogError(ex);
+
+    /// <summary>
+    /// Starts the debug logger when debug logging is on.
+    /// </summary>
+    public Task InitializeAsync() => HandleDebugEnabledChangedAsync(preferences.IsDebugLoggingEnabled);
+
+    /// <summary>
+    /// Turns debug logging on or off; the stored setting starts or stops the debug logger.
+    /// </summary>
+    public Task SetDebugLoggingEnabledAsync(bool enabled)
+    {
+        preferences.IsDebugLoggingEnabled = enabled;
+        return Task.CompletedTask;
+    }
+
+    public void WriteMessage(string message) => Post(LogLevel.INFO, null, message);
+
+    public void WriteException(string message, Exception exception) => Post(LogLevel.ERROR, null, $"{message}{Environment.NewLine}{exception.BuildMessageWithAdditionalInformation()}");
+
+    public void LogMessage(string tag, string message) => Post(LogLevel.INFO, tag, message);
+
+    /// <summary>
+    /// Writes the message to the debug log: errors as errors, warnings as alerts, the rest as information.
+    /// </summary>
+    public void Post(LogLevel level, string tag, string message) =>
+        AddDebugMessage(string.IsNullOrEmpty(tag) ? message : $"{tag}: {message}",
+            level == LogLevel.ERROR ? DebugMessageType.Error : level == LogLevel.WARN ? DebugMessageType.Alert : DebugMessageType.Information);
+
+    public void Write(string message) => Post(LogLevel.DEBUG, null, message);
+
+    public void Error(Exception exception, object sender) => Post(LogLevel.ERROR, sender?.GetType().Name, exception.BuildMessageWithAdditionalInformation());
 
     private readonly Preferences preferences;
     private readonly IDialogService dialogService;

@@ -36,6 +36,11 @@ public interface IErrorService : IMessageLogService
     public void LogError(Exception ex, string? context = null);
 
     /// <summary>
+    /// Logs an error that a step of the app ran into, and shows it to the user.
+    /// </summary>
+    public void NotifyError(Exception ex);
+
+    /// <summary>
     /// Initializes this instance.
     /// </summary>
     /// <returns></returns>

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using WelmeBex.AppCore.Interfaces;
-using WelmeBex.AppCore.Navigation;
 using WelmeBex.Utilities.Logging.Csv;
 using WelmeBex.Graphing;
 

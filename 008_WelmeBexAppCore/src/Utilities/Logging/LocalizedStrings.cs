@@ -14,6 +14,11 @@ public class LocalizedStrings
         private readonly Dictionary<string, string> texts = new()
         {
             ["STR_EmptyFieldLoggingSaveAsDirectory"] = "No folder is set to save the log files in.",
+            ["STR_Log_Error"] = "Error",
+            ["STR_Log_Information"] = "Information",
+            ["STR_Log_ExceptionDetail"] = "{0}: {1}",
+            ["STR_Log_DebugException"] = "{0}: {1}\n{2}",
+            ["STR_Message_Information"] = "Information",
         };
 
         public string this[string key] => texts.TryGetValue(key, out var text) ? text : key;

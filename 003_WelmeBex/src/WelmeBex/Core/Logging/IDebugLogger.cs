@@ -1,3 +1,5 @@
+using WelmeBex.OBD2.Logging;
+
 namespace WelmeBex.Core.Logging;
 
 /// <summary>
@@ -5,4 +7,5 @@ namespace WelmeBex.Core.Logging;
 /// </summary>
 public interface IDebugLogger
 {
+    void AddMessage(DebugMessage message);
 }

@@ -27,8 +27,14 @@ namespace WelmeBex.OBD2.Logging
         /// <param name="messageType">The type of debug Message.</param>
         /// <param name="timeStamp">The timestamp the message was generated at.</param>
         public DebugMessage(string message, DebugMessageType messageType, DateTime timeStamp)
+            : this(messageType, timeStamp)
         {
+            Message = message;
+        }
 
+        public DebugMessage(string message, DebugMessageType messageType)
+            : this(message, messageType, DateTime.Now)
+        {
         }
 
         /// <summary>
@@ -38,7 +44,8 @@ namespace WelmeBex.OBD2.Logging
         /// <param name="timeStamp">The timestamp the message was generated at.</param>
         internal DebugMessage(DebugMessageType messageType, DateTime timeStamp)
         {
-
+            MessageType = messageType;
+            TimeStamp = timeStamp;
         }
 
         #endregion

@@ -10,6 +10,8 @@ namespace WelmeBex.OBD2.Logging
         Information = 1,
         Data = 2,
         ApplicationStatus = 3,
+        Alert = 4,
+        Error = 5,
     }
 
     public class DebugMessageLogEventArgs : EventArgs

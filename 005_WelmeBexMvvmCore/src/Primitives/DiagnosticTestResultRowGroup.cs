@@ -1,0 +1,22 @@
+namespace WelmeBex.Mvvm.Core.Primitives
+{
+	/// <summary>
+	/// A titled group of test results, shown as one section of a grouped list.
+	/// </summary>
+	public class DiagnosticTestResultRowGroup(string name, IEnumerable<DiagnosticTestResultRow> rows) : List<DiagnosticTestResultRow>(rows)
+	{
+		public string Name { get; } = name;
+	}
+
+	/// <summary>
+	/// One test result: its name, its limits or help text, and its status.
+	/// </summary>
+	public class DiagnosticTestResultRow(string name, string details, string status)
+	{
+		public string Name { get; } = name;
+
+		public string Details { get; } = details;
+
+		public string Status { get; } = status;
+	}
+}

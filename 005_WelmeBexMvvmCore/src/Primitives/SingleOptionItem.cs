@@ -1,0 +1,22 @@
+namespace WelmeBex.Mvvm.Core.Primitives
+{
+	/// <summary>
+	/// One option of a single-option selector: the name shown and the option it stands for.
+	/// </summary>
+	public class SingleOptionItem
+	{
+		public SingleOptionItem()
+		{
+		}
+
+		public SingleOptionItem(string name, object option)
+		{
+			Name = name;
+			Option = option;
+		}
+
+		public string Name { get; set; } = string.Empty;
+
+		public object Option { get; set; }
+	}
+}

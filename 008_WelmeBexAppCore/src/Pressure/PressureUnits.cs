@@ -1,0 +1,8 @@
+namespace WelmeBex.AppCore.Pressure;
+
+public enum PressureUnits
+{
+    KPa,
+    PSI,
+    Bar
+}

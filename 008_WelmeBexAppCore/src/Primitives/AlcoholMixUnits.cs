@@ -1,0 +1,7 @@
+namespace WelmeBex.AppCore.Primitives;
+
+public enum AlcoholMixUnits
+{
+    Percent,
+    Ratio
+}

@@ -1,0 +1,7 @@
+namespace WelmeBex.Utilities.Temperature;
+
+public enum TemperatureUnits
+{
+    Celsius,
+    Fahrenheit
+}

@@ -1,0 +1,7 @@
+namespace WelmeBex.Utilities.Voltage;
+
+public enum VoltageUnits
+{
+    Volts,
+    Millivolts
+}
