@@ -55,7 +55,7 @@ public class TroubleCodesTests
     [InlineData(new byte[] { 0x90, 0x00 }, "B1000", TroubleCodeType.Body, "ECU Malfunction")]
     [InlineData(new byte[] { 0xC1, 0x00, 0x87 }, "U0100", TroubleCodeType.Network, "Lost Communication With ECM/PCM \"A\" - Missing Message")]
     [InlineData(new byte[] { 0x12, 0x34 }, "P1234", TroubleCodeType.PowerTrain, null)]
-    public void CodesDecodeFromTheirBytesAndTakeTheirDescriptionFromTheDatabase(byte[] bytes, string code, TroubleCodeType type, string description)
+    public void CodesDecodeFromTheirBytesAndTakeTheirDescriptionFromTheDatabase(byte[] bytes, string code, TroubleCodeType type, string? description)
     {
         using var descriptionProvider = new DtcDescriptionProvider(null, null);
 
