@@ -249,6 +249,26 @@ public class RoundGaugesTests
     }
 
     [Fact]
+    public void ArcGaugeSweepsItsActiveArcToThePidValue()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            LoadAndDraw<ArcGaugeDashboardItem>(path, Page("ArcGauge", "<ArcGaugeConfiguration min=\"0\" max=\"8000\" />"), 2000, out var canvas);
+
+            // The arc up to the value is the last one stroked: a quarter of the 270 degree scale.
+            var arc = (Microsoft.Maui.Graphics.PathF)canvas.Calls.Last(call => call.Name == "DrawPath").Arguments[0];
+            Assert.Equal(-135, arc.GetArcAngle(0), 1);
+            Assert.Equal(-202.5, arc.GetArcAngle(1), 1);
+            Assert.Contains(2000.0.ToString("N2"), canvas.Strings);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
     public void CompassTurnsItsRoseSoTheHeadingStandsUnderItsNeedle()
     {
         var path = Path.GetTempFileName();

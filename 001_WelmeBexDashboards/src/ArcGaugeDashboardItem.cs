@@ -26,6 +26,12 @@ namespace WelmeBex.Dashboards
         private readonly ArcGaugeConfiguration gaugeConfiguration;
         private ArcGaugeView gaugeView;
 
+        internal ArcGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, ArcGaugeConfiguration gaugeConfiguration)
+            : base(loggableItem, location, parent)
+        {
+            this.gaugeConfiguration = gaugeConfiguration;
+        }
+
         #region Create / Update / Save
         /// <summary>
         /// Inflate is idempotent; an existing view is reused.

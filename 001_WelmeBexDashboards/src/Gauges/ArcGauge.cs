@@ -9,6 +9,9 @@ using WelmeBex.Resources.General;
 [Obfuscation(ApplyToMembers = true, Exclude = false)]
 public enum ArcGaugeBuiltInStyle
 {
+    [Description("Neon")]
+    ArcNeon,
+
     /// <summary>
     /// The dark
     /// </summary>

@@ -26,6 +26,47 @@ public class ArcGaugeConfiguration : GaugeConfiguration
     #endregion
 
     #region Public Properties
+    /// <summary>
+    /// The size the gauge is designed at; its drawing keeps these proportions.
+    /// </summary>
+    public float DesignWidth => 200;
+
+    public float DesignHeight => 200;
+
+    /// <summary>
+    /// Set, the value is rounded to DecimalPlaces before it is shown.
+    /// </summary>
+    public bool RoundToDecimalPlaces { get; set; }
+
+    public int DecimalPlaces => NumDecimals.IntValue;
+
+    /// <summary>
+    /// The steps between labelled and between all ticks of the scale: five labelled steps, four
+    /// ticks each.
+    /// </summary>
+    public double MajorIncrement => (maxValue - minValue) / 5;
+
+    public double MinorIncrement => MajorIncrement / 4;
+
+    /// <summary>
+    /// The width of the arcs along the scale.
+    /// </summary>
+    public float InnerArcWidth { get; set; } = 8;
+
+    public Microsoft.Maui.Graphics.Color TextColor => FontConfiguration.TextColor;
+
+    public string Title => Title1;
+
+    /// <summary>
+    /// The units of the value, the units a custom multiplier shows, and the units shown under a
+    /// multiplied scale.
+    /// </summary>
+    public string Units { get; set; } = string.Empty;
+
+    public string CustomUnits { get; set; } = string.Empty;
+
+    public string DisplayUnit { get; set; } = string.Empty;
+
     public ValueMultiplier ValueMultiplier
     {
         get { return valueMultiplier; }
@@ -56,6 +97,8 @@ public class ArcGaugeConfiguration : GaugeConfiguration
         }
     }
 
+    public override GaugeStyle GetStyle() => style;
+
     public GaugeArcStyle Style
     {
         get { return style; }
@@ -75,6 +118,7 @@ public class ArcGaugeConfiguration : GaugeConfiguration
     {
         base.SetStyle(style);
         var arcStyle = (GaugeArcStyle)style;
+        this.style = arcStyle;
 
         minValue = (double)arcStyle.RangeMinimum;
         maxValue = (double)arcStyle.RangeMaximum;

@@ -3,6 +3,9 @@ using WelmeBex.OBD2.Filter;
 
 using Microsoft.Maui.Graphics;
 
+using WelmeBex.Core.Logging;
+using WelmeBex.Utilities.Settings.Dashboards;
+
 namespace WelmeBex.Dashboards.Gauges;
 
 public sealed partial class ArcGaugeView : GaugeView
@@ -21,6 +24,18 @@ public sealed partial class ArcGaugeView : GaugeView
     #endregion
 
     #region Constructor and Initialisation
+    public ArcGaugeView(PlatformContext context, ArcGaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+        : base(context, configuration, dashboardPreferences, messageLogService)
+    {
+        this.configuration = configuration;
+        configuration.ConfigurationChanged += configuration_ConfigurationChanged;
+    }
+
+    /// <summary>
+    /// An arc gauge draws once it has a size and is shown, or is being edited.
+    /// </summary>
+    public override bool DoDrawingActivities() => Width > 0 && Height > 0 && (IsVisible || IsEditModeEnabled);
+
     /// <summary>
     /// Width/height correction ratios taken from the design size. For a 200×100 design,
     /// ScalingWidth is 0.5 and ScalingHeight is 2.
@@ -60,6 +75,7 @@ public sealed partial class ArcGaugeView : GaugeView
     /// </summary>
     public override double CurrentValue
     {
+        get => currentValue;
         set
         {
             var filteredValue = filter.GetFilteredValue(value);
@@ -106,9 +122,9 @@ public sealed partial class ArcGaugeView : GaugeView
     {
         base.FinalizeLayoutSize(ref suggestedWidth, ref suggestedHeight);
 
-        if (FrameType == GaugeFrameType.Default)
+        if (configuration.Style.Frame.FrameType == FrameType.Default)
         {
-            if (Type == GaugeType.Horizontal)
+            if (configuration.GaugeType == GaugeType.Horizontal)
             {
                 if (suggestedWidth == 0)
                 {
@@ -289,10 +305,9 @@ public sealed partial class ArcGaugeView : GaugeView
 
         canvas.SaveState();
         canvas.FontColor = configuration.TextColor;
-        canvas.FontSize = wScale / 12;
-
-        var fontSize = canvas.FontSize * (Type == GaugeType.Vertical ? 3 : 2);
-        canvas.FontSize /= 2;
+        // The canvas does not give its font size back, so the sizes are worked out here.
+        var fontSize = wScale / 12 * (configuration.GaugeType == GaugeType.Vertical ? 3 : 2);
+        canvas.FontSize = wScale / 24;
 
         const float theta = 180;
         var radius = (wScale * ArcRadiusMultiplier) - ((wScale - fontSize) / 2);
@@ -351,7 +366,7 @@ public sealed partial class ArcGaugeView : GaugeView
             1,
             p);
 
-        if (configuration.ValueMultiplier != ValueMultiplier.Unity)
+        if (configuration.ValueMultiplier != ValueMultiplier.x1)
         {
             canvas.SetFontSize(wScale / 20, configuration.FontDescription);
             p.Y += wScale / 15;
@@ -396,7 +411,7 @@ public sealed partial class ArcGaugeView : GaugeView
 
         for (var i = 0; i < text.Length; ++i)
         {
-            var a = canvas.GetStringSize(text[i].ToString(), HorizontalAlignment.Center, VerticalAlignment.Center);
+            var a = canvas.GetStringSize(text[i].ToString(), configuration.FontDescription, fontSize, HorizontalAlignment.Center, VerticalAlignment.Center);
             widths[i] = a.Width;
             arclen += widths[i];
         }
@@ -404,7 +419,7 @@ public sealed partial class ArcGaugeView : GaugeView
         double percent = 0;
         // Starts half the text's width left of centre, plus half the first glyph, so the string is
         // centred on theta. Text must be non-empty, which the guard above ensures.
-        var pt = -arclen / 2 - (canvas.GetStringSize(letters[0].ToString(), HorizontalAlignment.Center, VerticalAlignment.Center).Width / 2);
+        var pt = -arclen / 2 - (canvas.GetStringSize(letters[0].ToString(), configuration.FontDescription, fontSize, HorizontalAlignment.Center, VerticalAlignment.Center).Width / 2);
 
         for (var i = 0; i < text.Length; ++i)
         {
@@ -446,9 +461,7 @@ public sealed partial class ArcGaugeView : GaugeView
 
         canvas.SaveState();
         canvas.FontColor = configuration.Style.TextColor;
-        canvas.FontSize = wScale / 12;
-
-        var fontSize = canvas.FontSize * 2.5f;
+        var fontSize = wScale / 12 * 2.5f;
         canvas.FontSize = fontSize;
         canvas.SetFontSize(fontSize, configuration.FontDescription);
 
@@ -590,6 +603,35 @@ public sealed partial class ArcGaugeView : GaugeView
         canvas.RestoreState();
     }
     #endregion
+    /// <summary>
+    /// A band of a ring from the start to the end angle, in degrees clockwise from the top,
+    /// between the radius and the radius less the width; a radius below zero is the rim's.
+    /// </summary>
+    private PathF createArcPath(PointF center, float radius, float startAngle, float endAngle, float width)
+    {
+        if (radius < 0)
+        {
+            radius = Math.Min((float)Width, (float)Height) / 2;
+        }
+
+        var inner = Math.Max(0, radius - width);
+        var path = new PathF();
+        path.AddArc(center.X - radius, center.Y - radius, center.X + radius, center.Y + radius, 90 - startAngle, 90 - endAngle, true);
+        path.AddArc(center.X - inner, center.Y - inner, center.X + inner, center.Y + inner, 90 - endAngle, 90 - startAngle, false);
+        path.Close();
+        return path;
+    }
+
+    /// <summary>
+    /// The face: a circle about the centre, the given size across.
+    /// </summary>
+    private static Circle getInnerCircle(PointF center, float size) => new(center.X, center.Y, size / 2);
+
+    /// <summary>
+    /// The part of the scale a percentage of it is. Example: 25 gives 0.25.
+    /// </summary>
+    private static float angleFromPercentage(float percentage) => percentage / 100;
+
     #region Inner Classes
     private class Circle
     {

@@ -14,6 +14,17 @@ namespace WelmeBex.Dashboards.Gauges
                 set => canvas.Antialias = !value;
             }
 
+            /// <summary>
+            /// Sets the font and its size.
+            /// </summary>
+            public void SetFontSize(float fontSize, IFont font)
+            {
+                canvas.Font = font;
+                canvas.FontSize = fontSize;
+            }
+
+            public void RotateRadians(float radians, float x, float y) => canvas.Rotate((float)(radians * 180 / Math.PI), x, y);
+
             public void ClipCircle(PointF center, float radius)
             {
                 var path = new PathF();

@@ -1,9 +1,9 @@
 using System.Globalization;
 using System.Xml;
 using WelmeBex.Core.Graphics;
-using WelmeBex.Core.Xml;
+
 using WelmeBex.OBD2.Colors;
-using WelmeBex.Utilities.Xml;
+
 using WelmeBex.Resources;
 using Microsoft.Maui.Graphics;
 
@@ -84,16 +84,71 @@ namespace WelmeBex.Dashboards.Gauges
       }
     }
 
+    /// <summary>
+    /// Raised when the axis, the frame or the ranges are replaced.
+    /// </summary>
+    public event EventHandler StyleChanged;
+
+    private void NotifyAxisChanged() => StyleChanged?.Invoke(this, EventArgs.Empty);
+
+    private void NotifyRangesChanged() => StyleChanged?.Invoke(this, EventArgs.Empty);
+
+    private void RaisePropertyChanged() => StyleChanged?.Invoke(this, EventArgs.Empty);
+
+    /// <summary>
+    /// The template's name; none for a preset.
+    /// </summary>
+    public string Name { get; set; }
+
+    /// <summary>
+    /// The value range a new configuration takes.
+    /// </summary>
+    public double RangeMinimum { get; set; }
+
+    public double RangeMaximum { get; set; } = 100;
+
+    /// <summary>
+    /// Where the arc starts and ends, in degrees clockwise from the top.
+    /// </summary>
+    public float AngleStart => (float)axisStyle.StartAngle.Degrees;
+
+    public float AngleEnd => AngleStart + (float)axisStyle.SweepAngle.Degrees;
+
+    /// <summary>
+    /// The thickness of the rim, as a part of its radius, and the number of labels on the scale.
+    /// </summary>
+    public float OuterArcWidthMultiplier => 0.1F;
+
+    public int LabelCount => 5;
+
+    /// <summary>
+    /// The colours of the scale, of the arc up to the value and of the value's text.
+    /// </summary>
+    public Microsoft.Maui.Graphics.Color PassiveArcColor => axisStyle.AxisColor.Color.AsMaui;
+
+    public Microsoft.Maui.Graphics.Color ActiveArcColor => axisStyle.MarkerColor.Color.AsMaui;
+
+    public Microsoft.Maui.Graphics.Color TextColor => axisStyle.ValueTextColor.Color.AsMaui;
+
+    public override WelmeBex.Core.Graphics.Color RimColor => artArcFrameStyle.FrameColor.Color;
+
+    public override WelmeBex.Core.Graphics.Color FaceColor => artArcFrameStyle.InnerBackgroundColor;
+
+    /// <summary>
+    /// The colour bar along the scale, in ten bands from its start colour to its end colour,
+    /// each from and to a percentage of the scale.
+    /// </summary>
+    public IEnumerable<(Microsoft.Maui.Graphics.Color Color, float Start, float End)> ColoredRanges =>
+      !rangeStyle.HasColorBarMarkers || rangeStyle.ColorBarRange is null
+        ? []
+        : Enumerable.Range(0, 10).Select(band => (rangeStyle.ColorBarRange.StartColor.Blend(rangeStyle.ColorBarRange.EndColor, band / 9.0F).AsMaui, band * 10.0F, (band + 1) * 10.0F));
+
     #endregion
     
     #region Public methods
 
     public override void ToXml(XmlWriter writer, CultureInfo cultureInfo)
     {
-      // Forces the arc style type before the base writes, so the type is saved as arc whatever it
-      // was set to before.
-      styleType = StyleType.ArcStyle;
-      base.ToXml(writer, cultureInfo);
       // The order axis, frame, range is written here and must match the read order in FromXml.
       axisStyle.ToXml(writer, cultureInfo);
       artArcFrameStyle.ToXml(writer, cultureInfo);
@@ -102,16 +157,14 @@ namespace WelmeBex.Dashboards.Gauges
 
     public override void FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
     {
-      styleType = StyleType.ArcStyle; //ensure Arc Gauge
-      base.FromXml(xmlNode, cultureInfo);
-      // Fresh sub-styles are read straight from this same node, so any values from the preset are
-      // replaced.
+      // Fresh sub-styles are read from this node, the frame and the range from the elements
+      // they write, so any values from the preset are replaced.
       axisStyle = new GaugeAxisStyle();
       axisStyle.FromXml(xmlNode, cultureInfo);
       artArcFrameStyle = new GaugeArcFrameStyle();
-      artArcFrameStyle.FromXml(xmlNode, cultureInfo);
+      artArcFrameStyle.FromXml(xmlNode.SelectSingleNode(nameof(GaugeArcFrameStyle)) ?? xmlNode, cultureInfo);
       rangeStyle = new GaugeRangeStyle();
-      rangeStyle.FromXml(xmlNode, cultureInfo);
+      rangeStyle.FromXml(xmlNode.SelectSingleNode(nameof(GaugeRangeStyle)) ?? xmlNode, cultureInfo);
     }
     
     public void SetStyle(ArcGaugeBuiltInStyle style)
@@ -146,7 +199,7 @@ namespace WelmeBex.Dashboards.Gauges
         FrameSize = FrameSize.Medium,
         FrameColor = new ComposeColor(primaryColor),
         DisplayArcGaugeLabels = true,
-        GaugeLocation = ArcGaugeLocation.LeftOrBottomSide
+        GaugeLocation = ArcGaugeLocation.Left
       };
 
       Axis = new GaugeAxisStyle
@@ -168,8 +221,6 @@ namespace WelmeBex.Dashboards.Gauges
         HasColorBarMarkers = true,
         ColorBarRange = new GaugeColorBarRange(new ComposeColor(OcColor.Yellow), new ComposeColor(OcColor.Red))
       };
-      
-      TrackPointers();
     }
 
     private static void SetFrameStyleDefaults(GaugeArcFrameStyle frameStyle, bool changeBevel = true)

@@ -68,6 +68,11 @@ namespace WelmeBex.Dashboards.Gauges
         public GaugeFontConfiguration FontConfiguration { get; private set; } = new();
 
         /// <summary>
+        /// The font of the gauge's text.
+        /// </summary>
+        public IFont FontDescription { get; set; } = Microsoft.Maui.Graphics.Font.Default;
+
+        /// <summary>
         /// A copy with its own fonts and no subscribers; the style is shared until one is set.
         /// </summary>
         public virtual GaugeConfiguration Clone()

@@ -44,6 +44,21 @@ namespace WelmeBex.Dashboards.Gauges
 
 		public float FrameThickness { get => _frameThickness; set => _frameThickness = value; }
 
+		/// <summary>
+		/// The shape of a round frame, whether a backdrop is drawn behind the gauge and its size
+		/// as a part of the gauge's.
+		/// </summary>
+		public RadialFrameStyle Style { get; set; }
+
+		public bool DrawBackdrop { get; set; }
+
+		public float BackdropPercentageSize { get; set; } = 1.0F;
+
+		public enum RadialFrameStyle
+		{
+			Plain,
+		}
+
 		public Color OuterBorderColor { get; set; } = Color.Black;
 
 		public Color InnerBorderColor { get; set; } = Color.Black;
