@@ -269,6 +269,30 @@ public class RoundGaugesTests
     }
 
     [Fact]
+    public void ClockGivenAPidValueStillShowsTheTimeWithItsHands()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, Page("Clock", "<ClockGaugeConfiguration use24HourTime=\"True\" shape=\"0\" />"));
+            var page = LoadDashboardPage(path, out _);
+            var item = Assert.IsType<ClockGaugeDashboardItem>(Assert.Single(page.DashboardItems));
+            page.SetPIDResponse(new PIDResponseValue(PID.SAE.EngineRPM, 2000).Response);
+            ((IClockGaugeView)item.View).SetCustomTime(new DateTime(2024, 1, 1, 10, 30, 0));
+
+            // Hour, minute and second hands: 315, 180 and 0 degrees clockwise from the top.
+            var hands = Draw(item.View).Calls.Where(call => call.Name == "DrawLine").TakeLast(3).Select(call => Direction(call.Arguments)).ToList();
+            Assert.Equal(-135, hands[0], 1);
+            Assert.Equal(0, hands[1], 1);
+            Assert.Equal(180, hands[2], 1);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
     public void CompassTurnsItsRoseSoTheHeadingStandsUnderItsNeedle()
     {
         var path = Path.GetTempFileName();

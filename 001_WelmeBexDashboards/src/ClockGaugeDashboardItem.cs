@@ -7,14 +7,13 @@ using WelmeBex.Resources;
 using WelmeBex.Resources.FileParsing.DOM;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings.Dashboards;
-using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.Dashboards
 {
     public sealed class ClockGaugeDashboardItem : DashboardItem
     {
         #region Properties
-        public override DashboardItemType DashboardItemType => DashboardItemType.ClockGauge;
+        public override DashboardItemType DashboardItemType => DashboardItemType.Clock;
 
         public override GaugeConfiguration ViewSettings => gaugeConfiguration;
 
@@ -29,10 +28,16 @@ namespace WelmeBex.Dashboards
         private readonly ClockGaugeConfiguration gaugeConfiguration;
         private IClockGaugeView? gaugeView;
 
+        internal ClockGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, ClockGaugeConfiguration gaugeConfiguration)
+            : base(loggableItem, location, parent)
+        {
+            this.gaugeConfiguration = gaugeConfiguration;
+        }
+
         #region Create / Update / Save
         public override void Inflate(PlatformContext context, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
         {
-            gaugeView ??= new ClockGaugeView(context, gaugeConfiguration, dashboardPreferences, messageLogService);
+            gaugeView ??= ClockGaugeView.Create(context, gaugeConfiguration, dashboardPreferences, messageLogService);
         }
 
         /// <summary>
@@ -47,7 +52,7 @@ namespace WelmeBex.Dashboards
         {
             // Unlike ResetCurrentValue, this has no null check and throws when the view is not
             // inflated.
-            gaugeView.SetCurrentValue(value);
+            gaugeView.SetValue(value);
         }
 
         public override void SetDefaultsFromLoggableItem()
@@ -66,8 +71,8 @@ namespace WelmeBex.Dashboards
 
         protected override void configureGaugeFromLoggableItem()
         {
-            float minimumValue = (float)LoggablePIDItem.MinimumValue;
-            float maximumValue = (float)LoggablePIDItem.MaximumValue;
+            float minimumValue = (float)LoggableItem.MinimumValue;
+            float maximumValue = (float)LoggableItem.MaximumValue;
 
             // Border width and line scale go along with each other
             float proportionOfHeight = (float)(maximumValue - minimumValue) / maximumValue;
@@ -82,8 +87,8 @@ namespace WelmeBex.Dashboards
             // Set default to true, we don't want to turn it off if a user has specifically turned it on
             gaugeConfiguration.ShowScale = true;
             gaugeConfiguration.MajorTicks = ClockGaugeView.MAJOR_TICKS_Default;
-            gaugeConfiguration.ScaleStart = (double)LoggablePIDItem.MinimumValue;
-            gaugeConfiguration.ScaleEnd = (double)LoggablePIDItem.MaximumValue;
+            gaugeConfiguration.ScaleStart = (double)LoggableItem.MinimumValue;
+            gaugeConfiguration.ScaleEnd = (double)LoggableItem.MaximumValue;
             gaugeConfiguration.ScaleColor = DashboardConstants.LabelColorDefault;
             // The scale follows the item's own minimum and maximum, not the proportion computed
             // above.
@@ -95,7 +100,7 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public override void ResetCurrentValue()
         {
-            gaugeView?.SetCurrentValue(0.0);
+            gaugeView?.SetValue(0.0);
         }
 
         public override void Refresh()

@@ -228,6 +228,7 @@ namespace WelmeBex.Dashboards
                 DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(loggableItem, location, parent, Read(new DigitalGaugeConfiguration(new GaugeDigitalStyle()))),
                 DashboardItemType.RadialGauge => new RadialGaugeDashboardItem(loggableItem, location, parent, Read(new RadialGaugeConfiguration(new GaugeRadialStyle()))),
                 DashboardItemType.ArcGauge => new ArcGaugeDashboardItem(loggableItem, location, parent, Read(new ArcGaugeConfiguration(new GaugeArcStyle()))),
+                DashboardItemType.Clock => new ClockGaugeDashboardItem(loggableItem, location, parent, Read(new ClockGaugeConfiguration(new GaugeClockStyle()))),
                 DashboardItemType.CompassGauge => new CompassGaugeDashboardItem(loggableItem, location, parent, Read(new CompassGaugeConfiguration(new GaugeCompassStyle()))),
                 _ => null,
             };

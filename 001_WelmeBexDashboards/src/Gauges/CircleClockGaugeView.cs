@@ -1,4 +1,6 @@
+using WelmeBex.Core.Logging;
 using WelmeBex.OBD2.Filter;
+using WelmeBex.Utilities.Settings.Dashboards;
 
 using Microsoft.Maui.Graphics;
 
@@ -10,7 +12,28 @@ public class CircleClockGaugeView : CircleGaugeView, IClockGaugeView
     private readonly ClockGaugeConfiguration configuration;
     private readonly ClockGaugeHelper clockGaugeHelper;
     private double currentValue;
+    private readonly SinglePoleIIRFilter filter = new();
     #endregion
+
+    public CircleClockGaugeView(PlatformContext context, ClockGaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+        : base(context, configuration, dashboardPreferences, messageLogService)
+    {
+        this.configuration = configuration;
+        clockGaugeHelper = new ClockGaugeHelper(configuration);
+        configuration.ConfigurationChanged += configuration_ConfigurationChanged;
+    }
+
+    /// <summary>
+    /// A clock draws once it has a size and is shown, or is being edited.
+    /// </summary>
+    public override bool DoDrawingActivities() => Width > 0 && Height > 0 && (IsVisible || IsEditModeEnabled);
+
+    /// <summary>
+    /// Raised after each drawing of the time.
+    /// </summary>
+    public event EventHandler PositionChanged;
+
+    private void OnPositionChanged(EventArgs e) => PositionChanged?.Invoke(this, e);
 
     #region Constructor and Initialisation
     protected override GaugeFrameStyle FrameStyle

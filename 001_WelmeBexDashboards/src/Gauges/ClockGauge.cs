@@ -79,6 +79,16 @@ public enum ClockGaugeBuiltInStyle
 }
 
 /// <summary>
+/// What a digital clock shows.
+/// </summary>
+public enum ClockTimeFormat
+{
+    LongTime,
+    ShortTime,
+    DateTime
+}
+
+/// <summary>
 /// An enumeration of the possible shapes of a clock gauge.
 /// </summary>
 [Obfuscation(ApplyToMembers = true, Exclude = false)]

@@ -42,6 +42,48 @@ public class ClockGaugeConfiguration : GaugeConfiguration
         }
     }
 
+    /// <summary>
+    /// What the digital clock shows: the time with seconds, without, or the date and time.
+    /// </summary>
+    public ClockTimeFormat TimeFormat { get; set; }
+
+    public GaugeClockStyle GaugeStyle => style;
+
+    public override GaugeStyle GetStyle() => style;
+
+    /// <summary>
+    /// Settings an item gives a gauge, which a clock keeps but does not draw: its value in the
+    /// centre, the reading's colour, an arc, a needle and a scale.
+    /// </summary>
+    public bool ShowDigitalInCenter { get; set; }
+
+    public WelmeBex.Core.Graphics.Color ValueTextColor
+    {
+        set => style.Frame.ValueColor = value;
+    }
+
+    public WelmeBex.Core.Graphics.Color ArcColor { get; set; }
+
+    public float ArcWidth { get; set; }
+
+    public WelmeBex.Core.Graphics.Color NeedleColor { get; set; }
+
+    public float NeedleEdgeWidth { get; set; }
+
+    public float NeedlePaddingAmount { get; set; }
+
+    public bool ShowScale { get; set; }
+
+    public int MajorTicks { get; set; }
+
+    public double ScaleStart { get; set; }
+
+    public double ScaleEnd { get; set; }
+
+    public WelmeBex.Core.Graphics.Color ScaleColor { get; set; }
+
+    public bool UseKiloForTicks { get; set; }
+
     public ClockGaugeShape Shape
     {
         get => shape;
@@ -79,6 +121,7 @@ public class ClockGaugeConfiguration : GaugeConfiguration
     {
         base.SetStyle(style);
         var clockStyle = (GaugeClockStyle)style;
+        this.style = clockStyle;
         notifyConfigurationChanged();
     }
     #endregion

@@ -23,6 +23,39 @@ internal class ClockGaugeHelper
         customTime = time;
     }
 
+    /// <summary>
+    /// A clock shows the time, not the values it is given, nor smooths them.
+    /// </summary>
+    public void SetCurrentValue(double value)
+    {
+    }
+
+    public double FilterPole { set { } }
+
+    /// <summary>
+    /// Draws the style's hands (hour, minute, second) about the centre, each as long as its
+    /// shape's length of the hour or minute hand's reach and as wide as its size allows.
+    /// Example: at 10:30 the hour hand points 315 degrees clockwise from the top.
+    /// </summary>
+    public void DrawNeedleType(ICanvas canvas, float centerX, float centerY, float radius)
+    {
+        var time = Time;
+        double[] angles = [((time.Hour % 12) + (time.Minute / 60.0)) * 30, (time.Minute + (time.Second / 60.0)) * 6, time.Second * 6];
+        canvas.SaveState();
+        canvas.StrokeLineCap = LineCap.Round;
+        for (var hand = 0; hand < Math.Min(angles.Length, configuration.Style.Cursors.Count); hand++)
+        {
+            var style = configuration.Style.Cursors[hand].Style;
+            var length = radius * style.Shape.Length * (hand == 0 ? 0.55F : 0.85F);
+            var angle = angles[hand] * Math.PI / 180;
+            canvas.StrokeColor = style.Color;
+            canvas.StrokeSize = Math.Max(1.0F, radius * style.Size * 0.1F);
+            canvas.DrawLine(centerX, centerY, centerX + (length * (float)Math.Sin(angle)), centerY - (length * (float)Math.Cos(angle)));
+        }
+
+        canvas.RestoreState();
+    }
+
     #region Properties
     /// <summary>
     /// A custom time, once set, replaces the system clock permanently. There is no way to clear it.
@@ -38,14 +71,14 @@ internal class ClockGaugeHelper
             // A fresh DateTimeFormatInfo gives invariant short and long time patterns. The 24-hour
             // branches use these patterns.
             var formatter = new DateTimeFormatInfo();
-            if (configuration.Style == GaugeClockStyle.DateTime)
+            if (configuration.TimeFormat == ClockTimeFormat.DateTime)
             {
                 return configuration.Use24HourTime
                     ? now.ToString("dd/MM/yy\nHH:mm", CultureInfo.InvariantCulture)
                     : now.ToString("dd/MM/yy h:mm", CultureInfo.InvariantCulture);
             }
 
-            if (configuration.Style == GaugeClockStyle.ShortTime)
+            if (configuration.TimeFormat == ClockTimeFormat.ShortTime)
             {
                 return configuration.Use24HourTime
                     ? now.ToString(formatter.ShortTimePattern, CultureInfo.InvariantCulture)
@@ -76,7 +109,7 @@ internal class ClockGaugeHelper
         var width = Math.Min(drawingRects.GaugeContent.Width, drawingRects.GaugeContent.Height);
         float fontSize;
 
-        if (configuration.Style == GaugeClockStyle.DateTime)
+        if (configuration.TimeFormat == ClockTimeFormat.DateTime)
         {
             // Font size is the smallest of width/6, width/5 and 4·width/length. For example, with
             // width 120 and 14 characters: min(20, 24, 34.3) = 20.
@@ -94,7 +127,8 @@ internal class ClockGaugeHelper
                     canvas.DrawString(
                         c.ToString(),
                         drawingRects.GaugeContent.Left + x,
-                        drawingRects.GaugeContent.Top + y);
+                        drawingRects.GaugeContent.Top + y,
+                        HorizontalAlignment.Left);
                     x += fx;
                 }
             }
@@ -110,8 +144,7 @@ internal class ClockGaugeHelper
                 CurrentTime,
                 drawingRects.GaugeContent.Center.X,
                 drawingRects.GaugeContent.Center.Y,
-                HorizontalAlignment.Center,
-                VerticalAlignment.Center);
+                HorizontalAlignment.Center);
             canvas.RestoreState();
         }
     }

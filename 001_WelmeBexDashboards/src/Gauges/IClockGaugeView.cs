@@ -22,5 +22,9 @@ namespace WelmeBex.Dashboards.Gauges
         /// </summary>
         /// <param name="time">The time.</param>
         void SetCustomTime(DateTime time);
+
+        void SetValue(double value);
+
+        void Inflate(PlatformContext context, WelmeBex.Utilities.Settings.Dashboards.IDashboardPreferences dashboardPreferences, WelmeBex.Core.Logging.IMessageLogService messageLogService);
     }
 }

@@ -6,7 +6,8 @@ using WelmeBex.OBD2.Colors;
 using WelmeBex.Maui.Graphics;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
-using TextAlignment = WelmeBex.Maui.Graphics.TextAlignment;
+using WelmeBex.Core.Logging;
+using WelmeBex.Utilities.Settings.Dashboards;
 
 namespace WelmeBex.Dashboards.Gauges
 {
@@ -22,6 +23,19 @@ namespace WelmeBex.Dashboards.Gauges
     private double currentValue;
 
     #endregion
+
+    public SquareClockGaugeView(PlatformContext context, ClockGaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+      : base(context, configuration, dashboardPreferences, messageLogService)
+    {
+      this.configuration = configuration;
+      clockGaugeHelper = new ClockGaugeHelper(configuration);
+      configuration.ConfigurationChanged += configuration_ConfigurationChanged;
+    }
+
+    /// <summary>
+    /// A clock draws once it has a size and is shown, or is being edited.
+    /// </summary>
+    public override bool DoDrawingActivities() => Width > 0 && Height > 0 && (IsVisible || IsEditModeEnabled);
 
     #region Protected overridden properties
 
@@ -50,7 +64,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public override double FilterPole
     {
-      get => FilterPole;
+      get => Pole;
       set
       {
         clockGaugeHelper.FilterPole = value;
@@ -75,9 +89,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     private void configuration_ConfigurationChanged(object sender, EventArgs e)
     {
-      InvalidateSurface();
-      // The redraw is queued before the helper style changes. Both take effect at the next paint.
-      clockGaugeHelper.SetStyle(configuration.GaugeStyle.TimeFormatStyle, configuration.GaugeStyle.Face.FaceVisible);
+      InvalidateDrawable();
     }
 
     #endregion
@@ -86,16 +98,10 @@ namespace WelmeBex.Dashboards.Gauges
 
     protected override void DrawForeground(ICanvas canvas, in DrawingRects drawingRects)
     {
-      // The clock is drawn about a centre derived from the face width alone, which assumes the
-      // face is square.
+      // The hands turn about the centre of the face, reaching to its edge.
       var middleWidth = (float)Math.Round(drawingRects.FaceRect.Width / 2);
 
-      if (configuration.GaugeStyle.Needle.NeedleVisible)
-      {
-        clockGaugeHelper.DrawNeedleType(canvas, middleWidth, middleWidth, middleWidth, configuration.GaugeStyle.Needle.NeedleColor.UpperBevelColor.Value, configuration.GaugeStyle.Needle.NeedleColor.Value, configuration.GaugeStyle.Needle.NeedleColor.LineColor.Value, true);
-      }
-
-      clockGaugeHelper.DrawHourMinuteValueType(canvas, configuration.GaugeStyle.Face.BezelColor, configuration.TimeFormat, configuration.GaugeStyle.TimeFormatStyle, new PointF(middleWidth, middleWidth), configuration.GaugeStyle.Needle.NeedleColor.Value, configuration.GaugeStyle.Face.BackgroundColor.Value, configuration.GaugeStyle.Face.BezelColor, configuration.GaugeStyle.Face.BezelColor.LineColor.Value, configuration.GaugeStyle.Face.BackgroundColor.LineColor.Value, configuration.GaugeStyle.Face.BackgroundColor.UpperBevelColor.Value, configuration.GaugeStyle.Face.BackgroundColor.LowerBevelColor.Value);
+      clockGaugeHelper.DrawNeedleType(canvas, drawingRects.FaceOrigin.X, drawingRects.FaceOrigin.Y, middleWidth);
     }
 
     #endregion
