@@ -182,6 +182,137 @@ public class DashboardsTests
     }
 }
 
+public class RoundGaugesTests
+{
+    private static string Page(string type, string viewData) =>
+        "<dashboarddescriptionfile fileversion=\"3\"><dashboardsettings backgroundcolorname=\"Black\" />" +
+        $"<dashboarditem type=\"{type}\"><loggableitem pidtype=\"SAE\" uniqueid=\"12\" title=\"Engine speed\" />" +
+        "<location xmlns:e=\"urn:welmebex:dashboard:entry\" e:leftpercentage=\"0\" e:toppercentage=\"0\" e:widthpercentage=\"50\" e:heightpercentage=\"50\" />" +
+        $"<viewdata>{viewData}</viewdata></dashboarditem></dashboarddescriptionfile>";
+
+    private static T LoadAndDraw<T>(string path, string page, double rpm, out RecordingCanvas canvas) where T : DashboardItem
+    {
+        File.WriteAllText(path, page);
+        var item = Assert.IsType<T>(Assert.Single(LoadDashboardPage(path, out var loaded).DashboardItems));
+        loaded.SetPIDResponse(new PIDResponseValue(PID.SAE.EngineRPM, rpm).Response);
+        canvas = Draw(item.View);
+        return item;
+    }
+
+    private static SingleDashboardPage LoadDashboardPage(string path, out SingleDashboardPage page)
+    {
+        page = new TestDashboardPage(path);
+        var loaded = new TaskCompletionSource();
+        page.BeginLoadAndInflate(_ => loaded.SetResult());
+        Assert.True(loaded.Task.Wait(TimeSpan.FromSeconds(30)));
+        return page;
+    }
+
+    private static RecordingCanvas Draw(IGaugeView view)
+    {
+        var gauge = (GaugeView)view;
+        gauge.Layout(new Microsoft.Maui.Graphics.Rect(0, 0, 200, 200));
+        var canvas = RecordingCanvas.Create();
+        gauge.Draw((Microsoft.Maui.Graphics.ICanvas)canvas, new Microsoft.Maui.Graphics.RectF(0, 0, 200, 200));
+        return canvas;
+    }
+
+    /// <summary>
+    /// The direction of a line, in degrees, as the round gauges measure it: sin right, cos down.
+    /// </summary>
+    private static double Direction(object[] line) =>
+        Math.Atan2((float)line[2] - (float)line[0], (float)line[3] - (float)line[1]) * 180 / Math.PI;
+
+    [Fact]
+    public void RadialGaugeTurnsItsNeedleToThePidValueAndSavesItsScale()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            var item = LoadAndDraw<RadialGaugeDashboardItem>(path, Page("RadialGauge", "<Radial ValueMultiplier=\"1\" MinValue=\"0\" MaxValue=\"8000\" />"), 2000, out var canvas);
+
+            // A quarter of the 270 degree scale clockwise from its start at the lower left.
+            var needle = canvas.Calls.Last(call => call.Name == "DrawLine").Arguments;
+            Assert.Equal(-112.5, Direction(needle), 1);
+            Assert.Contains(canvas.Strings, text => text.Contains("2000"));
+
+            item.ChangesMade(true);
+            var reloaded = Assert.IsType<RadialGaugeDashboardItem>(Assert.Single(LoadDashboardPage(path, out _).DashboardItems));
+            Assert.Equal(8000, ((RadialGaugeConfiguration)reloaded.ViewSettings).MaxValueScale);
+            Assert.Equal(225, ((RadialGaugeConfiguration)reloaded.ViewSettings).GaugeStyle.Frame.AngleStart);
+        }
+        finally
+        {
+            File.Delete(path);
+            File.Delete(path + ".bkp");
+        }
+    }
+
+    [Fact]
+    public void ArcGaugeSweepsItsActiveArcToThePidValue()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            LoadAndDraw<ArcGaugeDashboardItem>(path, Page("ArcGauge", "<ArcGaugeConfiguration min=\"0\" max=\"8000\" />"), 2000, out var canvas);
+
+            // The arc up to the value is the last one stroked: a quarter of the 270 degree scale.
+            var arc = (Microsoft.Maui.Graphics.PathF)canvas.Calls.Last(call => call.Name == "DrawPath").Arguments[0];
+            Assert.Equal(-135, arc.GetArcAngle(0), 1);
+            Assert.Equal(-202.5, arc.GetArcAngle(1), 1);
+            Assert.Contains(2000.0.ToString("N2"), canvas.Strings);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void ClockGivenAPidValueStillShowsTheTimeWithItsHands()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, Page("Clock", "<ClockGaugeConfiguration use24HourTime=\"True\" shape=\"0\" />"));
+            var page = LoadDashboardPage(path, out _);
+            var item = Assert.IsType<ClockGaugeDashboardItem>(Assert.Single(page.DashboardItems));
+            page.SetPIDResponse(new PIDResponseValue(PID.SAE.EngineRPM, 2000).Response);
+            ((IClockGaugeView)item.View).SetCustomTime(new DateTime(2024, 1, 1, 10, 30, 0));
+
+            // Hour, minute and second hands: 315, 180 and 0 degrees clockwise from the top.
+            var hands = Draw(item.View).Calls.Where(call => call.Name == "DrawLine").TakeLast(3).Select(call => Direction(call.Arguments)).ToList();
+            Assert.Equal(-135, hands[0], 1);
+            Assert.Equal(0, hands[1], 1);
+            Assert.Equal(180, hands[2], 1);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void CompassTurnsItsRoseSoTheHeadingStandsUnderItsNeedle()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            LoadAndDraw<CompassGaugeDashboardItem>(path, Page("CompassGauge", "<Radial ValueMultiplier=\"1\" MinValue=\"0\" MaxValue=\"360\" />"), 90, out var canvas);
+
+            // Heading east: north is drawn to the left of the centre, the needle points up.
+            var north = canvas.Calls.Single(call => call.Name == "DrawString" && (string)call.Arguments[0] == "N").Arguments;
+            Assert.Equal(100 - (200 * 0.8F * 0.4F), (float)north[1], 2);
+            Assert.Equal(100, (float)north[2], 2);
+            Assert.Equal(180, Math.Abs(Direction(canvas.Calls.Last(call => call.Name == "DrawLine").Arguments)), 1);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+}
+
 /// <summary>
 /// A PID response decoded from the value's bytes, as an adapter's answer would be.
 /// </summary>

@@ -29,7 +29,12 @@ namespace WelmeBex.OBD2.Logging
         public DebugMessage(string message, DebugMessageType messageType, DateTime timeStamp)
             : this(messageType, timeStamp)
         {
-            internalMsg = message;
+            Message = message;
+        }
+
+        public DebugMessage(string message, DebugMessageType messageType)
+            : this(message, messageType, DateTime.Now)
+        {
         }
 
         /// <summary>
@@ -39,8 +44,8 @@ namespace WelmeBex.OBD2.Logging
         /// <param name="timeStamp">The timestamp the message was generated at.</param>
         internal DebugMessage(DebugMessageType messageType, DateTime timeStamp)
         {
-            internalMsgType = messageType;
-            internalTimeStamp = timeStamp;
+            MessageType = messageType;
+            TimeStamp = timeStamp;
         }
 
         #endregion
