@@ -1,6 +1,4 @@
-using WelmeBex.Mvvm.Core.ViewModels;
-
-namespace WelmeBex.Mvvm.Core.Primitives
+namespace WelmeBex.Mvvm.Core.ViewModels
 {
 	/// <summary>
 	/// A view model that shows a list of items; setting the list notifies the bound view.
@@ -22,5 +20,11 @@ namespace WelmeBex.Mvvm.Core.Primitives
 			get => items;
 			set => SetProperty(ref items, value);
 		}
+
+		/// <summary>
+		/// Adds the items to those shown, as a new list so the bound view shows them.
+		/// </summary>
+		protected void SetItems(params TItem[] newItems)
+			=> Items = [.. items, .. newItems];
 	}
 }
