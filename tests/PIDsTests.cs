@@ -111,6 +111,30 @@ public class PIDsTests
         Assert.Throws<OBDException>(() => Decode(PID.SAE.EngineRPM, UnitSystem.Metric, 0x1A));
     }
 
+    [Fact]
+    public void CalculatedPIDsWorkOnTheDecodedResponsesOfTheirRequiredPIDs()
+    {
+        CalculatedPID.Initialize(new ScanTool(), new CalculatedPIDSettings());
+        BoostCalculatedPID boost = PID.Calculated.Boost;
+
+        // 41 0B 96 is 150 kPa in the manifold; until 41 33 64 (100 kPa) the nominal 101.3 kPa stands.
+        PIDResponse first = boost.AddPIDResponse(Decode(PID.SAE.IntakeManifoldPressure, UnitSystem.Metric, 0x96).PIDResponse);
+        Assert.Null(boost.AddPIDResponse(Decode(PID.SAE.BarometricPressure, UnitSystem.Metric, 0x64).PIDResponse));
+        PIDResponse second = boost.AddPIDResponse(Decode(PID.SAE.IntakeManifoldPressure, UnitSystem.Metric, 0x96).PIDResponse);
+
+        Assert.Equal(150 - 101.3, first.Value, 1);
+        Assert.Equal(50, second.Value, 6);
+        Assert.Equal(BoostCalculatedPID.BoostCalculationMethod.IntakeManifoldPressure, boost.CalculationMethod);
+        Assert.Contains(PID.SAE.IntakeManifoldPressure, boost.GetRequiredPIDs());
+
+        // Torque needs both the air flow (41 10 03 E8: 10 g/s) and the engine speed (41 0C 0F A0: 1000 rpm).
+        EngineTorqueCalculatedPID torque = PID.Calculated.EngineTorque;
+        Assert.Null(torque.AddPIDResponse(Decode(PID.SAE.MassAirFlowRate, UnitSystem.Metric, 0x03, 0xE8).PIDResponse));
+        PIDResponse newtonMetres = torque.AddPIDResponse(Decode(PID.SAE.EngineRPM, UnitSystem.Metric, 0x0F, 0xA0).PIDResponse);
+        double kilowatts = 10 / 14.7 * 3600 / 453.59237 / 0.5 * 0.745699872;
+        Assert.Equal(kilowatts * 1000 / (1000 * 2 * Math.PI / 60), newtonMetres.Value, 6);
+    }
+
     [Theory]
     [InlineData("((A*256)+B)/4", 1726)]
     [InlineData("A*256+B/4", 6718)]

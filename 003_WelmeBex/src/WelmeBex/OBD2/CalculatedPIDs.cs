@@ -2,13 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 using WelmeBex.Resources;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
 	/// <summary>
 	/// Base class for PIDs whose values are calculated from other PIDs.
 	/// </summary>
-	public abstract class CalculatedPID : PID
+	public abstract partial class CalculatedPID
 	{
 		/// <summary>
 		/// These are static, so every calculated PID shares one scan tool and one settings object
@@ -18,53 +20,38 @@ namespace WelmeBex.OBD2
 		protected static CalculatedPIDSettings settings;
 
 		/// <summary>
-		/// Stored so that a new connection can be detected and stale state reset.
-		/// </summary>
-		int lastConnectionId;
-
-		protected abstract void Reset ();
-
-		public abstract PID[] GetRequiredPIDs ();
-
-		protected abstract PIDResponse AddPIDResponseCore (PIDResponse pidResponse);
-
-		public override string Description { get; protected set; }
-		public override string ShortDescription { get; }
-		public override PIDType PIDType { get; }
-
-		/// <summary>
 		/// Must be called before any calculated PID is used, because CheckInitialized guards
 		/// against missing scan tool and settings.
 		/// </summary>
 		public static void Initialize (ScanTool scantool, CalculatedPIDSettings settings)
 		{
+			CalculatedPID.scantool = scantool;
+			CalculatedPID.settings = settings;
 		}
 
 		protected static void CheckInitialized ()
 		{
+			if (scantool == null || settings == null)
+			{
+				throw new InvalidOperationException("CalculatedPID.Initialize must be called before calculated PIDs are used.");
+			}
 		}
 
 		protected void CheckConnectionId ()
 		{
+			// A new connection starts the calculation over.
+			if (scantool.Status.ConnectionId != lastConnectionId)
+			{
+				lastConnectionId = scantool.Status.ConnectionId;
+				Reset ();
+			}
 		}
 	}
 
 	#region CalculatedPIDs
 
-	public class CalculatedPIDs
+	public partial class CalculatedPIDs
 	{
-		private IntakeManifoldPressureCalculatedPID intakeManifoldPressure;
-		private MassAirflowRateCalculatedPID massAirflowRate;
-		private BoostCalculatedPID boost;
-		private AccelerationCalculatedPID acceleration;
-		private AverageAccelerationCalculatedPID averageAcceleration;
-		private EnginePowerCalculatedPID enginePower;
-		private EngineTorqueCalculatedPID engineTorque;
-		private AirToFuelRatioCommandedCalculatedPID afRatioCommanded;
-		private AirToFuelRatioActualCalculatedPID afRatioActual;
-		private FuelRemainingCalculatedPID fuelRemaining;
-		private DistanceToEmptyCalculatedPID distanceToEmpty;
-
 		internal CalculatedPIDs ()
 		{
 			// Intake manifold pressure and mass airflow are created here but never marked
@@ -80,6 +67,7 @@ namespace WelmeBex.OBD2
 			afRatioActual = new AirToFuelRatioActualCalculatedPID ();
 			fuelRemaining = new FuelRemainingCalculatedPID ();
 			distanceToEmpty = new DistanceToEmptyCalculatedPID ();
+			hybridEVBatteryPower = new HybridEVBatteryPowerCalculatedPID ();
 
 			boost.IsSupported = true;
 			acceleration.IsSupported = true;
@@ -91,72 +79,27 @@ namespace WelmeBex.OBD2
 			fuelRemaining.IsSupported = true;
 			distanceToEmpty.IsSupported = true;
 
-
-			// Lists only the nine PIDs marked supported above; the two helper PIDs are not in it.
-			All = new CalculatedPID[] { 
-				boost,
-				acceleration,
-				averageAcceleration,
-				enginePower,
-				engineTorque,
-				afRatioActual,
-				afRatioCommanded,
-				fuelRemaining,
-				distanceToEmpty
-			};
 		}
-
-		public IntakeManifoldPressureCalculatedPID IntakeManifoldPressure { get; }
-		public MassAirflowRateCalculatedPID MassAirflowRate { get; }
-		public BoostCalculatedPID Boost { get; }
-		public AccelerationCalculatedPID Acceleration { get; }
-		public AverageAccelerationCalculatedPID AverageAcceleration { get; }
-		public EnginePowerCalculatedPID EnginePower { get; }
-		public EngineTorqueCalculatedPID EngineTorque { get; }
-
-		/// <summary>
-		/// Commanded AF-Ratio
-		/// </summary>
-		public AirToFuelRatioCommandedCalculatedPID AFRatioCommanded { get; }
-
-		/// <summary>
-		/// Actual AF-Ratio as reported by the oxygen sensors
-		/// </summary>
-		public AirToFuelRatioActualCalculatedPID AFRatioActual { get; }
-
-		public FuelRemainingCalculatedPID FuelRemaining { get; }
-		/// <summary>
-		/// Private, unlike its neighbours, so distance to empty is reached only through All.
-		/// </summary>
-		private DistanceToEmptyCalculatedPID DistanceToEmpty { get; }
-
-		public CalculatedPID[] All { get; }
 	}
 	#endregion
 
 	/// <summary>
 	/// Settings specific to calculated PIDs
 	/// </summary>
-	public class CalculatedPIDSettings
+	public partial class CalculatedPIDSettings
 	{
 		/// <summary>
 		/// Engine displacement and volumetric efficiency are used to estimate airflow, and tank
 		/// capacity to estimate fuel left.
 		/// </summary>
-		double engineDisplacement;
-		double volumetricEfficiency;
-		double fuelTankCapacity;
-		PowerAndTorqueCalculationSettings powerAndTorqueSettings;
-
 		public CalculatedPIDSettings (double engineDisplacement, double volumetricEfficiency, double fuelTankCapacity,
 			PowerAndTorqueCalculationSettings powerAndTorqueSettings)
 		{
+			this.engineDisplacementLiters = engineDisplacement;
+			this.volumetricEfficiencyRatio = volumetricEfficiency;
+			this.fuelTankCapacityGallons = fuelTankCapacity;
+			this.powerAndTorqueSettings = powerAndTorqueSettings;
 		}
-
-		public double EngineDisplacement { get; private set; }
-		public double VolumetricEfficiency { get; private set; }
-		public double FuelTankCapacity { get; private set; }
-		public PowerAndTorqueCalculationSettings PowerAndTorqueSettings { get; private set; }
 	}
 
 	public partial class IntakeManifoldPressureCalculatedPID : CalculatedPID
@@ -168,8 +111,8 @@ namespace WelmeBex.OBD2
 		const double R = 8.314;         //  universal gas constant, J/(mol·K)
 		const double MolecularMass = 28.97;     //  grams / mol
 
-		Dictionary<PID, double> responseTable;
-		object syncLock;
+		Dictionary<PID, double> responseTable = new Dictionary<PID, double>();
+		object syncLock = new object();
 
 		protected override void Reset ()
 		{
@@ -186,8 +129,8 @@ namespace WelmeBex.OBD2
 		const double R = 8.314;					//  universal gas constant, J/(mol·K)
 		const double MolecularMass = 28.97;		//	grams / mol
 
-		Dictionary<PID, double> responseTable;
-		object syncLock;
+		Dictionary<PID, double> responseTable = new Dictionary<PID, double>();
+		object syncLock = new object();
 
 		protected override void Reset()
 		{
@@ -199,79 +142,52 @@ namespace WelmeBex.OBD2
 
 	public partial class BoostCalculatedPID : CalculatedPID
 	{
-		/// <summary>
-		/// Used as the baseline when no barometric reading is available, so boost is manifold
-		/// pressure minus 100 kPa.
-		/// </summary>
-		const double NominalBarometricPressurekPa = 100.0;
-
-		double barometricPressure;
-		double? intakeManifoldPressure;
-		IntakeManifoldPressure87Helper intakeManifoldPressure87Helper;
-		BoostCalculationMethod calculationMethod;
-
-		public BoostCalculationMethod CalculationMethod { get; }
-
 		protected override void Reset ()
 		{
-		}
-
-		/// <summary>
-		/// Tracks the two manifold pressure sensors, A and B, separately, along with whether each
-		/// one is supported.
-		/// </summary>
-		private class IntakeManifoldPressure87Helper
-		{
-			bool pressureASupported;
-			bool pressureBSupported;
-			double? pressureAValue;
-			double? pressureBValue;
-		}
-
-		public enum BoostCalculationMethod
-		{
-			/// <summary>
-			/// Unknown means no method has been picked yet, while None means boost cannot be worked
-			/// out at all.
-			/// </summary>
-			Unknown = 0,
-			None = 1,
-			IntakeManifoldPressure = 2,
-			MassAirflow = 3,
-			IntakeManifoldPressure87 = 4,
+			barometricPressure = 0;
+			intakeManifoldPressure = null;
+			intakeManifoldPressure87Helper.Reset ();
+			calculationMethod = BoostCalculationMethod.Unknown;
 		}
 	}
 
 	public partial class AccelerationCalculatedPID : CalculatedPID
 	{
-		/// <summary>
-		/// The previous speed sample with its time; acceleration is found from the change between
-		/// two samples.
-		/// </summary>
-		Tuple<DateTime, double> lastValue;
-
-		FIRFilter _filter;
-		FIRFilter Filter { get; }
-		protected virtual int NumberOfFilterTaps { get; }
-
 		protected override void Reset ()
 		{
+			lastValue = default;
+			_filter = null;
 		}
-	}
-
-	public class AverageAccelerationCalculatedPID : AccelerationCalculatedPID
-	{
-		/// <summary>
-		/// Uses a different tap count from AccelerationCalculatedPID, so its result is smoothed
-		/// over a different number of samples.
-		/// </summary>
-		protected override int NumberOfFilterTaps { get; }
 	}
 
 	public partial class EnginePowerCalculatedPID : CalculatedPID
 	{
+		internal EnginePowerCalculatedPID ()
+			: base (WelmeBex.Resources.General.Strings.EnginePowerText, UnitCategory.Power, new UnitedBounds (new Bounds (0, 1000)))
+		{
+		}
+
 		protected override void Reset ()
 		{
+		}
+
+		public override PID[] GetRequiredPIDs () => new PID[] { PID.SAE.MassAirFlowRate };
+
+		protected override PIDResponse AddPIDResponseCore (PIDResponse pidResponse)
+		{
+			return new PIDResponse (this, pidResponse.Time, Kilowatts (pidResponse.ValueMetric));
+		}
+
+		/// <summary>
+		/// The power that the fuel burnt with this air flow gives, by the brake specific fuel
+		/// consumption: fuel lb/hr = air g/s / stoichiometric ratio * 3600 / 453.59237, and hp =
+		/// fuel lb/hr / BSFC.
+		/// </summary>
+		internal static double Kilowatts (double massAirFlowGramsPerSecond)
+		{
+			PowerAndTorqueCalculationSettings powerSettings = settings.PowerAndTorqueSettings;
+			double fuelPoundsPerHour = massAirFlowGramsPerSecond / powerSettings.VehicleFuelType.StoichiometricRatio * 3600 / 453.59237;
+			return fuelPoundsPerHour / powerSettings.BrakeSpecificFuelConsumption * 0.745699872;
 		}
 	}
 
@@ -280,33 +196,16 @@ namespace WelmeBex.OBD2
 		/// <summary>
 		/// Converts kW to W; torque in N·m is power in W divided by angular speed in rad/s.
 		/// </summary>
-		const double WattsPerKilowatt = 1000.0;
-
-		Dictionary<PID, double> responseTable;
-		object syncLock;
-
 		protected override void Reset ()
 		{
+			lock (syncLock) {
+				responseTable.Clear ();
+			}
 		}
 	}
 
 	public partial class AirToFuelRatioActualCalculatedPID : AirToFuelRatioCalculatedPID
 	{
-		PID lambaPid;
-
-		protected override void Reset()
-		{
-		}
-	}
-
-	public abstract class AirToFuelRatioCalculatedPID : CalculatedPID
-	{
-		/// <summary>
-		/// Lambda times this ratio gives the air/fuel ratio; for example, lambda 1.0 with 14.7
-		/// gives 14.7.
-		/// </summary>
-		double StoichiometricRatio { get; }
-
 		protected override void Reset()
 		{
 		}
@@ -316,6 +215,7 @@ namespace WelmeBex.OBD2
 	{
 		protected override void Reset()
 		{
+			Filter.Reset ();
 		}
 	}
 
@@ -325,10 +225,9 @@ namespace WelmeBex.OBD2
 		/// Remembers the last economy reading so a range can still be given when a new sample is
 		/// missing.
 		/// </summary>
-		double? lastFuelEconomyKmPerLiter;
-
 		protected override void Reset()
 		{
+			lastFuelEconomyKmPerLiter = null;
 		}
 	}
 }

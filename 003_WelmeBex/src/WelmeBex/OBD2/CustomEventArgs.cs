@@ -47,13 +47,6 @@ namespace WelmeBex.OBD2
         public bool IsUserDisconnecting { get; private set; }
     }
 
-    public class UnitSystemChangedEventArgs : EventArgs
-    {
-        public UnitSystemChangedEventArgs(UnitSystem unitSystem)
-        {
-        }
-    }
-
     /// <summary>
     /// Carries the supported PIDs and names of each ECU together with the one chosen as active.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
 	/// <summary>
 	/// Simpler (i.e. not verbose) ways to address Fuel PIDs.

@@ -2,45 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
 	/// <summary>
 	/// Collection of all fuel PIDs.
 	/// </summary>
-	public partial class FuelPIDs : IEnumerable<FuelPID>
+	public partial class FuelPIDs
 	{
-		FuelPID instantFuelEconomy;
-		FuelPID totalFuelEconomy;
-		FuelPID fuelRate;
-
-		internal FuelPIDs()
-		{    
-		}
-
-		/// <summary>
-		/// Gets the instant fuel economy.
-		/// </summary>
-		/// <value>The instant fuel economy.</value>
-		public FuelPID InstantFuelEconomy { get { return instantFuelEconomy; } }
-
-		/// <summary>
-		/// Gets the total fuel economy.
-		/// </summary>
-		/// <value>The total fuel economy.</value>
-		public FuelPID TotalFuelEconomy { get { return totalFuelEconomy; } }
-
-		/// <summary>
-		/// Gets the fuel rate.
-		/// </summary>
-		/// <value>The fuel rate.</value>
-		public FuelPID FuelRate { get { return fuelRate; } }
-
-		/// <summary>
-		/// Gets all threee fuel PIDs.
-		/// </summary>
-		/// <value>All.</value>
-		public FuelPID[] All { get; }
-
 		/// <summary>
 		/// Registers the fuel PID loader.
 		/// </summary>
@@ -55,15 +23,15 @@ namespace WelmeBex.OBD2
 
 				switch (uniqueId.Value)
 				{
-					case CommonStrings.idInstantFuelEconomy:
+					case nameof(FuelPID) + nameof(FuelDisplayType.InstantFuelEconomy):
 						fuelDisplayType = FuelDisplayType.InstantFuelEconomy;
 						break;
 
-					case CommonStrings.idTotalFuelEconomy:
+					case nameof(FuelPID) + nameof(FuelDisplayType.TotalFuelEconomy):
 						fuelDisplayType = FuelDisplayType.TotalFuelEconomy;
 						break;
 
-					case CommonStrings.idFuelRate:
+					case nameof(FuelPID) + nameof(FuelDisplayType.FuelRate):
 						fuelDisplayType = FuelDisplayType.FuelRate;
 						break;
 				}

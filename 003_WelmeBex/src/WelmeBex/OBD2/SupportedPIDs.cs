@@ -1,15 +1,14 @@
 using System.Collections;
 using System.Collections.Generic;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters
 {
     /// <summary>
     /// Set semantics: adding a PID that is already present is ignored, and enumeration order is not
     /// guaranteed.
     /// </summary>
-    public class SupportedPIDs : IEnumerable<PID>
+    public partial class SupportedPIDs
     {
-        HashSet<PID> supportedPIDs;
         public SupportedPIDs()
         {
             supportedPIDs = new HashSet<PID>();
@@ -25,18 +24,6 @@ namespace WelmeBex.OBD2
         public void Add(PID pid)
         {
             supportedPIDs.Add(pid);
-        }
-
-        public int Count { get { return supportedPIDs.Count; } }
-
-        public IEnumerator<PID> GetEnumerator()
-        {
-            return supportedPIDs.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }

@@ -10,4 +10,17 @@ public partial class AirToFuelRatioActualCalculatedPID : AirToFuelRatioCalculate
     /// Source PID for the lambda value.
     /// </summary>
     private PID lambaPid;
+
+    internal AirToFuelRatioActualCalculatedPID()
+        : base(nameof(CalculatedPIDs.AFRatioActual))
+    {
+        this.lambaPid = PID.SAE.OxygenSensor1LambdaWideRange;
+    }
+
+    public override PID[] GetRequiredPIDs() => new PID[] { this.lambaPid };
+
+    protected override PIDResponse AddPIDResponseCore(PIDResponse pidResponse)
+    {
+        return pidResponse.PID == this.lambaPid ? this.AirToFuelRatio(pidResponse) : null;
+    }
 }

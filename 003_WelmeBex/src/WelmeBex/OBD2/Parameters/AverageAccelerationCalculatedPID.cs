@@ -5,6 +5,11 @@ namespace WelmeBex.OBD2.Parameters;
 
 public class AverageAccelerationCalculatedPID : AccelerationCalculatedPID
 {
+    internal AverageAccelerationCalculatedPID()
+        : base(WelmeBex.Resources.General.Strings.AccelerationAverageText)
+    {
+    }
+
     /// <summary>
     /// 137 taps give a long moving window, so this reads as an average.
     /// </summary>

@@ -4,6 +4,7 @@ namespace WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 using System.Reflection;
+using WelmeBex.Resources.General;
 
 public partial class BoostCalculatedPID : CalculatedPID
 {
@@ -25,6 +26,48 @@ public partial class BoostCalculatedPID : CalculatedPID
 
     public BoostCalculationMethod CalculationMethod => this.calculationMethod;
 
+    internal BoostCalculatedPID()
+        : base(Strings.BoostText, UnitCategory.Boost, new UnitedBounds(new Bounds(-100, 255)))
+    {
+        this.intakeManifoldPressure87Helper = new IntakeManifoldPressure87Helper();
+    }
+
+    public override PID[] GetRequiredPIDs() => new PID[] { PID.SAE.IntakeManifoldPressure, PID.SAE.BarometricPressure, PID.SAE.IntakeManifoldAbsolutePressureA, PID.SAE.IntakeManifoldAbsolutePressureB };
+
+    /// <summary>
+    /// Boost is the manifold pressure over the barometric pressure (the nominal one until the
+    /// vehicle gives it); PID 0B is used when the vehicle has it, else the sensors of PID 87.
+    /// </summary>
+    protected override PIDResponse AddPIDResponseCore(PIDResponse pidResponse)
+    {
+        PID pid = pidResponse.PID;
+        if (pid == PID.SAE.BarometricPressure)
+        {
+            this.barometricPressure = pidResponse.ValueMetric;
+            return null;
+        }
+        if (pid == PID.SAE.IntakeManifoldPressure)
+        {
+            this.calculationMethod = BoostCalculationMethod.IntakeManifoldPressure;
+            this.intakeManifoldPressure = pidResponse.ValueMetric;
+        }
+        else if (pid == PID.SAE.IntakeManifoldAbsolutePressureA || pid == PID.SAE.IntakeManifoldAbsolutePressureB)
+        {
+            if (this.calculationMethod == BoostCalculationMethod.IntakeManifoldPressure)
+            {
+                return null;
+            }
+            this.calculationMethod = BoostCalculationMethod.IntakeManifoldPressure87;
+            this.intakeManifoldPressure = this.intakeManifoldPressure87Helper.Add(pid == PID.SAE.IntakeManifoldAbsolutePressureA, pidResponse.ValueMetric);
+        }
+        else
+        {
+            return null;
+        }
+        double baro = this.barometricPressure > 0 ? this.barometricPressure : NominalBarometricPressurekPa;
+        return this.intakeManifoldPressure == null ? null : new PIDResponse(this, pidResponse.Time, this.intakeManifoldPressure.Value - baro);
+    }
+
     [Obfuscation(Exclude = false)]
     public enum BoostCalculationMethod
     {
@@ -44,5 +87,33 @@ public partial class BoostCalculatedPID : CalculatedPID
         private bool pressureBSupported;
         private double? pressureAValue;
         private double? pressureBValue;
+
+        /// <summary>
+        /// Takes a reading of sensor A or B and gives the higher of the two seen.
+        /// </summary>
+        internal double? Add(bool isSensorA, double value)
+        {
+            if (isSensorA)
+            {
+                this.pressureASupported = true;
+                this.pressureAValue = value;
+            }
+            else
+            {
+                this.pressureBSupported = true;
+                this.pressureBValue = value;
+            }
+            if (this.pressureASupported && this.pressureBSupported)
+            {
+                return this.pressureAValue.HasValue && this.pressureBValue.HasValue ? Math.Max(this.pressureAValue.Value, this.pressureBValue.Value) : null;
+            }
+            return this.pressureAValue ?? this.pressureBValue;
+        }
+
+        internal void Reset()
+        {
+            this.pressureAValue = null;
+            this.pressureBValue = null;
+        }
     }
 }

@@ -28,8 +28,15 @@ public partial class CalculatedPIDSettings
     public CalculatedPIDSettings() : this(DefaultEngineDisplacementLiters,
                                            DefaultVolumetricEfficiency,
                                            DefaultFuelTankCapacityGallons,
-                                           PowerAndTorqueCalculationSettings.DefaultBrakeSpecificFuelConsumption,
-                                           PowerAndTorqueCalculationSettings.DefaultFuelType) { }
+                                           new PowerAndTorqueCalculationSettings(PowerAndTorqueCalculationSettings.DefaultBrakeSpecificFuelConsumption,
+                                                                                 PowerAndTorqueCalculationSettings.DefaultFuelType)) { }
+
+    /// <summary>
+    /// A two-litre engine of 80 % volumetric efficiency with a 15 gallon tank.
+    /// </summary>
+    public static readonly double DefaultEngineDisplacementLiters = 2.0;
+    public static readonly double DefaultVolumetricEfficiency = 0.8;
+    public static readonly double DefaultFuelTankCapacityGallons = 15;
     #endregion
 
     #region Properties

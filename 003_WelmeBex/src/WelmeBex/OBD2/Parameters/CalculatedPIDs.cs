@@ -3,7 +3,7 @@ namespace WelmeBex.OBD2.Parameters;
 /// <summary>
 /// Holds the single set of calculated PIDs, reached through PID.Calculated.
 /// </summary>
-public class CalculatedPIDs
+public partial class CalculatedPIDs
 {
     private IntakeManifoldPressureCalculatedPID intakeManifoldPressure;
     private MassAirflowRateCalculatedPID massAirflowRate;
@@ -100,10 +100,4 @@ public class CalculatedPIDs
         }
     }
 
-    /// <summary>
-    /// Internal, so only the library creates the shared instance.
-    /// </summary>
-    internal CalculatedPIDs()
-    {
-    }
 }

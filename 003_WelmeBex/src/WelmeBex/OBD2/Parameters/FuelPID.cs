@@ -1,3 +1,6 @@
+using System.ComponentModel;
+using System.Reflection;
+using WelmeBex.OBD2.Units;
 namespace WelmeBex.OBD2.Parameters;
 
 /// <summary>
@@ -10,6 +13,17 @@ public class FuelPID : PID
     private readonly FuelDisplayType fuelDisplayType;
 
     #endregion
+
+    /// <summary>
+    /// Named by the display type's description; its id is the display type's name after
+    /// "FuelPID", which the fuel PID loader reads back.
+    /// </summary>
+    internal FuelPID(FuelDisplayType fuelDisplayType, int number, UnitCategory unitCategory)
+        : base(typeof(FuelDisplayType).GetField(fuelDisplayType.ToString()).GetCustomAttribute<DescriptionAttribute>().Description, number, true, UpdatePriority.Unknown, unitCategory, null, new UniqueId(nameof(FuelPID) + fuelDisplayType))
+    {
+        this.fuelDisplayType = fuelDisplayType;
+        this.Description = this.Name;
+    }
 
     #region Properties
 

@@ -1,3 +1,4 @@
+using WelmeBex.OBD2.Units;
 using System.Collections;
 
 namespace WelmeBex.OBD2.Parameters;
@@ -20,7 +21,17 @@ public partial class FuelPIDs : IEnumerable<FuelPID>
     /// </summary>
     internal FuelPIDs()
     {
+        this.instantFuelEconomy = new FuelPID(FuelDisplayType.InstantFuelEconomy, 0, UnitCategory.FuelEconomy);
+        this.totalFuelEconomy = new FuelPID(FuelDisplayType.TotalFuelEconomy, 1, UnitCategory.FuelEconomy);
+        this.fuelRate = new FuelPID(FuelDisplayType.FuelRate, 2, UnitCategory.FuelRate);
+        this.instantCO2Rate = new FuelPID(FuelDisplayType.InstantCO2Rate, 3, UnitCategory.CO2Rate);
+        this.totalCO2 = new FuelPID(FuelDisplayType.TotalCO2, 4, UnitCategory.Mass);
+        this.co2Flow = new FuelPID(FuelDisplayType.CO2Flow, 5, UnitCategory.Airflow);
     }
+
+    public IEnumerator<FuelPID> GetEnumerator() => ((IEnumerable<FuelPID>)this.All).GetEnumerator();
+
+    IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
 
     #region Properties
 

@@ -9,5 +9,11 @@ namespace WelmeBex.OBD2.Parameters
     public class FuelUnitedBounds : UnitedBounds
     {
         private readonly FuelDisplayType fuelDisplayType;
+
+        public FuelUnitedBounds(Bounds metricBounds, FuelDisplayType fuelDisplayType)
+            : base(metricBounds)
+        {
+            this.fuelDisplayType = fuelDisplayType;
+        }
     }
 }

@@ -1,3 +1,4 @@
+using WelmeBex.OBD2.Units;
 namespace WelmeBex.OBD2.Parameters;
 
 /// <summary>
@@ -5,6 +6,12 @@ namespace WelmeBex.OBD2.Parameters;
 /// </summary>
 public class HybridEVPID : PID
 {
+    internal HybridEVPID(string name, int number, UnitCategory unitCategory)
+        : base(name, number, true, UpdatePriority.Unknown, unitCategory, null, new UniqueId(nameof(HybridEVPID) + name))
+    {
+        this.Description = name;
+    }
+
     public override string ShortDescription => this.Name;
 
     public override string Description { get; protected set; }

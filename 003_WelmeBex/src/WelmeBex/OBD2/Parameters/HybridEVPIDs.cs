@@ -1,3 +1,5 @@
+using WelmeBex.OBD2.Units;
+using WelmeBex.Resources.General;
 using System.Collections;
 
 namespace WelmeBex.OBD2.Parameters;
@@ -27,5 +29,13 @@ public partial class HybridEVPIDs : IEnumerable<HybridEVPID>
     /// </summary>
     internal HybridEVPIDs()
     {
+        this.instantElectricEnergyRate = new HybridEVPID(Strings.InstantElectricEnergyRateCaption, 0, UnitCategory.EnergykWhPerDistance);
+        this.totalElectricEnergyRate = new HybridEVPID(Strings.TotalElectricEnergyRateCaption, 1, UnitCategory.EnergykWhPerDistance);
+        this.instantElectricEnergyEconomy = new HybridEVPID(Strings.InstantElectricEnergyEconomyCaption, 2, UnitCategory.EnergyEconomyDistancePerkWh);
+        this.totalElectricEnergyEconomy = new HybridEVPID(Strings.TotalElectricEnergyEconomyCaption, 3, UnitCategory.EnergyEconomyDistancePerkWh);
     }
+
+    public IEnumerator<HybridEVPID> GetEnumerator() => ((IEnumerable<HybridEVPID>)this.All).GetEnumerator();
+
+    IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
 }

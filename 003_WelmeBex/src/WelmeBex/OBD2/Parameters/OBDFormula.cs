@@ -7,7 +7,7 @@ namespace WelmeBex.OBD2.Parameters;
 /// <summary>
 /// Wraps a mathematical expression and provides a means for evaluating it
 /// </summary>
-public class OBDFormula
+public partial class OBDFormula
 {
     #region Fields
 

@@ -23,9 +23,7 @@ namespace WelmeBex.OBD2.Parameters
         {
             { nameof(CalculatedPID), (uniqueId) =>
                 {
-                    // Strips a prefix of SAEPID's length; since that matches neither
-                    // "CalculatedPID" nor its length, this lookup finds nothing.
-                    var pidId = uniqueId.Value.Substring(nameof(SAEPID).Length);
+                    var pidId = uniqueId.Value.Substring(nameof(CalculatedPID).Length);
 
                     // Null when no calculated PID has that type name.
                     var pid = Calculated.All.FirstOrDefault(p => p.GetType().ToString() == pidId) as CalculatedPID;

@@ -3,31 +3,31 @@ namespace WelmeBex.OBD2.Parameters;
 /// <summary>
 /// Provides settings for power and torque calculations
 /// </summary>
-public class PowerAndTorqueCalculationSettings
+public partial class PowerAndTorqueCalculationSettings
 {
     #region Static  Fields
 
     /// <summary>  Gets the standard brake specific fuel consumption for gasoline  </summary>
-    public static readonly double DefaultBrakeSpecificFuelConsumption;
+    public static readonly double DefaultBrakeSpecificFuelConsumption = 0.5;
 
     /// <summary>  Gets the default fuel type  </summary>
-    public static readonly UserFuelType DefaultFuelType;
+    public static readonly UserFuelType DefaultFuelType = UserFuelType.Gasoline;
 
     /// <summary>
     /// Densities feed the dictionary below; they must be initialised before it.
     /// </summary>
-    private static readonly double GasolineFuelDensityPoundsPerGallon;
-    private static readonly double DieselFuelDensityPoundsPerGallon;
-    private static readonly double EthanolFuelDensityPoundsPerGallon;
+    private static readonly double GasolineFuelDensityPoundsPerGallon = 6.073;
+    private static readonly double DieselFuelDensityPoundsPerGallon = 7.1;
+    private static readonly double EthanolFuelDensityPoundsPerGallon = 6.59;
 
     /// <summary>
-    /// Only gasoline, diesel and ethanol have entries.
+    /// Only gasoline, diesel and ethanol (E100) have entries.
     /// </summary>
     private static readonly System.Collections.Generic.Dictionary<UserFuelType, double> PoundsPerGallonByFuelType = new()
     {
         { UserFuelType.Gasoline, GasolineFuelDensityPoundsPerGallon },
         { UserFuelType.Diesel, DieselFuelDensityPoundsPerGallon },
-        { UserFuelType.Ethanol, EthanolFuelDensityPoundsPerGallon }
+        { UserFuelType.E100, EthanolFuelDensityPoundsPerGallon }
     };
     #endregion
 

@@ -2375,6 +2375,14 @@ public class SAEPIDs
     /// Renaming an identifier changes the string it produces, so any text that was stored or
     /// compared under the old name will no longer match.
     /// </summary>
+    /// <summary>
+    /// The standard atmosphere's pressure, which stands for a barometric reading not yet given.
+    /// </summary>
+    internal static class SAEUnitbarometricPressure
+    {
+        internal const double NominalBarometricPressureInHg = 29.92;
+    }
+
     private static class Names
     {
         /// <summary>

@@ -1,3 +1,4 @@
+using WelmeBex.OBD2.Units;
 namespace WelmeBex.OBD2.Parameters;
 
 /// <summary>
@@ -5,6 +6,12 @@ namespace WelmeBex.OBD2.Parameters;
 /// </summary>
 public class SystemPID : PID
 {
+    internal SystemPID(string name, int number, UnitCategory unitCategory, UnitedBounds bounds)
+        : base(name, number, true, UpdatePriority.Unknown, unitCategory, bounds, new UniqueId(nameof(SystemPID) + typeof(SystemPID)))
+    {
+        this.Description = name;
+    }
+
     public override string ShortDescription => this.Name;
 
     public override string Description { get; protected set; }
