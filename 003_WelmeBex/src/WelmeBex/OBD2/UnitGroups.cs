@@ -1,105 +1,26 @@
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Units
 {
 	/// <summary>
 	/// Static catalogue of unit groups that sensor readings are classified by. A static class
 	/// cannot be instantiated, so every group is shared by all callers, and a change to one is seen
 	/// everywhere.
 	/// </summary>
-	public static class UnitGroups
+	public static partial class UnitGroups
 	{
 		/// <summary>
-		/// Private static slots typed as UnitGroup. Like every static reference field, each holds
-		/// null until code inside this class assigns it, so code reading one must cope with null or
-		/// run after it is set.
+		/// Each public group holds the standard units of the category of its name.
 		/// </summary>
-		static UnitGroup vi;
-		static UnitGroup vj;
-		static UnitGroup vk;
-		static UnitGroup vl;
-		static UnitGroup vn;
-		static UnitGroup vo;
-		static UnitGroup vp;
-		static UnitGroup vq;
-		static UnitGroup vr;
-		static UnitGroup vs;
-		static UnitGroup vt;
-		static UnitGroup vu;
-		static UnitGroup vv;
-		static UnitGroup vw;
-		static UnitGroup vx;
-		static UnitGroup vy;
-		static UnitGroup vz;
-		static UnitGroup wa;
-		static UnitGroup wb;
-		static UnitGroup wc;
-		static UnitGroup wd;
-		static UnitGroup we;
-		static UnitGroup wf;
-		static UnitGroup wg;
-		static UnitGroup wh;
-		static UnitGroup wi;
-		static UnitGroup wj;
-		static UnitGroup wk;
-		static UnitGroup wl;
-		static UnitGroup wm;
-		static UnitGroup wn;
-		static UnitGroup wo;
-		static UnitGroup wp;
-		static UnitGroup wq;
-		static UnitGroup wr;
-		static UnitGroup ws;
-		static UnitGroup wt;
-		static UnitGroup wu;
-		static UnitGroup wv;
-		static UnitGroup ww;
-		static UnitGroup wx;
-		static UnitGroup wy;
-		static UnitGroup wz;
-		static UnitGroup xa;
-		static UnitGroup xb;
-
-		/// <summary>
-		/// Second block of private UnitGroup slots, with the same null-until-assigned rule as the
-		/// block above.
-		/// </summary>
-		static UnitGroup xc;
-		static UnitGroup xd;
-		static UnitGroup xe;
-		static UnitGroup xf;
-		static UnitGroup xg;
-		static UnitGroup xh;
-		static UnitGroup xi;
-		static UnitGroup xj;
-		static UnitGroup xk;
-		static UnitGroup xl;
-		static UnitGroup xm;
-		static UnitGroup xn;
-		static UnitGroup xo;
-		static UnitGroup xp;
-		static UnitGroup xq;
-		static UnitGroup xr;
-		static UnitGroup xs;
-		static UnitGroup xt;
-		static UnitGroup xu;
-		static UnitGroup xv;
-		static UnitGroup xw;
-		static UnitGroup xx;
-		static UnitGroup xy;
-		static UnitGroup xz;
-		static UnitGroup ya;
-		static UnitGroup yb;
-		static UnitGroup yc;
-		static UnitGroup yd;
-		static UnitGroup ye;
-		static UnitGroup yf;
-		static UnitGroup yg;
-		static UnitGroup yh;
-
-		/// <summary>
-		/// Private slot kept apart from the named public groups. Like the fields above, it reads as
-		/// null until something in this class assigns it.
-		/// </summary>
-		static UnitGroup _otherGroup;
+		static UnitGroups()
+		{
+			_otherGroup = new UnitGroup(UnitCategory.Other);
+			foreach (System.Reflection.PropertyInfo property in typeof(UnitGroups).GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+			{
+				if (System.Enum.TryParse(property.Name, out UnitCategory category))
+				{
+					property.SetValue(null, new UnitGroup(category));
+				}
+			}
+		}
 
 		/// <summary>
 		/// Public read, private write: only code inside this class can set or replace a group,

@@ -3,7 +3,7 @@ namespace WelmeBex.OBD2.Units
     /// <summary>
     /// A predefined set of unit groups that represent units of measure for values.
     /// </summary>
-    public static class UnitGroups
+    public static partial class UnitGroups
     {
         /// <summary>
         /// Each group takes, in order, display names, singular names, plural full and short names,
