@@ -106,6 +106,16 @@ public class PIDsTests
     }
 
     [Fact]
+    public void ValuesOfAMultiValuePIDAreReadAtTheirPlaceAndWidth()
+    {
+        // 41 9A: A support, B charging state, C-D battery voltage in 1/64 V, E-F current in 0.1 A from -3276.8.
+        byte[] data = { 0x0F, 0x00, 0x5A, 0x00, 0x80, 0x64 };
+
+        Assert.Equal(360, Decode(PID.SAE.HybridEVBatterySystemVoltage, UnitSystem.Metric, data).PIDResponse.Value, 2);
+        Assert.Equal(10, Decode(PID.SAE.HybridEVBatterySystemCurrent, UnitSystem.Metric, data).PIDResponse.Value, 6);
+    }
+
+    [Fact]
     public void AResponseOfTheWrongLengthIsRejected()
     {
         Assert.Throws<OBDException>(() => Decode(PID.SAE.EngineRPM, UnitSystem.Metric, 0x1A));

@@ -1,12 +1,18 @@
+using WelmeBex.Resources.General;
+
 namespace WelmeBex.OBD2.Parameters;
 
 /// <summary>
-/// The texts that describe logged PIDs. None ship with this library, so a description is its key.
+/// The texts that describe logged PIDs, read from the app's general strings by key.
 /// </summary>
 internal static class AppResources
 {
     internal static class LogPIDDescriptions
     {
-        internal static string GetString(string key) => key;
+        /// <summary>
+        /// The general string named by the key; null where the strings hold none, as for the
+        /// other SAE PIDs, which have no description.
+        /// </summary>
+        internal static string GetString(string key) => typeof(Strings).GetProperty(key)?.GetValue(null) as string;
     }
 }
