@@ -216,7 +216,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             {
                 // The checker may return a null message for a valid equation; it is turned into an
                 // empty string so the bound error label never receives null.
-                IsEquationValid = MultiInputUserPID.IsValueValid(obdEquation, out var invalidEquationErrorMessage);
+                IsEquationValid = OBDFormula.IsValid(obdEquation, out var invalidEquationErrorMessage);
                 InvalidEquationErrorMessage = invalidEquationErrorMessage ?? "";
             }
 
