@@ -226,6 +226,10 @@ namespace WelmeBex.Dashboards
             return type switch
             {
                 DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(loggableItem, location, parent, Read(new DigitalGaugeConfiguration(new GaugeDigitalStyle()))),
+                DashboardItemType.RadialGauge => new RadialGaugeDashboardItem(loggableItem, location, parent, Read(new RadialGaugeConfiguration(new GaugeRadialStyle()))),
+                DashboardItemType.ArcGauge => new ArcGaugeDashboardItem(loggableItem, location, parent, Read(new ArcGaugeConfiguration(new GaugeArcStyle()))),
+                DashboardItemType.Clock => new ClockGaugeDashboardItem(loggableItem, location, parent, Read(new ClockGaugeConfiguration(new GaugeClockStyle()))),
+                DashboardItemType.CompassGauge => new CompassGaugeDashboardItem(loggableItem, location, parent, Read(new CompassGaugeConfiguration(new GaugeCompassStyle()))),
                 _ => null,
             };
         }

@@ -68,6 +68,11 @@ namespace WelmeBex.Dashboards.Gauges
         public GaugeFontConfiguration FontConfiguration { get; private set; } = new();
 
         /// <summary>
+        /// The font of the gauge's text.
+        /// </summary>
+        public IFont FontDescription { get; set; } = Microsoft.Maui.Graphics.Font.Default;
+
+        /// <summary>
         /// A copy with its own fonts and no subscribers; the style is shared until one is set.
         /// </summary>
         public virtual GaugeConfiguration Clone()
@@ -85,6 +90,16 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         public virtual GaugeStyle GetStyle() => style;
+
+        /// <summary>
+        /// The warnings of the gauge, first match first.
+        /// </summary>
+        public virtual IReadOnlyList<GaugeWarning> Warnings => [];
+
+        /// <summary>
+        /// A copy to draw from afresh.
+        /// </summary>
+        public GaugeConfiguration CreateNewObject() => Clone();
 
         public GaugeStyle Style => GetStyle();
 
