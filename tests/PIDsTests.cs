@@ -98,6 +98,19 @@ public class PIDsTests
     }
 
     [Fact]
+    public void OxygenSensorsPresentListsTheSensorsOfEachBank()
+    {
+        // 41 13 13: bank 1 sensors 1 and 2, bank 2 sensor 1; 41 1D 13 in the four-bank layout.
+        var twoBanks = (OxygenSensorsPresentPIDResponse)Decode(PID.SAE.OxygenSensorsPresent, UnitSystem.Metric, 0x13).Response;
+        var fourBanks = (OxygenSensorsPresentPIDResponse2)Decode(PID.SAE.OxygenSensorsPresent2, UnitSystem.Metric, 0x13).Response;
+
+        Assert.Equal("Sensors: Bank 1 Sensor 1, Bank 1 Sensor 2, Bank 2 Sensor 1", twoBanks.ValueDescription);
+        Assert.True(twoBanks.Bank2.Sensor1);
+        Assert.False(twoBanks.Bank1.Sensor3);
+        Assert.Equal(new[] { "Bank 1 Sensor 1", "Bank 1 Sensor 2", "Bank 3 Sensor 1" }, fourBanks.GetAvailableSensorLocations().Select(location => location.Description));
+    }
+
+    [Fact]
     public void SignedValuesAreReadInTwosComplement()
     {
         // Evaporative system vapour pressure, PID 32: signed (A * 256 + B) / 4 Pa.

@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-namespace WelmeBex.OBD2
+namespace WelmeBex.OBD2.Parameters.Responses
 {
     public abstract class OxygenSensorsPresentGenericPIDResponse : GenericPIDResponse
     {
@@ -12,7 +12,7 @@ namespace WelmeBex.OBD2
         public abstract List<OxygenSensorLocation> GetAllSensorLocations();
 
         public OxygenSensorsPresentGenericPIDResponse(PID pid)
-            : base(pid)
+            : base(pid, default, 0)
         {
         }
     }
