@@ -2,6 +2,7 @@ using WelmeBex.DtcDatabase;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
+using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Responses;
 using WelmeBex.OBD2.TroubleCodes;
 using WelmeBex.OBD2.Units;
@@ -54,7 +55,7 @@ public class TroubleCodesTests
     [InlineData(new byte[] { 0x90, 0x00 }, "B1000", TroubleCodeType.Body, "ECU Malfunction")]
     [InlineData(new byte[] { 0xC1, 0x00, 0x87 }, "U0100", TroubleCodeType.Network, "Lost Communication With ECM/PCM \"A\" - Missing Message")]
     [InlineData(new byte[] { 0x12, 0x34 }, "P1234", TroubleCodeType.PowerTrain, null)]
-    public void CodesDecodeFromTheirBytesAndTakeTheirDescriptionFromTheDatabase(byte[] bytes, string code, TroubleCodeType type, string description)
+    public void CodesDecodeFromTheirBytesAndTakeTheirDescriptionFromTheDatabase(byte[] bytes, string code, TroubleCodeType type, string? description)
     {
         using var descriptionProvider = new DtcDescriptionProvider(null, null);
 
@@ -77,6 +78,19 @@ public class TroubleCodesTests
     }
 
     [Fact]
+    public async Task TheFreezeFrameHoldsTheCodeThatStoredItAndItsValues()
+    {
+        using var adapter = Elm327StandIn.Start("--stored", "P0301,P0420", "--rpm", "1726", "--coolant", "83");
+        var scanTool = await ConnectAsync(adapter);
+
+        var frame = Assert.Single(scanTool.FreezeFrame.ReadFreezeFrames().Frames);
+
+        Assert.Equal(("P0301", "Cylinder 1 Misfire Detected"), (frame.TroubleCode.Code, frame.TroubleCode.Description));
+        Assert.Equal(1726, frame.Data.Select(result => result.Response).OfType<WelmeBex.OBD2.Parameters.Responses.PIDResponse>().Single(response => response.PID == PID.SAE.EngineRPM).Value);
+        Assert.Equal(83, frame.Data.Select(result => result.Response).OfType<WelmeBex.OBD2.Parameters.Responses.PIDResponse>().Single(response => response.PID == PID.SAE.EngineCoolantTemp).Value);
+    }
+
+    [Fact]
     public async Task ReadinessMonitorsAndTheMilAreReadFromPid01()
     {
         using var adapter = Elm327StandIn.Start("--stored", "P0301,P0420");
@@ -92,6 +106,24 @@ public class TroubleCodesTests
         Assert.Equal(TestStatus.StatusValue.Complete, monitors.EvaporativeSystem.Status);
         Assert.Equal(TestStatus.StatusValue.NotAvailable, monitors.SecondaryAirOrBoostPressureSystem.Status);
         Assert.True(monitors.IsReady(EmissionsReadiness.ReadinessStandards.Single(standard => standard.Name == "All monitors complete"), new List<string>()));
+    }
+
+    [Fact]
+    public void ACompressionEngineIsReadyWhenNoMoreRequiredMonitorsAreIncompleteThanTheStandardAllows()
+    {
+        // PID 01: no MIL; compression engine with its continuous tests complete; NMHC catalyst,
+        // exhaust gas sensor and EGR supported, the exhaust gas sensor incomplete.
+        var response = (WelmeBex.OBD2.Parameters.Responses.MonitorStatusInfoPIDResponse)PID.SAE.MonitorStatusSinceCodesCleared01.Converter
+            .Convert(new byte[] { 0x00, 0x0F, 0xA1, 0x20 }, DateTime.Now, UnitSystem.Metric).Response;
+        var monitors = Assert.IsType<MonitorStatus01>(response.MonitorStatusInfo.MonitorStatus);
+        var notReady = new List<string>();
+
+        Assert.True(monitors.IsCompressionEngine);
+        Assert.False(monitors.IsReady(EmissionsReadiness.ReadinessStandards.Single(standard => standard.Name == "All monitors complete"), notReady));
+        Assert.Equal(new[] { "Exhaust Gas Sensor" }, notReady);
+        Assert.True(monitors.IsReady(EmissionsReadiness.ReadinessStandards.Single(standard => standard.Name == "EPA, model years 2001 and newer"), new List<string>()));
+        Assert.Equal("NMHC Catalyst", monitors.CatalystOrNMHCCatalyst.Name);
+        Assert.Equal(TestStatus.StatusValue.NotAvailable, monitors.EvaporativeSystem.Status);
     }
 
     [Fact]
