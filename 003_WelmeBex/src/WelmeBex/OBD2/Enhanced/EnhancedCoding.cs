@@ -13,6 +13,11 @@ namespace WelmeBex.OBD2.Enhanced
         private readonly EnhancedModule module;
         private IEnhancedCodingSetting activeSetting;
 
+        protected EnhancedCoding(EnhancedModule module)
+        {
+            Module = module;
+        }
+
         public abstract string Id { get; }
 
         public abstract string Name { get; }

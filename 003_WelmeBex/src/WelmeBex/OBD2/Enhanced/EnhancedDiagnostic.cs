@@ -41,7 +41,13 @@ namespace WelmeBex.OBD2.Enhanced
                 .ToList();
             Modules = modules;
             Parameters = parameters;
+            Codings = provider.GetAvailableCodings(vehicle, modules);
         }
+
+        /// <summary>
+        /// The vehicle's customisation settings the provider can read and write.
+        /// </summary>
+        public IList<EnhancedCoding> Codings { get; }
 
         internal WelmeBex.Enhanced.Common.Vehicle Vehicle => vehicle;
 

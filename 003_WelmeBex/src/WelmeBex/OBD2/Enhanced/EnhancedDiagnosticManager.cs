@@ -204,7 +204,7 @@ namespace WelmeBex.OBD2.Enhanced
             {
                 this.diagnosticManager = diagnosticManager;
                 this.pidType = pidType;
-                PID.RegisterPIDLoader(pidType.ToString(), pidType, Load);
+                PID.RegisterPIDTypeLoader(pidType, Load);
             }
 
             internal void Add(PID.Loader loader) => pidLoaders.Add(loader);

@@ -11,6 +11,9 @@ using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Decoders;
 using WelmeBex.OBD2.TroubleCodes;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Responses;
+using WelmeBex.OBD2.Units;
 using WelmeBex.OBD2.Resources;
 
 namespace WelmeBex.OBD2.Enhanced
@@ -90,6 +93,100 @@ namespace WelmeBex.OBD2.Enhanced
             }
         }
 
+        /// <summary>
+        /// Sends a request to the module on the channel and gives the module's positive reply, or
+        /// null when it gives none.
+        /// </summary>
+        internal byte[] Request(ScanTool scanTool, Channel channel, EnhancedModule module, params byte[] payload)
+        {
+            var message = new VehicleMessage(new EnhancedNetwork.OBDHeaderProvider(this, module, channel).GetHeader(payload), payload);
+            VehicleResponse response;
+            lock (scanTool.Communicator.CommLock)
+            {
+                response = scanTool.Communicator.ReadData(channel, message, module.Address);
+            }
+
+            if (!response.HasData)
+            {
+                return null;
+            }
+
+            var data = response.Data.Data;
+            var replies = data.TryGetValue(module.ResponseAddress, out var moduleReplies) ? moduleReplies : data.Values.First();
+            return replies.FirstOrDefault(reply => reply.Length > 0 && reply[0] == (byte)(payload[0] + 0x40));
+        }
+
+        /// <summary>
+        /// Reads the module's codes by UDS service 19 (report by status mask): confirmed codes have
+        /// status bit 3, pending bit 2, current (failed now) bit 0. Each three-byte code is named per
+        /// SAE J2012 and described from the provider's data.
+        /// </summary>
+        protected IList<TroubleCode> ReadUDSTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions options, Func<string, string> describe)
+        {
+            byte mask = (byte)((options.ReadConfirmedCodes ? 0x08 : 0) | (options.ReadPendingCodes ? 0x04 : 0) | (options.ReadCurrentCodes ? 0x01 : 0));
+            var reply = Request(scanTool, channel, module, 0x19, 0x02, mask);
+            var codes = new List<TroubleCode>();
+            for (var i = 3; reply != null && i + 3 < reply.Length; i += 4)
+            {
+                var status = reply[i + 3];
+                var codeStatus = (status & 0x01) != 0 ? TroubleCodes.TroubleCodeStatus.Current : (status & 0x08) != 0 ? TroubleCodes.TroubleCodeStatus.Stored : TroubleCodes.TroubleCodeStatus.Pending;
+                var code = new TroubleCode(codeStatus, TroubleCode.GetCodeType(reply[i]), new[] { reply[i], reply[i + 1], reply[i + 2] }, module.ResponseAddress, status);
+                code.Describe(describe(code.Code) ?? describe(code.BaseCode));
+                codes.Add(code);
+            }
+
+            return codes;
+        }
+
+        /// <summary>
+        /// Reads the module's stored codes by KWP2000 service 18 (read codes by status): each code
+        /// is two bytes and a status byte.
+        /// </summary>
+        protected IList<TroubleCode> ReadKWPTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, Func<string, string> describe)
+        {
+            var reply = Request(scanTool, channel, module, 0x18, 0x00, 0xFF, 0x00);
+            var codes = new List<TroubleCode>();
+            for (var i = 2; reply != null && i + 2 < reply.Length; i += 3)
+            {
+                var code = new TroubleCode(TroubleCodes.TroubleCodeStatus.Stored, TroubleCode.GetCodeType(reply[i]), new[] { reply[i], reply[i + 1] }, module.ResponseAddress, reply[i + 2]);
+                code.Describe(describe(code.Code));
+                codes.Add(code);
+            }
+
+            return codes;
+        }
+
+        /// <summary>
+        /// The app's unit category for a manufacturer unit, told by the quantity its name gives.
+        /// </summary>
+        protected static UnitCategory GetUnitCategory(Enum unitType)
+        {
+            var name = unitType.ToString().ToUpperInvariant();
+            return name switch
+            {
+                _ when name.Contains("RPM") => UnitCategory.RPM,
+                _ when name.Contains("TEMPERATURE") || name.Contains("CELSIUS") || name.Contains("CELCIUS") => UnitCategory.Temperature,
+                _ when name.Contains("MILLIVOLT") => UnitCategory.Millivolts,
+                _ when name.Contains("VOLT") => UnitCategory.Volts,
+                _ when name.Contains("PERCENT") => UnitCategory.Percentage,
+                _ when name.Contains("KPH") || name.Contains("SPEED") || name.Contains("MPH") => UnitCategory.Speed,
+                _ when name.Contains("PRESSURE") || name.Contains("KPA") => UnitCategory.Pressure,
+                _ when name.Contains("ANGLE") || name.Contains("DEGREE") => UnitCategory.Angle,
+                _ when name.Contains("MILLIAMP") => UnitCategory.Milliamps,
+                _ when name.Contains("AMP") => UnitCategory.Amps,
+                _ when name.Contains("MILLISECOND") => UnitCategory.Milliseconds,
+                _ when name.Contains("SECOND") => UnitCategory.Seconds,
+                _ when name.Contains("KILOMETER") || name.Contains("DISTANCE") => UnitCategory.Distance,
+                _ when name == "NONE" => UnitCategory.None,
+                _ => UnitCategory.Other
+            };
+        }
+
+        /// <summary>
+        /// A stand-in for a saved PID of this manufacturer while its data is not loaded.
+        /// </summary>
+        protected PID CreatePlaceholderPID(UniqueId placeholderId, string manufacturer) => new PlaceholderPID(placeholderId, manufacturer, ProvidedPIDType);
+
         internal WelmeBex.Enhanced.Common.Vehicle CreateVehicle(int year, string make, string model, string option) =>
             database.CreateVehicle(year, make, model, option);
 
@@ -117,6 +214,11 @@ namespace WelmeBex.OBD2.Enhanced
         internal abstract List<EnhancedPID> GetAvailablePIDs(WelmeBex.Enhanced.Common.Vehicle vehicle, IList<EnhancedModule> modules);
 
         internal abstract List<EnhancedModule> GetAvailableModules(WelmeBex.Enhanced.Common.Vehicle vehicle);
+
+        /// <summary>
+        /// The customisation settings of the modules; none unless the provider supports coding.
+        /// </summary>
+        internal virtual IList<EnhancedCoding> GetAvailableCodings(WelmeBex.Enhanced.Common.Vehicle vehicle, IList<EnhancedModule> modules) => new List<EnhancedCoding>();
 
         internal abstract VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module);
 

@@ -1,4 +1,5 @@
 using WelmeBex.OBD2.Interfaces;
+using WelmeBex.OBD2.Communications;
 
 namespace WelmeBex.OBD2.Enhanced
 {
@@ -16,6 +17,50 @@ namespace WelmeBex.OBD2.Enhanced
         /// </summary>
         private readonly bool requiresOwnNetwork = true;
         private readonly bool requiresNonDefaultDiagnosticSession = true;
+
+        public EnhancedModule()
+        {
+        }
+
+        internal EnhancedModule(string name, string description, EcuId address, string identifier, ModuleCommunicationCharacteristics characteristics)
+        {
+            Name = name;
+            Description = description;
+            Address = address;
+            Identifier = identifier;
+            this.characteristics = characteristics;
+        }
+
+        /// <summary>
+        /// The module shown when no module can be had.
+        /// </summary>
+        public static EnhancedModule NotAvailable { get; } = new EnhancedModule();
+
+        /// <summary>
+        /// A number for the module, unique within its diagnostic once its network is numbered.
+        /// </summary>
+        internal int ModuleId { get; set; }
+
+        /// <summary>
+        /// The short name shown in module lists: the name's first word.
+        /// </summary>
+        public string Abbreviation => Name?.Split(' ', StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+
+        private EcuId responseAddress;
+
+        /// <summary>
+        /// The address the module answers from; its own address unless set.
+        /// </summary>
+        internal EcuId ResponseAddress
+        {
+            get => responseAddress ?? Address;
+            set => responseAddress = value;
+        }
+
+        /// <summary>
+        /// The parameters the module can be read for.
+        /// </summary>
+        public List<EnhancedPID> Parameters { get; } = new List<EnhancedPID>();
 
         public string Name
         {
@@ -91,10 +136,8 @@ namespace WelmeBex.OBD2.Enhanced
         /// Indicates the communication protocol to use when addressing the module
         /// </summary>
         /// <value>The communications protocol.</value>
-        public CommunicationProtocol Protocol
-        {
-            get;
-        }
+        public CommunicationProtocol Protocol =>
+            UseAlternateProtocol && characteristics?.AlternateProtocol != null ? characteristics.AlternateProtocol.Value : characteristics?.Protocol ?? CommunicationProtocol.Automatic;
 
         /// <summary>
         /// Gets an identifier that will represent this module's network grouping code

@@ -2,7 +2,9 @@ using WelmeBex.Enhanced.Common;
 using WelmeBex.Enhanced.Common.Tables;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Channels;
-using WelmeBex.Resources;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Responses;
+using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2.Enhanced
 {
@@ -18,6 +20,67 @@ namespace WelmeBex.OBD2.Enhanced
 		private readonly string groupingCode;
 		private readonly List<EnhancedModule> modules;
 		private readonly EnhancedDiagnostic enhancedDiagnostic;
+
+		public EnhancedNetwork()
+		{
+			this.modules = new List<EnhancedModule>();
+		}
+
+		/// <summary>
+		/// The network's protocol, bus and timing come from its first module, which it shares with
+		/// the others.
+		/// </summary>
+		internal EnhancedNetwork(EnhancedDiagnosticProvider diagnosticProvider, Vehicle vehicle, string groupingCode, List<EnhancedModule> modules, EnhancedDiagnostic enhancedDiagnostic)
+		{
+			this.diagnosticProvider = diagnosticProvider;
+			this.vehicle = vehicle;
+			this.groupingCode = groupingCode;
+			this.modules = modules;
+			this.enhancedDiagnostic = enhancedDiagnostic;
+			var characteristics = modules[0].Characteristics;
+			this.OBDProtocol = modules[0].Protocol;
+			this.CANBusPins = characteristics?.CAN?.CANBusPins ?? CANBusPins.None;
+			this.CANBaudRate = characteristics?.CAN?.BaudRate;
+			this.ToolAddress = characteristics?.ToolAddress ?? 0xF1;
+			this.MessageTimeoutMsec = characteristics?.MessageTimeoutMsec ?? 0;
+			this.RequiresNonDefaultDiagnosticSession = modules.Any(m => m.RequiresNonDefaultDiagnosticSession);
+		}
+
+		public int CompareTo(EnhancedNetwork other) => other == null ? 1 : string.CompareOrdinal(this.GroupingCode, other.GroupingCode);
+
+		/// <summary>
+		/// Opens the network's channel on the scan tool's adapter. A provider whose licence does
+		/// not cover this interface is refused.
+		/// </summary>
+		internal void Open(ScanTool scanTool)
+		{
+			var restriction = this.diagnosticProvider.InterfaceLicenseRestriction;
+			if (restriction != null && !restriction.IsLicensed(scanTool))
+			{
+				throw new ConnectionFailureException(scanTool.Settings.InterfaceCommunicationType, ConnectionFailureReason.NotLicensedForThisFeature, restriction.LicenseRestrictedResolution);
+			}
+
+			if (scanTool.Communicator == null || !scanTool.Communicator.IsConnected)
+			{
+				throw new InvalidOperationException("Connect before reading from the vehicle.");
+			}
+
+			if (this.Channel == null || !this.Channel.IsOpen)
+			{
+				this.Channel = scanTool.Communicator.OpenChannel(new ChannelConfiguration { Protocol = this.OBDProtocol, ToolAddress = this.ToolAddress, CAN = this.CANCharacteristics });
+			}
+		}
+
+		/// <summary>
+		/// Reads a parameter of one of the network's modules: the module's reply to the PID's request,
+		/// converted; null when the module gives no positive reply.
+		/// </summary>
+		public PIDResult ReadParameter(ScanTool scanTool, EnhancedPID pid)
+		{
+			this.Open(scanTool);
+			var reply = this.diagnosticProvider.Request(scanTool, this.Channel, pid.Module, pid.VehicleMessagePayload);
+			return pid.Convert(reply, DateTime.Now, UnitSystem.Metric);
+		}
 
 		public bool RequiresNonDefaultDiagnosticSession { get; }
 
@@ -52,27 +115,21 @@ namespace WelmeBex.OBD2.Enhanced
 		internal int? CANBaudRate { get; }
 
 		/// <summary>
-		/// Falls back to 11-bit ids when no CAN bus pins are known; a new instance is built on
-		/// every read.
+		/// The network's CAN pins and baud rate, 500 kbaud when none is known; a new instance is
+		/// built on every read.
 		/// </summary>
 		private CANEnhancedCommunicationCharacteristics CANCharacteristics => new()
 		{
-			IdLength = this.CANBusPins == null ? 11 : this.CANBusPins.IdLength,
-			BaudRate = this.CANBaudRate,
-			FlowControlWaitMsec = Timeout.CANBusFlowControlWaitInMsec,
-			FlowControlTimeoutMsec = Timeout.CANBusFlowControlFrameTimeoutInMsec,
-			SupportsToyotaAddressingMode = this.diagnosticProvider.SupportsToyotaAddressingModeOverCAN
+			CANBusPins = this.CANBusPins,
+			BaudRate = this.CANBaudRate ?? 500000
 		};
 
 		/// <summary>
-		/// ISO 9141 uses slow init and everything else fast init; keep-alive is skipped only for
-		/// KWP 5 baud.
+		/// KWP fast init needs no 5-baud initialisation; a new instance is built on every read.
 		/// </summary>
 		internal ISOCommunicationCharacteristics ISOCharacteristics => new()
 		{
-			InitializationMode = this.OBDProtocol == CommunicationProtocol.ISO_9141 ? ISO9141InitMode.SlowInit : ISO9141InitMode.FastInit,
-			IncludeKeepAlive = this.OBDProtocol != CommunicationProtocol.KWP_5_BAUD,
-			VPW_ISOMode = this.OBDProtocol == CommunicationProtocol.ISO_9141 || this.OBDProtocol == CommunicationProtocol.KWP_5_BAUD
+			DoesNotRequireInitialization = this.OBDProtocol == CommunicationProtocol.ISO14230_4KWP_FAST
 		};
 
 		internal byte ToolAddress { get; }
@@ -83,16 +140,22 @@ namespace WelmeBex.OBD2.Enhanced
 
 		public List<EnhancedModule> Modules => this.modules;
 
-		internal EnhancedModule EngineModule => this.modules.Find(m => m is EnhancedECM);
+		/// <summary>
+		/// The module at the engine's OBD address on CAN.
+		/// </summary>
+		internal EnhancedModule EngineModule => this.modules.Find(m => m.Address?.Id == 0x7E0);
 
 		internal bool IncludesEngineModule => this.EngineModule != null;
 
 		/// <summary>
 		/// True only for the CAN protocols listed here.
 		/// </summary>
-		internal bool UsesLegislatedProtocol => this.OBDProtocol is CommunicationProtocol.CAN_11BIT_500 or CommunicationProtocol.CAN_29BIT_500 or CommunicationProtocol.ISO_15765_4_CAN;
+		internal bool UsesLegislatedProtocol => this.OBDProtocol is CommunicationProtocol.ISO15765_4CAN_11_500 or CommunicationProtocol.ISO15765_4CAN_29_500;
 
-		internal bool CouldSupportOBD2Modes => OBD2ModeRequests.CouldSupportOBD2Modes(this.OBDProtocol, this.modules);
+		/// <summary>
+		/// OBD-II requests reach the engine module on a legislated protocol.
+		/// </summary>
+		internal bool CouldSupportOBD2Modes => this.UsesLegislatedProtocol && this.IncludesEngineModule;
 
 		internal EnhancedDiagnostic Diagnostic => this.enhancedDiagnostic;
 
@@ -102,18 +165,18 @@ namespace WelmeBex.OBD2.Enhanced
         /// </summary>
         public IEnumerable<EnhancedPID> Parameters => this.Modules.SelectMany(m => m.Parameters).Where(p => p.AssociatedNetworkGroupingCode == this.GroupingCode);
 
-        public bool SupportsHistoricalCodes => this.Diagnostic.DTC.SupportsHistoricalCodes;
+        public bool SupportsHistoricalCodes => this.Modules.Any(m => this.diagnosticProvider.SupportsHistoricalCodes(m));
 
-		public bool SupportsCoding =>
-			this.Diagnostic.Coding
-				.EnhancedCodings
-				.Any(c => c.Settings.Any(s => s.AssociatedNetworkGroupingCode == this.GroupingCode));
+		public bool SupportsCoding => this.Diagnostic.Codings.Any(c => this.modules.Contains(c.Module));
 
         internal EnhancedDiagnosticProvider Provider => this.diagnosticProvider;
 
         internal Channel Channel { get; set; }
 
-        public string Name => Communications.Network.GetName(this.Modules, this.OBDProtocol);
+        /// <summary>
+        /// The protocol and the modules on it, such as "ISO15765_4CAN_11_500: ECM, TCM".
+        /// </summary>
+        public string Name => $"{this.OBDProtocol}: {this.ModuleSummary}";
 
         /// <summary>
         /// Appends "/requirements" only when special adapter requirements are present, for example
@@ -123,11 +186,26 @@ namespace WelmeBex.OBD2.Enhanced
 
         public string ModuleSummary => string.Join(", ", this.Modules.OrderBy(m => m.Abbreviation).Select(m => m.Abbreviation));
 
-        private class OBDHeaderProvider : IOBDHeaderProvider
+        internal class OBDHeaderProvider : IOBDHeaderProvider
         {
             private readonly EnhancedDiagnosticProvider provider;
             private readonly EnhancedModule module;
             private readonly IToolAddressProvider toolAddressProvider;
+
+            internal OBDHeaderProvider(EnhancedDiagnosticProvider provider, EnhancedModule module, IToolAddressProvider toolAddressProvider)
+            {
+                this.provider = provider;
+                this.module = module;
+                this.toolAddressProvider = toolAddressProvider;
+            }
+
+            /// <summary>
+            /// Addressed to the module: its CAN identifier, or target and tool address elsewhere.
+            /// </summary>
+            public OBDHeader GetHeader(params byte[] body) =>
+                CommunicationProtocolHelper.IsCAN(this.module.Protocol)
+                    ? new OBDHeader(this.module.Protocol, CommunicationAddressingMode.Physical, (byte)(this.module.Address.Id >> 8), (byte)this.module.Address.Id)
+                    : new OBDHeader(this.module.Protocol, CommunicationAddressingMode.Physical, (byte)this.module.Address.Id, this.toolAddressProvider.ToolAddress);
         }
 	}
 }

@@ -30,6 +30,6 @@ namespace WelmeBex.OBD2.Enhanced
 		/// <summary>
 		/// Reads the list rather than the array, so it throws if the list was never assigned.
 		/// </summary>
-		public bool IsAnyNetworkISOOrKWP => this.networks.Any(n => n.OBDProtocol == CommunicationProtocol.ISO_9141 || n.OBDProtocol == CommunicationProtocol.KWP_FAST_INIT || n.OBDProtocol == CommunicationProtocol.KWP_5_BAUD);
+		public bool IsAnyNetworkISOOrKWP => this.networks.Any(n => n.OBDProtocol == CommunicationProtocol.ISO9141_2 || n.OBDProtocol == CommunicationProtocol.ISO14230_4KWP_FAST || n.OBDProtocol == CommunicationProtocol.ISO14230_4KWP);
 	}
 }

@@ -1,6 +1,10 @@
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Channels;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2.Enhanced
 {
@@ -17,6 +21,40 @@ namespace WelmeBex.OBD2.Enhanced
 		private readonly string manufacturer;
 
 		private string pidDescription;
+
+		private protected EnhancedPID(string name, string description, ushort pidAddress, EnhancedModule module, string manufacturer, PIDConverter converter, UnitCategory unitCategory, UnitedBounds bounds, UniqueId uniqueId)
+			: base(name, pidAddress, true, converter, UpdatePriority.Medium, unitCategory, bounds, uniqueId)
+		{
+			this.pidAddress = pidAddress;
+			this.module = module;
+			this.manufacturer = manufacturer;
+			pidDescription = description;
+			if (converter != null)
+			{
+				converter.Owner = this;
+			}
+		}
+
+		internal int AddressLength => PIDAddressLength;
+
+		/// <summary>
+		/// The grouping code of the network the PID is read on: its module's.
+		/// </summary>
+		internal string AssociatedNetworkGroupingCode => module?.NetworkGroupingCode;
+
+		/// <summary>
+		/// Reads the value out of a positive reply: the bytes after the echoed mode and address.
+		/// </summary>
+		internal PIDResult Convert(byte[] reply, DateTime time, UnitSystem unitSystem)
+		{
+			var echoLength = 1 + PIDAddressLength;
+			if (reply == null || reply.Length <= echoLength || reply[0] != (byte)(Mode + 0x40))
+			{
+				return null;
+			}
+
+			return Converter.Convert(reply.AsSpan(echoLength), time, unitSystem, null);
+		}
 
         internal abstract byte Mode { get; }
 
@@ -45,7 +83,7 @@ namespace WelmeBex.OBD2.Enhanced
         /// {mode, 0x12, 0x34}; with a 1-byte address it gives {mode, 0x34, 0x00}, keeping the
         /// three-byte length.
         /// </summary>
-        protected virtual byte[] VehicleMessagePayload => new byte[] { this.Mode, this.PIDAddressLength == 2 ? (byte)((this.PIDAddress >> 8) & 0xFF) : (byte)(this.PIDAddress & 0xFF), this.PIDAddressLength == 2 ? (byte)(this.PIDAddress & 0xFF) : (byte)0 };
+        protected internal virtual byte[] VehicleMessagePayload => new byte[] { this.Mode, this.PIDAddressLength == 2 ? (byte)((this.PIDAddress >> 8) & 0xFF) : (byte)(this.PIDAddress & 0xFF), this.PIDAddressLength == 2 ? (byte)(this.PIDAddress & 0xFF) : (byte)0 };
         #endregion
     }
 }

@@ -8,7 +8,7 @@ namespace WelmeBex.OBD2.Enhanced
 	/// </summary>
 	public class ModuleCommunicationCharacteristics
 	{
-		internal CommunicationProtocol Protocol { get; set; } = CommunicationProtocol.None;
+		internal CommunicationProtocol Protocol { get; set; } = CommunicationProtocol.Automatic;
 		internal CommunicationProtocol? AlternateProtocol { get; set; } = null;
 
 		internal int WaitTimeBetweenProtocolsMsec { get; set; } = 0;
@@ -22,5 +22,10 @@ namespace WelmeBex.OBD2.Enhanced
 		/// </summary>
 		internal byte ToolAddress { get; set; } = 0xF1;
 		internal int MessageTimeoutMsec { get; set; }
+
+		/// <summary>
+		/// Modules with the same protocol, bus and tool address can share one network.
+		/// </summary>
+		internal string NetworkGroupingCode => $"{Protocol}_{CAN?.CANBusPins}_{CAN?.BaudRate}_{ToolAddress:X2}";
 	}
 }

@@ -44,5 +44,28 @@ namespace WelmeBex.OBD2.Enhanced
             get;
             private set;
         }
+
+        internal PromptUserForApprovalData(string caption, string message)
+        {
+            Caption = caption;
+            Message = message;
+            resetEvent = new ManualResetEvent(false);
+        }
+
+        /// <summary>
+        /// Records the user's answer and releases the waiting code.
+        /// </summary>
+        public void Respond(bool approved)
+        {
+            UserApproved = approved;
+            resetEvent.Set();
+        }
+
+        /// <summary>
+        /// Waits up to a minute for the answer; false when none came.
+        /// </summary>
+        internal bool WaitForResponse() => resetEvent.WaitOne(millisecondsTimeout) && UserApproved;
+
+        public void Dispose() => resetEvent.Dispose();
     }
 }

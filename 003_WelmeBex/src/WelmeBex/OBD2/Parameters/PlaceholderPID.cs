@@ -10,6 +10,18 @@ public class PlaceholderPID : PID
     private readonly string manufacturer;
     private readonly PIDType pidType;
 
+    /// <summary>
+    /// Stands in for the manufacturer PID with that id until the manufacturer's data is loaded.
+    /// </summary>
+    internal PlaceholderPID(UniqueId uniqueId, string manufacturer, PIDType pidType)
+        : base(uniqueId.Value, 0, true, UpdatePriority.Medium, Units.UnitCategory.None, null, uniqueId)
+    {
+        this.shortDescription = uniqueId.Value;
+        this.description = uniqueId.Value;
+        this.manufacturer = manufacturer;
+        this.pidType = pidType;
+    }
+
     public override string ShortDescription => this.shortDescription;
 
     public override string Description { get => this.description; protected set => this.description = value; }

@@ -1,4 +1,4 @@
-using WelmeBex.OBD2.Packets;
+
 
 namespace WelmeBex.OBD2.TroubleCodes;
 
@@ -19,7 +19,35 @@ public partial class TroubleCode
     /// <summary>
     /// Placeholder code built from two zero bytes, so FailureCodeByte is null for it.
     /// </summary>
-    public static readonly TroubleCode None = new TroubleCode(TroubleCodeStatus.Current, TroubleCodeType.OBD2, new byte[] { 0x00, 0x00 });
+    public static readonly TroubleCode None = new TroubleCode(TroubleCodeStatus.Current, TroubleCodeType.PowerTrain, new byte[] { 0x00, 0x00 });
+
+    /// <summary>
+    /// A code from its two raw bytes (three with a failure type byte), named per SAE J2012: the top
+    /// two bits give P, C, B or U, then four hex digits, so 0x03 0x01 gives "P0301".
+    /// </summary>
+    internal TroubleCode(TroubleCodeStatus status, TroubleCodeType type, byte[] rawCode, EcuId ecuId = null, byte udsStatus = 0)
+    {
+        this.status = status;
+        this.traceCodeType = type;
+        this.rawCode = rawCode;
+        this.ecuId = ecuId;
+        this.udsStatus = udsStatus;
+        code = $"{"PCBU"[rawCode[0] >> 6]}{(rawCode[0] >> 4) & 0x03}{rawCode[0] & 0x0F:X1}{rawCode[1]:X2}";
+        failureType = rawCode.Length > 2 ? rawCode[2].ToString("X2") : string.Empty;
+    }
+
+    /// <summary>
+    /// The code's type told by its letter.
+    /// </summary>
+    internal static TroubleCodeType GetCodeType(byte firstByte) => (firstByte >> 6) switch
+    {
+        0 => TroubleCodeType.PowerTrain,
+        1 => TroubleCodeType.Chassis,
+        2 => TroubleCodeType.Body,
+        _ => TroubleCodeType.Network
+    };
+
+    internal void Describe(string description) => Description = description;
 
     public TroubleCodeType CodeType => traceCodeType;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace WelmeBex.Enhanced.Common.Utilities;
 
@@ -34,6 +35,28 @@ internal static class RawValue
         var width = mostSignificantBit - leastSignificantBit + 1;
         raw = (raw >> leastSignificantBit) & (width >= 64 ? -1L : (1L << width) - 1);
         if (signed && width < 64 && (raw & (1L << (width - 1))) != 0)
+        {
+            raw -= 1L << width;
+        }
+
+        return raw;
+    }
+
+    /// <summary>
+    /// Takes size bytes from bytePosition, keeps the bits of the mask (all when there is none),
+    /// shifts them down by bitOffset and sign-extends them over the kept bits when signed.
+    /// </summary>
+    internal static long ReadMasked(ReadOnlySpan<byte> data, int bytePosition, int size, byte[] mask, int bitOffset, bool signed, bool littleEndian = false)
+    {
+        var bytes = data.Slice(Math.Min(bytePosition, data.Length), Math.Max(0, Math.Min(size, data.Length - bytePosition))).ToArray();
+        for (var i = 0; mask != null && i < bytes.Length && i < mask.Length; i++)
+        {
+            bytes[i] &= mask[i];
+        }
+
+        var raw = Read(bytes, 0, bytes.Length, littleEndian: littleEndian) >> bitOffset;
+        var width = mask == null ? bytes.Length * 8 - bitOffset : mask.Take(bytes.Length).Sum(m => System.Numerics.BitOperations.PopCount(m));
+        if (signed && width is > 0 and < 64 && (raw & (1L << (width - 1))) != 0)
         {
             raw -= 1L << width;
         }

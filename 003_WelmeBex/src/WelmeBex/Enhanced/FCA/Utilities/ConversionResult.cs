@@ -8,17 +8,16 @@ namespace WelmeBex.Enhanced.FCA.Utilities
         private double value;
         private string stateDisplay;
 
-        /// <summary>
-        /// Write-only, so callers can set the value here but cannot read it back.
-        /// </summary>
         public double Value
         {
-            set { }
+            get { return value; }
+            set { this.value = value; }
         }
 
         public string StateDisplay
         {
-            set { }
+            get { return stateDisplay; }
+            set { stateDisplay = value; }
         }
     }
 }

@@ -66,25 +66,25 @@ namespace WelmeBex.Enhanced.Ford.Tables
         /// Gets a string with the module name combined with the source string.
         /// </summary>
         [Ignore]
-        public string NameWithSource { get; }
+        public string NameWithSource => string.IsNullOrEmpty(Source) ? Name : $"{Name} ({Source})";
 
 		/// <summary>
 		/// Gets the physical address of the ECU defined in this Module.
 		/// </summary>
 		[Ignore]
-		public ushort PhysicalAddress { get; }
+		public ushort PhysicalAddress => Address;
 
 		/// <summary>
 		/// Gets the response address of the ECU defined in this Module.
 		/// </summary>
 		[Ignore]
-		public ushort ResponseAddress { get; }
+		public ushort ResponseAddress => (ushort)(Address + 8);
 
         /// <summary>
         /// Not stored in the table because of the Ignore attribute, and internal, so only this
         /// assembly can read it.
         /// </summary>
         [Ignore]
-		internal string GroupingCode { get; }
+		internal string GroupingCode => $"{Protocol}_{Name}";
 	}
 }

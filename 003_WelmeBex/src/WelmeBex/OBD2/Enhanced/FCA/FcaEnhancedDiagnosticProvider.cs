@@ -1,5 +1,11 @@
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Enhanced.FCA.Database;
+using WelmeBex.Enhanced.FCA.Tables;
+using WelmeBex.Enhanced.FCA.Utilities;
+using WelmeBex.OBD2.Communications.Channels;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.TroubleCodes;
 using Module = WelmeBex.Enhanced.FCA.Tables.Module;
 using Parameter = WelmeBex.Enhanced.FCA.Tables.Parameter;
 
@@ -33,7 +39,7 @@ namespace WelmeBex.OBD2.Enhanced.FCA
 
         internal override PIDType ProvidedPIDType
         {
-            get { return PIDType.Fca; }
+            get { return PIDType.FcaEnhanced; }
         }
 
         /// <summary>
@@ -43,5 +49,51 @@ namespace WelmeBex.OBD2.Enhanced.FCA
         {
             get { return FcaName; }
         }
+
+        internal FcaEnhancedDiagnosticProvider(FcaDatabase database, IVehicleDatabaseProxy vehicleDatabaseProxy, MessageLog messageLog, int[] vehicleYears, string featureIdentifier)
+            : base(database, vehicleDatabaseProxy, messageLog, vehicleYears, featureIdentifier)
+        {
+            this.database = database;
+        }
+
+        internal override List<EnhancedModule> GetAvailableModules(WelmeBex.Enhanced.Common.Vehicle vehicle) =>
+            database.GetModules((FcaVehicle)vehicle).Select(m => (EnhancedModule)new FcaEnhancedModule(m)).ToList();
+
+        internal override List<EnhancedPID> GetAvailablePIDs(WelmeBex.Enhanced.Common.Vehicle vehicle, IList<EnhancedModule> modules)
+        {
+            var pids = new List<EnhancedPID>();
+            foreach (var module in modules.OfType<FcaEnhancedModule>())
+            {
+                foreach (var parameter in database.GetParameters(module.DatabaseModule))
+                {
+                    var converter = new ParameterConverter(parameter);
+                    var pid = new FcaEnhancedPID(parameter, module, PlaceholderPIDManufacturerName, new FcaParameterConverter(converter), GetUnitCategory(converter.UnitType));
+                    module.Parameters.Add(pid);
+                    pids.Add(pid);
+                }
+            }
+
+            return pids;
+        }
+
+        static bool IsUDS(EnhancedModule module) => ((FcaEnhancedModule)module).ApplicationProtocol == FcaApplicationProtocol.UDS;
+
+        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, IsUDS(module) ? (byte)0x80 : (byte)0x01);
+
+        internal override bool SupportsHistoricalCodes(EnhancedModule module) => false;
+
+        internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
+        {
+            var dtcs = database.GetDTCs(((FcaEnhancedModule)module).DatabaseModule);
+            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
+            return IsUDS(module)
+                ? ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
+                : ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+        }
+
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
+            IsUDS(module) ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+
+        protected override PID LoadPlaceholderPID(UniqueId placeholderId) => CreatePlaceholderPID(placeholderId, PlaceholderPIDManufacturerName);
     }
 }

@@ -11,6 +11,14 @@ namespace WelmeBex.OBD2.Enhanced.FCA
         readonly byte _mode;
         readonly Parameter databaseParameter;
 
+        internal FcaEnhancedPID(Parameter parameter, FcaEnhancedModule module, string manufacturer, FcaParameterConverter converter, WelmeBex.OBD2.Units.UnitCategory unitCategory)
+            : base(parameter.Name, parameter.Description, parameter.Address, module, manufacturer, converter, unitCategory, new UnitedBounds(new Bounds(double.MinValue, double.MaxValue)), new UniqueId(parameter.UniqueId))
+        {
+            _mode = parameter.Mode;
+            databaseParameter = parameter;
+            converter.PID = this;
+        }
+
         internal override byte Mode
         {
             get { return _mode; }
@@ -31,7 +39,7 @@ namespace WelmeBex.OBD2.Enhanced.FCA
 
         public override PIDType PIDType
         {
-            get { return PIDType.Fca; }
+            get { return PIDType.FcaEnhanced; }
         }
 
         internal Parameter DatabaseParameter

@@ -1,4 +1,5 @@
 using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Enhanced.FCA.Utilities;
 
 namespace WelmeBex.OBD2.Enhanced.FCA
@@ -14,6 +15,24 @@ namespace WelmeBex.OBD2.Enhanced.FCA
         double unitScaleFactor;
         double unitOffset;
         bool unitInvertValue;
+
+        internal FcaParameterConverter(ParameterConverter converter) : base(converter.ExpectedDataSize, 1)
+        {
+            this.converter = converter;
+            unitScaleFactor = 1;
+        }
+
+        /// <summary>
+        /// The converted value in the unit's base unit, negated when inverted, with the state's text.
+        /// </summary>
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            var conversion = converter.Convert(bytes);
+            var value = conversion.Value * unitScaleFactor + unitOffset;
+            var result = Numeric(timeStamp, (Owner, unitInvertValue ? -value : value));
+            result.First().ValueDescription = conversion.StateDisplay;
+            return result;
+        }
 
         internal FcaEnhancedPID PID
         {

@@ -1,6 +1,7 @@
 using WelmeBex.Enhanced.Ford.Database;
 using WelmeBex.Enhanced.Ford.Tables;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Logging;
 
 namespace WelmeBex.OBD2.Enhanced.Ford
 {
@@ -25,7 +26,7 @@ namespace WelmeBex.OBD2.Enhanced.Ford
 
         internal override PIDType ProvidedPIDType
         {
-            get { return PIDType.Ford; }
+            get { return PIDType.FordEnhanced; }
         }
 
         /// <summary>
@@ -35,6 +36,15 @@ namespace WelmeBex.OBD2.Enhanced.Ford
         {
             get { return FordName; }
         }
+
+        internal FordEnhancedDiagnosticProvider(FordDatabase database, IVehicleDatabaseProxy vehicleDatabaseProxy, MessageLog messageLog, int[] vehicleYears, string featureIdentifier)
+            : base(database, vehicleDatabaseProxy, messageLog, vehicleYears, featureIdentifier)
+        {
+            fordDatabase = database;
+        }
+
+        protected override EnhancedModule CreateNewEnhancedModule(IModule documentModule) =>
+            new FordEnhancedModule((Module)documentModule, GetCharacteristics(documentModule.Protocol));
 
         /// <summary>
         /// Result of an assembly part number lookup. It records the part number and whether a

@@ -9,6 +9,18 @@ namespace WelmeBex.OBD2.Enhanced.Ford
     {
         ModuleMdx moduleMdx;
 
+        internal FordEnhancedModule(Module databaseModule, ModuleCommunicationCharacteristics characteristics)
+            : base(databaseModule.Name, databaseModule.Description, new EcuId(databaseModule.PhysicalAddress), databaseModule.NameWithSource, characteristics)
+        {
+            DatabaseModule = databaseModule;
+            ResponseAddress = new EcuId(databaseModule.ResponseAddress);
+        }
+
+        /// <summary>
+        /// The module's row in the vehicle build.
+        /// </summary>
+        internal Module DatabaseModule { get; }
+
         internal ModuleMdx ModuleMdx
         {
             get { return moduleMdx; }

@@ -1,4 +1,5 @@
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.Enhanced.Ford.Tables;
 
 namespace WelmeBex.OBD2.Enhanced.Ford
 {
@@ -6,6 +7,13 @@ namespace WelmeBex.OBD2.Enhanced.Ford
     {
         readonly PIDType pidType;
         int mdxDocumentId;
+
+        internal FordEnhancedPID(Parameter parameter, EnhancedModule module, string manufacturer, PIDType pidType, FordParameterConverter converter, WelmeBex.OBD2.Units.UnitCategory unitCategory)
+            : base(parameter.Name, parameter.Description, parameter.Address, module, manufacturer, converter, unitCategory, new UnitedBounds(new Bounds(double.MinValue, double.MaxValue)), new UniqueId(parameter.UniqueId))
+        {
+            this.pidType = pidType;
+            converter.PID = this;
+        }
 
         /// <summary>
         /// Ford enhanced PIDs always use mode 0x22, whatever value is stored elsewhere.

@@ -2,6 +2,10 @@ using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Enhanced.Ford.Database;
 using WelmeBex.Enhanced.Ford.Tables;
+using WelmeBex.OBD2.Communications.Channels;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.TroubleCodes;
 
 namespace WelmeBex.OBD2.Enhanced.Ford
 {
@@ -15,5 +19,70 @@ namespace WelmeBex.OBD2.Enhanced.Ford
 
         protected abstract string PlaceholderPIDManufacturerName { get; }
         protected abstract EnhancedModule CreateNewEnhancedModule(IModule documentModule);
+
+        protected MdbEnhancedDiagnosticProvider(MdbDatabase database, IVehicleDatabaseProxy vehicleDatabaseProxy, MessageLog messageLog, int[] vehicleYears, string featureIdentifier)
+            : base(database, vehicleDatabaseProxy, messageLog, vehicleYears, featureIdentifier)
+        {
+            this.database = database;
+        }
+
+        /// <summary>
+        /// Communication characteristics of a module by its protocol: 11-bit CAN on the high- or
+        /// medium-speed bus, else ISO 9141 or J1850 PWM (SCP).
+        /// </summary>
+        protected static ModuleCommunicationCharacteristics GetCharacteristics(FordProtocol protocol) => new ModuleCommunicationCharacteristics
+        {
+            Protocol = protocol switch
+            {
+                FordProtocol.HSCAN or FordProtocol.HSCAN_14229 => CommunicationProtocol.ISO15765_4CAN_11_500,
+                FordProtocol.MSCAN or FordProtocol.MSCAN_14229 => CommunicationProtocol.MS_CAN_11,
+                FordProtocol.SCP => CommunicationProtocol.SAEJ1850PWM,
+                _ => CommunicationProtocol.ISO9141_2
+            },
+            IsUDSCompatible = protocol is FordProtocol.HSCAN_14229 or FordProtocol.MSCAN_14229,
+            CAN = new CANEnhancedCommunicationCharacteristics { BaudRate = protocol is FordProtocol.MSCAN or FordProtocol.MSCAN_14229 ? 125000 : 500000 }
+        };
+
+        internal override List<EnhancedModule> GetAvailableModules(WelmeBex.Enhanced.Common.Vehicle vehicle) =>
+            database.GetModules((BaseVehicle)vehicle).Select(CreateNewEnhancedModule).ToList();
+
+        internal override List<EnhancedPID> GetAvailablePIDs(WelmeBex.Enhanced.Common.Vehicle vehicle, IList<EnhancedModule> modules)
+        {
+            var pids = new List<EnhancedPID>();
+            foreach (var module in modules)
+            {
+                foreach (var (parameter, converters) in database.GetParameters(DatabaseModule(module)))
+                {
+                    var converter = new WelmeBex.Enhanced.Ford.Utilities.ParameterConverter(parameter, converters);
+                    var pid = new Ford.FordEnhancedPID(parameter, module, PlaceholderPIDManufacturerName, ProvidedPIDType, new Ford.FordParameterConverter(converter), GetUnitCategory(converter.UnitType));
+                    module.Parameters.Add(pid);
+                    pids.Add(pid);
+                }
+            }
+
+            return pids;
+        }
+
+        static Module DatabaseModule(EnhancedModule module) => module is FordEnhancedModule ford ? ford.DatabaseModule : ((Mazda.MazdaEnhancedModule)module).DatabaseModule;
+
+        static bool IsUDS(EnhancedModule module) => module.Characteristics.IsUDSCompatible;
+
+        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, IsUDS(module) ? (byte)0x80 : (byte)0x01);
+
+        internal override bool SupportsHistoricalCodes(EnhancedModule module) => false;
+
+        internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
+        {
+            var dtcs = database.GetDTCs(DatabaseModule(module));
+            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
+            return IsUDS(module)
+                ? ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
+                : ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+        }
+
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
+            IsUDS(module) ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+
+        protected override PID LoadPlaceholderPID(UniqueId placeholderId) => CreatePlaceholderPID(placeholderId, PlaceholderPIDManufacturerName);
     }
 }

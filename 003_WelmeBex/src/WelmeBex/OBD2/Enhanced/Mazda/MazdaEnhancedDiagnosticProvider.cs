@@ -1,6 +1,7 @@
 using WelmeBex.Enhanced.Ford.Database;
 using WelmeBex.Enhanced.Ford.Tables;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Logging;
 
 namespace WelmeBex.OBD2.Enhanced.Mazda
 {
@@ -24,13 +25,22 @@ namespace WelmeBex.OBD2.Enhanced.Mazda
 
         internal override PIDType ProvidedPIDType
         {
-            get { return PIDType.Mazda; }
+            get { return PIDType.MazdaEnhanced; }
         }
 
         protected override string PlaceholderPIDManufacturerName
         {
             get { return MazdaName; }
         }
+
+        internal MazdaEnhancedDiagnosticProvider(MazdaDatabase database, IVehicleDatabaseProxy vehicleDatabaseProxy, MessageLog messageLog, int[] vehicleYears, string featureIdentifier)
+            : base(database, vehicleDatabaseProxy, messageLog, vehicleYears, featureIdentifier)
+        {
+            mazdaDatabase = database;
+        }
+
+        protected override EnhancedModule CreateNewEnhancedModule(IModule documentModule) =>
+            new MazdaEnhancedModule((Module)documentModule, GetCharacteristics(documentModule.Protocol));
 
         /// <summary>
         /// Feature group that holds the Mazda module feature groups found for a vehicle.

@@ -26,6 +26,15 @@ namespace WelmeBex.OBD2.Enhanced.Mazda
             private set { groupNumber = value; }
         }
 
+        public void SetGroupNumber(int groupNumber) => GroupNumber = groupNumber;
+
+        internal MazdaEnhancedModule(Module databaseModule, ModuleCommunicationCharacteristics characteristics)
+            : base(databaseModule.Name, databaseModule.Description, new EcuId(databaseModule.PhysicalAddress), databaseModule.NameWithSource, characteristics)
+        {
+            this.databaseModule = databaseModule;
+            ResponseAddress = new EcuId(databaseModule.ResponseAddress);
+        }
+
         internal ModuleFeatureGroup ModuleFeatureGroup
         {
             get { return moduleFeatureGroup; }

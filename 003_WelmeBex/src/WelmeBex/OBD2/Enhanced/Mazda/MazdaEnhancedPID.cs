@@ -1,4 +1,5 @@
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.Enhanced.Ford.Tables.Mazda;
 
 namespace WelmeBex.OBD2.Enhanced.Mazda
 {
@@ -10,6 +11,13 @@ namespace WelmeBex.OBD2.Enhanced.Mazda
         readonly static string MazdaName = "MAZDA";
         readonly byte mode;
 
+        internal MazdaEnhancedPID(MazdaParameter parameter, EnhancedModule module, Ford.FordParameterConverter converter, WelmeBex.OBD2.Units.UnitCategory unitCategory)
+            : base(parameter.Name, parameter.Description, parameter.Address, module, MazdaName, converter, unitCategory, new UnitedBounds(new Bounds(double.MinValue, double.MaxValue)), new UniqueId(parameter.UniqueId))
+        {
+            mode = parameter.Mode;
+            converter.PID = this;
+        }
+
         internal override byte Mode
         {
             get { return mode; }
@@ -17,7 +25,7 @@ namespace WelmeBex.OBD2.Enhanced.Mazda
 
         public override PIDType PIDType
         {
-            get { return PIDType.Mazda; }
+            get { return PIDType.MazdaEnhanced; }
         }
     }
 }

@@ -1,7 +1,11 @@
 using WelmeBex.Enhanced.Mitsubishi.Database;
 using WelmeBex.OBD2.Communications.Channels;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.Resources;
+using WelmeBex.Enhanced.Mitsubishi;
+using WelmeBex.Enhanced.Mitsubishi.Tables;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.TroubleCodes;
 using MitsubishiModule = WelmeBex.Enhanced.Mitsubishi.Tables.Module;
 
 namespace WelmeBex.OBD2.Enhanced.Mitsubishi
@@ -22,7 +26,76 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
 
 		internal override string[] Manufacturers => new string[] { MitsubishiEnhancedDiagnosticProvider.MitsubishiName };
 
-        internal override PIDType ProvidedPIDType => PIDType.Enhanced;
+        internal override PIDType ProvidedPIDType => PIDType.MitsubishiEnhanced;
+
+        internal MitsubishiEnhancedDiagnosticProvider(MitsubishiDatabase database, IVehicleDatabaseProxy vehicleDatabaseProxy, MessageLog messageLog, int[] vehicleYears, string featureIdentifier)
+            : base(database, vehicleDatabaseProxy, messageLog, vehicleYears, featureIdentifier)
+        {
+            this.database = database;
+        }
+
+        /// <summary>
+        /// One module per module of the vehicle's data documents. Where a module comes in several
+        /// feature variants, the variant the user chose for the vehicle is taken, else the first.
+        /// </summary>
+        internal override List<EnhancedModule> GetAvailableModules(WelmeBex.Enhanced.Common.Vehicle vehicle)
+        {
+            var chosenFeatures = VehicleDatabaseProxy?.Load<MitsubishiVehicleFeature>() ?? new List<MitsubishiVehicleFeature>();
+            var modules = new List<EnhancedModule>();
+            foreach (var group in database.GetModules((MitsubishiVehicle)vehicle).GroupBy(m => m.VehicleDataDocument.ModuleMetaDataId))
+            {
+                var groupIdentifier = group.Key.ToString();
+                var feature = chosenFeatures.FirstOrDefault(f => f.GroupIdentifier == groupIdentifier && group.Any(m => new VehicleFeature(m).Feature == f.Feature))?.Feature
+                    ?? new VehicleFeature(group.First()).Feature;
+                modules.AddRange(group.Where(m => new VehicleFeature(m).Feature == feature).Select(m => new MitsubishiEnhancedModule(m)));
+            }
+
+            return modules;
+        }
+
+        internal override List<EnhancedPID> GetAvailablePIDs(WelmeBex.Enhanced.Common.Vehicle vehicle, IList<EnhancedModule> modules)
+        {
+            var pids = new List<EnhancedPID>();
+            foreach (var module in modules.OfType<MitsubishiEnhancedModule>())
+            {
+                foreach (var parameter in database.GetParameters(module.DatabaseModule))
+                {
+                    var pid = new MitsubishiEnhancedPID(parameter, module, new MitsubishiParameterConverter(new WelmeBex.Enhanced.Mitsubishi.Utilities.ParameterConverter(parameter)), GetUnitCategory(parameter.UnitType));
+                    module.Parameters.Add(pid);
+                    pids.Add(pid);
+                }
+            }
+
+            return pids;
+        }
+
+        private static bool IsUDS(EnhancedModule module) => ((MitsubishiEnhancedModule)module).DatabaseModule.EnhancedApplicationProtocol == MitsubishiApplicationProtocol.UDS;
+
+        /// <summary>
+        /// Tester present: UDS asks for no reply, KWP2000 for one.
+        /// </summary>
+        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, IsUDS(module) ? (byte)0x00 : (byte)0x01);
+
+        internal override bool SupportsHistoricalCodes(EnhancedModule module) => false;
+
+        internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
+        {
+            var year = ((MitsubishiEnhancedModule)module).DatabaseModule.VehicleYear.ToString();
+            var dtcs = database.GetDTCs(((MitsubishiEnhancedModule)module).DatabaseModule.VehicleDataDocument.DtcType)
+                .Where(d => string.IsNullOrEmpty(d.Years) || d.Years.Contains(year)).ToList();
+            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
+            return IsUDS(module)
+                ? ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
+                : ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+        }
+
+        /// <summary>
+        /// Clears every group of codes: UDS group FFFFFF, KWP2000 group FF00.
+        /// </summary>
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
+            IsUDS(module) ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+
+        protected override PID LoadPlaceholderPID(UniqueId placeholderId) => CreatePlaceholderPID(placeholderId, PlaceholderPIDManufacturerName);
 
         /// <summary>
         /// Exposes a database module's feature id as a vehicle feature.
@@ -31,7 +104,12 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
         {
             private readonly MitsubishiModule databaseModule;
 
-            public string Feature => this.databaseModule.FeatureID;
+            internal VehicleFeature(MitsubishiModule databaseModule)
+            {
+                this.databaseModule = databaseModule;
+            }
+
+            public string Feature => this.databaseModule.VehicleDataDocument.VehicleFeature;
         }
 
         /// <summary>

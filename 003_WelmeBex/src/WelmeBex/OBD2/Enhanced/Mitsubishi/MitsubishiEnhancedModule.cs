@@ -1,5 +1,6 @@
 using WelmeBex.Enhanced.Mitsubishi.Tables;
 using WelmeBex.Enhanced.Mitsubishi.Utilities;
+using WelmeBex.OBD2.Communications;
 using FileModule = WelmeBex.Enhanced.Mitsubishi.Tables.Module;
 
 namespace WelmeBex.OBD2.Enhanced.Mitsubishi
@@ -18,6 +19,27 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
         /// is zero.
         /// </summary>
         int? diagVersion;
+
+        /// <summary>
+        /// Requests go to the module's tool-to-ECU address and replies come from its ECU-to-tool
+        /// address, on its document's bus.
+        /// </summary>
+        internal MitsubishiEnhancedModule(FileModule databaseModule)
+            : base(databaseModule.Name, databaseModule.Description, new EcuId(databaseModule.ToolToEcuAddress), databaseModule.VehicleDataDocument.VehicleFeature,
+                new ModuleCommunicationCharacteristics
+                {
+                    Protocol = databaseModule.HardwareProtocol == MitsubishiHardwareProtocol.HSCAN_11 ? CommunicationProtocol.ISO15765_4CAN_11_500 : CommunicationProtocol.ISO14230_4KWP_FAST,
+                    IsUDSCompatible = databaseModule.EnhancedApplicationProtocol == MitsubishiApplicationProtocol.UDS,
+                    CAN = new CANEnhancedCommunicationCharacteristics
+                    {
+                        BaudRate = databaseModule.BaudRate switch { MitsubishiBusBaudrate.BR250K => 250000, MitsubishiBusBaudrate.BR125K => 125000, _ => 500000 }
+                    }
+                })
+        {
+            this.databaseModule = databaseModule;
+            toolToEcuAddress = new EcuId(databaseModule.EcuToToolAddress);
+            ResponseAddress = toolToEcuAddress;
+        }
 
         internal FileModule DatabaseModule
         {

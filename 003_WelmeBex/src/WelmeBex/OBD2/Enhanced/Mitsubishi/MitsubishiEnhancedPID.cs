@@ -1,10 +1,11 @@
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Units;
 using FileModule = WelmeBex.Enhanced.Mitsubishi.Tables.Module;
 
 namespace WelmeBex.OBD2.Enhanced.Mitsubishi
 {
     /// <summary>
-    /// Enhanced PID for Mitsubishi modules. It reports PIDType.Enhanced rather than a
+    /// Enhanced PID for Mitsubishi modules. It reports PIDType.MitsubishiEnhanced, its
     /// brand-specific type.
     /// </summary>
     public class MitsubishiEnhancedPID : EnhancedPID
@@ -16,6 +17,15 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
         /// </summary>
         readonly byte _mode;
 
+        internal MitsubishiEnhancedPID(WelmeBex.Enhanced.Mitsubishi.Tables.Parameter parameter, MitsubishiEnhancedModule module, MitsubishiParameterConverter converter, UnitCategory unitCategory)
+            : base(parameter.Name, parameter.Description, parameter.Address, module, module.DatabaseModule.DataDocument.Name, converter, unitCategory, new UnitedBounds(new Bounds(double.MinValue, double.MaxValue)), new UniqueId(parameter.UniqueId))
+        {
+            mitsubishiModule = module;
+            databaseModule = module.DatabaseModule;
+            _mode = parameter.Mode;
+            converter.PID = this;
+        }
+
         internal FileModule DatabaseModule
         {
             get { return databaseModule; }
@@ -23,7 +33,7 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
 
         public override PIDType PIDType
         {
-            get { return PIDType.Enhanced; }
+            get { return PIDType.MitsubishiEnhanced; }
         }
 
         internal override byte Mode

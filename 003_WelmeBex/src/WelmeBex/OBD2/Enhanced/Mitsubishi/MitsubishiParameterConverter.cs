@@ -1,5 +1,6 @@
 using WelmeBex.Enhanced.Mitsubishi.Utilities;
 using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Parameters.Responses;
 
 namespace WelmeBex.OBD2.Enhanced.Mitsubishi
 {
@@ -18,6 +19,24 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
         /// each be set on their own.
         /// </summary>
         bool unitInvertValue;
+
+        internal MitsubishiParameterConverter(ParameterConverter converter) : base(converter.ExpectedDataSize)
+        {
+            this.converter = converter;
+            unitScaleFactor = 1;
+        }
+
+        /// <summary>
+        /// The converted value in the unit's base unit, negated when inverted, with the state's text.
+        /// </summary>
+        protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+        {
+            var (value, display) = converter.Convert(bytes);
+            value = value * unitScaleFactor + unitOffset;
+            var result = Numeric(timeStamp, (Owner, unitInvertValue ? -value : value));
+            result.First().ValueDescription = display;
+            return result;
+        }
 
         internal MitsubishiEnhancedPID PID
         {

@@ -2,8 +2,9 @@ using WelmeBex.Enhanced.Nissan.Database;
 using WelmeBex.Enhanced.Nissan.Tables;
 using WelmeBex.OBD2.Communications.Channels;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.Resources;
-using UDSResponse = WelmeBex.OBD2.Communications.Responses.UDSResponse;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.TroubleCodes;
 
 namespace WelmeBex.OBD2.Enhanced.Nissan
 {
@@ -18,7 +19,7 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
 
 		internal override string[] Manufacturers => new string[] { NissanEnhancedDiagnosticProvider.NissanName, NissanEnhancedDiagnosticProvider.InfinitiName };
 
-        internal override PIDType ProvidedPIDType => PIDType.Enhanced;
+        internal override PIDType ProvidedPIDType => PIDType.NissanEnhanced;
 
         /// <summary>
         /// The same meaning, service not supported in the active session, is reported with
@@ -41,5 +42,55 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
         /// Uses the first manufacturer, which is Nissan.
         /// </summary>
         private string PlaceholderPIDManufacturerName => this.Manufacturers.FirstOrDefault();
+
+        internal NissanEnhancedDiagnosticProvider(NissanDatabase database, IVehicleDatabaseProxy vehicleDatabaseProxy, MessageLog messageLog, int[] vehicleYears, string featureIdentifier)
+            : base(database, vehicleDatabaseProxy, messageLog, vehicleYears, featureIdentifier)
+        {
+            this.database = database;
+        }
+
+        internal override List<EnhancedModule> GetAvailableModules(WelmeBex.Enhanced.Common.Vehicle vehicle) =>
+            this.database.GetModules((NissanVehicle)vehicle).Select(m => (EnhancedModule)new NissanEnhancedModule(m)).ToList();
+
+        /// <summary>
+        /// The parameters of each module's documents.
+        /// </summary>
+        internal override List<EnhancedPID> GetAvailablePIDs(WelmeBex.Enhanced.Common.Vehicle vehicle, IList<EnhancedModule> modules)
+        {
+            var pids = new List<EnhancedPID>();
+            foreach (var module in modules.OfType<NissanEnhancedModule>())
+            {
+                foreach (var parameter in (module.VehicleModules == null ? Enumerable.Empty<int>() : module.DocumentIds.Distinct()).SelectMany(this.database.GetParameters))
+                {
+                    var converter = new NissanParameterConverter(new WelmeBex.Enhanced.Nissan.Utilities.ParameterConverter(parameter));
+                    var pid = new NissanEnhancedPID(parameter, module, this.PlaceholderPIDManufacturerName, converter, GetUnitCategory(parameter.UnitType));
+                    module.Parameters.Add(pid);
+                    pids.Add(pid);
+                }
+            }
+
+            return pids;
+        }
+
+        private static bool IsUDS(EnhancedModule module) => ((NissanEnhancedModule)module).ApplicationProtocol == NissanApplicationProtocol.UDS;
+
+        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, IsUDS(module) ? (byte)0x80 : (byte)0x01);
+
+        internal override bool SupportsHistoricalCodes(EnhancedModule module) => false;
+
+        internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
+        {
+            var nissanModule = (NissanEnhancedModule)module;
+            var dtcs = (nissanModule.VehicleModules == null ? Enumerable.Empty<int>() : nissanModule.DocumentIds.Distinct()).SelectMany(this.database.GetDTCs).ToList();
+            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
+            return IsUDS(module)
+                ? this.ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
+                : this.ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+        }
+
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
+            IsUDS(module) ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+
+        protected override PID LoadPlaceholderPID(UniqueId placeholderId) => this.CreatePlaceholderPID(placeholderId, this.PlaceholderPIDManufacturerName);
     }
 }

@@ -36,19 +36,40 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
 		/// <summary>
 		/// Needs a one-byte ECU-to-tool address whose low nibble is 1.
 		/// </summary>
-		public bool AreOneByteHeadersSupported => this.ecuToToolAddress.HasOneByteAddress && this.ecuToToolAddress.LowNibble == 1;
+		public bool AreOneByteHeadersSupported => this.ecuToToolAddress.Id <= 0xFF && (this.ecuToToolAddress.Id & 0x0F) == 1;
 
 		/// <summary>
-		/// The ECM never gets its own network. A module with no request header gets one only when
-		/// it is on 11-bit CAN and is not OBD compatible or does not use the pipe.
+		/// The ECM never gets its own network; a module on a K-line (DDL) is woken on its own.
 		/// </summary>
-		internal override bool RequiresOwnNetwork => this.RequestHeader != EcuId.ECM && (this.RequestHeader != EcuId.None || this.Channel == Channel.Can11) && (this.RequestHeader != EcuId.None || this.Channel != Channel.Can11 || !this.IsNetworkObdCompatible || !this.UsesPipe);
+		internal override bool RequiresOwnNetwork => this.Address?.Id != 0x7E0 && this.hardwareProtocol is NissanHardwareProtocol.DDL1 or NissanHardwareProtocol.DDL2;
 
 		/// <summary>
-		/// Bits 0x18000 are cleared from the request identifier before it is treated as a channel
-		/// for the database lookup.
+		/// Only a module whose elevated session the user approved asks for one.
 		/// </summary>
-		internal override bool RequiresNonDefaultDiagnosticSession => this.UserApprovedElevatedDiagnosticSession || this.database.IsModuleRequiringNonDefaultDiagnosticSession((Channel)(this.RequestIdentifier.Value & ~0x18000), this.RequestHeader, this.NeedsElevatedSession);
+		internal override bool RequiresNonDefaultDiagnosticSession => this.UserApprovedElevatedDiagnosticSession;
+
+		/// <summary>
+		/// Requests go to the module's tool-to-ECU address and replies come from its ECU-to-tool
+		/// address; the first of its vehicle links is taken until one is chosen.
+		/// </summary>
+		internal NissanEnhancedModule(Module databaseModule)
+			: base(databaseModule.Name, databaseModule.Description, new EcuId(databaseModule.ToolToEcuAddress), databaseModule.Id.ToString(),
+				new ModuleCommunicationCharacteristics
+				{
+					Protocol = databaseModule.HardwareProtocol switch
+					{
+						NissanHardwareProtocol.HSCAN_11 => CommunicationProtocol.ISO15765_4CAN_11_500,
+						NissanHardwareProtocol.HSCAN_29 => CommunicationProtocol.ISO15765_4CAN_29_500,
+						_ => CommunicationProtocol.ISO14230_4KWP_FAST
+					},
+					CAN = new CANEnhancedCommunicationCharacteristics { BaudRate = 500000 }
+				})
+		{
+			this.ecuToToolAddress = new EcuId(databaseModule.EcuToToolAddress);
+			this.ResponseAddress = this.ecuToToolAddress;
+			this.hardwareProtocol = databaseModule.HardwareProtocol;
+			this.vehicleModules = databaseModule.VehicleModules;
+		}
 
 		internal bool UserApprovedElevatedDiagnosticSession
 		{
@@ -71,7 +92,7 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
 		/// <summary>
 		/// Throws when VehicleModules is null.
 		/// </summary>
-		internal int[] DocumentIds => this.VehicleModules.Select(v => v.DocumentID).ToArray();
+		internal int[] DocumentIds => this.VehicleModules.Select(v => v.DocumentId).ToArray();
 
 		/// <summary>
 		/// True when there is nothing to choose from, so an empty or null list never blocks

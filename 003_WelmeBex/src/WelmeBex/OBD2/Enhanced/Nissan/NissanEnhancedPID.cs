@@ -1,5 +1,6 @@
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.Enhanced.Nissan.Tables;
 
 namespace WelmeBex.OBD2.Enhanced.Nissan
 {
@@ -25,14 +26,14 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
 		/// <summary>
 		/// On DDL2 only the mode byte is sent; otherwise the address is appended after the mode.
 		/// </summary>
-		protected override byte[] VehicleMessagePayload
+		protected internal override byte[] VehicleMessagePayload
 		{
 			get
 			{
 				return this.isDDL2Protocol switch
 				{
 					true => new byte[1] { Mode },
-					false => new byte[1] { Mode }.Append(this.Address),
+					false => new byte[] { Mode, (byte)this.PIDAddress },
 				};
 			}
 		}
@@ -41,14 +42,23 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
 
 		#region PID Overrides
 
-		public override PIDType PIDType => PIDType.Enhanced;
+		public override PIDType PIDType => PIDType.NissanEnhanced;
 
 		#endregion
 
 		/// <summary>
-		/// True when there is no Nissan module or no selected vehicle module; otherwise the
-		/// module's response bytes decide.
+		/// True when there is no Nissan module or no selected vehicle module; otherwise the PID must
+		/// come from the selected link's document.
 		/// </summary>
-		internal bool IsSupportedBySelectedVehicleModule => this.Module is not NissanEnhancedModule nissanModule || nissanModule.SelectedVehicleModule == null || nissanModule.IsByteIncludedInResponseBytes(nissanModule.SelectedVehicleModule.AddressLength);
+		internal bool IsSupportedBySelectedVehicleModule => this.Module is not NissanEnhancedModule nissanModule || nissanModule.SelectedVehicleModule == null || nissanModule.SelectedVehicleModule.DocumentId == this.documentId;
+
+		internal NissanEnhancedPID(Parameter parameter, NissanEnhancedModule module, string manufacturer, NissanParameterConverter converter, WelmeBex.OBD2.Units.UnitCategory unitCategory)
+			: base(parameter.Name, parameter.Description, parameter.Address, module, manufacturer, converter, unitCategory, new UnitedBounds(new Bounds(double.MinValue, double.MaxValue)), new UniqueId(parameter.UniqueId))
+		{
+			this.documentId = parameter.DocumentId;
+			this.isDDL2Protocol = module.HardwareProtocol == NissanHardwareProtocol.DDL2;
+			this._mode = parameter.Mode;
+			converter.PID = this;
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using WelmeBex.OBD2.Parameters.Converters;
+using WelmeBex.OBD2.Parameters.Responses;
 
 namespace WelmeBex.OBD2.Enhanced.Nissan
 {
@@ -14,6 +15,24 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
 
 		private double unitOffset;
 		private bool unitInvertValue;
+
+		internal NissanParameterConverter(WelmeBex.Enhanced.Nissan.Utilities.ParameterConverter converter) : base(converter.ExpectedDataSize, 1)
+		{
+			this.converter = converter;
+			this.unitScaleFactor = 1;
+		}
+
+		/// <summary>
+		/// The converted value in the unit's base unit, negated when inverted, with the state's text.
+		/// </summary>
+		protected override PIDResult convertCore(ReadOnlySpan<byte> bytes, DateTime timeStamp, ConverterOptions options)
+		{
+			var conversion = this.converter.Convert(bytes);
+			var value = conversion.Value * this.unitScaleFactor + this.unitOffset;
+			var result = this.Numeric(timeStamp, (this.Owner, this.unitInvertValue ? -value : value));
+			result.First().ValueDescription = conversion.StateDisplay;
+			return result;
+		}
 
 		internal NissanEnhancedPID PID
 		{

@@ -13,24 +13,25 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
 
         internal CustomizationItem CustomizationItem => this.customizationItem;
 
+        internal ToyotaEnhancedCoding(CustomizationItem customizationItem, ToyotaEnhancedModule module) : base(module)
+        {
+            this.customizationItem = customizationItem;
+        }
+
         #region EnhancedCoding Overrides
 
         /// <summary>
-        /// The customization address serves as the identity of the coding.
+        /// The item's unique id serves as the identity of the coding.
         /// </summary>
-        public override string Id => this.CustomizationItem.CustAddr;
+        public override string Id => this.CustomizationItem.UniqueId;
 
-        /// <summary>
-        /// Adds a period after Memo only when it lacks one, then trims the result; for example
-        /// "Lock" and "Auto" give "Lock. Auto".
-        /// </summary>
-        public override string Name => $"{this.CustomizationItem.Memo}{(this.CustomizationItem.Memo.EndsWith(".") ? string.Empty : ".")} {this.CustomizationItem.Description}".Trim();
+        public override string Name => this.CustomizationItem.Name;
 
-        public override string Description => $"{this.CustomizationItem.DataType} - {this.CustomizationItem.LogicalType}";
+        public override string Description => this.CustomizationItem.Description;
 
-        public override string Category => this.CustomizationItem.Category;
+        public override string Category => this.CustomizationItem.Category?.Name;
 
-        public override IEnhancedCodingSetting[] Settings => this.EnhancedCodingSettings;
+        public override IEnhancedCodingSetting[] Settings => this.CustomizationItem.Settings?.ToArray<IEnhancedCodingSetting>() ?? Array.Empty<IEnhancedCodingSetting>();
         #endregion
     }
 }

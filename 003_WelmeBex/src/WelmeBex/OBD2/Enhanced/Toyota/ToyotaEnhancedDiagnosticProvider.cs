@@ -3,7 +3,11 @@ using WelmeBex.Enhanced.Toyota.Tables;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Channels;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.Resources;
+using WelmeBex.Enhanced.Common.Tables;
+using WelmeBex.Enhanced.Toyota.Utilities;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.TroubleCodes;
 
 namespace WelmeBex.OBD2.Enhanced.Toyota
 {
@@ -31,7 +35,7 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
 			ToyotaEnhancedDiagnosticProvider.ScionName
 		};
 
-		internal override PIDType ProvidedPIDType => PIDType.Enhanced;
+		internal override PIDType ProvidedPIDType => PIDType.ToyotaEnhanced;
 
         /// <summary>
         /// Response data maps stored by a string key built from ECU and address.
@@ -70,5 +74,82 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
         private string PlaceholderPIDManufacturerName => this.Manufacturers.FirstOrDefault();
 
         internal override bool SupportsCoding { get; } = true;
+
+        internal ToyotaEnhancedDiagnosticProvider(ToyotaDatabase database, IVehicleDatabaseProxy vehicleDatabaseProxy, MessageLog messageLog, int[] vehicleYears, string featureIdentifier)
+            : base(database, vehicleDatabaseProxy, messageLog, vehicleYears, featureIdentifier)
+        {
+            this.database = database;
+        }
+
+        internal override List<EnhancedModule> GetAvailableModules(WelmeBex.Enhanced.Common.Vehicle vehicle) =>
+            this.database.GetModules((ToyotaVehicle)vehicle).Select(m => (EnhancedModule)new ToyotaEnhancedModule(m)).ToList();
+
+        internal override List<EnhancedPID> GetAvailablePIDs(WelmeBex.Enhanced.Common.Vehicle vehicle, IList<EnhancedModule> modules)
+        {
+            var pids = new List<EnhancedPID>();
+            foreach (var module in modules.OfType<ToyotaEnhancedModule>())
+            {
+                foreach (var parameter in this.database.GetParameters(module.EcuId))
+                {
+                    var converter = new ToyotaParameterConverter(new WelmeBex.Enhanced.Toyota.Utilities.ParameterConverter(parameter));
+                    var pid = new ToyotaEnhancedPID(parameter, module, this.PlaceholderPIDManufacturerName, converter, GetUnitCategory(parameter.UnitType));
+                    module.Parameters.Add(pid);
+                    pids.Add(pid);
+                }
+            }
+
+            return pids;
+        }
+
+        /// <summary>
+        /// The customisation items of each module, for every region.
+        /// </summary>
+        internal override IList<EnhancedCoding> GetAvailableCodings(WelmeBex.Enhanced.Common.Vehicle vehicle, IList<EnhancedModule> modules) =>
+            modules.OfType<ToyotaEnhancedModule>()
+                .SelectMany(module => this.database.GetCustomizationItems(module.EcuId, ToyotaRegion.None).Select(item => (EnhancedCoding)new ToyotaEnhancedCoding(item, module)))
+                .ToList();
+
+        /// <summary>
+        /// Reads a customisation item's current setting from its module: the bits of its read
+        /// location in the module's reply to a read of the read address.
+        /// </summary>
+        internal IEnhancedCodingSetting ReadCodingSetting(ScanTool scanTool, Channel channel, ToyotaEnhancedCoding coding)
+        {
+            var item = coding.CustomizationItem;
+            if (!item.CanReadValue)
+            {
+                return null;
+            }
+
+            var reply = this.Request(scanTool, channel, coding.Module, 0x22, (byte)(item.ReadAddress >> 8), (byte)item.ReadAddress);
+            if (reply == null)
+            {
+                return null;
+            }
+
+            coding.ActiveSetting = new CustomizationItemConverter(item).GetSetting(reply.AsSpan(3));
+            return coding.ActiveSetting;
+        }
+
+        /// <summary>
+        /// Tester present, without a reply.
+        /// </summary>
+        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, 0x80);
+
+        internal override bool SupportsHistoricalCodes(EnhancedModule module) => ((ToyotaEnhancedModule)module).IsPhase5;
+
+        internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
+        {
+            var dtcs = this.database.GetDTCs(((ToyotaEnhancedModule)module).EcuId);
+            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
+            return ((ToyotaEnhancedModule)module).IsPhase5
+                ? this.ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
+                : this.ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+        }
+
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
+            ((ToyotaEnhancedModule)module).IsPhase5 ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+
+        protected override PID LoadPlaceholderPID(UniqueId placeholderId) => this.CreatePlaceholderPID(placeholderId, this.PlaceholderPIDManufacturerName);
     }
 }

@@ -67,6 +67,28 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
             set => this.useAlternatePidMode = this.HasAlternatePidMode && value;
         }
 
-        public bool HasAlternatePidMode { get; }
+        /// <summary>
+        /// Phase 5 modules also answer UDS reads by identifier.
+        /// </summary>
+        public bool HasAlternatePidMode => this.IsPhase5;
+
+        /// <summary>
+        /// An 11-bit CAN module answers 8 above its request identifier; others answer from their
+        /// OBD address.
+        /// </summary>
+        internal ToyotaEnhancedModule(WelmeBex.Enhanced.Toyota.Tables.Module databaseModule)
+            : base(databaseModule.Name, databaseModule.Description, new EcuId(databaseModule.Address), databaseModule.EcuId.ToString(),
+                new ModuleCommunicationCharacteristics
+                {
+                    Protocol = databaseModule.Address > 0xFF ? CommunicationProtocol.ISO15765_4CAN_11_500 : CommunicationProtocol.ISO14230_4KWP_FAST,
+                    CAN = new CANEnhancedCommunicationCharacteristics { BaudRate = 500000 }
+                })
+        {
+            this.ecuId = databaseModule.EcuId;
+            this.applicationProtocol = databaseModule.Protocol;
+            this.busType = databaseModule.BusType;
+            this.obd2Address = new EcuId(databaseModule.OBD2Address);
+            this.ResponseAddress = databaseModule.Address > 0xFF ? new EcuId((ushort)(databaseModule.Address + 8)) : this.obd2Address;
+        }
     }
 }

@@ -7,6 +7,12 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
     /// </summary>
     public class ToyotaEnhancedPID : EnhancedPID
     {
+        internal ToyotaEnhancedPID(WelmeBex.Enhanced.Toyota.Tables.Parameter parameter, ToyotaEnhancedModule module, string manufacturer, ToyotaParameterConverter converter, WelmeBex.OBD2.Units.UnitCategory unitCategory)
+            : base(parameter.Name, parameter.Description, parameter.Address, module, manufacturer, converter, unitCategory, new UnitedBounds(new Bounds(double.MinValue, double.MaxValue)), new UniqueId(parameter.UniqueId))
+        {
+            converter.PID = this;
+        }
+
         internal override byte Mode => 0xA8;
 
         #region EnhancedPID Overrides
@@ -19,7 +25,7 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
 
         #region PID Overrides
 
-        public override PIDType PIDType => PIDType.Enhanced;
+        public override PIDType PIDType => PIDType.ToyotaEnhanced;
         #endregion
     }
 }
