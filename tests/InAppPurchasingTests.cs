@@ -13,6 +13,7 @@ namespace WelmeBex.Tests;
 /// Lists, buys and downloads add-ons through the app's purchase service, with the billing
 /// stand-in and the download server stand-in on 127.0.0.1.
 /// </summary>
+[Collection(nameof(StoreAccount))]
 public class InAppPurchasingTests : IDisposable
 {
     private const string FordProduct = "com.welmebex.diagnostics.enhanced.ford.2015";
@@ -125,18 +126,18 @@ public class InAppPurchasingTests : IDisposable
         Assert.False(restarted.WasPurchasedButDoesNotRequireDownloadOrUpdate);
     }
 
-    private sealed class AppFolders(string appDataDirectory) : IDirectoryService
+    internal sealed class AppFolders(string appDataDirectory) : IDirectoryService
     {
         public string AppDataDirectory => appDataDirectory;
     }
 
-    private sealed class AppInformation : IAppInformationService
+    internal sealed class AppInformation : IAppInformationService
     {
         public string AppName => "WelmeBex";
         public string Version => "1.0";
     }
 
-    private sealed class MessageLog : IMessageLogService
+    internal sealed class MessageLog : IMessageLogService
     {
         public void WriteMessage(string message) { }
         public void WriteException(string message, Exception exception) { }

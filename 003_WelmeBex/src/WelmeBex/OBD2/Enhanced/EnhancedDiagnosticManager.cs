@@ -48,10 +48,18 @@ namespace WelmeBex.OBD2.Enhanced
         /// </summary>
         public EnhancedDiagnosticManager(ScanTool scanTool, IEnhancedDiagnosticLicenseVerifier licenseVerifier, IDirectoryService directoryService)
         {
+            this.scanTool = scanTool;
             this.licenseVerifier = licenseVerifier;
-            diagnosticDataRootPath = directoryService.AppDataDirectory;
+            diagnosticDataRootPath = Path.Combine(directoryService.AppDataDirectory, "AddOns", "Content");
             messageLog = scanTool.MessageLog;
         }
+
+        private readonly ScanTool scanTool;
+
+        /// <summary>
+        /// The manufacturer data on the device whose feature is not licensed.
+        /// </summary>
+        private EnhancedProductMetadata[] unlicensedProducts = Array.Empty<EnhancedProductMetadata>();
 
         /// <summary>
         /// Makes a provider for each manifest under the data folder whose feature the licence
@@ -63,18 +71,26 @@ namespace WelmeBex.OBD2.Enhanced
                 ? Directory.GetFiles(diagnosticDataRootPath, ManifestFileName, SearchOption.AllDirectories)
                 : Array.Empty<string>();
             var licensedProviders = new List<EnhancedDiagnosticProvider>();
+            var unlicensed = new List<EnhancedProductMetadata>();
             foreach (var manifestPath in manifestPaths)
             {
                 var manifest = EnhancedDiagnosticManifest.Load(manifestPath);
-                var attributes = licenseVerifier.GetLicensedFeatureAttributes(manifest.FeatureIdentifier);
-                if (attributes == null || !attributes.IsLicensed)
+                var provider = CreateProvider(manifest, vehicleProxy);
+                if (provider == null)
                 {
                     continue;
                 }
 
-                var provider = CreateProvider(manifest, vehicleProxy);
-                if (provider == null)
+                var attributes = licenseVerifier.GetLicensedFeatureAttributes(manifest.FeatureIdentifier);
+                if (attributes == null || !attributes.IsLicensed)
                 {
+                    unlicensed.Add(new EnhancedProductMetadata
+                    {
+                        Identifier = manifest.FeatureIdentifier,
+                        MinYear = manifest.VehicleYears.DefaultIfEmpty().Min(),
+                        MaxYear = manifest.VehicleYears.DefaultIfEmpty().Max(),
+                        Manufacturers = provider.Manufacturers
+                    });
                     continue;
                 }
 
@@ -87,6 +103,7 @@ namespace WelmeBex.OBD2.Enhanced
             {
                 CloseDiagnostic();
                 providers = licensedProviders.ToArray();
+                unlicensedProducts = unlicensed.ToArray();
                 groupedPidLoaders = new Dictionary<PIDType, GroupedPlaceholderPIDLoaders>();
                 foreach (var provider in providers)
                 {
@@ -141,8 +158,9 @@ namespace WelmeBex.OBD2.Enhanced
         }
 
         /// <summary>
-        /// Loads the diagnostic of the first licensed provider that serves the make in that year;
-        /// without one, Diagnostic stays null.
+        /// Loads the diagnostic of the first licensed provider that serves the make in that year.
+        /// Without one, Diagnostic stays null, and when the data on the device serves the vehicle but
+        /// its feature is not licensed, the request is refused as not licensed.
         /// </summary>
         public void LoadDiagnostic(int year, string make, string model, string submodel, IList<IVehicleEnhancedModule> modules)
         {
@@ -154,6 +172,10 @@ namespace WelmeBex.OBD2.Enhanced
                 {
                     diagnostic = new EnhancedDiagnostic(provider, provider.CreateVehicle(year, make, model, submodel));
                     Diagnostic = diagnostic;
+                }
+                else if (unlicensedProducts.Any(p => year >= p.MinYear && year <= p.MaxYear && p.Manufacturers.Contains(make?.ToUpperInvariant())))
+                {
+                    throw new ConnectionFailureException(scanTool.Settings.InterfaceCommunicationType, ConnectionFailureReason.NotLicensedForThisFeature);
                 }
             }
         }

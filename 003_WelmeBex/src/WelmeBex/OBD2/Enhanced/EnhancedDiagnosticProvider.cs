@@ -117,11 +117,33 @@ namespace WelmeBex.OBD2.Enhanced
         }
 
         /// <summary>
+        /// Reads the module's codes over UDS or KWP2000, each described from the trouble codes of
+        /// the provider's data.
+        /// </summary>
+        protected IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions options, bool isUDS, IEnumerable<(string Code, string Description)> dtcs)
+        {
+            var descriptions = dtcs.GroupBy(d => d.Code).ToDictionary(g => g.Key ?? string.Empty, g => g.First().Description);
+            string Describe(string code) => descriptions.TryGetValue(code, out var description) ? description : null;
+            return isUDS ? ReadUDSTroubleCodes(channel, scanTool, module, options, Describe) : ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+        }
+
+        /// <summary>
+        /// Clears every group of codes: UDS group FFFFFF, KWP2000 group FF00.
+        /// </summary>
+        protected static VehicleMessage ClearCodesMessage(bool isUDS) =>
+            isUDS ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+
+        /// <summary>
+        /// Tester present: UDS asks for no reply, KWP2000 for one.
+        /// </summary>
+        protected static VehicleMessage TesterPresentMessage(bool isUDS) => new VehicleMessage(0x3E, isUDS ? (byte)0x80 : (byte)0x01);
+
+        /// <summary>
         /// Reads the module's codes by UDS service 19 (report by status mask): confirmed codes have
         /// status bit 3, pending bit 2, current (failed now) bit 0. Each three-byte code is named per
         /// SAE J2012 and described from the provider's data.
         /// </summary>
-        protected IList<TroubleCode> ReadUDSTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions options, Func<string, string> describe)
+        private IList<TroubleCode> ReadUDSTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions options, Func<string, string> describe)
         {
             byte mask = (byte)((options.ReadConfirmedCodes ? 0x08 : 0) | (options.ReadPendingCodes ? 0x04 : 0) | (options.ReadCurrentCodes ? 0x01 : 0));
             var reply = Request(scanTool, channel, module, 0x19, 0x02, mask);
@@ -142,7 +164,7 @@ namespace WelmeBex.OBD2.Enhanced
         /// Reads the module's stored codes by KWP2000 service 18 (read codes by status): each code
         /// is two bytes and a status byte.
         /// </summary>
-        protected IList<TroubleCode> ReadKWPTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, Func<string, string> describe)
+        private IList<TroubleCode> ReadKWPTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, Func<string, string> describe)
         {
             var reply = Request(scanTool, channel, module, 0x18, 0x00, 0xFF, 0x00);
             var codes = new List<TroubleCode>();

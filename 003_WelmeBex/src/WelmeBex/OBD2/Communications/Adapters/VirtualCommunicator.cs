@@ -388,8 +388,9 @@ namespace WelmeBex.OBD2.Communications.Adapters
 
             /// <summary>
             /// The reply of this ECU to a request, or null when it has nothing to say: modes 01 and
-            /// 02 answer each supported PID, 03, 07 and 0A their codes, 04 clears them, 06 its test
-            /// results and 09 its information types; other modes are refused.
+            /// 02 answer each supported PID, 22 the same PIDs by their DIDs F4xx, 03, 07 and 0A their
+            /// codes, 04 clears them, 06 its test results and 09 its information types; other modes
+            /// are refused.
             /// </summary>
             internal byte[] Respond(byte[] request, DateTime now)
             {
@@ -407,6 +408,14 @@ namespace WelmeBex.OBD2.Communications.Adapters
                             reply.AddRange(pid.GetValue(now));
                         }
                         return reply.Count > 1 ? reply.ToArray() : null;
+                    case 0x22:
+                        // Read data by identifier: DIDs F400 to F4FF carry the mode 01 PIDs (SAE J1979-2).
+                        var didPid = request.Length < 3 || request[1] != 0xF4 ? null : supportedSaePidsWithResponseProvider.Concat(saePidsWithResponseProvider).FirstOrDefault(p => p.Pid == request[2]);
+                        if (didPid == null)
+                            return null;
+                        reply.AddRange(request.Skip(1).Take(2));
+                        reply.AddRange(didPid.GetValue(now));
+                        return reply.ToArray();
                     case 0x02:
                         if (request.Length < 2 || !FreezeFrameBytes.TryGetValue(request[1], out var frameData) || frameData == null)
                             return null;

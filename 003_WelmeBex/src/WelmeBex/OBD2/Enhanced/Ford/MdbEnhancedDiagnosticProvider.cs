@@ -67,21 +67,17 @@ namespace WelmeBex.OBD2.Enhanced.Ford
 
         static bool IsUDS(EnhancedModule module) => module.Characteristics.IsUDSCompatible;
 
-        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, IsUDS(module) ? (byte)0x80 : (byte)0x01);
+        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => TesterPresentMessage(IsUDS(module));
 
         internal override bool SupportsHistoricalCodes(EnhancedModule module) => false;
 
         internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
         {
             var dtcs = database.GetDTCs(DatabaseModule(module));
-            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
-            return IsUDS(module)
-                ? ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
-                : ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+            return ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)));
         }
 
-        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
-            IsUDS(module) ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) => ClearCodesMessage(IsUDS(module));
 
         protected override PID LoadPlaceholderPID(UniqueId placeholderId) => CreatePlaceholderPID(placeholderId, PlaceholderPIDManufacturerName);
     }

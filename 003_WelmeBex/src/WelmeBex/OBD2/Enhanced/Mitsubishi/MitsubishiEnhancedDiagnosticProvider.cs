@@ -71,10 +71,7 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
 
         private static bool IsUDS(EnhancedModule module) => ((MitsubishiEnhancedModule)module).DatabaseModule.EnhancedApplicationProtocol == MitsubishiApplicationProtocol.UDS;
 
-        /// <summary>
-        /// Tester present: UDS asks for no reply, KWP2000 for one.
-        /// </summary>
-        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, IsUDS(module) ? (byte)0x00 : (byte)0x01);
+        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => TesterPresentMessage(IsUDS(module));
 
         internal override bool SupportsHistoricalCodes(EnhancedModule module) => false;
 
@@ -82,18 +79,11 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
         {
             var year = ((MitsubishiEnhancedModule)module).DatabaseModule.VehicleYear.ToString();
             var dtcs = database.GetDTCs(((MitsubishiEnhancedModule)module).DatabaseModule.VehicleDataDocument.DtcType)
-                .Where(d => string.IsNullOrEmpty(d.Years) || d.Years.Contains(year)).ToList();
-            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
-            return IsUDS(module)
-                ? ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
-                : ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+                .Where(d => string.IsNullOrEmpty(d.Years) || d.Years.Contains(year));
+            return ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)));
         }
 
-        /// <summary>
-        /// Clears every group of codes: UDS group FFFFFF, KWP2000 group FF00.
-        /// </summary>
-        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
-            IsUDS(module) ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) => ClearCodesMessage(IsUDS(module));
 
         protected override PID LoadPlaceholderPID(UniqueId placeholderId) => CreatePlaceholderPID(placeholderId, PlaceholderPIDManufacturerName);
 

@@ -74,7 +74,7 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
 
         private static bool IsUDS(EnhancedModule module) => ((NissanEnhancedModule)module).ApplicationProtocol == NissanApplicationProtocol.UDS;
 
-        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, IsUDS(module) ? (byte)0x80 : (byte)0x01);
+        internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => TesterPresentMessage(IsUDS(module));
 
         internal override bool SupportsHistoricalCodes(EnhancedModule module) => false;
 
@@ -82,14 +82,10 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
         {
             var nissanModule = (NissanEnhancedModule)module;
             var dtcs = (nissanModule.VehicleModules == null ? Enumerable.Empty<int>() : nissanModule.DocumentIds.Distinct()).SelectMany(this.database.GetDTCs).ToList();
-            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
-            return IsUDS(module)
-                ? this.ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
-                : this.ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+            return this.ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)));
         }
 
-        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
-            IsUDS(module) ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) => ClearCodesMessage(IsUDS(module));
 
         protected override PID LoadPlaceholderPID(UniqueId placeholderId) => this.CreatePlaceholderPID(placeholderId, this.PlaceholderPIDManufacturerName);
     }

@@ -141,14 +141,10 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
         internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
         {
             var dtcs = this.database.GetDTCs(((ToyotaEnhancedModule)module).EcuId);
-            string Describe(string code) => dtcs.FirstOrDefault(d => d.Code == code)?.Description;
-            return ((ToyotaEnhancedModule)module).IsPhase5
-                ? this.ReadUDSTroubleCodes(channel, scanTool, module, readCodeOptions, Describe)
-                : this.ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+            return this.ReadTroubleCodes(channel, scanTool, module, readCodeOptions, ((ToyotaEnhancedModule)module).IsPhase5, dtcs.Select(d => (d.Code, d.Description)));
         }
 
-        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) =>
-            ((ToyotaEnhancedModule)module).IsPhase5 ? new VehicleMessage(0x14, 0xFF, 0xFF, 0xFF) : new VehicleMessage(0x14, 0xFF, 0x00);
+        internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) => ClearCodesMessage(((ToyotaEnhancedModule)module).IsPhase5);
 
         protected override PID LoadPlaceholderPID(UniqueId placeholderId) => this.CreatePlaceholderPID(placeholderId, this.PlaceholderPIDManufacturerName);
     }
