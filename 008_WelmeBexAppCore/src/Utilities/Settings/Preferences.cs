@@ -7,7 +7,7 @@ namespace WelmeBex.Utilities.Settings;
 /// The app's settings, kept in the platform's preferences store; each change is announced with a
 /// <see cref="PreferenceChangedMessage" />.
 /// </summary>
-public class Preferences
+public partial class Preferences
 {
     private readonly IPreferences store = Microsoft.Maui.Storage.Preferences.Default;
 
@@ -18,6 +18,50 @@ public class Preferences
         store.Set(key, value);
 
         WeakReferenceMessenger.Default.Send(new PreferenceChangedMessage(key));
+    }
+
+    /// <summary>
+    /// Connect to the last adapter on its own when the app starts or comes back; off by default.
+    /// </summary>
+    public bool AutoConnect
+    {
+        get => Get(nameof(AutoConnect), false);
+        set => Set(nameof(AutoConnect), value);
+    }
+
+    /// <summary>
+    /// The version of the licence agreement the user accepted; 0 when none was.
+    /// </summary>
+    public int AppLicenseAgreementVersionSetting
+    {
+        get => Get(nameof(AppLicenseAgreementVersionSetting), 0);
+        set => Set(nameof(AppLicenseAgreementVersionSetting), value);
+    }
+
+    /// <summary>
+    /// Write the debug log; each change is announced with IsDebugLoggingEnabledChanged.
+    /// </summary>
+    public bool IsDebugLoggingEnabled
+    {
+        get => Get(nameof(IsDebugLoggingEnabled), false);
+        set
+        {
+            Set(nameof(IsDebugLoggingEnabled), value);
+            IsDebugLoggingEnabledChanged?.Invoke(this, new BoolChangedEventArgs(value));
+        }
+    }
+
+    public event EventHandler<BoolChangedEventArgs>? IsDebugLoggingEnabledChanged;
+
+    /// <summary>
+    /// Announces the stored debug logging setting, so that logging left on starts with the app.
+    /// </summary>
+    public void Initialize()
+    {
+        if (IsDebugLoggingEnabled)
+        {
+            IsDebugLoggingEnabledChanged?.Invoke(this, new BoolChangedEventArgs(true));
+        }
     }
 
     /// <summary>

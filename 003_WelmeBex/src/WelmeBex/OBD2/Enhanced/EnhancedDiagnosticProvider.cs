@@ -11,6 +11,7 @@ using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Decoders;
 using WelmeBex.OBD2.TroubleCodes;
+using WelmeBex.DtcDatabase;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Responses;
 using WelmeBex.OBD2.Units;
@@ -117,14 +118,35 @@ namespace WelmeBex.OBD2.Enhanced
         }
 
         /// <summary>
-        /// Reads the module's codes over UDS or KWP2000, each described from the trouble codes of
-        /// the provider's data.
+        /// Reads the module's codes over UDS or KWP2000. Each is described from the manufacturer's
+        /// trouble codes, else by the app's description provider.
         /// </summary>
-        protected IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions options, bool isUDS, IEnumerable<(string Code, string Description)> dtcs)
+        protected IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions options, bool isUDS, IEnumerable<(string Code, string Description)> dtcs, IDtcDescriptionProvider descriptionProvider)
         {
-            var descriptions = dtcs.GroupBy(d => d.Code).ToDictionary(g => g.Key ?? string.Empty, g => g.First().Description);
-            string Describe(string code) => descriptions.TryGetValue(code, out var description) ? description : null;
-            return isUDS ? ReadUDSTroubleCodes(channel, scanTool, module, options, Describe) : ReadKWPTroubleCodes(channel, scanTool, module, Describe);
+            using var descriptions = new ManufacturerDtcDescriptions(dtcs, descriptionProvider);
+            return isUDS ? ReadUDSTroubleCodes(channel, scanTool, module, options, descriptions) : ReadKWPTroubleCodes(channel, scanTool, module, descriptions);
+        }
+
+        /// <summary>
+        /// Descriptions by code from the manufacturer's data, falling back on another provider.
+        /// </summary>
+        private sealed class ManufacturerDtcDescriptions : IDtcDescriptionProvider
+        {
+            private readonly Dictionary<string, string> descriptions;
+            private readonly IDtcDescriptionProvider fallback;
+
+            internal ManufacturerDtcDescriptions(IEnumerable<(string Code, string Description)> dtcs, IDtcDescriptionProvider fallback)
+            {
+                descriptions = dtcs.Where(d => d.Code != null).GroupBy(d => d.Code).ToDictionary(g => g.Key, g => g.First().Description);
+                this.fallback = fallback;
+            }
+
+            public string GetDtcDescription(string dtc, DtcFormat dtcFormat, byte failureType) =>
+                descriptions.TryGetValue(dtc, out var description) ? description : fallback?.GetDtcDescription(dtc, dtcFormat, failureType);
+
+            public void Dispose()
+            {
+            }
         }
 
         /// <summary>
@@ -143,7 +165,7 @@ namespace WelmeBex.OBD2.Enhanced
         /// status bit 3, pending bit 2, current (failed now) bit 0. Each three-byte code is named per
         /// SAE J2012 and described from the provider's data.
         /// </summary>
-        private IList<TroubleCode> ReadUDSTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions options, Func<string, string> describe)
+        private IList<TroubleCode> ReadUDSTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions options, IDtcDescriptionProvider descriptions)
         {
             byte mask = (byte)((options.ReadConfirmedCodes ? 0x08 : 0) | (options.ReadPendingCodes ? 0x04 : 0) | (options.ReadCurrentCodes ? 0x01 : 0));
             var reply = Request(scanTool, channel, module, 0x19, 0x02, mask);
@@ -152,9 +174,7 @@ namespace WelmeBex.OBD2.Enhanced
             {
                 var status = reply[i + 3];
                 var codeStatus = (status & 0x01) != 0 ? TroubleCodes.TroubleCodeStatus.Current : (status & 0x08) != 0 ? TroubleCodes.TroubleCodeStatus.Stored : TroubleCodes.TroubleCodeStatus.Pending;
-                var code = new TroubleCode(codeStatus, TroubleCode.GetCodeType(reply[i]), new[] { reply[i], reply[i + 1], reply[i + 2] }, module.ResponseAddress, status);
-                code.Describe(describe(code.Code) ?? describe(code.BaseCode));
-                codes.Add(code);
+                codes.Add(new TroubleCode(codeStatus, TroubleCodeType.PowerTrain, new[] { reply[i], reply[i + 1], reply[i + 2] }, module.ResponseAddress, descriptions, status));
             }
 
             return codes;
@@ -164,15 +184,13 @@ namespace WelmeBex.OBD2.Enhanced
         /// Reads the module's stored codes by KWP2000 service 18 (read codes by status): each code
         /// is two bytes and a status byte.
         /// </summary>
-        private IList<TroubleCode> ReadKWPTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, Func<string, string> describe)
+        private IList<TroubleCode> ReadKWPTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, IDtcDescriptionProvider descriptions)
         {
             var reply = Request(scanTool, channel, module, 0x18, 0x00, 0xFF, 0x00);
             var codes = new List<TroubleCode>();
             for (var i = 2; reply != null && i + 2 < reply.Length; i += 3)
             {
-                var code = new TroubleCode(TroubleCodes.TroubleCodeStatus.Stored, TroubleCode.GetCodeType(reply[i]), new[] { reply[i], reply[i + 1] }, module.ResponseAddress, reply[i + 2]);
-                code.Describe(describe(code.Code));
-                codes.Add(code);
+                codes.Add(new TroubleCode(TroubleCodes.TroubleCodeStatus.Stored, TroubleCodeType.PowerTrain, new[] { reply[i], reply[i + 1] }, module.ResponseAddress, descriptions, reply[i + 2]));
             }
 
             return codes;

@@ -1,4 +1,4 @@
-
+using WelmeBex.DtcDatabase;
 
 namespace WelmeBex.OBD2.TroubleCodes;
 
@@ -19,35 +19,37 @@ public partial class TroubleCode
     /// <summary>
     /// Placeholder code built from two zero bytes, so FailureCodeByte is null for it.
     /// </summary>
-    public static readonly TroubleCode None = new TroubleCode(TroubleCodeStatus.Current, TroubleCodeType.PowerTrain, new byte[] { 0x00, 0x00 });
+    public static readonly TroubleCode None = new TroubleCode(TroubleCodeStatus.Current, TroubleCodeType.OBD2, new byte[] { 0x00, 0x00 });
 
     /// <summary>
-    /// A code from its two raw bytes (three with a failure type byte), named per SAE J2012: the top
-    /// two bits give P, C, B or U, then four hex digits, so 0x03 0x01 gives "P0301".
+    /// Decodes a code from its raw bytes per SAE J2012: the top two bits of the first byte give the
+    /// letter (P, C, B, U), the next two bits the first digit, the rest of the two bytes the other
+    /// three hex digits; a third byte is the failure type. For example 0x03 0x01 gives "P0301" and
+    /// 0xC1 0x00 gives "U0100". The code type OBD2 marks a generic OBD-II code; the description
+    /// comes from the provider, when one is given, in the matching format.
     /// </summary>
-    internal TroubleCode(TroubleCodeStatus status, TroubleCodeType type, byte[] rawCode, EcuId ecuId = null, byte udsStatus = 0)
+    internal TroubleCode(TroubleCodeStatus status, TroubleCodeType codeType, byte[] rawCode, EcuId ecuId = null, IDtcDescriptionProvider descriptionProvider = null, byte udsStatus = 0)
     {
         this.status = status;
-        this.traceCodeType = type;
         this.rawCode = rawCode;
         this.ecuId = ecuId;
         this.udsStatus = udsStatus;
-        code = $"{"PCBU"[rawCode[0] >> 6]}{(rawCode[0] >> 4) & 0x03}{rawCode[0] & 0x0F:X1}{rawCode[1]:X2}";
-        failureType = rawCode.Length > 2 ? rawCode[2].ToString("X2") : string.Empty;
+        isObd2Code = codeType == TroubleCodeType.OBD2;
+        traceCodeType = (rawCode[0] >> 6) switch
+        {
+            0 => TroubleCodeType.PowerTrain,
+            1 => TroubleCodeType.Chassis,
+            2 => TroubleCodeType.Body,
+            _ => TroubleCodeType.Network
+        };
+        code = $"{"PCBU"[rawCode[0] >> 6]}{(rawCode[0] >> 4) & 3}{rawCode[0] & 0x0F:X}{rawCode[1]:X2}";
+        if (rawCode.Length == 3)
+        {
+            failureType = $"{rawCode[2]:X2}";
+        }
+
+        description = descriptionProvider?.GetDtcDescription(code, isObd2Code ? DtcFormat.Format00 : DtcFormat.Format04, FailureCodeByte ?? 0);
     }
-
-    /// <summary>
-    /// The code's type told by its letter.
-    /// </summary>
-    internal static TroubleCodeType GetCodeType(byte firstByte) => (firstByte >> 6) switch
-    {
-        0 => TroubleCodeType.PowerTrain,
-        1 => TroubleCodeType.Chassis,
-        2 => TroubleCodeType.Body,
-        _ => TroubleCodeType.Network
-    };
-
-    internal void Describe(string description) => Description = description;
 
     public TroubleCodeType CodeType => traceCodeType;
 
@@ -171,6 +173,15 @@ public partial class TroubleCode
             }
             return s;
         }
+    }
+
+    /// <summary>
+    /// Overrides the description and help text to the provided values
+    /// </summary>
+    internal void OverrideDescription(string description, string helpText)
+    {
+        Description = description;
+        HelpText = helpText;
     }
 
     internal bool IsOBD2Code

@@ -85,7 +85,7 @@ namespace WelmeBex.OBD2.Enhanced.FCA
         internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
         {
             var dtcs = database.GetDTCs(((FcaEnhancedModule)module).DatabaseModule);
-            return ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)));
+            return ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)), descriptionProvider);
         }
 
         internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) => ClearCodesMessage(IsUDS(module));

@@ -80,7 +80,7 @@ namespace WelmeBex.OBD2.Enhanced.Mitsubishi
             var year = ((MitsubishiEnhancedModule)module).DatabaseModule.VehicleYear.ToString();
             var dtcs = database.GetDTCs(((MitsubishiEnhancedModule)module).DatabaseModule.VehicleDataDocument.DtcType)
                 .Where(d => string.IsNullOrEmpty(d.Years) || d.Years.Contains(year));
-            return ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)));
+            return ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)), descriptionProvider);
         }
 
         internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) => ClearCodesMessage(IsUDS(module));

@@ -82,7 +82,7 @@ namespace WelmeBex.OBD2.Enhanced.Nissan
         {
             var nissanModule = (NissanEnhancedModule)module;
             var dtcs = (nissanModule.VehicleModules == null ? Enumerable.Empty<int>() : nissanModule.DocumentIds.Distinct()).SelectMany(this.database.GetDTCs).ToList();
-            return this.ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)));
+            return this.ReadTroubleCodes(channel, scanTool, module, readCodeOptions, IsUDS(module), dtcs.Select(d => (d.Code, d.Description)), descriptionProvider);
         }
 
         internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) => ClearCodesMessage(IsUDS(module));

@@ -141,7 +141,7 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
         internal override IList<TroubleCode> ReadTroubleCodes(Channel channel, ScanTool scanTool, EnhancedModule module, EnhancedReadCodeOptions readCodeOptions, IDtcDescriptionProvider descriptionProvider)
         {
             var dtcs = this.database.GetDTCs(((ToyotaEnhancedModule)module).EcuId);
-            return this.ReadTroubleCodes(channel, scanTool, module, readCodeOptions, ((ToyotaEnhancedModule)module).IsPhase5, dtcs.Select(d => (d.Code, d.Description)));
+            return this.ReadTroubleCodes(channel, scanTool, module, readCodeOptions, ((ToyotaEnhancedModule)module).IsPhase5, dtcs.Select(d => (d.Code, d.Description)), descriptionProvider);
         }
 
         internal override VehicleMessage GetClearCodesMessage(Channel channel, EnhancedModule module) => ClearCodesMessage(((ToyotaEnhancedModule)module).IsPhase5);
