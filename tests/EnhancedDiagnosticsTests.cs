@@ -64,7 +64,7 @@ public class EnhancedDiagnosticsTests : IDisposable
     /// opens them with: one 2015 Outlander whose engine module (7E0, answering from 7E8, UDS on
     /// CAN) reads its module voltage by DID F442 in millivolts.
     /// </summary>
-    private static void CreateDatabase(string path)
+    private static void CreateDatabase(string path, int majorVersion = 4)
     {
         var key = (string)typeof(MitsubishiDatabase).GetProperty("Key", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         using var db = new SQLiteConnection(path);
@@ -83,7 +83,7 @@ public class EnhancedDiagnosticsTests : IDisposable
         db.CreateTable<ParameterStateDisplay>();
         db.CreateTable<DTC>();
         db.CreateTable<DTCDescription>();
-        db.Insert(new DatabaseVersion { Major = 4, Minor = 33 });
+        db.Insert(new DatabaseVersion { Major = majorVersion, Minor = 33 });
         db.Insert(new VehicleModel { Id = 1, Name = "Outlander" });
         db.Insert(new Vehicle { Id = 1, Year = 2015, ModelId = 1 });
         db.Insert(new DataDocument { Id = 1, Name = "ENGINE", HardwareProtocol = MitsubishiHardwareProtocol.HSCAN_11, EnhancedApplicationProtocol = MitsubishiApplicationProtocol.UDS });
@@ -147,5 +147,43 @@ public class EnhancedDiagnosticsTests : IDisposable
         // The simulated module voltage swings between 12000 and 16000 mV.
         Assert.InRange(Assert.IsType<PIDResponse>(Assert.Single(result)).ValueMetric, 12, 16);
         Assert.True(manager.CloseDiagnostic());
+    }
+
+    [Fact]
+    public void ManufacturerDatabaseIsReadOnlyWithItsKeyAndWhenNotOlderThanTheSoftware()
+    {
+        string path = Path.Combine(folder, "content", "mitsubishi", "mitsubishi.db");
+        using (var plain = new SQLiteConnection(path))
+        {
+            Assert.Throws<SQLiteException>(() => plain.ExecuteScalar<int>("SELECT count(*) FROM sqlite_master"));
+        }
+
+        string older = Path.Combine(folder, "older.db");
+        CreateDatabase(older, majorVersion: 3);
+        var provider = new WelmeBex.OBD2.Enhanced.Mitsubishi.MitsubishiEnhancedDiagnosticProvider(new MitsubishiDatabase(older), null, null, new[] { 2015 }, Product);
+
+        var refusal = Assert.Throws<IncompatibleDiagnosticDatabaseVersionException>(provider.OpenDatabase);
+        Assert.True(refusal.DiagnosticDatabaseUpdateNeeded);
+        using var current = new MitsubishiDatabase(path);
+        current.Open();
+        Assert.True(current.IsDatabaseCompatible);
+    }
+
+    [Fact]
+    public void ParameterConvertersReadMaskedSignedBitsAndMatchStates()
+    {
+        // Bits 4 to 11 of 0x0FF0 masked from 0xABF0: 0xBF, negative as an 8-bit two's complement.
+        Assert.Equal(-65, WelmeBex.Enhanced.Common.Utilities.RawValue.ReadMasked(new byte[] { 0x00, 0xAB, 0xF0 }, 1, 2, new byte[] { 0x0F, 0xF0 }, 4, true));
+        var states = new[]
+        {
+            new WelmeBex.Enhanced.Nissan.Tables.ParameterState { Value = 1, ValueType = WelmeBex.Enhanced.Nissan.Tables.ParameterStateValueType.ExactMatch, Display = "ON" },
+            new WelmeBex.Enhanced.Nissan.Tables.ParameterState { Value = 10, ValueType = WelmeBex.Enhanced.Nissan.Tables.ParameterStateValueType.Span, Display = "HIGH" },
+            new WelmeBex.Enhanced.Nissan.Tables.ParameterState { ValueType = WelmeBex.Enhanced.Nissan.Tables.ParameterStateValueType.NoMatch, Display = "UNKNOWN" }
+        };
+        var converter = new WelmeBex.Enhanced.Nissan.Utilities.ParameterConverter(new WelmeBex.Enhanced.Nissan.Tables.Parameter { Size = 1, DataType = WelmeBex.Enhanced.Nissan.Tables.NissanDataType.Enum, States = states });
+
+        Assert.Equal("ON", converter.Convert(new byte[] { 1 }).StateDisplay);
+        Assert.Equal("HIGH", converter.Convert(new byte[] { 12 }).StateDisplay);
+        Assert.Equal("UNKNOWN", converter.Convert(new byte[] { 5 }).StateDisplay);
     }
 }
