@@ -27,24 +27,17 @@ namespace WelmeBex.Tests;
 public class EnhancedDiagnosticsTests : IDisposable
 {
     private const string Product = "com.welmebex.diagnostics.enhanced.mitsubishi.2015";
+    private const string ToyotaProduct = "com.welmebex.diagnostics.enhanced.toyota.2015";
 
     private readonly string folder = Directory.CreateTempSubdirectory("enhanced").FullName;
     private readonly FeatureDownloadServer.FeatureDownloadServer server;
 
     public EnhancedDiagnosticsTests()
     {
-        // The add-on: its feature files, and the manifest and database of the diagnostics.
-        string content = Directory.CreateDirectory(Path.Combine(folder, "content", "mitsubishi")).FullName;
-        File.WriteAllText(Path.Combine(content, "welmebex_enhanced_diagnostic_service_manifest.xml"),
-            $"<Manifest><Version>4.0</Version><FeatureIdentifier>{Product}</FeatureIdentifier><Manufacturer>Mitsubishi</Manufacturer>" +
-            "<VehicleYears><Year>2015</Year></VehicleYears><DatabaseFileName>mitsubishi.db</DatabaseFileName>" +
-            "<DatabaseDirectoryRelativePath>mitsubishi</DatabaseDirectoryRelativePath></Manifest>");
-        CreateDatabase(Path.Combine(content, "mitsubishi.db"));
-        File.WriteAllText(Path.Combine(folder, "content", Product + ".feature"), "mitsubishi");
-        File.WriteAllText(Path.Combine(folder, "content", Product + ".feature.contentversion"), "1.0");
-        string serverFolder = Directory.CreateDirectory(Path.Combine(folder, "server", Product)).FullName;
-        ZipFile.CreateFromDirectory(Path.Combine(folder, "content"), Path.Combine(serverFolder, "1.0.zip"));
+        CreateDatabase(CreateAddOn(Product, "Mitsubishi"));
+        CreateToyotaDatabase(CreateAddOn(ToyotaProduct, "Toyota"));
         server = new FeatureDownloadServer.FeatureDownloadServer(Path.Combine(folder, "server"));
+        PublishAddOns();
         Shared.BaseAddress = server.BaseAddress;
     }
 
@@ -57,6 +50,69 @@ public class EnhancedDiagnosticsTests : IDisposable
         }
         server.Dispose();
         Directory.Delete(folder, true);
+    }
+
+    /// <summary>
+    /// The add-on of one make on the server: its feature files, and the manifest of its diagnostics,
+    /// whose database lies beside the manifest at the path returned.
+    /// </summary>
+    private string CreateAddOn(string product, string manufacturer)
+    {
+        string content = Path.Combine(folder, "content", product);
+        Directory.CreateDirectory(Path.Combine(content, manufacturer));
+        File.WriteAllText(Path.Combine(content, manufacturer, "welmebex_enhanced_diagnostic_service_manifest.xml"),
+            $"<Manifest><Version>4.0</Version><FeatureIdentifier>{product}</FeatureIdentifier><Manufacturer>{manufacturer}</Manufacturer>" +
+            $"<VehicleYears><Year>2015</Year></VehicleYears><DatabaseFileName>{manufacturer}.db</DatabaseFileName>" +
+            $"<DatabaseDirectoryRelativePath>{manufacturer}</DatabaseDirectoryRelativePath></Manifest>");
+        File.WriteAllText(Path.Combine(content, product + ".feature"), manufacturer);
+        File.WriteAllText(Path.Combine(content, product + ".feature.contentversion"), "1.0");
+        return Path.Combine(content, manufacturer, manufacturer + ".db");
+    }
+
+    private void PublishAddOns()
+    {
+        foreach (string product in new[] { Product, ToyotaProduct })
+        {
+            string serverFolder = Directory.CreateDirectory(Path.Combine(folder, "server", product)).FullName;
+            ZipFile.CreateFromDirectory(Path.Combine(folder, "content", product), Path.Combine(serverFolder, "1.0.zip"));
+        }
+    }
+
+    /// <summary>
+    /// The Toyota tables, unkeyed as the Toyota database holds no key: one 2015 Prius whose body
+    /// module (7E0, UDS) has a customisation item read at F401, byte 1, bits 0 to 2.
+    /// </summary>
+    private static void CreateToyotaDatabase(string path)
+    {
+        using var db = new SQLiteConnection(path);
+        db.CreateTable<DatabaseVersion>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.VehicleMake>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.VehicleModel>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.VehicleOption>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.Vehicle>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.VehicleModule>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.Module>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.ModuleMetaData>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.ModuleException>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.Parameter>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.ParameterMetaData>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.ParameterState>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.CustomizationCategory>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.CustomizationItem>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.CustomizationSetting>();
+        db.CreateTable<WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData>();
+        db.Insert(new DatabaseVersion { Major = 1 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.VehicleMake { Id = 1, Name = "Toyota" });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.VehicleModel { Id = 1, Name = "Prius" });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.Vehicle { Id = 1, Year = 2015, MakeId = 1, ModelId = 1, VehicleId = 100 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.VehicleModule { EcuId = 5, VehicleId = 100 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.Module { EcuId = 5, VehicleId = 100, Protocol = 4, Address = 0x7E0, OBD2Address = 0x7E8, ModuleMetaDataId = 1 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.ModuleMetaData { Id = 1, Name = "Body" });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationCategory { Id = 1, Name = "Lights" });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData { Id = 1, Name = "Daytime running lights" });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData { Id = 2, Name = "On" });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationItem { Id = 1, UniqueId = "TOY-DRL", EcuId = 5, CategoryId = 1, ReadValueType = WelmeBex.Enhanced.Toyota.Tables.CustomizationReadValueType.ReadCurrentValue, ReadAddress = 0xF401, ReadStartByteIndex = 1, ReadNumberOfBytes = 1, ReadNumberOfBits = 3, NameMetaDataId = 1 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationSetting { CustomizationItemId = 1, Value = 7, NameMetaDataId = 2 });
     }
 
     /// <summary>
@@ -99,18 +155,21 @@ public class EnhancedDiagnosticsTests : IDisposable
         var folders = new InAppPurchasingTests.AppFolders(Path.Combine(folder, "app"));
         var purchases = new InAppPurchaseService(new ScanTool(), new InAppPurchasingTests.MessageLog(), folders, new InAppPurchasingTests.AppInformation(), null);
         await purchases.InitializeAsync();
-        var category = (await purchases.GetCategoriesAsync()).Single(c => c.Products.Any(p => p.ProductIdentifier == Product));
-        await purchases.LoadCategoryProductsAsync(category);
-        var downloaded = new TaskCompletionSource();
-        purchases.HasActiveDownloadsChanged += (_, _) => downloaded.TrySetResult();
-        if ((await purchases.PurchaseProductAsync(category.Products.Single(p => p.ProductIdentifier == Product))).IsPurchaseCompleted)
+        foreach (string product in new[] { Product, ToyotaProduct })
         {
-            await downloaded.Task.WaitAsync(TimeSpan.FromSeconds(30));
-        }
-        else
-        {
-            // Unbought, the data stand as if left on the device.
-            ZipFile.ExtractToDirectory(Path.Combine(folder, "server", Product, "1.0.zip"), Path.Combine(folders.AppDataDirectory, "AddOns", "Content"), true);
+            var category = (await purchases.GetCategoriesAsync()).Single(c => c.Products.Any(p => p.ProductIdentifier == product));
+            await purchases.LoadCategoryProductsAsync(category);
+            var downloaded = new TaskCompletionSource();
+            purchases.HasActiveDownloadsChanged += (_, _) => downloaded.TrySetResult();
+            if ((await purchases.PurchaseProductAsync(category.Products.Single(p => p.ProductIdentifier == product))).IsPurchaseCompleted)
+            {
+                await downloaded.Task.WaitAsync(TimeSpan.FromSeconds(30));
+            }
+            else
+            {
+                // Unbought, the data stand as if left on the device.
+                ZipFile.ExtractToDirectory(Path.Combine(folder, "server", product, "1.0.zip"), Path.Combine(folders.AppDataDirectory, "AddOns", "Content"), true);
+            }
         }
 
         var scanTool = new ScanTool();
@@ -150,9 +209,30 @@ public class EnhancedDiagnosticsTests : IDisposable
     }
 
     [Fact]
+    public async Task PaidStoreReadsAToyotaCustomisationSettingOverTheEmulatedAdapter()
+    {
+        StoreAccount.PayableProductIds.Add(ToyotaProduct);
+        var (scanTool, manager) = await ConnectAsync();
+
+        // Lexus is served by the Toyota data too, but this database has no Lexus Prius.
+        manager.LoadDiagnostic(2015, "Lexus", "Prius", null, null);
+        Assert.Empty(manager.Diagnostic.Modules);
+        manager.LoadDiagnostic(2015, "Toyota", "Prius", null, null);
+        var coding = Assert.IsType<WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedCoding>(Assert.Single(manager.Diagnostic.Codings));
+        var network = Assert.Single(manager.Diagnostic.Networks);
+        network.Open(scanTool);
+        var setting = ((WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedDiagnosticProvider)network.Provider).ReadCodingSetting(scanTool, network.Channel, coding);
+
+        Assert.Equal(("Daytime running lights", "Lights"), (coding.Name, coding.Category));
+        // The simulated MIL status 00 07 E5 00 holds 7 in bits 0 to 2 of its second byte.
+        Assert.Equal("On", setting.Name);
+        Assert.Same(setting, coding.ActiveSetting);
+    }
+
+    [Fact]
     public void ManufacturerDatabaseIsReadOnlyWithItsKeyAndWhenNotOlderThanTheSoftware()
     {
-        string path = Path.Combine(folder, "content", "mitsubishi", "mitsubishi.db");
+        string path = Path.Combine(folder, "content", Product, "Mitsubishi", "Mitsubishi.db");
         using (var plain = new SQLiteConnection(path))
         {
             Assert.Throws<SQLiteException>(() => plain.ExecuteScalar<int>("SELECT count(*) FROM sqlite_master"));

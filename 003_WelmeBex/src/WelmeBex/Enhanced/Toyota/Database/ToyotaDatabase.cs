@@ -179,7 +179,7 @@ namespace WelmeBex.Enhanced.Toyota.Database
         /// <summary>
         /// Read-only and static, so every instance of this database shares one version value.
         /// </summary>
-        internal static Version SoftwareVersion { get; }
+        internal static Version SoftwareVersion { get; } = new Version(RuntimeConstants.SoftwareMajorVersion, 0);
         /// <summary>
         /// Static and private, so only this class can read the key.
         /// </summary>
