@@ -249,6 +249,50 @@ public class RoundGaugesTests
     }
 
     [Fact]
+    public void ArcGaugeSweepsItsActiveArcToThePidValue()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            LoadAndDraw<ArcGaugeDashboardItem>(path, Page("ArcGauge", "<ArcGaugeConfiguration min=\"0\" max=\"8000\" />"), 2000, out var canvas);
+
+            // The arc up to the value is the last one stroked: a quarter of the 270 degree scale.
+            var arc = (Microsoft.Maui.Graphics.PathF)canvas.Calls.Last(call => call.Name == "DrawPath").Arguments[0];
+            Assert.Equal(-135, arc.GetArcAngle(0), 1);
+            Assert.Equal(-202.5, arc.GetArcAngle(1), 1);
+            Assert.Contains(2000.0.ToString("N2"), canvas.Strings);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void ClockGivenAPidValueStillShowsTheTimeWithItsHands()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, Page("Clock", "<ClockGaugeConfiguration use24HourTime=\"True\" shape=\"0\" />"));
+            var page = LoadDashboardPage(path, out _);
+            var item = Assert.IsType<ClockGaugeDashboardItem>(Assert.Single(page.DashboardItems));
+            page.SetPIDResponse(new PIDResponseValue(PID.SAE.EngineRPM, 2000).Response);
+            ((IClockGaugeView)item.View).SetCustomTime(new DateTime(2024, 1, 1, 10, 30, 0));
+
+            // Hour, minute and second hands: 315, 180 and 0 degrees clockwise from the top.
+            var hands = Draw(item.View).Calls.Where(call => call.Name == "DrawLine").TakeLast(3).Select(call => Direction(call.Arguments)).ToList();
+            Assert.Equal(-135, hands[0], 1);
+            Assert.Equal(0, hands[1], 1);
+            Assert.Equal(180, hands[2], 1);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
     public void CompassTurnsItsRoseSoTheHeadingStandsUnderItsNeedle()
     {
         var path = Path.GetTempFileName();
