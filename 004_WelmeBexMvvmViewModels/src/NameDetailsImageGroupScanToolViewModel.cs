@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Services;
-using WelmeBex.AppCore.UI.Models;
-using WelmeBex.Core.Exceptions;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
 using WelmeBex.Utilities;
-using static WelmeBex.Resources.StringRes;
 
 namespace WelmeBex.Mvvm.ViewModels
 {
@@ -27,18 +24,13 @@ namespace WelmeBex.Mvvm.ViewModels
                 return;
             }
 
-            // Extended-PID codes open the details screen as a modal; every other code uses a
-            // normal push with no navigation parameters.
-            bool shouldPresentModal = WelmeBex.OBD2.OBD2.IsExtendedPIDOBDIICode(row.Tag.Code);
-            IDictionary<object, object?>? navParms = null;
-            if (shouldPresentModal)
-            {
-                navParms = new Dictionary<object, object?>();
-                navParms.Add(NavParmKeyName.IsModal, true);
-            }
-
-            _ = await NavService.GotoAsync<NameDetailsImageViewModel>(navParms, row);
+            await OnItemSelectedAsync(row);
         }
+
+        /// <summary>
+        /// Opens the details of the selected row; rows without details open nothing.
+        /// </summary>
+        protected virtual Task OnItemSelectedAsync(NameDetailsImageRow row) => Task.CompletedTask;
 
         protected override void AfterOnPageAppearing(bool didRefresh)
         {

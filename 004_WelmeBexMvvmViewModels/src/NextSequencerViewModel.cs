@@ -52,6 +52,7 @@ namespace WelmeBex.Mvvm.ViewModels
 
         public bool CanCancel
         {
+            get => canCancel;
             set => SetProperty(ref canCancel, value);
         }
 
@@ -70,15 +71,12 @@ namespace WelmeBex.Mvvm.ViewModels
         [RelayCommand(CanExecute = nameof(CanGoNext))]
         private async Task NextAsync()
         {
-            // Subscribers replace the default navigation entirely; with several handlers, awaiting
-            // the multicast delegate awaits only the last handler's task.
+            // The sequencer's page moves on; with several handlers, awaiting the multicast delegate
+            // awaits only the last handler's task.
             if (nextPage is not null)
             {
                 await nextPage(this, EventArgs.Empty);
-                return;
             }
-
-            _ = await NavService.GotoAsync(NextFragmentNavPath);
         }
 
         [RelayCommand]
@@ -87,12 +85,6 @@ namespace WelmeBex.Mvvm.ViewModels
             if (cancelled is not null)
             {
                 await cancelled(this, EventArgs.Empty);
-            }
-            else
-            {
-                // Resets the navigation stack so Back cannot return into the wizard after
-                // cancelling.
-                await NavService.GotoAsPageAsync(CancelTargetNavPath, anchor: null, resetNavStack: true);
             }
         }
     }

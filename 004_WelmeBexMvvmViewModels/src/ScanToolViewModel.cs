@@ -7,11 +7,10 @@ using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Core.Extensions;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
 using WelmeBex.Utilities;
-using static WelmeBex.Resources.StringRes;
+using static WelmeBex.Resources.AppResources;
 
 namespace WelmeBex.Mvvm.ViewModels
 {
@@ -36,11 +35,13 @@ namespace WelmeBex.Mvvm.ViewModels
         /// </summary>
         private int isBusyCount;
         private string? progressText = PleaseWaitEllipsis;
+        private bool isPageVisible;
 
         protected abstract bool DisplayWarningIfEngineRunning { get; set; }
 
         public bool IsRefreshing
         {
+            get => isRefreshing;
             set => SetProperty(ref isRefreshing, value);
         }
 
@@ -130,7 +131,7 @@ namespace WelmeBex.Mvvm.ViewModels
             scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::RefreshCommand.ExecuteAsync({1})", typeof(TItem).Name, isPullingToRefresh));
             // An unknown engine state (null) does not block refresh; only a known engine-off state
             // does.
-            if (scanTool.IsEngineRunning.HasValue && !scanTool.IsEngineRunning.Value)
+            if (scanTool.IsEngineRunning == false)
             {
                 // The first engine-off refresh blocks and shows the alert; later ones skip it,
                 // because the flag is set true after a refresh gets through.
@@ -138,7 +139,7 @@ namespace WelmeBex.Mvvm.ViewModels
                 {
                     mainThreadService.BeginInvokeOnMainThread(async () =>
                     {
-                        await dialogService.ShowAlertAsync(AccessoryModeSelectionDialogTitle, EngineOffMustBeInAccessoryModeMessage);
+                        await dialogService.DisplayOKAlert(AccessoryModeSelectionDialogTitle, EngineOffMustBeInAccessoryModeMessage);
                     });
 
                     // Reports false so callers can tell the refresh never ran.
@@ -158,7 +159,7 @@ namespace WelmeBex.Mvvm.ViewModels
             {
                 // Any failure in RefreshCore is recorded as a lost scanner connection instead of
                 // propagating to the command.
-                await errorService.AddErrorAsync(WelmeBex.Resources.StringRes.Culture, ErrorCategory.Error, BluetoothConnectionLostErrorCode, Errors.ReconnectingToScanTool, ex);
+                await errorService.ShowError(ex, ReconnectingToScanTool);
             }
             finally
             {
@@ -184,13 +185,13 @@ namespace WelmeBex.Mvvm.ViewModels
         private async Task RefreshAsync()
         {
             scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::RefreshCommand.ExecuteAsync()", typeof(TItem).Name));
-            if (scanTool.IsEngineRunning.HasValue && !scanTool.IsEngineRunning.Value)
+            if (scanTool.IsEngineRunning == false)
             {
                 if (DisplayWarningIfEngineRunning)
                 {
                     mainThreadService.BeginInvokeOnMainThread(async () =>
                     {
-                        await dialogService.ShowAlertAsync(AccessoryModeSelectionDialogTitle, EngineOffMustBeInAccessoryModeMessage);
+                        await dialogService.DisplayOKAlert(AccessoryModeSelectionDialogTitle, EngineOffMustBeInAccessoryModeMessage);
                     });
 
                     return;
@@ -206,7 +207,7 @@ namespace WelmeBex.Mvvm.ViewModels
             }
             catch (Exception ex)
             {
-                await errorService.AddErrorAsync(WelmeBex.Resources.StringRes.Culture, ErrorCategory.Error, BluetoothConnectionLostErrorCode, Errors.ReconnectingToScanTool, ex);
+                await errorService.ShowError(ex, ReconnectingToScanTool);
             }
             finally
             {
@@ -230,33 +231,28 @@ namespace WelmeBex.Mvvm.ViewModels
         /// </summary>
         private async void ScanTool_AfterConnectionChanged(object? sender, ConnectionStateEventArgs e)
         {
-            if (!GlobalSettings.IsPageVisible)
+            if (!isPageVisible)
             {
                 return;
             }
 
-            // Connecting is only logged; IsConnected changes only on a final state.
-            if (e.ConnectionState == ConnectionState.Connecting)
-            {
-                scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::ScanTool_AfterConnectionChanged({1})({2})", typeof(TItem).Name, e.AbstractHardwareDevice.DeviceID, e.ConnectionState));
-                return;
-            }
+            int connectionId = scanTool.Status.ConnectionId;
 
-            scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::ScanTool_AfterConnectionChanged({1})({2}), IsBusy = {3}, autoRefreshConnectionId = {4}", typeof(TItem).Name, e.AbstractHardwareDevice.DeviceID, e.ConnectionState, IsBusy, autoRefreshConnectionId));
+            scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::ScanTool_AfterConnectionChanged({1})({2}), IsBusy = {3}, autoRefreshConnectionId = {4}", typeof(TItem).Name, scanTool.Settings.InterfaceCommunicationType, e.Connected, IsBusy, autoRefreshConnectionId));
             // While a refresh is running or a connection already owns auto refresh, events from
             // any other connection ID are dropped.
-            if ((autoRefreshConnectionId != e.ConnectionId) && (IsInProgress || autoRefreshConnectionId > 0))
+            if ((autoRefreshConnectionId != connectionId) && (IsInProgress || autoRefreshConnectionId > 0))
             {
                 return;
             }
 
-            IsConnected = e.ConnectionState == ConnectionState.Connected;
+            IsConnected = e.Connected;
             // Only a newer connection ID, or any ID after a reset to a negative state, triggers
             // auto refresh; repeat events for the same connection are logged and ignored.
-            if (autoRefreshConnectionId < 0 || e.ConnectionId > autoRefreshConnectionId)
+            if (autoRefreshConnectionId < 0 || connectionId > autoRefreshConnectionId)
             {
-                scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::ScanTool_AfterConnectionChanged({1})({2}), autoRefreshConnectionId changed from {3} to {4}", typeof(TItem).Name, e.AbstractHardwareDevice.DeviceID, e.ConnectionState, autoRefreshConnectionId, e.ConnectionId));
-                autoRefreshConnectionId = e.ConnectionId;
+                scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::ScanTool_AfterConnectionChanged({1})({2}), autoRefreshConnectionId changed from {3} to {4}", typeof(TItem).Name, scanTool.Settings.InterfaceCommunicationType, e.Connected, autoRefreshConnectionId, connectionId));
+                autoRefreshConnectionId = connectionId;
                 if (!IsConnected)
                 {
                     return;
@@ -264,7 +260,7 @@ namespace WelmeBex.Mvvm.ViewModels
 
                 // Refreshes only when this view model is the top of the navigation stack;
                 // otherwise it marks -2 so the pending state is tracked.
-                if (GlobalSettings.PeekNavStackForActiveVM(out IViewModelBase? viewModel) && viewModel is not null && ReferenceEquals(viewModel, this))
+                if (isPageVisible)
                 {
                     await RefreshCommand.ExecuteAsync(null);
                 }
@@ -275,17 +271,38 @@ namespace WelmeBex.Mvvm.ViewModels
             }
             else
             {
-                scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::ScanTool_AfterConnectionChanged({1})({2}) ignored", typeof(TItem).Name, e.AbstractHardwareDevice.DeviceID, e.ConnectionState));
+                scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::ScanTool_AfterConnectionChanged({1})({2}) ignored", typeof(TItem).Name, scanTool.Settings.InterfaceCommunicationType, e.Connected));
             }
         }
 
         protected abstract Task RefreshCore();
 
+        /// <summary>
+        /// Takes on the scan tool's connection state, runs a refresh left pending while another
+        /// page was on top, then hands on to AfterOnPageAppearing.
+        /// </summary>
+        public async Task OnPageAppearingAsync()
+        {
+            isPageVisible = true;
+            IsConnected = scanTool.IsConnected;
+            bool didRefresh = autoRefreshConnectionId == -2 && CanRefresh && await ExecuteRefreshAsync(false);
+            AfterOnPageAppearing(didRefresh);
+        }
+
+        public Task OnPageDisappearingAsync()
+        {
+            isPageVisible = false;
+            return Task.CompletedTask;
+        }
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Task.CompletedTask;
+
         protected virtual void AfterOnPageAppearing(bool didRefresh)
         {
             // Refreshes unconditionally; CanRefresh turns the call into a no-op while disconnected
             // or busy.
-            GlobalSettings.OnOnPageAppearing(scanTool.IsConnected);
 
             mainThreadService.BeginInvokeOnMainThread(async () =>
             {

@@ -113,6 +113,12 @@ namespace WelmeBex.OBD2
         public bool Engaged => Status.IsConnectedOrConnecting;
 
         /// <summary>
+        /// Whether the engine runs, where the adapter reports it; unknown (null) here, as the
+        /// adapters' parameter commands (ScanToolStatus.2) are not in.
+        /// </summary>
+        public bool? IsEngineRunning => null;
+
+        /// <summary>
         /// The emulated adapter is the simulation.
         /// </summary>
         public bool IsSimulationModeEnabled => Settings.InterfaceCommunicationType == InterfaceCommunicationType.DemoMode;

@@ -1,0 +1,15 @@
+namespace WelmeBex.Resources;
+
+/// <summary>
+/// The app's texts for the screens that read the vehicle's diagnostics.
+/// </summary>
+public static partial class AppResources
+{
+    public static string PleaseWaitEllipsis => "Please wait...";
+
+    public static string AccessoryModeSelectionDialogTitle => "Engine Off";
+
+    public static string EngineOffMustBeInAccessoryModeMessage => "The engine is off. Turn the ignition to the accessory (key on) position, then refresh again.";
+
+    public static string ReconnectingToScanTool => "Reconnecting to the scan tool";
+}
