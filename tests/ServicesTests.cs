@@ -70,7 +70,7 @@ public class ServicesTests
     /// <summary>
     /// Gives MAUI's Preferences the store a platform gives it, kept for the test run.
     /// </summary>
-    private sealed class PlatformPreferences : IPreferences
+    internal sealed class PlatformPreferences : IPreferences
     {
         private static readonly PlatformPreferences Instance = new();
         private readonly Dictionary<string, object> values = [];

@@ -1,8 +1,10 @@
 using CommunityToolkit.Mvvm.Input;
-using WelmeBex.AppCore.Services.VehicleInformation;
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
-using WelmeBex.Mvvm.Core.Strings.Monitors;
 using WelmeBex.OBD2;
+using WelmeBex.OBD2.TroubleCodes;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 
 namespace WelmeBex.Mvvm.ViewModels.Monitors;
@@ -13,7 +15,82 @@ public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewMod
     private MonitorStatusInfoCollection lastReadMonitorStatus;
     private ReadinessStandard readinessStandard;
 
-    protected override bool DisplayWarningIfEngineRunning { set { } }
+    public IMReadinessViewModel(ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService, Preferences preferences)
+        : base(scanTool, dialogService, errorService, mainThreadService)
+    {
+        this.preferences = preferences;
+    }
+
+    public event Action<IMReadinessViewModel, bool>? NoMonitorsSupportedChanged;
+
+    public bool NoMonitorsSupported { get; set; }
+
+    protected override bool DisplayWarningIfEngineRunning { get => false; set { } }
+
+    private string? CurrentVIN { get; set; }
+
+    /// <summary>
+    /// Reads the VIN, the standard chosen for it and every ECU's monitor status.
+    /// </summary>
+    protected override async Task RefreshCore()
+    {
+        CurrentVIN = await Task.Run(scanTool.Service09.ReadVin);
+        string? standardName = CurrentVIN is string vin ? preferences.Get<string?>(ReadinessStandardKey(vin), null) : null;
+        readinessStandard = EmissionsReadiness.ReadinessStandards.FirstOrDefault(standard => standard.Name == standardName) ?? EmissionsReadiness.ReadinessStandards[0];
+        lastReadMonitorStatus = await Task.Run(scanTool.TroubleCodes.ReadMonitorStatus);
+        showMonitorStatuses();
+    }
+
+    private static string ReadinessStandardKey(string vin) => "ReadinessStandard_" + vin;
+
+    /// <summary>
+    /// One group per ECU: the verdict of the chosen standard, the MIL, the stored codes and each
+    /// monitor's status.
+    /// </summary>
+    private MonitorStatusInfoCollection showMonitorStatuses()
+    {
+        Items = lastReadMonitorStatus.Select(info =>
+        {
+            var notReadyMonitors = new List<string>();
+            bool isReady = info.MonitorStatus.IsReady(readinessStandard, notReadyMonitors);
+            var rows = new List<NameDetailsImageRow>
+            {
+                new ReadinessStandardRow { Name = readinessStandard.Name, Details = isReady ? "Ready" : "Not ready: " + string.Join(", ", notReadyMonitors) },
+                new() { Name = "MIL", Details = info.IsMILOn ? "On" : "Off" },
+                new() { Name = "Stored trouble codes", Details = info.NumberOfTroubleCodes.ToString() },
+            };
+            rows.AddRange(info.MonitorStatus.GetTests().Select(test => new NameDetailsImageRow { Name = test.Name, Details = test.Status.ToString() }));
+            return new NameDetailsImageGroup(info.EcuName, rows);
+        }).ToList();
+        NoMonitorsSupportedChanged?.Invoke(this, !lastReadMonitorStatus.Any);
+        return lastReadMonitorStatus;
+    }
+
+    private async Task<SingleOptionItem> displayReadinessStandardMenuAsync(bool requireSelection)
+    {
+        var options = EmissionsReadiness.ReadinessStandards
+            .Select(standard => (SingleOptionItem)new ReadinessOptionItem { Name = standard.Name, Option = standard, StandardName = standard.Name, IsCustom = standard.IsCustom })
+            .Append(new DiagnosticTroubleCodesOptionItem { Name = "Trouble codes", Option = lastReadMonitorStatus });
+        return await dialogService.DisplaySingleOptionSelector("Readiness standard", options, new SingleOptionSelectorDialogOptions { DisplayCancelButton = !requireSelection });
+    }
+
+    /// <summary>
+    /// Reads the stored, pending and permanent codes and shows them; false when the read fails.
+    /// </summary>
+    private async Task<bool> displayDiagnosticTroubleCodesAsync()
+    {
+        try
+        {
+            TroubleCodeGroup codes = await Task.Run(() => scanTool.TroubleCodes.ReadTroubleCodes(new ReadCodeOptions { IncludeGenericOBD2 = true }));
+            await dialogService.DisplayOKAlert("Trouble codes", !codes.HasCodes ? "No trouble codes" : string.Join("\n", codes.Codes.Select(code => code.Code + " " + code.Description)));
+            return true;
+        }
+        catch (Exception ex)
+        {
+            await errorService.ShowError(ex);
+            return false;
+        }
+    }
 
     /// <summary>
     /// The standard is stored per vehicle under a VIN-keyed preference; with no current VIN the
@@ -23,7 +100,7 @@ public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewMod
     {
         if (CurrentVIN is string vin)
         {
-            preferences.Set(Preferences.Context.Vehicle, VehiclePreferenceKeys.ReadinessStandard(vin), standard.ToXmlString());
+            preferences.Set(ReadinessStandardKey(vin), standard.Name);
         }
     }
 
@@ -55,16 +132,10 @@ public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewMod
                     // If they selected a standard
                     case ReadinessOptionItem readinessOption:
                         // If the selected readiness standard is new
-                        if (readinessOption.StandardName != ReadinessStandard.ReadinessStandardName)
+                        if (readinessOption.StandardName != readinessStandard.Name)
                         {
-                            if (readinessOption.IsCustom)             // If we selected a custom standard
-                            {
-                                readinessStandard = ReadinessStandard.CustomStandard(readinessOption.StandardName);
-                            }
-                            else             // We selected an SAE standard
-                            {
-                                readinessStandard = ReadinessStandard.SAEStandard(readinessOption.StandardName);
-                            }
+                            // Custom standards stand in the same list as the SAE ones.
+                            readinessStandard = (ReadinessStandard)readinessOption.Option;
 
                             // Persist before re-evaluating so the new standard survives if
                             // evaluation throws.
@@ -114,7 +185,6 @@ public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewMod
     {
         public ReadinessStandardRow()
         {
-            Flags = DisplayFlags.DescriptionIsXaml;
         }
     }
 
@@ -126,6 +196,11 @@ public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewMod
 
         internal required string StandardName { get => standardName; init => standardName = value; }
         internal required bool IsCustom { get => isCustom; init => isCustom = value; }
+    }
+
+    //////////////////////////////////////////////////////////////////////////////////
+    private class DiagnosticTroubleCodesOptionItem : SingleOptionItem
+    {
     }
     #endregion
 }

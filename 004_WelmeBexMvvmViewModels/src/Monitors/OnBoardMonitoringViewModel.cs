@@ -1,9 +1,9 @@
-using WelmeBex.Core.Extensions;
+using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
-using AppResources = WelmeBex.Resources.Strings.AppResources;
 
 namespace WelmeBex.Mvvm.ViewModels.Monitors;
 
@@ -11,70 +11,51 @@ public class OnBoardMonitoringViewModel : ScanToolViewModel<DiagnosticTestResult
 {
     private readonly Preferences preferences;
 
-    protected override bool DisplayWarningIfEngineRunning { set { } }
+    public OnBoardMonitoringViewModel(ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService, Preferences preferences)
+        : base(scanTool, dialogService, errorService, mainThreadService)
+    {
+        this.preferences = preferences;
+    }
+
+    public event Action<OnBoardMonitoringViewModel, bool>? NoReadinessAvailableChanged;
+
+    public bool NoReadinessAvailable { get; set; }
+
+    protected override bool DisplayWarningIfEngineRunning { get => false; set { } }
+
+    protected override Task RefreshCore() => readDataAsync();
 
     /// <summary>
-    /// Returns null when the engine-running warning is not accepted, so callers must tell "not
-    /// read" apart from a failed read.
+    /// The results as read and shown; the refresh has already checked the engine state.
     /// </summary>
     private async Task<Service06Results> readDataAsync()
     {
-        if (await connection.DisplayWarningIfEngineRunningAsync())
-        {
-            Service06Results results = await vehicle.GetOnboardMonitoringTestResultsAsync();
-
-            // Failed results are still returned so the caller can report the failure, but nothing
-            // is displayed.
-            if (results.DidSucceed)
-            {
-                displayData(results);
-            }
-
-            return results;
-        }
-
-        return null;
+        Service06Results results = await Task.Run(scanTool.Service06.ReadTestResults);
+        displayData(results);
+        NoReadinessAvailableChanged?.Invoke(this, results.Count == 0);
+        return results;
     }
 
     private void displayData(Service06Results results)
     {
-        Write($"\n{AppResources.MonitorIDsOBDMID} ");
+        Items = [];
 
-        // The header line lists every monitor ID as "$xx" hex values joined as CSV, even IDs that
-        // have no tests.
-        if (results.Data.Count != 0)       // If there are OBD monitor IDs we're tracking
+        // One group per monitored component, with one row per test of it.
+        foreach (IGrouping<string, TestResult> monitor in results.GroupBy(result => result.Component))
         {
-            string ids = results.Data.Keys.Select(x => $"${x.ToHexString()}").ToCSV();
-            WriteLine(ids);
-        }
-        else
-        {
-            WriteLine(AppResources.MonitorIDsNotTracked);
-        }
+            List<DiagnosticTestResultRow> rows = monitor.Select(
+                        result =>
+                        {
+                            string resultsName = result.TestId;
+                            string limits = $"{result.Value} {result.Units} ({result.Min} - {result.Max})";
+                            string status = result.Passed ? "Passed" : "Failed";
+                            return new DiagnosticTestResultRow(resultsName, limits, status);
+                        }).ToList();
 
-        foreach (KeyValuePair<byte, List<TestResult>> monitor in results.Data)
-        {
-            // Monitor IDs with no tests get no group, so the header can list more IDs than groups
-            // shown.
-            if (monitor.Value.Count != 0)       // If there's at least one test for the monitor ID
-            {
-                List<DiagnosticTestResultRow> rows = monitor.Value.Select(
-                            result =>
-                            {
-                                string resultsName = result.TID.ToXmlString();
-                                string limits = result.HelpText(preferences.IsMetric);
-                                string status = result.StatusText();
-                                // Every row gets a transparent background.
-                                int background = Colors.Transparent.ToInt();
-                                return new DiagnosticTestResultRow(resultsName, limits, status, background);
-                            }).ToList();
+            DiagnosticTestResultRowGroup group = new(monitor.Key, rows);
 
-                string description = monitor.Key.ToHexString();
-                DiagnosticTestResultRowGroup group = new(description, rows);
-
-                // Called once per monitor ID, adding one group per call.
-                SetItems(group);
-            }
+            // Called once per monitor, adding one group per call.
+            SetItems(group);
         }
     }
 }

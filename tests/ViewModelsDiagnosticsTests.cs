@@ -1,0 +1,104 @@
+using System.Reflection;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Monitors;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.Utilities;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
+using Xunit;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// The diagnostics and monitor screens' view models, refreshed as their pages appear, over the
+/// app's emulated adapter.
+/// </summary>
+public class ViewModelsDiagnosticsTests
+{
+    private static async Task<ScanTool> ConnectAsync()
+    {
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        return scanTool;
+    }
+
+    [Fact]
+    public async Task ReadinessShowsEachMonitorsStatusAndTheStandardsVerdict()
+    {
+        var scanTool = await ConnectAsync();
+        ServicesTests.PlatformPreferences.Install();
+        var viewModel = new IMReadinessViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(), new Preferences());
+
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.RefreshCommand.ExecutionTask!;
+
+        var ecu = Assert.Single(viewModel.Items);
+        Assert.Equal("MIL", ecu[1].Name);
+        Assert.Contains(ecu, row => row.Name == "Misfire" && row.Details == "Complete");
+        Assert.StartsWith("Ready", ecu[0].Details);
+    }
+
+    [Fact]
+    public async Task VehicleInformationShowsTheVinAndCalibrationIds()
+    {
+        var scanTool = await ConnectAsync();
+        var viewModel = new VehicleInformationViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(), new Preferences());
+
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.RefreshCommand.ExecutionTask!;
+
+        var identification = viewModel.Items[0];
+        Assert.Equal(("VIN", scanTool.Service09.ReadVin()), (identification[0].Name, identification[0].Details));
+        Assert.Contains(identification, row => row.Name.StartsWith("Calibration ID"));
+    }
+}
+
+/// <summary>
+/// Runs what the view models queue on the main thread at once.
+/// </summary>
+internal sealed class InlineMainThread : IMainThreadService
+{
+    public bool RunningOnMainThread => true;
+
+    public void BeginInvokeOnMainThread(Action action) => action();
+
+    public Task InvokeOnMainThreadAsync(Action action)
+    {
+        action();
+        return Task.CompletedTask;
+    }
+
+    public Task RunOnMainThreadAsync(Action action) => InvokeOnMainThreadAsync(action);
+}
+
+/// <summary>
+/// An interface whose members record their calls and answer from a table (else a completed task
+/// of the default value), for the app's dialog and error services.
+/// </summary>
+public class Answers : DispatchProxy
+{
+    public List<(string Name, object?[] Args)> Calls { get; } = [];
+
+    public Dictionary<string, object?> Results { get; } = [];
+
+    public static T Of<T>() where T : class => Create<T, Answers>();
+
+    public static Answers For(object proxy) => (Answers)proxy;
+
+    protected override object? Invoke(MethodInfo? method, object?[]? args)
+    {
+        Calls.Add((method!.Name, args ?? []));
+        Type type = method.ReturnType;
+        if (Results.TryGetValue(method.Name, out object? result))
+            return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>) ? typeof(Task).GetMethod(nameof(Task.FromResult))!.MakeGenericMethod(type.GetGenericArguments()[0]).Invoke(null, [result]) : result;
+        if (type == typeof(Task))
+            return Task.CompletedTask;
+        if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))
+        {
+            Type resultType = type.GetGenericArguments()[0];
+            return typeof(Task).GetMethod(nameof(Task.FromResult))!.MakeGenericMethod(resultType).Invoke(null, [resultType.IsValueType ? Activator.CreateInstance(resultType) : null]);
+        }
+        return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+    }
+}
