@@ -180,6 +180,27 @@ public class DashboardsTests
             File.Delete(path + ".bkp");
         }
     }
+
+    private static SingleDashboardPage EmptyPage() => LoadPage(Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid():N}.dashboard"));
+
+    [Fact]
+    public void GraphGaugeDrawsItsPidValuesAsALineBetweenItsMinimumAndMaximum()
+    {
+        var page = EmptyPage();
+        var configuration = new GraphGaugeConfiguration(new GaugeGraphStyle(GraphGaugeBuiltInStyle.DefaultRed)) { MinValue = 0, MaxValue = 4000, GraphType = GraphGaugeType.LINE };
+        var graph = new GraphGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(0, 0, 50, 50), page, configuration);
+        page.AddDashboardItem(PlatformContext.Instance, graph);
+        page.SetPIDResponse(Rpm(1000).Response);
+        page.SetPIDResponse(Rpm(3000).Response);
+
+        var canvas = Draw(graph.View, 200, 200);
+
+        var line = (Microsoft.Maui.Graphics.PathF)Assert.Single(canvas.Calls, call => call.Name == "DrawPath").Arguments[0];
+        Assert.Equal(140, line.Points.ElementAt(line.Count - 2).Y, 1);
+        Assert.Equal(60, line.LastPoint.Y, 1);
+        Assert.Equal(180, line.LastPoint.X, 1);
+        Assert.Contains(canvas.Calls, call => call.Name == "set_StrokeColor" && Color.Red.AsMaui.Equals(call.Arguments[0]));
+    }
 }
 
 /// <summary>

@@ -226,6 +226,7 @@ namespace WelmeBex.Dashboards
             return type switch
             {
                 DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(loggableItem, location, parent, Read(new DigitalGaugeConfiguration(new GaugeDigitalStyle()))),
+                DashboardItemType.GraphGauge => new GraphGaugeDashboardItem(loggableItem, location, parent, Read(new GraphGaugeConfiguration(new GaugeGraphStyle()))),
                 _ => null,
             };
         }

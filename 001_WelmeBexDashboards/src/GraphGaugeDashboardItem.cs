@@ -44,6 +44,7 @@ namespace WelmeBex.Dashboards
         {
             // Creates a new view, so any earlier graph points are not carried over.
             this.gaugeView = new GraphGaugeView(context, this.gaugeConfiguration, dashboardPreferences, messageLogService);
+            this.gaugeView.RootBinding = new WeakReference<LoggableItem>(this.LoggableItem);
         }
 
         /// <summary>

@@ -43,6 +43,20 @@ namespace WelmeBex.Dashboards.Gauges
     // ReSharper disable once UnusedAutoPropertyAccessor.Local
     internal double? LastValue { get; private set; }
 
+    /// <summary>
+    /// The buffered values, oldest first.
+    /// </summary>
+    internal double[] Points
+    {
+      get
+      {
+        lock (syncLock)
+        {
+          return bufferedPoints.ToArray();
+        }
+      }
+    }
+
     #endregion
 
     #region Internal methods

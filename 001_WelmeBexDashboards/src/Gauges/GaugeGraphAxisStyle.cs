@@ -37,7 +37,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GraphColor.
     /// </value>
-    public Color GraphColor { set; private get; }
+    public Color GraphColor { get; set; }
 
     /// <summary>
     /// Gets or sets AxisLineWidth.
@@ -69,7 +69,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The AxisColor.
     /// </value>
-    public Color AxisColor { set; private get; }
+    public Color AxisColor { get; set; }
 
     /// <summary>
     /// Gets or sets GridLineWidth.
@@ -85,7 +85,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The GridColor.
     /// </value>
-    public Color GridColor { set; private get; }
+    public Color GridColor { get; set; }
     #endregion
 
     #region Methods

@@ -132,6 +132,17 @@ namespace WelmeBex.Dashboards.Gauges
             InvalidateDrawable();
         }
 
+        /// <summary>
+        /// Drops the operations not drawn yet.
+        /// </summary>
+        protected void RemoveGraphOperation(object tag)
+        {
+            lock (graphicsOperations)
+            {
+                graphicsOperations.Clear();
+            }
+        }
+
         protected GaugeController GaugeController { get; }
 
         protected GaugeView(PlatformContext context, GaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
@@ -141,6 +152,8 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         protected void InvalidateDrawable() => Invalidate();
+
+        protected void InvalidateSurface() => Invalidate();
 
         /// <summary>
         /// The relative difference of two values; 0 when both are 0.

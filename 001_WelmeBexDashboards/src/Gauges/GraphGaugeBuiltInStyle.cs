@@ -60,5 +60,62 @@ public enum GraphGaugeBuiltInStyle
     /// The neon yellow.
     /// </summary>
     [Description("Neon Yellow")]
-    NeonYellow
+    NeonYellow,
+
+    [Description("Default Green")]
+    DefaultGreen,
+
+    [Description("Default Gray")]
+    DefaultGray,
+
+    [Description("Default Orange")]
+    DefaultOrange,
+
+    [Description("Default Yellow")]
+    DefaultYellow,
+
+    [Description("Default Cyan")]
+    DefaultCyan,
+
+    [Description("Default Purple")]
+    DefaultPurple,
+
+    [Description("Default Red")]
+    DefaultRed,
+
+    [Description("Default Blue")]
+    DefaultBlue,
+
+    [Description("Black Green")]
+    BlackGreen,
+
+    [Description("Black Gray")]
+    BlackGray,
+
+    [Description("Black Orange")]
+    BlackOrange,
+
+    [Description("Black Yellow")]
+    BlackYellow,
+
+    [Description("Black Cyan")]
+    BlackCyan,
+
+    [Description("Black Purple")]
+    BlackPurple,
+
+    [Description("Black Red")]
+    BlackRed,
+
+    [Description("Black Blue")]
+    BlackBlue,
+
+    [Description("Neon Red")]
+    NeonRed,
+
+    [Description("Neon Cyan")]
+    NeonCyan,
+
+    [Description("Neon Purple")]
+    NeonPurple
 }

@@ -103,7 +103,9 @@ namespace WelmeBex.Dashboards.Gauges
                 _ => throw new ApplicationException($"Unknown type {graphType}")
             });
 
+            writer.WriteStartElement("GraphStyle");
             GraphStyle.ToXml(writer, cultureInfo);
+            writer.WriteEndElement();
             writer.WriteEndElement();
 
             base.ToXml(writer, cultureInfo);

@@ -17,6 +17,13 @@ namespace WelmeBex.Dashboards.Gauges
         /// Bar
         /// </summary>
         [GeneralResourcefulDescription(StringsKeys.Graph_Bar)] Bar,
+        /// <summary>
+        /// Dots
+        /// </summary>
+        Dot,
+        CHART = Bar,
+        DOT = Dot,
+        LINE = Line,
     }
 
 }

@@ -99,6 +99,7 @@ namespace WelmeBex.Core.Graphics
         public static Color Yellow => new(255, 255, 0);
         public static Color Lime => new(0, 255, 0);
         public static Color Cyan => new(0, 255, 255);
+        public static Color Orange => new(255, 165, 0);
     }
 
     /// <summary>
