@@ -4,10 +4,13 @@ using Path = System.IO.Path;
 using WelmeBex.Core.Logging;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Dashboards.Management;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.VehicleManagement;
 using Xunit;
 
 namespace WelmeBex.Tests;
@@ -88,9 +91,10 @@ public class DashboardsTests
         "<location xmlns:e=\"urn:welmebex:dashboard:entry\" e:leftpercentage=\"10\" e:toppercentage=\"20\" e:widthpercentage=\"40\" e:heightpercentage=\"30\" />" +
         "</dashboarditem></dashboarddescriptionfile>";
 
-    private static SingleDashboardPage LoadPage(string path)
+    private static SingleDashboardPage LoadPage(string path) => Load(new TestDashboardPage(path));
+
+    private static SingleDashboardPage Load(SingleDashboardPage page)
     {
-        var page = new TestDashboardPage(path);
         var loaded = new TaskCompletionSource();
         page.BeginLoadAndInflate(_ => loaded.SetResult());
         Assert.True(loaded.Task.Wait(TimeSpan.FromSeconds(30)));
@@ -200,6 +204,45 @@ public class DashboardsTests
         Assert.Equal(60, line.LastPoint.Y, 1);
         Assert.Equal(180, line.LastPoint.X, 1);
         Assert.Contains(canvas.Calls, call => call.Name == "set_StrokeColor" && Color.Red.AsMaui.Equals(call.Arguments[0]));
+    }
+    [Fact]
+    public async Task GaugeAddedThroughTheManagerIsMovedResizedStyledAndFoundAfterAReload()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var vehicles = new TestVehicles();
+        await vehicles.InitializeAsync(folder, "app");
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("1FTFW1E50PFA00000", 2023, "Ford", "F-150", string.Empty));
+        DashboardManager Manager() => new(vehicles, new TestLog(), new TestFolders(folder), null, null, new TestDashboardPreferences(), null,
+            (path, units, log, preferences, mainThread, responder) => new TestDashboardPage(path));
+
+        var page = Load(Assert.Single(await Manager().GetPagesAsync()));
+        var graph = new GraphGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(20, 20, 10, 10), page, new GraphGaugeConfiguration(new GaugeGraphStyle()));
+        page.AddDashboardItem(PlatformContext.Instance, graph);
+        var view = (GaugeView)graph.View;
+        view.Layout(new Microsoft.Maui.Graphics.Rect(0, 0, 200, 200));
+        view.SetEditMode(GaugeEditMode.EDIT_MODE_ENABLED);
+        IHandleTouchMotion touch = view;
+        touch.DoTouchMotion(TouchMotion.Down, 50, 50);
+        touch.DoTouchMotion(TouchMotion.Move, 150, 110);
+        touch.DoTouchMotion(TouchMotion.Down, 195, 195);
+        touch.DoTouchMotion(TouchMotion.Move, 295, 255);
+        graph.ViewSettings.SetStyle(new GaugeGraphStyle(GraphGaugeBuiltInStyle.NeonCyan));
+        graph.ChangesMade(true);
+
+        var reloaded = Load(Assert.Single(await Manager().GetPagesAsync()));
+
+        var item = Assert.IsType<GraphGaugeDashboardItem>(Assert.Single(reloaded.DashboardItems));
+        Assert.Equal((20, 20), (item.Location.LeftPercentage, item.Location.TopPercentage));
+        Assert.Equal(22, item.Location.WidthPercentage, 1);
+        Assert.Equal(22, item.Location.HeightPercentage, 1);
+        Assert.Equal(WelmeBex.Core.Graphics.Colors.Cyan, ((GraphGaugeConfiguration)item.ViewSettings).GraphStyle.Axis.GraphColor);
+    }
+
+    private sealed class TestVehicles : VehicleManagementBase;
+
+    private sealed class TestFolders(string directory) : BaseDirectoryService
+    {
+        public override string AppDataDirectory => directory;
     }
 }
 

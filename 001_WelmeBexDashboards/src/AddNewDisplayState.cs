@@ -37,6 +37,6 @@ namespace WelmeBex.Dashboards
         /// <summary>
         /// Configuration for a clock gauge
         /// </summary>
-        public ClockGaugeShape ClockGaugeShape { private get; set; } = ClockGaugeShape.Circle;
+        public ClockGaugeShape ClockGaugeShape { private get; set; } = ClockGaugeShape.Round;
     }
 }

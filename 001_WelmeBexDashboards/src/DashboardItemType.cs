@@ -39,5 +39,9 @@ public enum DashboardItemType
     /// <summary>
     /// The clock
     /// </summary>
-    Clock
+    Clock,
+    /// <summary>
+    /// No type chosen yet.
+    /// </summary>
+    Unknown = -1
 }

@@ -25,7 +25,7 @@ namespace WelmeBex.Dashboards
             this.gaugeConfiguration = gaugeConfiguration;
         }
 
-        public override DashboardItemType DashboardItemType => DashboardItemType.PushButtonGauge;
+        public override DashboardItemType DashboardItemType => DashboardItemType.PushButton;
 
         public override GaugeConfiguration ViewSettings => this.gaugeConfiguration;
 

@@ -103,6 +103,29 @@ namespace WelmeBex.Dashboards
         public abstract IMapProvider MapProvider { get; }
         public abstract IMapProvider PlaceholderMapProvider { get; }
         public string FilePath => filePath;
+
+        /// <summary>
+        /// The id of the stored dashboard the page shows.
+        /// </summary>
+        public string Id { get; set; }
+
+        /// <summary>
+        /// Points the page at another file of its folder.
+        /// </summary>
+        public string Filename
+        {
+            set => filePath = Path.Combine(Path.GetDirectoryName(filePath) ?? string.Empty, value);
+        }
+
+        /// <summary>
+        /// Shows the page layout's file afresh.
+        /// </summary>
+        public void Update(string pageLayout, string filename)
+        {
+            Filename = pageLayout ?? filename;
+            Deflate();
+            BeginLoadAndInflate();
+        }
         public Color BackgroundColor { set; private get; } = ColorManager.Instance.GetColor(StandardColorNames.Black);
         public PID[] RequiredPIDs { get; private set; } = [];
 
@@ -149,6 +172,7 @@ namespace WelmeBex.Dashboards
                 if (isInflated)
                 {
                     item.Inflate(context, DashboardPreferences, messageLogService);
+                    PlaceView(item);
                     InflateAndAddViewToLayout(context, item);
 
                     // Do immediately, otherwise OEMDashboardGauge may not show when user selects it, and
@@ -649,6 +673,17 @@ namespace WelmeBex.Dashboards
         }
 
         /// <summary>
+        /// A drawn gauge moves and resizes its item's location.
+        /// </summary>
+        private static void PlaceView(DashboardItem item)
+        {
+            if (item.View is GaugeView gaugeView)
+            {
+                gaugeView.Location = item.Location;
+            }
+        }
+
+        /// <summary>
         /// Take the next gauge and add it to the screen for display
         /// </summary>
         /// <param name="item">Dashboard gauge wrapper</param>
@@ -758,6 +793,7 @@ namespace WelmeBex.Dashboards
                 {
                     // Inflate all the parts here as well in case our views are not rendering for some reason
                     di.Inflate(context, DashboardPreferences, messageLogService);
+                    PlaceView(di);
 
                     // Take care of our errors
                     if (!isLoaded)

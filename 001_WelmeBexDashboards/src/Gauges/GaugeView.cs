@@ -284,7 +284,11 @@ namespace WelmeBex.Dashboards.Gauges
             handler?.Invoke(this, e);
         }
 
-        public PanelLayoutLocation Location => panelLayoutLocation;
+        public PanelLayoutLocation Location
+        {
+            get => panelLayoutLocation;
+            internal set => panelLayoutLocation = value;
+        }
 
         protected GaugeView(PlatformContext context, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
             : this(dashboardPreferences, messageLogService)

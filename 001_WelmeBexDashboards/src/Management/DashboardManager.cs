@@ -40,7 +40,6 @@ public partial class DashboardManager(
         unitSystemProvider,
         messageLogService,
         dashboardPreferences,
-        vehicleManagement.VehicleExtraSupportedPidsProvider,
         mainThreadService,
         pushButtonGaugeResponder,
         dashboardPageFactory);
@@ -51,6 +50,155 @@ public partial class DashboardManager(
     #endregion
 
     #region Constructor and Initialisation
+    /// <summary>
+    /// Follows the vehicles' changes and loads the active vehicle's pages, once.
+    /// </summary>
+    public async Task InitializeAsync()
+    {
+        if (isInitialized)
+        {
+            return;
+        }
+
+        isInitialized = true;
+        vehicleManagement.ActiveVehicleChanged += VehicleManagement_ActiveVehicleChanged;
+        vehicleManagement.VehicleDatabase.VehicleAdded += VehicleDatabase_VehicleAdded;
+        vehicleManagement.VehicleDatabase.VehicleDeleted += VehicleDatabase_VehicleDeleted;
+        await LoadDashboardsForActiveVehicleAsync();
+    }
+
+    public async Task<System.Collections.ObjectModel.ReadOnlyCollection<SingleDashboardPage>> GetPagesAsync()
+    {
+        await InitializeAsync();
+        return pages.AsReadOnly();
+    }
+
+    /// <summary>
+    /// The active vehicle's pages in page order, its default dashboards first linked when it has
+    /// none; pages load their items when they are inflated.
+    /// </summary>
+    public Task LoadDashboardsForActiveVehicleAsync()
+    {
+        DeflateAllPages(true);
+        pages ??= new List<SingleDashboardPage>();
+        var vehicle = vehicleManagement.ActiveVehicle;
+        if (vehicle != null)
+        {
+            UpdateAvailableDashboardsForVehicle(vehicle);
+            foreach (var dashboardInformation in dashboardHelper.GetDashboardFolderForVehicle(vehicle).VehicleDashboards
+                         .Select(GetDashboardInformation).Where(d => d != null).OrderBy(d => d.PageIndex))
+            {
+                AddToDashboardPages(dashboardInformation);
+            }
+        }
+
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// A vehicle with no dashboards is linked to the default ones.
+    /// </summary>
+    private void UpdateAvailableDashboardsForVehicle(Vehicle vehicle)
+    {
+        if (vehicle != null && dashboardHelper.GetDashboardFolderForVehicle(vehicle).VehicleDashboards.Count == 0)
+        {
+            foreach (var dashboardInformation in CreateDefaultDashboards())
+            {
+                LinkDashboardWithVehicle(vehicle, dashboardInformation);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The stored dashboards, or a new empty one when there are none.
+    /// </summary>
+    public IList<DashboardInformation> CreateDefaultDashboards()
+    {
+        var dashboards = dashboardHelper.GetDashboardInformation();
+        return dashboards.Count > 0 ? dashboards : [NewDashboardInformation(0)];
+    }
+
+    private static DashboardInformation NewDashboardInformation(int pageIndex)
+    {
+        var dashboardId = Guid.NewGuid().ToString("N");
+        return new DashboardInformation { DashboardId = dashboardId, Filename = dashboardId + ".dashboard", PageIndex = pageIndex };
+    }
+
+    /// <summary>
+    /// A new empty dashboard after the others, linked with the vehicle; its file is written when
+    /// the page is saved.
+    /// </summary>
+    public DashboardInformation AddNewDashboardPage(Vehicle activeVehicle)
+    {
+        var dashboardInformation = NewDashboardInformation(dashboardHelper.GetDashboardInformation().Count);
+        LinkDashboardWithVehicle(activeVehicle, dashboardInformation);
+        return dashboardInformation;
+    }
+
+    public DashboardInformation AddNewDashboardPageForAllVehicles(Vehicle activeVehicle)
+    {
+        var dashboardInformation = AddNewDashboardPage(activeVehicle);
+        foreach (var vehicle in vehicleManagement.VehicleDatabase.FindAll().Where(v => v.Id != activeVehicle.Id))
+        {
+            LinkDashboardWithVehicle(vehicle, dashboardInformation);
+        }
+
+        return dashboardInformation;
+    }
+
+    public SingleDashboardPage AddToDashboardPages(DashboardInformation dashboardInformation)
+    {
+        var page = CreateDashboardPage(dashboardInformation.Filename);
+        page.Id = dashboardInformation.DashboardId;
+        pages.Add(page);
+        return page;
+    }
+
+    /// <summary>
+    /// A page for the file, a name in the dashboard folder or a full path.
+    /// </summary>
+    public SingleDashboardPage CreateDashboardPage(string fileName) =>
+        dashboardPageFactory(Path.Combine(dashboardDirectory, fileName), unitSystemProvider, messageLogService, dashboardPreferences, mainThreadService, pushButtonGaugeResponder);
+
+    public DashboardInformation GetDashboardInformation(VehicleDashboard vehicleDashboard) =>
+        dashboardHelper.GetDashboardInformation().FirstOrDefault(d => d.DashboardId == vehicleDashboard.DashboardId);
+
+    public VehicleDashboard CopyDashboardForVehicle(Vehicle vehicle, DashboardInformation dashboardInformation) =>
+        CopyDashboardForVehicleWithIndex(vehicle, dashboardInformation, dashboardHelper.GetDashboardInformation().Count);
+
+    /// <summary>
+    /// A copy of the dashboard's file as a new dashboard at the page index, linked with the
+    /// vehicle.
+    /// </summary>
+    public VehicleDashboard CopyDashboardForVehicleWithIndex(Vehicle vehicle, DashboardInformation dashboardInformation, int pageIndex)
+    {
+        var copy = NewDashboardInformation(pageIndex);
+        copy.DashboardName = dashboardInformation.DashboardName;
+        var file = Path.Combine(dashboardDirectory, dashboardInformation.Filename);
+        if (File.Exists(file))
+        {
+            File.Copy(file, Path.Combine(dashboardDirectory, copy.Filename), true);
+        }
+
+        LinkDashboardWithVehicle(vehicle, copy);
+        return dashboardHelper.GetDashboardFolderForVehicle(vehicle).VehicleDashboards.Last(vd => vd.DashboardId == copy.DashboardId);
+    }
+
+    /// <summary>
+    /// Deflates the page and takes it off the pages; -1 when it isn't one of them.
+    /// </summary>
+    public int RemoveFromDashboardPages(SingleDashboardPage dashboardPage)
+    {
+        int index = pages.IndexOf(dashboardPage);
+        if (index >= 0)
+        {
+            pages.RemoveAt(index);
+            dashboardPage.Deflate();
+        }
+
+        return index;
+    }
+
     /// <summary>
     /// Calls Deflate on every page so gauges release their drawing state. The list is cleared only
     /// when removePages is true, so a plain deflate keeps the pages for reuse. Does nothing until
@@ -135,7 +283,7 @@ public partial class DashboardManager(
                     }
 
                     vehicleDashboards.RemoveAt(indexA);
-                    dashboardRepository.UpdateVehicleDashboard(vehicle.Id, vehicleDashboard);
+                    dashboardRepository.DeleteVehicleDashboard(vehicle.Id, vehicleDashboard);
                     // Steps the index back after RemoveAt so the element that shifted into this
                     // slot is still checked. For example, with matches at 0 and 1, both are
                     // removed.
@@ -191,7 +339,7 @@ public partial class DashboardManager(
                 if (dashboardToRemove != null)
                 {
                     vehicleDashboards.Remove(dashboardToRemove);
-                    dashboardRepository.UpdateVehicleDashboard(foundVehicle.Id, dashboardToRemove);
+                    dashboardRepository.DeleteVehicleDashboard(foundVehicle.Id, dashboardToRemove);
                 }
             }
 
@@ -286,7 +434,7 @@ public partial class DashboardManager(
     {
         foreach (var page in pages)
         {
-            page.ResetMinMaxGaugeIndicators();
+            page.ResetAllDashboardMinMaxGaugeIndicators();
         }
     }
 
@@ -294,7 +442,7 @@ public partial class DashboardManager(
     {
         foreach (var page in pages)
         {
-            page.ResetCurrentValues();
+            page.ResetAllCurrentValues();
         }
     }
 
@@ -344,14 +492,14 @@ public partial class DashboardManager(
     }
 
     /// <summary>
-    /// Runs over the vehicles still in the database and deletes each of their links from the
-    /// repository, walking backwards from the last link.
+    /// Deletes the deleted vehicle's links from the repository, walking backwards from the last
+    /// link.
     /// </summary>
     private void VehicleDatabase_VehicleDeleted(object sender, VehicleEventArgs e)
     {
         try
         {
-            var vehicles = vehicleManagement.VehicleDatabase.FindAll();
+            var vehicles = new[] { e.SelectedVehicle };
             foreach (var foundVehicle in vehicles)
             {
                 var dashboardFolder = dashboardHelper.GetDashboardFolderForVehicle(foundVehicle);

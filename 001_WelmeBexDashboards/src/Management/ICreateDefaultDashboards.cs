@@ -1,4 +1,5 @@
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.DashboardManagement.Repository;
 
 namespace WelmeBex.Dashboards.Management
 {
@@ -11,6 +12,6 @@ namespace WelmeBex.Dashboards.Management
         /// Creates the default dashboards.
         /// </summary>
         /// <returns></returns>
-        IList<Dashboard> CreateDefaultDashboards();
+        IList<DashboardInformation> CreateDefaultDashboards();
     }
 }

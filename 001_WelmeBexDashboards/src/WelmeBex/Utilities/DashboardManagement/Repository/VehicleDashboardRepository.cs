@@ -58,6 +58,11 @@ public class VehicleDashboardRepository
         }
     }
 
+    /// <summary>
+    /// True while a vehicle links the dashboard.
+    /// </summary>
+    public bool IsLinked(string dashboardId) => connection.Table<VehicleDashboard>().Any(vd => vd.DashboardId == dashboardId);
+
     public void DeleteVehicleDashboard(string vehicleId, VehicleDashboard vehicleDashboard) =>
         connection.Execute("DELETE FROM VehicleDashboards WHERE VehicleId = ? AND DashboardId = ?", vehicleId, vehicleDashboard.DashboardId);
 }

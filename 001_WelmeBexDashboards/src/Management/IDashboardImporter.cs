@@ -1,0 +1,9 @@
+namespace WelmeBex.Dashboards.Management
+{
+    /// <summary>
+    /// Imports dashboards.
+    /// </summary>
+    public interface IDashboardImporter
+    {
+    }
+}
