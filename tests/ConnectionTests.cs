@@ -3,8 +3,11 @@ using System.Net;
 using System.Net.Sockets;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
+using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.Parameters;
 using Xunit;
 
 namespace WelmeBex.Tests;
@@ -16,14 +19,13 @@ namespace WelmeBex.Tests;
 public class ConnectionTests
 {
     /// <summary>
-    /// Engine RPM is (256A+B)/4 per SAE J1979.
+    /// Engine RPM read through the scan tool's PID read, decoded by the PID's converter.
     /// </summary>
     private static double ReadEngineRpm(ScanTool scanTool)
     {
-        var response = scanTool.ReadVehicleData(new Mode01Message(0x0C));
-        var data = Assert.Single(Assert.Single(response.Data).Value);
-        Assert.Equal(new byte[] { 0x41, 0x0C }, data[..2]);
-        return (data[2] * 256 + data[3]) / 4.0;
+        var rpm = scanTool.PIDs.ReadSaePid(PID.SAE.EngineRPM).PIDResponse;
+        Assert.Equal("rpm", rpm.UnitName);
+        return rpm.Value;
     }
 
     [Fact]
@@ -110,9 +112,28 @@ public class ConnectionTests
     }
 
     /// <summary>
+    /// This machine has no Bluetooth radio: classic Bluetooth ends at InTheHand.Net.Bluetooth's
+    /// answer, Bluetooth LE at the stand-in's.
+    /// </summary>
+    [Fact]
+    public async Task BluetoothWithoutARadioFailsWithItsReason()
+    {
+        var scanTool = new ScanTool();
+
+        var classic = await Assert.ThrowsAsync<ConnectionFailureException>(() =>
+            scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Bluetooth, new BluetoothSettings("00:1D:A5:68:98:8B")));
+        var lowEnergy = await Assert.ThrowsAsync<ConnectionFailureException>(() =>
+            scanTool.Connection.ConnectAsync(InterfaceCommunicationType.BluetoothLE, new BluetoothLeSettings(BluetoothLEConnectionMode.Automatic)));
+
+        Assert.Equal(ConnectionFailureReason.BluetoothNotEnabled, classic.Reason);
+        Assert.Equal(ConnectionFailureReason.BluetoothLENotSupportedByThisDevice, lowEnergy.Reason);
+        Assert.False(scanTool.IsConnected);
+    }
+
+    /// <summary>
     /// stubs/Elm327 run as its own process on a free port of 127.0.0.1.
     /// </summary>
-    private sealed class Elm327StandIn : IDisposable
+    internal sealed class Elm327StandIn : IDisposable
     {
         private readonly Process process;
 

@@ -227,6 +227,8 @@ namespace WelmeBex.Dashboards
             {
                 DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(loggableItem, location, parent, Read(new DigitalGaugeConfiguration(new GaugeDigitalStyle()))),
                 DashboardItemType.GraphGauge => new GraphGaugeDashboardItem(loggableItem, location, parent, Read(new GraphGaugeConfiguration(new GaugeGraphStyle()))),
+                DashboardItemType.RadialGauge => new RadialGaugeDashboardItem(loggableItem, location, parent, Read(new RadialGaugeConfiguration(new GaugeRadialStyle()))),
+                DashboardItemType.CompassGauge => new CompassGaugeDashboardItem(loggableItem, location, parent, Read(new CompassGaugeConfiguration(new GaugeCompassStyle()))),
                 _ => null,
             };
         }

@@ -14,10 +14,22 @@ internal class Resources
         get;
     }
 
+    /// <summary>
+    /// The emission readiness standards, from the embedded Readiness.txt.
+    /// </summary>
     internal static string Readiness
     {
-        get;
+        get
+        {
+            using var reader = new System.IO.StreamReader(typeof(Resources).Assembly.GetManifestResourceStream("WelmeBex.OBD2.Properties.Readiness.txt"));
+            return reader.ReadToEnd();
+        }
     }
+
+    /// <summary>
+    /// The text of a code that has no generic description: its meaning is the manufacturer's.
+    /// </summary>
+    internal static string ManufacturerDefinedText => "Manufacturer defined code";
 
     internal static byte[] DtcDatabase
     {
