@@ -238,6 +238,46 @@ public class DashboardsTests
         Assert.Equal(WelmeBex.Core.Graphics.Colors.Cyan, ((GraphGaugeConfiguration)item.ViewSettings).GraphStyle.Axis.GraphColor);
     }
 
+    [Fact]
+    public void PushButtonDrawsItsTextAndATapRunsItsActionThroughTheResponder()
+    {
+        var responder = new TestResponder();
+        var page = Load(new TestDashboardPage(Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid():N}.dashboard"), responder));
+        var button = new PushButtonDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(20, 20, 0, 0), page,
+            new PushButtonGaugeConfiguration(new GaugePushButtonStyle(PushButtonGaugeBuiltInStyle.NeonGreen)) { Action = PushButtonAction.ResetTrip });
+        page.AddDashboardItem(PlatformContext.Instance, button);
+        page.SetPIDResponse(Rpm(1000).Response);
+
+        Assert.Contains("ResetTrip", Draw(button.View, 200, 200).Strings);
+
+        var view = (PushButtonGaugeView)button.View;
+        var tap = view.GestureRecognizers.OfType<TapGestureRecognizer>().Single();
+        typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.Invoke(tap, [view, null]);
+        Assert.Equal(["ResetTrip"], responder.Actions);
+    }
+
+    private sealed class TestResponder : IPushButtonGaugeResponder
+    {
+        public List<string> Actions { get; } = new();
+
+        public bool IsLoggingActive => false;
+
+        private Task Run(string action, Action actionStarted)
+        {
+            Actions.Add(action);
+            actionStarted();
+            return Task.CompletedTask;
+        }
+
+        public Task ResetTotalFuelEconomyAsync(Action actionStarted) => Run("ResetTotalFuelEconomy", actionStarted);
+
+        public Task StartOrStopLoggingAsync(Action actionStarted) => Run("StartOrStopLogging", actionStarted);
+
+        public Task CalibrateDeviceSensorsAsync(Action actionStarted) => Run("CalibrateDeviceSensors", actionStarted);
+
+        public Task ResetTripAsync(Action actionStarted) => Run("ResetTrip", actionStarted);
+    }
+
     private sealed class TestVehicles : VehicleManagementBase;
 
     private sealed class TestFolders(string directory) : BaseDirectoryService
@@ -366,7 +406,7 @@ public class RecordingCanvas : System.Reflection.DispatchProxy
     }
 }
 
-internal sealed class TestDashboardPage(string path) : SingleDashboardPage(path, new MetricUnits(), new TestLog(), new TestDashboardPreferences(), null, null)
+internal sealed class TestDashboardPage(string path, IPushButtonGaugeResponder responder = null) : SingleDashboardPage(path, new MetricUnits(), new TestLog(), new TestDashboardPreferences(), null, responder)
 {
     public override IMapProvider MapProvider => null;
 

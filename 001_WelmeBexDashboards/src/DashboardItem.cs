@@ -226,6 +226,7 @@ namespace WelmeBex.Dashboards
             return type switch
             {
                 DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(loggableItem, location, parent, Read(new DigitalGaugeConfiguration(new GaugeDigitalStyle()))),
+                DashboardItemType.PushButton => new PushButtonDashboardItem(loggableItem, location, parent, Read(new PushButtonGaugeConfiguration(new GaugePushButtonStyle()))),
                 DashboardItemType.GraphGauge => new GraphGaugeDashboardItem(loggableItem, location, parent, Read(new GraphGaugeConfiguration(new GaugeGraphStyle()))),
                 DashboardItemType.RadialGauge => new RadialGaugeDashboardItem(loggableItem, location, parent, Read(new RadialGaugeConfiguration(new GaugeRadialStyle()))),
                 DashboardItemType.CompassGauge => new CompassGaugeDashboardItem(loggableItem, location, parent, Read(new CompassGaugeConfiguration(new GaugeCompassStyle()))),

@@ -37,7 +37,7 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public override void Inflate(PlatformContext context, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
         {
-            this.gaugeView = new PushButtonGaugeView(context, this.gaugeConfiguration, dashboardPreferences, messageLogService);
+            this.gaugeView = new PushButtonGaugeView(context, this.gaugeConfiguration, dashboardPreferences, messageLogService, this.parent.PushButtonGaugeResponder);
             // Only non-rectangle buttons follow the parent frame size; rectangles need no resize
             // handling.
             if (this.gaugeConfiguration.ButtonShape != ButtonShape.Rectangle)

@@ -105,6 +105,11 @@ namespace WelmeBex.Dashboards
         public string FilePath => filePath;
 
         /// <summary>
+        /// Raised when the frame the page is shown in changes its size.
+        /// </summary>
+        public event EventHandler FrameSizeChanged;
+
+        /// <summary>
         /// The id of the stored dashboard the page shows.
         /// </summary>
         public string Id { get; set; }

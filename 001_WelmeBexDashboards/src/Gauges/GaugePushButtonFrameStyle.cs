@@ -17,7 +17,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The PushedInnerBackgroundColor.
     /// </value>
-    public Color PushedInnerBackgroundColor { set; private get; }
+    public Color PushedInnerBackgroundColor { get; set; }
 
     /// <summary>
     /// Gets or sets AlternateInnerBackgroundColor.
@@ -25,7 +25,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The AlternateInnerBackgroundColor.
     /// </value>
-    public Color AlternateInnerBackgroundColor { set; private get; }
+    public Color AlternateInnerBackgroundColor { get; set; }
 
     /// <summary>
     /// Gets AlternateInnerBackgroundColorName.
@@ -49,12 +49,12 @@ namespace WelmeBex.Dashboards.Gauges
     /// <param name="cultureInfo">CultureInfo</param>
     public override void ToXml(XmlWriter writer, CultureInfo cultureInfo)
     {
-      // The base frame attributes come first on the same element.
-      base.ToXml(writer, cultureInfo);
-      writer.WriteAttributeString("PushedInnerBackgroundColor", this.PushedInnerBackgroundColor.ToString());
       // The attribute name is the short "AltInnerBackgroundColor", unlike the property name.
       // FromXml uses the same short form.
+      writer.WriteAttributeString("PushedInnerBackgroundColor", this.PushedInnerBackgroundColor.ToString());
       writer.WriteAttributeString("AltInnerBackgroundColor", this.AlternateInnerBackgroundColor.ToString());
+      // The base frame's elements follow the attributes on the same element.
+      base.ToXml(writer, cultureInfo);
     }
 
     /// <summary>

@@ -42,6 +42,18 @@ namespace WelmeBex.Dashboards.Gauges
       SetDefaultStyle();
       SetStyle(style);
     }
+
+    /// <summary>
+    /// A push-button style holding the given style's frame, when it is one.
+    /// </summary>
+    public GaugePushButtonStyle(GaugeStyle style) : this()
+    {
+      if (style is GaugePushButtonStyle pushButtonStyle)
+      {
+        frame = pushButtonStyle.frame;
+        useBoldFont = pushButtonStyle.useBoldFont;
+      }
+    }
     #endregion
 
     #region Properties
@@ -65,6 +77,24 @@ namespace WelmeBex.Dashboards.Gauges
     /// The UseBoldFont.
     /// </value>
     public bool UseBoldFont { get => useBoldFont; set { useBoldFont = value; } }
+
+    /// <summary>
+    /// True when the button shows its text; else it is drawn as a round button.
+    /// </summary>
+    public bool IsText { get; set; } = true;
+
+    public Color BackgroundColor => frame.InnerBackgroundColor;
+
+    public Color TextColor => frame.TitleFontColor;
+
+    /// <summary>
+    /// The text colour of the pressed button.
+    /// </summary>
+    public Color AlternateTextColor => frame.AlternateInnerBackgroundColor;
+
+    public override Color RimColor => frame.OuterBorderColor;
+
+    public override Color FaceColor => frame.InnerBackgroundColor;
     #endregion
 
     #region Methods
@@ -139,7 +169,9 @@ namespace WelmeBex.Dashboards.Gauges
       writer.WriteAttributeString("FileVersion", FileVersion);
       // This sets the bold flag on every save, and the flag is never written to the file.
       this.useBoldFont = true;
+      writer.WriteStartElement("GaugePushButtonFrameStyle");
       frame.ToXml(writer, cultureInfo);
+      writer.WriteEndElement();
       writer.WriteEndElement(); // Close the element; ("GaugePushButtonStyle");
     }
 

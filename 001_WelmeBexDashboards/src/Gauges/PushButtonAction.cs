@@ -25,5 +25,9 @@ namespace WelmeBex.Dashboards.Gauges
         /// Resets the trip
         /// </summary>
         [GeneralResourcefulDescription(StringsKeys.ResetTrip)] ResetTrip,
+        /// <summary>
+        /// A button that does nothing, as a new one is
+        /// </summary>
+        Sample,
     }
 }

@@ -65,6 +65,11 @@ namespace WelmeBex.Dashboards.Gauges
       }
     }
 
+    /// <summary>
+    /// A button showing its text is a rectangle, a drawn one round.
+    /// </summary>
+    public ButtonShape ButtonShape => gaugeStyle.IsText ? ButtonShape.Rectangle : ButtonShape.Circle;
+
     #endregion
 
     #region Public methods
@@ -88,11 +93,10 @@ namespace WelmeBex.Dashboards.Gauges
     public override void ToXml(XmlWriter writer, CultureInfo cultureInfo)
     {
       XposeWriter.WriteStartElement(writer, nameof(PushButtonGaugeConfiguration));
+      XposeWriter.WriteAttribute(writer, nameof(Action), buttonAction);
 
       base.ToXml(writer, cultureInfo);
       gaugeStyle.ToXml(writer, cultureInfo);
-
-      XposeWriter.WriteAttribute(writer, nameof(Action), buttonAction);
 
       XposeWriter.WriteEndElement(writer);
     }
@@ -109,7 +113,7 @@ namespace WelmeBex.Dashboards.Gauges
       gaugeStyle = new GaugePushButtonStyle(style);
       style = gaugeStyle;
 
-      gaugeStyle.FromXml(xmlNode, cultureInfo);
+      gaugeStyle.FromXml(xmlNode["GaugePushButtonStyle"], cultureInfo);
 
       // A missing or unreadable Action attribute falls back to Sample, which matches the
       // constructor default.

@@ -5,13 +5,17 @@ using WelmeBex.Core.Graphics;
 using WelmeBex.Maui.Graphics;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Colors;
-using WelmeBex.OBD2.Diagnostics;
 using WelmeBex.Resources;
+using WelmeBex.Core.Logging;
+using WelmeBex.Dashboards.Gauges.Extensions;
+using WelmeBex.Utilities.Settings.Dashboards;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
+using Constants = WelmeBex.Core.Constants.Constants;
+using Convert = WelmeBex.Maui.Graphics.Convert;
 
 #pragma warning disable CA1859 // Change return type to WelmeBex.Core.Graphics.Brush for improved performance, API will change.
 
@@ -46,23 +50,15 @@ namespace WelmeBex.Dashboards.Gauges
     #region Construction
 
     /// <summary>
-    /// This constructor has no responder, so taps are handled only in IgnorePress mode. With Normal
-    /// mode fixed here, a tap does nothing.
+    /// Without a responder a tap changes nothing but the pressed state.
     /// </summary>
-    internal PushButtonGaugeView([NotNull] IGaugeController gaugeController)
-      : base(gaugeController)
-    {
-      pushButtonMode = PushButtonMode.Normal;
-      configuration = (PushButtonGaugeConfiguration)GaugeController.Configuration;
-      Initialize(PushButtonMode.Normal);
-    }
-
-    internal PushButtonGaugeView([NotNull] IPushButtonGaugeResponder pushButtonResponder, PushButtonMode mode)
-      : base(pushButtonResponder.GaugeController)
+    public PushButtonGaugeView(PlatformContext context, PushButtonGaugeConfiguration configuration, IDashboardPreferences dashboardPreferences,
+      IMessageLogService messageLogService, IPushButtonGaugeResponder pushButtonResponder = null, PushButtonMode mode = PushButtonMode.Normal)
+      : base(context, configuration, dashboardPreferences, messageLogService)
     {
       this.pushButtonResponder = pushButtonResponder;
       pushButtonMode = mode;
-      configuration = (PushButtonGaugeConfiguration)GaugeController.Configuration;
+      this.configuration = configuration;
       Initialize(mode);
     }
     
@@ -85,7 +81,7 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         // If the button title is empty, use the name of the PushButtonAction enum.
-        return !string.IsNullOrEmpty(configuration.Title) ? configuration.Title : GaugeController.PushButtonAction.ToString();
+        return !string.IsNullOrEmpty(configuration.Title1) ? configuration.Title1 : configuration.Action.ToString();
       }
     }
     #region Public overridden properties
@@ -100,6 +96,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     public override double CurrentValue
     {
+      get => 0.0;
       set
       {
       }
@@ -122,6 +119,26 @@ namespace WelmeBex.Dashboards.Gauges
       circularBackground = new CircularBackground();
     }
 
+    /// <summary>
+    /// A button draws once it has a size and is shown, or is being edited.
+    /// </summary>
+    public override bool DoDrawingActivities() => Width > 0 && Height > 0 && (IsVisible || IsEditModeEnabled);
+
+    /// <summary>
+    /// Takes a changed configuration and draws afresh.
+    /// </summary>
+    public void Configure(PushButtonGaugeConfiguration configuration) => InvalidateSurface();
+
+    /// <summary>
+    /// Back to the default, not pressed, state.
+    /// </summary>
+    public void Reset() => setButtonPressedState(false);
+
+    /// <summary>
+    /// The button follows the size of the dashboard's frame.
+    /// </summary>
+    public void ParentFrameSizeChanged(object sender, EventArgs e) => InvalidateSurface();
+
     #endregion
 
     #region Private methods
@@ -134,7 +151,6 @@ namespace WelmeBex.Dashboards.Gauges
     {
       if (pushButtonResponder != null)
       {
-        pushButtonResponder.DoPushButtonAction(PushButtonGaugeResponse.Started);
         setButtonPressedState(false);
       }
     }
@@ -175,73 +191,33 @@ namespace WelmeBex.Dashboards.Gauges
     [SuppressMessage("ReSharper", "VoidMethodIsAsyncWhichIsNotAwaited", Justification = "Need to know how to await _ args")]
     private async void TapGesture_Tapped(object e, TappedEventArgs _)
     {
-      // Taps are ignored while any app dialog is open, which stops re-entry during the wait loop
-      // below.
-      if (!AppDialog.IsOpen)
+      await DoPushButtonActionAsync();
+    }
+
+    /// <summary>
+    /// The button shows pressed until the responder has started its action; in IgnoreAction mode
+    /// a tap only toggles the pressed state.
+    /// </summary>
+    internal Task DoPushButtonActionAsync()
+    {
+      if (pushButtonMode != PushButtonMode.IgnorePress)
       {
-        if (pushButtonMode == PushButtonMode.IgnorePress)
-        {
-          startPushButtonAction();
-        }
-        else if (pushButtonResponder != null)
-        {
-          // Once the user initiates a push button action we will no longer maintain the push button state.
-          // It takes the other pushButtons to keep this tap one un-tapped.
-          pushButtonResponder.DoPushButtonAction(PushButtonGaugeResponse.Started);
-          // We have to close the hamburger menu if it is still open
-          GaugeController.CancelDropDownMenu();
-          {
-            if (pushButtonMode != PushButtonMode.IgnoreAction)
-            {
-              setButtonPressedState(!isButtonPressed);
-            }
-          }
-
-          // dialogClosed is true only when the log finished within the wait. If the user dismissed
-          // the dialog or it timed out, the dialog is not closed here.
-          var dialogClosed = false;
-          if (!EventLog.IsGpsOnly)
-          {
-            await Global.Dispatcher.DispatchAsync(() =>
-            {
-              AppDialog.Open("STOPPING RECORDING...PLEASE WAIT...");
-            });
-
-            // This must match the text passed to AppDialog.Open above. A different text means the
-            // dialog has been changed or closed by the user, and the wait ends.
-            const string pleaseWait = "STOPPING RECORDING...PLEASE WAIT...";
-            var milliSecondsToWait = 20;
-
-            // Wait for the event log to complete
-            for (var j = 0; j < 20; j++)
-            {
-              if (EventLog.HasCompleted)
-              {
-                dialogClosed = true;
-                break;
-              }
-
-              // User is trying to close the dialog.
-              if (AppDialog.Text != pleaseWait)
-              {
-                break;
-              }
-
-              await Task.Delay(TimeUtilities.ToCooperativeTimeSpan(milliSecondsToWait));
-            }
-          }
-
-          // Completed is sent whether or not the event log finished.
-          GaugeController.DoPushButtonAction(PushButtonGaugeResponse.Completed);
-          if (dialogClosed)
-          {
-            await Global.Dispatcher.DispatchAsync(() =>
-            {
-              AppDialog.Close();
-            });
-          }
-        }
+        setButtonPressedState(!isButtonPressed);
       }
+
+      if (pushButtonResponder == null || pushButtonMode == PushButtonMode.IgnoreAction)
+      {
+        return Task.CompletedTask;
+      }
+
+      return configuration.Action switch
+      {
+        PushButtonAction.ResetTotalFuelEconomy => pushButtonResponder.ResetTotalFuelEconomyAsync(startPushButtonAction),
+        PushButtonAction.StartOrStopLogging => pushButtonResponder.StartOrStopLoggingAsync(startPushButtonAction),
+        PushButtonAction.CalibrateDeviceSensors => pushButtonResponder.CalibrateDeviceSensorsAsync(startPushButtonAction),
+        PushButtonAction.ResetTrip => pushButtonResponder.ResetTripAsync(startPushButtonAction),
+        _ => Task.CompletedTask,
+      };
     }
 
     private class StringSize
@@ -266,7 +242,7 @@ namespace WelmeBex.Dashboards.Gauges
 
     protected override void DrawForeground(ICanvas canvas, in DrawingRects drawingRects)
     {
-      var buttonStyle = (GaugePushButtonStyle)GaugeController.Configuration.Style;
+      var buttonStyle = configuration.Style;
 
       // The text form is used only when the style asks for text and a non-blank label is
       // available. Otherwise the drawn button face is used.
@@ -280,7 +256,7 @@ namespace WelmeBex.Dashboards.Gauges
         // pressed.
         var bestPushButtonLabel = OcColor.BestColor(buttonStyle.BackgroundColor, ColorBlock.LEDDisplayText, isButtonPressed ? buttonStyle.AlternateTextColor : buttonStyle.TextColor);
         canvas.FontColor = Convert.ToColor(bestPushButtonLabel);
-        var heightFontSize = heightRect.FontSizeFor(ButtonText, canvas.Font, Constants.LedFontHeightToWidthMultiplier);
+        var heightFontSize = heightRect.FontSizeFor(ButtonText, DefaultFont, Constants.LedFontHeightToWidthMultiplier);
         var heightFont = new Microsoft.Maui.Graphics.Font(Constants.LedFontName, FontWeights.Bold);
 
         canvas.Font = heightFont;
@@ -289,9 +265,9 @@ namespace WelmeBex.Dashboards.Gauges
       }
       else
       {
-        var innerBorderColor = GaugeController.Configuration.Style.OuterBorderColor;
-        var outerBorderColor = GaugeController.Configuration.Style.BackgroundColor;
-        var middleBorderColor = GaugeController.Configuration.Style.MiddleBorderColor;
+        OcColor innerBorderColor = buttonStyle.Frame.OuterBorderColor;
+        OcColor outerBorderColor = buttonStyle.BackgroundColor;
+        OcColor middleBorderColor = buttonStyle.Frame.InnerBorderColor;
         var mediumLight = innerBorderColor.Blend(OcColor.White, 0.65f);
         var mediumDark = innerBorderColor.Blend(OcColor.Black, 0.65f);
 
@@ -302,7 +278,7 @@ namespace WelmeBex.Dashboards.Gauges
         var highlightEndColor = isButtonPressed ? OcColor.White : mediumLight;
         var buttonBackgroundColor = isButtonPressed ? mediumLight : mediumDark;
 
-        var minDimension = drawingRects.FaceRect.Width.Min(drawingRects.FaceRect.Height);
+        var minDimension = Math.Min(drawingRects.FaceRect.Width, drawingRects.FaceRect.Height);
         var buttonFaceRect = new RectF(drawingRects.FaceOrigin.X - (minDimension / 2), drawingRects.FaceOrigin.Y - (minDimension / 2), minDimension, minDimension);
 
         canvas.FillColor = Convert.ToColor(outerBorderColor);
@@ -318,7 +294,7 @@ namespace WelmeBex.Dashboards.Gauges
 
         if (pushButtonMode != PushButtonMode.IgnorePress)
         {
-          OutlineShader.NormalWithLightBorder(canvas, drawingRects.FaceOrigin.Y, buttonFaceRect.Height, faceColor, outerBorderColor, mediumLight, highlightStartColor, highlightEndColor, true);
+          OutlineShader.NormalWithLightBorder(canvas, drawingRects.FaceOrigin, buttonFaceRect.Height, faceColor, outerBorderColor, mediumLight, highlightStartColor, highlightEndColor, true);
         }
 
         canvas.FillColor = Convert.ToColor(buttonBackgroundColor);

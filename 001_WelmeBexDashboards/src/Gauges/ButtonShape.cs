@@ -1,0 +1,11 @@
+namespace WelmeBex.Dashboards.Gauges
+{
+    /// <summary>
+    /// The shape of a push button.
+    /// </summary>
+    public enum ButtonShape
+    {
+        Circle,
+        Rectangle,
+    }
+}
