@@ -229,6 +229,8 @@ namespace WelmeBex.Dashboards
                 DashboardItemType.PushButton => new PushButtonDashboardItem(loggableItem, location, parent, Read(new PushButtonGaugeConfiguration(new GaugePushButtonStyle()))),
                 DashboardItemType.GraphGauge => new GraphGaugeDashboardItem(loggableItem, location, parent, Read(new GraphGaugeConfiguration(new GaugeGraphStyle()))),
                 DashboardItemType.RadialGauge => new RadialGaugeDashboardItem(loggableItem, location, parent, Read(new RadialGaugeConfiguration(new GaugeRadialStyle()))),
+                DashboardItemType.ArcGauge => new ArcGaugeDashboardItem(loggableItem, location, parent, Read(new ArcGaugeConfiguration(new GaugeArcStyle()))),
+                DashboardItemType.Clock => new ClockGaugeDashboardItem(loggableItem, location, parent, Read(new ClockGaugeConfiguration(new GaugeClockStyle()))),
                 DashboardItemType.CompassGauge => new CompassGaugeDashboardItem(loggableItem, location, parent, Read(new CompassGaugeConfiguration(new GaugeCompassStyle()))),
                 _ => null,
             };
