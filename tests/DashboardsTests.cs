@@ -8,6 +8,7 @@ using WelmeBex.Dashboards.Management;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.Settings.Dashboards;
 using WelmeBex.Utilities.VehicleManagement;
@@ -276,6 +277,25 @@ public class DashboardsTests
         public Task CalibrateDeviceSensorsAsync(Action actionStarted) => Run("CalibrateDeviceSensors", actionStarted);
 
         public Task ResetTripAsync(Action actionStarted) => Run("ResetTrip", actionStarted);
+    }
+
+    [Fact]
+    public void GraphStyleSavedAsATemplateLoadsBackAndIsDeleted()
+    {
+        var folders = new TestFolders(Directory.CreateTempSubdirectory().FullName);
+        var saved = new GaugeGraphStyle(GraphGaugeBuiltInStyle.BlackBlue);
+        saved.Axis.NumberOfYAxisLabels = 5;
+        GaugeStyleTemplateHelper.SaveGraphTemplate(folders, "Blue graph", saved);
+        var path = Path.Combine(folders.GetDashboardTemplateDirectoryForDashboardItemType(DashboardItemType.GraphGauge), "Blue graph" + WelmeBex.Core.FilesInfo.GaugeTemplateFileExtension);
+
+        var loaded = new GaugeGraphStyle();
+        loaded.Load(path);
+
+        Assert.Equal(new Color(26, 131, 255), loaded.Axis.GraphColor);
+        Assert.Equal(5, loaded.Axis.NumberOfYAxisLabels);
+        Assert.Equal(Color.White, loaded.Frame.InnerBackgroundColor);
+        GaugeStyleTemplateHelper.DeleteTemplate(DashboardItemType.GraphGauge, folders, "Blue graph");
+        Assert.False(File.Exists(path));
     }
 
     private sealed class TestVehicles : VehicleManagementBase;
