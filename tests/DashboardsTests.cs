@@ -298,6 +298,54 @@ public class DashboardsTests
         Assert.False(File.Exists(path));
     }
 
+    [Fact]
+    public void MapGaugeShowsTheAppsMapInsideItsDrawnFrame()
+    {
+        var provider = new TestMapProvider();
+        var running = IPlatformApplication.Current;
+        IPlatformApplication.Current = new TestApplication(new Microsoft.Extensions.DependencyInjection.ServiceCollection().AddSingleton<IMapProvider>(provider).BuildServiceProvider());
+        try
+        {
+            var map = new MapGaugeView(PlatformContext.Instance, new MapGaugeConfiguration(new GaugeMapStyle()), new TestDashboardPreferences(), new TestLog());
+            typeof(VisualElement).GetMethod("SendLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, Type.EmptyTypes)!.Invoke(map, null);
+
+            Assert.Same(provider.Map, ((Border)map.Children[1]).Content);
+            Assert.Equal([MapDisplayMode.MapVacuumInchesMercury], provider.MapTypes);
+            var canvas = Draw((GaugeView)map.Children[0], 200, 200);
+            Assert.Contains(canvas.Calls, call => call.Name == "FillEllipse" && call.Arguments.SequenceEqual(new object[] { 28F, 28F, 144F, 144F }));
+        }
+        finally
+        {
+            IPlatformApplication.Current = running;
+        }
+    }
+
+    private sealed class TestApplication(IServiceProvider services) : IPlatformApplication
+    {
+        public IServiceProvider Services => services;
+
+        public IApplication Application => null;
+    }
+
+    private sealed class TestMapProvider : IMapProvider
+    {
+        public List<MapDisplayMode> MapTypes { get; } = new();
+
+        public View Map { get; } = new ContentView();
+
+        public void SetCenterLocation(double latitude, double longitude)
+        {
+        }
+
+        public void SetMapType(MapDisplayMode mapDisplayMode) => MapTypes.Add(mapDisplayMode);
+
+        public View CreateOverlayView() => null;
+
+        public void OnContainerViewLoaded()
+        {
+        }
+    }
+
     private sealed class TestVehicles : VehicleManagementBase;
 
     private sealed class TestFolders(string directory) : BaseDirectoryService

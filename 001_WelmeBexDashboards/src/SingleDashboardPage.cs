@@ -686,6 +686,10 @@ namespace WelmeBex.Dashboards
             {
                 gaugeView.Location = item.Location;
             }
+            else if (item.View is GaugeLayoutContainerView containerView)
+            {
+                containerView.Location = item.Location;
+            }
         }
 
         /// <summary>

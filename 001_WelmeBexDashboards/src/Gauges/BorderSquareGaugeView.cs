@@ -25,6 +25,16 @@ internal class BorderSquareGaugeView : SquareGaugeView
     /// </summary>
     private double cornerRadius;
 
+    internal BorderSquareGaugeView(PlatformContext context, GaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+        : base(context, configuration, dashboardPreferences, messageLogService)
+    {
+    }
+
+    /// <summary>
+    /// The frame draws once it has a size.
+    /// </summary>
+    public override bool DoDrawingActivities() => Width > 0 && Height > 0;
+
     /// <summary>
     /// Gets the frame style.
     /// </summary>
@@ -65,6 +75,7 @@ internal class BorderSquareGaugeView : SquareGaugeView
     // So, do nothing when the value changes.
     public override double CurrentValue
     {
+        get => 0.0;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {

@@ -1,5 +1,7 @@
 namespace WelmeBex.Dashboards.Gauges;
 
+using Microsoft.Maui.Graphics;
+using Microsoft.Maui.Layouts;
 using WelmeBex.Core.Logging;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings.Dashboards;
@@ -27,7 +29,7 @@ public abstract class GaugeLayoutContainerView : AbsoluteLayout, IGaugeView, IPa
     /// <summary>
     /// Backing field for <see cref="Location"/>
     /// </summary>
-    private readonly PanelLayoutLocation location;
+    private PanelLayoutLocation location;
 
     /// <summary>
     /// Backing field for <see cref="TouchMotionHandler"/>
@@ -97,13 +99,14 @@ public abstract class GaugeLayoutContainerView : AbsoluteLayout, IGaugeView, IPa
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get => location;
+        internal set => location = value;
     }
 
     /// <summary>
     /// Gets the touch motion handler.
     /// </summary>
     /// <value>The touch motion handler.</value>
-    private TouchMotionHandler TouchMotionHandler => _touchMotionHandler ??= new TouchMotionHandler(this);
+    private TouchMotionHandler TouchMotionHandler => _touchMotionHandler ??= new TouchMotionHandler(location, dashboardPreferences);
 
     /// <summary>
     /// Gets a value indicating if Edit mode is enabled
@@ -111,7 +114,49 @@ public abstract class GaugeLayoutContainerView : AbsoluteLayout, IGaugeView, IPa
     public bool IsEditModeEnabled
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => gaugeEditMode != GaugeEditMode.None;
+    }
+
+    /// <summary>
+    /// In edit mode a drag moves the gauge, or resizes it in resize mode.
+    /// </summary>
+    bool IHandleTouchMotion.DoTouchMotion(TouchMotion touchMotion, float x, float y) =>
+        IsEditModeEnabled && TouchMotionHandler.DoTouchMotion(touchMotion, x, y, gaugeEditMode == GaugeEditMode.Resize);
+
+    /// <summary>
+    /// Set false, the gauge is made not active.
+    /// </summary>
+    public bool IsActive
+    {
+        set
+        {
+            if (!value)
+            {
+                SetNotActive();
+            }
+        }
+    }
+
+    public virtual void ResetCurrentValue()
+    {
+    }
+
+    public void ResetAllCurrentValues()
+    {
+        ResetCurrentValue();
+        ClearMinMaxIndicator();
+    }
+
+    public virtual void ClearMinMaxIndicator()
+    {
+    }
+
+    public void DisableEditMode() => SetEditMode(GaugeEditMode.None);
+
+    public void InvalidateLayout()
+    {
+        InvalidateMeasure();
+        Invalidate();
     }
 
     /// <summary>
@@ -135,6 +180,7 @@ public abstract class GaugeLayoutContainerView : AbsoluteLayout, IGaugeView, IPa
         // which gesture to attach.
         GaugeEditMode = editMode;
         RespondToEditModeChange();
+        OnEditModeChanged(EventArgs.Empty);
     }
 
     /// <summary>
@@ -261,20 +307,15 @@ public abstract class GaugeLayoutContainerView : AbsoluteLayout, IGaugeView, IPa
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void RespondToEditModeChange()
     {
-        // Both pan gestures are removed first so that no more than one of them is attached at a
-        // time, and removing one that is not attached does nothing.
+        // The pan gesture is removed first so that it is never attached twice, and removing it
+        // when it is not attached does nothing.
         GestureRecognizerManager.RemovePanGesture();
-        TouchMotionHandler.RemovePanGesture();
 
         // In Move the view is dragged by changing its margin, in Resize the touch handler takes
-        // the pan, and in None no pan gesture is attached.
+        // the drags through DoTouchMotion, and in None no pan gesture is attached.
         if (gaugeEditMode == GaugeEditMode.Move)
         {
             GestureRecognizerManager.AddPanGesture();
-        }
-        else if (gaugeEditMode == GaugeEditMode.Resize)
-        {
-            TouchMotionHandler.AddPanGesture();
         }
 
         // Deflate runs after every mode change so that subclasses can resize their children to the

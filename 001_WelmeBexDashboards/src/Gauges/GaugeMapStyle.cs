@@ -39,6 +39,17 @@ namespace WelmeBex.Dashboards.Gauges
     {
       SetStyle(style);
     }
+
+    /// <summary>
+    /// A map style holding the given style's frame, when it is one.
+    /// </summary>
+    public GaugeMapStyle(GaugeStyle style) : this()
+    {
+      if (style is GaugeMapStyle mapStyle)
+      {
+        frame = mapStyle.frame;
+      }
+    }
     #endregion
 
     #region Properties
@@ -77,9 +88,10 @@ namespace WelmeBex.Dashboards.Gauges
       writer.WriteStartElement("GaugeMapStyle"); // Write the authors output.
       writer.WriteAttributeString("FileType", this.GetType().FullName);
       writer.WriteAttributeString("FileVersion", FileVersion);
-      // Frame attributes are written without a child element, but FromXml looks for a
-      // GaugeFrameStyle child node. Whatever the frame's ToXml emits must match that name.
+      // The frame is written in the GaugeFrameStyle child element that FromXml reads.
+      writer.WriteStartElement("GaugeFrameStyle");
       frame.ToXml(writer, cultureInfo);
+      writer.WriteEndElement();
       writer.WriteEndElement(); // Close the element; ("GaugeMapStyle");
     }
 

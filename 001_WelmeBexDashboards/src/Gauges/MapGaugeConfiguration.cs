@@ -56,6 +56,16 @@ namespace WelmeBex.Dashboards.Gauges
       }
     }
 
+    /// <summary>
+    /// The shape the map is shown in.
+    /// </summary>
+    public MapGaugeShape Shape { get; set; }
+
+    /// <summary>
+    /// The size of the map, once the view is loaded.
+    /// </summary>
+    public MapSettings Settings { get; set; }
+
     public GaugeMapStyle Style
     {
       get => gaugeStyle;
@@ -86,12 +96,11 @@ namespace WelmeBex.Dashboards.Gauges
       // The base fields, the style and the display mode are all written inside one
       // MapGaugeConfiguration element, and FromXml reads them back from that same node.
       XposeWriter.WriteStartElement(writer, nameof(MapGaugeConfiguration));
+      XposeWriter.WriteAttribute(writer, nameof(MapDisplayMode), mapDisplayMode);
       
       base.ToXml(writer, cultureInfo);
 
       gaugeStyle.ToXml(writer, cultureInfo);
-      
-      XposeWriter.WriteAttribute(writer, nameof(MapDisplayMode), mapDisplayMode);
 
       XposeWriter.WriteEndElement(writer);
     }
@@ -108,14 +117,14 @@ namespace WelmeBex.Dashboards.Gauges
       gaugeStyle = new GaugeMapStyle(style);
       style = gaugeStyle;
       
-      gaugeStyle.FromXml(xmlNode, cultureInfo);
+      gaugeStyle.FromXml(xmlNode["GaugeMapStyle"], cultureInfo);
       
       // For files at version 12, the display mode is taken from the global settings and the stored
       // attribute is ignored. Any other version reads the attribute and falls back to vacuum
       // inches of mercury.
       if (XposeXmlVersion.HasCurrentVersion(12, "12"))
       {
-        mapDisplayMode = Settings.Instance.MapDisplayMode;
+        mapDisplayMode = WelmeBex.Utilities.Settings.Settings.Instance.MapDisplayMode;
       }
       else
       {

@@ -2,7 +2,6 @@ namespace WelmeBex.Dashboards.Gauges;
 
 using Microsoft.Maui.Controls.Shapes;
 using WelmeBex.Maui;
-using WelmeBex.Resources.Standard;
 using WelmeBex.Core.Logging;
 using WelmeBex.Utilities.Settings.Dashboards;
 
@@ -34,6 +33,21 @@ public partial class MapGaugeView : GaugeLayoutContainerView
     /// </summary>
     private IMapProvider? mapProvider;
 
+    public MapGaugeView(PlatformContext context, MapGaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
+        : base(null, dashboardPreferences, messageLogService)
+    {
+        this.configuration = configuration;
+        squareGaugeView = new BorderSquareGaugeView(context, configuration, dashboardPreferences, messageLogService);
+        squareGaugeView.SetFrameStyle(configuration.Style.Frame);
+        borderWithMap = new Border { StrokeThickness = 0 };
+        AddChildFill(squareGaugeView);
+        AddChildFill(borderWithMap);
+        configureBorderRadius();
+        configuration.ConfigurationChanged += configuration_ConfigurationChanged;
+        SizeChanged += MapGaugeView_SizeChanged;
+        Loaded += MapGaugeView_OnLoaded;
+    }
+
     /// <summary>
     /// Gets the map configuration.
     /// </summary>
@@ -52,7 +66,7 @@ public partial class MapGaugeView : GaugeLayoutContainerView
     /// </summary>
     public override bool DisplayBoundingBox
     {
-        get => DisplayBoundingBox;
+        get => base.DisplayBoundingBox;
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
@@ -156,8 +170,12 @@ public partial class MapGaugeView : GaugeLayoutContainerView
         // dimension.
         Configuration.Settings = new MapSettings(Width > 0 ? Width : 1, Height > 0 ? Height : 1);
 
-        // This throws if no IMapProvider is registered with the service helper.
+        // This throws if no IMapProvider is registered with the service helper. The provider's map
+        // shows inside the border, in the configured display mode.
         mapProvider = ServiceHelper.GetRequiredService<IMapProvider>();
+        mapProvider.SetMapType(Configuration.MapDisplayMode);
+        borderWithMap.Content = mapProvider.Map;
+        mapProvider.OnContainerViewLoaded();
     }
 
     /// <summary>
