@@ -4,6 +4,8 @@ using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Logging.Csv;
+using WelmeBex.Utilities.Logging.Playback;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
 using Xunit;
@@ -28,6 +30,7 @@ public class LoggingTests : IDisposable
         public int SampleTime => 0;
         public string LogfileDirectory => directory;
         public bool IsLogfileDirectoryAvailable => Directory.Exists(directory);
+        public Vehicle Vehicle { get; } = new() { Id = "1", Name = "Test car" };
         public bool IsKeepAliveEnabled => false;
         public int DwellTimeMSec => 50;
         public bool SupportsDataPlayback => false;
@@ -67,5 +70,43 @@ public class LoggingTests : IDisposable
         Assert.StartsWith("Engine", rpm.FriendlyName);
         // The simulated raw RPM swings between 700 and 3200.
         Assert.InRange(double.Parse(rpm.DisplayText, System.Globalization.CultureInfo.InvariantCulture), 175, 800);
+    }
+
+    /// <summary>
+    /// A log started as the app's logging controls start it, of the PIDs chosen for the monitor.
+    /// </summary>
+    [Fact]
+    public async Task LoggedCsvFileIsPlayedBackAtItsPace()
+    {
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        pidMonitor.Options.SelectedPids.AddRange([PID.SAE.EngineRPM, PID.SAE.VehicleSpeed]);
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        Assert.Equal(LoggingManager.StartLoggingResult.Started, await loggingManager.StartLoggingAsync());
+        var fileName = loggingManager.CurrentCsvFileName;
+        await Task.Delay(600);
+        await loggingManager.StopLoggingAsync();
+        await pidMonitor.StopEverything();
+
+        var log = await CSVLog.FromLogFile(fileName, null);
+        var playback = new CSVLogPlayback(log) { SpeedRatio = 0.5 };
+        var played = new List<int>();
+        var states = new List<PlaybackState>();
+        var completed = new TaskCompletionSource();
+        playback.PlaybackFrameProcessed += (_, e) => played.Add(e.RowNo);
+        playback.PlaybackStateChanged += (_, e) => { states.Add(e.PlaybackState); if (e.PlaybackState == PlaybackState.Completed) completed.TrySetResult(); };
+        var started = DateTime.Now;
+        playback.Play();
+        await completed.Task.WaitAsync(TimeSpan.FromSeconds(20));
+
+        Assert.True(log.Count >= 3);
+        Assert.Equal(["EngineRPM (rpm)", "VehicleSpeed (km/h)"], log.DataItems.Select(item => item.Name));
+        Assert.InRange(log.Max("VehicleSpeed (km/h)"), 0, 20);
+        Assert.Equal(Enumerable.Range(0, log.Count), played);
+        Assert.Equal([PlaybackState.Playing, PlaybackState.Completed], states);
+        // At half speed the playback takes twice the logged time.
+        Assert.True(DateTime.Now - started >= TimeSpan.FromSeconds(2 * (log.TimeOf(log.Count - 1) - log.TimeOf(0)) - 0.05));
     }
 }

@@ -35,7 +35,7 @@ namespace WelmeBex.AppCore.Dashboards
         private readonly ISensorManagerService sensorManagerService;
         private readonly IDialogService dialogService;
 
-        public bool IsLoggingActive => loggingManager.IsLoggingActive;
+        public bool IsLoggingActive => loggingManager.IsLoggingCsv;
 
         /// <summary>
         /// This is async void, so exceptions it does not catch cannot be awaited by callers. If the
@@ -56,8 +56,7 @@ namespace WelmeBex.AppCore.Dashboards
             
             try
             {
-                // The options are created with null.
-                await loggingManager.BeginLoggingAsync(new LoggingOptions(null));
+                await loggingManager.StartLoggingAsync();
             }
             catch (OBD2.Exceptions.ScanToolException ex)
             {
@@ -84,7 +83,7 @@ namespace WelmeBex.AppCore.Dashboards
         /// </summary>
         private async void PerformStopLogging()
         {
-            await loggingManager.EndLoggingAsync();
+            await loggingManager.StopLoggingAsync();
         }
     }
 }

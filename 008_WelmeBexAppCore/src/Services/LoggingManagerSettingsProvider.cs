@@ -1,3 +1,4 @@
+using WelmeBex.Utilities.VehicleManagement;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Settings;
 
@@ -48,6 +49,11 @@ public class LoggingManagerSettingsProvider : ILoggingManagerSettingsProvider
     /// A value indicating whether the logfile directory is available to write logging data.
     /// </summary>
     public bool IsLogfileDirectoryAvailable => !String.IsNullOrWhiteSpace(preferences.FieldLoggingFileSaveAsDirectory) && Directory.Exists(preferences.FieldLoggingFileSaveAsDirectory);
+
+    /// <summary>
+    /// The active vehicle.
+    /// </summary>
+    public Vehicle Vehicle => vehicleManagementService.ActiveVehicle;
 
     private readonly Preferences preferences;
     private readonly IVehicleManagementService vehicleManagementService;

@@ -30,7 +30,7 @@ public partial class DataLoggingViewModel : DataLoggingPlaybackViewModel
 
     public bool CanStartOrStopDataLogging => !this.scanTool.DataListFileExists || this.CanStartDataLogging || this.CanStopDataLogging;
 
-    public bool IsCsvLoggingActive => this.loggingManager.IsLoggingActive;
+    public bool IsCsvLoggingActive => this.loggingManager.IsLoggingCsv;
 
     public bool IsCsvLoggingAvailable
     {
@@ -120,11 +120,11 @@ public partial class DataLoggingViewModel : DataLoggingPlaybackViewModel
     {
         if (this.loggingManager.CanStartLogging)
         {
-            this.loggingManager.StartLogging();
+            await this.loggingManager.StartLoggingAsync();
         }
         else if (this.loggingManager.CanStopLogging)
         {
-            this.loggingManager.StopLogging();
+            await this.loggingManager.StopLoggingAsync();
 
             await this.mainThreadService.PostOnMainThreadAsync(async () =>
             {

@@ -1,3 +1,5 @@
+using WelmeBex.Utilities.VehicleManagement;
+
 namespace WelmeBex.Utilities.Logging;
 
 /// <summary>
@@ -19,4 +21,9 @@ public interface ILoggingManagerSettingsProvider
     string LogfileDirectory { get; }
 
     bool IsLogfileDirectoryAvailable { get; }
+
+    /// <summary>
+    /// The vehicle whose folder the logs go to.
+    /// </summary>
+    Vehicle Vehicle { get; }
 }

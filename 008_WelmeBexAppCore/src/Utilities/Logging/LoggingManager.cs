@@ -41,6 +41,15 @@ public class LoggingManager : IReadPIDs
 
     public bool IsLoggingCsv => writer != null;
 
+    /// <summary>
+    /// Logging is enabled in the settings.
+    /// </summary>
+    public bool IsActive => settings.IsEnabled;
+
+    public bool CanStartLogging => IsActive && !IsLoggingCsv;
+
+    public bool CanStopLogging => IsLoggingCsv;
+
     public event EventHandler IsLoggingCsvChanged;
 
     /// <summary>
@@ -90,6 +99,19 @@ public class LoggingManager : IReadPIDs
         IsLoggingCsvChanged?.Invoke(this, EventArgs.Empty);
         return StartLoggingResult.Started;
     }
+
+    /// <summary>
+    /// Logs the PIDs chosen in the PID monitor's options for the settings' vehicle.
+    /// </summary>
+    public async Task<StartLoggingResult> StartLoggingAsync(bool showPidsToLogDialog = false, bool showConnectingConfiguringScanToolDialog = false, bool throwOnError = false)
+    {
+        var result = settings.Vehicle == null ? StartLoggingResult.CantCreateLogFile : await StartLoggingCsvAsync(new VehicleLog(settings.Vehicle), pidMonitor.Options.SelectedPids);
+        if (throwOnError && result == StartLoggingResult.CantCreateLogFile)
+            throw new IOException($"Can not create a csv log file in {settings.LogfileDirectory}.");
+        return result;
+    }
+
+    public Task StopLoggingAsync() => StopLoggingCsvAsync(null);
 
     /// <summary>
     /// Closes the file; the PID monitor no longer reads the logged PIDs for it.

@@ -1,0 +1,6 @@
+namespace WelmeBex.OBD2.ECU;
+
+/// <summary>
+/// A position in degrees.
+/// </summary>
+public readonly record struct LatLon(double Latitude, double Longitude);

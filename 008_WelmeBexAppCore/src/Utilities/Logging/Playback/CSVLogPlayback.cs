@@ -1,0 +1,119 @@
+using WelmeBex.OBD2.ECU;
+using WelmeBex.Utilities.Logging.Csv;
+
+namespace WelmeBex.Utilities.Logging.Playback;
+
+public enum PlaybackState
+{
+    Stopped,
+    Playing,
+    Paused,
+    FastForward,
+    Completed,
+}
+
+/// <summary>
+/// Plays a CSV log back row after row, at the pace its times were logged at, sped up by the speed
+/// ratio; a pause keeps the position, a stop returns to the start.
+/// </summary>
+public class CSVLogPlayback(CSVLog log)
+{
+    private readonly object stateLock = new();
+    private CancellationTokenSource playing;
+    private int rowNo;
+
+    public PlaybackState State { get; private set; } = PlaybackState.Stopped;
+
+    public double SpeedRatio { get; set; } = 1;
+
+    public double PlaybackSpeed => SpeedRatio;
+
+    public event EventHandler<PlaybackStateEventArgs> PlaybackStateChanged;
+
+    public event EventHandler<CSVDataPlaybackFrameEventArgs> PlaybackFrameProcessed;
+
+    public void Play()
+    {
+        CancellationToken token;
+        lock (stateLock)
+        {
+            if (State == PlaybackState.Playing)
+                return;
+
+            if (State == PlaybackState.Completed)
+                rowNo = 0;
+
+            playing = new CancellationTokenSource();
+            token = playing.Token;
+            SetState(PlaybackState.Playing);
+        }
+
+        _ = Task.Run(() => PlayAsync(token));
+    }
+
+    public void Pause()
+    {
+        lock (stateLock)
+        {
+            if (State != PlaybackState.Playing)
+                return;
+
+            playing.Cancel();
+            SetState(PlaybackState.Paused);
+        }
+    }
+
+    public void Stop()
+    {
+        lock (stateLock)
+        {
+            playing?.Cancel();
+            rowNo = 0;
+            SetState(PlaybackState.Stopped);
+        }
+    }
+
+    private async Task PlayAsync(CancellationToken token)
+    {
+        try
+        {
+            while (rowNo < log.Count && !token.IsCancellationRequested)
+            {
+                PlaybackFrameProcessed?.Invoke(this, new CSVDataPlaybackFrameEventArgs(rowNo, log.LatLonOf(rowNo)));
+                if (++rowNo < log.Count)
+                    await Task.Delay(TimeSpan.FromSeconds(Math.Max(0, log.TimeOf(rowNo) - log.TimeOf(rowNo - 1)) / SpeedRatio), token);
+            }
+        }
+        catch (OperationCanceledException)
+        {
+            return;
+        }
+
+        lock (stateLock)
+        {
+            if (!token.IsCancellationRequested)
+                SetState(PlaybackState.Completed);
+        }
+    }
+
+    private void SetState(PlaybackState state)
+    {
+        State = state;
+        PlaybackStateChanged?.Invoke(this, new PlaybackStateEventArgs(state));
+    }
+}
+
+public class PlaybackStateEventArgs(PlaybackState playbackState) : EventArgs
+{
+    public PlaybackState PlaybackState { get; } = playbackState;
+}
+
+/// <summary>
+/// The row played and the position logged with it.
+/// </summary>
+public class CSVDataPlaybackFrameEventArgs(int rowNo, LatLon gpsLocation) : EventArgs
+{
+    public int RowNo { get; } = rowNo;
+
+    public LatLon GpsLocation { get; } = gpsLocation;
+}
