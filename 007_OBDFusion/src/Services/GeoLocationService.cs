@@ -2,11 +2,8 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.Controls;
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.Common;
 using WelmeBex.Utilities.Locations;
 using WelmeBex.Utilities.Locations.Devices.Native;
-using WelmeBex.Utilities.Locations.Devices.OBD;
-using WelmeBex.Utilities.Locations.Devices.WaveShare;
 using WelmeBex.Utilities.Services;
 
 namespace OBDFusion.Services;

@@ -1,5 +1,6 @@
 using WelmeBex.Core.Graphics;
 using WelmeBex.Utilities.Locations;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -20,7 +20,7 @@ public partial class DataLoggingViewModel : DataLoggingPlaybackViewModel
     private readonly IVehicleManagementService vehicleManagementService;
     private readonly IDialogService dialogService;
 
-    public bool IsDataLoggingActive => this.dataLoggingManager.IsLoggingActive;
+    public bool IsDataLoggingActive => this.dataLoggingManager.IsLogging;
 
     private bool CanStartDataLogging => this.scanTool.CanLog && this.scanTool.DataListFileExists &&
                                         this.loggingManager.CanStartLogging && !this.scanTool.IsLogging;
