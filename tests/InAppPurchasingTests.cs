@@ -14,6 +14,7 @@ namespace WelmeBex.Tests;
 /// Lists, buys and downloads add-ons through the app's purchase service, with the billing
 /// stand-in and the download server stand-in on 127.0.0.1.
 /// </summary>
+[Collection(nameof(StoreAccount))]
 public class InAppPurchasingTests : IDisposable
 {
     private const string FordProduct = "com.welmebex.diagnostics.enhanced.ford.2015";
@@ -126,12 +127,12 @@ public class InAppPurchasingTests : IDisposable
         Assert.False(restarted.WasPurchasedButDoesNotRequireDownloadOrUpdate);
     }
 
-    private sealed class AppFolders(string appDataDirectory) : BaseDirectoryService
+    internal sealed class AppFolders(string appDataDirectory) : BaseDirectoryService
     {
         public override string AppDataDirectory => appDataDirectory;
     }
 
-    private sealed class AppInformation : IAppInformationService
+    internal sealed class AppInformation : IAppInformationService
     {
         public string AppName => "WelmeBex";
         public string Version => "1.0";
@@ -139,7 +140,7 @@ public class InAppPurchasingTests : IDisposable
         public string PlatformName => "Linux";
     }
 
-    private sealed class MessageLog : IMessageLogService
+    internal sealed class MessageLog : IMessageLogService
     {
         public void WriteMessage(string message) { }
         public void WriteException(string message, Exception exception) { }

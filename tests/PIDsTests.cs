@@ -98,6 +98,19 @@ public class PIDsTests
     }
 
     [Fact]
+    public void OxygenSensorsPresentListsTheSensorsOfEachBank()
+    {
+        // 41 13 13: bank 1 sensors 1 and 2, bank 2 sensor 1; 41 1D 13 in the four-bank layout.
+        var twoBanks = (OxygenSensorsPresentPIDResponse)Decode(PID.SAE.OxygenSensorsPresent, UnitSystem.Metric, 0x13).Response;
+        var fourBanks = (OxygenSensorsPresentPIDResponse2)Decode(PID.SAE.OxygenSensorsPresent2, UnitSystem.Metric, 0x13).Response;
+
+        Assert.Equal("Sensors: Bank 1 Sensor 1, Bank 1 Sensor 2, Bank 2 Sensor 1", twoBanks.ValueDescription);
+        Assert.True(twoBanks.Bank2.Sensor1);
+        Assert.False(twoBanks.Bank1.Sensor3);
+        Assert.Equal(new[] { "Bank 1 Sensor 1", "Bank 1 Sensor 2", "Bank 3 Sensor 1" }, fourBanks.GetAvailableSensorLocations().Select(location => location.Description));
+    }
+
+    [Fact]
     public void SignedValuesAreReadInTwosComplement()
     {
         // Evaporative system vapour pressure, PID 32: signed (A * 256 + B) / 4 Pa.
@@ -106,9 +119,43 @@ public class PIDsTests
     }
 
     [Fact]
+    public void ValuesOfAMultiValuePIDAreReadAtTheirPlaceAndWidth()
+    {
+        // 41 9A: A support, B charging state, C-D battery voltage in 1/64 V, E-F current in 0.1 A from -3276.8.
+        byte[] data = { 0x0F, 0x00, 0x5A, 0x00, 0x80, 0x64 };
+
+        Assert.Equal(360, Decode(PID.SAE.HybridEVBatterySystemVoltage, UnitSystem.Metric, data).PIDResponse.Value, 2);
+        Assert.Equal(10, Decode(PID.SAE.HybridEVBatterySystemCurrent, UnitSystem.Metric, data).PIDResponse.Value, 6);
+    }
+
+    [Fact]
     public void AResponseOfTheWrongLengthIsRejected()
     {
         Assert.Throws<OBDException>(() => Decode(PID.SAE.EngineRPM, UnitSystem.Metric, 0x1A));
+    }
+
+    [Fact]
+    public void CalculatedPIDsWorkOnTheDecodedResponsesOfTheirRequiredPIDs()
+    {
+        CalculatedPID.Initialize(new ScanTool(), new CalculatedPIDSettings());
+        BoostCalculatedPID boost = PID.Calculated.Boost;
+
+        // 41 0B 96 is 150 kPa in the manifold; until 41 33 64 (100 kPa) the nominal 101.3 kPa stands.
+        PIDResponse first = boost.AddPIDResponse(Decode(PID.SAE.IntakeManifoldPressure, UnitSystem.Metric, 0x96).PIDResponse);
+        Assert.Null(boost.AddPIDResponse(Decode(PID.SAE.BarometricPressure, UnitSystem.Metric, 0x64).PIDResponse));
+        PIDResponse second = boost.AddPIDResponse(Decode(PID.SAE.IntakeManifoldPressure, UnitSystem.Metric, 0x96).PIDResponse);
+
+        Assert.Equal(150 - 101.3, first.Value, 1);
+        Assert.Equal(50, second.Value, 6);
+        Assert.Equal(BoostCalculatedPID.BoostCalculationMethod.IntakeManifoldPressure, boost.CalculationMethod);
+        Assert.Contains(PID.SAE.IntakeManifoldPressure, boost.GetRequiredPIDs());
+
+        // Torque needs both the air flow (41 10 03 E8: 10 g/s) and the engine speed (41 0C 0F A0: 1000 rpm).
+        EngineTorqueCalculatedPID torque = PID.Calculated.EngineTorque;
+        Assert.Null(torque.AddPIDResponse(Decode(PID.SAE.MassAirFlowRate, UnitSystem.Metric, 0x03, 0xE8).PIDResponse));
+        PIDResponse newtonMetres = torque.AddPIDResponse(Decode(PID.SAE.EngineRPM, UnitSystem.Metric, 0x0F, 0xA0).PIDResponse);
+        double kilowatts = 10 / 14.7 * 3600 / 453.59237 / 0.5 * 0.745699872;
+        Assert.Equal(kilowatts * 1000 / (1000 * 2 * Math.PI / 60), newtonMetres.Value, 6);
     }
 
     [Theory]
