@@ -10,17 +10,12 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.OBD2.Enhanced;
 
 using WelmeBex.Maui;
-using WelmeBex.Maui.Views.LicenseConfirmation;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
-using OBDFusion.Pages.Dashboards;
-using OBDFusion.Pages.Diagnostics;
-using OBDFusion.Pages.Maps;
-using OBDFusion.Pages.Monitors;
 using OBDFusion.Pages.Settings;
-using OBDFusion.Pages.Trips;
 using OBDFusion.Services;
 using OBDFusion.ViewModels;
+using WelmeBex.InAppPurchasing;
 
 namespace OBDFusion;
 
@@ -78,6 +73,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IApplicationLicenseValidator, ApplicationLicenseValidator>();
         builder.Services.AddSingleton<ILicenseService, LicenseService>();
         builder.Services.AddSingleton<IDeviceInformationService, DeviceInformationService>();
+        builder.Services.AddSingleton<IDialogService, DialogService>();
+        builder.Services.AddSingleton<INavigationService, NavigationService>();
+        builder.Services.AddSingleton<IErrorService, ErrorService>();
+        builder.Services.AddSingleton<InAppPurchaseService>();
         builder.Services.AddSingleton<LauncherPageManager, MauiLauncherPageManager>();
         builder.Services.AddSingleton<PostSplashNavigationHandler>();
         builder.Services.AddSingleton<IMessenger>(static serviceProvider =>
@@ -98,17 +97,14 @@ internal static class AppBuilderExtensions
     }
 
     /// <summary>
-    /// The pages the launcher opens.
+    /// The pages the launcher opens, those that are in the app.
     /// </summary>
     public static MauiAppBuilder RegisterSharedPages(this MauiAppBuilder builder)
     {
-        builder.Services.AddTransient<DashboardPage>();
-        builder.Services.AddTransient<TroubleCodesPage>();
-        builder.Services.AddTransient<MonitorsPage>();
-        builder.Services.AddTransient<TripsPage>();
-        builder.Services.AddTransient<MapsPage>();
-        builder.Services.AddTransient<SettingsPage>();
-        builder.Services.AddTransient<HelpPage>();
+        foreach (Type pageType in MauiLauncherPageManager.PageNames.Select(MauiLauncherPageManager.PageType).OfType<Type>())
+        {
+            builder.Services.AddTransient(pageType);
+        }
         return builder;
     }
 }

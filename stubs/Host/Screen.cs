@@ -14,6 +14,7 @@ public sealed class Screen
     private readonly HostDispatcher dispatcher;
     private readonly MauiApp mauiApp;
     private Window window = null!;
+    private readonly Dialogs dialogs = new();
     private int activity;
 
     public Screen(HostDispatcher dispatcher)
@@ -29,12 +30,14 @@ public sealed class Screen
         if (application is Application app && Application.Current is null)
             Application.Current = app;
         window = (Window)application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
+        dialogs.Attach(window);
         ((IWindow)window).Created();
         return true;
     }
 
     public bool Activate()
     {
+        Show();
         ((IWindow)window).Activated();
         return true;
     }
@@ -44,7 +47,7 @@ public sealed class Screen
     {
         for (int i = 0; i < 30; i++)
         {
-            int before = dispatcher.InvokeAsync(() => Task.FromResult(++activity)).Result;
+            int before = dispatcher.InvokeAsync(() => { Show(); return Task.FromResult(++activity); }).Result;
             Thread.Sleep(600);
             if (dispatcher.InvokeAsync(() => Task.FromResult(activity)).Result == before && dispatcher.IsIdle)
                 return;
@@ -77,6 +80,17 @@ public sealed class Screen
     public string Print()
     {
         var text = new StringBuilder();
+        if (dialogs.Current is { } dialog)
+        {
+            text.AppendLine($"== Alert: {dialog.Title}");
+            if (!string.IsNullOrEmpty(dialog.Message))
+                text.AppendLine($"  label: {dialog.Message}");
+            if (dialog.HasEntry)
+                text.AppendLine($"  entry: {dialog.Text}");
+            foreach (string? button in dialog.Buttons.Where(b => !string.IsNullOrEmpty(b)))
+                text.AppendLine($"  button: {button}");
+            return text.ToString().TrimEnd();
+        }
         Page page = CurrentPage;
         text.AppendLine($"== {page.GetType().Name}: {page.Title}");
         foreach (var (element, line) in Visible(page))
@@ -84,8 +98,19 @@ public sealed class Screen
         return text.ToString().TrimEnd();
     }
 
+    /// <summary>
+    /// Shows the current page as a platform does: its handler's platform view is up (so the
+    /// page's alerts are sent), and its window takes alerts.
+    /// </summary>
+    private void Show()
+    {
+        dialogs.Attach(window);
+        typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.SetValue(CurrentPage, true);
+    }
+
     public string Run(string command)
     {
+        Show();
         string verb = command.Split(' ', 2)[0];
         string argument = command.Length > verb.Length ? command[(verb.Length + 1)..].Trim() : "";
         switch (verb)
@@ -106,6 +131,13 @@ public sealed class Screen
 
     private string Tap(string text)
     {
+        if (dialogs.Current is { } dialog)
+        {
+            if (!dialog.Buttons.Contains(text))
+                return $"No \"{text}\" to tap on this alert.";
+            dialogs.Answer(text);
+            return "";
+        }
         foreach (var (element, line) in Visible(CurrentPage))
         {
             switch (element)
@@ -128,6 +160,11 @@ public sealed class Screen
 
     private string Type(string argument)
     {
+        if (dialogs.Current is { HasEntry: true } prompt)
+        {
+            prompt.Text = argument;
+            return "";
+        }
         var entries = Visible(CurrentPage).Select(v => v.Element).OfType<InputView>().ToList();
         int split = argument.IndexOf('=');
         InputView? entry = split < 0 ? (entries.Count == 1 ? entries[0] : null)
@@ -142,6 +179,11 @@ public sealed class Screen
 
     private string Back()
     {
+        if (dialogs.Current != null)
+        {
+            dialogs.Answer(null);
+            return "";
+        }
         Page root = window.Page!;
         if (root.Navigation.ModalStack.Count > 0)
         {

@@ -29,7 +29,7 @@ public partial class RootPage : ContentPage
         var item = (LauncherPageItem)((BindableObject)sender!).BindingContext;
         try
         {
-            await Navigation.PushAsync((Page)serviceProvider.GetRequiredService(item.TargetType));
+            await Navigation.PushAsync((Page)serviceProvider.GetRequiredService(item.TargetType ?? throw new TypeLoadException($"The page of {item.Title} is not in the app.")));
         }
         catch (Exception ex)
         {

@@ -51,6 +51,11 @@ public interface INavigationService
     IPageAppearingAwaiter GetPageAppearingAwaiter();
 
     /// <summary>
+    /// Shows the licence agreement; accepting it runs <paramref name="accepted"/>.
+    /// </summary>
+    void DisplayLicenseAgreement(Action accepted);
+
+    /// <summary>
     /// Gets the dashboard.
     /// </summary>
     /// <value>
