@@ -32,9 +32,13 @@ public class ConnectionTests
     public async Task EmulatedAdapterConnectsAndAnswersEngineRpm()
     {
         var scanTool = new ScanTool();
+        var events = new List<string>();
+        scanTool.BeforeConnecting += (sender, e) => events.Add($"connecting {e.InterfaceCommunicationType}");
+        scanTool.AfterConnectionChanged += (sender, e) => events.Add($"connected {e.Connected}");
 
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
 
+        Assert.Equal(new[] { "connecting DemoMode", "connected True" }, events);
         Assert.True(scanTool.IsConnected);
         Assert.Equal(CommunicationProtocol.ISO15765_4CAN_11_500, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
         // The simulated raw RPM swings between 700 and 3200.
@@ -65,6 +69,35 @@ public class ConnectionTests
         Assert.Equal(CommunicationProtocol.ISO15765_4CAN_11_500, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
         Assert.Equal(1726, ReadEngineRpm(scanTool));
         scanTool.Disconnect();
+        Assert.False(scanTool.IsConnected);
+    }
+
+    [Fact]
+    public async Task WifiFallsBackToAnIsoProfileWhenTheSearchFindsNoVehicle()
+    {
+        // An ISO 9141-2 ECU that answers a five-baud initialization at address 7A only.
+        using var adapter = Elm327StandIn.Start("--bus", "iso9141", "--init-address", "7A", "--rpm", "1726");
+        var scanTool = new ScanTool();
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = adapter.Port });
+
+        Assert.Equal(CommunicationProtocol.ISO9141_2, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
+        Assert.Same(ConnectionProfiles.ISO4800BaudInitAddress7A, scanTool.Connection.ConnectionInformation.ConnectionProfile);
+        Assert.Equal(1726, ReadEngineRpm(scanTool));
+    }
+
+    [Fact]
+    public async Task ConnectionTestTellsAnAdapterWithoutAVehicleFromNoAdapter()
+    {
+        // A K-line ECU at an initialization address that no fallback profile uses.
+        using var adapter = Elm327StandIn.Start("--bus", "iso9141", "--init-address", "55");
+        var scanTool = new ScanTool();
+
+        var results = await scanTool.Connection.TestConnectionAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = adapter.Port });
+
+        Assert.True(results.InterfaceResult.DidConnect);
+        Assert.False(results.VehicleResult.DidConnect);
+        Assert.Equal(ConnectionFailureReason.NoOBD2CompliantECUsFound, Assert.IsType<ConnectionFailureException>(results.VehicleResult.Error).Reason);
         Assert.False(scanTool.IsConnected);
     }
 
