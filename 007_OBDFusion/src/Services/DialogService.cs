@@ -1,0 +1,166 @@
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.Resources.General;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.TripManagement;
+using Color = WelmeBex.Core.Graphics.Color;
+using Vehicle = WelmeBex.Utilities.VehicleManagement.Vehicle;
+
+namespace OBDFusion.Services;
+
+/// <summary>
+/// Dialogs on MAUI's alerts, action sheets and prompts of the page shown. A dialog whose page
+/// is not in the app yet throws, for the caller's error handling.
+/// </summary>
+public sealed class DialogService : IDialogService
+{
+    private int presentedDialogs;
+
+    private static Page CurrentPage
+    {
+        get
+        {
+            Page page = Application.Current!.Windows[0].Page!;
+            return page.Navigation.ModalStack.LastOrDefault() ?? (page as NavigationPage)?.CurrentPage ?? page;
+        }
+    }
+
+    public bool IsPresentingDialog => presentedDialogs > 0;
+
+    public bool IsInPresentableState => Application.Current?.Windows.Count > 0;
+
+    private async Task<T> presentAsync<T>(Func<Page, Task<T>> dialog)
+    {
+        Interlocked.Increment(ref presentedDialogs);
+        try
+        {
+            return await MainThread.InvokeOnMainThreadAsync(() => dialog(CurrentPage));
+        }
+        finally
+        {
+            Interlocked.Decrement(ref presentedDialogs);
+        }
+    }
+
+    public Task DisplayOKAlert(string title, string message, AlertPriority priority = AlertPriority.Normal) =>
+        presentAsync(async page => { await page.DisplayAlertAsync(title, message, Strings.OKText); return true; });
+
+    public Task DisplayCancelAlert(string title, string message) =>
+        presentAsync(async page => { await page.DisplayAlertAsync(title, message, Strings.CancelText); return true; });
+
+    public Task<ICloseableMessageDialog> DisplayCancelableAlert(string title, string message, Action canceledAction) =>
+        throw new NotSupportedException(nameof(DisplayCancelableAlert));
+
+    public Task<bool> DisplayOKCancelAlert(string title, string message) =>
+        DisplayTwoButtonAlert(title, message, Strings.OKText, Strings.CancelText);
+
+    public Task<bool> DisplayYesNoAlert(string title, string message, AlertPriority priority = AlertPriority.Normal) =>
+        DisplayTwoButtonAlert(title, message, Strings.YesText, Strings.NoText, priority);
+
+    public Task<bool> DisplayTwoButtonAlert(string title, string message, string positiveButtonText, string negativeButtonText, AlertPriority priority = AlertPriority.Normal) =>
+        presentAsync(page => page.DisplayAlertAsync(title, message, positiveButtonText, negativeButtonText));
+
+    public Task DisplayDisconnectAlert(string title, string message, string doNotDisconnectButtonText) =>
+        presentAsync(async page => { await page.DisplayAlertAsync(title, message, doNotDisconnectButtonText); return true; });
+
+    public Task DisplayCommunicationErrorAlert(string errorMessage) => DisplayOKAlert(Strings.ErrorCaption, errorMessage);
+
+    public async Task<ThreeButtonAlertResult> DisplayThreeButtonAlert(string title, string message, string positiveButtonText, string negativeButtonText, string neutralButtonText)
+    {
+        string choice = await presentAsync(page => page.DisplayActionSheetAsync($"{title}\n{message}", neutralButtonText, null, positiveButtonText, negativeButtonText));
+        return choice == positiveButtonText ? ThreeButtonAlertResult.Positive : choice == negativeButtonText ? ThreeButtonAlertResult.Negative : ThreeButtonAlertResult.Neutral;
+    }
+
+    public Task DisplayConnectionProgressDialog() => throw new NotSupportedException(nameof(DisplayConnectionProgressDialog));
+
+    public Task CloseConnectionProgressDialogAsync() => Task.CompletedTask;
+
+    public Task<IProgressView> DisplayProgressDialog(string statusMessage) => throw new NotSupportedException(nameof(DisplayProgressDialog));
+
+    public Task<IProgressBarView> DisplayProgressBarDialog(string title, string statusMessage, CancellationTokenSource cancellationTokenSource = null) =>
+        throw new NotSupportedException(nameof(DisplayProgressBarDialog));
+
+    public async Task<SingleOptionItem> DisplaySingleOptionSelector(string title, IEnumerable<SingleOptionItem> options, SingleOptionSelectorDialogOptions dialogOptions = null)
+    {
+        List<SingleOptionItem> items = options.ToList();
+        string choice = await presentAsync(page => page.DisplayActionSheetAsync(title, Strings.CancelText, null, items.Select(o => o.Name).ToArray()));
+        return items.FirstOrDefault(o => o.Name == choice);
+    }
+
+    /// <summary>
+    /// Each choice turns one option on or off, until Done.
+    /// </summary>
+    public async Task<MultipleOptionItem[]> DisplayMultipleOptionSelector<T>(string title, IList<T> options, MultipleOptionSelectorDialogOptions dialogOptions = null) where T : MultipleOptionItem
+    {
+        while (true)
+        {
+            string choice = await presentAsync(page => page.DisplayActionSheetAsync(title, Strings.DoneText, null,
+                options.Select(o => (o.IsSelected ? "[x] " : "[ ] ") + o.Name).ToArray()));
+            T option = options.FirstOrDefault(o => choice != null && choice[4..] == o.Name);
+            if (option == null)
+                return options.Where(o => o.IsSelected).ToArray();
+            option.IsSelected = !option.IsSelected;
+        }
+    }
+
+    public async Task<ActionSheetResult> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons)
+    {
+        string choice = await presentAsync(page => page.DisplayActionSheetAsync(title, cancel, destruction, buttons));
+        return new ActionSheetResult
+        {
+            SelectedCancel = choice == null || choice == cancel,
+            SelectedDestruction = destruction != null && choice == destruction,
+            SelectedButtonIndex = Array.IndexOf(buttons, choice)
+        };
+    }
+
+    public Task<string> DisplayPromptAsync(string title, string message, string initialValue = null) =>
+        presentAsync(page => page.DisplayPromptAsync(title, message, initialValue: initialValue));
+
+    public Task DisplayToast(string message) => DisplayOKAlert(string.Empty, message);
+
+    public Task DisplaySnackbar(string message, TimeSpan? duration = null) => DisplayOKAlert(string.Empty, message);
+
+    public Task<EnhancedNetworkSelectionResult> DisplayEnhancedNetworkSelectorAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic) =>
+        throw new NotSupportedException(nameof(DisplayEnhancedNetworkSelectorAsync));
+
+    public Task DisplayFileShareDialog(string title, string filePath) =>
+        Share.Default.RequestAsync(new ShareFileRequest(title, new ShareFile(filePath)));
+
+    public Task<IFileResult> DisplaySingleFilePicker(string title, PickerFileType fileType) =>
+        throw new NotSupportedException(nameof(DisplaySingleFilePicker));
+
+    public Task<ILoggableItemSelectionResult> DisplayLoggableItemSelector(bool isSingleSelection, LoggableItemSelectionOptions options, Func<LoggableItem, bool> isItemSelected) =>
+        throw new NotSupportedException(nameof(DisplayLoggableItemSelector));
+
+    public Task<Color?> DisplayColorPicker(Color initialColor) => throw new NotSupportedException(nameof(DisplayColorPicker));
+
+    public Task<bool> DisplayBluetoothPairingSelectorAsync() => throw new NotSupportedException(nameof(DisplayBluetoothPairingSelectorAsync));
+
+    public Task<IDiscoveredBleDevice> DisplayBluetoothLEDeviceSelectorAsync() => throw new NotSupportedException(nameof(DisplayBluetoothLEDeviceSelectorAsync));
+
+    public Task RequestUserReviewAsync() => throw new NotSupportedException(nameof(RequestUserReviewAsync));
+
+    public Task OpenBrowserAsync(Uri uri) => Browser.Default.OpenAsync(uri);
+
+    public async Task<Vehicle> DisplayVehicleSelectorAsync(IList<Vehicle> vehicles, Vehicle activeVehicle, bool requireVehicleSelection = false)
+    {
+        string choice = await presentAsync(page => page.DisplayActionSheetAsync(Strings.SelectVehicleText, requireVehicleSelection ? null : Strings.CancelText, null,
+            vehicles.Select(v => v.Name).ToArray()));
+        return vehicles.FirstOrDefault(v => v.Name == choice) ?? (requireVehicleSelection ? activeVehicle : null);
+    }
+
+    public Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync() =>
+        throw new NotSupportedException(nameof(DisplayContactSupportInformationPromptAsync));
+
+    public Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null) => throw new NotSupportedException(nameof(DisplayTripTagSelectorAsync));
+
+    public Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) => throw new NotSupportedException(nameof(DisplayTripFilterConfigurationAsync));
+
+    public Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter) =>
+        throw new NotSupportedException(nameof(DisplayTripEventSelectionAsync));
+}
