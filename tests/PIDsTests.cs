@@ -3,6 +3,7 @@ using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 using Xunit;
+using FuelSystemStatus = WelmeBex.OBD2.Parameters.FuelSystemStatus;
 
 namespace WelmeBex.Tests;
 
@@ -95,6 +96,20 @@ public class PIDsTests
         Assert.Equal(new PID[] { PID.SAE.ExhaustGasTemperatureBank1SensorDataSupported, PID.SAE.ExhaustGasTemperatureBank1Sensor1, PID.SAE.ExhaustGasTemperatureBank1Sensor3 }, result.Responses.Select(r => r.PID));
         Assert.Equal(426, ((PIDResponse)result[1]).Value, 6);
         Assert.Equal(0, ((PIDResponse)result[2]).Value, 6);
+    }
+
+    [Fact]
+    public void FuelSystemStatusGivesEachSystemsLoopState()
+    {
+        // 41 03 02 04: system 1 in closed loop, system 2 open loop for driving conditions; 41 03 08 alone.
+        PIDResult both = Decode(PID.SAE.FuelSystem1Status, UnitSystem.Metric, 0x02, 0x04);
+        PIDResult one = Decode(PID.SAE.FuelSystem1Status, UnitSystem.Metric, 0x08);
+
+        Assert.Equal(FuelSystemStatus.ClosedLoopNormalSensorFeedback, ((FuelSystemStatusPIDResponse)both[0]).FuelSystemStatus);
+        Assert.Same(PID.SAE.FuelSystem2Status, both[1].PID);
+        Assert.Equal(FuelSystemStatus.OpenLoopDueToDrivingConditions, ((FuelSystemStatusPIDResponse)both[1]).FuelSystemStatus);
+        Assert.Equal(FuelSystemStatus.OpenLoopDueToSystemFailure, ((FuelSystemStatusPIDResponse)one.Response).FuelSystemStatus);
+        Assert.Equal(1, one.Count);
     }
 
     [Fact]
