@@ -25,6 +25,7 @@ namespace WelmeBex.OBD2
         /// </summary>
         public async Task ConnectAsync(InterfaceCommunicationType interfaceCommunicationType, ConnectionSettings connectionSettings, CommunicationSettings communicationSettings = null)
         {
+            ScanTool.OnBeforeConnecting(interfaceCommunicationType);
             cancelConnect = false;
             ScanTool.Status.IsConnecting = true;
             ScanTool.Settings.InterfaceCommunicationType = interfaceCommunicationType;
@@ -42,7 +43,7 @@ namespace WelmeBex.OBD2
                 if (!result.HasDetectedProtocol)
                     throw new ConnectionFailureException(interfaceCommunicationType, result.IsPossibleProtocol ? ConnectionFailureReason.UnableToConnectToVehicle : ConnectionFailureReason.NoOBD2CompliantECUsFound);
 
-                ConnectionInformation = new ConnectionInformation(result.Channel, result.DetectedProtocol, communicator.AdapterName, result.IsOBDonUDS);
+                ConnectionInformation = new ConnectionInformation(result.Channel, result.DetectedProtocol, communicator.AdapterName, result.IsOBDonUDS, result.ConnectionProfile);
                 ScanTool.Status.ConnectionId++;
                 ScanTool.MessageLog.WriteConnectionMessage("Connected");
             }
@@ -57,6 +58,42 @@ namespace WelmeBex.OBD2
             {
                 ScanTool.Status.IsConnecting = false;
             }
+            ScanTool.OnAfterConnectionChanged(true, false);
+        }
+
+        /// <summary>
+        /// Tries a connection and ends it: the adapter's result and the vehicle's are handed on,
+        /// so that a failure shows where it lies.
+        /// </summary>
+        public async Task<ConnectionTestResults> TestConnectionAsync(InterfaceCommunicationType interfaceCommunicationType, ConnectionSettings connectionSettings,
+            Func<ConnectionTestResult, Task> onInterfaceConnectionResultAsync = null, Func<ConnectionTestResult, Task> onVehicleConnectionResultAsync = null)
+        {
+            var interfaceResult = new ConnectionTestResult();
+            var vehicleResult = new ConnectionTestResult();
+            try
+            {
+                await ConnectAsync(interfaceCommunicationType, connectionSettings).ConfigureAwait(false);
+                interfaceResult.DidConnect = vehicleResult.DidConnect = true;
+            }
+            catch (ConnectionFailureException ex) when (ex.Reason is ConnectionFailureReason.NoOBD2CompliantECUsFound or ConnectionFailureReason.UnableToConnectToVehicle)
+            {
+                interfaceResult.DidConnect = true;
+                vehicleResult.Error = ex;
+            }
+            catch (Exception ex) when (ex is WelmeBexException || ex is OperationCanceledException)
+            {
+                interfaceResult.Error = vehicleResult.Error = ex;
+            }
+            finally
+            {
+                Disconnect();
+            }
+
+            if (onInterfaceConnectionResultAsync != null)
+                await onInterfaceConnectionResultAsync(interfaceResult).ConfigureAwait(false);
+            if (onVehicleConnectionResultAsync != null)
+                await onVehicleConnectionResultAsync(vehicleResult).ConfigureAwait(false);
+            return new ConnectionTestResults(interfaceResult, vehicleResult);
         }
 
         /// <summary>
@@ -77,9 +114,26 @@ namespace WelmeBex.OBD2
             {
                 result.Channel = channel;
                 result.DetectedProtocol = vehicle.Protocol ?? channel.Protocol;
+                return result;
             }
-            else
+            communicator.CloseChannel(channel);
+
+            // The search found no vehicle: the ISO and KWP fallback profiles are tried in turn.
+            foreach (var profile in ConnectionProfiles.All)
             {
+                if (cancelConnect)
+                    break;
+                channel = ScanTool.ExecuteAndCatchException(() => communicator.OpenChannel(profile), false);
+                if (channel == null)
+                    continue;
+                vehicle = ScanTool.ExecuteAndCatchException(() => communicator.TryConnectingToVehicle(channel), false);
+                if (vehicle?.DidConnect == true)
+                {
+                    result.Channel = channel;
+                    result.ConnectionProfile = profile;
+                    result.DetectedProtocol = vehicle.Protocol ?? channel.Protocol;
+                    return result;
+                }
                 communicator.CloseChannel(channel);
             }
             return result;
@@ -98,6 +152,8 @@ namespace WelmeBex.OBD2
             ConnectionInformation = null;
             communicator?.Disconnect(true);
             communicator?.Dispose();
+            if (communicator != null)
+                ScanTool.OnAfterConnectionChanged(false, true);
         }
 
         /// <summary>
