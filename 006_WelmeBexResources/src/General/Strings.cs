@@ -6302,6 +6302,54 @@ namespace WelmeBex.Resources.General
             }
         }
 
+        public static string InstantFuelEconomy
+        {
+            get
+            {
+                return "Instant Fuel Economy";
+            }
+        }
+
+        public static string TotalFuelEconomy
+        {
+            get
+            {
+                return "Total Fuel Economy";
+            }
+        }
+
+        public static string FuelRate
+        {
+            get
+            {
+                return "Fuel Rate";
+            }
+        }
+
+        public static string InstantCO2Rate
+        {
+            get
+            {
+                return "Instant CO₂ Rate";
+            }
+        }
+
+        public static string TotalCO2
+        {
+            get
+            {
+                return "Total CO₂";
+            }
+        }
+
+        public static string CO2Flow
+        {
+            get
+            {
+                return "CO₂ Flow";
+            }
+        }
+
         /// <summary>
         /// The text of the property named by the key, or null when there is none.
         /// </summary>

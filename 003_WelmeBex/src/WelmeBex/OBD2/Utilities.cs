@@ -8,6 +8,7 @@
 using System;
 using System.ComponentModel;
 using System.Reflection;
+using WelmeBex.OBD2.Parameters;
 
 namespace WelmeBex.OBD2
 {

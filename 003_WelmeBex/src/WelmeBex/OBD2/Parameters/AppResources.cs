@@ -13,6 +13,6 @@ internal static class AppResources
         /// The general string named by the key; null where the strings hold none, as for the
         /// other SAE PIDs, which have no description.
         /// </summary>
-        internal static string GetString(string key) => typeof(Strings).GetProperty(key)?.GetValue(null) as string;
+        internal static string GetString(string key) => Strings.Get(key);
     }
 }

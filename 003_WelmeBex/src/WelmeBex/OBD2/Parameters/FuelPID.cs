@@ -1,5 +1,3 @@
-using System.ComponentModel;
-using System.Reflection;
 using WelmeBex.OBD2.Units;
 namespace WelmeBex.OBD2.Parameters;
 
@@ -19,7 +17,7 @@ public class FuelPID : PID
     /// "FuelPID", which the fuel PID loader reads back.
     /// </summary>
     internal FuelPID(FuelDisplayType fuelDisplayType, int number, UnitCategory unitCategory)
-        : base(typeof(FuelDisplayType).GetField(fuelDisplayType.ToString()).GetCustomAttribute<DescriptionAttribute>().Description, number, true, UpdatePriority.Unknown, unitCategory, null, new UniqueId(nameof(FuelPID) + fuelDisplayType))
+        : base(Utilities.GetDescription(fuelDisplayType), number, true, UpdatePriority.Unknown, unitCategory, null, new UniqueId(nameof(FuelPID) + fuelDisplayType))
     {
         this.fuelDisplayType = fuelDisplayType;
         this.Description = this.Name;
