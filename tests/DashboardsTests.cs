@@ -4,10 +4,14 @@ using Path = System.IO.Path;
 using WelmeBex.Core.Logging;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Dashboards.Management;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.Services;
+using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.VehicleManagement;
 using Xunit;
 
 namespace WelmeBex.Tests;
@@ -88,9 +92,10 @@ public class DashboardsTests
         "<location xmlns:e=\"urn:welmebex:dashboard:entry\" e:leftpercentage=\"10\" e:toppercentage=\"20\" e:widthpercentage=\"40\" e:heightpercentage=\"30\" />" +
         "</dashboarditem></dashboarddescriptionfile>";
 
-    private static SingleDashboardPage LoadPage(string path)
+    private static SingleDashboardPage LoadPage(string path) => Load(new TestDashboardPage(path));
+
+    private static SingleDashboardPage Load(SingleDashboardPage page)
     {
-        var page = new TestDashboardPage(path);
         var loaded = new TaskCompletionSource();
         page.BeginLoadAndInflate(_ => loaded.SetResult());
         Assert.True(loaded.Task.Wait(TimeSpan.FromSeconds(30)));
@@ -179,6 +184,173 @@ public class DashboardsTests
             File.Delete(path);
             File.Delete(path + ".bkp");
         }
+    }
+
+    private static SingleDashboardPage EmptyPage() => LoadPage(Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid():N}.dashboard"));
+
+    [Fact]
+    public void GraphGaugeDrawsItsPidValuesAsALineBetweenItsMinimumAndMaximum()
+    {
+        var page = EmptyPage();
+        var configuration = new GraphGaugeConfiguration(new GaugeGraphStyle(GraphGaugeBuiltInStyle.DefaultRed)) { MinValue = 0, MaxValue = 4000, GraphType = GraphGaugeType.LINE };
+        var graph = new GraphGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(0, 0, 50, 50), page, configuration);
+        page.AddDashboardItem(PlatformContext.Instance, graph);
+        page.SetPIDResponse(Rpm(1000).Response);
+        page.SetPIDResponse(Rpm(3000).Response);
+
+        var canvas = Draw(graph.View, 200, 200);
+
+        var line = (Microsoft.Maui.Graphics.PathF)Assert.Single(canvas.Calls, call => call.Name == "DrawPath").Arguments[0];
+        Assert.Equal(140, line.Points.ElementAt(line.Count - 2).Y, 1);
+        Assert.Equal(60, line.LastPoint.Y, 1);
+        Assert.Equal(180, line.LastPoint.X, 1);
+        Assert.Contains(canvas.Calls, call => call.Name == "set_StrokeColor" && Color.Red.AsMaui.Equals(call.Arguments[0]));
+    }
+    [Fact]
+    public async Task GaugeAddedThroughTheManagerIsMovedResizedStyledAndFoundAfterAReload()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var vehicles = new TestVehicles();
+        await vehicles.InitializeAsync(folder, "app");
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("1FTFW1E50PFA00000", 2023, "Ford", "F-150", string.Empty));
+        DashboardManager Manager() => new(vehicles, new TestLog(), new TestFolders(folder), null, null, new TestDashboardPreferences(), null,
+            (path, units, log, preferences, mainThread, responder) => new TestDashboardPage(path));
+
+        var page = Load(Assert.Single(await Manager().GetPagesAsync()));
+        var graph = new GraphGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(20, 20, 10, 10), page, new GraphGaugeConfiguration(new GaugeGraphStyle()));
+        page.AddDashboardItem(PlatformContext.Instance, graph);
+        var view = (GaugeView)graph.View;
+        view.Layout(new Microsoft.Maui.Graphics.Rect(0, 0, 200, 200));
+        view.SetEditMode(GaugeEditMode.EDIT_MODE_ENABLED);
+        IHandleTouchMotion touch = view;
+        touch.DoTouchMotion(TouchMotion.Down, 50, 50);
+        touch.DoTouchMotion(TouchMotion.Move, 150, 110);
+        touch.DoTouchMotion(TouchMotion.Down, 195, 195);
+        touch.DoTouchMotion(TouchMotion.Move, 295, 255);
+        graph.ViewSettings.SetStyle(new GaugeGraphStyle(GraphGaugeBuiltInStyle.NeonCyan));
+        graph.ChangesMade(true);
+
+        var reloaded = Load(Assert.Single(await Manager().GetPagesAsync()));
+
+        var item = Assert.IsType<GraphGaugeDashboardItem>(Assert.Single(reloaded.DashboardItems));
+        Assert.Equal((20, 20), (item.Location.LeftPercentage, item.Location.TopPercentage));
+        Assert.Equal(22, item.Location.WidthPercentage, 1);
+        Assert.Equal(22, item.Location.HeightPercentage, 1);
+        Assert.Equal(WelmeBex.Core.Graphics.Colors.Cyan, ((GraphGaugeConfiguration)item.ViewSettings).GraphStyle.Axis.GraphColor);
+    }
+
+    [Fact]
+    public void PushButtonDrawsItsTextAndATapRunsItsActionThroughTheResponder()
+    {
+        var responder = new TestResponder();
+        var page = Load(new TestDashboardPage(Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid():N}.dashboard"), responder));
+        var button = new PushButtonDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(20, 20, 0, 0), page,
+            new PushButtonGaugeConfiguration(new GaugePushButtonStyle(PushButtonGaugeBuiltInStyle.NeonGreen)) { Action = PushButtonAction.ResetTrip });
+        page.AddDashboardItem(PlatformContext.Instance, button);
+        page.SetPIDResponse(Rpm(1000).Response);
+
+        Assert.Contains("ResetTrip", Draw(button.View, 200, 200).Strings);
+
+        var view = (PushButtonGaugeView)button.View;
+        var tap = view.GestureRecognizers.OfType<TapGestureRecognizer>().Single();
+        typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.Invoke(tap, [view, null]);
+        Assert.Equal(["ResetTrip"], responder.Actions);
+    }
+
+    private sealed class TestResponder : IPushButtonGaugeResponder
+    {
+        public List<string> Actions { get; } = new();
+
+        public bool IsLoggingActive => false;
+
+        private Task Run(string action, Action actionStarted)
+        {
+            Actions.Add(action);
+            actionStarted();
+            return Task.CompletedTask;
+        }
+
+        public Task ResetTotalFuelEconomyAsync(Action actionStarted) => Run("ResetTotalFuelEconomy", actionStarted);
+
+        public Task StartOrStopLoggingAsync(Action actionStarted) => Run("StartOrStopLogging", actionStarted);
+
+        public Task CalibrateDeviceSensorsAsync(Action actionStarted) => Run("CalibrateDeviceSensors", actionStarted);
+
+        public Task ResetTripAsync(Action actionStarted) => Run("ResetTrip", actionStarted);
+    }
+
+    [Fact]
+    public void GraphStyleSavedAsATemplateLoadsBackAndIsDeleted()
+    {
+        var folders = new TestFolders(Directory.CreateTempSubdirectory().FullName);
+        var saved = new GaugeGraphStyle(GraphGaugeBuiltInStyle.BlackBlue);
+        saved.Axis.NumberOfYAxisLabels = 5;
+        GaugeStyleTemplateHelper.SaveGraphTemplate(folders, "Blue graph", saved);
+        var path = Path.Combine(folders.GetDashboardTemplateDirectoryForDashboardItemType(DashboardItemType.GraphGauge), "Blue graph" + WelmeBex.Core.FilesInfo.GaugeTemplateFileExtension);
+
+        var loaded = new GaugeGraphStyle();
+        loaded.Load(path);
+
+        Assert.Equal(new Color(26, 131, 255), loaded.Axis.GraphColor);
+        Assert.Equal(5, loaded.Axis.NumberOfYAxisLabels);
+        Assert.Equal(Color.White, loaded.Frame.InnerBackgroundColor);
+        GaugeStyleTemplateHelper.DeleteTemplate(DashboardItemType.GraphGauge, folders, "Blue graph");
+        Assert.False(File.Exists(path));
+    }
+
+    [Fact]
+    public void MapGaugeShowsTheAppsMapInsideItsDrawnFrame()
+    {
+        var provider = new TestMapProvider();
+        var running = IPlatformApplication.Current;
+        IPlatformApplication.Current = new TestApplication(new Microsoft.Extensions.DependencyInjection.ServiceCollection().AddSingleton<IMapProvider>(provider).BuildServiceProvider());
+        try
+        {
+            var map = new MapGaugeView(PlatformContext.Instance, new MapGaugeConfiguration(new GaugeMapStyle()), new TestDashboardPreferences(), new TestLog());
+            typeof(VisualElement).GetMethod("SendLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, Type.EmptyTypes)!.Invoke(map, null);
+
+            Assert.Same(provider.Map, ((Border)map.Children[1]).Content);
+            Assert.Equal([MapDisplayMode.MapVacuumInchesMercury], provider.MapTypes);
+            var canvas = Draw((GaugeView)map.Children[0], 200, 200);
+            Assert.Contains(canvas.Calls, call => call.Name == "FillEllipse" && call.Arguments.SequenceEqual(new object[] { 28F, 28F, 144F, 144F }));
+        }
+        finally
+        {
+            IPlatformApplication.Current = running;
+        }
+    }
+
+    private sealed class TestApplication(IServiceProvider services) : IPlatformApplication
+    {
+        public IServiceProvider Services => services;
+
+        public IApplication Application => null;
+    }
+
+    private sealed class TestMapProvider : IMapProvider
+    {
+        public List<MapDisplayMode> MapTypes { get; } = new();
+
+        public View Map { get; } = new ContentView();
+
+        public void SetCenterLocation(double latitude, double longitude)
+        {
+        }
+
+        public void SetMapType(MapDisplayMode mapDisplayMode) => MapTypes.Add(mapDisplayMode);
+
+        public View CreateOverlayView() => null;
+
+        public void OnContainerViewLoaded()
+        {
+        }
+    }
+
+    private sealed class TestVehicles : VehicleManagementBase;
+
+    private sealed class TestFolders(string directory) : BaseDirectoryService
+    {
+        public override string AppDataDirectory => directory;
     }
 }
 
@@ -346,7 +518,7 @@ public class RecordingCanvas : System.Reflection.DispatchProxy
     }
 }
 
-internal sealed class TestDashboardPage(string path) : SingleDashboardPage(path, new MetricUnits(), new TestLog(), new TestDashboardPreferences(), null, null)
+internal sealed class TestDashboardPage(string path, IPushButtonGaugeResponder responder = null) : SingleDashboardPage(path, new MetricUnits(), new TestLog(), new TestDashboardPreferences(), null, responder)
 {
     public override IMapProvider MapProvider => null;
 

@@ -200,6 +200,17 @@ namespace WelmeBex.Dashboards.Gauges
             InvalidateDrawable();
         }
 
+        /// <summary>
+        /// Drops the operations not drawn yet.
+        /// </summary>
+        protected void RemoveGraphOperation(object tag)
+        {
+            lock (graphicsOperations)
+            {
+                graphicsOperations.Clear();
+            }
+        }
+
         protected GaugeController GaugeController { get; }
 
         protected GaugeView(PlatformContext context, GaugeConfiguration configuration, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
@@ -209,6 +220,8 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         protected void InvalidateDrawable() => Invalidate();
+
+        protected void InvalidateSurface() => Invalidate();
 
         /// <summary>
         /// The relative difference of two values; 0 when both are 0.
@@ -339,7 +352,11 @@ namespace WelmeBex.Dashboards.Gauges
             handler?.Invoke(this, e);
         }
 
-        public PanelLayoutLocation Location => panelLayoutLocation;
+        public PanelLayoutLocation Location
+        {
+            get => panelLayoutLocation;
+            internal set => panelLayoutLocation = value;
+        }
 
         protected GaugeView(PlatformContext context, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
             : this(dashboardPreferences, messageLogService)
