@@ -1,6 +1,7 @@
 using System.Reflection;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Diagnostics;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
@@ -21,6 +22,32 @@ public class ViewModelsDiagnosticsTests
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         return scanTool;
+    }
+
+    [Fact]
+    public async Task TroubleCodesAreReadOpenInDetailAndCleared()
+    {
+        var scanTool = await ConnectAsync();
+        var dialogs = Answers.Of<IDialogService>();
+        var navigation = Answers.Of<INavigationService>();
+        var troubleCodeNavigation = Answers.Of<ITroubleCodeNavigation>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.TroubleCode)] = troubleCodeNavigation;
+        var viewModel = new TroubleCodesViewModel(scanTool, dialogs, Answers.Of<IErrorService>(), new InlineMainThread(), navigation, Answers.Of<WelmeBex.Utilities.Services.IAnalyticsService>());
+        await viewModel.OnPageAppearingAsync();
+
+        await viewModel.RefreshCommand.ExecuteAsync(null);
+        var rows = viewModel.Items.SelectMany(group => group).ToList();
+        Assert.NotEmpty(rows);
+        Assert.All(rows, row => Assert.Matches("^[PCBU][0-9A-F]{4}$", row.Name));
+        await viewModel.ItemSelectedCommand.ExecuteAsync(rows[0]);
+        var details = (TroubleCodeModel)Answers.For(troubleCodeNavigation).Calls.Single().Args[0]!;
+        Assert.Equal((rows[0].Name, rows[0].Details), (details.Code, details.Description));
+
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
+        await viewModel.ClearCodesCommand.ExecuteAsync(null);
+        Assert.Equal("--", viewModel.Items.Single().Single().Name);
+        await viewModel.RefreshCommand.ExecuteAsync(null);
+        Assert.Equal("--", viewModel.Items.Single().Single().Name);
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using WelmeBex.Mvvm.Core.Primitives;
-using WelmeBex.OBD2.JoinApi;
 using WelmeBex.OBD2.TroubleCodes;
 
 namespace WelmeBex.Mvvm.ViewModels.Diagnostics;
@@ -9,10 +8,11 @@ public class TroubleCodeRow : NameDetailsImageRow
     private readonly TroubleCode? code;
 
     /// <summary>
-    /// Init-only; the code is set when the row is built and has no public getter.
+    /// Init-only; the code is set when the row is built.
     /// </summary>
     public TroubleCode? Code
     {
+        get => code;
         init => code = value;
     }
 }

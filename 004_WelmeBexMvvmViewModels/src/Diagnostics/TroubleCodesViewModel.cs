@@ -1,119 +1,82 @@
-using System.Collections.Frozen;
-using System.Diagnostics.CodeAnalysis;
+using System.Diagnostics;
 using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore.Help;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Debug;
 using WelmeBex.Mvvm.Core.Primitives;
-using WelmeBex.OBD2.Interfaces;
+using WelmeBex.OBD2;
 using WelmeBex.OBD2.TroubleCodes;
-using WelmeBex.OBD2.VehicleManufacturers.GMGlobal;
-using WelmeBex.OBD2.VehicleManufacturers.GMGlobal.Services.ToolPresets;
-using WelmeBex.Presentation.Printing;
-using WelmeBex.Services;
-using WelmeBex.Settings;
-using WelmeBex.Utilities.OBD2;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
-using Preferences = WelmeBex.Utilities.Settings.Preferences;
+using Strings = WelmeBex.Resources.General.Strings;
 
 namespace WelmeBex.Mvvm.ViewModels.Diagnostics;
 
 public partial class TroubleCodesViewModel : NameDetailsImageGroupScanToolViewModel
 {
-    private readonly IVehicleManagementService vehicleManagementService;
-    private readonly IEnhancedDiagnosticService enhancedDiagnosticService;
-    private readonly IAppInformationService appInformationService;
     private readonly INavigationService navigationService;
     private readonly IAnalyticsService analyticsService;
-    private readonly Preferences preferences;
-    private readonly IDirectoryService directoryService;
     private bool isOpeningDetailsPage;
     private bool areTroubleCodesAvailable;
     private TroubleCodeGroup? lastTroubleCodesRead;
 
-    protected override bool DisplayWarningIfEngineRunning
+    public TroubleCodesViewModel(ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService,
+        INavigationService navigationService, IAnalyticsService analyticsService)
+        : base(scanTool, dialogService, errorService, mainThreadService)
     {
-        set
-        {
-            // Setting false leaves any earlier params in place; only true rewrites them.
-            if (value)
-            {
-                // The return value of TryGetHandlerParams is ignored, so when no params are
-                // registered the default of DisplayParams is used as the base.
-                enhancedDiagnosticService.Services.TryGetHandlerParams<DisplayParams>(
-                    CodeReaderServices.TroubleCodes.ChallengesDTC, out var predefinedDisplayParams);
-                // A zero minimum and int.MaxValue maximum keep the challenge display up until the
-                // user dismisses it, not for a timed window.
-                var displayParams =
-                    predefinedDisplayParams with { MinTimeoutMs = 0, MaxTimeoutMs = int.MaxValue };
-                enhancedDiagnosticService.Services.SetHandlerParams(
-                    CodeReaderServices.TroubleCodes.ChallengesDTC, displayParams);
-            }
-        }
+        this.navigationService = navigationService;
+        this.analyticsService = analyticsService;
     }
 
-    private bool CanClearCodes => preferences.AdapterSupportsClearCodes;
+    protected override bool DisplayWarningIfEngineRunning { get; set; }
 
-    [FeatureGate(FeatureIds.TroubleCodeReading)]
+    /// <summary>
+    /// Reads the stored, pending and permanent codes of every ECU, with their descriptions.
+    /// </summary>
+    protected override async Task RefreshCore()
+    {
+        UpdateStatus(Strings.ReadingTroubleCodesText);
+        TroubleCodeGroup codes = await Task.Run(() => scanTool.TroubleCodes.ReadTroubleCodes(new ReadCodeOptions { IncludeGenericOBD2 = true }));
+        LastTroubleCodesRead = codes;
+        displayCodes(codes);
+    }
+
+    private bool CanClearCodes => CanRefresh;
+
     [RelayCommand(CanExecute = nameof(CanClearCodes))]
     private async Task ClearCodes()
     {
-        // When no scanner connection is made the screen closes rather than offering a clear that
-        // cannot be sent.
-        bool isConnected = await OnIsConnectingToScanner();
-        if (!isConnected) {
-            await Close();
+        // The clear is sent only once the user confirms it.
+        if (!await dialogService.DisplayYesNoAlert(Strings.ClearTroubleCodesText, Strings.ClearTroubleCodesMessage))
+        {
             return;
         }
 
-        // Timing starts after connecting, so the logged duration covers module discovery, the
-        // user's module choice and the clear itself.
-        var start = HiResTimestamp.GetStart();
-        AvailableEnhancedModules availableEnhancedModules = await SendTesterPresents();
-        // The clear runs with whatever the user left selected; an empty selection still reaches
-        // ClearAllTroubleCodes.
-        var clearCodeOptions = await chooseClearCodeOptions(availableEnhancedModules);
-
-        var completed = await enhancedDiagnosticService.ClearAllTroubleCodes(clearCodeOptions, UpdateStatus);
+        // Timing covers the clear itself.
+        var start = Stopwatch.StartNew();
+        UpdateStatus(Strings.ClearingTroubleCodesCaption);
+        var refusals = await Task.Run(() => scanTool.TroubleCodes.ClearTroubleCodes(new ClearCodeOptions { IncludeGenericOBD2 = true }));
+        var completed = refusals.Count == 0;
         if (completed)
         {
             // An empty group makes displayCodes show the dash placeholder row.
             var noTroubleCodes = new TroubleCodeGroup();
+            LastTroubleCodesRead = noTroubleCodes;
             displayCodes(noTroubleCodes);
-            await contentDialog.Display(params1 =>
-            {
-                params1.Text = StringLookup.TroubleCodesCleared;
-            });
+            await dialogService.DisplayOKAlert(Strings.ClearTroubleCodesText, "Trouble codes cleared");
+        }
+        else
+        {
+            // An ECU that kept its codes, such as while the engine runs, refused the clear.
+            await dialogService.DisplayOKAlert(Strings.ClearTroubleCodesText, Strings.ClearTroubleCodesEngineRunningWarning);
         }
 
         // Analytics are logged whether or not the clear completed, with Success carrying the
         // outcome.
-        TimeSpan elapsed = start.EllapsedTime;
+        TimeSpan elapsed = start.Elapsed;
         analyticsService.LogEvent(new AnalyticsEvent(CoreEvents.TroubleCodesCleared)
         {
             Duration = elapsed, Success = completed
         });
-    }
-
-    [ExcludeFromCodeCoverage]
-    private async Task<ClearCodeOptions> chooseClearCodeOptions(AvailableEnhancedModules availableEnhancedModules)
-    {
-        // The same params object is handed to the dialog, so its Selections hold the user's picks
-        // once the await returns.
-        var multipleSelections = new MultipleSelectionParams(
-            availableEnhancedModules.RespondingModules.Select(module => new ModuleMultipleOptionItem(module)));
-        await DisplayChooseOptions(displayParams =>
-        {
-            displayParams.MultipleOptionSelections.AddSelections(multipleSelections);
-        });
-        var clearCodeOptions = new ClearCodeOptions()
-        {
-            HighSpeedCanPhysicalEcuIds = multipleSelections.Selections
-                .Select(item => ((ModuleMultipleOptionItem)item).Module.EcuId).ToArray(),
-            CanRespondingEcuAddresses = availableEnhancedModules.CanRespondingEcuIds.ToArray(),
-            HighSpeedCanRespondersOnly = true,
-        };
-
-        return clearCodeOptions;
     }
 
     /// <summary>
@@ -122,8 +85,12 @@ public partial class TroubleCodesViewModel : NameDetailsImageGroupScanToolViewMo
     /// </summary>
     private void displayCodes(TroubleCodeGroup codes)
     {
-        var troubleRows = allModulesView.AddRange(codes.AsTroubleRows);
+        // One group for each status that has codes.
+        var troubleRows = codes.Codes.GroupBy(code => code.Status)
+            .Select(status => new NameDetailsImageGroup(status.Key.ToString(), status.Select(code => new TroubleCodeRow { Name = code.Code, Details = code.Description, Code = code })))
+            .ToList();
         AreTroubleCodesAvailable = true;
+        Items = troubleRows;
 
         // Rows were added, so no placeholder is needed.
         if (troubleRows.Count > 0)
@@ -131,50 +98,27 @@ public partial class TroubleCodesViewModel : NameDetailsImageGroupScanToolViewMo
 
         var dashes = new TroubleCodeRow()
         {
-            Title = StringLookup.Dashes,
-            Details = string.Empty,
-            PictureUri = appInformationService.ToolboxImageUri,
+            Name = "--",
+            Details = Strings.NoTroubleCodesText,
         };
 
-        allModulesView.AddRow(dashes);
+        Items = [new NameDetailsImageGroup(Strings.TroubleCodesText, [dashes])];
     }
 
-    [FeatureGate(FeatureIds.TroubleCodeReading)]
-    [RelayCommand]
-    private async Task ShowMenu()
+    /// <summary>
+    /// A trouble code's row opens its details page.
+    /// </summary>
+    protected override async Task OnItemSelectedAsync(NameDetailsImageRow row)
     {
-        bool isConnected = await enhancedDiagnosticService.Communicator.IsConnected();
+        if (isOpeningDetailsPage || row is not TroubleCodeRow { Code: TroubleCode code })
+            return;
 
-        // An empty message means connected; otherwise the menu shows a prompt to connect the
-        // reader.
-        showMenuMessage = isConnected ? string.Empty : StringLookup.ConnectTroubleCodeReader;
-
-        await ShowPresentationMenu(presentationParams =>
-        {
-            presentationParams.AfterPresentationLogic += async (object? _, PresentationLogicEventArgs args) =>
-            {
-                if (args.SelectedOption == PresentationOption.PrintToPaperForHelp)
-                    await DisplayHelp();
-            };
-        }, exceptWhenPrintToPaperForHelp:true);
+        isOpeningDetailsPage = true;
+        await navigationService.TroubleCode.OpenTroubleCodeDetailsAsync(new TroubleCodeModel(code.Code, code.Description, code.Status.ToString(), code.ECU));
     }
 
-    private async ValueTask<bool> openTroubleCodesWindowForPrinting()
-    {
-        var result = await navigationService.PushAsync<TroubleCodesWindow>(code =>
-        {
-            // With no codes read yet the window keeps its default binding context.
-            if (lastTroubleCodesRead != null)
-                code.BindingContext = new TroubleCodesViewModel(lastTroubleCodesRead);
-        });
-        // The cast assumes the pushed window is bound to a TroubleCodesViewModel.
-        TroubleCodesViewModel viewModel = (TroubleCodesViewModel)result.TargetViewModelBoundToWindow;
-
-        await viewModel.ShowMenuAndExecute(PresentationOption.PrintToPaperForHelp);
-        return true;
-    }
-
-    private async Task openTroubleCodesWindow(bool openForPrinting)
+    [RelayCommand(CanExecute = nameof(AreTroubleCodesAvailable))]
+    private async Task OpenFullScreen()
     {
         // Guards against a second push from repeated taps; the flag is reset only when the page
         // appears again.
@@ -182,28 +126,18 @@ public partial class TroubleCodesViewModel : NameDetailsImageGroupScanToolViewMo
             return;
 
         isOpeningDetailsPage = true;
-        SemanticScreenReader.Announce(StringLookup.Opening + @" " + StringLookup.TroubleCodes);
-
-        if (openForPrinting) {
-            await openTroubleCodesWindowForPrinting();
-        } else {
-            await navigationService.PushAsync<TroubleCodesWindow>(_ =>
-            {
-                // Nothing is needed at this time.
-            });
-        }
+        await navigationService.TroubleCode.OpenTroubleCodesViewerAsync(lastTroubleCodesRead!);
     }
 
     [RelayCommand]
     private async Task DisplayHelp()
     {
-        var uri = appInformationService.CommonLinks.TroubleCodesHelpUri;
-        await navigationService.DisplayHelp(uri);
+        await navigationService.Help.OpenHelpPageAsync(HelpFile.TroubleCodes.TroubleCodeHelp, false);
     }
 
     private void UpdateStatus(string statusMessage)
     {
-        Status = statusMessage;
+        ProgressText = statusMessage;
 
         // The dot prefix sets status messages apart from other event names in the analytics log.
         const string tenDots = "..........";
@@ -212,7 +146,7 @@ public partial class TroubleCodesViewModel : NameDetailsImageGroupScanToolViewMo
     }
 
     /// <summary>
-    /// CanClearCodes reads a preference, so the command re-queries it whenever the busy state
+    /// CanClearCodes follows the busy state, so the command re-queries it whenever that state
     /// changes.
     /// </summary>
     protected override void OnIsBusyChanged(bool isBusy)
@@ -230,9 +164,8 @@ public partial class TroubleCodesViewModel : NameDetailsImageGroupScanToolViewMo
         private set
         {
             areTroubleCodesAvailable = value;
-            // Both full-screen commands depend on this flag, so they are refreshed on every set.
+            // The full-screen command depends on this flag, so it is refreshed on every set.
             OpenFullScreenCommand.NotifyCanExecuteChanged();
-            OpenFullScreenForPrintingCommand.NotifyCanExecuteChanged();
         }
     }
 
@@ -248,38 +181,4 @@ public partial class TroubleCodesViewModel : NameDetailsImageGroupScanToolViewMo
         globalizationChanged(this, EventArgs.Empty);
         isOpeningDetailsPage = false;
     }
-
-    [FeatureGate(FeatureIds.TroubleCodeReading)]
-    [RelayCommand]
-    private async Task Share()
-    {
-        string format =
-            """
-            Dear {0},
-            Please review the following DTCs:
-            {1}
-            """;
-        // Titles include the dash placeholder when no codes are shown, so the mail lists dashes
-        // then.
-        string body = string.Format(format, appInformationService.AppName,
-            allModulesView.Select(row => row.Title).JoinItemsWith("\n"));
-        await contentEmail.Compose(body);
-    }
-
-    #region Nested type: ModuleMultipleOptionItem
-
-    private class ModuleMultipleOptionItem : MultipleOptionItem
-    {
-        private readonly IModule module;
-
-        [SetsRequiredMembers]
-        internal ModuleMultipleOptionItem(IModule module)
-        {
-            this.module = module;
-        }
-
-        internal IModule Module => module;
-    }
-
-    #endregion
 }
