@@ -1,10 +1,12 @@
 using System.Reflection;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Diagnostics;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Parameters;
 using WelmeBex.Utilities;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
 using Xunit;
@@ -48,6 +50,33 @@ public class ViewModelsDiagnosticsTests
         Assert.Equal("--", viewModel.Items.Single().Single().Name);
         await viewModel.RefreshCommand.ExecuteAsync(null);
         Assert.Equal("--", viewModel.Items.Single().Single().Name);
+    }
+
+    [Fact]
+    public async Task LivePIDValuesShowTheirMinimumMeanAndMaximum()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var scanTool = await ConnectAsync();
+        var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
+        var dialogs = Answers.Of<IDialogService>();
+        var selection = Answers.Of<ILoggableItemSelectionResult>();
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItems)] = new[] { new LoggableItem(PID.SAE.EngineCoolantTemp) };
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
+        var viewModel = new PIDValuesViewModel(scanTool, pidMonitor, new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs,
+            Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), Answers.Of<IDeviceDisplayService>());
+        await viewModel.OnPageAppearingAsync();
+
+        await viewModel.selectPidsCommand.ExecuteAsync(null);
+        var row = Assert.Single(viewModel.Items);
+        for (int wait = 0; wait < 100 && !(double.TryParse(row.Min, out double min) && double.TryParse(row.Max, out double max) && min < max); wait++)
+            await Task.Delay(50);
+        await viewModel.OnPageDisappearingAsync();
+
+        Assert.Equal("EngineCoolantTemp (°C)", row.Name);
+        Assert.InRange(double.Parse(row.Min), -40, double.Parse(row.Mean));
+        Assert.InRange(double.Parse(row.Max), double.Parse(row.Mean), 215);
+        Assert.InRange(double.Parse(row.Value), double.Parse(row.Min), double.Parse(row.Max));
     }
 
     [Fact]

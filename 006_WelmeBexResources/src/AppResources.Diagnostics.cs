@@ -12,4 +12,10 @@ public static partial class AppResources
     public static string EngineOffMustBeInAccessoryModeMessage => "The engine is off. Turn the ignition to the accessory (key on) position, then refresh again.";
 
     public static string ReconnectingToScanTool => "Reconnecting to the scan tool";
+
+    public static string AllMinMaxAverageValuesWillBeReset => "All minimum, average and maximum values will be reset.";
+
+    public static string MinAverageAndMaxValuesReset => "Minimum, average and maximum values reset.";
+
+    public static string WouldYouLikeToDeleteThisPIDValue => "Would you like to delete this PID value?";
 }

@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.OBD2.Extensions;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
@@ -29,25 +28,25 @@ public class PIDValueRow : ObservableViewModel
     public string Value
     {
         get => value;
-        set => Set(ref this.value, value);
+        set => SetProperty(ref this.value, value);
     }
 
     public string Min
     {
         get => min;
-        set => Set(ref min, value);
+        set => SetProperty(ref min, value);
     }
 
     public string Max
     {
         get => max;
-        set => Set(ref max, value);
+        set => SetProperty(ref max, value);
     }
 
     public string Mean
     {
         get => mean;
-        set => Set(ref mean, value);
+        set => SetProperty(ref mean, value);
     }
 
     /// <summary>
@@ -59,7 +58,7 @@ public class PIDValueRow : ObservableViewModel
     public bool IsPageInEditMode
     {
         get => isPageInEditMode;
-        set => Set(ref isPageInEditMode, value);
+        set => SetProperty(ref isPageInEditMode, value);
     }
 
     /// <summary>
@@ -69,7 +68,7 @@ public class PIDValueRow : ObservableViewModel
     internal bool IsConnected
     {
         get => isConnected;
-        set => Set(ref isConnected, value);
+        set => SetProperty(ref isConnected, value);
     }
 
     /// <summary>

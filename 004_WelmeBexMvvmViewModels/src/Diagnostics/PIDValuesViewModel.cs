@@ -1,15 +1,15 @@
-using System.Collections.Specialized;
 using CommunityToolkit.Mvvm.Input;
-using WelmeBex.AppCore;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.OBD2.Extensions;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
+using static WelmeBex.Resources.AppResources;
+using Strings = WelmeBex.Resources.General.Strings;
 
 namespace WelmeBex.Mvvm.ViewModels.Diagnostics;
 
@@ -17,13 +17,11 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
 {
     private readonly WelmeBex.OBD2.ScanTool                     scantool;
     private readonly IPIDMonitor                              pidMonitor;
-    private readonly IVehicleManagementService                vehicleManagementService;
     private readonly IPIDStatisticsCalculator                 pidStatisticsCalculator;
     private readonly IErrorService                            errorService;
     private readonly IDialogService                           dialogService;
     private readonly IFilePathService                         filePathService;
     private readonly IDeviceDisplayService                    deviceDisplayService;
-    private          PidValuesConfiguration                   configuration;
     private          Dictionary<WelmeBex.OBD2.Parameters.PID, PIDValueRow> rowByPid;
     private          bool                                     isSelectingLoggableItems;
     private          bool                                     rowsEdited;
@@ -31,19 +29,55 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
     private          bool                                     isEditEnabled;
 
     public PIDValuesViewModel
-        (WelmeBex.OBD2.ScanTool scantool, IPIDMonitor pidMonitor, IVehicleManagementService vehicleManagementService,
+        (WelmeBex.OBD2.ScanTool scantool, IPIDMonitor pidMonitor,
          IPIDStatisticsCalculator pidStatisticsCalculator, IErrorService errorService, IDialogService dialogService,
          IFilePathService filePathService, IDeviceDisplayService deviceDisplayService)
     {
         this.scantool                 = scantool;
         this.pidMonitor               = pidMonitor;
-        this.vehicleManagementService = vehicleManagementService;
         this.pidStatisticsCalculator  = pidStatisticsCalculator;
         this.errorService             = errorService;
         this.dialogService            = dialogService;
         this.filePathService          = filePathService;
         this.deviceDisplayService     = deviceDisplayService;
-        Items.CollectionChanged      += ItemsOnCollectionChanged;
+        pidMonitor.PIDFrameCompleted += PidMonitor_PIDFrameCompleted;
+    }
+
+    /// <summary>
+    /// Polls the rows' PIDs, with their statistics, while the page is shown and connected.
+    /// </summary>
+    public Task OnPageAppearingAsync()
+    {
+        IsConnected = scantool.IsConnected;
+        pidStatisticsCalculator.Start();
+        startUpdates();
+        return Task.CompletedTask;
+    }
+
+    public Task OnPageDisappearingAsync()
+    {
+        stopUpdates();
+        return Task.CompletedTask;
+    }
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync() => Task.CompletedTask;
+
+    /// <summary>
+    /// Once a frame of values is read, each row's PID shows its new value with its minimum, mean
+    /// and maximum so far.
+    /// </summary>
+    private void PidMonitor_PIDFrameCompleted(object? sender, PIDFrameCompletedEventArgs e)
+    {
+        foreach (PIDResponse response in e.Responses.OfType<PIDResponse>())
+        {
+            if (rowByPid?.TryGetValue(response.PID, out PIDValueRow? row) == true)
+            {
+                row.Value = response.Value.ToString("F" + response.PID.NumberOfDecimalPlaces);
+                setRowStatistics(row, response.PID, pidStatisticsCalculator.GetStatistics(response.PID));
+            }
+        }
     }
 
     public event EventHandler? RequiredPIDsChanged;
@@ -56,13 +90,13 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
     public bool IsConnected
     {
         get => isConnected;
-        private set => Set(ref isConnected, value);
+        private set => SetProperty(ref isConnected, value);
     }
 
     public bool IsEditEnabled
     {
         get => isEditEnabled;
-        private set => Set(ref isEditEnabled, value);
+        private set => SetProperty(ref isEditEnabled, value);
     }
 
     [RelayCommand]
@@ -82,7 +116,7 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
 
         if (IsConnected)
         {
-            pidMonitor.Start();
+            _ = pidMonitor.StartAsync(PollingMode.RealTimeCollection, this);
         }
     }
 
@@ -100,7 +134,8 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
             return;
         }
 
-        using (BusyStateOf(this))
+        IsBusy = true;
+        try
         {
             // This holds only the rows present now; rows added afterwards are absent until
             // createRows runs again.
@@ -110,6 +145,10 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
                 var statistics = pidStatisticsCalculator.GetStatistics(pid);
                 setRowStatistics(row, pid, statistics);
             }
+        }
+        finally
+        {
+            IsBusy = false;
         }
     }
 
@@ -141,33 +180,42 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
 
         // The flag stays set until the dialog finishes, so a second tap during selection returns
         // at once instead of opening another dialog.
-        using (LifetimeOf(newValue: true, _ => isSelectingLoggableItems = _))
+        isSelectingLoggableItems = true;
+        try
         {
-            var result = await dialogService.SelectLoggableItemsAsync();
+            var result = await dialogService.DisplayLoggableItemSelector(false, LoggableItemSelectionOptions.Default, item => Items.Any(row => row.IsConnected && ReferenceEquals(row.Item, item)));
 
-            // A null result or any response other than okay leaves the rows unchanged.
-            if (result?.Response is MessageDialogResponse.okay)
+            // A null result or one whose changes are not to be applied leaves the rows unchanged.
+            if (result?.ShouldApplyChanges == true)
             {
                 // Rows whose item was deselected are not removed; they stay listed and are only
                 // marked as disconnected.
                 Items
-                   .Where(row => result.Selected.Count(item => ReferenceEquals(item, row.Item)).IsZero())
+                   .Where(row => result.SelectedItems.Count(item => ReferenceEquals(item, row.Item)) == 0)
                    .ToList()
                    .ForEach(row => row.IsConnected = false);
 
                 // Items are matched by reference, not by PID, so only selected items without a row
                 // get a new one, added one at a time so each raises CollectionChanged.
-                result.Selected
-                      .Where(item => Items.Count(row => ReferenceEquals(row.Item, item)).IsZero())
+                result.SelectedItems
+                      .Where(item => Items.Count(row => ReferenceEquals(row.Item, item)) == 0)
                       .Select(item => new PIDValueRow
                                       {
-                                          Name        = item.PID.GetParameterDescription() + " (" + item.PID.GetUnit() + ")",
+                                          Name        = item.Title + " (" + item.PID.Converter?.UnitNames(scantool.UnitSystem)[0] + ")",
                                           Item        = item,
                                           IsConnected = true
                                       })
                       .ToList()
                       .ForEach(row => Items.Add(row));
+
+                // The new rows take their statistics, and the monitor polls their PIDs.
+                createRows();
+                notifyConfigurationChanged();
             }
+        }
+        finally
+        {
+            isSelectingLoggableItems = false;
         }
     }
 
@@ -176,10 +224,8 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
     [RelayCommand]
     private async Task resetMinAverageMax()
     {
-        var result = await dialogService.DisplayPromptAsync(Resources.GetLocalizedString("Confirm"),
-                                                            Resources.GetLocalizedString("AllMinMaxAverageValuesWillBeReset"),
-                                                            Resources.GetLocalizedString("Okay"),
-                                                            Resources.GetLocalizedString("Cancel"));
+        var result = await dialogService.DisplayOKCancelAlert(Strings.PleaseConfirmCaption,
+                                                            AllMinMaxAverageValuesWillBeReset);
 
         if (result)
         {
@@ -187,11 +233,9 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
             // Rebuilding right after the reset reloads statistics from the calculator; rows with
             // no statistics keep their old text until the loop below clears them.
             createRows();
-            // The configuration rows are cleared separately because they can differ from Items;
-            // this dereferences configuration, so it must be assigned before the command runs.
-            if (configuration.PIDValueRows is not null)
+            // The rows are cleared until new values bring new statistics.
             {
-                foreach (var row in configuration.PIDValueRows)
+                foreach (var row in Items)
                 {
                     row.Min  = String.Empty;
                     row.Max  = String.Empty;
@@ -199,38 +243,22 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
                 }
             }
 
-            await dialogService.DisplayAlertAsync(Resources.GetLocalizedString("ResetMinMaxAverage"),
-                                                  Resources.GetLocalizedString("MinAverageAndMaxValuesReset"),
-                                                  Resources.GetLocalizedString("Okay"));
+            await dialogService.DisplayOKAlert(Strings.ResetMinMaxText,
+                                                  MinAverageAndMaxValuesReset);
         }
     }
 
     [RelayCommand]
     private async Task deleteRowAsync(PIDValueRow row)
     {
-        var result = await dialogService.DisplayPromptAsync(Resources.GetLocalizedString("Confirm"),
-                                                            Resources.GetLocalizedString("WouldYouLikeToDeleteThisPIDValue"),
-                                                            Resources.GetLocalizedString("Yes"),
-                                                            Resources.GetLocalizedString("No"));
+        var result = await dialogService.DisplayYesNoAlert(Strings.PleaseConfirmCaption,
+                                                            WouldYouLikeToDeleteThisPIDValue);
 
         if (result)
         {
             // Removing a row changes RequiredPIDs, but notifyConfigurationChanged is not called
             // here.
             Items.Remove(row);
-        }
-    }
-
-    /// <summary>
-    /// Reset is skipped; every other change sets the timeout from the new count. For example, 4
-    /// rows give 140 ms and 0 rows give zero.
-    /// </summary>
-    private void ItemsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
-    {
-        if (e.Action != NotifyCollectionChangedAction.Reset)
-        {
-            // The timeout grows by 35 ms per row.
-            scantool.DefaultTimeout = TimeSpan.FromMilliseconds(Items.Count * 35);
         }
     }
 }
