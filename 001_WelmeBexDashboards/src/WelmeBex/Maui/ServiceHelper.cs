@@ -1,3 +1,5 @@
+using WelmeBex.Utilities;
+
 namespace WelmeBex.Maui
 {
     /// <summary>
@@ -5,7 +7,6 @@ namespace WelmeBex.Maui
     /// </summary>
     public static class ServiceHelper
     {
-        public static T GetRequiredService<T>() where T : notnull =>
-            IPlatformApplication.Current.Services.GetRequiredService<T>();
+        public static T GetRequiredService<T>() where T : notnull => VehicleReason.Locator.GetRequiredService<T>();
     }
 }
