@@ -210,13 +210,9 @@ public class DashboardsTests
     public async Task GaugeAddedThroughTheManagerIsMovedResizedStyledAndFoundAfterAReload()
     {
         string folder = Directory.CreateTempSubdirectory().FullName;
-        var vehicles = new TestVehicles();
-        await vehicles.InitializeAsync(folder, "app");
-        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("1FTFW1E50PFA00000", 2023, "Ford", "F-150", string.Empty));
-        DashboardManager Manager() => new(vehicles, new TestLog(), new TestFolders(folder), null, null, new TestDashboardPreferences(), null,
-            (path, units, log, preferences, mainThread, responder) => new TestDashboardPage(path));
+        var vehicles = await ActiveVehicle(folder);
 
-        var page = Load(Assert.Single(await Manager().GetPagesAsync()));
+        var page = Load(Assert.Single(await Manager(vehicles, folder).GetPagesAsync()));
         var graph = new GraphGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(20, 20, 10, 10), page, new GraphGaugeConfiguration(new GaugeGraphStyle()));
         page.AddDashboardItem(PlatformContext.Instance, graph);
         var view = (GaugeView)graph.View;
@@ -230,7 +226,7 @@ public class DashboardsTests
         graph.ViewSettings.SetStyle(new GaugeGraphStyle(GraphGaugeBuiltInStyle.NeonCyan));
         graph.ChangesMade(true);
 
-        var reloaded = Load(Assert.Single(await Manager().GetPagesAsync()));
+        var reloaded = Load(Assert.Single(await Manager(vehicles, folder).GetPagesAsync()));
 
         var item = Assert.IsType<GraphGaugeDashboardItem>(Assert.Single(reloaded.DashboardItems));
         Assert.Equal((20, 20), (item.Location.LeftPercentage, item.Location.TopPercentage));
@@ -345,6 +341,36 @@ public class DashboardsTests
         {
         }
     }
+
+    [Fact]
+    public async Task DashboardDeletedForItsOnlyVehicleLosesItsLinkAndItsFile()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var vehicles = await ActiveVehicle(folder);
+        var manager = Manager(vehicles, folder);
+        await manager.InitializeAsync();
+        var added = manager.AddNewDashboardPage(vehicles.ActiveVehicle);
+        var page = manager.AddToDashboardPages(added);
+        page.Save();
+
+        manager.DeleteDashboard(vehicles.ActiveVehicle.Id, added.DashboardId);
+
+        Assert.False(File.Exists(page.FilePath));
+        await manager.LoadDashboardsForActiveVehicleAsync();
+        Assert.DoesNotContain(await manager.GetPagesAsync(), p => p.Id == added.DashboardId);
+    }
+
+    private static async Task<TestVehicles> ActiveVehicle(string folder)
+    {
+        var vehicles = new TestVehicles();
+        await vehicles.InitializeAsync(folder, "app");
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("1FTFW1E50PFA00000", 2023, "Ford", "F-150", string.Empty));
+        return vehicles;
+    }
+
+    private static DashboardManager Manager(TestVehicles vehicles, string folder) =>
+        new(vehicles, new TestLog(), new TestFolders(folder), null, null, new TestDashboardPreferences(), null,
+            (path, units, log, preferences, mainThread, responder) => new TestDashboardPage(path));
 
     private sealed class TestVehicles : VehicleManagementBase;
 
