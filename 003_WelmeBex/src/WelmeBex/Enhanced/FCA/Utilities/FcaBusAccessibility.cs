@@ -5,13 +5,13 @@ using WelmeBex.Enhanced.FCA.Tables;
 namespace WelmeBex.Enhanced.FCA.Utilities
 {
     /// <summary>
-    /// Tracks which buses can be reached; the two differential-protocol buses default to CAN and
-    /// LSCAN until changed.
+    /// Tracks which buses can be reached; the two differential-protocol buses default to the
+    /// high-speed CAN-C and the low-speed CAN-B until changed.
     /// </summary>
     internal class FcaBusAccessibility
     {
-        private FcaBus differentialProtocolBusA = FcaBus.CAN;
-        private FcaBus differentialProtocolBusB = FcaBus.LSCAN;
+        private FcaBus differentialProtocolBusA = FcaBus.CAN_C;
+        private FcaBus differentialProtocolBusB = FcaBus.CAN_B;
 
         /// <summary>
         /// Only this class can assign the DLC and internal buses.
