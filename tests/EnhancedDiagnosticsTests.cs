@@ -118,7 +118,8 @@ public class EnhancedDiagnosticsTests : IDisposable
     /// <summary>
     /// The tables the Mitsubishi data classes declare, keyed with the key the Mitsubishi database
     /// opens them with: one 2015 Outlander whose engine module (7E0, answering from 7E8, UDS on
-    /// CAN) reads its module voltage by DID F442 in millivolts.
+    /// CAN) reads its module voltage by DID F442 in millivolts, beside a transmission module (7E1,
+    /// answering from 7E9) on the same bus.
     /// </summary>
     private static void CreateDatabase(string path, int majorVersion = 4)
     {
@@ -146,6 +147,10 @@ public class EnhancedDiagnosticsTests : IDisposable
         db.Insert(new DataDocumentModule { Id = 1, DataDocumentId = 1, ToolToEcuAddress = 0x7E0, EcuToToolAddress = 0x7E8 });
         db.Insert(new ModuleMetaData { Id = 1, Name = "Engine control module", Description = "Engine" });
         db.Insert(new VehicleDataDocument { Id = 1, VehicleId = 1, VehicleFeature = "4B12", DtcType = "ENGINE", DataDocumentId = 1, ModuleMetaDataId = 1 });
+        db.Insert(new DataDocument { Id = 2, Name = "CVT", HardwareProtocol = MitsubishiHardwareProtocol.HSCAN_11, EnhancedApplicationProtocol = MitsubishiApplicationProtocol.UDS });
+        db.Insert(new DataDocumentModule { Id = 2, DataDocumentId = 2, ToolToEcuAddress = 0x7E1, EcuToToolAddress = 0x7E9 });
+        db.Insert(new ModuleMetaData { Id = 2, Name = "Transmission control module" });
+        db.Insert(new VehicleDataDocument { Id = 2, VehicleId = 1, VehicleFeature = "CVT", DtcType = "CVT", DataDocumentId = 2, ModuleMetaDataId = 2 });
         db.Insert(new ParameterMetaData { Id = 1, Name = "Module voltage" });
         db.Insert(new Parameter { Id = 1, DocumentId = 1, ParameterMetaDataId = 1, Mode = 0x22, Address = 0xF442, Size = 2, ScaleFactor = 0.001, UnitType = MitsubishiUnitType.Volts, UniqueId = "MMC-F442" });
     }
@@ -197,15 +202,29 @@ public class EnhancedDiagnosticsTests : IDisposable
         var (scanTool, manager) = await ConnectAsync();
 
         manager.LoadDiagnostic(2015, "Mitsubishi", "Outlander", null, null);
-        var network = Assert.Single(manager.Diagnostic.Networks);
         var pid = Assert.Single(manager.Diagnostic.Parameters);
-        var result = network.ReadParameter(scanTool, pid);
+        var result = manager.Diagnostic.Networks.Single(n => n.Modules.Contains(pid.Module)).ReadParameter(scanTool, pid);
 
         Assert.Equal("Module voltage", pid.Name);
-        Assert.Equal("Engine control module", Assert.Single(manager.Diagnostic.Modules).Name);
+        Assert.Equal("Engine control module", pid.Module.Name);
         // The simulated module voltage swings between 12000 and 16000 mV.
         Assert.InRange(Assert.IsType<PIDResponse>(Assert.Single(result)).ValueMetric, 12, 16);
         Assert.True(manager.CloseDiagnostic());
+    }
+
+    [Fact]
+    public async Task ModuleScanFindsTheModulesThatAnswerOverTheEmulatedAdapter()
+    {
+        StoreAccount.PayableProductIds.Add(Product);
+        var (scanTool, manager) = await ConnectAsync();
+        manager.LoadDiagnostic(2015, "Mitsubishi", "Outlander", null, null);
+
+        var scan = manager.Diagnostic.ScanModuleNetworks(scanTool);
+
+        // The emulated vehicle has an engine module alone.
+        Assert.Equal(2, scan.NumberOfModulesScanned);
+        Assert.Equal("Engine control module", Assert.Single(scan.AffectedModules).Name);
+        Assert.True(scan.ScanPerformed);
     }
 
     [Fact]

@@ -52,6 +52,22 @@ namespace WelmeBex.OBD2.Enhanced
         internal WelmeBex.Enhanced.Common.Vehicle Vehicle => vehicle;
 
         /// <summary>
+        /// Finds which of the vehicle's modules are there: each network is opened and every module
+        /// sent a tester present; a module that answers at all, even refusing it, is found.
+        /// </summary>
+        public ModuleNetworkScanResults ScanModuleNetworks(ScanTool scanTool)
+        {
+            var found = new List<EnhancedModule>();
+            foreach (var network in _networks)
+            {
+                network.Open(scanTool);
+                found.AddRange(network.Modules.Where(module => activeProvider.IsModuleResponding(scanTool, network.Channel, module)));
+            }
+
+            return new ModuleNetworkScanResults { AffectedModules = found, NumberOfModulesScanned = modules.Count, NumberOfModulesFound = found.Count, ScanPerformed = true };
+        }
+
+        /// <summary>
         /// Releases the provider's database.
         /// </summary>
         internal void Close() => activeProvider.CloseDatabase();

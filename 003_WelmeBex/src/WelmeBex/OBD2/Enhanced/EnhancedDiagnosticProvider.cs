@@ -100,13 +100,7 @@ namespace WelmeBex.OBD2.Enhanced
         /// </summary>
         internal byte[] Request(ScanTool scanTool, Channel channel, EnhancedModule module, params byte[] payload)
         {
-            var message = new VehicleMessage(new EnhancedNetwork.OBDHeaderProvider(this, module, channel).GetHeader(payload), payload);
-            VehicleResponse response;
-            lock (scanTool.Communicator.CommLock)
-            {
-                response = scanTool.Communicator.ReadData(channel, message, module.Address);
-            }
-
+            var response = Send(scanTool, channel, module, payload);
             if (!response.HasData)
             {
                 return null;
@@ -115,6 +109,24 @@ namespace WelmeBex.OBD2.Enhanced
             var data = response.Data.Data;
             var replies = data.TryGetValue(module.ResponseAddress, out var moduleReplies) ? moduleReplies : data.Values.First();
             return replies.FirstOrDefault(reply => reply.Length > 0 && reply[0] == (byte)(payload[0] + 0x40));
+        }
+
+        private VehicleResponse Send(ScanTool scanTool, Channel channel, EnhancedModule module, byte[] payload)
+        {
+            var message = new VehicleMessage(new EnhancedNetwork.OBDHeaderProvider(this, module, channel).GetHeader(payload), payload);
+            lock (scanTool.Communicator.CommLock)
+            {
+                return scanTool.Communicator.ReadData(channel, message, module.Address);
+            }
+        }
+
+        /// <summary>
+        /// Whether the module answers a tester present from its own address, even by refusing it.
+        /// </summary>
+        internal bool IsModuleResponding(ScanTool scanTool, Channel channel, EnhancedModule module)
+        {
+            var data = Send(scanTool, channel, module, new byte[] { 0x3E, 0x00 }).Data;
+            return data.Data.ContainsKey(module.ResponseAddress) || data.NegativeResponses.ContainsKey(module.ResponseAddress);
         }
 
         /// <summary>
