@@ -25,7 +25,7 @@ namespace WelmeBex.Dashboards
             this.gaugeConfiguration = gaugeConfiguration;
         }
 
-        public override DashboardItemType DashboardItemType => DashboardItemType.PushButtonGauge;
+        public override DashboardItemType DashboardItemType => DashboardItemType.PushButton;
 
         public override GaugeConfiguration ViewSettings => this.gaugeConfiguration;
 
@@ -37,7 +37,7 @@ namespace WelmeBex.Dashboards
         /// </summary>
         public override void Inflate(PlatformContext context, IDashboardPreferences dashboardPreferences, IMessageLogService messageLogService)
         {
-            this.gaugeView = new PushButtonGaugeView(context, this.gaugeConfiguration, dashboardPreferences, messageLogService);
+            this.gaugeView = new PushButtonGaugeView(context, this.gaugeConfiguration, dashboardPreferences, messageLogService, this.parent.PushButtonGaugeResponder);
             // Only non-rectangle buttons follow the parent frame size; rectangles need no resize
             // handling.
             if (this.gaugeConfiguration.ButtonShape != ButtonShape.Rectangle)
