@@ -80,7 +80,7 @@ public class EnhancedDiagnosticsTests : IDisposable
 
     /// <summary>
     /// The Toyota tables, unkeyed as the Toyota database holds no key: one 2015 Prius whose body
-    /// module (7E0, UDS) has a customisation item read at F401, byte 1, bits 0 to 2.
+    /// module (7E0, UDS) has a customisation item read and written at F401, byte 1, bits 0 to 2.
     /// </summary>
     private static void CreateToyotaDatabase(string path)
     {
@@ -111,8 +111,10 @@ public class EnhancedDiagnosticsTests : IDisposable
         db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationCategory { Id = 1, Name = "Lights" });
         db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData { Id = 1, Name = "Daytime running lights" });
         db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData { Id = 2, Name = "On" });
-        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationItem { Id = 1, UniqueId = "TOY-DRL", EcuId = 5, CategoryId = 1, ReadValueType = WelmeBex.Enhanced.Toyota.Tables.CustomizationReadValueType.ReadCurrentValue, ReadAddress = 0xF401, ReadStartByteIndex = 1, ReadNumberOfBytes = 1, ReadNumberOfBits = 3, NameMetaDataId = 1 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationItem { Id = 1, UniqueId = "TOY-DRL", EcuId = 5, CategoryId = 1, ReadValueType = WelmeBex.Enhanced.Toyota.Tables.CustomizationReadValueType.ReadCurrentValue, ReadAddress = 0xF401, ReadStartByteIndex = 1, ReadNumberOfBytes = 1, ReadNumberOfBits = 3, WriteAddress = 0xF401, WriteStartByteIndex = 1, WriteNumberOfBytes = 1, WriteNumberOfBits = 3, NameMetaDataId = 1 });
         db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationSetting { CustomizationItemId = 1, Value = 7, NameMetaDataId = 2 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData { Id = 3, Name = "Off" });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationSetting { CustomizationItemId = 1, Value = 0, NameMetaDataId = 3 });
     }
 
     /// <summary>
@@ -228,7 +230,7 @@ public class EnhancedDiagnosticsTests : IDisposable
     }
 
     [Fact]
-    public async Task PaidStoreReadsAToyotaCustomisationSettingOverTheEmulatedAdapter()
+    public async Task PaidStoreReadsAToyotaCustomisationSettingOverTheEmulatedAdapterWhichRefusesToChangeIt()
     {
         StoreAccount.PayableProductIds.Add(ToyotaProduct);
         var (scanTool, manager) = await ConnectAsync();
@@ -240,11 +242,16 @@ public class EnhancedDiagnosticsTests : IDisposable
         var coding = Assert.IsType<WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedCoding>(Assert.Single(manager.Diagnostic.Codings));
         var network = Assert.Single(manager.Diagnostic.Networks);
         network.Open(scanTool);
-        var setting = ((WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedDiagnosticProvider)network.Provider).ReadCodingSetting(scanTool, network.Channel, coding);
+        var provider = (WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedDiagnosticProvider)network.Provider;
+        var setting = provider.ReadCodingSetting(scanTool, network.Channel, coding);
+        var write = provider.WriteCodingSetting(scanTool, network.Channel, coding, coding.Settings.Single(s => s.Name == "Off"));
 
         Assert.Equal(("Daytime running lights", "Lights"), (coding.Name, coding.Category));
         // The simulated MIL status 00 07 E5 00 holds 7 in bits 0 to 2 of its second byte.
         Assert.Equal("On", setting.Name);
+        // The emulated vehicle takes no writes (service 2E), so the setting stays.
+        Assert.False(write.Succeeded);
+        Assert.Same(setting, write.PreviousSetting);
         Assert.Same(setting, coding.ActiveSetting);
     }
 

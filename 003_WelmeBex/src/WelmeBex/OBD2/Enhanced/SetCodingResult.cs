@@ -15,6 +15,11 @@ namespace WelmeBex.OBD2.Enhanced
 		private IEnhancedCodingSetting previousSetting;
 		private IEnhancedCodingSetting newSetting;
 
+		internal SetCodingResult(EnhancedCoding coding)
+		{
+			this.coding = coding;
+		}
+
 		public bool Succeeded
 		{
 			get => this.succeeded;

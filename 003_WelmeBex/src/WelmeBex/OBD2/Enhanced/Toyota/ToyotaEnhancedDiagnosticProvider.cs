@@ -132,6 +132,46 @@ namespace WelmeBex.OBD2.Enhanced.Toyota
         }
 
         /// <summary>
+        /// Writes a setting of a customisation item: its write bits in the data read from its write
+        /// address take the setting's value, and the data are written back by UDS service 2E. The
+        /// result holds the settings before and after, or why the module refused.
+        /// </summary>
+        internal SetCodingResult WriteCodingSetting(ScanTool scanTool, Channel channel, ToyotaEnhancedCoding coding, IEnhancedCodingSetting setting)
+        {
+            var item = coding.CustomizationItem;
+            var result = new SetCodingResult(coding) { PreviousSetting = coding.ActiveSetting };
+            byte high = (byte)(item.WriteAddress >> 8), low = (byte)item.WriteAddress;
+            var current = this.Request(scanTool, channel, coding.Module, 0x22, high, low);
+            if (current == null || current.Length < 3 + item.WriteStartByteIndex + item.WriteNumberOfBytes)
+            {
+                result.FailedErrorMessage = "The module did not give the setting's current data.";
+                return result;
+            }
+
+            var data = current.Skip(3).ToArray();
+            long raw = WelmeBex.Enhanced.Common.Utilities.RawValue.Read(data, item.WriteStartByteIndex, item.WriteNumberOfBytes);
+            long mask = ((1L << Math.Max(1, item.WriteNumberOfBits)) - 1) << item.WriteStartBitIndex;
+            raw = (raw & ~mask) | (((long)setting.Value << item.WriteStartBitIndex) & mask);
+            for (var i = item.WriteNumberOfBytes - 1; i >= 0; i--, raw >>= 8)
+            {
+                data[item.WriteStartByteIndex + i] = (byte)raw;
+            }
+
+            result.Succeeded = this.Request(scanTool, channel, coding.Module, new byte[] { 0x2E, high, low }.Concat(data).ToArray()) != null;
+            if (result.Succeeded)
+            {
+                result.NewSetting = setting;
+                coding.ActiveSetting = setting;
+            }
+            else
+            {
+                result.FailedErrorMessage = "The module refused the new setting.";
+            }
+
+            return result;
+        }
+
+        /// <summary>
         /// Tester present, without a reply.
         /// </summary>
         internal override VehicleMessage GetKeepaliveMessage(Channel channel, EnhancedModule module) => new VehicleMessage(0x3E, 0x80);
