@@ -18,4 +18,8 @@ public static partial class AppResources
     public static string MinAverageAndMaxValuesReset => "Minimum, average and maximum values reset.";
 
     public static string WouldYouLikeToDeleteThisPIDValue => "Would you like to delete this PID value?";
+
+    public static string TitleFreezeFrame => "Freeze Frame";
+
+    public static string InfoNoFreezeFrames => "No freeze frames were stored.";
 }

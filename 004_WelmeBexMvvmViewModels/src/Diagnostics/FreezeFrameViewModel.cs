@@ -1,8 +1,9 @@
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.OBD2;
-using WelmeBex.Resx;
-using WelmeBex.Utilities.Core;
-using WelmeBex.Utilities.OBD2;
-using WelmeBex.Utilities.VehicleManagement;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.Utilities;
+using AppResources = WelmeBex.Resources.AppResources;
 
 namespace WelmeBex.Mvvm.ViewModels.Diagnostics
 {
@@ -16,41 +17,41 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
         /// </summary>
         protected override bool DisplayWarningIfEngineRunning
         {
+            get => false;
             set { }
         }
 
         #endregion
 
+        public FreezeFrameViewModel(ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService)
+            : base(scanTool, dialogService, errorService, mainThreadService)
+        {
+        }
+
+        protected override Task RefreshCore() => performReadFreezeFrameAsync();
+
         async Task performReadFreezeFrameAsync()
         {
-            try
-            {
-                // A busy UI makes the read return silently without a message.
-                if (appInformationService.IsUserInterfaceBusy)
-                    return;
+            var freezeFrames = await readFreezeFrameDataAsync();
+            displayFreezeFrames(freezeFrames);
 
-                await Preferences.PerformFreezeFrameReadAsync();
-                var freezeFrames = Preferences.FreezeFrames;
-
-                // The user is told only when the read returned no frames. Frames that were found
-                // are left in preferences.
-                if (freezeFrames.Data.Count == 0)
-                    await appInformationService.DisplayInformationAsync(AppResources.InfoNoFreezeFrames);
-            }
-            catch (Exception e)
-            {
-                WelmeBexException error = new WelmeBexException(e);
-                await appInformationService.DisplayErrorAsync(error.Message, error.Reason);
-            }
+            // The user is told only when the read returned no frames.
+            if (!freezeFrames.HasFrames)
+                await dialogService.DisplayOKAlert(AppResources.TitleFreezeFrame, AppResources.InfoNoFreezeFrames);
         }
 
         /// <summary>
-        /// Async method to export freeze frame data images as PDF
-        /// and share with email, texting, etc.
+        /// One group per frame, named after the code that stored it, with a row per value.
         /// </summary>
-        async Task shareFreezeFrameAsPdfAsync()
+        void displayFreezeFrames(FreezeFrames freezeFrames)
         {
-            await shareToolDataAsPdfAsync(AppResources.TitleFreezeFrame);
+            Items = freezeFrames.Frames.Select(frame => new NameDetailsImageGroup(
+                $"{frame.TroubleCode?.Code} {frame.TroubleCode?.Description}",
+                frame.Data.SelectMany(result => result).Select(response => new NameDetailsImageRow
+                {
+                    Name = response.PID.ShortDescription,
+                    Details = response is PIDResponse value ? $"{value.Value} {value.UnitName}" : response.ValueDescription,
+                }))).ToList();
         }
 
         /// <summary>
@@ -59,38 +60,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
         /// <returns>FreezeFrame data</returns>
         async Task<FreezeFrames> readFreezeFrameDataAsync()
         {
-            // The result comes from ToolReadResult after the read command has run over the
-            // eligible PIDs.
-            await callReadCommand(ReadFreezeFrameAsync, eligiblePids);
-            return ToolReadResult.FreezeFrames;
-        }
-
-        async Task<bool> confirmFreezeFrameReset()
-        {
-            // The prompt defaults to No, so dismissing it does not clear anything.
-            return await appInformationService.PromptYesNoAsync(AppResources.CaptionClearFreezeFrames,
-                AppResources.PromptClearFreezeFrames, title: AppResources.MessageWarningResponsibility, defaultResult: false);
-        }
-
-        /// <summary>
-        /// async void: callers cannot await this method or catch its errors.
-        /// </summary>
-        async void clearFreezeFrameData()
-        {
-            var report = Preferences.StoredDiagnosticReport;
-            if (report != null)
-            {
-                // The stored report is saved again only when it actually had frames to clear.
-                if (report.FreezeFrames.Count() > 0)
-                {
-                    report.FreezeFrames.Data.Clear();
-                    await vehicleManagementService.StoreVehicleData(Preferences.StoredDiagnosticReport,
-                        StoredVehicleDataItemType.DiagnosticReport);
-                }
-            }
-
-            // The cleared message is shown in every case, even without a stored report or frames.
-            await appInformationService.DisplayInformationAsync(AppResources.InfoFreezeFrameDataCleared);
+            return await Task.Run(scanTool.FreezeFrame.ReadFreezeFrames);
         }
     }
 }
