@@ -14,5 +14,8 @@ public enum BuyButtonState
 	Verifying,
 	VerifyFailed,
 	Purchased,
-	Pending
+	Pending,
+	None,
+	Ready,
+	Blocked
 }

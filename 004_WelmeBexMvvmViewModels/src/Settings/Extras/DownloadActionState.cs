@@ -9,5 +9,9 @@ public enum DownloadActionState
 	StartDownload,
 	StopDownload,
 	AwaitingDownload,
-	VerifyPurchase
+	VerifyPurchase,
+	Download,
+	Downloading,
+	Paused,
+	Install
 }

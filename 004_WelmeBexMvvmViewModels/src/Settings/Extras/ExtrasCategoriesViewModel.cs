@@ -8,9 +8,9 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.Dashboards;
 using WelmeBex.InAppPurchasing;
-using WelmeBex.Resources.Strings;
+using WelmeBex.Resources;
+using Strings = WelmeBex.Resources.General.Strings;
 using WelmeBex.Mvvm.Core.ViewModels;
-using PermissionStatus = WelmeBex.InAppPurchasing.PermissionStatus;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 {
@@ -77,16 +77,16 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         [RelayCommand(CanExecute = nameof(CanRestorePurchases))]
         async Task RestorePurchasesAsync()
         {
-            bool? restorePurchases = dialogService.ShowConfirmation(AppResources.QuestionText, 
+            bool restorePurchases = await dialogService.DisplayYesNoAlert(AppResources.QuestionText, 
                                                                     AppResources.ExtrasRestorePurchasedMessage);
 
-            // A null result (dialog dismissed) counts the same as "No" and does nothing.
-            if(!restorePurchases.IsTrue())
+            // A dismissed dialog counts the same as "No" and does nothing.
+            if(!restorePurchases)
             {
                 return;
             }
 
-            await errorService.InvokeActionAsync(RestorePurchases, AppTextResource.Extras);
+            await errorService.InvokeActionAsync(RestorePurchases, AppResources.ExtrasTitle);
         }
 
         [RelayCommand]
@@ -104,8 +104,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
             try
             {
-                await navigationService.NavigateToAsync<ExtrasCategoryViewModel>(
-                    viewModel => viewModel.SetInAppProductCategory(category.ProductCategory), true);
+                await navigationService.Settings.OpenExtrasCategoryPageAsync(category.ProductCategory);
             }
             finally
             {
@@ -119,27 +118,15 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
         async Task GetInAppProductCategoriesAsync()
         {
-            PermissionStatus permissionStatus = await inAppPurchaseService.GetPermissionStatusAsync();
-
-            // Unknown loads categories straight away. Granted loads only once products have been
-            // obtained; otherwise it starts obtaining them and leaves Categories unchanged. Any
-            // other status disables restore and skips the final enable.
-            switch(permissionStatus)
+            // The store's purchases are read first when they are not known; when they still
+            // aren't, restore is disabled and Categories stay unchanged.
+            if (!await inAppPurchaseService.RefreshReceiptIfInvalidAsync())
             {
-                case PermissionStatus.Unknown: await LoadInAppProductCategories(); break;
-                case PermissionStatus.Granted:
-                    if(await inAppPurchaseService.HasObtainedInAppProductsAsync())
-                    {
-                        await LoadInAppProductCategories();
-                    }
-                    else
-                    {
-                        await inAppPurchaseService.ObtainInAppProductsAsync();
-                    }
-
-                    break;
-                default: CanRestorePurchases = false; return;
+                CanRestorePurchases = false;
+                return;
             }
+
+            await LoadInAppProductCategories();
 
             CanRestorePurchases = true;
         }
@@ -148,29 +135,31 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         {
             // A null category list from the service yields an empty list, so Categories is never
             // null after loading.
-            Categories = await inAppPurchaseService.GetInAppProductCategoriesAsync() is {} categories
+            Categories = await inAppPurchaseService.GetCategoriesAsync() is {} categories
                          ? categories.
                                       Select(productCategory => new ExtrasCategory(productCategory)).ToList()
                          : new List<ExtrasCategory>();
+            Categories.ForEach(category => category.UpdateDetails());
         }
 
         async Task RestorePurchases()
         {
-            using IProgressView progressView = await dialogService.ShowProgressViewAsync(Constants.RestoringPurchasesText);
+            IProgressView progressView = await dialogService.DisplayProgressDialog(Strings.RestoringAddOnsText);
 
-            bool restorePurchasedResult = await inAppPurchaseService.RestorePurchasesAsync();
-
-            // The progress view is dismissed before reloading, so the reload in
-            // GetInAppProductCategoriesAsync runs without it; the using still disposes it if
-            // RestorePurchasesAsync throws.
-            await progressView.DismissAsync();
-
-            // Categories are refreshed only when the restore reports success; a false result
-            // leaves the current list as it was.
-            if (restorePurchasedResult)
+            try
             {
-                await GetInAppProductCategoriesAsync();
+                await inAppPurchaseService.RestorePurchasesAsync();
             }
+            finally
+            {
+                // The progress view is closed before reloading, so the reload in
+                // GetInAppProductCategoriesAsync runs without it, and also when the restore throws.
+                await progressView.CloseAsync();
+            }
+
+            // Categories are refreshed only when the restore succeeds; a restore that throws
+            // leaves the current list as it was.
+            await GetInAppProductCategoriesAsync();
         }
 
         #endregion
@@ -179,9 +168,15 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         /// Runs on every appearance, so categories and the restore button state are refreshed each
         /// time the page is shown, with errors routed through the error service.
         /// </summary>
-        async Task ILifecycleResponder.OnAppearing()
+        public async Task OnPageAppearingAsync()
         {
-            await errorService.InvokeActionAsync(GetInAppProductCategoriesAsync, AppTextResource.Extras);
+            await errorService.InvokeActionAsync(GetInAppProductCategoriesAsync, AppResources.ExtrasTitle);
         }
+
+        public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Task.CompletedTask;
     }
 }

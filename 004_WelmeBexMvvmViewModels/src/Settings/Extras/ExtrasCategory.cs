@@ -1,6 +1,5 @@
-using WelmeBex.Core.Utilities;
 using WelmeBex.InAppPurchasing;
-using WelmeBex.Resources.Strings;
+using WelmeBex.Resources;
 using WelmeBex.Mvvm.Core.ViewModels;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
@@ -60,12 +59,12 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
             // Zero products shows nothing, one uses the singular text, and more uses a plural
             // format built in two passes: the inner Format joins the count placeholder and the
             // label, the outer one inserts the count, e.g. 3 gives the count formatted by
-            // Defaults.CountFormat followed by the plural label.
+            // AppResources.CountFormat followed by the plural label.
             Details = productCount == 0 ? string.Empty :
                       productCount == 1 ? AppResources.ExtraAvailableText :
                       string.Format(
                                     string.Format(AppResources.NumberSeperatorText, 
-                                                  Defaults.CountFormat, 
+                                                  AppResources.CountFormat, 
                                                   AppResources.ExtrasAvailableText), 
                                     productCount);
 

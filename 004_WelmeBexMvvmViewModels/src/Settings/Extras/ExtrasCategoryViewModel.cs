@@ -8,11 +8,9 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.InAppPurchasing;
-using WelmeBex.Resources.Strings;
-using static WelmeBex.Core.Constants;
+using WelmeBex.Resources;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
-using PermissionStatus = WelmeBex.InAppPurchasing.PermissionStatus;
 using MainThread = Microsoft.Maui.ApplicationModel.MainThread;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
@@ -104,8 +102,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         {
             if (!IsInProgress)
             {
-                await navigationService.NavigateToAsync<IExtrasProductViewModel>(viewModel => viewModel.SetProduct(product.Product), 
-                                                                                 true);
+                await navigationService.Settings.OpenExtrasProductPageAsync(product.Product);
             }
         }
 
@@ -120,20 +117,21 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
             if(product.WasPurchased == false)
             {
             #if !PHONE
-                bool? result = 
-                    dialogService.ShowAlert(AppResources.DownloadNotPurchasedMessage, 
-                                            AppResources.Download, 
-                                            AppResources.PurchaseButton);
+                bool result = 
+                    await dialogService.DisplayTwoButtonAlert(AppResources.Download,
+                                            AppResources.DownloadNotPurchasedMessage, 
+                                            AppResources.PurchaseButton,
+                                            AppResources.CancelText);
 
-                if(result == null || result == false)
+                if(!result)
                 {
                     return;
                 }
 
                 await ProductSelectedAsync(product);
             #else
-                dialogService.ShowAlert(AppResources.DownloadNotPurchasedMessage, 
-                                        AppResources.Download);
+                await dialogService.DisplayOKAlert(AppResources.Download,
+                                        AppResources.DownloadNotPurchasedMessage);
             #endif
                 return;
             }
@@ -151,13 +149,13 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
                 }
                 case DownloadActionState.Downloading:
                 {
-                    bool? cancelDownload = dialogService.ShowConfirmation(CancelDownloadMessage, 
-                                                                          buttonCancelTitle: CancelDownloadText);
+                    bool cancelDownload = await dialogService.DisplayYesNoAlert(AppResources.CancelDownloadText,
+                                                                          AppResources.CancelDownloadMessage);
 
-                    if (cancelDownload.IsTrue())
+                    if (cancelDownload)
                     {
-                        await errorService.InvokeActionAsync(product.Product.CancelDownload, 
-                                                             AppTextResource.Extras);
+                        await errorService.InvokeActionAsync(() => inAppPurchaseService.StopDownload(product.Product.ProductIdentifier), 
+                                                             AppResources.ExtrasTitle);
                     }
                     
                     break;
@@ -166,7 +164,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
                 {
                     if(await CheckConnectivityAsync())
                     {
-                        product.Product.ResumeDownload();
+                        inAppPurchaseService.StartDownload(product.Product.ProductIdentifier);
                     }
 
                     break;
@@ -187,63 +185,22 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         {
             categoryViewModel = categoryModel;
             productIdentifierToDisplayOnOpen = productIdentifier;
+            isFirstTimeAppearing = true;
         }
 
         async Task LoadInAppProductsAsync(bool showFromProductUrl, 
                                           CancellationToken cancellationToken = default)
         {
-            (bool, Permissions)? hasPermissions = 
-                await dialogService.HandleScannerPermissionsAsync(scanTool);
-
-            switch(hasPermissions)
-            {
-                case (true, _):
-                    await GetInAppProductsAsync(showFromProductUrl, cancellationToken); 
-                    return;
-                case (false, not Permissions.NeedsPrompting): return;
-            }
-
-            await dialogService.WaitForPageChangeAsync();
-
-            if(isPageActive)
-            {
-                await HandlePermissionsAsync();
-            }
-        }
-        
-        private async Task HandlePermissionsAsync()
-        {
-            var (permissionGranted, permissionStatus) = 
-            await dialogService.RequestScannerPermissionsAsync(navigationService, 
-                                                               scanTool);
-
-            switch(permissionStatus)
-            {
-                case Permissions.NeedsPrompting when permissionGranted == null: return;
-                case Permissions.NeedsPrompting when permissionGranted == false:
-                {
-                    bool? grantAccess =
-                        dialogService.ShowConfirmation(
-                        string.Format(AppResources.ObdPermissionRequiredMessage,
-                                      AppResources.BackgroundPermissionName, Environment.NewLine, 
-                                      Environment.NewLine, AppResources.OpenSettingsText));
-
-                    if(grantAccess.IsTrue())
-                    {
-                        App.OpenSettings();
-                    }
-
-                    break;
-                }
-                default: return;
-            }
+            // No scanner permission guards the store here: the products are read at once.
+            await GetInAppProductsAsync(showFromProductUrl, cancellationToken);
         }
 
 
         private async Task GetInAppProductsAsync(bool showFromProductUrl,
                                                  CancellationToken cancellationToken)
         {
-            var inAppProducts = await inAppPurchaseService.GetInAppProductsAsync(categoryViewModel, cancellationToken);
+            await inAppPurchaseService.LoadCategoryProductsAsync(categoryViewModel, cancellationToken);
+            var inAppProducts = categoryViewModel.Products;
 
             if(cancellationToken.IsCancellationRequested)
             {
@@ -271,14 +228,6 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
             Products.ForEach(extrasProduct =>
                              {
-                                 extrasProduct.Product.DownloadProgress = -1;
-
-                                 extrasProduct.Product.DownloadStatus = null;
-
-                                 extrasProduct.Product.HasDownloadError = false;
-
-                                 extrasProduct.Product.DownloadErrorText = null;
-
                                  extrasProduct.UpdateState();
                              });
         }
@@ -289,37 +238,18 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
             Products = null;
 
-            inAppPurchaseService.CancelDownloads();
+            categoryViewModel.Products.ForEach(product => inAppPurchaseService.StopDownload(product.ProductIdentifier));
         }
 
         async Task<bool> CheckConnectivityAsync()
         {
-            NetworkConnectivityState connectivityState = await networkConnectivityService.GetConnectivityStateAsync();
-
-            switch(connectivityState)
+            // Whether the connection is cellular isn't known here: only no connection stops the
+            // download.
+            if (!networkConnectivityService.HasInternetAccess)
             {
-                case NetworkConnectivityState.Disconnected:
-                {
-                    dialogService.ShowAlert(WelmeBex.Mvvm.Resources.Strings.AppResources.RequiredInternetConnectionNotAvailableMessage);
+                await dialogService.DisplayOKAlert(AppResources.Download, AppResources.RequiredInternetConnectionNotAvailableMessage);
 
-                    return false;
-                }
-            #if PHONE || MAC
-                case NetworkConnectivityState.CellularDataCapped: break;
-            #endif
-                case NetworkConnectivityState.Cellular:
-                {
-                    bool? connect = dialogService.ShowConfirmation(AppResources.CellularRequiredNoWifiMessage,
-                                                                   AppResources.RequiredExtrasDownloadWarningMessage,
-                                                                   buttonConfirmTitle: AppResources.ButtonContinue);
-
-                    if(connect.IsFalse())
-                    {
-                        return false;
-                    }
-
-                    break;
-                }
+                return false;
             }
 
             return true;
@@ -333,7 +263,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
             }
 
             ExtrasProduct extrasProduct = products.Find(extrasProduct => 
-                                                        extrasProduct.Product.ProductId == productIdentifier);
+                                                        extrasProduct.Product.ProductIdentifier == productIdentifier);
 
             if (extrasProduct == null)
             {
@@ -342,7 +272,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
                 #if !PHONE
-                    dialogService.ShowToast(string.Format(emptyText, AppResources.DetailsText));
+                    dialogService.DisplayToast(string.Format(emptyText, AppResources.DetailsText));
                 #else
                     EmptyText = string.Format(emptyText, AppResources.DetailsText);
                 #endif
@@ -363,7 +293,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
         async Task DownloadProductIfRequirementsMetAsync(ExtrasProduct product)
         {
-            await errorService.InvokeActionAsync(product.Product.Download, AppTextResource.Extras);
+            await errorService.InvokeActionAsync(() => inAppPurchaseService.StartDownload(product.Product.ProductIdentifier), AppResources.ExtrasTitle);
         }
 
         private void InAppPurchaseService_ProductContentDownloadUpdated(object sender, InAppPurchaseDownloadEventArgs e)
@@ -377,13 +307,51 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
             {
                 UpdateProductDownloadStates(e.DownloadInfo);
 
-                dialogService.ShowAlert(AppResources.ExtrasDownloadFailedMessage, buttonText: AppResources.Retry);
+                dialogService.DisplayOKAlert(AppResources.ExtrasTitle, AppResources.ExtrasDownloadFailedMessage);
             });
+        }
+
+        /// <summary>
+        /// The products are read when the page first appears (showing the product that the page
+        /// was opened for, if any), and their download states are refreshed when it appears again.
+        /// </summary>
+        public async Task OnPageAppearingAsync()
+        {
+            isPageActive = true;
+
+            if (!isFirstTimeAppearing)
+            {
+                GetProducts();
+                return;
+            }
+
+            isFirstTimeAppearing = false;
+            IsInProgress = true;
+            loadProductsCancellationTokenSource = new CancellationTokenSource();
+            await errorService.InvokeActionAsync(() => LoadInAppProductsAsync(productIdentifierToDisplayOnOpen != null, loadProductsCancellationTokenSource.Token),
+                                                 AppResources.ExtrasTitle);
+        }
+
+        public Task OnPageDisappearingAsync()
+        {
+            isPageActive = false;
+            return Task.CompletedTask;
+        }
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        /// <summary>
+        /// Leaving the page stops reading its products.
+        /// </summary>
+        public Task OnPageUnloadedAsync()
+        {
+            loadProductsCancellationTokenSource?.Cancel();
+            return Task.CompletedTask;
         }
 
         void UpdateProductDownloadStates(IDownloadInfo downloadInfo)
         {
-            ExtrasProduct product = Products.Find(x => x.DownloadActionImage == downloadInfo.DownloadFile.NullableFile);
+            ExtrasProduct product = Products?.Find(x => downloadInfo.ProductIdentifiers.Contains(x.Product.ProductIdentifier));
 
             product?.UpdateState();
         }

@@ -1,7 +1,6 @@
 using System;
 using WelmeBex.InAppPurchasing;
-using WelmeBex.Resources.Strings;
-using WelmeBex.Mvvm.Core.Utilities;
+using WelmeBex.Resources;
 using WelmeBex.Mvvm.Core.ViewModels;
 using static System.String;
 
@@ -33,7 +32,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         {
             Product = product;
 
-            Name = ProductHelpers.GetProductTitle(Product);
+            Name = Product.Title;
 
             SupportedVehiclesMessage = string.Format(AppResources.ProductDetailInformationMessage, 
                                                      string.Format(AppResources.ProductDetailSupportedVehiclesText,
@@ -42,14 +41,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
             var product1 = Product;
 
-            // Case-insensitive substring match of the localized keyword against each filter item;
-            // a null FilterItemText gives null, which shows no message.
+            // Case-insensitive substring match of the localized keyword against each supported
+            // vehicle; null SupportedVehicles give null, which shows no message.
             bool? hasFilterItem = 
-                product1.FilterItemText?.Exists(item => item.ToLower().Contains(AppResources.IncompatibleWithTrucksKeyword.ToLower()));
+                product1.SupportedVehicles?.Exists(item => item.ToLower().Contains(AppResources.IncompatibleWithTrucksKeyword.ToLower()));
 
             ShowSupportedVehiclesMessage = hasFilterItem == true;
 
-            Price = product1.LocalizedPrice;
+            Price = product1.FormattedPrice;
 
             // Purchase state is captured once here, so a purchase made later is not reflected
             // until the row is rebuilt.
@@ -128,14 +127,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         internal void UpdateState()
         {
             // Each branch sets every download property itself, so a row moving between states
-            // keeps no stale error or progress; an unrecognised status leaves everything
-            // unchanged.
-            switch (Product.DownloadStatus)
+            // keeps no stale error or progress; a product with no download to show leaves
+            // everything unchanged.
+            switch (Product)
             {
-                case ProductDownloadStatus.InProgress:
+                case { HasActiveDownloads: true }:
                 {
                     DownloadActionState = DownloadActionState.Downloading;
-                    DownloadProgress = Product.DownloadProgress;
+                    DownloadProgress = Product.DownloadPercentage / 100;
                     HasDownloadError = false;
                     IsDownloading = true;
                     // Progress is a 0..1 fraction, shown as a percentage with two decimals, e.g.
@@ -150,9 +149,9 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
                     break;
                 }
-                case ProductDownloadStatus.Paused:
+                case { HasFailedDownloads: false, HasFailedCanceledOrPausedDownloads: true }:
                 {
-                    DownloadProgress = Product.DownloadProgress;
+                    DownloadProgress = Product.DownloadPercentage / 100;
                     DownloadActionState = DownloadActionState.Paused;
                     IsDownloading = false;
                     HasDownloadError = false;
@@ -161,27 +160,27 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
                                                     Math.Round(DownloadProgress * 100, 2)) + "%";
                     break;
                 }
-                case ProductDownloadStatus.Failed:
+                case { HasFailedDownloads: true }:
                 {
                     DownloadStatus = AppResources.ExtrasDownloadFailedMessage;
                     DownloadErrorText = AppResources.DownloadFailedMessage;
                     // A failed download returns to the Download action so the same button retries;
                     // the partial progress is still kept for display.
                     DownloadActionState = DownloadActionState.Download;
-                    DownloadProgress = Product.DownloadProgress;
+                    DownloadProgress = Product.DownloadPercentage / 100;
                     HasDownloadError = true;
                     IsDownloading = false;
                     DownloadActionImage = ((int)DownloadActionState).ToString();
 
                     break;
                 }
-                case ProductDownloadStatus.Available:
+                case { WasPurchasedButNotDownloaded: true } or { WasPurchasedAndNewContentDownloadIsAvailable: true }:
                 {
                     setDownloadStartState();
 
                     break;
                 }
-                case ProductDownloadStatus.Complete:
+                case { WasPurchasedButDoesNotRequireDownloadOrUpdate: true }:
                     DownloadActionState = DownloadActionState.Install;
                     // Complete always shows a full bar regardless of what the product reports.
                     DownloadProgress = 1.0;

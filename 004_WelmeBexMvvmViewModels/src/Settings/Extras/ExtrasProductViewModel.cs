@@ -5,7 +5,9 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using WelmeBex.InAppPurchasing;
 using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.Resources;
 using WelmeBex.Utilities;
+using Strings = WelmeBex.Resources.General.Strings;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings.Extras;
 
@@ -56,16 +58,16 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
     public string ProductDescription => productViewModel.Description;
 
     /// <inheritdoc/>
-    public bool HasCurrentContentVersion => productViewModel.HasCurrentContentVersion;
+    public bool HasCurrentContentVersion => !string.IsNullOrEmpty(productViewModel.CurrentContentVersion);
 
     /// <inheritdoc/>
     public string CurrentContentVersion => productViewModel.CurrentContentVersion;
 
     /// <inheritdoc/>
-    public string AvailableContentVersion => productViewModel.AvailableContentVersion;
+    public string AvailableContentVersion => productViewModel.DownloadContentVersion;
 
     /// <inheritdoc/>
-    public bool ShowAvailableContentVersion => productViewModel.ShowAvailableContentVersion;
+    public bool ShowAvailableContentVersion => productViewModel.WasPurchasedAndNewContentDownloadIsAvailable;
 
     /// <summary>
     /// Gets the buy button text
@@ -82,7 +84,14 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
     public BuyButtonState BuyButtonState
     {
         get => buyButtonState;
-        private set => SetProperty(ref buyButtonState, value);
+        private set
+        {
+            // The buy command's CanExecute follows the state.
+            if (SetProperty(ref buyButtonState, value))
+            {
+                BuyCommand.NotifyCanExecuteChanged();
+            }
+        }
     }
 
     /// <summary>
@@ -94,16 +103,21 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
         _ => false,
     };
 
+    /// <summary>
+    /// The label of a product ready to buy: its price, or "Purchased" once bought.
+    /// </summary>
+    private string PurchaseToggleLabel => productViewModel.WasPurchased ? Strings.PurchasedText : productViewModel.FormattedPrice;
+
     /// <inheritdoc cref="ExtrasProductViewModel"/>
-    public bool CanDisplayAllSupportedVehicles => productViewModel.CanDisplayAllSupportedVehicles;
+    public bool CanDisplayAllSupportedVehicles => productViewModel.SupportedVehicles?.Count > 0;
 
     /// <summary>
     /// AllowConcurrentExecutions = false keeps a second tap from starting another purchase while
     /// the first is still running.
     /// </summary>
-    [RelayCommand(CanExecute = nameof(CanExecuteBuyButton), AllowConcurrentExecutions = false, FlowExceptionsToTaskScheduler = true, IncludeCancelCommand = false)]
+    [RelayCommand(CanExecute = nameof(CanExecuteBuyButton), AllowConcurrentExecutions = false, FlowExceptionsToTaskScheduler = true)]
     private Task BuyAsync()
-        => inAppPurchaseService.PurchaseProductAsync(productViewModel.ProductIdentifier);
+        => inAppPurchaseService.PurchaseProductAsync(productViewModel);
 
     /// <inheritdoc/>
     public void SetInAppProduct(IInAppProductViewModel product)
@@ -136,12 +150,12 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
         });
 
         // determine button state
-        if (productViewModel.IsPendingActivation)
+        if (inAppPurchaseService.GetPendingPurchaseProductNames().Contains(productViewModel.ProductIdentifier))
         {
             mainThreadService.BeginInvokeOnMainThread(() =>
             {
                 BuyButtonState = BuyButtonState.Blocked;
-                BuyButtonText = productViewModel.PendingActivationLabel;
+                BuyButtonText = Strings.PendingPurchaseText;
             });
         }
         else
@@ -149,7 +163,7 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
             mainThreadService.BeginInvokeOnMainThread(() =>
             {
                 BuyButtonState = BuyButtonState.Ready;
-                BuyButtonText = productViewModel.PurchaseToggleLabel;
+                BuyButtonText = PurchaseToggleLabel;
             });
         }
     }
@@ -164,7 +178,7 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
         mainThreadService.BeginInvokeOnMainThread(() =>
         {
             BuyButtonState = BuyButtonState.Blocked;
-            BuyButtonText = e.ButtonLabel;
+            BuyButtonText = e.DownloadInfo.FormattedDownloadStatusString;
         });
 
         // Raised on the calling thread, not inside the main-thread callback above, so the version
@@ -181,15 +195,14 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
     {
         // Only failures for this product change the button. Unlike the other handlers, this one
         // sets state directly, without the main-thread service.
-        if (productViewModel.UniqueIdentifier == e.ItemIdentifier)
+        if (e.DownloadInfo.ProductIdentifiers.Contains(productViewModel.ProductIdentifier))
         {
             // set button state
             BuyButtonState = BuyButtonState.None;
             BuyButtonText = string.Empty;
 
             // alert the user
-            await dialogService.AlertAsync(Strings.DialogService.Alert.Title_AlertDialog,
-                string.Format(Strings.InAppPurchaseService.Reason_ContentDownloadFailed, e.LocalizedReason));
+            await dialogService.DisplayOKAlert(Strings.DownloadErrorTitleText, e.Error.Message);
         }
     }
 
@@ -213,52 +226,30 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
         });
 
         // display the results
-        if (e.VerificationResult == InAppPurchaseVerificationResult.Invalid)
+        if (productViewModel.DidPurchaseVerifyFail)
         {
             mainThreadService.BeginInvokeOnMainThread(() =>
             {
                 BuyButtonState = BuyButtonState.Ready;
-                BuyButtonText = productViewModel.PurchaseToggleLabel;
+                BuyButtonText = PurchaseToggleLabel;
             });
             // allow to try again
-            await dialogService.AlertAsync(Strings.InAppPurchaseService.Verification_Error_Title_Invalid, Strings.InAppPurchaseService.Verification_Error_Content_Invalid);
-        }
-        else if (e.VerificationResult == InAppPurchaseVerificationResult.Error)
-        {
-            mainThreadService.BeginInvokeOnMainThread(() =>
-            {
-                BuyButtonState = BuyButtonState.Ready;
-                BuyButtonText = productViewModel.PurchaseToggleLabel;
-            });
-            // The alert is awaited after the button is restored, so the user can retry even while
-            // the error is still showing.
-            await errorService.NotifyErrorAsync(e.Error);
+            await dialogService.DisplayOKAlert(Strings.ProblemVerifyingPurchasesText, Strings.ProblemVerifyingPurchasePleaseTryAgainLaterMessageText);
         }
     }
+
+    public Task OnPageAppearingAsync() => Task.CompletedTask;
+
+    public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync() => Task.CompletedTask;
 
     [RelayCommand(FlowExceptionsToTaskScheduler = true)]
     private async Task DisplayAllSupportedVehiclesAsync()
     {
-        // navigate to the table
-        var result = await productViewModel.GetSupportedVehiclesTableAsync();
-
-        // only navigate if we have a table
-        if (result.Status == ResultStatus.Ok)
-        {
-            // navigate to the supported vehicles page
-            object[] parameters = new object[]
-            {
-                "Vehicles",
-                result.Payload
-            };
-
-            // The table page gets a title string followed by the table payload, in that order.
-            await navigationService.NavigateAsync(NavigationRoutes.TableView, parameters);
-        }
-        else if (result.Status == ResultStatus.Error)
-        {
-            // handle error
-            await errorService.NotifyErrorAsync(result.Reason);
-        }
+        // The vehicles are shown one a line under the title "Vehicles".
+        await dialogService.DisplayOKAlert("Vehicles", string.Join(Environment.NewLine, productViewModel.SupportedVehicles));
     }
 }

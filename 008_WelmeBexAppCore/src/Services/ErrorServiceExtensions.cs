@@ -1,0 +1,26 @@
+namespace WelmeBex.AppCore.Services;
+
+/// <summary>
+/// Runs an action of a screen, showing what it throws through the error service.
+/// </summary>
+public static class ErrorServiceExtensions
+{
+    public static async Task InvokeActionAsync(this IErrorService errorService, Func<Task> action, string context)
+    {
+        try
+        {
+            await action();
+        }
+        catch (Exception ex)
+        {
+            await errorService.ShowError(ex, context);
+        }
+    }
+
+    public static Task InvokeActionAsync(this IErrorService errorService, Action action, string context)
+        => errorService.InvokeActionAsync(() =>
+        {
+            action();
+            return Task.CompletedTask;
+        }, context);
+}
