@@ -56,4 +56,10 @@ public static partial class AppResources
     public static string DownloadFailedMessage => "Download failed";
 
     public static string ExtrasDownloadCompleteMessage => "Downloaded";
+
+    public static string ClearBodyCodesTitle => "Clear Body Codes";
+
+    public static string BodyCodeClearWarning => "The trouble codes of these modules will be cleared:{0}";
+
+    public static string ConnectToClearBodyCodes => "Connect to the vehicle to clear its body codes.";
 }

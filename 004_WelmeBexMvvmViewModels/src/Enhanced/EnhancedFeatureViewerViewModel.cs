@@ -1,10 +1,9 @@
 using CommunityToolkit.Mvvm.Input;
-using WelmeBex.AppCore;
-using WelmeBex.AppCore.Resources.Strings;
 using WelmeBex.AppCore.Services;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Enhanced;
-using WelmeBex.WebServices.ProController;
+using WelmeBex.OBD2.TroubleCodes;
+using WelmeBex.Resources;
 
 namespace WelmeBex.Mvvm.ViewModels.Enhanced;
 
@@ -41,79 +40,46 @@ public partial class EnhancedFeatureViewerViewModel
     public void Initialize(EnhancedDiagnostic enhancedDiagnostic)
     {
         this.diagnostic = enhancedDiagnostic;
+        // The features are the diagnostic's modules, whose codes a clear removes.
+        this.Features = enhancedDiagnostic.Modules.Select(module => module.Name).ToArray();
+        this.ClearSelectedFeaturesCommand.NotifyCanExecuteChanged();
     }
 
     [RelayCommand(CanExecute = nameof(CanClearFeatures))]
     private async Task ClearSelectedFeaturesAsync()
     {
-        // A null result means no package was obtained, for example the purchase was cancelled, and
-        // the method stops before showing any dialog.
-        var packageResult = await this.navigationService.GetEuropeanPackageAsync("Premium package required to clear body codes.", "Purchase", "Cancel");
+        // The features are cleared only for a vehicle whose enhanced diagnostics are licensed;
+        // without the licence the method stops before showing any dialog.
+        var vehicle = this.vehicleManagementService.GetActiveVehicle();
 
-        if (packageResult == null)
+        if (vehicle == null || !this.vehicleManagementService.HasLicensedEnhancedDiagnostics(vehicle.Year, vehicle.Make))
             return;
 
         try
         {
-            #region Warning Dialog
+            // Each feature is listed on its own line as " - name" inside the warning text.
+            var warningMessage = string.Format(AppResources.BodyCodeClearWarning, string.Join(Environment.NewLine, this.Features.Select(c => $" - {c}")));
 
-            var builder = new DialogBuilder();
+            if (!await this.dialogService.DisplayOKCancelAlert(AppResources.ClearBodyCodesTitle, warningMessage))
+                return;
 
-            // Each feature is listed on its own line as " - name" inside the localized warning
-            // text.
-            var warningMessage = string.Format(Shared.BodyCodeClearWarning, string.Join(Environment.NewLine, this.Features.Select(c => $" - {c}")));
-
-            builder.SetMessage(warningMessage);
-            builder.SetAffirmativeButtonText(CommonStrings.Done);
-
-            var builtDialog = builder.Build();
-
-            // Only Neutral triggers the support-address dialog. Every other choice, including
-            // Done, falls through to the clearing step.
-            switch (await this.dialogService.DisplayMessage(builtDialog))
+            // The connection is checked after the warning and before any vehicle request.
+            if (!this.scanTool.IsConnected)
             {
-                case ChoiceResult.Neutral:
-                    await this.dialogService.DisplayDialogWithAction(ViewData.SupportAddress, ViewData.SupportAddress, "Copy");
-                    break;
-            }
-
-            #endregion
-
-            // The connection is validated after the warning and before any device or network call.
-            // A non-null result is an error and aborts the clear.
-            var packageError = await MainViewModel.Instance.CustomerActivationManager.ValidateConnectionAsync();
-
-            if (packageError != null)
-            {
-                this.errorService.HandleError(this, packageError);
+                await this.dialogService.DisplayOKAlert(AppResources.ClearBodyCodesTitle, AppResources.ConnectToClearBodyCodes);
                 return;
             }
 
-            // Reads and formats the VIN on the thread pool. The token is null when no VIN is
-            // known.
-            var token = await Task.Factory.StartNew(() => this.vehicleManagementService.VIN?.VIN.FormatVIN(), CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Default);
+            // The codes of the diagnostic's modules are cleared; a module that keeps its codes
+            // refuses.
+            var modules = this.diagnostic.Modules.Select(module => module.Address).ToHashSet();
+            var refusals = await Task.Run(() => this.scanTool.TroubleCodes.ClearTroubleCodes(new ClearCodeOptions { EnhancedModulesToInclude = modules }));
 
-            var deviceInfo = await this.scanTool.GetDeviceInfoAsync();
-
-            ClearDTCsResponse clearDtcsResponse;
-            using (new CursorAnimation())
-                clearDtcsResponse = await EnhancedDiagnosticClient.ClearEnhancedDtcsAsync(this.diagnostic.Protocol, 
-                    this.diagnostic.Service, deviceInfo.Serial, token);
-
-            // A null response or null DTC list is reported as nothing to clear rather than as an
-            // error.
-            if (clearDtcsResponse?.DTCs != null)
-            {
-                this.dialogService.ShowToast($"Cleared {clearDtcsResponse.DTCs.Length} Body Codes");
-            }
-            else
-            {
-                this.dialogService.ShowToast("No Body Codes to Clear");
-            }
+            await this.dialogService.DisplayToast(refusals.Count == 0 ? $"Cleared {this.Features.Length} Body Codes" : "No Body Codes to Clear");
         }
         catch (Exception ex)
         {
-            this.errorService.HandleError(this, ex, true);
+            await this.errorService.ShowError(ex, AppResources.ClearBodyCodesTitle);
         }
     }
 }

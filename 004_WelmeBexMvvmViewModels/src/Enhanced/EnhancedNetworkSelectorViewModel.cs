@@ -60,10 +60,12 @@ public partial class EnhancedNetworkSelectorViewModel : ICloseableAsync
   /// Rebuilt from the current fields on every read, so it reflects state at the moment it is read;
   /// before any selection the network is null.
   /// </summary>
-  public EnhancedNetworkSelectionResult Result => new(
-    selectedItem?.EnhancedNetwork,
-    isCanceled,
-    shouldPerformNetworkScan);
+  public EnhancedNetworkSelectionResult Result => new()
+  {
+    SelectedNetwork = selectedItem?.EnhancedNetwork,
+    UserCanceled = isCanceled,
+    ShouldPerformNetworkScan = shouldPerformNetworkScan
+  };
 
   internal bool IsCanceled
   {
@@ -99,10 +101,19 @@ public partial class EnhancedNetworkSelectorViewModel : ICloseableAsync
   /// <param name="option">The network that was selected. Cannot be null.</param>
   private void HandleNetworkSelected(SingleOptionItem option)
   {
-    closeRequested?.Invoke(this, new CloseRequestEventArgs(onClosing => closeRequested?.Invoke(this, new CloseRequestEventArgs(onClosing))));
+    closeRequested?.Invoke(this, EventArgs.Empty);
   }
 
   #endregion // Commands
+
+  /// <summary>
+  /// Closing without a selection cancels it.
+  /// </summary>
+  public Task CloseAsync()
+  {
+    IsCanceled = selectedItem is null;
+    return closeRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask;
+  }
 
   #region Event Handlers
 

@@ -33,14 +33,34 @@ public partial class EnhancedNetworkViewerViewModel
     this.errorService = errorService;
   }
 
+  public string Title => vehicle?.ToString() ?? string.Empty;
+
   /// <summary>
-  /// Opens the module held by the row; a row built without a module passes
-  /// EnhancedModule.NotAvailable on rather than null.
+  /// A row for each module of each of the diagnostic's networks, grouped by network.
+  /// </summary>
+  public List<EnhancedModuleRow> Items { get; private set; } = [];
+
+  public void Initialize(Vehicle vehicle, EnhancedDiagnostic diagnostic)
+  {
+    this.vehicle = vehicle;
+    this.diagnostic = diagnostic;
+    Items = diagnostic.Networks.SelectMany(network => network.Modules.Select(module => new EnhancedModuleRow
+    {
+      GroupName = network.Name,
+      Name = module.Name,
+      Details = module.Description,
+      EnhancedModule = module
+    })).ToList();
+  }
+
+  /// <summary>
+  /// Opens the features of the diagnostic that holds the row's module; a row built without a
+  /// module still opens them.
   /// </summary>
   [RelayCommand]
   private async Task RowSelected(EnhancedModuleRow moduleRow)
   {
-    await navigationService.OpenModuleAsync(moduleRow.EnhancedModule);
+    await navigationService.VehicleEditor.OpenEnhancedFeatureViewerAsync(diagnostic!);
   }
 }
 

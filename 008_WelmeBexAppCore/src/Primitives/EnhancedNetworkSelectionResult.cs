@@ -13,11 +13,13 @@ public class EnhancedNetworkSelectionResult
 
     public bool UserCanceled
     {
+        get => mUserCanceled;
         init => mUserCanceled = value;
     }
 
     public bool ShouldPerformNetworkScan
     {
+        get => mShouldPerformNetworkScan;
         init => mShouldPerformNetworkScan = value;
     }
 
@@ -26,6 +28,7 @@ public class EnhancedNetworkSelectionResult
     /// </summary>
     public EnhancedNetwork? SelectedNetwork
     {
+        get => mSelectedNetwork;
         init => mSelectedNetwork = value;
     }
 }

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using WelmeBex.OBD2.Enhanced;
-using WelmeBex.Utilities.OBD2;
 using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.AppCore.Services
@@ -8,7 +7,7 @@ namespace WelmeBex.AppCore.Services
     /// <summary>
     /// Represents a service that provides enhanced diagnostic centric methods.
     /// </summary>
-    public interface IEnhancedDiagnosticService : IEnhancedModuleProvider
+    public interface IEnhancedDiagnosticService
     {
         /// <summary>
         /// The enhanced diagnostic manager instance that is used to manage various enhanced diagnostic providers.
@@ -36,5 +35,10 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         /// <returns>The enhanced diagnostic instance.</returns>
         EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions();
+
+        /// <summary>
+        /// Hands the diagnostic manager to the purchase service and reads the store's purchases.
+        /// </summary>
+        void Initialize();
     }
 }

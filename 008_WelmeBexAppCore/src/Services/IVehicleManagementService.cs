@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.OBD2.Interfaces;
 using WelmeBex.Utilities.VehicleManagement;
+using VinDecodedVehicle = WelmeBex.Utilities.VehicleManagement.Vehicle;
 
 namespace WelmeBex.AppCore.Services;
 
