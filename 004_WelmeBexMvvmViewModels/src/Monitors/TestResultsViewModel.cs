@@ -1,16 +1,20 @@
-using WelmeBex.Core.Extensions;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
-using AppResources = WelmeBex.Resources.Strings.AppResources;
 
 namespace WelmeBex.Mvvm.ViewModels.Monitors;
 
 public class TestResultsViewModel : ItemsViewModel<DiagnosticTestResultRowGroup>, ITestResultsViewModel, IEmptyProgressView
 {
-    public bool IsInProgress => Dashboards.ActiveReadInProgress;
+    public TestResultsViewModel(string title, IEnumerable<DiagnosticTestResultRowGroup> groupedRows)
+        : base(groupedRows)
+        => Title = title;
+
+    public string Title { get; }
 
     /// <summary>
-    /// Shows elapsed time since DTCs were cleared in brackets, formatted by ToTimerString.
+    /// The results are read before this view model is made, so no read is in progress.
     /// </summary>
-    public string ProgressText => string.Format(AppResources.HeaderTestResultsSinceDTCsCleared, $"[{Dashboards.DTCClearTimer.Timer.Elapsed.ToTimerString()}]");
+    public bool IsInProgress => false;
+
+    public string? ProgressText => null;
 }
