@@ -15,6 +15,8 @@ using WelmeBex.Utilities.Settings;
 using OBDFusion.Pages.Settings;
 using OBDFusion.Services;
 using OBDFusion.ViewModels;
+using WelmeBex.Mvvm.ViewModels.Diagnostics;
+using WelmeBex.Mvvm.ViewModels.Monitors;
 using WelmeBex.InAppPurchasing;
 
 namespace OBDFusion;
@@ -64,6 +66,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IDirectoryService, DirectoryService>();
         builder.Services.AddSingleton<IAppInformationService, AppInformationService>();
         builder.Services.AddSingleton<IFilePathService, FilePathService>();
+        builder.Services.AddSingleton<IAnalyticsService, AnalyticsService>();
         builder.Services.AddSingleton<IMainThreadService, MainThreadService>();
         builder.Services.AddSingleton<WelmeBex.OBD2.ScanTool>();
         builder.Services.AddSingleton<IClipboardService, ClipboardService>();
@@ -93,6 +96,11 @@ internal static class AppBuilderExtensions
     public static MauiAppBuilder AddViewModels(this MauiAppBuilder builder)
     {
         builder.Services.AddSingleton<MauiMainPageViewModel>();
+        builder.Services.AddTransient<TroubleCodesViewModel>();
+        builder.Services.AddTransient<IMReadinessViewModel>();
+        builder.Services.AddTransient<OxygenSensorsViewModel>();
+        builder.Services.AddTransient<OnBoardMonitoringViewModel>();
+        builder.Services.AddTransient<VehicleInformationViewModel>();
         return builder;
     }
 
@@ -105,6 +113,12 @@ internal static class AppBuilderExtensions
         {
             builder.Services.AddTransient(pageType);
         }
+
+        // The monitors' tabs.
+        builder.Services.AddTransient<IMReadinessPage>();
+        builder.Services.AddTransient<OxygenSensorsPage>();
+        builder.Services.AddTransient<OnBoardMonitoringPage>();
+        builder.Services.AddTransient<VehicleInformationPage>();
         return builder;
     }
 }

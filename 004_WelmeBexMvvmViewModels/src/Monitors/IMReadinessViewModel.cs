@@ -11,6 +11,7 @@ namespace WelmeBex.Mvvm.ViewModels.Monitors;
 
 public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewModel
 {
+    private bool noMonitorsSupported;
     private readonly Preferences preferences;
     private MonitorStatusInfoCollection lastReadMonitorStatus;
     private ReadinessStandard readinessStandard;
@@ -23,7 +24,11 @@ public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewMod
 
     public event Action<IMReadinessViewModel, bool>? NoMonitorsSupportedChanged;
 
-    public bool NoMonitorsSupported { get; set; }
+    public bool NoMonitorsSupported
+    {
+        get => noMonitorsSupported;
+        set => SetProperty(ref noMonitorsSupported, value);
+    }
 
     protected override bool DisplayWarningIfEngineRunning { get => false; set { } }
 
@@ -60,7 +65,7 @@ public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewMod
                 new() { Name = "Stored trouble codes", Details = info.NumberOfTroubleCodes.ToString() },
             };
             rows.AddRange(info.MonitorStatus.GetTests().Select(test => new NameDetailsImageRow { Name = test.Name, Details = test.Status.ToString() }));
-            return new NameDetailsImageGroup(info.EcuName, rows);
+            return new NameDetailsImageGroup(string.IsNullOrEmpty(info.EcuName) ? info.EcuId.ToString() : info.EcuName, rows);
         }).ToList();
         NoMonitorsSupportedChanged?.Invoke(this, !lastReadMonitorStatus.Any);
         return lastReadMonitorStatus;

@@ -9,6 +9,7 @@ namespace WelmeBex.Mvvm.ViewModels.Monitors;
 
 public class OnBoardMonitoringViewModel : ScanToolViewModel<DiagnosticTestResultRowGroup>, ITestResultsViewModel, IEmptyProgressView
 {
+    private bool noReadinessAvailable;
     private readonly Preferences preferences;
 
     public OnBoardMonitoringViewModel(ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService, Preferences preferences)
@@ -19,7 +20,11 @@ public class OnBoardMonitoringViewModel : ScanToolViewModel<DiagnosticTestResult
 
     public event Action<OnBoardMonitoringViewModel, bool>? NoReadinessAvailableChanged;
 
-    public bool NoReadinessAvailable { get; set; }
+    public bool NoReadinessAvailable
+    {
+        get => noReadinessAvailable;
+        set => SetProperty(ref noReadinessAvailable, value);
+    }
 
     protected override bool DisplayWarningIfEngineRunning { get => false; set { } }
 

@@ -8,6 +8,7 @@ namespace WelmeBex.Mvvm.ViewModels.Monitors;
 
 public class OxygenSensorsViewModel : ScanToolViewModel<DiagnosticTestResultRowGroup>, ITestResultsViewModel, IEmptyProgressView
 {
+    private bool noOxygenSensorsMonitored;
     public OxygenSensorsViewModel(ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService)
         : base(scanTool, dialogService, errorService, mainThreadService)
     {
@@ -15,7 +16,11 @@ public class OxygenSensorsViewModel : ScanToolViewModel<DiagnosticTestResultRowG
 
     public event Action<OxygenSensorsViewModel, bool>? NoOxygenSensorsMonitoredChanged;
 
-    public bool NoOxygenSensorsMonitored { get; set; }
+    public bool NoOxygenSensorsMonitored
+    {
+        get => noOxygenSensorsMonitored;
+        set => SetProperty(ref noOxygenSensorsMonitored, value);
+    }
 
     protected override bool DisplayWarningIfEngineRunning { get => false; set { } }
 

@@ -9,6 +9,7 @@ namespace WelmeBex.Mvvm.Core.Primitives
 	{
 		private string name = string.Empty;
 		private string details = string.Empty;
+		private object? mainImageSource;
 
 		public string Name
 		{
@@ -20,6 +21,15 @@ namespace WelmeBex.Mvvm.Core.Primitives
 		{
 			get => details;
 			set => SetProperty(ref details, value);
+		}
+
+		/// <summary>
+		/// The row's image, as the view makes it from the row's image path.
+		/// </summary>
+		public object? MainImageSource
+		{
+			get => mainImageSource;
+			set => SetProperty(ref mainImageSource, value);
 		}
 	}
 }

@@ -2,6 +2,7 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using Microsoft.Extensions.DependencyInjection;
 using OBDFusion.Services;
+using WelmeBex.Maui;
 
 namespace OBDFusion.Pages.Common;
 
@@ -37,7 +38,7 @@ public abstract class LifecycleContentPage : ContentPage
     {
         try
         {
-            await _lifecycleResponder.OnLifecycleUnloadedAsync();
+            await _lifecycleResponder.OnPageUnloadedAsync();
         }
         catch(Exception ex)
         {
@@ -47,7 +48,7 @@ public abstract class LifecycleContentPage : ContentPage
     {
         try
         {
-            await _lifecycleResponder.OnLifecycleLoadedAsync();
+            await _lifecycleResponder.OnPageLoadedAsync();
         }
         catch(Exception ex)
         {
@@ -66,7 +67,7 @@ public abstract class LifecycleContentPage : ContentPage
         try
         {
             base.OnAppearing();
-            await _lifecycleResponder.OnLifecycleAppearingAsync();
+            await _lifecycleResponder.OnPageAppearingAsync();
         }
         catch(Exception ex)
         {
@@ -79,7 +80,7 @@ public abstract class LifecycleContentPage : ContentPage
         try
         {
             base.OnDisappearing();
-            await _lifecycleResponder.OnLifecycleDisappearingAsync();
+            await _lifecycleResponder.OnPageDisappearingAsync();
         }
         catch (Exception ex)
         {
@@ -101,8 +102,8 @@ public abstract class LifecycleContentPage : ContentPage
             // Records the main page's type name, which may differ from this page or be null.
             var pageName = Application.Current?.MainPage?.GetType()?.Name;
             
-            var errorService = FusionServiceProvider.GetRequiredService<WelmeBex.AppCore.Services.IErrorService>();
-            errorService.HandleError(pageName, ex);
+            var errorService = ServiceHelper.GetRequiredService<WelmeBex.AppCore.Services.IErrorService>();
+            errorService.LogError(ex, pageName);
         }
         catch { }
     }

@@ -1,10 +1,7 @@
 #pragma warning disable MAUIG2030
-using OBDFusion.Pages.Common;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Maui.Services;
+using WelmeBex.Maui;
 using WelmeBex.Mvvm.Core.Primitives;
-using WelmeBex.Mvvm.ViewModels.Diagnostics;
-using WelmeBex.ViewModels.Common;
 
 namespace OBDFusion.Pages.Diagnostics;
 
@@ -19,10 +16,9 @@ public partial class TroubleCodeDetailPage : ContentPage
 	/// <param name="troubleCodeModel">The model of the trouble code shown on this page.</param>
 	public TroubleCodeDetailPage(TroubleCodeModel troubleCodeModel, IErrorService errorService)
 	{
-		// The model is bound before the error service is set and before the XAML is loaded, so
-		// bindings resolve against this model from the start.
+		// The model is bound before the XAML is loaded, so bindings resolve against this model
+		// from the start.
 		BindingContext = troubleCodeModel;
-		troubleCodeModel.ErrorService = errorService;
 
 		InitializeComponent();
 	}
@@ -38,4 +34,10 @@ public partial class TroubleCodeDetailPage : ContentPage
 			openUrl($"https://www.carcaredoctor.com/obd-code-{code.Code}.php");
 		}
 	}
+
+	/// <summary>
+	/// Opens the page in the browser through the dialog service.
+	/// </summary>
+	private static async void openUrl(string url)
+		=> await ServiceHelper.GetRequiredService<IDialogService>().OpenBrowserAsync(new Uri(url));
 }

@@ -1,7 +1,4 @@
-using WelmeBex.Graphing.Interfaces;
 using WelmeBex.Mvvm.ViewModels.Diagnostics;
-using WelmeBex.ViewModels.Common;
-using SfListView = Syncfusion.Maui.ListView.SfListView;
 
 namespace OBDFusion.Pages.Diagnostics;
 
@@ -10,4 +7,10 @@ namespace OBDFusion.Pages.Diagnostics;
 /// </summary>
 public partial class TroubleCodesPage : Common.LifecycleContentPage
 {
+    public TroubleCodesPage(TroubleCodesViewModel viewModel)
+        : base(viewModel)
+    {
+        InitializeComponent();
+        BindingContext = viewModel;
+    }
 }

@@ -1,6 +1,4 @@
-using OBDFusion.Helpers;
 using OBDFusion.Pages.Common;
-using OBDFusion.Services;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 
 
@@ -10,11 +8,11 @@ public partial class
 IMReadinessPage : LifecycleContentPage
 {
 	public
-	IMReadinessPage()
+	IMReadinessPage(IMReadinessViewModel viewModel)
+		: base(viewModel)
 	{
 		InitializeComponent();
 
-        var viewModel = new IMReadinessViewModel();
         // The event writes the flag back onto the model, and the bound view shows or hides the "no
         // monitors" state.
         viewModel.NoMonitorsSupportedChanged += static (model, value) =>

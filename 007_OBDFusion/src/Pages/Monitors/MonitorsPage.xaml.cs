@@ -1,9 +1,7 @@
 using OBDFusion.Pages.Common;
 using Microsoft.Maui.Controls.Xaml;
-using OBDFusion.Helpers;
 using OBDFusion.Pages.Monitors;
 
-using WelmeBex.Mvvm.Primitives;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
@@ -22,16 +20,18 @@ MonitorsPage : StyledTabbedPage
 		OxygenSensorsPage 		oxygenSensorsPage,
 		OnBoardMonitoringPage 	onBoardMonitoringPage,
 		VehicleInformationPage 	vehicleInformationPage)
-		: base(
-			 new MonitorsItemSource(Strings.Monitors_Items)
-            )
 	{
-        // Status bar and tab bar share the dark background, with white status text and violet tab
-        // text.
-        AppearanceViewModel.StatusBarBackgroundBrush = new(Color.FromArgb("#27273B"));
-        AppearanceViewModel.StatusBarForegroundBrush = new(Colors.White);
-        AppearanceViewModel.BarBackgroundBrush = new(Color.FromArgb("#27273B"));
-        AppearanceViewModel.BarForegroundBrush = new(Color.FromArgb("#b08aff"));
+        Title = WelmeBex.Resources.General.Strings.MonitorsText;
+
+        // One tab a monitor page, in the order they are handed in.
+        Children.Add(imReadinessPage);
+        Children.Add(oxygenSensorsPage);
+        Children.Add(onBoardMonitoringPage);
+        Children.Add(vehicleInformationPage);
+
+        // The tab bar has the dark background, with violet tab text.
+        BarBackground = new SolidColorBrush(Color.FromArgb("#27273B"));
+        BarTextColor = Color.FromArgb("#b08aff");
 		return;
 	}
 }

@@ -1,6 +1,4 @@
-using OBDFusion.Helpers;
 using OBDFusion.Pages.Common;
-using OBDFusion.Services;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 
 
@@ -10,11 +8,11 @@ public partial class
 	OnBoardMonitoringPage : LifecycleContentPage
 {
 	public
-	OnBoardMonitoringPage()
+	OnBoardMonitoringPage(OnBoardMonitoringViewModel viewModel)
+		: base(viewModel)
 	{
 		InitializeComponent();
 
-        var viewModel = new OnBoardMonitoringViewModel();
         // The event writes the flag back onto the model, so the bound view shows the state without
         // extra wiring.
         viewModel.NoReadinessAvailableChanged += static (model, value) =>

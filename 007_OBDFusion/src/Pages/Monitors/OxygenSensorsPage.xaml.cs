@@ -1,6 +1,4 @@
-using OBDFusion.Helpers;
 using OBDFusion.Pages.Common;
-using OBDFusion.Services;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 
 
@@ -10,11 +8,11 @@ public partial class
 	OxygenSensorsPage : LifecycleContentPage
 {
 	public
-	OxygenSensorsPage()
+	OxygenSensorsPage(OxygenSensorsViewModel viewModel)
+		: base(viewModel)
 	{
 		InitializeComponent();
 
-        var viewModel = new OxygenSensorsViewModel();
 
         // The event writes the flag back onto the model, so the bound "none monitored" view stays
         // in sync.

@@ -6,10 +6,12 @@ namespace OBDFusion.Pages.Monitors;
 public partial class VehicleInformationPage : LifecycleContentPage
 {
     /// <summary>
-    /// Only loads the XAML; lifecycle handling comes from LifecycleContentPage.
+    /// Loads the XAML and binds the view model; lifecycle handling comes from LifecycleContentPage.
     /// </summary>
-    public VehicleInformationPage()
+    public VehicleInformationPage(VehicleInformationViewModel viewModel)
+        : base(viewModel)
     {
         InitializeComponent();
+        BindingContext = viewModel;
     }
 }
