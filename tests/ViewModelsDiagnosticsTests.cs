@@ -27,6 +27,22 @@ public class ViewModelsDiagnosticsTests
     }
 
     [Fact]
+    public async Task ConnectingWhileAPageIsShownRefreshesItsViewModel()
+    {
+        var scanTool = new ScanTool();
+        var viewModel = new VehicleInformationViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(), new Preferences());
+        await viewModel.OnPageAppearingAsync();
+        Assert.False(viewModel.IsConnected);
+        Assert.False(viewModel.RefreshCommand.CanExecute(null));
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        await viewModel.RefreshCommand.ExecutionTask!;
+
+        Assert.True(viewModel.IsConnected);
+        Assert.Equal("VIN", viewModel.Items[0][0].Name);
+    }
+
+    [Fact]
     public async Task TroubleCodesAreReadOpenInDetailAndCleared()
     {
         var scanTool = await ConnectAsync();

@@ -45,7 +45,9 @@ namespace WelmeBex.Mvvm.ViewModels
             // returned.
             mainThreadService.BeginInvokeOnMainThread(async () =>
             {
-                await RefreshCommand.ExecuteAsync(null);
+                // ExecuteAsync runs whatever CanExecute says, so CanRefresh is asked first.
+                if (RefreshCommand.CanExecute(null))
+                    await RefreshCommand.ExecuteAsync(null);
             });
         }
     }

@@ -301,12 +301,13 @@ namespace WelmeBex.Mvvm.ViewModels
 
         protected virtual void AfterOnPageAppearing(bool didRefresh)
         {
-            // Refreshes unconditionally; CanRefresh turns the call into a no-op while disconnected
-            // or busy.
-
+            // Refreshes on every appearance; CanRefresh turns the call into a no-op while
+            // disconnected or busy.
             mainThreadService.BeginInvokeOnMainThread(async () =>
             {
-                await RefreshCommand.ExecuteAsync(null);
+                // ExecuteAsync runs whatever CanExecute says, so CanRefresh is asked first.
+                if (RefreshCommand.CanExecute(null))
+                    await RefreshCommand.ExecuteAsync(null);
             });
         }
     }
