@@ -80,7 +80,7 @@ public class EnhancedDiagnosticsTests : IDisposable
 
     /// <summary>
     /// The Toyota tables, unkeyed as the Toyota database holds no key: one 2015 Prius whose body
-    /// module (7E0, UDS) has a customisation item read at F401, byte 1, bits 0 to 2.
+    /// module (7E0, UDS) has a customisation item read and written at F401, byte 1, bits 0 to 2.
     /// </summary>
     private static void CreateToyotaDatabase(string path)
     {
@@ -111,14 +111,17 @@ public class EnhancedDiagnosticsTests : IDisposable
         db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationCategory { Id = 1, Name = "Lights" });
         db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData { Id = 1, Name = "Daytime running lights" });
         db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData { Id = 2, Name = "On" });
-        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationItem { Id = 1, UniqueId = "TOY-DRL", EcuId = 5, CategoryId = 1, ReadValueType = WelmeBex.Enhanced.Toyota.Tables.CustomizationReadValueType.ReadCurrentValue, ReadAddress = 0xF401, ReadStartByteIndex = 1, ReadNumberOfBytes = 1, ReadNumberOfBits = 3, NameMetaDataId = 1 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationItem { Id = 1, UniqueId = "TOY-DRL", EcuId = 5, CategoryId = 1, ReadValueType = WelmeBex.Enhanced.Toyota.Tables.CustomizationReadValueType.ReadCurrentValue, ReadAddress = 0xF401, ReadStartByteIndex = 1, ReadNumberOfBytes = 1, ReadNumberOfBits = 3, WriteAddress = 0xF401, WriteStartByteIndex = 1, WriteNumberOfBytes = 1, WriteNumberOfBits = 3, NameMetaDataId = 1 });
         db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationSetting { CustomizationItemId = 1, Value = 7, NameMetaDataId = 2 });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationMetaData { Id = 3, Name = "Off" });
+        db.Insert(new WelmeBex.Enhanced.Toyota.Tables.CustomizationSetting { CustomizationItemId = 1, Value = 0, NameMetaDataId = 3 });
     }
 
     /// <summary>
     /// The tables the Mitsubishi data classes declare, keyed with the key the Mitsubishi database
     /// opens them with: one 2015 Outlander whose engine module (7E0, answering from 7E8, UDS on
-    /// CAN) reads its module voltage by DID F442 in millivolts.
+    /// CAN) reads its module voltage by DID F442 in millivolts, beside a transmission module (7E1,
+    /// answering from 7E9) on the same bus.
     /// </summary>
     private static void CreateDatabase(string path, int majorVersion = 4)
     {
@@ -146,6 +149,10 @@ public class EnhancedDiagnosticsTests : IDisposable
         db.Insert(new DataDocumentModule { Id = 1, DataDocumentId = 1, ToolToEcuAddress = 0x7E0, EcuToToolAddress = 0x7E8 });
         db.Insert(new ModuleMetaData { Id = 1, Name = "Engine control module", Description = "Engine" });
         db.Insert(new VehicleDataDocument { Id = 1, VehicleId = 1, VehicleFeature = "4B12", DtcType = "ENGINE", DataDocumentId = 1, ModuleMetaDataId = 1 });
+        db.Insert(new DataDocument { Id = 2, Name = "CVT", HardwareProtocol = MitsubishiHardwareProtocol.HSCAN_11, EnhancedApplicationProtocol = MitsubishiApplicationProtocol.UDS });
+        db.Insert(new DataDocumentModule { Id = 2, DataDocumentId = 2, ToolToEcuAddress = 0x7E1, EcuToToolAddress = 0x7E9 });
+        db.Insert(new ModuleMetaData { Id = 2, Name = "Transmission control module" });
+        db.Insert(new VehicleDataDocument { Id = 2, VehicleId = 1, VehicleFeature = "CVT", DtcType = "CVT", DataDocumentId = 2, ModuleMetaDataId = 2 });
         db.Insert(new ParameterMetaData { Id = 1, Name = "Module voltage" });
         db.Insert(new Parameter { Id = 1, DocumentId = 1, ParameterMetaDataId = 1, Mode = 0x22, Address = 0xF442, Size = 2, ScaleFactor = 0.001, UnitType = MitsubishiUnitType.Volts, UniqueId = "MMC-F442" });
     }
@@ -197,19 +204,33 @@ public class EnhancedDiagnosticsTests : IDisposable
         var (scanTool, manager) = await ConnectAsync();
 
         manager.LoadDiagnostic(2015, "Mitsubishi", "Outlander", null, null);
-        var network = Assert.Single(manager.Diagnostic.Networks);
         var pid = Assert.Single(manager.Diagnostic.Parameters);
-        var result = network.ReadParameter(scanTool, pid);
+        var result = manager.Diagnostic.Networks.Single(n => n.Modules.Contains(pid.Module)).ReadParameter(scanTool, pid);
 
         Assert.Equal("Module voltage", pid.Name);
-        Assert.Equal("Engine control module", Assert.Single(manager.Diagnostic.Modules).Name);
+        Assert.Equal("Engine control module", pid.Module.Name);
         // The simulated module voltage swings between 12000 and 16000 mV.
         Assert.InRange(Assert.IsType<PIDResponse>(Assert.Single(result)).ValueMetric, 12, 16);
         Assert.True(manager.CloseDiagnostic());
     }
 
     [Fact]
-    public async Task PaidStoreReadsAToyotaCustomisationSettingOverTheEmulatedAdapter()
+    public async Task ModuleScanFindsTheModulesThatAnswerOverTheEmulatedAdapter()
+    {
+        StoreAccount.PayableProductIds.Add(Product);
+        var (scanTool, manager) = await ConnectAsync();
+        manager.LoadDiagnostic(2015, "Mitsubishi", "Outlander", null, null);
+
+        var scan = manager.Diagnostic.ScanModuleNetworks(scanTool);
+
+        // The emulated vehicle has an engine module alone.
+        Assert.Equal(2, scan.NumberOfModulesScanned);
+        Assert.Equal("Engine control module", Assert.Single(scan.AffectedModules).Name);
+        Assert.True(scan.ScanPerformed);
+    }
+
+    [Fact]
+    public async Task PaidStoreReadsAToyotaCustomisationSettingOverTheEmulatedAdapterWhichRefusesToChangeIt()
     {
         StoreAccount.PayableProductIds.Add(ToyotaProduct);
         var (scanTool, manager) = await ConnectAsync();
@@ -221,11 +242,16 @@ public class EnhancedDiagnosticsTests : IDisposable
         var coding = Assert.IsType<WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedCoding>(Assert.Single(manager.Diagnostic.Codings));
         var network = Assert.Single(manager.Diagnostic.Networks);
         network.Open(scanTool);
-        var setting = ((WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedDiagnosticProvider)network.Provider).ReadCodingSetting(scanTool, network.Channel, coding);
+        var provider = (WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedDiagnosticProvider)network.Provider;
+        var setting = provider.ReadCodingSetting(scanTool, network.Channel, coding);
+        var write = provider.WriteCodingSetting(scanTool, network.Channel, coding, coding.Settings.Single(s => s.Name == "Off"));
 
         Assert.Equal(("Daytime running lights", "Lights"), (coding.Name, coding.Category));
         // The simulated MIL status 00 07 E5 00 holds 7 in bits 0 to 2 of its second byte.
         Assert.Equal("On", setting.Name);
+        // The emulated vehicle takes no writes (service 2E), so the setting stays.
+        Assert.False(write.Succeeded);
+        Assert.Same(setting, write.PreviousSetting);
         Assert.Same(setting, coding.ActiveSetting);
     }
 
