@@ -25,18 +25,18 @@ namespace WelmeBex.Dashboards
         /// <summary>
         /// Type of display that is being added
         /// </summary>
-        public DashboardItemType DisplayType { private get; set; } = DashboardItemType.Unknown;
+        public DashboardItemType DisplayType { get; set; } = DashboardItemType.Unknown;
         /// <summary>
         /// Dashboard item being added if changing or editing an existing dashboard item
         /// </summary>
-        public DashboardItem? DashboardItem { private get; set; } = null;
+        public DashboardItem? DashboardItem { get; set; } = null;
         /// <summary>
         /// Configuration for an arc gauge being added
         /// </summary>
-        public ArcGaugeLocation ArcGaugeLocation { private get; set; } = ArcGaugeLocation.Left;
+        public ArcGaugeLocation ArcGaugeLocation { get; set; } = ArcGaugeLocation.Left;
         /// <summary>
         /// Configuration for a clock gauge
         /// </summary>
-        public ClockGaugeShape ClockGaugeShape { private get; set; } = ClockGaugeShape.Round;
+        public ClockGaugeShape ClockGaugeShape { get; set; } = ClockGaugeShape.Round;
     }
 }

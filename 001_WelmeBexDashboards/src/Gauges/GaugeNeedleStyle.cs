@@ -62,7 +62,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The Color.
     /// </value>
-    public Color Color { set; private get; }
+    public Color Color { get; set; }
 
     /// <summary>
     /// The colour the needle is drawn in.
@@ -83,7 +83,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The BorderColor.
     /// </value>
-    public Color BorderColor { set; private get; }
+    public Color BorderColor { get; set; }
 
     /// <summary>
     /// Gets or sets Mirror.
@@ -99,7 +99,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The MirrorColor.
     /// </value>
-    public Color MirrorColor { set; private get; }
+    public Color MirrorColor { get; set; }
 
     /// <summary>
     /// Gets or sets Rotate.

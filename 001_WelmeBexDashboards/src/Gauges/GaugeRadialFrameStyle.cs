@@ -65,7 +65,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The MinColor.
     /// </value>
-    public Color MinColor { private get; set; }
+    public Color MinColor { get; set; }
 
     /// <summary>
     /// Gets or sets MaxColor.
@@ -73,7 +73,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The MaxColor.
     /// </value>
-    public Color MaxColor { private get; set; }
+    public Color MaxColor { get; set; }
 
     #region Methods
     /// <summary>

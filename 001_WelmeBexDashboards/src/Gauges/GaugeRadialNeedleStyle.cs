@@ -40,7 +40,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The KnobColor.
     /// </value>
-    public Color KnobColor { set; private get; }
+    public Color KnobColor { get; set; }
 
     /// <summary>
     /// Gets or sets KnobBorderColor.
@@ -48,7 +48,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The KnobBorderColor.
     /// </value>
-    public Color KnobBorderColor { set; private get; }
+    public Color KnobBorderColor { get; set; }
     #endregion
 
     #region Methods

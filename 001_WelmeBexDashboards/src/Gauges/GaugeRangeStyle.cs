@@ -40,7 +40,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The ranges.
     /// </value>
-    private List<GaugeRange> Ranges { set { this.ranges = value; } }
+    public List<GaugeRange> Ranges { get => ranges; private set { this.ranges = value; } }
 
     /// <summary>
     /// Gets or sets RangeInnerPosition.
@@ -72,7 +72,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The range color of the border.
     /// </value>
-    public Color RangeBorderColor { set; private get; }
+    public Color RangeBorderColor { get; set; }
 
     /// <summary>
     /// Gets or sets the the FillEnabled.
@@ -104,7 +104,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The fill color.
     /// </value>
-    public Color FillColor { set; private get; }
+    public Color FillColor { get; set; }
 
     /// <summary>
     /// Gets or sets the the FillBorderWidth.
@@ -120,7 +120,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The fill color of the border.
     /// </value>
-    public Color FillBorderColor { set; private get; }
+    public Color FillBorderColor { get; set; }
 
     /// <summary>
     /// A coloured arc along a round scale: shown or not, its turn and start in degrees clockwise
@@ -274,7 +274,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// <value>
     /// The Color of the range.
     /// </value>
-    public Color Color { set; private get; }
+    public Color Color { get; set; }
     #endregion
 
     #region Methods

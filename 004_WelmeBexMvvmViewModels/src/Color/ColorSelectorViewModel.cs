@@ -1,10 +1,8 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Core.Extensions;
 using WelmeBex.Core.Graphics;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Utilities.Logs;
 
 namespace WelmeBex.Mvvm.ViewModels.Color;
 
@@ -40,6 +38,26 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 		this.Color = initialColor;
 	}
 
+	/// <summary>
+	/// The forms the style editors give: a default colour, the dialog service first, a handler of
+	/// changes.
+	/// </summary>
+	public ColorSelectorViewModel(string name, Color initialColor, Color defaultColor, IDialogService dialogService)
+		: this(name, initialColor, dialogService)
+	{
+	}
+
+	public ColorSelectorViewModel(IDialogService dialogService, string name, Color initialColor)
+		: this(name, initialColor, dialogService)
+	{
+	}
+
+	public ColorSelectorViewModel(Color initialColor, EventHandler colorChanged, IDialogService dialogService)
+		: this(string.Empty, initialColor, dialogService)
+	{
+		ColorChanged += colorChanged;
+	}
+
 	#endregion
 
 	#region Public Properties
@@ -47,17 +65,15 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 	public string Name { get; }
 
 	/// <summary>
-	/// Write-only. Unlike the picker, the text is dropped entirely when Color is null.
+	/// The colour as text; a name or #AARRGGBB sets the colour.
 	/// </summary>
 	public string ColorHex
 	{
+		get => colorHex;
 		set
 		{
-			if(this.Color != null)
-			{
-				colorHex = value;
-				this.Color.Hex = colorHex;
-			}
+			colorHex = value;
+			this.Color = new Color(value);
 		}
 	}
 
@@ -66,10 +82,22 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 		get;
 		set
 		{
+			var changed = !field.Equals(value);
 			field = value;
 			colorHex = value.Hex;
+			if (changed)
+			{
+				OnPropertyChanged();
+				OnPropertyChanged(nameof(ColorHex));
+				ColorChanged?.Invoke(this, EventArgs.Empty);
+			}
 		}
 	}
+
+	/// <summary>
+	/// Drops the handlers of changes, so a discarded editor stops writing to its style.
+	/// </summary>
+	internal void TearDown() => ColorChanged = null;
 
 	#endregion
 
@@ -82,20 +110,19 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 	#region Commands
 
 	/// <summary>
-	/// Opens the picker with the current colour. A dialog result of another type, null, or a cancel
-	/// leaves Color unchanged.
+	/// Opens the picker with the current colour. A cancel leaves Color unchanged.
 	/// </summary>
 	[RelayCommand]
 	private async Task SelectColorAsync()
 	{
-		var colorPickerViewModel = (await this.dialogService.ShowColorPickerAsync(this.Color)) as ColorPickerViewModel;
-		if(colorPickerViewModel == null || colorPickerViewModel.IsCanceled)
+		var pickedColor = await this.dialogService.DisplayColorPicker(this.Color);
+		if(pickedColor == null)
 		{
 			return;
 		}
 
 		// Goes through the setter, so the cached hex follows the picked colour.
-		this.Color = colorPickerViewModel.Color;
+		this.Color = pickedColor.Value;
 	}
 
 	#endregion

@@ -1,8 +1,10 @@
 using System.Diagnostics.CodeAnalysis;
 using WelmeBex.Core;
 using WelmeBex.Dashboards;
-using WelmeBex.Dashboards.GaugeControl;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards.Gauges;
 using WelmeBex.OBD2.Interfaces;
+using WelmeBex.Utilities;
 
 namespace WelmeBex.Mvvm.ViewModels.Dashboards;
 
@@ -12,6 +14,12 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards;
 public abstract class AddNewDisplayViewModel : NextSequencerViewModel
 {
     private AddNewDisplayState displayState;
+
+    protected AddNewDisplayViewModel(AddNewDisplayState addNewDisplayState, IMainThreadService mainThreadService, IErrorService errorService)
+        : base(mainThreadService, errorService)
+    {
+        displayState = addNewDisplayState;
+    }
 
     [ExcludeFromCodeCoverage]
     public abstract AddNewDisplayState Apply();
@@ -23,11 +31,17 @@ public abstract class AddNewDisplayViewModel : NextSequencerViewModel
     }
 
     /// <summary>
-    /// The state changes only through this call, so it stays at its default until Apply has run
-    /// once.
+    /// The state changes only through this call. Once a step has built the new display, it is
+    /// added to the page, the page is saved and the caller is told.
     /// </summary>
     public void ApplyNewDashboardItemAndSave()
     {
         AddNewDisplayState = Apply();
+        if (AddNewDisplayState.DashboardItem is { } dashboardItem)
+        {
+            AddNewDisplayState.DashboardPage.AddDashboardItem(PlatformContext.Instance, dashboardItem);
+            AddNewDisplayState.DashboardPage.Save();
+            AddNewDisplayState.OnNewDisplayAdded();
+        }
     }
 }

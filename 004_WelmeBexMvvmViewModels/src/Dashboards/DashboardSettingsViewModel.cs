@@ -4,8 +4,6 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.Dashboards;
-using WelmeBex.Debug;
-using WelmeBex.Presentation.Printing;
 using ColorSelectorViewModel = WelmeBex.Mvvm.ViewModels.Color.ColorSelectorViewModel;
 
 namespace WelmeBex.Mvvm.ViewModels.Dashboards;

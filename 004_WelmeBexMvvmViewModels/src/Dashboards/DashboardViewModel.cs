@@ -3,7 +3,6 @@ using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
-using WelmeBex.AppCore.Exceptions;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;

@@ -1,12 +1,10 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Primitives;
-using WelmeBex.Data;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
-using WelmeBex.Dashboards.Gauges.Scripting;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Resources;
-using WelmeBex.Utilities.Extensions;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.WebServices;
 using System.Runtime.CompilerServices;
@@ -30,25 +28,59 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         private readonly List<ArcGaugeLocationOption> locationOptions = [];
         #endregion
 
+        private ArcGaugeLocation selectedLocation;
+
+        public SelectArcGaugeLocationViewModel(AddNewDisplayState addNewDisplayState, Preferences preferences, IMainThreadService mainThreadService, IErrorService errorService)
+            : base(addNewDisplayState, mainThreadService, errorService)
+        {
+            this.preferences = preferences;
+            selectedLocation = addNewDisplayState.ArcGaugeLocation;
+            foreach (var location in Enum.GetValues<ArcGaugeLocation>())
+            {
+                var style = new GaugeArcStyle(ArcGaugeBuiltInStyle.ArcNeon);
+                style.Frame.GaugeLocation = location;
+                locationOptions.Add(new ArcGaugeLocationOption
+                {
+                    Name = location.ToString(),
+                    Location = location,
+                    GaugeView = (GaugeView)SelectNewDisplayStyleViewModel.CreateDashboardItem(
+                        new AddNewDisplayState { SuggestedLocation = addNewDisplayState.SuggestedLocation, DashboardPage = addNewDisplayState.DashboardPage, OnNewDisplayAdded = () => { }, DisplayType = DashboardItemType.ArcGauge, ArcGaugeLocation = location },
+                        style, errorService).View,
+                    IsSelected = location == selectedLocation
+                });
+            }
+        }
+
         /// <summary>
         /// Gets the selected location.
         /// </summary>
-        public ArcGaugeLocation SelectedLocation { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public ArcGaugeLocation SelectedLocation => selectedLocation;
 
         /// <summary>
         /// Gets the list of location options.
         /// </summary>
-        public List<ArcGaugeLocationOption> LocationOptions { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public List<ArcGaugeLocationOption> LocationOptions => locationOptions;
 
 
         /// <summary>
         /// Invoked when the user taps a row in the location table; the row passed in is the chosen
         /// option.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [RelayCommand]
         private void RowSelected(ArcGaugeLocationOption row)
         {
+            foreach (var option in locationOptions)
+            {
+                option.IsSelected = option == row;
+            }
+
+            selectedLocation = row.Location;
+        }
+
+        public override AddNewDisplayState Apply()
+        {
+            AddNewDisplayState.ArcGaugeLocation = selectedLocation;
+            return AddNewDisplayState;
         }
     }
 
@@ -75,21 +107,21 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         /// <summary>
         /// Gets the name.
         /// </summary>
-        public string Name { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
+        public string Name { get => name; init => name = value; }
 
         /// <summary>
         /// Gets the arc-gauge location.
         /// </summary>
-        public ArcGaugeLocation Location { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
+        public ArcGaugeLocation Location { get => location; init => location = value; }
 
         /// <summary>
         /// Gets the gauge view.
         /// </summary>
-        public GaugeView GaugeView { [MethodImpl(MethodImplOptions.NoInlining)] init { } }
+        public GaugeView GaugeView { get => gaugeView; init => gaugeView = value; }
 
         /// <summary>
         /// Gets or sets whether the row is selected.
         /// </summary>
-        public bool IsSelected { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsSelected { get => isSelected; set => SetProperty(ref isSelected, value); }
     }
 }

@@ -1,18 +1,14 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Primitives;
+using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
-using WelmeBex.Data.DataItems;
-using WelmeBex.Mvvm.Common;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Mvvm.Services;
-using WelmeBex.Mvvm.Services.PageNavigation;
+using WelmeBex.OBD2.Parameters;
 using WelmeBex.Resources;
-using WelmeBex.Utilities.Actions;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
-using System.Runtime.CompilerServices;
-using WelmeBex.Utilities.Messaging;
 
 namespace WelmeBex.Mvvm.ViewModels.Dashboards
 {
@@ -31,35 +27,121 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         /// <summary>
         /// Responder handed to push-button gauges that are created from a style row.
         /// </summary>
-        private readonly IUserInitiatedActionHandler pushButtonGaugeResponder;
+        private readonly IPushButtonGaugeResponder pushButtonGaugeResponder;
         /// <summary>
         /// Styles are grouped into rows for display; the list is not readonly because it can be
         /// replaced through the setter.
         /// </summary>
         private List<DashboardGaugeStyleRowGroup> gaugeStyles;
+        private GaugeStyle selectedGaugeStyle;
         #endregion
+
+        public SelectNewDisplayStyleViewModel(AddNewDisplayState addNewDisplayState, Preferences preferences, IDirectoryService directoryService,
+            IPushButtonGaugeResponder pushButtonGaugeResponder, IMainThreadService mainThreadService, IErrorService errorService)
+            : base(addNewDisplayState, mainThreadService, errorService)
+        {
+            this.preferences = preferences;
+            this.directoryService = directoryService;
+            this.pushButtonGaugeResponder = pushButtonGaugeResponder;
+            var type = addNewDisplayState.DisplayType;
+            gaugeStyles = [new DashboardGaugeStyleRowGroup(type.ToString(), BuiltInStyles(type).Select(style => new DashboardGaugeStyleRow
+            {
+                GroupName = type.ToString(),
+                DashboardItemType = type,
+                Name = style.Name,
+                GaugeView = CreateDashboardItem(addNewDisplayState, style.Style, errorService).View,
+                Style = style.Style,
+                CanDelete = false
+            }))];
+            selectedGaugeStyle = gaugeStyles[0][0].Style;
+        }
 
         #region Properties
 
         /// <summary>
         /// Gets the gauge styles.
         /// </summary>
-        public List<DashboardGaugeStyleRowGroup> GaugeStyles { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public List<DashboardGaugeStyleRowGroup> GaugeStyles { get => gaugeStyles; set => SetProperty(ref gaugeStyles, value); }
 
         /// <summary>
         /// Gets the selected gauge style.
         /// </summary>
-        public GaugeStyle SelectedGaugeStyle { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public GaugeStyle SelectedGaugeStyle => selectedGaugeStyle;
         #endregion
 
         /// <summary>
         /// Invoked when the user taps a style row; the row passed in carries the style that was
         /// chosen.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [RelayCommand]
         private void RowSelected(DashboardGaugeStyleRow row)
         {
+            foreach (var other in gaugeStyles.SelectMany(group => group))
+            {
+                other.IsSelected = other == row;
+            }
+
+            selectedGaugeStyle = row.Style;
+        }
+
+        /// <summary>
+        /// The last step: the new display of the chosen type and style, where the state suggests.
+        /// </summary>
+        public override AddNewDisplayState Apply()
+        {
+            AddNewDisplayState.DashboardItem = CreateDashboardItem(AddNewDisplayState, selectedGaugeStyle, errorService);
+            return AddNewDisplayState;
+        }
+
+        /// <summary>
+        /// The built-in styles of a kind of display, by name.
+        /// </summary>
+        internal static List<GaugeTemplate> BuiltInStyles(DashboardItemType type) => type switch
+        {
+            DashboardItemType.RadialGauge => Templates<RadialGaugeBuiltInStyle>(style => new GaugeRadialStyle(style)),
+            DashboardItemType.DigitalGauge => Templates<DigitalGaugeBuiltInStyle>(style => new GaugeDigitalStyle(style)),
+            DashboardItemType.ArcGauge => Templates<ArcGaugeBuiltInStyle>(style => new GaugeArcStyle(style)),
+            DashboardItemType.CompassGauge => Templates<CompassGaugeBuiltInStyle>(style => new GaugeCompassStyle(style)),
+            DashboardItemType.GraphGauge => Templates<GraphGaugeBuiltInStyle>(style => new GaugeGraphStyle(style)),
+            DashboardItemType.PushButton => Templates<PushButtonGaugeBuiltInStyle>(style => new GaugePushButtonStyle(style)),
+            DashboardItemType.MapGauge => Templates<MapGaugeBuiltInStyle>(style => new GaugeMapStyle(style)),
+            DashboardItemType.Clock => Templates<ClockGaugeBuiltInStyle>(style => new GaugeClockStyle(style)),
+            _ => throw new NotSupportedException($"Unknown gauge type: {type}")
+        };
+
+        private static List<GaugeTemplate> Templates<TStyle>(Func<TStyle, GaugeStyle> create) where TStyle : struct, Enum =>
+            Enum.GetValues<TStyle>().Select(style => new GaugeTemplate { Name = style.ToString(), Style = create(style) }).ToList();
+
+        /// <summary>
+        /// A display of the state's type in the style, at the suggested place on the state's page,
+        /// showing engine speed until it is configured, its view inflated.
+        /// </summary>
+        internal static DashboardItem CreateDashboardItem(AddNewDisplayState state, GaugeStyle style, IErrorService errorService)
+        {
+            var loggableItem = new LoggableItem(PID.SAE.EngineRPM);
+            var location = new PanelLayoutLocation(state.SuggestedLocation.WidthPercentage, state.SuggestedLocation.HeightPercentage,
+                state.SuggestedLocation.LeftPercentage, state.SuggestedLocation.TopPercentage, state.SuggestedLocation.IsSquare);
+            var page = state.DashboardPage;
+            if (style is GaugeArcStyle arcStyle)
+            {
+                arcStyle.Frame.GaugeLocation = state.ArcGaugeLocation;
+            }
+
+            DashboardItem item = state.DisplayType switch
+            {
+                DashboardItemType.RadialGauge => new RadialGaugeDashboardItem(loggableItem, location, page, new RadialGaugeConfiguration((GaugeRadialStyle)style)),
+                DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(loggableItem, location, page, new DigitalGaugeConfiguration((GaugeDigitalStyle)style)),
+                DashboardItemType.ArcGauge => new ArcGaugeDashboardItem(loggableItem, location, page, new ArcGaugeConfiguration((GaugeArcStyle)style)),
+                DashboardItemType.CompassGauge => new CompassGaugeDashboardItem(loggableItem, location, page, new CompassGaugeConfiguration((GaugeCompassStyle)style)),
+                DashboardItemType.GraphGauge => new GraphGaugeDashboardItem(loggableItem, location, page, new GraphGaugeConfiguration((GaugeGraphStyle)style)),
+                DashboardItemType.PushButton => new PushButtonDashboardItem(loggableItem, location, page, new PushButtonGaugeConfiguration((GaugePushButtonStyle)style)),
+                DashboardItemType.MapGauge => new MapGaugeDashboardItem(loggableItem, location, page, new MapGaugeConfiguration((GaugeMapStyle)style)),
+                DashboardItemType.Clock => new ClockGaugeDashboardItem(loggableItem, location, page, new ClockGaugeConfiguration((GaugeClockStyle)style) { Shape = state.ClockGaugeShape }),
+                _ => throw new NotSupportedException($"Unknown gauge type: {state.DisplayType}")
+            };
+            item.SetDefaultsFromLoggableItem();
+            item.Inflate(PlatformContext.Instance, page.DashboardPreferences, errorService);
+            return item;
         }
     }
 }

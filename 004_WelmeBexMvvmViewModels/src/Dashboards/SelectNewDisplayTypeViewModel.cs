@@ -1,11 +1,9 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
-using WelmeBex.Mvvm.Common;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Resources;
-using WelmeBex.Utilities.Actions;
-using WelmeBex.Utilities.Messaging;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings.Dashboards;
 using System.Runtime.CompilerServices;
 
@@ -19,7 +17,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         /// <summary>
         /// Responder handed to push-button gauges so that taps on a preview can be handled.
         /// </summary>
-        private readonly IUserInitiatedActionHandler pushButtonGaugeResponder;
+        private readonly IPushButtonGaugeResponder pushButtonGaugeResponder;
         /// <summary>
         /// Dashboard preferences are read while the list of gauge types is built.
         /// </summary>
@@ -29,33 +27,66 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         /// </summary>
         private List<GaugeTypeOption> paramsGaugeTypes;
 
+        private DashboardItemType selectedDashboardItemType = DashboardItemType.RadialGauge;
+
+        public SelectNewDisplayTypeViewModel(AddNewDisplayState addNewDisplayState, IDashboardPreferences dashPreferences,
+            IPushButtonGaugeResponder pushButtonGaugeResponder, IMainThreadService mainThreadService, IErrorService errorService)
+            : base(addNewDisplayState, mainThreadService, errorService)
+        {
+            this.dashPreferences = dashPreferences;
+            this.pushButtonGaugeResponder = pushButtonGaugeResponder;
+            paramsGaugeTypes = [];
+            CreateGaugeTypes(addNewDisplayState.DashboardPage);
+        }
+
         /// <summary>
         /// Gets the gauge types to select from.
         /// </summary>
-        public List<GaugeTypeOption> GaugeTypes { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public List<GaugeTypeOption> GaugeTypes { get => paramsGaugeTypes; set => SetProperty(ref paramsGaugeTypes, value); }
 
         /// <summary>
         /// Gets the selected dashboard item type.
         /// </summary>
-        public DashboardItemType SelectedDashboardItemType { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public DashboardItemType SelectedDashboardItemType => selectedDashboardItemType;
 
         /// <summary>
         /// Builds the type options for the given page, so the choice offered can depend on the page
-        /// the new display is added to.
+        /// the new display is added to: each kind with its name and a preview in its first built-in
+        /// style.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateGaugeTypes(SingleDashboardPage dashboardPage)
         {
+            GaugeTypes = Enum.GetValues<DashboardItemType>().Where(type => type != DashboardItemType.Unknown).Select(type => new GaugeTypeOption
+            {
+                Name = type.ToString(),
+                Description = string.Empty,
+                DashboardItemType = type,
+                GaugeView = SelectNewDisplayStyleViewModel.CreateDashboardItem(
+                    new AddNewDisplayState { SuggestedLocation = AddNewDisplayState.SuggestedLocation, DashboardPage = dashboardPage, OnNewDisplayAdded = () => { }, DisplayType = type },
+                    SelectNewDisplayStyleViewModel.BuiltInStyles(type)[0].Style, errorService).View,
+                IsSelected = type == selectedDashboardItemType
+            }).ToList();
         }
 
         /// <summary>
         /// Invoked when the user taps a type row; the row passed in carries the dashboard item type
         /// that was chosen.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [RelayCommand]
         private void RowSelected(GaugeTypeOption row)
         {
+            foreach (var option in paramsGaugeTypes)
+            {
+                option.IsSelected = option == row;
+            }
+
+            selectedDashboardItemType = row.DashboardItemType;
+        }
+
+        public override AddNewDisplayState Apply()
+        {
+            AddNewDisplayState.DisplayType = selectedDashboardItemType;
+            return AddNewDisplayState;
         }
     }
 
@@ -83,26 +114,26 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         /// <summary>
         /// Gets the name.
         /// </summary>
-        public string Name { [MethodImpl(MethodImplOptions.NoInlining)]init { } }
+        public string Name { get => name; init => name = value; }
 
         /// <summary>
         /// Gets the description.
         /// </summary>
-        public string Description { [MethodImpl(MethodImplOptions.NoInlining)]init { } }
+        public string Description { get => description; init => description = value; }
 
         /// <summary>
         /// Gets the specific dashboard-item type.
         /// </summary>
-        public DashboardItemType DashboardItemType { [MethodImpl(MethodImplOptions.NoInlining)]init { } }
+        public DashboardItemType DashboardItemType { get => dashboardItemType; init => dashboardItemType = value; }
 
         /// <summary>
         /// Gets the gauge view.
         /// </summary>
-        public IGaugeView GaugeView { [MethodImpl(MethodImplOptions.NoInlining)]init { } }
+        public IGaugeView GaugeView { get => gaugeView; init => gaugeView = value; }
 
         /// <summary>
         /// Gets or sets whether the row is selected.
         /// </summary>
-        public bool IsSelected { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public bool IsSelected { get => isSelected; set => SetProperty(ref isSelected, value); }
     }
 }

@@ -4,7 +4,6 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
-using WelmeBex.Graphing.Primitives;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
 using System;

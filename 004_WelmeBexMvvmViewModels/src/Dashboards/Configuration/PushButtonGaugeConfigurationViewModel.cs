@@ -4,7 +4,6 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.Actions;
 using System;
 using System.Runtime.CompilerServices;
 

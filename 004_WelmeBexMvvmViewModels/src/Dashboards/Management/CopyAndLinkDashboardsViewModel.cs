@@ -8,7 +8,6 @@ using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
 using WelmeBex.Resources;
 using WelmeBex.Utilities.VehicleManagement;
-using WelmeBex.Utilities.Windows;
 
 #nullable enable annotations
 

@@ -1,3 +1,7 @@
+using WelmeBex.Dashboards;
+using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.Services;
+using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Resources;
 using WelmeBex.Utilities.Settings;
@@ -15,7 +19,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         /// <summary>
         /// Preferences are held for reading settings while the arc gauge is styled.
         /// </summary>
-        private readonly Preferences preferences;
+        private readonly IDashboardPreferences preferences;
         private readonly ArcGaugeView arcGauge;
         /// <summary>
         /// The value shown on the preview gauge, held here so the preview can be redrawn when it
@@ -31,43 +35,106 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         private GaugeRangeViewModel range;
         #endregion
 
+    public ArcGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
+        IDialogService dialogService, IErrorService errorService)
+        : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
+    {
+        this.preferences = preferences;
+        arcGauge = (ArcGaugeView)CreateGaugeView(GaugeConfiguration.Style);
+        SetGauge(arcGauge);
+        OnNewStyleApplied();
+    }
+
+    protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.ArcGauge);
+
+    protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeArcStyle>());
+
+    /// <summary>
+    /// The gauge drawn from the designed configuration, which takes the style.
+    /// </summary>
+    protected override IGaugeView CreateGaugeView(GaugeStyle style)
+    {
+        var configuration = (ArcGaugeConfiguration)GaugeConfiguration;
+        configuration.SetStyle(style);
+        return new ArcGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
+    }
+
+    /// <summary>
+    /// A style taken from a template is saved back under the template's name.
+    /// </summary>
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
+    {
+        if (templateName is not null)
+        {
+            GaugeStyleTemplateHelper.SaveArcTemplate(directoryService, templateName, (GaugeArcStyle)GaugeConfiguration.Style);
+        }
+
+        return Task.CompletedTask;
+    }
+
         /// <inheritdoc/>
-        public override double GaugeValue { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public override double GaugeValue
+        {
+            get => gaugeValue;
+            set
+            {
+                gaugeValue = value;
+                arcGauge.SetValue(value);
+            }
+        }
 
         /// <summary>
         /// The configuration of the arc gauge being designed.
         /// </summary>
-        private ArcGaugeConfiguration ArcGaugeConfiguration { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        private ArcGaugeConfiguration ArcGaugeConfiguration => (ArcGaugeConfiguration)GaugeConfiguration;
 
         /// <summary>
         /// Gets the arc-gauge frame.
         /// </summary>
-        public ArcGaugeFrameViewModel Frame { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public ArcGaugeFrameViewModel Frame => frame;
 
         /// <summary>
         /// Gets the gauge axis.
         /// </summary>
-        public GaugeAxisViewModel Axis { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public GaugeAxisViewModel Axis => axis;
 
         /// <summary>
         /// Gets the gauge range.
         /// </summary>
-        public GaugeRangeViewModel Range { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public GaugeRangeViewModel Range => range;
 
         /// <summary>
         /// Called after a style is applied, so the editors can follow the new style.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnNewStyleApplied()
         {
+            if (frame is not null)
+            {
+                TearDown();
+            }
+
+            var style = (GaugeArcStyle)ArcGaugeConfiguration.Style;
+            frame = new ArcGaugeFrameViewModel(style.Frame, DialogService);
+            axis = new GaugeAxisViewModel(style.Axis, DialogService);
+            range = new GaugeRangeViewModel(style.Range, ArcGaugeConfiguration.MinValue, ArcGaugeConfiguration.MaxValue, DialogService);
+            frame.StyleChanged += StyleEdited;
+            axis.StyleChanged += StyleEdited;
+            range.StyleChanged += StyleEdited;
+            OnPropertyChanged(string.Empty);
+            arcGauge.SetValue(gaugeValue);
         }
 
         /// <summary>
         /// Undoes the setup done for this designer when the designer is torn down.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void TearDown()
         {
+            frame.StyleChanged -= StyleEdited;
+            axis.StyleChanged -= StyleEdited;
+            range.StyleChanged -= StyleEdited;
+            frame.TearDown();
+            axis.TearDown();
+            range.TearDown();
         }
 
         /// <summary>

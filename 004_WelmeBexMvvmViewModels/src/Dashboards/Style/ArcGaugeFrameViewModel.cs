@@ -1,3 +1,4 @@
+using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Resources;
 using System.Runtime.CompilerServices;
@@ -25,6 +26,14 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         private int locationSelectedIndex;
         #endregion
 
+        public ArcGaugeFrameViewModel(GaugeArcFrameStyle frameStyle, IDialogService dialogService)
+            : base(frameStyle, frameStyle, dialogService)
+        {
+            this.frameStyle = frameStyle;
+            gaugeLocationOptions = Enum.GetNames<ArcGaugeLocation>().ToList();
+            locationSelectedIndex = (int)frameStyle.GaugeLocation;
+        }
+
         /// <inheritdoc/>
         protected override double TitlePositionMinimumValue { [MethodImpl(MethodImplOptions.NoInlining)]get; }
 
@@ -40,11 +49,22 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         /// <summary>
         /// Gets the location options.
         /// </summary>
-        public List<string> LocationOptions { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public List<string> LocationOptions => gaugeLocationOptions;
 
         /// <summary>
         /// Gets or sets the selected index for the gauge location.
         /// </summary>
-        public int LocationSelectedIndex { [MethodImpl(MethodImplOptions.NoInlining)]set { } }
+        public int LocationSelectedIndex
+        {
+            get => locationSelectedIndex;
+            set
+            {
+                if (SetProperty(ref locationSelectedIndex, value))
+                {
+                    frameStyle.GaugeLocation = (ArcGaugeLocation)value;
+                    OnStyleChanged();
+                }
+            }
+        }
     }
 }

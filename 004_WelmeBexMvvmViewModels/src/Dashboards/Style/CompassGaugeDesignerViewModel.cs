@@ -1,6 +1,7 @@
+using WelmeBex.Dashboards;
+using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.Services;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Dashboards.Designer;
-using WelmeBex.Dashboards.Enums;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Utilities.Settings;
 using System.Runtime.CompilerServices;
@@ -14,10 +15,47 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style;
 public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
 {
     #region Fields
-    readonly Preferences preferences;
+    readonly IDashboardPreferences preferences;
     CompassGaugeView compassGauge;
 
     double gaugeValue;
+
+    public CompassGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
+        IDialogService dialogService, IErrorService errorService)
+        : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
+    {
+        this.preferences = preferences;
+        compassGauge = (CompassGaugeView)CreateGaugeView(GaugeConfiguration.Style);
+        SetGauge(compassGauge);
+        OnNewStyleApplied();
+    }
+
+    protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.CompassGauge);
+
+    protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeCompassStyle>());
+
+    /// <summary>
+    /// The gauge drawn from the designed configuration, which takes the style.
+    /// </summary>
+    protected override IGaugeView CreateGaugeView(GaugeStyle style)
+    {
+        var configuration = (CompassGaugeConfiguration)GaugeConfiguration;
+        configuration.SetStyle(style);
+        return new CompassGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
+    }
+
+    /// <summary>
+    /// A style taken from a template is saved back under the template's name.
+    /// </summary>
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
+    {
+        if (templateName is not null)
+        {
+            GaugeStyleTemplateHelper.SaveCompassTemplate(directoryService, templateName, (GaugeCompassStyle)GaugeConfiguration.Style);
+        }
+
+        return Task.CompletedTask;
+    }
 
     GaugeValueFrameViewModel frame;
     GaugeAxisViewModel axis;
@@ -28,8 +66,12 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
     #region Properties
     public override double GaugeValue
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        set { }
+        get => gaugeValue;
+        set
+        {
+            gaugeValue = value;
+            compassGauge.SetValue(value);
+        }
     }
 
     /// <summary>
@@ -38,7 +80,7 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
     CompassGaugeConfiguration CompassGaugeConfiguration
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => GaugeToDesign?.Configuration as CompassGaugeConfiguration;
+        get => GaugeConfiguration as CompassGaugeConfiguration;
     }
 
     public GaugeValueFrameViewModel Frame
@@ -70,70 +112,23 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnNewStyleApplied()
     {
-        // Null when the detail view is not a compass gauge view; later steps do not depend on this
-        // field.
-        compassGauge = GaugeToDesign?.DetailView as CompassGaugeView;
-
-        // Read once here so both the free path and the dialog's continue action use the same
-        // stored template name.
-        var templateName = Preferences.Get<string>(Preferences.AppKey.LastTemplateSelected.ToString());
-
-        MainThread.BeginInvokeOnMainThread(() =>
+        if (frame is not null)
         {
-            // Freebie gauges apply a template at once; any other product type first shows the
-            // subscription prompt and only applies a template once the user picks continue.
-            if (CompassGaugeConfiguration.ProductType == ProductType.Freebie)
-            {
-                SetDesignCallback(this);
-                var templates = Resources.Dashboards.DashboardTemplate.TemplateGroupFor(Resources.Dashboards.TemplateGroup.Gauge);
-                // Default pick is the first gauge template that generates a compass configuration
-                // of the same product type.
-                var template = templates?.FirstOrDefault(a =>
-                    a.GeneratesType == ConfigurationType.CompassGaugeConfiguration &&
-                    a.ProductType == CompassGaugeConfiguration.ProductType);
+            TearDown();
+        }
 
-                // A stored name replaces the default, searching the whole gauge group without the
-                // type filter; an unmatched name leaves the template null and nothing is applied.
-                if (templateName?.Length > 0)
-                    template = templates?.FirstOrDefault(a => a.Name == templateName);
+        var style = (GaugeCompassStyle)CompassGaugeConfiguration.Style;
+        frame = new GaugeValueFrameViewModel(style.Frame, style.Frame, DialogService);
+        axis = new GaugeAxisViewModel(style.Axis, DialogService);
+        needle = new RadialGaugeNeedleViewModel(style.Needle, DialogService);
+        rose = new CompassGaugeRoseViewModel(style.Rose, DialogService);
+        foreach (StyleViewModel editor in new StyleViewModel[] { frame, axis, needle, rose })
+        {
+            editor.StyleChanged += StyleEdited;
+        }
 
-                if (template is not null)
-                    MainThread.BeginInvokeOnMainThread(() => NewTemplateSelected(template));
-            }
-            else
-                MainThread.BeginInvokeOnMainThread(() =>
-                {
-                    // Runs only when the user picks continue; the dialog is dismissed before the
-                    // design callback is set and the template is applied.
-                    var action = new DialogAction(() =>
-                    {
-                        DialogService?.DismissDialog();
-                        SetDesignCallback(this);
-                        var templates = Resources.Dashboards.DashboardTemplate.TemplateGroupFor(Resources.Dashboards.TemplateGroup.Gauge);
-                        var template = templates?.FirstOrDefault(a =>
-                            a.GeneratesType == ConfigurationType.CompassGaugeConfiguration &&
-                            a.ProductType == CompassGaugeConfiguration.ProductType);
-
-                        if (templateName?.Length > 0)
-                            template = templates?.FirstOrDefault(a => a.Name == templateName);
-
-                        if (template is not null)
-                            MainThread.BeginInvokeOnMainThread(() => NewTemplateSelected(template));
-                    })
-                    {
-                        Title = Resources.AppResources.Continue,
-                        Style = DialogActionStyle.Continue,
-                        Enabled = true
-                    };
-
-                    var premiumContent = new SubscriptionRequestDialogContent(Resources.Dashboards.Strings.CompassGaugePremium,
-                        IAPGroup.PremiumGauges,
-                        CompassGaugeConfiguration.ProductType)
-                    { Action = action };
-
-                    DialogService?.PresentDialog(new WelmeBexDialogViewModel(premiumContent));
-                });
-        });
+        OnPropertyChanged(string.Empty);
+        compassGauge.SetValue(gaugeValue);
     }
 
     /// <summary>
@@ -143,14 +138,16 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void TearDown()
     {
+        foreach (StyleViewModel editor in new StyleViewModel[] { frame, axis, needle, rose })
+        {
+            editor.StyleChanged -= StyleEdited;
+        }
+
         Frame?.TearDown();
         Axis?.TearDown();
         Needle?.TearDown();
 
         Rose?.TearDown();
-
-        IsValid = DataValidation.ValidNotChecked;
-        FeedbackMessage = string.Empty;
     }
     #endregion
 }

@@ -1,9 +1,8 @@
+using WelmeBex.Dashboards;
+using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.Services;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Dashboards.Designer;
-using WelmeBex.Dashboards.Enums;
 using WelmeBex.Dashboards.Gauges;
-using WelmeBex.Dashboards.Gauges.Visuals;
-using WelmeBex.OBD2.PIDs;
 using WelmeBex.Resources.Dashboards;
 using WelmeBex.Utilities.Settings;
 using System.Runtime.CompilerServices;
@@ -17,10 +16,47 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style;
 public sealed class DigitalGaugeDesignerViewModel : GaugeDesignerViewModel
 {
     #region Fields
-    readonly Preferences preferences;
+    readonly IDashboardPreferences preferences;
     DigitalGaugeView digitalGauge;
 
     double gaugeValue;
+
+    public DigitalGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
+        IDialogService dialogService, IErrorService errorService)
+        : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
+    {
+        this.preferences = preferences;
+        digitalGauge = (DigitalGaugeView)CreateGaugeView(GaugeConfiguration.Style);
+        SetGauge(digitalGauge);
+        OnNewStyleApplied();
+    }
+
+    protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.DigitalGauge);
+
+    protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeDigitalStyle>());
+
+    /// <summary>
+    /// The gauge drawn from the designed configuration, which takes the style.
+    /// </summary>
+    protected override IGaugeView CreateGaugeView(GaugeStyle style)
+    {
+        var configuration = (DigitalGaugeConfiguration)GaugeConfiguration;
+        configuration.SetStyle(style);
+        return new DigitalGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
+    }
+
+    /// <summary>
+    /// A style taken from a template is saved back under the template's name.
+    /// </summary>
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
+    {
+        if (templateName is not null)
+        {
+            GaugeStyleTemplateHelper.SaveDigitalTemplate(directoryService, templateName, (GaugeDigitalStyle)GaugeConfiguration.Style);
+        }
+
+        return Task.CompletedTask;
+    }
 
     GaugeValueFrameViewModel frame;
     GaugeWarningViewModel warnings;
@@ -29,14 +65,18 @@ public sealed class DigitalGaugeDesignerViewModel : GaugeDesignerViewModel
     #region Properties
     public override double GaugeValue
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        set { }
+        get => gaugeValue;
+        set
+        {
+            gaugeValue = value;
+            digitalGauge.SetValue(value);
+        }
     }
 
     DigitalGaugeConfiguration DigitalGaugeConfiguration
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => GaugeToDesign?.Configuration as DigitalGaugeConfiguration;
+        get => GaugeConfiguration as DigitalGaugeConfiguration;
     }
 
     public GaugeValueFrameViewModel Frame
@@ -56,75 +96,19 @@ public sealed class DigitalGaugeDesignerViewModel : GaugeDesignerViewModel
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnNewStyleApplied()
     {
-        digitalGauge = GaugeToDesign?.DetailView as DigitalGaugeView;
-        var style = digitalGauge?.Style;
-        // The warnings handler is attached only when the detail view is a digital gauge with a
-        // style, and detached in TearDown.
-        if (style is not null)
+        if (frame is not null)
         {
-            warnings.StyleChanged += Warnings_StyleChanged;
+            TearDown();
         }
 
-        // Read once so the free path and the dialog's continue action use the same stored template
-        // name.
-        var templateName = Preferences.Get<string>(Preferences.AppKey.LastTemplateSelected.ToString());
-
-        MainThread.BeginInvokeOnMainThread(() =>
-        {
-            // Freebie gauges apply a template at once; other product types wait for the user to
-            // continue past the subscription prompt.
-            if (DigitalGaugeConfiguration.ProductType == ProductType.Freebie)
-            {
-                SetDesignCallback(this);
-                var templates = DashboardTemplate.TemplateGroupFor(TemplateGroup.Gauge);
-                var template = templates?.FirstOrDefault(a =>
-                    a.GeneratesType == ConfigurationType.DigitalGaugeConfiguration &&
-                    a.ProductType == DigitalGaugeConfiguration.ProductType);
-
-                if (templateName?.Length > 0)
-                    template = templates?.FirstOrDefault(a => a.Name == templateName);
-
-                // Unlike the premium path, this call runs directly inside the already queued
-                // main-thread callback.
-                if (template is not null)
-                    NewTemplateSelected(template);
-            }
-            else
-                MainThread.BeginInvokeOnMainThread(() =>
-                {
-                    // Runs only on continue: dismiss the dialog, set the design callback, then
-                    // queue the template for the main thread.
-                    var action = new DialogAction(() =>
-                    {
-                        DialogService?.DismissDialog();
-                        SetDesignCallback(this);
-                        var templates = DashboardTemplate.TemplateGroupFor(TemplateGroup.Gauge);
-                        var template = templates?.FirstOrDefault(a =>
-                            a.GeneratesType == ConfigurationType.DigitalGaugeConfiguration &&
-                            a.ProductType == DigitalGaugeConfiguration.ProductType);
-
-                        // A stored name overrides the default and is matched across the whole
-                        // gauge group regardless of configuration type.
-                        if (templateName?.Length > 0)
-                            template = templates?.FirstOrDefault(a => a.Name == templateName);
-
-                        if (template is not null)
-                            MainThread.BeginInvokeOnMainThread(() => NewTemplateSelected(template));
-                    })
-                    {
-                        Title = Resources.AppResources.Continue,
-                        Style = DialogActionStyle.Continue,
-                        Enabled = true
-                    };
-
-                    var premiumContent = new SubscriptionRequestDialogContent(Resources.Dashboards.Strings.DigitalGaugePremium,
-                        IAPGroup.PremiumGauges,
-                        DigitalGaugeConfiguration.ProductType)
-                    { Action = action };
-
-                    DialogService?.PresentDialog(new WelmeBexDialogViewModel(premiumContent));
-                });
-        });
+        var style = (GaugeDigitalStyle)DigitalGaugeConfiguration.Style;
+        frame = new GaugeValueFrameViewModel(style.Frame, null, DialogService);
+        warnings = new GaugeWarningViewModel(style.Warning, DashboardItem.LoggableItem.MinimumValue, DashboardItem.LoggableItem.MaximumValue, DigitalGaugeConfiguration.NumDecimals.IntValue, DialogService);
+        frame.StyleChanged += StyleEdited;
+        // The warnings handler is attached with the warnings editor, and detached in TearDown.
+        warnings.StyleChanged += Warnings_StyleChanged;
+        OnPropertyChanged(string.Empty);
+        digitalGauge.SetValue(gaugeValue);
     }
 
     /// <summary>
@@ -134,21 +118,17 @@ public sealed class DigitalGaugeDesignerViewModel : GaugeDesignerViewModel
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void TearDown()
     {
+        frame.StyleChanged -= StyleEdited;
         Frame?.TearDown();
 
         if (Warnings is not null)
             Warnings.StyleChanged -= Warnings_StyleChanged;
         Warnings?.TearDown();
-
-        IsValid = DataValidation.ValidNotChecked;
-        FeedbackMessage = string.Empty;
     }
     #endregion
 
     #region Event Handling
     [MethodImpl(MethodImplOptions.NoInlining)]
-    void Warnings_StyleChanged(object sender, EventArgs e)
-    {
-    }
+    void Warnings_StyleChanged(object? sender, EventArgs e) => StyleEdited(sender, e);
     #endregion
 }

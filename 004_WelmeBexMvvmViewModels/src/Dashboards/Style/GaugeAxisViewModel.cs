@@ -39,9 +39,28 @@ public class GaugeAxisViewModel : StyleViewModel
     /// <summary>
     /// The flag is kept for HasLabelsVisibleAndRotated; it defaults to false.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public GaugeAxisViewModel(GaugeAxisStyle axisStyle, IDialogService dialogService, bool hideLabelsVisibleAndRotated = false)
     {
+        this.axisStyle = axisStyle;
+        this.hideLabelsVisibleAndRotated = hideLabelsVisibleAndRotated;
+
+        majorTicksWidth = new SliderViewModel(0, 20, axisStyle.MajorTicks.Width, 1, MajorTicksWidth_ValueChanged, dialogService);
+        majorTicksLength = new SliderViewModel(0, 1, axisStyle.MajorTicks.Length, 2, MajorTicksLength_ValueChanged, dialogService);
+        majorTicksColor = new Color.ColorSelectorViewModel(axisStyle.MajorTicks.Color, MajorTicksColor_ColorChanged, dialogService);
+
+        minorTicksWidth = new SliderViewModel(0, 20, axisStyle.MinorTicks.Width, 1, MinorTicksWidth_ValueChanged, dialogService);
+        minorTicksLength = new SliderViewModel(0, 1, axisStyle.MinorTicks.Length, 2, MinorTicksLength_ValueChanged, dialogService);
+        minorTicksColor = new Color.ColorSelectorViewModel(axisStyle.MinorTicks.Color, MinorTicksColor_ColorChanged, dialogService);
+
+        labelsVisible = axisStyle.TickLabels.Visible;
+        labelsRotated = axisStyle.TickLabels.Rotate;
+        labelsColor = new Color.ColorSelectorViewModel(axisStyle.TickLabels.Color, LabelsColor_ColorChanged, dialogService);
+        labelsFontScale = new SliderViewModel(0, 2, axisStyle.TickLabels.FontScale, 2, LabelsFontScale_ValueChanged, dialogService);
+        labelsOffsetFromTickline = new SliderViewModel(0, 1, axisStyle.TickLabels.OffsetFromTickline, 2, LabelsOffsetFromTickline_ValueChanged, dialogService);
+
+        baselinePosition = new SliderViewModel(0, 1, axisStyle.Baseline.Position, 2, BaselinePosition_ValueChanged, dialogService);
+        baselineWidth = new SliderViewModel(0, 20, axisStyle.Baseline.Width, 1, BaselineWidth_ValueChanged, dialogService);
+        baselineColor = new Color.ColorSelectorViewModel(axisStyle.Baseline.Color, BaselineColor_ColorChanged, dialogService);
     }
     #endregion
 
@@ -50,7 +69,6 @@ public class GaugeAxisViewModel : StyleViewModel
     /// Every slider and colour selector is torn down and its handler detached, so a discarded axis
     /// editor stops writing to the axis style.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal override void TearDown()
     {
         majorTicksWidth.TearDown();
@@ -98,154 +116,167 @@ public class GaugeAxisViewModel : StyleViewModel
     /// </summary>
     public bool HasLabelsVisibleAndRotated
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => hideLabelsVisibleAndRotated;
     }
 
     public SliderViewModel MajorTicksWidth
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => majorTicksWidth;
     }
 
     public SliderViewModel MajorTicksLength
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => majorTicksLength;
     }
 
     public Color.ColorSelectorViewModel MajorTicksColor
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => majorTicksColor;
     }
 
     public SliderViewModel MinorTicksWidth
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => minorTicksWidth;
     }
 
     public SliderViewModel MinorTicksLength
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => minorTicksLength;
     }
 
     public Color.ColorSelectorViewModel MinorTicksColor
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => minorTicksColor;
     }
 
     public bool LabelsVisible
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        set { }
+        get => labelsVisible;
+        set
+        {
+            if (SetProperty(ref labelsVisible, value))
+            {
+                axisStyle.TickLabels.Visible = value;
+                OnStyleChanged();
+            }
+        }
     }
 
     public bool LabelsRotated
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        set { }
+        get => labelsRotated;
+        set
+        {
+            if (SetProperty(ref labelsRotated, value))
+            {
+                axisStyle.TickLabels.Rotate = value;
+                OnStyleChanged();
+            }
+        }
     }
 
     public Color.ColorSelectorViewModel LabelsColor
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => labelsColor;
     }
 
     public SliderViewModel LabelsFontScale
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => labelsFontScale;
     }
 
     public SliderViewModel LabelsOffsetFromTickline
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => labelsOffsetFromTickline;
     }
 
     public SliderViewModel BaselinePosition
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => baselinePosition;
     }
 
     public SliderViewModel BaselineWidth
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => baselineWidth;
     }
 
     public Color.ColorSelectorViewModel BaselineColor
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get => baselineColor;
     }
     #endregion
 
     #region Event Handling
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void MajorTicksWidth_ValueChanged(object sender, EventArgs e)
+    void MajorTicksWidth_ValueChanged(object? sender, EventArgs e)
     {
+        axisStyle.MajorTicks.Width = majorTicksWidth.ValueFloat;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void MajorTicksLength_ValueChanged(object sender, EventArgs e)
+    void MajorTicksLength_ValueChanged(object? sender, EventArgs e)
     {
+        axisStyle.MajorTicks.Length = majorTicksLength.ValueFloat;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void MajorTicksColor_ColorChanged(object sender, EventArgs e)
+    void MajorTicksColor_ColorChanged(object? sender, EventArgs e)
     {
+        axisStyle.MajorTicks.Color = majorTicksColor.Color;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void MinorTicksWidth_ValueChanged(object sender, EventArgs e)
+    void MinorTicksWidth_ValueChanged(object? sender, EventArgs e)
     {
+        axisStyle.MinorTicks.Width = minorTicksWidth.ValueFloat;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void MinorTicksLength_ValueChanged(object sender, EventArgs e)
+    void MinorTicksLength_ValueChanged(object? sender, EventArgs e)
     {
+        axisStyle.MinorTicks.Length = minorTicksLength.ValueFloat;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void MinorTicksColor_ColorChanged(object sender, EventArgs e)
+    void MinorTicksColor_ColorChanged(object? sender, EventArgs e)
     {
+        axisStyle.MinorTicks.Color = minorTicksColor.Color;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void LabelsColor_ColorChanged(object sender, EventArgs e)
+    void LabelsColor_ColorChanged(object? sender, EventArgs e)
     {
+        axisStyle.TickLabels.Color = labelsColor.Color;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void LabelsFontScale_ValueChanged(object sender, EventArgs e)
+    void LabelsFontScale_ValueChanged(object? sender, EventArgs e)
     {
+        axisStyle.TickLabels.FontScale = labelsFontScale.ValueFloat;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void LabelsOffsetFromTickline_ValueChanged(object sender, EventArgs e)
+    void LabelsOffsetFromTickline_ValueChanged(object? sender, EventArgs e)
     {
+        axisStyle.TickLabels.OffsetFromTickline = labelsOffsetFromTickline.ValueFloat;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void BaselinePosition_ValueChanged(object sender, EventArgs e)
+    void BaselinePosition_ValueChanged(object? sender, EventArgs e)
     {
+        axisStyle.Baseline.Position = baselinePosition.ValueFloat;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void BaselineWidth_ValueChanged(object sender, EventArgs e)
+    void BaselineWidth_ValueChanged(object? sender, EventArgs e)
     {
+        axisStyle.Baseline.Width = baselineWidth.ValueFloat;
+        OnStyleChanged();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    void BaselineColor_ColorChanged(object sender, EventArgs e)
+    void BaselineColor_ColorChanged(object? sender, EventArgs e)
     {
+        axisStyle.Baseline.Color = baselineColor.Color;
+        OnStyleChanged();
     }
     #endregion
 }

@@ -14,6 +14,9 @@ using WelmeBex.Utilities.Services;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.AppCore.Interfaces;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.Resources.Dashboards;
 
 namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style;
 
@@ -22,7 +25,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style;
 /// style of gauge.
 /// </summary>
 public abstract partial
-    class GaugeDesignerViewModel : ILifecycleResponder
+    class GaugeDesignerViewModel : ObservableViewModel, ILifecycleResponder
 {
     private readonly DashboardItem dashboardItem;
     protected readonly IDirectoryService directoryService;
@@ -51,6 +54,7 @@ public abstract partial
         this.navigationService = navigationService;
         this.dialogService = dialogService;
         this.errorService = errorService;
+        gaugeConfiguration = dashboardItem.ViewSettings;
     }
 
     /// <summary>
@@ -69,12 +73,56 @@ public abstract partial
 
     public double GaugeValueMinimum
     {
+        get => gaugeValueMinimum;
         init => gaugeValueMinimum = value;
     }
 
     public double GaugeValueMaximum
     {
+        get => gaugeValueMaximum;
         init => gaugeValueMaximum = value;
+    }
+
+    protected IDialogService DialogService => dialogService;
+
+    protected DashboardItem DashboardItem => dashboardItem;
+
+    /// <summary>
+    /// The built-in templates of the designed kind of gauge.
+    /// </summary>
+    protected Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync(DashboardItemType dashboardItemType) =>
+        Task.FromResult<IList<GaugeTemplate>>(SelectNewDisplayStyleViewModel.BuiltInStyles(dashboardItemType));
+
+    /// <summary>
+    /// Redraws the preview when an editor changed the style.
+    /// </summary>
+    protected void StyleEdited(object? sender, EventArgs e) => gauge?.InvalidateLayout();
+
+    public Task OnPageAppearingAsync() => Task.CompletedTask;
+
+    public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync()
+    {
+        OnClosing();
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// The user templates saved for this kind of gauge, one a file in its template folder.
+    /// </summary>
+    protected IList<GaugeTemplate> LoadUserTemplates<TStyle>() where TStyle : GaugeStyle, new()
+    {
+        var directory = directoryService.GetDashboardTemplateDirectoryForDashboardItemType(dashboardItem.DashboardItemType);
+        return !Directory.Exists(directory) ? [] : Directory.GetFiles(directory, "*" + FilesInfo.GaugeTemplateFileExtension)
+            .Select(file =>
+            {
+                var style = new TStyle();
+                style.Load(file);
+                return new GaugeTemplate { Name = Path.GetFileNameWithoutExtension(file), Style = style };
+            }).ToList();
     }
 
     public IGaugeView Gauge
@@ -87,6 +135,7 @@ public abstract partial
                 return;
 
             gauge = value;
+            OnPropertyChanged();
         }
     }
 
@@ -100,11 +149,12 @@ public abstract partial
     /// Only the template name is recorded here. Restyling the gauge is left to OnNewStyleApplied.
     /// </summary>
     private void ApplyTemplate(
-        DashboardGaugeStyleRow styleOption)
+        GaugeTemplate styleOption)
     {
-        var templateName = styleOption.StyleName;
+        var templateName = styleOption.Name;
 
         activeTemplateName = templateName;
+        gaugeConfiguration.SetStyle(styleOption.Style);
     }
 
     private void OnClosing()
@@ -133,7 +183,7 @@ public abstract partial
             -= StyleChanged;
     }
 
-    private void StyleChanged(
+    protected void StyleChanged(
         object? sender,
         EventArgs e)
     {
@@ -156,10 +206,11 @@ public abstract partial
             // subclass must accept a null name here.
             await SaveActiveStyleAsTemplateAsync(
                 activeTemplateName);
+            dashboardItem.ChangesMade(true);
 
             // Awaiting a null task would throw, so when no handler is attached to CloseRequested
             // this falls back to a completed task and the command finishes normally.
-            await (CloseRequested?.Invoke() ?? Task.CompletedTask);
+            await (CloseRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask);
         }
         catch (OperationCanceledException)
         {
@@ -179,7 +230,7 @@ public abstract partial
             // already sees the cancellation.
             userCanceled = true;
 
-            await (CloseRequested?.Invoke() ?? Task.CompletedTask);
+            await (CloseRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask);
         }
         catch (OperationCanceledException)
         {
@@ -206,61 +257,14 @@ public abstract partial
             // the menu. An empty user list leaves only the built-ins.
             composite = [..composite, .. userTemplates];
 
-            // Each template is wrapped in a row so the selector can show it and hand the chosen
-            // one back.
-            var styleOptions = composite
-                .Select(_ =>
-                    new DashboardGaugeStyleRow(gaugeConfiguration: _))
-                .ToList();
+            // Each template is offered by its name, and the chosen one is handed back.
+            var selected = await dialogService.DisplaySingleOptionSelector(
+                "Templates",
+                composite.Select(template => new SingleOptionItem(template.Name, template)).ToList());
 
-            var styleSelector = new
-                DashboardStyleSelector();
-
-            var styleSelectorVM = new
-                DashboardStyleSelectorViewModel(
-                    model:
-                        styleSelector,
-                    templateFilterProvider:
-                        null!,
-                    styleOptions,
-                    navigationService);
-
-
-            // The correlator builds a payload only when the popped page is the style selector. Any
-            // other page gives null, which the check below treats as a rejection.
-            var results = await
-                navigationService.PushAsync(
-                    BrowserPages.Operation,
-                    styleSelectorVM,
-                    afterPopCorrelator:
-                        (page, dialogResult) =>
-                        page == PageKeys.DashboardStyleSelector
-                            ?   new(
-                                    styleSelectorVM.SelectedRow,
-                                    styleSelectorVM.DialogResult)
-                            : null);
-
-            // 
-            // Reject this operation when the user
-            // did not press the button...
-            // 
-
-            if (results?.Payload.Item2 != true)
-            {
-                return;
-            }
-
-
-            // 
-            // Pull the user choice to style the
-            // gauge...
-            // 
-
-            var styleOption = results.Payload.Item1;
-
-            // The user may confirm without a row selected. In that case nothing is applied and no
-            // notification is raised.
-            if (styleOption == null)
+            // The user may close the selector without a choice. In that case nothing is applied
+            // and no notification is raised.
+            if (selected?.Option is not GaugeTemplate styleOption)
             {
                 return;
             }

@@ -55,6 +55,8 @@ public partial class GaugeFrameViewModel : StyleViewModel
 
     private readonly bool hasGlassEffect;
 
+    private bool IsDead { get; set; }
+
     private bool isGlassEffectEnabled;
 
     private readonly ColorSelectorViewModel glassEffectColor;
@@ -123,17 +125,17 @@ public partial class GaugeFrameViewModel : StyleViewModel
         // Every selector below starts from the current value in the style and writes each change
         // straight back into that same style object.
         this.frameStyle = frameStyle;
-        backgroundOuterColor = new ColorSelectorViewModel("Background Outer Color", frameStyle.BackgroundOuterColor, GaugeFrameStyle.DefaultBackgroundOuterColor, dialogService);
+        backgroundOuterColor = new ColorSelectorViewModel("Background Outer Color", frameStyle.OuterBackgroundColor, dialogService);
         BackgroundOuterColor.ColorChanged += BackgroundOuterColor_ColorChanged;
-        backgroundInnerColor = new ColorSelectorViewModel("Background Inner Color", frameStyle.BackgroundInnerColor, GaugeFrameStyle.DefaultBackgroundInnerColor, dialogService);
+        backgroundInnerColor = new ColorSelectorViewModel("Background Inner Color", frameStyle.InnerBackgroundColor, dialogService);
         backgroundInnerColor.ColorChanged += BackgroundInnerColor_ColorChanged;
-        backgroundGradientRadius = new SliderViewModel("Background Gradient Radius", frameStyle.BackgroundGradientRadius, GaugeFrameStyle.DefaultBackgroundGradientRadius, 0, 5, 0.1);
+        backgroundGradientRadius = new SliderViewModel("Background Gradient Radius", frameStyle.BackgroundGradientRadius, 0, 5, 0.1);
         BackgroundGradientRadius.ValueChanged += BackgroundGradientRadius_ValueChanged;
-        backgroundBackInnerColor = new ColorSelectorViewModel("Background Back Inner Color", frameStyle.BackgroundBackInnerColor, GaugeFrameStyle.DefaultBackgroundBackInnerColor, dialogService);
+        backgroundBackInnerColor = new ColorSelectorViewModel("Background Back Inner Color", frameStyle.InnerBackgroundBackColor, dialogService);
         BackgroundBackInnerColor.ColorChanged += BackgroundBackInnerColor_ColorChanged;
-        backgroundBackOuterColor = new ColorSelectorViewModel("Background Back Outer Color", frameStyle.BackgroundBackOuterColor, GaugeFrameStyle.DefaultBackgroundBackOuterColor, dialogService);
+        backgroundBackOuterColor = new ColorSelectorViewModel("Background Back Outer Color", frameStyle.OuterBackgroundBackColor, dialogService);
         BackgroundBackOuterColor.ColorChanged += BackgroundBackOuterColor_ColorChanged;
-        backgroundBackGradientRadius = new SliderViewModel("Background Back Gradient Radius", frameStyle.BackgroundBackGradientRadius, GaugeFrameStyle.DefaultBackgroundBackGradientRadius, 0, 5, 0.1);
+        backgroundBackGradientRadius = new SliderViewModel("Background Back Gradient Radius", frameStyle.BackgroundBackGradientRadius, 0, 5, 0.1);
         BackgroundBackGradientRadius.ValueChanged += BackgroundBackGradientRadius_ValueChanged;
         // Bevel width and flatness pass no separate default value, unlike the background sliders,
         // so their argument lists are shorter.
@@ -141,29 +143,28 @@ public partial class GaugeFrameViewModel : StyleViewModel
         BevelWidth.ValueChanged += BevelWidth_ValueChanged;
         bevelFlatness = new SliderViewModel("Bevel Flatness", frameStyle.BevelFlatness, 0, 10, 0.1);
         BevelFlatness.ValueChanged += BevelFlatness_ValueChanged;
-        bevelColor1 = new ColorSelectorViewModel("Bevel Color", frameStyle.BevelColor1, GaugeFrameStyle.DefaultBevelColor, dialogService);
+        bevelColor1 = new ColorSelectorViewModel("Bevel Color", frameStyle.BevelColor1, dialogService);
         BevelColor1.ColorChanged += BevelColor1_ColorChanged;
-        bevelColor2 = new ColorSelectorViewModel("Bevel Color2", frameStyle.BevelColor2, GaugeFrameStyle.DefaultBevelColor, dialogService);
+        bevelColor2 = new ColorSelectorViewModel("Bevel Color2", frameStyle.BevelColor2, dialogService);
         BevelColor2.ColorChanged += BevelColor2_ColorChanged;
-        // A title counts as present only when the gauge frame has at least one child; with no
-        // children, the title models stay null.
-        hasTitle = frameStyle.GaugeFrame.Children.Count > 0;
+        // Every frame style has a title.
+        hasTitle = true;
         // When title position is hidden, the title position sliders are never built, even if a
         // title is present.
         CanChangeTitlePosition = !hideTitlePosition;
         if (HasTitle)
         {
-            titleColor = new ColorSelectorViewModel("Title Color", frameStyle.TitleColor, GaugeFrameStyle.DefaultTitleColor, dialogService);
+            titleColor = new ColorSelectorViewModel("Title Color", frameStyle.TitleColor, dialogService);
             TitleColor.ColorChanged += TitleColor_ColorChanged;
-            titleFontScale = new SliderViewModel("Title Font Scale", frameStyle.TitleFontScale, GaugeFrameStyle.DefaultTitleFontScale, 0.0, 1.0, 0.1);
+            titleFontScale = new SliderViewModel("Title Font Scale", frameStyle.TitleFontScale, 0.0, 1.0, 0.1);
             TitleFontScale.ValueChanged += TitleFontScale_ValueChanged;
             if (CanChangeTitlePosition)
             {
                 // The slider bounds are read through virtual properties during construction, so an
                 // override runs before the derived constructor body has executed.
-                titlePosition = new SliderViewModel("Title Position", frameStyle.TitlePosition, GaugeFrameStyle.DefaultTitlePosition, TitlePositionMinimumValue, TitlePositionMaximumValue, 0.1);
+                titlePosition = new SliderViewModel("Title Position", frameStyle.TitlePosition, TitlePositionMinimumValue, TitlePositionMaximumValue, 0.1);
                 TitlePosition.ValueChanged += TitlePosition_ValueChanged;
-                titleHorizontalPosition = new SliderViewModel("Title Horizontal Position", frameStyle.TitleHorizontalPosition, GaugeFrameStyle.DefaultTitleHorizontalPosition, TitleHorizontalPositionMinimumValue, TitleHorizontalPositionMaximumValue, 0.1);
+                titleHorizontalPosition = new SliderViewModel("Title Horizontal Position", frameStyle.TitleHorizontalPosition, TitleHorizontalPositionMinimumValue, TitleHorizontalPositionMaximumValue, 0.1);
                 TitleHorizontalPosition.ValueChanged += TitleHorizontalPosition_ValueChanged;
             }
         }
@@ -172,10 +173,10 @@ public partial class GaugeFrameViewModel : StyleViewModel
         hasGlassEffect = !hideGlassEffect;
         if (hideGlassEffect)
             return;
-        alternateBackgroundBackInnerColor = new ColorSelectorViewModel("Alternate Back Inner Color", frameStyle.AlternateBackgroundBackInnerColor, GaugeFrameStyle.DefaultBackgroundBackInnerColor, dialogService);
+        alternateBackgroundBackInnerColor = new ColorSelectorViewModel("Alternate Back Inner Color", frameStyle.InnerBackgroundBackColor, dialogService);
         AlternateBackgroundBackInnerColor.ColorChanged += AlternateBackgroundBackInnerColor_ColorChanged;
         // The bevel line length slider runs from 0.0 to 1.0 and passes no default value or step.
-        bevelLineLength = new SliderViewModel("Bevel Line Length", frameStyle.BevelLineLength, 0.0, 1.0);
+        bevelLineLength = new SliderViewModel("Bevel Line Length", frameStyle.FrameThickness, 0.0, 1.0);
         BevelLineLength.ValueChanged += BevelLineLength_ValueChanged;
         // These flags let the view show controls whose backing models may be null.
         HasAlternateBackgroundBackInnerColor = true;
@@ -183,7 +184,7 @@ public partial class GaugeFrameViewModel : StyleViewModel
         // isGlassEffectEnabled already starts as false, so this assignment returns early and
         // leaves the style unchanged.
         IsGlassEffectEnabled = false;
-        glassEffectColor = new ColorSelectorViewModel("Glass Effect Color", frameStyle.GlassEffectColor, GaugeFrameStyle.DefaultGlassEffectColor, dialogService);
+        glassEffectColor = new ColorSelectorViewModel("Glass Effect Color", frameStyle.GlassColor, dialogService);
         GlassEffectColor.ColorChanged += GlassEffectColor_ColorChanged;
     }
 
@@ -275,6 +276,7 @@ public partial class GaugeFrameViewModel : StyleViewModel
 
     public bool IsGlassEffectEnabled
     {
+        get => isGlassEffectEnabled;
         set
         {
             // Setting the same value again returns early, so the style values are not overwritten
@@ -282,29 +284,8 @@ public partial class GaugeFrameViewModel : StyleViewModel
             if (isGlassEffectEnabled == value)
                 return;
             isGlassEffectEnabled = value;
-            if (isGlassEffectEnabled)
-            {
-                // Enable Effect
-                frameStyle.BackgroundInnerColor = frameStyle.AlternateBackgroundBackInnerColor;
-                // Enabling writes the glass values straight into the style, replacing the current
-                // inner colour, bevel line length, gradient radius and back inner colour.
-                frameStyle.BevelLineLength = frameStyle.GlassEffectLineLength;
-                frameStyle.BackgroundGradientRadius = frameStyle.GlassEffectGradientRadius;
-                frameStyle.BackgroundBackInnerColor = frameStyle.GlassEffectColor;
-            }
-            else
-            {
-                // Disable Effect
-                frameStyle.BackgroundInnerColor = frameStyle.NonGlassEffectInnerColor ?? frameStyle.BackgroundInnerColor;
-                frameStyle.BevelLineLength = frameStyle.NonGlassEffectBevelLineLenth;
-                frameStyle.BackgroundGradientRadius = frameStyle.NonGlassEffectGradientRadius;
-                // Disabling restores the back outer colour, while enabling changed the back inner
-                // colour, so the two branches do not touch the same set of properties.
-                frameStyle.BackgroundBackOuterColor = frameStyle.NonGlassEffectBackgroundBackOuterColor;
-            }
-            // Only the inner colour selector is refreshed. The other selectors whose style values
-            // changed above are not refreshed here.
-            backgroundInnerColor.Refresh();
+            frameStyle.GlassEffect = isGlassEffectEnabled;
+            OnStyleChanged();
         }
     }
 
@@ -319,42 +300,42 @@ public partial class GaugeFrameViewModel : StyleViewModel
 
     private void BackgroundOuterColor_ColorChanged(object? sender, EventArgs e)
     {
-        frameStyle.BackgroundOuterColor = BackgroundOuterColor.Color;
+        frameStyle.OuterBackgroundColor = BackgroundOuterColor.Color;
     }
 
     private void BackgroundInnerColor_ColorChanged(object? sender, EventArgs e)
     {
-        frameStyle.BackgroundInnerColor = BackgroundInnerColor.Color;
+        frameStyle.InnerBackgroundColor = BackgroundInnerColor.Color;
     }
 
     private void BackgroundGradientRadius_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.BackgroundGradientRadius = BackgroundGradientRadius.Value;
+        frameStyle.BackgroundGradientRadius = BackgroundGradientRadius.ValueFloat;
     }
 
     private void BackgroundBackInnerColor_ColorChanged(object? sender, EventArgs e)
     {
-        frameStyle.BackgroundBackInnerColor = BackgroundBackInnerColor.Color;
+        frameStyle.InnerBackgroundBackColor = BackgroundBackInnerColor.Color;
     }
 
     private void BackgroundBackOuterColor_ColorChanged(object? sender, EventArgs e)
     {
-        frameStyle.BackgroundBackOuterColor = BackgroundBackOuterColor.Color;
+        frameStyle.OuterBackgroundBackColor = BackgroundBackOuterColor.Color;
     }
 
     private void BackgroundBackGradientRadius_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.BackgroundBackGradientRadius = BackgroundBackGradientRadius.Value;
+        frameStyle.BackgroundBackGradientRadius = BackgroundBackGradientRadius.ValueFloat;
     }
 
     private void BevelWidth_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.BevelWidth = BevelWidth.Value;
+        frameStyle.BevelWidth = BevelWidth.ValueFloat;
     }
 
     private void BevelFlatness_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.BevelFlatness = BevelFlatness.Value;
+        frameStyle.BevelFlatness = BevelFlatness.ValueFloat;
     }
 
     private void BevelColor1_ColorChanged(object? sender, EventArgs e)
@@ -369,17 +350,17 @@ public partial class GaugeFrameViewModel : StyleViewModel
 
     private void TitlePosition_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.TitlePosition = TitlePosition.Value;
+        frameStyle.TitlePosition = TitlePosition.ValueFloat;
     }
 
     private void TitleHorizontalPosition_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.TitleHorizontalPosition = TitleHorizontalPosition.Value;
+        frameStyle.TitleHorizontalPosition = TitleHorizontalPosition.ValueFloat;
     }
 
     private void TitleFontScale_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.TitleFontScale = TitleFontScale.Value;
+        frameStyle.TitleFontScale = TitleFontScale.ValueFloat;
     }
 
     private void TitleColor_ColorChanged(object? sender, EventArgs e)
@@ -389,17 +370,17 @@ public partial class GaugeFrameViewModel : StyleViewModel
 
     private void AlternateBackgroundBackInnerColor_ColorChanged(object? sender, EventArgs e)
     {
-        frameStyle.AlternateBackgroundBackInnerColor = AlternateBackgroundBackInnerColor.Color;
+        frameStyle.InnerBackgroundBackColor = AlternateBackgroundBackInnerColor.Color;
     }
 
     private void BevelLineLength_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.BevelLineLength = BevelLineLength.Value;
+        frameStyle.FrameThickness = BevelLineLength.ValueFloat;
     }
 
     private void GlassEffectColor_ColorChanged(object? sender, EventArgs e)
     {
-        frameStyle.GlassEffectColor = GlassEffectColor.Color;
+        frameStyle.GlassColor = GlassEffectColor.Color;
     }
 
     #endregion

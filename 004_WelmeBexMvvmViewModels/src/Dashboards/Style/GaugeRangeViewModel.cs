@@ -38,6 +38,8 @@ public partial class GaugeRangeViewModel : StyleViewModel
 
     private readonly ObservableCollection<RangeModel> ranges;
 
+    private bool IsDead { get; set; }
+
     /// <summary>
     /// Tears this model down.
     /// </summary>
@@ -68,13 +70,13 @@ public partial class GaugeRangeViewModel : StyleViewModel
         this.dialogService = dialogService;
         // The fill and appearance models each receive StyleChanged as a callback. Only RangeModel,
         // through its min and max sliders, actually calls it.
-        fill = new RangeFillModel(rangeStyle, StyleChanged, dialogService);
-        appearance = new RangeAppearanceModel(rangeStyle, StyleChanged, dialogService);
+        fill = new RangeFillModel(rangeStyle, OnStyleChanged, dialogService);
+        appearance = new RangeAppearanceModel(rangeStyle, OnStyleChanged, dialogService);
         ranges = [];
         // Each range is named by its 1-based position when loaded, for example "Range 1" and
         // "Range 2".
-        foreach (var range in this.rangeStyle.GaugeRanges)
-            Ranges.Add(new RangeModel($"Range {Ranges.Count + 1}", range, configurationMinValue, configurationMaxValue, StyleChanged, dialogService));
+        foreach (var range in this.rangeStyle.Ranges)
+            Ranges.Add(new RangeModel($"Range {Ranges.Count + 1}", range, configurationMinValue, configurationMaxValue, OnStyleChanged, dialogService));
     }
 
     #region Configurable Properties
@@ -94,12 +96,12 @@ public partial class GaugeRangeViewModel : StyleViewModel
     {
         // A new range starts at the configured minimum and spans 2 units. For a minimum of 0 that
         // is 0 to 2. It takes the style's current inner and outer positions.
-        var range = new GaugeRange(rangeStyle.RangeInnerPosition, rangeStyle.RangeOuterPosition, configurationMinValue, configurationMinValue + 2);
-        rangeStyle.GaugeRanges.Add(range);
+        var range = new GaugeRange { MinValue = (float)configurationMinValue, MaxValue = (float)configurationMinValue + 2 };
+        rangeStyle.Ranges.Add(range);
         // The name comes from the count before the add. After a deletion, a new range can share a
         // name with one that remains: with "Range 1" and "Range 2", deleting the first and adding
         // one gives a second "Range 2".
-        Ranges.Add(new RangeModel($"Range {Ranges.Count + 1}", range, configurationMinValue, configurationMaxValue, StyleChanged, dialogService));
+        Ranges.Add(new RangeModel($"Range {Ranges.Count + 1}", range, configurationMinValue, configurationMaxValue, OnStyleChanged, dialogService));
     }
 
     [RelayCommand]
@@ -107,7 +109,7 @@ public partial class GaugeRangeViewModel : StyleViewModel
     {
         // The range is removed from both the style and the view list, so the two stay in step. The
         // removed model is not torn down here.
-        rangeStyle.GaugeRanges.Remove(range.Range);
+        rangeStyle.Ranges.Remove(range.Range);
         Ranges.Remove(range);
     }
 
@@ -153,15 +155,15 @@ public class RangeFillModel
         FillEnabled = true;
         // Fill positions move in steps of 0.1 and the border width moves in steps of 0.5, all
         // between the defaults defined on GaugeRangeStyle.
-        fillInnerPosition = new SliderViewModel("Fill Inner Position", rangeStyle.FillInnerPosition, GaugeRangeStyle.DefaultFillInnerPosition, GaugeRangeStyle.DefaultFillInnerPositionMinimumValue, GaugeRangeStyle.DefaultFillInnerPositionMaximumValue, 0.1);
+        fillInnerPosition = new SliderViewModel("Fill Inner Position", rangeStyle.FillInnerPosition, 0, 1, 0.1);
         FillInnerPosition.ValueChanged += FillInnerPosition_ValueChanged;
-        fillOuterPosition = new SliderViewModel("Fill Outer Position", rangeStyle.FillOuterPosition, GaugeRangeStyle.DefaultFillOuterPosition, GaugeRangeStyle.DefaultFillOuterPositionMinimumValue, GaugeRangeStyle.DefaultFillOuterPositionMaximumValue, 0.1);
+        fillOuterPosition = new SliderViewModel("Fill Outer Position", rangeStyle.FillOuterPosition, 0, 1, 0.1);
         FillOuterPosition.ValueChanged += FillOuterPosition_ValueChanged;
-        fillBorderWidth = new SliderViewModel("Fill Border Width", rangeStyle.FillBorderWidth, GaugeRangeStyle.DefaultFillBorderWidth, GaugeRangeStyle.DefaultFillBorderWidthMinimumValue, GaugeRangeStyle.DefaultFillBorderWidthMaximumValue, 0.5);
+        fillBorderWidth = new SliderViewModel("Fill Border Width", rangeStyle.FillBorderWidth, 1, 10, 0.5);
         FillBorderWidth.ValueChanged += FillBorderWidth_ValueChanged;
-        fillColor = new ColorSelectorViewModel("Fill Color", rangeStyle.FillColor, GaugeRangeStyle.DefaultFillColor, dialogService);
+        fillColor = new ColorSelectorViewModel("Fill Color", rangeStyle.FillColor, dialogService);
         FillColor.ColorChanged += FillColor_ColorChanged;
-        fillBorderColor = new ColorSelectorViewModel("Fill Border Color", rangeStyle.FillBorderColor, GaugeRangeStyle.DefaultFillBorderColor, dialogService);
+        fillBorderColor = new ColorSelectorViewModel("Fill Border Color", rangeStyle.FillBorderColor, dialogService);
         FillBorderColor.ColorChanged += FillBorderColor_ColorChanged;
     }
 
@@ -207,17 +209,17 @@ public class RangeFillModel
 
     private void FillInnerPosition_ValueChanged(object? sender, EventArgs e)
     {
-        rangeStyle.FillInnerPosition = FillInnerPosition.Value;
+        rangeStyle.FillInnerPosition = FillInnerPosition.ValueFloat;
     }
 
     private void FillOuterPosition_ValueChanged(object? sender, EventArgs e)
     {
-        rangeStyle.FillOuterPosition = FillOuterPosition.Value;
+        rangeStyle.FillOuterPosition = FillOuterPosition.ValueFloat;
     }
 
     private void FillBorderWidth_ValueChanged(object? sender, EventArgs e)
     {
-        rangeStyle.FillBorderWidth = FillBorderWidth.Value;
+        rangeStyle.FillBorderWidth = FillBorderWidth.ValueFloat;
     }
 
     private void FillColor_ColorChanged(object? sender, EventArgs e)
@@ -267,13 +269,13 @@ public class RangeAppearanceModel
     {
         this.rangeStyle = rangeStyle;
         this.onStyleChanged = onStyleChanged;
-        rangeInnerPosition = new SliderViewModel("Range Inner Position", rangeStyle.RangeInnerPosition, GaugeRangeStyle.DefaultRangeInnerPosition, GaugeRangeStyle.DefaultRangeInnerPositionMinimumValue, GaugeRangeStyle.DefaultRangeInnerPositionMaximumValue, 0.1);
+        rangeInnerPosition = new SliderViewModel("Range Inner Position", rangeStyle.RangeInnerPosition, 0, 1, 0.1);
         RangeInnerPosition.ValueChanged += RangeInnerPosition_ValueChanged;
-        rangeOuterPosition = new SliderViewModel("Range Outer Position", rangeStyle.RangeOuterPosition, GaugeRangeStyle.DefaultRangeOuterPosition, GaugeRangeStyle.DefaultRangeOuterPositionMinimumValue, GaugeRangeStyle.DefaultRangeOuterPositionMaximumValue, 0.1);
+        rangeOuterPosition = new SliderViewModel("Range Outer Position", rangeStyle.RangeOuterPosition, 0, 1, 0.1);
         RangeOuterPosition.ValueChanged += RangeOuterPosition_ValueChanged;
-        rangeBorderWidth = new SliderViewModel("Range Border Width", rangeStyle.RangeBorderWidth, GaugeRangeStyle.DefaultRangeBorderWidth, GaugeRangeStyle.DefaultRangeBorderWidthMinimumValue, GaugeRangeStyle.DefaultRangeBorderWidthMaximumValue, 0.5);
+        rangeBorderWidth = new SliderViewModel("Range Border Width", rangeStyle.RangeBorderWidth, 1, 10, 0.5);
         RangeBorderWidth.ValueChanged += RangeBorderWidth_ValueChanged;
-        rangeBorderColor = new ColorSelectorViewModel("Range Border Color", rangeStyle.RangeBorderColor, GaugeRangeStyle.DefaultRangeBorderColor, dialogService);
+        rangeBorderColor = new ColorSelectorViewModel("Range Border Color", rangeStyle.RangeBorderColor, dialogService);
         RangeBorderColor.ColorChanged += RangeBorderColor_ColorChanged;
     }
 
@@ -304,17 +306,17 @@ public class RangeAppearanceModel
 
     private void RangeInnerPosition_ValueChanged(object? sender, EventArgs e)
     {
-        rangeStyle.RangeInnerPosition = RangeInnerPosition.Value;
+        rangeStyle.RangeInnerPosition = RangeInnerPosition.ValueFloat;
     }
 
     private void RangeOuterPosition_ValueChanged(object? sender, EventArgs e)
     {
-        rangeStyle.RangeOuterPosition = RangeOuterPosition.Value;
+        rangeStyle.RangeOuterPosition = RangeOuterPosition.ValueFloat;
     }
 
     private void RangeBorderWidth_ValueChanged(object? sender, EventArgs e)
     {
-        rangeStyle.RangeBorderWidth = RangeBorderWidth.Value;
+        rangeStyle.RangeBorderWidth = RangeBorderWidth.ValueFloat;
     }
 
     private void RangeBorderColor_ColorChanged(object? sender, EventArgs e)
@@ -375,11 +377,11 @@ public class RangeModel
         this.onStyleChanged = onStyleChanged;
         // Min and max both move in whole steps between the gauge's configured minimum and maximum,
         // and both use DefaultRangeInnerPosition as their default value.
-        rangeMin = new SliderViewModel("Min", range.RangeMin, GaugeRangeStyle.DefaultRangeInnerPosition, configurationMinValue, configurationMaxValue, 1);
+        rangeMin = new SliderViewModel("Min", range.MinValue, configurationMinValue, configurationMaxValue, 1);
         rangeMin.ValueChanged += RangeMin_ValueChanged;
-        rangeMax = new SliderViewModel("Max", range.RangeMax, GaugeRangeStyle.DefaultRangeInnerPosition, configurationMinValue, configurationMaxValue, 1);
+        rangeMax = new SliderViewModel("Max", range.MaxValue, configurationMinValue, configurationMaxValue, 1);
         rangeMax.ValueChanged += RangeMax_ValueChanged;
-        color = new ColorSelectorViewModel("Color", range.Color, GaugeRange.DefaultColor, dialogService);
+        color = new ColorSelectorViewModel("Color", range.Color, dialogService);
         color.ColorChanged += RangeColor_ColorChanged;
     }
 
@@ -426,7 +428,7 @@ public class RangeModel
     {
         // Min and max are written separately with no ordering check, so a min above the max can
         // reach the range.
-        range.RangeMin = rangeMin.Value;
+        range.MinValue = rangeMin.ValueFloat;
         onStyleChanged();
     }
 
@@ -437,7 +439,7 @@ public class RangeModel
     {
         // Only min and max changes call onStyleChanged. Colour changes only set the range's
         // colour.
-        range.RangeMax = rangeMax.Value;
+        range.MaxValue = rangeMax.ValueFloat;
         onStyleChanged();
     }
 

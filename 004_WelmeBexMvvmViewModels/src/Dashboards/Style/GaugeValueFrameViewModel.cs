@@ -28,6 +28,30 @@ public class GaugeValueFrameViewModel : GaugeFrameViewModel
 	readonly SliderViewModel unitsHorizontalPosition;
 
 	/// <summary>
+	/// The value and units editors of the frame; a style that can hide its value also offers
+	/// that choice.
+	/// </summary>
+	public GaugeValueFrameViewModel(GaugeValueFrameStyle frameStyle, IHasValueVisible? hasValueVisibleStyle, IDialogService dialogService)
+		: base(frameStyle, dialogService)
+	{
+		gaugeValueFrameStyle = frameStyle;
+		this.hasValueVisibleStyle = hasValueVisibleStyle!;
+		hasValue = true;
+		hasValueVisible = hasValueVisibleStyle is not null;
+		isValueVisible = hasValueVisibleStyle?.ValueVisible ?? true;
+
+		valueColor = new ColorSelectorViewModel(frameStyle.ValueColor, ValueColor_ColorChanged, dialogService);
+		valueFontScale = new SliderViewModel(0, 2, frameStyle.ValueFontScale, 2, ValueFontScale_ValueChanged, dialogService);
+		valuePosition = new SliderViewModel(0, 100, frameStyle.ValuePosition, 0, ValuePosition_ValueChanged, dialogService);
+		valueHorizontalPosition = new SliderViewModel(0, 1, frameStyle.ValueHorizontalPosition, 2, ValueHorizontalPosition_ValueChanged, dialogService);
+
+		unitsColor = new ColorSelectorViewModel(frameStyle.UnitsColor, UnitsColor_ColorChanged, dialogService);
+		unitsFontScale = new SliderViewModel(0, 2, frameStyle.UnitsFontScale, 2, UnitsFontScale_ValueChanged, dialogService);
+		unitsPosition = new SliderViewModel(0, 100, frameStyle.UnitsPosition, 0, UnitsPosition_ValueChanged, dialogService);
+		unitsHorizontalPosition = new SliderViewModel(0, 1, frameStyle.UnitsHorizontalPosition, 2, UnitsHorizontalPosition_ValueChanged, dialogService);
+	}
+
+	/// <summary>
 	/// Mirrors the hasValue field set at construction, so the view can hide the value and unit
 	/// sections for gauges that show no value.
 	/// </summary>
@@ -46,7 +70,7 @@ public class GaugeValueFrameViewModel : GaugeFrameViewModel
 		get => isValueVisible;
 		// Set raises change notification only; nothing here writes the flag back to the gauge
 		// style, so it is not pushed to the preview.
-		set => Set(ref isValueVisible, value);
+		set => SetProperty(ref isValueVisible, value);
 	}		// Controls whether the value text element is visible in the gauge.
 
 	/// <summary>
@@ -111,54 +135,52 @@ public class GaugeValueFrameViewModel : GaugeFrameViewModel
 	{
 		// The style stores the vertical position as a whole number, so the slider value is
 		// truncated toward zero, e.g. 12.7 becomes 12.
-		hasValueVisibleStyle.ValuePosition = (int)ValuePosition.Value;
-		// Every handler writes the style first and only then calls OnValueChanged, so the refresh
+		gaugeValueFrameStyle.ValuePosition = (int)ValuePosition.Value;
+		// Every handler writes the style first and only then calls OnStyleChanged, so the refresh
 		// always sees the new value.
-		OnValueChanged();
+		OnStyleChanged();
 	}
 
 	void ValueFontScale_ValueChanged(object? sender, EventArgs e)
 	{
-		hasValueVisibleStyle.ValueFontScale = ValueFontScale.Value;
-		OnValueChanged();
+		gaugeValueFrameStyle.ValueFontScale = ValueFontScale.ValueFloat;
+		OnStyleChanged();
 	}
 
 	void ValueColor_ColorChanged(object? sender, EventArgs e)
 	{
-		// Value settings go through the IHasValueVisible interface, while unit settings below go
-		// to the concrete GaugeValueFrameStyle.
-		hasValueVisibleStyle.ValueColor = ValueColor.Color;
-		OnValueChanged();
+		gaugeValueFrameStyle.ValueColor = ValueColor.Color;
+		OnStyleChanged();
 	}
 
 	void ValueHorizontalPosition_ValueChanged(object? sender, EventArgs e)
 	{
-		hasValueVisibleStyle.ValueHorizontalPosition = ValueHorizontalPosition.Value;
-		OnValueChanged();
+		gaugeValueFrameStyle.ValueHorizontalPosition = ValueHorizontalPosition.ValueFloat;
+		OnStyleChanged();
 	}
 
 	void UnitsPosition_ValueChanged(object? sender, EventArgs e)
 	{
 		// Truncated the same way as the value position, e.g. 12.7 becomes 12.
 		gaugeValueFrameStyle.UnitsPosition = (int)UnitsPosition.Value;
-		OnValueChanged();
+		OnStyleChanged();
 	}
 
 	void UnitsFontScale_ValueChanged(object? sender, EventArgs e)
 	{
-		gaugeValueFrameStyle.UnitsFontScale = UnitsFontScale.Value;
-		OnValueChanged();
+		gaugeValueFrameStyle.UnitsFontScale = UnitsFontScale.ValueFloat;
+		OnStyleChanged();
 	}
 
 	void UnitsColor_ColorChanged(object? sender, EventArgs e)
 	{
 		gaugeValueFrameStyle.UnitsColor = UnitsColor.Color;
-		OnValueChanged();
+		OnStyleChanged();
 	}
 
 	void UnitsHorizontalPosition_ValueChanged(object? sender, EventArgs e)
 	{
-		gaugeValueFrameStyle.UnitsHorizontalPosition = UnitsHorizontalPosition.Value;
-		OnValueChanged();
+		gaugeValueFrameStyle.UnitsHorizontalPosition = UnitsHorizontalPosition.ValueFloat;
+		OnStyleChanged();
 	}
 }

@@ -1,3 +1,6 @@
+using WelmeBex.Dashboards;
+using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.Services;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Mvvm.ViewModels.Color;
@@ -34,9 +37,9 @@ public class GraphGaugeAxisViewModel : StyleViewModel
 		// UI Element 2: Axis Settings
 		axisLineWidth = new SliderViewModel(0, 1000, axisStyle.AxisLineWidth, 0, AxisLineWidth_ValueChanged, dialogService);
 		// The font scale goes from 0 to 2000 with two decimals, so it can be set in steps of 0.01.
-		axisFontScale = new SliderViewModel(0, 2000, axisStyle.AxisFontScale, 2, AxisFontScale_ValueChanged, dialogService);
+		axisFontScale = new SliderViewModel(0, 2000, axisStyle.LabelFontScale, 2, AxisFontScale_ValueChanged, dialogService);
 		// The lower bound is 1, so the axis always has at least one label.
-		axisNumberOfLabels = new SliderViewModel(1, 50, axisStyle.AxisNumberOfLabels, 0, AxisNumberOfLabels_ValueChanged, dialogService);
+		axisNumberOfLabels = new SliderViewModel(1, 50, axisStyle.NumberOfYAxisLabels, 0, AxisNumberOfLabels_ValueChanged, dialogService);
 		axisColor = new ColorSelectorViewModel(axisStyle.AxisColor, AxisColor_ColorChanged, dialogService);
 
 		// UI Element 3: Grid Settings
@@ -72,52 +75,52 @@ public class GraphGaugeAxisViewModel : StyleViewModel
 
 	void GraphLineWidth_ValueChanged(object? sender, EventArgs e)
 	{
-		axisStyle.GraphLineWidth = graphLineWidth.Value;
-		OnValueChanged();
+		axisStyle.GraphLineWidth = graphLineWidth.ValueFloat;
+		OnStyleChanged();
 	}
 
 	void GraphColor_ColorChanged(object? sender, EventArgs e)
 	{
 		axisStyle.GraphColor = graphColor.Color;
-		OnValueChanged();
+		OnStyleChanged();
 	}
 
 	void AxisLineWidth_ValueChanged(object? sender, EventArgs e)
 	{
-		axisStyle.AxisLineWidth = axisLineWidth.Value;
-		OnValueChanged();
+		axisStyle.AxisLineWidth = axisLineWidth.ValueFloat;
+		OnStyleChanged();
 	}
 
 	void AxisFontScale_ValueChanged(object? sender, EventArgs e)
 	{
-		axisStyle.AxisFontScale = axisFontScale.Value;
-		OnValueChanged();
+		axisStyle.LabelFontScale = axisFontScale.ValueFloat;
+		OnStyleChanged();
 	}
 
 	void AxisNumberOfLabels_ValueChanged(object? sender, EventArgs e)
 	{
 		// The label count is truncated to an int, matching the slider's zero decimals.
-		axisStyle.AxisNumberOfLabels = (int)axisNumberOfLabels.Value;
-		OnValueChanged();
+		axisStyle.NumberOfYAxisLabels = (int)axisNumberOfLabels.Value;
+		OnStyleChanged();
 	}
 
 	void AxisColor_ColorChanged(object? sender, EventArgs e)
 	{
 		axisStyle.AxisColor = axisColor.Color;
-		OnValueChanged();
+		OnStyleChanged();
 	}
 
 	void GridLineWidth_ValueChanged(object? sender, EventArgs e)
 	{
 		// Truncated to an int, unlike the graph and axis widths, which are assigned as they are.
 		axisStyle.GridLineWidth = (int)gridLineWidth.Value;
-		OnValueChanged();
+		OnStyleChanged();
 	}
 
 	void GridColor_ColorChanged(object? sender, EventArgs e)
 	{
 		axisStyle.GridColor = gridColor.Color;
-		OnValueChanged();
+		OnStyleChanged();
 	}
 }
 
@@ -126,8 +129,45 @@ public class GraphGaugeAxisViewModel : StyleViewModel
 /// </summary>
 public sealed class GraphGaugeDesignerViewModel : GaugeDesignerViewModel
 {
-	readonly Preferences preferences;
+	readonly IDashboardPreferences preferences;
 	readonly GraphGaugeView graphGauge;
+
+    public GraphGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
+        IDialogService dialogService, IErrorService errorService)
+        : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
+    {
+        this.preferences = preferences;
+        graphGauge = (GraphGaugeView)CreateGaugeView(GaugeConfiguration.Style);
+        SetGauge(graphGauge);
+        OnNewStyleApplied();
+    }
+
+    protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.GraphGauge);
+
+    protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeGraphStyle>());
+
+    /// <summary>
+    /// The gauge drawn from the designed configuration, which takes the style.
+    /// </summary>
+    protected override IGaugeView CreateGaugeView(GaugeStyle style)
+    {
+        var configuration = (GraphGaugeConfiguration)GaugeConfiguration;
+        configuration.SetStyle(style);
+        return new GraphGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
+    }
+
+    /// <summary>
+    /// A style taken from a template is saved back under the template's name.
+    /// </summary>
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
+    {
+        if (templateName is not null)
+        {
+            GaugeStyleTemplateHelper.SaveGraphTemplate(directoryService, templateName, (GaugeGraphStyle)GaugeConfiguration.Style);
+        }
+
+        return Task.CompletedTask;
+    }
 
 	double gaugeValue;
 	GaugeValueFrameViewModel? frame;
@@ -135,6 +175,7 @@ public sealed class GraphGaugeDesignerViewModel : GaugeDesignerViewModel
 
 	public override double GaugeValue
 	{
+		get => gaugeValue;
 		set
 		{
 			// An unchanged value is not sent again, so the graph gets no repeated points.
@@ -142,11 +183,11 @@ public sealed class GraphGaugeDesignerViewModel : GaugeDesignerViewModel
 				return;
 
 			gaugeValue = value;
-			GraphGaugeView.Send(graphGauge, value);
+			graphGauge.SetValue(value);
 		}
 	}
 
-	GraphGaugeConfiguration GraphGaugeConfiguration => (GraphGaugeConfiguration)graphGauge.Configuration;
+	GraphGaugeConfiguration GraphGaugeConfiguration => (GraphGaugeConfiguration)GaugeConfiguration;
 	/// <summary>
 	/// Null until OnNewStyleApplied has run; reading it earlier returns null.
 	/// </summary>
@@ -160,12 +201,14 @@ public sealed class GraphGaugeDesignerViewModel : GaugeDesignerViewModel
 	{
 		// The value frame style is passed twice, once for each of the two style types the frame
 		// view model writes to.
-		frame = new GaugeValueFrameViewModel(graphGauge.ValueFrameStyle, graphGauge.ValueFrameStyle, GraphGaugeConfiguration.MinValue, GraphGaugeConfiguration.MaxValue, GraphGaugeConfiguration.NumberOfDecimals, name => graphGauge.Get(name), preferences, DialogService);
+		frame = new GaugeValueFrameViewModel(((GaugeGraphStyle)GraphGaugeConfiguration.Style).Frame, null, DialogService);
+		frame.StyleChanged += StyleEdited;
 		OnPropertyChanged(nameof(Frame));
 
 		// New view models are made for every applied style; OnPropertyChanged makes bindings pick
 		// up the new instances.
-		axis = new GraphGaugeAxisViewModel(graphGauge.AxisStyle, DialogService);
+		axis = new GraphGaugeAxisViewModel(((GaugeGraphStyle)GraphGaugeConfiguration.Style).Axis, DialogService);
+		axis.StyleChanged += StyleEdited;
 		OnPropertyChanged(nameof(Axis));
 	}
 
@@ -175,7 +218,9 @@ public sealed class GraphGaugeDesignerViewModel : GaugeDesignerViewModel
 	protected override void TearDown()
 	{
 		// Expects OnNewStyleApplied to have run; if frame or axis is still null this throws.
-		frame!.TearDown();
-		axis!.TearDown();
+		frame!.StyleChanged -= StyleEdited;
+		axis!.StyleChanged -= StyleEdited;
+		frame.TearDown();
+		axis.TearDown();
 	}
 }

@@ -1,3 +1,6 @@
+using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.Services;
+using WelmeBex.AppCore.Services;
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.Dashboards;
@@ -12,7 +15,7 @@ public sealed class MapGaugeDesignerViewModel : GaugeDesignerViewModel
 {
     private readonly Func<IMapProvider> placeholderMapProvider;
 
-    private readonly Preferences preferences;
+    private readonly IDashboardPreferences preferences;
 
     private double gaugeValue;
 
@@ -20,6 +23,43 @@ public sealed class MapGaugeDesignerViewModel : GaugeDesignerViewModel
     /// Starts as default and is never assigned here, so Frame returns null until something sets it.
     /// </summary>
     private MapGaugeFrameViewModel frame = default!;
+
+    public MapGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
+        IDialogService dialogService, IErrorService errorService, Func<IMapProvider> placeholderMapProvider)
+        : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
+    {
+        this.preferences = preferences;
+        this.placeholderMapProvider = placeholderMapProvider;
+        SetGauge(CreateGaugeView(GaugeConfiguration.Style));
+        OnNewStyleApplied();
+    }
+
+    protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.MapGauge);
+
+    protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeMapStyle>());
+
+    /// <summary>
+    /// The gauge drawn from the designed configuration, which takes the style.
+    /// </summary>
+    protected override IGaugeView CreateGaugeView(GaugeStyle style)
+    {
+        var configuration = (MapGaugeConfiguration)GaugeConfiguration;
+        configuration.SetStyle(style);
+        return new MapGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
+    }
+
+    /// <summary>
+    /// A style taken from a template is saved back under the template's name.
+    /// </summary>
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
+    {
+        if (templateName is not null)
+        {
+            GaugeStyleTemplateHelper.SaveMapTemplate(directoryService, templateName, (GaugeMapStyle)GaugeConfiguration.Style);
+        }
+
+        return Task.CompletedTask;
+    }
 
     /// <summary>Sets the current reading of the designer.
     /// The designer sets this normally as a psuedo speedometer / dashboard arrow movement. If external data is

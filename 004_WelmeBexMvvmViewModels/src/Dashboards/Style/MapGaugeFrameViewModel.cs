@@ -82,7 +82,7 @@ public partial class MapGaugeFrameViewModel : StyleViewModel
             // style notifications.
             if (SetProperty(ref isGlassEffectEnabled, value))
             {
-                NotifyStyleChanged();
+                OnStyleChanged();
             }
         }
     }
@@ -121,28 +121,28 @@ public partial class MapGaugeFrameViewModel : StyleViewModel
         // preview redraws.
         frameStyle.BevelWidth = bevelWidth.Value;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 
     private void BevelFlatness_ValueChanged(object? sender, EventArgs e)
     {
         frameStyle.BevelFlatness = bevelFlatness.Value;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 
     private void BevelColor1_ColorChanged(object? sender, EventArgs e)
     {
         frameStyle.BevelHighlightColor = BevelColor1.Color;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 
     private void BevelColor2_ColorChanged(object? sender, EventArgs e)
     {
         frameStyle.BevelShadowColor = BevelColor2.Color;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 
     private void GlassEffectColor_ColorChanged(object? sender, EventArgs e)
@@ -151,6 +151,6 @@ public partial class MapGaugeFrameViewModel : StyleViewModel
         // construction.
         frameStyle.GlassEffect = GlassEffectColor.Color;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 }

@@ -18,6 +18,18 @@ public class RadialGaugeFrameViewModel : GaugeValueFrameViewModel
 
     private readonly ColorSelectorViewModel maxColor;
 
+    /// <summary>The angles, min/max and value editors of a radial frame.</summary>
+    public RadialGaugeFrameViewModel(GaugeRadialFrameStyle frameStyle, IDialogService dialogService)
+        : base(frameStyle, frameStyle, dialogService)
+    {
+        this.frameStyle = frameStyle;
+        startAngle = new SliderViewModel(0, 360, frameStyle.AngleStart, 0, StartAngle_ValueChanged, dialogService);
+        endAngle = new SliderViewModel(0, 360, frameStyle.AngleEnd, 0, EndAngle_ValueChanged, dialogService);
+        isMinMaxVisible = frameStyle.MinMaxVisible;
+        minColor = new ColorSelectorViewModel(frameStyle.MinColor, MinColor_ColorChanged, dialogService);
+        maxColor = new ColorSelectorViewModel(frameStyle.MaxColor, MaxColor_ColorChanged, dialogService);
+    }
+
     /// <summary>Gets the <see cref="SliderViewModel"/> that determines the start angle.</summary>
     public SliderViewModel StartAngle => startAngle;
 
@@ -27,12 +39,14 @@ public class RadialGaugeFrameViewModel : GaugeValueFrameViewModel
     /// <summary>Sets a value indicating whether the minmax is visible.</summary>
     public bool IsMinMaxVisible
     {
+        get => isMinMaxVisible;
         set
         {
             // Only a real change raises a style notification.
             if (SetProperty(ref isMinMaxVisible, value))
             {
-                NotifyStyleChanged();
+                frameStyle.MinMaxVisible = value;
+                OnStyleChanged();
             }
         }
     }
@@ -53,35 +67,36 @@ public class RadialGaugeFrameViewModel : GaugeValueFrameViewModel
 
         startAngle.ValueChanged -= StartAngle_ValueChanged;
         endAngle.ValueChanged -= EndAngle_ValueChanged;
+        base.TearDown();
     }
 
     private void MaxColor_ColorChanged(object? sender, EventArgs e)
     {
         frameStyle.MaxColor = MaxColor.Color;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 
     private void MinColor_ColorChanged(object? sender, EventArgs e)
     {
         frameStyle.MinColor = MinColor.Color;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 
     private void StartAngle_ValueChanged(object? sender, EventArgs e)
     {
         // The start angle is written on its own, with no check against the end angle, so the two
         // can cross.
-        frameStyle.StartAngle = startAngle.Value;
+        frameStyle.AngleStart = startAngle.ValueFloat;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 
     private void EndAngle_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.EndAngle = endAngle.Value;
+        frameStyle.AngleEnd = endAngle.ValueFloat;
 
-        NotifyStyleChanged();
+        OnStyleChanged();
     }
 }

@@ -1,7 +1,6 @@
 using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Mvvm.ViewModels.Color;
-using WelmeBex.Utilities.Dashboards;
 using System;
 
 namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
@@ -41,55 +40,55 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         {
             this.needleStyle = needleStyle;
 
-            pointerVisible = needleStyle.PointerVisible;
-            // Any needle type other than Rotate, including HandleDot, starts with Rotate false.
-            rotate = needleStyle.NeedleType == GaugeRadialNeedleType.Rotate;
+            pointerVisible = needleStyle.Visible;
+            rotate = needleStyle.Rotate;
             // The second pointer colour stays hidden unless the caller passes false.
             HasPointerColor2 = !hidePointerColor2;
 
             // Pointer width and length run from 0 to 100 in whole numbers. Border widths run from
             // 0 to 10 with one decimal, so 2.5 is possible but 2.55 is not.
-            pointerWidth = new SliderViewModel(GaugeTextStore.PointerWidth, needleStyle.PointerWidth, 0, 100, 0);
+            pointerWidth = new SliderViewModel("Pointer Width", needleStyle.Width, 0, 100, 0);
             pointerWidth.ValueChanged += PointerWidth_ValueChanged;
 
-            pointerLength = new SliderViewModel(GaugeTextStore.PointerLength, needleStyle.PointerLength, 0, 100, 0);
+            pointerLength = new SliderViewModel("Pointer Length", needleStyle.Length, 0, 100, 0);
             pointerLength.ValueChanged += PointerLength_ValueChanged;
 
-            pointerBorderWidth = new SliderViewModel(GaugeTextStore.BorderWidth, needleStyle.PointerBorderWidth, 0, 10, 1);
+            pointerBorderWidth = new SliderViewModel("Border Width", needleStyle.BorderWidth, 0, 10, 1);
             pointerBorderWidth.ValueChanged += PointerBorderWidth_ValueChanged;
 
             // Colour selectors receive the dialog service so they can open a picker.
-            pointerColor = new ColorSelectorViewModel(dialogService, GaugeTextStore.PointerColor, needleStyle.PointerColor);
+            pointerColor = new ColorSelectorViewModel(dialogService, "Pointer Color", needleStyle.Color);
             pointerColor.ColorChanged += PointerColor_ColorChanged;
 
-            pointerColor2 = new ColorSelectorViewModel(dialogService, GaugeTextStore.PointerColor2, needleStyle.PointerColor2);
+            pointerColor2 = new ColorSelectorViewModel(dialogService, "Pointer Color 2", needleStyle.MirrorColor);
             pointerColor2.ColorChanged += PointerColor2_ColorChanged;
 
-            pointerBorderColor = new ColorSelectorViewModel(dialogService, GaugeTextStore.BorderColor, needleStyle.PointerBorderColor);
+            pointerBorderColor = new ColorSelectorViewModel(dialogService, "Border Color", needleStyle.BorderColor);
             pointerBorderColor.ColorChanged += PointerBorderColor_ColorChanged;
 
             // Knob radius runs from 0 to 25 in whole numbers.
-            knobRadius = new SliderViewModel(GaugeTextStore.KnobRadius, needleStyle.KnobRadius, 0, 25, 0);
+            knobRadius = new SliderViewModel("Knob Radius", needleStyle.KnobRadius, 0, 25, 0);
             knobRadius.ValueChanged += KnobRadius_ValueChanged;
 
             // Shares the border width label with the pointer border slider.
-            knobBorderWidth = new SliderViewModel(GaugeTextStore.BorderWidth, needleStyle.KnobBorderWidth, 0, 10, 1);
+            knobBorderWidth = new SliderViewModel("Border Width", needleStyle.KnobBorderWidth, 0, 10, 1);
             knobBorderWidth.ValueChanged += KnobBorderWidth_ValueChanged;
 
-            knobColor = new ColorSelectorViewModel(dialogService, GaugeTextStore.KnobColor, needleStyle.KnobColor);
+            knobColor = new ColorSelectorViewModel(dialogService, "Knob Color", needleStyle.KnobColor);
             knobColor.ColorChanged += KnobColor_ColorChanged;
 
-            knobBorderColor = new ColorSelectorViewModel(dialogService, GaugeTextStore.BorderColor, needleStyle.KnobBorderColor);
+            knobBorderColor = new ColorSelectorViewModel(dialogService, "Border Color", needleStyle.KnobBorderColor);
             knobBorderColor.ColorChanged += KnobBorderColor_ColorChanged;
         }
 
         public bool PointerVisible
         {
+            get => pointerVisible;
             // The style is updated before the notifications fire, so listeners read the new value.
             set
             {
                 pointerVisible = value;
-                needleStyle.PointerVisible = value;
+                needleStyle.Visible = value;
                 OnPropertyChanged();
                 OnStyleChanged();
             }
@@ -97,11 +96,11 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
 
         public bool Rotate
         {
+            get => rotate;
             set
             {
-                // False always selects Slide, so setting this turns a HandleDot needle into Slide.
                 rotate = value;
-                needleStyle.NeedleType = value ? GaugeRadialNeedleType.Rotate : GaugeRadialNeedleType.Slide;
+                needleStyle.Rotate = value;
                 OnPropertyChanged();
                 OnStyleChanged();
             }
@@ -110,7 +109,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         /// <summary>
         /// Reads the needle type from the style rather than from the rotate field.
         /// </summary>
-        public bool IsRotateVisible => needleStyle.NeedleType != GaugeRadialNeedleType.HandleDot;
+        public bool IsRotateVisible => needleStyle.CanChangeRotate;
 
         public SliderViewModel PointerWidth => pointerWidth;
         public SliderViewModel PointerLength => pointerLength;
@@ -150,32 +149,32 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         /// </summary>
         void PointerWidth_ValueChanged(object sender, EventArgs e)
         {
-            needleStyle.PointerWidth = pointerWidth.ValueFloat;
+            needleStyle.Width = pointerWidth.ValueFloat;
         }
 
         void PointerLength_ValueChanged(object sender, EventArgs e)
         {
-            needleStyle.PointerLength = pointerLength.ValueFloat;
+            needleStyle.Length = pointerLength.ValueFloat;
         }
 
         void PointerBorderWidth_ValueChanged(object sender, EventArgs e)
         {
-            needleStyle.PointerBorderWidth = pointerBorderWidth.ValueFloat;
+            needleStyle.BorderWidth = pointerBorderWidth.ValueFloat;
         }
 
         void PointerColor_ColorChanged(object sender, EventArgs e)
         {
-            needleStyle.PointerColor = pointerColor.Color;
+            needleStyle.Color = pointerColor.Color;
         }
 
         void PointerColor2_ColorChanged(object sender, EventArgs e)
         {
-            needleStyle.PointerColor2 = pointerColor2.Color;
+            needleStyle.MirrorColor = pointerColor2.Color;
         }
 
         void PointerBorderColor_ColorChanged(object sender, EventArgs e)
         {
-            needleStyle.PointerBorderColor = pointerBorderColor.Color;
+            needleStyle.BorderColor = pointerBorderColor.Color;
         }
 
         void KnobRadius_ValueChanged(object sender, EventArgs e)

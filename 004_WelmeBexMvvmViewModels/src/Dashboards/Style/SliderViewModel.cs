@@ -11,7 +11,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         readonly double maximum;
         readonly int numberOfDecimals;
 
-        readonly string scaledValueText;
+        string scaledValueText;
         double value;
 
         EventHandler? valueChanged;
@@ -31,10 +31,44 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
             scaledValueText = GetScaledValueText(numberOfDecimals, value);
         }
 
+        /// <summary>
+        /// The forms the style editors give: a default value and a step, whose decimals the value
+        /// keeps; bounds and a step alone; a handler of changes.
+        /// </summary>
+        internal SliderViewModel(string name, double initialValue, double defaultValue, double minimum, double maximum, double step)
+            : this(name, initialValue, minimum, maximum, step)
+        {
+        }
+
+        internal SliderViewModel(string name, double initialValue, double minimum, double maximum, double step = 0.01)
+            : this(name, initialValue, minimum, maximum, Math.Max(0, (int)Math.Ceiling(-Math.Log10(step))))
+        {
+        }
+
+        internal SliderViewModel(double minimum, double maximum, double initialValue, int numberOfDecimals, EventHandler valueChanged, object? dialogService)
+            : this(string.Empty, initialValue, minimum, maximum, numberOfDecimals)
+        {
+            this.valueChanged += valueChanged;
+        }
+
         public string Name { get; }
+
+        public double Minimum => minimum;
+
+        public double Maximum => maximum;
+
+        public string ScaledValueText => scaledValueText;
+
+        private static string GetScaledValueText(int numberOfDecimals, double value) => value.ToString("F" + numberOfDecimals);
+
+        /// <summary>
+        /// Drops the handlers of changes, so a discarded editor stops writing to its style.
+        /// </summary>
+        internal void TearDown() => valueChanged = null;
 
         public double ScaledValue
         {
+            get => value;
             set
             {
                 value = Math.Round(value, numberOfDecimals);
@@ -44,6 +78,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
 
         public double Value
         {
+            get => value;
             set
             {
                 // If the value is unchanged, the setter returns early and neither PropertyChanged
@@ -54,7 +89,10 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
                 }
 
                 this.value = value;
+                scaledValueText = GetScaledValueText(numberOfDecimals, value);
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(ScaledValue));
+                OnPropertyChanged(nameof(ScaledValueText));
                 // Raised after PropertyChanged, so handlers see the value that was just stored.
                 valueChanged?.Invoke(this, EventArgs.Empty);
             }

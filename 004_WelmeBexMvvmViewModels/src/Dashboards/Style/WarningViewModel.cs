@@ -33,7 +33,7 @@ public partial class GaugeWarningViewModel : StyleViewModel
 		// Each warning is named by its index at the moment it is added: 0 for the first, 1 for the
 		// second, and so on.
 		foreach (GaugeWarning warning in warningStyle.Warnings)
-			warnings.Add(new WarningViewModel(Warnings.Count.ToString(), warning, configurationMinValue, configurationMaxValue, configurationNumberOfDecimals, OnValueChanged, dialogService));
+			warnings.Add(new WarningViewModel(Warnings.Count.ToString(), warning, configurationMinValue, configurationMaxValue, configurationNumberOfDecimals, OnStyleChanged, dialogService));
 	}
 
 	/// <summary>
@@ -67,15 +67,15 @@ public partial class GaugeWarningViewModel : StyleViewModel
 	{
 		// The new warning starts at the configuration minimum, with a second value of half the
 		// minimum; with a minimum of 0 both thresholds are 0.
-		GaugeWarning warning = new(1001, "1", "2", ThresholdComparison.LessThan, configurationMinValue, configurationMinValue / 2, ThresholdComparison.LessThan, configurationMinValue, System.Drawing.Color.Red, 0);
+		GaugeWarning warning = new() { Comparison = ThresholdComparison.LessThan, Value = configurationMinValue, Comparison2 = ThresholdComparison.LessThan, Value2 = configurationMinValue / 2, Color = WelmeBex.Core.Graphics.Color.Red };
 		// The style list is updated before the view model list so the warning is saved and the new
 		// view model wraps the same instance.
 		warningStyle.Warnings.Add(warning);
 
 		// The name is taken from the count before the add, so it equals the new warning's index.
-		Warnings.Add(new WarningViewModel(Warnings.Count.ToString(), warning, configurationMinValue, configurationMaxValue, configurationNumberOfDecimals, OnValueChanged, dialogService));
+		Warnings.Add(new WarningViewModel(Warnings.Count.ToString(), warning, configurationMinValue, configurationMaxValue, configurationNumberOfDecimals, OnStyleChanged, dialogService));
 
-		OnValueChanged();
+		OnStyleChanged();
 		// IsNotEmpty is computed, so it has to be announced by hand whenever the collection count
 		// changes.
 		OnPropertyChanged(nameof(IsNotEmpty));
@@ -107,25 +107,15 @@ public partial class GaugeWarningViewModel : StyleViewModel
 		{
 			warningStyle.Warnings.Clear();
 
-			// This default uses LessThanOrEqual and a second value of twice the minimum, unlike
-			// the one AddWarning creates.
-			GaugeWarning defaultWarning = new(1001, "1", "2", ThresholdComparison.LessThanOrEqual, configurationMinValue, configurationMinValue / 2, ThresholdComparison.LessThanOrEqual, configurationMinValue * 2, System.Drawing.Color.Red, 0);
+			// This default has a second value of twice the minimum, unlike the one AddWarning
+			// creates.
+			GaugeWarning defaultWarning = new() { Comparison = ThresholdComparison.LessThan, Value = configurationMinValue, Comparison2 = ThresholdComparison.LessThan, Value2 = configurationMinValue * 2, Color = WelmeBex.Core.Graphics.Color.Red };
 			warningStyle.Warnings.Add(defaultWarning);
 
-			Warnings.Add(new WarningViewModel(Warnings.Count.ToString(), defaultWarning, configurationMinValue, configurationMaxValue, configurationNumberOfDecimals, OnValueChanged, dialogService));
+			Warnings.Add(new WarningViewModel(Warnings.Count.ToString(), defaultWarning, configurationMinValue, configurationMaxValue, configurationNumberOfDecimals, OnStyleChanged, dialogService));
 		}
 
-		// After a delete the warnings are renumbered so style names stay 0, 1, 2… with no gaps;
-		// the view models keep the names they were created with.
-		int iterator = 0;
-
-		foreach (GaugeWarning item in warningStyle.Warnings)
-		{
-			item.Name = iterator.ToString();
-			iterator++;
-		}
-
-		OnValueChanged();
+		OnStyleChanged();
 		OnPropertyChanged(nameof(IsNotEmpty));
 	}
 }
@@ -153,21 +143,13 @@ public class WarningViewModel
 		this.warning = warning;
 		this.name = name;
 
-		ThresholdComparison[] comparisons =
-		[
-			ThresholdComparison.LessThan,
-			ThresholdComparison.LessThanOrEqual,
-			ThresholdComparison.GreaterThan,
-			ThresholdComparison.GreaterThanOrEqual,
-			ThresholdComparison.EqualTo
-		];
+		ThresholdComparison[] comparisons = Enum.GetValues<ThresholdComparison>();
 		// Choices are kept as enum names so a list index can be turned back into a
 		// ThresholdComparison with Enum.Parse.
 		comparisonOptions = comparisons.Select(comparison => comparison.ToString()).ToList();
 
-		value1 = new SliderViewModel(configurationMinValue, configurationMaxValue, warning.Value1, configurationNumberOfDecimals, Value1_ValueChanged, dialogService);
-		// IndexOf gives -1 if the saved comparison is not one of the five listed options.
-		comparison1SelectedIndex = comparisonOptions.IndexOf(warning.Comparison1.ToString());
+		value1 = new SliderViewModel(configurationMinValue, configurationMaxValue, warning.Value, configurationNumberOfDecimals, Value1_ValueChanged, dialogService);
+		comparison1SelectedIndex = comparisonOptions.IndexOf(warning.Comparison.ToString());
 
 		value2 = new SliderViewModel(configurationMinValue, configurationMaxValue, warning.Value2, configurationNumberOfDecimals, Value2_ValueChanged, dialogService);
 		comparison2SelectedIndex = comparisonOptions.IndexOf(warning.Comparison2.ToString());
@@ -215,7 +197,7 @@ public class WarningViewModel
 			// An index of -1 means nothing is selected; the warning keeps its current comparison
 			// in that case.
 			if (comparison1SelectedIndex > -1)
-				warning.Comparison1 = Enum.Parse<ThresholdComparison>(comparisonOptions[comparison1SelectedIndex]);
+				warning.Comparison = Enum.Parse<ThresholdComparison>(comparisonOptions[comparison1SelectedIndex]);
 		}
 	}
 
@@ -248,7 +230,7 @@ public class WarningViewModel
 	{
 		// The slider limits come from the gauge configuration, so a threshold stays inside the
 		// gauge's value range.
-		warning.Value1 = value1.Value;
+		warning.Value = value1.Value;
 		onStyleChanged();
 	}
 
