@@ -4,6 +4,8 @@ namespace OBDFusion.Pages.Dashboards;
 
 public partial class GaugeLocationEditorPage : ContentPage
 {
+	private bool isPageVisible;
+
 	public GaugeLocationEditorPage(GaugeLocationEditorViewModel viewModel)
 	{
 		BindingContext = viewModel;
@@ -40,6 +42,7 @@ public partial class GaugeLocationEditorPage : ContentPage
 		if (BindingContext is GaugeLocationEditorViewModel vm)
 		{
 			vm.IsPageVisible = isPageVisible;
+			vm.OnDisappearing();
 		}
 	}
 
@@ -57,22 +60,22 @@ public partial class GaugeLocationEditorPage : ContentPage
 		if (BindingContext is GaugeLocationEditorViewModel vm)
 		{
 			// Orientation is taken from the device when it is known. Otherwise it falls back to
-			// the canvas size, where a square counts as landscape, and finally to the view model's
+			// the page's size, where a square counts as landscape, and finally to the view model's
 			// guess.
-			if (DeviceInfo.Current.Orientation == DeviceOrientation.Landscape)
+			if (DeviceDisplay.Current.MainDisplayInfo.Orientation == DisplayOrientation.Landscape)
 			{
 				vm.IsLandscape = true;
 				vm.IsPortrait = false;
 			}
-			else if (DeviceInfo.Current.Orientation == DeviceOrientation.Portrait)
+			else if (DeviceDisplay.Current.MainDisplayInfo.Orientation == DisplayOrientation.Portrait)
 			{
 				vm.IsLandscape = false;
 				vm.IsPortrait = true;
 			}
-			else if (Manager?.AvailableSkiaSize != null)
+			else if (Width > 0 && Height > 0)
 			{
-				vm.IsLandscape = Manager.AvailableSkiaSize.Value.Width >= Manager.AvailableSkiaSize.Value.Height;
-				vm.IsPortrait = Manager.AvailableSkiaSize.Value.Width < Manager.AvailableSkiaSize.Value.Height;
+				vm.IsLandscape = Width >= Height;
+				vm.IsPortrait = Width < Height;
 			}
 			else
 			{
