@@ -16,6 +16,16 @@ using OBDFusion.Pages.Settings;
 using OBDFusion.Services;
 using OBDFusion.ViewModels;
 using WelmeBex.InAppPurchasing;
+using WelmeBex.AppCore.Dashboards;
+using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Dashboards.Management;
+using WelmeBex.Utilities.Distance;
+using WelmeBex.Utilities.Fuel;
+using WelmeBex.Utilities.HybridEV;
+using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.Sync;
+using WelmeBex.AppCore.Sync;
 
 namespace OBDFusion;
 
@@ -77,6 +87,29 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
+        builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
+        builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
+        builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();
+        builder.Services.AddSingleton<IDashboardManager, DashboardManager>();
+        // The app's dashboard page (a SingleDashboardPage drawn on MAUI) is not in yet.
+        builder.Services.AddSingleton<DashboardManager.DashboardPageFactory>((_, _, _, _, _, _) => throw new NotSupportedException("Dashboard pages are not in the app yet."));
+        builder.Services.AddSingleton<ApplicationSettings>();
+        builder.Services.AddSingleton<IPIDMonitorInitialization, PIDMonitorInitialization>();
+        builder.Services.AddSingleton<IPIDMonitor, PIDMonitor>();
+        builder.Services.AddSingleton<IPIDStatisticsCalculator, PIDStatisticsCalculator>();
+        builder.Services.AddSingleton<IDistanceCalculator, DistanceCalculator>();
+        builder.Services.AddSingleton<IFuelCalculator, FuelCalculator>();
+        builder.Services.AddSingleton<IEVEnergyCalculator, EVEnergyCalculator>();
+        builder.Services.AddSingleton<ILoggingManagerSettingsProvider, LoggingManagerSettingsProvider>();
+        builder.Services.AddSingleton<LoggingManager>();
+        builder.Services.AddSingleton<IEnhancedDiagnosticService, EnhancedDiagnosticService>();
+        builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
+        builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
+        builder.Services.AddSingleton<ICloudSyncService, CloudSyncService>();
+        builder.Services.AddSingleton<IAnalyticsService, AnalyticsService>();
+        builder.Services.AddSingleton<ICarScreenService, CarScreenService>();
+        builder.Services.AddSingleton<IAppLifecycleService, AppLifecycleService>();
+        builder.Services.AddSingleton<IBootstrapperService, BootstrapperService>();
         builder.Services.AddSingleton<LauncherPageManager, MauiLauncherPageManager>();
         builder.Services.AddSingleton<PostSplashNavigationHandler>();
         builder.Services.AddSingleton<IMessenger>(static serviceProvider =>

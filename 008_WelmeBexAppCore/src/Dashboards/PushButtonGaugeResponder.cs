@@ -37,6 +37,32 @@ namespace WelmeBex.AppCore.Dashboards
 
         public bool IsLoggingActive => loggingManager.IsLoggingCsv;
 
+        public Task StartOrStopLoggingAsync(Action actionStarted)
+        {
+            actionStarted?.Invoke();
+
+            if (IsLoggingActive)
+                PerformStopLogging();
+            else
+                PerformStartLogging();
+
+            return Task.CompletedTask;
+        }
+
+        public Task CalibrateDeviceSensorsAsync(Action actionStarted)
+        {
+            actionStarted?.Invoke();
+            sensorManagerService.ZeroSensors();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The dashboards' fuel economy total and trip are not in the app yet.
+        /// </summary>
+        public Task ResetTotalFuelEconomyAsync(Action actionStarted) => throw new NotSupportedException();
+
+        public Task ResetTripAsync(Action actionStarted) => throw new NotSupportedException();
+
         /// <summary>
         /// This is async void, so exceptions it does not catch cannot be awaited by callers. If the
         /// connection fails, it returns without showing an error here.
@@ -58,23 +84,21 @@ namespace WelmeBex.AppCore.Dashboards
             {
                 await loggingManager.StartLoggingAsync();
             }
-            catch (OBD2.Exceptions.ScanToolException ex)
+            catch (OBD2.WelmeBexException ex)
             {
                 var text = $"The adapter reported an error while trying to start logging:\n\n{ex.Message}";
 
                 var title = "Adapter Error";
-                var buttons = new string[] { "OK" };
 
-                await dialogService.DisplayActionSheet(text, title, cancel: null, destruction: null, buttons);
+                await dialogService.DisplayOKAlert(title, text);
             }
             catch(Exception ex)
             {
                 var text = $"An error occurred while trying to start logging:\n\n{ex.Message}";
 
                 var title = "Error";
-                var buttons = new string[] { "OK" };
 
-                await dialogService.DisplayActionSheet(text, title, cancel: null, destruction: null, buttons);
+                await dialogService.DisplayOKAlert(title, text);
             }
         }
 

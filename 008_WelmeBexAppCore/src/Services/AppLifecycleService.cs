@@ -67,14 +67,14 @@ namespace WelmeBex.AppCore.Services
         {
             this.messenger.Register<object, AppLifecycleMessage>(this, this.LifecycleMessageHandler);
 
-            this.scantool.ConnectionStateChanged += async (s, e) => await this.scantool_ConnectionStateChangedAsync(e);
+            this.scantool.AfterConnectionChanged += async (s, e) => await this.scantool_ConnectionStateChangedAsync(e);
         }
 
         private async void LifecycleMessageHandler(object sender, AppLifecycleMessage message)
         {
-            switch (message.LifecycleState)
+            switch (message.State)
             {
-                case LifecycleState.OnSleeping:
+                case AppLifecycleState.Stopped:
                     if (this.carScreenService.IsConnected)
                     {
                         // no-op at this point; in the event that we get distracted during Android Auto
@@ -92,12 +92,12 @@ namespace WelmeBex.AppCore.Services
 
                     break;
 
-                case LifecycleState.OnResuming:
+                case AppLifecycleState.Resumed:
                     this.geoLocationService.StartListening();
 
                     break;
 
-                case LifecycleState.OnExiting:
+                case AppLifecycleState.Destroying:
                     this.RuniOSWiFiBackgroundTask();
 
                     break;           
@@ -109,9 +109,9 @@ namespace WelmeBex.AppCore.Services
             WelmeBex.OBD2.ConnectionStateEventArgs e
         )
         {
-            switch (e.ConnectionState)
+            switch (e.Connected)
             {
-                case WelmeBex.OBD2.ConnectionState.Connected:
+                case true:
                     /* Set isInForeground to true to force starting data collection */
                     this.isInForeground = true;
 
@@ -129,7 +129,7 @@ namespace WelmeBex.AppCore.Services
 
         private void DisconnectIfConnectingOrConnectedAndInBackground()
         {
-            switch (this.scantool.ConnectionState)
+            switch (this.scantool.IsConnected)
             {
 #if NET8_0_IOS
                 case OBD2.ConnectionState.Connecting:

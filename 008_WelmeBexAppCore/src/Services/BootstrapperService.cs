@@ -2,7 +2,6 @@ using System.Diagnostics;
 using WelmeBex.Dashboards.Management;
 using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Primitives;
-using WelmeBex.Utilities.Dashboards.Primitives;
 using WelmeBex.Utilities.Distance;
 using WelmeBex.Utilities.Fuel;
 using WelmeBex.Utilities.HybridEV;
@@ -10,7 +9,6 @@ using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.Settings.Dashboards;
-using WelmeBex.Utilities.Statistics;
 using WelmeBex.Utilities.Sync;
 using WelmeBex.Utilities.VehicleManagement;
 using WelmeBex.InAppPurchasing;
@@ -367,7 +365,7 @@ namespace WelmeBex.AppCore.Services
             /* Sensor manager is started after dashboard initialization */
             this.Run(() =>
             {
-                this.sensorManagerService.Start();
+                this.sensorManagerService.Initialize();
             });
 
             this.Run(() =>
@@ -407,7 +405,32 @@ namespace WelmeBex.AppCore.Services
 
         private void applicationSettings_ResourceAvailabilityChanged(object sender, EventArgs e)
         {
-            this.sensorManagerService.Start();
+            this.sensorManagerService.Initialize();
         }
+
+        /// <summary>
+        /// Reads the index of the stored CSV logs.
+        /// </summary>
+        private void LoggingIndexInitializer() => this.loggingManager.RefreshCsvLogFilesAsync().GetAwaiter().GetResult();
+
+        private void StartStatisticsCalculator() => this.pidStatisticsCalculator.Start();
+
+        private void StartDistanceCalculator() => this.distanceCalculator.Start();
+
+        private void StartFuelCalculator() => this.fuelCalculator.Start();
+
+        private void StartEVEnergyCalculator() => this.evEnergyCalculator.Start();
+
+        private void StartPIDMonitor() => this.pidMonitor.Start();
+
+        /// <summary>
+        /// The app's data here was never written by an older version, so there is nothing to upgrade.
+        /// </summary>
+        private void ProcessCarPCDatabaseAndSettingsUpgradesIfNecessary()
+        {
+        }
+
+        private void LogInitializationResults(DateTime startTime) =>
+            Debug.WriteLine($"Initialized in {DateTime.Now - startTime} with {this.initializationErrors.Count} error(s)");
     }
 }

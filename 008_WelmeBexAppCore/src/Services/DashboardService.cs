@@ -27,29 +27,10 @@ namespace WelmeBex.AppCore.Services
         }
 
         /// <summary>
-        /// This getter writes to preferences: if the flag is missing or does not hold true, it is
-        /// stored as true first, so in practice it always returns true.
+        /// Dashboards bound to this device, with no account; the preference is true unless set
+        /// otherwise.
         /// </summary>
-        public bool UseSimpleDashboardManagement
-        {
-            get
-            {
-                /* If use simple dashboard management is not set, then set it to true; this is the default
-                 * way that the software will work - feature flags for tht new way */
-                if
-                (
-                    !this.dashboardPreferences.UseSimpleDashboardManagement.Exists
-                    ||
-                    !this.dashboardPreferences.UseSimpleDashboardManagement.Contains(true)
-                )
-                {
-                    // Writes the default value so that later reads find an existing true flag.
-                    this.dashboardPreferences.UseSimpleDashboardManagement.Set(true);
-                }
-
-                return this.dashboardPreferences.UseSimpleDashboardManagement.Get();
-            }
-        }
+        public bool UseSimpleDashboardManagement => this.dashboardPreferences.UseSimpleDashboardManagement;
 
         public DashboardService
         (
@@ -62,5 +43,17 @@ namespace WelmeBex.AppCore.Services
             this.dashboardPreferences = dashboardPreferences;
             this.dashboardManager = dashboardManager;
         }
+
+        /// <summary>
+        /// The app's dashboard service, on the registered dashboard manager.
+        /// </summary>
+        public static IDashboardService Create(IServiceProvider serviceProvider) => new DashboardService
+        (
+            (IVehicleManagementService)serviceProvider.GetService(typeof(IVehicleManagementService)),
+            (IDashboardPreferences)serviceProvider.GetService(typeof(IDashboardPreferences)),
+            (IDashboardManager)serviceProvider.GetService(typeof(IDashboardManager))
+        );
+
+        public Task InitializeAsync() => this.dashboardManager.InitializeAsync();
     }
 }

@@ -1,6 +1,5 @@
 using WelmeBex.InAppPurchasing;
 using WelmeBex.OBD2;
-using WelmeBex.OBD2.CommunicationInterfaces;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Utilities.OBD2;
 using WelmeBex.Utilities.Services;
@@ -25,6 +24,7 @@ public class EnhancedDiagnosticService : IEnhancedDiagnosticService, IEnhancedMo
         this.scanTool = scanTool;
         this.errorService = errorService;
         this.dialogService = dialogService;
+        this.inAppPurchaseService = inAppPurchaseService;
         // The manager is built once here and shared through Manager, so every caller sees the same
         // enhanced diagnostic state for the lifetime of this service.
         di = new EnhancedDiagnosticManager(scanTool, inAppPurchaseService, directoryService);
@@ -33,7 +33,7 @@ public class EnhancedDiagnosticService : IEnhancedDiagnosticService, IEnhancedMo
     /// <summary>
     /// A value indicating whether the dongle supports enhanced diagnostic functions.
     /// </summary>
-    public bool SupportsEnhancedDiagnostics => (scanTool.IsConnected) && (scanTool.Dongle != null) && scanTool.Dongle.AdapterProperties.IsEnhancedDiagnosticsModeSupported;
+    public bool SupportsEnhancedDiagnostics => (scanTool.IsConnected) && (scanTool.Communicator != null) && scanTool.Communicator.IsFeatureSupported(WelmeBex.OBD2.Communications.Adapters.AdapterFeature.EnhancedModes);
 
     /// <summary>
     /// The enhanced diagnostic service.
@@ -48,4 +48,23 @@ public class EnhancedDiagnosticService : IEnhancedDiagnosticService, IEnhancedMo
     private readonly IErrorService errorService;
     private readonly IDialogService dialogService;
     private readonly IEnhancedDiagnosticManager di;
+    private readonly IInAppPurchaseService inAppPurchaseService;
+
+    /// <summary>
+    /// Hands the manager to the purchase service, which the manager asks about licences.
+    /// </summary>
+    public void Initialize() => inAppPurchaseService.SetEnhancedDiagnosticManager(di);
+
+    /// <summary>
+    /// True when the manager holds a diagnostic: it holds the one of the vehicle in use.
+    /// </summary>
+    public bool AreEnhancedDiagnosticsLoaded(Utilities.VehicleManagement.Vehicle vehicle) => di.Diagnostic != null;
+
+    public Task LoadLicensedDiagnosticProvidersAsync(IVehicleDatabaseProxy vehicleDatabaseProxy) => Task.Run(() => di.LoadLicensedDiagnosticProviders(vehicleDatabaseProxy));
+
+    /// <summary>
+    /// The diagnostic loaded; the manufacturers' diagnostics here have no retries or handshake to
+    /// leave out.
+    /// </summary>
+    public EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions() => di.Diagnostic;
 }

@@ -31,4 +31,13 @@ public class FilePathService(IDirectoryService directoryService) : IFilePathServ
     /// the path of the pid values configuration file.
     /// </summary>
     public string PidValuesConfigurationFilePath => directoryService.GetConfigurationFilePath(ConfigurationFileDesignations.PidValues);
+
+    public string UserDataPath => directoryService.AppDataDirectory;
+
+    public string ApplicationDataDirectory => directoryService.AppDataDirectory;
+
+    /// <summary>
+    /// The app here packages no database with its build, so there is none to install.
+    /// </summary>
+    public Task InstallBuildTimePackagedDatabaseAsync() => Task.CompletedTask;
 }

@@ -67,7 +67,7 @@ namespace WelmeBex.AppCore.Services
         /// <summary>
         /// Raised when IsConnected changes; the argument carries the new value.
         /// </summary>
-        event EventHandler<BoolEventArgs> IsConnectedChanged;
+        event EventHandler<BoolChangedEventArgs> IsConnectedChanged;
 
         /// <summary>
         /// Raised after the configuration is loaded for the first time.

@@ -14,6 +14,12 @@ namespace WelmeBex.AppCore.Services
         /// The enhanced diagnostic manager instance that is used to manage various enhanced diagnostic providers.
         /// </summary>
         IEnhancedDiagnosticManager Manager { get; }
+
+        /// <summary>
+        /// Readies the service at the app's start.
+        /// </summary>
+        void Initialize();
+
         /// <summary>
         /// Indicates whether the app supports enhanced diagnostic capabilities.
         /// </summary>

@@ -12,8 +12,28 @@ namespace WelmeBex.AppCore.Services;
 /// Derives from VehicleManagementBase and supplies the three override hooks below, each with an
 /// empty body, so these events cause no action in this class.
 /// </summary>
-public class VehicleManagementService : VehicleManagementBase, IVehicleManagementService
+public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService)
+    : VehicleManagementBase, IVehicleManagementService
 {
+    /// <summary>
+    /// The user picks one of the vehicles in the vehicle selector; null when none is picked.
+    /// </summary>
+    public async Task<VinDecodedVehicle?> DisplayPossibleVehiclesSelectorAsync(List<VinDecodedVehicle> possibleVehicles, bool displayVehicleEditorButton, bool isDisplayingDueToBetterVehicleMatch)
+    {
+        var vehicles = possibleVehicles.Select(v => new Vehicle { VIN = v.VIN, Year = v.Year, Make = v.Make, Model = v.Model, Option = v.Option }).ToList();
+        var chosen = await dialogService.DisplayVehicleSelectorAsync(vehicles, null);
+        return chosen == null ? null : possibleVehicles[vehicles.IndexOf(chosen)];
+    }
+
+    public bool HasLicensedEnhancedDiagnostics(int year, string make) => inAppPurchaseService.WereEnhancedDiagnosticsObtainedForYearAndMake(year, make);
+
+    public Task OpenPurchaseExtrasForVehiclePageAsync(Vehicle vehicle) => navigationService.Settings.OpenPurchaseExtrasPageAsync();
+
+    /// <summary>
+    /// The library here has no scan of a network's supported enhanced PIDs, and nothing calls this.
+    /// </summary>
+    public Task ScanForSupportedEnhancedPidsAsync(bool rescan, EnhancedNetwork[]? networks = null) => throw new NotSupportedException();
+
     #region classOverrides
 
     /// <summary>

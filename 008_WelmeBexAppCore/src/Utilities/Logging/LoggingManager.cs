@@ -157,6 +157,18 @@ public class LoggingManager : IReadPIDs
     }
 
     /// <summary>
+    /// Writes what the log holds to its file, as the app goes to the background.
+    /// </summary>
+    public void Save(bool flush)
+    {
+        lock (writerLock)
+        {
+            if (flush)
+                writer?.Flush();
+        }
+    }
+
+    /// <summary>
     /// Finds the CSV logs of every vehicle's folder in the log directory, newest first.
     /// </summary>
     public async Task RefreshCsvLogFilesAsync()

@@ -14,4 +14,16 @@ public interface IFilePathService
     string CarScreenConfigurationFilePath { get; }
 
     string PidValuesConfigurationFilePath { get; }
+
+    /// <summary>
+    /// The folder of the user's own data.
+    /// </summary>
+    string UserDataPath { get; }
+
+    string ApplicationDataDirectory { get; }
+
+    /// <summary>
+    /// Copies the database packaged with the app's build into the database folder.
+    /// </summary>
+    Task InstallBuildTimePackagedDatabaseAsync();
 }

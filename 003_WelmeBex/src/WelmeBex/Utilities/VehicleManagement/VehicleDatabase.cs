@@ -1,4 +1,5 @@
 using SQLite;
+using WelmeBex.OBD2.Enhanced;
 
 namespace WelmeBex.Utilities.VehicleManagement;
 
@@ -50,6 +51,35 @@ public class VehicleDatabase
         {
             VehicleDeleted?.Invoke(this, new VehicleEventArgs(vehicle));
         }
+    }
+
+    /// <summary>
+    /// The items of that kind stored for the vehicle, each kind in its own table.
+    /// </summary>
+    public List<T> LoadItems<T>(string vehicleId) where T : class, IVehicleItem, new()
+    {
+        connection.CreateTable<T>();
+        return connection.Table<T>().ToList().Where(item => item.VehicleId == vehicleId).ToList();
+    }
+
+    public void InsertItems<T>(string vehicleId, IEnumerable<T> items) where T : class, IVehicleItem, new()
+    {
+        connection.CreateTable<T>();
+        foreach (T item in items)
+        {
+            item.VehicleId = vehicleId;
+            connection.Insert(item);
+        }
+    }
+
+    /// <summary>
+    /// Deletes the vehicle's item of that id, or with no id all its items of that kind.
+    /// </summary>
+    public void DeleteItems<T>(string vehicleId, string id) where T : class, IVehicleItem, new()
+    {
+        connection.CreateTable<T>();
+        string table = connection.GetMapping<T>().TableName;
+        connection.Execute($"delete from \"{table}\" where VehicleId = ? and (? is null or Id = ?)", vehicleId, id, id);
     }
 
     public void Close() => connection.Close();

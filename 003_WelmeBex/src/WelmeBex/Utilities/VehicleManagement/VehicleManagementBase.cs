@@ -1,8 +1,12 @@
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.OBD2.Parameters;
+
 namespace WelmeBex.Utilities.VehicleManagement;
 
 /// <summary>
-/// Keeps the vehicle profiles in the vehicles database and tracks the active one. The app's
-/// vehicle management service derives from it.
+/// Keeps the vehicle profiles in the vehicles database and tracks the active one, and the active
+/// vehicle's enhanced-diagnostic items beside them. The app's vehicle management service derives
+/// from it.
 /// </summary>
 public abstract class VehicleManagementBase : IVehicleManagementBase
 {
@@ -87,5 +91,47 @@ public abstract class VehicleManagementBase : IVehicleManagementBase
         List<Vehicle> vehicles = VehicleDatabase.FindAll();
 
         _ = SetActiveVehicle(vehicles.FirstOrDefault(v => v.IsActive) ?? vehicles.FirstOrDefault());
+    }
+
+    /// <summary>
+    /// The profiles keep no PID fingerprint, so no VIN is resolved from one.
+    /// </summary>
+    public string ResolveVinFromPidFingerprint(string multiPidHexResponse) => null;
+
+    /// <summary>
+    /// The profiles keep no supported PIDs, so offline there are none.
+    /// </summary>
+    public IEnumerable<PID> GetNumericSAEPIDs() => [];
+
+    public IEnumerable<PID> GetSAEPIDs() => [];
+
+    public bool HasPIDSupport => false;
+
+    public IList<T> Load<T>() where T : class, IVehicleItem, new() => VehicleDatabase.LoadItems<T>(activeVehicle?.Id);
+
+    public void Insert<T>(IEnumerable<T> items) where T : class, IVehicleItem, new() => VehicleDatabase.InsertItems(activeVehicle?.Id, items);
+
+    public void Delete<T>(string id) where T : class, IVehicleItem, new() => VehicleDatabase.DeleteItems<T>(activeVehicle?.Id, id);
+
+    public void Delete<T>() where T : class, IVehicleItem, new() => VehicleDatabase.DeleteItems<T>(activeVehicle?.Id, null);
+
+    /// <summary>
+    /// A module is no stored item here, and nothing calls this.
+    /// </summary>
+    public void Update(EnhancedModule module) => throw new NotSupportedException();
+
+    /// <summary>
+    /// Hooks for the app's service; nothing in the library raises them here.
+    /// </summary>
+    protected virtual void OnEnhancedDiagnosticSupportedPidScanRequired(EnhancedNetwork[] networks)
+    {
+    }
+
+    protected virtual void OnIncompatibleDiagnosticDatabaseVersionDetected(IncompatibleDiagnosticDatabaseVersionEventArgs e)
+    {
+    }
+
+    protected virtual void OnUnableToReadAndDetermineVinDueToUnsafeConditions()
+    {
     }
 }

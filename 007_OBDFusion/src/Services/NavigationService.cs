@@ -1,0 +1,172 @@
+using Microsoft.Extensions.DependencyInjection;
+using OBDFusion.Pages.Settings;
+using WelmeBex.AppCore.CarScreen;
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards;
+using WelmeBex.Graphing;
+using WelmeBex.InAppPurchasing;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.TroubleCodes;
+using WelmeBex.Utilities.Logging.Csv;
+using WelmeBex.Utilities.Performance;
+using WelmeBex.Utilities.VehicleManagement;
+using WelmeBex.Utilities.VehicleReporting;
+using Color = WelmeBex.Core.Graphics.Color;
+
+namespace OBDFusion.Services;
+
+/// <summary>
+/// Navigation on MAUI's navigation stack of the app's window. Each navigator opens its page by
+/// name from OBDFusion.Pages, with the page's other constructor arguments from the container;
+/// opening a page that isn't in the app throws, for the caller's error handling.
+/// </summary>
+public sealed class NavigationService(IServiceProvider serviceProvider) : INavigationService,
+    IDashboardNavigation, IVehicleEditorNavigation, ITroubleCodeNavigation, IPerformanceNavigation, ILogNavigation,
+    IDiagnosticNavigation, ISettingsNavigation, ICustomizeNavigation, IHelpNavigation, IViewNavigation
+{
+    private static INavigation Navigation => Application.Current!.Windows[0].Page!.Navigation;
+
+    public IDashboardNavigation Dashboard => this;
+    public IVehicleEditorNavigation VehicleEditor => this;
+    public ITroubleCodeNavigation TroubleCode => this;
+    public IPerformanceNavigation Performance => this;
+    public ILogNavigation Log => this;
+    public IDiagnosticNavigation Diagnostic => this;
+    public ISettingsNavigation Settings => this;
+    public ICustomizeNavigation Customize => this;
+    public IHelpNavigation Help => this;
+    public IViewNavigation View => this;
+
+    public Task PushAsync(Type pageType) =>
+        MainThread.InvokeOnMainThreadAsync(() => Navigation.PushAsync((Page)ActivatorUtilities.GetServiceOrCreateInstance(serviceProvider, pageType)));
+
+    public Task PopAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopAsync());
+
+    public Task PopModalAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopModalAsync());
+
+    /// <summary>
+    /// Completes when the modal page on top now is popped.
+    /// </summary>
+    public Task WaitForModalToCloseAsync()
+    {
+        var closed = new TaskCompletionSource();
+        MainThread.BeginInvokeOnMainThread(() =>
+        {
+            Page? modal = Navigation.ModalStack.LastOrDefault();
+            if (modal == null)
+            {
+                closed.TrySetResult();
+                return;
+            }
+            void onPopped(object? sender, ModalPoppedEventArgs e)
+            {
+                if (e.Modal == modal)
+                {
+                    Application.Current!.ModalPopped -= onPopped;
+                    closed.TrySetResult();
+                }
+            }
+            Application.Current!.ModalPopped += onPopped;
+        });
+        return closed.Task;
+    }
+
+    public IPageAppearingAwaiter GetPageAppearingAwaiter() => new PageAppearingAwaiter(Navigation.NavigationStack.LastOrDefault() ?? Application.Current!.Windows[0].Page!);
+
+    public void DisplayLicenseAgreement(Action accepted)
+    {
+        var licensePage = serviceProvider.GetRequiredService<LicensePage>();
+        licensePage.Accepted = accepted;
+        Navigation.PushModalAsync(licensePage);
+    }
+
+    /// <summary>
+    /// Opens the page OBDFusion.Pages.<paramref name="pageName"/>, built with the given arguments.
+    /// </summary>
+    private Task<Page> openAsync(string pageName, bool modal, params object[] arguments) => MainThread.InvokeOnMainThreadAsync(async () =>
+    {
+        Type pageType = typeof(NavigationService).Assembly.GetType("OBDFusion.Pages." + pageName, throwOnError: true)!;
+        var page = (Page)ActivatorUtilities.CreateInstance(serviceProvider, pageType, arguments);
+        await (modal ? Navigation.PushModalAsync(page) : Navigation.PushAsync(page));
+        return page;
+    });
+
+    private async Task<T> openForResultAsync<T>(string pageName, params object[] arguments)
+    {
+        await openAsync(pageName, true, arguments);
+        await WaitForModalToCloseAsync();
+        return default!;
+    }
+
+    public Task OpenDisplayConfigurationAsync(DashboardItem dashboardItem) => openAsync("Dashboards.DisplayConfigurationPage", false, dashboardItem);
+    public Task OpenStyleEditorAsync(DashboardItem dashboardItem) => openAsync("Dashboards.StyleEditorPage", false, dashboardItem);
+    public Task<bool> OpenDashboardManagementAsync() => openForResultAsync<bool>("Dashboards.DashboardManagementPage");
+    public Task OpenGaugeSizeAndLocationEditorAsync(SingleDashboardPage dashboardPage, DashboardItem dashboardItem) => openAsync("Dashboards.GaugeLocationEditorPage", false, dashboardPage, dashboardItem);
+    public Task<bool> OpenCopyAndLinkDashboardsPageAsync(Vehicle activeVehicle) => openForResultAsync<bool>("Dashboards.CopyAndLinkDashboardsPage", activeVehicle);
+    public Task OpenAddNewDisplayPageAsync(AddNewDisplayState addNewDisplayState) => openAsync("Dashboards.SelectNewDisplayStylePage", false, addNewDisplayState);
+    public Task<Color?> OpenDashboardSettingsPageAsync(SingleDashboardPage dashboardPage) => openForResultAsync<Color?>("Dashboards.DashboardSettingsPage", dashboardPage);
+    public Task OpenDashboardTutorialPageAsync() => openAsync("Dashboards.DashboardTutorialPage", true);
+
+    public Task OpenVehicleEditorAsync(bool displayModal) => openAsync("Settings.VehicleEditorPage", displayModal);
+    public Task<ManuallyAddVehicleResult> OpenManuallyAddVehiclePageAsync() => openForResultAsync<ManuallyAddVehicleResult>("Settings.ManuallyAddVehiclePage");
+    public Task OpenEnhancedNetworkViewerAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic) => openAsync("Common.EnhancedNetworkViewerPage", false, vehicle, diagnostic);
+    public Task OpenEnhancedFeatureViewerAsync(EnhancedDiagnostic diagnostic) => openAsync("Common.EnhancedFeatureViewerPage", false, diagnostic);
+    public Task OpenSupportedPidsViewerAsync(List<EcuSupportedItemsViewModel> supportedSaePids) => openAsync("Settings.SupportedPidsPage", false, supportedSaePids);
+
+    public Task OpenTroubleCodeDetailsAsync(TroubleCodeModel troubleCode) => openAsync("Diagnostics.TroubleCodeDetailPage", false, troubleCode);
+    public Task OpenTroubleCodesViewerAsync(TroubleCodeGroup troubleCodeGroup) => openAsync("Diagnostics.TroubleCodesPage", false, troubleCodeGroup);
+
+    public Task OpenQuarterMileDetailsAsync(QuarterMileResults results) => openAsync("Performance.QuarterMileDetailsPage", false, results);
+
+    public Task<bool> OpenLogFileDetailsAsync(CSVLogDisplayItem csvLogDisplayItem) => openForResultAsync<bool>("Logs.LogFileDetailsPage", csvLogDisplayItem);
+    public Task<bool> OpenEditGraphAsync(GraphConfiguration graphConfiguration, int graphNumber) => openForResultAsync<bool>("Logs.EditGraphPage", graphConfiguration, graphNumber);
+
+    public Task OpenTestResults(string title, List<DiagnosticTestResultRowGroup> groupedRows) => openAsync("Monitors.TestResultsPage", false, title, groupedRows);
+    public Task OpenPIDResults(List<PIDNameValueRow> rows) => openAsync("Monitors.PIDResultsPage", false, rows);
+
+    public Task OpenPurchaseExtrasPageAsync() => openAsync("Settings.Extras.ExtrasCategoriesPage", false);
+    public Task OpenExtrasCategoryPageAsync(InAppProductCategoryViewModel category, string? productIdentifier = null) => openAsync("Settings.Extras.ExtrasCategoryPage", false, category);
+    public Task OpenExtrasProductPageAsync(IInAppProductViewModel product) => openAsync("Settings.Extras.ExtrasProductPage", false, product);
+    public Task<AdvancedUserPID?> OpenUserPIDEditorAsync(AdvancedUserPID pid, bool isNewPid) => openForResultAsync<AdvancedUserPID?>("Settings.UserDefinedPidEditorPage", pid, isNewPid);
+    public Task OpenCarScreenScreensConfigurationPageAsync() => openAsync("Settings.CarScreen.CarScreenScreensPage", false);
+    public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => openAsync("Settings.CarScreen.CarScreenConfigurationPage", false, configuration);
+
+    public Task OpenCustomizeHistoryPageAsync() => openAsync("Customize.CustomizeHistoryPage", false);
+
+    public Task OpenHelpPageAsync(string helpPagePath, bool displayModally) => openAsync("Settings.HelpPage", displayModally, helpPagePath);
+    public Task OpenHelpCategoryPageAsync() => openAsync("Settings.HelpPage", false);
+
+    public Task OpenHtmlWebViewAsync(string html, HtmlWebViewDisplayOptions displayOptions) => openAsync("Common.HtmlWebViewPage", false, html, displayOptions);
+    public Task OpenHtmlFileWebViewAsync(string htmlFilePath, bool displayModally) => openAsync("Common.HtmlWebViewPage", displayModally, htmlFilePath);
+    public Task OpenNameDetailsCollectionViewAsync(string? title, List<NameDetailsRow> rows) => openAsync("Common.NameDetailsCollectionPage", false, title ?? "", rows);
+    public Task OpenNameDetailsImageGroupedCollectionViewAsync(string? title, List<NameDetailsImageGroup> groupedRows) => openAsync("Common.NameDetailsImageGroupedCollectionPage", false, title ?? "", groupedRows);
+    public Task OpenTermsOfUseAsync(bool showAgreeButtons) => openAsync("Settings.LicensePage", true);
+    public Task<bool> OpenSetupAssistantAsync(bool fullSetup) => openForResultAsync<bool>("Setup.SetupAssistantAdapterSelectionPage", fullSetup);
+    public Task OpenSetupAssistantContactSupportAsync(InterfaceCommunicationType selectedCommunicationType, bool didConnectToAdapter) =>
+        openAsync("Setup.SetupAssistantContactSupportPage", false, selectedCommunicationType, didConnectToAdapter);
+
+    /// <summary>
+    /// Completes when the page appears next.
+    /// </summary>
+    private sealed class PageAppearingAwaiter : IPageAppearingAwaiter
+    {
+        private readonly TaskCompletionSource appeared = new();
+
+        public PageAppearingAwaiter(Page page)
+        {
+            void onAppearing(object? sender, EventArgs e)
+            {
+                page.Appearing -= onAppearing;
+                appeared.TrySetResult();
+            }
+            page.Appearing += onAppearing;
+        }
+
+        public Task WaitAsync() => appeared.Task;
+    }
+}

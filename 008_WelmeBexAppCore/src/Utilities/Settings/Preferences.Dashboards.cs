@@ -1,0 +1,28 @@
+using WelmeBex.Utilities.Settings.Dashboards;
+
+namespace WelmeBex.Utilities.Settings;
+
+/// <summary>
+/// How dashboards are drawn and managed.
+/// </summary>
+public partial class Preferences : IDashboardPreferences
+{
+    public int GaugeGlassEffectPercentage => Get(nameof(GaugeGlassEffectPercentage), 0);
+
+    public int GaugeGlassEffectRimMaxDimensionPercentage => Get(nameof(GaugeGlassEffectRimMaxDimensionPercentage), 0);
+
+    public bool ShowDashboardInBlackAndWhite => Get(nameof(ShowDashboardInBlackAndWhite), false);
+
+    public double HorizontalDimension => Get(nameof(HorizontalDimension), 1000d);
+
+    public double VerticalDimension => Get(nameof(VerticalDimension), 600d);
+
+    public DashboardSnapToGridMode SnapToGrid => (DashboardSnapToGridMode)Get(nameof(SnapToGrid), (int)DashboardSnapToGridMode.Disabled);
+
+    /// <summary>
+    /// Dashboards bound to this device, with no account: the way the app works unless set otherwise.
+    /// </summary>
+    public bool UseSimpleDashboardManagement => Get(nameof(UseSimpleDashboardManagement), true);
+
+    public bool IsTraveling => Get(nameof(IsTraveling), false);
+}

@@ -1,0 +1,40 @@
+using Xunit;
+using System.Diagnostics;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// The start, as README's start command runs it: the host builds the app, shows the splash, then
+/// the launcher the startup navigation picks, and takes taps.
+/// </summary>
+public class StartTests
+{
+    private static string RunHost(string input)
+    {
+        var start = new ProcessStartInfo("dotnet", [Path.Combine(AppContext.BaseDirectory, "WelmeBex.Host.dll"), "--data", Directory.CreateTempSubdirectory().FullName])
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true
+        };
+        using var host = Process.Start(start)!;
+        host.StandardInput.Write(input);
+        host.StandardInput.Close();
+        string output = host.StandardOutput.ReadToEnd();
+        Assert.True(host.WaitForExit(60_000));
+        return output + host.StandardError.ReadToEnd();
+    }
+
+    [Fact]
+    public void StartShowsTheSplashThenTheLauncherAndATapOpensAnEntryOrItsError()
+    {
+        string output = RunHost("tap Dashboards\ntap OK\ntap Nowhere\nquit\n");
+
+        string[] pages = output.Split("== ", StringSplitOptions.RemoveEmptyEntries);
+        Assert.StartsWith("MauiMainPage", pages[0]);
+        Assert.StartsWith("RootPage", pages[1]);
+        Assert.Contains("button: Dashboards", pages[1]);
+        Assert.True(pages[2].StartsWith("DashboardPage") || pages[2].StartsWith("Alert") && pages[2].Contains("Dashboards"), pages[2]);
+        Assert.Contains("No \"Nowhere\" to tap on this", output);
+    }
+}
