@@ -130,7 +130,8 @@ internal static class AppBuilderExtensions
     }
 
     /// <summary>
-    /// The pages the launcher opens, those that are in the app.
+    /// The pages the launcher opens, those that are in the app; any other page is registered here
+    /// on a line of its own.
     /// </summary>
     public static MauiAppBuilder RegisterSharedPages(this MauiAppBuilder builder)
     {

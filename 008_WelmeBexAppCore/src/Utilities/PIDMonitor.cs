@@ -47,7 +47,8 @@ public class PIDMonitor : IPIDMonitor
     {
         UpdateMonitoredPIDs();
 
-        if (cancellation != null)
+        // A poll that ended with the connection is started again.
+        if (cancellation != null && !polling.IsCompleted)
             return;
 
         cancellation = new CancellationTokenSource();

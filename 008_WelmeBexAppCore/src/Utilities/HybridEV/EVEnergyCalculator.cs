@@ -4,42 +4,20 @@ using WelmeBex.OBD2.Parameters.Responses;
 namespace WelmeBex.Utilities.HybridEV;
 
 /// <summary>
-/// Integrates the traction battery's power (its last voltage times its current) over the time
-/// between two current readings; a gap of more than ten seconds adds nothing.
+/// Integrates the traction battery's power (its last voltage times its current, in kilowatts)
+/// over the time between two current readings.
 /// </summary>
-public class EVEnergyCalculator(IPIDMonitor pidMonitor) : IEVEnergyCalculator
+public class EVEnergyCalculator(IPIDMonitor pidMonitor) : PIDRateIntegrator(pidMonitor, PID.SAE.HybridEVBatterySystemCurrent), IEVEnergyCalculator
 {
-    private static readonly TimeSpan MaximumGap = TimeSpan.FromSeconds(10);
-    private PIDResponse lastVoltage;
-    private PIDResponse lastCurrent;
-    private bool isStarted;
+    private double lastVoltage;
 
-    public double EnergyUsed { get; private set; }
+    public double EnergyUsed => Total;
 
-    public void Start()
+    protected override double RateOf(PIDResponse current) => lastVoltage * current.ValueMetric / 1000;
+
+    protected override void OnResponse(PIDResponse response)
     {
-        if (isStarted)
-            return;
-
-        isStarted = true;
-        pidMonitor.NewPIDResponseArrived += PidMonitor_NewPIDResponseArrived;
-    }
-
-    private void PidMonitor_NewPIDResponseArrived(object sender, PIDResponseEventArgs e)
-    {
-        if (e.PIDResponse is not PIDResponse response)
-            return;
-
         if (response.PID == PID.SAE.HybridEVBatterySystemVoltage)
-        {
-            lastVoltage = response;
-        }
-        else if (response.PID == PID.SAE.HybridEVBatterySystemCurrent && lastVoltage != null)
-        {
-            if (lastCurrent != null && response.Time > lastCurrent.Time && response.Time - lastCurrent.Time <= MaximumGap)
-                EnergyUsed += lastVoltage.ValueMetric * (lastCurrent.ValueMetric + response.ValueMetric) / 2 * (response.Time - lastCurrent.Time).TotalHours / 1000;
-
-            lastCurrent = response;
-        }
+            lastVoltage = response.ValueMetric;
     }
 }
