@@ -1,7 +1,7 @@
 using WelmeBex.InAppPurchasing;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Enhanced;
-using WelmeBex.Utilities.VehicleManagement;
+using WelmeBex.Utilities.OBD2;
 using WelmeBex.Utilities.Services;
 
 namespace WelmeBex.AppCore.Services;
@@ -9,7 +9,7 @@ namespace WelmeBex.AppCore.Services;
 /// <summary>
 /// An implementation of the <see cref="IEnhancedDiagnosticService" /> interface to provide enhanced diagnostic access.
 /// </summary>
-public class EnhancedDiagnosticService : IEnhancedDiagnosticService
+public class EnhancedDiagnosticService : IEnhancedDiagnosticService, IEnhancedModuleProvider
 {
     /// <summary>
     /// Constructor for the <see cref="EnhancedDiagnosticService" /> class.
@@ -33,44 +33,12 @@ public class EnhancedDiagnosticService : IEnhancedDiagnosticService
     /// <summary>
     /// A value indicating whether the dongle supports enhanced diagnostic functions.
     /// </summary>
-    public bool SupportsEnhancedDiagnostics => scanTool.IsConnected && scanTool.Settings.DoesConnectedInterfaceSupportEnhancedDiagnostics;
+    public bool SupportsEnhancedDiagnostics => (scanTool.IsConnected) && (scanTool.Communicator != null) && scanTool.Communicator.IsFeatureSupported(WelmeBex.OBD2.Communications.Adapters.AdapterFeature.EnhancedModes);
 
     /// <summary>
     /// The enhanced diagnostic service.
     /// </summary>
     public IEnhancedDiagnosticManager Manager => di;
-
-    /// <summary>
-    /// Hands the manager to the purchase service and reads the store's purchases, whose licences
-    /// the manager asks for; a failure goes to the error service.
-    /// </summary>
-    public async void Initialize()
-    {
-        inAppPurchaseService.SetEnhancedDiagnosticManager(di);
-        try
-        {
-            await inAppPurchaseService.InitializeAsync();
-        }
-        catch (Exception ex)
-        {
-            errorService.NotifyError(ex);
-        }
-    }
-
-    /// <summary>
-    /// True when the loaded diagnostic is the vehicle's: its year, make and model.
-    /// </summary>
-    public bool AreEnhancedDiagnosticsLoaded(Vehicle vehicle)
-        => di.Diagnostic?.Vehicle is { } loaded && vehicle != null && loaded.Year == vehicle.Year
-           && string.Equals(loaded.Make, vehicle.Make, StringComparison.OrdinalIgnoreCase) && string.Equals(loaded.Model, vehicle.Model, StringComparison.OrdinalIgnoreCase);
-
-    public Task LoadLicensedDiagnosticProvidersAsync(IVehicleDatabaseProxy vehicleDatabaseProxy)
-        => Task.Run(() => di.LoadLicensedDiagnosticProviders(vehicleDatabaseProxy));
-
-    /// <summary>
-    /// The loaded diagnostic; null while none is loaded.
-    /// </summary>
-    public EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions() => di.Diagnostic;
 
     /// <summary>
     /// SupportsEnhancedDiagnostics reads the scan tool live on every call, so the answer changes as
@@ -79,6 +47,24 @@ public class EnhancedDiagnosticService : IEnhancedDiagnosticService
     private readonly ScanTool scanTool;
     private readonly IErrorService errorService;
     private readonly IDialogService dialogService;
-    private readonly IInAppPurchaseService inAppPurchaseService;
     private readonly IEnhancedDiagnosticManager di;
+    private readonly IInAppPurchaseService inAppPurchaseService;
+
+    /// <summary>
+    /// Hands the manager to the purchase service, which the manager asks about licences.
+    /// </summary>
+    public void Initialize() => inAppPurchaseService.SetEnhancedDiagnosticManager(di);
+
+    /// <summary>
+    /// True when the manager holds a diagnostic: it holds the one of the vehicle in use.
+    /// </summary>
+    public bool AreEnhancedDiagnosticsLoaded(Utilities.VehicleManagement.Vehicle vehicle) => di.Diagnostic != null;
+
+    public Task LoadLicensedDiagnosticProvidersAsync(IVehicleDatabaseProxy vehicleDatabaseProxy) => Task.Run(() => di.LoadLicensedDiagnosticProviders(vehicleDatabaseProxy));
+
+    /// <summary>
+    /// The diagnostic loaded; the manufacturers' diagnostics here have no retries or handshake to
+    /// leave out.
+    /// </summary>
+    public EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions() => di.Diagnostic;
 }

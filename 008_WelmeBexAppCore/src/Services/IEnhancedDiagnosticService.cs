@@ -13,6 +13,12 @@ namespace WelmeBex.AppCore.Services
         /// The enhanced diagnostic manager instance that is used to manage various enhanced diagnostic providers.
         /// </summary>
         IEnhancedDiagnosticManager Manager { get; }
+
+        /// <summary>
+        /// Readies the service at the app's start.
+        /// </summary>
+        void Initialize();
+
         /// <summary>
         /// Indicates whether the app supports enhanced diagnostic capabilities.
         /// </summary>
@@ -35,10 +41,5 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         /// <returns>The enhanced diagnostic instance.</returns>
         EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions();
-
-        /// <summary>
-        /// Hands the diagnostic manager to the purchase service and reads the store's purchases.
-        /// </summary>
-        void Initialize();
     }
 }
