@@ -22,7 +22,6 @@ public class ViewModelsExtrasTests : IDisposable
     public async Task ExtrasAreListedAsNotPurchasedAndAPurchaseIsRefused()
     {
         var service = new InAppPurchaseService(new ScanTool(), new InAppPurchasingTests.MessageLog(), new InAppPurchasingTests.AppFolders(folder), new InAppPurchasingTests.AppInformation(), null);
-        await service.InitializeAsync();
         var dialogs = Answers.Of<IDialogService>();
         var errors = Answers.Of<IErrorService>();
         var navigation = Answers.Of<INavigationService>();

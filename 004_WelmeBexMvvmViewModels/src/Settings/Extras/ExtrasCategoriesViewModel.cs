@@ -118,12 +118,12 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
         async Task GetInAppProductCategoriesAsync()
         {
-            // The store's purchases are read first when they are not known; when they still
-            // aren't, restore is disabled and Categories stay unchanged.
-            if (!await inAppPurchaseService.RefreshReceiptIfInvalidAsync())
+            // The purchase service is readied, reading the store's purchases, when they are not
+            // known yet; should that fail, restore stays disabled and Categories unchanged.
+            if (inAppPurchaseService.IsPurchaseRefreshRequired)
             {
                 CanRestorePurchases = false;
-                return;
+                await inAppPurchaseService.InitializeAsync();
             }
 
             await LoadInAppProductCategories();
