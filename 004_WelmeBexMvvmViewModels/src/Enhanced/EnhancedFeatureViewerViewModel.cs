@@ -49,11 +49,15 @@ public partial class EnhancedFeatureViewerViewModel
     private async Task ClearSelectedFeaturesAsync()
     {
         // The features are cleared only for a vehicle whose enhanced diagnostics are licensed;
-        // without the licence the method stops before showing any dialog.
+        // without the licence the extras are offered and nothing is cleared.
         var vehicle = this.vehicleManagementService.GetActiveVehicle();
 
         if (vehicle == null || !this.vehicleManagementService.HasLicensedEnhancedDiagnostics(vehicle.Year, vehicle.Make))
+        {
+            if (await this.dialogService.DisplayTwoButtonAlert(AppResources.ClearBodyCodesTitle, "Premium package required to clear body codes.", "Purchase", "Cancel"))
+                await this.navigationService.Settings.OpenPurchaseExtrasPageAsync();
             return;
+        }
 
         try
         {
