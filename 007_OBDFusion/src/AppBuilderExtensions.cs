@@ -17,7 +17,9 @@ using OBDFusion.Services;
 using OBDFusion.ViewModels;
 using WelmeBex.Mvvm.ViewModels.Diagnostics;
 using OBDFusion.Pages.Monitors;
+using WelmeBex.Mvvm.ViewModels.Enhanced;
 using WelmeBex.Mvvm.ViewModels.Monitors;
+using WelmeBex.Mvvm.ViewModels.Settings.Extras;
 using WelmeBex.InAppPurchasing;
 using WelmeBex.AppCore.Dashboards;
 using WelmeBex.Dashboards.Gauges;
@@ -135,6 +137,11 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
+        builder.Services.AddTransient<ExtrasCategoriesViewModel>();
+        builder.Services.AddTransient<ExtrasCategoryViewModel>();
+        builder.Services.AddTransient<ExtrasProductViewModel>();
+        builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
+        builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
         return builder;
     }
 

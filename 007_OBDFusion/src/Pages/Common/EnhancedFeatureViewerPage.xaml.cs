@@ -1,4 +1,5 @@
 using WelmeBex.Mvvm.ViewModels.Enhanced;
+using WelmeBex.OBD2.Enhanced;
 
 namespace OBDFusion.Pages.Common;
 
@@ -9,12 +10,13 @@ public partial class EnhancedFeatureViewerPage : ContentPage
     /// <summary>
     /// Read-only viewer for enhanced features; a null view model throws.
     /// </summary>
-    public EnhancedFeatureViewerPage(EnhancedFeatureViewerViewModel viewModel)
+    public EnhancedFeatureViewerPage(EnhancedFeatureViewerViewModel viewModel, EnhancedDiagnostic diagnostic)
     {
         InitializeComponent();
 
         _ = viewModel ?? throw new ArgumentNullException(nameof(viewModel));
 
+        viewModel.Initialize(diagnostic);
         BindingContext = viewModel;
 
     }

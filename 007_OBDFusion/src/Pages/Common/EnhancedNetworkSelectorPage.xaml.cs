@@ -2,7 +2,6 @@ using OBDFusion.Services;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Enhanced;
-using WelmeBex.OBD2.Devices;
 
 namespace OBDFusion.Pages.Common;
 

@@ -1,5 +1,7 @@
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Enhanced;
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.Utilities.VehicleManagement;
 
 namespace OBDFusion.Pages.Common;
 
@@ -10,12 +12,13 @@ public partial class EnhancedNetworkViewerPage : ContentPage
     /// <summary>
     /// Viewer for enhanced networks; a null view model throws.
     /// </summary>
-    public EnhancedNetworkViewerPage(EnhancedNetworkViewerViewModel viewModel)
+    public EnhancedNetworkViewerPage(EnhancedNetworkViewerViewModel viewModel, Vehicle vehicle, EnhancedDiagnostic diagnostic)
     {
         InitializeComponent();
 
         _ = viewModel ?? throw new ArgumentNullException(nameof(viewModel));
 
+        viewModel.Initialize(vehicle, diagnostic);
         BindingContext = viewModel;
 
     }

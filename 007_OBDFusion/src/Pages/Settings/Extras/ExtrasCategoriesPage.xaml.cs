@@ -9,4 +9,10 @@ namespace OBDFusion.Pages.Settings.Extras;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ExtrasCategoriesPage : LifecycleContentPage
 {
+    public ExtrasCategoriesPage(ExtrasCategoriesViewModel viewModel)
+        : base(viewModel)
+    {
+        InitializeComponent();
+        BindingContext = viewModel;
+    }
 }
