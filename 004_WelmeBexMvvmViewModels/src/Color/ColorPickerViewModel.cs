@@ -1,13 +1,8 @@
 using CommunityToolkit.Mvvm.Input;
-using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
-using WelmeBex.Core.Extensions;
 using WelmeBex.Core.Graphics;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Resources.Enums;
-using WelmeBex.Resources.Localization;
-using WelmeBex.Utilities.Logs;
 
 namespace WelmeBex.Mvvm.ViewModels.Color;
 
@@ -70,22 +65,23 @@ public partial class ColorPickerViewModel : ObservableViewModel
 			colorG = value.G.ToString();
 			colorB = value.B.ToString();
 			colorA = value.A.ToString();
+			OnPropertyChanged();
 		}
 	}
 
 	/// <summary>
-	/// Write-only. The typed text is kept even when Color is null, and only reaches Color.Hex when
-	/// a colour exists.
+	/// The typed text is kept even when Color is null, and only reaches Color when a colour exists.
 	/// </summary>
 	public string ColorHex
 	{
+		get => colorHex;
 		set
 		{
 			colorHex = value;
 
 			if(this.Color != null)
 			{
-				this.Color.Hex = colorHex;
+				this.Color = new Color(colorHex);
 			}
 		}
 	}
@@ -96,52 +92,56 @@ public partial class ColorPickerViewModel : ObservableViewModel
 	/// </summary>
 	public string ColorR
 	{
+		get => colorR;
 		set
 		{
 			colorR = value;
 
 			if(this.Color != null)
 			{
-				this.Color.R = int.TryParse(colorR, out int r) ? r : 0;
+				this.Color = Color.Argb(Color.A, int.TryParse(colorR, out int r) ? r : 0, Color.G, Color.B);
 			}
 		}
 	}
 
 	public string ColorG
 	{
+		get => colorG;
 		set
 		{
 			colorG = value;
 
 			if(this.Color != null)
 			{
-				this.Color.G = int.TryParse(colorG, out int g) ? g : 0;
+				this.Color = Color.Argb(Color.A, Color.R, int.TryParse(colorG, out int g) ? g : 0, Color.B);
 			}
 		}
 	}
 
 	public string ColorB
 	{
+		get => colorB;
 		set
 		{
 			colorB = value;
 
 			if(this.Color != null)
 			{
-				this.Color.B = int.TryParse(colorB, out int b) ? b : 0;
+				this.Color = Color.Argb(Color.A, Color.R, Color.G, int.TryParse(colorB, out int b) ? b : 0);
 			}
 		}
 	}
 
 	public string ColorA
 	{
+		get => colorA;
 		set
 		{
 			colorA = value;
 
 			if(this.Color != null)
 			{
-				this.Color.A = int.TryParse(colorA, out int a) ? a : 0;
+				this.Color = Color.Argb(int.TryParse(colorA, out int a) ? a : 0, Color.R, Color.G, Color.B);
 			}
 		}
 	}
@@ -166,7 +166,7 @@ public partial class ColorPickerViewModel : ObservableViewModel
 	private async Task OKAsync()
 	{
 		this.IsCanceled = false;
-		if (CloseRequested is not null) await CloseRequested.Invoke(this);
+		if (CloseRequested is not null) await CloseRequested.InvokeAsync(this);
 		return;
 	}
 
@@ -175,7 +175,7 @@ public partial class ColorPickerViewModel : ObservableViewModel
 	{
 		// Cancel only sets the flag. Any edits already written into Color are not undone here.
 		this.IsCanceled = true;
-		if (CloseRequested is not null) await CloseRequested.Invoke(this);
+		if (CloseRequested is not null) await CloseRequested.InvokeAsync(this);
 		return;
 	}
 

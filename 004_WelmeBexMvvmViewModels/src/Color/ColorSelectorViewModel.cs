@@ -1,10 +1,7 @@
 using CommunityToolkit.Mvvm.Input;
-using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Core.Extensions;
 using WelmeBex.Core.Graphics;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Utilities.Logs;
 
 namespace WelmeBex.Mvvm.ViewModels.Color;
 
@@ -47,16 +44,17 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 	public string Name { get; }
 
 	/// <summary>
-	/// Write-only. Unlike the picker, the text is dropped entirely when Color is null.
+	/// Unlike the picker, the text is dropped entirely when Color is null.
 	/// </summary>
 	public string ColorHex
 	{
+		get => colorHex;
 		set
 		{
 			if(this.Color != null)
 			{
 				colorHex = value;
-				this.Color.Hex = colorHex;
+				this.Color = new Color(colorHex);
 			}
 		}
 	}
@@ -68,6 +66,7 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 		{
 			field = value;
 			colorHex = value.Hex;
+			OnPropertyChanged();
 		}
 	}
 
@@ -82,20 +81,19 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 	#region Commands
 
 	/// <summary>
-	/// Opens the picker with the current colour. A dialog result of another type, null, or a cancel
-	/// leaves Color unchanged.
+	/// Opens the picker with the current colour. A cancel leaves Color unchanged.
 	/// </summary>
 	[RelayCommand]
 	private async Task SelectColorAsync()
 	{
-		var colorPickerViewModel = (await this.dialogService.ShowColorPickerAsync(this.Color)) as ColorPickerViewModel;
-		if(colorPickerViewModel == null || colorPickerViewModel.IsCanceled)
+		var color = await this.dialogService.DisplayColorPicker(this.Color);
+		if(color == null)
 		{
 			return;
 		}
 
 		// Goes through the setter, so the cached hex follows the picked colour.
-		this.Color = colorPickerViewModel.Color;
+		this.Color = color.Value;
 	}
 
 	#endregion

@@ -1,9 +1,9 @@
 namespace WelmeBex.Mvvm.ViewModels.Progress;
 
+using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
-using WelmeBex.Mvvm.Builders;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.WebServices.Http;
@@ -22,6 +22,8 @@ public partial class ProgressBarViewModel
 	private double progress;
 
 	public event AsyncEventHandler? CloseRequested;
+
+	public Task CloseAsync() => this.CloseRequested?.Invoke( this, EventArgs.Empty ) ?? Task.CompletedTask;
 
 
 
@@ -78,7 +80,7 @@ public partial class ProgressBarViewModel
 		// caller.
 		if( progress >= 100 )
 		{
-			this.CloseRequested?.Invoke( this, args: EventArgs.Empty );
+			this.CloseRequested?.Invoke( this, EventArgs.Empty );
 		}
 	}
 
@@ -108,14 +110,11 @@ public partial class ProgressBarViewModel
 			// throws. Either failure is reported, not rethrown.
 			this.cancellationTokenSource.Cancel();
 
-			this.CloseRequested?.Invoke( this, args: EventArgs.Empty );
+			this.CloseRequested?.Invoke( this, EventArgs.Empty );
 		}
 		catch( Exception ex )
 		{
-			this.errorService.HandleError(
-					context: new ErrorHandlerContext(
-							exception: ex,
-							message: Resources.Strings.Errors.CancelOperationFailure_str ) );
+			this.errorService.ShowError( ex, Resources.AppResources.CancelOperationFailure );
 		}
 	}
 }

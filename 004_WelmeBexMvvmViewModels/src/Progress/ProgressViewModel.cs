@@ -3,7 +3,6 @@ namespace WelmeBex.Mvvm.ViewModels.Progress;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
-using WelmeBex.Mvvm.Builders;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
 
@@ -19,6 +18,8 @@ public class ProgressViewModel
 	private string status = string.Empty;
 
 	public event AsyncEventHandler? CloseRequested;
+
+	public Task CloseAsync() => this.CloseRequested?.Invoke( this, EventArgs.Empty ) ?? Task.CompletedTask;
 
 
 

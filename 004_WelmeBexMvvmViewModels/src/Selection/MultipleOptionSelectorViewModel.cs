@@ -3,6 +3,7 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
+using WelmeBex.Resources.General;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
 using System.Diagnostics.CodeAnalysis;
@@ -39,7 +40,8 @@ public partial class MultipleOptionSelectorViewModel
       Title = title;
       // Each item's change handler keeps the OK command state and the select-all flag up to date,
       // so items must arrive before the dialog is shown.
-      this.items = [.. items.Do(o => o.PropertyChanged += (sender, _) => OnItemIsSelectedChanged(sender as MultipleOptionItem))];
+      this.items = [.. items];
+      this.items.ForEach(o => o.PropertyChanged += (sender, _) => OnItemIsSelectedChanged(sender as MultipleOptionItem));
 
       requireSelection = dialogOptions.RequireSelection;
       toggleAllCaption = dialogOptions.ToggleAllCaption;
@@ -63,6 +65,8 @@ public partial class MultipleOptionSelectorViewModel
       }
    }
 
+   public string ToggleAllCaption => areAllItemsSelected ? Strings.SelectNoneText : toggleAllCaption ?? Strings.SelectAllText;
+
    /// <summary>
    /// OK is disabled only when a selection is required and nothing is selected.
    /// </summary>
@@ -80,7 +84,7 @@ public partial class MultipleOptionSelectorViewModel
          ToggleAllItemsSelectedCommand.NotifyCanExecuteChanged();
          // The caption offers the opposite action: "deselect" when all items are selected, "select
          // all" otherwise.
-         ToggleAllItemsSelectedCommand.SetText(value ? toggleAllCaption.Deselect() : toggleAllCaption.SelectAll());
+         OnPropertyChanged(nameof(ToggleAllCaption));
       }
    }
 
@@ -129,15 +133,17 @@ public partial class MultipleOptionSelectorViewModel
    {
       // Cleared explicitly so that IsCanceled stays false when the dialog closes through OK.
       IsCanceled = false;
-      await RequestClose();
+      await CloseAsync();
    }
 
    [RelayCommand]
    private async Task Cancel()
    {
       IsCanceled = true;
-      await RequestClose();
+      await CloseAsync();
    }
 
    public event AsyncEventHandler CloseRequested;
+
+   public Task CloseAsync() => CloseRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask;
 }

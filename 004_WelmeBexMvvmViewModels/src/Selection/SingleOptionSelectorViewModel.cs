@@ -1,13 +1,14 @@
 namespace WelmeBex.Mvvm.ViewModels.Selection;
 
-using WelmeBex.AppCore.Builders;
+using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Mvvm.Builders;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Resources;
+using WelmeBex.Resources.General;
 
 
 
@@ -28,6 +29,7 @@ public partial class SingleOptionSelectorViewModel
 	private readonly ObservableRangeCollection< SingleOptionItem > items;
 	private bool isCanceled;
 	private readonly bool showCancelButton;
+	private readonly string? cancelButtonText;
 	private SingleOptionItem? selectedItem;
 
 	public event AsyncEventHandler? CloseRequested;
@@ -42,14 +44,15 @@ public partial class SingleOptionSelectorViewModel
 	{
 		// The fallback is this instance's own method, which CanDeleteOptions uses to tell that no
 		// delete delegate was supplied.
-		this.deleteOptionDelegateAsync = dialogOptions?.DeleteDelegateAsync ?? DeleteOptionsNotSupportedAsync;
+		this.deleteOptionDelegateAsync = dialogOptions?.DeleteOptionAsync ?? DeleteOptionsNotSupportedAsync;
 		this.errorService = errorService;
 		this.title = title;
 		this.titleDetails = dialogOptions?.TitleDetails ?? string.Empty;
 		this.footerDetails = dialogOptions?.FooterDetails ?? string.Empty;
 		this.allowSelectionNone = dialogOptions?.AllowSelectionNone ?? false;
-		this.selectionNoneText = dialogOptions?.SelectNoneText ?? Resources.Strings.Generic.None_str;
-		this.showCancelButton = dialogOptions?.ShowCancelButton ?? true;
+		this.selectionNoneText = dialogOptions?.SelectNoneText ?? Strings.NoneText;
+		this.showCancelButton = dialogOptions?.DisplayCancelButton ?? true;
+		this.cancelButtonText = dialogOptions?.CancelButtonText;
 
 		this.items = new ObservableRangeCollection< SingleOptionItem >( items );
 		initializeDefaultSelection( dialogOptions ); // Set initial selection
@@ -73,6 +76,8 @@ public partial class SingleOptionSelectorViewModel
 
 	public ObservableRangeCollection< SingleOptionItem > Items
 		=> this.items;
+
+	private string GetCancelButtonText() => string.IsNullOrEmpty( this.cancelButtonText ) ? Strings.CancelText : this.cancelButtonText;
 
 	public bool IsItemSelected
 		=> this.selectedItem != null;
@@ -98,6 +103,7 @@ public partial class SingleOptionSelectorViewModel
 
 	public SingleOptionItem? SelectedItem
 	{
+		get => this.selectedItem;
 		set => this.TrySetProperty( storage: ref this.selectedItem, value ); 
 	}
 
@@ -107,22 +113,21 @@ public partial class SingleOptionSelectorViewModel
 		=> new ( this.selectionNoneText );
 
 	/// <summary>
-	/// The 'none' entry wins whenever no initial item is given and 'none' is allowed. An initial
-	/// view whose Item is null still sets the selection, to null.
+	/// The 'none' entry wins whenever no initial item is given and 'none' is allowed.
 	/// </summary>
 	private void initializeDefaultSelection( SingleOptionSelectorDialogOptions? dialogOptions )
 	{
 		// If no custom initial selection provided, select none item explicitly if allowed
-		if( (!(dialogOptions?.InitialView?.Item is not null))
+		if( (!(dialogOptions?.InitialSelection is not null))
 				&& (this.allowSelectionNone) )
 		{
 			this.SelectedItem = this.getSelectNoneItem();
 			return;
 		}
 
-		if( dialogOptions?.InitialView is not null )
+		if( dialogOptions?.InitialSelection is not null )
 		{
-			this.SelectedItem = dialogOptions.InitialView.Item; // Select any item, as specified in initial view options
+			this.SelectedItem = dialogOptions.InitialSelection; // Select any item, as specified in initial view options
 			return;
 		}
 	}
@@ -133,10 +138,7 @@ public partial class SingleOptionSelectorViewModel
 	{
 		if( option == null ) // Is null
 		{
-			this.errorService.HandleError(
-					context: new ErrorHandlerContext(
-							exception: new ArgumentNullException( paramName: nameof( option ) ),
-							message: Resources.Strings.Errors.OptionNullOrEmptyForSelector_str ) );
+			this.errorService.ShowError( new ArgumentNullException( paramName: nameof( option ) ), AppResources.OptionNullOrEmptyForSelector );
 
 			return;
 		}
@@ -183,10 +185,7 @@ public partial class SingleOptionSelectorViewModel
 	{
 		if( option == null )
 		{
-			this.errorService.HandleError(
-					context: new ErrorHandlerContext(
-							exception: new ArgumentNullException( paramName: nameof( option ) ),
-							message: Resources.Strings.Errors.OptionNullOrEmptyForDelete_str ) );
+			this.errorService.ShowError( new ArgumentNullException( paramName: nameof( option ) ), AppResources.OptionNullOrEmptyForDelete );
 
 			return;
 		}
@@ -220,6 +219,8 @@ public partial class SingleOptionSelectorViewModel
 	}
 
 
+
+	public Task CloseAsync() => this.CloseRequested?.Invoke( this, EventArgs.Empty ) ?? Task.CompletedTask;
 
 	public void TearDown()
 	{

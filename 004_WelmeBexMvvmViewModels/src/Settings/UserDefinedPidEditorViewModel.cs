@@ -4,27 +4,15 @@ using System.Diagnostics.CodeAnalysis;
 
 using CommunityToolkit.Mvvm.Input;
 
-using Microsoft.Maui.Controls;
-
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.Core;
-using WelmeBex.Core.Extensions;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Mvvm.Primitives;
 using WelmeBex.OBD2;
-using WelmeBex.OBD2.Expressions;
-using WelmeBex.Utilities;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Resources.LocalizedStrings;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.OBD2.Parameters.Responses;
-using WelmeBex.AppCore.Primitives;
-using WelmeBex.Mvvm.Core.Views.Primitives;
-using System.Runtime.CompilerServices;
-using CommunityToolkit.Mvvm.ComponentModel;
-using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Resources;
+using AppResources = WelmeBex.Resources.AppResources;
 using System.ComponentModel;
-using WelmeBex.Core.Views;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings
 {
@@ -72,29 +60,36 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             /// </summary>
             private bool CanExecuteOk => !HasErrors;
 
-            private bool IsCanceled { set => isCanceled = value; }
+            public bool IsCanceled { get => isCanceled; private set => isCanceled = value; }
 
-            private bool IsNewPid { set => isNewPid = value; }
+            public bool IsNewPid { get => isNewPid; private set => isNewPid = value; }
 
-            private AdvancedUserPID? ExistingPid { set => existingPid = value; }
+            /// <summary>
+            /// The parameter loaded by SetPid, and after OK the one built from the fields.
+            /// </summary>
+            public AdvancedUserPID? ExistingPid { get => existingPid; private set => existingPid = value; }
 
             public string Name
             {
+                get => name;
                 set => SetProperty(name, value, old => name = value);
             }
 
             public string Description
             {
+                get => description;
                 set => SetProperty(description, value, old => description = value);
             }
 
             public string Category
             {
+                get => category;
                 set => SetProperty(category, value, old => category = value);
             }
 
             public string Manufacturer
             {
+                get => manufacturer;
                 set => SetProperty(manufacturer, value, old => manufacturer = value);
             }
 
@@ -102,70 +97,83 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             /// A new identifier is generated once per view model instance and is not taken from the
             /// loaded parameter.
             /// </summary>
-            public string Id { get; } = AdvancedUserPID.UniqueId();
+            public string Id { get; } = nameof(AdvancedUserPID) + Guid.NewGuid().ToString("N");
 
             public string MetricUnits
             {
+                get => metricUnits;
                 set => SetProperty(metricUnits, value, old => metricUnits = value);
             }
 
             public string EnglishUnits
             {
+                get => englishUnits;
                 set => SetProperty(englishUnits, value, old => englishUnits = value);
             }
 
             public string MetricToEnglishScaleFactor
             {
+                get => metricToEnglishScaleFactor;
                 set => SetProperty(metricToEnglishScaleFactor, value, old => metricToEnglishScaleFactor = value);
             }
 
             public string MetricToEnglishOffset
             {
+                get => metricToEnglishOffset;
                 set => SetProperty(metricToEnglishOffset, value, old => metricToEnglishOffset = value);
             }
 
             public string MinValue
             {
+                get => minValue;
                 set => SetProperty(minValue, value, old => minValue = value);
             }
 
             public string MaxValue
             {
+                get => maxValue;
                 set => SetProperty(maxValue, value, old => maxValue = value);
             }
 
             public string NumberOfDecimalPlaces
             {
+                get => numberOfDecimalPlaces;
                 set => SetProperty(numberOfDecimalPlaces, value, old => numberOfDecimalPlaces = value);
             }
 
             public string Header
             {
+                get => header;
                 set => SetProperty(header, value, old => header = value);
             }
 
             public string CANExtendedAddress
             {
+                get => canExtendedAddress;
                 set => SetProperty(canExtendedAddress, value, old => canExtendedAddress = value);
             }
 
             public string EcuResponseAddressCAN
             {
+                get => ecuResponseAddressCAN;
                 set => SetProperty(ecuResponseAddressCAN, value, old => ecuResponseAddressCAN = value);
             }
 
             public string OBDMode
             {
+                get => obdMode;
                 set => SetProperty(obdMode, value, old => obdMode = value);
             }
 
             public string PIDNumber
             {
+                get => pidNumber;
                 set => SetProperty(pidNumber, value, old => pidNumber = value);
             }
 
             public UpdatePriority Priority
             {
+                get => priority;
                 set => SetProperty(priority, value, old => priority = value);
             }
 
@@ -173,6 +181,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             {
                 // The field is assigned before validation so the stored text and the validity
                 // flags describe the same equation; validation runs on every accepted keystroke.
+                get => equation;
                 set => SetProperty(equation, value, old =>
                 {
                     equation = value;
@@ -194,11 +203,13 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
             public string StartCommands
             {
+                get => startCommands;
                 set => SetProperty(startCommands, value, old => startCommands = value);
             }
 
             public string StopCommands
             {
+                get => stopCommands;
                 set => SetProperty(stopCommands, value, old => stopCommands = value);
             }
 
@@ -244,29 +255,25 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             Description = pid.Description;
             Category = pid.Category;
             Manufacturer = pid.Manufacturer;
-            MetricUnits = pid.MetricUnits;
-            EnglishUnits = pid.EnglishUnits;
+            MetricUnits = pid.UnitGroup.Metric.Name;
+            EnglishUnits = pid.UnitGroup.English.Name;
             // Numeric values are turned into text because every editable field is a string; they
             // are parsed back only when the parameter is saved.
             MetricToEnglishScaleFactor = pid.MetricToEnglishScaleFactor.ToString();
             MetricToEnglishOffset = pid.MetricToEnglishOffset.ToString();
-            MinValue = pid.MinValue.ToString();
-            MaxValue = pid.MaxValue.ToString();
+            MinValue = pid.Bounds.Metric.Min.ToString();
+            MaxValue = pid.Bounds.Metric.Max.ToString();
             NumberOfDecimalPlaces = pid.NumberOfDecimalPlaces.ToString();
-            Header = pid.Header;
-            CANExtendedAddress = pid.EcuHeader.ToString();
-            // Addresses, mode and number are shown as two-digit uppercase hex, for example 0x7
-            // becomes "07" and 0xA1 becomes "A1".
-            EcuResponseAddressCAN = pid.EcuAddressToMonitor.Footer.ToString("X2");
-            OBDMode = pid.ModeByte.ToString("X2");
-            PIDNumber = pid.PIDByte.ToString("X2");
-            Equation = pid.OBDEquation;
+            Header = pid.OBD2Header;
+            // Addresses are shown as two-digit uppercase hex, for example 0x7 becomes "07" and
+            // 0xA1 becomes "A1"; the mode and number are kept as the hex text they were given in.
+            CANExtendedAddress = pid.CANExtendedAddress.ToString("X2");
+            EcuResponseAddressCAN = pid.EcuResponseAddressCAN.ToString("X2");
+            OBDMode = pid.OBD2Mode;
+            PIDNumber = pid.PIDRequestNumber;
+            Equation = pid.Formula.Equation;
             Priority = pid.Priority;
-
-            // Command lists are joined with "; " into one editable line; an empty list gives an
-            // empty string.
-            StartCommands = string.Join("; ", pid.ParameterInitCodes);
-            StopCommands = string.Join("; ", pid.StopMonitoringCodes);
+            IsOBDModeNotReadOnly = !pid.IsOBD2ModeReadOnly;
 
             // Forces the equation to count as valid after loading, overriding whatever the
             // Equation setter just computed, so a saved parameter opens without an error shown.
@@ -300,5 +307,47 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         {
             OKCommand.NotifyCanExecuteChanged();
         }
+
+        /// <summary>
+        /// A malformed equation or field is refused with its message, and the editor stays open;
+        /// otherwise the parameter is built from the fields and the editor closes.
+        /// </summary>
+        [RelayCommand(CanExecute = nameof(CanExecuteOk))]
+        private async Task OKAsync()
+        {
+            if (!IsEquationValid)
+            {
+                await dialogService.DisplayOKAlert(AppResources.InvalidEquationTitle, InvalidEquationErrorMessage);
+                return;
+            }
+
+            try
+            {
+                ExistingPid = new AdvancedUserPID(name, description, category, manufacturer, header, obdMode, pidNumber, equation, metricUnits, englishUnits,
+                    double.Parse(metricToEnglishScaleFactor), double.Parse(metricToEnglishOffset), new Bounds(double.Parse(minValue), double.Parse(maxValue)),
+                    int.Parse(numberOfDecimalPlaces), priority, new UniqueId(Id))
+                {
+                    CANExtendedAddress = Convert.ToByte(canExtendedAddress, 16),
+                    EcuResponseAddressCAN = Convert.ToUInt32(ecuResponseAddressCAN, 16)
+                };
+            }
+            catch (Exception ex) when (ex is FormatException or OverflowException or ArgumentException)
+            {
+                await dialogService.DisplayOKAlert(AppResources.InvalidEquationTitle, ex.Message);
+                return;
+            }
+
+            IsCanceled = false;
+            await CloseAsync();
+        }
+
+        [RelayCommand]
+        private async Task CancelAsync()
+        {
+            IsCanceled = true;
+            await CloseAsync();
+        }
+
+        public Task CloseAsync() => CloseRequested?.InvokeAsync(this) ?? Task.CompletedTask;
     }
 }

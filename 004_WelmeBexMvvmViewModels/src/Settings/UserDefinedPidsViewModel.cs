@@ -1,22 +1,25 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Core.IO;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Resources;
-using WelmeBex.Utilities;
+using AppResources = WelmeBex.Resources.AppResources;
+using WelmeBex.Utilities.Settings;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
 
-public partial class UserDefinedPidsViewModel : ILifecycleResponder
+public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleResponder
 {
     private readonly ScanTool scanTool;
     private readonly INavigationService navigationService;
     private readonly IDialogService dialogService;
     private readonly IErrorService errorService;
+    private readonly Preferences preferences;
+    private IList<IGrouping<string, UserPIDRow>> pidGroups = [];
 
     /// <summary>
     /// If true, a confirmation dialog will be shown before deleting a PID
@@ -36,23 +39,25 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
         ScanTool scanTool,
         INavigationService navigationService,
         IDialogService dialogService,
-        IErrorService errorService)
+        IErrorService errorService,
+        Preferences preferences)
     {
         this.scanTool = scanTool;
         this.navigationService = navigationService;
         this.dialogService = dialogService;
         this.errorService = errorService;
+        this.preferences = preferences;
 
         IsBusy = true;
 
         // IsBusy brackets the load so bound views can show a busy state while the stored groups
         // are read.
-        PIDGroups = UserPIDStorage.Current.Load();
+        PIDGroups = LoadPIDGroups();
 
         // The preference stores the inverse ("skip"/"hide"), so both flags are negated when read
         // and negated again in the setters below.
-        ConfirmDeletePID = !AppPreferences.Current.UserPidsSkipDeleteConfirmation;
-        DisplayWarning = !AppPreferences.Current.HideUserPidsWarning;
+        ConfirmDeletePID = !preferences.UserPidsSkipDeleteConfirmation;
+        DisplayWarning = !preferences.HideUserPidsWarning;
 
         IsBusy = false;
     }
@@ -68,16 +73,30 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
     public bool CanDeleteAll => PIDGroups.Any();
 
     /// <summary>
+    /// The user-defined PIDs, one group per manufacturer and category.
+    /// </summary>
+    public IList<IGrouping<string, UserPIDRow>> PIDGroups
+    {
+        get => pidGroups;
+        private set
+        {
+            SetProperty(ref pidGroups, value);
+            OnPropertyChanged(nameof(CanDeleteAll));
+        }
+    }
+
+    /// <summary>
     /// If true, a confirmation dialog will be shown before deleting a PID
     /// </summary>
     public bool ConfirmDeletePID
     {
-        // Write-only property: setting it updates the field used by the delete commands and
-        // persists the inverted value to preferences at once.
+        // Setting it updates the field used by the delete commands and persists the inverted
+        // value to preferences at once.
+        get => this.confirmDeletePid;
         set
         {
             this.confirmDeletePid = value;
-            AppPreferences.Current.UserPidsSkipDeleteConfirmation = !value;
+            preferences.UserPidsSkipDeleteConfirmation = !value;
         }
     }
 
@@ -88,10 +107,11 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
     {
         // Same inversion as ConfirmDeletePID: true here means the warning is shown, stored as
         // HideUserPidsWarning = false.
+        get => this.displayWarning;
         set
         {
             this.displayWarning = value;
-            AppPreferences.Current.HideUserPidsWarning = !value;
+            preferences.HideUserPidsWarning = !value;
         }
     }
 
@@ -109,79 +129,26 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
 
         // The editor returns null when the user leaves without saving; nothing is changed in that
         // case.
-        AdvancedUserPID? pid = await navigationService
-            .NavigateToAsync<CreateModifyUserPidViewModel, AdvancedUserPID?>(
-                ParameterExtensions.CreateParameters((
-                    nameof(CreateModifyUserPidViewModel.EditPid),
-                    row.PID)));
+        AdvancedUserPID? pid = await navigationService.Settings.OpenUserPIDEditorAsync(row.PID, isNewPid: false);
 
         if (pid is null)
         {
             return;
         }
 
-        // Monitoring must be stopped before the stored PID list is changed; a false result aborts
-        // the edit with nothing modified.
-        bool proceed = await scanTool.StopMonitoringAsync(this);
-        if (proceed is false)
+        // The edited PID replaces the old one; a failure is reported and the list is reloaded as
+        // stored.
+        try
         {
-            return;
+            UserPIDManager.RemoveUserDefinedPID(row.PID);
+            UserPIDManager.AddUserDefinedPID(pid);
+        }
+        catch (Exception ex)
+        {
+            await errorService.ShowError(ex, "The PID could not be edited");
         }
 
-        // If the edited PID is the selected one, the selection is moved to the new instance so it
-        // does not keep pointing at the replaced object.
-        if (row.PID.Equals(UserPIDs.I.Current))
-        {
-            UserPIDs.I.Current = pid;
-        }
-
-        // Finds the position of the old PID in its list. If no element is equal, index ends at
-        // parameters.Count and the assignment below throws.
-        int index = 0;
-        IList<AdvancedUserPID> parameters = UserPIDs.I[row.PID];
-        foreach (AdvancedUserPID parameter in parameters)
-        {
-            if (parameter.Equals(row.PID))
-            {
-                break;
-            }
-
-            index++;
-        }
-
-        // The edited PID replaces the old one in place, keeping its position in the list.
-        parameters[index] = pid;
-
-        // The group key is "Manufacturer/Category", e.g. "Ford/Engine"; it is recomputed because
-        // the edit may have moved the PID to another group.
-        row.GroupName = $"{pid.Manufacturer}/{pid.Category}";
-        // Passing null to OnPropertyChanged re-raises every property, so Name, Manufacturer and
-        // similar bound values pick up the edit.
-        row.Refresh();
-
-        // The in-memory change is already made when saving fails; only the error is reported and
-        // monitoring stays stopped.
-        bool saved = UserPIDs.I.TrySaveToDisk();
-
-        if (saved is false)
-        {
-            errorService.Handle(new Exception("The PID could not be edited"));
-            return;
-        }
-
-        // A second stop call comes before restarting; monitoring is only resumed with the new PID
-        // set when the connection is still open.
-        proceed = await scanTool.StopMonitoringAsync(this);
-        if (proceed is false)
-        {
-            return;
-        }
-
-        if (scanTool.IsOpen)
-        {
-            scanTool.SetPids(UserPIDs.I.CurrentPids);
-            scanTool.StartMonitoringAsync(this);
-        }
+        PIDGroups = LoadPIDGroups();
     }
 
     /// <summary>
@@ -201,13 +168,9 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
         // The confirmation is skipped when the user has turned it off through ConfirmDeletePID.
         if (this.confirmDeletePid)
         {
-            string warning = string.Format(
-                LocalizationResourceManager.Current["DeletePidWarning"],
-                pid.Name);
+            string warning = string.Format(AppResources.DeletePidWarning, pid.Name);
 
-            bool confirmed = await dialogService.ShowConfirmationAsync(
-                LocalizationResourceManager.Current["DeletePidTitle"],
-                warning);
+            bool confirmed = await dialogService.DisplayYesNoAlert(AppResources.DeletePidTitle, warning);
 
             if (confirmed is false)
             {
@@ -215,30 +178,18 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
             }
         }
 
-        bool proceed = await scanTool.StopMonitoringAsync(this);
-        if (proceed is false)
+        try
         {
-            return;
+            UserPIDManager.RemoveUserDefinedPID(pid);
         }
-
-        bool saved = UserPIDs.I.TryDelete(pid);
-        if (saved is false)
+        catch (Exception ex)
         {
-            errorService.Handle(new Exception("The PID could not be deleted"));
-            return;
+            await errorService.ShowError(ex, "The PID could not be deleted");
         }
 
         // The whole group list is reloaded from storage rather than removing a single row, so
         // groups that become empty disappear.
-        PIDGroups = UserPIDStorage.Current.Load();
-
-        proceed = await scanTool.StopMonitoringAsync(this);
-
-        if (proceed && scanTool.IsOpen)
-        {
-            scanTool.SetPids(UserPIDs.I.CurrentPids);
-            await scanTool.StartMonitoringAsync(this);
-        }
+        PIDGroups = LoadPIDGroups();
     }
 
     /// <summary>
@@ -253,12 +204,8 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
             return;
         }
 
-        // Navigating with CurrentPid instead of EditPid opens the editor prefilled; the result is
-        // not awaited for a value, so no list or monitoring changes happen here.
-        await navigationService.NavigateToAsync<CreateModifyUserPidViewModel>(
-            ParameterExtensions.CreateParameters((
-                nameof(CreateModifyUserPidViewModel.CurrentPid),
-                row.PID)));
+        // The editor opens prefilled as a new PID, which gets its own id when saved.
+        await this.AddPid(await navigationService.Settings.OpenUserPIDEditorAsync(row.PID, isNewPid: true));
     }
 
     /// <summary>
@@ -269,12 +216,7 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
     {
         if (this.confirmDeletePid)
         {
-            bool confirmed = await this.dialogService
-                .ShowConfirmationAsync(
-                    LocalizationResourceManager
-                        .Current["DeleteAllPidsTitle"],
-                    LocalizationResourceManager
-                        .Current["DeleteAllPidsWarning"]);
+            bool confirmed = await this.dialogService.DisplayYesNoAlert(AppResources.DeleteAllPidsTitle, AppResources.DeleteAllPidsWarning);
 
             if (confirmed is false)
             {
@@ -282,158 +224,55 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
             }
         }
 
-        // After a successful stop, proceed is always true, so the later check only depends on
-        // IsOpen.
-        bool proceed = await this.scanTool.StopMonitoringAsync(this);
-        if (proceed is false)
+        try
         {
-            return;
+            UserPIDManager.RemoveAllUserDefinedPIDs();
+        }
+        catch (Exception ex)
+        {
+            await this.errorService.ShowError(ex, "All PIDs could not be deleted");
         }
 
-        bool saved = UserPIDs.I.TryDeleteAll();
-
-        if (saved is false)
-        {
-            this.errorService.Handle(
-                new Exception("All PIDs could not be deleted"));
-
-            return;
-        }
-
-        this.PIDGroups = UserPIDStorage.Current.Load();
-
-        if (proceed && this.scanTool.IsOpen)
-        {
-            this.scanTool.SetPids(UserPIDs.I.CurrentPids);
-            // Restarting is fire-and-forget here, unlike the other commands, so the command
-            // finishes before monitoring has started.
-            _ = this.scanTool.StartMonitoringAsync(this);
-        }
+        this.PIDGroups = LoadPIDGroups();
     }
 
     /// <summary>
-    /// Adds built-in PIDs to the user's existing list
+    /// Adds a built-in PID to the user's existing list: the editor opens with its name,
+    /// manufacturer and category.
     /// </summary>
     [RelayCommand]
     private async Task ImportBuiltInPids()
     {
         // Each option lists a distinct, non-empty manufacturer in sorted order.
-        IList<NameManufacturerCategory> allParameters
-            = ParameterController.Current.GetAll();
+        IList<NameManufacturerCategory> allParameters = AdvancedUserPID.PredefinedPids;
 
-        SingleOptionItem selectedManufacturerOption;
+        SingleOptionItem selectedManufacturerOption = await this.dialogService.DisplaySingleOptionSelector(
+            AppResources.ChooseManufacturer,
+            allParameters
+                .Where(x => !string.IsNullOrEmpty(x.Manufacturer))
+                .Select(x => x.Manufacturer)
+                .Distinct()
+                .OrderBy(x => x)
+                .Select(x => new SingleOptionItem(x)));
 
-        // Closing a popup without a choice surfaces as TaskCanceledException and simply ends the
-        // import.
-        try
-        {
-            selectedManufacturerOption = await this.navigationService
-                .ShowPopupAsync<ChooseOptionPopupViewModel,
-                    SingleOptionItem>(
-                    ParameterExtensions.CreateParameters(
-                        (nameof(ChooseOptionPopupViewModel.Title),
-                            LocalizationResourceManager.Current[
-                                "ChooseManufacturer"]),
-                        (nameof(ChooseOptionPopupViewModel.Options),
-                            allParameters
-                                .WhereNot(x =>
-                                    string.IsNullOrEmpty(x.Manufacturer))
-                                .Select(x => x.Manufacturer)
-                                .Distinct()
-                                .OrderBy(x => x)
-                                .Select(
-                                    x => new SingleOptionItem(x)))));
-        }
-        catch (TaskCanceledException)
+        // Closing the selector without a choice simply ends the import.
+        if (selectedManufacturerOption is null)
         {
             return;
         }
 
-        // User-defined PIDs are excluded so only built-in parameters are offered for import.
-        NameManufacturerCategory[] pids = [.. allParameters
-            .WhereNot(x => x is AdvancedUserPID)
-            .Where(x =>
-                x.Manufacturer == selectedManufacturerOption.ToString())];
+        NameManufacturerCategory[] pids = [.. allParameters.Where(x => x.Manufacturer == selectedManufacturerOption.Name)];
 
-        // A manufacturer with only user-defined entries yields an empty list, which is reported
-        // instead of opening an empty selection popup.
-        if (pids.Length is 0)
-        {
-            await this.dialogService.ShowAlertAsync(
-                LocalizationResourceManager.Current["NoPids"],
-                string.Format(
-                    LocalizationResourceManager.Current[
-                        "NoPidsMessageListener"],
-                    selectedManufacturerOption));
+        SingleOptionItem selectedPid = await this.dialogService.DisplaySingleOptionSelector(
+            AppResources.ChoosePidsToImport,
+            pids.Select(x => new SingleOptionItem(x.Name, x)));
 
-            return;
-        }
-
-        MultipleOptionItem[] selectedPids;
-        try
-        {
-            selectedPids = await this.navigationService
-                .ShowPopupAsync<ChooseValueMultipleOptionPopupViewModel,
-                    MultipleOptionItem[]>(
-                    ParameterExtensions.CreateParameters(
-                        (nameof(ChooseValueMultipleOptionPopupViewModel.Title),
-                            LocalizationResourceManager.Current[
-                                "ChoosePidsToImport"]),
-                        (nameof(ChooseValueMultipleOptionPopupViewModel
-                                .Options),
-                            pids
-                                .Select(
-                                    x =>
-                                        new ValueMultipleOptionItem<NameManufacturerCategory>(
-                                            x)))));
-        }
-        catch (TaskCanceledException)
+        if (selectedPid?.Option is not NameManufacturerCategory parameter)
         {
             return;
         }
 
-        IProgressView progress = await this.DisplayProgressView(
-            LocalizationResourceManager.Current["ImportingPidsMessageStart"]);
-
-        progress.Header
-            = LocalizationResourceManager.Current["ImportingPidsHeader"];
-
-        foreach (NameManufacturerCategory pidName in selectedPids
-                     .Cast<ValueMultipleOptionItem<NameManufacturerCategory>>()
-                     .Select(x => x.Value))
-        {
-            // Progress grows by a fixed 1.15 per item regardless of how many items were selected.
-            progress.Progress += 1.15;
-            progress.Text = string.Format(
-                LocalizationResourceManager.Current[
-                    "ImportingPidsMessageUpdate"],
-                selectedManufacturerOption, pidName.Name);
-
-            // addCount: false is passed for each item; the single TrySaveToDisk after the loop
-            // persists the batch, and individual add failures are not reported.
-            UserPIDs.I.TryAdd(
-                ParameterController.Current.Get(pidName),
-                addCount: false);
-        }
-
-        UserPIDs.I.TrySaveToDisk();
-
-        // Unlike edit and delete, monitoring is only stopped after the PIDs are added and saved,
-        // just before the new set is applied.
-        bool pMonitor = await this.scanTool.StopMonitoringAsync(this);
-
-        if (pMonitor && this.scanTool.IsOpen)
-        {
-            this.scanTool.SetPids(UserPIDs.I.CurrentPids);
-
-            await this.scanTool.StartMonitoringAsync(this);
-        }
-
-        this.PIDGroups = UserPIDStorage.Current.Load();
-
-        await this.dialogService.ShowAlertAsync(
-            LocalizationResourceManager.Current["ImportingPidsComplete"],
-            LocalizationResourceManager.Current["ImportingPidsCompleteText"]);
+        await this.AddPid(await navigationService.Settings.OpenUserPIDEditorAsync(NewPid(parameter.Name, parameter.Manufacturer, parameter.Category), isNewPid: true));
     }
 
     /// <summary>
@@ -442,103 +281,28 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
     [RelayCommand]
     private async Task ImportFromFile()
     {
-        IFileResult? result;
+        IFileResult? result = await this.dialogService.DisplaySingleFilePicker(AppResources.ChoosePidsToImport, PickerFileType.Any);
 
-        try
-        {
-            result = await this.dialogService.PickFileAsync();
-        }
-        catch (TaskCanceledException)
-        {
-            return;
-        }
-
-        // A null result also means the user picked no file.
+        // A null result means the user picked no file.
         if (result is null)
         {
             return;
         }
 
-        IList<AdvancedUserPID>? pids;
-
-        // The stream is disposed before the selection popup opens; the parsed PIDs no longer
-        // depend on it.
-        await using (Stream stream = await result.OpenReadAsync())
-        {
-            pids = await UserPIDs.I.TryReadPidsAsync(stream);
-        }
-
-        // An unreadable file (null) and a file with no PIDs give the same error message.
-        if (pids is null || pids.Count is 0)
-        {
-            await this.dialogService.ShowAlertAsync(
-                LocalizationResourceManager.Current["PidsFileImportError"],
-                LocalizationResourceManager.Current[
-                    "PidsFileImportErrorMessage"]);
-
-            return;
-        }
-
-        MultipleOptionItem[] selectedPids;
+        AdvancedUserPID pid;
         try
         {
-            selectedPids = await this.navigationService
-                .ShowPopupAsync<ChooseValueMultipleOptionPopupViewModel,
-                    MultipleOptionItem[]>(
-                    ParameterExtensions.CreateParameters(
-                        (nameof(ChooseValueMultipleOptionPopupViewModel.Title),
-                            LocalizationResourceManager.Current[
-                                "ChoosePidsToImport"]),
-                        (nameof(ChooseValueMultipleOptionPopupViewModel
-                                .Options),
-                            pids
-                                .Select(
-                                    x =>
-                                        new ValueMultipleOptionItem<AdvancedUserPID>(
-                                            x)))));
+            pid = UserPIDManager.Read(result.FullPath);
         }
-        catch (TaskCanceledException)
+        catch (Exception)
         {
+            // An unreadable file gives the import error message.
+            await this.dialogService.DisplayOKAlert(AppResources.PidsFileImportError, AppResources.PidsFileImportErrorMessage);
+
             return;
         }
 
-        IProgressView progress = await this.DisplayProgressView(
-            LocalizationResourceManager.Current["ImportingPidsMessageStart"]);
-
-        progress.Header
-            = LocalizationResourceManager.Current["ImportingPidsHeader"];
-
-        // The items are the ValueMultipleOptionItem<AdvancedUserPID> instances created above, so
-        // the cast holds for the selected options.
-        foreach (AdvancedUserPID pid in selectedPids
-                     .Cast<ValueMultipleOptionItem<AdvancedUserPID>>()
-                     .Select(x => x.Value))
-        {
-            progress.Progress += 1.15;
-            progress.Text = string.Format(
-                LocalizationResourceManager.Current[
-                    "ImportingPidsMessageUpdate"],
-                pid.Manufacturer, pid.Name);
-
-            UserPIDs.I.TryAdd(pid, addCount: false);
-        }
-
-        UserPIDs.I.TrySaveToDisk();
-
-        bool pMonitor = await this.scanTool.StopMonitoringAsync(this);
-
-        if (pMonitor && this.scanTool.IsOpen)
-        {
-            this.scanTool.SetPids(UserPIDs.I.CurrentPids);
-
-            await this.scanTool.StartMonitoringAsync(this);
-        }
-
-        this.PIDGroups = UserPIDStorage.Current.Load();
-
-        await this.dialogService.ShowAlertAsync(
-            LocalizationResourceManager.Current["ImportingPidsComplete"],
-            LocalizationResourceManager.Current["ImportingPidsCompleteText"]);
+        await this.AddPid(pid);
     }
 
     /// <summary>
@@ -547,21 +311,9 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
     [RelayCommand]
     private async Task CreateNewPid()
     {
-        AdvancedUserPID? pid;
+        AdvancedUserPID? pid = await this.navigationService.Settings.OpenUserPIDEditorAsync(NewPid(AppResources.NewPidName, string.Empty, string.Empty), isNewPid: true);
 
-        try
-        {
-            pid = await this.navigationService
-                .NavigateToAsync<CreateModifyUserPidViewModel,
-                    AdvancedUserPID?>();
-        }
-        catch (TaskCanceledException)
-        {
-            return;
-        }
-
-        // A new PID is saved without a backup, while AddPid defaults to creating one.
-        await this.AddPid(pid, createBackup: false);
+        await this.AddPid(pid);
     }
 
     /// <summary>
@@ -570,46 +322,65 @@ public partial class UserDefinedPidsViewModel : ILifecycleResponder
     [RelayCommand]
     private async Task ShowMenu()
     {
+        ActionSheetResult result = await this.dialogService.DisplayActionSheet(null, WelmeBex.Resources.General.Strings.CancelText, CanDeleteAll ? AppResources.DeleteAllPidsTitle : null,
+            AppResources.CreateNewPid, AppResources.ChoosePidsToImport, AppResources.ImportPidFromFile);
+
+        if (result.SelectedDestruction)
+        {
+            await this.DeleteAll();
+        }
+        else if (!result.SelectedCancel)
+        {
+            await (result.SelectedButtonIndex switch { 0 => this.CreateNewPid(), 1 => this.ImportBuiltInPids(), 2 => this.ImportFromFile(), _ => Task.CompletedTask });
+        }
     }
 
     /// <summary>
     /// A null pid, as returned when the editor is dismissed without saving, is ignored.
     /// </summary>
-    private async Task AddPid(AdvancedUserPID? pid, bool createBackup = true)
+    private async Task AddPid(AdvancedUserPID? pid)
     {
         if (pid is null)
         {
             return;
         }
 
-        bool proceed = await this.scanTool.StopMonitoringAsync(this);
-        if (proceed is false)
+        try
         {
-            return;
+            UserPIDManager.AddUserDefinedPID(pid);
         }
-
-        bool success = UserPIDs.I.TryAdd(pid);
-        if (success is false)
+        catch (Exception ex)
         {
-            this.errorService
-                .Handle(new Exception("The PID could not be created"));
+            await this.errorService.ShowError(ex, "The PID could not be created");
 
             return;
         }
 
-        // Monitoring is stopped again before the list is reloaded and the PID set reapplied.
-        proceed = await this.scanTool.StopMonitoringAsync(this);
-
-        if (proceed && this.scanTool.IsOpen)
-        {
-            this.scanTool.SetPids(UserPIDs.I.CurrentPids);
-            await this.scanTool.StartMonitoringAsync(this);
-        }
-
-        this.PIDGroups = UserPIDStorage.Current.Load();
-
-        // The PID is saved only after the list is reloaded and monitoring is restarted; a failed
-        // save is not reported.
-        UserPIDs.I.TrySaveToDisk(createBackup);
+        this.PIDGroups = LoadPIDGroups();
     }
+
+    /// <summary>
+    /// A PID to start the editor with: mode 01, PID 00 and the first data byte as its value.
+    /// </summary>
+    private static AdvancedUserPID NewPid(string name, string manufacturer, string category)
+        => new(name, string.Empty, category, manufacturer, string.Empty, "01", "00", "A", string.Empty, string.Empty, 1, 0, new Bounds(0, 255), 0, UpdatePriority.Medium, null);
+
+    private static IList<IGrouping<string, UserPIDRow>> LoadPIDGroups()
+        => [.. UserPIDManager.UserDefinedPIDs.OfType<AdvancedUserPID>()
+            .Select(pid => new UserPIDRow(pid) { GroupName = $"{pid.Manufacturer}/{pid.Category}" })
+            .OrderBy(row => row.Name)
+            .GroupBy(row => row.GroupName)
+            .OrderBy(group => group.Key)];
+
+    public Task OnPageAppearingAsync()
+    {
+        PIDGroups = LoadPIDGroups();
+        return Task.CompletedTask;
+    }
+
+    public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync() => Task.CompletedTask;
 }

@@ -25,7 +25,7 @@ public class UserPIDRow : ObservableViewModel, IGroupableItem
     public string GroupName
     {
         get => this.groupName;
-        internal set => this.TrySet(ref this.groupName, value);
+        internal set => this.TrySetProperty(ref this.groupName, value);
     }
 
     /// <summary>
@@ -46,7 +46,7 @@ public class UserPIDRow : ObservableViewModel, IGroupableItem
     /// <summary>
     /// Gets the unique id of the PID specified by this row
     /// </summary>
-    public string UniqueId => this.pid.UniqueId;
+    public string UniqueId => this.pid.UniqueId.Value;
 
     /// <summary>
     /// Gets the PID for this row
@@ -58,6 +58,6 @@ public class UserPIDRow : ObservableViewModel, IGroupableItem
     /// </summary>
     internal void Refresh()
     {
-        this.OnPropertyChanged(null);
+        this.OnPropertyChanged((string)null);
     }
 }

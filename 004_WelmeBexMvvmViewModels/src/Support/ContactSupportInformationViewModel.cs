@@ -2,15 +2,11 @@ using System.Threading.Tasks;
 
 using CommunityToolkit.Mvvm.Input;
 
-using Microsoft.Maui.Controls;
-
-using WelmeBex.AppCore.Constants;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
-using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Utilities.Logging;
+using WelmeBex.Resources.General;
 
 namespace WelmeBex.Mvvm.ViewModels.Support;
 
@@ -70,6 +66,8 @@ public partial class ContactSupportInformationViewModel : ICloseableAsync
         }
     }
 
+    public Task CloseAsync() => closeRequested.InvokeAsync(this);
+
     #endregion Events
 
     #region Commands
@@ -85,7 +83,7 @@ public partial class ContactSupportInformationViewModel : ICloseableAsync
             {
                 // The listed names come from nameof, so renaming the properties changes the text
                 // shown to the user.
-                await dialogService.MessageDialogAsync("Required Information", $"{nameof(ContactSupportInformation.Email)}{Strings.ListSeparator}{nameof(ContactSupportInformation.Comments)}{Strings.ListSeparator}{nameof(ContactSupportInformation.Subject)}");
+                await dialogService.DisplayOKAlert("Required Information", string.Join(", ", nameof(ContactSupportInformation.AdapterName), nameof(ContactSupportInformation.VehicleBuild), nameof(ContactSupportInformation.VehicleCountry), nameof(ContactSupportInformation.ProblemDescription)));
                 return;
             }
             // OK first checks the fields and then reuses the unchecked close path, so both
@@ -94,7 +92,7 @@ public partial class ContactSupportInformationViewModel : ICloseableAsync
         }
         catch (System.Exception ex)
         {
-            _ = errorService.HandleAsync(ex, $"{nameof(WelmeBex)}.{nameof(WelmeBex.Mvvm)}.{nameof(ViewModels)}.{nameof(ViewModels.Support)}.{nameof(ContactSupportInformationViewModel)}.{nameof(OKAsync)}.{nameof(RelayCommand)}.{nameof(OKCommand)}");
+            _ = errorService.ShowError(ex, $"{nameof(WelmeBex)}.{nameof(WelmeBex.Mvvm)}.{nameof(ViewModels)}.{nameof(ViewModels.Support)}.{nameof(ContactSupportInformationViewModel)}.{nameof(OKAsync)}.{nameof(RelayCommand)}.{nameof(OKCommand)}");
         }
     }
 
@@ -115,7 +113,7 @@ public partial class ContactSupportInformationViewModel : ICloseableAsync
         }
         catch (System.Exception ex)
         {
-            _ = errorService.HandleAsync(ex, $"{nameof(WelmeBex)}.{nameof(WelmeBex.Mvvm)}.{nameof(ViewModels)}.{nameof(ViewModels.Support)}.{nameof(ContactSupportInformationViewModel)}.{nameof(OKWithoutRequiredInformationCheckAsync)}.{nameof(RelayCommand)}.{nameof(OKWithoutRequiredInformationCheckCommand)}");
+            _ = errorService.ShowError(ex, $"{nameof(WelmeBex)}.{nameof(WelmeBex.Mvvm)}.{nameof(ViewModels)}.{nameof(ViewModels.Support)}.{nameof(ContactSupportInformationViewModel)}.{nameof(OKWithoutRequiredInformationCheckAsync)}.{nameof(RelayCommand)}.{nameof(OKWithoutRequiredInformationCheckCommand)}");
         }
     }
 
@@ -131,7 +129,7 @@ public partial class ContactSupportInformationViewModel : ICloseableAsync
         }
         catch (System.Exception ex)
         {
-            _ = errorService.HandleAsync(ex, $"{nameof(WelmeBex)}.{nameof(WelmeBex.Mvvm)}.{nameof(ViewModels)}.{nameof(ViewModels.Support)}.{nameof(ContactSupportInformationViewModel)}.{nameof(CancelAsync)}.{nameof(RelayCommand)}.{nameof(CancelCommand)}");
+            _ = errorService.ShowError(ex, $"{nameof(WelmeBex)}.{nameof(WelmeBex.Mvvm)}.{nameof(ViewModels)}.{nameof(ViewModels.Support)}.{nameof(ContactSupportInformationViewModel)}.{nameof(CancelAsync)}.{nameof(RelayCommand)}.{nameof(CancelCommand)}");
         }
     }
 

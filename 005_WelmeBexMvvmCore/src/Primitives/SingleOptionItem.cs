@@ -9,7 +9,7 @@ namespace WelmeBex.Mvvm.Core.Primitives
 		{
 		}
 
-		public SingleOptionItem(string name, object option)
+		public SingleOptionItem(string name, object option = null)
 		{
 			Name = name;
 			Option = option;
@@ -18,5 +18,9 @@ namespace WelmeBex.Mvvm.Core.Primitives
 		public string Name { get; set; } = string.Empty;
 
 		public object Option { get; set; }
+
+		public string Details { get; set; } = string.Empty;
+
+		public bool HasDetails() => !string.IsNullOrEmpty(Details);
 	}
 }

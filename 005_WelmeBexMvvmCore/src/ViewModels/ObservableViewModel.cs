@@ -30,6 +30,9 @@ namespace WelmeBex.Mvvm.Core.ViewModels
 		protected bool SetField<T>(ref T field, T value, [CallerMemberName] string? propertyName = null)
 			=> SetProperty(ref field, value, propertyName);
 
+		protected bool TrySetProperty<T>(ref T storage, T value, [CallerMemberName] string? propertyName = null)
+			=> SetProperty(ref storage, value, propertyName);
+
 		public void RaisePropertyChanged([CallerMemberName] string? propertyName = null)
 			=> OnPropertyChanged(propertyName);
 	}

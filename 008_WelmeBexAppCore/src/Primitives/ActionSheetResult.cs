@@ -11,16 +11,19 @@ public class ActionSheetResult
 
     public bool SelectedCancel
     {
+        get => mSelectedCancel;
         init => mSelectedCancel = value;
     }
 
     public bool SelectedDestruction
     {
+        get => mSelectedDestruction;
         init => mSelectedDestruction = value;
     }
 
     public int SelectedButtonIndex
     {
+        get => mSelectedButtonIndex;
         init => mSelectedButtonIndex = value;
     }
 

@@ -1,7 +1,7 @@
 namespace WelmeBex.AppCore.Primitives;
 
 /// <summary>
-/// Support request details, write-only until HasRequiredInformation is checked.
+/// Support request details, checked by HasRequiredInformation.
 /// </summary>
 public class ContactSupportInformation
 {
@@ -22,26 +22,31 @@ public class ContactSupportInformation
 
     public string AdapterName
     {
+        get => mAdapterName;
         set => mAdapterName = value;
     } // AdapterName
 
     public string VehicleBuild
     {
+        get => mVehicleBuild;
         set => mVehicleBuild = value;
     } // VehicleBuild
 
     public string VehicleCountry
     {
+        get => mVehicleCountry;
         set => mVehicleCountry = value;
     } // VehicleCountry
 
     public string ProblemDescription
     {
+        get => mProblemDescription;
         set => mProblemDescription = value;
     } // ProblemDescription
 
     public string AdditionalInformation
     {
+        get => mAdditionalInformation;
         set => mAdditionalInformation = value;
     } // AdditionalInformation
 

@@ -7,8 +7,11 @@ public class MultipleOptionSelectorDialogOptions
 {
     private readonly bool mRequireSelection;
 
+    public string ToggleAllCaption { get; init; }
+
     public bool RequireSelection
     {
+        get => mRequireSelection;
         init => mRequireSelection = value;
     }
 }

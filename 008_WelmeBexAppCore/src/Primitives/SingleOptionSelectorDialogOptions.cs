@@ -13,23 +13,36 @@ public class SingleOptionSelectorDialogOptions
     private readonly string mCancelButtonText;
     private readonly Func<SingleOptionItem, Task<bool>>? mDeleteOptionAsync;
 
+    public bool AllowSelectionNone { get; init; }
+
+    public string SelectNoneText { get; init; }
+
+    /// <summary>
+    /// The option selected when the selector opens.
+    /// </summary>
+    public SingleOptionItem InitialSelection { get; init; }
+
     public string TitleDetails
     {
+        get => mTitleDetails;
         init => mTitleDetails = value;
     } // TitleDetails
 
     public string FooterDetails
     {
+        get => mFooterDetails;
         init => mFooterDetails = value;
     } // FooterDetails
 
     public bool DisplayCancelButton
     {
+        get => mDisplayCancelButton;
         init => mDisplayCancelButton = value;
     } // DisplayCancelButton
 
     public string CancelButtonText
     {
+        get => mCancelButtonText;
         init => mCancelButtonText = value;
     } // CancelButtonText
 
@@ -39,6 +52,7 @@ public class SingleOptionSelectorDialogOptions
     /// </summary>
     public Func<SingleOptionItem, Task<bool>>? DeleteOptionAsync
     {
+        get => mDeleteOptionAsync;
         init => mDeleteOptionAsync = value;
     } // DeleteOptionAsync
 }

@@ -34,28 +34,38 @@ namespace WelmeBex.OBD2.Parameters
 
 			foreach (string file in pidFiles)
 			{
-				AdvancedUserPID pid;
-				using (FileStream stream = new FileStream(file, FileMode.Open))
-				{
-					BinaryReader reader = new BinaryReader(stream);
-					// Header order must match save: version, name, manufacturer, number, enhanced
-					// flag.
-					string version = reader.ReadString();
-					if (version != FileVersion)
-					{
-						throw new InvalidOperationException("Incompatible version");
-					}
-					string name = reader.ReadString();
-					string manufacturer = reader.ReadString();
-					int userPIDNumber = reader.ReadInt32();
-					bool isEnhanced = reader.ReadBoolean();
-					// The rest of the stream is the PID's own settings, as ToXmlComplete wrote them.
-					pid = AdvancedUserPID.FromXml(reader.ReadString());
-				}
-
 				// Adding after the stream is closed; a duplicate UniqueId across files throws
 				// here.
-				AddUserDefinedPID(pid, true);
+				AddUserDefinedPID(Read(file), true);
+			}
+		}
+
+		/// <summary>
+		/// The user-defined PIDs added or loaded so far.
+		/// </summary>
+		public static IEnumerable<UserPID> UserDefinedPIDs => userDefinedPIDs.Values;
+
+		/// <summary>
+		/// Reads a PID file as Save or ExportUserDefinedPID wrote it.
+		/// </summary>
+		public static AdvancedUserPID Read(string file)
+		{
+			using (FileStream stream = new FileStream(file, FileMode.Open))
+			{
+				BinaryReader reader = new BinaryReader(stream);
+				// Header order must match save: version, name, manufacturer, number, enhanced
+				// flag.
+				string version = reader.ReadString();
+				if (version != FileVersion)
+				{
+					throw new InvalidOperationException("Incompatible version");
+				}
+				string name = reader.ReadString();
+				string manufacturer = reader.ReadString();
+				int userPIDNumber = reader.ReadInt32();
+				bool isEnhanced = reader.ReadBoolean();
+				// The rest of the stream is the PID's own settings, as ToXmlComplete wrote them.
+				return AdvancedUserPID.FromXml(reader.ReadString());
 			}
 		}
 

@@ -39,6 +39,24 @@ public partial class Preferences
     }
 
     /// <summary>
+    /// Delete a user-defined PID without asking first; off by default.
+    /// </summary>
+    public bool UserPidsSkipDeleteConfirmation
+    {
+        get => Get(nameof(UserPidsSkipDeleteConfirmation), false);
+        set => Set(nameof(UserPidsSkipDeleteConfirmation), value);
+    }
+
+    /// <summary>
+    /// Hide the warning above the user-defined PIDs; off by default.
+    /// </summary>
+    public bool HideUserPidsWarning
+    {
+        get => Get(nameof(HideUserPidsWarning), false);
+        set => Set(nameof(HideUserPidsWarning), value);
+    }
+
+    /// <summary>
     /// Write the debug log; each change is announced with IsDebugLoggingEnabledChanged.
     /// </summary>
     public bool IsDebugLoggingEnabled
