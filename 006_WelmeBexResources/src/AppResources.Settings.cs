@@ -34,4 +34,8 @@ public static partial class AppResources
     public static string PidsFileImportError => "Import Failed";
 
     public static string PidsFileImportErrorMessage => "The file holds no PID that could be read.";
+
+    public static string RestartRequiredTitle => "Restart Required";
+
+    public static string RestartRequiredMessage => "The change applies when the app starts again. Would you like to keep it?";
 }

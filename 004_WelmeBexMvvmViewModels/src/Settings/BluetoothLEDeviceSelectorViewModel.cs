@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
 
-using System.Runtime.Versioning;
 using System.Collections.ObjectModel;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
@@ -9,12 +8,9 @@ using WelmeBex.Core;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
-using static WelmeBex.AppCore.Services.IErrorService.ErrorCategories;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
 
-[SupportedOSPlatform("ios")]
-[SupportedOSPlatform("maccatalyst")]
 public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel, ICloseableAsync
 {
    readonly IPermissionService permissionService;
@@ -55,6 +51,7 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel, I
          }
 
          isScanning = value;
+         OnPropertyChanged();
       }
    }
 
@@ -75,11 +72,11 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel, I
          return;
       }
 
-      Execute.OnUIThread(() =>
+      MainThread.BeginInvokeOnMainThread(() =>
       {
          lock (devicesSyncLock)
          {
-            if (Devices.Any(d => d.Value.Id == device.Id))
+            if (Devices.Any(d => d.Value.Identifier == device.Identifier))
             {
                return;
             }
@@ -95,7 +92,8 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel, I
 
             Devices.Insert(insertionIndex, new BluetoothLEDeviceOptionItem
             {
-               Value = device
+               Value = device,
+               Name = device.Name
             });
          }
       });
@@ -120,12 +118,6 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel, I
 
    void BeginScanningForDevices()
    {
-      if (permissionService.IsPermissionGranted<Permissions.Bluetooth>() is false)
-      {
-         _ = errorService.HandleErrorAsync(new PermissionDeniedException(Ble, "You can not scan for BLE devices without Bluetooth access"));
-         return;
-      }
-
       IsScanning = true;
       scanCancellationTokenSource = new();
 
@@ -136,6 +128,15 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel, I
                    {
                       return bleHelper.StartScanningAsync(scanCancellationTokenSource.Token);
                    });
+   }
+
+   static bool AreOptionsEqual(BluetoothLEDeviceOptionItem first, BluetoothLEDeviceOptionItem second) => first.Value.Identifier == second.Value.Identifier;
+
+   void DisposeScanCancellationTokenSource()
+   {
+      scanCancellationTokenSource?.Cancel();
+      scanCancellationTokenSource?.Dispose();
+      scanCancellationTokenSource = null;
    }
 
    /// <summary>
@@ -158,59 +159,43 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel, I
       selectedItem = null;
       OnPropertyChanged(nameof(IsItemSelected));
 
-      _ = await Fault.AssertIsNotNullAsync(CloseRequested,
-                                       this,
-                                       errorService.GetUnexpectedErrorResultOption(Ble,
-                                                                                   [GetError()])).ConfigureAwait(false);
-
-      await CloseRequested.Invoke(this, EventArgs.Empty).ConfigureAwait(false);
+      await CloseAsync().ConfigureAwait(false);
    }
+
+   public Task CloseAsync() => CloseRequested?.InvokeAsync(this) ?? Task.CompletedTask;
 
    [RelayCommand]
    async Task OK()
    {
-      var unexpectedErrorResultOption = errorService.GetUnexpectedErrorResultOption(Ble, [GetError()]);
-
-      if (await Fault.AssertIsNotNullAsync(SelectedItem, this, unexpectedErrorResultOption, dialogService).ConfigureAwait(false) is false)
+      // OK closes only with a device selected.
+      if (SelectedItem is not null)
       {
          CancelScan();
 
-         _ = await Fault.AssertIsNotNullAsync(CloseRequested, this, unexpectedErrorResultOption).ConfigureAwait(false);
-
-         await CloseRequested.Invoke(this, EventArgs.Empty).ConfigureAwait(false);
+         await CloseAsync().ConfigureAwait(false);
       }
    }
 
-   [SupportedOSPlatform("android")]
-   [SupportedOSPlatform("ios")]
-   [SupportedOSPlatform("maccatalyst")]
    async Task LoadDataAsync()
    {
-#if WINDOWS
-      await Execute.OnThreadPoolAsync(BeginScanningForDevices).ConfigureAwait(false);
-#else
-               var permissionsResult = await permissionService.RequestIfNecessaryAsync<Permissions.Location>().ConfigureAwait(false);
+               var permissionsResult = await permissionService.CheckAndRequestBluetoothPermission().ConfigureAwait(false);
 
                if (permissionsResult is PermissionResult.Granted)
                {
-                  _ = await Execute.OnThreadPoolAsync(BeginScanningForDevices).ConfigureAwait(false);
+                  await Task.Run(BeginScanningForDevices).ConfigureAwait(false);
                }
                else
                {
                   var errorMessage = permissionsResult is PermissionResult.Restricted
-                     ? $"{AppInfo.Current.Name} must be given permission to capture your location in order to scan for BLE devices. Please adjust your the permissions for {AppInfo.Current.Name} in your OS and try again."
-                     : "Location access was not granted";
+                     ? $"{AppInfo.Current.Name} must be given permission to use Bluetooth in order to scan for BLE devices. Please adjust your the permissions for {AppInfo.Current.Name} in your OS and try again."
+                     : "Bluetooth access was not granted";
 
-                  _ = await errorService.HandleErrorAsync(new PermissionDeniedException(Ble, errorMessage)).ConfigureAwait(false);
+                  await errorService.ShowError(new UnauthorizedAccessException(errorMessage)).ConfigureAwait(false);
                }
-#endif
    }
 
-   /// <inheritdoc cref="ViewModel.OnSubscribed" />
-   protected override async Task OnSubscribedAsync()
-   {
-      await base.OnSubscribedAsync().ConfigureAwait(false);
-
-      await LoadDataAsync().ConfigureAwait(false);
-   }
+   /// <summary>
+   /// Starts the scan when the selector is shown.
+   /// </summary>
+   public Task OnSubscribedAsync() => LoadDataAsync();
 }

@@ -2,13 +2,12 @@ using System.ComponentModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Core;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.OBD2;
+using WelmeBex.Resources.General;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
-using Html = WelmeBex.Resources.Html;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
 
@@ -27,6 +26,7 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
    readonly string version;
    readonly string copyright;
    readonly ObservableRangeCollection<NameValueRow> items = new();
+   DateTime lastFrameTime;
 
    /// <summary>
    /// Initializes a new instance of the <see cref="InformationViewModel"/> class.
@@ -39,9 +39,9 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
       this.errorService = errorService;
 
       appName = appInformationService.AppName;
-      company = appInformationService.Company;
-      version = $"{appInformationService.Version} ({appInformationService.MAUIBuild})";
-      copyright = appInformationService.Copyright;
+      company = appInformationService.PackageName;
+      version = $"{appInformationService.Version} ({appInformationService.PlatformName})";
+      copyright = $"© {appName}";
    }
 
    /// <inheritdoc cref="INotifyPropertyChanged.PropertyChanged"/>
@@ -84,105 +84,78 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
    public ObservableRangeCollection<NameValueRow> Items => items;
 
    /// <summary>
-   /// Runs whenever the monitor reports a timing, so the refresh row tracks the current cycle
-   /// length.
+   /// Runs whenever the monitor completes a frame, so the refresh row tracks the time it took to
+   /// refresh all monitored PIDs.
    /// </summary>
-   void PidMonitor_NewPIDTimingAvailable(object? sender, PIDMonitorTimingEventArgs e)
+   void PidMonitor_NewPIDTimingAvailable(object? sender, PIDFrameCompletedEventArgs e)
    {
-      // Integer division drops the fraction when the milliseconds value is an integer type, e.g.
-      // 2500 gives 2 and shows "2.0".
-      var refreshRateInSeconds = e.MillisecondsToRefreshAllMonitoredPIDs / 1000;
-      refreshRateRow.ValueText = refreshRateInSeconds.ToString("n1") + " seconds";
+      // The first frame only starts the clock.
+      if (lastFrameTime != default)
+      {
+         var refreshRateInSeconds = (e.Time - lastFrameTime).TotalSeconds;
+         refreshRateRow.ValueText = refreshRateInSeconds.ToString("n1") + " seconds";
+      }
+
+      lastFrameTime = e.Time;
    }
 
-   /// <inheritdoc cref="ILifecycleResponder.OnSubscribed"/>
-   public async void OnSubscribed()
+   /// <inheritdoc cref="ILifecycleResponder.OnPageAppearingAsync"/>
+   public Task OnPageAppearingAsync()
    {
       // Things change over time, so this information is refreshed every time the user hits this page
       items.Clear();
 
-      // Started before the rows are built so the adapter query overlaps with the local setup; it
-      // is awaited further down.
-      var deviceInformationTask = scanTool.SendMessageAsync<DeviceInformation>(scanTool.DefaultMode, new DeviceInformationResult());
-
       refreshRateRow = new NameValueRow
       {
-         Name = Strings.RefreshRate,
+         Name = Strings.RefreshRateCaption,
          ValueText = "None"
       };
       items.Add(refreshRateRow);
 
-      // The watch counts only General errors under the adapter key; its count feeds the error row
-      // below.
-      var watch = errorService.AddWatch(Strings.Adapter, [IErrorService.ErrorCategories.General]);
+      // The count is the scan tool's, read as the page appears.
       adapterErrorCountRow = new NameValueRow
       {
-         Name = Strings.AdapterErrors,
-         ValueText = "0"
+         Name = "Adapter Errors",
+         ValueText = scanTool.Status.AdapterErrorCount.ToString()
       };
       items.Add(adapterErrorCountRow);
 
-      // Local handler captures this visit's watch and row; it reads the running count from the
-      // watch instead of the event args.
-      void ErrorAdded(object? sender, EventArgs<FailableOperationResult<object?>> e)
+      // The adapter row and the timing subscription appear only while connected; otherwise the
+      // page shows app rows only.
+      if (scanTool.IsConnected)
       {
-         adapterErrorCountRow.ValueText = watch.ErrorCount.ToString();
-      }
-
-      // This handler is never detached in OnUnsubscribed, so each visit adds another subscription.
-      errorService.ErrorAdded += ErrorAdded;
-
-      // Adapter rows and the timing subscription appear only when the device query succeeds; on
-      // failure the page shows app rows only.
-      if (await deviceInformationTask is FailableOperationResult<DeviceInformation>.Success info)
-      {
-         items.AddRange(new[]
+         items.Add(new NameValueRow
          {
-            new NameValueRow
-            {
-               Name = Strings.Adapter,
-               ValueText = info.Value.ModelNumber
-            },
-            new NameValueRow
-            {
-               Name = Strings.Firmware,
-               ValueText = info.Value.FirmwareVersion
-            },
-            new NameValueRow
-            {
-               Name = Strings.ProductionDate,
-               ValueText = info.Value.ProductionDate
-            },
-            new NameValueRow
-            {
-               Name = Strings.SerialNumber,
-               ValueText = info.Value.SerialNumber
-            }
+            Name = "Adapter",
+            ValueText = scanTool.AdapterName
          });
 
-         // Subscribed once per successful visit and removed in OnUnsubscribed, keeping one handler
-         // per visible page.
-         pidMonitor.NewPIDTimingAvailable += PidMonitor_NewPIDTimingAvailable;
+         // Subscribed once per connected visit and removed when the page disappears, keeping one
+         // handler per visible page.
+         lastFrameTime = default;
+         pidMonitor.PIDFrameCompleted += PidMonitor_NewPIDTimingAvailable;
       }
 
-      // Appended after the await, so these rows always follow the adapter rows when present.
       items.Add(new NameValueRow
       {
          Name = "App Copyright",
          ValueText = Copyright
       });
-
-      // IsHtml marks values that hold markup rather than plain text.
-      items.Add(new NameValueRow{Name = Strings.TermsAndConditions, ValueText = Html.TermsAndConditions, IsHtml = true});
-      items.Add(new NameValueRow{Name = Strings.PrivacyPolicy, ValueText = Html.PrivacyPolicy, IsHtml = true});
+      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(HasItems)));
+      return Task.CompletedTask;
    }
 
-   /// <inheritdoc cref="ILifecycleResponder.OnUnsubscribed" />
-   public void OnUnsubscribed()
+   /// <inheritdoc cref="ILifecycleResponder.OnPageDisappearingAsync" />
+   public Task OnPageDisappearingAsync()
    {
       // Cleared so the next visit rebuilds every row from fresh data.
       items.Clear();
 
-      pidMonitor.NewPIDTimingAvailable -= PidMonitor_NewPIDTimingAvailable;
+      pidMonitor.PIDFrameCompleted -= PidMonitor_NewPIDTimingAvailable;
+      return Task.CompletedTask;
    }
+
+   public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+   public Task OnPageUnloadedAsync() => Task.CompletedTask;
 }

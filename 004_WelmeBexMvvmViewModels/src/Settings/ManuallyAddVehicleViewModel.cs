@@ -4,7 +4,6 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
-using static WelmeBex.AppCore.Services.IErrorService.ErrorCategories;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
 
@@ -25,11 +24,13 @@ public partial class ManuallyAddVehicleViewModel : ICloseableAsync
 
    public string VehicleName
    {
+      get => vehicleName;
       set => vehicleName = value;
    }
 
    public string VehicleVin
    {
+      get => vehicleVin;
       set => vehicleVin = value;
    }
 
@@ -50,7 +51,7 @@ public partial class ManuallyAddVehicleViewModel : ICloseableAsync
    /// </summary>
    public ManuallyAddVehicleResult? Result => IsCanceled
                                                  ? null
-                                                 : new ManuallyAddVehicleResult(vehicleName, vehicleVin);
+                                                 : new ManuallyAddVehicleResult { VehicleName = vehicleName, VehicleVin = vehicleVin };
 
    /// <summary>
    /// Once set, nothing here clears the flag, so Result stays null for the rest of this instance.
@@ -67,14 +68,10 @@ public partial class ManuallyAddVehicleViewModel : ICloseableAsync
    [RelayCommand]
    async Task OK()
    {
-      var unexpectedErrorResultOption = errorService.GetUnexpectedErrorResultOption(UiDialog, [GetError()]);
-
-      // Closes only when the null assertion reports no fault; otherwise the dialog stays open.
-      if (await Fault.AssertIsNotNullAsync(Result, this, unexpectedErrorResultOption, dialogService).ConfigureAwait(false) is false)
+      // Closes only with a result; otherwise the dialog stays open.
+      if (Result is not null)
       {
-         _ = await Fault.AssertIsNotNullAsync(CloseRequested, this, unexpectedErrorResultOption).ConfigureAwait(false);
-
-         await CloseRequested.Invoke(this, EventArgs.Empty).ConfigureAwait(false);
+         await CloseAsync().ConfigureAwait(false);
       }
    }
 
@@ -84,11 +81,8 @@ public partial class ManuallyAddVehicleViewModel : ICloseableAsync
       // Marked canceled before closing so a caller reading Result afterwards gets null.
       SetCanceled();
 
-      _ = await Fault.AssertIsNotNullAsync(CloseRequested,
-                                       this,
-                                       errorService.GetUnexpectedErrorResultOption(UiDialog,
-                                                                                   [GetError()])).ConfigureAwait(false);
-
-      await CloseRequested.Invoke(this, EventArgs.Empty).ConfigureAwait(false);
+      await CloseAsync().ConfigureAwait(false);
    }
+
+   public Task CloseAsync() => CloseRequested?.InvokeAsync(this) ?? Task.CompletedTask;
 }

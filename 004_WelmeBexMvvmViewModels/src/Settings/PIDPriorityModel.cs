@@ -25,17 +25,17 @@ public class PIDPriorityModel : ObservableViewModel
    public bool ChangesMade
    {
       get => changesMade;
-      private set => SetValue(ref changesMade, value);
+      private set => SetProperty(ref changesMade, value);
    }
 
    public UpdatePriority Priority
    {
-      // Read live from the monitor each time, so the value always reflects the stored priority.
-      get => pidMonitor.FastOrSlowPIDs.GetPriorityForPID(pid.PartialPidBytes);
+      // Read live from the PID each time, so the value always reflects the stored priority.
+      get => pid.Priority;
       // Setting only flags a change when the value differs; the value itself is not stored here.
       set
       {
-         if (pidMonitor.FastOrSlowPIDs.GetPriorityForPID(pid.PartialPidBytes) != value)
+         if (pid.Priority != value)
          {
             ChangesMade = true;
          }
@@ -44,9 +44,10 @@ public class PIDPriorityModel : ObservableViewModel
 
    uint SchedulingPriority
    {
+      get => (uint)pid.Priority;
       set
       {
-         if (pidMonitor.FastOrSlowPIDs.GetSchedulingPriorityForPID(pid.PartialPidBytes) != value)
+         if ((uint)pid.Priority != value)
          {
             ChangesMade = true;
          }

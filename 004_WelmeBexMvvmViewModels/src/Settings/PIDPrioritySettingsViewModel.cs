@@ -3,11 +3,11 @@ using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
 using WelmeBex.AppCore.Services;
-using static WelmeBex.AppCore.Services.IErrorService.ErrorCategories;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
 
 using WelmeBex.OBD2;
+using WelmeBex.OBD2.Parameters;
 using System.Collections.Generic;
 
 public partial class PIDPrioritySettingsViewModel : ObservableViewModel
@@ -38,8 +38,8 @@ public partial class PIDPrioritySettingsViewModel : ObservableViewModel
    void SetDefaults()
    {
       wereDefaultsApplied = true;
-      // Resets the stored monitoring data in the app data folder, then reloads the list from it.
-      DataInitialization.Initialize(this.pidMonitor, this.filePathService.AppDataPath);
+      // Makes the monitor reload its list, then reloads the list from it.
+      this.pidMonitor.UpdateMonitoredPIDs();
 
       LoadData();
    }
@@ -50,12 +50,12 @@ public partial class PIDPrioritySettingsViewModel : ObservableViewModel
       // around it.
       var wereChangesMade = WereChangesMade;
       pidPriorities.Clear();
-      var monitoredPids = DataInitialization.GetMonitoredPIDs();
+      var monitoredPids = pidMonitor.Options.SelectedPids;
 
       foreach (var p in monitoredPids)
       {
-         // Only general, non-specialty readings are listed for priority editing.
-         if (p.KeyType.HasFlag(KeyType.General) is false || p.IsSpecialty)
+         // Only numeric readings other than the user's own are listed for priority editing.
+         if (p.IsNumeric is false || p is UserPID)
          {
             continue;
          }
@@ -68,27 +68,12 @@ public partial class PIDPrioritySettingsViewModel : ObservableViewModel
 
    }
 
-   /// <inheritdoc cref="ViewModel.OnUnsubscribed" />
-   protected override void OnUnsubscribed()
+   /// <summary>
+   /// Called when the page leaves: edits or a defaults reset make the monitor reload its list.
+   /// </summary>
+   public void OnUnsubscribed()
    {
-      base.OnUnsubscribed();
-
-      // Explicit edits are written back and saved; a defaults reset alone only makes the monitor
-      // reload its list.
-      if (WereChangesMade)
-      {
-         foreach (var pidModel in pidPriorities)
-         {
-            pidMonitor.FastOrSlowPIDs.UpdatePriorityForPID(pidModel.PartialPidBytes, pidModel.Priority);
-         }
-
-         // A failed save is reported without blocking the page from leaving.
-         if (!pidMonitor.FastOrSlowPIDs.Save())
-         {
-            _ = errorService.HandleErrorAsync(new SaveFailedException(IErrorService.ErrorCategories.Settings, Strings.UnableToSavePIDPriorityInformation));
-         }
-      }
-      else if (wereDefaultsApplied)
+      if (WereChangesMade || wereDefaultsApplied)
       {
          pidMonitor.UpdateMonitoredPIDs();
       }

@@ -1,6 +1,6 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Utilities.Resources;
+using WelmeBex.Resources.General;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
 
@@ -8,8 +8,8 @@ public partial class SettingsCategoryViewModel
 {
     private readonly IErrorService errorService;
 
-    private readonly string mainCategoryName = LabelsAndMessagesHelper.Instance.GetLabelFor("settings-main");
-    private readonly string partialPath = $"Settings/{LabelsAndMessagesHelper.Instance.GetLabelFor("settings-main")}/SettingsCategory.xaml";
+    private readonly string mainCategoryName = Strings.SettingsText;
+    private readonly string partialPath = $"Settings/{Strings.SettingsText}/SettingsCategory.xaml";
     private readonly bool popParent;
     private readonly Func<Task> onSelectedAsync;
 

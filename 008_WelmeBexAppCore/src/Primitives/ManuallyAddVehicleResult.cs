@@ -5,6 +5,11 @@ namespace WelmeBex.AppCore.Primitives;
 /// </summary>
 public class ManuallyAddVehicleResult
 {
+    /// <summary>
+    /// A VIN: 17 letters and digits, without I, O and Q.
+    /// </summary>
+    public const string VinPattern = "^[A-HJ-NPR-Z0-9]{17}$";
+
     private readonly string mVehicleName;
     private readonly string mVehicleVin;
 

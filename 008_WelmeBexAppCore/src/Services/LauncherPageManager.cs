@@ -53,6 +53,16 @@ public abstract class LauncherPageManager
     }
 
     /// <summary>
+    /// Stores the page order of the given pages.
+    /// </summary>
+    public void SavePageOrder(IEnumerable<LauncherPageItem> items)
+    {
+        preferences.IntArrayValue = items.Select(p => p.Id).ToArray();
+
+        pageOrderChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    /// <summary>
     /// All the launcher pages.
     /// </summary>
     public IEnumerable<LauncherPageItem> AllLauncherItems

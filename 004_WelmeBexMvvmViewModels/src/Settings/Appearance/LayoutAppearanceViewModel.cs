@@ -3,7 +3,9 @@ using System.Threading.Tasks;
 
 using CommunityToolkit.Mvvm.Input;
 
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Resources;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Utilities.Settings;
 
@@ -63,20 +65,17 @@ public partial class LayoutAppearanceViewModel : ObservableViewModel
     }
 
     /// <summary>
-    /// A new mode is written only after the user agrees to restart. Declining puts the selection
-    /// back to the saved value, which disables Apply again.
+    /// A new mode is written only after the user agrees to restart; it applies when the app starts
+    /// again. Declining puts the selection back to the saved value, which disables Apply again.
     /// </summary>
-    [RelayCommand(CanExecute = nameof(CanApplyChanges), AllowConcurrentExecutions = false, FlowExceptionsToTaskScheduler = true, IncludeCancelCommand = false)]
+    [RelayCommand(CanExecute = nameof(CanApplyChanges), AllowConcurrentExecutions = false, FlowExceptionsToTaskScheduler = true)]
     private async Task ApplyChangesAsync()
     {
         // requires restart
-        if (await dialogService.ShouldRestartAppAsync())
+        if (await dialogService.DisplayYesNoAlert(AppResources.RestartRequiredTitle, AppResources.RestartRequiredMessage))
         {
             // write the value
             preferences.AppNavigationMode = selectedNavigationMode;
-
-            // restart the app
-            deviceInformationService.RestartApp();
         }
         else
         {

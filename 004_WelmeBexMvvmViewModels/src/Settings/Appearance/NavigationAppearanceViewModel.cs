@@ -8,6 +8,7 @@ using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core;
+using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Utilities.Settings;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings.Appearance;
@@ -15,10 +16,10 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Appearance;
 /// <summary>
 /// The view model container for the launchers appearance
 /// </summary>
-public partial class NavigationAppearanceViewModel
+public partial class NavigationAppearanceViewModel : ObservableViewModel
 {
     /// <summary>
-    /// Items is taken from this manager's foreground items when the view model is built, and is not
+    /// Items is taken from this manager's launcher items when the view model is built, and is not
     /// refreshed later except by SetToDefaultAsync.
     /// </summary>
     private readonly LauncherPageManager launcherPageManager;
@@ -37,47 +38,40 @@ public partial class NavigationAppearanceViewModel
         this.errorService = errorService;
 
         // get the items in order
-        Items = new(launcherPageManager.ForegroundItems.Values.OrderBy(static x => x.Ordinal));
+        Items = new(launcherPageManager.AllLauncherItems);
 
         // watch for changes
         Items.CollectionChanged += ItemsOnCollectionChanged;
     }
 
     /// <inheritdoc cref="NavigationAppearanceViewModel"/>
-    public bool DisplayAsGrid => launcherPageManager.ShowAsGrid && launcherPageManager.LauncherMode == AppNavigationMode.NavigationPage;
+    public bool DisplayAsGrid => !launcherPageManager.ShouldUseFlyoutPage;
 
     /// <inheritdoc cref="NavigationAppearanceViewModel"/>
     public ObservableRangeCollection<LauncherPageItem> Items { get; }
 
     /// <summary>
-    /// Resets to Shell mode and saves before reloading, so the navigation rebuild reads the default
-    /// state.
+    /// Resets the stored page order, so the launcher shows the default order.
     /// </summary>
-    [RelayCommand(FlowExceptionsToTaskScheduler = true, IncludeCancelCommand = false)]
+    [RelayCommand(FlowExceptionsToTaskScheduler = true)]
     private async Task SetToDefaultAsync()
     {
         // this will set the state to what we need
-        launcherPageManager.LauncherMode = AppNavigationMode.Shell;
-        launcherPageManager.SaveState();
+        launcherPageManager.ResetPageOrder();
 
-        // reload
-        await launcherPageManager.PerformFirstLevelNavigationAsync();
-
-        // get a new list of items as well as the grid mode
-        Items.ReplaceRange(launcherPageManager.ForegroundItems.Values.OrderBy(static x => x.Ordinal));
+        // get a new list of items
+        Items.ReplaceRange(launcherPageManager.AllLauncherItems);
+        pageOrderChanged = false;
     }
 
     /// <inheritdoc cref="NavigationAppearanceViewModel"/>
     public void ApplyChanges()
     {
-        // we need to save state and perform first level navigation
-        launcherPageManager.SaveState();
-
         // may or may not need this
         if (pageOrderChanged)
         {
             // this will apply the changes to the main screen
-            Task.Run(async () => await launcherPageManager.PerformFirstLevelNavigationAsync());
+            launcherPageManager.SavePageOrder(Items);
 
             // reset it
             pageOrderChanged = false;

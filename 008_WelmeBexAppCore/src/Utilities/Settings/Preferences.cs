@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.Storage;
+using WelmeBex.AppCore.Primitives;
 
 namespace WelmeBex.Utilities.Settings;
 
@@ -36,6 +37,15 @@ public partial class Preferences
     {
         get => Get(nameof(AppLicenseAgreementVersionSetting), 0);
         set => Set(nameof(AppLicenseAgreementVersionSetting), value);
+    }
+
+    /// <summary>
+    /// How the app's pages are navigated; a navigation page over the launcher by default.
+    /// </summary>
+    public AppNavigationMode AppNavigationMode
+    {
+        get => (AppNavigationMode)Get(nameof(AppNavigationMode), (int)AppNavigationMode.NavigationPage);
+        set => Set(nameof(AppNavigationMode), (int)value);
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         /// <summary>
         /// Signal strength steps in dBm between the bars a device list shows.
         /// </summary>
-        public static readonly int SignalStrengthInterval = 20;
+        public const int SignalStrengthInterval = 20;
 
         public BluetoothLeScanHelper(IMessageLogService messageLogService = null)
         {
