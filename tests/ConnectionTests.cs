@@ -46,6 +46,23 @@ public class ConnectionTests
     }
 
     [Fact]
+    public async Task ConnectingReadsTheSupportedPIDsOfEachEcu()
+    {
+        var scanTool = new ScanTool();
+        Assert.False(scanTool.PIDs.HasPIDSupport);
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+
+        Assert.True(scanTool.PIDs.HasPIDSupport);
+        Assert.Contains(PID.SAE.EngineRPM, scanTool.PIDs.SupportedPIDs);
+        Assert.Contains(PID.SAE.AcceleratorPedalPositionF, scanTool.PIDs.SupportedPIDs);
+        Assert.DoesNotContain(PID.SAE.FuelPressure, scanTool.PIDs.SupportedPIDs);
+        Assert.DoesNotContain(PID.SAE.SupportedPIDs1, scanTool.PIDs.SupportedPIDs);
+        scanTool.Connection.Disconnect();
+        Assert.False(scanTool.PIDs.HasPIDSupport);
+    }
+
+    [Fact]
     public async Task EmulatedAdapterClearsItsCodesOnMode04()
     {
         var scanTool = new ScanTool();

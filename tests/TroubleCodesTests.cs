@@ -91,6 +91,23 @@ public class TroubleCodesTests
     }
 
     [Fact]
+    public async Task TheEmulatedAdapterGivesItsFreezeFrameAndTestResults()
+    {
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+
+        var frame = Assert.Single(scanTool.FreezeFrame.ReadFreezeFrames().Frames);
+        Assert.Equal("P0111", frame.TroubleCode.Code);
+        Assert.Equal(180, frame.Data.Select(result => result.Response).OfType<WelmeBex.OBD2.Parameters.Responses.PIDResponse>().Single(response => response.PID == PID.SAE.EngineCoolantTemp).Value);
+        var results = scanTool.Service06.ReadTestResults().OfType<OBDMIDResult>().ToList();
+        Assert.Equal(new[] { OBDMID.ExhaustGasMonitorBank1Sensor1, OBDMID.ExhaustGasMonitorBank1Sensor1, OBDMID.CatalystMonitorBank1 }, results.Select(result => result.OBDMID));
+        Assert.Equal(("449.692", "mV"), (results[0].Value, results[0].Units));
+
+        scanTool.TroubleCodes.ClearTroubleCodes(new ClearCodeOptions { IncludeGenericOBD2 = true });
+        Assert.Empty(scanTool.FreezeFrame.ReadFreezeFrames().Frames);
+    }
+
+    [Fact]
     public async Task ReadinessMonitorsAndTheMilAreReadFromPid01()
     {
         using var adapter = Elm327StandIn.Start("--stored", "P0301,P0420");

@@ -44,6 +44,7 @@ namespace WelmeBex.OBD2
                     throw new ConnectionFailureException(interfaceCommunicationType, result.IsPossibleProtocol ? ConnectionFailureReason.UnableToConnectToVehicle : ConnectionFailureReason.NoOBD2CompliantECUsFound);
 
                 ConnectionInformation = new ConnectionInformation(result.Channel, result.DetectedProtocol, communicator.AdapterName, result.IsOBDonUDS, result.ConnectionProfile);
+                ScanTool.PIDs.ReadSupportedPIDs();
                 ScanTool.Status.ConnectionId++;
                 ScanTool.MessageLog.WriteConnectionMessage("Connected");
             }
@@ -150,6 +151,7 @@ namespace WelmeBex.OBD2
             var communicator = ScanTool.Communicator;
             ScanTool.Communicator = null;
             ConnectionInformation = null;
+            ScanTool.PIDs.supportedPIDs = new();
             communicator?.Disconnect(true);
             communicator?.Dispose();
             if (communicator != null)

@@ -46,6 +46,33 @@ public partial class ScanToolPIDs : ScanToolBase, IPIDProvider
         return data == null ? null : pid.Converter.Convert(data.AsSpan(2), response.TimeStamp, ScanTool.Units.UnitSystem, converterOptions);
     }
 
+    /// <summary>
+    /// Reads the supported-PID bitmaps (mode 01 PIDs 00, 20, 40 ...) of every ECU, on while an ECU
+    /// says that the next range holds supported PIDs, into the supported PIDs by ECU.
+    /// </summary>
+    internal void ReadSupportedPIDs()
+    {
+        var read = new EcuSupportedPIDs();
+        bool more = true;
+        for (int range = 0; more && range < 0x100; range += 0x20)
+        {
+            more = false;
+            var response = ScanTool.ReadVehicleData(new Mode01Message(range));
+            foreach (var ecu in response.Data)
+            {
+                foreach (byte[] bitmap in ecu.Value.Where(bytes => bytes.Length >= 6 && bytes[0] == 0x41 && bytes[1] == range))
+                {
+                    var pids = (SupportedPIDsPIDResponse)PID.SAE.Find(range).Converter.Convert(bitmap[2..], response.TimeStamp, ScanTool.Units.UnitSystem).Response;
+                    read.Add(ecu.Key, pids.PIDs.Where(pid => pid.Number % 0x20 != 0));
+                    more |= (bitmap[5] & 1) != 0;
+                }
+            }
+        }
+        supportedPIDs = read;
+        supportedPIDsRead = true;
+        IsService01Supported = read.TotalPIDsSupported > 0;
+    }
+
     public IEnumerable<PID> GetNumericSAEPIDs() => NumericSAEPIDs;
 
     public IEnumerable<PID> GetSAEPIDs() => AllSAEPIDs;

@@ -53,6 +53,16 @@ namespace WelmeBex.OBD2.Parameters
         /// </summary>
         internal bool HasSupportFor(PID pid) => supportedPidsByEcu.Values.Any(pids => pids.Contains(pid));
 
+        /// <summary>
+        /// Adds the PIDs that an ECU reports as supported.
+        /// </summary>
+        internal void Add(EcuId ecuId, IEnumerable<PID> pids)
+        {
+            if (!supportedPidsByEcu.TryGetValue(ecuId, out var supported))
+                supportedPidsByEcu[ecuId] = supported = new SupportedPIDs();
+            supported.AddRange(pids);
+        }
+
         public IEnumerator<KeyValuePair<EcuId, SupportedPIDs>> GetEnumerator() => supportedPidsByEcu.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -273,33 +273,37 @@ namespace WelmeBex.OBD2.Communications.Adapters
                         new TroubleCodeResponse { Code = new byte[] { 0x0a, 0xaa, 0x0b, 0xbb }, Mode = 0x47 },
                         new TroubleCodeResponse { Code = new byte[] { 0x01, 0x11 }, Mode = 0x43 }
                     },
-                    // Keys are PID numbers; a null entry marks a PID that is listed but has no
-                    // freeze frame data.
+                    // Frame 0, keyed by PID number, each value as long as SAE J1979 gives that PID;
+                    // the support bitmaps and PID 02, the code that stored the frame, are worked
+                    // out when asked.
                     FreezeFrameBytes = new Dictionary<byte, byte[]>
                     {
-                        { 0x00, new byte[] { 0x00, 0x00, 0x00 } },
-                        { 0x01, new byte[] { 0xff, 0xff } },
-                        { 0x05, new byte[] { 0xdc, 0xdc, 0xdc, 0xdc, 0xdc } },
-                        { 0x07, new byte[] { 0x33, 0x33, 0x33, 0x33 } },
-                        { 0x13, new byte[] { 0x66, 0x66 } },
-                        { 0x15, new byte[] { 0x55, 0x55, 0x55, 0x55 } },
-                        { 0x20, new byte[] { 0xee, 0x0d, 0xcd } },
-                        { 0x23, null },
+                        { 0x05, new byte[] { 0xdc } },
+                        { 0x07, new byte[] { 0x33 } },
+                        { 0x13, new byte[] { 0x66 } },
+                        { 0x15, new byte[] { 0x55, 0x55 } },
                         { 0x2f, new byte[] { 0xab } },
                         { 0x30, new byte[] { 0x03 } },
                         { 0x31, new byte[] { 0x00, 0x77 } },
                         { 0x33, new byte[] { 0xbb } },
-                        { 0x34, new byte[] { 0x18, 0x00 } },
+                        { 0x34, new byte[] { 0x18, 0x00, 0x80, 0x00 } },
                         { 0x42, new byte[] { 0x34, 0x12 } },
-                        { 0x43, new byte[] { 0xff, 0xff, 0xff, 0xff } },
+                        { 0x43, new byte[] { 0xff, 0xff } },
                         { 0x44, new byte[] { 0xee, 0xee } },
                         { 0x45, new byte[] { 0xee } },
                         { 0x4d, new byte[] { 0xee, 0x00 } },
-                        { 0x5c, new byte[] { 0xdd } },
-                        { 0x78, null },
-                        { 0x7f, null }
+                        { 0x5c, new byte[] { 0xdd } }
                     },
-                    Mode06Bytes = new[] { new byte[] { 0x01, 0x47 }, new byte[] { 0x02, 0x00 }, new byte[] { 0x03, 0x00, 0x00, 0x00 }, new byte[] { 0x04, 0x47 }, new byte[] { 0xff } },
+                    // On-board monitoring tests, nine bytes each as SAE J1979 gives them on CAN: the
+                    // monitor ID, the test ID, the unit and scaling ID, then value, minimum and
+                    // maximum in two bytes each. Oxygen sensor bank 1 sensor 1, its rich to lean
+                    // and lean to rich threshold voltages (0.122 mV a bit), and catalyst bank 1.
+                    Mode06Bytes = new[]
+                    {
+                        new byte[] { 0x01, 0x01, 0x0A, 0x0E, 0x66, 0x0E, 0x66, 0x0E, 0x66 },
+                        new byte[] { 0x01, 0x02, 0x0A, 0x0E, 0x66, 0x0E, 0x66, 0x0E, 0x66 },
+                        new byte[] { 0x21, 0x80, 0x24, 0x00, 0x47, 0x00, 0x00, 0x00, 0x80 }
+                    },
                     // The VIN is seven ASCII bytes spelling "TESTVIN", not a full-length VIN.
                     VinBytes = new[] { (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'V', (byte)'I', (byte)'N' },
                     InPerformanceTrackingCounterBytes = new byte[] { 1, 2, 3 },
@@ -417,10 +421,18 @@ namespace WelmeBex.OBD2.Communications.Adapters
                         reply.AddRange(didPid.GetValue(now));
                         return reply.ToArray();
                     case 0x02:
-                        if (request.Length < 2 || !FreezeFrameBytes.TryGetValue(request[1], out var frameData) || frameData == null)
+                        // 42, the PID, the frame number and the data; only frame 0 is stored.
+                        if (request.Length < 3 || request[2] != 0)
+                            return null;
+                        byte[] frameData;
+                        if (request[1] % 0x20 == 0)
+                            frameData = SupportBitmap(request[1], FreezeFrameBytes.Keys.Append((byte)0x02));
+                        else if (request[1] == 0x02)
+                            frameData = FreezeFrameBytes.Count == 0 ? new byte[2] : TroubleCodes.FirstOrDefault(c => c.Mode == 0x43)?.Code[..2] ?? new byte[2];
+                        else if (!FreezeFrameBytes.TryGetValue(request[1], out frameData))
                             return null;
                         reply.Add(request[1]);
-                        reply.Add(request.Length > 2 ? request[2] : (byte)0);
+                        reply.Add(0);
                         reply.AddRange(frameData);
                         return reply.ToArray();
                     case 0x03:
@@ -435,11 +447,19 @@ namespace WelmeBex.OBD2.Communications.Adapters
                         FreezeFrameBytes = new Dictionary<byte, byte[]>();
                         return reply.ToArray();
                     case 0x06:
-                        var result = Mode06Bytes.FirstOrDefault(b => request.Length > 1 && b[0] == request[1]);
-                        if (result == null)
+                        // Monitor IDs 00, 20, 40 ... give the bitmap of the supported monitors, any
+                        // other the tests of that monitor.
+                        if (request.Length < 2)
                             return null;
-                        reply.AddRange(result);
-                        return reply.ToArray();
+                        if (request[1] % 0x20 == 0)
+                        {
+                            reply.Add(request[1]);
+                            reply.AddRange(SupportBitmap(request[1], Mode06Bytes.Select(test => test[0])));
+                            return reply.ToArray();
+                        }
+                        foreach (var test in Mode06Bytes.Where(test => test[0] == request[1]))
+                            reply.AddRange(test);
+                        return reply.Count > 1 ? reply.ToArray() : null;
                     case 0x09:
                         var infoTypes = new Dictionary<byte, byte[]>
                         {
