@@ -85,6 +85,9 @@ public class ConnectionTests
         Assert.True(scanTool.IsConnected);
         Assert.Equal(CommunicationProtocol.ISO15765_4CAN_11_500, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
         Assert.Equal(1726, ReadEngineRpm(scanTool));
+        // The adapter's input voltage (ATRV), read through the adapter voltage PID.
+        var voltage = ((WelmeBex.OBD2.Communications.Adapters.ElmCommunicator)scanTool.Communicator).ReadInputVoltage();
+        Assert.Equal((12.6, PID.Adapter.AdapterVoltage), (voltage.Value, voltage.PID));
         scanTool.Disconnect();
         Assert.False(scanTool.IsConnected);
     }

@@ -173,6 +173,61 @@ public class PIDsTests
         Assert.Equal(kilowatts * 1000 / (1000 * 2 * Math.PI / 60), newtonMetres.Value, 6);
     }
 
+    [Fact]
+    public void ACombinationPIDWorksItsOperationsInOrderOnceItHasEachPIDsValue()
+    {
+        var pid = new CombinationUserPID("Revs per speed", 0x100, new WelmeBex.OBD2.Units.Units("rpm/(km/h)", "rpm/mph"), new UniqueId("revs-per-speed"));
+        pid.AddOperation(new UserDefinedPIDOperation(MathOperation.Add, PID.SAE.EngineRPM));
+        pid.AddOperation(new UserDefinedConstantOperation(MathOperation.Add, 74));
+        pid.AddOperation(new UserDefinedPIDOperation(MathOperation.Divide, PID.SAE.VehicleSpeed));
+        PIDResponse rpm = Decode(PID.SAE.EngineRPM, UnitSystem.Metric, 0x1A, 0xF8).PIDResponse;
+        PIDResponse speed = PID.SAE.VehicleSpeed.Converter.Convert(new byte[] { 50 }, Time.AddSeconds(1), UnitSystem.Metric).PIDResponse;
+
+        Assert.Null(pid.AddPIDResponse(rpm));
+        var value = Assert.IsType<ExternalPIDResponse>(pid.AddPIDResponse(speed));
+
+        Assert.Equal(36, value.ValueMetric, 6);
+        Assert.Equal(1800 / (50 / 1.609344), value.ValueEnglish, 6);
+        Assert.Equal(Time.AddSeconds(1), value.Time);
+
+        // A copy is written out and read back, the PIDs it works on found again by their ids.
+        CombinationUserPID copy = pid.Clone();
+        Assert.Equal(new[] { PID.SAE.EngineRPM, PID.SAE.VehicleSpeed }, copy.GetRequiredPIDs());
+        copy.AddPIDResponse(rpm);
+        Assert.Equal(36, copy.AddPIDResponse(speed).ValueMetric, 6);
+        pid.Reset();
+        Assert.Null(pid.AddPIDResponse(speed));
+    }
+
+    private sealed class MonitorSettings : WelmeBex.Utilities.Settings.IPIDMonitorInitialization, IUnitSystemProvider
+    {
+        public bool IsKeepAliveEnabled => false;
+        public int DwellTimeMSec => 10;
+        public bool SupportsDataPlayback => false;
+        public UnitSystem UnitSystem => UnitSystem.Metric;
+    }
+
+    [Fact]
+    public async Task TheMonitorWorksOutACalculatedPIDFromTheValuesItReadsForIt()
+    {
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(WelmeBex.OBD2.Communications.InterfaceCommunicationType.DemoMode, null);
+        var settings = new MonitorSettings();
+        var monitor = new WelmeBex.Utilities.PIDMonitor(scanTool, settings, settings);
+        var arrived = new TaskCompletionSource<GenericPIDResponse>();
+        monitor.NewPIDResponseArrived += (_, e) => arrived.TrySetResult(e.PIDResponse);
+        monitor.Options.SelectedPids.Add(PID.Calculated.AFRatioCommanded);
+
+        monitor.Start();
+        var response = Assert.IsType<PIDResponse>(await arrived.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+        await monitor.StopEverything();
+
+        // The emulated equivalence ratio swings from 30 to 80 raw, 0.0009 to 0.0024, times the
+        // fuel's stoichiometric ratio (about 14.7).
+        Assert.Same(PID.Calculated.AFRatioCommanded, response.PID);
+        Assert.InRange(response.Value, 0.01, 0.04);
+    }
+
     [Theory]
     [InlineData("((A*256)+B)/4", 1726)]
     [InlineData("A*256+B/4", 6718)]

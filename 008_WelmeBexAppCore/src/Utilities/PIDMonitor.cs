@@ -29,6 +29,7 @@ public class PIDMonitor : IPIDMonitor
         this.unitSystemProvider = unitSystemProvider;
         isKeepAliveEnabled = initialization.IsKeepAliveEnabled;
         dwellTimeMSec = initialization.DwellTimeMSec;
+        CalculatedPID.Initialize(scanTool, new CalculatedPIDSettings());
     }
 
     public PIDMonitorOptions Options { get; } = new();
@@ -147,10 +148,14 @@ public class PIDMonitor : IPIDMonitor
 
     /// <summary>
     /// Reads a mode 01 PID of the active ECU (the first to answer) and converts its bytes; a PID
-    /// the vehicle doesn't answer gives nothing.
+    /// the vehicle doesn't answer gives nothing. A calculated PID is worked out from the PIDs it
+    /// requires, read in turn.
     /// </summary>
     private IEnumerable<GenericPIDResponse> Read(PID pid)
     {
+        if (pid is CalculatedPID calculated)
+            return calculated.GetRequiredPIDs().SelectMany(Read).OfType<PIDResponse>().Select(calculated.AddPIDResponse).Where(response => response != null).ToList();
+
         if (pid is not SAEPID || pid.Converter == null)
             return [];
 

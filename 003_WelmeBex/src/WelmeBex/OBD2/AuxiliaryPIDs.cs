@@ -84,6 +84,7 @@ namespace WelmeBex.OBD2
 		/// </summary>
 		internal AuxiliaryPIDs()
 		{
+			ScantoolInputVoltage = new AuxiliaryPID(Names.ScantoolInputVoltage, 0, UpdatePriority.MediumHigh, WelmeBex.OBD2.Units.UnitCategory.Volts, new UnitedBounds(new Bounds(0, 24)));
 		}
 	}
 }

@@ -12,6 +12,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using System.Xml;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
+using UniqueId = WelmeBex.OBD2.Parameters.UniqueId;
 
 namespace WelmeBex.OBD2
 {
@@ -40,7 +44,7 @@ namespace WelmeBex.OBD2
         /// <summary>
         /// The name is also used as the description, and uniqueId may be null, as FromXml passes.
         /// </summary>
-        public CombinationUserPID(string name, int pidNumber, Units units, UniqueId uniqueId)
+        public CombinationUserPID(string name, int pidNumber, Units.Units units, UniqueId uniqueId)
             : base(name, name, pidNumber, UpdatePriority.Unknown, units, uniqueId)
         {
             // New combinations start active; UpdateFromXmlNode may replace this from the IsActive
@@ -380,12 +384,12 @@ namespace WelmeBex.OBD2
             // UserPIDManager; the as-cast gives null if that PID is not a CombinationUserPID.
             if (xmlNode.Attributes["uid"] != null)
             {
-                return UserPIDManager.GetUserPID(new UniqueId(xmlNode.Attributes["uid"].InnerText)) as CombinationUserPID;
+                return UserPIDManager.Find(new UniqueId(xmlNode.Attributes["uid"].InnerText)) as CombinationUserPID;
             }
             else
             {
                 // Starts blank, with empty units and no id, and is then filled from the node.
-                CombinationUserPID pid = new CombinationUserPID(string.Empty, number, Units.Empty, null);
+                CombinationUserPID pid = new CombinationUserPID(string.Empty, number, WelmeBex.OBD2.Units.Units.Empty, null);
 
                 pid.UpdateFromXmlNode(xmlNode, cultureInfo, number);
 
@@ -400,7 +404,7 @@ namespace WelmeBex.OBD2
             SetName(xmlNode["Name"].InnerText);
             Number = number;
             if (xmlNode["Units"] != null)
-                Units = Units.FromXml(xmlNode["Units"], cultureInfo);
+                Units = WelmeBex.OBD2.Units.Units.FromXml(xmlNode["Units"], cultureInfo);
             if (xmlNode["IsActive"] != null)
                 IsActive = bool.Parse(xmlNode["IsActive"].InnerText);
             if (xmlNode["Category"] != null)

@@ -20,6 +20,7 @@ using System.IO;
 using System.Globalization;
 using WelmeBex.DtcDatabase;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Converters;
 using WelmeBex.OBD2.TroubleCodes;
 
 namespace WelmeBex.OBD2
@@ -488,16 +489,16 @@ namespace WelmeBex.OBD2
                 // that reading the log restores the same scaling.
                 writer.WriteStartElement("TestConfig1");
                 writer.WriteStartElement("EquivalenceRatioScale");
-                writer.WriteString(EquivalenceRatio.FuelAirEquivalenceRatioScale.ToString(cultureInfo));
+                writer.WriteString(ConverterOptions.Default.TestConfiguration.LambdaScaleFactor.ToString(cultureInfo));
                 writer.WriteEndElement();
                 writer.WriteStartElement("OxygenSensorVoltageScale");
-                writer.WriteString(OxygenSensorVoltage.OxygenSensorVoltageScale.ToString(cultureInfo));
+                writer.WriteString(ConverterOptions.Default.TestConfiguration.OxygenSensorLambdaVoltageScaleFactor.ToString(cultureInfo));
                 writer.WriteEndElement();
                 writer.WriteStartElement("OxygenSensorCurrentScale");
-                writer.WriteString(OxygenSensorCurrent.OxygenSensorCurrentScale.ToString(cultureInfo));
+                writer.WriteString(ConverterOptions.Default.TestConfiguration.OxygenSensorLambdaCurrentScaleFactor.ToString(cultureInfo));
                 writer.WriteEndElement();
                 writer.WriteStartElement("IntakeManifoldPressureScale");
-                writer.WriteString(IntakeManifoldPressure.ManifoldPressureScale.ToString(cultureInfo));
+                writer.WriteString(ConverterOptions.Default.TestConfiguration.IntakeManifoldPressureScaleFactor.ToString(cultureInfo));
                 writer.WriteEndElement();
                 writer.WriteEndElement();
 
@@ -505,7 +506,7 @@ namespace WelmeBex.OBD2
                 // separately from the TestConfig1 values.
                 writer.WriteStartElement("TestConfig2");
                 writer.WriteStartElement("MassAirFlowScale");
-                writer.WriteString(Lambda.MassAirFlowScale.ToString(cultureInfo));
+                writer.WriteString(ConverterOptions.Default.TestConfiguration.MassAirFlowRateScaleFactor.ToString(cultureInfo));
                 writer.WriteEndElement();
                 writer.WriteEndElement();
 
@@ -608,24 +609,21 @@ namespace WelmeBex.OBD2
                                     switch (subnode.Name)
                                     {
                                         case "EquivalenceRatioScale":
-                                            // Writes the file's value into a process-wide static
+                                            // Writes the file's value into the process-wide
                                             // scale, so decoding elsewhere changes after a log is
-                                            // read. The same value is then copied into the voltage
-                                            // and current ratio scales.
-                                            EquivalenceRatio.FuelAirEquivalenceRatioScale = double.Parse(subnode.InnerText, cultureInfo);
-                                            OxygenSensorVoltage.OxygenSensorVoltageRatioScale = EquivalenceRatio.FuelAirEquivalenceRatioScale;
-                                            OxygenSensorCurrent.OxygenSensorCurrentRatioScale = EquivalenceRatio.FuelAirEquivalenceRatioScale;
+                                            // read; the voltage and current ratios use it too.
+                                            ConverterOptions.Default.TestConfiguration.LambdaScaleFactor = double.Parse(subnode.InnerText, cultureInfo);
                                             break;
                                         case "OxygenSensorVoltageScale":
                                             // Like the scales above, this replaces a static value
                                             // that every later decode uses, not just this log.
-                                            OxygenSensorVoltage.OxygenSensorVoltageScale = double.Parse(subnode.InnerText, cultureInfo);
+                                            ConverterOptions.Default.TestConfiguration.OxygenSensorLambdaVoltageScaleFactor = double.Parse(subnode.InnerText, cultureInfo);
                                             break;
                                         case "OxygenSensorCurrentScale":
-                                            OxygenSensorCurrent.OxygenSensorCurrentScale = double.Parse(subnode.InnerText, cultureInfo);
+                                            ConverterOptions.Default.TestConfiguration.OxygenSensorLambdaCurrentScaleFactor = double.Parse(subnode.InnerText, cultureInfo);
                                             break;
                                         case "IntakeManifoldPressureScale":
-                                            IntakeManifoldPressure.ManifoldPressureScale = double.Parse(subnode.InnerText, cultureInfo);
+                                            ConverterOptions.Default.TestConfiguration.IntakeManifoldPressureScaleFactor = double.Parse(subnode.InnerText, cultureInfo);
                                             break;
                                     }
                                 }
@@ -638,7 +636,7 @@ namespace WelmeBex.OBD2
                                         case "MassAirFlowScale":
                                             // Restores the mass air flow scale saved in
                                             // TestConfig2 into the static field used by Lambda.
-                                            Lambda.MassAirFlowScale = double.Parse(subnode.InnerText, cultureInfo);
+                                            ConverterOptions.Default.TestConfiguration.MassAirFlowRateScaleFactor = double.Parse(subnode.InnerText, cultureInfo);
                                             break;
                                     }
                                 }
@@ -1226,7 +1224,7 @@ namespace WelmeBex.OBD2
         public DataTransactionEventArgs(string dataSent, string dataReceived, bool connecting, bool dataSentOnly, MessageDebugLevel debugLevel)
         {
             // The time stamp is taken when the args object is built, not when a handler reads it.
-            this.timeStamp = PreciseTime.UTCNow;
+            this.timeStamp = PreciseTime.UtcNow;
             this.dataSent = dataSent;
             this.dataReceived = dataReceived;
             this.connecting = connecting;

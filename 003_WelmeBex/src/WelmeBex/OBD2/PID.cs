@@ -12,7 +12,7 @@ namespace WelmeBex.OBD2.Parameters
 	/// </summary>
 	public abstract partial class PID
 	{
-		private static AuxiliaryPIDs auxiliaryPIDs;
+		private static AuxiliaryPIDs auxiliaryPIDs = new AuxiliaryPIDs();
 
 
 		/// <summary>
@@ -100,12 +100,36 @@ namespace WelmeBex.OBD2.Parameters
 
 
 		/// <summary>
-		/// The method for serializing the PID.
+		/// The method for serializing the PID: its type and unique id, written as attributes of
+		/// the element the caller has opened, by which FromXml finds the PID again.
 		/// </summary>
 		/// <param name="writer">Writer.</param>
 		/// <param name="cultureInfo">Culture info.</param>
 		public virtual void ToXml(XmlWriter writer, CultureInfo cultureInfo)
 		{
+			writer.WriteAttributeString("type", PIDType.ToString());
+			writer.WriteAttributeString("id", UniqueId?.Value);
+		}
+
+		/// <summary>
+		/// The short form a log writes for each reading.
+		/// </summary>
+		public void ToXmlShort(XmlWriter writer, CultureInfo cultureInfo)
+		{
+			ToXml(writer, cultureInfo);
+		}
+
+		/// <summary>
+		/// The PID that ToXml wrote: the id's prefix picks its loader, else its type does; an id
+		/// of neither is a user PID's. Null when no PID has that id.
+		/// </summary>
+		public static PID FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
+		{
+			var uniqueId = new UniqueId(xmlNode.Attributes["id"].Value);
+			Loader loader = pidLoaders.FirstOrDefault(pair => uniqueId.Value.StartsWith(pair.Key)).Value;
+			if (loader == null && !pidTypeLoaders.TryGetValue(Enum.Parse<PIDType>(xmlNode.Attributes["type"].Value), out loader))
+				loader = UserPIDManager.Find;
+			return loader(uniqueId);
 		}
 
 		/// <summary>

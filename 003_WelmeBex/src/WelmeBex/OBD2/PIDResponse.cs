@@ -19,7 +19,13 @@ namespace WelmeBex.OBD2.Parameters.Responses {
         internal PIDResponse(PID pid, DateTime timeStamp, double numericValue, double englishValue, double metricValue)
             : base(pid, timeStamp, numericValue) {
             this.ValueMetric = metricValue;
+            this.valueEnglish = englishValue;
         }
+
+        /// <summary>
+        /// The English value when it was given with the metric one, not worked out from it.
+        /// </summary>
+        private readonly double? valueEnglish;
 
         /// <summary>
         /// Calibrates the value in the current display system, then derives the metric value back

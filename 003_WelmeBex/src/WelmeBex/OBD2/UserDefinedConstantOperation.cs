@@ -103,7 +103,7 @@ namespace WelmeBex.OBD2
             get
             {
                 // Every constant operation shows the same localized text.
-                return Resources.ConstantText;
+                return Properties.Resources.ConstantText;
             }
         }
 

@@ -6,6 +6,9 @@
  */
 using System.Xml;
 using System.Globalization;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2
 {

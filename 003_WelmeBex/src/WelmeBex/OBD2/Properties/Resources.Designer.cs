@@ -14,6 +14,20 @@ internal class Resources
         get;
     }
 
+    internal static CultureInfo Culture
+    {
+        get => resourceCulture;
+        set => resourceCulture = value;
+    }
+
+    internal static string DataErrorOccurredText => "A data error occurred.";
+
+    internal static string ConnectingCanceledMessage => "Connecting was canceled.";
+
+    internal static string NotConnectedMessage => "Not connected.";
+
+    internal static string ConstantText => "Constant";
+
     /// <summary>
     /// The emission readiness standards, from the embedded Readiness.txt.
     /// </summary>

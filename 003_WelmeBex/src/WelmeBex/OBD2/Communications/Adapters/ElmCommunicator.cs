@@ -12,6 +12,10 @@ using WelmeBex.OBD2.Responses;
 using System.IO;
 using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
+using System.Text;
 
 namespace WelmeBex.OBD2.Communications.Adapters
 {
@@ -276,6 +280,7 @@ namespace WelmeBex.OBD2.Communications.Adapters
                 foreach (var command in communicationSettings?.InterfaceInitializationCommands ?? Enumerable.Empty<string>())
                     SendElmCommand(command, ReadElmCommandOptions.DoNotVerify);
                 CheckForCancel();
+                ReadInputVoltage();
 
                 communicationDriver.SetTimeouts(PostConnectReadTimeout, PostConnectWriteTimeout);
                 IsInterfaceConnected = true;
@@ -516,11 +521,23 @@ namespace WelmeBex.OBD2.Communications.Adapters
             return new VehicleResponse(table, now);
         }
 
+        /// <summary>
+        /// Reads the adapter's input voltage (ATRV) through the adapter voltage PID, keeping the
+        /// highest voltage seen.
+        /// </summary>
+        internal PIDResponse ReadInputVoltage()
+        {
+            var reply = SendElmCommand(ELMCommands.ReadInputVoltage, ReadElmCommandOptions.Verify);
+            var voltage = PID.Adapter.AdapterVoltage.Converter.Convert(Encoding.ASCII.GetBytes(reply), DateTime.Now, UnitSystem.Metric, null).PIDResponse;
+            elmState.MaxVoltageRead = Math.Max(elmState.MaxVoltageRead, voltage.Value);
+            return voltage;
+        }
+
         internal override bool VerifyInterfaceConnection()
         {
             try
             {
-                return SendElmCommand(ELMCommands.ReadInputVoltage, ReadElmCommandOptions.Verify).Length > 0;
+                return ReadInputVoltage() != null;
             }
             catch (Exception ex) when (ex is IOException || ex is TimeoutException || ex is ObjectDisposedException)
             {

@@ -38,7 +38,7 @@ namespace WelmeBex.OBD2.Parameters.Responses
         /// <summary>
         /// Gets the time at which the response was logged
         /// </summary>
-        public DateTime Time { get => this.time; private set => this.time = value; }
+        public DateTime Time { get => this.time; internal set => this.time = value; }
 
         /// <summary>
         /// Gets the PIDResult in which this PIDResponse resides

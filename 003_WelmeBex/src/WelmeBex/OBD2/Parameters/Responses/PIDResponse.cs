@@ -38,7 +38,17 @@ namespace WelmeBex.OBD2.Parameters.Responses
         /// <summary>
         /// Obtains the value presented in English units
         /// </summary>
-        public double ValueEnglish => this.PID.Converter == null ? this.ValueMetric : this.ValueMetric * this.PID.Converter.ToEnglishScaleFactor + this.PID.Converter.EnglishOffset;
+        public double ValueEnglish => this.valueEnglish ?? (this.PID.Converter == null ? this.ValueMetric : this.ValueMetric * this.PID.Converter.ToEnglishScaleFactor + this.PID.Converter.EnglishOffset);
+
+        /// <summary>
+        /// The value in the unit system given.
+        /// </summary>
+        public double GetValue(UnitSystem unitSystem) => unitSystem == UnitSystem.English ? this.ValueEnglish : this.ValueMetric;
+
+        /// <summary>
+        /// Takes the time of another response, as a value worked out from it does.
+        /// </summary>
+        internal void SetTimeFrom(GenericPIDResponse response) => this.Time = response.Time;
 
         #endregion
 
