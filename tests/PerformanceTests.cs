@@ -1,3 +1,8 @@
+using System.Reflection;
+using Microsoft.Maui.Storage;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Performance;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Units;
@@ -11,10 +16,14 @@ using Xunit;
 namespace WelmeBex.Tests;
 
 /// <summary>
-/// The performance timers over the vehicle speed of the emulated adapter.
+/// The performance timers' view models over the vehicle speed of the emulated adapter.
 /// </summary>
-public class PerformanceTests
+public class PerformanceTests : IDisposable
 {
+    private readonly string appDataDirectory = Directory.CreateTempSubdirectory("welmebex-performance-").FullName;
+
+    public void Dispose() => Directory.Delete(appDataDirectory, true);
+
     private sealed class Settings : IPIDMonitorInitialization, IUnitSystemProvider
     {
         public bool IsKeepAliveEnabled => false;
@@ -23,35 +32,57 @@ public class PerformanceTests
         public UnitSystem UnitSystem => UnitSystem.Metric;
     }
 
-    private sealed class Vehicles : VehicleManagementBase;
+    private sealed class AppFileSystem(string directory) : IFileSystem
+    {
+        public string CacheDirectory => directory;
+        public string AppDataDirectory => directory;
+        public Task<Stream> OpenAppPackageFileAsync(string filename) => throw new FileNotFoundException(filename);
+        public Task<bool> AppPackageFileExistsAsync(string filename) => Task.FromResult(false);
+    }
 
     /// <summary>
-    /// The emulated vehicle averages 10 km/h, so the run takes about two and a half minutes.
+    /// The emulated vehicle averages 10 km/h, so the run takes about two and a half minutes; the
+    /// run is kept and opens in its details.
     /// </summary>
     [Fact]
     public async Task QuarterMileIsTimedOverASimulatedRun()
     {
+        typeof(FileSystem).GetMethod("SetCurrent", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new AppFileSystem(appDataDirectory)]);
         var settings = new Settings();
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var pidMonitor = new PIDMonitor(scanTool, settings, settings);
-        var timer = new QuarterMileTimer(TimeSpan.FromMilliseconds(50), pidMonitor, new DistanceCalculator(pidMonitor), new Vehicles(), null);
-        var statuses = new List<PerformanceTimerStatus>();
-        var eighthMile = new List<ThresholdReachedEventArgs>();
-        var completed = new TaskCompletionSource<QuarterMileResults>();
-        timer.PerformanceTimerStatusUpdated += (_, e) => statuses.Add(e.PerformanceTimeStatus);
-        timer.DistanceThresholdReached += (_, e) => eighthMile.Add(e);
-        timer.QuarterMileRunCompleted += (_, e) => completed.TrySetResult(e.Results);
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = "1", Name = "Test car" };
+        var dialogs = Answers.Of<IDialogService>();
+        var navigation = Answers.Of<INavigationService>();
+        var performanceNavigation = Answers.Of<IPerformanceNavigation>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Performance)] = performanceNavigation;
+        var viewModel = new QuarterMileViewModel(scanTool, pidMonitor, new DistanceCalculator(pidMonitor), vehicles, navigation, dialogs, Answers.Of<IErrorService>(), new InlineMainThread());
+        var statuses = new List<string>();
+        viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.StatusText) && !viewModel.StatusText.EndsWith("sec")) statuses.Add(viewModel.StatusText); };
 
-        timer.Start();
-        var results = await completed.Task.WaitAsync(TimeSpan.FromMinutes(4));
+        Assert.False(viewModel.DisplayResultsCommand.CanExecute(null));
+        viewModel.StartCommand.Execute(null);
+        var deadline = DateTime.Now.AddMinutes(4);
+        while (QuarterMileResults.GetFromJsonFile().Count == 0 && DateTime.Now < deadline)
+            await Task.Delay(200);
         await pidMonitor.StopEverything();
 
-        Assert.Equal([PerformanceTimerStatus.Waiting, PerformanceTimerStatus.MeasuringPerformance, PerformanceTimerStatus.PerformanceComplete], statuses);
-        Assert.Equal((double)QuarterMileDistance.EighthMile, Assert.Single(eighthMile).Distance);
+        Assert.Equal(["Waiting for the vehicle to pull away", "Recording", "Complete"], statuses);
+        Assert.True(viewModel.DistanceIntervals[0].IsCompleted);
+        Assert.Matches(@"^\d+\.\d\d$", viewModel.DistanceIntervals[0].Time);
+        var results = Assert.Single(QuarterMileResults.GetFromJsonFile());
         Assert.Equal(["EighthMile", "QuarterMile"], results.Distances.Select(distance => distance.Name));
         Assert.True(results.IsMetricResults);
         Assert.Equal([10, 20], results.Splits.Select(split => split.Speed));
         Assert.True(results.Distances[0].Time < results.Distances[1].Time);
+
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplaySingleOptionSelector)] = new ValueSingleOptionItem<QuarterMileResults>(results);
+        await viewModel.DisplayResultsCommand.ExecuteAsync(null);
+        var shown = (QuarterMileResults)Answers.For(performanceNavigation).Calls.Single().Args[0]!;
+        var details = new QuarterMileDetailsViewModel(null!, vehicles, dialogs, null!, Answers.Of<IErrorService>());
+        details.SetResults(shown);
+        Assert.Equal(["EighthMile", "QuarterMile"], details.DistanceIntervals.Select(interval => interval.Name));
     }
 }

@@ -8,22 +8,27 @@ using WelmeBex.Utilities;
 using WelmeBex.Utilities.Performance;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
-using WelmeBex.WebServices.Http;
+using CommunityToolkit.Mvvm.Input;
 
-using ResStrings = Resources.Strings;
+using ResStrings = Resources.AppResources;
 
 
 
-public partial class DeltaSpeedViewModel
-	: PerformanceTimerViewModel
+/// <remarks>
+/// Its fields are set before the base constructor reports the Ready status, which builds the timer.
+/// </remarks>
+public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences preferences, IPIDMonitor pidMonitor,
+		IVehicleManagementService vehicleManagementService, IDialogService dialogService, IErrorService errorService,
+		IMainThreadService mainThreadService )
+	: PerformanceTimerViewModel( scanTool.UnitSystemProvider, errorService )
 {
-	private readonly ScanTool scanTool;
-	private readonly IPIDMonitor pidMonitor;
-	private readonly Preferences preferences;
-	private readonly IVehicleManagementService vehicleManagementService;
-	private readonly IDialogService dialogService;
-	private readonly IErrorService errorService;
-	private readonly IMainThreadService mainThreadService;
+	private readonly ScanTool scanTool = scanTool;
+	private readonly IPIDMonitor pidMonitor = pidMonitor;
+	private readonly Preferences preferences = preferences;
+	private readonly IVehicleManagementService vehicleManagementService = vehicleManagementService;
+	private readonly IDialogService dialogService = dialogService;
+	private readonly IErrorService errorService = errorService;
+	private readonly IMainThreadService mainThreadService = mainThreadService;
 	private DeltaSpeedTimer? deltaSpeedTimer;
 	private double fastestTime;
 	private string? lastResult;
@@ -35,13 +40,24 @@ public partial class DeltaSpeedViewModel
 
 	public string LastResult
 	{
-		set => this.TrySetProperty( storage: ref this.lastResult, value );
+		get => this.lastResult;
+		set => this.SetProperty( ref this.lastResult, value );
 	}
 
 	public string FastestResult
 	{
-		set => this.TrySetProperty( storage: ref this.fastestResult, value );
+		get => this.fastestResult;
+		set => this.SetProperty( ref this.fastestResult, value );
 	}
+
+	internal int StartSpeedInUnitSystem => 0;
+
+	/// <summary>
+	/// The timer's finish speed, 60 mph, in the unit system's speed unit.
+	/// </summary>
+	internal int FinishSpeedInUnitSystem => this.SpeedUnits == Resources.StringConstants.SpeedUnitStringImperial ? 60 : 97;
+
+	public string SpeedRangeString => $"{this.StartSpeedInUnitSystem}-{this.FinishSpeedInUnitSystem} {this.SpeedUnits}";
 
 	private PerformanceTimerStatus TimerStatus
 		=> this.PerformanceTimer?.Status ?? PerformanceTimerStatus.Unavailable;
@@ -71,10 +87,7 @@ public partial class DeltaSpeedViewModel
 		}
 		catch( Exception ex )
 		{
-			this.errorService.HandleError(
-					context: new ErrorHandlerContext(
-							exception: ex,
-							message: ResStrings.Errors.AcquirePrimaryMonitor_str ) );
+			this.errorService.ShowError( ex, ResStrings.Errors.AcquirePrimaryMonitor_str );
 		}
 	}
 
@@ -88,10 +101,7 @@ public partial class DeltaSpeedViewModel
 		}
 		catch( Exception ex )
 		{
-			this.errorService.HandleError(
-					context: new ErrorHandlerContext(
-							exception: ex,
-							message: ResStrings.Errors.ReleasePrimaryMonitor_str ) );
+			this.errorService.ShowError( ex, ResStrings.Errors.ReleasePrimaryMonitor_str );
 		}
 	}
 
@@ -120,6 +130,7 @@ public partial class DeltaSpeedViewModel
 			this.deltaSpeedTimer.TimerUpdated += this.DeltaSpeedTimer_TimerUpdated;
 			this.deltaSpeedTimer.RunCompleted += this.DeltaSpeedTimer_RunCompleted;
 			this.deltaSpeedTimer.SpeedThresholdReached += this.DeltaSpeedTimer_SpeedThresholdReached;
+			this.SetTimer( this.deltaSpeedTimer );
 			break;
 
 		case PerformanceTimerStatus.RunInProgress:
@@ -148,24 +159,23 @@ public partial class DeltaSpeedViewModel
 
 	private void beginLoadLastAndFastestTimes()
 	{
-		var boundVehicle = this.vehicleManagementService.BoundVehicle;
+		var boundVehicle = this.vehicleManagementService.ActiveVehicle;
 
 		if( boundVehicle is null )
 			return;
 
 		var defaultString = ResStrings.Generic.NoResult_str;
 
-		// Stored last and fastest values are formatted through the vehicle's test sections. A null
-		// result shows the no-result text.
-		this.LastResult = boundVehicle.GetTestSections().UpdateDeltaSpeed( boundVehicle.LastDeltaSpeed ).ResultString ?? defaultString;
-		this.FastestResult = boundVehicle.GetTestSections().UpdateDeltaSpeed( boundVehicle.FastestDeltaSpeed ).ResultString ?? defaultString;
+		// The results of this session's runs; a null result shows the no-result text.
+		this.LastResult ??= defaultString;
+		this.FastestResult ??= defaultString;
 	}
 
 
 
 	private void DeltaSpeedTimer_TimerUpdated( object? sender, ElapsedTimeEventArgs e )
 	{
-		this.CurrentValue = e.CurrentTime;
+		this.StatusText = string.Format( PerformanceTimeFormatString, e.CurrentTime );
 	}
 
 	/// <summary>
@@ -191,32 +201,26 @@ public partial class DeltaSpeedViewModel
 				return;
 			}
 
-			var vehicle = this.vehicleManagementService.BoundVehicle;
+			var vehicle = this.vehicleManagementService.ActiveVehicle;
 			if( vehicle is null )
 			{
-				this.dialogService.ShowMessage(
-						parameters: new MessageParameters(
-								message: ResStrings.Errors.NoBoundVehicle_str,
-								title: ResStrings.Generic.TestFailed_str ) );
+				await this.dialogService.DisplayOKAlert( ResStrings.Generic.TestFailed_str, ResStrings.Errors.NoBoundVehicle_str );
 
 				return;
 			}
 
 			// Result properties are set on the main thread because they are bound to the UI.
 			await this.mainThreadService.InvokeOnMainThreadAsync(
-					method: new Action( () =>
+					new Action( () =>
 							{
 								this.fastestTime = 0.0;
-								this.LastResult = $"{(e.CalculatedRun?.Formatted ?? double.NaN):#,0.#} {vehicle.UnitsCalculations}";
-								this.FastestResult = $"{(e.CalculatedRun?.Formatted ?? 0.0):#,0.#} {vehicle.UnitsCalculations}";
+								this.LastResult = $"{(e.CalculatedRun?.Formatted ?? double.NaN):#,0.#} sec";
+								this.FastestResult = $"{(e.CalculatedRun?.Formatted ?? 0.0):#,0.#} sec";
 							} ) );
 		}
 		catch( Exception ex )
 		{
-			this.errorService.HandleError(
-					context: new ErrorHandlerContext(
-							exception: ex,
-							message: ResStrings.Errors.UpdateAfterRun_str ) );
+			this.errorService.ShowError( ex, ResStrings.Errors.UpdateAfterRun_str );
 		}
 	}
 
@@ -229,64 +233,5 @@ public partial class DeltaSpeedViewModel
 			return;
 
 		this.deltaSpeedTimer.End( e.CurrentTime );
-	}
-
-
-
-	[RelayCommand]
-	private async Task EditAsync()
-	{
-		var vehicleInbound = this.vehicleManagementService.BoundVehicle;
-		if( vehicleInbound is null )
-		{
-			this.dialogService.ShowMessage( parameters: new MessageParameters( message: ResStrings.Errors.NoBoundVehicle_str ) );
-			return;
-		}
-
-		// Loading base information is limited to 2 minutes. A cancel shows as a timeout message.
-		var cancellationTokenSource = new CancellationTokenSource();
-		cancellationTokenSource.CancelAfter( TimeSpan.FromMinutes( minutes: 2 ) );
-
-		var baseVehicle = await this.vehicleManagementService.GetBaseInformationForUpdateAsync(
-				vehicleId: vehicleInbound.Id,
-				userCancellationToken: cancellationTokenSource.Token );
-		if( baseVehicle is null )
-		{
-			// A null result with a cancellation as the last exception means the time limit ran
-			// out. Anything else is shown as vehicle not found.
-			var message = this.vehicleManagementService.LastException is OperationCanceledException
-					? ResStrings.Errors.OperationTimedOut_str
-					: ResStrings.Errors.VehicleNotFound_str;
-			this.dialogService.ShowMessage( parameters: new MessageParameters( message: message ) );
-			return;
-		}
-
-		var testSections = baseVehicle.TestingSectionBuilder.Build();
-		var viewModel = new TestContainerViewModel( testSections, vehicleManagementService: this.vehicleManagementService, errorService: this.errorService );
-
-		var dialogOptions = new MessageSimpleViewOptions
-		{
-			ShowCancelButton = false,
-			AutoCloseableTimeSeconds = 3
-		};
-
-		// A new handler is added on every edit and never removed. Raising the event commits
-		// through every dialog view model opened so far.
-		this.SpeedThresholdsChanged += async (sender, e) =>
-		{
-			var modificationSuccessful = await viewModel.CommitVehicleSpeedTestChanges( baseVehicle );
-			if( modificationSuccessful )
-			{
-				// Only after a successful commit does the running timer reload its thresholds.
-				this.deltaSpeedTimer?.UpdateSpeedThresholds();
-				this.dialogService.ShowMessage( parameters: new MessageParameters( message: ResStrings.Generic.UpdatedSuccessfully_str ) );
-			}
-			else
-				this.dialogService.ShowMessage( options: dialogOptions, parameters: new MessageParameters(
-						message: ResStrings.Errors.UpdateFailedVehicleNotFound_str ) );
-		};
-
-		// Modal, so the edit command finishes only when the dialog closes.
-		await this.dialogService.ShowViewAsync( viewModel, isModal: true );
 	}
 }

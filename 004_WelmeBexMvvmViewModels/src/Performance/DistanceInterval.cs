@@ -16,24 +16,55 @@ public class DistanceInterval : ObservableViewModel
     private bool isCompleted;
     private bool isLast;
 
+    /// <summary>
+    /// Time and speed formats of a row: seconds to two decimals, and the start and end of a run.
+    /// </summary>
+    internal const string TimeFormatString = "{0:F2} sec";
+    internal const string DateTimeFormatString = "{0:T} - {1:T}";
+
+    internal DistanceInterval()
+    {
+    }
+
     internal DistanceInterval(QuarterMileDistance distance)
     {
         name = distance.ToXmlString();
         this.distance = distance;
     }
 
-    public string Name => name;
+    public string Name
+    {
+        get => name;
+        init => name = value;
+    }
 
-    internal QuarterMileDistance Distance => distance;
+    internal QuarterMileDistance Distance
+    {
+        get => distance;
+        init
+        {
+            name = value.ToXmlString();
+            distance = value;
+        }
+    }
+
+    /// <summary>
+    /// The distance is in metres (a metric run's eighth or quarter mile).
+    /// </summary>
+    public bool IsMeters { get; init; }
+
+    public string Dates { get; init; }
 
     public string Time
     {
-        set => setProperty(ref time, value);
+        get => time;
+        set => SetProperty(ref time, value);
     }
 
     public string Speed
     {
-        set => setProperty(ref speed, value);
+        get => speed;
+        set => SetProperty(ref speed, value);
     }
 
     public bool IsCompleted
@@ -43,7 +74,7 @@ public class DistanceInterval : ObservableViewModel
         {
             // IsNotLast is derived from isLast, so listeners are re-notified whenever either flag
             // actually changes.
-            if (setProperty(ref isCompleted, value))
+            if (SetProperty(ref isCompleted, value))
             {
                 OnPropertyChanged(nameof(IsNotLast));
             }
@@ -55,7 +86,7 @@ public class DistanceInterval : ObservableViewModel
         get => isLast;
         internal set
         {
-            if (setProperty(ref isLast, value))
+            if (SetProperty(ref isLast, value))
             {
                 OnPropertyChanged(nameof(IsNotLast));
             }

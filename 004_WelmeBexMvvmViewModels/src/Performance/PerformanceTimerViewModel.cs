@@ -52,7 +52,7 @@ public abstract partial class PerformanceTimerViewModel : ObservableViewModel
         };
     }
 
-    internal string SpeedUnits => unitSystemProvider.IsUnitSystemImperial ? StringConstants.SpeedUnitStringImperial : StringConstants.SpeedUnitStringMetric;
+    internal string SpeedUnits => unitSystemProvider.UnitSystem == UnitSystem.English ? StringConstants.SpeedUnitStringImperial : StringConstants.SpeedUnitStringMetric;
 
     #region StatusText
     public string StatusText
@@ -68,8 +68,12 @@ public abstract partial class PerformanceTimerViewModel : ObservableViewModel
     public bool IsStatusTextAvailable { get; private set; }
     #endregion //StatusText
 
+    protected DeltaSpeedTimer PerformanceTimer => timer;
+
+    private PerformanceTimerStatus TimerStatus => timer?.Status ?? PerformanceTimerStatus.Ready;
+
     #region Methods
-    public abstract void SetActive();
+    public virtual void SetActive() { }
 
     /// <summary>
     /// Keeps a reference to the most recent timer and subscribes to its status changes. A timer

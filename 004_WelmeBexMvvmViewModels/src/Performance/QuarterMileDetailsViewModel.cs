@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Threading.Tasks;
-using WelmeBex.AppCore.Models;
 using WelmeBex.AppCore.Services;
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.OBD2.Units;
-using WelmeBex.Utilities.Extensions;
 using WelmeBex.Utilities.Performance;
 using WelmeBex.Mvvm.Core.Primitives;
-using WelmeBex.Navigation.Routes;
+using WelmeBex.Resources;
 using WelmeBex.Utilities.Services;
 
 namespace WelmeBex.Mvvm.ViewModels.Performance;
@@ -41,9 +40,9 @@ public partial class QuarterMileDetailsViewModel
     #region Bindable
     public string Date { get; private set; }
 
-    public List<DistanceInterval> DistanceIntervals { get; }
+    public ObservableCollection<DistanceInterval> DistanceIntervals { get; }
 
-    public List<SpeedSplit> SpeedSplits { get; }
+    public ObservableCollection<SpeedSplit> SpeedSplits { get; }
     #endregion //Bindable
 
     /// <summary>
@@ -95,8 +94,7 @@ public partial class QuarterMileDetailsViewModel
         // share sheet returns.
         string fileName = await directoryService.SaveQuarterMileRunAsync(results);
 
-        await dialogService.PresentShareFileAsync(fileName,
-            "Quarter Mile results");
+        await dialogService.DisplayFileShareDialog("Quarter Mile results", fileName);
         directoryService.DeleteFileFromTemporaryDirectory(fileName);
     }
     #endregion //RelayCommands

@@ -4,23 +4,18 @@ using System.Linq;
 using WelmeBex.AppCore;
 using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Interfaces;
-using WelmeBex.AppCore.ListItems.Performance;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using CommunityToolkit.Mvvm.Input;
-using WelmeBex.Constants;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Mvvm.Core.Primitives;
-using WelmeBex.Navigation.Routes;
 using WelmeBex.Resources;
 using System.Threading.Tasks;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Distance;
-using WelmeBex.Utilities.Extensions;
 using WelmeBex.Utilities.Performance;
-using WelmeBex.Mvvm.Core.Enums;
 
 namespace WelmeBex.Mvvm.ViewModels.Performance;
 
@@ -142,16 +137,12 @@ public partial class QuarterMileViewModel : PerformanceTimerViewModel
         var resultsList = QuarterMileResults.GetFromJsonFile();
         var resultsListItems = resultsList.Select(r => new ValueSingleOptionItem<QuarterMileResults>(r));
 
-        (SingleOptionItem selectedOption, bool itemSelected) = await navigationService
-            .GoToQuarterMileResultsSelection(resultsListItems);
+        SingleOptionItem selectedOption = await dialogService
+            .DisplaySingleOptionSelector(PerformanceStrings.QuarterMileRun_FullAndShort, resultsListItems);
 
-        if (itemSelected)
+        if (selectedOption is ValueSingleOptionItem<QuarterMileResults> { Value: QuarterMileResults result })
         {
-            // The selected index is mapped back into the same sequence, which assumes the
-            // selection index matches the enumeration order.
-            QuarterMileResults result = resultsListItems.ElementAt(selectedOption.Index).Option;
-
-            navigationService.GoToQuarterMileResults(result);
+            await navigationService.Performance.OpenQuarterMileDetailsAsync(result);
         }
     }
     #endregion //RelayCommands
@@ -167,14 +158,12 @@ public partial class QuarterMileViewModel : PerformanceTimerViewModel
             StatusText = string.Format(PerformanceTimeFormatString, e.ElapsedTime.TotalSeconds));
 
     /// <summary>
-    /// async void event handler: an exception thrown here is not caught by any caller. The result
-    /// is saved before the vehicle update is announced.
+    /// The result is kept with the earlier runs.
     /// </summary>
-    private async void QuarterMileTimer_QuarterMileRunCompleted(object sender, QuarterMileRunCompletedEventArgs e)
+    private void QuarterMileTimer_QuarterMileRunCompleted(object sender, QuarterMileRunCompletedEventArgs e)
     {
         QuarterMileResults result = e.Results;
         result.UpdateResultsFile();
-        await vehicleManagementService.VehicleUpdated(scanTool.Vin);
     }
 
     private void QuarterMileTimer_RunStarted(object sender, EventArgs e) =>
@@ -185,7 +174,7 @@ public partial class QuarterMileViewModel : PerformanceTimerViewModel
         {
             DistanceInterval currentInterval =
                 DistanceIntervals.Single(di => (double)di.Distance == e.Distance);
-            currentInterval.Reached = true;
+            currentInterval.IsCompleted = true;
             currentInterval.Time = e.Time;
             currentDistanceInterval = currentInterval;
         });
