@@ -1,3 +1,6 @@
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.ViewModels.Logs;
+using WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Parameters;
@@ -37,39 +40,52 @@ public class LoggingTests : IDisposable
         public UnitSystem UnitSystem => UnitSystem.Metric;
     }
 
+    /// <summary>
+    /// The log list's commands start and stop CSV logging of the PIDs chosen for the monitor, and
+    /// the list then shows the log in the vehicle's folder.
+    /// </summary>
     [Fact]
-    public async Task CsvLogOfTheEmulatedAdapterIsWrittenAndFound()
+    public async Task CsvLoggingIsStartedAndStoppedAndItsLogListed()
     {
         var settings = new Settings(logDirectory);
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        pidMonitor.Options.SelectedPids.AddRange([PID.SAE.EngineRPM, PID.SAE.VehicleSpeed]);
         var loggingManager = new LoggingManager(settings, pidMonitor, settings);
-        var vehicleLog = new VehicleLog(new Vehicle { Id = "1", Name = "Test car" });
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = settings.Vehicle;
+        var errors = Answers.Of<IErrorService>();
+        var playback = new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread());
+        var viewModel = new LogFilesViewModel(playback, scanTool, pidMonitor, vehicles, loggingManager, new DataLoggingManager(),
+            Answers.Of<IDialogService>(), Answers.Of<INavigationService>(), null!, errors, new InlineMainThread());
         var lines = 0;
         var fourLines = new TaskCompletionSource();
         pidMonitor.PIDFrameCompleted += (_, _) => { if (++lines == 4) fourLines.TrySetResult(); };
 
-        var result = await loggingManager.StartLoggingCsvAsync(vehicleLog, [PID.SAE.EngineRPM, PID.SAE.VehicleSpeed]);
+        Assert.False(viewModel.StopCsvLoggingCommand.CanExecute(null));
+        await viewModel.StartCsvLoggingCommand.ExecuteAsync(null);
         var fileName = loggingManager.CurrentCsvFileName;
-        Assert.Equal(LoggingManager.StartLoggingResult.Started, result);
-        Assert.True(loggingManager.IsLoggingCsv);
-        Assert.True(pidMonitor.IsSessionValid);
+        Assert.True(viewModel.StopCsvLoggingCommand.CanExecute(null));
+        Assert.False(viewModel.StartCsvLoggingCommand.CanExecute(null));
         await fourLines.Task.WaitAsync(TimeSpan.FromSeconds(20));
-        await loggingManager.StopLoggingCsvAsync(vehicleLog);
+        await viewModel.StopCsvLoggingCommand.ExecuteAsync(null);
         await pidMonitor.StopEverything();
+        viewModel.SelectedLogFileType = LogFileType.CSV;
+        await viewModel.RefreshCommand.ExecuteAsync(null);
 
+        Assert.Empty(Answers.For(errors).Calls);
         Assert.False(loggingManager.IsLoggingCsv);
-        await loggingManager.RefreshCsvLogFilesAsync();
+        Assert.True(viewModel.StartCsvLoggingCommand.CanExecute(null));
+        var row = Assert.Single(viewModel.LogFiles);
+        Assert.Equal(fileName, row.FileName);
+        Assert.Equal(Path.GetFileName(fileName), row.Name);
+        Assert.StartsWith("Test car", row.Details);
+        Assert.Contains("PID measurements: 2", row.Details);
         var log = Assert.Single(loggingManager.CsvLogFiles);
-        Assert.Equal(fileName, log.FilePath);
-        Assert.Equal("Test car", log.FolderName);
-        Assert.Equal(2, log.NumberOfPIDItems);
         Assert.True(log.SamplesCount >= 3);
-        var rpm = log.GetCsvFileLoggerItems()[0];
-        Assert.StartsWith("Engine", rpm.FriendlyName);
         // The simulated raw RPM swings between 700 and 3200.
-        Assert.InRange(double.Parse(rpm.DisplayText, System.Globalization.CultureInfo.InvariantCulture), 175, 800);
+        Assert.InRange(double.Parse(log.GetCsvFileLoggerItems()[0].DisplayText, System.Globalization.CultureInfo.InvariantCulture), 175, 800);
     }
 
     /// <summary>

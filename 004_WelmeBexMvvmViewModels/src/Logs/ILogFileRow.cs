@@ -7,6 +7,11 @@ public interface ILogFileRow
 {
 	string Name { get; }
 
+	/// <summary>
+	/// The path of the log file.
+	/// </summary>
+	string FileName { get; }
+
 	string Details { get; }
 
 	bool IsInProgress { get; }

@@ -1,8 +1,9 @@
+using WelmeBex.Resources.Resx;
 using WelmeBex.Utilities.Logging.Csv;
 
 namespace WelmeBex.Mvvm.ViewModels.Logs;
 
-public class LogFileRow
+public class LogFileRow : ILogFileRow
 {
     #region Constructors - Internal
 
@@ -42,6 +43,8 @@ public class LogFileRow
 
     public string Name { get; }
     public string Details { get; }
+    public string FileName => CsvLogDisplayItem.FilePath;
+    public bool IsInProgress => false;
 
     #endregion
 }

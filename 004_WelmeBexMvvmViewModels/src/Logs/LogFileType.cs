@@ -5,6 +5,6 @@ namespace WelmeBex.Mvvm.ViewModels.Logs;
 /// </summary>
 public enum LogFileType
 {
-	Csv,
-	Data
+	CSV,
+	RecordedData
 }

@@ -7,12 +7,10 @@ using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
 using WelmeBex.OBD2;
-using WelmeBex.OBD2.Protocols;
-using WelmeBex.Resources.Icons;
 using WelmeBex.Resources.Resx;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging;
-using WelmeBex.Utilities.Logging.Data;
+using WelmeBex.Utilities.Logging.Playback;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.VehicleManagement;
 using System.ComponentModel;
@@ -156,6 +154,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
 
         public LogFileType SelectedLogFileType
         {
+            get => logFileType;
             set
             {
                 logFileType = value;
@@ -195,7 +194,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
         /// Event handlers must be async void, so every exception is caught here. One that escapes
         /// would be rethrown on the synchronization context instead of reaching the error service.
         /// </summary>
-        private async void PlaybackOnRecordedPlaybackChanged(object sender, RecordedDataPlayBackEventArgs e)
+        private async void PlaybackOnRecordedPlaybackChanged(object sender, PlaybackStateEventArgs e)
         {
             try
             {
@@ -203,9 +202,41 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             }
             catch (Exception ex)
             {
-                errorService.DisplayException(ex);
+                await errorService.ShowError(ex);
             }
         }
+
+        /// <summary>
+        /// Lists the CSV logs, or the recorded data logs, of every vehicle.
+        /// </summary>
+        private async Task GetLogFilesAsync()
+        {
+            IsLoading = true;
+            ILogFileRow[] rows = [];
+            if (logFileType == LogFileType.CSV)
+            {
+                await loggingManager.RefreshCsvLogFilesAsync();
+                rows = loggingManager.CsvLogFiles.Select(csvLogDisplayItem => new LogFileRow(csvLogDisplayItem)).ToArray();
+            }
+
+            mainThreadService.BeginInvokeOnMainThread(() =>
+            {
+                logFiles.ReplaceRange(rows);
+                EmptyText = rows.Length == 0 ? Strings.DataLogging_Files_NoLogsStored_Text : Strings.DataLogging_Files_GetAllLogsButton_Text;
+                IsLoading = false;
+                IsRefreshing = false;
+                OnPropertyChanged(nameof(CanDeleteAllLogFiles));
+                DeleteAllRowsCommand.NotifyCanExecuteChanged();
+            });
+        }
+
+        public Task OnPageAppearingAsync() => GetLogFilesAsync();
+
+        public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Task.CompletedTask;
 
         private void PlaybackViewModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
@@ -231,7 +262,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             }
             catch (Exception ex)
             {
-                errorService.DisplayException(ex);
+                await errorService.ShowError(ex);
             }
         }
 
@@ -240,10 +271,10 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
         {
             try
             {
-                if (await dialogService.DisplayMessageBoxAsync(Strings.Dialog_Alert_Warning_Title, Strings.DataLogging_Subs_Playback_Dialog_ClearHistory, Strings.General_Yes, Strings.General_No))
-                    await navigationService.GoToAsync(nameof(DataLoggingPlaybackPage), (nameof(FileGridPageParameterKey.LogFilePath), row.FileName));
+                if (await dialogService.DisplayTwoButtonAlert(Strings.Dialog_Alert_Warning_Title, Strings.DataLogging_Subs_Playback_Dialog_ClearHistory, Strings.General_Yes, Strings.General_No))
+                    await playbackViewModel.StartPlayback(row.FileName);
             }
-            catch (Exception ex) { errorService.DisplayException(ex); }
+            catch (Exception ex) { await errorService.ShowError(ex); }
         }
 
         [RelayCommand]
@@ -251,9 +282,9 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
         {
             try
             {
-                await dialogService.ShareLogFileAsync(row.FileName);
+                await dialogService.DisplayFileShareDialog(row.Name, row.FileName);
             }
-            catch (Exception ex) { errorService.DisplayException(ex); }
+            catch (Exception ex) { await errorService.ShowError(ex); }
         }
 
         [RelayCommand]
@@ -274,78 +305,12 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
 
                 try
                 {
-                    DataLogFileRow dataRow;
-
-                    if (row is CsvLogFileRow csvRow)
-                    {
-                        var dataLogOptions = await dialogService.PromptUserForDataLogFileConverterOptionsAsync();
-
-                        // A null result means the user dismissed the options prompt, so nothing is
-                        // converted.
-                        if (dataLogOptions == null)
-                            return;
-
-                        PidMetadataCollection pidsFromFile;
-
-                        using (var cts = new CancellationTokenSource())
-                        {
-                            var view = await dialogService.DisplayProgressBarAsync(Strings.Dialog_Alert_ProgressBar_Caption_Title, Strings.Dialog_Alert_ProgressBar_ConvertingPleaseWait_Message, Strings.General_Cancel_Text, () => cts.Cancel(), cts);
-
-                            try
-                            {
-                                pidsFromFile = await csvRow.GetPidsFromFileAsync(cts.Token);
-                                MultipleOptionItem[] pidOptions = pidsFromFile.Select(x => new ValueMultipleOptionItem<IPidMetadata>(x)).ToArray();
-
-                                // Reading the PIDs may finish even after Cancel was pressed, so
-                                // cancellation is checked again before the user is prompted.
-                                if (!cts.IsCancellationRequested)
-                                {
-                                    foreach (var pid in pidsFromFile)
-                                        view.DisplayMessage(string.Format(Strings.Dialog_Alert_ProgressBar_ExportingPid_Message, pid.Name));
-
-                                    // A dismissed selection prompt returns null. It is treated as
-                                    // an empty selection, which ends the conversion at the next
-                                    // check.
-                                    pidOptions = await dialogService.DisplayMultipleOptionsPromptAsync(Strings.LogFilesViewModel_ChoosePids, cts, pidOptions) ?? Array.Empty<MultipleOptionItem>();
-                                    var selectedPids = pidOptions.Where(x => x.IsSelected).Select(x => (IPidMetadata)((ValueMultipleOptionItem<IPidMetadata>)x).Value).ToArray();
-
-                                    // Returning here still runs the finally below, so the progress
-                                    // view is always closed.
-                                    if (selectedPids.Length == 0 || cts.IsCancellationRequested)
-                                        return;
-
-                                    var fileName = await csvRow.CreateDataLogFileAsync(selectedPids, dataLogOptions, cts.Token);
-                                    // The CSV list is refreshed so that the newly written data log
-                                    // can be found by its title.
-                                    await loggingManager.RefreshCsvLogFilesAsync();
-                                    // First throws when no row's title matches the returned file
-                                    // name. The outer catch reports that as an error.
-                                    dataRow = (await loggingManager.GetLogFileRowsAsync<DataLogFileRow>()).First(x => x.Title == fileName);
-                                }
-                                else
-                                    return;
-                            }
-                            finally
-                            {
-                                // The progress view is closed on the main thread whether the
-                                // conversion finished, was cancelled or threw.
-                                mainThreadService.BeginInvokeOnMainThread(async () =>
-                                {
-                                    await view.CloseAsync();
-                                });
-                            }
-                        }
-                    }
-                    else
-                        dataRow = (DataLogFileRow)row;
-
-                    await navigationService.GoToAsync(nameof(LogFileDetailsPage),
-                        (nameof(FileGridPageParameterKey.LogFilePath), dataRow.FileName)
-                    );
+                    if (row is LogFileRow csvRow)
+                        await navigationService.Log.OpenLogFileDetailsAsync(csvRow.CsvLogDisplayItem);
                 }
                 catch (Exception ex)
                 {
-                    errorService.DisplayException(ex);
+                    await errorService.ShowError(ex);
                 }
             }
             finally
@@ -367,11 +332,11 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                     await loggingManager.StartLoggingCsvAsync
                         (
                             new VehicleLog(vehicle),
-                            pidMonitor.Options.SelectedPids.ToArray<CanParameterId>()
+                            pidMonitor.Options.SelectedPids.ToArray()
                         );
                 }
             }
-            catch (Exception ex) { errorService.DisplayException(ex); }
+            catch (Exception ex) { await errorService.ShowError(ex); }
         }
 
         [RelayCommand(CanExecute = nameof(CanStopCsvLoggingManually))]
@@ -388,7 +353,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                         await loggingManager.StopLoggingCsvAsync(new VehicleLog(vehicle));
                 }
             }
-            catch (Exception ex) { errorService.DisplayException(ex); }
+            catch (Exception ex) { await errorService.ShowError(ex); }
         }
 
         [RelayCommand(CanExecute = nameof(CanStartDataLoggingManually))]
@@ -411,7 +376,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                     notifyStartLoggingCanExecuteChanged();
                 }
             }
-            catch (Exception ex) { errorService.DisplayException(ex); }
+            catch (Exception ex) { await errorService.ShowError(ex); }
         }
 
         [RelayCommand(CanExecute = nameof(CanStopDataLoggingManually))]
@@ -424,7 +389,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 if (vehicle != null)
                     await dataLoggingManager.EndLoggingManualBackgroundLoggerAsync(new VehicleLog(vehicle));
             }
-            catch (Exception ex) { errorService.DisplayException(ex); }
+            catch (Exception ex) { await errorService.ShowError(ex); }
         }
 
         [RelayCommand]
@@ -437,64 +402,20 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             // The menu is not shown at all while there is no adapter connection.
             if (!scanTool.HasActiveConnection)
                 return;
-            // Any protocol other than SAE J1850 PWM or VPW counts as ELM327 here. For example, a
-            // J1850 VPW connection gives false.
-            var adapterIsELM327 = scanTool.DeviceProtocol.Protocol != Protocol.SAE_J1850_PWM && scanTool.DeviceProtocol.Protocol != Protocol.SAE_J1850_VPW;
+            string startStopDataLogText = dataLoggingManager.IsLogging ? Strings.DataLogging_Menu_StopDataLogging : Strings.DataLogging_Menu_StartDataLogging;
+            string startStopCsvLogText = loggingManager.IsLoggingCsv ? Strings.DataLogging_Menu_StopCsvLogging : Strings.DataLogging_Menu_StartCsvLogging;
 
-            string startStopDataLogText;
-            ImageSource? startStopDataLogSource;
-
-            if (dataLoggingManager.IsLogging)
+            // Each entry's command is fixed at the moment the menu opens.
+            var itemsToDisplay = new Dictionary<string, IAsyncRelayCommand>
             {
-                startStopDataLogText = Strings.DataLogging_Menu_StopDataLogging;
-                startStopDataLogSource = WelmeBexIcons.StopData;
-            }
-            else
-            {
-                startStopDataLogText = Strings.DataLogging_Menu_StartDataLogging;
-                startStopDataLogSource = WelmeBexIcons.Start;
-            }
+                [startStopDataLogText] = dataLoggingManager.IsLogging ? StopDataLoggingCommand : StartDataLoggingCommand,
+                [startStopCsvLogText] = loggingManager.IsLoggingCsv ? StopCsvLoggingCommand : StartCsvLoggingCommand,
+                [Strings.DataLogging_Menu_DeleteAllLogFiles] = DeleteAllRowsCommand,
+            };
 
-            string startStopCsvLogText;
-            ImageSource? startStopCsvLogSource;
-
-            if (loggingManager.IsLoggingCsv)
-            {
-                startStopCsvLogText = Strings.DataLogging_Menu_StopCsvLogging;
-                startStopCsvLogSource = WelmeBexIcons.StopCsv;
-            }
-            else
-            {
-                startStopCsvLogText = Strings.DataLogging_Menu_StartCsvLogging;
-                startStopCsvLogSource = WelmeBexIcons.Start;
-            }
-
-            // Each entry's command and visual flags are fixed at the moment the menu opens. A
-            // state change while the menu is open does not update them.
-            WelmeBexMenuItem[] itemsToDisplay = [
-                new(
-                    text: startStopDataLogText,
-                    image: startStopDataLogSource,
-                    visual: !adapterIsELM327
-                            ? WelmeBexVisualFlags.DataLoggingAvailableVisual | WelmeBexVisualFlags.SAE1850Visual
-                            : WelmeBexVisualFlags.DataLoggingAvailableVisual,
-                    command: dataLoggingManager.IsLogging ? StopDataLoggingCommand : StartDataLoggingCommand),
-                new(
-                    text: startStopCsvLogText,
-                    image: startStopCsvLogSource,
-                    visual: adapterIsELM327 ? WelmeBexVisualFlags.CSVLoggingAvailableVisual : WelmeBexVisualFlags.CSVLoggingDisabledVisual,
-                    command: loggingManager.IsLoggingCsv ? StopCsvLoggingCommand : StartCsvLoggingCommand),
-                new(
-                    text: Strings.DataLogging_Menu_DeleteAllLogFiles,
-                    image: WelmeBexIcons.Delete,
-                    visual: dataLoggingManager.IsLogging || loggingManager.IsLoggingCsv
-                            ? !adapterIsELM327
-                                ? WelmeBexVisualFlags.DataIsLoggingVisual | WelmeBexVisualFlags.SAE1850Visual
-                                : WelmeBexVisualFlags.DataIsLoggingVisual | WelmeBexVisualFlags.CSVIsLoggingVisual
-                            : WelmeBexVisualFlags.AlwaysVisible,
-                    command: DeleteAllRowsCommand)];
-
-            await dialogService.DisplayMenuAsync(Strings.DataLogging_Menu_Title, [.. itemsToDisplay], WelmeBexVisualFlags.AlwaysVisible);
+            var choice = await dialogService.DisplayActionSheet(Strings.DataLogging_Menu_Title, Strings.General_Cancel_Text, null, [.. itemsToDisplay.Keys]);
+            if (choice is { WasButtonSelected: true } && itemsToDisplay.Values.ElementAt(choice.SelectedButtonIndex) is var command && command.CanExecute(null))
+                await command.ExecuteAsync(null);
         }
 
         [RelayCommand]
@@ -502,11 +423,11 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
         {
             try
             {
-                if (await dialogService.DisplayMessageBoxAsync(Strings.Dialog_Alert_Warning_Title, Strings.Dialog_Alert_DeleteConfirm_Message, Strings.General_Yes, Strings.General_No))
+                if (await dialogService.DisplayTwoButtonAlert(Strings.Dialog_Alert_Warning_Title, Strings.Dialog_Alert_DeleteConfirm_Message, Strings.General_Yes, Strings.General_No))
                 {
                     // Rows are removed from the list only after the file deletion succeeds. If the
                     // deletion throws, the list is left unchanged.
-                    await loggingManager.DeleteLogFileAsync(row);
+                    await loggingManager.DeleteLogFileAsync(row.FileName);
 
                     // The collection is bound to the view, so it is changed on the main thread.
                     mainThreadService.BeginInvokeOnMainThread(() =>
@@ -521,7 +442,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                     });
                 }
             }
-            catch (Exception ex) { errorService.DisplayException(ex); }
+            catch (Exception ex) { await errorService.ShowError(ex); }
         }
 
         [RelayCommand(CanExecute = nameof(CanDeleteAllLogFiles))]
@@ -529,7 +450,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
         {
             try
             {
-                if (await dialogService.DisplayMessageBoxAsync(Strings.Dialog_Alert_Warning_Title, Strings.DataLogging_Menu_DeleteAllLogFilesConfirm_Message, Strings.General_Yes, Strings.General_No))
+                if (await dialogService.DisplayTwoButtonAlert(Strings.Dialog_Alert_Warning_Title, Strings.DataLogging_Menu_DeleteAllLogFilesConfirm_Message, Strings.General_Yes, Strings.General_No))
                 {
                     // The list is cleared only after every file has been deleted without an
                     // exception.
@@ -542,7 +463,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                     });
                 }
             }
-            catch (Exception ex) { errorService.DisplayException(ex); }
+            catch (Exception ex) { await errorService.ShowError(ex); }
         }
         #endregion Functions
     }

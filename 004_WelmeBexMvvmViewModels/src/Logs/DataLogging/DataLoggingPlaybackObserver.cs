@@ -4,6 +4,7 @@ using WelmeBex.AppCore;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
+using WelmeBex.OBD2.Parameters;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging.Playback;
 
@@ -127,6 +128,13 @@ public class DataLoggingPlaybackObserver : ObservableViewModel
         [ExcludeFromCodeCoverage] private set => this.SetProperty(ref this.playbackSpeed, value);
     }
 
+    /// <summary>
+    /// The log being played, or null.
+    /// </summary>
+    protected CSVLogPlayback PlaybackDataStream { get; set; }
+
+    public event EventHandler<PlaybackStateEventArgs> RecordedPlaybackChanged;
+
     protected virtual void OnCanStartChanged()
     {
     }
@@ -161,12 +169,12 @@ public class DataLoggingPlaybackObserver : ObservableViewModel
         this.IsFastForwardOn = playbackState == PlaybackState.FastForward;
     }
 
-    private void PlaybackOnRecordedPlaybackChanged(object sender,
-        RecordedDataPlayBackEventArgs recordedDataPlayBackEventArgs)
+    protected void PlaybackOnRecordedPlaybackChanged(object sender,
+        PlaybackStateEventArgs recordedDataPlayBackEventArgs)
     {
-        // Events from any sender other than a DataLogPlayback are ignored, so no flag changes for
+        // Events from any sender other than a CSVLogPlayback are ignored, so no flag changes for
         // them.
-        if (sender is not DataLogPlayback playback)
+        if (sender is not CSVLogPlayback playback)
             return;
 
         this.UpdatePlaybackActionStates(playback.State);
@@ -175,7 +183,7 @@ public class DataLoggingPlaybackObserver : ObservableViewModel
 
         // PlaybackDuration is treated as milliseconds; for example 90500 ms times the
         // ticks-per-millisecond factor gives 90.5 s, which is then rounded to whole seconds.
-        var timeRemaining = TimeSpan.FromTicks((long)(playback.PlaybackDuration * DataLogPlayback.TicksPerMillisecond)).RoundToSeconds();
+        var timeRemaining = TimeSpan.FromTicks((long)(playback.PlaybackDuration * CSVLogPlayback.TicksPerMillisecond)).RoundToSeconds();
 
         // Clamps negative durations so the label never shows a negative time.
         if (timeRemaining < TimeSpan.Zero)
@@ -184,17 +192,18 @@ public class DataLoggingPlaybackObserver : ObservableViewModel
         this.PlaybackTimeRemaining = $"Time remaining: {timeRemaining:hh\\:mm\\:ss}";
 
         this.PlaybackProgress = recordedDataPlayBackEventArgs.PlaybackPercentage;
+        this.RecordedPlaybackChanged?.Invoke(this, recordedDataPlayBackEventArgs);
     }
 
     private void PidMonitorOnNewPIDResponseArrived(object sender, PIDResponseEventArgs pidResponseEventArgs)
     {
-        var playback = pidMonitor.PlaybackDataStream;
+        var playback = this.PlaybackDataStream;
 
-        // Only the "RPM" response refreshes the speed, so it updates once per cycle; it is skipped
+        // Only the RPM response refreshes the speed, so it updates once per cycle; it is skipped
         // when no playback stream is set.
-        if (pidResponseEventArgs.RawResponse.Value != "RPM" || playback == null)
+        if (pidResponseEventArgs.PIDResponse.PID != PID.SAE.EngineRPM || playback == null)
             return;
 
-        this.PlaybackSpeed = playback.PlaybackSpeedPerSecond;
+        this.PlaybackSpeed = (int)playback.PlaybackSpeed;
     }
 }

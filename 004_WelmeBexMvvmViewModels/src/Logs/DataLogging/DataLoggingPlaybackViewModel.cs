@@ -3,78 +3,75 @@ using WelmeBex.AppCore;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.OBD2;
-using WelmeBex.OBD2.Hardware;
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.Communication;
+using WelmeBex.Utilities.Logging.Csv;
+using WelmeBex.Utilities.Logging.Playback;
 
 namespace WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
 
 public partial class DataLoggingPlaybackViewModel : DataLoggingPlaybackObserver
 {
     private readonly IMainThreadService mainThreadService;
+    private string loadedLogFile;
 
-    public void StartPlayback(string datalogFilePath)
+    public DataLoggingPlaybackViewModel(ScanTool scanTool, IPIDMonitor pidMonitor, IErrorService errorService, IMainThreadService mainThreadService)
+        : base(scanTool, pidMonitor, errorService)
+    {
+        this.mainThreadService = mainThreadService;
+    }
+
+    /// <summary>
+    /// The CSV log being played, or null.
+    /// </summary>
+    public string LoadedLogFile
+    {
+        get => this.loadedLogFile;
+        private set => this.SetProperty(ref this.loadedLogFile, value);
+    }
+
+    /// <summary>
+    /// Reads the CSV log and plays it from its start.
+    /// </summary>
+    public async Task StartPlayback(string datalogFilePath)
     {
         try
         {
-            // Subscribed before Connect so the playback connection profile is added during this
-            // connect; the handler removes itself after one use.
-            this.scanTool.BeforeConnecting += this.ScanToolOnBeforeConnecting;
+            this.PlaybackDataStream?.Stop();
+            this.PlaybackDataStream = new CSVLogPlayback(await CSVLog.FromLogFile(datalogFilePath, null));
+            this.PlaybackDataStream.PlaybackStateChanged += this.PlaybackOnRecordedPlaybackChanged;
+            this.LoadedLogFile = datalogFilePath;
 
-            // The file path and the Playback connection type must both be set before Connect,
-            // which reads them.
-            this.scanTool.DataListFilePathOverride = datalogFilePath;
-                
-            this.scanTool.ConnectionType = ConnectionType.Playback;
-
-            this.scanTool.Connect();
+            this.PlaybackDataStream.Play();
         }
         catch (Exception e)
         {
-            this.errorService.HandleError(this, e, true);
+            await this.errorService.ShowError(e);
         }
     }
 
     [RelayCommand(CanExecute = nameof(CanStop))]
     private void StopPlayback()
     {
-        this.scanTool.DisconnectWithClientRequest();
+        this.PlaybackDataStream?.Stop();
+        this.LoadedLogFile = null;
     }
 
     [RelayCommand(CanExecute = nameof(CanPause))]
     private void PausePlayback()
     {
-        this.scanTool.PausePlayback();
+        this.PlaybackDataStream?.Pause();
     }
 
     [RelayCommand(CanExecute = nameof(CanFastForward))]
     private void FastForwardPlayback()
     {
-        this.scanTool.FastForwardPlayback();
+        this.PlaybackDataStream?.FastForward();
     }
 
     [RelayCommand(CanExecute = nameof(CanResume))]
-    private async Task ResumePlaybackAsync()
+    private void ResumePlayback()
     {
-        try
-        {
-            // Transitions are muted during the disconnect, so the stop does not reach the UI as a
-            // normal stopped state before reconnecting.
-            this.scanTool.HaltNotifyingOfTransitions();
-
-            await this.scanTool.Disconnect();
-
-            this.scanTool.ResumeNotifyingOfTransitions();
-
-            // Gives the disconnect a fixed 750 ms to settle before the reconnect resumes playback.
-            await Task.Delay(750);
-
-            this.scanTool.Connect();
-        }
-        catch (Exception e)
-        {
-            this.errorService.HandleError(this, e, true);
-        }
+        this.PlaybackDataStream?.Play();
     }
 
     /// <summary>
@@ -99,16 +96,5 @@ public partial class DataLoggingPlaybackViewModel : DataLoggingPlaybackObserver
     protected override void OnCanFastForwardChanged()
     {
         this.FastForwardPlaybackCommand.NotifyCanExecuteChanged();
-    }
-
-    private void ScanToolOnBeforeConnecting(object sender, BeforeConnectingEventArgs beforeConnectingEventArgs)
-    {
-        // Unsubscribes first so later connections, which are not playback, do not get the ELM327
-        // profile added.
-        this.scanTool.BeforeConnecting -= this.ScanToolOnBeforeConnecting;
-
-        var connectionProfile = new ELM327ConnectionProfile();
-
-        beforeConnectingEventArgs.ConnectionProfiles.Add(connectionProfile);
     }
 }

@@ -28,6 +28,13 @@ public class CSVLogPlayback(CSVLog log)
 
     public double PlaybackSpeed => SpeedRatio;
 
+    public const double TicksPerMillisecond = TimeSpan.TicksPerMillisecond;
+
+    /// <summary>
+    /// The milliseconds left to play at the current speed.
+    /// </summary>
+    public double PlaybackDuration => log.Count == 0 ? 0 : (log.TimeOf(log.Count - 1) - log.TimeOf(Math.Min(rowNo, log.Count - 1))) * 1000 / Ratio;
+
     public event EventHandler<PlaybackStateEventArgs> PlaybackStateChanged;
 
     public event EventHandler<CSVDataPlaybackFrameEventArgs> PlaybackFrameProcessed;
@@ -40,6 +47,9 @@ public class CSVLogPlayback(CSVLog log)
             if (State == PlaybackState.Playing)
                 return;
 
+            if (State == PlaybackState.FastForward)
+                playing.Cancel();
+
             if (State == PlaybackState.Completed)
                 rowNo = 0;
 
@@ -51,11 +61,31 @@ public class CSVLogPlayback(CSVLog log)
         _ = Task.Run(() => PlayAsync(token));
     }
 
+    private const double FastForwardRatio = 4;
+
+    private double Ratio => State == PlaybackState.FastForward ? SpeedRatio * FastForwardRatio : SpeedRatio;
+
+    /// <summary>
+    /// Plays on at four times the speed, until played again.
+    /// </summary>
+    public void FastForward()
+    {
+        lock (stateLock)
+        {
+            if (State is not (PlaybackState.Playing or PlaybackState.Paused))
+                return;
+
+            if (State == PlaybackState.Paused)
+                _ = Task.Run(() => PlayAsync((playing = new CancellationTokenSource()).Token));
+            SetState(PlaybackState.FastForward);
+        }
+    }
+
     public void Pause()
     {
         lock (stateLock)
         {
-            if (State != PlaybackState.Playing)
+            if (State is not (PlaybackState.Playing or PlaybackState.FastForward))
                 return;
 
             playing.Cancel();
@@ -81,7 +111,7 @@ public class CSVLogPlayback(CSVLog log)
             {
                 PlaybackFrameProcessed?.Invoke(this, new CSVDataPlaybackFrameEventArgs(rowNo, log.LatLonOf(rowNo)));
                 if (++rowNo < log.Count)
-                    await Task.Delay(TimeSpan.FromSeconds(Math.Max(0, log.TimeOf(rowNo) - log.TimeOf(rowNo - 1)) / SpeedRatio), token);
+                    await Task.Delay(TimeSpan.FromSeconds(Math.Max(0, log.TimeOf(rowNo) - log.TimeOf(rowNo - 1)) / Ratio), token);
             }
         }
         catch (OperationCanceledException)
@@ -99,13 +129,18 @@ public class CSVLogPlayback(CSVLog log)
     private void SetState(PlaybackState state)
     {
         State = state;
-        PlaybackStateChanged?.Invoke(this, new PlaybackStateEventArgs(state));
+        PlaybackStateChanged?.Invoke(this, new PlaybackStateEventArgs(state) { PlaybackPercentage = log.Count == 0 ? 0 : 100.0 * rowNo / log.Count });
     }
 }
 
 public class PlaybackStateEventArgs(PlaybackState playbackState) : EventArgs
 {
     public PlaybackState PlaybackState { get; } = playbackState;
+
+    /// <summary>
+    /// The share of the rows played, in percent.
+    /// </summary>
+    public double PlaybackPercentage { get; init; }
 }
 
 /// <summary>

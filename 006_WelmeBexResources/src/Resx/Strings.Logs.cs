@@ -1,0 +1,54 @@
+namespace WelmeBex.Resources.Resx;
+
+/// <summary>
+/// The texts of the log list.
+/// </summary>
+public static partial class Strings
+{
+    public static string DataLogging_Files_GetAllLogsButton_Text => "Pull down to list the logs.";
+
+    public static string DataLogging_Files_NoLogsStored_Text => "No logs are stored.";
+
+    public static string DataLogging_Menu_DeleteAllLogFiles => "Delete All Log Files";
+
+    public static string DataLogging_Menu_DeleteAllLogFilesConfirm_Message => "Delete all log files?";
+
+    public static string DataLogging_Menu_StartCsvLogging => "Start CSV Logging";
+
+    public static string DataLogging_Menu_StartDataLogging => "Start Data Logging";
+
+    public static string DataLogging_Menu_StopCsvLogging => "Stop CSV Logging";
+
+    public static string DataLogging_Menu_StopDataLogging => "Stop Data Logging";
+
+    public static string DataLogging_Menu_Title => "Logging";
+
+    public static string DataLogging_Subs_Playback_Dialog_ClearHistory => "Playing the log back clears the values shown. Play it?";
+
+    public static string Dialog_Alert_DeleteConfirm_Message => "Delete this log file?";
+
+    public static string Dialog_Alert_Warning_Title => "Warning";
+
+    public static string General_Cancel_Text => "Cancel";
+
+    public static string General_No => "No";
+
+    public static string General_Yes => "Yes";
+
+    public static string LogFilesViewModel_Title => "Logs";
+}
+
+/// <summary>
+/// The names of a log's details.
+/// </summary>
+public static class LogFileDisplayNameStringResources
+{
+    public static string VIN => "VIN: ";
+}
+
+public static class DepreciatedDisplayNamesStringResources
+{
+    public static string Calculated_Measurements => "Calculated measurements: ";
+
+    public static string PID_Measurements => "PID measurements: ";
+}
