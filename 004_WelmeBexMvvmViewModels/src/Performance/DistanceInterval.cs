@@ -95,6 +95,8 @@ public class DistanceInterval : ObservableViewModel
 
     public bool IsNotLast => !isLast;
 
+    public override string ToString() => $"{Name}  {Time}";
+
     /// <summary>
     /// Writes the fields directly, so no property-change notifications are raised; bound views keep
     /// showing old values until something else refreshes them.

@@ -112,4 +112,6 @@ public class SpeedSplit
     public bool IsLast { get; internal set; }
 
     public bool IsNotLast => !IsLast;
+
+    public override string ToString() => $"{Speed}  {Time}";
 }

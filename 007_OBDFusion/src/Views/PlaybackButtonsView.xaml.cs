@@ -8,6 +8,22 @@ namespace OBDFusion.Views;
 /// </summary>
 public partial class PlaybackButtonsView : ContentView
 {
+    public static readonly BindableProperty IsStepVisibleProperty = BindableProperty.Create(nameof(IsStepVisible), typeof(bool), typeof(PlaybackButtonsView), propertyChanged: OnIsStepVisibleChanged);
+
+    public static readonly BindableProperty RewindCommandProperty = BindableProperty.Create(nameof(RewindCommand), typeof(ICommand), typeof(PlaybackButtonsView), propertyChanged: OnRewindCommandChanged);
+
+    public static readonly BindableProperty StepBackCommandProperty = BindableProperty.Create(nameof(StepBackCommand), typeof(ICommand), typeof(PlaybackButtonsView), propertyChanged: OnStepBackCommandChanged);
+
+    public static readonly BindableProperty StopCommandProperty = BindableProperty.Create(nameof(StopCommand), typeof(ICommand), typeof(PlaybackButtonsView), propertyChanged: OnStopCommandChanged);
+
+    public static readonly BindableProperty PlayCommandProperty = BindableProperty.Create(nameof(PlayCommand), typeof(ICommand), typeof(PlaybackButtonsView), propertyChanged: OnPlayCommandChanged);
+
+    public static readonly BindableProperty PauseCommandProperty = BindableProperty.Create(nameof(PauseCommand), typeof(ICommand), typeof(PlaybackButtonsView), propertyChanged: OnPauseCommandChanged);
+
+    public static readonly BindableProperty StepForwardCommandProperty = BindableProperty.Create(nameof(StepForwardCommand), typeof(ICommand), typeof(PlaybackButtonsView), propertyChanged: OnStepForwardCommandChanged);
+
+    public static readonly BindableProperty FastForwardCommandProperty = BindableProperty.Create(nameof(FastForwardCommand), typeof(ICommand), typeof(PlaybackButtonsView), propertyChanged: OnFastForwardCommandChanged);
+
     /// <summary>
     /// Constructor
     /// </summary>
@@ -24,6 +40,7 @@ public partial class PlaybackButtonsView : ContentView
     public bool IsStepVisible
     {
         // Both step buttons are always shown or hidden together.
+        get => stepBackButton.IsVisible;
         set
         {
             stepBackButton.IsVisible = value;
@@ -54,6 +71,7 @@ public partial class PlaybackButtonsView : ContentView
     public ICommand? RewindCommand
     {
         // This property is write-only and forwards the command straight to the button.
+        get => rewindButton.Command;
         set => rewindButton.Command = value;
     }
 
@@ -79,6 +97,7 @@ public partial class PlaybackButtonsView : ContentView
     public ICommand? StepBackCommand
     {
         // This command forwards to the step-back button, which also follows IsStepVisible.
+        get => stepBackButton.Command;
         set => stepBackButton.Command = value;
     }
 
@@ -104,6 +123,7 @@ public partial class PlaybackButtonsView : ContentView
     public ICommand? StopCommand
     {
         // Write-only; sets the stop button's command directly.
+        get => stopButton.Command;
         set => stopButton.Command = value;
     }
 
@@ -129,6 +149,7 @@ public partial class PlaybackButtonsView : ContentView
     public ICommand? PlayCommand
     {
         // Write-only; sets the play button's command directly.
+        get => playButton.Command;
         set => playButton.Command = value;
     }
 
@@ -154,6 +175,7 @@ public partial class PlaybackButtonsView : ContentView
     public ICommand? PauseCommand
     {
         // Write-only; sets the pause button's command directly.
+        get => pauseButton.Command;
         set => pauseButton.Command = value;
     }
 
@@ -179,6 +201,7 @@ public partial class PlaybackButtonsView : ContentView
     public ICommand? StepForwardCommand
     {
         // This command forwards to the step-forward button, which also follows IsStepVisible.
+        get => stepForwardButton.Command;
         set => stepForwardButton.Command = value;
     }
 
@@ -204,6 +227,7 @@ public partial class PlaybackButtonsView : ContentView
     public ICommand? FastForwardCommand
     {
         // Write-only; sets the fast-forward button's command directly.
+        get => fastForwardButton.Command;
         set => fastForwardButton.Command = value;
     }
 

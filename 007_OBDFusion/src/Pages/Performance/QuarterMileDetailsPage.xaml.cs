@@ -1,4 +1,3 @@
-using OBDFusion.Helpers;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Performance;
 
@@ -29,11 +28,11 @@ QuarterMileDetailsPage : ContentPage
         {
                 // Each entry goes into row i, column 0, and cells are added again on every change
                 // without removing the old ones.
-                distanceIntervalsGrid.AddViewAt(i, 0, new Label {
+                distanceIntervalsGrid.Add(new Label {
                      Text = Convert.ToString(viewModel.DistanceIntervals[i]),
                      Margin = new(3), 
                      FontSize = 16,
-                });
+                }, 0, i);
         }
     }
 
@@ -45,12 +44,11 @@ QuarterMileDetailsPage : ContentPage
 		     i++)
         {
 			Label label;
-            // Splits are stored in km/h and always shown in mph to one decimal, e.g. 100 km/h
-            // shows as "62.1MPH".
-            label = new() { Margin = new(3), FontSize = 16, Text = Settings.Speed.ConvertKPHToMPH(Convert.ToDecimal(viewModel.SpeedSplits[i])).ToString("n1") + "MPH"
+            // Each split shows its speed, in the run's unit, and its time.
+            label = new() { Margin = new(3), FontSize = 16, Text = Convert.ToString(viewModel.SpeedSplits[i])
             };
 			
-			speedSplitsGrid.AddViewAt(i, 0, label);
+			speedSplitsGrid.Add(label, 0, i);
         }
 	}
 }
