@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core.Graphics;
 using WelmeBex.Mvvm.Core.ViewModels;
@@ -37,6 +38,26 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 		this.Color = initialColor;
 	}
 
+	/// <summary>
+	/// The forms the style editors give: a default colour, the dialog service first, a handler of
+	/// changes.
+	/// </summary>
+	public ColorSelectorViewModel(string name, Color initialColor, Color defaultColor, IDialogService dialogService)
+		: this(name, initialColor, dialogService)
+	{
+	}
+
+	public ColorSelectorViewModel(IDialogService dialogService, string name, Color initialColor)
+		: this(name, initialColor, dialogService)
+	{
+	}
+
+	public ColorSelectorViewModel(Color initialColor, EventHandler colorChanged, IDialogService dialogService)
+		: this(string.Empty, initialColor, dialogService)
+	{
+		ColorChanged += colorChanged;
+	}
+
 	#endregion
 
 	#region Public Properties
@@ -44,18 +65,15 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 	public string Name { get; }
 
 	/// <summary>
-	/// Unlike the picker, the text is dropped entirely when Color is null.
+	/// The colour as text; a name or #AARRGGBB sets the colour.
 	/// </summary>
 	public string ColorHex
 	{
 		get => colorHex;
 		set
 		{
-			if(this.Color != null)
-			{
-				colorHex = value;
-				this.Color = new Color(colorHex);
-			}
+			colorHex = value;
+			this.Color = new Color(value);
 		}
 	}
 
@@ -64,11 +82,22 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 		get;
 		set
 		{
+			var changed = !field.Equals(value);
 			field = value;
 			colorHex = value.Hex;
-			OnPropertyChanged();
+			if (changed)
+			{
+				OnPropertyChanged();
+				OnPropertyChanged(nameof(ColorHex));
+				ColorChanged?.Invoke(this, EventArgs.Empty);
+			}
 		}
 	}
+
+	/// <summary>
+	/// Drops the handlers of changes, so a discarded editor stops writing to its style.
+	/// </summary>
+	internal void TearDown() => ColorChanged = null;
 
 	#endregion
 
@@ -86,14 +115,14 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 	[RelayCommand]
 	private async Task SelectColorAsync()
 	{
-		var color = await this.dialogService.DisplayColorPicker(this.Color);
-		if(color == null)
+		var pickedColor = await this.dialogService.DisplayColorPicker(this.Color);
+		if(pickedColor == null)
 		{
 			return;
 		}
 
 		// Goes through the setter, so the cached hex follows the picked colour.
-		this.Color = color.Value;
+		this.Color = pickedColor.Value;
 	}
 
 	#endregion
