@@ -1,5 +1,7 @@
 using System.Reflection;
 using Microsoft.Maui.Storage;
+using WelmeBex.AppCore.Services;
+using WelmeBex.OBD2.Enhanced.Mitsubishi;
 using WelmeBex.Utilities.VehicleManagement;
 using Xunit;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
@@ -7,7 +9,7 @@ using Preferences = WelmeBex.Utilities.Settings.Preferences;
 namespace WelmeBex.Tests;
 
 /// <summary>
-/// The app's services: settings and vehicle profiles kept across a restart.
+/// The app's services: settings and vehicle profiles kept across a restart, vehicle items.
 /// </summary>
 public class ServicesTests
 {
@@ -62,10 +64,36 @@ public class ServicesTests
     }
 
     /// <summary>
-    /// The vehicle management as the app's service builds on it, without its enhanced-diagnostics
-    /// hooks (VehicleManagementService waits for those types).
+    /// The enhanced diagnostics keep their items per vehicle: those of the vehicle in use are
+    /// loaded, and deleted by id or all of a kind.
     /// </summary>
-    private sealed class VehicleProfiles : VehicleManagementBase;
+    [Fact]
+    public async Task VehicleItemsAreKeptPerVehicle()
+    {
+        var vehicles = new VehicleProfiles();
+        await vehicles.InitializeAsync(Directory.CreateTempSubdirectory().FullName, "WelmeBex");
+        Vehicle first = vehicles.AddNewVehicle("", 2015, "Mitsubishi", "Outlander", "");
+        Vehicle second = vehicles.AddNewVehicle("", 2018, "Mitsubishi", "Lancer", "");
+        await vehicles.SetActiveVehicle(first);
+        vehicles.Insert([new MitsubishiVehicleFeature { Id = "a", Feature = "Lights" }, new MitsubishiVehicleFeature { Id = "b", Feature = "Locks" }]);
+        await vehicles.SetActiveVehicle(second);
+        vehicles.Insert([new MitsubishiVehicleFeature { Id = "c", Feature = "Horn" }]);
+        Assert.Equal(["Horn"], vehicles.Load<MitsubishiVehicleFeature>().Select(f => f.Feature));
+
+        await vehicles.SetActiveVehicle(first);
+        vehicles.Delete<MitsubishiVehicleFeature>("a");
+        Assert.Equal(["Locks"], vehicles.Load<MitsubishiVehicleFeature>().Select(f => f.Feature));
+        vehicles.Delete<MitsubishiVehicleFeature>();
+        Assert.Empty(vehicles.Load<MitsubishiVehicleFeature>());
+
+        await vehicles.SetActiveVehicle(second);
+        Assert.Single(vehicles.Load<MitsubishiVehicleFeature>());
+    }
+
+    /// <summary>
+    /// The app's vehicle management service; its dialogs, navigation and purchases play no part here.
+    /// </summary>
+    private sealed class VehicleProfiles() : VehicleManagementService(null!, null!, null!);
 
     /// <summary>
     /// Gives MAUI's Preferences the store a platform gives it, kept for the test run.
