@@ -12,6 +12,7 @@ using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Maui;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
+using OBDFusion.Pages.Monitors;
 using OBDFusion.Pages.Settings;
 using OBDFusion.Services;
 using OBDFusion.ViewModels;
