@@ -79,7 +79,7 @@ public class ViewModelsDiagnosticsTests
         Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
         Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItems)] = new[] { new LoggableItem(PID.SAE.EngineCoolantTemp) };
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
-        var viewModel = new PIDValuesViewModel(scanTool, pidMonitor, new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs,
+        var viewModel = new PIDValuesViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs,
             Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), Answers.Of<IDeviceDisplayService>());
         await viewModel.OnPageAppearingAsync();
 

@@ -17,6 +17,7 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
 {
     private readonly WelmeBex.OBD2.ScanTool                     scantool;
     private readonly IPIDMonitor                              pidMonitor;
+    private readonly IVehicleManagementService                vehicleManagementService;
     private readonly IPIDStatisticsCalculator                 pidStatisticsCalculator;
     private readonly IErrorService                            errorService;
     private readonly IDialogService                           dialogService;
@@ -29,12 +30,13 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
     private          bool                                     isEditEnabled;
 
     public PIDValuesViewModel
-        (WelmeBex.OBD2.ScanTool scantool, IPIDMonitor pidMonitor,
+        (WelmeBex.OBD2.ScanTool scantool, IPIDMonitor pidMonitor, IVehicleManagementService vehicleManagementService,
          IPIDStatisticsCalculator pidStatisticsCalculator, IErrorService errorService, IDialogService dialogService,
          IFilePathService filePathService, IDeviceDisplayService deviceDisplayService)
     {
         this.scantool                 = scantool;
         this.pidMonitor               = pidMonitor;
+        this.vehicleManagementService = vehicleManagementService;
         this.pidStatisticsCalculator  = pidStatisticsCalculator;
         this.errorService             = errorService;
         this.dialogService            = dialogService;
