@@ -46,6 +46,23 @@ public class ConnectionTests
     }
 
     [Fact]
+    public async Task ConnectingReadsTheSupportedPIDsOfEachEcu()
+    {
+        var scanTool = new ScanTool();
+        Assert.False(scanTool.PIDs.HasPIDSupport);
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+
+        Assert.True(scanTool.PIDs.HasPIDSupport);
+        Assert.Contains(PID.SAE.EngineRPM, scanTool.PIDs.SupportedPIDs);
+        Assert.Contains(PID.SAE.AcceleratorPedalPositionF, scanTool.PIDs.SupportedPIDs);
+        Assert.DoesNotContain(PID.SAE.FuelPressure, scanTool.PIDs.SupportedPIDs);
+        Assert.DoesNotContain(PID.SAE.SupportedPIDs1, scanTool.PIDs.SupportedPIDs);
+        scanTool.Connection.Disconnect();
+        Assert.False(scanTool.PIDs.HasPIDSupport);
+    }
+
+    [Fact]
     public async Task EmulatedAdapterClearsItsCodesOnMode04()
     {
         var scanTool = new ScanTool();
@@ -68,6 +85,9 @@ public class ConnectionTests
         Assert.True(scanTool.IsConnected);
         Assert.Equal(CommunicationProtocol.ISO15765_4CAN_11_500, scanTool.Connection.ConnectionInformation.GenericOBD2Protocol);
         Assert.Equal(1726, ReadEngineRpm(scanTool));
+        // The adapter's input voltage (ATRV), read through the adapter voltage PID.
+        var voltage = ((WelmeBex.OBD2.Communications.Adapters.ElmCommunicator)scanTool.Communicator).ReadInputVoltage();
+        Assert.Equal((12.6, PID.Adapter.AdapterVoltage), (voltage.Value, voltage.PID));
         scanTool.Disconnect();
         Assert.False(scanTool.IsConnected);
     }
