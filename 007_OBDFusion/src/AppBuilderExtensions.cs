@@ -110,7 +110,6 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
         builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
         builder.Services.AddSingleton<ICloudSyncService, CloudSyncService>();
-        builder.Services.AddSingleton<IAnalyticsService, AnalyticsService>();
         builder.Services.AddSingleton<ICarScreenService, CarScreenService>();
         builder.Services.AddSingleton<IAppLifecycleService, AppLifecycleService>();
         builder.Services.AddSingleton<IBootstrapperService, BootstrapperService>();

@@ -1,4 +1,5 @@
 using WelmeBex.Utilities.DashboardManagement.Repository;
+using WelmeBex.Utilities.Settings.Dashboards;
 using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.Dashboards.Management;
@@ -18,7 +19,7 @@ public static class DashboardInitializer
     public static Task InitializeCarMetricsDashboardAsync(IVehicleManagementBase vehicleManagement, IDashboardManager manager, Func<Vehicle, DashboardInformation> configuration) =>
         LinkConfiguredDashboardsAsync(vehicleManagement, manager, configuration);
 
-    public static Task InitializeDiagnosisDashboardAsync(IVehicleManagementBase vehicleManagement, IDashboardManager manager, object preferences, Func<Vehicle, DashboardInformation> configuration) =>
+    public static Task InitializeDiagnosisDashboardAsync(IVehicleManagementBase vehicleManagement, IDashboardManager manager, IDashboardPreferences preferences, Func<Vehicle, DashboardInformation> configuration) =>
         LinkConfiguredDashboardsAsync(vehicleManagement, manager, configuration);
 
     public static Task InitializeShiftLightsDashboardAsync(IVehicleManagementBase vehicleManagement, IDashboardManager manager, Func<Vehicle, DashboardInformation> configuration) =>
