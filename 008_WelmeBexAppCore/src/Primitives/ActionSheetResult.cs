@@ -11,11 +11,13 @@ public class ActionSheetResult
 
     public bool SelectedCancel
     {
+        get => mSelectedCancel;
         init => mSelectedCancel = value;
     }
 
     public bool SelectedDestruction
     {
+        get => mSelectedDestruction;
         init => mSelectedDestruction = value;
     }
 

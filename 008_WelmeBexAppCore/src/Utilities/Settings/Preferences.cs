@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.Storage;
+using WelmeBex.AppCore.Primitives;
 
 namespace WelmeBex.Utilities.Settings;
 
@@ -36,6 +37,33 @@ public partial class Preferences
     {
         get => Get(nameof(AppLicenseAgreementVersionSetting), 0);
         set => Set(nameof(AppLicenseAgreementVersionSetting), value);
+    }
+
+    /// <summary>
+    /// How the app's pages are navigated; a navigation page over the launcher by default.
+    /// </summary>
+    public AppNavigationMode AppNavigationMode
+    {
+        get => (AppNavigationMode)Get(nameof(AppNavigationMode), (int)AppNavigationMode.NavigationPage);
+        set => Set(nameof(AppNavigationMode), (int)value);
+    }
+
+    /// <summary>
+    /// Delete a user-defined PID without asking first; off by default.
+    /// </summary>
+    public bool UserPidsSkipDeleteConfirmation
+    {
+        get => Get(nameof(UserPidsSkipDeleteConfirmation), false);
+        set => Set(nameof(UserPidsSkipDeleteConfirmation), value);
+    }
+
+    /// <summary>
+    /// Hide the warning above the user-defined PIDs; off by default.
+    /// </summary>
+    public bool HideUserPidsWarning
+    {
+        get => Get(nameof(HideUserPidsWarning), false);
+        set => Set(nameof(HideUserPidsWarning), value);
     }
 
     /// <summary>
