@@ -17,7 +17,6 @@ using OBDFusion.Pages.Settings;
 using OBDFusion.Services;
 using OBDFusion.ViewModels;
 using WelmeBex.Mvvm.ViewModels.Diagnostics;
-using OBDFusion.Pages.Monitors;
 using WelmeBex.Mvvm.ViewModels.Enhanced;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 using WelmeBex.Mvvm.ViewModels.Settings.Extras;
