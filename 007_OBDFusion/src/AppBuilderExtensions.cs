@@ -17,7 +17,6 @@ using OBDFusion.Pages.Settings;
 using OBDFusion.Services;
 using OBDFusion.ViewModels;
 using WelmeBex.Mvvm.ViewModels.Diagnostics;
-using OBDFusion.Pages.Monitors;
 using WelmeBex.Mvvm.ViewModels.Enhanced;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 using WelmeBex.Mvvm.ViewModels.Settings.Extras;
@@ -113,7 +112,6 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
         builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
         builder.Services.AddSingleton<ICloudSyncService, CloudSyncService>();
-        builder.Services.AddSingleton<IAnalyticsService, AnalyticsService>();
         builder.Services.AddSingleton<ICarScreenService, CarScreenService>();
         builder.Services.AddSingleton<IAppLifecycleService, AppLifecycleService>();
         builder.Services.AddSingleton<IBootstrapperService, BootstrapperService>();
