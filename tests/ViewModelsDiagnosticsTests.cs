@@ -127,17 +127,19 @@ public class ViewModelsDiagnosticsTests
 }
 
 /// <summary>
-/// Runs what the view models queue on the main thread at once.
+/// Runs what the view models queue on the main thread at once, one action at a time as on the one main thread.
 /// </summary>
 internal sealed class InlineMainThread : IMainThreadService
 {
+    private static readonly object mainThread = new();
+
     public bool RunningOnMainThread => true;
 
-    public void BeginInvokeOnMainThread(Action action) => action();
+    public void BeginInvokeOnMainThread(Action action) { lock (mainThread) action(); }
 
     public Task InvokeOnMainThreadAsync(Action action)
     {
-        action();
+        BeginInvokeOnMainThread(action);
         return Task.CompletedTask;
     }
 
