@@ -1,6 +1,10 @@
 using WelmeBex.AppCore.CarScreen;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.InAppPurchasing;
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.Utilities.VehicleManagement;
+using WelmeBex.Utilities.VehicleReporting;
 using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
@@ -48,6 +52,57 @@ public class ViewModelsSettingsTests : IDisposable
         UserPIDManager.Initialize(directory);
         var stored = Assert.IsType<AdvancedUserPID>(Assert.Single(UserPIDManager.UserDefinedPIDs));
         Assert.Equal(("Boost", "(A*256+B)/100"), (stored.Name, stored.Formula.Equation));
+    }
+
+    [Fact]
+    public async Task VehicleProfileIsAddedEditedAndKept()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var dialogs = Answers.Of<IDialogService>();
+        var navigation = Answers.Of<INavigationService>();
+        var adding = new AddVehicleNavigation();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.VehicleEditor)] = adding;
+        var vehicles = new VehicleManagementService(dialogs, navigation, Answers.Of<IInAppPurchaseService>());
+        await vehicles.InitializeAsync(directory, "WelmeBex");
+        var editor = new VehicleEditorViewModel(vehicles, new ScanTool(), new Preferences(), null!, Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IErrorService>(),
+            dialogs, navigation, new InlineMainThread(), null!, Answers.Of<IClipboardService>());
+        await editor.OnPageAppearingAsync();
+        Assert.True(editor.HasNoVehiclesInVehicleDatabase);
+
+        await editor.addVehicleCommand.ExecuteAsync(null);
+        Assert.Equal(("Work truck", "1FTFW1ET5DFC10312"), (editor.VehicleName, editor.Vin));
+        editor.Year = "2013";
+        editor.Make = "Ford";
+        editor.Model = "F-150";
+        editor.EngineSize = "3500";
+        editor.FuelTankCapacity = "5000";
+        await editor.OnPageDisappearingAsync();
+
+        var restarted = new VehicleManagementService(dialogs, navigation, Answers.Of<IInAppPurchaseService>());
+        await restarted.InitializeAsync(directory, "WelmeBex");
+        Vehicle kept = Assert.Single(restarted.GetVehicles());
+        Assert.Equal(kept.Id, restarted.ActiveVehicle.Id);
+        Assert.Equal(("Work truck", 2013, "Ford", "F-150", 3500.0, 600.0), (kept.Name, kept.Year, kept.Make, kept.Model, kept.DisplacementCcPerRev, kept.FuelTankCapacity));
+    }
+
+    /// <summary>
+    /// Opens the page that adds a vehicle as the app's navigation does, where the user types a
+    /// name and VIN and taps OK.
+    /// </summary>
+    private sealed class AddVehicleNavigation : IVehicleEditorNavigation
+    {
+        public async Task<ManuallyAddVehicleResult> OpenManuallyAddVehiclePageAsync()
+        {
+            var adding = new ManuallyAddVehicleViewModel(Answers.Of<IDialogService>(), Answers.Of<IErrorService>()) { VehicleName = "Work truck", VehicleVin = "1FTFW1ET5DFC10312" };
+            adding.CloseRequested += (_, _) => Task.CompletedTask;
+            await adding.OKCommand.ExecuteAsync(null);
+            return adding.Result!;
+        }
+
+        public Task OpenVehicleEditorAsync(bool displayModal) => throw new NotSupportedException();
+        public Task OpenEnhancedNetworkViewerAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic) => throw new NotSupportedException();
+        public Task OpenEnhancedFeatureViewerAsync(EnhancedDiagnostic diagnostic) => throw new NotSupportedException();
+        public Task OpenSupportedPidsViewerAsync(List<EcuSupportedItemsViewModel> supportedSaePids) => throw new NotSupportedException();
     }
 
     /// <summary>

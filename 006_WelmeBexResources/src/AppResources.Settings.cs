@@ -38,4 +38,54 @@ public static partial class AppResources
     public static string RestartRequiredTitle => "Restart Required";
 
     public static string RestartRequiredMessage => "The change applies when the app starts again. Would you like to keep it?";
+
+    public static string EditVehiclesProgressText => "Loading vehicles...";
+
+    public static string EditVehiclesEmptyText => "No vehicles have been added yet.";
+
+    public static string ClipboardDialog_SuccessMessage => "Copied to the clipboard.";
+
+    public static string FuelTankCapacityLabel => "Fuel Tank Capacity";
+
+    public static string FuelCostPerUnitLabel => "Fuel Cost per Unit";
+
+    public static string ElectricEnergyCostPerkWhLabel => "Energy Cost per kWh";
+
+    public static string EnhancedDiagnosticsFeatures_DialogTitle => "Enhanced Diagnostics";
+
+    public static string EnhancedDiagnostics_DiscoveredAdvancedDataMessage => "Enhanced diagnostics are available for this vehicle.";
+
+    public static string EnhancedDiagnosticsFeatures_NotAvailableMessage => "Enhanced diagnostics for this vehicle are not licensed. Would you like to see the extras that offer them?";
+
+    public static string YearDialog_Title => "Year";
+
+    public static string MakeDialog_Title => "Make";
+
+    public static string ModelDialog_Title => "Model";
+
+    public static string OptionDialog_Title => "Option";
+
+    public static string VehicleTypeHelpText => "Vehicle Type";
+
+    public static string PowertrainHelpText => "Powertrain";
+
+    public static string PowertrainType => "Powertrain Type";
+
+    public static string PowertrainType_ICEHelpText => "An internal combustion engine alone drives the vehicle.";
+
+    public static string PowertrainType_EVHelpText => "A battery and electric motors alone drive the vehicle.";
+
+    public static string PowertrainType_HEVHelpText => "An engine and electric motors drive the vehicle; the battery is charged by the engine.";
+
+    public static string PowertrainType_PHEVHelpText => "An engine and electric motors drive the vehicle; the battery is also charged from a plug.";
+
+    public static string PowertrainType_EREVHelpText => "Electric motors drive the vehicle; an engine charges the battery to extend the range.";
+
+    public static string SupportedPidsTitle => "Supported PIDs";
+
+    public static string SupportedPidsNotConnectedMessage => "Connect to the vehicle to read the PIDs it supports.";
+
+    public static string Vehicles_DeleteConfirmationDialogTitle => "Delete Vehicle";
+
+    public static string Vehicles_DeleteConfirmationText => "Would you like to delete {0}?";
 }

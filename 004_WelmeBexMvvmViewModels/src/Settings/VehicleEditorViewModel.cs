@@ -7,18 +7,11 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Mvvm.Core.Abstract;
-using WelmeBex.Mvvm.Core.Enums;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Mvvm.ViewModels.Enhanced;
 using WelmeBex.OBD2;
-using WelmeBex.OBD2.Enhanced;
-using WelmeBex.Otis.UI.Core;
-using WelmeBex.Otis.UI.Core.Factories;
-using WelmeBex.QuickObd.App.Resources.Strings;
+using WelmeBex.Resources;
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.Fuel;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
@@ -42,7 +35,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         readonly IClipboardService clipboardService;
 
         private IVehicleMakeDatabase vehicleMakeDatabase;
-        private VehicleChangeTracker changeTracker;
+        private VehicleChangeTracker changeTracker = new();
 
         private Vehicle activeVehicle;
 
@@ -152,6 +145,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public string EnhancedNetwork
         {
+            get => enhancedNetwork;
             set
             {
                 if (SetProperty(ref enhancedNetwork, value))
@@ -219,14 +213,15 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             private set => SetProperty(ref isInProgress, value);
         }
 
-        public string ProgressText => AppResources.Resources.EditVehiclesProgressText;
+        public string ProgressText => AppResources.EditVehiclesProgressText;
 
         public bool IsEmpty => HasNoVehiclesInVehicleDatabase;
 
-        public string EmptyText => AppResources.Resources.EditVehiclesEmptyText;
+        public string EmptyText => AppResources.EditVehiclesEmptyText;
 
         public string VehicleName
         {
+            get => activeVehicle?.Name;
             set
             {
                 if (activeVehicle.Name != value)
@@ -341,28 +336,17 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             }
         }
 
-        public FuelRateCalculationMethod FuelCalculationMethod
-        {
-            get => activeVehicle.FuelRateCalculationMethod;
-            set
-            {
-                if (activeVehicle.FuelRateCalculationMethod != value)
-                {
-                    updateActiveVehicleProperty(v => v.FuelRateCalculationMethod = value);
-                }
-            }
-        }
-
         string engineSize;
         public string EngineSize
         {
+            get => engineSize;
             set
             {
                 if (SetProperty(ref engineSize, value))
                 {
                     const double maxDisplacement = 20000;
                     const double minDisplacement = 50.0;
-                    activeVehicle.DisplacementCcPerRev = vehicleManagementService.ValidateAndBound(value, activeVehicle.DisplacementCcPerRev, minDisplacement, maxDisplacement);
+                    activeVehicle.DisplacementCcPerRev = ValidateAndBound(value, activeVehicle.DisplacementCcPerRev, minDisplacement, maxDisplacement);
                     changeTracker.SetChanged();
                 }
             }
@@ -371,13 +355,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         string volumetricEfficiency;
         public string VolumetricEfficiency
         {
+            get => volumetricEfficiency;
             set
             {
                 if (SetProperty(ref volumetricEfficiency, value))
                 {
                     const double max = 300;
                     const double min = 1;
-                    activeVehicle.VolumetricEfficiency = vehicleManagementService.ValidateAndBound(value, activeVehicle.VolumetricEfficiency, min, max);
+                    activeVehicle.VolumetricEfficiency = ValidateAndBound(value, activeVehicle.VolumetricEfficiency, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -386,13 +371,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         string fuelTankCapacity;
         public string FuelTankCapacity
         {
+            get => fuelTankCapacity;
             set
             {
                 if (SetProperty(ref fuelTankCapacity, value))
                 {
                     const double max = 600;
                     const double min = 1;
-                    activeVehicle.FuelTankCapacity = vehicleManagementService.ValidateAndBound(value, activeVehicle.FuelTankCapacity, min, max);
+                    activeVehicle.FuelTankCapacity = ValidateAndBound(value, activeVehicle.FuelTankCapacity, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -401,13 +387,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         string brakeSpecificFuelConsumption;
         public string BrakeSpecificFuelConsumption
         {
+            get => brakeSpecificFuelConsumption;
             set
             {
                 if (SetProperty(ref brakeSpecificFuelConsumption, value))
                 {
                     const double max = 500;
                     const double min = 100;
-                    activeVehicle.BrakeSpecificFuelConsumption = vehicleManagementService.ValidateAndBound(value, activeVehicle.BrakeSpecificFuelConsumption, min, max);
+                    activeVehicle.BrakeSpecificFuelConsumption = ValidateAndBound(value, activeVehicle.BrakeSpecificFuelConsumption, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -416,13 +403,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         string fuelCostPerUnit;
         public string FuelCostPerUnit
         {
+            get => fuelCostPerUnit;
             set
             {
                 if (SetProperty(ref fuelCostPerUnit, value))
                 {
                     const double max = 100;
                     const double min = 0.0;
-                    activeVehicle.FuelCostPerUnit = vehicleManagementService.ValidateAndBound(value, activeVehicle.FuelCostPerUnit, min, max);
+                    activeVehicle.FuelCostPerUnit = ValidateAndBound(value, activeVehicle.FuelCostPerUnit, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -431,13 +419,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         string electricEnergyCostPerkWh;
         public string ElectricEnergyCostPerkWh
         {
+            get => electricEnergyCostPerkWh;
             set
             {
                 if (SetProperty(ref electricEnergyCostPerkWh, value))
                 {
                     const double max = 100;
                     const double min = 0.0;
-                    activeVehicle.EnergyCostPerkWh = vehicleManagementService.ValidateAndBound(value, activeVehicle.EnergyCostPerkWh, min, max);
+                    activeVehicle.EnergyCostPerkWh = ValidateAndBound(value, activeVehicle.EnergyCostPerkWh, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -446,13 +435,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         string fuelEconomyScaleFactor;
         public string FuelEconomyScaleFactor
         {
+            get => fuelEconomyScaleFactor;
             set
             {
                 if (SetProperty(ref fuelEconomyScaleFactor, value))
                 {
                     const double max = 150;
                     const double min = 70;
-                    activeVehicle.FuelEconomyScaleFactor = vehicleManagementService.ValidateAndBound(value, activeVehicle.FuelEconomyScaleFactor, min, max);
+                    activeVehicle.FuelEconomyScaleFactor = ValidateAndBound(value, activeVehicle.FuelEconomyScaleFactor, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -461,13 +451,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         string speedScaleFactor;
         public string SpeedScaleFactor
         {
+            get => speedScaleFactor;
             set
             {
                 if (SetProperty(ref speedScaleFactor, value))
                 {
                     const double max = 150;
                     const double min = 70;
-                    activeVehicle.SpeedScaleFactor = vehicleManagementService.ValidateAndBound(value, activeVehicle.SpeedScaleFactor, min, max);
+                    activeVehicle.SpeedScaleFactor = ValidateAndBound(value, activeVehicle.SpeedScaleFactor, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -476,54 +467,125 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         string highVoltageBatteryCapacity;
         public string HighVoltageBatteryCapacity
         {
+            get => highVoltageBatteryCapacity;
             set
             {
                 if (SetProperty(ref highVoltageBatteryCapacity, value))
                 {
                     const double max = 2000;
                     const double min = 0.05;
-                    activeVehicle.HighVoltageBatteryCapacity = vehicleManagementService.ValidateAndBound(value, activeVehicle.HighVoltageBatteryCapacity, min, max);
+                    activeVehicle.HighVoltageBatteryCapacity = ValidateAndBound(value, activeVehicle.HighVoltageBatteryCapacity, min, max);
                     changeTracker.SetChanged();
                 }
             }
         }
 
-        void setEnhancedNetworkName(Vehicle vehicle)
+
+        /// <summary>
+        /// A number typed into a field, kept within its bounds; text that is no number keeps the
+        /// current value.
+        /// </summary>
+        private static double ValidateAndBound(string value, double currentValue, double min, double max)
+            => double.TryParse(value, out double number) ? Math.Clamp(number, min, max) : currentValue;
+
+        private void updateActiveVehicleProperty(Action<Vehicle> update)
         {
-            if (vehicle != null)
+            update(activeVehicle);
+            changeTracker.SetChanged();
+            OnPropertyChanged(nameof(SupportsFuelCalculations));
+            OnPropertyChanged(nameof(SupportsEVTotalEnergyCalculations));
+        }
+
+        private void SetFuelLabels()
+        {
+            FuelTankCapacityLabel = AppResources.FuelTankCapacityLabel;
+            FuelCostPerUnitLabel = AppResources.FuelCostPerUnitLabel;
+            ElectricEnergyCostPerkWhLabel = AppResources.ElectricEnergyCostPerkWhLabel;
+        }
+
+        /// <summary>
+        /// Shows the active vehicle's values; with no vehicle the editor shows its empty text.
+        /// </summary>
+        private Task SetAllControlValues()
+        {
+            changeTracker.Pause();
+            activeVehicle = vehicleManagementService.GetActiveVehicle();
+            HasActiveVehicle = activeVehicle != null;
+            HasNoVehiclesInVehicleDatabase = vehicleManagementService.GetVehicles().Count == 0;
+
+            if (activeVehicle != null)
             {
-                var network = vehicle.EnhancedNetworkInfo;
-                if (network != null)
-                {
-                    EnhancedNetwork = network.ManufacturerName;
-                    return;
-                }
+                Vin = activeVehicle.VIN;
+                HasVin = !string.IsNullOrEmpty(Vin);
+                year = activeVehicle.Year.ToString();
+                engineSize = activeVehicle.DisplacementCcPerRev.ToString();
+                volumetricEfficiency = activeVehicle.VolumetricEfficiency.ToString();
+                fuelTankCapacity = activeVehicle.FuelTankCapacity.ToString();
+                brakeSpecificFuelConsumption = activeVehicle.BrakeSpecificFuelConsumption.ToString();
+                fuelCostPerUnit = activeVehicle.FuelCostPerUnit.ToString();
+                electricEnergyCostPerkWh = activeVehicle.EnergyCostPerkWh.ToString();
+                fuelEconomyScaleFactor = activeVehicle.FuelEconomyScaleFactor.ToString();
+                speedScaleFactor = activeVehicle.SpeedScaleFactor.ToString();
+                highVoltageBatteryCapacity = activeVehicle.HighVoltageBatteryCapacity.ToString();
+                CanSelectMake = CanSelectModel = CanSelectOption = true;
+                HasSupportedSaePids = scantool.IsOpen;
+                HasEnhancedDiagnostics = vehicleManagementService.HasLicensedEnhancedDiagnostics(activeVehicle.Year, activeVehicle.Make);
+                SetFuelLabels();
             }
 
-            EnhancedNetwork = AppResources.Resources.VehiclesPage_NoValueText;
+            OnPropertyChanged(string.Empty);
+            changeTracker.Reset();
+            changeTracker.Resume();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Saves the edits of the active vehicle.
+        /// </summary>
+        private Task<bool> SaveActiveVehicle()
+        {
+            vehicleManagementService.SaveVehicles();
+            changeTracker.Reset();
+            return Task.FromResult(true);
+        }
+
+        /// <summary>
+        /// Offers the items in a selector; a new choice is handed to onNewValueSelected. Returns
+        /// whether one was made.
+        /// </summary>
+        private async Task<bool> pickerSingleSelect<T>(IEnumerable<T> items, object currentName, string title, Func<T, Task> onNewValueSelected)
+        {
+            SingleOptionItem selected = await dialogService.DisplaySingleOptionSelector(title, items.Select(item => new SingleOptionItem(item.ToString(), item)));
+
+            if (selected?.Option is not T value || Equals(value.ToString(), currentName?.ToString()))
+            {
+                return false;
+            }
+
+            await onNewValueSelected(value);
+            return true;
         }
 
         private async void VehicleManagementService_ActiveVehicleChanged(object sender, VehicleEventArgs e)
         {
-            EnhancedNetwork = null;
-            var selecteVehicle = vehicleManagementService.GetActiveVehicle();
-            if (activeVehicle != selecteVehicle)
-            {
-                activeVehicle = selecteVehicle;
-                await Task.Run(SetAllControlValues);
-            }
-
-            await applyVehicle(e.SelectedVehicle);
-            setEnhancedNetworkName(e.SelectedVehicle);
+            await SetAllControlValues();
         }
 
-        private async void VehicleManagementService_NewEnhancedDiagnosticLoaded(object sender, EventArgs e)
+        public async Task OnPageAppearingAsync()
         {
-            await Task.Run(setAvailableEnhancedOptions);
-            changeTracker.SetBuildChanged();
-            setEnhancedNetworkName(this.activeVehicle);
+            vehicleManagementService.ActiveVehicleChanged += VehicleManagementService_ActiveVehicleChanged;
+            await SetAllControlValues();
         }
 
+        public async Task OnPageDisappearingAsync()
+        {
+            vehicleManagementService.ActiveVehicleChanged -= VehicleManagementService_ActiveVehicleChanged;
+            await saveChanges();
+        }
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Task.CompletedTask;
 
         [RelayCommand]
         async Task selectVehicle()
@@ -532,10 +594,12 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
             if (willSelectNewVehicle)
             {
-                navigationService.GoBack();
+                var vehicle = await dialogService.DisplayVehicleSelectorAsync(vehicleManagementService.GetVehicles(), activeVehicle);
 
-                await mainThreadService.InvokeOnMainThreadWithDelay(3000);
-                vehicleManagementService.DisplayVehicleSelection(false);
+                if (vehicle != null)
+                {
+                    await vehicleManagementService.SetActiveVehicle(vehicle);
+                }
             }
         }
 
@@ -544,10 +608,11 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         {
             var vehicle = vehicleManagementService.GetActiveVehicle();
 
-            if (vehicle != null && await dialogService.ConfirmAction(string.Format(AppResources.Resources.Vehicles_DeleteConfirmationText, vehicle.GetDescription()), AppResources.Resources.Vehicles_DeleteConfirmationDialogTitle))
+            if (vehicle != null && await dialogService.DisplayYesNoAlert(AppResources.Vehicles_DeleteConfirmationDialogTitle, string.Format(AppResources.Vehicles_DeleteConfirmationText, vehicle.Description)))
             {
-                vehicleManagementService.RemoveVehicle(vehicle);
+                vehicleManagementService.DeleteVehicle(vehicle);
                 vehicleManagementService.SelectInitialVehicle();
+                await SetAllControlValues();
             }
         }
 
@@ -589,16 +654,13 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             }
         }
 
-        private class VehicleBuildOption : SingleOptionItem
-        {
-            internal bool IsNotListedOption { get; init; }
-        }
-
+        /// <summary>
+        /// Adds a vehicle from the name and VIN the user enters, and makes it the active one; a
+        /// cancelled entry leaves the active vehicle as it was.
+        /// </summary>
         [RelayCommand]
         async Task addVehicle()
         {
-            var originalVehicle = activeVehicle;
-
             bool shouldContinue = await saveChanges();
 
             if (!shouldContinue)
@@ -606,41 +668,24 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            var numberOfVehicles = vehicleManagementService.GetVehicles().Count;
-            var vinResult = await vehicleManagementService.ShowManualVinInputWindow(EntryPointType.AddVehicle);
+            var vinResult = await navigationService.VehicleEditor.OpenManuallyAddVehiclePageAsync();
 
-            if (vinResult == ManuallyAddVehicleResult.Success)
+            if (vinResult == null)
             {
-                navigationService.GoBack();
-
-                vehicleManagementService.DisplayVehicleSelection(false);
                 return;
             }
 
-            // Add failed, reset to original active vehicle
-            if (numberOfVehicles == 0)
-            {
-                var defaultVehicle = this.vehicleManagementService.AddNewVehicle("", activeVehicle.Year, activeVehicle.Make, activeVehicle.Model, activeVehicle.Option);
-
-                this.vehicleManagementService.SetActiveVehicle(defaultVehicle);
-                vehicleManagementService.SaveVehicles();
-                await SetAllControlValues();
-            }
-            else
-            {
-                vehicleManagementService.SetActiveVehicle(originalVehicle);
-            }
-
-            vehicleManagementService.VehicleUpdateBegin();
-            await Task.Delay(10);
-            vehicleManagementService.VehicleUpdateComplete();
+            var vehicle = vehicleManagementService.AddNewVehicle(vinResult.VehicleVin ?? "", DateTime.Now.Year, "", "", "");
+            vehicle.Name = vinResult.VehicleName;
+            await vehicleManagementService.SetActiveVehicle(vehicle);
+            vehicleManagementService.SaveVehicles();
+            await SetAllControlValues();
         }
 
         [RelayCommand]
         async Task showMenu()
         {
             await saveChanges();
-            navigationService.GoBack();
         }
 
         private async Task<bool> saveChanges()
@@ -658,29 +703,20 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             return true;
         }
 
-        public async void AppPausedHandler()
-        {
-            // Save current vehicle if user doesn't click save and instead pauses the app
-            // To the user, it won't appear the vehicle was saved (no visual confirmation he would see)
-            if (PageLoaded)
-            {
-                await Task.Run(saveChanges);
-            }
-
-        }
-
         [RelayCommand]
         async Task selectYear()
         {
             await pickerSingleSelect(
-                items: Year.GetYearOptions(),
+                items: Enumerable.Range(1996, DateTime.Now.Year - 1994).Reverse().Select(y => y.ToString()),
                 currentName: Year,
-                searchEnabled: false,
-                title: AppResources.Resources.YearDialog_Title,
-                onNewValueSelected: value => Year = value
+                title: AppResources.YearDialog_Title,
+                onNewValueSelected: value => { Year = value; return Task.CompletedTask; }
             );
         }
 
+        /// <summary>
+        /// The make, model and option are typed in, as no vehicle make database lists them here.
+        /// </summary>
         [RelayCommand]
         async Task selectMake()
         {
@@ -689,36 +725,13 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            if (vehicleMakeDatabase == null)
+            var value = await dialogService.DisplayPromptAsync(AppResources.MakeDialog_Title, null, Make);
+
+            if (value != null && value != Make)
             {
-                var vehicle = vehicleManagementService.GetActiveVehicle();
-
-                vehicleMakeDatabase = await vehicleMakeDatabaseProvider.GetVehicleMakesAsync(
-                    vehicle.Year,
-                    vehicle.VehicleType,
-                    vehicle.UnitsType);
+                Make = value;
+                OnPropertyChanged(nameof(Make));
             }
-
-            var makeOptions = vehicleMakeDatabase.GetAvailableMakes(Year);
-
-            if (makeOptions.Count == 0)
-            {
-                await dialogService.DisplayMessage(AppResources.Resources.MakeDialog_NoOptionsMessage, AppResources.Resources.MakeDialog_Title);
-                return;
-            }
-
-            await pickerSingleSelect(
-                items: makeOptions,
-                currentName: Make,
-                title: AppResources.Resources.MakeDialog_Title,
-                onNewValueSelected: async value =>
-                {
-                    Make = value;
-                    Model = null;
-                    Option = null;
-
-                    await updateModelAndOption();
-                });
         }
 
         [RelayCommand]
@@ -729,25 +742,13 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            var modelOptions = vehicleMakeDatabase.GetAvailableModels(Year, Make);
+            var value = await dialogService.DisplayPromptAsync(AppResources.ModelDialog_Title, null, Model);
 
-            if (modelOptions.Count == 0)
+            if (value != null && value != Model)
             {
-                await dialogService.DisplayMessage(AppResources.Resources.ModelDialog_NoOptionsMessage, AppResources.Resources.ModelDialog_Title);
-                return;
+                Model = value;
+                OnPropertyChanged(nameof(Model));
             }
-
-            await pickerSingleSelect(
-                items: modelOptions,
-                currentName: Model,
-                title: AppResources.Resources.ModelDialog_Title,
-                onNewValueSelected: async value =>
-                {
-                    Model = value;
-                    Option = null;
-
-                    await updateModelAndOption();
-                });
         }
 
         [RelayCommand]
@@ -758,65 +759,12 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            var optionOptions = vehicleMakeDatabase.GetAvailableOptions(Year, Make, Model);
+            var value = await dialogService.DisplayPromptAsync(AppResources.OptionDialog_Title, null, Option);
 
-            if (optionOptions.Count == 0)
+            if (value != null && value != Option)
             {
-                await dialogService.DisplayMessage(AppResources.Resources.OptionDialog_NoOptionsMessage, AppResources.Resources.OptionDialog_Title);
-                return;
-            }
-
-            await pickerSingleSelect(
-                items: optionOptions,
-                currentName: Option,
-                title: AppResources.Resources.OptionDialog_Title,
-                onNewValueSelected: async value =>
-                {
-                    Option = value;
-
-                    await updateModelAndOption();
-                });
-        }
-
-        private async Task updateModelAndOption()
-        {
-            CanSelectModel = vehicleMakeDatabase.DoesMakeHaveModels(Year, Make);
-            CanSelectOption = vehicleMakeDatabase.DoesModelHaveOptions(Year, Make, Model);
-
-            if (activeVehicle.ManufacturerDataOptimized)
-            {
-                activeVehicle.SetManufacturerOptimizedData(false);
-
-                try
-                {
-                    var updatedVehicle = await vehicleManagementService.GetAddVehicleVinDecodeInfo(activeVehicle.Make, activeVehicle.Model, activeVehicle.Option);
-
-                    if (updatedVehicle != null)
-                    {
-                        activeVehicle.FuelEconomyScaleFactor = updatedVehicle.FuelEconomyScaleFactor;
-                        activeVehicle.SpeedScaleFactor = updatedVehicle.SpeedScaleFactor;
-                        activeVehicle.VolumetricEfficiency = updatedVehicle.VolumetricEfficiency;
-                        activeVehicle.ManufacturerDataOptimized = updatedVehicle.ManufacturerDataOptimized;
-                        activeVehicle.PartNumbers = updatedVehicle.PartNumbers;
-
-                        // GVWR specs from VIN decode (US: 8,500-14,000; EU: 3,500-7,499)
-                        if (updatedVehicle.VehicleType is VehicleType.MediumDuty or VehicleType.HeavyDuty)
-                        {
-                            activeVehicle.VehicleType = updatedVehicle.VehicleType;
-                        }
-
-                        if (!updatedVehicle.DisplacementCcPerRev.IsInvalid() && updatedVehicle.DisplacementCcPerRev != activeVehicle.DisplacementCcPerRev)
-                        {
-                            activeVehicle.DisplacementCcPerRev = updatedVehicle.DisplacementCcPerRev;
-                            this.EngineSize = updatedVehicle.DisplacementCcPerRev.ToString();
-                        }
-                    }
-                }
-                catch (Exception ex)
-                {
-                    // No longer return if an exception occurs. Let user continue creating vehicle.
-                    loggingManager.Log($"Failed to get manufacturer vehicle specs {ex}");
-                }
+                Option = value;
+                OnPropertyChanged(nameof(Option));
             }
         }
 
@@ -826,14 +774,12 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             await pickerSingleSelect(
                 items: Enum.GetValues<VehicleType>().Where(a => a != VehicleType.Unspecified).ToArray(),
                 currentName: VehicleType,
-                title: AppResources.Resources.VehicleTypeHelpText,
-                onNewValueSelected: async vehicleType =>
+                title: AppResources.VehicleTypeHelpText,
+                onNewValueSelected: vehicleType =>
                 {
                     VehicleType = vehicleType;
-
-                    await changeFuelCalculationTypeIfNotSupported();
-
-                    await updateAdvancedSettings();
+                    OnPropertyChanged(nameof(VehicleType));
+                    return Task.CompletedTask;
                 });
         }
 
@@ -843,296 +789,63 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             await pickerSingleSelect(
                 items: Enum.GetValues<PowertrainType>().Where(a => a != PowertrainType.Unspecified).ToArray(),
                 currentName: PowertrainType,
-                title: AppResources.Resources.PowertrainHelpText,
+                title: AppResources.PowertrainHelpText,
                 onNewValueSelected: async powertrainType =>
                 {
                     PowertrainType = powertrainType;
+                    OnPropertyChanged(nameof(PowertrainType));
 
                     var powertrainHelpSummaryText = powertrainType switch
                     {
-                        PowertrainType.ICE => AppResources.Resources.PowertrainType_ICEHelpText,
-                        PowertrainType.EV => AppResources.Resources.PowertrainType_EVHelpText,
-                        PowertrainType.HEV => AppResources.Resources.PowertrainType_HEVHelpText,
-                        PowertrainType.PHEV => AppResources.Resources.PowertrainType_PHEVHelpText,
-                        PowertrainType.EREV => AppResources.Resources.PowertrainType_EREVHelpText,
+                        PowertrainType.ICE => AppResources.PowertrainType_ICEHelpText,
+                        PowertrainType.EV => AppResources.PowertrainType_EVHelpText,
+                        PowertrainType.HEV => AppResources.PowertrainType_HEVHelpText,
+                        PowertrainType.PHEV => AppResources.PowertrainType_PHEVHelpText,
+                        PowertrainType.EREV => AppResources.PowertrainType_EREVHelpText,
                         _ => string.Empty
                     };
 
-                    await changeFuelCalculationTypeIfNotSupported();
-
-                    await dialogService.DisplayMessage(powertrainHelpSummaryText, AppResources.Resources.PowertrainType);
-
-                    await updateAdvancedSettings();
+                    await dialogService.DisplayOKAlert(AppResources.PowertrainType, powertrainHelpSummaryText);
                 });
         }
 
-        private async Task changeFuelCalculationTypeIfNotSupported()
-        {
-            var methods = AppExtensions.GetFuelCalculationMethods(scantool.FuelCalculationMethods);
-
-            if (!methods.Contains(activeVehicle.FuelRateCalculationMethod))
-            {
-                changeTracker.Pause();
-                FuelCalculationMethod = methods.FirstOrDefault();
-                changeTracker.Resume();
-                await dialogService.DisplayMessage(AppResources.Resources.CalculationMethodDialog_AutoChangeMessage, AppResources.Resources.CalculationMethodDialog_Title);
-            }
-        }
-
-        private async Task<bool> askToCreateNewVehicle()
-        {
-            // Send user to add vehicle screen
-            if (!await dialogService.ConfirmAction(AppResources.Resources.AddVehicle_UserConfiguredDynamicParamsRecommendationMessage))
-            {
-                return false;
-            }
-
-            if (vehicleManagementService.GetVehicles().Count == 1)
-            {
-                // The vehicle saved was the 1st one created. Delete it and display empty screen
-                vehicleManagementService.DeleteVehicle(activeVehicle);
-                vehicleManagementService.SelectInitialVehicle();
-                return true;
-            }
-
-            // Revert back to previous selection
-            await applyVehicle(activeVehicle);
-            vehicleManagementService.DeleteVehicle(activeVehicle);
-
-            var otherVehicles = vehicleManagementService.GetVehicles();
-            var nextVehicle = otherVehicles.FirstOrDefault();
-
-            if (nextVehicle == null)
-            {
-                vehicleManagementService.SelectInitialVehicle();
-                return true;
-            }
-
-            await vehicleManagementService.SetActiveVehicle(nextVehicle);
-            return true;
-        }
-
-        private async Task setAvailableEnhancedOptions()
-        {
-            void hasUpdateHandler(object sender, HasUpdateArgs args)
-            {
-                vehicleManagementService.CheckForEnhancedDiagnosticsUpdate -= hasUpdateHandler;
-                this.changeTracker.Pause();
-                this.HasDownloadableEnhancedDiagnosticContent = args.HasUpdate;
-                this.changeTracker.Resume();
-            }
-
-            if (scantool.IsOpen && scantool.CurrentSettings.Protocol.IsCAN())
-            {
-                this.changeTracker.Pause();
-                
-                vehicleManagementService.CheckForEnhancedDiagnosticsUpdate -= hasUpdateHandler;
-                vehicleManagementService.CheckForEnhancedDiagnosticsUpdate += hasUpdateHandler;
-                vehicleManagementService.RequestCheckForEnhancedDiagnosticsUpdate();
-
-                this.changeTracker.Resume();
-            }
-        }
-
-        [RelayCommand]
-        async Task selectEnhancedNetwork()
-        {
-            var selectedNetwork = vehicleManagementService.GetActiveVehicle().EnhancedNetworkInfo;
-
-            var networks = vehicleManagementService.EnhancedNetworkOptions.Select(a => new EnhancedNetworkOption(a)).ToList();
-
-            var confirmed = await pickerSingleSelect(
-                items: networks.ToList(),
-                currentName: selectedNetwork,
-                groupSelector: a => a.ProtocolText,
-                searchEnabled: true,
-                title: AppResources.Resources.EnhancedNetworkDialog_Title,
-                onNewValueSelected: a =>
-                {
-                    if (vehicleManagementService.GetActiveVehicle().EnhancedNetworkInfo != a.EnhancedNetwork)
-                    {
-                        vehicleManagementService.GetActiveVehicle().SetEnhancedNetwork(a.EnhancedNetwork);
-                        focusCommunicationSettingsChange();
-                        changeTracker.SetBuildChanged();
-                    }
-                });
-
-            setEnhancedNetworkName(vehicleManagementService.GetActiveVehicle());
-        }
-
-        [RelayCommand]
-        async Task displayEnhancedNetworks()
-        {
-            var vehicle = vehicleManagementService.GetActiveVehicle();
-            var enhancedProtocol = scantool.CurrentSettings.Protocol;
-
-            if (!enhancedProtocol.IsCAN() || (!vehicle.EnhancedDiagnostics && !vehicle.EnhancedPackPurchased && !EnhancedHelpers.AllowEnhancedInitFallback))
-            {
-                await dialogService.DisplayMessage(AppResources.Resources.EnhancedNetworkNotOnCanBus_DialogMessage, AppResources.Resources.EnhancedNetworkDialog_Title);
-                return;
-            }
-
-            if (!await dialogService.ConfirmAction(AppResources.Resources.EnhancedNetwork_SelectionExplanationMessage, AppResources.Resources.EnhancedNetworkDialog_Title))
-            {
-                return;
-            }
-
-            var enhancedNetworkGroupingCode = vehicle.VehicleAttributes.EnhancedNetworkGrouping;
-
-            var networks = vehicleManagementService.EnhancedNetworkOptions
-                .Where(a => string.IsNullOrEmpty(enhancedNetworkGroupingCode) || a.NetworkGroupingCode == enhancedNetworkGroupingCode)
-                .Select(a => new EnhancedNetworkOption(a))
-                .ToList();
-
-            var confirmed = await pickerSingleSelect(
-                items: networks.ToList(),
-                currentName: scantool.GetSelectedEnhancedNetwork(),
-                groupSelector: a => a.ProtocolText,
-                searchEnabled: true,
-                title: AppResources.Resources.EnhancedNetworkDialog_Title,
-                onNewValueSelected: a => selectEnhancedNetwork(a.EnhancedNetwork)
-            );
-
-            if (confirmed)
-            {
-                await vehicleManagementService.EnhancedInitAndQuietModeAsync();
-            }
-        }
-
+        /// <summary>
+        /// The enhanced diagnostics of the vehicle's make and year, when licensed; otherwise the
+        /// extras that offer them.
+        /// </summary>
         [RelayCommand]
         async Task displayEnhancedFeatures()
         {
-            if (scantool.IsOpen && scantool.CurrentDevice.IsSdf && loggingManager.CurrentSettingsFile.IsCAN() && scantool.AdapterSetupTool.TestSlcanVanity())
+            if (HasEnhancedDiagnostics)
             {
-                await askToFixAdapterSetup();
-                return;
+                await dialogService.DisplayOKAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, AppResources.EnhancedDiagnostics_DiscoveredAdvancedDataMessage);
             }
-
-            string message;
-            var hasEnhancedDiagnostics = this.HasEnhancedDiagnostics;
-            var hasEnhancedDiagnosticsForPurchase = this.HasEnhancedDiagnosticsForPurchase;
-            var hasDownloadableEnhancedDiagnosticContent = this.hasDownloadableEnhancedDiagnosticContent;
-            var hasSupportedSaePids = this.hasSupportedSaePids;
-
-            if (scantool.IsConnected && hasDownloadableEnhancedDiagnosticContent)
+            else if (await dialogService.DisplayYesNoAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, AppResources.EnhancedDiagnosticsFeatures_NotAvailableMessage))
             {
-                displayEnhancedDiagnosticDownloadable_DisplayMessage();
-                return;
-            }
-            else if (hasEnhancedDiagnostics && hasSupportedSaePids)
-            {
-                await displayViewAllFeaturesDialog();
-            }
-            else if (hasEnhancedDiagnostics && !hasSupportedSaePids)
-            {
-                message = mainThreadService.InvokeOnMainThread(() => AppResources.Resources.EnhancedDiagnostics_DiscoveredAdvancedDataMessage);
-
-                await dialogService.DisplayMessage(message, AppResources.Resources.EnhancedDiagnosticsFeatures_DialogTitle);
-            }
-            else if (!hasEnhancedDiagnostics && !hasEnhancedDiagnosticsForPurchase && hasSupportedSaePids)
-            {
-                message = mainThreadService.InvokeOnMainThread(() => AppResources.Resources.Advanced_DiagnosticsForVehicleMessage);
-                await dialogService.DisplayMessage(message, AppResources.Resources.EnhancedDiagnosticsFeatures_DialogTitle);
-            }
-            else
-            {
-                message = mainThreadService.InvokeOnMainThread(() => AppResources.Resources.EnhancedDiagnosticsFeatures_NotAvailableMessage);
-                await dialogService.DisplayMessage(message, AppResources.Resources.EnhancedDiagnosticsFeatures_DialogTitle);
+                await vehicleManagementService.OpenPurchaseExtrasForVehiclePageAsync(activeVehicle);
             }
         }
 
+        /// <summary>
+        /// The SAE PIDs the vehicle's ECUs report as supported, read over the open connection.
+        /// </summary>
         [RelayCommand]
         async Task displaySupportedSaePids()
         {
-            if (scantool.IsOpen && scantool.CurrentDevice.IsSdf && loggingManager.CurrentSettingsFile.IsCAN() && scantool.AdapterSetupTool.TestSlcanVanity())
+            if (!scantool.IsOpen)
             {
-                await askToFixAdapterSetup();
+                await dialogService.DisplayOKAlert(AppResources.SupportedPidsTitle, AppResources.SupportedPidsNotConnectedMessage);
                 return;
             }
 
-            if (scantool.IsConnected && hasDownloadableEnhancedDiagnosticContent)
-            {
-                displayEnhancedDiagnosticDownloadable_DisplayMessage();
-                return;
-            }
-            else if (this.HasSupportedSaePids)
-            {
-                await displayViewAllFeaturesDialog();
-            }
-            else
-            {
-                await viewSupportedSaePidsDialog();
-            }
-        }
-
-        private void displayEnhancedDiagnosticDownloadable_DisplayMessage()
-        {
-            void homePageDownloadAvailableEventHandler(object sender, EventArgs e)
-            {
-                mainThreadService.BeginInvokeOnMainThread(
-                    () =>
-                    {
-                        var message = AppResources.Resources.EnhancedContent_DownloadableContentMessage;
-                        dialogService.DisplayMessage(message, AppResources.Resources.EnhancedDiagnosticsFeatures_DialogTitle);
-                    },
-                    DispatchPriority.Background);
-
-                enhancedDiagnosticService.EnhancedDiagnosticDownloadStateChanged -= homePageDownloadAvailableEventHandler;
-                vehicleManagementService.HomePage_DownloadAvailableStateChanged -= homePageDownloadAvailableEventHandler;
-            }
-
-            void manageFilesPage_DownloadDiagnosticContentClicked(object sender, EventArgs e)
-            {
-                vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked -= manageFilesPage_DownloadDiagnosticContentClicked;
-
-                enhancedDiagnosticService.EnhancedDiagnosticDownloadStateChanged += homePageDownloadAvailableEventHandler;
-                vehicleManagementService.HomePage_DownloadAvailableStateChanged += homePageDownloadAvailableEventHandler;
-            }
-
-            mainThreadService.BeginInvokeOnMainThread(
-                    () =>
-                    {
-                        var message = mainThreadService.InvokeOnMainThread(() => $"{AppResources.Resources.EnhancedDiagnostics_DownloadableDataMessage} {AppResources.Resources.EnhancedDiagnostics_InstructionMessage}");
-                        mainThreadService.BeginInvokeOnMainThread(
-                            async () =>
-                            {
-                                if (await dialogService.ConfirmAction(message, AppResources.Resources.EnhancedDiagnosticsFeatures_DialogTitle))
-                                {
-                                    this.vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked += manageFilesPage_DownloadDiagnosticContentClicked;
-                                    this.vehicleManagementService.NavigateToManageFiles();
-                                }
-                            },
-                            DispatchPriority.Normal);
-                    },
-                    DispatchPriority.Normal);
+            await navigationService.VehicleEditor.OpenSupportedPidsViewerAsync(
+                [.. scantool.PIDs.supportedPIDs.Select(ecu => new EcuSupportedItemsViewModel { Name = ecu.Key.ToString(), Items = [.. ecu.Value.Select(pid => pid.Name)] })]);
         }
 
         [RelayCommand]
         async Task openPurchaseExtrasPage()
         {
-            vehicleManagementService.OpenPage(PageLink.Upgrade);
-            await Task.CompletedTask;
-        }
-
-        [RelayCommand]
-        async Task checkForEnhancedSupport()
-        {
-            if (EnhancedHelpers.AllowEnhancedInitFallback)
-            {
-                CopyVinCommand.Execute(null);
-            }
-
-            if (this.scantool.IsOpen)
-            {
-                await askToFixAdapterSetup(
-                    fixAdapterSetupSuccessful: () =>
-                    {
-                        changeTracker.SetBuildChanged();
-                        changeTracker.SetChanged();
-                    });
-            }
-
-            await Task.CompletedTask;
+            await vehicleManagementService.OpenPurchaseExtrasForVehiclePageAsync(activeVehicle);
         }
 
         [RelayCommand]
@@ -1143,15 +856,8 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            var result = await clipboardService.SetTextAsync(Vin);
-
-            if (result.IsSuccess)
-            {
-                await dialogService.DisplayMessageQuick(AppResources.Resources.ClipboardDialog_SuccessMessage);
-                return;
-            }
-
-            await dialogService.DisplayMessage(result.Error);
+            await clipboardService.SetTextAsync(Vin);
+            await dialogService.DisplayToast(AppResources.ClipboardDialog_SuccessMessage);
         }
     }
 }

@@ -26,6 +26,37 @@ public class Vehicle
 
     public string Option { get; set; }
 
+    public VehicleType VehicleType { get; set; } = VehicleType.LightDuty;
+
+    public PowertrainType PowertrainType { get; set; } = PowertrainType.ICE;
+
+    public WelmeBex.OBD2.UserFuelType FuelType { get; set; } = WelmeBex.OBD2.UserFuelType.Gasoline;
+
+    /// <summary>
+    /// The engine's displacement, in cubic centimetres per revolution.
+    /// </summary>
+    public double DisplacementCcPerRev { get; set; } = 2000;
+
+    /// <summary>
+    /// The figures below are percentages, litres, grams per kWh and the cost of a unit of fuel or
+    /// of a kWh.
+    /// </summary>
+    public double VolumetricEfficiency { get; set; } = 85;
+
+    public double FuelTankCapacity { get; set; } = 50;
+
+    public double BrakeSpecificFuelConsumption { get; set; } = 250;
+
+    public double FuelCostPerUnit { get; set; }
+
+    public double EnergyCostPerkWh { get; set; }
+
+    public double FuelEconomyScaleFactor { get; set; } = 100;
+
+    public double SpeedScaleFactor { get; set; } = 100;
+
+    public double HighVoltageBatteryCapacity { get; set; } = 1;
+
     /// <summary>
     /// Set on the one profile that is in use.
     /// </summary>
