@@ -6,6 +6,8 @@ using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Utilities.VehicleManagement;
 using WelmeBex.Utilities.VehicleReporting;
 using WelmeBex.Mvvm.ViewModels.Settings;
+using WelmeBex.Mvvm.ViewModels.Setup;
+using WelmeBex.OBD2.Units;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
 using AppResources = WelmeBex.Resources.AppResources;
@@ -52,6 +54,25 @@ public class ViewModelsSettingsTests : IDisposable
         UserPIDManager.Initialize(directory);
         var stored = Assert.IsType<AdvancedUserPID>(Assert.Single(UserPIDManager.UserDefinedPIDs));
         Assert.Equal(("Boost", "(A*256+B)/100"), (stored.Name, stored.Formula.Equation));
+    }
+
+    [Fact]
+    public async Task UnitsChosenInTheSetupAssistantAreKept()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var scanTool = new ScanTool();
+        var dialogs = Answers.Of<IDialogService>();
+        var units = new SetupAssistantUnitsViewModel(scanTool, new Preferences(), Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), dialogs, new InlineMainThread(), Answers.Of<IErrorService>());
+
+        units.HandleItemSelectedCommand.Execute(units.Items.Single(item => item.Value == UnitSystem.English));
+        Assert.Equal(UnitSystem.English, new Preferences().UnitSystem);
+        Assert.Equal(UnitSystem.English, scanTool.Units.UnitSystem);
+
+        // Metric asks first; a refusal keeps English.
+        units.HandleItemSelectedCommand.Execute(units.Items.Single(item => item.Value == UnitSystem.Metric));
+        await Task.Delay(100);
+        Assert.Equal(UnitSystem.English, new Preferences().UnitSystem);
+        Assert.Equal(UnitSystem.English, units.SelectedItem.Value);
     }
 
     [Fact]

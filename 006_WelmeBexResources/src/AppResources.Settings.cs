@@ -88,4 +88,10 @@ public static partial class AppResources
     public static string Vehicles_DeleteConfirmationDialogTitle => "Delete Vehicle";
 
     public static string Vehicles_DeleteConfirmationText => "Would you like to delete {0}?";
+
+    public static string ContactSupportTitle => "Contact Support";
+
+    public static string ComposeEmailQuestionText => "Would you like to write an e-mail to support, with your device's information and the debug log?";
+
+    public static string ContactSupportInstructions => "The app could not connect. Support can help: the e-mail tells them which adapter you chose and whether it answered.";
 }

@@ -6,6 +6,16 @@ namespace WelmeBex.Mvvm.ViewModels.Setup;
 /// </summary>
 public class ConnectionInstruction
 {
+    /// <summary>
+    /// The row of a connection step: its name and details, with its fix as the action.
+    /// </summary>
+    internal static ConnectionInstruction Convert(ConnectionStatusModel status) => new()
+    {
+        Instruction = string.IsNullOrEmpty(status.Details) ? status.Name : $"{status.Name}: {status.Details}",
+        ActionName = status.ActionName,
+        OnActionAsync = () => status.performActionCommand.ExecuteAsync(null)
+    };
+
     private readonly string instruction;
     private readonly string actionName;
     private readonly Func<Task> onActionAsync;
@@ -13,6 +23,7 @@ public class ConnectionInstruction
 
     public string Instruction
     {
+        get => instruction;
         init { instruction = value; }
     }
 
@@ -23,16 +34,19 @@ public class ConnectionInstruction
 
     public string ActionName
     {
+        get => actionName;
         init { actionName = value; }
     }
 
     public Func<Task> OnActionAsync
     {
+        get => onActionAsync;
         init { onActionAsync = value; }
     }
 
     public bool CanPerformAction
     {
+        get => canPerformAction;
         set => canPerformAction = value;
     }
 }

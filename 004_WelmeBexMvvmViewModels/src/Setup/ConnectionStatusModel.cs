@@ -1,3 +1,9 @@
+using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore.Services;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.OBD2;
+
 namespace WelmeBex.Mvvm.ViewModels.Setup;
 
 public partial class ConnectionStatusModel : ObservableViewModel
@@ -27,27 +33,28 @@ public partial class ConnectionStatusModel : ObservableViewModel
     public string Details
     {
         get => details;
-        private set => SetValue(ref details, value);
+        private set => SetProperty(ref details, value);
     }
 
     public string Image
     {
         get => image;
-        private set => SetValue(ref image, value);
+        private set => SetProperty(ref image, value);
     }
 
     public bool AnimateImage
     {
         get => animateImage;
-        private set => SetValue(ref animateImage, value);
+        private set => SetProperty(ref animateImage, value);
     }
 
     /// <summary>
-    /// The setter is write-only, and every assignment refreshes the image and animation. Only the
-    /// three scan states change the visuals; any other value leaves them as they were.
+    /// Every assignment refreshes the image and animation. Only the three scan states change the
+    /// visuals; any other value leaves them as they were.
     /// </summary>
     internal ConnectionVerificationState State
     {
+        get => state;
         set
         {
             state = value;
@@ -59,13 +66,13 @@ public partial class ConnectionStatusModel : ObservableViewModel
     public bool HasAction
     {
         get => hasAction;
-        private set => SetValue(ref hasAction, value);
+        private set => SetProperty(ref hasAction, value);
     }
 
     public string ActionName
     {
         get => actionName;
-        private set => SetValue(ref actionName, value);
+        private set => SetProperty(ref actionName, value);
     }
 
     /// <summary>
@@ -75,6 +82,8 @@ public partial class ConnectionStatusModel : ObservableViewModel
     /// </summary>
     internal void SetFailure(Exception failureError, InterfaceCommunicationType interfaceCommunicationType)
     {
+        Details = failureError.Message;
+
         if (interfaceCommunicationType == InterfaceCommunicationType.Bluetooth)
         {
             HasAction = false;
@@ -83,15 +92,11 @@ public partial class ConnectionStatusModel : ObservableViewModel
 
         HasAction = true;
 
-        // Network and Bluetooth location-permission failures share one fix, the
-        // location-permission prompt.
-        if (failureError is NetworkLocationPermissionException || failureError is BluetoothLocationPermissionException)
+        // Refused access is fixed in the app's settings: for WiFi adapters the location (local
+        // network) permission, for Bluetooth LE ones the Bluetooth permission.
+        if (failureError is UnauthorizedAccessException)
         {
-            setFailureAction(FailureAction.EnableLocalNetworkPermission);
-        }
-        else if (failureError is BluetoothPermissionException)
-        {
-            setFailureAction(FailureAction.EnableLocalBluetoothPermission);
+            setFailureAction(interfaceCommunicationType == InterfaceCommunicationType.Wifi ? FailureAction.EnableLocalNetworkPermission : FailureAction.EnableLocalBluetoothPermission);
         }
     }
 
@@ -147,12 +152,12 @@ public partial class ConnectionStatusModel : ObservableViewModel
             case FailureAction.EnableLocalNetworkPermission:
                 // The explanation is shown first and awaited, so app settings only open after the
                 // user dismisses it.
-                await dialogService.ShowInformationAsync("Enable Location Permission", @"Android operating systems require location permissions to be enabled for WiFi adapters. Please enable location permissions using the app settings and then try again.");
-                appPlatformSettingsService.OpenAppSettings();
+                await dialogService.DisplayOKAlert("Enable Location Permission", @"Android operating systems require location permissions to be enabled for WiFi adapters. Please enable location permissions using the app settings and then try again.");
+                appPlatformSettingsService.ShowSettingsUI();
                 break;
             case FailureAction.EnableLocalBluetoothPermission:
-                await dialogService.ShowInformationAsync("Enable Bluetooth Permission", @"Android operating systems require specific permissions to be enabled for Bluetooth adapters. Please enable the permissions using the app settings and then try again.");
-                appPlatformSettingsService.OpenAppSettings();
+                await dialogService.DisplayOKAlert("Enable Bluetooth Permission", @"Android operating systems require specific permissions to be enabled for Bluetooth adapters. Please enable the permissions using the app settings and then try again.");
+                appPlatformSettingsService.ShowSettingsUI();
                 break;
         }
     }

@@ -6,7 +6,8 @@ namespace WelmeBex.Mvvm.ViewModels.Setup;
 internal enum ConnectionVerificationState
 {
 	Waiting,
-	Connecting,
-	Connected,
-	Failed
+	ReadyToScan,
+	ScanSuccess,
+	ScanNoSuccess,
+	ScanCompleteWithIssues
 }

@@ -1,14 +1,16 @@
 using System.Collections.Generic;
 using System.Linq;
+using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
-using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 
 namespace WelmeBex.Mvvm.ViewModels.Setup;
 
-public class SetupAssistantAdapterSelectionViewModel : NextSequencerViewModel
+public partial class SetupAssistantAdapterSelectionViewModel : NextSequencerViewModel
 {
     #region Fields
 
@@ -18,6 +20,17 @@ public class SetupAssistantAdapterSelectionViewModel : NextSequencerViewModel
     private readonly List<EnumSingleOptionItem<InterfaceCommunicationType>> items;
 
     #endregion Fields
+
+    /// <summary>
+    /// Offers each kind of adapter, the one in the preferences selected.
+    /// </summary>
+    public SetupAssistantAdapterSelectionViewModel(WelmeBex.Utilities.Settings.Preferences preferences, IDialogService dialogService, IMainThreadService mainThreadService, IErrorService errorService)
+        : base(mainThreadService, errorService)
+    {
+        this.preferences = preferences;
+        this.dialogService = dialogService;
+        items = [.. Enum.GetValues<InterfaceCommunicationType>().Select(type => new EnumSingleOptionItem<InterfaceCommunicationType>(type) { IsSelected = type == preferences.InterfaceCommunicationType })];
+    }
 
     #region Properties
 
@@ -41,9 +54,17 @@ public class SetupAssistantAdapterSelectionViewModel : NextSequencerViewModel
 
     #region Methods
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    /// <summary>
+    /// The chosen adapter is kept in the preferences, for the connection step.
+    /// </summary>
+    [RelayCommand]
     private void HandleItemSelected(SingleOptionItem option)
     {
+        foreach (var item in Items)
+        {
+            item.IsSelected = item == option;
+        }
+
         // Marks exactly one item per value as selected, the one equal to the first selected item,
         // so several selected flags collapse to one.
         foreach (InterfaceCommunicationType currentCommType in Items.Select(x => x.Value))
@@ -52,6 +73,8 @@ public class SetupAssistantAdapterSelectionViewModel : NextSequencerViewModel
             // on the first pass stays the answer for the rest.
             Items.First(x => x.Value.Equals(currentCommType)).IsSelected = (currentCommType.Equals(SelectedInterfaceCommunicationType));
         }
+
+        preferences.InterfaceCommunicationType = SelectedInterfaceCommunicationType;
     }
 
     #endregion Methods

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Input;
 
 using WelmeBex.AppCore.Services;
-using WelmeBex.Configurations;
+using WelmeBex.Utilities;
 
 namespace WelmeBex.Mvvm.ViewModels.Setup;
 
@@ -14,13 +14,16 @@ public partial class SetupAssistantBluetoothPairingViewModel : NextSequencerView
 
     private readonly IDialogService dialogService;
     private readonly List<string> instructions;
-    /// <summary>
-    /// Read once when the view model is created; changing the emulation flags later does not show
-    /// or hide the button.
-    /// </summary>
-    private readonly bool shouldDisplayPairButton = OBD2App.IsEmulatingDevice || OBD2App.IsEmulatingApp;
+    private readonly bool shouldDisplayPairButton = true;
 
     #endregion Fields
+
+    public SetupAssistantBluetoothPairingViewModel(IDialogService dialogService, IMainThreadService mainThreadService, IErrorService errorService)
+        : base(mainThreadService, errorService)
+    {
+        this.dialogService = dialogService;
+        instructions = ["Turn the vehicle's ignition on and plug the adapter into the vehicle's OBD-II port.", "Tap Pair and pick the adapter from the devices found."];
+    }
 
     #region Properties
 
@@ -43,27 +46,14 @@ public partial class SetupAssistantBluetoothPairingViewModel : NextSequencerView
     [RelayCommand]
     private async Task PairAsync()
     {
-        // Only the emulation modes loop until pairing succeeds; on a real device the user is sent
-        // to the system Bluetooth settings.
-        if (OBD2App.IsEmulatingApp || OBD2App.IsEmulatingDevice)
+        // The pairing selector lists the devices; the assistant moves on once one is paired.
+        if (await dialogService.DisplayBluetoothPairingSelectorAsync())
         {
-            // The loop repeats until OnNextCommand can run, prompting the user every pass; with no
-            // pairing it never ends.
-            while (!await OnNextCommand.CanExecute())
-            {
-                await dialogService.ToastAsync("This device is not connected.");
-                // Short pause so the toast shows before switching pages.
-                await Task.Delay(250);
-                await Commander.TryExecuteAsync("GotoBluetoothPage");
-                await dialogService.MessageDialogAsync("Please Pair", "Tap the back arrow twice on the top of the next page to verify that the emulated TesterPresent bluetooth device is listed as PAIRED.  If its not, pair it.  Then tap PAIR again and OK.");
-            }
-
-            // The result is discarded; the pairing page ends here whether Next ran or not.
-            _ = await OnNextCommand.TryExecuteAsync();
-
+            await NextCommand.ExecuteAsync(null);
             return;
         }
-        await Commander.TryExecuteAsync("SystemBluetoothSettings");
+
+        await dialogService.DisplayToast("This device is not connected.");
     }
 
     #endregion Commands

@@ -1,3 +1,12 @@
+using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Core;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.Resources;
+using WelmeBex.Utilities.Services;
+
 namespace WelmeBex.Mvvm.ViewModels.Setup;
 
 public partial class SetupAssistantContactSupportViewModel : ICloseableAsync
@@ -17,6 +26,7 @@ public partial class SetupAssistantContactSupportViewModel : ICloseableAsync
         this.appInformationService = appInformationService;
         this.customerSupportService = customerSupportService;
         this.errorService = errorService;
+        instructions = [AppResources.ContactSupportInstructions];
     }
 
     public List<string> Instructions => instructions;
@@ -43,48 +53,22 @@ public partial class SetupAssistantContactSupportViewModel : ICloseableAsync
         try
         {
             // Nothing is sent unless the user confirms composing the e-mail.
-            if (await dialogService.ShowConfirmationAsync(CustomerSupportMessages.Full, CustomerSupportMessages.ComposeEmailQuestionText))
+            if (await dialogService.DisplayYesNoAlert(AppResources.ContactSupportTitle, AppResources.ComposeEmailQuestionText))
             {
-                var messageBodyComponents = new List<string>
+                // The e-mail reports the interface type and whether the adapter answered, with the
+                // device's information and the debug log.
+                await customerSupportService.OpenEmailFeedbackClientAsync(new EmailFeedbackOptions
                 {
-                    CustomerSupportMessages.Introduction,
-                    Environment.NewLine,
-                    string.Empty,
-                    $"{AppInformationTitles.HardwareInterfaceType}{selectedCommunicationType}",
-                    string.Empty,
-                    $"{AppInformationTitles.ItemConnectionStatus}{didConnectToAdapter}",
-                    Environment.NewLine,
-                    string.Empty,
-                    $"{AppInformationTitles.AppVersion}{appInformationService.AppVersionString}",
-                    $"{AppInformationTitles.AppPlatform}{Application.CurrentAppPlatform}",
-                    $"{AppInformationTitles.DevicePlatform}{Application.CurrentDevicePlatform}",
-                    $"{AppInformationTitles.DeviceVersion}{DeviceInfo.Current.VersionString}",
-                    $"{AppInformationTitles.DeviceModel}{DeviceInfo.Current.Model}",
-                    Environment.NewLine,
-                    string.Empty,
-                    $"{AppInformationTitles.ErrorLogInformation}{errorService.LogLine}",
-                    $"{AppInformationTitles.ErrorInformation}",
-                    "Latest Error Exception Details:",
-                    $"Error Level {errorService.LogLevel}",
-                    $"Log Description {errorService.LogDescription}",
-                    $"Exception {errorService.LogException}",
-                    $"Log Details {errorService.LogDetails}",
-                    $"Error Log {errorService.ErrorLog}",
-                };
-
-                // Lines are joined with the URL-encoded CRLF, %0D%0A, because the body is used in
-                // an e-mail compose request. The Environment.NewLine entries are joined as they
-                // are, each followed by the separator.
-                var messageBody = string.Join("%0D%0A", messageBodyComponents);
-
-                await customerSupportService.ContactSupportAsync(CustomerSupportMessages.ContactSupportEmailSubject, messageBody);
+                    SubjectPostFix = $"{selectedCommunicationType}, adapter connected: {didConnectToAdapter}",
+                    AdapterName = selectedCommunicationType.ToString(),
+                    IncludeDebugLog = true,
+                    IncludeDeviceInformation = true
+                });
             }
         }
         catch (Exception ex)
         {
-            await dialogService.ShowErrorAsync(CustomerSupportMessages.TitleForError, CustomerSupportMessages.MessageForError);
-
-            errorService.LogError(LogLevel.Error, nameof(SetupAssistantContactSupportViewModel), ex);
+            await errorService.ShowError(ex, AppResources.ContactSupportTitle);
         }
     }
 
@@ -94,7 +78,9 @@ public partial class SetupAssistantContactSupportViewModel : ICloseableAsync
         // With no subscriber, dismiss does nothing.
         if (closeRequested != null)
         {
-            await closeRequested.Invoke();
+            await closeRequested.InvokeAsync(this);
         }
     }
+
+    public Task CloseAsync() => dismissCommand.ExecuteAsync(null);
 }

@@ -1,6 +1,16 @@
+using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Resources;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Services;
+using WelmeBex.Utilities.Settings;
+
 namespace WelmeBex.Mvvm.ViewModels.Setup;
 
-public class SetupAssistantUnitsViewModel : NextSequencerViewModel
+public partial class SetupAssistantUnitsViewModel : NextSequencerViewModel
 {
     private readonly ScanTool scanTool;
     private readonly Preferences preferences;
@@ -9,52 +19,70 @@ public class SetupAssistantUnitsViewModel : NextSequencerViewModel
     private ValueSingleOptionItem<UnitSystem> selectedItem;
     private readonly List<ValueSingleOptionItem<UnitSystem>> items;
 
+    /// <summary>
+    /// Offers the metric and English units, the one in the preferences selected.
+    /// </summary>
+    public SetupAssistantUnitsViewModel(ScanTool scanTool, Preferences preferences, IFilePathService filePathService, IDialogService dialogService,
+        IMainThreadService mainThreadService, IErrorService errorService)
+        : base(mainThreadService, errorService)
+    {
+        this.scanTool = scanTool;
+        this.preferences = preferences;
+        this.filePathService = filePathService;
+        this.dialogService = dialogService;
+        items = [.. new[] { UnitSystem.Metric, UnitSystem.English }.Select(unitSystem => new ValueSingleOptionItem<UnitSystem>(unitSystem.Description, unitSystem))];
+        selectedItem = items.First(item => item.Value == preferences.UnitSystem);
+    }
+
+    public ValueSingleOptionItem<UnitSystem> SelectedItem => selectedItem;
+
     private UnitSystem SelectedUnitSystem
     {
         get
         {
-            // No selection reads as UnitSystem.None.
-            return selectedItem?.Value ?? UnitSystem.None;
+            // No selection reads as null.
+            return selectedItem?.Value;
         }
     }
 
     public List<ValueSingleOptionItem<UnitSystem>> Items => items;
 
+    [RelayCommand]
     private void HandleItemSelected(SingleOptionItem option)
     {
         void confirmed()
         {
             var selectedValue = ((ValueSingleOptionItem<UnitSystem>)option).Value;
 
-            // A None option is ignored, and the current selection is kept.
-            if (selectedValue == UnitSystem.None)
+            // A null option is ignored, and the current selection is kept.
+            if (selectedValue == null)
             {
                 return;
             }
 
             selectedItem = (ValueSingleOptionItem<UnitSystem>)option;
 
-            // The preference is written, and the async unit update started, only when the value
-            // actually changes. PIDs are reloaded every time.
-            if (preferences.PreferredUnitSystem != SelectedUnitSystem)
+            // The preference is written, and the scan tool's units set, only when the value
+            // actually changes.
+            if (preferences.UnitSystem != SelectedUnitSystem)
             {
-                preferences.PreferredUnitSystem = SelectedUnitSystem;
+                preferences.UnitSystem = SelectedUnitSystem;
 
-                _ = scanTool.ApplyPreferredUnitSystemIfAddedAsync();
+                scanTool.Units.UnitSystem = SelectedUnitSystem;
             }
 
-            scanTool.ReloadPids();
+            OnPropertyChanged(nameof(SelectedItem));
         }
 
         var item = (ValueSingleOptionItem<UnitSystem>)option;
 
-        // Metric asks for confirmation unless its display name equals the units title; all other
-        // choices apply at once.
-        if (item.Value == UnitSystem.Metric && UnitSystem.Metric.GetDisplayName() != SetupAssistantString.UnitsBelowSetupTitle)
+        // Metric asks for confirmation; all other choices apply at once.
+        if (item.Value == UnitSystem.Metric)
         {
             // The confirmation is started without awaiting it, so this method returns before the
             // user answers.
-            _ = dialogService.ShowConfirmationAsync(okConfirmed: confirmed, cancelConfirmed: revertSelection);
+            _ = dialogService.DisplayOKCancelAlert(item.Name, SetupAssistantMessages.UnitsMetricConfirmation)
+                .ContinueWith(answer => mainThreadService.BeginInvokeOnMainThread(answer.Result ? confirmed : revertSelection));
         }
         else
         {
@@ -67,5 +95,6 @@ public class SetupAssistantUnitsViewModel : NextSequencerViewModel
         // On cancel, the first non-Metric item becomes selected. This throws if Items holds no
         // other option.
         selectedItem = Items.First(a => a.Value != UnitSystem.Metric);
+        OnPropertyChanged(nameof(SelectedItem));
     }
 }

@@ -9,6 +9,7 @@ public class SetupAssistantResult
 
     public bool ConnectedSuccessfully
     {
+        get => mConnectedSuccessfully;
         set => mConnectedSuccessfully = value;
     }
 }

@@ -1,0 +1,55 @@
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Communications.Drivers;
+using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
+using WelmeBex.OBD2.Communications.Drivers.WiFi;
+
+namespace WelmeBex.Utilities.Settings;
+
+/// <summary>
+/// The adapter the app connects to.
+/// </summary>
+public partial class Preferences
+{
+    /// <summary>
+    /// The kind of adapter; the app's emulated adapter until another is chosen.
+    /// </summary>
+    public InterfaceCommunicationType InterfaceCommunicationType
+    {
+        get => (InterfaceCommunicationType)Get(nameof(InterfaceCommunicationType), (int)InterfaceCommunicationType.DemoMode);
+        set => Set(nameof(InterfaceCommunicationType), (int)value);
+    }
+
+    /// <summary>
+    /// The WiFi adapter's address and port.
+    /// </summary>
+    public string WiFiDeviceIp
+    {
+        get => Get(nameof(WiFiDeviceIp), string.Empty);
+        set => Set(nameof(WiFiDeviceIp), value);
+    }
+
+    public int WiFiDevicePort
+    {
+        get => Get(nameof(WiFiDevicePort), new WifiSettings().Port);
+        set => Set(nameof(WiFiDevicePort), value);
+    }
+
+    /// <summary>
+    /// The Bluetooth adapter's address.
+    /// </summary>
+    public string BluetoothDeviceId
+    {
+        get => Get(nameof(BluetoothDeviceId), string.Empty);
+        set => Set(nameof(BluetoothDeviceId), value);
+    }
+
+    /// <summary>
+    /// The settings to connect to the chosen adapter with; the emulated one needs none.
+    /// </summary>
+    public ConnectionSettings ConnectionSettings => InterfaceCommunicationType switch
+    {
+        InterfaceCommunicationType.Wifi => new WifiSettings { Host = WiFiDeviceIp, Port = WiFiDevicePort },
+        InterfaceCommunicationType.Bluetooth => new BluetoothSettings(BluetoothDeviceId),
+        _ => null
+    };
+}
