@@ -1,6 +1,11 @@
+using System.Reflection;
+using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Dashboards;
+using WelmeBex.Mvvm.ViewModels.Dashboards.Style;
+using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities;
 using Xunit;
 using Path = System.IO.Path;
@@ -9,7 +14,7 @@ namespace WelmeBex.Tests;
 
 /// <summary>
 /// The dashboard jobs through the view models the screens bind: a gauge added through the
-/// new-display steps, moved and sized through the location editor.
+/// new-display steps, moved and sized through the location editor, styled in its designer.
 /// </summary>
 public class DashboardViewModelsTests : IDisposable
 {
@@ -31,6 +36,27 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     [Fact]
+    public void GaugeAddedThroughTheNewDisplayStepsIsSavedWithThePage()
+    {
+        var page = LoadPage();
+        var added = false;
+        var state = new AddNewDisplayState { SuggestedLocation = new PanelLayoutLocation(30, 30, 10, 20), DashboardPage = page, OnNewDisplayAdded = () => added = true };
+        var errorService = Stand<IErrorService>();
+
+        var type = new SelectNewDisplayTypeViewModel(state, new TestDashboardPreferences(), null, null, errorService);
+        type.RowSelectedCommand.Execute(type.GaugeTypes.Single(option => option.DashboardItemType == DashboardItemType.DigitalGauge));
+        type.ApplyNewDashboardItemAndSave();
+        var style = new SelectNewDisplayStyleViewModel(type.AddNewDisplayState, null, null, null, null, errorService);
+        style.RowSelectedCommand.Execute(style.GaugeStyles[0].Single(row => row.Name == nameof(DigitalGaugeBuiltInStyle.NeonGold)));
+        style.ApplyNewDashboardItemAndSave();
+
+        Assert.True(added);
+        var item = Assert.IsType<DigitalGaugeDashboardItem>(Assert.Single(LoadPage().DashboardItems));
+        Assert.Equal(10, item.Location.LeftPercentage);
+        Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgba(220, 200, 30), item.ViewSettings.Style.Cursors[1].Style.Color);
+    }
+
+    [Fact]
     public void GaugeMovedAndSizedInTheLocationEditorIsSavedWithinItsBounds()
     {
         var page = LoadPage();
@@ -45,5 +71,50 @@ public class DashboardViewModelsTests : IDisposable
         Assert.Equal(55.5f, location.LeftPercentage);
         Assert.Equal(100, location.TopPercentage);
         Assert.Equal(30, location.WidthPercentage);
+    }
+
+    [Fact]
+    public async Task GaugeStyledInItsDesignerFromATemplateIsSavedWithThePageAndTheTemplate()
+    {
+        var page = LoadPage();
+        page.AddDashboardItem(PlatformContext.Instance, new RadialGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
+            new PanelLayoutLocation(30, 30, 10, 20), page, new RadialGaugeConfiguration(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark))));
+        var templates = Directory.CreateTempSubdirectory().FullName;
+        var directoryService = Stand<IDirectoryService>(("get_DashboardTemplateDirectory", _ => templates));
+        var dialogService = Stand<IDialogService>(("DisplaySingleOptionSelector", args =>
+            Task.FromResult(((IEnumerable<SingleOptionItem>)args[1]).Single(option => option.Name == nameof(RadialGaugeBuiltInStyle.NeonBlue)))));
+        var designer = new RadialGaugeDesignerViewModel(page.DashboardItems[0], new TestDashboardPreferences(), directoryService, null, dialogService, Stand<IErrorService>());
+        var neonBlue = new GaugeRadialStyle(RadialGaugeBuiltInStyle.NeonBlue);
+
+        await designer.ShowMenuCommand.ExecuteAsync(null);
+        designer.Axis.MajorTicksColor.Color = WelmeBex.Core.Graphics.Color.FromRgb(10, 20, 30);
+        await designer.OKCommand.ExecuteAsync(null);
+
+        var style = ((RadialGaugeConfiguration)Assert.Single(LoadPage().DashboardItems).ViewSettings).GaugeStyle;
+        Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgb(10, 20, 30), style.Axis.MajorTicks.Color);
+        Assert.Equal(neonBlue.Frame.InnerBackgroundColor, style.Frame.InnerBackgroundColor);
+        Assert.NotEqual(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark).Frame.InnerBackgroundColor, style.Frame.InnerBackgroundColor);
+        Assert.True(File.Exists(Path.Combine(templates, nameof(DashboardItemType.RadialGauge), nameof(RadialGaugeBuiltInStyle.NeonBlue) + ".OctGaugeTemplate")));
+    }
+
+    /// <summary>
+    /// An implementation of the interface that answers the named members as given and the others
+    /// with defaults.
+    /// </summary>
+    internal static T Stand<T>(params (string Member, Func<object[], object> Answer)[] answers) where T : class
+    {
+        var stand = DispatchProxy.Create<T, StandProxy>();
+        ((StandProxy)(object)stand).Answers = answers.ToDictionary(answer => answer.Member, answer => answer.Answer);
+        return stand;
+    }
+
+    public class StandProxy : DispatchProxy
+    {
+        internal Dictionary<string, Func<object[], object>> Answers { get; set; } = [];
+
+        protected override object Invoke(MethodInfo targetMethod, object[] args) =>
+            Answers.TryGetValue(targetMethod.Name, out var answer) ? answer(args)
+            : targetMethod.ReturnType == typeof(Task) ? Task.CompletedTask
+            : targetMethod.ReturnType.IsValueType && targetMethod.ReturnType != typeof(void) ? Activator.CreateInstance(targetMethod.ReturnType) : null;
     }
 }

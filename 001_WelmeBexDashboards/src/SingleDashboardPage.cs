@@ -131,7 +131,7 @@ namespace WelmeBex.Dashboards
             Deflate();
             BeginLoadAndInflate();
         }
-        public Color BackgroundColor { set; private get; } = ColorManager.Instance.GetColor(StandardColorNames.Black);
+        public Color BackgroundColor { get; set; } = ColorManager.Instance.GetColor(StandardColorNames.Black);
         public PID[] RequiredPIDs { get; private set; } = [];
 
         #region Add, Delete, Sort Dashboard Items

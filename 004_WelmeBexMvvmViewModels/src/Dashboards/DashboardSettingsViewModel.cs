@@ -20,7 +20,15 @@ public partial class DashboardSettingsViewModel : ICloseableAsync
         IErrorService errorService)
     {
         this.errorService = errorService;
+        colorSelector = new ColorSelectorViewModel("Background Color", dashboardPage.BackgroundColor, dialogService);
     }
+
+    /// <summary>
+    /// True once the user cancelled, so the chosen colour is not applied.
+    /// </summary>
+    public bool UserCanceled => userCanceled;
+
+    public Task CloseAsync() => closeRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask;
 
     [RelayCommand, UsedImplicitly]
     [ExcludeFromCodeCoverage]

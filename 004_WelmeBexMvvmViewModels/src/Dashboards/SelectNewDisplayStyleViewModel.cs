@@ -135,7 +135,6 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
                 DashboardItemType.CompassGauge => new CompassGaugeDashboardItem(loggableItem, location, page, new CompassGaugeConfiguration((GaugeCompassStyle)style)),
                 DashboardItemType.GraphGauge => new GraphGaugeDashboardItem(loggableItem, location, page, new GraphGaugeConfiguration((GaugeGraphStyle)style)),
                 DashboardItemType.PushButton => new PushButtonDashboardItem(loggableItem, location, page, new PushButtonGaugeConfiguration((GaugePushButtonStyle)style)),
-                DashboardItemType.MapGauge => new MapGaugeDashboardItem(loggableItem, location, page, new MapGaugeConfiguration((GaugeMapStyle)style)),
                 DashboardItemType.Clock => new ClockGaugeDashboardItem(loggableItem, location, page, new ClockGaugeConfiguration((GaugeClockStyle)style) { Shape = state.ClockGaugeShape }),
                 _ => throw new NotSupportedException($"Unknown gauge type: {state.DisplayType}")
             };

@@ -52,11 +52,11 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         /// <summary>
         /// Builds the type options for the given page, so the choice offered can depend on the page
         /// the new display is added to: each kind with its name and a preview in its first built-in
-        /// style.
+        /// style. Map displays are not offered while the map item is out of the build.
         /// </summary>
         private void CreateGaugeTypes(SingleDashboardPage dashboardPage)
         {
-            GaugeTypes = Enum.GetValues<DashboardItemType>().Where(type => type != DashboardItemType.Unknown).Select(type => new GaugeTypeOption
+            GaugeTypes = Enum.GetValues<DashboardItemType>().Where(type => type != DashboardItemType.Unknown && type != DashboardItemType.MapGauge).Select(type => new GaugeTypeOption
             {
                 Name = type.ToString(),
                 Description = string.Empty,

@@ -67,10 +67,11 @@ public class DashboardGaugeStyleRow : ObservableViewModel, IGroupableItem
     }
 
     /// <summary>
-    /// Write-only; selection is pushed in by the view and raised as a change notification.
+    /// Selection is pushed in by the view and raised as a change notification.
     /// </summary>
     public bool IsSelected
     {
+        get => isSelected;
         set
         {
             SetProperty(ref isSelected, value);
@@ -94,5 +95,14 @@ public class DashboardGaugeStyleRow : ObservableViewModel, IGroupableItem
     {
         ClearProperties();
         gaugeView = null!;
+    }
+
+    /// <summary>
+    /// The row shows as not selected, and its bindings read it afresh.
+    /// </summary>
+    private void ClearProperties()
+    {
+        isSelected = false;
+        OnPropertyChanged(string.Empty);
     }
 }

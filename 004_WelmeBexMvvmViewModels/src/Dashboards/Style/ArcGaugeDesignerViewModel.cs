@@ -35,42 +35,24 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         private GaugeRangeViewModel range;
         #endregion
 
-    public ArcGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
-        IDialogService dialogService, IErrorService errorService)
-        : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
-    {
-        this.preferences = preferences;
-        arcGauge = (ArcGaugeView)CreateGaugeView(GaugeConfiguration.Style);
-        SetGauge(arcGauge);
-        OnNewStyleApplied();
-    }
-
-    protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.ArcGauge);
-
-    protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeArcStyle>());
-
-    /// <summary>
-    /// The gauge drawn from the designed configuration, which takes the style.
-    /// </summary>
-    protected override IGaugeView CreateGaugeView(GaugeStyle style)
-    {
-        var configuration = (ArcGaugeConfiguration)GaugeConfiguration;
-        configuration.SetStyle(style);
-        return new ArcGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
-    }
-
-    /// <summary>
-    /// A style taken from a template is saved back under the template's name.
-    /// </summary>
-    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
-    {
-        if (templateName is not null)
+        public ArcGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
+            IDialogService dialogService, IErrorService errorService)
+            : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
         {
-            GaugeStyleTemplateHelper.SaveArcTemplate(directoryService, templateName, (GaugeArcStyle)GaugeConfiguration.Style);
+            this.preferences = preferences;
+            arcGauge = (ArcGaugeView)CreateGaugeView(GaugeConfiguration.Style);
+            SetGauge(arcGauge);
+            OnNewStyleApplied();
         }
 
-        return Task.CompletedTask;
-    }
+        protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.ArcGauge);
+
+        protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeArcStyle>());
+
+        protected override IGaugeView CreateGaugeView(GaugeStyle style) => new ArcGaugeView(PlatformContext.Instance, StyledConfiguration<ArcGaugeConfiguration>(style), preferences, errorService);
+
+        protected override Task SaveActiveStyleAsTemplateAsync(string? templateName) =>
+            SaveTemplate(templateName, name => GaugeStyleTemplateHelper.SaveArcTemplate(directoryService, name, (GaugeArcStyle)GaugeConfiguration.Style));
 
         /// <inheritdoc/>
         public override double GaugeValue

@@ -34,42 +34,24 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Style
         private ClockGaugeFrameViewModel frame;
         #endregion
 
-    public ClockGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
-        IDialogService dialogService, IErrorService errorService)
-        : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
-    {
-        this.preferences = preferences;
-        clockGauge = (IClockGaugeView)CreateGaugeView(GaugeConfiguration.Style);
-        SetGauge(clockGauge);
-        OnNewStyleApplied();
-    }
-
-    protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.Clock);
-
-    protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeClockStyle>());
-
-    /// <summary>
-    /// The gauge drawn from the designed configuration, which takes the style.
-    /// </summary>
-    protected override IGaugeView CreateGaugeView(GaugeStyle style)
-    {
-        var configuration = (ClockGaugeConfiguration)GaugeConfiguration;
-        configuration.SetStyle(style);
-        return ClockGaugeView.Create(PlatformContext.Instance, configuration, preferences, errorService);
-    }
-
-    /// <summary>
-    /// A style taken from a template is saved back under the template's name.
-    /// </summary>
-    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
-    {
-        if (templateName is not null)
+        public ClockGaugeDesignerViewModel(DashboardItem dashboardItem, IDashboardPreferences preferences, IDirectoryService directoryService, INavigationService navigationService,
+            IDialogService dialogService, IErrorService errorService)
+            : base(dashboardItem, directoryService, navigationService, dialogService, errorService)
         {
-            GaugeStyleTemplateHelper.SaveClockTemplate(directoryService, templateName, (GaugeClockStyle)GaugeConfiguration.Style);
+            this.preferences = preferences;
+            clockGauge = (IClockGaugeView)CreateGaugeView(GaugeConfiguration.Style);
+            SetGauge(clockGauge);
+            OnNewStyleApplied();
         }
 
-        return Task.CompletedTask;
-    }
+        protected override Task<IList<GaugeTemplate>> GetBuiltInTemplatesAsync() => GetBuiltInTemplatesAsync(DashboardItemType.Clock);
+
+        protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeClockStyle>());
+
+        protected override IGaugeView CreateGaugeView(GaugeStyle style) => ClockGaugeView.Create(PlatformContext.Instance, StyledConfiguration<ClockGaugeConfiguration>(style), preferences, errorService);
+
+        protected override Task SaveActiveStyleAsTemplateAsync(string? templateName) =>
+            SaveTemplate(templateName, name => GaugeStyleTemplateHelper.SaveClockTemplate(directoryService, name, (GaugeClockStyle)GaugeConfiguration.Style));
 
         /// <inheritdoc/>
         public override double GaugeValue

@@ -34,28 +34,10 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
 
     protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeCompassStyle>());
 
-    /// <summary>
-    /// The gauge drawn from the designed configuration, which takes the style.
-    /// </summary>
-    protected override IGaugeView CreateGaugeView(GaugeStyle style)
-    {
-        var configuration = (CompassGaugeConfiguration)GaugeConfiguration;
-        configuration.SetStyle(style);
-        return new CompassGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
-    }
+    protected override IGaugeView CreateGaugeView(GaugeStyle style) => new CompassGaugeView(PlatformContext.Instance, StyledConfiguration<CompassGaugeConfiguration>(style), preferences, errorService);
 
-    /// <summary>
-    /// A style taken from a template is saved back under the template's name.
-    /// </summary>
-    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
-    {
-        if (templateName is not null)
-        {
-            GaugeStyleTemplateHelper.SaveCompassTemplate(directoryService, templateName, (GaugeCompassStyle)GaugeConfiguration.Style);
-        }
-
-        return Task.CompletedTask;
-    }
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName) =>
+        SaveTemplate(templateName, name => GaugeStyleTemplateHelper.SaveCompassTemplate(directoryService, name, (GaugeCompassStyle)GaugeConfiguration.Style));
 
     GaugeValueFrameViewModel frame;
     GaugeAxisViewModel axis;

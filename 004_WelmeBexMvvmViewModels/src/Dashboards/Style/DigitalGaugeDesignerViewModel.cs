@@ -35,28 +35,10 @@ public sealed class DigitalGaugeDesignerViewModel : GaugeDesignerViewModel
 
     protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeDigitalStyle>());
 
-    /// <summary>
-    /// The gauge drawn from the designed configuration, which takes the style.
-    /// </summary>
-    protected override IGaugeView CreateGaugeView(GaugeStyle style)
-    {
-        var configuration = (DigitalGaugeConfiguration)GaugeConfiguration;
-        configuration.SetStyle(style);
-        return new DigitalGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
-    }
+    protected override IGaugeView CreateGaugeView(GaugeStyle style) => new DigitalGaugeView(PlatformContext.Instance, StyledConfiguration<DigitalGaugeConfiguration>(style), preferences, errorService);
 
-    /// <summary>
-    /// A style taken from a template is saved back under the template's name.
-    /// </summary>
-    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
-    {
-        if (templateName is not null)
-        {
-            GaugeStyleTemplateHelper.SaveDigitalTemplate(directoryService, templateName, (GaugeDigitalStyle)GaugeConfiguration.Style);
-        }
-
-        return Task.CompletedTask;
-    }
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName) =>
+        SaveTemplate(templateName, name => GaugeStyleTemplateHelper.SaveDigitalTemplate(directoryService, name, (GaugeDigitalStyle)GaugeConfiguration.Style));
 
     GaugeValueFrameViewModel frame;
     GaugeWarningViewModel warnings;

@@ -94,6 +94,28 @@ public abstract partial
         Task.FromResult<IList<GaugeTemplate>>(SelectNewDisplayStyleViewModel.BuiltInStyles(dashboardItemType));
 
     /// <summary>
+    /// The designed configuration, with the style given.
+    /// </summary>
+    protected TConfiguration StyledConfiguration<TConfiguration>(GaugeStyle style) where TConfiguration : GaugeConfiguration
+    {
+        gaugeConfiguration.SetStyle(style);
+        return (TConfiguration)gaugeConfiguration;
+    }
+
+    /// <summary>
+    /// A style taken from a template is saved back under the template's name.
+    /// </summary>
+    protected static Task SaveTemplate(string? templateName, Action<string> save)
+    {
+        if (templateName is not null)
+        {
+            save(templateName);
+        }
+
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
     /// Redraws the preview when an editor changed the style.
     /// </summary>
     protected void StyleEdited(object? sender, EventArgs e) => gauge?.InvalidateLayout();

@@ -146,28 +146,10 @@ public sealed class GraphGaugeDesignerViewModel : GaugeDesignerViewModel
 
     protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeGraphStyle>());
 
-    /// <summary>
-    /// The gauge drawn from the designed configuration, which takes the style.
-    /// </summary>
-    protected override IGaugeView CreateGaugeView(GaugeStyle style)
-    {
-        var configuration = (GraphGaugeConfiguration)GaugeConfiguration;
-        configuration.SetStyle(style);
-        return new GraphGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
-    }
+    protected override IGaugeView CreateGaugeView(GaugeStyle style) => new GraphGaugeView(PlatformContext.Instance, StyledConfiguration<GraphGaugeConfiguration>(style), preferences, errorService);
 
-    /// <summary>
-    /// A style taken from a template is saved back under the template's name.
-    /// </summary>
-    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
-    {
-        if (templateName is not null)
-        {
-            GaugeStyleTemplateHelper.SaveGraphTemplate(directoryService, templateName, (GaugeGraphStyle)GaugeConfiguration.Style);
-        }
-
-        return Task.CompletedTask;
-    }
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName) =>
+        SaveTemplate(templateName, name => GaugeStyleTemplateHelper.SaveGraphTemplate(directoryService, name, (GaugeGraphStyle)GaugeConfiguration.Style));
 
 	double gaugeValue;
 	GaugeValueFrameViewModel? frame;

@@ -8,6 +8,7 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
+using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Utilities.Services;
 
@@ -39,9 +40,9 @@ public partial class LoadTemplateViewModel : ObservableViewModel, ICloseableAsyn
     {
         // Each argument is checked before any field is assigned, so a null argument leaves no
         // half-initialized instance behind.
-        Guard.AgainstNull(templates, nameof(templates));
-        Guard.AgainstNull(directoryService, nameof(directoryService));
-        Guard.AgainstNull(errorService, nameof(errorService));
+        ArgumentNullException.ThrowIfNull(templates);
+        ArgumentNullException.ThrowIfNull(directoryService);
+        ArgumentNullException.ThrowIfNull(errorService);
 
         this.directoryService = directoryService;
         this.errorService = errorService;
@@ -71,7 +72,7 @@ public partial class LoadTemplateViewModel : ObservableViewModel, ICloseableAsyn
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void TemplateSelected(DashboardGaugeStyleRow row)
     {
-        Guard.AgainstNull(row, nameof(row));
+        ArgumentNullException.ThrowIfNull(row);
 
         SelectRow(row);
     }
@@ -83,7 +84,7 @@ public partial class LoadTemplateViewModel : ObservableViewModel, ICloseableAsyn
     {
         // The new row is marked before the others are cleared, so at no point is every row
         // unselected when the row belongs to a group.
-        Guard.AgainstNull(row, nameof(row));
+        ArgumentNullException.ThrowIfNull(row);
 
         row.IsSelected = true;
 
@@ -101,6 +102,8 @@ public partial class LoadTemplateViewModel : ObservableViewModel, ICloseableAsyn
         }
     }
 
+    public Task CloseAsync() => closeRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask;
+
     /// <summary>Occurs when a close is requested.</summary>
     public event AsyncEventHandler? CloseRequested
     {
@@ -117,26 +120,17 @@ public partial class LoadTemplateViewModel : ObservableViewModel, ICloseableAsyn
     [MethodImpl(MethodImplOptions.NoInlining)]
     private async Task DeleteTemplateAsync(DashboardGaugeStyleRow row)
     {
-        Guard.AgainstNull(row, nameof(row));
+        ArgumentNullException.ThrowIfNull(row);
 
         try
         {
-            var filePath = await directoryService.RequestFileAsync();
-
-            // An empty or whitespace path means nothing was chosen, so nothing is deleted and the
-            // list stays unchanged.
-            if (string.IsNullOrWhiteSpace(filePath))
-            {
-                return;
-            }
-
             // The file is deleted before the in-memory list is updated; if deletion throws, the
             // row stays visible.
-            await directoryService.DeleteFileAsync(filePath, Primitives.TemplateFileKind.Dashboard);
+            await Task.Run(() => GaugeStyleTemplateHelper.DeleteTemplate(row.DashboardItemType, directoryService, row.Name));
 
             // The group is located by template name but the row is removed by instance; an empty
             // group is dropped so no empty heading remains.
-            if (Templates.Where(r => r.Any(r => r.TemplateName == row.TemplateName)).FirstOrDefault() is
+            if (Templates.Where(r => r.Any(r => r.Name == row.Name)).FirstOrDefault() is
                 { } foundGroup &&
                 foundGroup.Remove(row) &&
                 foundGroup.Count == 0)
@@ -151,7 +145,7 @@ public partial class LoadTemplateViewModel : ObservableViewModel, ICloseableAsyn
         }
         catch (Exception ex)
         {
-            await errorService.HandleErrorAsync(ex);
+            await errorService.ShowError(ex);
         }
     }
 

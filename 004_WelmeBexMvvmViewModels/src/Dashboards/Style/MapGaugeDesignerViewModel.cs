@@ -20,7 +20,7 @@ public sealed class MapGaugeDesignerViewModel : GaugeDesignerViewModel
     private double gaugeValue;
 
     /// <summary>
-    /// Starts as default and is never assigned here, so Frame returns null until something sets it.
+    /// Made for each style applied.
     /// </summary>
     private MapGaugeFrameViewModel frame = default!;
 
@@ -38,28 +38,10 @@ public sealed class MapGaugeDesignerViewModel : GaugeDesignerViewModel
 
     protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeMapStyle>());
 
-    /// <summary>
-    /// The gauge drawn from the designed configuration, which takes the style.
-    /// </summary>
-    protected override IGaugeView CreateGaugeView(GaugeStyle style)
-    {
-        var configuration = (MapGaugeConfiguration)GaugeConfiguration;
-        configuration.SetStyle(style);
-        return new MapGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
-    }
+    protected override IGaugeView CreateGaugeView(GaugeStyle style) => new MapGaugeView(PlatformContext.Instance, StyledConfiguration<MapGaugeConfiguration>(style), preferences, errorService);
 
-    /// <summary>
-    /// A style taken from a template is saved back under the template's name.
-    /// </summary>
-    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
-    {
-        if (templateName is not null)
-        {
-            GaugeStyleTemplateHelper.SaveMapTemplate(directoryService, templateName, (GaugeMapStyle)GaugeConfiguration.Style);
-        }
-
-        return Task.CompletedTask;
-    }
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName) =>
+        SaveTemplate(templateName, name => GaugeStyleTemplateHelper.SaveMapTemplate(directoryService, name, (GaugeMapStyle)GaugeConfiguration.Style));
 
     /// <summary>Sets the current reading of the designer.
     /// The designer sets this normally as a psuedo speedometer / dashboard arrow movement. If external data is
@@ -68,6 +50,7 @@ public sealed class MapGaugeDesignerViewModel : GaugeDesignerViewModel
     public override double GaugeValue
     {
         // Only the value is stored; this gauge has no live preview that follows the reading.
+        get => gaugeValue;
         set
         {
             gaugeValue = value;
@@ -76,7 +59,7 @@ public sealed class MapGaugeDesignerViewModel : GaugeDesignerViewModel
 
     /// <summary>Gets the map gauge configuration associated with the current style.</summary>
     /// <exception cref="InvalidCastException">Thrown when the configuration type is invalid.</exception>
-    private MapGaugeConfiguration MapGaugeConfiguration => (MapGaugeConfiguration)Configuration;
+    private MapGaugeConfiguration MapGaugeConfiguration => (MapGaugeConfiguration)GaugeConfiguration;
 
     /// <summary>Gets the <see cref="MapGaugeFrameViewModel"/>.</summary>
     public MapGaugeFrameViewModel Frame => frame;
@@ -84,10 +67,20 @@ public sealed class MapGaugeDesignerViewModel : GaugeDesignerViewModel
     /// <inheritdoc/>
     protected override void OnNewStyleApplied()
     {
+        if (frame is not null)
+        {
+            TearDown();
+        }
+
+        frame = new MapGaugeFrameViewModel(((GaugeMapStyle)MapGaugeConfiguration.Style).Frame, DialogService);
+        frame.StyleChanged += StyleEdited;
+        OnPropertyChanged(nameof(Frame));
     }
 
     /// <inheritdoc/>
     protected override void TearDown()
     {
+        frame.StyleChanged -= StyleEdited;
+        frame.TearDown();
     }
 }

@@ -31,34 +31,18 @@ public partial class MapGaugeFrameViewModel : StyleViewModel
         this.frameStyle = frameStyle;
 
         // Bevel width is limited to 0 through 40 by the slider range.
-        bevelWidth = new SliderViewModel(dialogService, frameStyle.BevelWidth, new(0, 40))
-        {
-            Title = R.Shared_Strings.BevelWidthTitle,
-        };
-        bevelWidth.ValueChanged += BevelWidth_ValueChanged;
+        bevelWidth = new SliderViewModel(0, 40, frameStyle.BevelWidth, 0, BevelWidth_ValueChanged, dialogService);
 
         // Flatness is limited to 0 through 100, read as a percentage by the slider.
-        bevelFlatness = new SliderViewModel(dialogService, frameStyle.BevelFlatness, new(0, 100))
-        {
-            Title = R.Shared_Strings.BevelFlatnessTitle,
-        };
-        bevelFlatness.ValueChanged += BevelFlatness_ValueChanged;
+        bevelFlatness = new SliderViewModel(0, 100, frameStyle.BevelFlatness, 0, BevelFlatness_ValueChanged, dialogService);
 
-        bevelColor1 = new ColorSelectorViewModel(dialogService, frameStyle.BevelHighlightColor);
-        bevelColor1.ColorChanged += BevelColor1_ColorChanged;
+        bevelColor1 = new ColorSelectorViewModel(frameStyle.BevelColor1, BevelColor1_ColorChanged, dialogService);
 
-        bevelColor2 = new ColorSelectorViewModel(dialogService, frameStyle.BevelShadowColor);
-        bevelColor2.ColorChanged += BevelColor2_ColorChanged;
+        bevelColor2 = new ColorSelectorViewModel(frameStyle.BevelColor2, BevelColor2_ColorChanged, dialogService);
 
-        // The glass effect counts as enabled only when its color has any alpha; a fully
-        // transparent color means off.
-        isGlassEffectEnabled = frameStyle.GlassEffect.Color.A > 0;
+        isGlassEffectEnabled = frameStyle.GlassEffect;
 
-        glassEffectColor = new ColorSelectorViewModel(dialogService, frameStyle.GlassEffect)
-        {
-            Title = R.Shared_Strings.GlassEffectColorTitle,
-        };
-        glassEffectColor.ColorChanged += GlassEffectColor_ColorChanged;
+        glassEffectColor = new ColorSelectorViewModel(frameStyle.GlassColor, GlassEffectColor_ColorChanged, dialogService);
     }
 
     /// <summary>Gets the <see cref="SliderViewModel"/> that determines bevel width.</summary>
@@ -76,12 +60,14 @@ public partial class MapGaugeFrameViewModel : StyleViewModel
     /// <summary>Sets a value indicating whether the glass effect is enabled.</summary>
     public bool IsGlassEffectEnabled
     {
+        get => isGlassEffectEnabled;
         set
         {
             // SetProperty returns false for an unchanged value, so repeated writes raise no extra
             // style notifications.
             if (SetProperty(ref isGlassEffectEnabled, value))
             {
+                frameStyle.GlassEffect = value;
                 OnStyleChanged();
             }
         }
@@ -96,9 +82,9 @@ public partial class MapGaugeFrameViewModel : StyleViewModel
     {
         // This swaps the style values directly, so the color selectors keep showing their previous
         // colors and no style change is raised.
-        var color = frameStyle.BevelHighlightColor;
-        frameStyle.BevelHighlightColor = frameStyle.BevelShadowColor;
-        frameStyle.BevelShadowColor = color;
+        var color = frameStyle.BevelColor1;
+        frameStyle.BevelColor1 = frameStyle.BevelColor2;
+        frameStyle.BevelColor2 = color;
     }
 
     /// <inheritdoc/>
@@ -119,37 +105,36 @@ public partial class MapGaugeFrameViewModel : StyleViewModel
     {
         // Every slider move writes straight into the shared frame style, then notifies so the
         // preview redraws.
-        frameStyle.BevelWidth = bevelWidth.Value;
+        frameStyle.BevelWidth = bevelWidth.ValueFloat;
 
         OnStyleChanged();
     }
 
     private void BevelFlatness_ValueChanged(object? sender, EventArgs e)
     {
-        frameStyle.BevelFlatness = bevelFlatness.Value;
+        frameStyle.BevelFlatness = bevelFlatness.ValueFloat;
 
         OnStyleChanged();
     }
 
     private void BevelColor1_ColorChanged(object? sender, EventArgs e)
     {
-        frameStyle.BevelHighlightColor = BevelColor1.Color;
+        frameStyle.BevelColor1 = BevelColor1.Color;
 
         OnStyleChanged();
     }
 
     private void BevelColor2_ColorChanged(object? sender, EventArgs e)
     {
-        frameStyle.BevelShadowColor = BevelColor2.Color;
+        frameStyle.BevelColor2 = BevelColor2.Color;
 
         OnStyleChanged();
     }
 
     private void GlassEffectColor_ColorChanged(object? sender, EventArgs e)
     {
-        // Setting a color does not change IsGlassEffectEnabled; the flag is only computed at
-        // construction.
-        frameStyle.GlassEffect = GlassEffectColor.Color;
+        // Setting a color does not change IsGlassEffectEnabled.
+        frameStyle.GlassColor = GlassEffectColor.Color;
 
         OnStyleChanged();
     }

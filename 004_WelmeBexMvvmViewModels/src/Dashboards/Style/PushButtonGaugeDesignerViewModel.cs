@@ -32,28 +32,10 @@ public sealed class PushButtonGaugeDesignerViewModel : GaugeDesignerViewModel
 
     protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugePushButtonStyle>());
 
-    /// <summary>
-    /// The gauge drawn from the designed configuration, which takes the style.
-    /// </summary>
-    protected override IGaugeView CreateGaugeView(GaugeStyle style)
-    {
-        var configuration = (PushButtonGaugeConfiguration)GaugeConfiguration;
-        configuration.SetStyle(style);
-        return new PushButtonGaugeView(PlatformContext.Instance, configuration, preferences, errorService, pushButtonGaugeResponder);
-    }
+    protected override IGaugeView CreateGaugeView(GaugeStyle style) => new PushButtonGaugeView(PlatformContext.Instance, StyledConfiguration<PushButtonGaugeConfiguration>(style), preferences, errorService, pushButtonGaugeResponder);
 
-    /// <summary>
-    /// A style taken from a template is saved back under the template's name.
-    /// </summary>
-    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
-    {
-        if (templateName is not null)
-        {
-            GaugeStyleTemplateHelper.SavePushButtonTemplate(directoryService, templateName, (GaugePushButtonStyle)GaugeConfiguration.Style);
-        }
-
-        return Task.CompletedTask;
-    }
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName) =>
+        SaveTemplate(templateName, name => GaugeStyleTemplateHelper.SavePushButtonTemplate(directoryService, name, (GaugePushButtonStyle)GaugeConfiguration.Style));
 
     /// <summary>Sets the current reading of the designer.
     /// The designer sets this normally as a psuedo speedometer / dashboard arrow movement.If external data is

@@ -35,28 +35,10 @@ public sealed class RadialGaugeDesignerViewModel : GaugeDesignerViewModel
 
     protected override Task<IList<GaugeTemplate>> GetUserTemplatesAsync() => Task.FromResult(LoadUserTemplates<GaugeRadialStyle>());
 
-    /// <summary>
-    /// The gauge drawn from the designed configuration, which takes the style.
-    /// </summary>
-    protected override IGaugeView CreateGaugeView(GaugeStyle style)
-    {
-        var configuration = (RadialGaugeConfiguration)GaugeConfiguration;
-        configuration.SetStyle(style);
-        return new RadialGaugeView(PlatformContext.Instance, configuration, preferences, errorService);
-    }
+    protected override IGaugeView CreateGaugeView(GaugeStyle style) => new RadialGaugeView(PlatformContext.Instance, StyledConfiguration<RadialGaugeConfiguration>(style), preferences, errorService);
 
-    /// <summary>
-    /// A style taken from a template is saved back under the template's name.
-    /// </summary>
-    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName)
-    {
-        if (templateName is not null)
-        {
-            GaugeStyleTemplateHelper.SaveRadialTemplate(directoryService, templateName, (GaugeRadialStyle)GaugeConfiguration.Style);
-        }
-
-        return Task.CompletedTask;
-    }
+    protected override Task SaveActiveStyleAsTemplateAsync(string? templateName) =>
+        SaveTemplate(templateName, name => GaugeStyleTemplateHelper.SaveRadialTemplate(directoryService, name, (GaugeRadialStyle)GaugeConfiguration.Style));
 
     /// <summary>Sets the current reading of the designer.
     /// The designer sets this normally as a psuedo speedometer / dashboard arrow movement. If external data is
