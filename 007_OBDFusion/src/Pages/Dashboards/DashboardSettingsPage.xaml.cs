@@ -1,5 +1,5 @@
 using WelmeBex.AppCore.Services;
-using WelmeBex.Maui.Services;
+using WelmeBex.Dashboards;
 using WelmeBex.Mvvm.ViewModels.Dashboards;
 
 namespace OBDFusion.Pages.Dashboards;
@@ -10,8 +10,15 @@ public partial class DashboardSettingsPage : ContentPage
 	{
 		InitializeComponent();
 
-		// The error service is attached before the view model is bound.
-		viewModel.ErrorService = errorService;
 		BindingContext = viewModel;
+		viewModel.CloseRequested += (_, _) => Navigation.PopModalAsync();
+	}
+
+	/// <summary>
+	/// The settings of the dashboard page given.
+	/// </summary>
+	public DashboardSettingsPage(SingleDashboardPage dashboardPage, IDialogService dialogService, IErrorService errorService)
+		: this(new DashboardSettingsViewModel(dashboardPage, dialogService, errorService), errorService)
+	{
 	}
 }

@@ -1,3 +1,4 @@
+using WelmeBex.Dashboards;
 using WelmeBex.Mvvm.ViewModels.Dashboards;
 
 namespace OBDFusion.Pages.Dashboards;
@@ -10,6 +11,14 @@ public partial class GaugeLocationEditorPage : ContentPage
 	{
 		BindingContext = viewModel;
 		InitializeComponent();
+	}
+
+	/// <summary>
+	/// The size and location of the gauge given, on its dashboard page.
+	/// </summary>
+	public GaugeLocationEditorPage(SingleDashboardPage dashboardPage, DashboardItem dashboardItem)
+		: this(new GaugeLocationEditorViewModel(dashboardPage, dashboardItem))
+	{
 	}
 
 	protected override void OnAppearing()

@@ -1,0 +1,37 @@
+using WelmeBex.Core.Logging;
+using WelmeBex.Dashboards;
+using WelmeBex.Dashboards.Gauges;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Settings.Dashboards;
+
+namespace OBDFusion.Pages.Dashboards;
+
+/// <summary>
+/// A dashboard page drawn on MAUI: its layout is a <see cref="DashboardPageLayout"/>.
+/// </summary>
+public class MauiSingleDashboardPage(string filePath, IUnitSystemProvider unitSystemProvider, IMessageLogService messageLogService,
+    IDashboardPreferences dashboardPreferences, IMainThreadService mainThreadService, IPushButtonGaugeResponder pushButtonGaugeResponder)
+    : SingleDashboardPage(filePath, unitSystemProvider, messageLogService, dashboardPreferences, mainThreadService, pushButtonGaugeResponder)
+{
+    /// <summary>
+    /// The page's view once it is inflated.
+    /// </summary>
+    public DashboardPageLayout? Layout { get; private set; }
+
+    /// <summary>
+    /// The app has no map provider; map gauges show without a map.
+    /// </summary>
+    public override IMapProvider MapProvider => null!;
+
+    public override IMapProvider PlaceholderMapProvider => null!;
+
+    /// <summary>
+    /// The dashboard manager's page factory.
+    /// </summary>
+    public static SingleDashboardPage Create(string filePath, IUnitSystemProvider unitSystemProvider, IMessageLogService messageLogService,
+        IDashboardPreferences dashboardPreferences, IMainThreadService mainThreadService, IPushButtonGaugeResponder pushButtonGaugeResponder) =>
+        new MauiSingleDashboardPage(filePath, unitSystemProvider, messageLogService, dashboardPreferences, mainThreadService, pushButtonGaugeResponder);
+
+    protected override IDashboardPageLayout CreateLayout(bool alwaysUsePortraitOrientation = false) => Layout = new DashboardPageLayout(this);
+}
