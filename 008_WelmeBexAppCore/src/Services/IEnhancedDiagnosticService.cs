@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using WelmeBex.OBD2.Enhanced;
-using WelmeBex.Utilities.OBD2;
 using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.AppCore.Services
@@ -8,12 +7,18 @@ namespace WelmeBex.AppCore.Services
     /// <summary>
     /// Represents a service that provides enhanced diagnostic centric methods.
     /// </summary>
-    public interface IEnhancedDiagnosticService : IEnhancedModuleProvider
+    public interface IEnhancedDiagnosticService
     {
         /// <summary>
         /// The enhanced diagnostic manager instance that is used to manage various enhanced diagnostic providers.
         /// </summary>
         IEnhancedDiagnosticManager Manager { get; }
+
+        /// <summary>
+        /// Readies the service at the app's start.
+        /// </summary>
+        void Initialize();
+
         /// <summary>
         /// Indicates whether the app supports enhanced diagnostic capabilities.
         /// </summary>
