@@ -2,22 +2,15 @@ using CommunityToolkit.Mvvm.Input;
 
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Maps;
-using WelmeBex.AppCore.ResourceLocators;
 using WelmeBex.AppCore.Services;
-using WelmeBex.AppCore.Settings;
-using WelmeBex.Errors;
-using WelmeBex.Helpers;
-using WelmeBex.Helpers.Commands;
-using WelmeBex.Maui.AppCore.Interfaces;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.ECU;
+using WelmeBex.Resources;
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.Geographic;
 using WelmeBex.Utilities.Locations;
-using WelmeBex.Utilities.Localization;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Logging.Csv;
 using WelmeBex.Utilities.Logging.Playback;
@@ -98,6 +91,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         public bool IsTrafficEnabled
         {
+            get => this.isTrafficEnabled;
             set 
             {
                 this.isTrafficEnabled = value;
@@ -109,6 +103,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         public bool IsShowingUser
         {
+            get => this.isShowingUser;
             set 
             {
                 this.isShowingUser = value;
@@ -232,6 +227,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         public string PlaybackValue 
         {
+            get => this.playbackValue;
             set 
             {    
                 this.SetProperty(ref this.playbackValue, value);
@@ -240,6 +236,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         public string PlaybackTime 
         {
+            get => this.playbackTime;
             set { this.SetProperty(ref this.playbackTime, value); }
         }
 
@@ -251,6 +248,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         private bool CanPlay
         {
+            get => this.canPlay;
             set
             {
                 this.SetProperty(ref this.canPlay, value);
@@ -259,6 +257,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         private bool CanStop
         {
+            get => this.canStop;
             set
             {
                 this.SetProperty(ref this.canStop, value);
@@ -279,6 +278,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         private bool CanFastForward
         {
+            get => this.canFastForward;
             set
             {
                 this.SetProperty(ref this.canFastForward, value);
@@ -287,6 +287,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         private bool CanRewind
         {
+            get => this.canRewind;
             set
             {
                 this.SetProperty(ref this.canRewind, value);
@@ -295,6 +296,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         private bool CanStepForward
         {
+            get => this.canStepForward;
             set
             {
                 this.SetProperty(ref this.canStepForward, value);
@@ -303,11 +305,68 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
         private bool CanStepBack
         {
+            get => this.canStepBack;
             set
             {
                 this.SetProperty(ref this.canStepBack, value);
             }
         }
+
+        public Task OnPageAppearingAsync()
+        {
+            if (this.geoLocationService is GeoLocationServiceBase locations)
+                locations.LocationChanged += this.GeoLocationService_LocationChanged;
+            this.geoLocationService.StartListening();
+            return this.defaultMapMode();
+        }
+
+        public Task OnPageDisappearingAsync()
+        {
+            if (this.geoLocationService is GeoLocationServiceBase locations)
+                locations.LocationChanged -= this.GeoLocationService_LocationChanged;
+            this.geoLocationService.StopListening();
+            return Task.CompletedTask;
+        }
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Task.CompletedTask;
+
+        /// <summary>
+        /// Each step doubles the playback speed.
+        /// </summary>
+        [RelayCommand(CanExecute = nameof(CanFastForward))]
+        private void FastForward()
+        {
+            if (this.playback != null)
+            {
+                this.playback.SpeedRatio *= 2;
+                this.PlaybackSpeed = (int)this.playback.PlaybackSpeed;
+                this.CanFastForward = this.playback.PlaybackSpeed < 10;
+                this.notifyPlaybackCommandStatesChanged();
+            }
+        }
+
+        /// <summary>
+        /// Plays the log again from its start.
+        /// </summary>
+        [RelayCommand(CanExecute = nameof(CanRewind))]
+        private void Rewind()
+        {
+            this.playback?.Stop();
+            this.playback?.Play();
+        }
+
+        [RelayCommand(CanExecute = nameof(CanStepForward))]
+        private void StepForward() => this.playback?.Step(PlaybackStepRows);
+
+        [RelayCommand(CanExecute = nameof(CanStepBack))]
+        private void StepBack() => this.playback?.Step(-PlaybackStepRows);
+
+        /// <summary>
+        /// The rows of the log a step moves, about ten seconds.
+        /// </summary>
+        private const int PlaybackStepRows = 10;
 
         /// <summary>
         /// CanExecute reads the CanPause getter, so PauseCommand must be notified whenever CanPause
@@ -372,9 +431,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
             }
             catch (Exception ex)
             {
-                this.errorService.ReportNonFatalError(
-                    new ErrorReport(NonFatalErrorType.MapDisplayFailure, "Failed to display log file on map."),
-                    ex);
+                this.errorService.LogError(ex, "Failed to display log file on map.");
             }
         }
 
@@ -443,9 +500,11 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
         [RelayCommand]
         private async Task ShowMenu() 
         {
-            await this.dialogService.ShowScreenProtector();
-            
-            PlugIns.Core.ShowMonitoringAppMenu?.Invoke(this, new MonitoringAppMenuEventArgs(this.CloseCommand));
+            // The map's menu: open a log, choose the map type, or close.
+            var result = await this.dialogService.DisplayActionSheet(AppResources.MapsMenu_Title, AppResources.UI_Cancel, null, AppResources.MapsMenu_Open, AppResources.MapsMenu_MapType, AppResources.MapsMenu_Close);
+            var command = result.WasButtonSelected ? new[] { this.OpenCommand, this.SelectMapTypeCommand, this.CloseCommand }[result.SelectedButtonIndex] : null;
+            if (command != null)
+                await command.ExecuteAsync(null);
         }
 
         [RelayCommand]
@@ -453,12 +512,13 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
         {
             try
             {
-                var logfilePath = await this.dialogService.SelectLogFileAsync();
+                await this.loggingManager.RefreshCsvLogFilesAsync();
+                var logfilePath = (await this.dialogService.DisplaySingleOptionSelector(AppResources.MapsMenu_Open, this.loggingManager.CsvLogFiles.Select(f => new SingleOptionItem(f.FileName, f.FilePath))))?.Option as string;
 
                 // A cancelled picker or a missing path quietly ends the load.
                 if (!System.IO.File.Exists(logfilePath)) return;
 
-                var dialogResult = await this.dialogService.ShowProgressDialogAsync(LocalizedString.For("WindowMessage_LoadingLogFile"));
+                var dialogResult = await this.dialogService.DisplayProgressDialog(AppResources.WindowMessage_LoadingLogFile);
 
                 // A null dialog result means the progress dialog was dismissed, so no load
                 // happens.
@@ -466,10 +526,10 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
                 (this.ActiveLogFile, _) = await System.Threading.Tasks.Task.Run(async delegate 
                 {
-                    return (await CSVLog.FromLogFile(logfilePath, dialogResult.UpdateProgress), logfilePath);
+                    return (await CSVLog.FromLogFile(logfilePath, progress => dialogResult.UpdateStatus($"{AppResources.WindowMessage_LoadingLogFile} {progress:P0}")), logfilePath);
                 });         
                 
-                dialogResult.CloseScreen();
+                await dialogResult.CloseAsync();
             }
             catch (Exception ex)
             {
@@ -477,9 +537,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 // dialog is not closed on this path.
                 this.ActiveLogFile = null;
 
-                this.errorService.ReportNonFatalError(
-                    new ErrorReport(NonFatalErrorType.FileOperationFailure, "Unable to open log file."),
-                    ex);
+                this.errorService.LogError(ex, "Unable to open log file.");
             }
         }
 
@@ -498,7 +556,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 }
                 else 
                 {
-                    bool confirmed = await this.dialogService.ConfirmAsync(LocalizedString.For("Confirmation_Title"), LocalizedString.For("MapsViewModel_UnloadFile_Message"), LocalizedString.For("UI_OK"), LocalizedString.For("UI_Cancel"));
+                    bool confirmed = await this.dialogService.DisplayTwoButtonAlert(AppResources.Confirmation_Title, AppResources.MapsViewModel_UnloadFile_Message, AppResources.UI_OK, AppResources.UI_Cancel);
 
                     if (confirmed)
                     {
@@ -518,8 +576,6 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                     }
                 }                
 
-                await this.dialogService.HideScreenProtector();
-
                 // The default view is restored only when the file was actually unloaded. If the
                 // user cancels, the loaded route is kept.
                 if (!this.IsDisplayingLogFile)
@@ -529,9 +585,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
             }
             catch (Exception ex)
             {
-                this.errorService.ReportNonFatalError(
-                    new ErrorReport(NonFatalErrorType.UnhandledException, "Unable to close log file."),
-                    ex);
+                this.errorService.LogError(ex, "Unable to close log file.");
             }            
         }
 
@@ -542,12 +596,9 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
             {
                 var currentMode = this.mapRenderer!.MapDisplayMode;
 
-                var result = await this.dialogService.ShowOptionListAsync(
-                    Enum.GetValues<MapDisplayMode>().Select(s => new ValueSingleOptionItem<MapDisplayMode>(s.GetMapTypeName(), s)).ToList(),
-                    currentMode.GetMapTypeName(),
-                    LocalizedString.For("TripLogViewModel_TrackColors_Title"),
-                    LocalizedString.For("UI_OK"),
-                    LocalizedString.For("UI_Cancel")) as ValueSingleOptionItem<MapDisplayMode>;
+                var result = await this.dialogService.DisplaySingleOptionSelector(
+                    AppResources.TripLogViewModel_TrackColors_Title,
+                    Enum.GetValues<MapDisplayMode>().Select(s => new ValueSingleOptionItem<MapDisplayMode>(s.GetMapTypeName(), s)).ToList()) as ValueSingleOptionItem<MapDisplayMode>;
 
                 if (result != null)
                 {
@@ -560,9 +611,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
             }
             catch (Exception ex)
             {
-                this.errorService.ReportNonFatalError(
-                    new ErrorReport(NonFatalErrorType.UnhandledException, "Unable to change map display mode."),
-                    ex);
+                this.errorService.LogError(ex, "Unable to change map display mode.");
             }
         }
 
@@ -576,7 +625,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                     // An empty log cannot be played back.
                     if (this.ActiveLogFile.Count <= 0)
                     {
-                        await this.dialogService.ShowMessageAsync(LocalizedString.For("Title_NotAvailable"), LocalizedString.For("InvalidLogFile_Message"));
+                        await this.dialogService.DisplayOKAlert(AppResources.Title_NotAvailable, AppResources.InvalidLogFile_Message);
 
                         return;
                     }
@@ -598,12 +647,12 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 }
                 else 
                 {
-                    var vehicles = this.vehicleManagementService.LoadVehicles();
-                    var vehicle = vehicles.FirstOrDefault(v => v.DefaultVehicle);
+                    var vehicles = this.vehicleManagementService.GetVehicles();
+                    var vehicle = vehicles.FirstOrDefault(v => v.IsActive);
 
                     if (vehicle == null)
                     {
-                        await this.dialogService.ShowMessageAsync(LocalizedString.For("Unable_Title"), LocalizedString.For("Message_NoVehicles"));
+                        await this.dialogService.DisplayOKAlert(AppResources.Unable_Title, AppResources.Message_NoVehicles);
                         return;
                     }
                     
@@ -611,7 +660,6 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
 
                     this.PlaybackSpeed = 1;
 
-                    this.scanTool.StartRepeatingMonitor(vehicle);
                     this.CanPlay = false;
                     this.CanPause = true;
                     this.CanStop = true;
@@ -622,12 +670,12 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                     // relies on this.
                     this.tripManager.CurrentTrip!.TripState = TripState.InProgress;
 
-                    this.PlaybackValue = LocalizedString.For("UI_TripInProgress");
+                    this.PlaybackValue = AppResources.UI_TripInProgress;
                 }
             }
             catch (Exception ex)
             {
-                this.errorService.ReportNonFatalError(new ErrorReport(NonFatalErrorType.UnhandledException, "Play file error occurred."), ex);
+                this.errorService.LogError(ex, "Play file error occurred.");
             }
         }
 
@@ -648,8 +696,6 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 }
                 else 
                 {
-                    this.scanTool.StopRepeatingMonitor();
-                    
                     // Live monitoring sets its flags without notifying, and this reset is what
                     // refreshes the buttons.
                     this.resetPlaybackStates();
@@ -664,7 +710,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
             }
             catch (Exception ex)
             {
-                this.errorService.ReportNonFatalError(new ErrorReport(NonFatalErrorType.UnhandledException, "Stop playback error occurred."), ex);
+                this.errorService.LogError(ex, "Stop playback error occurred.");
             }
         }
 
@@ -693,14 +739,14 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 {
                     // FilteredRadius is treated as miles and converted to kilometers on metric
                     // systems, so 10 becomes about 16.09.
-                    double distance = (UnitConversion.Instance.UsesMetricSystem) ? UnitConversion.Instance.MilesToKilometers(this.mapRenderer.FilteredRadius) : this.mapRenderer.FilteredRadius;
+                    double distance = this.preferences.UnitSystem.IsMetric ? this.mapRenderer.FilteredRadius * 1.609344 : this.mapRenderer.FilteredRadius;
 
                     await this.mapRenderer.CenterAndZoomOnMyLocation(distance);
                 }
             } 
             catch (Exception ex)
             {
-                this.errorService.ReportNonFatalError(new ErrorReport(NonFatalErrorType.UnhandledException, "Could not set default map mode."), ex);
+                this.errorService.LogError(ex, "Could not set default map mode.");
             }
         }
 
@@ -765,7 +811,8 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                     await renderer.DisplayColorPath(new List<LocationPoint>());
                 }
 
-                this.OnPropertyChanged("ActiveLogItemMinValue", "ActiveLogItemMaxValue");
+                this.OnPropertyChanged("ActiveLogItemMinValue");
+                this.OnPropertyChanged("ActiveLogItemMaxValue");
             }
             catch (OperationCanceledException) 
             {
@@ -796,7 +843,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                     {
                         // Exceptions are only logged here, because an async delegate given to the
                         // dispatcher has no caller to pass them back to.
-                        Logger.Shared.Error("CSVLogPlayback.PlaybackFrameProcessed Error", ex.ToString());
+                        this.errorService.LogError(ex, "CSVLogPlayback.PlaybackFrameProcessed Error");
                     }
                 });
             }
@@ -836,7 +883,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
             }
             catch (Exception ex)
             {
-                this.errorService.ReportNonFatalError(new ErrorReport(NonFatalErrorType.MapDisplayFailure, "Unable to clear map."), ex);
+                this.errorService.LogError(ex, "Unable to clear map.");
             }
         }
 

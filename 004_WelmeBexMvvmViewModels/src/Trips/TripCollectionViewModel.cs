@@ -2,8 +2,10 @@ using System.Diagnostics;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
+using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Resources;
@@ -12,7 +14,8 @@ using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.TripManagement;
 using WelmeBex.Utilities.VehicleManagement;
-using Point = WelmeBex.Utilities.TripManagement.Point;
+using Strings = WelmeBex.Resources.AppResources;
+using TripResources = WelmeBex.Resources.AppResources;
 
 namespace WelmeBex.Mvvm.ViewModels.Trips
 {
@@ -64,6 +67,16 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
         /// </summary>
         public string EmptyText => IsLoading ? TripResources.LoadingTrips : HasTrips ? TripResources.NoTripsMatchFilter : Strings.Trips_NoTrips;
 
+        /// <summary>
+        /// The trips shown, after filtering.
+        /// </summary>
+        public ObservableRangeCollection<TripModel> Models { get; } = [];
+
+        /// <summary>
+        /// The vehicle has trips, whether or not the filter shows them.
+        /// </summary>
+        public bool HasTrips { get; private set; }
+
         public bool IsLoading
         {
             get => isLoading;
@@ -73,6 +86,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                 {
                     isLoading = value;
                     RaisePropertyChanged(nameof(IsLoading));
+                    RaisePropertyChanged(nameof(EmptyText));
                 }
             }
         }
@@ -90,10 +104,19 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
             }
         }
 
-        /// <summary>
-        /// Write-only: the value is stored but never read in this class.
-        /// </summary>
-        public bool IsMapExpanded { set => isMapExpanded = value; }
+        public bool IsMapExpanded
+        {
+            get => isMapExpanded;
+            set => SetProperty(ref isMapExpanded, value);
+        }
+
+        public Task OnPageAppearingAsync() => FilterTripsAsync();
+
+        public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Task.CompletedTask;
 
         #region Internal state
 
@@ -101,7 +124,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
         {
             foreach (TripModel td in Models)
             {
-                td.IsDetailVisible = false;
+                td.DisplayTripDetails = false;
             }
         }
 
@@ -123,7 +146,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
         {
             try
             {
-                string newNote = await dialogService.KeyboardInputAsync(Strings.Dialog_EditNote_Prompt, tripModel.Note, Strings.Dialog_NoteLabel, Strings.General_OKCommand, Strings.General_CancelCommand);
+                string newNote = await dialogService.DisplayPromptAsync(Strings.Dialog_EditNote_Prompt, Strings.Dialog_NoteLabel, tripModel.Note);
                 // A null result means the dialog was cancelled, so the note stays as it is.
                 if (newNote != null)
                 {
@@ -132,13 +155,13 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                     // not through the model.
                     tripModel.RaisePropertyChanged(nameof(TripModel.Note));
                     await tripManager.UpdateTripAsync(tripModel.Trip);
-                    vehicleManagementService.UpdateVehicleStateActiveVehicle();
+                    vehicleManagementService.SaveVehicles();
                 }
             }
             catch (Exception ex)
             {
-                await errorService.WriteErrorAsync(ex);
-                await dialogService.ShowErrorAsync(Strings.Error_EditingNote);
+                errorService.LogError(ex);
+                await dialogService.DisplayOKAlert(Strings.Trips_Error, Strings.Error_EditingNote);
             }
         }
 
@@ -152,7 +175,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
             // Models holds the filtered list, so this also fires when the filter hides every trip.
             if (Models.Count == 0)
             {
-                await dialogService.ShowAlertAsync(Strings.Trips_NoTripsToShare);
+                await dialogService.DisplayOKAlert(Strings.Trips_ShareTitle, Strings.Trips_NoTripsToShare);
                 return;
             }
 
@@ -174,14 +197,13 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                 ? string.Format(Strings.Trips_ShareTripsAll_Prompt, total, filteredCount == 1 ? Strings.TripDescription_TripSingular : Strings.TripDescription_TripPlural)
                 : string.Format(Strings.Trips_ShareTrips_Prompt, filteredCount == 1 ? Strings.TripDescription_TripSingular : Strings.TripDescription_TripPlural, filteredCount, total == 1 ? Strings.TripDescription_TripSingular : Strings.TripDescription_TripPlural, total);
 
-            ChoiceResult result = await dialogService.ShowChoiceDialogAsync(message, Strings.Promt_ShareLabel,
-                Choice.DONTKEEP, filteredCount == total ? new Choice(Strings.General_CancelCommand) : new Choice(Strings.Trips_TabFilter, false,true),
-                Choice.KEEPORIGINAL, Choice.KEEPIMPERIAL, Choice.KEEPMETRIC);
+            TripToExport[] choices = filteredCount == total ? [TripToExport.TripInDropdown, TripToExport.AllTrips] : [TripToExport.TripInDropdown, TripToExport.FilteredTrips, TripToExport.AllTrips];
+            ActionSheetResult result = await dialogService.DisplayActionSheet(message, Strings.General_CancelCommand, null, choices.Select(choice => choice.GetDescription()).ToArray());
 
-            if (result.Result != Strings.General_CancelCommand)
+            if (result.WasButtonSelected)
             {
-                // Anything but Cancel starts the export, using the chosen option and its flag.
-                await ExportTripAsync(result.SelectedChoice, result.WasOption);
+                // Anything but Cancel starts the export of the chosen trips.
+                await ExportTripAsync(choices[result.SelectedButtonIndex], choices[result.SelectedButtonIndex] == TripToExport.AllTrips);
             }
         }
 
@@ -214,20 +236,22 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
 
                 // The timestamp goes down to seconds, so two exports in the same second share a
                 // name.
-                string filename = $"ExportTrip_{appInformationService.GetVersionName()}_{appInformationService.GetVersion()}_{DateTime.Now:yyyyMMddHHmmss}.oct";
-                string path = Path.Combine(directoryService.GetOrCreateCachePath(), filename);
-                // Not awaited, so the delete may still be running when the save starts.
-                directoryService.DeleteFileAsync(path);
+                string filename = $"ExportTrip_{appInformationService.AppName}_{appInformationService.Version}_{DateTime.Now:yyyyMMddHHmmss}.oct";
+                string path = Path.Combine(Directory.CreateDirectory(Path.Combine(directoryService.AppDataDirectory, "Cache")).FullName, filename);
+                File.Delete(path);
                 Stream encoded = await WelmeBexFileEncoder.EncodeTripAsJsonAsync(filename, trips, unitSystemProvider.UnitSystem, tripToExport);
-                await directoryService.SaveFileAsync(path, encoded);
+                await using (FileStream file = File.Create(path))
+                {
+                    await encoded.CopyToAsync(file);
+                }
                 // The share sheet points to the cache file, which stays in place after sharing.
-                await Share.RequestAsync(new ShareFileRequest(Strings.Trips_ShareTitle, new ShareFile(path)));
+                await dialogService.DisplayFileShareDialog(Strings.Trips_ShareTitle, path);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
-                await errorService.WriteErrorAsync(ex);
-                await dialogService.ShowErrorAsync(Strings.Trips_ExportError);
+                errorService.LogError(ex);
+                await dialogService.DisplayOKAlert(Strings.Trips_Error, Strings.Trips_ExportError);
             }
         }
 
@@ -256,11 +280,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
         private async Task SelectFilterAsync()
         {
             // The filter view model gets the same tripFilter instance and edits it in place.
-            TripCollectionFilterViewModel filterVM = new(tripManager, vehicleManagementService, tripFilter);
-
-            IModalPagePresenter presenter = ViewModelPresenter.GetPresenterForViewModelType(filterVM);
-
-            await presenter.PresentViewModelModallyAsync(filterVM, new TaskCompletionSource());
+            await dialogService.DisplayTripFilterConfigurationAsync(tripFilter);
             // Runs after the modal returns, whether the user confirmed or cancelled.
             await FilterTripsAsync();
         }
@@ -272,23 +292,22 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
         [RelayCommand(AllowConcurrentExecutions = false)]
         private async Task SelectTagAsync(TripModel tripModel)
         {
-            List<AppTripTag> appTags = (await tripManager.GetTagsForVehicleAsync(vehicleManagementService.ActiveVehicle)).Select(t => new AppTripTag(t)).ToList();
+            List<TripTag> appTags = await tripManager.GetTagsForVehicleAsync(vehicleManagementService.ActiveVehicle);
             TripTag currentTag = tripModel.Trip.Tag;
             // If the trip's current tag is no longer among the vehicle's tags, it is added so the
             // sheet still lists it.
-            if (appTags.All(t => !Equals(t.Tag, currentTag)))
+            if (appTags.All(t => !Equals(t, currentTag)))
             {
-                appTags.Add(new AppTripTag(currentTag));
+                appTags.Add(currentTag);
             }
 
-            string selectedOption = await dialogService.ActionSheetInputAsync(null, Strings.General_CancelCommand, null, appTags.Select(appTrip => appTrip.Name).ToArray());
-            if (selectedOption != null && selectedOption != Strings.General_CancelCommand)
+            ActionSheetResult selectedOption = await dialogService.DisplayActionSheet(null, Strings.General_CancelCommand, null, appTags.Select(appTrip => appTrip.Name).ToArray());
+            if (selectedOption.WasButtonSelected)
             {
-                // Matching is by display name, so when two tags share a name the first one is
-                // taken.
-                tripModel.Trip.Tag = appTags.First(appTrip => appTrip.Name == selectedOption).Tag;
+                tripModel.Trip.Tag = appTags[selectedOption.SelectedButtonIndex];
+                tripModel.NotifyTagChanged();
                 await tripManager.UpdateTripAsync(tripModel.Trip);
-                vehicleManagementService.UpdateVehicleStateActiveVehicle();
+                vehicleManagementService.SaveVehicles();
             }
         }
 
@@ -309,10 +328,10 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                 {
                     return;
                 }
-                else if (!tripModel.IsDetailVisible)
+                else if (!tripModel.DisplayTripDetails)
                 {
                     HideTripDetailsForAllTrips();
-                    tripModel.IsDetailVisible = true;
+                    tripModel.DisplayTripDetails = true;
                     return;
                 }
 
@@ -327,14 +346,14 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                 foreach (TripModel td in Models)
                 {
                     // Keeps exactly one trip expanded, the one just displayed.
-                    td.IsDetailVisible = tripModel == td;
+                    td.DisplayTripDetails = tripModel == td;
                 }
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
-                await errorService.WriteErrorAsync(ex);
-                await dialogService.ShowErrorAsync(Strings.Error_RetrievingTrips);
+                errorService.LogError(ex);
+                await dialogService.DisplayOKAlert(Strings.Trips_Error, Strings.Error_RetrievingTrips);
             }
         }
 
@@ -357,13 +376,14 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                     Vehicle vehicle = vehicleManagementService.ActiveVehicle;
                     (currencySymbol, supportsFuelCalculations, supportsElectricCalculations, trips) = await Task.Run(async () =>
                     {
-                        string tempCurrencySymbol = preferences.Get(PreferenceKeys.CurrencySymbol, Constants.DEFAULT_CURRENCY);
+                        string tempCurrencySymbol = preferences.CurrencySymbol;
                         return (tempCurrencySymbol, vehicle.IsGasolinePowered || vehicle.IsDieselPowered, vehicle.IsElectric, await tripManager.GetKnownTripsForVehicleAsync(vehicle));
                     });
                 }
 
                 // Cleared before the list is filled; the rebuild on the main thread is queued, not
                 // awaited.
+                HasTrips = trips.Count > 0;
                 IsLoading = false;
                 // Models is bound to the UI, so it is only changed on the main thread.
                 mainThreadService.BeginInvokeOnMainThread(() =>
@@ -372,15 +392,15 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                     foreach (Trip t in trips)
                     {
                         // Each model uses the unit system as it is when the queued rebuild runs.
-                        Models.Add(new TripModel(t, unitSystemProvider.UnitSystem, currencySymbol, supportsFuelCalculations, supportsElectricCalculations));
+                        Models.Add(new TripModel(t, unitSystemProvider) { CurrencySymbol = currencySymbol, DisplayFuelData = supportsFuelCalculations, DisplayElectricEnergyData = supportsElectricCalculations });
                     }
                 });
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
-                await errorService.WriteErrorAsync(ex);
-                await dialogService.ShowErrorAsync(Strings.Error_RetrievingTripList);
+                errorService.LogError(ex);
+                await dialogService.DisplayOKAlert(Strings.Trips_Error, Strings.Error_RetrievingTripList);
             }
             finally
             {
@@ -403,7 +423,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                 IList<TripModel> viewModels = [];
 
                 Vehicle vehicle = vehicleManagementService.ActiveVehicle;
-                string currencySymbol = preferences.Get(PreferenceKeys.CurrencySymbol, Constants.DEFAULT_CURRENCY);
+                string currencySymbol = preferences.CurrencySymbol;
                 bool supportsFuelCalculations = vehicle.IsGasolinePowered || vehicle.IsDieselPowered;
                 bool supportsElectricCalculations = vehicle.IsElectric;
 
@@ -411,6 +431,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                 var vehicleTripList = await tripManager.GetKnownTripsForVehicleAsync(vehicle);
                 // A null filter result means no filter applies, so every trip is kept.
                 List<Trip> filteredTrips = tripFilter.Filter(vehicleTripList) ?? vehicleTripList;
+                HasTrips = vehicleTripList.Count > 0;
 
                 await Task.Yield();
 
@@ -418,7 +439,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                 {
                     // Models are built off the bound collection and swapped in at once on the main
                     // thread.
-                    viewModels.Add(new TripModel(trip, unitSystemProvider.UnitSystem, currencySymbol, supportsFuelCalculations, supportsElectricCalculations));
+                    viewModels.Add(new TripModel(trip, unitSystemProvider) { CurrencySymbol = currencySymbol, DisplayFuelData = supportsFuelCalculations, DisplayElectricEnergyData = supportsElectricCalculations });
                 }
 
                 await Task.Yield();
@@ -439,7 +460,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
-                await errorService.WriteErrorAsync(ex);
+                errorService.LogError(ex);
             }
             finally
             {
@@ -457,7 +478,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
         {
             // A negative or out-of-range saved index falls back to the last trip; with no trips tm
             // ends up null.
-            int indexToDisplay = preferences.Get(PreferenceKeys.LastTrip, -1);
+            int indexToDisplay = preferences.LastTrip;
             if (indexToDisplay < 0 || indexToDisplay >= Models.Count)
             {
                 indexToDisplay = Models.Count - 1;

@@ -25,6 +25,10 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
 
         public List<TripEventTypeOption> EventTypes => selectableEventTypes;
 
+        public Task CloseAsync() => OnCloseRequested();
+
+        private Task OnCloseRequested() => closeRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask;
+
         private void ApplyChanges()
         {
             // Replaces the set's contents rather than the reference, so other holders of the set

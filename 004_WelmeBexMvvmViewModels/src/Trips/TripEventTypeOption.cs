@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.TripManagement;
 
 namespace WelmeBex.Mvvm.ViewModels.Trips

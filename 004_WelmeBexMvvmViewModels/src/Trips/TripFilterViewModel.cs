@@ -29,7 +29,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
     private int filterDateRangeIndex;
 
     private readonly string[] tripTagNames;
-    private int tripTagIndex;
+    private int tripTagIndex = (int)TripListBox.All;
 
     /// <summary>
     /// Initializes an instance of the <see cref="TripFilterViewModel"/> class.
@@ -206,6 +206,8 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
     /// Occurs when the view requests close.
     /// </summary>
     public event AsyncEventHandler? CloseRequested;
+
+    public Task CloseAsync() => CancelAsync();
 
     #region Commands
 

@@ -1,8 +1,8 @@
 using Microsoft.Maui.ApplicationModel;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Core.Extensions;
 using WelmeBex.Utilities.TripManagement;
 using WelmeBex.AppCore.Maps;
+using WelmeBex.Utilities.Locations;
 using System.Collections.Generic;
 
 namespace WelmeBex.Mvvm.ViewModels.Trips
@@ -59,7 +59,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
       double maxLongitude = trip.MaxLongitude;
       var mapPins = new List<IMapPin>();
 
-      renderer.Clear();
+      renderer.ClearAsync();
 
       foreach (var tripEvent in tripEvents)
       {
@@ -88,13 +88,13 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
       // With no pins the map is cleared but not recentred.
       if(mapPinCount > 0)
       {
-        renderer.AddMapPins(mapPins);
+        renderer.AddPinsAsync(mapPins);
 
         await MainThread.InvokeOnMainThreadAsync(() =>
         {
           // The recenter task is discarded rather than awaited, so the method returns before the
           // map finishes moving.
-          _ = renderer.RecenterMap(minLatitude, maxLatitude, minLongitude, maxLongitude).ConfigureAwait(false);
+          renderer.MoveToRegion(new Location(new(minLatitude, minLongitude)), new Location(new(maxLatitude, maxLongitude)));
         }).ConfigureAwait(false);
       }
 

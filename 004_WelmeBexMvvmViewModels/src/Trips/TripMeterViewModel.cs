@@ -4,6 +4,7 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.TripManagement;
 using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.Mvvm.ViewModels.Trips
@@ -53,6 +54,28 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
     /// Gets a reference to the collection of trip meters that are bound to and displayed in the user interface.
     /// </summary>
     public ObservableRangeCollection<TripMeterModel> TripMeters => this.tripMeters;
+
+    public Task OnPageAppearingAsync()
+    {
+      pidMonitor.PIDFrameCompleted += PidMonitor_PIDFrameCompleted;
+      vehicleManagementService.ActiveVehicleChanged += VehicleManagementService_ActiveVehicleChanged;
+      foreach (var meter in TripMeters)
+      {
+        meter.Refresh(unitSystemProvider);
+      }
+      return Task.CompletedTask;
+    }
+
+    public Task OnPageDisappearingAsync()
+    {
+      pidMonitor.PIDFrameCompleted -= PidMonitor_PIDFrameCompleted;
+      vehicleManagementService.ActiveVehicleChanged -= VehicleManagementService_ActiveVehicleChanged;
+      return Task.CompletedTask;
+    }
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync() => Task.CompletedTask;
 
     /// <summary>
     /// Creates the trip meters.
@@ -153,7 +176,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
           return;
         }
 
-        var confirmation = await dialogService.AskYesNoQuestion("Reset Trip Meter",
+        var confirmation = await dialogService.DisplayYesNoAlert("Reset Trip Meter",
           "Are you sure you would like to reset the select trip meter?");
 
         // Compared with false, so only an explicit no answer stops the reset.

@@ -14,7 +14,7 @@ public partial class TripModel : ObservableViewModel, IGroupableItem
   /// Trip detail pages run from index 0 to 3; only 3 is the last page, so next is disabled there.
   /// </summary>
   private readonly IUnitSystemProvider unitSystemProvider;
-  private readonly Trip trip;
+  private Trip trip;
   private TripTag tag;
   private bool isFirstItem;
   private bool isLastItem;
@@ -31,10 +31,28 @@ public partial class TripModel : ObservableViewModel, IGroupableItem
     this.unitSystemProvider = unitSystemProvider;
   }
 
-  public Trip Trip => trip;
+  /// <summary>
+  /// Every figure is read from the trip, so a new trip refreshes them all.
+  /// </summary>
+  public Trip Trip
+  {
+    get => trip;
+    internal set
+    {
+      trip = value;
+      RaisePropertyChanged(string.Empty);
+    }
+  }
 
-  public TripTag Tag { get; private set; }
-  public string GroupName { get; }
+  /// <summary>
+  /// The trip's summaries and details were read.
+  /// </summary>
+  public bool DataLoaded { get; internal set; }
+
+  public string Note => trip.Note;
+
+  public TripTag Tag => trip.Tag;
+  public string GroupName => Date;
 
   public bool IsFirstItem { get; internal set; }
   public bool IsLastItem { get; internal set; }
@@ -42,14 +60,14 @@ public partial class TripModel : ObservableViewModel, IGroupableItem
   public string PlacemarkStart { get; }
   public string PlacemarkEnd { get; }
 
-  public string Date { get; }
+  public string Date => trip.StartTime.ToString("d");
 
-  public string StartTime { get; }
-  public string EndTime { get; }
+  public string StartTime => trip.StartTime.ToString("t");
+  public string EndTime => trip.EndTime.ToString("t");
 
-  public string Duration { get; }
+  public string Duration => TripFormat.Duration(trip.Duration);
 
-  public string Distance { get; }
+  public string Distance => TripFormat.Distance(trip.Distance, unitSystemProvider.UnitSystem);
 
   /// <summary>
   /// Hiding details resets the page to 0, so reopening them always starts on the first page, and
@@ -69,10 +87,10 @@ public partial class TripModel : ObservableViewModel, IGroupableItem
 
       UpdateMoveCommandsCanExecute();
 
-      SetPropertyChanged();
+      RaisePropertyChanged();
       // The index may change without passing through its own setter, so its change is raised here
       // as well.
-      SetPropertyChanged(nameof(DetailPageIndex));
+      RaisePropertyChanged(nameof(DetailPageIndex));
     }
   }
 
@@ -88,7 +106,7 @@ public partial class TripModel : ObservableViewModel, IGroupableItem
       detailPageIndex = value;
       UpdateMoveCommandsCanExecute();
 
-      SetPropertyChanged();
+      RaisePropertyChanged();
     }
   }
 
@@ -100,10 +118,10 @@ public partial class TripModel : ObservableViewModel, IGroupableItem
   public string ElectricEnergyConsumed { get; }
   public EconomyRating ElectricEnergyEconomyRating { get; }
 
-  public string DurationIdling { get; }
-  public bool HasStops { get; }
-  public string NumberOfStops { get; }
-  public string DurationStopped { get; }
+  public string DurationIdling => TripFormat.Duration(trip.DurationIdling);
+  public bool HasStops => trip.NumberOfStops > 0;
+  public string NumberOfStops => trip.NumberOfStops.ToString();
+  public string DurationStopped => TripFormat.Duration(trip.DurationStopped);
 
   public string FuelCost { get; }
 
@@ -151,6 +169,6 @@ public partial class TripModel : ObservableViewModel, IGroupableItem
   /// </summary>
   internal void NotifyTagChanged()
   {
-    SetPropertyChanged(nameof(Tag));
+    RaisePropertyChanged(nameof(Tag));
   }
 }

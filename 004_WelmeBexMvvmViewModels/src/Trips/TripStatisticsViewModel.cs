@@ -14,6 +14,7 @@ using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.TripManagement;
 using WelmeBex.Utilities.VehicleManagement;
+using WelmeBex.Resources;
 
 namespace WelmeBex.Mvvm.ViewModels.Trips;
 
@@ -32,7 +33,8 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
     private int numberOfPreviousTimesFrames;
     private TripDisplayItem[] tripDisplayItemsForActiveVehicle;
     private TripDisplayItem tripDisplayItem;
-    private TimeFrame timeFrame;
+    private TimeFrame timeFrame = TimeFrame.AllTrips;
+    private bool isActive;
     private string title;
     private string dataTitle;
     
@@ -65,23 +67,62 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
     /// <summary>
     /// Sets the time frame.
     /// </summary>
-    public TimeFrame TimeFrame { set => SetProperty(ref timeFrame, value); }
+    public TimeFrame TimeFrame { get => timeFrame; set => SetProperty(ref timeFrame, value); }
         
     /// <summary>
     /// Sets the title.
     /// </summary>
-    public string Title { set => SetProperty(ref title, value); }
+    public string Title { get => title; set => SetProperty(ref title, value); }
     
     /// <summary>
     /// Sets the title for the data.
     /// </summary>
-    public string DataTitle { set => SetProperty(ref dataTitle, value); }
+    public string DataTitle { get => dataTitle; set => SetProperty(ref dataTitle, value); }
     
     /// <summary>
 	/// Gets the data to display.
 	/// </summary>
 	public ObservableRangeCollection<TripStatisticsModel> Data => data;
     
+    public async Task OnPageAppearingAsync()
+    {
+        isActive = true;
+        vehicleManagementService.ActiveVehicleChanged += VehicleManagementServiceOnActiveVehicleChanged;
+        await DisplayTimeFrameAsync();
+    }
+
+    public Task OnPageDisappearingAsync()
+    {
+        isActive = false;
+        vehicleManagementService.ActiveVehicleChanged -= VehicleManagementServiceOnActiveVehicleChanged;
+        return Task.CompletedTask;
+    }
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync() => Task.CompletedTask;
+
+    private bool GetIsActive() => isActive;
+
+    /// <summary>
+    /// Shows the statistics of the time frame, the chosen one when none is given.
+    /// </summary>
+    private async Task DisplayTimeFrameAsync(TimeFrame frame = null)
+    {
+        TimeFrame = frame ??= timeFrame;
+        if (frame.Unit == TimeFrameUnit.AllTrips)
+        {
+            await loadAllTripsForVehicleAsync();
+        }
+        else
+        {
+            var tripStatistics = await tripManager.CalculateStatisticsByTimeRangeAsync(frame);
+            data.ReplaceRange(tripStatistics.ToTripStatisticsModels(vehicleManagementService.GetActiveVehicle(), unitSystemProvider.UnitSystem));
+            setTitles(tripStatistics);
+        }
+        Title = frame.ToString();
+    }
+
     private void setTitles(TripStatisticsCollection tripStatistics)
     {
         // With no start time the view shows the no-data title; an end time of null means the range
@@ -164,7 +205,7 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
                 
                 var tripStatistics = await tripManager.CalculateStatisticsByTimeRangeAsync(previousTimeFrame);
                 
-                var currentUnitSystem = unitSystemProvider.GetUnitSystem();
+                var currentUnitSystem = unitSystemProvider.UnitSystem;
                 
                 var vehicle = vehicleManagementService.GetActiveVehicle();
                 
@@ -222,7 +263,7 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
                 
                 var tripStatistics = await tripManager.CalculateStatisticsByTimeRangeAsync(previousTimeFrame);
                 
-                var currentUnitSystem = unitSystemProvider.GetUnitSystem();
+                var currentUnitSystem = unitSystemProvider.UnitSystem;
                 
                 var vehicle = vehicleManagementService.GetActiveVehicle();
                 
@@ -304,7 +345,7 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
             var tripStatistics = await tripManager
                 .CalculateStatisticsbyTripsAsync(tripDisplayItem.Trips);
             
-            var currentUnitSystem = unitSystemProvider.GetUnitSystem();
+            var currentUnitSystem = unitSystemProvider.UnitSystem;
             
             var modelCollection = tripStatistics.ToTripStatisticsModels(vehicle, currentUnitSystem);
             
@@ -362,7 +403,7 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
                 var tripStatistics = await tripManager
                     .CalculateStatisticsbyTripsAsync(tripDisplayItem.Trips);
                 
-                var currentUnitSystem = unitSystemProvider.GetUnitSystem();
+                var currentUnitSystem = unitSystemProvider.UnitSystem;
                 
                 var modelCollection = tripStatistics.ToTripStatisticsModels(vehicle, currentUnitSystem);
                 
@@ -391,13 +432,12 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
     [RelayCommand]
     public async Task DisplayTimeFrameSelectorAsync()
     {
-        var timeFrames = EnumExtensions.GetAll<TimeFrame>()
-        .Select(item => new SingleOptionItem(item.ToDescription(), item));
+        var timeFrames = TimeFrame.All
+        .Select(item => new SingleOptionItem(item.ToString(), item));
         
-        var result = await dialogService.DisplayActionSheetAsync(AppResources.SelectTimeFrame, AppResources.Cancel,
-            null, timeFrames.ToArray());
+        var result = await dialogService.DisplaySingleOptionSelector(AppResources.SelectTimeFrame, timeFrames.ToArray());
         
-        if (result?.Value is TimeFrame type)
+        if (result?.Option is TimeFrame type)
         {
             // The property is set before loading so that the previous and next frame commands work
             // from the new choice.
@@ -431,17 +471,16 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
             return new SingleOptionItem(item.Content.ToString(), item);
         });
         
-        var result = await dialogService.DisplayActionSheetAsync(AppResources.SelectTrip, AppResources.Cancel,
-            null, tripItems()?.ToArray() ?? []);
+        var result = await dialogService.DisplaySingleOptionSelector(AppResources.SelectTrip, tripItems()?.ToArray() ?? []);
         
-        if (result?.Value is TripDisplayItem type)
+        if (result?.Option is TripDisplayItem type)
         {
             tripDisplayItem = type;
             
             var tripStatistics = await tripManager
                 .CalculateStatisticsbyTripsAsync(type.Trips);
             
-            var currentUnitSystem = unitSystemProvider.GetUnitSystem();
+            var currentUnitSystem = unitSystemProvider.UnitSystem;
             
             var vehicle = vehicleManagementService.GetActiveVehicle();
             

@@ -162,6 +162,8 @@ public partial class TripTagSelectorViewModel : ObservableViewModel, ICloseableA
     }
     #endregion Events
 
+    public Task CloseAsync() => CancelAsync();
+
     #region Commands
 
     [RelayCommand]
@@ -180,7 +182,7 @@ public partial class TripTagSelectorViewModel : ObservableViewModel, ICloseableA
         {
             // The error handler is not awaited, so the command finishes without waiting for the
             // report.
-            _ = errorService.HandleAsync(ex, $"{nameof(TripTagSelectorViewModel)}.{nameof(SelectAndCloseAsync)}.{nameof(RelayCommand)}.{nameof(SelectAndCloseCommand)}");
+            _ = errorService.ShowError(ex, $"{nameof(TripTagSelectorViewModel)}.{nameof(SelectAndCloseAsync)}.{nameof(RelayCommand)}.{nameof(SelectAndCloseCommand)}");
         }
     }
 
@@ -196,7 +198,7 @@ public partial class TripTagSelectorViewModel : ObservableViewModel, ICloseableA
         }
         catch (System.Exception ex)
         {
-            _ = errorService.HandleAsync(ex, $"{nameof(TripTagSelectorViewModel)}.{nameof(OKAsync)}.{nameof(RelayCommand)}.{nameof(OKCommand)}");
+            _ = errorService.ShowError(ex, $"{nameof(TripTagSelectorViewModel)}.{nameof(OKAsync)}.{nameof(RelayCommand)}.{nameof(OKCommand)}");
         }
     }
 
@@ -211,7 +213,7 @@ public partial class TripTagSelectorViewModel : ObservableViewModel, ICloseableA
         }
         catch (System.Exception ex)
         {
-            _ = errorService.HandleAsync(ex, $"{nameof(TripTagSelectorViewModel)}.{nameof(CancelAsync)}.{nameof(RelayCommand)}.{nameof(CancelCommand)}");
+            _ = errorService.ShowError(ex, $"{nameof(TripTagSelectorViewModel)}.{nameof(CancelAsync)}.{nameof(RelayCommand)}.{nameof(CancelCommand)}");
         }
     }
 

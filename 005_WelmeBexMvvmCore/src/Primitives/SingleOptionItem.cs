@@ -18,5 +18,23 @@ namespace WelmeBex.Mvvm.Core.Primitives
 		public string Name { get; set; } = string.Empty;
 
 		public object Option { get; set; }
+
+		private bool isSelected;
+
+		/// <summary>
+		/// Selecting an option raises ItemSelected.
+		/// </summary>
+		public bool IsSelected
+		{
+			get => isSelected;
+			set
+			{
+				isSelected = value;
+				if (value)
+					ItemSelected?.Invoke(this);
+			}
+		}
+
+		public static event Action<SingleOptionItem> ItemSelected;
 	}
 }

@@ -1,4 +1,5 @@
 using WelmeBex.Core.Graphics;
+using WelmeBex.OBD2.ECU;
 using WelmeBex.Utilities.Locations;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
@@ -114,6 +115,51 @@ namespace WelmeBex.AppCore.Maps
         /// partway through.
         /// </summary>
         Task AddPolylinesAsync(IEnumerable<IPolyline> polylines, CancellationToken cancellationToken);
+
+        /// <summary>
+        /// The map's type; setting it is SetMapType.
+        /// </summary>
+        MapDisplayMode MapDisplayMode { get; set; }
+
+        bool TrafficEnabled { get; set; }
+
+        /// <summary>
+        /// Shows the user's position and the path the user drove.
+        /// </summary>
+        bool IsShowingUser { get; set; }
+
+        /// <summary>
+        /// The radius, in miles, the map shows around the user's location.
+        /// </summary>
+        double FilteredRadius { get; }
+
+        /// <summary>
+        /// Puts the user at the position; a user's position extends the user's path, and centering
+        /// moves the map there.
+        /// </summary>
+        Task SetPosition(LatLon position, bool center);
+
+        void SetUserHeading(double heading);
+
+        /// <summary>
+        /// Centers the map on the user's position, the radius in kilometres around it.
+        /// </summary>
+        Task CenterAndZoomOnMyLocation(double radius);
+
+        /// <summary>
+        /// Draws the log's path, each point in the colour of its value against the maximum.
+        /// </summary>
+        Task DisplayColorPath(List<LocationPoint> locations);
+
+        /// <summary>
+        /// Removes the drawn path.
+        /// </summary>
+        Task ClearPath();
+
+        /// <summary>
+        /// Removes the user's path.
+        /// </summary>
+        Task ClearUserPath();
     }
 
     /// <summary>

@@ -21,6 +21,7 @@ public class ActionSheetResult
 
     public int SelectedButtonIndex
     {
+        get => mSelectedButtonIndex;
         init => mSelectedButtonIndex = value;
     }
 

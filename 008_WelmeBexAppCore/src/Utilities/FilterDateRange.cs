@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace WelmeBex.Utilities;
 
 /// <summary>
@@ -8,9 +10,13 @@ public enum FilterDateRange
     All,
     Today,
     Yesterday,
+    [Description("This Week")]
     ThisWeek,
+    [Description("Last Week")]
     LastWeek,
+    [Description("This Month")]
     ThisMonth,
+    [Description("Last Month")]
     LastMonth,
     Custom,
 }
@@ -19,6 +25,11 @@ public record struct DateRange(DateTime FromDate, DateTime ToDate);
 
 public static class FilterDateRanges
 {
+    /// <summary>
+    /// The periods' names, indexed by their value.
+    /// </summary>
+    public static string[] GetFilterDateRanges() => [.. Enum.GetValues<FilterDateRange>().Select(range => range.GetDescription())];
+
     /// <summary>
     /// The first and the last moment of the period, taken from today; weeks start on Monday. All
     /// and Custom give every date.

@@ -21,6 +21,7 @@ public class DistanceCalculator(IPIDMonitor pidMonitor) : IDistanceCalculator
             return;
 
         isStarted = true;
+        TripMeter.Odometer = () => Distance;
         pidMonitor.NewPIDResponseArrived += PidMonitor_NewPIDResponseArrived;
     }
 

@@ -45,4 +45,14 @@ public interface ITripManager
     TripStatisticsCollection CalculateStatistics();
 
     Task<TripStatisticsCollection> CalculateStatisticsbyTripsAsync(IEnumerable<Trip> trips);
+
+    /// <summary>
+    /// The figures of the trips that started in the time frame.
+    /// </summary>
+    Task<TripStatisticsCollection> CalculateStatisticsByTimeRangeAsync(TimeFrame timeFrame);
+
+    /// <summary>
+    /// The trips by the day they started.
+    /// </summary>
+    TripDisplayItem[] GetRanges(IEnumerable<Trip> trips);
 }

@@ -56,6 +56,12 @@ public class Trip
     [Ignore]
     public Vehicle Vehicle { get; set; }
 
+    /// <summary>
+    /// The positions the trip passed, when they were had.
+    /// </summary>
+    [Ignore]
+    public List<TripRoutePoint> TripRoutePoints { get; set; }
+
     [Ignore]
     public TripTag Tag
     {

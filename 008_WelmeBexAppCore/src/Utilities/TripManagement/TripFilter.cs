@@ -37,3 +37,14 @@ public class TripFilter
         return trips.Where(trip => trip.StartTime >= range.FromDate && trip.StartTime <= range.ToDate && (Tag == null || Tag.Matches(trip.Tag))).ToList();
     }
 }
+
+/// <summary>
+/// The entries of the filter's tag list that stand for no one tag.
+/// </summary>
+public enum TripListBox
+{
+    /// <summary>
+    /// No tag chosen: every tag.
+    /// </summary>
+    All = -1
+}

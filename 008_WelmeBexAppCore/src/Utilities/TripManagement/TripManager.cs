@@ -212,6 +212,11 @@ public class TripManager : ITripManager, IReadPIDs
 
     public Task<TripStatisticsCollection> CalculateStatisticsbyTripsAsync(IEnumerable<Trip> trips) => Task.Run(() => new TripStatisticsCollection(trips));
 
+    public Task<TripStatisticsCollection> CalculateStatisticsByTimeRangeAsync(TimeFrame timeFrame) =>
+        Task.Run(() => new TripStatisticsCollection(CalculateStatistics().TripGroups.SelectMany(group => group.Trips).Where(trip => timeFrame.Contains(trip.StartTime))));
+
+    public TripDisplayItem[] GetRanges(IEnumerable<Trip> trips) => [.. new TripStatisticsCollection(trips).TripGroups.Select(group => new DayTripsDisplayItem(group))];
+
     /// <summary>
     /// The stored trip joined to its vehicle and this manager; the current trip as it is recorded.
     /// </summary>

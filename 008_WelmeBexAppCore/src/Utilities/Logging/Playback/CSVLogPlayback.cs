@@ -73,6 +73,15 @@ public class CSVLogPlayback(CSVLog log)
         }
     }
 
+    /// <summary>
+    /// Moves the playback the rows forward, or back when negative, within the log.
+    /// </summary>
+    public void Step(int rows)
+    {
+        lock (stateLock)
+            rowNo = Math.Clamp(rowNo + rows, 0, Math.Max(0, log.Count - 1));
+    }
+
     private async Task PlayAsync(CancellationToken token)
     {
         try
