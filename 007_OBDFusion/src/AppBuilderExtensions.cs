@@ -65,6 +65,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IAppInformationService, AppInformationService>();
         builder.Services.AddSingleton<IFilePathService, FilePathService>();
         builder.Services.AddSingleton<IMainThreadService, MainThreadService>();
+        builder.Services.AddSingleton<WelmeBex.Utilities.Distance.IDistanceCalculator, WelmeBex.Utilities.Distance.DistanceCalculator>();
+        builder.Services.AddSingleton<WelmeBex.Utilities.TripManagement.ITripManager, WelmeBex.Utilities.TripManagement.TripManager>();
+        builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
         builder.Services.AddSingleton<WelmeBex.OBD2.ScanTool>();
         builder.Services.AddSingleton<IClipboardService, ClipboardService>();
         builder.Services.AddSingleton<IDeviceDisplayService, DeviceDisplayService>();
@@ -93,6 +96,10 @@ internal static class AppBuilderExtensions
     public static MauiAppBuilder AddViewModels(this MauiAppBuilder builder)
     {
         builder.Services.AddSingleton<MauiMainPageViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripCollectionViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripStatisticsViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripMeterViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Maps.MapsViewModel>();
         return builder;
     }
 
@@ -105,6 +112,10 @@ internal static class AppBuilderExtensions
         {
             builder.Services.AddTransient(pageType);
         }
+        // The trips page's tabs.
+        builder.Services.AddTransient<OBDFusion.Pages.Trips.TripCollectionPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
         return builder;
     }
 }

@@ -37,7 +37,7 @@ public abstract class LifecycleContentPage : ContentPage
     {
         try
         {
-            await _lifecycleResponder.OnLifecycleUnloadedAsync();
+            await _lifecycleResponder.OnPageUnloadedAsync();
         }
         catch(Exception ex)
         {
@@ -47,7 +47,7 @@ public abstract class LifecycleContentPage : ContentPage
     {
         try
         {
-            await _lifecycleResponder.OnLifecycleLoadedAsync();
+            await _lifecycleResponder.OnPageLoadedAsync();
         }
         catch(Exception ex)
         {
@@ -66,7 +66,7 @@ public abstract class LifecycleContentPage : ContentPage
         try
         {
             base.OnAppearing();
-            await _lifecycleResponder.OnLifecycleAppearingAsync();
+            await _lifecycleResponder.OnPageAppearingAsync();
         }
         catch(Exception ex)
         {
@@ -79,7 +79,7 @@ public abstract class LifecycleContentPage : ContentPage
         try
         {
             base.OnDisappearing();
-            await _lifecycleResponder.OnLifecycleDisappearingAsync();
+            await _lifecycleResponder.OnPageDisappearingAsync();
         }
         catch (Exception ex)
         {
@@ -102,7 +102,7 @@ public abstract class LifecycleContentPage : ContentPage
             var pageName = Application.Current?.MainPage?.GetType()?.Name;
             
             var errorService = FusionServiceProvider.GetRequiredService<WelmeBex.AppCore.Services.IErrorService>();
-            errorService.HandleError(pageName, ex);
+            errorService.LogError(ex, pageName);
         }
         catch { }
     }

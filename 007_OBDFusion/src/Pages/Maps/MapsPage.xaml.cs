@@ -1,4 +1,3 @@
-using Microsoft.Maui.Maps;
 using OBDFusion.Pages.Common;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.Mvvm.ViewModels.Maps;
@@ -8,10 +7,17 @@ namespace OBDFusion.Pages.Maps;
 public partial class MapsPage : LifecycleContentPage, IHandleSafeArea
 {
     /// <summary>
-    /// Only loads the XAML; safe-area handling is declared through IHandleSafeArea.
+    /// Loads the XAML and gives the view model the page's map to draw on.
     /// </summary>
-    public MapsPage()
+    public MapsPage(MapsViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
+        BindingContext = viewModel;
+        viewModel.SetRenderer(mapRenderer);
     }
+
+    /// <summary>
+    /// The map reaches the screen's edges.
+    /// </summary>
+    public bool UseSafeArea => false;
 }

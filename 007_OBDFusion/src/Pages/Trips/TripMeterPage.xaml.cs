@@ -1,6 +1,7 @@
 namespace OBDFusion.Pages.Trips;
 
 using OBDFusion.Pages.Common;
+using WelmeBex.Mvvm.ViewModels.Trips;
 
 /// <summary>
 /// TripMeter page.
@@ -8,4 +9,9 @@ using OBDFusion.Pages.Common;
 [XamlCompilation(XamlCompilationOptions.Compile)] // to prevent reflection
 public partial class TripMeterPage : LifecycleContentPage
 {
+    public TripMeterPage(TripMeterViewModel viewModel) : base(viewModel)
+    {
+        InitializeComponent();
+        BindingContext = viewModel;
+    }
 }

@@ -9,4 +9,9 @@ using WelmeBex.Mvvm.ViewModels.Trips;
 [XamlCompilation(XamlCompilationOptions.Compile)] // Prevent reflection
 public partial class TripStatisticsPage : LifecycleContentPage
 {
+    public TripStatisticsPage(TripStatisticsViewModel viewModel) : base(viewModel)
+    {
+        InitializeComponent();
+        BindingContext = viewModel;
+    }
 }

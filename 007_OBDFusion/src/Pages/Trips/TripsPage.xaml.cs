@@ -16,9 +16,8 @@ public class TripsPage : StyledTabbedPage
     /// <param name="tripMeterPage">Trip meter page.</param>
     public TripsPage(TripCollectionPage tripCollectionPage, TripStatisticsPage tripStatisticsPage, TripMeterPage tripMeterPage)
     {
-        // Reads the icon from this page's resources; if the key resolves to something other than
-        // an ImageSource the icon is null.
-        this.IconImageSource = this.Resources[ImageResources.ImageClockSvg] as ImageSource;
+        this.IconImageSource = "clock.svg";
+        this.Title = tripCollectionPage.Title;
 
         // Tabs appear in insertion order, so statistics is the first tab, then the list, then the
         // meter.
