@@ -15,6 +15,8 @@ using WelmeBex.Utilities.Settings;
 using OBDFusion.Pages.Settings;
 using OBDFusion.Services;
 using OBDFusion.ViewModels;
+using WelmeBex.Mvvm.ViewModels.Diagnostics;
+using WelmeBex.Mvvm.ViewModels.Monitors;
 using WelmeBex.InAppPurchasing;
 
 namespace OBDFusion;
@@ -64,6 +66,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IDirectoryService, DirectoryService>();
         builder.Services.AddSingleton<IAppInformationService, AppInformationService>();
         builder.Services.AddSingleton<IFilePathService, FilePathService>();
+        builder.Services.AddSingleton<IAnalyticsService, AnalyticsService>();
         builder.Services.AddSingleton<IMainThreadService, MainThreadService>();
         builder.Services.AddSingleton<WelmeBex.Utilities.Distance.IDistanceCalculator, WelmeBex.Utilities.Distance.DistanceCalculator>();
         builder.Services.AddSingleton<WelmeBex.Utilities.TripManagement.ITripManager, WelmeBex.Utilities.TripManagement.TripManager>();
@@ -100,6 +103,11 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripStatisticsViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripMeterViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Maps.MapsViewModel>();
+        builder.Services.AddTransient<TroubleCodesViewModel>();
+        builder.Services.AddTransient<IMReadinessViewModel>();
+        builder.Services.AddTransient<OxygenSensorsViewModel>();
+        builder.Services.AddTransient<OnBoardMonitoringViewModel>();
+        builder.Services.AddTransient<VehicleInformationViewModel>();
         return builder;
     }
 
@@ -116,6 +124,12 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripCollectionPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
+
+        // The monitors' tabs.
+        builder.Services.AddTransient<IMReadinessPage>();
+        builder.Services.AddTransient<OxygenSensorsPage>();
+        builder.Services.AddTransient<OnBoardMonitoringPage>();
+        builder.Services.AddTransient<VehicleInformationPage>();
         return builder;
     }
 }

@@ -2,6 +2,7 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using Microsoft.Extensions.DependencyInjection;
 using OBDFusion.Services;
+using WelmeBex.Maui;
 
 namespace OBDFusion.Pages.Common;
 
@@ -101,7 +102,7 @@ public abstract class LifecycleContentPage : ContentPage
             // Records the main page's type name, which may differ from this page or be null.
             var pageName = Application.Current?.MainPage?.GetType()?.Name;
             
-            var errorService = FusionServiceProvider.GetRequiredService<WelmeBex.AppCore.Services.IErrorService>();
+            var errorService = ServiceHelper.GetRequiredService<WelmeBex.AppCore.Services.IErrorService>();
             errorService.LogError(ex, pageName);
         }
         catch { }

@@ -1,7 +1,7 @@
 namespace OBDFusion.Pages.Common;
 
 /// <summary>
-/// A page of tabs, in the app's style.
+/// A page of tabs, one for each of its child pages.
 /// </summary>
 public class StyledTabbedPage : TabbedPage
 {
