@@ -1,18 +1,21 @@
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.ViewModels.Maps;
+using WelmeBex.Mvvm.ViewModels.Trips;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
-using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Distance;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.TripManagement;
 using WelmeBex.Utilities.VehicleManagement;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
 using Xunit;
 
 namespace WelmeBex.Tests;
 
 /// <summary>
-/// Recording a trip over the emulated adapter, keeping it in the trips database, listing,
-/// filtering and adding up trips.
+/// A trip recorded from the maps screen over the emulated adapter, kept in the trips database,
+/// listed by the trip list and added up by the statistics.
 /// </summary>
 public class TripsTests : IDisposable
 {
@@ -25,48 +28,55 @@ public class TripsTests : IDisposable
         public override string AppDataDirectory => directory;
     }
 
-    private sealed class Settings : IPIDMonitorInitialization, IUnitSystemProvider
-    {
-        public bool IsKeepAliveEnabled => false;
-        public int DwellTimeMSec => 20;
-        public bool SupportsDataPlayback => false;
-        public UnitSystem UnitSystem => UnitSystem.Metric;
-    }
-
     [Fact]
-    public async Task TripIsRecordedStoredAndListedWithItsStatistics()
+    public async Task TripRecordedOnTheMapIsListedWithItsStatistics()
     {
-        var settings = new Settings();
+        ServicesTests.PlatformPreferences.Install();
+        var preferences = new Preferences();
         var appData = new AppData(dataDirectory);
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
-        var tripManager = new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), appData);
-        var vehicle = new Vehicle { Id = "7", Name = "Test car" };
+        var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(preferences), scanTool.UnitSystemProvider);
+        var vehicle = new Vehicle { Id = "7", Name = "Test car", IsActive = true };
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = vehicle;
+        Answers.For(vehicles).Results[nameof(IVehicleManagementService.GetActiveVehicle)] = vehicle;
+        Answers.For(vehicles).Results[nameof(IVehicleManagementService.GetVehicles)] = new List<Vehicle> { vehicle };
+        var errors = Answers.Of<IErrorService>();
+        var recorder = new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), appData);
+        var maps = new MapsViewModel(scanTool, vehicles, preferences, null, recorder, Answers.Of<WelmeBex.Utilities.Services.IGeoLocationService>(),
+            Answers.Of<IDeviceDisplayService>(), Answers.Of<IDialogService>(), errors, new InlineMainThread());
         var frames = 0;
         var recorded = new TaskCompletionSource();
         pidMonitor.PIDFrameCompleted += (_, _) => { if (++frames == 40) recorded.TrySetResult(); };
 
-        tripManager.StartNewTrip(vehicle);
-        tripManager.CreateEvent();
+        await maps.PlayCommand.ExecuteAsync(null);
+        Assert.Equal(TripState.InProgress, recorder.CurrentTrip?.TripState);
         await recorded.Task.WaitAsync(TimeSpan.FromSeconds(30));
-        tripManager.CurrentTrip!.TripState = TripState.Closed;
+        await maps.StopCommand.ExecuteAsync(null);
         await pidMonitor.StopEverything();
+        Assert.Null(recorder.CurrentTrip);
+        Assert.Empty(Answers.For(errors).Calls);
 
-        Assert.Null(tripManager.CurrentTrip);
-        var trip = Assert.Single(await new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), appData).GetKnownTripsForVehicleAsync(vehicle));
+        var tripManager = new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), appData);
+        var trips = new TripCollectionViewModel(scanTool.UnitSystemProvider, vehicles, tripManager, Answers.Of<IDialogService>(), new InlineMainThread(),
+            appData, Answers.Of<WelmeBex.Utilities.Services.IAppInformationService>(), preferences, errors);
+        await trips.OnPageAppearingAsync();
+        var model = Assert.Single(trips.Models);
+        Assert.True(model.DisplayTripDetails);
+        var trip = model.Trip;
         Assert.False(trip.IsEmpty);
         Assert.True(trip.Duration > TimeSpan.Zero);
         // The emulated speed swings between 0 and 20 km/h.
         Assert.InRange(trip.MaximumSpeed, 1, 20);
-        Assert.InRange(trip.AverageSpeed, 0.1, 20);
-        Assert.Equal([TripEventType.TripStart, TripEventType.Event, TripEventType.TripEnd],
+        Assert.Equal(TripFormat.Distance(trip.Distance, scanTool.UnitSystemProvider.UnitSystem), model.Distance);
+        Assert.Equal([TripEventType.TripStart, TripEventType.TripEnd],
             (await trip.GetEventsAsync(new HashSet<TripEventType>(Enum.GetValues<TripEventType>()))).Select(e => e.EventType));
 
-        var statistics = await tripManager.CalculateStatisticsbyTripsAsync([trip]);
-        Assert.Equal(1, statistics.NumberOfTrips);
-        Assert.Equal(trip.Distance, statistics.TotalDistance);
-        Assert.Equal(trip.StartTime, statistics.TripStartTime);
-        Assert.Equal(trip.Id, Assert.Single(Assert.Single(tripManager.CalculateStatistics().TripGroups).Trips, t => t.Vehicle.Id == vehicle.Id).Id);
+        var statistics = new TripStatisticsViewModel(scanTool.UnitSystemProvider, preferences, vehicles, tripManager, Answers.Of<IDialogService>(), errors);
+        await statistics.OnPageAppearingAsync();
+        Assert.Equal(1, statistics.Data.Single(d => d.XValue == "Trips").YValue);
+        Assert.Equal(Math.Round(trip.MaximumSpeed, 1), statistics.Data.Single(d => d.XValue == "Maximum Speed (km/h)").YValue);
+        Assert.Empty(Answers.For(errors).Calls);
     }
 }

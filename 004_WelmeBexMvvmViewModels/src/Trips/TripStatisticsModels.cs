@@ -9,13 +9,14 @@ public static class TripStatisticsModels
     private const double KilometersPerMile = 1.609344;
 
     /// <summary>
-    /// The figures of the trips as the chart shows them, distances and speeds in the unit system.
+    /// The figures of the trips as the chart shows them, distances and speeds in the unit system (metric while none is chosen).
     /// </summary>
     public static IEnumerable<TripStatisticsModel> ToTripStatisticsModels(this TripStatisticsCollection statistics, Vehicle vehicle, UnitSystem unitSystem)
     {
-        double perKilometer = unitSystem.IsMetric ? 1 : 1 / KilometersPerMile;
-        string distance = unitSystem.IsMetric ? "km" : "mi";
-        string speed = unitSystem.IsMetric ? "km/h" : "mph";
+        bool isMetric = unitSystem?.IsMetric != false;
+        double perKilometer = isMetric ? 1 : 1 / KilometersPerMile;
+        string distance = isMetric ? "km" : "mi";
+        string speed = isMetric ? "km/h" : "mph";
         return
         [
             new() { XValue = "Trips", YValue = statistics.NumberOfTrips },
