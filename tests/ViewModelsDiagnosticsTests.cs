@@ -79,7 +79,7 @@ public class ViewModelsDiagnosticsTests
         Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
         Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItems)] = new[] { new LoggableItem(PID.SAE.EngineCoolantTemp) };
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
-        var viewModel = new PIDValuesViewModel(scanTool, pidMonitor, new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs,
+        var viewModel = new PIDValuesViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs,
             Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), Answers.Of<IDeviceDisplayService>());
         await viewModel.OnPageAppearingAsync();
 
@@ -127,17 +127,19 @@ public class ViewModelsDiagnosticsTests
 }
 
 /// <summary>
-/// Runs what the view models queue on the main thread at once.
+/// Runs what the view models queue on the main thread at once, one action at a time as on the one main thread.
 /// </summary>
 internal sealed class InlineMainThread : IMainThreadService
 {
+    private static readonly object mainThread = new();
+
     public bool RunningOnMainThread => true;
 
-    public void BeginInvokeOnMainThread(Action action) => action();
+    public void BeginInvokeOnMainThread(Action action) { lock (mainThread) action(); }
 
     public Task InvokeOnMainThreadAsync(Action action)
     {
-        action();
+        BeginInvokeOnMainThread(action);
         return Task.CompletedTask;
     }
 

@@ -12,12 +12,25 @@ using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Maui;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
+using OBDFusion.Pages.Monitors;
 using OBDFusion.Pages.Settings;
 using OBDFusion.Services;
 using OBDFusion.ViewModels;
 using WelmeBex.Mvvm.ViewModels.Diagnostics;
+using WelmeBex.Mvvm.ViewModels.Enhanced;
 using WelmeBex.Mvvm.ViewModels.Monitors;
+using WelmeBex.Mvvm.ViewModels.Settings.Extras;
 using WelmeBex.InAppPurchasing;
+using WelmeBex.AppCore.Dashboards;
+using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Dashboards.Management;
+using WelmeBex.Utilities.Distance;
+using WelmeBex.Utilities.Fuel;
+using WelmeBex.Utilities.HybridEV;
+using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.Sync;
+using WelmeBex.AppCore.Sync;
 
 namespace OBDFusion;
 
@@ -83,6 +96,28 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
+        builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
+        builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
+        builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();
+        builder.Services.AddSingleton<IDashboardManager, DashboardManager>();
+        // The app's dashboard page (a SingleDashboardPage drawn on MAUI) is not in yet.
+        builder.Services.AddSingleton<DashboardManager.DashboardPageFactory>((_, _, _, _, _, _) => throw new NotSupportedException("Dashboard pages are not in the app yet."));
+        builder.Services.AddSingleton<ApplicationSettings>();
+        builder.Services.AddSingleton<IPIDMonitorInitialization, PIDMonitorInitialization>();
+        builder.Services.AddSingleton<IPIDMonitor, PIDMonitor>();
+        builder.Services.AddSingleton<IPIDStatisticsCalculator, PIDStatisticsCalculator>();
+        builder.Services.AddSingleton<IDistanceCalculator, DistanceCalculator>();
+        builder.Services.AddSingleton<IFuelCalculator, FuelCalculator>();
+        builder.Services.AddSingleton<IEVEnergyCalculator, EVEnergyCalculator>();
+        builder.Services.AddSingleton<ILoggingManagerSettingsProvider, LoggingManagerSettingsProvider>();
+        builder.Services.AddSingleton<LoggingManager>();
+        builder.Services.AddSingleton<IEnhancedDiagnosticService, EnhancedDiagnosticService>();
+        builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
+        builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
+        builder.Services.AddSingleton<ICloudSyncService, CloudSyncService>();
+        builder.Services.AddSingleton<ICarScreenService, CarScreenService>();
+        builder.Services.AddSingleton<IAppLifecycleService, AppLifecycleService>();
+        builder.Services.AddSingleton<IBootstrapperService, BootstrapperService>();
         builder.Services.AddSingleton<LauncherPageManager, MauiLauncherPageManager>();
         builder.Services.AddSingleton<PostSplashNavigationHandler>();
         builder.Services.AddSingleton<IMessenger>(static serviceProvider =>
@@ -108,11 +143,17 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
+        builder.Services.AddTransient<ExtrasCategoriesViewModel>();
+        builder.Services.AddTransient<ExtrasCategoryViewModel>();
+        builder.Services.AddTransient<ExtrasProductViewModel>();
+        builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
+        builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
         return builder;
     }
 
     /// <summary>
-    /// The pages the launcher opens, those that are in the app.
+    /// The pages the launcher opens, those that are in the app; any other page is registered here
+    /// on a line of its own.
     /// </summary>
     public static MauiAppBuilder RegisterSharedPages(this MauiAppBuilder builder)
     {

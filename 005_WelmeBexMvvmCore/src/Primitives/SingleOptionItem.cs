@@ -9,7 +9,7 @@ namespace WelmeBex.Mvvm.Core.Primitives
 		{
 		}
 
-		public SingleOptionItem(string name, object option)
+		public SingleOptionItem(string name, object option = null)
 		{
 			Name = name;
 			Option = option;
@@ -36,5 +36,9 @@ namespace WelmeBex.Mvvm.Core.Primitives
 		}
 
 		public static event Action<SingleOptionItem> ItemSelected;
+
+		public string Details { get; set; } = string.Empty;
+
+		public bool HasDetails() => !string.IsNullOrEmpty(Details);
 	}
 }

@@ -1,7 +1,7 @@
 namespace WelmeBex.Utilities.VehicleManagement;
 
 /// <summary>
-/// A vehicle that a VIN decodes to, one of those offered to choose from.
+/// A vehicle that a VIN may stand for, as the user picks one to make a profile of.
 /// </summary>
 public class VinDecodedVehicle
 {
@@ -14,4 +14,6 @@ public class VinDecodedVehicle
     public string Model { get; set; }
 
     public string Option { get; set; }
+
+    public override string ToString() => $"{Year} {Make} {Model} {Option}".Trim();
 }

@@ -1,0 +1,156 @@
+using WelmeBex.AppCore.CarScreen;
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.AppCore.Services;
+using WelmeBex.InAppPurchasing;
+using WelmeBex.OBD2.Enhanced;
+using WelmeBex.Utilities.VehicleManagement;
+using WelmeBex.Utilities.VehicleReporting;
+using WelmeBex.Mvvm.ViewModels.Settings;
+using WelmeBex.Mvvm.ViewModels.Setup;
+using WelmeBex.OBD2.Units;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Parameters;
+using AppResources = WelmeBex.Resources.AppResources;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
+using Xunit;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// The settings screens' view models, joined as the app's navigation joins them.
+/// </summary>
+public class ViewModelsSettingsTests : IDisposable
+{
+    private readonly string directory = Directory.CreateTempSubdirectory().FullName;
+
+    public void Dispose()
+    {
+        UserPIDManager.Uninitialize();
+        Directory.Delete(directory, true);
+    }
+
+    [Fact]
+    public async Task UserDefinedPidIsCreatedAndAMalformedEquationRefused()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        UserPIDManager.Initialize(directory);
+        var dialogs = Answers.Of<IDialogService>();
+        var navigation = Answers.Of<INavigationService>();
+        var editor = new PidEditorNavigation(dialogs);
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Settings)] = editor;
+        var viewModel = new UserDefinedPidsViewModel(new ScanTool(), navigation, dialogs, Answers.Of<IErrorService>(), new Preferences());
+
+        editor.User = pid => { pid.Name = "Boost"; pid.Equation = "(A*256+"; };
+        await viewModel.CreateNewPidCommand.ExecuteAsync(null);
+        Assert.Empty(viewModel.PIDGroups);
+        Assert.Contains(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayOKAlert) && (string)call.Args[0]! == AppResources.InvalidEquationTitle);
+
+        editor.User = pid => { pid.Name = "Boost"; pid.Category = "Engine"; pid.Equation = "(A*256+B)/100"; };
+        await viewModel.CreateNewPidCommand.ExecuteAsync(null);
+        var row = Assert.Single(Assert.Single(viewModel.PIDGroups));
+        Assert.Equal(("Boost", "/Engine"), (row.Name, row.GroupName));
+
+        UserPIDManager.Uninitialize();
+        UserPIDManager.Initialize(directory);
+        var stored = Assert.IsType<AdvancedUserPID>(Assert.Single(UserPIDManager.UserDefinedPIDs));
+        Assert.Equal(("Boost", "(A*256+B)/100"), (stored.Name, stored.Formula.Equation));
+    }
+
+    [Fact]
+    public async Task UnitsChosenInTheSetupAssistantAreKept()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var scanTool = new ScanTool();
+        var dialogs = Answers.Of<IDialogService>();
+        var units = new SetupAssistantUnitsViewModel(scanTool, new Preferences(), Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), dialogs, new InlineMainThread(), Answers.Of<IErrorService>());
+
+        units.HandleItemSelectedCommand.Execute(units.Items.Single(item => item.Value == UnitSystem.English));
+        Assert.Equal(UnitSystem.English, new Preferences().UnitSystem);
+        Assert.Equal(UnitSystem.English, scanTool.Units.UnitSystem);
+
+        // Metric asks first; a refusal keeps English.
+        units.HandleItemSelectedCommand.Execute(units.Items.Single(item => item.Value == UnitSystem.Metric));
+        await Task.Delay(100);
+        Assert.Equal(UnitSystem.English, new Preferences().UnitSystem);
+        Assert.Equal(UnitSystem.English, units.SelectedItem.Value);
+    }
+
+    [Fact]
+    public async Task VehicleProfileIsAddedEditedAndKept()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var dialogs = Answers.Of<IDialogService>();
+        var navigation = Answers.Of<INavigationService>();
+        var adding = new AddVehicleNavigation();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.VehicleEditor)] = adding;
+        var vehicles = new VehicleManagementService(dialogs, navigation, Answers.Of<IInAppPurchaseService>());
+        await vehicles.InitializeAsync(directory, "WelmeBex");
+        var editor = new VehicleEditorViewModel(vehicles, new ScanTool(), new Preferences(), null!, Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IErrorService>(),
+            dialogs, navigation, new InlineMainThread(), null!, Answers.Of<IClipboardService>());
+        await editor.OnPageAppearingAsync();
+        Assert.True(editor.HasNoVehiclesInVehicleDatabase);
+
+        await editor.addVehicleCommand.ExecuteAsync(null);
+        Assert.Equal(("Work truck", "1FTFW1ET5DFC10312"), (editor.VehicleName, editor.Vin));
+        editor.Year = "2013";
+        editor.Make = "Ford";
+        editor.Model = "F-150";
+        editor.EngineSize = "3500";
+        editor.FuelTankCapacity = "5000";
+        await editor.OnPageDisappearingAsync();
+
+        var restarted = new VehicleManagementService(dialogs, navigation, Answers.Of<IInAppPurchaseService>());
+        await restarted.InitializeAsync(directory, "WelmeBex");
+        Vehicle kept = Assert.Single(restarted.GetVehicles());
+        Assert.Equal(kept.Id, restarted.ActiveVehicle.Id);
+        Assert.Equal(("Work truck", 2013, "Ford", "F-150", 3500.0, 600.0), (kept.Name, kept.Year, kept.Make, kept.Model, kept.DisplacementCcPerRev, kept.FuelTankCapacity));
+    }
+
+    /// <summary>
+    /// Opens the page that adds a vehicle as the app's navigation does, where the user types a
+    /// name and VIN and taps OK.
+    /// </summary>
+    private sealed class AddVehicleNavigation : IVehicleEditorNavigation
+    {
+        public async Task<ManuallyAddVehicleResult> OpenManuallyAddVehiclePageAsync()
+        {
+            var adding = new ManuallyAddVehicleViewModel(Answers.Of<IDialogService>(), Answers.Of<IErrorService>()) { VehicleName = "Work truck", VehicleVin = "1FTFW1ET5DFC10312" };
+            adding.CloseRequested += (_, _) => Task.CompletedTask;
+            await adding.OKCommand.ExecuteAsync(null);
+            return adding.Result!;
+        }
+
+        public Task OpenVehicleEditorAsync(bool displayModal) => throw new NotSupportedException();
+        public Task OpenEnhancedNetworkViewerAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic) => throw new NotSupportedException();
+        public Task OpenEnhancedFeatureViewerAsync(EnhancedDiagnostic diagnostic) => throw new NotSupportedException();
+        public Task OpenSupportedPidsViewerAsync(List<EcuSupportedItemsViewModel> supportedSaePids) => throw new NotSupportedException();
+    }
+
+    /// <summary>
+    /// Opens the user PID editor as the app's settings navigation does, with the user's typing,
+    /// then OK; an editor that stays open is cancelled.
+    /// </summary>
+    private sealed class PidEditorNavigation(IDialogService dialogs) : ISettingsNavigation
+    {
+        public Action<UserDefinedPidEditorViewModel> User { get; set; } = _ => { };
+
+        public async Task<AdvancedUserPID?> OpenUserPIDEditorAsync(AdvancedUserPID pid, bool isNewPid)
+        {
+            var editor = new UserDefinedPidEditorViewModel(new ScanTool(), Answers.Of<INavigationService>(), dialogs, Answers.Of<IErrorService>());
+            bool closed = false;
+            editor.CloseRequested += (_, _) => { closed = true; return Task.CompletedTask; };
+            editor.SetPid(pid, isNewPid);
+            User(editor);
+            await editor.OKCommand.ExecuteAsync(null);
+            if (!closed)
+                await editor.CancelCommand.ExecuteAsync(null);
+            return editor.IsCanceled ? null : editor.ExistingPid;
+        }
+
+        public Task OpenPurchaseExtrasPageAsync() => throw new NotSupportedException();
+        public Task OpenExtrasCategoryPageAsync(InAppProductCategoryViewModel category, string? productIdentifier = null) => throw new NotSupportedException();
+        public Task OpenExtrasProductPageAsync(IInAppProductViewModel product) => throw new NotSupportedException();
+        public Task OpenCarScreenScreensConfigurationPageAsync() => throw new NotSupportedException();
+        public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => throw new NotSupportedException();
+    }
+}
