@@ -19,6 +19,24 @@ namespace WelmeBex.Mvvm.Core.Primitives
 
 		public object Option { get; set; }
 
+		private bool isSelected;
+
+		/// <summary>
+		/// Selecting an option raises ItemSelected.
+		/// </summary>
+		public bool IsSelected
+		{
+			get => isSelected;
+			set
+			{
+				isSelected = value;
+				if (value)
+					ItemSelected?.Invoke(this);
+			}
+		}
+
+		public static event Action<SingleOptionItem> ItemSelected;
+
 		public string Details { get; set; } = string.Empty;
 
 		public bool HasDetails() => !string.IsNullOrEmpty(Details);

@@ -6,7 +6,12 @@ namespace WelmeBex.Utilities.Distance;
 /// Integrates the vehicle speed over the time between two of its readings; a gap of more than ten
 /// seconds (the speed not being read) adds nothing.
 /// </summary>
-public class DistanceCalculator(IPIDMonitor pidMonitor) : PIDRateIntegrator(pidMonitor, PID.SAE.VehicleSpeed), IDistanceCalculator
+public class DistanceCalculator : PIDRateIntegrator, IDistanceCalculator
 {
+    /// <summary>
+    /// The trip meters count on this distance.
+    /// </summary>
+    public DistanceCalculator(IPIDMonitor pidMonitor) : base(pidMonitor, PID.SAE.VehicleSpeed) => TripMeter.Odometer = () => Distance;
+
     public double Distance => Total;
 }
