@@ -152,5 +152,6 @@ public class ViewModelsSettingsTests : IDisposable
         public Task OpenExtrasProductPageAsync(IInAppProductViewModel product) => throw new NotSupportedException();
         public Task OpenCarScreenScreensConfigurationPageAsync() => throw new NotSupportedException();
         public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => throw new NotSupportedException();
+        public Task OpenAlertsConfigurationPageAsync() => throw new NotSupportedException();
     }
 }

@@ -115,6 +115,8 @@ public sealed partial class App : Application
         // Runs before the bootstrapper task is awaited, so it must not depend on work that task
         // does.
         VehicleSpeedAlert.Initialize(serviceProvider, messenger);
+        // The alerts watch the PID values from the start.
+        serviceProvider.GetRequiredService<WelmeBex.AppCore.Alerts.IAlertMonitor>();
 
         // Ensure bootstrapper initialization completes
         // (Started at app construction for parallel execution, but we MUST wait before proceeding)

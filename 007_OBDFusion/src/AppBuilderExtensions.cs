@@ -93,6 +93,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<ILicenseService, LicenseService>();
         builder.Services.AddSingleton<IDeviceInformationService, DeviceInformationService>();
         builder.Services.AddSingleton<IDialogService, DialogService>();
+        builder.Services.AddSingleton<IPermissionService, PermissionService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
@@ -105,6 +106,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<ApplicationSettings>();
         builder.Services.AddSingleton<IPIDMonitorInitialization, PIDMonitorInitialization>();
         builder.Services.AddSingleton<IPIDMonitor, PIDMonitor>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Notifications.INotificationService, NotificationService>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Alerts.IAlertNotifier, AlertNotifier>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Alerts.IAlertMonitor, WelmeBex.AppCore.Alerts.AlertMonitor>();
         builder.Services.AddSingleton<IPIDStatisticsCalculator, PIDStatisticsCalculator>();
         builder.Services.AddSingleton<IDistanceCalculator, DistanceCalculator>();
         builder.Services.AddSingleton<IFuelCalculator, FuelCalculator>();

@@ -135,6 +135,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task<AdvancedUserPID?> OpenUserPIDEditorAsync(AdvancedUserPID pid, bool isNewPid) => openForResultAsync<AdvancedUserPID?>("Settings.UserDefinedPidEditorPage", pid, isNewPid);
     public Task OpenCarScreenScreensConfigurationPageAsync() => openAsync("Settings.CarScreen.CarScreenScreensPage", false);
     public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => openAsync("Settings.CarScreen.CarScreenConfigurationPage", false, configuration);
+    public Task OpenAlertsConfigurationPageAsync() => openAsync("Settings.Alerts.AlertsConfigurationPage", false);
 
     public Task OpenCustomizeHistoryPageAsync() => openAsync("Customize.CustomizeHistoryPage", false);
 

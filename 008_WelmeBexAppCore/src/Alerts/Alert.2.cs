@@ -18,6 +18,7 @@ public enum AlertThresholdComparison
 [Flags]
 public enum AlertActionType
 {
+   None = 0,
    DisplayNotification = 1,
    DisplayOrCloseDialog = 2,
    Vibrate = 4,

@@ -10,7 +10,7 @@ using System.Xml;
 /// <summary>
 /// Base class for all alert definitions.
 /// </summary>
-public abstract class Alert
+public abstract class Alert : CommunityToolkit.Mvvm.ComponentModel.ObservableObject
 {
     /// <summary>
     /// The active state on flag.
@@ -67,6 +67,7 @@ public abstract class Alert
     /// </summary>
     public bool IsEnabled
     {
+        get => this.isEnabled;
         set => this.isEnabled = value;
     }
 
@@ -75,6 +76,7 @@ public abstract class Alert
     /// </summary>
     public AlertActionSettings ActiveActionSettings
     {
+        get => this.activeActionSettings;
         set => this.activeActionSettings = value;
     }
 
@@ -83,6 +85,7 @@ public abstract class Alert
     /// </summary>
     public AlertActionSettings InactiveActionSettings
     {
+        get => this.inactiveActionSettings;
         set => this.inactiveActionSettings = value;
     }
 
@@ -92,8 +95,40 @@ public abstract class Alert
     public bool IsActive
     {
         get => this.isActive;
-        protected set => this.isActive = value;
+        protected internal set => this.isActive = value;
     }
+
+    /// <summary>
+    /// Gets the name the alert's messages show.
+    /// </summary>
+    public abstract string Name { get; }
+
+    /// <summary>
+    /// Gets or sets the time of the alert's last change by the user.
+    /// </summary>
+    public DateTime Modified { get; set; }
+
+    /// <summary>
+    /// Gets the configuration that holds the alert.
+    /// </summary>
+    public AlertConfiguration ParentCollection { get; internal set; }
+
+    /// <summary>
+    /// Gets the action settings of the alert's state: its own, else the configuration's defaults.
+    /// </summary>
+    public AlertActionSettings ActionSettings => this.isActive
+        ? this.activeActionSettings ?? this.ParentCollection.ActiveActionSettings
+        : this.inactiveActionSettings ?? this.ParentCollection.InactiveActionSettings;
+
+    /// <summary>
+    /// Gets the message format shown when the alert activates; {Value} stands for the value.
+    /// </summary>
+    public string AlertActivatedFormat => this.GetActiveAlertMessage("{Value}");
+
+    /// <summary>
+    /// Gets the message format shown when the alert deactivates.
+    /// </summary>
+    public string AlertDeactivatedFormat => this.GetInactiveAlertMessage();
 
     /// <summary>
     /// Gets a value indicating whether or not the active state equals on.
@@ -175,10 +210,10 @@ public abstract class Alert
             AttributeNames.IsEnabled,
             XmlConvert.ToString(this.isEnabled));
         writer.WriteStartElement(TagNames.ActiveActionSettings);
-        this.activeActionSettings.ToXml(writer, cultureInfo);
+        this.activeActionSettings?.ToXml(writer, cultureInfo);
         writer.WriteEndElement();
         writer.WriteStartElement(TagNames.InactiveActionSettings);
-        this.inactiveActionSettings.ToXml(writer, cultureInfo);
+        this.inactiveActionSettings?.ToXml(writer, cultureInfo);
         writer.WriteEndElement();
 
         // Subclass content goes inside the alert element, after the common attributes and both

@@ -1,4 +1,3 @@
-using WelmeBex.AppCore.Messages.Alerts;
 using WelmeBex.Utilities;
 using System.Globalization;
 
@@ -9,7 +8,7 @@ using System.Xml;
 /// <summary>
 /// Settings for action to perform when an Alert changes state.
 /// </summary>
-public class AlertActionSettings
+public record class AlertActionSettings
 {
     /// <summary>
     /// The AlertActionType settings.
@@ -33,9 +32,20 @@ public class AlertActionSettings
     /// </summary>
     public AlertActionType ActionType
     {
+        get => this.actionType;
         // Assigning the whole value replaces every flag and does not mark the settings as changed.
         set => this.actionType = value;
     }
+
+    /// <summary>
+    /// Gets the AlertActionType flags that are set.
+    /// </summary>
+    public AlertActionType Actions => this.actionType;
+
+    /// <summary>
+    /// Gets or sets the text spoken when the alert changes state, in the alert message's format.
+    /// </summary>
+    public string SpokenText { get; set; }
 
     /// <summary>
     /// Gets a value indicating whether or not any of the AlertActionType values are set.
@@ -47,6 +57,7 @@ public class AlertActionSettings
     /// </summary>
     public bool DisplayNotification
     {
+        get => this.actionType.HasFlag(AlertActionType.DisplayNotification);
         set => this.UpdateAlertActionType(AlertActionType.DisplayNotification, value);
     }
 
@@ -55,6 +66,7 @@ public class AlertActionSettings
     /// </summary>
     public bool DisplayOrCloseDialog
     {
+        get => this.actionType.HasFlag(AlertActionType.DisplayOrCloseDialog);
         set => this.UpdateAlertActionType(AlertActionType.DisplayOrCloseDialog, value);
     }
 
@@ -63,6 +75,7 @@ public class AlertActionSettings
     /// </summary>
     public bool Vibrate
     {
+        get => this.actionType.HasFlag(AlertActionType.Vibrate);
         set => this.UpdateAlertActionType(AlertActionType.Vibrate, value);
     }
 
@@ -71,6 +84,7 @@ public class AlertActionSettings
     /// </summary>
     public bool Speak
     {
+        get => this.actionType.HasFlag(AlertActionType.Speak);
         set => this.UpdateAlertActionType(AlertActionType.Speak, value);
     }
 
@@ -79,6 +93,7 @@ public class AlertActionSettings
     /// </summary>
     public bool PlaySound
     {
+        get => this.actionType.HasFlag(AlertActionType.PlaySound);
         set => this.UpdateAlertActionType(AlertActionType.PlaySound, value);
     }
 
@@ -87,6 +102,7 @@ public class AlertActionSettings
     /// </summary>
     public bool AddTripEvent
     {
+        get => this.actionType.HasFlag(AlertActionType.AddTripEvent);
         set => this.UpdateAlertActionType(AlertActionType.AddTripEvent, value);
     }
 
@@ -145,7 +161,22 @@ public class AlertActionSettings
     {
         // If the attribute is missing or cannot be parsed, TryParse yields the enum default, and
         // that is stored anyway.
-        Enum.TryParse(xmlNode.AttributeValue(AttributeNames.AlertActionType), out AlertActionType actionType);
+        Enum.TryParse(xmlNode.Attributes?[AttributeNames.AlertActionType]?.Value, out AlertActionType actionType);
         this.actionType = actionType;
+    }
+
+    /// <summary>
+    /// Reads an alert's own settings; an element without them reads as null (the defaults apply).
+    /// </summary>
+    internal static AlertActionSettings FromXml(XmlElement element, CultureInfo cultureInfo)
+    {
+        if (element is null || !element.HasAttribute(AttributeNames.AlertActionType))
+        {
+            return null;
+        }
+
+        var settings = new AlertActionSettings();
+        settings.FromXmlInstance(element, cultureInfo);
+        return settings;
     }
 }

@@ -6,7 +6,6 @@ namespace WelmeBex.AppCore.Alerts;
 
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.Utilities.VehicleManagement.Configuration;
 using System.Text;
 using System.Xml;
 
@@ -108,14 +107,14 @@ public class AlertConfiguration
     public PID[] RequiredPIDs
     {
         // Only enabled alerts contribute, and a PID shared by two alerts appears twice.
-        get => [.. this.pidAlerts.Where(alert => alert.IsEnabled).Select(alert => alert.PID)];
+        get => [.. this.pidAlerts.Where(alert => alert.IsEnabled).Select(alert => alert.LoggableItem.PID)];
     }
 
     /// <summary>
     /// Saves the configuration to an XML instance.
     /// </summary>
     /// <param name="filePath">The file path.</param>
-    private void Save(string filePath)
+    internal void Save(string filePath)
     {
         lock (this.syncRoot)
         {
@@ -125,7 +124,7 @@ public class AlertConfiguration
             writer.Formatting = Formatting.Indented;
             // A fixed culture keeps number formats in the file the same whatever the device locale
             // is.
-            CultureInfo cultureInfo = CultureInfo.CreateSpecificCulture(AppConstants.DefaultCulture);
+            CultureInfo cultureInfo = CultureInfo.InvariantCulture;
             writer.WriteStartElement(TagNames.Alerts);
             writer.WriteAttributeString(
                 AttributeNames.FileVersion,
@@ -150,6 +149,41 @@ public class AlertConfiguration
     }
 
     /// <summary>
+    /// Replaces the configuration with the one saved in the file, if there is one.
+    /// </summary>
+    /// <param name="filePath">The file path.</param>
+    /// <returns>Whether the file was read.</returns>
+    internal bool Load(string filePath)
+    {
+        if (!File.Exists(filePath))
+        {
+            return false;
+        }
+
+        var document = new XmlDocument();
+        document.Load(filePath);
+        XmlElement root = document.DocumentElement!;
+        CultureInfo cultureInfo = CultureInfo.InvariantCulture;
+        lock (this.syncRoot)
+        {
+            this.defaultActiveActionSettings.FromXmlInstance(root[TagNames.DefaultActiveActionSettings]!, cultureInfo);
+            this.defaultInactiveActionSettings.FromXmlInstance(root[TagNames.DefaultInactiveActionSettings]!, cultureInfo);
+            this.pidAlerts.Clear();
+            foreach (XmlElement element in root.GetElementsByTagName(TagNames.Alert))
+            {
+                if (PIDAlert.FromXml(element, cultureInfo) is PIDAlert pidAlert)
+                {
+                    pidAlert.ParentCollection = this;
+                    this.pidAlerts.Add(pidAlert);
+                }
+            }
+        }
+
+        this.ConfigurationChanged?.Invoke(this, EventArgs.Empty);
+        return true;
+    }
+
+    /// <summary>
     /// Adds an Alert to the configuration.
     /// </summary>
     /// <param name="alert">The Alert to add.</param>
@@ -163,6 +197,7 @@ public class AlertConfiguration
             {
                 case PIDAlert pidAlert:
                     {
+                        pidAlert.ParentCollection = this;
                         this.pidAlerts.Add(pidAlert);
                         // The event is raised while the lock is held, so a handler calling back
                         // into Add, Remove or Save on another thread would block.

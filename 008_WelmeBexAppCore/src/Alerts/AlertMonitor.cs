@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.Messaging;
 using WelmeBex.Core.Logging;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Services;
@@ -40,24 +41,25 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
       this.filePathService = filePathService;
       this.messageLogService = messageLogService;
 
-      Configuration =  new AlertConfiguration( FilePath: "" );
-      initialConfiguration = new AlertConfiguration( FilePath: "" );
+      Configuration =  new AlertConfiguration();
+      initialConfiguration = new AlertConfiguration();
 
       // Load it here
       _ = LoadConfigurationAsync();
 
       pidMonitor.NewPIDResponseArrived += PidMonitorOnNewPIDResponseArrived;
+      pidMonitor.SessionStateChanged += PidMonitorOnSessionStateChanged;
       scanTool.BeforeConnecting += ScanToolOnBeforeConnecting;
       vehicleManagementService.NewEnhancedDiagnosticLoaded += VehicleManagementServiceOnNewEnhancedDiagnosticLoaded;
 
-      Configuration.AlertConfigurationChanged += OnAlertConfigurationChanged;
-      WelmeBex.Utilities.Services.SettingsManager.Instance.Messenger.Register<SettingsImportedMessage>( this,
+      Configuration.ConfigurationChanged += OnAlertConfigurationChanged;
+      messenger.Register<SettingsImportedMessage>( this,
          SettingsImportedMessageHandler );
     }
 
    /// <summary>
-   /// Moves one queued state out under the queue lock. A deactivation is sent on the spot; an
-   /// activation is left to the background dispatcher task.
+   /// Moves one queued state out under the queue lock and sends it; the states queued after it are
+   /// left to the background dispatcher task.
    /// </summary>
    private void HandleNewAlertsAvailable()
    {
@@ -67,22 +69,19 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
       AlertState alertState;
       lock( alertQueue )
       {
-         started = alertDispatcherTask is not null;
+         started = alertDispatcherTask is { IsCompleted: false };
          if( !alertQueue.TryDequeue( out var dequeuedAlertState ) )
             return;
 
          alertState = dequeuedAlertState;
-         if( !alertState.IsActive )
-            DispatchAlertNow( alertState );
+         DispatchAlertNow( alertState );
       }
 
-      // Here, only active alerts remain
+      // Here, only the states queued after it remain
 
       if( !started )
       {
-         // Only the first call starts the dispatcher. It empties the queue and then ends. The
-         // field is never cleared, so later active states are only sent if they arrive while the
-         // loop is still running.
+         // A call while no dispatcher runs starts one. It empties the queue and then ends.
          alertDispatcherTask = Task.Run( async () =>
          {
             while( alertQueue.TryDequeue( out var dequeuedAlertState ) )
@@ -116,7 +115,7 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
 
       alertState.SetNotificationCompleted();
 
-      messageLogService.Message( MessageLogLevel.Info, $"Notified Alert Changed - {type}: {alertState.Alert.Name}", "Alert" );
+      messageLogService.Post( LogLevel.INFO, "Alert", $"Notified Alert Changed - {type}: {alertState.Alert.Name}" );
    }
 
    /// <summary>
@@ -133,7 +132,7 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
             return;
 
          AlertConfiguration config = Configuration;
-         if( config is not null && config.Alerts is not null && config.Alerts.Length > 0 )
+         if( config is not null && config.Alerts is not null && config.Alerts.Count > 0 )
          {
             // Iterates over a copy, so the loop does not walk the configuration's own array.
             List<Alert> allAlerts = config.Alerts.Select( x => x ).ToList();
@@ -141,10 +140,13 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
             foreach( var alert in allAlerts )
             {
                PIDAlert? pidAlert = alert as PIDAlert;
-               if( pidAlert is null )
+               if( pidAlert is null || !pidAlert.IsEnabled )
                   continue;
 
-               double evaluateResponse = pidAlert.LoggableItem.EvaluateResponse( e.ResponseField );
+               if( e.PIDResponse is not PIDResponse pidResponse || pidResponse.PID != pidAlert.LoggableItem.PID )
+                  continue;
+
+               double evaluateResponse = pidResponse.Value;
                // GreaterThan and LessThan include the threshold itself. Example: threshold 100 and
                // reading 100 is active for both.
                bool isActive = pidAlert.ThresholdComparison switch
@@ -178,7 +180,7 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
             {
                // The message value is taken from e.Nrc.DisplayValue as it is at the moment of the
                // event.
-               var alertState = new AlertState( activeAlert, activeAlert.IsActive, e.Nrc.DisplayValue );
+               var alertState = new AlertState( activeAlert, activeAlert.IsActive, ((PIDResponse)e.PIDResponse).Value.ToString() );
                alertQueue.Enqueue( alertState );
          }
          }
@@ -189,7 +191,66 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
 
     private void ScanToolOnBeforeConnecting( object? sender, BeforeConnectingEventArgs e )
     {
+      lock( this )
+         Configuration.ResetAllAlerts();
     }
+
+   /// <summary>
+   /// Alerts are watched while the PID monitor polls the vehicle, their PIDs polled with the others.
+   /// </summary>
+   private void PidMonitorOnSessionStateChanged( object? sender, EventArgs e )
+   {
+      bool start;
+      lock( this )
+      {
+         start = pidMonitor.IsSessionValid && !IsMonitoring;
+         IsMonitoring = pidMonitor.IsSessionValid;
+      }
+
+      if( start )
+         _ = pidMonitor.StartAsync( pidMonitor.PollingState, this );
+   }
+
+   private string ConfigurationFilePath => Path.Combine( filePathService.UserDataPath, "Alerts.xml" );
+
+   public Task<bool> LoadConfigurationAsync() => Task.Run( () =>
+   {
+      lock( this )
+      {
+         mustReloadConfiguration = false;
+         return Configuration.Load( ConfigurationFilePath );
+      }
+   } );
+
+   Task IAlertMonitor.LoadConfigurationAsync() => LoadConfigurationAsync();
+
+   /// <summary>
+   /// Saves the configuration, and has the PIDs of the alerts enabled now polled.
+   /// </summary>
+   public async Task SaveConfigurationAsync()
+   {
+      await Task.Run( () => Configuration.Save( ConfigurationFilePath ) );
+      RequiredPIDsChanged?.Invoke( this, EventArgs.Empty );
+   }
+
+   public Task SimulateActiveAlertAsync() => SimulateAlertAsync( true );
+
+   public Task SimulateInactiveAlertAsync() => SimulateAlertAsync( false );
+
+   /// <summary>
+   /// Notifies the first alert's change to the given state, as if its PID's value had crossed the threshold.
+   /// </summary>
+   private async Task SimulateAlertAsync( bool isActive )
+   {
+      PIDAlert? alert = Configuration.PIDAlerts.FirstOrDefault();
+      if( alert is null )
+         return;
+
+      alert.IsActive = isActive;
+      var alertState = new AlertState( alert, isActive, alert.Threshold.ToString() );
+      await alertNotifier.NotifyAlertChangedAsync( alertState, alert.ActionSettings );
+      alertState.SetNotificationCompleted();
+   }
 
    /// <summary>
    /// Reloads only when monitoring is on. RequiredPIDsChanged is raised only if the load reports
@@ -252,5 +313,5 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
       }
     }
 
-    public PID[] RequiredPIDs { get; }
+    public PID[] RequiredPIDs => Configuration.RequiredPIDs;
 }

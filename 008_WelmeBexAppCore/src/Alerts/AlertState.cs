@@ -80,6 +80,7 @@ public class AlertState
    // processing has finished.
    internal void SetNotificationCompleted()
    {
+      Alert.SetNotificationCompleted( IsActive );
 
    }
 }

@@ -42,24 +42,24 @@ public class Notification
     /// </summary>
     public required int Identifier
     {
-        // The fields have init-only setters and no getters, so values can be given only in an
-        // object initializer and read only inside this class.
         init => this.identifier = value;
     }
 
     /// <summary>
-    /// Sets the notification title.
+    /// Gets or sets the notification title.
     /// </summary>
     public required string Title
     {
+        get => this.title;
         init => this.title = value;
     }
 
     /// <summary>
-    /// Sets the notification body.
+    /// Gets or sets the notification body.
     /// </summary>
     public required string Body
     {
+        get => this.body;
         init => this.body = value;
     }
 

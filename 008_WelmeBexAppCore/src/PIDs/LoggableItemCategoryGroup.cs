@@ -25,7 +25,7 @@ namespace WelmeBex.AppCore.PIDs
         public IEnumerable<IGroupableItem> Items
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => this;
         }
     }
 }

@@ -19,10 +19,9 @@ namespace WelmeBex.AppCore.PIDs
         {
             this.item = item;
 
-            // For the "Custom" unit the format is built from the item's integer and fractional
-            // digit counts, e.g. 3 and 2 give "3.2"; any other unit uses "0.#######", showing up
-            // to seven decimals and dropping trailing zeros.
-            this.details = $"⌀ {item.VehicleItem.DataSpan.AverageValue.ToString(unitName == "Custom" ? $"{item.VehicleItem.IntegerDigits}.{item.VehicleItem.FractionalDigits}" : "0.#######")} {unitName}";
+            // For the "Custom" unit the value shows the PID's decimal places; any other unit uses
+            // "0.#######", showing up to seven decimals and dropping trailing zeros.
+            this.details = $"⌀ {item.Value.ToString(unitName == "Custom" ? $"F{item.PID.NumberOfDecimalPlaces}" : "0.#######")} {unitName}";
         }
 
         public string Name

@@ -1,5 +1,6 @@
 using WelmeBex.AppCore.Services;
 using WelmeBex.OBD2;
+using WelmeBex.OBD2.Interfaces;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Utilities;
 
@@ -42,4 +43,15 @@ public class LoggableItemSupportService : ILoggableItemSupportService
         this.enhancedDiagnosticService = enhancedDiagnosticService;
         this.vehicleManagementService = vehicleManagementService;
     }
+
+    /// <summary>
+    /// An item is supported when the connected vehicle reports its PID supported.
+    /// </summary>
+    public Task<bool> IsSupportedAsync(LoggableItem item) =>
+        Task.FromResult(this.GetPIDProvider().GetSAEPIDs().Contains(item.PID));
+
+    /// <summary>
+    /// The PIDs are those of the active vehicle.
+    /// </summary>
+    public IPIDProvider GetPIDProvider() => this.vehicleManagementService;
 }

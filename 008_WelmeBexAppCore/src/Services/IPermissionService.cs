@@ -42,8 +42,26 @@ public enum PermissionResult
 /// <summary>
 /// IPermissionService
 /// </summary>
+/// <summary>
+/// A permission asked for by name.
+/// </summary>
+public enum Permission
+{
+    Notifications,
+}
+
 public interface IPermissionService
 {
+    /// <summary>
+    /// Asks for the permission, if it isn't granted yet.
+    /// </summary>
+    Task<PermissionResult> RequestAccess(Permission permission);
+
+    /// <summary>
+    /// Opens the app's page of the system settings, where the user can grant what was denied.
+    /// </summary>
+    Task OpenAppSettings();
+
     /// <summary>
     /// Checks the and request location permission.
     /// </summary>

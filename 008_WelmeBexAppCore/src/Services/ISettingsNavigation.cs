@@ -58,4 +58,9 @@ public interface ISettingsNavigation
     /// <returns></returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
     Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration);
+
+    /// <summary>
+    /// Opens the page that configures each alert.
+    /// </summary>
+    Task OpenAlertsConfigurationPageAsync();
 }

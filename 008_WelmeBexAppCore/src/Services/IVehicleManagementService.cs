@@ -17,6 +17,11 @@ public interface IVehicleManagementService :
     IPIDProvider
 {
     /// <summary>
+    /// Occurs when a new enhanced diagnostic has been loaded.
+    /// </summary>
+    event EventHandler NewEnhancedDiagnosticLoaded;
+
+    /// <summary>
     /// Displays the possible vehicles selector asynchronous.
     /// </summary>
     /// <param name="possibleVehicles">The possible vehicles.</param>

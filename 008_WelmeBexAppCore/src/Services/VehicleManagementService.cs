@@ -15,6 +15,8 @@ namespace WelmeBex.AppCore.Services;
 public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService)
     : VehicleManagementBase, IVehicleManagementService
 {
+    public event EventHandler NewEnhancedDiagnosticLoaded;
+
     /// <summary>
     /// The user picks one of the vehicles in the vehicle selector; null when none is picked.
     /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Alerts;
@@ -43,43 +44,41 @@ public partial class AlertsConfigurationViewModel
     private void populateAlerts()
     {
         // populate the list
-        PIDAlerts.ReplaceRange(alertMonitor.Alerts);
+        PIDAlerts.ReplaceRange(alertMonitor.Configuration.PIDAlerts.Select(alert => new PIDAlertConfigurationItem(alert, unitSystemProvider.UnitSystem)));
     }
 
     /// <summary>
     /// Built fresh on each read, so the PID selector always reflects the current unit system, with
     /// metric passed as true.
     /// </summary>
-    private LoggableItemSelectionOptions LoggableItemSelectionOptions => new(unitSystemProvider.System == OBD2.Units.UnitSystem.Metric);
+    private LoggableItemSelectionOptions LoggableItemSelectionOptions => LoggableItemSelectionOptions.Default;
 
-    [RelayCommand(FlowExceptionsToTaskScheduler = true, IncludeCancelCommand = false)]
+    [RelayCommand(FlowExceptionsToTaskScheduler = true)]
     private async Task AddAsync()
     {
         // get a PID
-        var result = await dialogService.DisplayPidListSelectorAsync(
-            LoggableItemSelectionOptions,
-            Strings.AlertsConfigurationViewModel.Title_SelectPid);
+        var result = await dialogService.DisplayLoggableItemSelector(true, LoggableItemSelectionOptions, loggableItem => false);
 
-        if (result.Status == ResultStatus.Ok)
+        if (result.ShouldApplyChanges && result.SelectedItem is not null)
         {
             // get our PID from the payload
-            var pid = result.Payload.SelectedPid;
+            var pid = result.SelectedItem;
 
             // create new object
-            var item = new PIDAlertConfigurationItem(AlertsConfigurationService.MakeInitialAlertId(), pid);
+            var item = new PIDAlert { LoggableItem = pid };
 
             // add it
-            alertMonitor.Add(item);
+            alertMonitor.Configuration.Add(item);
 
             // refresh our list
-            PIDAlerts.ReplaceRange(alertMonitor.Alerts);
+            populateAlerts();
         }
     }
 
     /// <summary>
     /// A null parameter, which a binding can pass before an item exists, is ignored.
     /// </summary>
-    [RelayCommand(FlowExceptionsToTaskScheduler = true, IncludeCancelCommand = false)]
+    [RelayCommand(FlowExceptionsToTaskScheduler = true)]
     private async Task DeleteAsync(PIDAlertConfigurationItem item)
     {
         // no item?
@@ -89,72 +88,60 @@ public partial class AlertsConfigurationViewModel
         }
 
         // delete alert?
-        bool wasDeleted = await dialogService.ConfirmAsync(
+        bool wasDeleted = await dialogService.DisplayTwoButtonAlert(
             Strings.AlertsConfigurationViewModel.Title_DeleteAlert,
-            string.Format(Strings.AlertsConfigurationViewModel.Prompt_DeleteAlert, item.Pid.Label),
-            Strings.Label.Default_Cancel,
-            Strings.Label.Default_OK);
+            string.Format(Strings.AlertsConfigurationViewModel.Prompt_DeleteAlert, item.Pid.Title),
+            Strings.Label.Default_OK,
+            Strings.Label.Default_Cancel);
 
         // Removing happens only after the user confirms. Cancel leaves both the monitor and the
         // list unchanged.
         if (wasDeleted)
         {
             // delete alert
-            alertMonitor.Remove(item);
+            alertMonitor.Configuration.Remove(item.Alert);
 
             // refresh our list
-            PIDAlerts.ReplaceRange(alertMonitor.Alerts);
+            populateAlerts();
         }
     }
 
     /// <summary>
     /// Nothing happens if the dialog is cancelled or returns the same PID.
     /// </summary>
-    [RelayCommand(FlowExceptionsToTaskScheduler = true, IncludeCancelCommand = false)]
+    [RelayCommand(FlowExceptionsToTaskScheduler = true)]
     private async Task SelectPidAsync(PIDAlertConfigurationItem item)
     {
         // get a PID
-        var result = await dialogService.DisplayPidListSelectorAsync(
-            LoggableItemSelectionOptions,
-            Strings.AlertsConfigurationViewModel.Title_ChangeAlertPid,
-            preselectedItem: item.Pid);
+        var result = await dialogService.DisplayLoggableItemSelector(true, LoggableItemSelectionOptions, loggableItem => loggableItem.PID == item.Pid.PID);
 
-        if (result.Status == ResultStatus.Ok)
+        if (result.ShouldApplyChanges && result.SelectedItem is not null)
         {
             // get our PID
-            var pid = result.Payload.SelectedPid;
+            var pid = result.SelectedItem;
 
             // only change if our pid has changed
-            if (pid.Equals(item.Pid))
+            if (pid.PID.Equals(item.Pid.PID))
             {
                 return;
-            }
-
-            // set the transient unit
-            if (item.Pid.Units != pid.Units)
-            {
-                // When the new PID uses different units from the old one, it carries the old units
-                // as transient metric units.
-                pid.SetTransientMetricUnits(item.Pid.Units);
             }
 
             // set the new PID
             item.Pid = pid;
             // The alert is disabled after a PID change, so its thresholds are not applied until it
             // is enabled again.
-            item.Enabled = false;
+            item.IsEnabled = false;
 
-            // UpdateAsync may throw when the current min or max does not fit the new PID. The
-            // message is shown to the user, and the item keeps the new PID and stays disabled.
+            // Saving may throw; the message is shown to the user, and the item keeps the new PID and
+            // stays disabled.
             try
             {
                 // we are in the middle of configuring an alert and we must do this
-                await alertMonitor.UpdateAsync(item);
+                await alertMonitor.SaveConfigurationAsync();
             }
             catch (Exception ex)
             {
-                // something wrong with the min/max values
-                await errorService.NotifyErrorAsync(ex.Message);
+                await errorService.ShowError(ex);
             }
         }
     }

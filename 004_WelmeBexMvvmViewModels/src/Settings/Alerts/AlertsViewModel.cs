@@ -1,13 +1,9 @@
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Alerts;
 using WelmeBex.AppCore.Interfaces;
-using WelmeBex.AppCore.Platform;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
-using WelmeBex.Mvvm.Core.Config;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Mvvm.Platform;
-using WelmeBex.Mvvm.Resources;
 using WelmeBex.Resources;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
@@ -41,13 +37,32 @@ public partial class AlertsViewModel
       this.errorService = errorService;
    }
 
-   public AlertActionSettings ActiveActionSettings => alertMonitor.Alerts.ActiveActionSettings;
-   public AlertActionSettings InactiveActionSettings => alertMonitor.Alerts.InactiveActionSettings;
+   /// <summary>
+   /// Coming back from the configuration page, the configuration is saved and its changes taken up.
+   /// </summary>
+   public async Task OnPageAppearingAsync()
+   {
+      if (!configurationPageOpened)
+         return;
+
+      configurationPageOpened = false;
+      await alertMonitor.SaveConfigurationAsync();
+      OnPropertyChanged(nameof(NumberOfAlertsText));
+   }
+
+   public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+   public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+   public Task OnPageUnloadedAsync() => Task.CompletedTask;
+
+   public AlertActionSettings ActiveActionSettings => alertMonitor.Configuration.ActiveActionSettings;
+   public AlertActionSettings InactiveActionSettings => alertMonitor.Configuration.InactiveActionSettings;
 
    /// <summary>
    /// Counts enabled alerts only, so the text can be lower than the number of configured alerts.
    /// </summary>
-   public string NumberOfAlertsText => alertMonitor.Alerts.Count(o => o.IsEnabled).ToString();
+   public string NumberOfAlertsText => alertMonitor.Configuration.Alerts.Count(o => o.IsEnabled).ToString();
 
    /// <summary>
    /// Asks for notification permission first, since a simulated alert is delivered as a
@@ -63,7 +78,7 @@ public partial class AlertsViewModel
       if (result == PermissionResult.Denied)
          await permissionService.OpenAppSettings();
       else if (result == PermissionResult.Granted)
-         await alertMonitor.SimulateAlertTrigger(isActive: true);
+         await alertMonitor.SimulateActiveAlertAsync();
    }
 
    [RelayCommand]
@@ -74,25 +89,17 @@ public partial class AlertsViewModel
       if (result == PermissionResult.Denied)
          await permissionService.OpenAppSettings();
       else if (result == PermissionResult.Granted)
-         await alertMonitor.SimulateAlertTrigger();
+         await alertMonitor.SimulateInactiveAlertAsync();
    }
 
    [RelayCommand]
    private async Task ConfigureAlerts()
    {
-      // With no alerts the configuration page would be empty, so an error is shown and no
-      // navigation happens.
-      if (alertMonitor.Alerts.Count == 0)
-      {
-         await errorService.Handle(new(I18N.ErrorNoItemsToConfigure));
-         return;
-      }
-
       configurationPageOpened = true;
-      await navigationService.GoToFreeForm(nameof(AlertConfiguration));
+      await navigationService.Settings.OpenAlertsConfigurationPageAsync();
    }
 
    [RelayCommand]
    [method: ExcludeFromCodeCoverage]
-   private async Task DisplayHelp() => await Browser.Open(AlertsConfigurationConstants.ReadMoreOnLoggingAndAlertsUrl);
+   private async Task DisplayHelp() => await navigationService.Help.OpenHelpCategoryPageAsync();
 }

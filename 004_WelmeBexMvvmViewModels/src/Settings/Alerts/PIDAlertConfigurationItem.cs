@@ -1,11 +1,7 @@
 using WelmeBex.AppCore.Alerts;
-using WelmeBex.AppCore.Resources;
 using WelmeBex.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Mvvm.Extensions;
-using WelmeBex.Mvvm.Resources;
-using WelmeBex.OBD2.Definitions.Bases;
-using WelmeBex.OBD2.Extensions;
+using WelmeBex.Utilities;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Resources;
 using System.Collections.Generic;
@@ -32,48 +28,50 @@ public partial class PIDAlertConfigurationItem
    {
       this.unitSystem = unitSystem;
       this.alert = alert;
-      comparisonOptions = [.. Lists.Default.AlertThresholdComparisons.Select(o => o.GetDescription())];
+      comparisonOptions = [.. EnumExtensions.GetAll<AlertThresholdComparison>().Select(o => o.GetDescription())];
+      comparisonSelectedIndex = (int)alert.ThresholdComparison;
+      localActiveActionSettings = alert.ActiveActionSettings;
+      localInactiveActionSettings = alert.InactiveActionSettings;
    }
 
    internal PIDAlert Alert => alert;
 
-   public bool IsEnabled
+   /// <summary>
+   /// The alert's PID; a new one renames the item.
+   /// </summary>
+   public LoggableItem Pid
    {
-      get => alert.Enabled;
+      get => alert.LoggableItem;
       set
       {
-         if (alert.Enabled == value)
+         alert.LoggableItem = value;
+         OnPropertyChanged(nameof(PidName));
+         OnPropertyChanged(nameof(UnitsName));
+      }
+   }
+
+   public bool IsEnabled
+   {
+      get => alert.IsEnabled;
+      set
+      {
+         if (alert.IsEnabled == value)
             return;
 
-         alert.Enabled = value;
+         alert.IsEnabled = value;
+         OnPropertyChanged();
          NotifyLoggableItemChanged();
       }
    }
 
    public string PidName
    {
-      get
-      {
-         var threshold = alert.Threshold;
-
-         // When the threshold is in the display unit system the PID itself is named; otherwise the
-         // name comes from its request message.
-         return threshold.UnitSystem == unitSystem
-            ? threshold.Pid.Name.TryTranslate()
-            : threshold.Pid.RequestMessage.Name.TryTranslate();
-      }
+      get => alert.Name;
    }
 
    public string UnitsName
    {
-      get
-      {
-         var threshold = alert.Threshold;
-
-         return threshold.UnitSystem == unitSystem
-            ? threshold.Pid.Units.Name.TryTranslate()
-            : threshold.Pid.RequestMessage.Units.Name.TryTranslate();
-      }
+      get => alert.LoggableItem.PID.Converter?.UnitNames(unitSystem)[0] ?? string.Empty;
    }
 
    public List<string> ComparisonOptions => comparisonOptions;
@@ -91,20 +89,21 @@ public partial class PIDAlertConfigurationItem
             return;
 
          comparisonSelectedIndex = value;
-         alert.Threshold.Comparison = Lists.Default.AlertThresholdComparisons[value];
+         alert.ThresholdComparison = EnumExtensions.GetAll<AlertThresholdComparison>()[value];
          NotifyLoggableItemChanged();
       }
    }
 
    public string Threshold
    {
+      get => alert.Threshold.ToString();
       set
       {
          // Input that does not parse leaves the previous threshold value in place and does not
          // mark the alert modified.
-         if (value.TryParseDoubleIE(out var result))
+         if (double.TryParse(value, out var result))
          {
-            alert.Threshold.Value = result;
+            alert.Threshold = result;
             NotifyLoggableItemChanged();
          }
       }
@@ -112,6 +111,7 @@ public partial class PIDAlertConfigurationItem
 
    public bool UseGlobalActiveActionSettings
    {
+      get => alert.ActiveActionSettings is null;
       set
       {
          // Switching to global settings keeps the per-alert settings in a field, so switching back
@@ -138,8 +138,11 @@ public partial class PIDAlertConfigurationItem
 
    public AlertActionSettings LocalActiveActionSettings => localActiveActionSettings;
 
+   public bool ShouldShowLocalActiveActionSettings => !UseGlobalActiveActionSettings;
+
    public bool UseGlobalInactiveActionSettings
    {
+      get => alert.InactiveActionSettings is null;
       set
       {
          if (value)
@@ -161,6 +164,8 @@ public partial class PIDAlertConfigurationItem
    }
 
    public AlertActionSettings LocalInactiveActionSettings => localInactiveActionSettings;
+
+   public bool ShouldShowLocalInactiveActionSettings => !UseGlobalInactiveActionSettings;
 
    /// <summary>
    /// Stamps the time in UTC, so it does not depend on the device's time zone.

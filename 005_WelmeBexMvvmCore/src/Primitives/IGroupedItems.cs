@@ -1,0 +1,12 @@
+namespace WelmeBex.Mvvm.Core.Primitives
+{
+	/// <summary>
+	/// A group of a grouped list: its name and its items.
+	/// </summary>
+	public interface IGroupedItems
+	{
+		string GroupName { get; }
+
+		IEnumerable<IGroupableItem> Items { get; }
+	}
+}

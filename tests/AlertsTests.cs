@@ -1,0 +1,72 @@
+using CommunityToolkit.Mvvm.Messaging;
+using WelmeBex.AppCore.Alerts;
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Core.Logging;
+using WelmeBex.Mvvm.ViewModels.Settings.Alerts;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Services;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
+using Xunit;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// Alerts configured on a PID through the alert screens' view models, and raised by the alert
+/// monitor as the emulated adapter's values arrive.
+/// </summary>
+public class AlertsTests
+{
+    [Fact]
+    public async Task AnAlertOnAPidIsRaisedWhenTheEmulatedAdaptersValueCrossesIt()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var filePaths = Answers.Of<IFilePathService>();
+        Answers.For(filePaths).Results["get_" + nameof(IFilePathService.UserDataPath)] = folder;
+        var notifier = Answers.Of<IAlertNotifier>();
+        var alertMonitor = new AlertMonitor(pidMonitor, scanTool, Answers.Of<IVehicleManagementService>(), notifier, filePaths, Answers.Of<IMessageLogService>(), new WeakReferenceMessenger());
+
+        var dialogs = Answers.Of<IDialogService>();
+        var selection = Answers.Of<ILoggableItemSelectionResult>();
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItem)] = new LoggableItem(PID.SAE.EngineCoolantTemp);
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
+        var configuration = new AlertsConfigurationViewModel(alertMonitor, dialogs, scanTool.UnitSystemProvider, Answers.Of<IErrorService>());
+        await configuration.AddCommand.ExecuteAsync(null);
+        var item = Assert.Single(configuration.PIDAlerts);
+        item.Threshold = "-40";
+        item.IsEnabled = true;
+
+        var navigation = Answers.Of<INavigationService>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Settings)] = Answers.Of<ISettingsNavigation>();
+        var alerts = new AlertsViewModel(alertMonitor, navigation, dialogs, Answers.Of<IPermissionService>(), Answers.Of<IErrorService>());
+        alerts.ActiveActionSettings.DisplayNotification = true;
+        await alerts.ConfigureAlertsCommand.ExecuteAsync(null);
+        await alerts.OnPageAppearingAsync();
+        Assert.Equal("1", alerts.NumberOfAlertsText);
+
+        pidMonitor.Start();
+        for (int wait = 0; wait < 100 && Answers.For(notifier).Calls.Count == 0; wait++)
+            await Task.Delay(50);
+        await pidMonitor.StopAsync();
+
+        var (_, args) = Assert.Single(Answers.For(notifier).Calls);
+        var state = (AlertState)args[0]!;
+        Assert.True(state.IsActive);
+        Assert.StartsWith(item.PidName + " > -40: ", state.AlertMessage);
+        Assert.True(((AlertActionSettings)args[1]!).DisplayNotification);
+
+        // The configuration is kept: a monitor started anew reads the alert back.
+        var restarted = new AlertMonitor(pidMonitor, scanTool, Answers.Of<IVehicleManagementService>(), notifier, filePaths, Answers.Of<IMessageLogService>(), new WeakReferenceMessenger());
+        await restarted.LoadConfigurationAsync();
+        var alert = Assert.Single(restarted.Configuration.PIDAlerts);
+        Assert.Equal((PID.SAE.EngineCoolantTemp, -40d, true, true), (alert.LoggableItem.PID, alert.Threshold, alert.IsEnabled, restarted.Configuration.ActiveActionSettings.DisplayNotification));
+    }
+}
