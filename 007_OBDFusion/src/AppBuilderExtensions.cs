@@ -111,6 +111,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IEVEnergyCalculator, EVEnergyCalculator>();
         builder.Services.AddSingleton<ILoggingManagerSettingsProvider, LoggingManagerSettingsProvider>();
         builder.Services.AddSingleton<LoggingManager>();
+        builder.Services.AddSingleton<IDataLoggingManager, DataLoggingManager>();
         builder.Services.AddSingleton<IEnhancedDiagnosticService, EnhancedDiagnosticService>();
         builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
         builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
@@ -148,6 +149,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<ExtrasProductViewModel>();
         builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
         return builder;
     }
 

@@ -17,7 +17,8 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
     /// The launcher's pages in OBDFusion.Pages, by name.
     /// </summary>
     internal static readonly string[] PageNames =
-        ["Dashboards.DashboardPage", "Diagnostics.TroubleCodesPage", "Monitors.MonitorsPage", "Trips.TripsPage", "Maps.MapsPage", "Settings.SettingsPage", "Settings.HelpPage"];
+        ["Dashboards.DashboardPage", "Diagnostics.TroubleCodesPage", "Monitors.MonitorsPage", "Trips.TripsPage", "Maps.MapsPage", "Settings.SettingsPage", "Settings.HelpPage",
+         "Logs.LogFilesPage", "Performance.PerformancePage"];
 
     public override LauncherPageItem[] DefaultOrderedLauncherItems { get; } =
     [
@@ -27,7 +28,9 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
         Item(4, Strings.TripsText, "Trips", PageNames[3]),
         Item(5, Strings.MapsText, "Maps", PageNames[4]),
         Item(6, Strings.SettingsText, "Settings", PageNames[5]),
-        Item(7, Strings.HelpText, "Help", PageNames[6])
+        Item(7, Strings.HelpText, "Help", PageNames[6]),
+        Item(8, Strings.LogsText, "Logs", PageNames[7]),
+        Item(9, Strings.PerformanceText, "Performance", PageNames[8])
     ];
 
     public override LauncherPageItem DashboardsPage => DefaultOrderedLauncherItems[0];
