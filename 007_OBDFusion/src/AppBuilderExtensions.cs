@@ -151,7 +151,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
-        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
         return builder;
     }
 

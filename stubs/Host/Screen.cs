@@ -29,11 +29,15 @@ public sealed class Screen
         var application = mauiApp.Services.GetRequiredService<IApplication>();
         if (application is Application app && Application.Current is null)
             Application.Current = app;
+        IPlatformApplication.Current = new PlatformApplication(mauiApp.Services, application);
         window = (Window)application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
         dialogs.Attach(window);
         ((IWindow)window).Created();
         return true;
     }
+
+    /// <summary>The running application and its services, as a platform's application class gives them.</summary>
+    private sealed record PlatformApplication(IServiceProvider Services, IApplication Application) : IPlatformApplication;
 
     public bool Activate()
     {

@@ -69,6 +69,19 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 		=> !(this.deltaSpeedTimer?.IsReady
 				?? false);
 
+	/// <summary>
+	/// The timer's state: waiting for the vehicle to stand still and pull away, measuring, complete.
+	/// </summary>
+	public DeltaSpeedStatus Status => this.TimerStatus switch
+	{
+		PerformanceTimerStatus.Unavailable => DeltaSpeedStatus.Unknown,
+		PerformanceTimerStatus.Ready => DeltaSpeedStatus.Ready,
+		PerformanceTimerStatus.Waiting => DeltaSpeedStatus.GettingSpeed,
+		PerformanceTimerStatus.MeasuringPerformance => DeltaSpeedStatus.Measuring,
+		PerformanceTimerStatus.PerformanceComplete => DeltaSpeedStatus.Complete,
+		_ => DeltaSpeedStatus.Unknown
+	};
+
 	private bool CanStartNewRun
 		=> this.deltaSpeedTimer is not null;
 
@@ -110,6 +123,7 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 	protected override void OnTimerStatusChanged( PerformanceTimerStatus newStatus )
 	{
 		base.OnTimerStatusChanged( newStatus );
+		this.OnPropertyChanged( nameof( Status ) );
 
 		switch( newStatus )
 		{

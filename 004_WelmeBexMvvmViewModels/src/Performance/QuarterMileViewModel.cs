@@ -67,6 +67,17 @@ public partial class QuarterMileViewModel : PerformanceTimerViewModel
     /// </summary>
     private PerformanceTimerStatus TimerStatus { get; set; } = PerformanceTimerStatus.Ready;
 
+    /// <summary>
+    /// The timer's state: waiting for the vehicle to pull away, recording, complete.
+    /// </summary>
+    public QuarterMileStatus Status => TimerStatus switch
+    {
+        PerformanceTimerStatus.Waiting => QuarterMileStatus.WaitingForGPSF,
+        PerformanceTimerStatus.MeasuringPerformance => QuarterMileStatus.Measuring,
+        PerformanceTimerStatus.PerformanceComplete => QuarterMileStatus.Complete,
+        _ => QuarterMileStatus.Ready
+    };
+
     private bool CanStartNewRun => PerformanceTimerStatus.Ready == TimerStatus;
 
     private bool CanDisplayResults => PerformanceTimerStatus.PerformanceComplete == TimerStatus;
@@ -114,8 +125,21 @@ public partial class QuarterMileViewModel : PerformanceTimerViewModel
     protected override void OnTimerStatusChanged(PerformanceTimerStatus newStatus)
     {
         TimerStatus = newStatus;
+        OnPropertyChanged(nameof(Status));
         StartCommand.NotifyCanExecuteChanged();
         DisplayResultsCommand.NotifyCanExecuteChanged();
+    }
+
+    /// <summary>
+    /// Marks the interval reached last.
+    /// </summary>
+    [RelayCommand]
+    private void UpdateIntervalsUI()
+    {
+        foreach (DistanceInterval distanceInterval in DistanceIntervals)
+        {
+            distanceInterval.IsLast = distanceInterval == currentDistanceInterval;
+        }
     }
 
     private void resetAllDistanceIntervals()

@@ -56,6 +56,21 @@ public partial class SegmentedView : ContentView
         }
 	}
 
+    /// <summary>
+    /// The key of the selected segment, or null.
+    /// </summary>
+    public string? SelectedCollectionKey =>
+        (bottomSegmentRadioButtonsGrid.Children.OfType<RadioButton>().FirstOrDefault(radioButton => radioButton.IsChecked)?.Value as ISegmentedViewItem)?.CollectionKey;
+
+    /// <summary>
+    /// Selects the segment of an item, as its radio button does.
+    /// </summary>
+    internal void Select(ISegmentedViewItem item)
+    {
+        foreach (var radioButton in bottomSegmentRadioButtonsGrid.Children.OfType<RadioButton>())
+            radioButton.IsChecked = radioButton.Value == item;
+    }
+
     #region SELECTED EVENT AND PROPERTY (THEY ARE DIFFERENT BECAUSE THIS EVENT ALSO HOLDS A PREVIOUS ITEM AND CHANGE TYPE)
     private static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
 	{

@@ -20,6 +20,32 @@ public class SelectedSegmentChangedEventArgs : EventArgs
         this.isSelected = isSelected;
     }
 
+    public enum ChangeType
+    {
+        Other,
+        UserSelected,
+        UnSelected
+    }
+
+    internal SelectedSegmentChangedEventArgs(ChangeType changeType, ISegmentedViewItem? previousItem, ISegmentedViewItem? selectedItem)
+        : this(selectedItem != null)
+    {
+        Change = changeType;
+        PreviousItem = previousItem;
+        SelectedItem = selectedItem;
+    }
+
+    public ChangeType Change { get; }
+
+    public ISegmentedViewItem? PreviousItem { get; }
+
+    public ISegmentedViewItem? SelectedItem { get; }
+
+    /// <summary>
+    /// Whether the user's tap made the change.
+    /// </summary>
+    public bool ChangedByUser { get; set; }
+
     public bool IsSelected
     {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,4 +1,4 @@
-using OBDFusion.Helpers;
+using WelmeBex.Maui;
 using OBDFusion.Pages.Common;
 using OBDFusion.Services;
 using OBDFusion.Views;
@@ -18,9 +18,11 @@ DeltaSpeedView : ContentView
 	{
 		// The callback gets every property change; only Status is handled, and it recolours
 		// StatusLabel by state.
-		BindingContext = new DeltaSpeedViewModel(viewModel =>
+		var viewModel = ServiceHelper.GetRequiredService<PerformanceViewModel>().DeltaSpeed;
+		BindingContext = viewModel;
+		viewModel.PropertyChanged += (_, e) =>
 		{
-			switch (viewModel.PropertyName)
+			switch (e.PropertyName)
 			{
 				case nameof(DeltaSpeedViewModel.Status):
 					// Green means ready or complete, orange means waiting or in progress, red
@@ -45,7 +47,7 @@ DeltaSpeedView : ContentView
 			}
 
 			return;
-		});
+		};
 
         InitializeComponent();
     }
@@ -54,6 +56,17 @@ DeltaSpeedView : ContentView
 public partial class
 PerformancePage : LifecycleContentPage, IRequestBarColor, IRequestStatusBarColor
 {
+	public PerformancePage(PerformanceViewModel viewModel) : base(viewModel)
+	{
+		InitializeComponent();
+		BindingContext = viewModel;
+		segmentedView.ItemsSource =
+		[
+			new SegmentedViewItem("QuarterMile{I0412E22E71EF48AE96520ACEAA600726}", PerformanceViewModel.QuarterMileViewName, true),
+			new SegmentedViewItem("DeltaSpeed{0E66FF9314A04C16A9F9F3B1B2B8415B}", viewModel.DeltaSpeedViewName)
+		];
+	}
+
 	public View
 		SelectedView
 	{
@@ -73,6 +86,7 @@ PerformancePage : LifecycleContentPage, IRequestBarColor, IRequestStatusBarColor
 	protected override
 	void OnAppearing()
 	{
+		base.OnAppearing();
 		// The handler is removed in OnDisappearing, so each appearance attaches it exactly once.
 		SizeChanged += PerformancePage_SizeChanged;
 		PerformancePage_SizeChanged(Content, EventArgs.Empty);
@@ -97,8 +111,8 @@ PerformancePage : LifecycleContentPage, IRequestBarColor, IRequestStatusBarColor
             if (sender is not SegmentedView segmentedView)
                 return;
 
-            // Each segment key builds a new view, so switching back to a test starts with a fresh
-            // view model; unknown keys leave the current view.
+            // Each segment key builds a new view on the page's timer; unknown keys leave the
+            // current view.
             switch (segmentedView.SelectedCollectionKey)
             {
                 case "QuarterMile{I0412E22E71EF48AE96520ACEAA600726}":

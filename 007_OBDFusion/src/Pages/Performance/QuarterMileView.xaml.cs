@@ -1,4 +1,4 @@
-using OBDFusion.Helpers;
+using WelmeBex.Maui;
 using WelmeBex.Mvvm.ViewModels.Performance;
 using OBDFusion.Services;
 
@@ -10,9 +10,11 @@ public partial class
 	public
 	QuarterMileView()
 	{
-		BindingContext = new QuarterMileViewModel(viewModel =>
+		var viewModel = ServiceHelper.GetRequiredService<PerformanceViewModel>().QuarterMile;
+		BindingContext = viewModel;
+		viewModel.PropertyChanged += (_, e) =>
 		{
-            switch (viewModel.PropertyName)
+            switch (e.PropertyName)
             {
                 case nameof(QuarterMileViewModel.DistanceIntervals):
                     // Each interval gets a new handler every time the list is replaced, and any
@@ -49,7 +51,7 @@ public partial class
             }
             
             return;
-		});
+		};
 		InitializeComponent();
 	}
 }
