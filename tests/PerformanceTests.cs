@@ -85,4 +85,34 @@ public class PerformanceTests : IDisposable
         details.SetResults(shown);
         Assert.Equal(["EighthMile", "QuarterMile"], details.DistanceIntervals.Select(interval => interval.Name));
     }
+
+    /// <summary>
+    /// The delta-speed timer waits for the emulated vehicle to pull away from a standstill and
+    /// then measures; the same command aborts the run, which the last result tells.
+    /// </summary>
+    [Fact]
+    public async Task DeltaSpeedRunIsMeasuredAndAborted()
+    {
+        var settings = new Settings();
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = "1", Name = "Test car" };
+        var viewModel = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread());
+        var measuring = new TaskCompletionSource();
+        viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.Status) && viewModel.Status == DeltaSpeedStatus.Measuring) measuring.TrySetResult(); };
+
+        viewModel.SetActive();
+        Assert.Equal(DeltaSpeedStatus.Ready, viewModel.Status);
+        viewModel.StartCommand.Execute(null);
+        Assert.Equal(DeltaSpeedStatus.GettingSpeed, viewModel.Status);
+        await measuring.Task.WaitAsync(TimeSpan.FromMinutes(3));
+        viewModel.StartCommand.Execute(null);
+        viewModel.SetNotActive();
+        await pidMonitor.StopEverything();
+
+        Assert.Equal("0-97 km/h", viewModel.SpeedRangeString);
+        Assert.Equal("Aborted by the user", viewModel.LastResult);
+    }
 }
