@@ -57,8 +57,10 @@ public class LoggingTests : IDisposable
         Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = settings.Vehicle;
         var errors = Answers.Of<IErrorService>();
         var playback = new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread());
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
         var viewModel = new LogFilesViewModel(playback, scanTool, pidMonitor, vehicles, loggingManager, new DataLoggingManager(),
-            Answers.Of<IDialogService>(), Answers.Of<INavigationService>(), null!, errors, new InlineMainThread());
+            dialogs, Answers.Of<INavigationService>(), null!, errors, new InlineMainThread());
         var lines = 0;
         var fourLines = new TaskCompletionSource();
         pidMonitor.PIDFrameCompleted += (_, _) => { if (++lines == 4) fourLines.TrySetResult(); };
@@ -86,6 +88,16 @@ public class LoggingTests : IDisposable
         Assert.True(log.SamplesCount >= 3);
         // The simulated raw RPM swings between 700 and 3200.
         Assert.InRange(double.Parse(log.GetCsvFileLoggerItems()[0].DisplayText, System.Globalization.CultureInfo.InvariantCulture), 175, 800);
+
+        // Tapping the listed log plays it back, once its playback is confirmed.
+        var played = new TaskCompletionSource();
+        playback.RecordedPlaybackChanged += (_, e) => { if (e.PlaybackState == PlaybackState.Completed) played.TrySetResult(); };
+        await viewModel.PlayCommand.ExecuteAsync(row);
+        Assert.Equal(fileName, playback.LoadedLogFile);
+        Assert.False(viewModel.CanPlay);
+        await played.Task.WaitAsync(TimeSpan.FromSeconds(20));
+        Assert.True(playback.CanStart);
+        Assert.Empty(Answers.For(errors).Calls);
     }
 
     /// <summary>
