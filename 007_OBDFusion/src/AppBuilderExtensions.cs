@@ -95,6 +95,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IDialogService, DialogService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
+        builder.Services.AddSingleton<IPermissionService, PermissionService>();
+        builder.Services.AddSingleton<IScanToolHelperService, ScanToolHelperService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());

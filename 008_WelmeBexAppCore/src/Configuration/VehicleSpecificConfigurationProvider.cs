@@ -82,6 +82,30 @@ public class VehicleSpecificConfigurationProvider : IVehicleSpecificConfiguratio
     public string ConfigurationDescription => this.vehicle.Description;
 
     /// <summary>
+    /// Returns the configuration file path for the current vehicle, which must be a specific one.
+    /// </summary>
+    public string GetVehicleSpecificConfigurationFilePath()
+    {
+        this.vehicleSpecificConfigurationFilePath = this.GetFilePath(this.vehicle);
+        return this.vehicleSpecificConfigurationFilePath;
+    }
+
+    /// <summary>
+    /// Returns whether the vehicle, which must be a specific one, has its configuration file.
+    /// </summary>
+    public bool DoesVehicleSpecificConfigurationExistForVehicle(Vehicle vehicle) => File.Exists(this.GetFilePath(vehicle));
+
+    private string GetFilePath(Vehicle vehicle)
+    {
+        if (!vehicle.IsSpecific)
+        {
+            throw new InvalidOperationException("The configuration belongs to no specific vehicle.");
+        }
+
+        return Path.Combine(this.vehicleConfigurationManager.GetVehicleConfigurationDirectory(vehicle), this.vehicleConfigurationFileName);
+    }
+
+    /// <summary>
     /// Occurs when a property value changes.
     /// </summary>
     public event PropertyChangedEventHandler PropertyChanged

@@ -63,7 +63,7 @@ namespace WelmeBex.AppCore.Connection
 
         private void MessageLog_ConnectionMessageAvailable(object? sender, MessageLogEventArgs e)
         {
-            connectionDialog?.SetMessage(e.Message.Text);
+            connectionDialog?.SetMessage(e.Text);
         }
 
         private readonly ScanTool scanTool;
@@ -87,12 +87,13 @@ namespace WelmeBex.AppCore.Connection
         /// <summary>
         /// Guards against raising CloseRequested more than once.
         /// </summary>
-        private void ConnectionDialog_CloseRequested(object? sender, EventArgs e)
+        private Task ConnectionDialog_CloseRequested(object? sender, EventArgs e)
         {
             if (wasCloseCalled == false)
             {
                 RaiseCloseRequested();
             }
+            return Task.CompletedTask;
         }
 
         private void RaiseCloseRequested()

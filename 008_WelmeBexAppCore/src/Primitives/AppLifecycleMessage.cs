@@ -8,4 +8,9 @@ public class AppLifecycleMessage(AppLifecycleState state)
     private readonly AppLifecycleState mState = state;
 
     public AppLifecycleState State => mState;
+
+    /// <summary>
+    /// When the state changed.
+    /// </summary>
+    public DateTime OriginalNotificationTime { get; } = DateTime.Now;
 }

@@ -63,6 +63,14 @@ namespace WelmeBex.AppCore.Services
             this.errorService = errorService;
         }
 
+        /// <summary>
+        /// Asks for time to finish in the background; only iOS stops an app there without it,
+        /// elsewhere the app keeps running.
+        /// </summary>
+        public void StartBackgroundTask()
+        {
+        }
+
         public void StartHandlingEvents()
         {
             this.messenger.Register<object, AppLifecycleMessage>(this, this.LifecycleMessageHandler);

@@ -35,5 +35,7 @@ namespace WelmeBex.AppCore.Services
         /// after this call.
         /// </summary>
         void StartHandlingEvents();
+
+        void StartBackgroundTask();
     }
 }

@@ -33,6 +33,18 @@ public interface ILicenseService
     bool IsDisplayingTermsOfUse { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
     /// <summary>
+    /// True once the licence check has completed; LicenseReady is raised then.
+    /// </summary>
+    bool Ready { get; }
+
+    /// <summary>
+    /// The licence the completed check found.
+    /// </summary>
+    LicenseInfo LicenseInfo { get; }
+
+    event EventHandler LicenseReady;
+
+    /// <summary>
     /// Sets the terms of use accepted.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]

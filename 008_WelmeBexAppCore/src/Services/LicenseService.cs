@@ -39,6 +39,15 @@ public class LicenseService : ILicenseService
     /// </summary>
     public bool IsTermsOfUseAccepted => licenseCheckTaskCompletionSource.Task.IsCompleted ? preferences.AppLicenseAgreementVersionSetting >= LicenseAgreementVersion : false;
 
+    public bool Ready => licenseCheckTaskCompletionSource.Task.IsCompleted;
+
+    /// <summary>
+    /// An application that is not licensed has an expired licence.
+    /// </summary>
+    public LicenseInfo LicenseInfo => new(Expired: !IsLicensed, Type: LicenseType.Pro);
+
+    public event EventHandler? LicenseReady;
+
     /// <summary>
     /// A value indicating whether the terms of use are being displayed.
     /// </summary>
@@ -125,6 +134,7 @@ public class LicenseService : ILicenseService
                 // The license check is marked complete before the agreement is shown, so callers
                 // waiting on it are not held up by the prompt.
                 licenseCheckTaskCompletionSource.SetResult();
+                LicenseReady?.Invoke(this, EventArgs.Empty);
 
                 await DisplayLicenseAgreementAsync();
             }
@@ -133,6 +143,7 @@ public class LicenseService : ILicenseService
                 // The license check source may only be completed once; a second completion event
                 // would throw here.
                 licenseCheckTaskCompletionSource.SetResult();
+                LicenseReady?.Invoke(this, EventArgs.Empty);
             }
         });
     }

@@ -1,7 +1,6 @@
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.InAppPurchasing;
-using WelmeBex.InAppPurchasing.Primitives;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Drivers;
@@ -9,13 +8,11 @@ using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using WelmeBex.OBD2.Enhanced;
-using WelmeBex.OBD2.Enhanced.Mapping;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
 using System.Runtime.CompilerServices;
 using CommunityToolkit.Mvvm.Messaging;
-using WelmeBex.AppCore.Messages;
 using Task = System.Threading.Tasks.Task;
 using Debug = System.Diagnostics.Debug;
 using WelmeBex.Mvvm.Core.Primitives;
@@ -108,25 +105,15 @@ public partial class ScanToolHelperService : IScanToolHelperService {
         // adapter variants do not overwrite them.
         if (connectionSettings is WifiSettings wifiSettings) {
             if (wifiSettings.WifiAdapterType == WifiAdapterTypes.generic)
-                preferences.LastTCPSettings = wifiSettings;
+                (preferences.WiFiDeviceIp, preferences.WiFiDevicePort) = (wifiSettings.Host, wifiSettings.Port);
         } else if (connectionSettings is BluetoothSettings btSettings) {
-            if (btSettings.Protocol == CommunicationProtocol.ELM_AND)
-                preferences.LastELMSettings = btSettings;
-        } else if (connectionSettings is BluetoothLeSettings bleSettings) {
-            if (bleSettings.Protocol == CommunicationProtocol.ELM_OVER_BLUETOOTH_LE_AND)
-                preferences.LastELMOverBLESettings = bleSettings;
-        } else if (connectionSettings is IgnitionModuleBluetoothLESettings ignitionModuleBluetoothLESettings) {
-            if (ignitionModuleBluetoothLESettings.Protocol == CommunicationProtocol.ELM_OVER_BLUETOOTH_LE_AND)
-                preferences.LastIgnitionModuleBluetoothLESettings = ignitionModuleBluetoothLESettings;
+            if (btSettings.HasDeviceAddress)
+                preferences.BluetoothDeviceId = btSettings.DeviceAddress;
         }
 
-        // The protocol is saved for every settings type, even when none of the per-type branches
-        // above stored the settings.
-        preferences.LastCommunicationProtocol = ScanTool.SelectedProtocol;
-
-        // The complete settings are saved only while internet is available.
-        if (networkConnectivityService.HasInternetConnection)
-            preferences.LastCompleteConnectionSettings = connectionSettings;
+        // The adapter type is saved for every settings type, even when none of the per-type
+        // branches above stored the settings.
+        preferences.InterfaceCommunicationType = ScanTool.Settings.InterfaceCommunicationType;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -137,13 +124,13 @@ public partial class ScanToolHelperService : IScanToolHelperService {
 
         // Removing the handler before adding it keeps it subscribed only once, since this is
         // called on every loop pass that qualifies.
-        ScanTool.StateChanged -= StoreOtherInformationNeededForAutomaticConnecting;
-        ScanTool.StateChanged += StoreOtherInformationNeededForAutomaticConnecting;
+        ScanTool.AfterConnectionChanged -= StoreOtherInformationNeededForAutomaticConnecting;
+        ScanTool.AfterConnectionChanged += StoreOtherInformationNeededForAutomaticConnecting;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void StopMonitoringStateChangesForAutomaticConnections () {
-        ScanTool.StateChanged -= StoreOtherInformationNeededForAutomaticConnecting;
+        ScanTool.AfterConnectionChanged -= StoreOtherInformationNeededForAutomaticConnecting;
     }
 
     #region Automatic Connecting Related
@@ -162,22 +149,22 @@ public partial class ScanToolHelperService : IScanToolHelperService {
 
         ThreadPool.QueueUserWorkItem (state => {
             Debug.WriteLine ("********** Checking automatic connections BEGIN! **********");
-            var protocol = preferences.LastCommunicationProtocol;
+            var protocol = preferences.InterfaceCommunicationType;
 
             // For the NONE_BLUETOOTH_EA protocol, the PID monitor runs only while this loop runs,
             // and it is stopped after the loop exits.
-            if (protocol == CommunicationProtocol.NONE_BLUETOOTH_EA)
+            if (protocol == InterfaceCommunicationType.AutomaticCarAdapter)
                 pidMonitor.Start ();
 
             // Polls every 500 ms until isCheckingAutomaticConnections is cleared. The protocol is
             // read once above, so a change to the saved protocol during the loop is not seen.
             while (isCheckingAutomaticConnections) {
                 if (IsConnected == false && isConnecting == false && ShouldAutoConnect == true) {
-                    if (protocol == CommunicationProtocol.IXTAVEL_AND) {
+                    if (protocol == InterfaceCommunicationType.Wifi) {
                         // When the license is not ready yet, the check falls back to the Pro
                         // license type to decide which feature is available.
                         if (ApplicationSettings.FeaturesAvailable.UsbType (licenseService.Ready ? licenseService.LicenseInfo.Type : LicenseType.Pro)) {
-                            var conSettings = preferences.LastConnectionSettings;
+                            var conSettings = preferences.ConnectionSettings;
 
                             // Saved generic Wi-Fi settings are replaced with IxtaVel v1.5 settings
                             // before connecting with the IXTAVEL protocol.
@@ -185,8 +172,7 @@ public partial class ScanToolHelperService : IScanToolHelperService {
                                 conSettings = wifiSettings = new WifiSettings { WifiAdapterType = WelmeBex.OBD2.Communications.Drivers.WiFi.WifiAdapterTypes.ixtavel_v1_point_5 };
 
                             StartMonitoringStateChangesForAutomaticConnections ();
-                            _ = dialogService.ShowProgressSheetAsync (new ConnectProgressMessage (), new ConnectProgressViewModel (ScanTool, preferences, conSettings),
-                                ProgressSheetPresentationOption.Default);
+                            _ = ConnectAsync (conSettings, true);
                         }
                     } else
                       if (ApplicationSettings.FeaturesAvailable.WifiType (licenseService.Ready ? licenseService.LicenseInfo.Type : LicenseType.Pro))
@@ -196,7 +182,7 @@ public partial class ScanToolHelperService : IScanToolHelperService {
                 Thread.Sleep (500);
             }
 
-            if (protocol == CommunicationProtocol.NONE_BLUETOOTH_EA)
+            if (protocol == InterfaceCommunicationType.AutomaticCarAdapter)
                 pidMonitor.Stop ();
 
             Debug.WriteLine ("********** Checking automatic connections END! **********");
@@ -205,11 +191,11 @@ public partial class ScanToolHelperService : IScanToolHelperService {
 
     bool ShouldAutoConnect {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => ScanTool.IsConnected == false && isConnecting == false && CanAutoConnect == true && networkConnectivityService.IsInternetReachable &&
-               (preferences.LastCommunicationProtocol == CommunicationProtocol.ELM_AND ||
-                (preferences.LastCommunicationProtocol == CommunicationProtocol.IXTAVEL_AND &&
-                (preferences.LastConnectionSettings is not WifiSettings wifiSettings || (ApplicationSettings.IxtaVelAdaptersHaveBeenMigratedToXAndG == true && wifiSettings.WifiAdapterType != WelmeBex.OBD2.Communications.Drivers.WiFi.WifiAdapterTypes.generic)))) &&
-               preferences.LastCommunicationProtocol != null;
+        get => ScanTool.IsConnected == false && isConnecting == false && CanAutoConnect == true && networkConnectivityService.HasInternetAccess &&
+               (preferences.InterfaceCommunicationType == InterfaceCommunicationType.Bluetooth ||
+                (preferences.InterfaceCommunicationType == InterfaceCommunicationType.Wifi &&
+                (preferences.ConnectionSettings is not WifiSettings wifiSettings || (ApplicationSettings.IxtaVelAdaptersHaveBeenMigratedToXAndG == true && wifiSettings.WifiAdapterType != WelmeBex.OBD2.Communications.Drivers.WiFi.WifiAdapterTypes.generic)))) &&
+               preferences.ConnectionSettings != null;
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -223,21 +209,21 @@ public partial class ScanToolHelperService : IScanToolHelperService {
         // is on.
         if (preferences.CheckForBluetoothAdapterIfConnected == false) return;
 
-        if (message.State == AppLifecycleState.Foreground) {
+        if (message.State == AppLifecycleState.Resumed) {
             // On foreground, a reconnect check starts only when the tool is connected but in
             // low-power mode, or is disconnected while a BLE scan is in progress.
             if ((IsConnected && ScanTool.InLowPowerMode) || (IsConnected == false && isScanningForSupportedBleDevices)) {
                 isCheckingForBluetoothAdapterConnection = true;
                 _ = CheckForBluetoothDisconnectAndReconnect (message.OriginalNotificationTime);
             }
-        } else if (message.State == AppLifecycleState.Background) {
+        } else if (message.State == AppLifecycleState.Stopped) {
             // On background, a connected tool goes to low-power mode. Otherwise a background task
             // is started.
             if (IsConnected)
                 _ = ScanTool.SetLowPowerModeAsync (true);
             else
                 appLifecycleService.StartBackgroundTask ();
-        } else if (message.State == AppLifecycleState.Inactive) {
+        } else if (message.State == AppLifecycleState.Deactivated) {
             // On inactive, idle hardware CAN traffic is stopped only while connected.
             if (IsConnected)
                 _ = ScanTool.StopIdleHWCANTrafficAsync ();
@@ -256,45 +242,147 @@ public partial class ScanToolHelperService : IScanToolHelperService {
     [MethodImpl(MethodImplOptions.NoInlining)]
     async void ScanTool_DisplayUserMessage (object sender, UserMessageEventArgs e) {
         // A missing title defaults to "Attention", and a missing text to an empty string.
-        await dialogService.ShowConfirmationAsync (e.MessageTitle ?? "Attention", e.MessageText ?? string.Empty);
+        await dialogService.DisplayOKAlert (e.Caption ?? "Attention", e.Message ?? string.Empty);
     }
 
     [MethodImpl (MethodImplOptions.NoInlining)]
     async void ScanTool_SelectECU (object sender, SelectedECUEventArgs e) {
-        var ecuOptions = (from q in e.ECUsFound
-                          select new ValueSingleOptionItem<EcuId> ($"{q.PreciseModuleName} - {q.Value}", q.Id)).ToArray ();
+        var ecuOptions = (from q in e.ECUNames
+                          select new ValueSingleOptionItem<EcuId> ($"{q.Value} - {q.Key}", q.Key)).ToArray ();
 
         var taskCompletionSource = new TaskCompletionSource<EcuId> ();
 
         // The prompt is shown from a thread-pool task, and the ECU is read from the completion
         // source once that task finishes.
         await Task.Run (async () => {
-            var optionPrompt = new ActionSheetPromptMessage {
-                MessageTitle = "Attention",
-                MessageText = "Multiple Control Modules (ECUs) Found! Please select the one you would like to select. "
-                            + $"We'd recommend the {DevicePlatform.Current.CurrentPlatform.ToString ().ToUpper ()} ECU, since you're using the {DevicePlatform.Current.CurrentPlatform} app.",
-                OptionItems = ecuOptions
-            };
-
-            var result = await dialogService.ShowActionSheetAsync (optionPrompt);
+            var result = await dialogService.DisplaySingleOptionSelector ("Attention\n"
+                            + "Multiple Control Modules (ECUs) Found! Please select the one you would like to select. "
+                            + $"We'd recommend the {DeviceInfo.Current.Platform.ToString ().ToUpper ()} ECU, since you're using the {DeviceInfo.Current.Platform} app.",
+                ecuOptions);
 
             // Falls back to the first ECU found when the sheet returns anything other than an ECU
             // option, such as a dismissal, so a selection is always set. This indexes element
-            // zero, so an empty ECUsFound list would throw here.
-            taskCompletionSource.SetResult (result is ValueSingleOptionItem<EcuId> ecuOption ? ecuOption.Value : e.ECUsFound [0].Id);
+            // zero, so an empty ECUNames list would throw here.
+            taskCompletionSource.SetResult (result is ValueSingleOptionItem<EcuId> ecuOption ? ecuOption.Value : e.ECUNames.Keys.First ());
         });
 
         // The handler writes its choice back into the event args. The task completion source is
         // always completed inside the awaited Task.Run, so Result does not block at this point.
-        e.ECUSelection = taskCompletionSource.Task.Result;
+        e.ActiveECU = taskCompletionSource.Task.Result;
     }
+    #endregion
+
+    #region Connecting
+
+    /// <summary>
+    /// The permissions the chosen adapter needs that are not granted yet: Bluetooth for the
+    /// Bluetooth adapters; WiFi and the emulated adapter need none.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public async Task<IList<PermissionDetails>> GetPermissionsRequiredToConnectAsync () {
+        var required = new List<PermissionDetails> ();
+        if (preferences.InterfaceCommunicationType is InterfaceCommunicationType.Bluetooth or InterfaceCommunicationType.BluetoothLE) {
+            var bluetooth = await permissionService.GetBluetoothPermissionDetails ();
+            if (bluetooth.IsGranted == false)
+                required.Add (bluetooth);
+        }
+        return required;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task ConnectAsync (bool isReconnecting = false) => ConnectAsync (preferences.ConnectionSettings, isReconnecting);
+
+    /// <summary>
+    /// Connects to the chosen adapter with the settings given, the progress dialog open meanwhile.
+    /// A failure is shown, but for a reconnection, which fails quietly.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    async Task ConnectAsync (ConnectionSettings connectionSettings, bool isReconnecting) {
+        if (isConnecting || ScanTool.Engaged)
+            return;
+        isConnecting = true;
+        try {
+            foreach (var permission in await GetPermissionsRequiredToConnectAsync ())
+                if (await permissionService.CheckAndRequestBluetoothPermission () != PermissionResult.Granted)
+                    return;
+
+            await dialogService.DisplayConnectionProgressDialog ();
+            try {
+                await ScanTool.Connection.ConnectAsync (preferences.InterfaceCommunicationType, connectionSettings);
+            } finally {
+                await dialogService.CloseConnectionProgressDialogAsync ();
+            }
+            StoreConnectionSettingsAfterSuccessfulConnection (connectionSettings);
+        } catch (Exception ex) when (ex is WelmeBexException or OperationCanceledException) {
+            errorService.LogError (ex, nameof (ConnectAsync));
+            if (isReconnecting == false && ex is not OperationCanceledException)
+                await dialogService.DisplayCommunicationErrorAlert (ex.Message);
+        } finally {
+            isConnecting = false;
+        }
+    }
+
+    /// <summary>
+    /// Ends the connection; automatic connecting stops until it is asked for again.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task DisconnectAsync () {
+        isCheckingAutomaticConnections = false;
+        StopMonitoringStateChangesForAutomaticConnections ();
+        return Task.Run (ScanTool.Disconnect);
+    }
+
+    /// <summary>
+    /// Tries the chosen adapter and then the vehicle, handing on each result, and ends the
+    /// connection.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task TestConnectionAsync (Func<ConnectionTestResult, Task> onInterfaceConnectionResultAsync, Func<ConnectionTestResult, Task> onVehicleConnectionResultAsync) =>
+        ScanTool.Connection.TestConnectionAsync (preferences.InterfaceCommunicationType, preferences.ConnectionSettings, onInterfaceConnectionResultAsync, onVehicleConnectionResultAsync);
+
+    /// <summary>
+    /// Starts checking for automatic connections when they may be made.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    Task AutomaticConnectIfNeededAsync () {
+        BeginCheckingAutomaticConnections ();
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// A connection made while automatic connecting is on keeps its settings for the next one.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    void StoreOtherInformationNeededForAutomaticConnecting (object sender, ConnectionStateEventArgs e) {
+        lastConnectionStateConnected = e.Connected;
+        if (e.Connected)
+            StoreConnectionSettingsAfterSuccessfulConnection (preferences.ConnectionSettings);
+    }
+
+    /// <summary>
+    /// Back in the foreground: a connection that has not answered since the app left is made
+    /// again, and the adapter leaves its low-power mode.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    async Task CheckForBluetoothDisconnectAndReconnect (DateTime notificationTime) {
+        try {
+            if (IsConnected && ScanTool.LastVehicleCommunicationTime < notificationTime)
+                await DisconnectAsync ();
+            if (IsConnected == false)
+                await ConnectAsync (true);
+            await ScanTool.SetLowPowerModeAsync (false);
+        } finally {
+            isCheckingForBluetoothAdapterConnection = false;
+        }
+    }
+
     #endregion
 
     class VehicleFeatureOptionItem : SingleOptionItem {
         readonly IVehicleFeature vehicleFeature;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal VehicleFeatureOptionItem (IVehicleFeature vehicleFeature) : base (vehicleFeature.Name) {
+        internal VehicleFeatureOptionItem (IVehicleFeature vehicleFeature) : base (vehicleFeature.Feature) {
             this.vehicleFeature = vehicleFeature;
         }
 

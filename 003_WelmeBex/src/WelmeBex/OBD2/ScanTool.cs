@@ -98,6 +98,33 @@ namespace WelmeBex.OBD2
 
         public event EventHandler<ConnectionStateEventArgs> AfterConnectionChanged;
 
+        /// <summary>
+        /// Raised with a message for the user, and when several ECUs answer and the user is to
+        /// choose one (ActiveECU takes the choice).
+        /// </summary>
+#pragma warning disable CS0067 // raised by no adapter here
+        public event EventHandler<UserMessageEventArgs> DisplayUserMessage;
+
+        public event EventHandler<SelectedECUEventArgs> SelectECU;
+#pragma warning restore CS0067
+
+        /// <summary>
+        /// Whether the adapter is left in low-power mode, the app in the background: no requests
+        /// are sent until it is taken out again.
+        /// </summary>
+        public bool InLowPowerMode { get; private set; }
+
+        public Task SetLowPowerModeAsync(bool enabled)
+        {
+            InLowPowerMode = enabled;
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Stops the CAN traffic the adapter itself sends while idle; the ELM adapters send none.
+        /// </summary>
+        public Task StopIdleHWCANTrafficAsync() => Task.CompletedTask;
+
         internal void OnBeforeConnecting(InterfaceCommunicationType interfaceCommunicationType) => BeforeConnecting?.Invoke(this, new BeforeConnectingEventArgs(interfaceCommunicationType));
 
         internal void OnAfterConnectionChanged(bool connected, bool isUserDisconnecting) => AfterConnectionChanged?.Invoke(this, new ConnectionStateEventArgs(connected, isUserDisconnecting));

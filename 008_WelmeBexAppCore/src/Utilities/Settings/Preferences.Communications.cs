@@ -44,6 +44,16 @@ public partial class Preferences
     }
 
     /// <summary>
+    /// Check, as the app comes back to the foreground, that the Bluetooth adapter still answers;
+    /// off by default.
+    /// </summary>
+    public bool CheckForBluetoothAdapterIfConnected
+    {
+        get => Get(nameof(CheckForBluetoothAdapterIfConnected), false);
+        set => Set(nameof(CheckForBluetoothAdapterIfConnected), value);
+    }
+
+    /// <summary>
     /// The settings to connect to the chosen adapter with; the emulated one needs none.
     /// </summary>
     public ConnectionSettings ConnectionSettings => InterfaceCommunicationType switch

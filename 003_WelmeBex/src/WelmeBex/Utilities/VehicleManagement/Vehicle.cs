@@ -68,5 +68,16 @@ public class Vehicle
     [Ignore]
     public string Description => string.IsNullOrWhiteSpace(Name) ? $"{Year} {Make} {Model}".Trim() : Name;
 
+    /// <summary>
+    /// True for a stored profile, false for <see cref="Empty"/>.
+    /// </summary>
+    [Ignore]
+    public bool IsSpecific => !string.IsNullOrEmpty(Id);
+
+    /// <summary>
+    /// No vehicle in particular.
+    /// </summary>
+    public static Vehicle Empty { get; } = new();
+
     public override string ToString() => Description;
 }

@@ -1,0 +1,40 @@
+using WelmeBex.AppCore.Services;
+
+namespace OBDFusion.Services;
+
+/// <summary>
+/// The platform's permissions, checked and asked for through MAUI's Permissions.
+/// </summary>
+public sealed class PermissionService : IPermissionService
+{
+    public Task<PermissionResult> CheckAndRequestLocationPermission() => checkAndRequestAsync<Permissions.LocationWhenInUse>();
+
+    public Task<PermissionDetails> GetLocationPermissionDetails() => detailsAsync<Permissions.LocationWhenInUse>();
+
+    public Task<PermissionResult> CheckAndRequestExternalStoragePermission() => checkAndRequestAsync<Permissions.StorageWrite>();
+
+    public Task<PermissionResult> CheckAndRequestBluetoothPermission() => checkAndRequestAsync<Permissions.Bluetooth>();
+
+    public Task<PermissionDetails> GetBluetoothPermissionDetails() => detailsAsync<Permissions.Bluetooth>();
+
+    private static async Task<PermissionResult> checkAndRequestAsync<T>() where T : Permissions.BasePermission, new()
+    {
+        PermissionStatus status = await Permissions.CheckStatusAsync<T>();
+        if (status != PermissionStatus.Granted)
+            status = await Permissions.RequestAsync<T>();
+        return convert(status);
+    }
+
+    private static async Task<PermissionDetails> detailsAsync<T>() where T : Permissions.BasePermission, new() =>
+        new() { Status = convert(await Permissions.CheckStatusAsync<T>()), Permissions = [typeof(T).Name] };
+
+    private static PermissionResult convert(PermissionStatus status) => status switch
+    {
+        PermissionStatus.Denied => PermissionResult.Denied,
+        PermissionStatus.Disabled => PermissionResult.Disabled,
+        PermissionStatus.Granted => PermissionResult.Granted,
+        PermissionStatus.Restricted => PermissionResult.Restricted,
+        PermissionStatus.Limited => PermissionResult.Limited,
+        _ => PermissionResult.Unknown
+    };
+}

@@ -1,0 +1,67 @@
+using CommunityToolkit.Mvvm.Messaging;
+using WelmeBex.AppCore.Services;
+using WelmeBex.InAppPurchasing;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.Utilities;
+using WelmeBex.Utilities.Settings;
+using WelmeBex.Utilities.VehicleManagement;
+using Xunit;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
+
+namespace WelmeBex.Tests;
+
+/// <summary>
+/// Connecting as the app does, through the scan tool helper service, to the adapter that the
+/// communications settings name.
+/// </summary>
+public class ConnectingTests
+{
+    private static (IScanToolHelperService Service, IDialogService Dialogs) CreateService(Preferences preferences) =>
+        CreateService(preferences, Answers.Of<IDialogService>());
+
+    private static (IScanToolHelperService, IDialogService) CreateService(Preferences preferences, IDialogService dialogs) =>
+        (new ScanToolHelperService(new ScanTool(), Answers.Of<IPIDMonitor>(), preferences, new ApplicationSettings(), Answers.Of<IVehicleManagementService>(),
+            Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IPermissionService>(), dialogs, Answers.Of<ILicenseService>(), Answers.Of<IInAppPurchaseService>(),
+            Answers.Of<INetworkConnectivityService>(), Answers.Of<IAppLifecycleService>(), Answers.Of<IDeviceDisplayService>(), new StrongReferenceMessenger(),
+            Answers.Of<IErrorService>()), dialogs);
+
+    [Fact]
+    public async Task ConnectsToTheEmulatedAdapterWithTheProgressDialogOpen()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var (service, dialogs) = CreateService(new Preferences { InterfaceCommunicationType = InterfaceCommunicationType.DemoMode });
+
+        await service.ConnectAsync();
+
+        Assert.True(service.IsConnected);
+        Assert.Equal(InterfaceCommunicationType.DemoMode, service.ScanTool.Settings.InterfaceCommunicationType);
+        Assert.Equal(["DisplayConnectionProgressDialog", "CloseConnectionProgressDialogAsync"], Answers.For(dialogs).Calls.Select(call => call.Name));
+        await service.DisconnectAsync();
+        Assert.False(service.IsConnected);
+    }
+
+    [Fact]
+    public async Task ConnectsOverWifiToTheElm327StandInAndShowsAFailure()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var preferences = new Preferences { InterfaceCommunicationType = InterfaceCommunicationType.Wifi, WiFiDeviceIp = "127.0.0.1" };
+        var (service, dialogs) = CreateService(preferences);
+        using (var adapter = ConnectionTests.Elm327StandIn.Start("--rpm", "1726"))
+        {
+            preferences.WiFiDevicePort = adapter.Port;
+
+            await service.ConnectAsync();
+
+            Assert.True(service.IsConnected);
+            await service.DisconnectAsync();
+        }
+
+        // Nothing answers on the port once the adapter is gone: the failure is shown, and a
+        // reconnection fails quietly.
+        await service.ConnectAsync();
+        await service.ConnectAsync(isReconnecting: true);
+        Assert.False(service.IsConnected);
+        Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayCommunicationErrorAlert));
+    }
+}
