@@ -168,6 +168,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
 
+        // The adapter's settings and connecting.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.CommunicationsPage>();
+
         // The monitors' tabs.
         builder.Services.AddTransient<IMReadinessPage>();
         builder.Services.AddTransient<OxygenSensorsPage>();

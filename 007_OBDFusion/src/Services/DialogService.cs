@@ -1,7 +1,11 @@
+using CommunityToolkit.Maui.Views;
+using Microsoft.Extensions.DependencyInjection;
+using OBDFusion.Views;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Resources.General;
@@ -16,9 +20,11 @@ namespace OBDFusion.Services;
 /// Dialogs on MAUI's alerts, action sheets and prompts of the page shown. A dialog whose page
 /// is not in the app yet throws, for the caller's error handling.
 /// </summary>
-public sealed class DialogService : IDialogService
+public sealed class DialogService(IServiceProvider serviceProvider) : IDialogService
 {
     private int presentedDialogs;
+
+    private ConnectionProgressView? connectionProgressView;
 
     private static Page CurrentPage
     {
@@ -75,9 +81,21 @@ public sealed class DialogService : IDialogService
         return choice == positiveButtonText ? ThreeButtonAlertResult.Positive : choice == negativeButtonText ? ThreeButtonAlertResult.Negative : ThreeButtonAlertResult.Neutral;
     }
 
-    public Task DisplayConnectionProgressDialog() => throw new NotSupportedException(nameof(DisplayConnectionProgressDialog));
+    /// <summary>
+    /// Shows the scan tool's connection messages, with a button that cancels the connection,
+    /// until it is closed.
+    /// </summary>
+    public Task DisplayConnectionProgressDialog() => MainThread.InvokeOnMainThreadAsync(() =>
+    {
+        var viewModel = new ConnectionProgressViewModel(serviceProvider.GetRequiredService<ScanTool>(), serviceProvider.GetRequiredService<IErrorService>());
+        var view = new ConnectionProgressView(viewModel);
+        viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
+        connectionProgressView = view;
+        return CurrentPage.ShowPopupAsync(view);
+    });
 
-    public Task CloseConnectionProgressDialogAsync() => Task.CompletedTask;
+    public Task CloseConnectionProgressDialogAsync() =>
+        (Interlocked.Exchange(ref connectionProgressView, null)?.BindingContext as ICloseableAsync)?.CloseAsync() ?? Task.CompletedTask;
 
     public Task<IProgressView> DisplayProgressDialog(string statusMessage) => throw new NotSupportedException(nameof(DisplayProgressDialog));
 

@@ -23,7 +23,7 @@ public partial class ConnectionProgressView : PopupView
         // A null view model fails the pattern test and the text is dropped.
         if (viewModel is ConnectionProgressViewModel connectionProgressViewModel)
         {
-            connectionProgressViewModel.ProgressText = text;
+            connectionProgressViewModel.Status = text;
         }
     }
 }

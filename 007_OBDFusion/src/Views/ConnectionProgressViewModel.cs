@@ -33,7 +33,7 @@ public partial class ConnectionProgressViewModel : ObservableViewModel, ICloseab
     {
         get => this.status;
         [MethodImpl( MethodImplOptions.NoInlining )]
-        private set => this.SetProperty( ref this.status, value );
+        internal set => this.SetProperty( ref this.status, value );
     }
 
     public bool CanCancel
@@ -53,6 +53,11 @@ public partial class ConnectionProgressViewModel : ObservableViewModel, ICloseab
 
     public event AsyncEventHandler? CloseRequested;
 
+    /// <summary>
+    /// Asks the view to close.
+    /// </summary>
+    public Task CloseAsync() => this.CloseRequested?.Invoke( this, EventArgs.Empty ) ?? Task.CompletedTask;
+
     [RelayCommand]
     [MethodImpl( MethodImplOptions.NoInlining )]
     private async Task Cancel()
@@ -68,7 +73,7 @@ public partial class ConnectionProgressViewModel : ObservableViewModel, ICloseab
             // Failures are logged and reported through the error service rather than rethrown, so
             // the command never faults.
             this.scantool.Logger.Error( ex.Message );
-            ExceptionHandling.HandleException( ex, this.errorService );
+            this.errorService.NotifyError( ex );
         }
     }
 }

@@ -1,23 +1,120 @@
-using Microsoft.Maui.Storage;
 using OBDFusion.Pages.Common;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
-using WelmeBex.OBD2.Communications.Drivers.USB;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
-using WelmeBex.OBD2.Communications.Settings;
 using WelmeBex.OBD2.OBD.CommunicationManagement;
 using WelmeBex.OBD2.OBD.CommunicationManagement.FastPolling;
-using WelmeBex.OBD2.Specifications.ReceivedData;
-using WelmeBex.Utilities.Settings;
-using WelmeBex.OBD2.Specifications;
-using WelmeBex.OBD2.Support.Exceptions;
+using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Services;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
 
 namespace OBDFusion.Pages.Settings;
 
 public partial class CommunicationsPage : LifecycleContentPage
 {
+    private bool _loading;
+    private string workingMessage = string.Empty;
+
+    /// <summary>
+    /// The adapter's settings, kept in the preferences, and connecting to it with them.
+    /// </summary>
+    public CommunicationsPage(Preferences preferences, IScanToolHelperService communicationManager, IErrorService errorService)
+        : this(new AdapterSettingsResponder(), preferences, communicationManager, errorService)
+    {
+    }
+
+    private CommunicationsPage(AdapterSettingsResponder responder, Preferences preferences, IScanToolHelperService communicationManager, IErrorService errorService)
+        : base(responder)
+    {
+        Preferences = preferences;
+        CommunicationManager = communicationManager;
+        ErrorService = errorService;
+        responder.Appearing = () => OnPropertyChanged(string.Empty);
+        InitializeComponent();
+        BindingContext = this;
+    }
+
+    public Preferences Preferences { get; }
+
+    public IScanToolHelperService CommunicationManager { get; }
+
+    public IErrorService ErrorService { get; }
+
+    public IReadOnlyList<InterfaceCommunicationType> InterfaceCommunicationTypes { get; } = Enum.GetValues<InterfaceCommunicationType>();
+
+    public InterfaceCommunicationType InterfaceCommunicationType
+    {
+        get => Preferences.InterfaceCommunicationType;
+        set => OnInterfaceCommunicationTypeChanged(value);
+    }
+
+    public string WiFiHost
+    {
+        get => Preferences.WiFiDeviceIp;
+        set => OnWiFiDeviceChanged(new WifiDevice(value, Preferences.WiFiDevicePort));
+    }
+
+    public string WiFiPort
+    {
+        get => Preferences.WiFiDevicePort.ToString();
+        set
+        {
+            if (int.TryParse(value, out int port))
+                OnWiFiDeviceChanged(new WifiDevice(Preferences.WiFiDeviceIp, port));
+        }
+    }
+
+    public string BluetoothAddress
+    {
+        get => Preferences.BluetoothDeviceId;
+        set => OnBluetoothDeviceChanged(value);
+    }
+
+    public bool IsFastPollingOn
+    {
+        get => Preferences.FastPollingMode == FastPollingMode.Enabled;
+        set
+        {
+            if (!_loading && value != IsFastPollingOn)
+                BeginConfigureFastPolling(value);
+        }
+    }
+
+    public string ConnectionStatus => CommunicationManager.IsConnected ? $"Connected: {CommunicationManager.ScanTool.AdapterName}" : "Not connected";
+
+    public string WorkingMessage
+    {
+        get => workingMessage;
+        set
+        {
+            workingMessage = value;
+            OnPropertyChanged();
+            OnPropertyChanged(nameof(ConnectionStatus));
+        }
+    }
+
+    [RelayCommand]
+    private async Task ConnectAsync()
+    {
+        await CommunicationManager.ConnectAsync();
+        OnPropertyChanged(nameof(ConnectionStatus));
+    }
+
+    [RelayCommand]
+    private async Task DisconnectAsync()
+    {
+        await CommunicationManager.DisconnectAsync();
+        OnPropertyChanged(nameof(ConnectionStatus));
+    }
+
+    /// <summary>
+    /// Runs the work off the main thread.
+    /// </summary>
+    private void DoWork(Action work) => Task.Run(work);
+
     /// <summary>
     /// Switches fast polling on or off by dropping the adapter connection, saving the new mode and
     /// reconnecting so that the mode applies to the new session.
@@ -29,9 +126,9 @@ public partial class CommunicationsPage : LifecycleContentPage
         _loading = true;
         // Disconnects before the mode is saved, so the current session never runs under a mode
         // that differs from the stored one.
-        CommunicationManager.Disconnect();
+        CommunicationManager.DisconnectAsync().Wait();
 
-        WorkingMessage = Localization.Translation(I18N.Configuring);
+        WorkingMessage = "Configuring...";
         // The save and reconnect run inside DoWork while WorkingMessage shows the configuring
         // text.
         DoWork(() =>
@@ -43,13 +140,13 @@ public partial class CommunicationsPage : LifecycleContentPage
                 Preferences.FastPollingMode = isOn
                     ? FastPollingMode.Enabled
                     : FastPollingMode.Disabled;
-                CommunicationManager.Connect();
+                CommunicationManager.ConnectAsync().Wait();
             }
             catch (Exception ex)
             {
                 // Errors from saving or reconnecting go to the error service rather than escaping
                 // DoWork.
-                ErrorService.HandleError(ex);
+                ErrorService.NotifyError(ex);
             }
             finally
             {
@@ -94,6 +191,7 @@ public partial class CommunicationsPage : LifecycleContentPage
 
     private void OnInterfaceCommunicationTypeChanged(InterfaceCommunicationType type)
     {
+        Preferences.InterfaceCommunicationType = type;
     }
 
     private void OnConnectionOptionToggled(bool value)
@@ -135,4 +233,25 @@ public partial class CommunicationsPage : LifecycleContentPage
     }
 
     #endregion
+
+    /// <summary>
+    /// Shows the settings again each time the page appears, as the setup assistant may have
+    /// changed them.
+    /// </summary>
+    private sealed class AdapterSettingsResponder : ILifecycleResponder
+    {
+        public Action? Appearing { get; set; }
+
+        public Task OnPageAppearingAsync()
+        {
+            Appearing?.Invoke();
+            return Task.CompletedTask;
+        }
+
+        public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Task.CompletedTask;
+    }
 }

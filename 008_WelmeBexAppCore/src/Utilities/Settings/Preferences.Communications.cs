@@ -2,6 +2,7 @@ using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Drivers;
 using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
+using WelmeBex.OBD2.OBD.CommunicationManagement.FastPolling;
 
 namespace WelmeBex.Utilities.Settings;
 
@@ -41,6 +42,15 @@ public partial class Preferences
     {
         get => Get(nameof(BluetoothDeviceId), string.Empty);
         set => Set(nameof(BluetoothDeviceId), value);
+    }
+
+    /// <summary>
+    /// Whether the adapter is polled as fast as it answers; off by default.
+    /// </summary>
+    public FastPollingMode FastPollingMode
+    {
+        get => (FastPollingMode)Get(nameof(FastPollingMode), (int)FastPollingMode.Disabled);
+        set => Set(nameof(FastPollingMode), (int)value);
     }
 
     /// <summary>
