@@ -95,6 +95,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IDialogService, DialogService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
+        builder.Services.AddSingleton<IPermissionService, PermissionService>();
+        builder.Services.AddSingleton<IScanToolHelperService, ScanToolHelperService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
@@ -169,6 +171,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripCollectionPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
+
+        // The adapter's settings and connecting.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.CommunicationsPage>();
 
         // The monitors' tabs.
         builder.Services.AddTransient<IMReadinessPage>();
