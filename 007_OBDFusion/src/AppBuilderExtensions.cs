@@ -96,6 +96,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IPermissionService, PermissionService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
+        builder.Services.AddSingleton<IScanToolHelperService, ScanToolHelperService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
@@ -115,6 +116,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IEVEnergyCalculator, EVEnergyCalculator>();
         builder.Services.AddSingleton<ILoggingManagerSettingsProvider, LoggingManagerSettingsProvider>();
         builder.Services.AddSingleton<LoggingManager>();
+        builder.Services.AddSingleton<IDataLoggingManager, DataLoggingManager>();
         builder.Services.AddSingleton<IEnhancedDiagnosticService, EnhancedDiagnosticService>();
         builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
         builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
@@ -152,6 +154,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<ExtrasProductViewModel>();
         builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
         return builder;
     }
 
@@ -169,6 +174,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripCollectionPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
+
+        // The adapter's settings and connecting.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.CommunicationsPage>();
 
         // The monitors' tabs.
         builder.Services.AddTransient<IMReadinessPage>();

@@ -1,10 +1,9 @@
 using WelmeBex.AppCore.Services;
-using MauiPermissionStatus = Microsoft.Maui.ApplicationModel.PermissionStatus;
 
 namespace OBDFusion.Services;
 
 /// <summary>
-/// Permissions on MAUI's Permissions of the platform.
+/// The platform's permissions, checked and asked for through MAUI's Permissions.
 /// </summary>
 public sealed class PermissionService : IPermissionService
 {
@@ -18,31 +17,32 @@ public sealed class PermissionService : IPermissionService
 
     public Task<PermissionResult> CheckAndRequestLocationPermission() => checkAndRequestAsync<Permissions.LocationWhenInUse>();
 
-    public async Task<PermissionDetails> GetLocationPermissionDetails() =>
-        new() { Status = toResult(await Permissions.CheckStatusAsync<Permissions.LocationWhenInUse>()) };
+    public Task<PermissionDetails> GetLocationPermissionDetails() => detailsAsync<Permissions.LocationWhenInUse>();
 
     public Task<PermissionResult> CheckAndRequestExternalStoragePermission() => checkAndRequestAsync<Permissions.StorageWrite>();
 
     public Task<PermissionResult> CheckAndRequestBluetoothPermission() => checkAndRequestAsync<Permissions.Bluetooth>();
 
-    public async Task<PermissionDetails> GetBluetoothPermissionDetails() =>
-        new() { Status = toResult(await Permissions.CheckStatusAsync<Permissions.Bluetooth>()) };
+    public Task<PermissionDetails> GetBluetoothPermissionDetails() => detailsAsync<Permissions.Bluetooth>();
 
     private static async Task<PermissionResult> checkAndRequestAsync<T>() where T : Permissions.BasePermission, new()
     {
-        MauiPermissionStatus status = await Permissions.CheckStatusAsync<T>();
-        if (status != MauiPermissionStatus.Granted)
-            status = await MainThread.InvokeOnMainThreadAsync(Permissions.RequestAsync<T>);
-        return toResult(status);
+        PermissionStatus status = await Permissions.CheckStatusAsync<T>();
+        if (status != PermissionStatus.Granted)
+            status = await Permissions.RequestAsync<T>();
+        return convert(status);
     }
 
-    private static PermissionResult toResult(MauiPermissionStatus status) => status switch
+    private static async Task<PermissionDetails> detailsAsync<T>() where T : Permissions.BasePermission, new() =>
+        new() { Status = convert(await Permissions.CheckStatusAsync<T>()), Permissions = [typeof(T).Name] };
+
+    private static PermissionResult convert(PermissionStatus status) => status switch
     {
-        MauiPermissionStatus.Denied => PermissionResult.Denied,
-        MauiPermissionStatus.Disabled => PermissionResult.Disabled,
-        MauiPermissionStatus.Granted => PermissionResult.Granted,
-        MauiPermissionStatus.Restricted => PermissionResult.Restricted,
-        MauiPermissionStatus.Limited => PermissionResult.Limited,
+        PermissionStatus.Denied => PermissionResult.Denied,
+        PermissionStatus.Disabled => PermissionResult.Disabled,
+        PermissionStatus.Granted => PermissionResult.Granted,
+        PermissionStatus.Restricted => PermissionResult.Restricted,
+        PermissionStatus.Limited => PermissionResult.Limited,
         _ => PermissionResult.Unknown
     };
 }
