@@ -110,6 +110,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<WelmeBex.AppCore.Notifications.INotificationService, NotificationService>();
         builder.Services.AddSingleton<WelmeBex.AppCore.Alerts.IAlertNotifier, AlertNotifier>();
         builder.Services.AddSingleton<WelmeBex.AppCore.Alerts.IAlertMonitor, WelmeBex.AppCore.Alerts.AlertMonitor>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.PIDs.ILoggableItemSupportService, WelmeBex.AppCore.PIDs.LoggableItemSupportService>();
         builder.Services.AddSingleton<IPIDStatisticsCalculator, PIDStatisticsCalculator>();
         builder.Services.AddSingleton<IDistanceCalculator, DistanceCalculator>();
         builder.Services.AddSingleton<IFuelCalculator, FuelCalculator>();
@@ -154,6 +155,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<ExtrasProductViewModel>();
         builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsConfigurationViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
@@ -183,6 +186,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsPage>();
         builder.Services.AddTransient<OnBoardMonitoringPage>();
         builder.Services.AddTransient<VehicleInformationPage>();
+
+        // The alerts' pages.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Alerts.AlertsPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Alerts.AlertsConfigurationPage>();
         return builder;
     }
 }

@@ -151,6 +151,9 @@ public sealed class Screen
                         return $"\"{text}\" is disabled.";
                     button.SendClicked();
                     return "";
+                case Switch toggle when toggle.AutomationId == text:
+                    toggle.IsToggled = !toggle.IsToggled;
+                    return "";
                 case Item item when item.Texts.Contains(text):
                     item.Tap();
                     return "";
@@ -218,6 +221,9 @@ public sealed class Screen
                     break;
                 case Button button:
                     yield return (button, $"button: {button.Text}");
+                    break;
+                case Switch toggle:
+                    yield return (toggle, $"switch: {toggle.AutomationId} {(toggle.IsToggled ? "on" : "off")}");
                     break;
                 case InputView input:
                     yield return (input, $"entry: {input.Text}" + (string.IsNullOrEmpty(input.Placeholder) ? "" : $" ({input.Placeholder})"));

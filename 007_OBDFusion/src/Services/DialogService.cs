@@ -2,6 +2,7 @@ using CommunityToolkit.Maui.Views;
 using Microsoft.Extensions.DependencyInjection;
 using OBDFusion.Views;
 using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
@@ -152,8 +153,30 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     public Task<IFileResult> DisplaySingleFilePicker(string title, PickerFileType fileType) =>
         throw new NotSupportedException(nameof(DisplaySingleFilePicker));
 
-    public Task<ILoggableItemSelectionResult> DisplayLoggableItemSelector(bool isSingleSelection, LoggableItemSelectionOptions options, Func<LoggableItem, bool> isItemSelected) =>
-        throw new NotSupportedException(nameof(DisplayLoggableItemSelector));
+    /// <summary>
+    /// The vehicle's PIDs on an action sheet: one chosen, or each choice turning one on or off until Done.
+    /// </summary>
+    public async Task<ILoggableItemSelectionResult> DisplayLoggableItemSelector(bool isSingleSelection, LoggableItemSelectionOptions options, Func<LoggableItem, bool> isItemSelected)
+    {
+        var scanTool = serviceProvider.GetRequiredService<ScanTool>();
+        var selector = LoggableItemSelectorProvider.Create(isSingleSelection, scanTool.PIDs, scanTool.UnitSystemProvider.UnitSystem, isItemSelected);
+        var category = selector.BindableCategories.OfType<LoggableItemCategory>().Single();
+        while (true)
+        {
+            string choice = await presentAsync(page => page.DisplayActionSheetAsync(category.Name, isSingleSelection ? Strings.CancelText : Strings.DoneText, null,
+                category.DisplayItems.Select(o => isSingleSelection ? o.Name : (o.IsSelected ? "[x] " : "[ ] ") + o.Name).ToArray()));
+            var option = category.DisplayItems.FirstOrDefault(o => choice != null && (isSingleSelection ? choice : choice[4..]) == o.Name);
+            if (isSingleSelection && option != null)
+                category.SelectedOption = option;
+            else if (option != null)
+                option.IsSelected = !option.IsSelected;
+            if (isSingleSelection || option == null)
+            {
+                selector.ShouldApplyChanges = option != null || !isSingleSelection;
+                return selector;
+            }
+        }
+    }
 
     public Task<Color?> DisplayColorPicker(Color initialColor) => throw new NotSupportedException(nameof(DisplayColorPicker));
 

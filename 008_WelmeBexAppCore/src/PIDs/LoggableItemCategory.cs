@@ -57,20 +57,27 @@ namespace WelmeBex.AppCore.PIDs
         public bool HasDetails
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => !string.IsNullOrEmpty(this.details);
         }
 
         public IEnumerable<LoggableItemOption> Items
         {
             get => this.items;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            init => this.items = value;
+            init
+            {
+                this.items = value;
+                foreach (var option in value)
+                {
+                    option.PropertyChanged += this.Item_PropertyChanged;
+                }
+            }
         }
 
         public IEnumerable<LoggableItemOption> DisplayItems
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => this.FilteredItems;
         }
 
         /// <summary>
@@ -79,19 +86,19 @@ namespace WelmeBex.AppCore.PIDs
         protected virtual IEnumerable<LoggableItemOption> FilteredItems
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => string.IsNullOrEmpty(this.searchText) ? this.items : this.items.Where(option => option.Name.Contains(this.searchText, StringComparison.CurrentCultureIgnoreCase));
         }
 
         public virtual bool DisplaySelectionOptions
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => false;
         }
 
         public virtual string SelectionOptionName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => string.Empty;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -109,13 +116,13 @@ namespace WelmeBex.AppCore.PIDs
         public int NumberOfSelectedItems
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => this.items.Count(option => option.IsSelected);
         }
 
         public IEnumerable<LoggableItemOption> AllItems
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => this.items;
         }
 
         /// <summary>
@@ -124,7 +131,7 @@ namespace WelmeBex.AppCore.PIDs
         public IEnumerable<LoggableItemOption> AllDisplayItems
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => this.DisplayItems;
         }
 
         public IEnumerable<WelmeBex.Utilities.LoggableItem> SelectedItems
@@ -242,6 +249,7 @@ namespace WelmeBex.AppCore.PIDs
         void PerformSearch(string text)
         {
             this.searchText = text;
+            this.OnPropertyChanged(nameof(this.DisplayItems));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,7 +33,7 @@ namespace WelmeBex.AppCore.PIDs
         public IEnumerable<object> BindableCategories
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => this.GroupCategories ? this.groupedCategories : this.categories;
         }
             
         internal IEnumerable<LoggableItemCategoryGroup> GroupedCategories
@@ -53,7 +53,7 @@ namespace WelmeBex.AppCore.PIDs
         public bool HasCategories
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => this.categories?.Any() == true;
         }
 
         public bool GroupCategories

@@ -27,7 +27,7 @@ namespace WelmeBex.AppCore.PIDs
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => this.item.Title;
         }
 
         public string Details
@@ -39,7 +39,7 @@ namespace WelmeBex.AppCore.PIDs
         public bool HasDetails
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => !string.IsNullOrEmpty(this.details);
         }
 
         public LoggableItem Item

@@ -24,6 +24,10 @@ namespace WelmeBex.AppCore.PIDs
         {
             this.IsSingleSelection = isSingleSelection;
             this.Categories = categories;
+            foreach (var category in categories)
+            {
+                category.PropertyChanged += this.Category_PropertyChanged;
+            }
 
             this.hasPidDetails = false;
 
@@ -60,8 +64,7 @@ namespace WelmeBex.AppCore.PIDs
             {
                 if (this.IsSingleSelection)
                 {
-                    // Single selection reports only SelectedItem, which this selector's code never
-                    // assigns.
+                    // Single selection reports only SelectedItem, the option chosen last.
                     if (this.SelectedItem is not null)
                     {
                         yield return this.SelectedItem;
@@ -115,6 +118,7 @@ namespace WelmeBex.AppCore.PIDs
             // Re-selecting after the loop leaves exactly one option selected across all
             // categories.
             selectedItem.IsSelected = true;
+            this.SelectedItem = selectedItem.Item;
             this.isHandlingCategoryPropertyChanged = false;
         }
 

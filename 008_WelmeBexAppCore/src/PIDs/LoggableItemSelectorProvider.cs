@@ -2,6 +2,7 @@ using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Enhanced;
+using WelmeBex.OBD2.Interfaces;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
@@ -14,9 +15,27 @@ using WelmeBex.Utilities.VehicleManagement;
 namespace WelmeBex.AppCore.PIDs
 {
     /// <summary>
-    /// An empty static class; it has no members.
+    /// Builds the selectors of the items that can be logged and shown.
     /// </summary>
     public static class LoggableItemSelectorProvider
     {
+        /// <summary>
+        /// A selector of the SAE PIDs that the vehicle supports, those that <paramref name="isItemSelected"/>
+        /// picks selected.
+        /// </summary>
+        public static LoggableItemSelector Create(bool isSingleSelection, IPIDProvider pidProvider, UnitSystem unitSystem, Func<LoggableItem, bool> isItemSelected)
+        {
+            var options = pidProvider.GetNumericSAEPIDs()
+                .Select(pid => new LoggableItemOption(new LoggableItem(pid), pid.Converter?.UnitNames(unitSystem)[0] ?? string.Empty))
+                .ToList();
+            var category = new SupportedByVehicleLoggableItemCategory("SAE PIDs", isSingleSelection, [.. options.Select(option => option.Item.PID)], true) { Items = options };
+            var selector = new LoggableItemSelector(isSingleSelection, [category]);
+            foreach (var option in options.Where(option => isItemSelected(option.Item)))
+            {
+                option.IsSelected = true;
+            }
+
+            return selector;
+        }
     }
 }

@@ -51,7 +51,7 @@ public class LoggableItemSupportService : ILoggableItemSupportService
         Task.FromResult(this.GetPIDProvider().GetSAEPIDs().Contains(item.PID));
 
     /// <summary>
-    /// The PIDs are those of the active vehicle.
+    /// The PIDs are those the connected vehicle supports.
     /// </summary>
-    public IPIDProvider GetPIDProvider() => this.vehicleManagementService;
+    public IPIDProvider GetPIDProvider() => this.scanTool.PIDs;
 }

@@ -27,7 +27,10 @@ namespace WelmeBex.AppCore.PIDs
 
         protected override IEnumerable<LoggableItemOption> FilteredItems
         {
-            get; // need to also filter by if the vehicle supports it
+            // also filtered by whether the vehicle supports it, unless all are shown
+            get => this.displayAllOrVehicleSupportedOption || this.isDisplayingVehicleSupportedOption
+                ? base.FilteredItems
+                : base.FilteredItems.Where(option => this.vehicleSupportedPidFilter.Contains(option.Item.PID));
         }
 
         /// <summary>

@@ -133,6 +133,7 @@ public partial class PIDAlertConfigurationItem
          NotifyLoggableItemChanged();
          OnPropertyChanged();
          OnPropertyChanged(nameof(ShouldShowLocalActiveActionSettings));
+         OnPropertyChanged(nameof(LocalActiveActionSettings));
       }
    }
 
@@ -160,6 +161,7 @@ public partial class PIDAlertConfigurationItem
          NotifyLoggableItemChanged();
          OnPropertyChanged();
          OnPropertyChanged(nameof(ShouldShowLocalInactiveActionSettings));
+         OnPropertyChanged(nameof(LocalInactiveActionSettings));
       }
    }
 

@@ -1,4 +1,3 @@
-using Syncfusion.Maui.DataSource.Extensions;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.OBD2.Interfaces;
 
