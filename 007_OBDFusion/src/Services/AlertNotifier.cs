@@ -1,13 +1,15 @@
 using WelmeBex.AppCore.Alerts;
 using WelmeBex.AppCore.Notifications;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Utilities.TripManagement;
 
 namespace OBDFusion.Services;
 
 /// <summary>
-/// Carries out an alert's actions on MAUI: a notification, a dialog, vibration and speech.
+/// Carries out an alert's actions on MAUI: a notification, a dialog, vibration, speech and an event
+/// of the current trip.
 /// </summary>
-public sealed class AlertNotifier(INotificationService notificationService, IDialogService dialogService) : IAlertNotifier
+public sealed class AlertNotifier(INotificationService notificationService, IDialogService dialogService, ITripManager tripManager) : IAlertNotifier
 {
     public async Task NotifyAlertChangedAsync(AlertState alertState, AlertActionSettings actionSettings)
     {
@@ -28,6 +30,9 @@ public sealed class AlertNotifier(INotificationService notificationService, IDia
 
         if (actionSettings.Vibrate)
             Vibration.Default.Vibrate();
+
+        if (actionSettings.AddTripEvent)
+            tripManager.CreateEvent();
 
         if (alertState.SpeechAlertMessage is not null)
             await TextToSpeech.Default.SpeakAsync(alertState.SpeechAlertMessage);

@@ -150,6 +150,9 @@ public record class AlertActionSettings
         writer.WriteAttributeString(
             AttributeNames.AlertActionType,
             this.actionType.ToString());
+        writer.WriteAttributeString(
+            AttributeNames.SpokenText,
+            this.SpokenText);
     }
 
     /// <summary>
@@ -163,6 +166,7 @@ public record class AlertActionSettings
         // that is stored anyway.
         Enum.TryParse(xmlNode.Attributes?[AttributeNames.AlertActionType]?.Value, out AlertActionType actionType);
         this.actionType = actionType;
+        this.SpokenText = xmlNode.Attributes?[AttributeNames.SpokenText]?.Value;
     }
 
     /// <summary>

@@ -23,6 +23,7 @@ internal static class AttributeNames
     public const string TypeName = "typename";
     public const string IsEnabled = "isenabled";
     public const string AlertActionType = "alertactiontype";
+    public const string SpokenText = "spokentext";
     public const string Threshold = "threshold";
     public const string ThresholdComparison = "thresholdcomparison";
 }
