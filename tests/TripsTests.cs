@@ -79,4 +79,33 @@ public class TripsTests : IDisposable
         Assert.Equal(Math.Round(trip.MaximumSpeed, 1), statistics.Data.Single(d => d.XValue == "Maximum Speed (km/h)").YValue);
         Assert.Empty(Answers.For(errors).Calls);
     }
+
+    [Fact]
+    public async Task FilterChosenInItsPopupListsOnlyTheTripsOfThatTag()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var vehicle = new Vehicle { Id = "7", Name = "Test car", IsActive = true };
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = vehicle;
+        var business = new Trip { VehicleId = "7", StartTime = DateTime.Now.AddHours(-3), EndTime = DateTime.Now.AddHours(-2), Tag = TripTag.Get("Business") };
+        var personal = new Trip { VehicleId = "7", StartTime = DateTime.Now.AddHours(-1), EndTime = DateTime.Now, Tag = TripTag.Get("Personal") };
+        var tripManager = Answers.Of<ITripManager>();
+        Answers.For(tripManager).Results[nameof(ITripManager.GetKnownTripsForVehicleAsync)] = new List<Trip> { business, personal };
+        var dialogs = Answers.Of<IDialogService>();
+        var errors = Answers.Of<IErrorService>();
+        var trips = new TripCollectionViewModel(new ScanTool().UnitSystemProvider, vehicles, tripManager, dialogs, new InlineMainThread(),
+            new AppData(dataDirectory), Answers.Of<WelmeBex.Utilities.Services.IAppInformationService>(), new Preferences(), errors);
+
+        await trips.SelectFilterCommand.ExecuteAsync(null);
+        var filter = (TripFilter)Answers.For(dialogs).Calls.Single(call => call.Name == nameof(IDialogService.DisplayTripFilterConfigurationAsync)).Args[0]!;
+        var popup = new TripFilterViewModel(filter, errors);
+        popup.TripTagIndex = Array.IndexOf(popup.TripTagNames, "Business");
+        await popup.OKCommand.ExecuteAsync(null);
+        await trips.OnPageAppearingAsync();
+        Assert.Same(business, Assert.Single(trips.Models).Trip);
+
+        await trips.ResetFilterCommand.ExecuteAsync(null);
+        Assert.Equal([business, personal], trips.Models.Select(model => model.Trip));
+        Assert.Empty(Answers.For(errors).Calls);
+    }
 }

@@ -77,6 +77,18 @@ public sealed class Screen
         }
     }
 
+    /// <summary>The tabbed page that holds the current page, whose tabs the platform shows.</summary>
+    private TabbedPage? Tabs
+    {
+        get
+        {
+            for (Element? element = CurrentPage; element != null; element = element.Parent)
+                if (element is TabbedPage tabs)
+                    return tabs;
+            return null;
+        }
+    }
+
     public string Print()
     {
         var text = new StringBuilder();
@@ -93,6 +105,8 @@ public sealed class Screen
         }
         Page page = CurrentPage;
         text.AppendLine($"== {page.GetType().Name}: {page.Title}");
+        foreach (Page tab in Tabs?.Children ?? [])
+            text.AppendLine($"  tab: {tab.Title}");
         foreach (var (element, line) in Visible(page))
             text.AppendLine("  " + line);
         return text.ToString().TrimEnd();
@@ -155,6 +169,11 @@ public sealed class Screen
                     return "";
             }
         }
+        if (Tabs?.Children.FirstOrDefault(tab => tab.Title == text) is { } tabPage)
+        {
+            Tabs.CurrentPage = tabPage;
+            return "";
+        }
         return $"No \"{text}\" to tap on this page.";
     }
 
@@ -215,11 +234,14 @@ public sealed class Screen
                 case Button button:
                     yield return (button, $"button: {button.Text}");
                     break;
+                case Picker picker:
+                    yield return (picker, $"picker: {picker.Title}: {picker.SelectedItem}");
+                    break;
                 case InputView input:
                     yield return (input, $"entry: {input.Text}" + (string.IsNullOrEmpty(input.Placeholder) ? "" : $" ({input.Placeholder})"));
                     break;
             }
-            if (child is ItemsView or ListView)
+            if (child is ItemsView or ListView or Picker)
             {
                 foreach (var item in Items((VisualElement)child))
                     yield return (item, "item: " + string.Join(" | ", item.Texts));
@@ -243,7 +265,7 @@ public sealed class Screen
     /// <summary>The items a list shows, each built from the list's item template as the platform does.</summary>
     private IEnumerable<Item> Items(VisualElement list)
     {
-        IEnumerable? source = list switch { ItemsView view => view.ItemsSource, ListView view => view.ItemsSource, _ => null };
+        IEnumerable? source = list switch { ItemsView view => view.ItemsSource, ListView view => view.ItemsSource, Picker view => view.ItemsSource, _ => null };
         DataTemplate? template = list switch { ItemsView view => view.ItemTemplate, ListView view => view.ItemTemplate, _ => null };
         foreach (object data in source ?? Array.Empty<object>())
         {
@@ -274,6 +296,8 @@ public sealed class Screen
         {
             if (view != null && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
                 SendTapped(view);
+            else if (list is Picker picker)
+                picker.SelectedItem = data;
             else if (list is SelectableItemsView selectable)
                 selectable.SelectedItem = data;
             else if (list is ListView listView)

@@ -1,7 +1,12 @@
+using CommunityToolkit.Maui.Extensions;
+using Microsoft.Extensions.DependencyInjection;
+using OBDFusion.Pages.Trips;
+using OBDFusion.Views;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Trips;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Resources.General;
@@ -16,7 +21,7 @@ namespace OBDFusion.Services;
 /// Dialogs on MAUI's alerts, action sheets and prompts of the page shown. A dialog whose page
 /// is not in the app yet throws, for the caller's error handling.
 /// </summary>
-public sealed class DialogService : IDialogService
+public sealed class DialogService(IServiceProvider serviceProvider) : IDialogService
 {
     private int presentedDialogs;
 
@@ -44,6 +49,16 @@ public sealed class DialogService : IDialogService
         {
             Interlocked.Decrement(ref presentedDialogs);
         }
+    }
+
+    /// <summary>
+    /// Shows the view model's popup until the view model asks to close it.
+    /// </summary>
+    private async Task<TViewModel> presentPopupAsync<TViewModel>(TViewModel viewModel, Func<TViewModel, PopupView> createView) where TViewModel : ICloseableAsync
+    {
+        PopupView view = await MainThread.InvokeOnMainThreadAsync(() => createView(viewModel));
+        viewModel.CloseRequested += (_, _) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
+        return await presentAsync(async page => { await page.ShowPopupAsync(view); return viewModel; });
     }
 
     public Task DisplayOKAlert(string title, string message, AlertPriority priority = AlertPriority.Normal) =>
@@ -159,8 +174,12 @@ public sealed class DialogService : IDialogService
 
     public Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null) => throw new NotSupportedException(nameof(DisplayTripTagSelectorAsync));
 
-    public Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) => throw new NotSupportedException(nameof(DisplayTripFilterConfigurationAsync));
+    /// <summary>
+    /// True when the filter was changed, false when the popup was cancelled.
+    /// </summary>
+    public async Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) =>
+        !(await presentPopupAsync(ActivatorUtilities.CreateInstance<TripFilterViewModel>(serviceProvider, tripFilter), viewModel => new TripFilterView(viewModel))).IsCanceled;
 
     public Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter) =>
-        throw new NotSupportedException(nameof(DisplayTripEventSelectionAsync));
+        presentPopupAsync(new TripEventSelectionViewModel(allEventTypes, eventTypesFilter), viewModel => new TripEventSelectionView(viewModel));
 }

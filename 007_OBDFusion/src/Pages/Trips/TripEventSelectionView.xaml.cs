@@ -5,4 +5,8 @@ namespace OBDFusion.Pages.Trips;
 
 public partial class TripEventSelectionView : PopupView
 {
+    public TripEventSelectionView(TripEventSelectionViewModel viewModel) : base(viewModel)
+    {
+        InitializeComponent();
+    }
 }

@@ -5,4 +5,8 @@ namespace OBDFusion.Pages.Trips;
 
 public partial class TripFilterView : PopupView
 {
+    public TripFilterView(TripFilterViewModel viewModel) : base(viewModel)
+    {
+        InitializeComponent();
+    }
 }
