@@ -27,6 +27,12 @@ public partial class TripMapView : ContentView
         this.InitializeComponent();
     }
 
+    public static readonly BindableProperty DisplayMapProperty =
+        BindableProperty.Create(nameof(DisplayMap), typeof(bool), typeof(TripMapView), false, propertyChanged: OnDisplayMapPropertyChanged);
+
+    public static readonly BindableProperty TripProperty =
+        BindableProperty.Create(nameof(Trip), typeof(Trip), typeof(TripMapView), propertyChanged: (bindable, _, newValue) => ((TripMapView)bindable).Trip = (Trip)newValue);
+
     /// <summary>
     /// Sets the trip whose route is shown.
     /// </summary>

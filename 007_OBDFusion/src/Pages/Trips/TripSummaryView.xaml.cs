@@ -2,8 +2,6 @@ namespace OBDFusion.Pages.Trips;
 
 using WelmeBex.Mvvm.ViewModels.Trips;
 
-using Syncfusion.Maui.Charts;
-
 /// <summary>
 /// Trip summary view.
 /// </summary>
@@ -17,6 +15,9 @@ public partial class TripSummaryView : ContentView
     {
         this.InitializeComponent();
     }
+
+    public static readonly BindableProperty TripModelProperty =
+        BindableProperty.Create(nameof(TripModel), typeof(TripModel), typeof(TripSummaryView), propertyChanged: (bindable, _, newValue) => ((TripSummaryView)bindable).TripModel = (TripModel)newValue);
 
     /// <summary>
     /// Sets trip model.
