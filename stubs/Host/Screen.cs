@@ -161,6 +161,9 @@ public sealed class Screen
                         return $"\"{text}\" is disabled.";
                     button.SendClicked();
                     return "";
+                case Switch toggle when SwitchName(toggle) == text:
+                    toggle.IsToggled = !toggle.IsToggled;
+                    return "";
                 case Item item when item.Texts.Contains(text):
                     item.Tap();
                     return "";
@@ -212,6 +215,10 @@ public sealed class Screen
         return root.SendBackButtonPressed() ? "" : "Nothing to go back to.";
     }
 
+    /// <summary>A switch is named by the label before it.</summary>
+    private static string? SwitchName(Switch toggle) =>
+        (toggle.Parent as Layout)?.Children.TakeWhile(child => child != toggle).OfType<Label>().LastOrDefault()?.Text;
+
     private static void SendTapped(View view)
     {
         foreach (var gesture in view.GestureRecognizers.OfType<TapGestureRecognizer>())
@@ -233,6 +240,9 @@ public sealed class Screen
                     break;
                 case Button button:
                     yield return (button, $"button: {button.Text}");
+                    break;
+                case Switch toggle:
+                    yield return (toggle, $"switch: {SwitchName(toggle)}: {(toggle.IsToggled ? "on" : "off")}");
                     break;
                 case Picker picker:
                     yield return (picker, $"picker: {picker.Title}: {picker.SelectedItem}");
