@@ -2,9 +2,8 @@ using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
-using WelmeBex.Core.Extensions;
 using WelmeBex.Mvvm.Core.ViewModels;
-using WelmeBex.Mvvm.ViewModels.Meters;
+using WelmeBex.Utilities.Logging;
 
 namespace WelmeBex.Mvvm.ViewModels.Customize;
 
@@ -20,4 +19,6 @@ public class CustomizeHistoryViewModel : ItemsViewModel<CustomizeHistoryItemsGro
 	}
 
 	public event AsyncEventHandler CloseRequested;
+
+	public Task CloseAsync() => CloseRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask;
 }
