@@ -6,6 +6,9 @@ using WelmeBex.Utilities.VehicleManagement;
 using Xunit;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
 
+// The app's preferences, user PIDs and profiles are process-wide, as on a device: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WelmeBex.Tests;
 
 /// <summary>
