@@ -7,6 +7,7 @@ using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Trips;
+using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Resources.General;
@@ -24,6 +25,8 @@ namespace OBDFusion.Services;
 public sealed class DialogService(IServiceProvider serviceProvider) : IDialogService
 {
     private int presentedDialogs;
+
+    private ConnectionProgressView? connectionProgressView;
 
     private static Page CurrentPage
     {
@@ -90,9 +93,22 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return choice == positiveButtonText ? ThreeButtonAlertResult.Positive : choice == negativeButtonText ? ThreeButtonAlertResult.Negative : ThreeButtonAlertResult.Neutral;
     }
 
-    public Task DisplayConnectionProgressDialog() => throw new NotSupportedException(nameof(DisplayConnectionProgressDialog));
+    /// <summary>
+    /// Shows the scan tool's connection messages, with a button that cancels the connection,
+    /// until it is closed.
+    /// </summary>
+    public Task DisplayConnectionProgressDialog() => MainThread.InvokeOnMainThreadAsync(() =>
+    {
+        var viewModel = new ConnectionProgressViewModel(serviceProvider.GetRequiredService<ScanTool>(), serviceProvider.GetRequiredService<IErrorService>());
+        var view = new ConnectionProgressView(viewModel);
+        viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
+        connectionProgressView = view;
+        // The popup stays up while the connection runs: CloseConnectionProgressDialogAsync closes it.
+        _ = CurrentPage.ShowPopupAsync(view);
+    });
 
-    public Task CloseConnectionProgressDialogAsync() => Task.CompletedTask;
+    public Task CloseConnectionProgressDialogAsync() =>
+        (Interlocked.Exchange(ref connectionProgressView, null)?.BindingContext as ICloseableAsync)?.CloseAsync() ?? Task.CompletedTask;
 
     public Task<IProgressView> DisplayProgressDialog(string statusMessage) => throw new NotSupportedException(nameof(DisplayProgressDialog));
 
