@@ -1,11 +1,13 @@
-using CommunityToolkit.Maui.Views;
+using CommunityToolkit.Maui.Extensions;
 using Microsoft.Extensions.DependencyInjection;
+using OBDFusion.Pages.Trips;
 using OBDFusion.Views;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Trips;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
@@ -53,6 +55,16 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         }
     }
 
+    /// <summary>
+    /// Shows the view model's popup until the view model asks to close it.
+    /// </summary>
+    private async Task<TViewModel> presentPopupAsync<TViewModel>(TViewModel viewModel, Func<TViewModel, PopupView> createView) where TViewModel : ICloseableAsync
+    {
+        PopupView view = await MainThread.InvokeOnMainThreadAsync(() => createView(viewModel));
+        viewModel.CloseRequested += (_, _) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
+        return await presentAsync(async page => { await page.ShowPopupAsync(view); return viewModel; });
+    }
+
     public Task DisplayOKAlert(string title, string message, AlertPriority priority = AlertPriority.Normal) =>
         presentAsync(async page => { await page.DisplayAlertAsync(title, message, Strings.OKText); return true; });
 
@@ -92,7 +104,8 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         var view = new ConnectionProgressView(viewModel);
         viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
         connectionProgressView = view;
-        return CurrentPage.ShowPopupAsync(view);
+        // The popup stays up while the connection runs: CloseConnectionProgressDialogAsync closes it.
+        _ = CurrentPage.ShowPopupAsync(view);
     });
 
     public Task CloseConnectionProgressDialogAsync() =>
@@ -200,8 +213,12 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
 
     public Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null) => throw new NotSupportedException(nameof(DisplayTripTagSelectorAsync));
 
-    public Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) => throw new NotSupportedException(nameof(DisplayTripFilterConfigurationAsync));
+    /// <summary>
+    /// True when the filter was changed, false when the popup was cancelled.
+    /// </summary>
+    public async Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) =>
+        !(await presentPopupAsync(ActivatorUtilities.CreateInstance<TripFilterViewModel>(serviceProvider, tripFilter), viewModel => new TripFilterView(viewModel))).IsCanceled;
 
     public Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter) =>
-        throw new NotSupportedException(nameof(DisplayTripEventSelectionAsync));
+        presentPopupAsync(new TripEventSelectionViewModel(allEventTypes, eventTypesFilter), viewModel => new TripEventSelectionView(viewModel));
 }
