@@ -2,15 +2,12 @@ using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Core.IO;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Views.Base;
 using WelmeBex.OBD2;
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.Commands;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Messages;
-using WelmeBex.Utilities.Resources;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.Sync;
@@ -378,6 +375,13 @@ public partial class SettingsViewModel
 
 public partial class SettingsViewModel
 {
+    /// <summary>
+    /// Raised to show the settings page at an index, animated or not; the settings view shows it.
+    /// </summary>
+    public event Func<int, bool, Task> PageSelectionRequested;
+
+    private Task SelectPageAsync(int pageIndex, bool animated) => PageSelectionRequested?.Invoke(pageIndex, animated) ?? Task.CompletedTask;
+
     [RelayCommand]
     private async Task ShowMenuAsync()
     {

@@ -9,6 +9,22 @@ namespace WelmeBex.Mvvm.Core.Primitives
 	{
 		private bool isSelected;
 
+		public MultipleOptionItem()
+		{
+		}
+
+		public MultipleOptionItem(string name, string label, bool IsDefaultSelected = false)
+		{
+			Name = name;
+			Label = label;
+			isSelected = IsDefaultSelected;
+		}
+
+		/// <summary>
+		/// The text shown for the option; its name when none is given.
+		/// </summary>
+		public string Label { get; set; }
+
 		public string Name { get; set; } = string.Empty;
 
 		public bool IsSelected

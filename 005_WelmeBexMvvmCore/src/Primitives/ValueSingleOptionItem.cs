@@ -13,6 +13,10 @@ namespace WelmeBex.Mvvm.Core.Primitives
 			: base(name, value!)
 			=> Value = value;
 
+		public ValueSingleOptionItem(T value, string name, string details)
+			: this(name, value)
+			=> Details = details;
+
 		public ValueSingleOptionItem(T value)
 			: this(value?.ToString() ?? string.Empty, value)
 		{

@@ -118,6 +118,41 @@ public sealed class DialogService : IDialogService
         };
     }
 
+    public Task DisplayAlertAsync(string title, string message, string buttonText) =>
+        presentAsync(async page => { await page.DisplayAlertAsync(title, message, buttonText); return true; });
+
+    public Task<SingleOptionItem> DisplayPromptSingleOptionSinglePageAsync(string title, SingleOptionItem[] options) => DisplaySingleOptionSelector(title, options);
+
+    public Task<MultipleOptionItem[]> DisplayPromptMultipleOptionSinglePageAsync(string title, bool allowSelectAll, bool allowCancel, MultipleOptionItem[] options) =>
+        DisplayMultipleOptionSelector(title, options);
+
+    /// <summary>
+    /// The task's progress is not drawn; the view only carries its progress and cancellation.
+    /// </summary>
+    public Task<IProgressTaskView> DisplayProgressAsync(bool showTask = false, bool autoDismiss = true, string title = null, int maxProgress = 1) =>
+        Task.FromResult<IProgressTaskView>(new ProgressTaskView());
+
+    private sealed class ProgressTaskView : IProgressTaskView
+    {
+        public IProgress<double> Progress { get; } = new Progress<double>();
+
+        public CancellationTokenSource CancellationTokenSource { get; } = new();
+
+        public Task DismissAsync() => Task.CompletedTask;
+    }
+
+    public async Task<object> DisplayPromptStringAsync(string message, string acceptText, string cancelText, string initialValue, string cancelButtonTitle = null,
+        Func<object, Task<CancelActionResult>> onPreCancel = null, Func<object, object> onCancelActionInOtherThread = null)
+    {
+        string text = await presentAsync(page => page.DisplayPromptAsync(string.Empty, message, acceptText, cancelButtonTitle ?? cancelText, initialValue: initialValue));
+        if (text != null || onPreCancel == null)
+            return text;
+
+        CancelActionResult result = await onPreCancel(null);
+        result.Value = await Task.Run(() => onCancelActionInOtherThread?.Invoke(result));
+        return new CancelInputActionResult { CancelActionResult = result };
+    }
+
     public Task<string> DisplayPromptAsync(string title, string message, string initialValue = null) =>
         presentAsync(page => page.DisplayPromptAsync(title, message, initialValue: initialValue));
 

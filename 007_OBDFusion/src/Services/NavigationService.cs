@@ -45,6 +45,11 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task PushAsync(Type pageType) =>
         MainThread.InvokeOnMainThreadAsync(() => Navigation.PushAsync((Page)ActivatorUtilities.GetServiceOrCreateInstance(serviceProvider, pageType)));
 
+    /// <summary>
+    /// The app has no routes of its own: every route returns to the root page.
+    /// </summary>
+    public Task NavigateToAsync(string route) => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopToRootAsync());
+
     public Task PopAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopAsync());
 
     public Task PopModalAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopModalAsync());

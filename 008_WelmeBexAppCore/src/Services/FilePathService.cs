@@ -37,6 +37,15 @@ public class FilePathService(IDirectoryService directoryService) : IFilePathServ
     public string ApplicationDataDirectory => directoryService.AppDataDirectory;
 
     /// <summary>
+    /// The folder that settings exports are kept in, beside the cloud providers' folders.
+    /// </summary>
+    public DirectoryPath GetRootDirectory(DirectoryIds directoryId) => directoryId switch
+    {
+        DirectoryIds.CloudSyncSettings => new(Path.Combine(directoryService.AppDataDirectory, "CloudSync", "Settings")),
+        _ => throw new ArgumentOutOfRangeException(nameof(directoryId))
+    };
+
+    /// <summary>
     /// The app here packages no database with its build, so there is none to install.
     /// </summary>
     public Task InstallBuildTimePackagedDatabaseAsync() => Task.CompletedTask;

@@ -179,5 +179,33 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         /// <param name="allEventTypes">All enumerable trip events.</param>
         Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter);
-    }
+    
+        /// <summary>
+        /// An alert with one button.
+        /// </summary>
+        Task DisplayAlertAsync(string title, string message, string buttonText);
+
+        /// <summary>
+        /// A choice of one option on a page of its own; null when dismissed.
+        /// </summary>
+        Task<SingleOptionItem> DisplayPromptSingleOptionSinglePageAsync(string title, SingleOptionItem[] options);
+
+        /// <summary>
+        /// A choice of any of the options on a page of its own; gives those selected.
+        /// </summary>
+        Task<MultipleOptionItem[]> DisplayPromptMultipleOptionSinglePageAsync(string title, bool allowSelectAll, bool allowCancel, MultipleOptionItem[] options);
+
+        /// <summary>
+        /// A progress view that stays until it is dismissed.
+        /// </summary>
+        Task<IProgressTaskView> DisplayProgressAsync(bool showTask = false, bool autoDismiss = true, string title = null, int maxProgress = 1);
+
+        /// <summary>
+        /// A text prompt: gives the text entered, or, when cancelled and onPreCancel is given, a
+        /// <see cref="CancelInputActionResult" /> with onPreCancel's result and, as its value,
+        /// what onCancelActionInOtherThread gives.
+        /// </summary>
+        Task<object> DisplayPromptStringAsync(string message, string acceptText, string cancelText, string initialValue, string cancelButtonTitle = null,
+            Func<object, Task<CancelActionResult>> onPreCancel = null, Func<object, object> onCancelActionInOtherThread = null);
+}
 }

@@ -23,6 +23,12 @@ public interface INavigationService
     Task PushAsync(Type pageType);
 
     /// <summary>
+    /// Goes to the page of the route; a route from the root ("//...") returns to the app's first
+    /// page.
+    /// </summary>
+    Task NavigateToAsync(string route);
+
+    /// <summary>
     /// Pops the modal asynchronous.
     /// </summary>
     /// <returns></returns>

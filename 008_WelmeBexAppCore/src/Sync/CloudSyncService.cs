@@ -19,6 +19,13 @@ public class CloudSyncService(IEnumerable<CloudSyncProvider> providers, IDirecto
         }
     }
 
+    public void AddProvider(string httpAddress)
+    {
+        var provider = new WebServiceClient(httpAddress) { SettingsDirectory = Path.Combine(directoryService.AppDataDirectory, "CloudSync", CloudSyncProvider.UsbAccessId) };
+        provider.Initialize();
+        providers.Add(provider);
+    }
+
     public Task<IReadOnlyList<CloudSyncProvider>> GetProvidersAsync() => Task.FromResult<IReadOnlyList<CloudSyncProvider>>(providers);
 
     public Task<T> FindProviderAsync<T>() where T : CloudSyncProvider => Task.FromResult(providers.OfType<T>().FirstOrDefault());

@@ -110,6 +110,13 @@ public abstract partial class DropboxSyncProvider
         }
     }
 
+    public override async Task<CloudFileResult> OpenFileAsync(string path)
+    {
+        EnsureInitializedAndLoggedIn();
+        var response = await client!.Files.DownloadAsync(path);
+        return new CloudFileResult { ResultStream = await response.GetContentAsStreamAsync() };
+    }
+
     public override async Task<bool> DeleteAsync(string path)
     {
         EnsureInitializedAndLoggedIn();

@@ -40,6 +40,15 @@ public class FilesUserRoutes
         return Task.FromResult(new ListFolderResult(entries));
     }
 
+    public Task<DownloadResponse> DownloadAsync(string path)
+    {
+        var localPath = LocalPath(path);
+        if (!File.Exists(localPath))
+            throw new ApiException<DownloadError>(new DownloadError(), $"path/not_found/ '{path}'");
+
+        return Task.FromResult(new DownloadResponse(localPath));
+    }
+
     public Task<DeleteResult> DeleteV2Async(string path)
     {
         var localPath = LocalPath(path);
@@ -97,3 +106,10 @@ public class UploadError;
 public class ListFolderError;
 
 public class DeleteError;
+
+public class DownloadError;
+
+public class DownloadResponse(string localPath)
+{
+    public Task<Stream> GetContentAsStreamAsync() => Task.FromResult<Stream>(File.OpenRead(localPath));
+}

@@ -22,8 +22,17 @@ public interface IFilePathService
 
     string ApplicationDataDirectory { get; }
 
+    DirectoryPath GetRootDirectory(DirectoryIds directoryId);
+
     /// <summary>
     /// Copies the database packaged with the app's build into the database folder.
     /// </summary>
     Task InstallBuildTimePackagedDatabaseAsync();
 }
+
+public enum DirectoryIds
+{
+    CloudSyncSettings
+}
+
+public record DirectoryPath(string AbsolutePath);

@@ -1,9 +1,13 @@
+using System.IO.Compression;
+using WelmeBex.Utilities.Services;
+
 namespace WelmeBex.Utilities.Settings;
 
 /// <summary>
-/// The app's settings on what the device offers it.
+/// The app's settings on what the device offers it, and the export and import of the settings
+/// kept in the app's data folder.
 /// </summary>
-public class ApplicationSettings
+public class ApplicationSettings(Preferences preferences, IDirectoryService directoryService)
 {
     /// <summary>
     /// Raised when a resource that the app reads (a sensor, the location) comes or goes.
@@ -16,4 +20,86 @@ public class ApplicationSettings
     public void Initialize()
     {
     }
+
+    public bool ImportApplicationAllowUsbAccess
+    {
+        get => preferences.Get(nameof(ImportApplicationAllowUsbAccess), false);
+        set => preferences.Set(nameof(ImportApplicationAllowUsbAccess), value);
+    }
+
+    public bool ExportApplicationAllowUsbAccess
+    {
+        get => preferences.Get(nameof(ExportApplicationAllowUsbAccess), false);
+        set => preferences.Set(nameof(ExportApplicationAllowUsbAccess), value);
+    }
+
+    public string ExportLocalPath
+    {
+        get => preferences.Get(nameof(ExportLocalPath), string.Empty);
+        set => preferences.Set(nameof(ExportLocalPath), value);
+    }
+
+    public string ExportDefaultFilename
+    {
+        get => preferences.Get(nameof(ExportDefaultFilename), "settings");
+        set => preferences.Set(nameof(ExportDefaultFilename), value);
+    }
+
+    /// <summary>
+    /// The folder of the app's data that each part of the settings is kept in.
+    /// </summary>
+    private string FolderOf(SettingsImportOptions option) => option switch
+    {
+        SettingsImportOptions.Settings => Path.GetDirectoryName(directoryService.GetConfigurationFilePath(ConfigurationFileDesignations.UnitSystem)),
+        SettingsImportOptions.CloudSettings => Path.Combine(directoryService.AppDataDirectory, "CloudSync"),
+        SettingsImportOptions.ScreenBuilderViews => directoryService.DashboardDirectory,
+        _ => Path.Combine(directoryService.AppDataDirectory, option.ToString())
+    };
+
+    /// <summary>
+    /// An archive with the files of each part chosen, each under the part's name.
+    /// </summary>
+    public async Task<Stream> ExportEverythingAsync(SettingsImportOptions options, IProgress<double> progress, CancellationToken cancellationToken)
+    {
+        var stream = new MemoryStream();
+        using (var archive = new ZipArchive(stream, ZipArchiveMode.Create, leaveOpen: true))
+        {
+            foreach (var option in Enum.GetValues<SettingsImportOptions>().Where(option => options.HasFlag(option)))
+            {
+                cancellationToken.ThrowIfCancellationRequested();
+                var folder = FolderOf(option);
+                if (Directory.Exists(folder))
+                    foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                        await Task.Run(() => archive.CreateEntryFromFile(file, $"{option}/{Path.GetRelativePath(folder, file).Replace('\\', '/')}"), cancellationToken);
+                progress?.Report(1);
+            }
+        }
+        stream.Position = 0;
+        return stream;
+    }
+
+    /// <summary>
+    /// Writes the files of each part chosen back into its folder; gives a line per part.
+    /// </summary>
+    public async Task<IReadOnlyList<string>> ImportEverythingAsync(Stream stream, SettingsImportOptions options, IProgress<double> progress, CancellationToken cancellationToken)
+    {
+        var log = new List<string>();
+        using var archive = new ZipArchive(stream, ZipArchiveMode.Read);
+        foreach (var option in Enum.GetValues<SettingsImportOptions>().Where(option => options.HasFlag(option)))
+        {
+            cancellationToken.ThrowIfCancellationRequested();
+            var entries = archive.Entries.Where(entry => entry.FullName.StartsWith(option + "/") && entry.Name.Length > 0).ToList();
+            foreach (var entry in entries)
+            {
+                var path = Path.Combine(FolderOf(option), entry.FullName[(option.ToString().Length + 1)..]);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                await Task.Run(() => entry.ExtractToFile(path, overwrite: true), cancellationToken);
+            }
+            log.Add($"{option}: {entries.Count} files");
+            progress?.Report(1);
+        }
+        return log;
+    }
+
+    public static string GetImportLog(IReadOnlyList<string> importLog, string separator) => string.Join(separator, importLog);
 }

@@ -76,7 +76,15 @@ public abstract class CloudSyncProvider
 
     public abstract Task<List<FileNamePath>> GetFileNamesAndPath(string path);
 
+    public Task<List<FileNamePath>> GetFileNamesAndPath(CancellationToken cancellationToken, string path)
+    {
+        cancellationToken.ThrowIfCancellationRequested();
+        return GetFileNamesAndPath(path);
+    }
+
     public abstract Task<bool> DeleteAsync(string path);
+
+    public abstract Task<CloudFileResult> OpenFileAsync(string path);
 
     /// <summary>
     /// The folder of the provider that uploaded files go to.

@@ -9,3 +9,11 @@ public class FileNamePath
 
     public string Path { get; set; }
 }
+
+/// <summary>
+/// A file read from a cloud provider.
+/// </summary>
+public class CloudFileResult
+{
+    public Stream ResultStream { get; init; }
+}
