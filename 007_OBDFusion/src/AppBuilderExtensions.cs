@@ -144,6 +144,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.SettingsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Appearance.LayoutAppearanceViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Appearance.NavigationAppearanceViewModel>();
         builder.Services.AddTransient<ExtrasCategoriesViewModel>();
         builder.Services.AddTransient<ExtrasCategoryViewModel>();
         builder.Services.AddTransient<ExtrasProductViewModel>();
@@ -169,6 +172,11 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripCollectionPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
+
+        // The settings' categories.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.AppearancePage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.LayoutAppearancePage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.NavigationAppearancePage>();
 
         // The monitors' tabs.
         builder.Services.AddTransient<IMReadinessPage>();

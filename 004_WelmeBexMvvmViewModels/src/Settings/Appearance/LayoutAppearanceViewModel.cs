@@ -84,6 +84,14 @@ public partial class LayoutAppearanceViewModel : ObservableViewModel
         }
     }
 
+    /// <summary>
+    /// The layout's page sets the mode chosen under this name.
+    /// </summary>
+    public AppNavigationMode Orientation
+    {
+        set => SelectedNavigationMode = value;
+    }
+
     private bool CanApplyChanges => selectedNavigationMode != preferences.AppNavigationMode;
 
     /// <inheritdoc cref="LayoutAppearanceViewModel"/>

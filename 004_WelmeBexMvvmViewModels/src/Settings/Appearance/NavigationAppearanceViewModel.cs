@@ -64,6 +64,11 @@ public partial class NavigationAppearanceViewModel : ObservableViewModel
         pageOrderChanged = false;
     }
 
+    /// <summary>
+    /// Leaving the page applies the order the items were put in.
+    /// </summary>
+    public void OnNavigatedFrom() => ApplyChanges();
+
     /// <inheritdoc cref="NavigationAppearanceViewModel"/>
     public void ApplyChanges()
     {

@@ -1,10 +1,4 @@
-using Microsoft.Maui;
-using Microsoft.Maui.Storage;
-using WelmeBex.Maui.Themes;
-using WelmeBex.Mvvm.Shared;
-using WelmeBex.Resources;
-using WelmeBex.Utilities.Exceptions;
-using WelmeBex.Utilities.Settings;
+using WelmeBex.Mvvm.ViewModels.Settings;
 
 namespace OBDFusion.Pages.Settings;
 
@@ -15,5 +9,7 @@ public partial class SettingsCategoryView : ContentView
     /// </summary>
     public SettingsCategoryView(SettingsCategoryViewModel viewModel)
     {
+        BindingContext = viewModel;
+        InitializeComponent();
     }
 }

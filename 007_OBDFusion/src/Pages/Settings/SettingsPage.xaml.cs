@@ -1,6 +1,5 @@
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core;
-using WelmeBex.Mvvm.Core.Services;
 using WelmeBex.Mvvm.ViewModels;
 using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.Resources;
@@ -16,7 +15,7 @@ public class SettingsPage : SettingsCategoryPage
         // model.
         var host = new SettingsControlHost(navigationService, errorService);
         // The host is a local variable, so this page keeps no reference to it after the
-        // constructor.
-        host.StartHostingControl(new SettingsView(viewModel));
+        // constructor; the view it hosts is the page's content.
+        Content = host.StartHostingControl(new SettingsView(viewModel));
     }
 }

@@ -13,6 +13,10 @@ AppearancePage : SettingsCategoryPage
 	AppearancePage(INavigationService navigationService, IErrorService errorService)
 		: base(navigationService, errorService)
 	{
+        Title = "Appearance";
+        Categories.Add(Category<LayoutAppearancePage>("Layout"));
+        Categories.Add(Category<NavigationAppearancePage>("Navigation"));
+        InitializeComponent();
         return;
 
 	}

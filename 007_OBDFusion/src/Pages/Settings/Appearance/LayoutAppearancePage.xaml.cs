@@ -1,7 +1,5 @@
-using OBDFusion.Controls;
-using OBDFusion.Helpers;
-
 using WelmeBex.Mvvm.ViewModels.Settings.Appearance;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.Utilities.Settings;
 
 

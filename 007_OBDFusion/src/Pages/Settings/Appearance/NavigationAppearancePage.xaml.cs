@@ -1,5 +1,4 @@
 using Microsoft.Maui.Controls.Xaml;
-using OBDFusion.Helpers;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.Mvvm.ViewModels.Settings.Appearance;
 
