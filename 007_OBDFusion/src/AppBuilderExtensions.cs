@@ -93,6 +93,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<ILicenseService, LicenseService>();
         builder.Services.AddSingleton<IDeviceInformationService, DeviceInformationService>();
         builder.Services.AddSingleton<IDialogService, DialogService>();
+        builder.Services.AddSingleton<ICustomerSupportService, MauiCustomerSupportService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
@@ -115,6 +116,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IEnhancedDiagnosticService, EnhancedDiagnosticService>();
         builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
         builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
+        builder.Services.AddSingleton<CloudSyncProvider, MauiDropboxSyncProvider>();
         builder.Services.AddSingleton<ICloudSyncService, CloudSyncService>();
         builder.Services.AddSingleton<ICarScreenService, CarScreenService>();
         builder.Services.AddSingleton<IAppLifecycleService, AppLifecycleService>();
@@ -174,6 +176,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
 
         // The settings' categories.
+        builder.Services.AddTransient<CloudSettingsPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.AppearancePage>();
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.LayoutAppearancePage>();
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.NavigationAppearancePage>();

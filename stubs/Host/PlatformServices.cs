@@ -18,12 +18,44 @@ public static class PlatformServices
         Set(typeof(Preferences), "SetDefault", new HostPreferences(Path.Combine(dataDirectory, "preferences.json")));
         Set(typeof(AppInfo), "SetCurrent", new HostAppInfo());
         Set(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
+        Set(typeof(WebAuthenticator), "SetDefault", new HostWebAuthenticator());
+        Set(typeof(Email), "SetDefault", new HostEmail());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
 
     private static void Set(Type type, string setter, object implementation) =>
         type.GetMethod(setter, BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [implementation]);
+
+    /// <summary>
+    /// The browser's part of a sign-in: the sign-in is taken as agreed, and the app's callback gets
+    /// a new code and the request's state.
+    /// </summary>
+    private sealed class HostWebAuthenticator : IWebAuthenticator
+    {
+        public Task<WebAuthenticatorResult> AuthenticateAsync(WebAuthenticatorOptions webAuthenticatorOptions) => AuthenticateAsync(webAuthenticatorOptions, default);
+
+        public Task<WebAuthenticatorResult> AuthenticateAsync(WebAuthenticatorOptions webAuthenticatorOptions, CancellationToken cancellationToken)
+        {
+            string state = webAuthenticatorOptions.Url!.Query.TrimStart('?').Split('&').Where(p => p.StartsWith("state=")).Select(p => Uri.UnescapeDataString(p[6..])).FirstOrDefault() ?? "";
+            return Task.FromResult(new WebAuthenticatorResult(new Dictionary<string, string> { ["code"] = Guid.NewGuid().ToString("N"), ["state"] = state }));
+        }
+    }
+
+    /// <summary>
+    /// The e-mail composer: the message is printed.
+    /// </summary>
+    private sealed class HostEmail : IEmail
+    {
+        public bool IsComposeSupported => true;
+
+        public Task ComposeAsync(EmailMessage? message)
+        {
+            Console.WriteLine($"== Email to {string.Join(", ", message!.To ?? [])}: {message.Subject} ({message.Attachments?.Count ?? 0} attachments)");
+            Console.WriteLine(message.Body);
+            return Task.CompletedTask;
+        }
+    }
 
     private sealed class HostFileSystem(string dataDirectory) : IFileSystem
     {

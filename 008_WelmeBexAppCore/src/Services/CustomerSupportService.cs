@@ -1,9 +1,6 @@
-using static WelmeBex.Utilities.Logging.LoggingConstants;
 using System.Text.Json;
 using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Primitives;
-using WelmeBex.Debug;
-using WelmeBex.Utilities.ChangeTracking;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
@@ -53,6 +50,60 @@ namespace WelmeBex.AppCore.Services
         );
 
         protected abstract Dictionary<string, string> GetPlatformDeviceInformation();
+
+        /// <summary>
+        /// The debug log that the error service writes while debug logging is on.
+        /// </summary>
+        private string DebugLogFilePath => Path.Combine(directoryService.AppDataDirectory, "FieldLoggerDebug.log");
+
+        /// <summary>
+        /// Mails the debug log to the debug address.
+        /// </summary>
+        public Task SendDebugLogAsync() => OpenEmailFeedbackClientAsync(new EmailFeedbackOptions
+        {
+            ToEmailAddress = DebugLogEmailAddress,
+            SubjectPostFix = "Debug Log",
+            IncludeDebugLog = true,
+            IncludeDeviceInformation = true
+        });
+
+        /// <summary>
+        /// Opens an e-mail to support with the app's, the device's and the active vehicle's
+        /// details and, when asked, the debug log attached.
+        /// </summary>
+        public async Task OpenEmailFeedbackClientAsync(EmailFeedbackOptions options = null)
+        {
+            options ??= new EmailFeedbackOptions { IncludeDeviceInformation = true };
+            try
+            {
+                if (!CanSendEmail)
+                {
+                    await dialogService.DisplayOKAlert(Resources.General.Strings.ErrorCaption, NoEmailClientsAvailableErrorMessage);
+                    return;
+                }
+
+                var information = new Dictionary<string, string>
+                {
+                    ["App"] = $"{appInformationService.AppName} {appInformationService.Version}",
+                    ["Platform"] = appInformationService.PlatformName
+                };
+                if (options.IncludeDeviceInformation)
+                {
+                    foreach (var (name, value) in GetPlatformDeviceInformation())
+                        information[name] = value;
+                    information["Vehicle"] = vehicleManagementService.ActiveVehicle?.Name ?? string.Empty;
+                }
+
+                string[] attachments = options.IncludeDebugLog && File.Exists(DebugLogFilePath) ? [DebugLogFilePath] : null;
+                string subject = string.IsNullOrEmpty(options.SubjectPostFix) ? appInformationService.AppName : $"{appInformationService.AppName} {options.SubjectPostFix}";
+                await SendEmailMessageAsync([options.ToEmailAddress ?? SupportEmailAddress], subject,
+                    JsonSerializer.Serialize(information, new JsonSerializerOptions { WriteIndented = true }), attachments);
+            }
+            catch (Exception ex)
+            {
+                errorService.ShowError(ex);
+            }
+        }
 
         protected CustomerSupportService
         (

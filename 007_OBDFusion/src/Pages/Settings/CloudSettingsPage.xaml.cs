@@ -1,10 +1,4 @@
-using CommunityToolkit.Mvvm.Messaging;
-using OBDFusion.Messages;
-using OBDFusion.Pages.Common;
-using OBDFusion.PageModels.Settings;
-using OBDFusion.Services;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Mvvm.Views;
 using WelmeBex.Utilities.Sync;
 
 namespace OBDFusion.Pages.Settings;
@@ -14,14 +8,50 @@ namespace OBDFusion.Pages.Settings;
 /// </summary>
 public class CloudSettingsPage : ContentPage
 {
+    private readonly ICloudSyncService cloudSyncService;
+    private readonly IDialogService dialogService;
+    private readonly IErrorService errorService;
+
     public CloudSettingsPage(ICloudSyncService cloudSyncService, IDialogService dialogService,
         IErrorService errorService)
     {
-        // Sets only the page title; the injected services are not stored here.
+        this.cloudSyncService = cloudSyncService;
+        this.dialogService = dialogService;
+        this.errorService = errorService;
         Title = "Cloud Sync";
+        CreateAndSetContent();
     }
 
+    /// <summary>
+    /// A row per provider: its state, its sign-in and whether CSV logs are synced.
+    /// </summary>
     private void CreateAndSetContent()
     {
+        var layout = new VerticalStackLayout();
+        foreach (var provider in cloudSyncService.GetProvidersAsync().Result)
+        {
+            var state = new Label { Text = $"{provider.Name}: {(provider.IsAuthorized ? "signed in" : "not signed in")}" };
+            var signIn = new Button { Text = $"Sign In to {provider.Name}" };
+            signIn.Clicked += async (_, _) =>
+            {
+                try
+                {
+                    await Task.Run(provider.Connect);
+                    state.Text = $"{provider.Name}: {(provider.IsAuthorized ? "signed in" : "not signed in")}";
+                    await dialogService.DisplayOKAlert(provider.Name, state.Text);
+                }
+                catch (Exception ex)
+                {
+                    errorService.ShowError(ex);
+                }
+            };
+            var syncCsvLogs = new Switch { IsToggled = provider.SyncCsvLogs };
+            syncCsvLogs.Toggled += (_, e) => provider.SyncCsvLogs = e.Value;
+            layout.Add(state);
+            layout.Add(signIn);
+            layout.Add(new Label { Text = "Sync CSV Logs" });
+            layout.Add(syncCsvLogs);
+        }
+        Content = layout;
     }
 }
