@@ -96,6 +96,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<ICustomerSupportService, MauiCustomerSupportService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
+        builder.Services.AddSingleton<IPermissionService, PermissionService>();
+        builder.Services.AddSingleton<IScanToolHelperService, ScanToolHelperService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
@@ -180,6 +182,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.AppearancePage>();
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.LayoutAppearancePage>();
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.NavigationAppearancePage>();
+
+        // The adapter's settings and connecting.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.CommunicationsPage>();
 
         // The monitors' tabs.
         builder.Services.AddTransient<IMReadinessPage>();

@@ -1,46 +1,40 @@
-// Stands in for CommunityToolkit.Maui's popup (package not served here; a platform draws it over
-// the page): the popup's content is shown as a modal page over the page that opens it, until the
-// popup is closed.
+// Stands in for CommunityToolkit.Maui's Popup (CommunityToolkit.Maui.Views): a view shown over
+// the current page until it is closed. Here it shows as a modal page that holds the view.
 namespace CommunityToolkit.Maui.Views
 {
     public class Popup : ContentView
     {
+        private Page? host;
         private readonly TaskCompletionSource closed = new();
-        private ContentPage? page;
 
         /// <summary>
         /// Completes when the popup is closed.
         /// </summary>
-        internal Task Closed => closed.Task;
+        public Task Closed => closed.Task;
 
-        internal async Task OpenAsync(Page owner)
+        /// <summary>
+        /// Closes the popup: its page leaves the modal stack.
+        /// </summary>
+        public Task CloseAsync()
         {
-            page = new ContentPage { Content = this };
-            await owner.Navigation.PushModalAsync(page);
+            Page? page = host;
+            host = null;
+            closed.TrySetResult();
+            return page is null ? Task.CompletedTask : page.Navigation.PopModalAsync(false);
         }
 
-        public async Task CloseAsync()
+        internal Task ShowOnAsync(Page page)
         {
-            if (page is { Navigation.ModalStack.Count: > 0 } && page.Navigation.ModalStack[^1] == page)
-                await page.Navigation.PopModalAsync();
-            closed.TrySetResult();
+            host = new ContentPage { Content = this, BindingContext = BindingContext };
+            return page.Navigation.PushModalAsync(host, false);
         }
     }
-}
-
-namespace CommunityToolkit.Maui.Extensions
-{
-    using CommunityToolkit.Maui.Views;
 
     public static class PopupExtensions
     {
         /// <summary>
-        /// Shows the popup over the page; completes when it is closed.
+        /// Shows the popup over the page.
         /// </summary>
-        public static async Task ShowPopupAsync(this Page page, Popup popup)
-        {
-            await popup.OpenAsync(page);
-            await popup.Closed;
-        }
+        public static Task ShowPopupAsync(this Page page, Popup popup) => popup.ShowOnAsync(page);
     }
 }

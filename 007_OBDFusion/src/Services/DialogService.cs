@@ -1,12 +1,13 @@
-using CommunityToolkit.Maui.Extensions;
 using Microsoft.Extensions.DependencyInjection;
 using OBDFusion.Pages.Trips;
+using CommunityToolkit.Maui.Views;
 using OBDFusion.Views;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Trips;
+using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Resources.General;
@@ -24,6 +25,8 @@ namespace OBDFusion.Services;
 public sealed class DialogService(IServiceProvider serviceProvider) : IDialogService
 {
     private int presentedDialogs;
+
+    private ConnectionProgressView? connectionProgressView;
 
     private static Page CurrentPage
     {
@@ -58,7 +61,7 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     {
         PopupView view = await MainThread.InvokeOnMainThreadAsync(() => createView(viewModel));
         viewModel.CloseRequested += (_, _) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
-        return await presentAsync(async page => { await page.ShowPopupAsync(view); return viewModel; });
+        return await presentAsync(async page => { await page.ShowPopupAsync(view); await view.Closed; return viewModel; });
     }
 
     public Task DisplayOKAlert(string title, string message, AlertPriority priority = AlertPriority.Normal) =>
@@ -90,9 +93,21 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return choice == positiveButtonText ? ThreeButtonAlertResult.Positive : choice == negativeButtonText ? ThreeButtonAlertResult.Negative : ThreeButtonAlertResult.Neutral;
     }
 
-    public Task DisplayConnectionProgressDialog() => throw new NotSupportedException(nameof(DisplayConnectionProgressDialog));
+    /// <summary>
+    /// Shows the scan tool's connection messages, with a button that cancels the connection,
+    /// until it is closed.
+    /// </summary>
+    public Task DisplayConnectionProgressDialog() => MainThread.InvokeOnMainThreadAsync(() =>
+    {
+        var viewModel = new ConnectionProgressViewModel(serviceProvider.GetRequiredService<ScanTool>(), serviceProvider.GetRequiredService<IErrorService>());
+        var view = new ConnectionProgressView(viewModel);
+        viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
+        connectionProgressView = view;
+        return CurrentPage.ShowPopupAsync(view);
+    });
 
-    public Task CloseConnectionProgressDialogAsync() => Task.CompletedTask;
+    public Task CloseConnectionProgressDialogAsync() =>
+        (Interlocked.Exchange(ref connectionProgressView, null)?.BindingContext as ICloseableAsync)?.CloseAsync() ?? Task.CompletedTask;
 
     public Task<IProgressView> DisplayProgressDialog(string statusMessage) => throw new NotSupportedException(nameof(DisplayProgressDialog));
 
