@@ -149,6 +149,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.SettingsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.InformationViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Appearance.LayoutAppearanceViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Appearance.NavigationAppearanceViewModel>();
         builder.Services.AddTransient<ExtrasCategoriesViewModel>();
@@ -178,7 +180,11 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
 
         // The settings' categories.
+        builder.Services.AddTransient<GeneralPage>();
         builder.Services.AddTransient<CloudSettingsPage>();
+        builder.Services.AddTransient<AboutPage>();
+        builder.Services.AddTransient<InformationPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Common.ContactSupportInformationPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.AppearancePage>();
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.LayoutAppearancePage>();
         builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.NavigationAppearancePage>();

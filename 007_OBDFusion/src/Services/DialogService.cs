@@ -219,8 +219,26 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return vehicles.FirstOrDefault(v => v.Name == choice) ?? (requireVehicleSelection ? activeVehicle : null);
     }
 
-    public Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync() =>
-        throw new NotSupportedException(nameof(DisplayContactSupportInformationPromptAsync));
+    /// <summary>
+    /// The contact support page, modal until its OK or Cancel; null when cancelled.
+    /// </summary>
+    public async Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync()
+    {
+        var viewModel = ActivatorUtilities.CreateInstance<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>(serviceProvider);
+        var closed = new TaskCompletionSource();
+        viewModel.CloseRequested += async (_, _) =>
+        {
+            await MainThread.InvokeOnMainThreadAsync(() => CurrentPage.Navigation.PopModalAsync());
+            closed.TrySetResult();
+        };
+        await presentAsync(async page =>
+        {
+            await page.Navigation.PushModalAsync(ActivatorUtilities.CreateInstance<OBDFusion.Pages.Common.ContactSupportInformationPage>(serviceProvider, viewModel));
+            return true;
+        });
+        await closed.Task;
+        return viewModel.IsCanceled ? null : viewModel.Information;
+    }
 
     public Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null) => throw new NotSupportedException(nameof(DisplayTripTagSelectorAsync));
 

@@ -1,9 +1,7 @@
 using System;
-using CommunityToolkit.Maui.Markup;
+
 using WelmeBex.AppCore.Services;
-using WelmeBex.Mvvm.ViewModels.Devices;
 using WelmeBex.Mvvm.ViewModels.Support;
-using WelmeBex.OBD2.Devices;
 
 namespace OBDFusion.Pages.Common;
 

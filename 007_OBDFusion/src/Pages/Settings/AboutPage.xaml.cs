@@ -1,9 +1,5 @@
-using OBDFusion.PageModels.Setup;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Mvvm.Views;
-using WelmeBex.Utilities.Version;
-using Syncfusion.Maui.Expander;
-using Syncfusion.Maui.ListView;
+using WelmeBex.Resources.General;
 
 namespace OBDFusion.Pages.Settings;
 
@@ -25,4 +21,15 @@ public class AboutPage : SettingsCategoryPage
     }
 
     #endregion
+
+    /// <summary>
+    /// The app's information, its terms of use and its help.
+    /// </summary>
+    private void BuildPage()
+    {
+        Categories.Add(Category<InformationPage>("Information"));
+        Categories.Add(new(ErrorService) { Name = "Terms of Use", IsNavigation = true, OnSelectedAsync = () => NavigationService.View.OpenTermsOfUseAsync(false) });
+        Categories.Add(new(ErrorService) { Name = Strings.HelpText, IsNavigation = true, OnSelectedAsync = () => NavigationService.Help.OpenHelpCategoryPageAsync() });
+        InitializeComponent();
+    }
 }

@@ -18,7 +18,10 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
 
         view.Show(
         [
-            category<AppearancePage>("Appearance")
+            category<GeneralPage>("General"),
+            category<AppearancePage>("Appearance"),
+            category<CloudSettingsPage>("Cloud Sync"),
+            category<AboutPage>("About")
         ]);
         return view;
     }
