@@ -12,6 +12,10 @@ using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
 using AppResources = WelmeBex.Resources.AppResources;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
+using WelmeBex.InAppPurchasing;
+using WelmeBex.Mvvm.ViewModels.Settings.Appearance;
+using WelmeBex.Utilities.Services;
+using WelmeBex.Utilities.Settings;
 using Xunit;
 
 namespace WelmeBex.Tests;
@@ -152,5 +156,74 @@ public class ViewModelsSettingsTests : IDisposable
         public Task OpenExtrasProductPageAsync(IInAppProductViewModel product) => throw new NotSupportedException();
         public Task OpenCarScreenScreensConfigurationPageAsync() => throw new NotSupportedException();
         public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => throw new NotSupportedException();
+    }
+
+    [Fact]
+    public async Task LayoutIsKeptOnlyWhenTheRestartIsAgreed()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var preferences = new Preferences { AppNavigationMode = AppNavigationMode.NavigationPage };
+        var dialogs = Answers.Of<IDialogService>();
+        var layout = new LayoutAppearanceViewModel(preferences, Answers.Of<IDeviceInformationService>(), dialogs, Answers.Of<IErrorService>());
+
+        layout.SelectedNavigationMode = AppNavigationMode.Shell;
+        await layout.ApplyChangesCommand.ExecuteAsync(null);
+        Assert.Equal(AppNavigationMode.NavigationPage, layout.SelectedNavigationMode);
+
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
+        layout.SelectedNavigationMode = AppNavigationMode.Shell;
+        await layout.ApplyChangesCommand.ExecuteAsync(null);
+        Assert.Equal(AppNavigationMode.Shell, new Preferences().AppNavigationMode);
+        preferences.AppNavigationMode = AppNavigationMode.NavigationPage;
+    }
+
+    [Fact]
+    public async Task SettingsExportedAreImportedIntoTheirFolders()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var settings = new ApplicationSettings(new Preferences(), new InAppPurchasingTests.AppFolders(directory));
+        var login = Path.Combine(directory, "CloudSync", "dropbox", "dropbox.json");
+        Directory.CreateDirectory(Path.GetDirectoryName(login)!);
+        File.WriteAllText(login, "{}");
+
+        using var archive = await settings.ExportEverythingAsync(SettingsImportOptions.CloudSettings | SettingsImportOptions.Settings, null, default);
+        Directory.Delete(Path.Combine(directory, "CloudSync"), true);
+        var log = await settings.ImportEverythingAsync(archive, SettingsImportOptions.CloudSettings, null, default);
+
+        Assert.Equal("{}", File.ReadAllText(login));
+        Assert.Equal(["CloudSettings: 1 files"], log);
+    }
+
+    private sealed class MailingSupport(IAppInformationService appInformation, IVehicleManagementService vehicles, IDirectoryService folders)
+        : CustomerSupportService(new Preferences(), null!, appInformation, vehicles, Answers.Of<IDialogService>(), folders, Answers.Of<IInAppPurchaseService>(), Answers.Of<IErrorService>())
+    {
+        public List<(List<string> To, string Subject, string Body, string[] Attachments)> Mails { get; } = [];
+
+        public override bool CanSendEmail => true;
+
+        protected override Task SendEmailMessageAsync(List<string> toAddresses, string subject, string body, string[] attachmentFilePaths = null!)
+        {
+            Mails.Add((toAddresses, subject, body, attachmentFilePaths));
+            return Task.CompletedTask;
+        }
+
+        protected override Dictionary<string, string> GetPlatformDeviceInformation() => new() { ["Model"] = "Test device" };
+    }
+
+    [Fact]
+    public async Task DebugLogIsMailedWithTheDeviceAndVehicle()
+    {
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = "1", Name = "Test car" };
+        File.WriteAllText(Path.Combine(directory, "FieldLoggerDebug.log"), "debug");
+        var support = new MailingSupport(new InAppPurchasingTests.AppInformation(), vehicles, new InAppPurchasingTests.AppFolders(directory));
+
+        await support.SendDebugLogAsync();
+
+        var mail = Assert.Single(support.Mails);
+        Assert.Equal(["debug@carsoftware.example"], mail.To);
+        Assert.Contains("Test car", mail.Body);
+        Assert.Contains("Test device", mail.Body);
+        Assert.Single(mail.Attachments);
     }
 }
