@@ -19,6 +19,7 @@ namespace WelmeBex.Tests;
 /// <summary>
 /// The settings screens' view models, joined as the app's navigation joins them.
 /// </summary>
+[Collection(nameof(UserPIDManager))]
 public class ViewModelsSettingsTests : IDisposable
 {
     private readonly string directory = Directory.CreateTempSubdirectory().FullName;

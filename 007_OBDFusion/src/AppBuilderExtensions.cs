@@ -154,6 +154,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.VehicleEditorViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.ManuallyAddVehicleViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.UserDefinedPidsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.UserDefinedPidEditorViewModel>();
         return builder;
     }
 
@@ -180,6 +184,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsPage>();
         builder.Services.AddTransient<OnBoardMonitoringPage>();
         builder.Services.AddTransient<VehicleInformationPage>();
+
+        // The vehicles' and user-defined PIDs' pages that the settings open.
+        builder.Services.AddTransient<VehicleEditorPage>();
+        builder.Services.AddTransient<UserDefinedPidsPage>();
         return builder;
     }
 }

@@ -251,7 +251,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public string Make
         {
-            get => activeVehicle.Make;
+            get => activeVehicle?.Make;
             set
             {
                 if (activeVehicle.Make != value)
@@ -264,7 +264,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public string Model
         {
-            get => activeVehicle.Model;
+            get => activeVehicle?.Model;
             set
             {
                 if (activeVehicle.Model != value)
@@ -277,7 +277,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public string Option
         {
-            get => activeVehicle.Option;
+            get => activeVehicle?.Option;
             set
             {
                 if (activeVehicle.Option != value)
@@ -290,7 +290,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public VehicleType VehicleType
         {
-            get => activeVehicle.VehicleType;
+            get => activeVehicle?.VehicleType ?? VehicleType.Unspecified;
             set
             {
                 if (activeVehicle.VehicleType != value)
@@ -304,7 +304,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public PowertrainType PowertrainType
         {
-            get => activeVehicle.PowertrainType;
+            get => activeVehicle?.PowertrainType ?? PowertrainType.Unspecified;
             set
             {
                 if (activeVehicle.PowertrainType != value)
@@ -326,7 +326,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public UserFuelType FuelType
         {
-            get => activeVehicle.FuelType;
+            get => activeVehicle?.FuelType ?? default;
             set
             {
                 if (activeVehicle.FuelType != value)
@@ -584,6 +584,11 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         }
 
         public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        /// <summary>
+        /// Closes the editor where it was opened as a modal page.
+        /// </summary>
+        public Task ClosePage() => navigationService.PopModalAsync();
 
         public Task OnPageUnloadedAsync() => Task.CompletedTask;
 

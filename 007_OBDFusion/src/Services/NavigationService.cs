@@ -8,6 +8,7 @@ using WelmeBex.Dashboards;
 using WelmeBex.Graphing;
 using WelmeBex.InAppPurchasing;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.OBD2.Parameters;
@@ -78,6 +79,8 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     public IPageAppearingAwaiter GetPageAppearingAwaiter() => new PageAppearingAwaiter(Navigation.NavigationStack.LastOrDefault() ?? Application.Current!.Windows[0].Page!);
 
+    public void Navigate(ScreenLaunchLocation location) => Navigation.PopToRootAsync();
+
     public void DisplayLicenseAgreement(Action accepted)
     {
         var licensePage = serviceProvider.GetRequiredService<LicensePage>();
@@ -98,9 +101,18 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     private async Task<T> openForResultAsync<T>(string pageName, params object[] arguments)
     {
-        await openAsync(pageName, true, arguments);
-        await WaitForModalToCloseAsync();
+        await openUntilClosedAsync(pageName, arguments);
         return default!;
+    }
+
+    /// <summary>
+    /// Opens the page modally; completes with it once it is closed.
+    /// </summary>
+    private async Task<Page> openUntilClosedAsync(string pageName, params object[] arguments)
+    {
+        Page page = await openAsync(pageName, true, arguments);
+        await WaitForModalToCloseAsync();
+        return page;
     }
 
     public Task OpenDisplayConfigurationAsync(DashboardItem dashboardItem) => openAsync("Dashboards.DisplayConfigurationPage", false, dashboardItem);
@@ -113,7 +125,8 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task OpenDashboardTutorialPageAsync() => openAsync("Dashboards.DashboardTutorialPage", true);
 
     public Task OpenVehicleEditorAsync(bool displayModal) => openAsync("Settings.VehicleEditorPage", displayModal);
-    public Task<ManuallyAddVehicleResult> OpenManuallyAddVehiclePageAsync() => openForResultAsync<ManuallyAddVehicleResult>("Settings.ManuallyAddVehiclePage");
+    public async Task<ManuallyAddVehicleResult> OpenManuallyAddVehiclePageAsync() =>
+        ((ManuallyAddVehicleViewModel)(await openUntilClosedAsync("Settings.ManuallyAddVehiclePage")).BindingContext).Result!;
     public Task OpenEnhancedNetworkViewerAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic) => openAsync("Common.EnhancedNetworkViewerPage", false, vehicle, diagnostic);
     public Task OpenEnhancedFeatureViewerAsync(EnhancedDiagnostic diagnostic) => openAsync("Common.EnhancedFeatureViewerPage", false, diagnostic);
     public Task OpenSupportedPidsViewerAsync(List<EcuSupportedItemsViewModel> supportedSaePids) => openAsync("Settings.SupportedPidsPage", false, supportedSaePids);
@@ -132,7 +145,18 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task OpenPurchaseExtrasPageAsync() => openAsync("Settings.Extras.ExtrasCategoriesPage", false);
     public Task OpenExtrasCategoryPageAsync(InAppProductCategoryViewModel category, string? productIdentifier = null) => openAsync("Settings.Extras.ExtrasCategoryPage", false, category);
     public Task OpenExtrasProductPageAsync(IInAppProductViewModel product) => openAsync("Settings.Extras.ExtrasProductPage", false, product);
-    public Task<AdvancedUserPID?> OpenUserPIDEditorAsync(AdvancedUserPID pid, bool isNewPid) => openForResultAsync<AdvancedUserPID?>("Settings.UserDefinedPidEditorPage", pid, isNewPid);
+    /// <summary>
+    /// The editor's parameter as it closes; null when cancelled.
+    /// </summary>
+    public async Task<AdvancedUserPID?> OpenUserPIDEditorAsync(AdvancedUserPID pid, bool isNewPid)
+    {
+        var editor = serviceProvider.GetRequiredService<UserDefinedPidEditorViewModel>();
+        editor.SetPid(pid, isNewPid);
+        AdvancedUserPID? result = null;
+        editor.CloseRequested += (_, _) => { result = editor.IsCanceled ? null : editor.ExistingPid; return Task.CompletedTask; };
+        await openUntilClosedAsync("Settings.UserDefinedPidEditorPage", editor);
+        return result;
+    }
     public Task OpenCarScreenScreensConfigurationPageAsync() => openAsync("Settings.CarScreen.CarScreenScreensPage", false);
     public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => openAsync("Settings.CarScreen.CarScreenConfigurationPage", false, configuration);
 

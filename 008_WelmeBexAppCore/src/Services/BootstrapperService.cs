@@ -162,6 +162,13 @@ namespace WelmeBex.AppCore.Services
                 this.applicationSettings.Initialize();
             });
 
+            this.Run(() =>
+            {
+                var userPidDirectory = Path.Combine(this.filePathService.ApplicationDataDirectory, "UserPIDs");
+                Directory.CreateDirectory(userPidDirectory);
+                WelmeBex.OBD2.Parameters.UserPIDManager.Initialize(userPidDirectory);
+            });
+
             await this.RunAsync(async () =>
             {
                 var databaseDirectory = this.directoryService.GetDatabaseDirectory(this.appInformationService.PackageName);

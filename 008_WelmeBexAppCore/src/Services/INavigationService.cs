@@ -51,6 +51,11 @@ public interface INavigationService
     IPageAppearingAwaiter GetPageAppearingAwaiter();
 
     /// <summary>
+    /// Takes the navigation stack back to the given location.
+    /// </summary>
+    void Navigate(ScreenLaunchLocation location);
+
+    /// <summary>
     /// Shows the licence agreement; accepting it runs <paramref name="accepted"/>.
     /// </summary>
     void DisplayLicenseAgreement(Action accepted);

@@ -1,12 +1,13 @@
 using Microsoft.Maui;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Mvvm.Core.Services;
 using WelmeBex.Mvvm.ViewModels.Settings;
 
 namespace OBDFusion.Pages.Settings;
 
 public partial class ManuallyAddVehiclePage : ContentPage
 {
+    private readonly ManuallyAddVehicleViewModel _viewModel;
+
     public ManuallyAddVehiclePage(ManuallyAddVehicleViewModel viewModel, INavigationService navigationService)
     {
         // The view model is kept in a field and also set as the binding context before the page's
@@ -16,5 +17,6 @@ public partial class ManuallyAddVehiclePage : ContentPage
         // Navigation to the root is requested before InitializeComponent runs.
         navigationService.Navigate(ScreenLaunchLocation.Root);
         InitializeComponent();
+        viewModel.CloseRequested += (_, _) => Navigation.PopModalAsync();
     }
 }

@@ -1,9 +1,7 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Graphics;
-using WelmeBex.Mvvm.ViewModels.VehicleReporting;
 using WelmeBex.Utilities.VehicleReporting;
 using Syncfusion.Maui.ListView;
-using Syncfusion.Maui.ListView.Helpers;
 
 namespace OBDFusion.Pages.Settings;
 
@@ -18,5 +16,6 @@ public partial class SupportedPidsPage : ContentPage
         // throws and the page fails to build.
         lvEcuSupported.SelectionBackground = (Color)Application.Current.Resources["SelectedBackground"];
         lvEcuSupported.SelectionForeground = (Color)Application.Current.Resources["SelectedText"];
+        BindingContext = supportedSaePids;
     }
 }

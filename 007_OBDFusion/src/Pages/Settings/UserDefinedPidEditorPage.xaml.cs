@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels;
 using WelmeBex.Mvvm.ViewModels.Settings;
@@ -11,6 +12,8 @@ namespace OBDFusion.Pages.Settings;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class UserDefinedPidEditorPage : ContentPage
 {
+    private readonly UserDefinedPidEditorViewModel viewModel;
+
     /// <summary>
     /// Initializes a new instance of the <see cref="UserDefinedPidEditorPage"/> class.
     /// </summary>
@@ -27,12 +30,13 @@ public partial class UserDefinedPidEditorPage : ContentPage
         this.viewModel = viewModel;
         // The page and its bindings share the injected view model instance that is later disposed.
         BindingContext = viewModel;
+        viewModel.CloseRequested += (_, _) => Navigation.PopModalAsync();
     }
 
     /// <summary>
-    /// Called when the page is unloaded. Triggers an asynchronous dispose of the 'UserDefinedPidEditorViewModel'
+    /// Called when the page is unloaded. Clears the edit session of the 'UserDefinedPidEditorViewModel'
     /// that serves as the underlying view model for this page.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void UserDefinedPidEditorPage_Unloaded(object? sender, EventArgs e) => viewModel.AutoDisposeAsync(SynchronizationContextLevel.Disabled);
+    private void UserDefinedPidEditorPage_Unloaded(object? sender, EventArgs e) => viewModel.Unloaded();
 }

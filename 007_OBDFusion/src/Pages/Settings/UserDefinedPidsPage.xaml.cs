@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using OBDFusion.Pages.Common;
 
 using WelmeBex.AppCore.Services;
@@ -16,10 +17,10 @@ public partial class UserDefinedPidsPage : LifecycleContentPage
     /// Initializes a new instance of the <see cref="UserDefinedPidsPage"/> class.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public UserDefinedPidsPage()
+    public UserDefinedPidsPage(UserDefinedPidsViewModel viewModel)
+        : base(viewModel)
     {
-        // The binding context is not set here, so it has to come from the XAML or from the base
-        // page.
         InitializeComponent();
+        BindingContext = viewModel;
     }
 }

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using OBDFusion.Pages.Common;
 
 using WelmeBex.Mvvm.ViewModels.Settings;
@@ -10,6 +11,16 @@ namespace OBDFusion.Pages.Settings;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class VehicleEditorPage : LifecycleContentPage
 {
+    private readonly VehicleEditorViewModel viewModel;
+
+    public VehicleEditorPage(VehicleEditorViewModel viewModel)
+        : base(viewModel)
+    {
+        InitializeComponent();
+        this.viewModel = viewModel;
+        BindingContext = viewModel;
+    }
+
     /// <summary>
     /// Called when the close button is clicked. Closes the page.
     /// </summary>

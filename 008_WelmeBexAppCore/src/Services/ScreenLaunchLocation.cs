@@ -1,0 +1,12 @@
+namespace WelmeBex.AppCore.Services;
+
+/// <summary>
+/// Where the navigation service takes the user.
+/// </summary>
+public enum ScreenLaunchLocation
+{
+    /// <summary>
+    /// The first page of the app's navigation stack.
+    /// </summary>
+    Root
+}
