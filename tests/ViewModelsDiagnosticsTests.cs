@@ -96,6 +96,37 @@ public class ViewModelsDiagnosticsTests
     }
 
     [Fact]
+    public async Task FreezeFrameShowsTheValuesStoredWithTheCodeThatStoredIt()
+    {
+        var scanTool = await ConnectAsync();
+        var viewModel = new FreezeFrameViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread());
+
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.RefreshCommand.ExecutionTask!;
+
+        var frame = Assert.Single(viewModel.Items);
+        string code = scanTool.TroubleCodes.ReadTroubleCodes(new WelmeBex.OBD2.TroubleCodes.ReadCodeOptions { IncludeGenericOBD2 = true }).Codes[0].Code;
+        Assert.StartsWith(code, frame.Name);
+        Assert.Contains(frame, row => row.Name == PID.SAE.EngineCoolantTemp.ShortDescription && row.Details.EndsWith("°C"));
+    }
+
+    [Fact]
+    public async Task Mode06ShowsEachTestWithItsLimitsAndVerdict()
+    {
+        var scanTool = await ConnectAsync();
+        ServicesTests.PlatformPreferences.Install();
+        var viewModel = new OnBoardMonitoringViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(), new Preferences());
+
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.RefreshCommand.ExecutionTask!;
+
+        var rows = viewModel.Items.SelectMany(group => group).ToList();
+        Assert.NotEmpty(rows);
+        Assert.All(rows, row => Assert.Contains(row.Status, new[] { "Passed", "Failed" }));
+        Assert.Contains(rows, row => row.Details.Contains(" (") && row.Details.EndsWith(")"));
+    }
+
+    [Fact]
     public async Task ReadinessShowsEachMonitorsStatusAndTheStandardsVerdict()
     {
         var scanTool = await ConnectAsync();

@@ -107,6 +107,28 @@ public class ViewModelsSettingsTests : IDisposable
         Assert.Equal(("Work truck", 2013, "Ford", "F-150", 3500.0, 600.0), (kept.Name, kept.Year, kept.Make, kept.Model, kept.DisplacementCcPerRev, kept.FuelTankCapacity));
     }
 
+    [Fact]
+    public async Task SupportedPidsAreShownPerEcuOnceConnected()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var dialogs = Answers.Of<IDialogService>();
+        var navigation = Answers.Of<INavigationService>();
+        var viewer = Answers.Of<IVehicleEditorNavigation>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.VehicleEditor)] = viewer;
+        var scanTool = new ScanTool();
+        var editor = new VehicleEditorViewModel(Answers.Of<IVehicleManagementService>(), scanTool, new Preferences(), null!, Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IErrorService>(),
+            dialogs, navigation, new InlineMainThread(), null!, Answers.Of<IClipboardService>());
+
+        await editor.displaySupportedSaePidsCommand.ExecuteAsync(null);
+        Assert.Equal(AppResources.SupportedPidsNotConnectedMessage, Answers.For(dialogs).Calls.Single().Args[1]);
+        Assert.Empty(Answers.For(viewer).Calls);
+
+        await scanTool.Connection.ConnectAsync(WelmeBex.OBD2.Communications.InterfaceCommunicationType.DemoMode, null);
+        await editor.displaySupportedSaePidsCommand.ExecuteAsync(null);
+        var ecu = Assert.Single((List<EcuSupportedItemsViewModel>)Answers.For(viewer).Calls.Single().Args[0]!);
+        Assert.Contains(PID.SAE.EngineRPM.Name, ecu.Items);
+    }
+
     /// <summary>
     /// Opens the page that adds a vehicle as the app's navigation does, where the user types a
     /// name and VIN and taps OK.

@@ -142,6 +142,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripMeterViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Maps.MapsViewModel>();
         builder.Services.AddTransient<TroubleCodesViewModel>();
+        builder.Services.AddTransient<FreezeFrameViewModel>();
+        builder.Services.AddTransient<PIDValuesViewModel>();
         builder.Services.AddTransient<IMReadinessViewModel>();
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();

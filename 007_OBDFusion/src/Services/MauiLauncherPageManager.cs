@@ -18,7 +18,7 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
     /// </summary>
     internal static readonly string[] PageNames =
         ["Dashboards.DashboardPage", "Diagnostics.TroubleCodesPage", "Monitors.MonitorsPage", "Trips.TripsPage", "Maps.MapsPage", "Settings.SettingsPage", "Settings.HelpPage",
-         "Logs.LogFilesPage", "Performance.PerformancePage"];
+         "Logs.LogFilesPage", "Performance.PerformancePage", "Diagnostics.FreezeFramePage", "Diagnostics.PIDValuesPage"];
 
     public override LauncherPageItem[] DefaultOrderedLauncherItems { get; } =
     [
@@ -30,7 +30,9 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
         Item(6, Strings.SettingsText, "Settings", PageNames[5]),
         Item(7, Strings.HelpText, "Help", PageNames[6]),
         Item(8, Strings.LogsText, "Logs", PageNames[7]),
-        Item(9, Strings.PerformanceText, "Performance", PageNames[8])
+        Item(9, Strings.PerformanceText, "Performance", PageNames[8]),
+        Item(10, Strings.FreezeFrameText, "FreezeFrame", PageNames[9]),
+        Item(11, Strings.PidValuesText, "PidValues", PageNames[10])
     ];
 
     public override LauncherPageItem DashboardsPage => DefaultOrderedLauncherItems[0];

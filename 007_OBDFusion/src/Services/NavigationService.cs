@@ -132,7 +132,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task OpenSupportedPidsViewerAsync(List<EcuSupportedItemsViewModel> supportedSaePids) => openAsync("Settings.SupportedPidsPage", false, supportedSaePids);
 
     public Task OpenTroubleCodeDetailsAsync(TroubleCodeModel troubleCode) => openAsync("Diagnostics.TroubleCodeDetailPage", false, troubleCode);
-    public Task OpenTroubleCodesViewerAsync(TroubleCodeGroup troubleCodeGroup) => openAsync("Diagnostics.TroubleCodesPage", false, troubleCodeGroup);
+    public Task OpenTroubleCodesViewerAsync(TroubleCodeGroup troubleCodeGroup) => openAsync("Diagnostics.TroubleCodesViewerPage", false, troubleCodeGroup);
 
     public Task OpenQuarterMileDetailsAsync(QuarterMileResults results) => openAsync("Performance.QuarterMileDetailsPage", false, results);
 
