@@ -11,7 +11,6 @@ namespace WelmeBex.Tests;
 /// Decodes mode 01 responses through the converters the SAE PID table gives each PID, and parses
 /// and evaluates the equations of user PIDs.
 /// </summary>
-[Collection(nameof(UserPIDManager))]
 public class PIDsTests
 {
     private static readonly DateTime Time = new DateTime(2024, 5, 1, 12, 0, 0);

@@ -19,7 +19,6 @@ namespace WelmeBex.Tests;
 /// <summary>
 /// The settings screens' view models, joined as the app's navigation joins them.
 /// </summary>
-[Collection(nameof(UserPIDManager))]
 public class ViewModelsSettingsTests : IDisposable
 {
     private readonly string directory = Directory.CreateTempSubdirectory().FullName;
