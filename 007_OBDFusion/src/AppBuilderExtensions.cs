@@ -142,6 +142,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripMeterViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Maps.MapsViewModel>();
         builder.Services.AddTransient<TroubleCodesViewModel>();
+        builder.Services.AddTransient<FreezeFrameViewModel>();
+        builder.Services.AddTransient<PIDValuesViewModel>();
         builder.Services.AddTransient<IMReadinessViewModel>();
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
@@ -154,6 +156,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.VehicleEditorViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.ManuallyAddVehicleViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.UserDefinedPidsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.UserDefinedPidEditorViewModel>();
         return builder;
     }
 
@@ -180,6 +186,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsPage>();
         builder.Services.AddTransient<OnBoardMonitoringPage>();
         builder.Services.AddTransient<VehicleInformationPage>();
+
+        // The vehicles' and user-defined PIDs' pages that the settings open.
+        builder.Services.AddTransient<VehicleEditorPage>();
+        builder.Services.AddTransient<UserDefinedPidsPage>();
         return builder;
     }
 }
