@@ -1,40 +1,46 @@
-// Stands in for CommunityToolkit.Maui's Popup (CommunityToolkit.Maui.Views): a view shown over
-// the current page until it is closed. Here it shows as a modal page that holds the view.
+// Stands in for CommunityToolkit.Maui's popup (package not served here; a platform draws it over
+// the page): the popup's content is shown as a modal page over the page that opens it, until the
+// popup is closed.
 namespace CommunityToolkit.Maui.Views
 {
     public class Popup : ContentView
     {
-        private Page? host;
         private readonly TaskCompletionSource closed = new();
+        private ContentPage? page;
 
         /// <summary>
         /// Completes when the popup is closed.
         /// </summary>
-        public Task Closed => closed.Task;
+        internal Task Closed => closed.Task;
 
-        /// <summary>
-        /// Closes the popup: its page leaves the modal stack.
-        /// </summary>
-        public Task CloseAsync()
+        internal async Task OpenAsync(Page owner)
         {
-            Page? page = host;
-            host = null;
-            closed.TrySetResult();
-            return page is null ? Task.CompletedTask : page.Navigation.PopModalAsync(false);
+            page = new ContentPage { Content = this };
+            await owner.Navigation.PushModalAsync(page);
         }
 
-        internal Task ShowOnAsync(Page page)
+        public async Task CloseAsync()
         {
-            host = new ContentPage { Content = this, BindingContext = BindingContext };
-            return page.Navigation.PushModalAsync(host, false);
+            if (page is { Navigation.ModalStack.Count: > 0 } && page.Navigation.ModalStack[^1] == page)
+                await page.Navigation.PopModalAsync();
+            closed.TrySetResult();
         }
     }
+}
+
+namespace CommunityToolkit.Maui.Extensions
+{
+    using CommunityToolkit.Maui.Views;
 
     public static class PopupExtensions
     {
         /// <summary>
-        /// Shows the popup over the page.
+        /// Shows the popup over the page; completes when it is closed.
         /// </summary>
-        public static Task ShowPopupAsync(this Page page, Popup popup) => popup.ShowOnAsync(page);
+        public static async Task ShowPopupAsync(this Page page, Popup popup)
+        {
+            await popup.OpenAsync(page);
+            await popup.Closed;
+        }
     }
 }

@@ -1,6 +1,6 @@
+using CommunityToolkit.Maui.Extensions;
 using Microsoft.Extensions.DependencyInjection;
 using OBDFusion.Pages.Trips;
-using CommunityToolkit.Maui.Views;
 using OBDFusion.Views;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
@@ -61,7 +61,7 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     {
         PopupView view = await MainThread.InvokeOnMainThreadAsync(() => createView(viewModel));
         viewModel.CloseRequested += (_, _) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
-        return await presentAsync(async page => { await page.ShowPopupAsync(view); await view.Closed; return viewModel; });
+        return await presentAsync(async page => { await page.ShowPopupAsync(view); return viewModel; });
     }
 
     public Task DisplayOKAlert(string title, string message, AlertPriority priority = AlertPriority.Normal) =>
@@ -103,7 +103,8 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         var view = new ConnectionProgressView(viewModel);
         viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
         connectionProgressView = view;
-        return CurrentPage.ShowPopupAsync(view);
+        // The popup stays up while the connection runs: CloseConnectionProgressDialogAsync closes it.
+        _ = CurrentPage.ShowPopupAsync(view);
     });
 
     public Task CloseConnectionProgressDialogAsync() =>
