@@ -150,6 +150,41 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         };
     }
 
+    public Task DisplayAlertAsync(string title, string message, string buttonText) =>
+        presentAsync(async page => { await page.DisplayAlertAsync(title, message, buttonText); return true; });
+
+    public Task<SingleOptionItem> DisplayPromptSingleOptionSinglePageAsync(string title, SingleOptionItem[] options) => DisplaySingleOptionSelector(title, options);
+
+    public Task<MultipleOptionItem[]> DisplayPromptMultipleOptionSinglePageAsync(string title, bool allowSelectAll, bool allowCancel, MultipleOptionItem[] options) =>
+        DisplayMultipleOptionSelector(title, options);
+
+    /// <summary>
+    /// The task's progress is not drawn; the view only carries its progress and cancellation.
+    /// </summary>
+    public Task<IProgressTaskView> DisplayProgressAsync(bool showTask = false, bool autoDismiss = true, string title = null, int maxProgress = 1) =>
+        Task.FromResult<IProgressTaskView>(new ProgressTaskView());
+
+    private sealed class ProgressTaskView : IProgressTaskView
+    {
+        public IProgress<double> Progress { get; } = new Progress<double>();
+
+        public CancellationTokenSource CancellationTokenSource { get; } = new();
+
+        public Task DismissAsync() => Task.CompletedTask;
+    }
+
+    public async Task<object> DisplayPromptStringAsync(string message, string acceptText, string cancelText, string initialValue, string cancelButtonTitle = null,
+        Func<object, Task<CancelActionResult>> onPreCancel = null, Func<object, object> onCancelActionInOtherThread = null)
+    {
+        string text = await presentAsync(page => page.DisplayPromptAsync(string.Empty, message, acceptText, cancelButtonTitle ?? cancelText, initialValue: initialValue));
+        if (text != null || onPreCancel == null)
+            return text;
+
+        CancelActionResult result = await onPreCancel(null);
+        result.Value = await Task.Run(() => onCancelActionInOtherThread?.Invoke(result));
+        return new CancelInputActionResult { CancelActionResult = result };
+    }
+
     public Task<string> DisplayPromptAsync(string title, string message, string initialValue = null) =>
         presentAsync(page => page.DisplayPromptAsync(title, message, initialValue: initialValue));
 
@@ -208,8 +243,26 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return vehicles.FirstOrDefault(v => v.Name == choice) ?? (requireVehicleSelection ? activeVehicle : null);
     }
 
-    public Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync() =>
-        throw new NotSupportedException(nameof(DisplayContactSupportInformationPromptAsync));
+    /// <summary>
+    /// The contact support page, modal until its OK or Cancel; null when cancelled.
+    /// </summary>
+    public async Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync()
+    {
+        var viewModel = ActivatorUtilities.CreateInstance<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>(serviceProvider);
+        var closed = new TaskCompletionSource();
+        viewModel.CloseRequested += async (_, _) =>
+        {
+            await MainThread.InvokeOnMainThreadAsync(() => CurrentPage.Navigation.PopModalAsync());
+            closed.TrySetResult();
+        };
+        await presentAsync(async page =>
+        {
+            await page.Navigation.PushModalAsync(ActivatorUtilities.CreateInstance<OBDFusion.Pages.Common.ContactSupportInformationPage>(serviceProvider, viewModel));
+            return true;
+        });
+        await closed.Task;
+        return viewModel.IsCanceled ? null : viewModel.Information;
+    }
 
     public Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null) => throw new NotSupportedException(nameof(DisplayTripTagSelectorAsync));
 
