@@ -21,6 +21,11 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
             category<GeneralPage>("General"),
             category<AppearancePage>("Appearance"),
             category<CloudSettingsPage>("Cloud Sync"),
+            category<CommunicationsPage>("Communications"),
+            category<VehicleEditorPage>("Vehicles"),
+            category<UserDefinedPidsPage>("User-Defined PIDs"),
+            category<Alerts.AlertsPage>("Alerts"),
+            category<Extras.ExtrasCategoriesPage>("Extras"),
             category<AboutPage>("About")
         ]);
         return view;
