@@ -179,7 +179,7 @@ public class LoggingManager : IReadPIDs
 
         var found = new List<CSVLogDisplayItem>();
         foreach (var file in files.Where(file => file != CurrentCsvFileName))
-            found.Add(await CreateAsync(file));
+            found.Add(await CreateAsync(file).ConfigureAwait(false));
         csvLogFiles = found;
     }
 

@@ -42,7 +42,7 @@ public class CSVLogDisplayItem
     /// </summary>
     public static async Task<CSVLogDisplayItem> ReadAsync(string filePath)
     {
-        var lines = (await File.ReadAllLinesAsync(filePath)).Where(line => line.Length > 0).ToArray();
+        var lines = (await File.ReadAllLinesAsync(filePath).ConfigureAwait(false)).Where(line => line.Length > 0).ToArray();
         var header = lines.Length > 0 ? CsvLine.Split(lines[0]) : [];
         var last = lines.Length > 1 ? CsvLine.Split(lines[^1]) : [];
 
