@@ -98,6 +98,43 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
+    /// The dashboard screen's view model loads the active vehicle's pages, shows the first and
+    /// has its gauges read from the emulated adapter while the screen is shown.
+    /// </summary>
+    [Fact]
+    public async Task DashboardShownThroughItsViewModelShowsLiveValuesFromTheEmulatedAdapter()
+    {
+        var page = LoadPage();
+        page.AddDashboardItem(PlatformContext.Instance, new RadialGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
+            new PanelLayoutLocation(30, 30, 10, 20), page, new RadialGaugeConfiguration(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark))));
+        page.Save();
+        var scanTool = new WelmeBex.OBD2.ScanTool();
+        await scanTool.Connection.ConnectAsync(WelmeBex.OBD2.Communications.InterfaceCommunicationType.DemoMode, null);
+        ServicesTests.PlatformPreferences.Install();
+        var preferences = new WelmeBex.Utilities.Settings.Preferences();
+        var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(preferences), scanTool.UnitSystemProvider);
+        var manager = Answers.Of<WelmeBex.Dashboards.Management.IDashboardManager>();
+        Answers.For(manager).Results["GetPagesAsync"] = new List<SingleDashboardPage> { page }.AsReadOnly();
+        var dashboards = Answers.Of<IDashboardService>();
+        Answers.For(dashboards).Results["get_" + nameof(IDashboardService.Manager)] = manager;
+        var errors = Answers.Of<IErrorService>();
+        var viewModel = new DashboardViewModel(scanTool, pidMonitor, preferences, Answers.Of<IVehicleManagementService>(), dashboards,
+            Answers.Of<IDialogService>(), errors, Answers.Of<INavigationService>(), new InlineMainThread(), Answers.Of<IDeviceDisplayService>());
+        viewModel.RegisterToolbarManager(Answers.Of<WelmeBex.AppCore.Interfaces.IToolbarManager>());
+
+        await viewModel.OnPageAppearingAsync();
+        var item = Assert.Single(((SingleDashboardPage)viewModel.ActiveDashboardLayout!).DashboardItems);
+        for (var i = 0; i < 100 && ((GaugeView)item.View).CurrentValue == 0; i++)
+            await Task.Delay(100);
+        await viewModel.OnPageDisappearingAsync();
+
+        Assert.Same(page, viewModel.ActiveDashboardLayout);
+        Assert.Equal([WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM], viewModel.RequiredPIDs);
+        Assert.InRange(((GaugeView)item.View).CurrentValue, 1, 16383);
+        Assert.Empty(Answers.For(errors).Calls.Where(call => call.Name != "WriteMessage"));
+    }
+
+    /// <summary>
     /// An implementation of the interface that answers the named members as given and the others
     /// with defaults.
     /// </summary>

@@ -22,6 +22,10 @@ namespace WelmeBex.Dashboards
         /// </summary>
         private volatile bool stopDrawingThread;
         private volatile bool pauseDrawingThread;
+        /// <summary>
+        /// Milliseconds between refresh passes; Timeout.Infinite halts drawing.
+        /// </summary>
+        private volatile int loopDelay;
         private readonly string threadName;
 
         /// <summary>
@@ -83,6 +87,18 @@ namespace WelmeBex.Dashboards
         }
 
         /// <summary>
+        /// Holds drawing until RequestResume, so no pass draws a page being switched.
+        /// </summary>
+        public void RequestPause() => pauseDrawingThread = true;
+
+        public void RequestResume() => pauseDrawingThread = false;
+
+        /// <summary>
+        /// Sets the wait between refresh passes; Timeout.Infinite halts drawing until it is set again.
+        /// </summary>
+        public void SetLoopDelay(int milliseconds) => loopDelay = milliseconds;
+
+        /// <summary>
         /// Thread to handle repeated calls to refresh the gauges on the dashboard page
         /// </summary>
         private async void drawingThreadRun()
@@ -91,6 +107,12 @@ namespace WelmeBex.Dashboards
             // picked up on the next iteration.
             while (!stopDrawingThread)
             {
+                if (pauseDrawingThread || loopDelay == Timeout.Infinite)
+                {
+                    await Task.Delay(10);
+                    continue;
+                }
+
                 // Show any new display items
                 var itemsToRefresh = getDashboardPage().DashboardItems;
 
@@ -113,6 +135,7 @@ namespace WelmeBex.Dashboards
                         // Obvious alternative is to run this on the UI thread (currently being done.)
                         // reference: https://github.com/dotnet/maui/issues/16549
                     });
+                    await Task.Delay(loopDelay);
                 }
                 else
                 {

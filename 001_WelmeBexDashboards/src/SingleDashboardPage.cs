@@ -18,7 +18,7 @@ namespace WelmeBex.Dashboards
     /// One dashboard page: its gauge list, its backing XML file and its .bkp copy, and the platform
     /// layout supplied by a derived class.
     /// </summary>
-    public abstract class SingleDashboardPage
+    public abstract class SingleDashboardPage : IDashboardPageLayout
     {
         const string RESOURCE_ID_RootNode   = "dashboarddescriptionfile";
         const string RESOURCE_ID_SettingsNode = "dashboardsettings";
@@ -123,6 +123,11 @@ namespace WelmeBex.Dashboards
         }
 
         /// <summary>
+        /// The page's view once it is inflated.
+        /// </summary>
+        public IDashboardPageLayout? Layout => dashboardLayout;
+
+        /// <summary>
         /// Shows the page layout's file afresh.
         /// </summary>
         public void Update(string pageLayout, string filename)
@@ -156,6 +161,38 @@ namespace WelmeBex.Dashboards
             // Force a PID check
             ReloadEnhancedAndPlaceholderPIDs();
         }
+
+        /// <summary>
+        /// Takes an item off the dashboard.
+        /// </summary>
+        public void RemoveDashboardItem(DashboardItem item)
+        {
+            lock (DashboardItemsSyncLock)
+            {
+                RemoveViewFromLayout(item.View);
+                DashboardItems.Remove(item);
+                ReloadEnhancedAndPlaceholderPIDs();
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// The listener told when a gauge of the page is held down.
+        /// </summary>
+        public void SetOnLongClickListener(IOnLongClickListener listener) => longClickListener = listener;
+
+        #region IDashboardPageLayout: the page stands for its layout
+        SingleDashboardPage IDashboardPageLayout.Dashboard => this;
+        public string EmptyText { get; set; } = string.Empty;
+        void IDashboardLayout.AddView(IGaugeView gauge) => dashboardLayout?.AddView(gauge);
+        void IDashboardLayout.RemoveView(IGaugeView gauge) => dashboardLayout?.RemoveView(gauge);
+        void IDashboardLayout.Clear() => dashboardLayout?.Clear();
+        void IDashboardLayout.BringViewToFront(IGaugeView view) => dashboardLayout?.BringViewToFront(view);
+        void IDashboardLayout.SendViewToBack(IGaugeView view) => dashboardLayout?.SendViewToBack(view);
+        void IDashboardLayout.NotifyChildInEditModeChanged(bool isInEditMode) => dashboardLayout?.NotifyChildInEditModeChanged(isInEditMode);
+        void IDashboardLayout.SetHudMode(bool hudModeEnabled) => dashboardLayout?.SetHudMode(hudModeEnabled);
+        void IDashboardPageLayout.ShowLoadingErrorMessage() => dashboardLayout?.ShowLoadingErrorMessage();
+        void IDashboardPageLayout.ShowBackupLoadedMessage() => dashboardLayout?.ShowBackupLoadedMessage();
         #endregion
 
         /// <summary>
@@ -707,6 +744,8 @@ namespace WelmeBex.Dashboards
             }
 
             // When an edit-mode listener is present, the view is not added to the layout.
+            if (longClickListener is not null)
+                item.View.SetOnLongClickListener(longClickListener);
             dashboardLayout?.AddView(item.View);
         }
 

@@ -24,6 +24,8 @@ using WelmeBex.InAppPurchasing;
 using WelmeBex.AppCore.Dashboards;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Dashboards.Management;
+using WelmeBex.Mvvm.ViewModels.Dashboards;
+using OBDFusion.Pages.Dashboards;
 using WelmeBex.Utilities.Distance;
 using WelmeBex.Utilities.Fuel;
 using WelmeBex.Utilities.HybridEV;
@@ -100,8 +102,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
         builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();
         builder.Services.AddSingleton<IDashboardManager, DashboardManager>();
-        // The app's dashboard page (a SingleDashboardPage drawn on MAUI) is not in yet.
-        builder.Services.AddSingleton<DashboardManager.DashboardPageFactory>((_, _, _, _, _, _) => throw new NotSupportedException("Dashboard pages are not in the app yet."));
+        builder.Services.AddSingleton<DashboardManager.DashboardPageFactory>(MauiSingleDashboardPage.Create);
         builder.Services.AddSingleton<ApplicationSettings>();
         builder.Services.AddSingleton<IPIDMonitorInitialization, PIDMonitorInitialization>();
         builder.Services.AddSingleton<IPIDMonitor, PIDMonitor>();
@@ -143,6 +144,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
+        builder.Services.AddTransient<DashboardViewModel>();
         builder.Services.AddTransient<ExtrasCategoriesViewModel>();
         builder.Services.AddTransient<ExtrasCategoryViewModel>();
         builder.Services.AddTransient<ExtrasProductViewModel>();

@@ -9,8 +9,10 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.InAppPurchasing;
+using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.DashboardManagement.Repository;
 using WelmeBex.Utilities.Settings;
@@ -44,8 +46,8 @@ public partial class DashboardViewModel(
     private readonly IMainThreadService mainThreadService = mainThreadService;
     private readonly IDeviceDisplayService deviceDisplayService = deviceDisplayService;
 
-    private readonly DashboardDrawingThread dashboardDrawingThread =
-        new DashboardDrawingThread(scantool, pidMonitor);
+    private DashboardDrawingThread dashboardDrawingThread => field ??=
+        new DashboardDrawingThread(errorService, mainThreadService, () => activeDashboardLayout!.Dashboard);
 
     private bool isDisplayingDashboardManagementPage;
     private bool isLoadingAndSettingDashboards;
@@ -65,9 +67,10 @@ public partial class DashboardViewModel(
 
     private IDashboardPageLayout? activeDashboardLayout;
 
-    private IDashboardPageLayout? ActiveDashboardLayout
+    public IDashboardPageLayout? ActiveDashboardLayout
     {
-        set => activeDashboardLayout = value;
+        get => activeDashboardLayout;
+        private set => SetProperty(ref activeDashboardLayout, value);
     }
 
     private bool isInitializing = true;
@@ -82,6 +85,7 @@ public partial class DashboardViewModel(
 
     public int ActiveDashboardIndex
     {
+        get => activeDashboardIndex;
         set => activeDashboardIndex = value;
     }
 
@@ -122,10 +126,8 @@ public partial class DashboardViewModel(
         // drawn against a half-switched page; resume comes only after the readers are
         // reconfigured.
         dashboardDrawingThread.RequestPause();
-        activeDashboardLayout = dashboard;
-        // IsScreenOn is nullable, so comparing with true makes an unset value mean the screen may
-        // sleep.
-        DeviceDisplay.Current.KeepScreenOn = dashboard.IsScreenOn == true;
+        dashboardDrawingThread.Start();
+        ActiveDashboardLayout = dashboard;
 
         // Runs after activeDashboardLayout is assigned, because reconfiguration reads RequiredPIDs
         // from the layout that was just set.
@@ -143,37 +145,26 @@ public partial class DashboardViewModel(
         // Only SingleDashboardPage entries can be preloaded; other layout types give null and are
         // skipped.
         var singleDashboardPage = DashboardLayouts[index] as SingleDashboardPage;
-        singleDashboardPage?.Preload(preferences,
-            preferences.BluetoothAddress, scantool.IsSimulationModeEnabled);
+        singleDashboardPage?.BeginLoadAndInflate();
     }
 
     private void reconfigureReadersForDashboardChanges()
     {
         if (activeDashboardLayout is not null)
         {
-            // The monitor gets both the PIDs this page needs and the rest as unused, so it can
-            // stop reading values that no gauge on screen shows.
-            pidMonitor.ReconfigureReadersForDashboardChanges(activeDashboardLayout.RequiredPIDs,
-                activeDashboardLayout.AllOtherUnusedPIDs);
-            // Paging is switched off while the active layout shows only CAN bus gauges.
-            IsPagingEnabled = !activeDashboardLayout.HasOnlyCanBusGauges;
-
-            // The screen-on setting is pushed to the device only when the page differs from the
-            // stored preference, the call is off the main thread and the device supports keeping
-            // the screen on.
-            if (activeDashboardLayout is SingleDashboardPage singleDashboardPage &&
-                preferences.DashboardKeepScreenOn != singleDashboardPage.IsScreenOn &&
-                Helpers.IsOffTheMainThread && deviceDisplayService.CanKeepScreenOn())
-            {
-                // The null-forgiving cast assumes IsScreenOn is set here; a null value would
-                // throw.
-                deviceDisplayService.SetIsScreenOn((bool)singleDashboardPage.IsScreenOn!);
-            }
+            // The monitor reads the PIDs this page needs (RequiredPIDs), so it stops reading values
+            // that no gauge on screen shows.
+            OnRequiredPIDsChanged(EventArgs.Empty);
+            // Paging is on while more than one page is loaded.
+            IsPagingEnabled = preferences.AllowScreenSwiping && DashboardLayouts.Count > 1;
         }
     }
 
     private void PIDMonitor_NewPIDResponseArrived(object? sender, PIDResponseEventArgs e)
     {
+        // A value read goes to the page shown, whose gauges draw it at their next refresh.
+        if (e.PIDResponse is PIDResponse pidResponse)
+            activeDashboardLayout?.Dashboard.SetPIDResponse(pidResponse);
     }
 
     private async void HandleDashboardReloadRequired(object? sender, EventArgs e)
@@ -183,11 +174,11 @@ public partial class DashboardViewModel(
         isLoadingAndSettingDashboards = false;
         await ToggleDashboardManagementLayout(false);
         await loadDashboardPagesFromDatabase();
-        await dialogService.ShowAndHideToast(
+        await dialogService.DisplayToast(
             "Dashboards reloaded & scan tool settings applied.");
     }
 
-    public PID[] RequiredPIDs { get; } = [];
+    public PID[] RequiredPIDs => activeDashboardLayout?.Dashboard.RequiredPIDs ?? [];
     public event EventHandler? RequiredPIDsChanged;
 
     private void OnRequiredPIDsChanged(EventArgs e)
@@ -200,45 +191,66 @@ public partial class DashboardViewModel(
     }
 
     [RelayCommand]
-    private async Task addDisplay() => await ToggleDashboardManagementLayout(false);
+    private async Task addDisplay()
+    {
+        if (activeDashboardLayout is null)
+            return;
+
+        var dashboard = activeDashboardLayout.Dashboard;
+        // A new display is suggested in the middle of the page; it shows once it is added.
+        await navigationService.Dashboard.OpenAddNewDisplayPageAsync(new AddNewDisplayState
+        {
+            SuggestedLocation = new PanelLayoutLocation(30, 30, 35, 35),
+            DashboardPage = dashboard,
+            OnNewDisplayAdded = () => mainThreadService.BeginInvokeOnMainThread(() =>
+            {
+                dashboard.InvalidateLayout();
+                reconfigureReadersForDashboardChanges();
+            })
+        });
+    }
 
     [RelayCommand]
-    private async Task addDashboard() => await ToggleDashboardManagementLayout(false, true);
+    private async Task addDashboard()
+    {
+        dashboardService.Manager.AddNewDashboardPage(vehicleManagementService.ActiveVehicle);
+        await loadDashboardPagesFromDatabase();
+    }
 
     [RelayCommand]
     private async Task removeDashboard()
     {
         try
         {
-            var result =
-                await vehicleManagementService.DeserializeAndSplitVehicleQuickSelectList();
+            var result = vehicleManagementService.GetVehicles();
             // With no vehicle quick selects there is nothing to load dashboards for, so the pages
             // are torn down and the empty text is shown.
-            if (result.Item1.Count is 0)
+            if (result.Count is 0)
             {
                 isLoadingAndSettingDashboards = false;
                 clearAndDeflateAllDashboards();
                 EmptyText = "No Dashboard Loaded";
-                await dialogService.ShowMessage("Information", "No vehicle quick selects found," +
-                    " add one on the Vehicle Manager to pair a vehicle.", "Ok");
+                await dialogService.DisplayOKAlert("Information", "No vehicle quick selects found," +
+                    " add one on the Vehicle Manager to pair a vehicle.");
             }
             else
             {
                 isLoadingAndSettingDashboards = false;
 
-                // This call is not awaited, so the reload below can start before the pop and push
-                // navigation has finished.
-                ToggleDashboardManagementLayout(false, true, true);
+                // The shown page is unlinked from the active vehicle. This call is not awaited, so
+                // the reload below can start before the pop and push navigation has finished.
+                dashboardService.Manager.DeleteDashboard(vehicleManagementService.ActiveVehicle.Id, activeDashboardLayout!.Dashboard.Id);
+                _ = ToggleDashboardManagementLayout(false, true, true);
                 await loadDashboardPagesFromDatabase();
-                await dialogService.ShowAndHideToast(
+                await dialogService.DisplayToast(
                     "Dashboards reloaded & scan tool settings applied.");
             }
         }
-        catch (SqliteFailureException ex)
+        catch (SQLite.SQLiteException ex)
         {
-            await errorService.LogAndSendError(ex);
+            await errorService.ShowError(ex);
             isLoadingAndSettingDashboards = false;
-            await dialogService.ShowAndHideToast(
+            await dialogService.DisplayToast(
                 "Database still is loading, try again in a minute..");
         }
     }
@@ -250,6 +262,10 @@ public partial class DashboardViewModel(
         if (isDisplayingDashboardManagementPage)
             await toolbarManager!.EditToolbar();
         else await toolbarManager!.DefaultToolbar();
+
+        // The pages are reloaded when the management page reports changes.
+        if (isDisplayingDashboardManagementPage && await navigationService.Dashboard.OpenDashboardManagementAsync())
+            await loadDashboardPagesFromDatabase();
     }
 
     [RelayCommand]
@@ -257,47 +273,41 @@ public partial class DashboardViewModel(
     {
         isLoadingAndSettingDashboards = true;
         await ToggleDashboardManagementLayout(true);
+
+        // A null colour means the settings were cancelled.
+        var dashboard = activeDashboardLayout?.Dashboard;
+        if (dashboard is not null && await navigationService.Dashboard.OpenDashboardSettingsPageAsync(dashboard) is { } color)
+        {
+            dashboard.BackgroundColor = color;
+            dashboard.Save();
+        }
+        isLoadingAndSettingDashboards = false;
+        await ToggleDashboardManagementLayout(false);
     }
 
     private async Task loadDashboardPagesFromDatabase()
     {
-        // The tuple order matters: the first item is the list of quick select names and the second
-        // is the active vehicle.
-        var (vehicleNames, activeVehicle) = await
-            vehicleManagementService.DeserializeAndSplitVehicleQuickSelectList();
+        // The pages are the active vehicle's, which the vehicle service keeps.
+        var activeVehicle = vehicleManagementService.ActiveVehicle?.Id;
         await loadDashboards(activeVehicle);
         var isLoaded = DashboardLayouts.Count > 0;
 
         IsPagingEnabled = preferences.AllowScreenSwiping && isLoaded;
-
-        if (isLoaded)
-        {
-            // Long-term profiling and scan tool settings are applied only when at least one page
-            // loaded.
-            scantool.IsLongTermProfilingEnabled = true;
-            scantool.ApplyAllScanToolSpecificSettings();
-
-            // The active vehicle name is saved only when more than one quick select exists; with
-            // one or none an empty name is stored.
-            var vehicleName = vehicleNames.Count is > 1 ? activeVehicle : "";
-
-            await vehicleManagementService.SerializeVehicleQuickSelectList(vehicleNames,
-                vehicleName);
-        }
     }
 
     private async Task loadDashboards(string? quickSelect)
     {
         // Every page currently shown is written back before the collection is cleared, so unsaved
         // gauge changes are not lost on reload.
-        await Task.WhenAll(DashboardLayouts.Select(dashboard => dashboardService
-            .SerializeDashboard(quickSelect, dashboard)));
+        await Task.WhenAll(DashboardLayouts.Select(dashboard => Task.Run(dashboard.Dashboard
+            .Save)));
 
         // Pages are deflated before they are removed from the collection, so their resources are
         // released first.
         clearAndDeflateAllDashboards();
 
-        var dashboards = await dashboardService.GetSerializedDashboards(quickSelect);
+        await dashboardService.Manager.LoadDashboardsForActiveVehicleAsync();
+        var dashboards = await dashboardService.Manager.GetPagesAsync();
 
         if (dashboards.Count is 0)
         {
@@ -311,63 +321,25 @@ public partial class DashboardViewModel(
             EmptyText = "";
             IsInitializing = true;
 
-            var firstPageWithOnlyCanBusGauges = new DashboardPage();
-
-            var x = 0;
-            foreach (var singleDashboardPage in dashboards
-                         .Select(serializedDashboard => new SingleDashboardPage(this, scantool,
-                             pidMonitor, preferences.BaseUnitSystem)
-                             {
-                                 SerializedDashboard = serializedDashboard
-                             }))
+            foreach (var singleDashboardPage in dashboards)
             {
-                await singleDashboardPage.PrepareForDrawing(preferences);
+                singleDashboardPage.SetOnLongClickListener(this);
                 DashboardLayouts.Add(singleDashboardPage);
-
-                // Every page after the first that holds only CAN bus gauges is replicated into one
-                // combined page. The first page, and any mixed page, only adds its gauge
-                // components.
-                if (x > 0 && singleDashboardPage.HasOnlyCanBusGauges)
-                    firstPageWithOnlyCanBusGauges.ReplicateGaugeCellsAndAddDashboard(
-                        singleDashboardPage);
-                else firstPageWithOnlyCanBusGauges.AddGaugeComponents(singleDashboardPage);
-
-                x++;
             }
 
-            // The combined page is placed at index 0 only when it gained at least one gauge view.
-            if (firstPageWithOnlyCanBusGauges.GaugeViews.Length > 0)
-                DashboardLayouts.Insert(0, firstPageWithOnlyCanBusGauges);
-
-            // The per-VIN page is allowed only when the combined grid is exactly 1 row by 2
-            // columns.
-            var canUsePersistDashboardPageByVin = firstPageWithOnlyCanBusGauges.Rows is 1 &&
-                firstPageWithOnlyCanBusGauges.Columns is 2;
-
-            // activeDashboardIndex is used without a bounds check, so it must be below
-            // DashboardLayouts.Count here; the per-VIN page is also inserted at 0, which shifts
-            // every later index by one.
-            if (DashboardLayouts[activeDashboardIndex].HasOnlyCanBusGauges &&
-                DashboardLayouts.Count > 1 && canUsePersistDashboardPageByVin)
-            {
-                var personalizedDashboardPageByVin = new PersonalizedDashboardPageByVin(
-                    ShowMenuCommand,
-                    manageDashboardsCommand) { HostViewModel = this };
-                personalizedDashboardPageByVin.Inflate(preferences.BluetoothAddress,
-                    scantool.IsSimulationModeEnabled);
-                DashboardLayouts.Insert(0, personalizedDashboardPageByVin);
-            }
-            else
-            {
-                DashboardLayouts[activeDashboardIndex].Inflate(preferences.BluetoothAddress,
-                    scantool.IsSimulationModeEnabled);
+                // activeDashboardIndex is kept within the pages loaded, for example after one was
+                // removed.
+                activeDashboardIndex = Math.Min(activeDashboardIndex, DashboardLayouts.Count - 1);
+                var inflated = new TaskCompletionSource();
+                DashboardLayouts[activeDashboardIndex].Dashboard.BeginLoadAndInflate(_ => inflated.TrySetResult());
+                await inflated.Task;
+                setActiveDashboardPage(DashboardLayouts[activeDashboardIndex].Dashboard);
                 // With paging on, the page after the active one is preloaded; with paging off,
                 // page 0 is preloaded. For example, with active index 2 and paging on, page 3 is
                 // preloaded, if it exists.
                 var dashboardToPreload = IsPagingEnabled ? activeDashboardIndex + 1 : 0;
                 if (DashboardLayouts.Count > 1 && dashboardToPreload < DashboardLayouts.Count)
                     await Task.Run(() => PreloadDashboardAtIndex(dashboardToPreload));
-            }
 
             // IsInitializing is cleared only after the toolbar is reset. An exception before this
             // line leaves it true.
@@ -380,94 +352,43 @@ public partial class DashboardViewModel(
     [RelayCommand]
     private async Task showMenu()
     {
-        var result = await dialogService.ShowActionSheet("Menu", "Close", null, "Edit Dashboards",
+        var result = await dialogService.DisplayActionSheet("Menu", "Close", null, "Edit Dashboards",
             "Load Default Dashboards");
-        switch (result)
+        switch (result.WasButtonSelected ? result.SelectedButtonIndex : -1)
         {
-            case ActionSheetResult.Ok:
-                await dialogService.ShowAndHideToast("Cancelled Command.");
+            case -1:
+                await dialogService.DisplayToast("Cancelled Command.");
                 break;
-            case ActionSheetResult.Edit_Dashboards:
-                await ToggleDashboardManagementLayout(true);
-                await toolbarManager!.EditToolbar();
+            case 0:
+                await manageDashboardsCommand.ExecuteAsync(null);
                 break;
-            case ActionSheetResult.Load_Default_Dashboards:
-                await LoadDefaultDashboardsCommand.ExecuteAsync(null);
+            case 1:
+                await loadDefaultDashboardsCommand.ExecuteAsync(null);
                 break;
         }
     }
-
-    [RelayCommand]
-    private async Task paste()
-    {
-        var page = activeDashboardLayout;
-        // A single page that is not in replication mode gets a clipboard gauge copy; replicated or
-        // combined pages fall through to adding a dashboard.
-        if (page is SingleDashboardPage singleDashboardPage
-            && !singleDashboardPage.IsReplicationMode)
-        {
-            await dashboardService.CopyGaugeToClipboard();
-        }
-        else if (page is SingleDashboardPage or DashboardPage)
-        {
-            await addDashboard();
-        }
-    }
-
 
     [RelayCommand]
     private async Task toggleHudMode()
     {
-        var skInformation = await vehicleManagementService.GetSkInformation();
-
-        // IsApplicable being true is treated as simulation mode, where HUD toggling is refused.
-        if (skInformation.IsApplicable is true)
+        // HUD toggling is refused in simulation mode.
+        if (scantool.IsSimulationModeEnabled)
         {
-            await dialogService.ShowAndHideToast("Not applicable for Simulation Mode.");
+            await dialogService.DisplayToast("Not applicable for Simulation Mode.");
             return;
         }
-        // A product ID that fails to parse, or that parses to a value outside the IAP enum, such
-        // as a bare number, becomes IAP.Unknown.
-        if (!Enum.TryParse(skInformation.ProductId, out IAP product) ||
-            !Enum.IsDefined(typeof(IAP), product))
-            product = IAP.Unknown;
-
-        if (!product.IsHudUnlocked())
-        {
-            await dialogService.ShowAndHideToast("App must be unlocked for HUD feature.");
-            return;
-        }
-        var setIsHudModeEnabled = deviceDisplayService.ToggleMirrorScreenMode();
-        // A null result means the toggle failed, so the local flag is resynced from the device's
-        // actual mirroring state.
-        if (setIsHudModeEnabled is null)
-        {
-            isHudModeEnabled = deviceDisplayService.GetIsMirroringScreenToHud()!.Value;
-            await dialogService.ShowAndHideToast("Cannot toggle HUD Mode.");
-            return;
-        }
-
-        isHudModeEnabled = setIsHudModeEnabled.Value;
+        // The page shown is mirrored, to be read from the windscreen.
+        isHudModeEnabled = !isHudModeEnabled;
+        activeDashboardLayout?.SetHudMode(isHudModeEnabled);
     }
 
     [RelayCommand]
     private async Task resetMinMax()
     {
-        foreach (var gauge in DashboardLayouts.SelectMany(dashboard => dashboard.GaugeViews))
-        {
-            // Unused gauges and gauges still holding the empty min/max value are skipped, so
-            // messages go only to gauges with recorded extremes.
-            if (gauge.Description is "Not Used")
-                continue;
+        foreach (var dashboard in DashboardLayouts.OfType<SingleDashboardPage>())
+            dashboard.ResetAllDashboardMinMaxGaugeIndicators();
 
-            if (gauge.RawMinMax == Helpers.DashboardItemEmptyMinMaxValues)
-                continue;
-
-            var message = new MinMax { GaugeId = gauge.Id, RawMinMax = gauge.RawMinMax };
-            WeakReferenceMessenger.Default.Send(message);
-        }
-
-        await dialogService.ShowAndHideToast("Min/Max values have been reset.");
+        await dialogService.DisplayToast("Min/Max values have been reset.");
     }
 
     private async Task ToggleDashboardManagementLayout(bool simpleDashboardManagement,
@@ -483,55 +404,42 @@ public partial class DashboardViewModel(
         // navigation does not happen.
         if (refreshDashboardToQuickSelect1 && Helpers.IsBatteryLow() && !Debugger.IsAttached)
         {
-            await dialogService.ShowMessage("Low Battery",
+            await dialogService.DisplayOKAlert("Low Battery",
                 "Cannot remove dashboards below 20% battery." +
                 " Charge your device or charge your car's battery.");
         }
 
         if (deflatePersonalizedDashboardPageByVin)
-            foreach (var page in DashboardLayouts.OfType<PersonalizedDashboardPageByVin>())
+            foreach (var page in DashboardLayouts.OfType<SingleDashboardPage>())
                 page.Deflate();
 
+        var dashboardPageType = navigationService.CurrentPageType;
         if (doPopNavigation)
-            await navigationService.PopAsync(false);
+            await navigationService.PopAsync();
 
         // This flips the flag instead of setting it, so simpleDashboardManagement has no effect
         // and two calls cancel each other.
         isDisplayingDashboardManagementPage = !isDisplayingDashboardManagementPage;
 
-        if (doPopNavigation)
-            await navigationService.PushAsync<DashboardView>(false);
+        if (doPopNavigation && dashboardPageType is not null)
+            await navigationService.PushAsync(dashboardPageType);
     }
 
     [RelayCommand]
     private async Task loadDefaultDashboards()
     {
-        var confirm = await dialogService.ShowMessage("Confirm Input",
+        var confirm = await dialogService.DisplayOKCancelAlert("Confirm Input",
             "This will replace your dashboards," +
-            " do you want to continue?", "Ok", "Cancel");
+            " do you want to continue?");
         if (confirm is false)
         {
-            await dialogService.ShowAndHideToast("Cancelled Command.");
+            await dialogService.DisplayToast("Cancelled Command.");
             return;
         }
 
-        var skInformation = await vehicleManagementService.GetSkInformation();
-
-        if (skInformation.IsApplicable is true)
+        if (scantool.IsSimulationModeEnabled)
         {
-            await dialogService.ShowAndHideToast("Not applicable for Simulation Mode.");
-            return;
-        }
-
-        if (!Enum.TryParse(skInformation.ProductId, out IAP product) ||
-            !Enum.IsDefined(typeof(IAP), product))
-            product = IAP.Unknown;
-
-        if (!product.IsDashboardDesignerUnlocked())
-        {
-            await dialogService.ShowAndHideToast(
-                "New vehicles are not supported," +
-                " please reach out to our support team for updates.");
+            await dialogService.DisplayToast("Not applicable for Simulation Mode.");
             return;
         }
 
@@ -540,22 +448,18 @@ public partial class DashboardViewModel(
             // Drawing is halted with an infinite loop delay while default layouts replace the
             // stored ones.
             dashboardDrawingThread.SetLoopDelay(Timeout.Infinite);
-            await dashboardService.LoadDefaultDashboards();
-            // BluetoothAddress is asserted non-null here; unlike other callers, this one passes
-            // the preferences simulation flag, not the scan tool's.
-            await dashboardService.InflateDashboardsAndSendToDatabase(
-                preferences.BluetoothAddress!, preferences.IsSimulationModeEnabled);
+            dashboardService.Manager.CreateDefaultDashboardsForVehicle(vehicleManagementService.ActiveVehicle);
 
             await ToggleDashboardManagementLayout(false, true, true);
             await loadDashboardPagesFromDatabase();
-            await dialogService.ShowAndHideToast(
+            await dialogService.DisplayToast(
                 "Dashboards reloaded & scan tool settings applied.");
         }
-        catch (SqliteFailureException ex)
+        catch (SQLite.SQLiteException ex)
         {
-            await errorService.LogAndSendError(ex);
+            await errorService.ShowError(ex);
             isLoadingAndSettingDashboards = false;
-            await dialogService.ShowAndHideToast(
+            await dialogService.DisplayToast(
                 "Database still is loading, try again in a minute..");
         }
     }
@@ -576,77 +480,89 @@ public partial class DashboardViewModel(
 
     public async void OnLongClick(IGaugeView gaugeView)
     {
+        var dashboardItem = DashboardLayouts.OfType<SingleDashboardPage>()
+            .SelectMany(dashboard => dashboard.DashboardItems).FirstOrDefault(item => item.View == gaugeView);
+        if (dashboardItem is null)
+            return;
+
         var result =
-            await dialogService.ShowActionSheet("Edit Dashboard", "Cancel", null, "Edit", "Cut",
-                "Clone");
-        switch (result)
+            await dialogService.DisplayActionSheet("Edit Dashboard", "Cancel", null, "Edit", "Cut",
+                "Style", "Size and Location");
+        switch (result.WasButtonSelected ? result.SelectedButtonIndex : -1)
         {
-            case ActionSheetResult.Edit:
+            case 0:
             {
-                var dashboardItem = dashboardService.GetDashboardItem(gaugeView.Id);
-                await dashboardService.CopyGaugeToClipboard(dashboardItem);
-
-                var serializedDashboardItem =
-                    await dashboardService.InflateDashboardGauge(dashboardItem);
-
-                SerializedDashboardItem = serializedDashboardItem;
-
                 isLoadingAndSettingDashboards = true;
 
-                await ToggleDashboardManagementLayout(true);
+                await navigationService.Dashboard.OpenDisplayConfigurationAsync(dashboardItem);
+                isLoadingAndSettingDashboards = false;
+                reconfigureReadersForDashboardChanges();
                 break;
             }
-            case ActionSheetResult.Cut:
+            case 1:
                 // Drawing is halted before pages are removed, so the drawing thread does not walk
                 // a collection that is changing.
                 dashboardDrawingThread.SetLoopDelay(Timeout.Infinite);
                 var oldDashboard =
-                    (from x in DashboardLayouts
-                        where x.GaugeViews.Any(y => y.Id == gaugeView.Id)
+                    (from x in DashboardLayouts.OfType<SingleDashboardPage>()
+                        where x.DashboardItems.Contains(dashboardItem)
                         select x).FirstOrDefault();
 
                 if (oldDashboard is null)
                     return;
+
+                oldDashboard.RemoveDashboardItem(dashboardItem);
+                oldDashboard.Save();
 
                 // Index is stepped back after RemoveAt so that the page shifted into the removed
                 // slot is still checked.
                 for (var index = 0; index < DashboardLayouts.Count; index++)
                 {
                     var page = DashboardLayouts[index];
-                    if (navigationService.CurrentPageType is not null)
-                        await page.HandleNavigationEvent(navigationService.CurrentPageType);
-                    if (page.IsEmpty)
+                    if (page.Dashboard.DashboardItems.Count is 0)
                     {
                         DashboardLayouts.RemoveAt(index);
                         index--;
                     }
                 }
 
-                await navigationService.PushAsync<DashboardView>(false);
-                EditModeChanged(true);
+                dashboardDrawingThread.SetLoopDelay(0);
+                reconfigureReadersForDashboardChanges();
                 break;
-            case ActionSheetResult.Clone:
-                var dashboardItem2 = dashboardService.GetDashboardItem(gaugeView.Id);
-                var clonedView = DashboardManagementPageViewModel
-                    .ReturnDashboardDesignerView(dashboardItem2);
-                if (clonedView is null)
-                {
-                    await dialogService.ShowAndHideToast(
-                        "Something went wrong while cloning gauge.");
-                    return;
-                }
-
-                // Rotation is copied apart from AssignValues, which does not take it.
-                clonedView.GaugeView!.ShouldRotateGauge = dashboardItem2.ShouldRotateGauge;
-
-                clonedView.GaugeView.AssignValues(dashboardItem2.GaugeDescription,
-                    dashboardItem2.SelectedCommand!,
-                    dashboardItem2.XColumn, dashboardItem2.YRow, dashboardItem2.DashboardName,
-                    dashboardItem2.ColumnHeader, dashboardItem2.ColumnWidth,
-                    dashboardItem2.RowHeader, dashboardItem2.RowHeight, dashboardItem2.HighValue,
-                    dashboardItem2.LowValue, dashboardItem2.BackgroundColor, dashboardItem2.DateTime,
-                    dashboardItem2.BarColor, dashboardItem2.ShouldDraw);
+            case 2:
+                await navigationService.Dashboard.OpenStyleEditorAsync(dashboardItem);
+                break;
+            case 3:
+                await navigationService.Dashboard.OpenGaugeSizeAndLocationEditorAsync(
+                    DashboardLayouts.OfType<SingleDashboardPage>().First(x => x.DashboardItems.Contains(dashboardItem)), dashboardItem);
                 break;
         }
     }
+
+    /// <summary>
+    /// The screen shows the active vehicle's pages, loaded once, and reads their values while
+    /// it is shown.
+    /// </summary>
+    public async Task OnPageAppearingAsync()
+    {
+        dashboardService.Manager.DashboardReloadRequired += HandleDashboardReloadRequired;
+        if (DashboardLayouts.Count is 0)
+            await loadDashboardPagesFromDatabase();
+
+        pidMonitor.NewPIDResponseArrived += PIDMonitor_NewPIDResponseArrived;
+        await pidMonitor.StartAsync(PollingMode.RealTimeCollection, this);
+        dashboardDrawingThread.SetLoopDelay(0);
+    }
+
+    public async Task OnPageDisappearingAsync()
+    {
+        dashboardService.Manager.DashboardReloadRequired -= HandleDashboardReloadRequired;
+        dashboardDrawingThread.SetLoopDelay(Timeout.Infinite);
+        pidMonitor.NewPIDResponseArrived -= PIDMonitor_NewPIDResponseArrived;
+        await pidMonitor.StopAsync();
+    }
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync() => Task.CompletedTask;
 }

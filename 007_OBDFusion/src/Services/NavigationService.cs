@@ -42,6 +42,8 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public IHelpNavigation Help => this;
     public IViewNavigation View => this;
 
+    public Type? CurrentPageType => Navigation.NavigationStack.LastOrDefault()?.GetType();
+
     public Task PushAsync(Type pageType) =>
         MainThread.InvokeOnMainThreadAsync(() => Navigation.PushAsync((Page)ActivatorUtilities.GetServiceOrCreateInstance(serviceProvider, pageType)));
 

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using System.Windows.Input;
 
 namespace WelmeBex.AppCore.Interfaces
@@ -21,5 +22,15 @@ namespace WelmeBex.AppCore.Interfaces
         /// </summary>
         /// <param name="key">The toolbar item's key</param>
         void RemoveToolbarItem(string key);
+
+        /// <summary>
+        /// Shows the toolbar items of the page as it is used.
+        /// </summary>
+        Task DefaultToolbar();
+
+        /// <summary>
+        /// Shows the toolbar items of the page while it is edited.
+        /// </summary>
+        Task EditToolbar();
     }
 }

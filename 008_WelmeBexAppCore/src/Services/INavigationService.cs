@@ -51,6 +51,11 @@ public interface INavigationService
     IPageAppearingAwaiter GetPageAppearingAwaiter();
 
     /// <summary>
+    /// The type of the page on top of the navigation stack, if any.
+    /// </summary>
+    Type? CurrentPageType { get; }
+
+    /// <summary>
     /// Shows the licence agreement; accepting it runs <paramref name="accepted"/>.
     /// </summary>
     void DisplayLicenseAgreement(Action accepted);

@@ -2,13 +2,8 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 using WelmeBex.Core;
 using WelmeBex.Dashboards;
-using WelmeBex.Maui.Controls;
-using WelmeBex.Mvvm.ViewModels.Common;
 using WelmeBex.Mvvm.ViewModels.Dashboards;
-using WelmeBex.Utilities.Collections;
-using WelmeBex.Utilities.Messages;
 using WelmeBex.Utilities.Settings.Dashboards;
-using WelmeBex.ViewModels.Common;
 
 namespace OBDFusion.Pages.Dashboards;
 
@@ -16,18 +11,64 @@ public partial class DashboardPage : Pages.Common.LifecycleContentPage, Services
 	Services.IRequestStatusBarColor,
 	WelmeBex.AppCore.Interfaces.IToolbarManager
 {
+	/// <summary>
+	/// The toolbar items added through IToolbarManager, by key.
+	/// </summary>
+	private readonly Dictionary<string, KeyedToolbarItem> _addedToolbarItems = [];
+
+	private readonly DashboardViewModel viewModel;
+
+	public DashboardPage(DashboardViewModel viewModel) : base(viewModel)
+	{
+		InitializeComponent();
+		BindingContext = this.viewModel = viewModel;
+		viewModel.RegisterToolbarManager(this);
+		viewModel.PropertyChanged += (_, e) =>
+		{
+			if (e.PropertyName == nameof(DashboardViewModel.ActiveDashboardLayout))
+				Dispatcher.Dispatch(ShowGauges);
+		};
+	}
+
+	/// <summary>
+	/// One gauge of the page shown, with the value it shows now.
+	/// </summary>
+	private sealed record GaugeRow(DashboardItem Item)
+	{
+		public override string ToString() => $"{Item.LoggableItem.Title}: {(Item.View as WelmeBex.Dashboards.Gauges.GaugeView)?.CurrentValue:0.##} {Item.LoggableItem.Units}";
+	}
+
+	private void ShowGauges()
+	{
+		gaugeView.Content = viewModel.ActiveDashboardLayout?.Dashboard.Layout as View;
+		gaugeList.ItemsSource = viewModel.ActiveDashboardLayout?.Dashboard.DashboardItems.Select(item => new GaugeRow(item)).ToList();
+	}
+
+	/// <summary>
+	/// A gauge picked from the list is held down, as on its view.
+	/// </summary>
+	private void OnGaugeSelected(object? sender, SelectionChangedEventArgs e)
+	{
+		if (e.CurrentSelection.FirstOrDefault() is GaugeRow row)
+		{
+			gaugeList.SelectedItem = null;
+			viewModel.OnLongClick(row.Item.View);
+		}
+	}
+
 	#region Operator Overides
 
 	protected override void OnAppearing()
 	{
 		// A layout pass is forced when the gauge view has no requested size or nothing has been
 		// drawn yet.
-		if ((gaugeView.HeightRequest == 0 && gaugeView.WidthRequest == 0) || Draw == null)
+		if ((gaugeView.HeightRequest == 0 && gaugeView.WidthRequest == 0) || gaugeView.Content == null)
 		{
-			gaugeView.RequestLayout(true, false);
+			((IView)gaugeView).InvalidateMeasure();
 		}
 
 		base.OnAppearing();
+		ShowGauges();
 	}
 
 	protected override void OnDisappearing()
@@ -59,6 +100,20 @@ public partial class DashboardPage : Pages.Common.LifecycleContentPage, Services
 			ToolbarItems.Add(item);
 			_addedToolbarItems.Add(key, item);
 		}
+	}
+
+	public Task DefaultToolbar()
+	{
+		RemoveToolbarItem("done");
+		AddToolbarItem("Edit", viewModel.manageDashboardsCommand, "edit");
+		return Task.CompletedTask;
+	}
+
+	public Task EditToolbar()
+	{
+		RemoveToolbarItem("edit");
+		AddToolbarItem("Done", viewModel.manageDashboardsCommand, "done");
+		return Task.CompletedTask;
 	}
 
 	public void RemoveToolbarItem(string key)

@@ -15,11 +15,6 @@ public class MauiSingleDashboardPage(string filePath, IUnitSystemProvider unitSy
     : SingleDashboardPage(filePath, unitSystemProvider, messageLogService, dashboardPreferences, mainThreadService, pushButtonGaugeResponder)
 {
     /// <summary>
-    /// The page's view once it is inflated.
-    /// </summary>
-    public DashboardPageLayout? Layout { get; private set; }
-
-    /// <summary>
     /// The app has no map provider; map gauges show without a map.
     /// </summary>
     public override IMapProvider MapProvider => null!;
@@ -33,5 +28,5 @@ public class MauiSingleDashboardPage(string filePath, IUnitSystemProvider unitSy
         IDashboardPreferences dashboardPreferences, IMainThreadService mainThreadService, IPushButtonGaugeResponder pushButtonGaugeResponder) =>
         new MauiSingleDashboardPage(filePath, unitSystemProvider, messageLogService, dashboardPreferences, mainThreadService, pushButtonGaugeResponder);
 
-    protected override IDashboardPageLayout CreateLayout(bool alwaysUsePortraitOrientation = false) => Layout = new DashboardPageLayout(this);
+    protected override IDashboardPageLayout CreateLayout(bool alwaysUsePortraitOrientation = false) => new DashboardPageLayout(this);
 }

@@ -25,4 +25,9 @@ public partial class Preferences : IDashboardPreferences
     public bool UseSimpleDashboardManagement => Get(nameof(UseSimpleDashboardManagement), true);
 
     public bool IsTraveling => Get(nameof(IsTraveling), false);
+
+    /// <summary>
+    /// Dashboards page by swiping while more than one is loaded.
+    /// </summary>
+    public bool AllowScreenSwiping => Get(nameof(AllowScreenSwiping), true);
 }
