@@ -1,7 +1,7 @@
 namespace OBDFusion.Services;
 
 /// <summary>
-/// A page that asks for its own navigation bar colour.
+/// A page that asks for the navigation bar's colour of its own.
 /// </summary>
 public interface IRequestBarColor
 {

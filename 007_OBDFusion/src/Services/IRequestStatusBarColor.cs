@@ -1,7 +1,7 @@
 namespace OBDFusion.Services;
 
 /// <summary>
-/// A page that asks for its own status bar colour.
+/// A page that asks for the status bar's colour of its own.
 /// </summary>
 public interface IRequestStatusBarColor
 {
