@@ -132,6 +132,19 @@ public class DashboardViewModelsTests : IDisposable
         Assert.Equal([WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM], viewModel.RequiredPIDs);
         Assert.InRange(((GaugeView)item.View).CurrentValue, 1, 16383);
         Assert.Empty(Answers.For(errors).Calls.Where(call => call.Name != "WriteMessage"));
+
+        // A gauge held down and cut leaves the page, which is saved without it.
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayActionSheet)] = new WelmeBex.AppCore.Primitives.ActionSheetResult { SelectedButtonIndex = 1 };
+        viewModel = new DashboardViewModel(scanTool, pidMonitor, preferences, Answers.Of<IVehicleManagementService>(), dashboards,
+            dialogs, errors, Answers.Of<INavigationService>(), new InlineMainThread(), Answers.Of<IDeviceDisplayService>());
+        viewModel.RegisterToolbarManager(Answers.Of<WelmeBex.AppCore.Interfaces.IToolbarManager>());
+        await viewModel.OnPageAppearingAsync();
+        viewModel.OnLongClick(Assert.Single(page.DashboardItems).View);
+        await viewModel.OnPageDisappearingAsync();
+
+        Assert.Empty(page.DashboardItems);
+        Assert.Empty(LoadPage().DashboardItems);
     }
 
     /// <summary>
