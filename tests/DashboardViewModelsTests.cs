@@ -148,6 +148,29 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
+    /// HUD mode stays locked while no product unlocks the app (the billing stand-in answers unpaid).
+    /// </summary>
+    [Fact]
+    public async Task HudModeIsRefusedWhileTheAppIsNotUnlocked()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var preferences = new WelmeBex.Utilities.Settings.Preferences();
+        var scanTool = new WelmeBex.OBD2.ScanTool();
+        var purchases = Answers.Of<WelmeBex.InAppPurchasing.IInAppPurchaseService>();
+        Answers.For(purchases).Results["GetLicenseFeatureInformation"] = new List<WelmeBex.InAppPurchasing.LicenseFeatureInformation>();
+        var dialogs = Answers.Of<IDialogService>();
+        var display = Answers.Of<IDeviceDisplayService>();
+        var viewModel = new DashboardViewModel(scanTool, new PIDMonitor(scanTool, new PIDMonitorInitialization(preferences), scanTool.UnitSystemProvider), preferences,
+            new VehicleManagementService(dialogs, Answers.Of<INavigationService>(), purchases, scanTool), Answers.Of<IDashboardService>(),
+            dialogs, Answers.Of<IErrorService>(), Answers.Of<INavigationService>(), new InlineMainThread(), display);
+
+        await viewModel.toggleHudModeCommand.ExecuteAsync(null);
+
+        Assert.Contains(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayToast) && (string)call.Args[0]! == "App must be unlocked for HUD feature.");
+        Assert.Empty(Answers.For(display).Calls);
+    }
+
+    /// <summary>
     /// An implementation of the interface that answers the named members as given and the others
     /// with defaults.
     /// </summary>

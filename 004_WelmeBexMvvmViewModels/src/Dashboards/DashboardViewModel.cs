@@ -371,10 +371,23 @@ public partial class DashboardViewModel(
     [RelayCommand]
     private async Task toggleHudMode()
     {
-        // HUD toggling is refused in simulation mode.
-        if (scantool.IsSimulationModeEnabled)
+        var skInformation = await vehicleManagementService.GetSkInformation();
+
+        // IsApplicable being true is treated as simulation mode, where HUD toggling is refused.
+        if (skInformation.IsApplicable is true)
         {
             await dialogService.DisplayToast("Not applicable for Simulation Mode.");
+            return;
+        }
+        // A product ID that fails to parse, or that parses to a value outside the IAP enum, such
+        // as a bare number, becomes IAP.Unknown.
+        if (!Enum.TryParse(skInformation.ProductId, out IAP product) ||
+            !Enum.IsDefined(typeof(IAP), product))
+            product = IAP.Unknown;
+
+        if (!product.IsHudUnlocked())
+        {
+            await dialogService.DisplayToast("App must be unlocked for HUD feature.");
             return;
         }
         // The page shown is mirrored, to be read from the windscreen.
@@ -437,9 +450,23 @@ public partial class DashboardViewModel(
             return;
         }
 
-        if (scantool.IsSimulationModeEnabled)
+        var skInformation = await vehicleManagementService.GetSkInformation();
+
+        if (skInformation.IsApplicable is true)
         {
             await dialogService.DisplayToast("Not applicable for Simulation Mode.");
+            return;
+        }
+
+        if (!Enum.TryParse(skInformation.ProductId, out IAP product) ||
+            !Enum.IsDefined(typeof(IAP), product))
+            product = IAP.Unknown;
+
+        if (!product.IsDashboardDesignerUnlocked())
+        {
+            await dialogService.DisplayToast(
+                "New vehicles are not supported," +
+                " please reach out to our support team for updates.");
             return;
         }
 

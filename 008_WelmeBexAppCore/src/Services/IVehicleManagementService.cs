@@ -23,6 +23,11 @@ public interface IVehicleManagementService :
     /// <param name="displayVehicleEditorButton">if set to <c>true</c> [display vehicle editor button].</param>
     /// <param name="isDisplayingDueToBetterVehicleMatch">if set to <c>true</c> [is displaying due to better vehicle match].</param>
     /// <returns></returns>
+    /// <summary>
+    /// The product the app is unlocked with, and whether it runs in simulation mode.
+    /// </summary>
+    Task<SkInformation> GetSkInformation();
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     Task<VinDecodedVehicle?> DisplayPossibleVehiclesSelectorAsync(
         List<VinDecodedVehicle> possibleVehicles,

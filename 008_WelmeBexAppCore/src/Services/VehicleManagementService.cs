@@ -12,7 +12,7 @@ namespace WelmeBex.AppCore.Services;
 /// Derives from VehicleManagementBase and supplies the three override hooks below, each with an
 /// empty body, so these events cause no action in this class.
 /// </summary>
-public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService)
+public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService, ScanTool? scanTool = null)
     : VehicleManagementBase, IVehicleManagementService
 {
     /// <summary>
@@ -24,6 +24,12 @@ public class VehicleManagementService(IDialogService dialogService, INavigationS
         var chosen = await dialogService.DisplayVehicleSelectorAsync(vehicles, null);
         return chosen == null ? null : possibleVehicles[vehicles.IndexOf(chosen)];
     }
+
+    public Task<SkInformation> GetSkInformation() => Task.FromResult(new SkInformation
+    {
+        IsApplicable = scanTool?.IsSimulationModeEnabled,
+        ProductId = inAppPurchaseService.GetLicenseFeatureInformation().FirstOrDefault(feature => feature.Purchased)?.FeatureIdentifier,
+    });
 
     public bool HasLicensedEnhancedDiagnostics(int year, string make) => inAppPurchaseService.WereEnhancedDiagnosticsObtainedForYearAndMake(year, make);
 
