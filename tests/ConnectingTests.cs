@@ -64,4 +64,21 @@ public class ConnectingTests
         Assert.False(service.IsConnected);
         Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayCommunicationErrorAlert));
     }
+
+    [Fact]
+    public async Task SetupAssistantTestsTheConnectionToTheChosenAdapter()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var preferences = new Preferences();
+        var selection = new WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantAdapterSelectionViewModel(preferences, Answers.Of<IDialogService>(), new InlineMainThread(), Answers.Of<IErrorService>());
+        selection.HandleItemSelectedCommand.Execute(selection.Items.First(item => item.Value == InterfaceCommunicationType.DemoMode));
+        var result = new WelmeBex.AppCore.Primitives.SetupAssistantResult();
+        var connection = new WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantConnectionViewModel(new ScanTool(), preferences, result, Answers.Of<INavigationService>(),
+            Answers.Of<IDialogService>(), Answers.Of<IAppPlatformSettingsService>(), new InlineMainThread(), Answers.Of<IErrorService>());
+
+        await connection.connectCommand.ExecuteAsync(null);
+
+        Assert.True(result.ConnectedSuccessfully);
+        Assert.True(connection.NextCommand.CanExecute(null));
+    }
 }

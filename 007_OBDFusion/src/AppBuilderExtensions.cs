@@ -150,6 +150,11 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<ExtrasProductViewModel>();
         builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantAdapterSelectionViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantBluetoothPairingViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantUnitsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantDashboardViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantContactSupportViewModel>();
         return builder;
     }
 

@@ -61,7 +61,7 @@ public sealed class Screen
             Page page = window.Page!;
             while (true)
             {
-                if (page.Navigation.ModalStack.Count > 0 && page.Navigation.ModalStack[^1] != page)
+                if (page == window.Page && page.Navigation.ModalStack.Count > 0)
                     page = page.Navigation.ModalStack[^1];
                 else if (page is NavigationPage { CurrentPage: { } current })
                     page = current;

@@ -146,9 +146,22 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task OpenNameDetailsCollectionViewAsync(string? title, List<NameDetailsRow> rows) => openAsync("Common.NameDetailsCollectionPage", false, title ?? "", rows);
     public Task OpenNameDetailsImageGroupedCollectionViewAsync(string? title, List<NameDetailsImageGroup> groupedRows) => openAsync("Common.NameDetailsImageGroupedCollectionPage", false, title ?? "", groupedRows);
     public Task OpenTermsOfUseAsync(bool showAgreeButtons) => openAsync("Settings.LicensePage", true);
-    public Task<bool> OpenSetupAssistantAsync(bool fullSetup) => openForResultAsync<bool>("Setup.SetupAssistantAdapterSelectionPage", fullSetup);
+
+    /// <summary>
+    /// The assistant's steps follow each other in a modal navigation page; true when it ends with
+    /// the vehicle connected.
+    /// </summary>
+    public async Task<bool> OpenSetupAssistantAsync(bool fullSetup)
+    {
+        var result = new SetupAssistantResult();
+        await MainThread.InvokeOnMainThreadAsync(() => Navigation.PushModalAsync(new NavigationPage(
+            ActivatorUtilities.CreateInstance<Pages.Setup.SetupAssistantAdapterSelectionPage>(serviceProvider, fullSetup, result))));
+        await WaitForModalToCloseAsync();
+        return result.ConnectedSuccessfully;
+    }
+
     public Task OpenSetupAssistantContactSupportAsync(InterfaceCommunicationType selectedCommunicationType, bool didConnectToAdapter) =>
-        openAsync("Setup.SetupAssistantContactSupportPage", false, selectedCommunicationType, didConnectToAdapter);
+        openForResultAsync<bool>("Setup.SetupAssistantContactSupportPage", selectedCommunicationType, didConnectToAdapter);
 
     /// <summary>
     /// Completes when the page appears next.

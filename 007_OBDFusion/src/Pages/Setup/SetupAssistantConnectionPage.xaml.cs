@@ -1,24 +1,43 @@
 using System.ComponentModel;
 using CommunityToolkit.Mvvm.ComponentModel;
+using Microsoft.Extensions.DependencyInjection;
+using WelmeBex.AppCore.Primitives;
 using OBDFusion.Pages.Common;
-using OBDFusion.Resources;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Setup;
 using WelmeBex.OBD2.Communications;
-using WelmeBex.OBD2.Interpretation.DataLogging;
-using WelmeBex.OBD2.Interpretation.DiagnosticAlgorithms.ScoreCards;
-using WelmeBex.OBD2.Interpretation.Interpretors;
-using WelmeBex.OBD2.Interpretation.Readers.Manager;
-using WelmeBex.OBD2.Interpretation.Readers.Manager.PidPacketReaders;
-using WelmeBex.OBD2.Interpretation.Readers.Mode06;
-using WelmeBex.Utilities.Version;
 
 namespace OBDFusion.Pages.Setup;
 
-public class SetupAssistantConnectionPage : NextSequencerContentPage
+public partial class SetupAssistantConnectionPage : NextSequencerContentPage
 {
+    private readonly IServiceProvider services;
+    private readonly bool fullSetup;
+
+    public SetupAssistantConnectionPage(SetupAssistantConnectionViewModel viewModel, IServiceProvider services, bool fullSetup)
+    {
+        this.services = services;
+        this.fullSetup = fullSetup;
+        InitializeComponent();
+        BindingContext = viewModel;
+    }
+
+    /// <summary>
+    /// The connection step; its outcome goes into the assistant's result.
+    /// </summary>
+    internal static SetupAssistantConnectionPage Create(IServiceProvider services, bool fullSetup, SetupAssistantResult setupAssistantResult) =>
+        new(ActivatorUtilities.CreateInstance<SetupAssistantConnectionViewModel>(services, setupAssistantResult), services, fullSetup);
+
+    /// <summary>
+    /// The full setup goes on to the units and the dashboard; otherwise the assistant ends here.
+    /// </summary>
+    protected override Page? CreateNextPage() => fullSetup
+        ? new SetupAssistantUnitsPage(services.GetRequiredService<SetupAssistantUnitsViewModel>(), services)
+        : null;
+
     protected override void OnAppearing()
     {
+        base.OnAppearing();
         // Subscribes on appearing and unsubscribes on disappearing, so repeated visits never stack
         // duplicate handlers.
         PropertyChanged += ConnectionViewModel_PropertyChanged;
@@ -26,6 +45,7 @@ public class SetupAssistantConnectionPage : NextSequencerContentPage
 
     protected override void OnDisappearing()
     {
+        base.OnDisappearing();
         // Must stay paired with the subscription above, or the handler runs again for each return
         // to the page.
         PropertyChanged -= ConnectionViewModel_PropertyChanged;

@@ -1,19 +1,22 @@
-using OBDFusion.Resources;
 using WelmeBex.Mvvm.ViewModels.Setup;
-using WelmeBex.Mvvm.Views;
 
 namespace OBDFusion.Pages.Setup;
 
-public class SetupAssistantContactSupportPage : ContentPage
+public partial class SetupAssistantContactSupportPage : ContentPage
 {
     #region Constructors
 
     /// <summary>
-    /// Sets only the title; the view model passed in is not stored.
+    /// Offers to e-mail support about the adapter chosen and whether it answered; the view model's
+    /// close request closes the page.
     /// </summary>
-    public SetupAssistantContactSupportPage(SetupAssistantContactSupportViewModel viewModel)
+    public SetupAssistantContactSupportPage(SetupAssistantContactSupportViewModel viewModel, WelmeBex.OBD2.Communications.InterfaceCommunicationType selectedCommunicationType, bool didConnectToAdapter)
     {
         Title = "Contact Support";
+        viewModel.Initialize(selectedCommunicationType, didConnectToAdapter);
+        viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(Navigation.PopModalAsync);
+        InitializeComponent();
+        BindingContext = viewModel;
     }
 
     #endregion

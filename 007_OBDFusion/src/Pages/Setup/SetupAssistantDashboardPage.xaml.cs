@@ -1,12 +1,6 @@
-using OBDFusion.Resources;
 using OBDFusion.Services;
-using OBDFusion.Services.Commands;
-using OBDFusion.ViewModels.Dashboards;
+using OBDFusion.Pages.Common;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Mvvm.Core.ViewModels.Grids;
-using WelmeBex.Mvvm.Core.Views.Grids;
-using WelmeBex.Mvvm.ViewModels.Grids;
-using WelmeBex.Mvvm.Views;
 using SingleOptionItem = WelmeBex.Mvvm.Core.Primitives.SingleOptionItem;
 
 namespace OBDFusion.Pages.Setup;
@@ -14,6 +8,14 @@ namespace OBDFusion.Pages.Setup;
 /// <summary>
 /// Setup assistant step for choosing a dashboard.
 /// </summary>
-public class SetupAssistantDashboardPage : NextSequencerContentPage
+public partial class SetupAssistantDashboardPage : NextSequencerContentPage
 {
+    /// <summary>
+    /// The last step of the full setup.
+    /// </summary>
+    public SetupAssistantDashboardPage(WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantDashboardViewModel viewModel)
+    {
+        InitializeComponent();
+        BindingContext = viewModel;
+    }
 }

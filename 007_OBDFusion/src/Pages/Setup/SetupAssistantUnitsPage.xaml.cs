@@ -1,8 +1,6 @@
-using OBDFusion.Resources;
+using OBDFusion.Pages.Common;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
-using WelmeBex.Mvvm.Core.ViewModels.Grids;
-using WelmeBex.Mvvm.Core.Views.Grids;
 using SingleOptionItem = WelmeBex.Mvvm.Core.Primitives.SingleOptionItem;
 
 namespace OBDFusion.Pages.Setup;
@@ -10,6 +8,17 @@ namespace OBDFusion.Pages.Setup;
 /// <summary>
 /// Setup assistant step for choosing units.
 /// </summary>
-public class SetupAssistantUnitsPage : NextSequencerContentPage
+public partial class SetupAssistantUnitsPage : NextSequencerContentPage
 {
+    private readonly IServiceProvider services;
+
+    public SetupAssistantUnitsPage(WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantUnitsViewModel viewModel, IServiceProvider services)
+    {
+        this.services = services;
+        InitializeComponent();
+        BindingContext = viewModel;
+    }
+
+    protected override Page? CreateNextPage() =>
+        new SetupAssistantDashboardPage(Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions.GetRequiredService<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantDashboardViewModel>(services));
 }
