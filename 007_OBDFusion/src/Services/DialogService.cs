@@ -5,6 +5,7 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
@@ -159,7 +160,27 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
 
     public Task<bool> DisplayBluetoothPairingSelectorAsync() => throw new NotSupportedException(nameof(DisplayBluetoothPairingSelectorAsync));
 
-    public Task<IDiscoveredBleDevice> DisplayBluetoothLEDeviceSelectorAsync() => throw new NotSupportedException(nameof(DisplayBluetoothLEDeviceSelectorAsync));
+    /// <summary>
+    /// Scans for Bluetooth LE adapters until one is picked (OK) or the selector is cancelled
+    /// (null).
+    /// </summary>
+    public async Task<IDiscoveredBleDevice> DisplayBluetoothLEDeviceSelectorAsync()
+    {
+        var viewModel = ActivatorUtilities.CreateInstance<BluetoothLEDeviceSelectorViewModel>(serviceProvider);
+        var closed = new TaskCompletionSource();
+        viewModel.CloseRequested += (sender, e) =>
+        {
+            closed.TrySetResult();
+            return MainThread.InvokeOnMainThreadAsync(() => CurrentPage.Navigation.PopModalAsync());
+        };
+        await presentAsync(async page =>
+        {
+            await page.Navigation.PushModalAsync(ActivatorUtilities.CreateInstance<OBDFusion.Pages.Common.BluetoothLEDeviceSelectorPage>(serviceProvider, viewModel));
+            return true;
+        });
+        await closed.Task;
+        return viewModel.SelectedDevice;
+    }
 
     public Task RequestUserReviewAsync() => throw new NotSupportedException(nameof(RequestUserReviewAsync));
 

@@ -1,5 +1,5 @@
-using OBDFusion.Services;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.ViewModels.Settings;
 
 namespace OBDFusion.Pages.Common;
 
@@ -8,19 +8,22 @@ public partial class BluetoothLEDeviceSelectorPage : ContentPage
     #region Constructor
 
     /// <summary>
-    /// Page that lists Bluetooth LE adapters and, when one is picked, applies it to the view
-    /// model's configuration.
+    /// Page that lists Bluetooth LE adapters and, when one is picked, hands it back as the view
+    /// model's selection.
     /// </summary>
-    public BluetoothLEDeviceSelectorPage(BluetoothLEDeviceSelectorViewModel viewModel, INavigationService navigationService)
+    public BluetoothLEDeviceSelectorPage(BluetoothLEDeviceSelectorViewModel viewModel, INavigationService navigationService, IErrorService errorService)
     {
+        this.errorService = errorService;
         InitializeComponent();
 
         _ = viewModel ?? throw new ArgumentNullException(nameof(viewModel));
         _ = navigationService ?? throw new ArgumentNullException(nameof(navigationService));
 
         BindingContext = viewModel;
-
+        _ = viewModel.OnSubscribedAsync();
     }
+
+    private readonly IErrorService errorService;
 
     #endregion
 
@@ -30,8 +33,8 @@ public partial class BluetoothLEDeviceSelectorPage : ContentPage
     {
         base.OnAppearing();
 
-        ((BluetoothLEDeviceSelectorViewModel)BindingContext).IsVisible = true;
-        ((BluetoothLEDeviceSelectorViewModel)BindingContext).IsEnabled = true;
+        Content.IsVisible = true;
+        Content.IsEnabled = true;
 
         // The handler is added again on each appearance, so after repeated appearances one
         // selection change runs the handler more than once.
@@ -43,36 +46,29 @@ public partial class BluetoothLEDeviceSelectorPage : ContentPage
     #region Event Methods
 
     /// <summary>
-    /// Disables and hides the view model's content, marks only the added items as selected, then
-    /// applies the first added device as the connection target.
+    /// Disables and hides the page's content, marks only the added items as selected, then
+    /// hands the first added device back as the selection.
     /// </summary>
-    private async void DeviceList_SelectionChanged(object sender, Syncfusion.Maui.ListView.ItemSelectionChangedEventArgs e)
+    private async void DeviceList_SelectionChanged(object? sender, SelectionChangedEventArgs e)
     {
-        ((BluetoothLEDeviceSelectorViewModel)BindingContext).IsVisible = false;
-        ((BluetoothLEDeviceSelectorViewModel)BindingContext).IsEnabled = false;
+        Content.IsVisible = false;
+        Content.IsEnabled = false;
 
         var ViewModel = (BluetoothLEDeviceSelectorViewModel)BindingContext;
 
-        var NetworkService = FusionServiceProvider.GetRequiredService<IOBDFusionCommunicationService>();
-
-        LoadingView? LoadingView = null;
         try
         {
-            // The loading view is hidden in finally, so it disappears whether applying succeeds or
-            // throws.
-            LoadingView = LoadingView.Show("Connecting to OBD2 Device...");
-
-            if (ViewModel.BluetoothLEDeviceOptionItemCollection is not null)
+            if (ViewModel.Devices is not null)
             {
                 // Clears every item first so the selected flag matches only the items added in
                 // this change.
-                foreach (var P in ViewModel.BluetoothLEDeviceOptionItemCollection)
+                foreach (var P in ViewModel.Devices)
                 {
                     P.IsSelected = false;
                 }
-                if (e.AddedItems is not null)
+                if (e.CurrentSelection is not null)
                 {
-                    foreach (var A in e.AddedItems)
+                    foreach (var A in e.CurrentSelection)
                     {
                         ((BluetoothLEDeviceOptionItem)A).IsSelected = true;
                     }
@@ -82,31 +78,25 @@ public partial class BluetoothLEDeviceSelectorPage : ContentPage
             // ConfigureAwait(false) means the code after this may run off the UI thread.
             await Task.Delay(500).ConfigureAwait(false);
 
-            if (e is not null && e.AddedItems is not null)
+            if (e is not null && e.CurrentSelection is not null)
             {
-                foreach (var A in e.AddedItems)
+                foreach (var A in e.CurrentSelection)
                 {
                     var Network = A as BluetoothLEDeviceOptionItem;
                     // Only the first added item is used; the break stops the loop, so with several
                     // added items the rest are ignored.
-                    ViewModel.Configuration.CommunicationInformation1 = Network.DeviceID;
-                    ViewModel.Configuration.CommunicationInformation2 = Network.Name;
+                    ViewModel.SelectedItem = Network;
                     break;
                 }
             }
 
             // Any failure here or above goes to the error service with the
             // "NetworkSelector.Select" category and is shown to the user.
-            await NetworkService!.ApplyConfigurationAsync(ViewModel.Configuration).ConfigureAwait(false);
+            await ViewModel.OKCommand.ExecuteAsync(null).ConfigureAwait(false);
         }
         catch (Exception Ex)
         {
-            await ViewModel.ErrorService!.HandleErrorAsync(Ex, ShowToUser: true, Category: "NetworkSelector.Select").ConfigureAwait(false);
-        }
-        finally
-        {
-            if (LoadingView is not null)
-                LoadingView.Hide();
+            await errorService.ShowError(Ex, "NetworkSelector.Select").ConfigureAwait(false);
         }
     }
 
