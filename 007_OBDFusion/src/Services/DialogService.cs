@@ -32,7 +32,8 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         get
         {
             Page page = Application.Current!.Windows[0].Page!;
-            return page.Navigation.ModalStack.LastOrDefault() ?? (page as NavigationPage)?.CurrentPage ?? page;
+            page = page.Navigation.ModalStack.LastOrDefault() ?? page;
+            return (page as NavigationPage)?.CurrentPage ?? page;
         }
     }
 
@@ -158,7 +159,17 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
 
     public Task<Color?> DisplayColorPicker(Color initialColor) => throw new NotSupportedException(nameof(DisplayColorPicker));
 
-    public Task<bool> DisplayBluetoothPairingSelectorAsync() => throw new NotSupportedException(nameof(DisplayBluetoothPairingSelectorAsync));
+    /// <summary>
+    /// Lists the Bluetooth devices in range and pairs with the one picked; true once paired.
+    /// </summary>
+    public async Task<bool> DisplayBluetoothPairingSelectorAsync()
+    {
+        var viewModel = ActivatorUtilities.CreateInstance<OBDFusion.Common.BluetoothPairingSelectorViewModel>(serviceProvider);
+        await viewModel.DiscoverAsync();
+        viewModel.SelectedDevice = await DisplaySingleOptionSelector(Strings.PairText, viewModel.Devices);
+        await (viewModel.SelectedDevice is null ? viewModel.CancelCommand : viewModel.PairCommand).ExecuteAsync(null);
+        return viewModel.IsPaired;
+    }
 
     /// <summary>
     /// Scans for Bluetooth LE adapters until one is picked (OK) or the selector is cancelled

@@ -1,0 +1,58 @@
+namespace OBDFusion.Common;
+
+using System.Collections.ObjectModel;
+using CommunityToolkit.Mvvm.Input;
+using InTheHand.Net;
+using InTheHand.Net.Sockets;
+using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.Core.ViewModels;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
+
+/// <summary>
+/// The Bluetooth devices in range, and pairing with the one picked, which becomes the app's
+/// Bluetooth adapter.
+/// </summary>
+public partial class BluetoothPairingSelectorViewModel(Preferences preferences, IErrorService errorService) : ObservableViewModel, IBluetoothPairingSelectorViewModel
+{
+    public ObservableCollection<SingleOptionItem> Devices { get; } = [];
+
+    public SingleOptionItem? SelectedDevice { get; set; }
+
+    public bool IsPaired { get; private set; }
+
+    /// <summary>
+    /// Lists the devices in range; a failure (no radio) is shown and leaves the list empty.
+    /// </summary>
+    public async Task DiscoverAsync()
+    {
+        try
+        {
+            foreach (BluetoothDeviceInfo device in await Task.Run(() => new BluetoothClient().DiscoverDevices()))
+            {
+                Devices.Add(new SingleOptionItem(device.DeviceName, device.DeviceAddress));
+            }
+        }
+        catch (Exception ex)
+        {
+            await errorService.ShowError(ex);
+        }
+    }
+
+    [RelayCommand]
+    private async Task PairAsync()
+    {
+        if (SelectedDevice?.Option is BluetoothAddress address && await Task.Run(() => InTheHand.Net.Bluetooth.BluetoothSecurity.PairRequest(address, null)))
+        {
+            preferences.BluetoothDeviceId = address.ToString("C");
+            IsPaired = true;
+        }
+    }
+
+    [RelayCommand]
+    private Task CancelAsync()
+    {
+        SelectedDevice = null;
+        return Task.CompletedTask;
+    }
+}
