@@ -21,7 +21,7 @@ public class ConnectingTests
         CreateService(preferences, Answers.Of<IDialogService>());
 
     private static (IScanToolHelperService, IDialogService) CreateService(Preferences preferences, IDialogService dialogs) =>
-        (new ScanToolHelperService(new ScanTool(), Answers.Of<IPIDMonitor>(), preferences, new ApplicationSettings(), Answers.Of<IVehicleManagementService>(),
+        (new ScanToolHelperService(new ScanTool(), Answers.Of<IPIDMonitor>(), preferences, new ApplicationSettings(preferences, Answers.Of<WelmeBex.Utilities.Services.IDirectoryService>()), Answers.Of<IVehicleManagementService>(),
             Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IPermissionService>(), dialogs, Answers.Of<ILicenseService>(), Answers.Of<IInAppPurchaseService>(),
             Answers.Of<INetworkConnectivityService>(), Answers.Of<IAppLifecycleService>(), Answers.Of<IDeviceDisplayService>(), new StrongReferenceMessenger(),
             Answers.Of<IErrorService>()), dialogs);

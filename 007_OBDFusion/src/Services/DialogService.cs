@@ -1,11 +1,13 @@
-using CommunityToolkit.Maui.Views;
+using CommunityToolkit.Maui.Extensions;
 using Microsoft.Extensions.DependencyInjection;
+using OBDFusion.Pages.Trips;
 using OBDFusion.Views;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Settings;
+using WelmeBex.Mvvm.ViewModels.Trips;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
@@ -54,6 +56,16 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         }
     }
 
+    /// <summary>
+    /// Shows the view model's popup until the view model asks to close it.
+    /// </summary>
+    private async Task<TViewModel> presentPopupAsync<TViewModel>(TViewModel viewModel, Func<TViewModel, PopupView> createView) where TViewModel : ICloseableAsync
+    {
+        PopupView view = await MainThread.InvokeOnMainThreadAsync(() => createView(viewModel));
+        viewModel.CloseRequested += (_, _) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
+        return await presentAsync(async page => { await page.ShowPopupAsync(view); return viewModel; });
+    }
+
     public Task DisplayOKAlert(string title, string message, AlertPriority priority = AlertPriority.Normal) =>
         presentAsync(async page => { await page.DisplayAlertAsync(title, message, Strings.OKText); return true; });
 
@@ -93,7 +105,8 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         var view = new ConnectionProgressView(viewModel);
         viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
         connectionProgressView = view;
-        return CurrentPage.ShowPopupAsync(view);
+        // The popup stays up while the connection runs: CloseConnectionProgressDialogAsync closes it.
+        _ = CurrentPage.ShowPopupAsync(view);
     });
 
     public Task CloseConnectionProgressDialogAsync() =>
@@ -136,6 +149,41 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
             SelectedDestruction = destruction != null && choice == destruction,
             SelectedButtonIndex = Array.IndexOf(buttons, choice)
         };
+    }
+
+    public Task DisplayAlertAsync(string title, string message, string buttonText) =>
+        presentAsync(async page => { await page.DisplayAlertAsync(title, message, buttonText); return true; });
+
+    public Task<SingleOptionItem> DisplayPromptSingleOptionSinglePageAsync(string title, SingleOptionItem[] options) => DisplaySingleOptionSelector(title, options);
+
+    public Task<MultipleOptionItem[]> DisplayPromptMultipleOptionSinglePageAsync(string title, bool allowSelectAll, bool allowCancel, MultipleOptionItem[] options) =>
+        DisplayMultipleOptionSelector(title, options);
+
+    /// <summary>
+    /// The task's progress is not drawn; the view only carries its progress and cancellation.
+    /// </summary>
+    public Task<IProgressTaskView> DisplayProgressAsync(bool showTask = false, bool autoDismiss = true, string title = null, int maxProgress = 1) =>
+        Task.FromResult<IProgressTaskView>(new ProgressTaskView());
+
+    private sealed class ProgressTaskView : IProgressTaskView
+    {
+        public IProgress<double> Progress { get; } = new Progress<double>();
+
+        public CancellationTokenSource CancellationTokenSource { get; } = new();
+
+        public Task DismissAsync() => Task.CompletedTask;
+    }
+
+    public async Task<object> DisplayPromptStringAsync(string message, string acceptText, string cancelText, string initialValue, string cancelButtonTitle = null,
+        Func<object, Task<CancelActionResult>> onPreCancel = null, Func<object, object> onCancelActionInOtherThread = null)
+    {
+        string text = await presentAsync(page => page.DisplayPromptAsync(string.Empty, message, acceptText, cancelButtonTitle ?? cancelText, initialValue: initialValue));
+        if (text != null || onPreCancel == null)
+            return text;
+
+        CancelActionResult result = await onPreCancel(null);
+        result.Value = await Task.Run(() => onCancelActionInOtherThread?.Invoke(result));
+        return new CancelInputActionResult { CancelActionResult = result };
     }
 
     public Task<string> DisplayPromptAsync(string title, string message, string initialValue = null) =>
@@ -204,13 +252,35 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return vehicles.FirstOrDefault(v => v.Name == choice) ?? (requireVehicleSelection ? activeVehicle : null);
     }
 
-    public Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync() =>
-        throw new NotSupportedException(nameof(DisplayContactSupportInformationPromptAsync));
+    /// <summary>
+    /// The contact support page, modal until its OK or Cancel; null when cancelled.
+    /// </summary>
+    public async Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync()
+    {
+        var viewModel = ActivatorUtilities.CreateInstance<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>(serviceProvider);
+        var closed = new TaskCompletionSource();
+        viewModel.CloseRequested += async (_, _) =>
+        {
+            await MainThread.InvokeOnMainThreadAsync(() => CurrentPage.Navigation.PopModalAsync());
+            closed.TrySetResult();
+        };
+        await presentAsync(async page =>
+        {
+            await page.Navigation.PushModalAsync(ActivatorUtilities.CreateInstance<OBDFusion.Pages.Common.ContactSupportInformationPage>(serviceProvider, viewModel));
+            return true;
+        });
+        await closed.Task;
+        return viewModel.IsCanceled ? null : viewModel.Information;
+    }
 
     public Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null) => throw new NotSupportedException(nameof(DisplayTripTagSelectorAsync));
 
-    public Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) => throw new NotSupportedException(nameof(DisplayTripFilterConfigurationAsync));
+    /// <summary>
+    /// True when the filter was changed, false when the popup was cancelled.
+    /// </summary>
+    public async Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) =>
+        !(await presentPopupAsync(ActivatorUtilities.CreateInstance<TripFilterViewModel>(serviceProvider, tripFilter), viewModel => new TripFilterView(viewModel))).IsCanceled;
 
     public Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter) =>
-        throw new NotSupportedException(nameof(DisplayTripEventSelectionAsync));
+        presentPopupAsync(new TripEventSelectionViewModel(allEventTypes, eventTypesFilter), viewModel => new TripEventSelectionView(viewModel));
 }

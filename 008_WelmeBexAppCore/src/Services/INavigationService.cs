@@ -23,6 +23,12 @@ public interface INavigationService
     Task PushAsync(Type pageType);
 
     /// <summary>
+    /// Goes to the page of the route; a route from the root ("//...") returns to the app's first
+    /// page.
+    /// </summary>
+    Task NavigateToAsync(string route);
+
+    /// <summary>
     /// Pops the modal asynchronous.
     /// </summary>
     /// <returns></returns>
@@ -49,6 +55,11 @@ public interface INavigationService
     /// <returns></returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
     IPageAppearingAwaiter GetPageAppearingAwaiter();
+
+    /// <summary>
+    /// Takes the navigation stack back to the given location.
+    /// </summary>
+    void Navigate(ScreenLaunchLocation location);
 
     /// <summary>
     /// Shows the licence agreement; accepting it runs <paramref name="accepted"/>.
