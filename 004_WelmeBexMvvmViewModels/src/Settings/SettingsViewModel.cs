@@ -394,8 +394,8 @@ public partial class SettingsViewModel
     [RelayCommand]
     private async Task SetupNewAdapterAsync()
     {
-        // The permission result is ignored; the request itself starts the adapter setup.
+        // The permission result is ignored; the setup assistant then sets the adapter up.
         await messenger.CheckPermissionRequestAsync<UsbAccessMessage, UsbAccessMessageRequest, UsbAccessMessageRequest.Request, UsbAccessMessageRequest.Result>(new UsbAccessMessageRequest.Request { HttpAddress = WebServices.WebServices.DefaultAddress });
-        await Task.CompletedTask;
+        await navigationService.View.OpenSetupAssistantAsync(false);
     }
 }

@@ -19,6 +19,7 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
         view.Show(
         [
             category<GeneralPage>("General"),
+            category<CommunicationsPage>("Communications"),
             category<AppearancePage>("Appearance"),
             category<CloudSettingsPage>("Cloud Sync"),
             category<AboutPage>("About")
