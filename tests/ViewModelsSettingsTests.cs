@@ -178,6 +178,7 @@ public class ViewModelsSettingsTests : IDisposable
         public Task OpenExtrasProductPageAsync(IInAppProductViewModel product) => throw new NotSupportedException();
         public Task OpenCarScreenScreensConfigurationPageAsync() => throw new NotSupportedException();
         public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => throw new NotSupportedException();
+        public Task OpenAlertsConfigurationPageAsync() => throw new NotSupportedException();
     }
 
     [Fact]

@@ -93,10 +93,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<ILicenseService, LicenseService>();
         builder.Services.AddSingleton<IDeviceInformationService, DeviceInformationService>();
         builder.Services.AddSingleton<IDialogService, DialogService>();
+        builder.Services.AddSingleton<IPermissionService, PermissionService>();
         builder.Services.AddSingleton<ICustomerSupportService, MauiCustomerSupportService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
-        builder.Services.AddSingleton<IPermissionService, PermissionService>();
         builder.Services.AddSingleton<IScanToolHelperService, ScanToolHelperService>();
         builder.Services.AddSingleton<InAppPurchaseService>();
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
@@ -108,6 +108,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<ApplicationSettings>();
         builder.Services.AddSingleton<IPIDMonitorInitialization, PIDMonitorInitialization>();
         builder.Services.AddSingleton<IPIDMonitor, PIDMonitor>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Notifications.INotificationService, NotificationService>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Alerts.IAlertNotifier, AlertNotifier>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Alerts.IAlertMonitor, WelmeBex.AppCore.Alerts.AlertMonitor>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.PIDs.ILoggableItemSupportService, WelmeBex.AppCore.PIDs.LoggableItemSupportService>();
         builder.Services.AddSingleton<IPIDStatisticsCalculator, PIDStatisticsCalculator>();
         builder.Services.AddSingleton<IDistanceCalculator, DistanceCalculator>();
         builder.Services.AddSingleton<IFuelCalculator, FuelCalculator>();
@@ -165,6 +169,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantUnitsViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantDashboardViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantContactSupportViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsConfigurationViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
@@ -209,6 +215,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OnBoardMonitoringPage>();
         builder.Services.AddTransient<VehicleInformationPage>();
 
+        // The alerts' pages.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Alerts.AlertsPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Alerts.AlertsConfigurationPage>();
         // The vehicles' and user-defined PIDs' pages that the settings open.
         builder.Services.AddTransient<VehicleEditorPage>();
         builder.Services.AddTransient<UserDefinedPidsPage>();
