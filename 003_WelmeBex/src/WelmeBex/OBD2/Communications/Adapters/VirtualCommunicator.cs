@@ -361,6 +361,7 @@ namespace WelmeBex.OBD2.Communications.Adapters
             public byte[] CalibrationVerificationBytes { get; set; }
 
             public string EcuName { get; set; }
+            public InfoTypeResponse[] InfoTypeResponses { get; set; }
 
             internal VehicleSimulatorEcu(params PIDWithResponse[] saePidsWithResponseProvider)
             {
