@@ -187,6 +187,7 @@ internal static class AppBuilderExtensions
 
         // The settings' categories.
         builder.Services.AddTransient<GeneralPage>();
+        builder.Services.AddTransient<PreferencesPage>();
         builder.Services.AddTransient<CloudSettingsPage>();
         builder.Services.AddTransient<AboutPage>();
         builder.Services.AddTransient<InformationPage>();

@@ -20,7 +20,7 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
         [
             category<GeneralPage>("General"),
             category<AppearancePage>("Appearance"),
-            category<CloudSettingsPage>("Cloud Sync"),
+            category<PreferencesPage>("Preferences"),
             category<AboutPage>("About")
         ]);
         return view;
@@ -45,6 +45,7 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
             this.categories = categories;
             foreach (var category in categories)
                 layout.Add(new SettingsCategoryView(category));
+            layout.Add(new Button { Text = "Menu", Command = viewModel.ShowMenuCommand });
             layout.Add(new Button { Text = "Import Settings", Command = viewModel.ImportSettingsCommand });
             layout.Add(new Button { Text = "Export Settings", Command = viewModel.ExportSettingsCommand });
             layout.Add(new Button { Text = "Set Up New Adapter", Command = viewModel.SetupNewAdapterCommand });

@@ -13,6 +13,7 @@ public class SettingsPage : SettingsCategoryPage
     {
         // The host gets the navigation and error services. The settings view wraps the passed view
         // model.
+        Title = WelmeBex.Resources.General.Strings.SettingsText;
         var host = new SettingsControlHost(navigationService, errorService);
         // The host is a local variable, so this page keeps no reference to it after the
         // constructor; the view it hosts is the page's content.
