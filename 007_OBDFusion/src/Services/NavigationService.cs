@@ -164,6 +164,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     }
     public Task OpenCarScreenScreensConfigurationPageAsync() => openAsync("Settings.CarScreen.CarScreenScreensPage", false);
     public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => openAsync("Settings.CarScreen.CarScreenConfigurationPage", false, configuration);
+    public Task OpenAlertsConfigurationPageAsync() => openAsync("Settings.Alerts.AlertsConfigurationPage", false);
 
     public Task OpenCustomizeHistoryPageAsync() => openAsync("Customize.CustomizeHistoryPage", false);
 
