@@ -24,6 +24,8 @@ using WelmeBex.InAppPurchasing;
 using WelmeBex.AppCore.Dashboards;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Dashboards.Management;
+using WelmeBex.Mvvm.ViewModels.Dashboards;
+using OBDFusion.Pages.Dashboards;
 using WelmeBex.Utilities.Distance;
 using WelmeBex.Utilities.Fuel;
 using WelmeBex.Utilities.HybridEV;
@@ -103,8 +105,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
         builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();
         builder.Services.AddSingleton<IDashboardManager, DashboardManager>();
-        // The app's dashboard page (a SingleDashboardPage drawn on MAUI) is not in yet.
-        builder.Services.AddSingleton<DashboardManager.DashboardPageFactory>((_, _, _, _, _, _) => throw new NotSupportedException("Dashboard pages are not in the app yet."));
+        builder.Services.AddSingleton<DashboardManager.DashboardPageFactory>(MauiSingleDashboardPage.Create);
         builder.Services.AddSingleton<ApplicationSettings>();
         builder.Services.AddSingleton<IPIDMonitorInitialization, PIDMonitorInitialization>();
         builder.Services.AddSingleton<IPIDMonitor, PIDMonitor>();
@@ -154,6 +155,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
+        builder.Services.AddTransient<DashboardViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.SettingsViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.InformationViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>();
@@ -164,6 +166,11 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<ExtrasProductViewModel>();
         builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantAdapterSelectionViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantBluetoothPairingViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantUnitsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantDashboardViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantContactSupportViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsConfigurationViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
@@ -193,6 +200,7 @@ internal static class AppBuilderExtensions
 
         // The settings' categories.
         builder.Services.AddTransient<GeneralPage>();
+        builder.Services.AddTransient<PreferencesPage>();
         builder.Services.AddTransient<CloudSettingsPage>();
         builder.Services.AddTransient<AboutPage>();
         builder.Services.AddTransient<InformationPage>();
