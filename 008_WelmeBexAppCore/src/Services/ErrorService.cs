@@ -228,7 +228,7 @@ public class ErrorService : IErrorService, IMessageLogService
     public Task ShowError(Exception ex, string? context = null)
     {
         LogError(ex, context);
-        return dialogService.DisplayOKAlert(WelmeBex.Resources.General.Strings.ErrorCaption, ex.Message);
+        return Task.CompletedTask;
     }
 
     /// <summary>
