@@ -95,7 +95,13 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IDialogService, DialogService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
-        builder.Services.AddSingleton<InAppPurchaseService>();
+        builder.Services.AddSingleton<IInAppPurchaseDialogService, InAppPurchaseDialogService>();
+        builder.Services.AddSingleton(static serviceProvider =>
+        {
+            // The purchases' alerts go through the app's dialogs.
+            Alert.DialogService = serviceProvider.GetRequiredService<IInAppPurchaseDialogService>();
+            return ActivatorUtilities.CreateInstance<InAppPurchaseService>(serviceProvider);
+        });
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
         builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();

@@ -37,13 +37,13 @@ public class ActionSheetBuilder
     /// <returns>The task representing the result of the operation.</returns>
     public async Task ShowAsync(IDialogService dialogService, string title)
     {
-        var result = await dialogService.ShowActionSheetAsync(
+        var result = await dialogService.DisplayActionSheet(
             title,
             "Cancel",
             null,
             [.. this.menuOptionNames]);
         // A cancelled sheet runs no action; only a chosen option reaches the lookup below.
-        if (!result.Canceled)
+        if (!result.SelectedCancel)
         {
             // The match is ordinal and takes the first hit, so two options with the same name
             // always run the earlier action.
@@ -68,13 +68,13 @@ public class ActionSheetBuilder
         string destructionName,
         Func<Task> destructionHandler)
     {
-        var result = await dialogService.ShowActionSheetAsync(
+        var result = await dialogService.DisplayActionSheet(
             title,
             "Cancel",
             destructionName,
             [.. this.menuOptionNames]);
 
-        if (!result.Canceled)
+        if (!result.SelectedCancel)
         {
             // The destruction option is tested before the option list, so an option named the same
             // as it is never reached.

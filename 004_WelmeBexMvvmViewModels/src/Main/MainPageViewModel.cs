@@ -13,9 +13,7 @@ using WelmeBex.OBD2.Communications;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
-using WelmeBex.Utilities.VehicleManagement.Primitives;
 using WelmeBex.AppCore;
-using WelmeBex.Mvvm.Core.Resources.Localization;
 using WelmeBex.Resources.Icons;
 
 namespace WelmeBex.Mvvm.ViewModels.Main;

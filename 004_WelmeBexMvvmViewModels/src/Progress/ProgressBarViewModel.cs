@@ -40,6 +40,15 @@ public partial class ProgressBarViewModel
 
 
 
+	/// <summary>
+	/// The progress, error and bar values as the view edits them.
+	/// </summary>
+	public string ProgressText { get; set; } = string.Empty;
+
+	public string ErrorText { get; set; } = string.Empty;
+
+	public double ProgressBarValue { get; set; }
+
 	public string Title
 	{
 		get => this.title;

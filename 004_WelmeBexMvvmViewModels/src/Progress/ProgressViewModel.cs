@@ -33,6 +33,11 @@ public class ProgressViewModel
 
 
 
+	/// <summary>
+	/// The text the user types at the prompt.
+	/// </summary>
+	public string PromptText { get; set; } = string.Empty;
+
 	public string Status
 	{
 		get => this.status;

@@ -1,7 +1,11 @@
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
+using CommunityToolkit.Maui.Views;
+using Microsoft.Extensions.DependencyInjection;
+using OBDFusion.Views;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Progress;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Resources.General;
@@ -14,11 +18,12 @@ namespace OBDFusion.Services;
 
 /// <summary>
 /// Dialogs on MAUI's alerts, action sheets and prompts of the page shown. A dialog whose page
-/// is not in the app yet throws, for the caller's error handling.
+/// is not in the app yet throws, for the caller's error handling. Progress shows as a popup.
 /// </summary>
-public sealed class DialogService : IDialogService
+public sealed class DialogService(IServiceProvider serviceProvider) : IDialogService
 {
     private int presentedDialogs;
+    private IProgressView? connectionProgress;
 
     private static Page CurrentPage
     {
@@ -75,14 +80,28 @@ public sealed class DialogService : IDialogService
         return choice == positiveButtonText ? ThreeButtonAlertResult.Positive : choice == negativeButtonText ? ThreeButtonAlertResult.Negative : ThreeButtonAlertResult.Neutral;
     }
 
-    public Task DisplayConnectionProgressDialog() => throw new NotSupportedException(nameof(DisplayConnectionProgressDialog));
+    public async Task DisplayConnectionProgressDialog() => connectionProgress = await DisplayProgressDialog(Strings.ConnectingText);
 
-    public Task CloseConnectionProgressDialogAsync() => Task.CompletedTask;
+    public Task CloseConnectionProgressDialogAsync() => Interlocked.Exchange(ref connectionProgress, null)?.CloseAsync() ?? Task.CompletedTask;
 
-    public Task<IProgressView> DisplayProgressDialog(string statusMessage) => throw new NotSupportedException(nameof(DisplayProgressDialog));
+    public async Task<IProgressView> DisplayProgressDialog(string statusMessage) =>
+        await showPopupAsync(new ProgressViewModel(statusMessage, serviceProvider.GetRequiredService<IErrorService>()), viewModel => new ProgressView(viewModel));
 
-    public Task<IProgressBarView> DisplayProgressBarDialog(string title, string statusMessage, CancellationTokenSource cancellationTokenSource = null) =>
-        throw new NotSupportedException(nameof(DisplayProgressBarDialog));
+    public async Task<IProgressBarView> DisplayProgressBarDialog(string title, string statusMessage, CancellationTokenSource cancellationTokenSource = null) =>
+        await showPopupAsync(new ProgressBarViewModel(title, statusMessage, cancellationTokenSource ?? new CancellationTokenSource(), serviceProvider.GetRequiredService<IErrorService>()),
+            viewModel => new ProgressBarView(viewModel));
+
+    /// <summary>
+    /// Shows the view model's popup over the page shown; the popup closes when the view model asks.
+    /// </summary>
+    private static Task<T> showPopupAsync<T>(T viewModel, Func<T, PopupView> createView) where T : ICloseableAsync =>
+        MainThread.InvokeOnMainThreadAsync(async () =>
+        {
+            PopupView popup = createView(viewModel);
+            viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(popup.CloseAsync);
+            await CurrentPage.ShowPopupAsync(popup);
+            return viewModel;
+        });
 
     public async Task<SingleOptionItem> DisplaySingleOptionSelector(string title, IEnumerable<SingleOptionItem> options, SingleOptionSelectorDialogOptions dialogOptions = null)
     {
@@ -114,7 +133,8 @@ public sealed class DialogService : IDialogService
         {
             SelectedCancel = choice == null || choice == cancel,
             SelectedDestruction = destruction != null && choice == destruction,
-            SelectedButtonIndex = Array.IndexOf(buttons, choice)
+            SelectedButtonIndex = Array.IndexOf(buttons, choice),
+            SelectedValue = choice == cancel ? null : choice
         };
     }
 
@@ -125,8 +145,22 @@ public sealed class DialogService : IDialogService
 
     public Task DisplaySnackbar(string message, TimeSpan? duration = null) => DisplayOKAlert(string.Empty, message);
 
-    public Task<EnhancedNetworkSelectionResult> DisplayEnhancedNetworkSelectorAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic) =>
-        throw new NotSupportedException(nameof(DisplayEnhancedNetworkSelectorAsync));
+    /// <summary>
+    /// One choice per network of the diagnostic, and a network scan where it supports one.
+    /// </summary>
+    public async Task<EnhancedNetworkSelectionResult> DisplayEnhancedNetworkSelectorAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic)
+    {
+        List<string> choices = diagnostic.Networks.Select(n => n.GroupingCode).ToList();
+        if (diagnostic.SupportsModuleNetworkScan)
+            choices.Add(Strings.PerformingNetworkScanText);
+        string choice = await presentAsync(page => page.DisplayActionSheetAsync(Strings.SelectANetworkText, Strings.CancelText, null, choices.ToArray()));
+        return new EnhancedNetworkSelectionResult
+        {
+            UserCanceled = choice == null || choice == Strings.CancelText,
+            ShouldPerformNetworkScan = choice == Strings.PerformingNetworkScanText,
+            SelectedNetwork = diagnostic.Networks.FirstOrDefault(n => n.GroupingCode == choice)
+        };
+    }
 
     public Task DisplayFileShareDialog(string title, string filePath) =>
         Share.Default.RequestAsync(new ShareFileRequest(title, new ShareFile(filePath)));
@@ -137,7 +171,14 @@ public sealed class DialogService : IDialogService
     public Task<ILoggableItemSelectionResult> DisplayLoggableItemSelector(bool isSingleSelection, LoggableItemSelectionOptions options, Func<LoggableItem, bool> isItemSelected) =>
         throw new NotSupportedException(nameof(DisplayLoggableItemSelector));
 
-    public Task<Color?> DisplayColorPicker(Color initialColor) => throw new NotSupportedException(nameof(DisplayColorPicker));
+    /// <summary>
+    /// The colour as its hex code or name; null when cancelled or not a colour.
+    /// </summary>
+    public async Task<Color?> DisplayColorPicker(Color initialColor)
+    {
+        string text = await DisplayPromptAsync(Strings.ColorText, string.Empty, initialColor.Hex);
+        return Microsoft.Maui.Graphics.Color.TryParse(text, out var color) ? Color.FromMaui(color) : null;
+    }
 
     public Task<bool> DisplayBluetoothPairingSelectorAsync() => throw new NotSupportedException(nameof(DisplayBluetoothPairingSelectorAsync));
 
@@ -157,10 +198,42 @@ public sealed class DialogService : IDialogService
     public Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync() =>
         throw new NotSupportedException(nameof(DisplayContactSupportInformationPromptAsync));
 
-    public Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null) => throw new NotSupportedException(nameof(DisplayTripTagSelectorAsync));
+    public async Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null)
+    {
+        string choice = await presentAsync(page => page.DisplayActionSheetAsync(selectedTag?.Name, Strings.CancelText, null, TripTag.GetList().Select(t => t.Name).ToArray()));
+        return TripTag.GetList().FirstOrDefault(t => t.Name == choice);
+    }
 
-    public Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) => throw new NotSupportedException(nameof(DisplayTripFilterConfigurationAsync));
+    /// <summary>
+    /// The time period, then the tag (or all); false when cancelled.
+    /// </summary>
+    public async Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter)
+    {
+        string period = await presentAsync(page => page.DisplayActionSheetAsync(tripFilter.TimePeriod.ToString(), Strings.CancelText, null, Enum.GetNames<FilterDateRange>()));
+        if (!Enum.TryParse(period, out FilterDateRange timePeriod))
+            return false;
+        string tag = await presentAsync(page => page.DisplayActionSheetAsync(tripFilter.Tag?.Name ?? Strings.AllText, Strings.CancelText, null,
+            TripTag.GetList().Select(t => t.Name).Prepend(Strings.AllText).ToArray()));
+        if (tag == null || tag == Strings.CancelText)
+            return false;
+        tripFilter.TimePeriod = timePeriod;
+        tripFilter.Tag = TripTag.GetList().FirstOrDefault(t => t.Name == tag);
+        return true;
+    }
 
-    public Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter) =>
-        throw new NotSupportedException(nameof(DisplayTripEventSelectionAsync));
+    /// <summary>
+    /// Each choice turns one event type on or off in the filter, until Done.
+    /// </summary>
+    public async Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter)
+    {
+        while (true)
+        {
+            string choice = await presentAsync(page => page.DisplayActionSheetAsync(string.Empty, Strings.DoneText, null,
+                allEventTypes.Select(t => (eventTypesFilter.Contains(t) ? "[x] " : "[ ] ") + t).ToArray()));
+            if (choice == null || choice.Length < 4 || !Enum.TryParse(choice[4..], out TripEventType eventType))
+                return;
+            if (!eventTypesFilter.Remove(eventType))
+                eventTypesFilter.Add(eventType);
+        }
+    }
 }

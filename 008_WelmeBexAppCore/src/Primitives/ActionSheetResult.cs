@@ -28,6 +28,11 @@ public class ActionSheetResult
     }
 
     /// <summary>
+    /// The text of the chosen button, destruction included; null when none was chosen.
+    /// </summary>
+    public string? SelectedValue { get; init; }
+
+    /// <summary>
     /// True only when neither cancel nor destruction was chosen and the index is zero or more; a
     /// negative index means no button.
     /// </summary>

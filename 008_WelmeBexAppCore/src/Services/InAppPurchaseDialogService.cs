@@ -8,4 +8,5 @@ namespace WelmeBex.AppCore.Services;
 /// </summary>
 public class InAppPurchaseDialogService(IDialogService dialogService) : IInAppPurchaseDialogService
 {
+    public Task DisplayOKDisconnectAlert(string title, string message) => dialogService.DisplayOKAlert(title, message);
 }
