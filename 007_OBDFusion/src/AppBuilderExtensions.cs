@@ -95,6 +95,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IDialogService, DialogService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
+        builder.Services.AddSingleton<IPermissionService, PermissionService>();
+        builder.Services.AddSingleton<IScanToolHelperService, ScanToolHelperService>();
         builder.Services.AddSingleton<IInAppPurchaseDialogService, InAppPurchaseDialogService>();
         builder.Services.AddSingleton(static serviceProvider =>
         {
@@ -117,6 +119,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IEVEnergyCalculator, EVEnergyCalculator>();
         builder.Services.AddSingleton<ILoggingManagerSettingsProvider, LoggingManagerSettingsProvider>();
         builder.Services.AddSingleton<LoggingManager>();
+        builder.Services.AddSingleton<IDataLoggingManager, DataLoggingManager>();
         builder.Services.AddSingleton<IEnhancedDiagnosticService, EnhancedDiagnosticService>();
         builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
         builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
@@ -140,6 +143,7 @@ internal static class AppBuilderExtensions
     public static MauiAppBuilder AddViewModels(this MauiAppBuilder builder)
     {
         builder.Services.AddSingleton<MauiMainPageViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Main.MainPageViewModel, AppMainPageViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripCollectionViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripStatisticsViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripMeterViewModel>();
@@ -154,6 +158,9 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<ExtrasProductViewModel>();
         builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
         return builder;
     }
 
@@ -167,10 +174,14 @@ internal static class AppBuilderExtensions
         {
             builder.Services.AddTransient(pageType);
         }
+        builder.Services.AddTransient<OBDFusion.Pages.Main.MainPage>();
         // The trips page's tabs.
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripCollectionPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
+
+        // The adapter's settings and connecting.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.CommunicationsPage>();
 
         // The monitors' tabs.
         builder.Services.AddTransient<IMReadinessPage>();

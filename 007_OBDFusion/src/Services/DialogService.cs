@@ -1,11 +1,12 @@
-using WelmeBex.AppCore.Interfaces;
-using WelmeBex.AppCore.Primitives;
-using WelmeBex.AppCore.Services;
 using CommunityToolkit.Maui.Views;
 using Microsoft.Extensions.DependencyInjection;
 using OBDFusion.Views;
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Progress;
+using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Resources.General;
@@ -23,7 +24,8 @@ namespace OBDFusion.Services;
 public sealed class DialogService(IServiceProvider serviceProvider) : IDialogService
 {
     private int presentedDialogs;
-    private IProgressView? connectionProgress;
+
+    private ConnectionProgressView? connectionProgressView;
 
     private static Page CurrentPage
     {
@@ -80,9 +82,21 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return choice == positiveButtonText ? ThreeButtonAlertResult.Positive : choice == negativeButtonText ? ThreeButtonAlertResult.Negative : ThreeButtonAlertResult.Neutral;
     }
 
-    public async Task DisplayConnectionProgressDialog() => connectionProgress = await DisplayProgressDialog(Strings.ConnectingText);
+    /// <summary>
+    /// Shows the scan tool's connection messages, with a button that cancels the connection,
+    /// until it is closed.
+    /// </summary>
+    public Task DisplayConnectionProgressDialog() => MainThread.InvokeOnMainThreadAsync(() =>
+    {
+        var viewModel = new ConnectionProgressViewModel(serviceProvider.GetRequiredService<ScanTool>(), serviceProvider.GetRequiredService<IErrorService>());
+        var view = new ConnectionProgressView(viewModel);
+        viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
+        connectionProgressView = view;
+        return CurrentPage.ShowPopupAsync(view);
+    });
 
-    public Task CloseConnectionProgressDialogAsync() => Interlocked.Exchange(ref connectionProgress, null)?.CloseAsync() ?? Task.CompletedTask;
+    public Task CloseConnectionProgressDialogAsync() =>
+        (Interlocked.Exchange(ref connectionProgressView, null)?.BindingContext as ICloseableAsync)?.CloseAsync() ?? Task.CompletedTask;
 
     public async Task<IProgressView> DisplayProgressDialog(string statusMessage) =>
         await showPopupAsync(new ProgressViewModel(statusMessage, serviceProvider.GetRequiredService<IErrorService>()), viewModel => new ProgressView(viewModel));

@@ -1,5 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using OBDFusion.Pages;
+using OBDFusion.Pages.Main;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Resources.General;
@@ -8,7 +8,7 @@ using WelmeBex.Utilities.Settings;
 namespace OBDFusion.Services;
 
 /// <summary>
-/// The app's launcher pages; the startup navigation shows the launcher.
+/// The app's launcher pages; the startup navigation shows the main page, which lists them.
 /// </summary>
 public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInformationService deviceInformationService, IErrorService errorService, IServiceProvider serviceProvider)
     : LauncherPageManager(preferences, deviceInformationService, errorService)
@@ -17,7 +17,8 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
     /// The launcher's pages in OBDFusion.Pages, by name.
     /// </summary>
     internal static readonly string[] PageNames =
-        ["Dashboards.DashboardPage", "Diagnostics.TroubleCodesPage", "Monitors.MonitorsPage", "Trips.TripsPage", "Maps.MapsPage", "Settings.SettingsPage", "Settings.HelpPage"];
+        ["Dashboards.DashboardPage", "Diagnostics.TroubleCodesPage", "Monitors.MonitorsPage", "Trips.TripsPage", "Maps.MapsPage", "Settings.SettingsPage", "Settings.HelpPage",
+         "Logs.LogFilesPage", "Performance.PerformancePage"];
 
     public override LauncherPageItem[] DefaultOrderedLauncherItems { get; } =
     [
@@ -27,13 +28,15 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
         Item(4, Strings.TripsText, "Trips", PageNames[3]),
         Item(5, Strings.MapsText, "Maps", PageNames[4]),
         Item(6, Strings.SettingsText, "Settings", PageNames[5]),
-        Item(7, Strings.HelpText, "Help", PageNames[6])
+        Item(7, Strings.HelpText, "Help", PageNames[6]),
+        Item(8, Strings.LogsText, "Logs", PageNames[7]),
+        Item(9, Strings.PerformanceText, "Performance", PageNames[8])
     ];
 
     public override LauncherPageItem DashboardsPage => DefaultOrderedLauncherItems[0];
 
     public override Task PerformStartupNavigationAsync() => MainThread.InvokeOnMainThreadAsync(() =>
-        Application.Current!.Windows[0].Page = new NavigationPage(serviceProvider.GetRequiredService<RootPage>()));
+        Application.Current!.Windows[0].Page = new NavigationPage(serviceProvider.GetRequiredService<MainPage>()));
 
     /// <summary>
     /// The page type of a name; null while that page is not in the app.
