@@ -12,6 +12,8 @@ namespace OBDFusion.Views
         /// <summary>
         /// A write-only bindable link to the list this indicator belongs to.
         /// </summary>
+        public static readonly BindableProperty ListViewProperty = BindableProperty.Create(nameof(ListView), typeof(object), typeof(DragIndicator));
+
         public object ListView
         {
             set => SetValue(ListViewProperty, value);

@@ -21,6 +21,12 @@ public partial class PositionalBorder : Border
         BindingContextChanged += (_, _) => SetCornerRadius();
     }
 
+    public static readonly BindableProperty IsFirstItemProperty = BindableProperty.Create(nameof(IsFirstItem), typeof(bool), typeof(PositionalBorder), false,
+        propertyChanged: OnIsFirstOrLastItemPropertyChanged);
+
+    public static readonly BindableProperty IsLastItemProperty = BindableProperty.Create(nameof(IsLastItem), typeof(bool), typeof(PositionalBorder), false,
+        propertyChanged: OnIsFirstOrLastItemPropertyChanged);
+
     /// <summary>
     /// Is this the first item?
     /// </summary>
