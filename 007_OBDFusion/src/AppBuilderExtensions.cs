@@ -93,9 +93,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<ILicenseService, LicenseService>();
         builder.Services.AddSingleton<IDeviceInformationService, DeviceInformationService>();
         builder.Services.AddSingleton<IDialogService, DialogService>();
+        builder.Services.AddSingleton<IPermissionService, PermissionService>();
+        builder.Services.AddSingleton<ICustomerSupportService, MauiCustomerSupportService>();
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
-        builder.Services.AddSingleton<IPermissionService, PermissionService>();
         builder.Services.AddSingleton<IScanToolHelperService, ScanToolHelperService>();
         builder.Services.AddSingleton<IInAppPurchaseDialogService, InAppPurchaseDialogService>();
         builder.Services.AddSingleton(static serviceProvider =>
@@ -113,6 +114,10 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<ApplicationSettings>();
         builder.Services.AddSingleton<IPIDMonitorInitialization, PIDMonitorInitialization>();
         builder.Services.AddSingleton<IPIDMonitor, PIDMonitor>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Notifications.INotificationService, NotificationService>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Alerts.IAlertNotifier, AlertNotifier>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.Alerts.IAlertMonitor, WelmeBex.AppCore.Alerts.AlertMonitor>();
+        builder.Services.AddSingleton<WelmeBex.AppCore.PIDs.ILoggableItemSupportService, WelmeBex.AppCore.PIDs.LoggableItemSupportService>();
         builder.Services.AddSingleton<IPIDStatisticsCalculator, PIDStatisticsCalculator>();
         builder.Services.AddSingleton<IDistanceCalculator, DistanceCalculator>();
         builder.Services.AddSingleton<IFuelCalculator, FuelCalculator>();
@@ -123,6 +128,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IEnhancedDiagnosticService, EnhancedDiagnosticService>();
         builder.Services.AddSingleton<IGeoLocationService, GeoLocationService>();
         builder.Services.AddSingleton<ISensorManagerService, SensorManagerService>();
+        builder.Services.AddSingleton<CloudSyncProvider, MauiDropboxSyncProvider>();
         builder.Services.AddSingleton<ICloudSyncService, CloudSyncService>();
         builder.Services.AddSingleton<ICarScreenService, CarScreenService>();
         builder.Services.AddSingleton<IAppLifecycleService, AppLifecycleService>();
@@ -149,18 +155,31 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripMeterViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Maps.MapsViewModel>();
         builder.Services.AddTransient<TroubleCodesViewModel>();
+        builder.Services.AddTransient<FreezeFrameViewModel>();
+        builder.Services.AddTransient<PIDValuesViewModel>();
         builder.Services.AddTransient<IMReadinessViewModel>();
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.SettingsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.InformationViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Appearance.LayoutAppearanceViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Appearance.NavigationAppearanceViewModel>();
         builder.Services.AddTransient<ExtrasCategoriesViewModel>();
         builder.Services.AddTransient<ExtrasCategoryViewModel>();
         builder.Services.AddTransient<ExtrasProductViewModel>();
         builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsConfigurationViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.VehicleEditorViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.ManuallyAddVehicleViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.UserDefinedPidsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.UserDefinedPidEditorViewModel>();
         return builder;
     }
 
@@ -180,6 +199,16 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripMeterPage>();
 
+        // The settings' categories.
+        builder.Services.AddTransient<GeneralPage>();
+        builder.Services.AddTransient<CloudSettingsPage>();
+        builder.Services.AddTransient<AboutPage>();
+        builder.Services.AddTransient<InformationPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Common.ContactSupportInformationPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.AppearancePage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.LayoutAppearancePage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Appearance.NavigationAppearancePage>();
+
         // The adapter's settings and connecting.
         builder.Services.AddTransient<OBDFusion.Pages.Settings.CommunicationsPage>();
 
@@ -188,6 +217,13 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OxygenSensorsPage>();
         builder.Services.AddTransient<OnBoardMonitoringPage>();
         builder.Services.AddTransient<VehicleInformationPage>();
+
+        // The alerts' pages.
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Alerts.AlertsPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Settings.Alerts.AlertsConfigurationPage>();
+        // The vehicles' and user-defined PIDs' pages that the settings open.
+        builder.Services.AddTransient<VehicleEditorPage>();
+        builder.Services.AddTransient<UserDefinedPidsPage>();
         return builder;
     }
 }

@@ -1,11 +1,14 @@
-using CommunityToolkit.Maui.Views;
+using CommunityToolkit.Maui.Extensions;
 using Microsoft.Extensions.DependencyInjection;
+using OBDFusion.Pages.Trips;
 using OBDFusion.Views;
 using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Progress;
+using WelmeBex.Mvvm.ViewModels.Trips;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Enhanced;
@@ -53,6 +56,16 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         }
     }
 
+    /// <summary>
+    /// Shows the view model's popup until the view model asks to close it.
+    /// </summary>
+    private async Task<TViewModel> presentPopupAsync<TViewModel>(TViewModel viewModel, Func<TViewModel, PopupView> createView) where TViewModel : ICloseableAsync
+    {
+        PopupView view = await MainThread.InvokeOnMainThreadAsync(() => createView(viewModel));
+        viewModel.CloseRequested += (_, _) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
+        return await presentAsync(async page => { await page.ShowPopupAsync(view); return viewModel; });
+    }
+
     public Task DisplayOKAlert(string title, string message, AlertPriority priority = AlertPriority.Normal) =>
         presentAsync(async page => { await page.DisplayAlertAsync(title, message, Strings.OKText); return true; });
 
@@ -92,7 +105,8 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         var view = new ConnectionProgressView(viewModel);
         viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(view.CloseAsync);
         connectionProgressView = view;
-        return CurrentPage.ShowPopupAsync(view);
+        // The popup stays up while the connection runs: CloseConnectionProgressDialogAsync closes it.
+        _ = CurrentPage.ShowPopupAsync(view);
     });
 
     public Task CloseConnectionProgressDialogAsync() =>
@@ -106,14 +120,15 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
             viewModel => new ProgressBarView(viewModel));
 
     /// <summary>
-    /// Shows the view model's popup over the page shown; the popup closes when the view model asks.
+    /// Shows the view model's popup over the page shown and returns at once; the popup stays up
+    /// while the work runs, until the view model asks to close it.
     /// </summary>
     private static Task<T> showPopupAsync<T>(T viewModel, Func<T, PopupView> createView) where T : ICloseableAsync =>
-        MainThread.InvokeOnMainThreadAsync(async () =>
+        MainThread.InvokeOnMainThreadAsync(() =>
         {
             PopupView popup = createView(viewModel);
             viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(popup.CloseAsync);
-            await CurrentPage.ShowPopupAsync(popup);
+            _ = CurrentPage.ShowPopupAsync(popup);
             return viewModel;
         });
 
@@ -152,6 +167,41 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         };
     }
 
+    public Task DisplayAlertAsync(string title, string message, string buttonText) =>
+        presentAsync(async page => { await page.DisplayAlertAsync(title, message, buttonText); return true; });
+
+    public Task<SingleOptionItem> DisplayPromptSingleOptionSinglePageAsync(string title, SingleOptionItem[] options) => DisplaySingleOptionSelector(title, options);
+
+    public Task<MultipleOptionItem[]> DisplayPromptMultipleOptionSinglePageAsync(string title, bool allowSelectAll, bool allowCancel, MultipleOptionItem[] options) =>
+        DisplayMultipleOptionSelector(title, options);
+
+    /// <summary>
+    /// The task's progress is not drawn; the view only carries its progress and cancellation.
+    /// </summary>
+    public Task<IProgressTaskView> DisplayProgressAsync(bool showTask = false, bool autoDismiss = true, string title = null, int maxProgress = 1) =>
+        Task.FromResult<IProgressTaskView>(new ProgressTaskView());
+
+    private sealed class ProgressTaskView : IProgressTaskView
+    {
+        public IProgress<double> Progress { get; } = new Progress<double>();
+
+        public CancellationTokenSource CancellationTokenSource { get; } = new();
+
+        public Task DismissAsync() => Task.CompletedTask;
+    }
+
+    public async Task<object> DisplayPromptStringAsync(string message, string acceptText, string cancelText, string initialValue, string cancelButtonTitle = null,
+        Func<object, Task<CancelActionResult>> onPreCancel = null, Func<object, object> onCancelActionInOtherThread = null)
+    {
+        string text = await presentAsync(page => page.DisplayPromptAsync(string.Empty, message, acceptText, cancelButtonTitle ?? cancelText, initialValue: initialValue));
+        if (text != null || onPreCancel == null)
+            return text;
+
+        CancelActionResult result = await onPreCancel(null);
+        result.Value = await Task.Run(() => onCancelActionInOtherThread?.Invoke(result));
+        return new CancelInputActionResult { CancelActionResult = result };
+    }
+
     public Task<string> DisplayPromptAsync(string title, string message, string initialValue = null) =>
         presentAsync(page => page.DisplayPromptAsync(title, message, initialValue: initialValue));
 
@@ -182,8 +232,30 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     public Task<IFileResult> DisplaySingleFilePicker(string title, PickerFileType fileType) =>
         throw new NotSupportedException(nameof(DisplaySingleFilePicker));
 
-    public Task<ILoggableItemSelectionResult> DisplayLoggableItemSelector(bool isSingleSelection, LoggableItemSelectionOptions options, Func<LoggableItem, bool> isItemSelected) =>
-        throw new NotSupportedException(nameof(DisplayLoggableItemSelector));
+    /// <summary>
+    /// The vehicle's PIDs on an action sheet: one chosen, or each choice turning one on or off until Done.
+    /// </summary>
+    public async Task<ILoggableItemSelectionResult> DisplayLoggableItemSelector(bool isSingleSelection, LoggableItemSelectionOptions options, Func<LoggableItem, bool> isItemSelected)
+    {
+        var scanTool = serviceProvider.GetRequiredService<ScanTool>();
+        var selector = LoggableItemSelectorProvider.Create(isSingleSelection, scanTool.PIDs, scanTool.UnitSystemProvider.UnitSystem, isItemSelected);
+        var category = selector.BindableCategories.OfType<LoggableItemCategory>().Single();
+        while (true)
+        {
+            string choice = await presentAsync(page => page.DisplayActionSheetAsync(category.Name, isSingleSelection ? Strings.CancelText : Strings.DoneText, null,
+                category.DisplayItems.Select(o => isSingleSelection ? o.Name : (o.IsSelected ? "[x] " : "[ ] ") + o.Name).ToArray()));
+            var option = category.DisplayItems.FirstOrDefault(o => choice != null && (isSingleSelection ? choice : choice[4..]) == o.Name);
+            if (isSingleSelection && option != null)
+                category.SelectedOption = option;
+            else if (option != null)
+                option.IsSelected = !option.IsSelected;
+            if (isSingleSelection || option == null)
+            {
+                selector.ShouldApplyChanges = option != null || !isSingleSelection;
+                return selector;
+            }
+        }
+    }
 
     /// <summary>
     /// The colour as its hex code or name; null when cancelled or not a colour.
@@ -209,8 +281,26 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return vehicles.FirstOrDefault(v => v.Name == choice) ?? (requireVehicleSelection ? activeVehicle : null);
     }
 
-    public Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync() =>
-        throw new NotSupportedException(nameof(DisplayContactSupportInformationPromptAsync));
+    /// <summary>
+    /// The contact support page, modal until its OK or Cancel; null when cancelled.
+    /// </summary>
+    public async Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync()
+    {
+        var viewModel = ActivatorUtilities.CreateInstance<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>(serviceProvider);
+        var closed = new TaskCompletionSource();
+        viewModel.CloseRequested += async (_, _) =>
+        {
+            await MainThread.InvokeOnMainThreadAsync(() => CurrentPage.Navigation.PopModalAsync());
+            closed.TrySetResult();
+        };
+        await presentAsync(async page =>
+        {
+            await page.Navigation.PushModalAsync(ActivatorUtilities.CreateInstance<OBDFusion.Pages.Common.ContactSupportInformationPage>(serviceProvider, viewModel));
+            return true;
+        });
+        await closed.Task;
+        return viewModel.IsCanceled ? null : viewModel.Information;
+    }
 
     public async Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null)
     {
@@ -219,35 +309,11 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     }
 
     /// <summary>
-    /// The time period, then the tag (or all); false when cancelled.
+    /// True when the filter was changed, false when the popup was cancelled.
     /// </summary>
-    public async Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter)
-    {
-        string period = await presentAsync(page => page.DisplayActionSheetAsync(tripFilter.TimePeriod.ToString(), Strings.CancelText, null, Enum.GetNames<FilterDateRange>()));
-        if (!Enum.TryParse(period, out FilterDateRange timePeriod))
-            return false;
-        string tag = await presentAsync(page => page.DisplayActionSheetAsync(tripFilter.Tag?.Name ?? Strings.AllText, Strings.CancelText, null,
-            TripTag.GetList().Select(t => t.Name).Prepend(Strings.AllText).ToArray()));
-        if (tag == null || tag == Strings.CancelText)
-            return false;
-        tripFilter.TimePeriod = timePeriod;
-        tripFilter.Tag = TripTag.GetList().FirstOrDefault(t => t.Name == tag);
-        return true;
-    }
+    public async Task<bool> DisplayTripFilterConfigurationAsync(TripFilter tripFilter) =>
+        !(await presentPopupAsync(ActivatorUtilities.CreateInstance<TripFilterViewModel>(serviceProvider, tripFilter), viewModel => new TripFilterView(viewModel))).IsCanceled;
 
-    /// <summary>
-    /// Each choice turns one event type on or off in the filter, until Done.
-    /// </summary>
-    public async Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter)
-    {
-        while (true)
-        {
-            string choice = await presentAsync(page => page.DisplayActionSheetAsync(string.Empty, Strings.DoneText, null,
-                allEventTypes.Select(t => (eventTypesFilter.Contains(t) ? "[x] " : "[ ] ") + t).ToArray()));
-            if (choice == null || choice.Length < 4 || !Enum.TryParse(choice[4..], out TripEventType eventType))
-                return;
-            if (!eventTypesFilter.Remove(eventType))
-                eventTypesFilter.Add(eventType);
-        }
-    }
+    public Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter) =>
+        presentPopupAsync(new TripEventSelectionViewModel(allEventTypes, eventTypesFilter), viewModel => new TripEventSelectionView(viewModel));
 }

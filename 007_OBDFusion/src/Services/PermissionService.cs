@@ -7,6 +7,14 @@ namespace OBDFusion.Services;
 /// </summary>
 public sealed class PermissionService : IPermissionService
 {
+    public Task<PermissionResult> RequestAccess(Permission permission) => permission switch
+    {
+        Permission.Notifications => checkAndRequestAsync<Permissions.PostNotifications>(),
+        _ => Task.FromResult(PermissionResult.Unknown)
+    };
+
+    public Task OpenAppSettings() => MainThread.InvokeOnMainThreadAsync(AppInfo.Current.ShowSettingsUI);
+
     public Task<PermissionResult> CheckAndRequestLocationPermission() => checkAndRequestAsync<Permissions.LocationWhenInUse>();
 
     public Task<PermissionDetails> GetLocationPermissionDetails() => detailsAsync<Permissions.LocationWhenInUse>();
