@@ -8,6 +8,7 @@ using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Progress;
+using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.Mvvm.ViewModels.Trips;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
@@ -35,7 +36,8 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         get
         {
             Page page = Application.Current!.Windows[0].Page!;
-            return page.Navigation.ModalStack.LastOrDefault() ?? (page as NavigationPage)?.CurrentPage ?? page;
+            page = page.Navigation.ModalStack.LastOrDefault() ?? page;
+            return (page as NavigationPage)?.CurrentPage ?? page;
         }
     }
 
@@ -266,9 +268,39 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return Microsoft.Maui.Graphics.Color.TryParse(text, out var color) ? Color.FromMaui(color) : null;
     }
 
-    public Task<bool> DisplayBluetoothPairingSelectorAsync() => throw new NotSupportedException(nameof(DisplayBluetoothPairingSelectorAsync));
+    /// <summary>
+    /// Lists the Bluetooth devices in range and pairs with the one picked; true once paired.
+    /// </summary>
+    public async Task<bool> DisplayBluetoothPairingSelectorAsync()
+    {
+        var viewModel = ActivatorUtilities.CreateInstance<OBDFusion.Common.BluetoothPairingSelectorViewModel>(serviceProvider);
+        await viewModel.DiscoverAsync();
+        viewModel.SelectedDevice = await DisplaySingleOptionSelector(Strings.PairText, viewModel.Devices);
+        await (viewModel.SelectedDevice is null ? viewModel.CancelCommand : viewModel.PairCommand).ExecuteAsync(null);
+        return viewModel.IsPaired;
+    }
 
-    public Task<IDiscoveredBleDevice> DisplayBluetoothLEDeviceSelectorAsync() => throw new NotSupportedException(nameof(DisplayBluetoothLEDeviceSelectorAsync));
+    /// <summary>
+    /// Scans for Bluetooth LE adapters until one is picked (OK) or the selector is cancelled
+    /// (null).
+    /// </summary>
+    public async Task<IDiscoveredBleDevice> DisplayBluetoothLEDeviceSelectorAsync()
+    {
+        var viewModel = ActivatorUtilities.CreateInstance<BluetoothLEDeviceSelectorViewModel>(serviceProvider);
+        var closed = new TaskCompletionSource();
+        viewModel.CloseRequested += (sender, e) =>
+        {
+            closed.TrySetResult();
+            return MainThread.InvokeOnMainThreadAsync(() => CurrentPage.Navigation.PopModalAsync());
+        };
+        await presentAsync(async page =>
+        {
+            await page.Navigation.PushModalAsync(ActivatorUtilities.CreateInstance<OBDFusion.Pages.Common.BluetoothLEDeviceSelectorPage>(serviceProvider, viewModel));
+            return true;
+        });
+        await closed.Task;
+        return viewModel.SelectedDevice;
+    }
 
     public Task RequestUserReviewAsync() => throw new NotSupportedException(nameof(RequestUserReviewAsync));
 
