@@ -93,6 +93,8 @@ public partial class ScanToolHelperService : IScanToolHelperService {
         get => ScanTool.IsConnected;
     }
 
+    public bool CloseReconnectAlert { get; set; }
+
     bool CanAutoConnect {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get => preferences.AutoConnect && ScanTool.Engaged == false && ((ExpirationPackage.Expired == false && ApplicationSettings.OnlineLicenseCheck == null) ||
