@@ -21,6 +21,7 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
             category<GeneralPage>("General"),
             category<AppearancePage>("Appearance"),
             category<CloudSettingsPage>("Cloud Sync"),
+            category<Alerts.AlertsPage>("Alerts"),
             category<AboutPage>("About")
         ]);
         return view;
