@@ -9,7 +9,7 @@ namespace WelmeBex.Tests;
 /// </summary>
 public class StartTests
 {
-    private static string RunHost(string input)
+    internal static string RunHost(string input)
     {
         var start = new ProcessStartInfo("dotnet", [Path.Combine(AppContext.BaseDirectory, "WelmeBex.Host.dll"), "--data", Directory.CreateTempSubdirectory().FullName])
         {
@@ -32,7 +32,7 @@ public class StartTests
 
         string[] pages = output.Split("== ", StringSplitOptions.RemoveEmptyEntries);
         Assert.StartsWith("MauiMainPage", pages[0]);
-        Assert.StartsWith("RootPage", pages[1]);
+        Assert.StartsWith("MainPage", pages[1]);
         Assert.Contains("button: Dashboards", pages[1]);
         Assert.True(pages[2].StartsWith("DashboardPage") || pages[2].StartsWith("Alert") && pages[2].Contains("Dashboards"), pages[2]);
         Assert.Contains("No \"Nowhere\" to tap on this", output);

@@ -13,10 +13,9 @@ using WelmeBex.OBD2.Communications;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
-using WelmeBex.Utilities.VehicleManagement.Primitives;
 using WelmeBex.AppCore;
-using WelmeBex.Mvvm.Core.Resources.Localization;
 using WelmeBex.Resources.Icons;
+using WelmeBex.Resources.General;
 
 namespace WelmeBex.Mvvm.ViewModels.Main;
 
@@ -120,6 +119,12 @@ public abstract partial class MainPageViewModel : ObservableViewModel
 
         // Register for the page order being changed
         launcherPageManager.PageOrderChanged += LauncherPageManagerOnPageOrderChanged;
+
+        // Follow the connection and the debug setting
+        scanToolHelperService.ScanTool.AfterConnectionChanged += Status_ConnectionStatusDetailsChanged;
+        preferences.IsDebugLoggingEnabledChanged += OnDebugEnabledChanged;
+        isDebuggingEnabled = preferences.IsDebugLoggingEnabled;
+        NotifyConnectionStatusChanged();
     }
 
     /// <summary>
@@ -140,8 +145,7 @@ public abstract partial class MainPageViewModel : ObservableViewModel
     /// <summary>
     ///   Gets all launcher page items.
     /// </summary>
-    public IEnumerable<LauncherPageItem> AllLauncherItems => LauncherPageManager
-        .DefaultLauncherPageItemContainers.Select(c => c.LauncherPageItem);
+    public IEnumerable<LauncherPageItem> AllLauncherItems => launcherPageManager.AllLauncherItems;
 
     /// <summary>
     ///   Set the value of whether we are displaying views as pages or as flyout items.
@@ -154,7 +158,7 @@ public abstract partial class MainPageViewModel : ObservableViewModel
             // type unchanged.
             if (value)
             {
-                LauncherPageManager.NavigationType = LauncherNavigationType.FlyoutItems;
+                launcherPageManager.NavigationType = LauncherNavigationType.FlyoutItems;
             }
         }
     }
@@ -165,10 +169,16 @@ public abstract partial class MainPageViewModel : ObservableViewModel
     public bool ShouldStartOnDashboardPage => DeviceInfo.Current.Platform == DevicePlatform.WinUI;
 
     /// <summary>
+    ///   Gets a value indicating whether the launcher grid keeps one orientation; it follows the
+    ///   device here.
+    /// </summary>
+    public bool GridOrientationLock => false;
+
+    /// <summary>
     ///   Gets the first page that is displayed when the app launches on the launcher page.
     /// </summary>
     public LauncherPageItem InitialLauncherPageItem =>
-        launcherPageManager.InitialLauncherPageItem ?? launcherPageManager.DefaultPage;
+        launcherPageManager.FirstPage ?? launcherPageManager.DashboardsPage;
 
     /// <summary>
     ///   Gets a value indicating whether the application is connected to an OBD2 adapter.
@@ -257,14 +267,14 @@ public abstract partial class MainPageViewModel : ObservableViewModel
     ///   Gets a value indicating whether a new vehicle can be selected.
     /// </summary>
     public bool CanSelectVehicle => SelectVehicleCommand?.IsRunning is not true &&
-        scanToolHelperService.IsInterfaceConnected &&
-        vehicleManagementService.VehicleSelectionService.SelectedVehicle is not null;
+        scanToolHelperService.IsConnected &&
+        vehicleManagementService.ActiveVehicle is not null;
 
     /// <summary>
     ///   Gets the name of the communication type.
     /// </summary>
     public string CommunicationTypeName =>
-        PropertyChangeMonitor.Instance.GetDescription(scanToolHelperService.CommunicationTypeName);
+        preferences.InterfaceCommunicationType.GetDescription();
 
     /// <summary>
     ///   Displays the platform startup dialogs.
@@ -282,19 +292,15 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         {
             bool shouldDisplaySetupAssistant = false;
 
-            // The setup assistant is shown only when the adapter port is not the simulated port,
-            // is not a network adapter with a non-blank IP address, and is either blank or the
-            // generic scan tool port name. A network adapter port with a blank IP address still
-            // counts as unconfigured and shows the assistant.
-            if (!string.Equals(preferences.ScanToolSerialPort, PlatformHelper.SimulatedPortName,
-                        StringComparison.Ordinal) &&
-                    (!string.Equals(preferences.ScanToolSerialPort,
-                            PlatformHelper.NetworkAdapterPortName,
-                            StringComparison.Ordinal) ||
-                        string.IsNullOrWhiteSpace(preferences.ScanToolIPAddress)) &&
-                (string.IsNullOrWhiteSpace(preferences.ScanToolSerialPort) ||
-                    string.Equals(preferences.ScanToolSerialPort, PlatformHelper.ScanToolPortName,
-                        StringComparison.Ordinal)))
+            // The setup assistant is shown only when the adapter is not the emulated one, is not a
+            // WiFi adapter with a non-blank IP address, and is not a Bluetooth adapter with an
+            // address. A WiFi adapter with a blank IP address still counts as unconfigured and
+            // shows the assistant.
+            if (preferences.InterfaceCommunicationType != InterfaceCommunicationType.DemoMode &&
+                    (preferences.InterfaceCommunicationType != InterfaceCommunicationType.Wifi ||
+                        string.IsNullOrWhiteSpace(preferences.WiFiDeviceIp)) &&
+                (preferences.InterfaceCommunicationType != InterfaceCommunicationType.Bluetooth ||
+                    string.IsNullOrWhiteSpace(preferences.BluetoothDeviceId)))
             {
                 shouldDisplaySetupAssistant = true;
             }
@@ -318,19 +324,19 @@ public abstract partial class MainPageViewModel : ObservableViewModel
     {
         // Leaving the screen lets the device sleep again; only a page that needs the screen awake
         // should set KeepScreenOn back to true.
-        if (message.Value == AppLifecycle.PreviousPageAppearing)
+        if (message.State == AppLifecycleState.Deactivated)
         {
             // If we are not on a critical page, then allow the app to go into sleep mode
-            deviceDisplayService.KeepScreenOn = false;
+            await deviceDisplayService.DisableKeepScreenOnAsync();
         }
-        else if (message.Value == AppLifecycle.CurrentPageAppearing)
+        else if (message.State == AppLifecycleState.Activated)
         {
             // Indicate that we should not close the popup communication reconnect window
             scanToolHelperService.CloseReconnectAlert = false;
 
             // Connect to the scan tool if not currently connected and we're not in the middle of
             // something that could block the connection
-            if (activeOperations.Count == 0 && !scanToolHelperService.IsInterfaceConnected)
+            if (activeOperations.Count == 0 && !scanToolHelperService.IsConnected)
             {
                 await ConnectCommand.ExecuteAsync(null);
             }
@@ -354,7 +360,7 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         // bound buttons enable or disable at once.
         SelectVehicleCommand.NotifyCanExecuteChanged();
         ConnectCommand.NotifyCanExecuteChanged();
-        navigateCommand.NotifyCanExecuteChanged();
+        NavigateCommand.NotifyCanExecuteChanged();
     }
 
     /// <summary>
@@ -368,7 +374,7 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         activeOperations.Remove(operation);
         SelectVehicleCommand.NotifyCanExecuteChanged();
         ConnectCommand.NotifyCanExecuteChanged();
-        navigateCommand.NotifyCanExecuteChanged();
+        NavigateCommand.NotifyCanExecuteChanged();
     }
 
     /// <summary>
@@ -394,8 +400,7 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         IsDebuggingEnabled = e.Value;
 
         // Update the communication reconnect action
-        ConnectionStatus =
-            scanToolHelperService.Status.ConnectionStatusDetailsList.FirstOrDefault() ?? "";
+        NotifyConnectionStatusChanged();
         DisplayOperationDescriptionCommand.NotifyCanExecuteChanged();
     }
 
@@ -403,20 +408,15 @@ public abstract partial class MainPageViewModel : ObservableViewModel
     ///   Executed when the connection status details have changed.
     /// </summary>
     /// <param name="sender">The object invoking this method.</param>
-    /// <param name="e">The <see cref="ConnectionStatusDetailsEventArgs" /> instance
+    /// <param name="e">The <see cref="ConnectionStateEventArgs" /> instance
     ///   containing the event data.</param>
     private void Status_ConnectionStatusDetailsChanged(object sender,
-        ConnectionStatusDetailsEventArgs e)
+        ConnectionStateEventArgs e)
     {
-        // Determine which status to display
-        ConnectionStatus = e.ConnectionStatusDetailsList is not null
-            ? e.ConnectionStatusDetailsList.FirstOrDefault() ?? ""
-            : scanToolHelperService.Status.ConnectionStatusDetailsList.FirstOrDefault() ?? "";
-
         // The indicator icon follows the live interface connection state, not the IsConnected
         // property.
         ConnectActionImage =
-            scanToolHelperService.IsInterfaceConnected ? Icons.Indicator : Icons.IndicatorOff;
+            scanToolHelperService.IsConnected ? Icons.Indicator : Icons.IndicatorOff;
 
         NotifyConnectionStatusChanged();
     }
@@ -468,6 +468,106 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         // download state rather than counting events.
         IsOperationInProgress = activeDownloadState.HasActiveDownloads;
     }
+
+    /// <summary>
+    ///   Shows the connection state: whether the adapter is connected, and the action that the
+    ///   connect button takes.
+    /// </summary>
+    private void NotifyConnectionStatusChanged()
+    {
+        IsConnected = scanToolHelperService.IsConnected;
+        ConnectActionName = IsConnected ? Strings.DisconnectText : Strings.ConnectText;
+        ConnectionStatus = IsConnected ? Strings.ConnectedText
+            : scanToolHelperService.ScanTool.Status.IsConnecting ? Strings.ConnectingText : Strings.NotConnectedText;
+        OnPropertyChanged(nameof(CommunicationTypeName));
+        OnPropertyChanged(nameof(CanSelectVehicle));
+    }
+
+    private bool CanRunOperation => activeOperations.Count == 0;
+
+    /// <summary>
+    ///   Connects to the adapter the preferences name, or disconnects while connected.
+    /// </summary>
+    [RelayCommand(CanExecute = nameof(CanRunOperation))]
+    private async Task ConnectAsync()
+    {
+        try
+        {
+            await (scanToolHelperService.ScanTool.Engaged ? scanToolHelperService.DisconnectAsync() : scanToolHelperService.ConnectAsync());
+        }
+        catch (Exception ex)
+        {
+            await errorService.ShowError(ex);
+        }
+        NotifyConnectionStatusChanged();
+    }
+
+    /// <summary>
+    ///   Picks the vehicle in use from the vehicle profiles.
+    /// </summary>
+    [RelayCommand(CanExecute = nameof(CanRunOperation))]
+    private async Task SelectVehicleAsync()
+    {
+        Vehicle vehicle = await dialogService.DisplayVehicleSelectorAsync(vehicleManagementService.GetVehicles(), vehicleManagementService.ActiveVehicle);
+        if (vehicle != null)
+        {
+            await vehicleManagementService.SetActiveVehicle(vehicle);
+        }
+        OnPropertyChanged(nameof(CanSelectVehicle));
+    }
+
+    /// <summary>
+    ///   Picks the kind of adapter; only while disconnected.
+    /// </summary>
+    [RelayCommand(CanExecute = nameof(CanSelectCommunicationType))]
+    private async Task SelectCommunicationTypeAsync()
+    {
+        SingleOptionItem option = await dialogService.DisplaySingleOptionSelector(Strings.CommunicationTypeText,
+            Enum.GetValues<InterfaceCommunicationType>().Select(type => new SingleOptionItem(type.GetDescription(), type)));
+        if (option?.Option is InterfaceCommunicationType type)
+        {
+            preferences.InterfaceCommunicationType = type;
+            Communications_InterfaceCommunicationTypeChanged(this, new InterfaceCommunicationTypeEventArgs(type));
+        }
+    }
+
+    private bool CanSelectCommunicationType => !IsConnected;
+
+    /// <summary>
+    ///   Opens a launcher page.
+    /// </summary>
+    [RelayCommand(CanExecute = nameof(CanRunOperation))]
+    private async Task NavigateAsync(LauncherPageItem launcherPageItem)
+    {
+        try
+        {
+            await navigationService.PushAsync(launcherPageItem.TargetType ?? throw new TypeLoadException(launcherPageItem.Title));
+        }
+        catch (Exception ex)
+        {
+            await errorService.ShowError(ex, launcherPageItem.Title);
+        }
+    }
+
+    /// <summary>
+    ///   Shows what the connection is doing; only while debug logging is on.
+    /// </summary>
+    [RelayCommand(CanExecute = nameof(IsDebuggingEnabled))]
+    private Task DisplayOperationDescriptionAsync() => dialogService.DisplayOKAlert(CommunicationTypeName, ConnectionStatus);
+
+    /// <summary>
+    ///   The compatibility service's checks and dialogs: no administrator rights or COM port
+    ///   permissions are needed on this platform, and its dialogs are alerts.
+    /// </summary>
+    private Task<bool> CheckAdministratorPrivilegesAsync() => Task.FromResult(true);
+
+    private Task<bool> CheckComPortPermissionsAsync() => Task.FromResult(true);
+
+    private Task DisplayCompatJarDialog(string message) => dialogService.DisplayOKAlert(string.Empty, message);
+
+    private Task DisplaySerialPortDelayCompatDialog(string message) => dialogService.DisplayOKAlert(string.Empty, message);
+
+    private Task DisplayMessage(string title, string message) => dialogService.DisplayOKAlert(title, message);
 
     #region Nested type: OperationType
 

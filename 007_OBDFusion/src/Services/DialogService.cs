@@ -7,6 +7,7 @@ using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Progress;
 using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.Mvvm.ViewModels.Trips;
 using WelmeBex.OBD2;
@@ -22,7 +23,7 @@ namespace OBDFusion.Services;
 
 /// <summary>
 /// Dialogs on MAUI's alerts, action sheets and prompts of the page shown. A dialog whose page
-/// is not in the app yet throws, for the caller's error handling.
+/// is not in the app yet throws, for the caller's error handling. Progress shows as a popup.
 /// </summary>
 public sealed class DialogService(IServiceProvider serviceProvider) : IDialogService
 {
@@ -113,10 +114,25 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     public Task CloseConnectionProgressDialogAsync() =>
         (Interlocked.Exchange(ref connectionProgressView, null)?.BindingContext as ICloseableAsync)?.CloseAsync() ?? Task.CompletedTask;
 
-    public Task<IProgressView> DisplayProgressDialog(string statusMessage) => throw new NotSupportedException(nameof(DisplayProgressDialog));
+    public async Task<IProgressView> DisplayProgressDialog(string statusMessage) =>
+        await showPopupAsync(new ProgressViewModel(statusMessage, serviceProvider.GetRequiredService<IErrorService>()), viewModel => new ProgressView(viewModel));
 
-    public Task<IProgressBarView> DisplayProgressBarDialog(string title, string statusMessage, CancellationTokenSource cancellationTokenSource = null) =>
-        throw new NotSupportedException(nameof(DisplayProgressBarDialog));
+    public async Task<IProgressBarView> DisplayProgressBarDialog(string title, string statusMessage, CancellationTokenSource cancellationTokenSource = null) =>
+        await showPopupAsync(new ProgressBarViewModel(title, statusMessage, cancellationTokenSource ?? new CancellationTokenSource(), serviceProvider.GetRequiredService<IErrorService>()),
+            viewModel => new ProgressBarView(viewModel));
+
+    /// <summary>
+    /// Shows the view model's popup over the page shown and returns at once; the popup stays up
+    /// while the work runs, until the view model asks to close it.
+    /// </summary>
+    private static Task<T> showPopupAsync<T>(T viewModel, Func<T, PopupView> createView) where T : ICloseableAsync =>
+        MainThread.InvokeOnMainThreadAsync(() =>
+        {
+            PopupView popup = createView(viewModel);
+            viewModel.CloseRequested += (sender, e) => MainThread.InvokeOnMainThreadAsync(popup.CloseAsync);
+            _ = CurrentPage.ShowPopupAsync(popup);
+            return viewModel;
+        });
 
     public async Task<SingleOptionItem> DisplaySingleOptionSelector(string title, IEnumerable<SingleOptionItem> options, SingleOptionSelectorDialogOptions dialogOptions = null)
     {
@@ -148,7 +164,8 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         {
             SelectedCancel = choice == null || choice == cancel,
             SelectedDestruction = destruction != null && choice == destruction,
-            SelectedButtonIndex = Array.IndexOf(buttons, choice)
+            SelectedButtonIndex = Array.IndexOf(buttons, choice),
+            SelectedValue = choice == cancel ? null : choice
         };
     }
 
@@ -194,8 +211,22 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
 
     public Task DisplaySnackbar(string message, TimeSpan? duration = null) => DisplayOKAlert(string.Empty, message);
 
-    public Task<EnhancedNetworkSelectionResult> DisplayEnhancedNetworkSelectorAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic) =>
-        throw new NotSupportedException(nameof(DisplayEnhancedNetworkSelectorAsync));
+    /// <summary>
+    /// One choice per network of the diagnostic, and a network scan where it supports one.
+    /// </summary>
+    public async Task<EnhancedNetworkSelectionResult> DisplayEnhancedNetworkSelectorAsync(Vehicle vehicle, EnhancedDiagnostic diagnostic)
+    {
+        List<string> choices = diagnostic.Networks.Select(n => n.GroupingCode).ToList();
+        if (diagnostic.SupportsModuleNetworkScan)
+            choices.Add(Strings.PerformingNetworkScanText);
+        string choice = await presentAsync(page => page.DisplayActionSheetAsync(Strings.SelectANetworkText, Strings.CancelText, null, choices.ToArray()));
+        return new EnhancedNetworkSelectionResult
+        {
+            UserCanceled = choice == null || choice == Strings.CancelText,
+            ShouldPerformNetworkScan = choice == Strings.PerformingNetworkScanText,
+            SelectedNetwork = diagnostic.Networks.FirstOrDefault(n => n.GroupingCode == choice)
+        };
+    }
 
     public Task DisplayFileShareDialog(string title, string filePath) =>
         Share.Default.RequestAsync(new ShareFileRequest(title, new ShareFile(filePath)));
@@ -228,7 +259,14 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         }
     }
 
-    public Task<Color?> DisplayColorPicker(Color initialColor) => throw new NotSupportedException(nameof(DisplayColorPicker));
+    /// <summary>
+    /// The colour as its hex code or name; null when cancelled or not a colour.
+    /// </summary>
+    public async Task<Color?> DisplayColorPicker(Color initialColor)
+    {
+        string text = await DisplayPromptAsync(Strings.ColorText, string.Empty, initialColor.Hex);
+        return Microsoft.Maui.Graphics.Color.TryParse(text, out var color) ? Color.FromMaui(color) : null;
+    }
 
     /// <summary>
     /// Lists the Bluetooth devices in range and pairs with the one picked; true once paired.
@@ -296,7 +334,11 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return viewModel.IsCanceled ? null : viewModel.Information;
     }
 
-    public Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null) => throw new NotSupportedException(nameof(DisplayTripTagSelectorAsync));
+    public async Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null)
+    {
+        string choice = await presentAsync(page => page.DisplayActionSheetAsync(selectedTag?.Name, Strings.CancelText, null, TripTag.GetList().Select(t => t.Name).ToArray()));
+        return TripTag.GetList().FirstOrDefault(t => t.Name == choice);
+    }
 
     /// <summary>
     /// True when the filter was changed, false when the popup was cancelled.

@@ -1,5 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using OBDFusion.Pages;
+using OBDFusion.Pages.Main;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Resources.General;
@@ -8,7 +8,7 @@ using WelmeBex.Utilities.Settings;
 namespace OBDFusion.Services;
 
 /// <summary>
-/// The app's launcher pages; the startup navigation shows the launcher.
+/// The app's launcher pages; the startup navigation shows the main page, which lists them.
 /// </summary>
 public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInformationService deviceInformationService, IErrorService errorService, IServiceProvider serviceProvider)
     : LauncherPageManager(preferences, deviceInformationService, errorService)
@@ -38,7 +38,7 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
     public override LauncherPageItem DashboardsPage => DefaultOrderedLauncherItems[0];
 
     public override Task PerformStartupNavigationAsync() => MainThread.InvokeOnMainThreadAsync(() =>
-        Application.Current!.Windows[0].Page = new NavigationPage(serviceProvider.GetRequiredService<RootPage>()));
+        Application.Current!.Windows[0].Page = new NavigationPage(serviceProvider.GetRequiredService<MainPage>()));
 
     /// <summary>
     /// The page type of a name; null while that page is not in the app.

@@ -24,6 +24,12 @@ public interface IScanToolHelperService
     bool IsConnected { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
     /// <summary>
+    /// Gets or sets whether the reconnect alert should be closed: false while the main page is
+    /// appearing.
+    /// </summary>
+    bool CloseReconnectAlert { get; set; }
+
+    /// <summary>
     /// Gets the required settings.
     /// </summary>
     /// <returns></returns>

@@ -103,6 +103,16 @@ public abstract class LauncherPageManager
     }
 
     /// <summary>
+    /// The action a launcher page item runs when it is invoked.
+    /// </summary>
+    public Func<LauncherPageItem, Task>? InvokedAction { get; set; }
+
+    /// <summary>
+    /// Whether the launcher's views are shown as pages or as flyout items.
+    /// </summary>
+    public LauncherNavigationType NavigationType { get; set; }
+
+    /// <summary>
     /// The first page to display.
     /// </summary>
     public LauncherPageItem FirstPage => AllLauncherItems.First(p => p.Availability == PageAvailability.Launcher);
