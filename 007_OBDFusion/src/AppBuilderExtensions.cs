@@ -100,7 +100,13 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<INavigationService, NavigationService>();
         builder.Services.AddSingleton<IErrorService, ErrorService>();
         builder.Services.AddSingleton<IScanToolHelperService, ScanToolHelperService>();
-        builder.Services.AddSingleton<InAppPurchaseService>();
+        builder.Services.AddSingleton<IInAppPurchaseDialogService, InAppPurchaseDialogService>();
+        builder.Services.AddSingleton(static serviceProvider =>
+        {
+            // The purchases' alerts go through the app's dialogs.
+            Alert.DialogService = serviceProvider.GetRequiredService<IInAppPurchaseDialogService>();
+            return ActivatorUtilities.CreateInstance<InAppPurchaseService>(serviceProvider);
+        });
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
         builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();
@@ -144,6 +150,7 @@ internal static class AppBuilderExtensions
     public static MauiAppBuilder AddViewModels(this MauiAppBuilder builder)
     {
         builder.Services.AddSingleton<MauiMainPageViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Main.MainPageViewModel, AppMainPageViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripCollectionViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripStatisticsViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Trips.TripMeterViewModel>();
@@ -166,6 +173,11 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<ExtrasProductViewModel>();
         builder.Services.AddTransient<EnhancedFeatureViewerViewModel>();
         builder.Services.AddTransient<EnhancedNetworkViewerViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantAdapterSelectionViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantBluetoothPairingViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantUnitsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantDashboardViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantContactSupportViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsConfigurationViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
@@ -188,6 +200,7 @@ internal static class AppBuilderExtensions
         {
             builder.Services.AddTransient(pageType);
         }
+        builder.Services.AddTransient<OBDFusion.Pages.Main.MainPage>();
         // The trips page's tabs.
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripCollectionPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();
@@ -195,6 +208,7 @@ internal static class AppBuilderExtensions
 
         // The settings' categories.
         builder.Services.AddTransient<GeneralPage>();
+        builder.Services.AddTransient<PreferencesPage>();
         builder.Services.AddTransient<CloudSettingsPage>();
         builder.Services.AddTransient<AboutPage>();
         builder.Services.AddTransient<InformationPage>();

@@ -19,8 +19,9 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
         view.Show(
         [
             category<GeneralPage>("General"),
+            category<CommunicationsPage>("Communications"),
             category<AppearancePage>("Appearance"),
-            category<CloudSettingsPage>("Cloud Sync"),
+            category<PreferencesPage>("Preferences"),
             category<Alerts.AlertsPage>("Alerts"),
             category<AboutPage>("About")
         ]);
@@ -46,6 +47,7 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
             this.categories = categories;
             foreach (var category in categories)
                 layout.Add(new SettingsCategoryView(category));
+            layout.Add(new Button { Text = "Menu", Command = viewModel.ShowMenuCommand });
             layout.Add(new Button { Text = "Import Settings", Command = viewModel.ImportSettingsCommand });
             layout.Add(new Button { Text = "Export Settings", Command = viewModel.ExportSettingsCommand });
             layout.Add(new Button { Text = "Set Up New Adapter", Command = viewModel.SetupNewAdapterCommand });
