@@ -22,6 +22,7 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
             category<CommunicationsPage>("Communications"),
             category<AppearancePage>("Appearance"),
             category<PreferencesPage>("Preferences"),
+            category<Alerts.AlertsPage>("Alerts"),
             category<AboutPage>("About")
         ]);
         return view;
