@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using OBDFusion.Services;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Main;
 
@@ -7,12 +8,28 @@ namespace OBDFusion.Pages.Main;
 
 public partial class MainPage : ContentPage, IRequestBarColor
 {
+    private readonly MainPageViewModel viewModel;
+
     public MainPage(MainPageViewModel viewModel)
     {
+        this.viewModel = viewModel;
+        BindingContext = viewModel;
+        InitializeComponent();
+        viewModel.PropertyChanged += ViewModelOnPropertyChanged;
     }
 
     protected override void OnAppearing()
     {
+        base.OnAppearing();
+        setGridOrientation();
+    }
+
+    /// <summary>
+    /// A launcher item opens its page through the view model.
+    /// </summary>
+    private async void OnLauncherPageItemClicked(object? sender, EventArgs e)
+    {
+        await viewModel.NavigateCommand.ExecuteAsync((LauncherPageItem)((BindableObject)sender!).BindingContext);
     }
 
     private void MainPage_SizeChanged(object? sender, EventArgs e)

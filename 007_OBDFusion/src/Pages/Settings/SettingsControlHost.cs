@@ -27,6 +27,7 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
             category<Alerts.AlertsPage>("Alerts"),
             category<Extras.ExtrasCategoriesPage>("Extras"),
             category<PreferencesPage>("Preferences"),
+            category<Alerts.AlertsPage>("Alerts"),
             category<AboutPage>("About")
         ]);
         return view;
