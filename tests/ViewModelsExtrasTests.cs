@@ -53,5 +53,7 @@ public class ViewModelsExtrasTests : IDisposable
         Assert.False(product.WasPurchased);
         Assert.False(service.GetLicensedFeatureAttributes(product.ProductIdentifier).IsLicensed);
         Assert.Empty(Answers.For(errors).Calls);
+        Assert.Equal((nameof(IDialogService.DisplayOKAlert), (object)WelmeBex.Resources.General.Strings.PurchaseErrorText),
+            (Answers.For(dialogs).Calls.Last().Name, Answers.For(dialogs).Calls.Last().Args[0]));
     }
 }

@@ -1945,6 +1945,14 @@ namespace WelmeBex.Resources.General
             }
         }
 
+        public static string ErrorOccuredCompletingPurchaseText
+        {
+            get
+            {
+                return "The purchase was not completed.";
+            }
+        }
+
         public static string ErrorOccurredCheckingForUpdatesWiFiConnectionText
         {
             get
@@ -4350,6 +4358,14 @@ namespace WelmeBex.Resources.General
             get
             {
                 return "Purchase add-on for {{0}}";
+            }
+        }
+
+        public static string PurchaseErrorText
+        {
+            get
+            {
+                return "Purchase Error";
             }
         }
 

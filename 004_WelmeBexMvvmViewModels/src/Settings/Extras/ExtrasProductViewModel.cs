@@ -113,11 +113,18 @@ public partial class ExtrasProductViewModel : ObservableViewModel, ILifecycleRes
 
     /// <summary>
     /// AllowConcurrentExecutions = false keeps a second tap from starting another purchase while
-    /// the first is still running.
+    /// the first is still running. A purchase that the store neither completes nor holds as
+    /// pending is told to the user.
     /// </summary>
     [RelayCommand(CanExecute = nameof(CanExecuteBuyButton), AllowConcurrentExecutions = false, FlowExceptionsToTaskScheduler = true)]
-    private Task BuyAsync()
-        => inAppPurchaseService.PurchaseProductAsync(productViewModel);
+    private async Task BuyAsync()
+    {
+        PurchaseProductResult result = await inAppPurchaseService.PurchaseProductAsync(productViewModel);
+        if (!result.IsPurchaseCompleted && !result.IsPending)
+        {
+            await dialogService.DisplayOKAlert(Strings.PurchaseErrorText, Strings.ErrorOccuredCompletingPurchaseText);
+        }
+    }
 
     /// <inheritdoc/>
     public void SetInAppProduct(IInAppProductViewModel product)
