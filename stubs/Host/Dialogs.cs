@@ -1,6 +1,6 @@
 // Stands in for the platform's alert, action sheet and prompt windows: MAUI hands a page's
 // DisplayAlert, DisplayActionSheet and DisplayPrompt to them; the screen shows the open one and
-// answers it with the button tapped.
+// answers it with the button tapped. The file picker is a prompt for the file's path.
 using System.Reflection;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
@@ -13,6 +13,9 @@ public sealed class Dialogs
     {
         public string? Text { get; set; }
     }
+
+    /// <summary>The window's dialogs, which the platform's file picker also opens.</summary>
+    public static Dialogs Instance { get; } = new();
 
     private readonly List<Dialog> open = [];
 
@@ -34,18 +37,21 @@ public sealed class Dialogs
             await Show(args.Title, args.Message, [args.Accept, args.Cancel], false) == args.Accept && args.Accept != null;
         Func<Page, ActionSheetArguments, Task<string>> actionSheet = (page, args) =>
             Show(args.Title, null, [.. args.Buttons, args.Destruction, args.Cancel], false)!;
-        Func<Page, PromptArguments, Task<string>> prompt = async (page, args) =>
-        {
-            var dialog = new Dialog(args.Title, args.Message, [args.Accept, args.Cancel], true, new()) { Text = args.InitialValue };
-            open.Add(dialog);
-            return (await dialog.Answer.Task == args.Accept ? dialog.Text : null)!;
-        };
+        Func<Page, PromptArguments, Task<string>> prompt = async (page, args) => (await Prompt(args.Title, args.Message, args.Accept, args.Cancel, args.InitialValue))!;
         Type subscriptionInterface = typeof(Page).Assembly.GetType("Microsoft.Maui.Controls.Platform.IAlertManagerSubscription")!;
         Delegate noFallback = System.Linq.Expressions.Expression.Lambda(typeof(Func<>).MakeGenericType(subscriptionInterface),
             System.Linq.Expressions.Expression.Constant(null, subscriptionInterface)).Compile();
         object subscription = Activator.CreateInstance(subscriptionType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
             [alert, actionSheet, prompt, noFallback], null)!;
         subscriptionField.SetValue(alertManager, subscription);
+    }
+
+    /// <summary>A prompt: the text typed when accepted, else null.</summary>
+    public async Task<string?> Prompt(string title, string? message, string accept, string cancel, string? initialValue)
+    {
+        var dialog = new Dialog(title, message, [accept, cancel], true, new()) { Text = initialValue };
+        open.Add(dialog);
+        return await dialog.Answer.Task == accept ? dialog.Text : null;
     }
 
     private Task<string?> Show(string title, string? message, string?[] buttons, bool hasEntry)

@@ -1,5 +1,5 @@
 // Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
-// device information, the main thread), which throw on plain net10.0. MAUI's own setters for them
+// device information, the main thread, the file picker), which throw on plain net10.0. MAUI's own setters for them
 // are internal, so they are called by reflection.
 using System.Reflection;
 using System.Text.Json;
@@ -20,6 +20,7 @@ public static class PlatformServices
         Set(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
         Set(typeof(WebAuthenticator), "SetDefault", new HostWebAuthenticator());
         Set(typeof(Email), "SetDefault", new HostEmail());
+        Set(typeof(FilePicker), "SetDefault", new HostFilePicker());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -55,6 +56,17 @@ public static class PlatformServices
             Console.WriteLine(message.Body);
             return Task.CompletedTask;
         }
+    }
+
+    /// <summary>
+    /// The file picker: the file's path is typed at a prompt; an empty path picks none.
+    /// </summary>
+    private sealed class HostFilePicker : IFilePicker
+    {
+        public async Task<FileResult?> PickAsync(PickOptions? options = null) =>
+            await Dialogs.Instance.Prompt(options?.PickerTitle ?? "Pick a file", "Path", "OK", "Cancel", null) is { Length: > 0 } path ? new FileResult(path) : null;
+
+        public async Task<IEnumerable<FileResult?>> PickMultipleAsync(PickOptions? options = null) => [await PickAsync(options)];
     }
 
     private sealed class HostFileSystem(string dataDirectory) : IFileSystem

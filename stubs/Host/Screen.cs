@@ -14,7 +14,7 @@ public sealed class Screen
     private readonly HostDispatcher dispatcher;
     private readonly MauiApp mauiApp;
     private Window window = null!;
-    private readonly Dialogs dialogs = new();
+    private readonly Dialogs dialogs = Dialogs.Instance;
     private int activity;
 
     public Screen(HostDispatcher dispatcher)

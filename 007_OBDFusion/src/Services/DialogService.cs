@@ -6,6 +6,7 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Core;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Progress;
 using WelmeBex.Mvvm.ViewModels.Settings;
@@ -74,8 +75,46 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     public Task DisplayCancelAlert(string title, string message) =>
         presentAsync(async page => { await page.DisplayAlertAsync(title, message, Strings.CancelText); return true; });
 
-    public Task<ICloseableMessageDialog> DisplayCancelableAlert(string title, string message, Action canceledAction) =>
-        throw new NotSupportedException(nameof(DisplayCancelableAlert));
+    /// <summary>
+    /// The title and message on a popup with a Cancel button, which runs the cancel action and
+    /// closes it; the popup stays up until then or until it is closed.
+    /// </summary>
+    public async Task<ICloseableMessageDialog> DisplayCancelableAlert(string title, string message, Action canceledAction) =>
+        await showPopupAsync(new CancelableAlert(message, canceledAction), alert =>
+        {
+            var messageLabel = new Label();
+            messageLabel.SetBinding(Label.TextProperty, nameof(CancelableAlert.Message));
+            return new PopupView(alert)
+            {
+                Content = new VerticalStackLayout
+                {
+                    new Label { Text = title },
+                    messageLabel,
+                    new Microsoft.Maui.Controls.Button { Text = Strings.CancelText, Command = new Command(alert.Cancel) }
+                }
+            };
+        });
+
+    private sealed class CancelableAlert(string message, Action canceledAction) : WelmeBex.Mvvm.Core.ViewModels.ObservableViewModel, ICloseableMessageDialog
+    {
+        public string Message
+        {
+            get => message;
+            private set => SetProperty(ref message, value);
+        }
+
+        public event AsyncEventHandler? CloseRequested;
+
+        public Task CloseAsync() => CloseRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask;
+
+        public void SetMessage(string text) => Message = text;
+
+        public void Cancel()
+        {
+            canceledAction?.Invoke();
+            _ = CloseAsync();
+        }
+    }
 
     public Task<bool> DisplayOKCancelAlert(string title, string message) =>
         DisplayTwoButtonAlert(title, message, Strings.OKText, Strings.CancelText);
@@ -231,8 +270,13 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     public Task DisplayFileShareDialog(string title, string filePath) =>
         Share.Default.RequestAsync(new ShareFileRequest(title, new ShareFile(filePath)));
 
-    public Task<IFileResult> DisplaySingleFilePicker(string title, PickerFileType fileType) =>
-        throw new NotSupportedException(nameof(DisplaySingleFilePicker));
+    /// <summary>
+    /// MAUI's file picker, offering every file; null when none is picked.
+    /// </summary>
+    public async Task<IFileResult> DisplaySingleFilePicker(string title, PickerFileType fileType) =>
+        await presentAsync(page => Microsoft.Maui.Storage.FilePicker.Default.PickAsync(new Microsoft.Maui.Storage.PickOptions { PickerTitle = title })) is { } file ? new PickedFile(file.FileName, file.FullPath) : null;
+
+    private sealed record PickedFile(string FileName, string FullPath) : IFileResult;
 
     /// <summary>
     /// The vehicle's PIDs on an action sheet: one chosen, or each choice turning one on or off until Done.
@@ -302,7 +346,7 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         return viewModel.SelectedDevice;
     }
 
-    public Task RequestUserReviewAsync() => throw new NotSupportedException(nameof(RequestUserReviewAsync));
+    public Task RequestUserReviewAsync() => Plugin.StoreReview.CrossStoreReview.Current.RequestReview(false);
 
     public Task OpenBrowserAsync(Uri uri) => Browser.Default.OpenAsync(uri);
 
