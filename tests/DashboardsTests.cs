@@ -6,6 +6,7 @@ using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Dashboards.Management;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
@@ -294,21 +295,19 @@ public class DashboardsTests
         Assert.False(File.Exists(path));
     }
 
-    [Fact]
-    public void MapGaugeShowsTheAppsMapInsideItsDrawnFrame()
+    private const string MapPage =
+        "<dashboarddescriptionfile fileversion=\"3\"><dashboardmapitem type=\"MapGauge\"><loggableitem pidtype=\"SAE\" uniqueid=\"13\" title=\"Speed\" />" +
+        "<location xmlns:e=\"urn:welmebex:dashboard:entry\" e:leftpercentage=\"0\" e:toppercentage=\"0\" e:widthpercentage=\"50\" e:heightpercentage=\"50\" />" +
+        "</dashboardmapitem></dashboarddescriptionfile>";
+
+    private static void WithAppMaps(Action test)
     {
-        var provider = new TestMapProvider();
         var running = IPlatformApplication.Current;
-        IPlatformApplication.Current = new TestApplication(new Microsoft.Extensions.DependencyInjection.ServiceCollection().AddSingleton<IMapProvider>(provider).BuildServiceProvider());
+        IPlatformApplication.Current = new TestApplication(new Microsoft.Extensions.DependencyInjection.ServiceCollection()
+            .AddTransient<IMapProvider, OBDFusion.Maps.MapRenderer>().AddSingleton<IMapProviderService, OBDFusion.Maps.MapProviderService>().BuildServiceProvider());
         try
         {
-            var map = new MapGaugeView(PlatformContext.Instance, new MapGaugeConfiguration(new GaugeMapStyle()), new TestDashboardPreferences(), new TestLog());
-            typeof(VisualElement).GetMethod("SendLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, Type.EmptyTypes)!.Invoke(map, null);
-
-            Assert.Same(provider.Map, ((Border)map.Children[1]).Content);
-            Assert.Equal([MapDisplayMode.MapVacuumInchesMercury], provider.MapTypes);
-            var canvas = Draw((GaugeView)map.Children[0], 200, 200);
-            Assert.Contains(canvas.Calls, call => call.Name == "FillEllipse" && call.Arguments.SequenceEqual(new object[] { 28F, 28F, 144F, 144F }));
+            test();
         }
         finally
         {
@@ -316,30 +315,47 @@ public class DashboardsTests
         }
     }
 
+    private static void SendLoaded(VisualElement view) =>
+        typeof(VisualElement).GetMethod("SendLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, Type.EmptyTypes)!.Invoke(view, null);
+
+    [Fact]
+    public void MapGaugeShowsTheAppsMapInsideItsDrawnFrame() => WithAppMaps(() =>
+    {
+        var map = new MapGaugeView(PlatformContext.Instance, new MapGaugeConfiguration(new GaugeMapStyle()), new TestDashboardPreferences(), new TestLog());
+        SendLoaded(map);
+
+        Assert.IsType<OBDFusion.Maps.MapRenderer>(map.MapFrame.Content);
+        var canvas = Draw((GaugeView)map.Children[0], 200, 200);
+        Assert.Contains(canvas.Calls, call => call.Name == "FillEllipse" && call.Arguments.SequenceEqual(new object[] { 28F, 28F, 144F, 144F }));
+    });
+
+    [Fact]
+    public void MapGaugeLoadedFromItsPageCentresAndMarksTheGpsLocation() => WithAppMaps(() =>
+    {
+        var path = Path.GetTempFileName();
+        File.WriteAllText(path, MapPage);
+        var item = Assert.IsType<MapGaugeDashboardItem>(Assert.Single(LoadPage(path).DashboardItems));
+        var view = (MapGaugeView)item.View;
+        SendLoaded(view);
+        var map = ((OBDFusion.Maps.MapRenderer)view.MapFrame.Content).Map;
+
+        item.SetPIDResponse(new PIDResponse(PID.GPSLatitude, DateTime.Now, 48.85), UnitSystem.Metric);
+        Assert.Empty(map.Pins);
+        item.SetPIDResponse(new PIDResponse(PID.GPSLongitude, DateTime.Now, 2.35), UnitSystem.Metric);
+        item.SetPIDResponse(new PIDResponse(PID.GPSLatitude, DateTime.Now, 48.86), UnitSystem.Metric);
+
+        Assert.Equal((48.86, 2.35), (map.VisibleRegion.Center.Latitude, map.VisibleRegion.Center.Longitude));
+        var pin = Assert.Single(map.Pins);
+        Assert.Equal((48.86, 2.35), (pin.Location.Latitude, pin.Location.Longitude));
+        item.ResetCurrentValue();
+        Assert.Empty(map.Pins);
+    });
+
     private sealed class TestApplication(IServiceProvider services) : IPlatformApplication
     {
         public IServiceProvider Services => services;
 
         public IApplication Application => null;
-    }
-
-    private sealed class TestMapProvider : IMapProvider
-    {
-        public List<MapDisplayMode> MapTypes { get; } = new();
-
-        public View Map { get; } = new ContentView();
-
-        public void SetCenterLocation(double latitude, double longitude)
-        {
-        }
-
-        public void SetMapType(MapDisplayMode mapDisplayMode) => MapTypes.Add(mapDisplayMode);
-
-        public View CreateOverlayView() => null;
-
-        public void OnContainerViewLoaded()
-        {
-        }
     }
 
     [Fact]

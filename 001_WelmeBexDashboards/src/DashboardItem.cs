@@ -232,6 +232,7 @@ namespace WelmeBex.Dashboards
                 DashboardItemType.ArcGauge => new ArcGaugeDashboardItem(loggableItem, location, parent, Read(new ArcGaugeConfiguration(new GaugeArcStyle()))),
                 DashboardItemType.Clock => new ClockGaugeDashboardItem(loggableItem, location, parent, Read(new ClockGaugeConfiguration(new GaugeClockStyle()))),
                 DashboardItemType.CompassGauge => new CompassGaugeDashboardItem(loggableItem, location, parent, Read(new CompassGaugeConfiguration(new GaugeCompassStyle()))),
+                DashboardItemType.MapGauge => new MapGaugeDashboardItem(loggableItem, location, parent, Read(new MapGaugeConfiguration(new GaugeMapStyle()))),
                 _ => null,
             };
         }

@@ -62,7 +62,7 @@ namespace WelmeBex.Dashboards
             {
                 switch (pidResponse.PID)
                 {
-                    case PID.GPSLatitude:
+                    case GpsPID gps when gps == PID.GPSLatitude:
 
                         // The formula result is converted to double; each new value replaces the
                         // stored one.
@@ -70,7 +70,7 @@ namespace WelmeBex.Dashboards
                         updateMapLocation();
                         break;
 
-                    case PID.GPSLongitude:
+                    case GpsPID gps when gps == PID.GPSLongitude:
 
                         this.lastLongitudeResponse = Convert.ToDouble(pidResponse.ConvertFormula.Solve());
                         updateMapLocation();

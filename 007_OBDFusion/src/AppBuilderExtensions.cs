@@ -110,6 +110,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
         builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();
+        builder.Services.AddTransient<IMapProvider, OBDFusion.Maps.MapRenderer>();
+        builder.Services.AddSingleton<IMapProviderService, OBDFusion.Maps.MapProviderService>();
         builder.Services.AddSingleton<IDashboardManager, DashboardManager>();
         builder.Services.AddSingleton<DashboardManager.DashboardPageFactory>(MauiSingleDashboardPage.Create);
         builder.Services.AddSingleton<ApplicationSettings>();

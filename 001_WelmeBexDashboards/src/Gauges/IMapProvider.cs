@@ -35,5 +35,16 @@ namespace WelmeBex.Dashboards.Gauges
         /// Called when [container view loaded].
         /// </summary>
         void OnContainerViewLoaded();
+        /// <summary>
+        /// Centres the map on a location and marks it there.
+        /// </summary>
+        /// <param name="latitude">The latitude.</param>
+        /// <param name="longitude">The longitude.</param>
+        /// <param name="removeOtherMarkers">True to remove the markers set before, so only this location is marked.</param>
+        void CenterAndMarkLocation(double latitude, double longitude, bool removeOtherMarkers);
+        /// <summary>
+        /// Removes every marker from the map.
+        /// </summary>
+        void RemoveAllMarkers();
     }
 }

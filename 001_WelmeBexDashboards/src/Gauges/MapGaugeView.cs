@@ -62,6 +62,11 @@ public partial class MapGaugeView : GaugeLayoutContainerView
     }
 
     /// <summary>
+    /// The frame the map shows in.
+    /// </summary>
+    public Border MapFrame => borderWithMap;
+
+    /// <summary>
     /// Sets a value indicating whether the bounding box is displayed.
     /// </summary>
     public override bool DisplayBoundingBox
@@ -85,6 +90,21 @@ public partial class MapGaugeView : GaugeLayoutContainerView
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get;
+    }
+
+    /// <summary>
+    /// Sets the value of the monitored item on the frame gauge.
+    /// </summary>
+    public void SetValue(double value) => squareGaugeView.SetValue(value);
+
+    /// <summary>
+    /// Applies a changed configuration: its frame, its shape and its map mode.
+    /// </summary>
+    public void Configure(MapGaugeConfiguration configuration)
+    {
+        squareGaugeView.SetFrameStyle(configuration.Style.Frame);
+        configureBorderRadius();
+        mapProvider?.SetMapType(configuration.MapDisplayMode);
     }
 
     #region Protected Accessors and Methods

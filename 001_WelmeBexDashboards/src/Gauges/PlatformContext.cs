@@ -22,5 +22,10 @@ namespace WelmeBex.Dashboards.Gauges
     /// units, so one.
     /// </summary>
     public double ScreenDensity() => 1.0;
+
+    /// <summary>
+    /// The app's maps, which it registers with its services.
+    /// </summary>
+    public IMapProviderService MapProviderService => WelmeBex.Maui.ServiceHelper.GetRequiredService<IMapProviderService>();
   }
 }

@@ -1,6 +1,7 @@
 using Microsoft.Maui.Controls.Maps;
 using Microsoft.Maui.Maps;
 using WelmeBex.AppCore.Maps;
+using WelmeBex.Dashboards.Gauges;
 using WelmeBex.OBD2.ECU;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Locations;
@@ -14,9 +15,10 @@ namespace OBDFusion.Maps;
 
 /// <summary>
 /// The app's map renderer: a map view whose pins and lines it draws; the user's position and path
-/// and a log's path drawn in the colours of its values.
+/// and a log's path drawn in the colours of its values. As a map gauge's provider, it shows in the
+/// gauge's frame, centred on the location the gauge follows and marking it.
 /// </summary>
-public class MapRenderer : BasicMapRenderer, IMapRenderer
+public class MapRenderer : BasicMapRenderer, IMapRenderer, IMapProvider
 {
     private static readonly ColorMap colorMap = new(false);
     private readonly Map map = new();
@@ -93,6 +95,30 @@ public class MapRenderer : BasicMapRenderer, IMapRenderer
             MapDisplayMode.Hybrid => MapType.Hybrid,
             _ => MapType.Street,
         };
+    }
+
+    View IMapProvider.Map => this;
+
+    public void SetCenterLocation(double latitude, double longitude) =>
+        map.MoveToRegion(MapSpan.FromCenterAndRadius(new MauiLocation(latitude, longitude), Microsoft.Maui.Maps.Distance.FromKilometers(FilteredRadius * 1.609344)));
+
+    public void CenterAndMarkLocation(double latitude, double longitude, bool removeOtherMarkers)
+    {
+        if (removeOtherMarkers)
+            RemoveAllMarkers();
+        map.Pins.Add(new Pin { Location = new MauiLocation(latitude, longitude) });
+        SetCenterLocation(latitude, longitude);
+    }
+
+    public void RemoveAllMarkers() => _ = ClearPinsAsync();
+
+    /// <summary>
+    /// The map draws no overlay of its own.
+    /// </summary>
+    public View CreateOverlayView() => null;
+
+    public void OnContainerViewLoaded()
+    {
     }
 
     public async Task ClearAsync()

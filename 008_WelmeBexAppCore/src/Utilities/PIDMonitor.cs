@@ -4,6 +4,8 @@ using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Converters;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities.Locations;
+using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 
 namespace WelmeBex.Utilities;
@@ -23,8 +25,15 @@ public class PIDMonitor : IPIDMonitor
     private CancellationTokenSource cancellation;
     private Task polling = Task.CompletedTask;
 
-    public PIDMonitor(ScanTool scanTool, IPIDMonitorInitialization initialization, IUnitSystemProvider unitSystemProvider)
+    /// <summary>
+    /// The last fix of the app's location service, which the GPS PIDs read.
+    /// </summary>
+    private Location location;
+
+    public PIDMonitor(ScanTool scanTool, IPIDMonitorInitialization initialization, IUnitSystemProvider unitSystemProvider, IGeoLocationService geoLocationService = null)
     {
+        if (geoLocationService is GeoLocationServiceBase locations)
+            locations.LocationChanged += (sender, e) => location = e.Location ?? location;
         this.scanTool = scanTool;
         this.unitSystemProvider = unitSystemProvider;
         isKeepAliveEnabled = initialization.IsKeepAliveEnabled;
@@ -150,10 +159,13 @@ public class PIDMonitor : IPIDMonitor
     /// <summary>
     /// Reads a mode 01 PID of the active ECU (the first to answer) and converts its bytes; a PID
     /// the vehicle doesn't answer gives nothing. A calculated PID is worked out from the PIDs it
-    /// requires, read in turn.
+    /// requires, read in turn. A GPS PID gives its coordinate of the last location fix, once there is one.
     /// </summary>
     private IEnumerable<GenericPIDResponse> Read(PID pid)
     {
+        if (pid is GpsPID)
+            return location == null ? [] : [new PIDResponse(pid, DateTime.Now, pid == PID.GPSLatitude ? location.LatLon.Latitude : location.LatLon.Longitude)];
+
         if (pid is CalculatedPID calculated)
             return calculated.GetRequiredPIDs().SelectMany(Read).OfType<PIDResponse>().Select(calculated.AddPIDResponse).Where(response => response != null).ToList();
 

@@ -15,7 +15,7 @@ public class MauiSingleDashboardPage(string filePath, IUnitSystemProvider unitSy
     : SingleDashboardPage(filePath, unitSystemProvider, messageLogService, dashboardPreferences, mainThreadService, pushButtonGaugeResponder)
 {
     /// <summary>
-    /// The app has no map provider; map gauges show without a map.
+    /// The page holds no map provider: its map gauges take theirs through PlatformContext.MapProviderService.
     /// </summary>
     public override IMapProvider MapProvider => null!;
 

@@ -48,6 +48,12 @@ public partial class OBDFormula
     }
 
     /// <summary>
+    /// A formula of one number, such as a response's value.
+    /// </summary>
+    internal static OBDFormula FromValue(double value) =>
+        new OBDFormula(value.ToString(System.Globalization.CultureInfo.InvariantCulture), new Stack<Token>([new DoubleValueToken(value)]), [], false);
+
+    /// <summary>
     /// Whether the equation parses; when not, the message says why.
     /// </summary>
     public static bool IsValid(string equation, out string errorMessage)
@@ -72,6 +78,11 @@ public partial class OBDFormula
     {
         return OBDEquationParser.Evaluate(this.rpnStack, data);
     }
+
+    /// <summary>
+    /// Evaluates an equation that reads no response bytes.
+    /// </summary>
+    public double Solve() => this.Evaluate(ReadOnlySpan<byte>.Empty);
 
     #endregion
 

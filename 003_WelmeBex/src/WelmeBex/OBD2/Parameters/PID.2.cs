@@ -48,6 +48,13 @@ namespace WelmeBex.OBD2.Parameters
         public static HybridEVPIDs HybridEV => hybridEVPIDs.Value;
 
         /// <summary>
+        /// The latitude and longitude of the device's location, which a map gauge follows.
+        /// </summary>
+        public static GpsPID GPSLatitude { get; } = new GpsPID("GPS Latitude");
+
+        public static GpsPID GPSLongitude { get; } = new GpsPID("GPS Longitude");
+
+        /// <summary>
         /// Registers the PID loader.
         /// </summary>
         /// <param name="typeName">.</param>

@@ -46,6 +46,16 @@ namespace WelmeBex.OBD2.Parameters.Responses
         public double GetValue(UnitSystem unitSystem) => unitSystem == UnitSystem.English ? this.ValueEnglish : this.ValueMetric;
 
         /// <summary>
+        /// The kind of parameter answered: a PID.
+        /// </summary>
+        public ParameterType ParameterType => ParameterType.PID;
+
+        /// <summary>
+        /// The formula that gives the response's value; solved, the metric value.
+        /// </summary>
+        public OBDFormula ConvertFormula => OBDFormula.FromValue(this.ValueMetric);
+
+        /// <summary>
         /// Takes the time of another response, as a value worked out from it does.
         /// </summary>
         internal void SetTimeFrom(GenericPIDResponse response) => this.Time = response.Time;
