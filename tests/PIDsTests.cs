@@ -228,6 +228,38 @@ public class PIDsTests
         Assert.InRange(response.Value, 0.01, 0.04);
     }
 
+    [Fact]
+    public async Task TheMonitorReadsTheGpsPIDsFromTheAppsLastLocationFix()
+    {
+        var device = Answers.Of<Microsoft.Maui.Devices.Sensors.IGeolocation>();
+        Answers.For(device).Results["GetLocationAsync"] = new Microsoft.Maui.Devices.Sensors.Location(48.85, 2.35);
+        var setDefault = typeof(Microsoft.Maui.Devices.Sensors.Geolocation).GetMethod("SetDefault", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!;
+        setDefault.Invoke(null, [device]);
+        try
+        {
+            var scanTool = new ScanTool();
+            await scanTool.Connection.ConnectAsync(WelmeBex.OBD2.Communications.InterfaceCommunicationType.DemoMode, null);
+            var locations = new OBDFusion.Services.GeoLocationService();
+            locations.Initialize();
+            var settings = new MonitorSettings();
+            var monitor = new WelmeBex.Utilities.PIDMonitor(scanTool, settings, settings, locations);
+            var frame = new TaskCompletionSource<IReadOnlyList<GenericPIDResponse>>();
+            monitor.PIDFrameCompleted += (_, e) => frame.TrySetResult(e.Responses);
+            monitor.Options.SelectedPids.AddRange([PID.GPSLatitude, PID.GPSLongitude]);
+            await locations.RequestSingleFix();
+
+            monitor.Start();
+            var responses = await frame.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            await monitor.StopEverything();
+
+            Assert.Equal([(PID.GPSLatitude, 48.85), (PID.GPSLongitude, 2.35)], responses.Cast<PIDResponse>().Select(r => ((PID)r.PID, r.Value)));
+        }
+        finally
+        {
+            setDefault.Invoke(null, [null]);
+        }
+    }
+
     [Theory]
     [InlineData("((A*256)+B)/4", 1726)]
     [InlineData("A*256+B/4", 6718)]
