@@ -1,5 +1,6 @@
 using System;
 using NineRays.Obfuscator;
+using WelmeBex.OBD2.Communications;
 
 namespace WelmeBex.OBD2
 {

@@ -8,6 +8,7 @@
 using System;
 using System.Globalization;
 using System.Xml;
+using WelmeBex.OBD2.Communications.Drivers;
 
 namespace WelmeBex.OBD2
 {
@@ -125,6 +126,8 @@ namespace WelmeBex.OBD2
         }
 
         #endregion public methods
+
+        internal override string GetConnectionName() => ToBaseString();
 
         internal override string ToBaseString()
         {

@@ -15,6 +15,12 @@ public class FileLoaderContext : IDisposable
     private readonly IDtcDescriptionProvider _dtcDescriptionProvider;
     private readonly UnitSystem _unitSystem;
 
+    internal FileLoaderContext(IDtcDescriptionProvider dtcDescriptionProvider, UnitSystem unitSystem)
+    {
+        _dtcDescriptionProvider = dtcDescriptionProvider;
+        _unitSystem = unitSystem;
+    }
+
     /// <summary>
     /// Gets the trouble code description provider.
     /// </summary>

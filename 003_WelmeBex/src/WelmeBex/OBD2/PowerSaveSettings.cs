@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 
 namespace WelmeBex.OBD2
 {
@@ -97,6 +98,19 @@ namespace WelmeBex.OBD2
         public bool IsAvailable => Sleep.IsAvailable;
         public VoltageLevelPowerSaveSetting Sleep => sleep;
         public VoltageLevelPowerSaveSetting Wake => wake;
+
+        /// <summary>
+        /// The voltage level triggers on or off, then the sleep and wake levels: below (&lt;) or
+        /// above (&gt;) the voltage for the time in seconds.
+        /// </summary>
+        public override string[] GetSetCommands() => new[]
+        {
+            $"STSLVL {OnOff(Sleep.TriggerOn)}, {OnOff(Wake.TriggerOn)}",
+            $"STSLVLS {Level(Sleep)}",
+            $"STSLVLW {Level(Wake)}"
+        };
+
+        private static string Level(VoltageLevelPowerSaveSetting setting) => string.Create(System.Globalization.CultureInfo.InvariantCulture, $"{(setting.TriggerBelowThreshold ? "<" : ">")}{setting.Voltage:0.00}, {setting.Time}");
     }
 
     public class VoltageLevelPowerSaveSetting
@@ -127,6 +141,16 @@ namespace WelmeBex.OBD2
         public VoltageChangeTriggerPolarity Polarity { get => polarity; private set => polarity = value; }
         public double Voltage { get => voltage; private set => voltage = value; }
         public int Time { get => time; private set => time = value; }
+
+        /// <summary>
+        /// The wake on a voltage change on or off, then the change (signed when only a rise or
+        /// only a fall wakes) within the time in milliseconds.
+        /// </summary>
+        public override string[] GetSetCommands() => new[]
+        {
+            $"STSLVG {OnOff(TriggerOn)}",
+            string.Create(System.Globalization.CultureInfo.InvariantCulture, $"STSLVGW {(Polarity == VoltageChangeTriggerPolarity.RisingVoltage ? "+" : Polarity == VoltageChangeTriggerPolarity.FallingVoltage ? "-" : string.Empty)}{Voltage:0.00}, {Time}")
+        };
     }
 
     public class UartSleepWakePowerSaveSettings : StnPowerSaveSetting
@@ -143,6 +167,22 @@ namespace WelmeBex.OBD2
         public UartSleepPowerSaveSetting Sleep => sleep;
         public UartWakePowerSaveSetting Wake => wake;
         public bool ShouldChangeWakeSettings => shouldChangeWakeSettings;
+
+        /// <summary>
+        /// The UART sleep and wake triggers on or off and the inactivity time in seconds before
+        /// sleep; the wake pulse's shortest and longest times only when the wake settings change.
+        /// </summary>
+        public override string[] GetSetCommands()
+        {
+            var commands = new List<string>
+            {
+                $"STSLU {OnOff(Sleep.UartSleepTriggerOn)}, {OnOff(Wake.UartWakeTriggerOn)}",
+                $"STSLUIT {Sleep.UartSleepTimeout}"
+            };
+            if (ShouldChangeWakeSettings)
+                commands.Add($"STSLUWP {Wake.UartWakeupPulseMin}, {Wake.UartWakeupPulseMax}");
+            return commands.ToArray();
+        }
     }
 
     public class UartSleepPowerSaveSetting
@@ -177,6 +217,17 @@ namespace WelmeBex.OBD2
 
         public ExternalSleepPowerSaveSetting Sleep => sleep;
         public ExternalWakePowerSaveSetting Wake => wake;
+
+        /// <summary>
+        /// The external (SLEEP input) triggers on or off, then the time the input must be active
+        /// before sleep and inactive before wake, in milliseconds.
+        /// </summary>
+        public override string[] GetSetCommands() => new[]
+        {
+            $"STSLX {OnOff(Sleep.ExternalSleepTriggerOn)}, {OnOff(Wake.ExternalWakeTriggerOn)}",
+            $"STSLXS {Sleep.ExternalSleepMinActiveTime}",
+            $"STSLXW {Wake.ExternalWakeMinInactiveTime}"
+        };
     }
 
     public class ExternalSleepPowerSaveSetting
@@ -204,5 +255,7 @@ namespace WelmeBex.OBD2
         /// would mean nothing is sent for that group.
         /// </summary>
         public abstract string[] GetSetCommands();
+
+        protected static string OnOff(bool on) => on ? "on" : "off";
     }
 }

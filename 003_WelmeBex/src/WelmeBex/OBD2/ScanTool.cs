@@ -7,6 +7,7 @@ using WelmeBex.OBD2.Communications.Channels;
 using WelmeBex.OBD2.Interfaces;
 using WelmeBex.OBD2.Logging;
 using WelmeBex.OBD2.Responses;
+using WelmeBex.OBD2.TroubleCodes;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Resources;
 
@@ -140,8 +141,8 @@ namespace WelmeBex.OBD2
         public bool Engaged => Status.IsConnectedOrConnecting;
 
         /// <summary>
-        /// Whether the engine runs, where the adapter reports it; unknown (null) here, as the
-        /// adapters' parameter commands (ScanToolStatus.2) are not in.
+        /// Whether the engine runs, where the adapter reports it; unknown (null) here, as no
+        /// adapter here answers the parameter commands (ScanToolStatus.IsEngineRunning).
         /// </summary>
         public bool? IsEngineRunning => null;
 
@@ -173,6 +174,35 @@ namespace WelmeBex.OBD2
             lock (communicator.CommLock)
                 return communicator.ReadData(channel, message, activeECU);
         }
+
+        /// <summary>
+        /// The header that requests go out with on the generic OBD-II channel; null before a
+        /// connection.
+        /// </summary>
+        internal OBDHeader CurrentECUAddressHeader => Connection.ConnectionInformation?.GenericOBD2Channel?.Header;
+
+        /// <summary>
+        /// Sets the header that the adapter sends with on the generic OBD-II channel.
+        /// </summary>
+        internal void ResetCANHeader(OBDHeader header)
+        {
+            var channel = Connection.ConnectionInformation?.GenericOBD2Channel;
+            if (communicator == null || channel == null)
+                return;
+
+            lock (communicator.CommLock)
+            {
+                if (communicator is ModalHeaderCommunicator modalHeaderCommunicator)
+                    modalHeaderCommunicator.SetHeader(channel, header);
+                else
+                    channel.SetHeader(header);
+            }
+        }
+
+        /// <summary>
+        /// The files are loaded with this ScanTool's trouble code descriptions and unit system.
+        /// </summary>
+        public FileLoaderContext GetFileLoaderContext() => new FileLoaderContext(new DtcDescriptionProvider(ConigurationProvider, messageLog.MessageLogService), UnitSystem);
 
         /// <summary>
         /// This throws if it is read before ConnectionInformation has been set, because that value

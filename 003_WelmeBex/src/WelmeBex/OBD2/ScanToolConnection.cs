@@ -43,6 +43,7 @@ namespace WelmeBex.OBD2
                 if (!result.HasDetectedProtocol)
                     throw new ConnectionFailureException(interfaceCommunicationType, result.IsPossibleProtocol ? ConnectionFailureReason.UnableToConnectToVehicle : ConnectionFailureReason.NoOBD2CompliantECUsFound);
 
+                communicator.Channel = result.Channel;
                 ConnectionInformation = new ConnectionInformation(result.Channel, result.DetectedProtocol, communicator.AdapterName, result.IsOBDonUDS, result.ConnectionProfile);
                 ScanTool.PIDs.ReadSupportedPIDs();
                 ScanTool.Status.ConnectionId++;

@@ -6,5 +6,9 @@ namespace WelmeBex.OBD2
     public class ScanToolPowerSave : ScanToolBase
     {
         PowerSaveSettings powerSaveSettings;
+
+        internal ScanToolPowerSave(ScanTool scanTool) : base(scanTool)
+        {
+        }
     }
 }

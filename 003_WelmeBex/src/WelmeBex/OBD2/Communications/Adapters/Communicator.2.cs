@@ -14,6 +14,11 @@ namespace WelmeBex.OBD2.Communications.Adapters
         }
 
         protected abstract void SetHeaderCore(Channel channel, OBDHeader header);
+
+        /// <summary>
+        /// Sets the header on the adapter and on the channel.
+        /// </summary>
+        internal void SetHeader(Channel channel, OBDHeader header) => SetHeaderCore(channel, header);
     }
 
     /// <summary>

@@ -99,6 +99,11 @@ namespace WelmeBex.OBD2.Communications.Adapters
         /// time.
         /// </summary>
         internal DateTime LastVehicleCommunicationTime { get => lastVehicleCommunicationTime; set => lastVehicleCommunicationTime = value; }
+        /// <summary>
+        /// The channel that the connection to the vehicle was made on.
+        /// </summary>
+        internal Channel Channel { get; set; }
+
         protected ChannelController ChannelController { get => channelController; private set => channelController = value; }
 
         #region methods

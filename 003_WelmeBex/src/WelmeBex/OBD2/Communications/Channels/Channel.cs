@@ -1,4 +1,5 @@
 using WelmeBex.OBD2.Messages;
+using WelmeBex.OBD2.Parameters;
 
 namespace WelmeBex.OBD2.Communications.Channels
 {
@@ -86,6 +87,12 @@ namespace WelmeBex.OBD2.Communications.Channels
         /// The protocol the adapter found, which stands in for the configured one.
         /// </summary>
         internal void SetActualProtocol(CommunicationProtocol protocol) => actualProtocol = protocol;
+
+        /// <summary>
+        /// Asks the adapter for a state it watches itself; the ELM-style and emulated adapters
+        /// here watch none.
+        /// </summary>
+        internal ParameterCommandResponse ExecuteParameterCommand(InternalTransmitParameterCommands command) => throw new AdapterFeatureNotSupportedException();
 
         internal void SetHeader(OBDHeader header)
         {

@@ -15,6 +15,11 @@ namespace WelmeBex.OBD2.Communications.Drivers
         /// </summary>
         internal abstract string GetConnectionName();
 
-        public bool ChangeCommunicationRateOnConnect => changeCommunicationRateOnConnect;
+        /// <summary>
+        /// The settings as text, by default their connection name.
+        /// </summary>
+        internal virtual string ToBaseString() => GetConnectionName();
+
+        public bool ChangeCommunicationRateOnConnect { get => changeCommunicationRateOnConnect; set => changeCommunicationRateOnConnect = value; }
     }
 }
