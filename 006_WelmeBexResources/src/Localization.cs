@@ -12,4 +12,9 @@ public static class Localization
     /// Only code inside Localization can assign this; it starts null.
     /// </summary>
     public static CultureInfo Culture { get; private set; }
+
+    /// <summary>
+    /// The general string named by the key, or the key itself where there is none.
+    /// </summary>
+    public static string Translation(string key) => typeof(General.Strings).GetProperty(key)?.GetValue(null) as string ?? key;
 }

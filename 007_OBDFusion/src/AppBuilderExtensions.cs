@@ -208,6 +208,11 @@ internal static class AppBuilderExtensions
 
         // The settings' categories.
         builder.Services.AddTransient<GeneralPage>();
+        builder.Services.AddTransient<UnitsPage>();
+        builder.Services.AddTransient<LoggingSettingsPage>();
+        builder.Services.AddTransient<AdvancedPage>();
+        builder.Services.AddTransient<OBDFusion.PageModels.Settings.AdvancedViewModel>();
+        builder.Services.AddTransient<HelpPage>();
         builder.Services.AddTransient<PreferencesPage>();
         builder.Services.AddTransient<CloudSettingsPage>();
         builder.Services.AddTransient<AboutPage>();

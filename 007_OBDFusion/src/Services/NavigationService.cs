@@ -170,7 +170,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     public Task OpenCustomizeHistoryPageAsync() => openAsync("Customize.CustomizeHistoryPage", false);
 
-    public Task OpenHelpPageAsync(string helpPagePath, bool displayModally) => openAsync("Settings.HelpPage", displayModally, helpPagePath);
+    public Task OpenHelpPageAsync(string helpPagePath, bool displayModally) => openAsync("Settings.HelpFilePage", displayModally, helpPagePath);
     public Task OpenHelpCategoryPageAsync() => openAsync("Settings.HelpPage", false);
 
     public Task OpenHtmlWebViewAsync(string html, HtmlWebViewDisplayOptions displayOptions) => openAsync("Common.HtmlWebViewPage", false, html, displayOptions);

@@ -40,6 +40,10 @@ public class LoggingManagerSettingsProvider : ILoggingManagerSettingsProvider
     /// </summary>
     public int SampleTime => preferences.FieldLoggingFlushPeriod;
 
+    public WelmeBex.Utilities.Logging.Csv.CsvLogFileSettings.TimeFormat TimeFormat => preferences.FieldLoggingTimeFormat;
+
+    public WelmeBex.Utilities.Logging.Csv.CsvLogFileSettings.NumberOfDecimals NumberOfDecimals => preferences.FieldLoggingNumberOfDecimals;
+
     /// <summary>
     /// The path to the directory that is configured to store log files in.
     /// </summary>

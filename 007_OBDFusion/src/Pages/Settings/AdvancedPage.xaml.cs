@@ -1,17 +1,13 @@
 using CommunityToolkit.Mvvm.Messaging;
 using OBDFusion.Pages.Common;
 using OBDFusion.PageModels.Settings;
-using OBDFusion.Resources;
 using OBDFusion.Services;
-using OBDFusion.Services.ViewModules;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Graphing;
-using WelmeBex.Mvvm.ViewModels.Grids;
 using WelmeBex.Mvvm.Views;
 using WelmeBex.OBD2.Communications;
-using WelmeBex.OBD2.Communications.AdapterCommands;
 using WelmeBex.Utilities;
-using Syncfusion.Maui.Expander;
+using WelmeBex.OBD2.OBD.CommunicationManagement.FastPolling;
 using Syncfusion.Maui.ListView;
 using SingleOptionItem = WelmeBex.Mvvm.Core.Primitives.SingleOptionItem;
 
@@ -19,6 +15,23 @@ namespace OBDFusion.Pages.Settings;
 
 public class AdvancedPage : LifecycleContentPage
 {
+    /// <summary>
+    /// A row for each of the view model's settings.
+    /// </summary>
+    public AdvancedPage(AdvancedViewModel viewModel, IDialogService dialogService, IErrorService errorService)
+        : base(viewModel)
+    {
+        Title = "Advanced";
+        BindingContext = viewModel;
+        var view = new PreferenceView(new PreferencePage(Title,
+            new EnumPreference<FastPollingMode> { Title = "Fast Polling", GetValue = () => viewModel.FastPollingMode, SetValue = mode => viewModel.FastPollingMode = mode },
+            new SwitchPreference { Title = "Check For Bluetooth Adapter", GetValue = () => viewModel.CheckForBluetoothAdapterIfConnected, SetValue = value => viewModel.CheckForBluetoothAdapterIfConnected = value },
+            new SwitchPreference { Title = "Keep Alive", GetValue = () => viewModel.IsKeepAliveEnabled, SetValue = value => viewModel.IsKeepAliveEnabled = value }),
+            dialogService, errorService);
+        viewModel.Refreshing += (sender, e) => view.RefreshPreferences();
+        Content = view;
+    }
+
     #region Subclasses
 
     /// <summary>

@@ -8,4 +8,8 @@ using System.Diagnostics.CodeAnalysis;
 /// <typeparam name="T">The <see cref="Enum"/>type to present</typeparam>
 public class EnumPreference<[DynamicallyAccessedMembers(DynamicallyAccessedMemberTypes.PublicFields)] T> : ListPreference<T> where T : struct, Enum
 {
+    public EnumPreference()
+    {
+        Items = Enum.GetValues<T>();
+    }
 }

@@ -1,6 +1,6 @@
 using OBDFusion.Pages.Common;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Maui.Dialogs;
+using WelmeBex.Resources;
 
 namespace OBDFusion.Pages.Settings;
 
@@ -32,6 +32,10 @@ public partial class HelpPage : SettingsCategoryPage
             new TemplateButtonResolver(Localization.Translation(I18N.TripManagement),
                 new DataTemplate(typeof(TripsHelpPage)), null)
         ];
+
+        Title = WelmeBex.Resources.General.Strings.HelpText;
+        foreach (TemplateButtonResolver resolver in templateButtonResolvers)
+            Categories.Add(new(errorService) { Name = resolver.Title, IsNavigation = true, OnSelectedAsync = () => Navigation.PushAsync((Page)resolver.Template.CreateContent()) });
 
         // Runs after the services and list are set up.
         InitializeComponent();

@@ -1,7 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Maui.Dialogs;
-using WelmeBex.Utilities.Help;
 using WelmeBex.Utilities.Settings;
 
 namespace OBDFusion.Pages.Settings;
@@ -13,12 +11,24 @@ public class PreferenceView : ContentView
     /// </summary>
     public PreferenceView(PreferencePage preferencePage, IDialogService dialogService, IErrorService errorService)
     {
+        this.preferencePage = preferencePage;
+        var layout = new VerticalStackLayout();
+        foreach (Preference preference in preferencePage.Preferences)
+        {
+            layout.Add(new Label { Text = preference.Title });
+            layout.Add(preference.CreateControl(dialogService, errorService));
+        }
+        Content = new ScrollView { Content = layout };
     }
+
+    private readonly PreferencePage preferencePage;
 
     /// <summary>
     /// Internal, so it can only be called from within this assembly.
     /// </summary>
     internal void RefreshPreferences()
     {
+        foreach (Preference preference in preferencePage.Preferences)
+            preference.Refresh();
     }
 }

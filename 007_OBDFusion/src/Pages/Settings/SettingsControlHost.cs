@@ -20,6 +20,7 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
         [
             category<GeneralPage>("General"),
             category<CommunicationsPage>("Communications"),
+            category<UnitsPage>("Units"),
             category<AppearancePage>("Appearance"),
             category<CloudSettingsPage>("Cloud Sync"),
             category<VehicleEditorPage>("Vehicles"),
@@ -27,6 +28,8 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
             category<Alerts.AlertsPage>("Alerts"),
             category<Extras.ExtrasCategoriesPage>("Extras"),
             category<PreferencesPage>("Preferences"),
+            category<LoggingSettingsPage>("Logging"),
+            category<AdvancedPage>("Advanced"),
             category<Alerts.AlertsPage>("Alerts"),
             category<AboutPage>("About")
         ]);

@@ -1,6 +1,4 @@
-using CommunityToolkit.Maui.Core.Extensions;
 
-using OBDFusion.Pages.Common.Resources;
 
 using WelmeBex.AppCore.Services;
 using WelmeBex.OBD2;
@@ -11,6 +9,8 @@ using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 
 using Syncfusion.Maui.ListView;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
 using Unit = WelmeBex.OBD2.Units.Unit;
@@ -67,6 +67,57 @@ public partial class UnitsPage : ContentPage
         this.errorService = errorService;
         this.dialogService = dialogService;
         this.filePathService = filePathService;
+
+        InitializeComponent();
+        // The unit system first, then a row for each group whose unit can be chosen.
+        var unitSystemPreference = new ListPreference<UnitSystem>
+        {
+            Title = "Unit System",
+            Items = [UnitSystem.Metric, UnitSystem.English],
+            GetValue = () => unitSystem,
+            SetValue = selectUnitSystem,
+            GetText = system => system.Description
+        };
+        IEnumerable<UnitGroup> unitGroups = typeof(UnitGroups).GetProperties(BindingFlags.Public | BindingFlags.Static)
+            .Select(property => (UnitGroup)property.GetValue(null)).Where(group => group.IsConfigurable);
+        preferenceView = new PreferenceView(new PreferencePage("Units",
+            [unitSystemPreference, .. unitGroups.Select(group => new UnitListPreference(this, group))]), dialogService, errorService);
+        mainLayout.Content = preferenceView;
+    }
+
+    private readonly ScanTool scantool;
+    private readonly Preferences preferences;
+    private readonly IErrorService errorService;
+    private readonly IDialogService dialogService;
+    private readonly IFilePathService filePathService;
+    private readonly PreferenceView preferenceView;
+    private EventArgs unitsChanged;
+
+    /// <summary>
+    /// The units values are shown in: the scan tool's, else the preferred system.
+    /// </summary>
+    private UnitSystem unitSystem => scantool.Units.UnitSystem ?? preferences.UnitSystem;
+
+    /// <summary>
+    /// Metric or English for every group, kept in the preferences.
+    /// </summary>
+    private void selectUnitSystem(UnitSystem selected)
+    {
+        preferences.UnitSystem = selected;
+        scantool.Units.UnitSystem = selected;
+        preferenceView.RefreshPreferences();
+        notifyUnitsChanged();
+    }
+
+    /// <summary>
+    /// A unit system whose units can be set by group: the scan tool's own once it is custom, else a
+    /// custom copy of it that the scan tool takes. Custom units are saved in the unit system file.
+    /// </summary>
+    private UnitSystem editableUnitSystem()
+    {
+        if (unitSystem.IsImmutable)
+            scantool.Units.UnitSystem = unitSystem.ToCustom();
+        return scantool.Units.UnitSystem;
     }
 
     /// <summary>
@@ -137,6 +188,27 @@ public partial class UnitsPage : ContentPage
     /// </summary>
     private class UnitListPreference : ListPreference<Unit>
     {
+        /// <summary>
+        /// The group's category and its units; the chosen one goes into the page's unit system.
+        /// </summary>
+        internal UnitListPreference(UnitsPage page, UnitGroup unitGroup)
+        {
+            Title = unitGroup.Category.ToString();
+            Items = [.. unitGroup.All];
+            GetValue = () => page.unitSystem.GetUnit(unitGroup);
+            GetText = unit => unit.Name;
+            SetValue = unit =>
+            {
+                UnitSystem unitSystem = page.editableUnitSystem();
+                Set(unitSystem, unitGroup, unit, page.notifyUnitsChanged);
+                unitSystem.Save(page.filePathService.UnitSystemConfigurationFilePath);
+            };
+        }
+
+        protected override void OnBeforeDisplayingSelectorPage() => UnitPreference.RaiseBeforeDisplayingSelectorPage(this);
+
+        protected override void OnAfterDisplayingSelectorPage() => UnitPreference.RaiseAfterDisplayingSelectorPage(this);
+
         /// <summary>
         /// Sets the unit of the specified unit group in the unit system and notifies that the unit changed.
         /// </summary>

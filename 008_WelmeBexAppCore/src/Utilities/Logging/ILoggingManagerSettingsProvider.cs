@@ -20,6 +20,10 @@ public interface ILoggingManagerSettingsProvider
 
     string LogfileDirectory { get; }
 
+    Csv.CsvLogFileSettings.TimeFormat TimeFormat => Csv.CsvLogFileSettings.TimeFormat.SecondsSinceStart;
+
+    Csv.CsvLogFileSettings.NumberOfDecimals NumberOfDecimals => Csv.CsvLogFileSettings.NumberOfDecimals.Three;
+
     bool IsLogfileDirectoryAvailable { get; }
 
     /// <summary>

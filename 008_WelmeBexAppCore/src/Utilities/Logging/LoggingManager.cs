@@ -144,14 +144,16 @@ public class LoggingManager : IReadPIDs
         lastLineTime = e.Time;
         var values = loggedPIDs.Select(pid => e.Responses.FirstOrDefault(response => response.PID == pid) switch
         {
-            PIDResponse response => CsvLine.Format(response.Value),
+            PIDResponse response => CsvLine.Format(Math.Round(response.Value, (int)settings.NumberOfDecimals)),
             GenericPIDResponse response => response.ValueDescription ?? string.Empty,
             null => string.Empty,
         });
 
         lock (writerLock)
         {
-            writer?.WriteLine(CsvLine.Join(values.Prepend((e.Time - startTime).TotalSeconds.ToString("F3", CultureInfo.InvariantCulture))));
+            string time = settings.TimeFormat == Csv.CsvLogFileSettings.TimeFormat.TimeOfDay
+                ? e.Time.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture) : (e.Time - startTime).TotalSeconds.ToString("F3", CultureInfo.InvariantCulture);
+            writer?.WriteLine(CsvLine.Join(values.Prepend(time)));
             writer?.Flush();
         }
     }

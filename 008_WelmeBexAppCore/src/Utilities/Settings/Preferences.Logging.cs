@@ -1,4 +1,5 @@
 using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Logging.Csv;
 
 namespace WelmeBex.Utilities.Settings;
 
@@ -41,6 +42,18 @@ public partial class Preferences
     {
         get => Get(nameof(FieldLoggingFileSaveAsDirectory), Path.Combine(Microsoft.Maui.Storage.FileSystem.Current.AppDataDirectory, "Logs"));
         set => Set(nameof(FieldLoggingFileSaveAsDirectory), value);
+    }
+
+    public CsvLogFileSettings.TimeFormat FieldLoggingTimeFormat
+    {
+        get => (CsvLogFileSettings.TimeFormat)Get(nameof(FieldLoggingTimeFormat), (int)CsvLogFileSettings.TimeFormat.SecondsSinceStart);
+        set => Set(nameof(FieldLoggingTimeFormat), (int)value);
+    }
+
+    public CsvLogFileSettings.NumberOfDecimals FieldLoggingNumberOfDecimals
+    {
+        get => (CsvLogFileSettings.NumberOfDecimals)Get(nameof(FieldLoggingNumberOfDecimals), (int)CsvLogFileSettings.NumberOfDecimals.Three);
+        set => Set(nameof(FieldLoggingNumberOfDecimals), (int)value);
     }
 
     public bool IsKeepAliveEnabled

@@ -41,6 +41,11 @@ namespace WelmeBex.OBD2.Units
         private UnitNameProviderDelegate getName;
 
         public string Description => GetDescription();
+
+        /// <summary>
+        /// The form a unit system stores the unit by: its key, which finds it again in its group.
+        /// </summary>
+        public string Descriptive => Key;
         internal Func<string> GetDescription
         {
             get { return getDescription; }

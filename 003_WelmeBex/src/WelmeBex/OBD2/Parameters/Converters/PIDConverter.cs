@@ -59,7 +59,7 @@ namespace WelmeBex.OBD2.Parameters.Converters
         internal string[] UnitNames(UnitSystem unitSystem)
         {
             UnitGroup group = this.Owner?.UnitGroup;
-            Unit unit = unitSystem == UnitSystem.English && group?.English != null ? group.English : group?.Metric;
+            Unit unit = unitSystem != null && unitSystem.IsEnglish(group) && group?.English != null ? group.English : group?.Metric;
             return [unit?.Name ?? string.Empty];
         }
 

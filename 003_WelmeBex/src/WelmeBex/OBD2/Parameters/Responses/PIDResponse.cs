@@ -23,7 +23,7 @@ namespace WelmeBex.OBD2.Parameters.Responses
         /// <summary>
         /// Obtains the presented in the preferred unit system
         /// </summary>
-        public double Value => this.unitSystem == UnitSystem.English ? this.ValueEnglish : this.ValueMetric;
+        public double Value => GetValue(this.unitSystem);
 
         /// <summary>
         /// Gets the unit name in the response's unit system
@@ -43,7 +43,7 @@ namespace WelmeBex.OBD2.Parameters.Responses
         /// <summary>
         /// The value in the unit system given.
         /// </summary>
-        public double GetValue(UnitSystem unitSystem) => unitSystem == UnitSystem.English ? this.ValueEnglish : this.ValueMetric;
+        public double GetValue(UnitSystem unitSystem) => unitSystem != null && unitSystem.IsEnglish(this.PID?.UnitGroup) ? this.ValueEnglish : this.ValueMetric;
 
         /// <summary>
         /// Takes the time of another response, as a value worked out from it does.
