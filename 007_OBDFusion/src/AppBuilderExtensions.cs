@@ -201,6 +201,7 @@ internal static class AppBuilderExtensions
             builder.Services.AddTransient(pageType);
         }
         builder.Services.AddTransient<OBDFusion.Pages.Main.MainPage>();
+        builder.Services.AddTransient<OBDFusion.Pages.Main.MainFlyoutPage>();
         // The trips page's tabs.
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripCollectionPage>();
         builder.Services.AddTransient<OBDFusion.Pages.Trips.TripStatisticsPage>();

@@ -8,5 +8,10 @@ namespace WelmeBex.Mvvm.Core.Primitives
 		string GroupName { get; }
 
 		IEnumerable<IGroupableItem> Items { get; }
+
+		/// <summary>
+		/// The row shown above the group's items; none by default.
+		/// </summary>
+		IGroupableItem? GroupedItemsHeader => null;
 	}
 }

@@ -6,8 +6,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using OBDFusion.Primitives;
 using WelmeBex.AppCore.Primitives;
-using WelmeBex.Resources.UI.Controls;
-using WelmeBex.Resources.Utilities;
 
 namespace OBDFusion.Layouts
 {

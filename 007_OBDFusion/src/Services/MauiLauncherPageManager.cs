@@ -8,7 +8,8 @@ using WelmeBex.Utilities.Settings;
 namespace OBDFusion.Services;
 
 /// <summary>
-/// The app's launcher pages; the startup navigation shows the main page, which lists them.
+/// The app's launcher pages; the startup navigation shows the main page, which lists them, or on a
+/// desktop or tablet the flyout page, whose menu lists them.
 /// </summary>
 public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInformationService deviceInformationService, IErrorService errorService, IServiceProvider serviceProvider)
     : LauncherPageManager(preferences, deviceInformationService, errorService)
@@ -38,7 +39,7 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
     public override LauncherPageItem DashboardsPage => DefaultOrderedLauncherItems[0];
 
     public override Task PerformStartupNavigationAsync() => MainThread.InvokeOnMainThreadAsync(() =>
-        Application.Current!.Windows[0].Page = new NavigationPage(serviceProvider.GetRequiredService<MainPage>()));
+        Application.Current!.Windows[0].Page = ShouldUseFlyoutPage ? serviceProvider.GetRequiredService<MainFlyoutPage>() : new NavigationPage(serviceProvider.GetRequiredService<MainPage>()));
 
     /// <summary>
     /// The page type of a name; null while that page is not in the app.

@@ -30,7 +30,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     IDashboardNavigation, IVehicleEditorNavigation, ITroubleCodeNavigation, IPerformanceNavigation, ILogNavigation,
     IDiagnosticNavigation, ISettingsNavigation, ICustomizeNavigation, IHelpNavigation, IViewNavigation
 {
-    private static INavigation Navigation => Application.Current!.Windows[0].Page!.Navigation;
+    private static INavigation Navigation => Application.Current!.Windows[0].Page is FlyoutPage flyoutPage ? flyoutPage.Detail.Navigation : Application.Current!.Windows[0].Page!.Navigation;
 
     public IDashboardNavigation Dashboard => this;
     public IVehicleEditorNavigation VehicleEditor => this;

@@ -24,5 +24,15 @@ public partial class ContainerView : ContentView
         // The field name is used as it stands; renaming it would break any XAML that refers to it.
         NameDetailsImageGroupedCollectionrHyperlinkTextTemplate = new DataTemplate(() => new NameDetailsRightTextHyperlinkView());
     }
+
+    public static DataTemplate NameDetailsImageGroupedCollectionTemplate { get; }
+    public static DataTemplate NameDetailsImageGroupedRightTextTemplate { get; }
+    public static DataTemplate NameDetailsImageGroupedRightCheckMarkImageTemplate { get; }
+    public static DataTemplate NameDetailsRightMultipleSelectionTextGroupedCollectionTemplate { get; }
+    public static DataTemplate NameDetailsRightSingleSelectionTextGroupedCollectionTemplate { get; }
+    public static DataTemplate NameDetailsImageTextEntryGroupGroupedCollectionTemplate { get; }
+    public static DataTemplate NameDetailsImageCollectionTemplate { get; }
+    public static DataTemplate NameDetailsImageGroupedLargeImageWithTextCollectionTemplate { get; }
+    public static DataTemplate NameDetailsImageGroupedCollectionrHyperlinkTextTemplate { get; }
 }
 #pragma warning restore CA1810 // Initialize reference type static fields inline

@@ -7,6 +7,15 @@ namespace OBDFusion.Views;
 /// </summary>
 public partial class Expander : CommunityToolkit.Maui.Views.Expander
 {
+    public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(string), typeof(Expander), propertyChanged: OnTitlePropertyChanged);
+    public static readonly BindableProperty HeaderMarginProperty = BindableProperty.Create(nameof(HeaderMargin), typeof(Thickness), typeof(Expander), propertyChanged: OnHeaderMarginPropertyChanged);
+    public static readonly BindableProperty DisableExpansionProperty = BindableProperty.Create(nameof(DisableExpansion), typeof(bool), typeof(Expander), propertyChanged: OnDisableExpansionPropertyChanged);
+
+    public Expander()
+    {
+        InitializeComponent();
+    }
+
     /// <summary>
     /// The title of the control
     /// </summary>

@@ -38,6 +38,8 @@ public partial class GroupedVerticalCollectionView : VerticalCollectionView
         };
     }
 
+    public static readonly BindableProperty GroupedItemsSourceProperty = BindableProperty.Create(nameof(GroupedItemsSource), typeof(IEnumerable), typeof(GroupedVerticalCollectionView), propertyChanged: GroupedItemsSourcePropertyChanged);
+
     /// <summary>
     /// Property that specifies the collection grouped items source.
     /// </summary>
@@ -45,6 +47,26 @@ public partial class GroupedVerticalCollectionView : VerticalCollectionView
     {
         // The setter has no getter; the grouped source is rebuilt on each assignment.
         set => UpdateGroupedItemsSource(value);
+    }
+
+    private void UpdateGroupedItemsSource(IEnumerable value)
+    {
+        // The same source set again is rebuilt too.
+        if (ReferenceEquals(GetValue(GroupedItemsSourceProperty), value))
+        {
+            UpdateGroupedItemsSource();
+            return;
+        }
+
+        SetValue(GroupedItemsSourceProperty, value);
+    }
+
+    /// <summary>
+    /// Rebuilds the items from the grouped items source.
+    /// </summary>
+    private void UpdateGroupedItemsSource()
+    {
+        HandleGroupedItemsSourcePropertyChanged(ItemsSource, GetValue(GroupedItemsSourceProperty));
     }
 
     /// <summary>
@@ -123,7 +145,7 @@ public partial class GroupedVerticalCollectionView : VerticalCollectionView
                 // Add the group header
                 saveRegularEntries.Add(groupedItem.GroupedItemsHeader!);
                 // Groups with no items still add their header.
-                foreach (var item in groupedItem)
+                foreach (var item in groupedItem.Items)
                 {
                     saveRegularEntries.Add(item);
                 }
@@ -136,6 +158,12 @@ public partial class GroupedVerticalCollectionView : VerticalCollectionView
                 collectionChanged.CollectionChanged += OnCollectionChanged;
             }
         }
+
+        private readonly List<IGroupableItem> saveRegularEntries;
+
+        public IEnumerator<IGroupableItem> GetEnumerator() => saveRegularEntries.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         /// <summary>
         /// Call this before dropping the proxy so its change handler is removed.

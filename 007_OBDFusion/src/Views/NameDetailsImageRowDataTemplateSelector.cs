@@ -9,4 +9,10 @@ public sealed partial class NameDetailsImageRowDataTemplateSelector : DataTempla
     /// </summary>
     public DataTemplate DefaultTemplate { private get; set; }
     public DataTemplate LargeImageWithTextTemplate { private get; set; }
+
+    /// <summary>
+    /// A row with an image shows it large beside its text; any other row takes the default template.
+    /// </summary>
+    protected override DataTemplate OnSelectTemplate(object item, BindableObject container) =>
+        item is WelmeBex.Mvvm.Core.Primitives.NameDetailsImageRow { MainImageSource: not null } ? LargeImageWithTextTemplate : DefaultTemplate;
 }

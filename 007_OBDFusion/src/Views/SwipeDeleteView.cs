@@ -8,7 +8,22 @@ namespace OBDFusion.Views
 {
     public partial class SwipeDeleteView : SwipeView
     {
+        public static readonly BindableProperty CanDeleteProperty = BindableProperty.Create(nameof(CanDelete), typeof(bool), typeof(SwipeDeleteView), false, propertyChanged: OnCanDeletePropertyChanged);
+        public static readonly BindableProperty DeleteCommandProperty = BindableProperty.Create(nameof(DeleteCommand), typeof(ICommand), typeof(SwipeDeleteView), propertyChanged: OnDeleteCommandPropertyChanged);
+        public static readonly BindableProperty DeleteCommandParameterProperty = BindableProperty.Create(nameof(DeleteCommandParameter), typeof(object), typeof(SwipeDeleteView), propertyChanged: OnDeleteCommandParameterPropertyChanged);
+
         private SwipeItemView DeleteItem = new SwipeItemView();
+
+        private bool CheckExistingItem(SwipeItemView item) => RightItems.Contains(item);
+
+        /// <summary>
+        /// Hands the swipe view new item collections, so that it shows its items as they are now.
+        /// </summary>
+        private void RefreshSwipeView()
+        {
+            LeftItems = new SwipeItems(LeftItems);
+            RightItems = new SwipeItems(RightItems);
+        }
 
         /// <summary>
         /// Closes the swipe first, then runs the delete command only if it can execute. Afterwards

@@ -1,5 +1,7 @@
 using Syncfusion.Maui.ListView;
+using System.Collections;
 using System.Collections.Specialized;
+using System.Runtime.CompilerServices;
 
 namespace OBDFusion.Views;
 
@@ -11,6 +13,8 @@ public partial class VerticalCollectionView : SfListView
     }
 
     #region VERTICALITEMSPACING PROPERTY
+    public static readonly BindableProperty VerticalItemSpacingProperty = BindableProperty.Create(nameof(VerticalItemSpacing), typeof(double), typeof(VerticalCollectionView), 0d, propertyChanged: OnVerticalItemSpacingChanged);
+
     public double VerticalItemSpacing
     {
         get => (double)GetValue(VerticalItemSpacingProperty);
@@ -35,6 +39,8 @@ public partial class VerticalCollectionView : SfListView
     #endregion
 
     #region CanReorderItemsProperty
+    public static new readonly BindableProperty CanReorderItemsProperty = BindableProperty.Create(nameof(CanReorderItems), typeof(bool), typeof(VerticalCollectionView), false, propertyChanged: OnCanReorderItemsChanged);
+
     public bool CanReorderItems
     {
         set => SetValue(CanReorderItemsProperty, value);
@@ -56,6 +62,13 @@ public partial class VerticalCollectionView : SfListView
     #endregion
 
     #region UseDynamicHeight Property
+    public static readonly BindableProperty UseDynamicHeightProperty = BindableProperty.Create(nameof(UseDynamicHeight), typeof(bool), typeof(VerticalCollectionView), false, propertyChanged: OnUseDynamicHeightChanged);
+
+    /// <summary>
+    /// The height of a row, from which the dynamic height is counted.
+    /// </summary>
+    public double RowHeight { get; set; }
+
     public bool UseDynamicHeight
     {
         get => (bool)GetValue(UseDynamicHeightProperty);
@@ -70,7 +83,7 @@ public partial class VerticalCollectionView : SfListView
         if(ItemsSource != null)
         {
             // The items are counted by enumeration because ItemsSource need not expose a count.
-            var enumerable = ItemsSource.GetEnumerable();
+            var enumerable = ItemsSource;
             var enumerator = enumerable.GetEnumerator();
             var count = 0;
 
@@ -96,6 +109,72 @@ public partial class VerticalCollectionView : SfListView
         {
             control.CollectionChanged -= control.Collection_CollectionChanged;
         }
+    }
+    #endregion
+
+    #region Items source changes
+    /// <summary>
+    /// Raised when the items source is replaced or its items change.
+    /// </summary>
+    public event NotifyCollectionChangedEventHandler? CollectionChanged;
+
+    /// <summary>
+    /// While true the view is dormant: it passes on no changes of its items.
+    /// </summary>
+    public bool IgnoreUpdates { get; set; }
+
+    /// <summary>
+    /// Whether a dormant view waits for a new binding context to show its items again.
+    /// </summary>
+    public bool RequiresZeroIndexOnAppearing { get; set; }
+
+    private IEnumerable? observedItemsSource;
+
+    protected override void OnPropertyChanged([CallerMemberName] string? propertyName = null)
+    {
+        base.OnPropertyChanged(propertyName);
+        if (propertyName == nameof(ItemsSource) && !ReferenceEquals(ItemsSource, observedItemsSource))
+        {
+            HandleNonGroupedItemsSourcePropertyChanged(observedItemsSource, ItemsSource);
+        }
+    }
+
+    /// <summary>
+    /// Follows the items of the new items source, and tells the listeners that the items were replaced.
+    /// </summary>
+    protected void HandleNonGroupedItemsSourcePropertyChanged(object? oldValue, object? newValue)
+    {
+        if (oldValue is INotifyCollectionChanged oldItems)
+        {
+            oldItems.CollectionChanged -= OnItemsChanged;
+        }
+        observedItemsSource = newValue as IEnumerable;
+        if (newValue is INotifyCollectionChanged newItems)
+        {
+            newItems.CollectionChanged += OnItemsChanged;
+        }
+        SendItemsSourceChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset), GetType());
+    }
+
+    private void OnItemsChanged(object? sender, NotifyCollectionChangedEventArgs e)
+    {
+        if (!IgnoreUpdates)
+        {
+            SendItemsSourceChanged(e, GetType());
+        }
+    }
+
+    /// <summary>
+    /// Tells the listeners of CollectionChanged that the items changed.
+    /// </summary>
+    protected void SendItemsSourceChanged(NotifyCollectionChangedEventArgs e, Type senderType)
+    {
+        CollectionChanged?.Invoke(this, e);
+    }
+
+    protected void SendPropertyChanged(object? sender, string propertyName)
+    {
+        OnPropertyChanged(propertyName);
     }
     #endregion
 

@@ -68,6 +68,16 @@ public class LauncherPageItem : ObservableViewModel
     public PageAvailability Availability { get; init; }
 
     /// <summary>
+    /// Whether the tile is shown on the launcher.
+    /// </summary>
+    public bool IsEnabled => Availability == PageAvailability.Launcher;
+
+    /// <summary>
+    /// The tile's place on the launcher, lowest first; tiles of the same place keep their order.
+    /// </summary>
+    public int PreferredDisplayOrder { get; init; }
+
+    /// <summary>
     /// Write-only; selection changes raise property notifications for the bound tile.
     /// </summary>
     public bool IsSelected

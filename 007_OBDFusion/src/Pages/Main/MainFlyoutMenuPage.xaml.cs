@@ -1,7 +1,6 @@
 using OBDFusion.Pages.Common;
 using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Primitives;
-using WelmeBex.Mvvm.ViewModels.Logs.DataLogs;
 using WelmeBex.Mvvm.ViewModels.Main;
 
 namespace OBDFusion.Pages.Main;
@@ -9,8 +8,13 @@ namespace OBDFusion.Pages.Main;
 public partial class MainFlyoutMenuPage : ContentPage
 {
 
+    private readonly MainFlyoutPage flyoutPage;
+
     public MainFlyoutMenuPage(MainPageViewModel viewModel, MainFlyoutPage flyoutPage)
     {
+        this.flyoutPage = flyoutPage;
+        BindingContext = viewModel;
+        InitializeComponent();
     }
 
     internal void HideFlyoutStateImage()
@@ -48,9 +52,8 @@ public partial class MainFlyoutMenuPage : ContentPage
 
     void ToggleFlyout_Clicked(object? sender, EventArgs e)
     {
-        // Only an AppShell can toggle the flyout mode, so any other current shell ignores the
-        // click.
-        if (Shell.Current is not AppShell appShell)
+        // Only the main flyout page can toggle the flyout mode.
+        if (flyoutPage is not MainFlyoutPage appShell)
             return;
 
         appShell.ToggleFlyoutMode();
@@ -68,7 +71,7 @@ public partial class MainFlyoutMenuPage : ContentPage
         // The tap parameter must be a LauncherPageItem; any other value makes the cast throw.
         LauncherPageItem clickedItem = (LauncherPageItem)e.Parameter;
 
-        // Navigates to the route registered for the item's view model type.
-        await Shell.Current.GoToAsync(clickedItem.ViewModelType.GetRoute());
+        // Shows the item's page as the detail page.
+        flyoutPage.SetDetailPage(clickedItem.TargetType);
     }
 }
