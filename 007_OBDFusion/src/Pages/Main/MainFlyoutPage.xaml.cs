@@ -49,6 +49,8 @@ public partial class MainFlyoutPage : FlyoutPage
 	internal void SetDetailPage(Type detailPageType)
 	{
 		Detail = new NavigationPage((Page)ActivatorUtilities.GetServiceOrCreateInstance(serviceProvider, detailPageType));
-		IsPresented = false;
+		// A popover flyout closes over its new page; a split one stays beside it.
+		if (FlyoutLayoutBehavior == FlyoutLayoutBehavior.Popover)
+			IsPresented = false;
 	}
 }
