@@ -98,6 +98,37 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
+    /// A gauge edited in its configuration (the dashboard's Edit) keeps its title, range and
+    /// multiplier after the page is reloaded; a cancelled edit leaves it as it was.
+    /// </summary>
+    [Fact]
+    public async Task GaugeConfiguredInItsEditorIsSavedWithThePageUnlessCancelled()
+    {
+        var page = LoadPage();
+        page.AddDashboardItem(PlatformContext.Instance, new RadialGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
+            new PanelLayoutLocation(30, 30, 10, 20), page, new RadialGaugeConfiguration(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark))));
+        WelmeBex.Mvvm.ViewModels.Dashboards.Configuration.RadialGaugeConfigurationViewModel Edit(DashboardItem item) => new(item,
+            Stand<WelmeBex.OBD2.Units.IUnitSystemProvider>(), Stand<IDialogService>(), Stand<WelmeBex.AppCore.PIDs.ILoggableItemSupportService>(), Stand<IErrorService>());
+
+        var editor = Edit(page.DashboardItems[0]);
+        editor.Title = "Revs";
+        editor.Max = "9000";
+        editor.MultiplierSelectedIndex = Array.IndexOf(editor.MultiplierOptions, "x10");
+        await editor.OKCommand.ExecuteAsync(null);
+        editor.OnDisappearing();
+        var cancelled = Edit(Assert.Single(LoadPage().DashboardItems));
+        cancelled.Max = "100";
+        await cancelled.CancelCommand.ExecuteAsync(null);
+        cancelled.OnDisappearing();
+
+        var configuration = (RadialGaugeConfiguration)Assert.Single(LoadPage().DashboardItems).ViewSettings;
+        Assert.Equal("Revs", configuration.Title);
+        Assert.Equal(9000, configuration.MaxValue);
+        Assert.Equal(ValueMultiplier.TenFold, configuration.ValueMultiplier);
+        Assert.Equal("9000", Edit(Assert.Single(LoadPage().DashboardItems)).Max);
+    }
+
+    /// <summary>
     /// The dashboard screen's view model loads the active vehicle's pages, shows the first and
     /// has its gauges read from the emulated adapter while the screen is shown.
     /// </summary>

@@ -51,6 +51,27 @@ public partial class ColorPickerViewModel : ObservableViewModel
 	}
 
 	/// <summary>
+	/// The hue the picker shows, 0 to 1.
+	/// </summary>
+	public float Hue
+	{
+		get; private set;
+	}
+
+	/// <summary>
+	/// Setting the hue of a colour tells the picker to show it.
+	/// </summary>
+	public float ColorHue
+	{
+		get => Hue;
+		set
+		{
+			Hue = value;
+			ColorChanged?.Invoke(this, EventArgs.Empty);
+		}
+	}
+
+	/// <summary>
 	/// Assigning a colour refreshes the cached hex and component text, so they always match the new
 	/// value. Null throws.
 	/// </summary>

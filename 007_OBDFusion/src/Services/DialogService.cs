@@ -260,12 +260,26 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     }
 
     /// <summary>
-    /// The colour as its hex code or name; null when cancelled or not a colour.
+    /// Shows the colour picker until OK (the colour picked) or Cancel (null).
     /// </summary>
     public async Task<Color?> DisplayColorPicker(Color initialColor)
     {
-        string text = await DisplayPromptAsync(Strings.ColorText, string.Empty, initialColor.Hex);
-        return Microsoft.Maui.Graphics.Color.TryParse(text, out var color) ? Color.FromMaui(color) : null;
+        var viewModel = ActivatorUtilities.CreateInstance<WelmeBex.Mvvm.ViewModels.Color.ColorPickerViewModel>(serviceProvider, initialColor);
+        var closed = new TaskCompletionSource();
+        viewModel.CloseRequested += (sender, e) =>
+        {
+            closed.TrySetResult();
+            return MainThread.InvokeOnMainThreadAsync(() => CurrentPage.Navigation.PopModalAsync());
+        };
+        await presentAsync(async page =>
+        {
+            var picker = ActivatorUtilities.CreateInstance<OBDFusion.Pages.Common.ColorPickerPage>(serviceProvider, viewModel);
+            picker.BindingContext = viewModel;
+            await page.Navigation.PushModalAsync(picker);
+            return true;
+        });
+        await closed.Task;
+        return viewModel.IsCanceled ? null : viewModel.Color;
     }
 
     /// <summary>

@@ -23,7 +23,7 @@ public partial class ColorSelectorView : ContentView
         // instead of throwing.
         if (viewModel is ColorSelectorViewModel colorSelectorViewModel)
         {
-            colorSelectorViewModel.SelectedColorDescription = text;
+            colorSelectorViewModel.ColorHex = text;
         }
     }
 
@@ -31,7 +31,7 @@ public partial class ColorSelectorView : ContentView
     {
         if (viewModel is ColorSelectorViewModel colorSelectorViewModel)
         {
-            colorSelectorViewModel.SelectedColor = color;
+            colorSelectorViewModel.Color = color;
         }
     }
 }

@@ -1,5 +1,6 @@
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.Utilities
 {
@@ -25,6 +26,18 @@ namespace WelmeBex.Utilities
         public string Units { get; private set; } = string.Empty;
 
         public double Value { get; set; }
+
+        /// <summary>
+        /// The name of the PID's unit in the provider's unit system; empty for a PID without units.
+        /// </summary>
+        public string GetTextUnits(IUnitSystemProvider unitSystemProvider) => PID.Converter?.UnitNames(unitSystemProvider.UnitSystem)[0] ?? string.Empty;
+
+        public bool HasUnitsName => PID.UnitGroup?.Metric is not null;
+
+        /// <summary>
+        /// The kind of quantity the item measures; a gauge keeps its range while it stays the same.
+        /// </summary>
+        public UnitGroup LoggableItemNumericalType => PID.UnitGroup;
 
         public bool IsVisible { get; set; } = true;
 

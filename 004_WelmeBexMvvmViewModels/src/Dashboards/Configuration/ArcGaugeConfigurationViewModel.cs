@@ -1,4 +1,8 @@
+using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards;
+using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities;
 using WelmeBex.Dashboards.Gauges;
 
 namespace WelmeBex.Mvvm.ViewModels.Dashboards.Configuration;
@@ -14,18 +18,36 @@ public class ArcGaugeConfigurationViewModel : ConfigurationViewModel
     private readonly string[] multiplierOptions;
     private int multiplierSelectedIndex;
 
+    public ArcGaugeConfigurationViewModel(DashboardItem dashboardItem, IUnitSystemProvider unitSystemProvider, IDialogService dialogService,
+        ILoggableItemSupportService loggableItemSupportService, IErrorService errorService)
+        : base(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService)
+    {
+        configuration = (ArcGaugeConfiguration)dashboardItem.ViewSettings;
+        numberOfDecimalsOptions = Enum.GetValues<NumberOfDecimals>().Select(decimals => decimals.GetDescription()).ToArray();
+        multiplierOptions = Enum.GetValues<ValueMultiplier>().Select(multiplier => multiplier.GuiString).ToArray();
+        title = configuration.Title;
+        min = configuration.MinValue.ToString();
+        max = configuration.MaxValue.ToString();
+        numberOfDecimalsSelectedIndex = (int)configuration.NumDecimals;
+        multiplierSelectedIndex = Array.IndexOf(Enum.GetValues<ValueMultiplier>(), configuration.ValueMultiplier);
+        InitializationComplete();
+    }
+
     public string Title
     {
+        get => this.title;
         set => this.SetField(ref this.title, value);
     }
 
     public string Min
     {
+        get => this.min;
         set => this.SetField(ref this.min, value);
     }
 
     public string Max
     {
+        get => this.max;
         set => this.SetField(ref this.max, value);
     }
 
@@ -33,6 +55,7 @@ public class ArcGaugeConfigurationViewModel : ConfigurationViewModel
 
     public int NumberOfDecimalsSelectedIndex
     {
+        get => this.numberOfDecimalsSelectedIndex;
         set => this.SetField(ref this.numberOfDecimalsSelectedIndex, value);
     }
 
@@ -40,6 +63,7 @@ public class ArcGaugeConfigurationViewModel : ConfigurationViewModel
 
     public int MultiplierSelectedIndex
     {
+        get => this.multiplierSelectedIndex;
         set => this.SetField(ref this.multiplierSelectedIndex, value);
     }
 
@@ -49,26 +73,26 @@ public class ArcGaugeConfigurationViewModel : ConfigurationViewModel
     /// </summary>
     protected override void HandleNewPidSelected()
     {
-        this.Title = this.CurrentSelectedPid.Name;
+        this.Title = this.ConfiguredLoggableItem.Title;
         this.Min = "0";
         this.Max = "170";
         // The picker indexes map directly to enum values, so option order must match the enum
         // order.
-        this.NumberOfDecimalsSelectedIndex = (int)this.configuration.NumberOfDecimals;
-        this.MultiplierSelectedIndex = (int)this.configuration.Multiplier;
+        this.NumberOfDecimalsSelectedIndex = (int)this.configuration.NumDecimals;
+        this.MultiplierSelectedIndex = Array.IndexOf(Enum.GetValues<ValueMultiplier>(), this.configuration.ValueMultiplier);
     }
 
     /// <summary>
-    /// Copies the edited values back into the gauge configuration; min and max stay as entered
-    /// text.
+    /// Copies the edited values back into the gauge configuration; min and max are read from the
+    /// entered text.
     /// </summary>
     protected override void ApplyChanges()
     {
-        this.configuration.Title = this.title;
-        this.configuration.Min = this.min;
-        this.configuration.Max = this.max;
+        this.configuration.Title1 = this.title;
+        this.configuration.MinValue = double.Parse(this.min);
+        this.configuration.MaxValue = double.Parse(this.max);
         // Casting back assumes the selected index is a valid enum value.
-        this.configuration.NumberOfDecimals = (NumberOfDecimals)this.numberOfDecimalsSelectedIndex;
-        this.configuration.Multiplier = (ValueMultiplier)this.multiplierSelectedIndex;
+        this.configuration.NumDecimals = (NumberOfDecimals)this.numberOfDecimalsSelectedIndex;
+        this.configuration.ValueMultiplier = Enum.GetValues<ValueMultiplier>()[this.multiplierSelectedIndex];
     }
 }

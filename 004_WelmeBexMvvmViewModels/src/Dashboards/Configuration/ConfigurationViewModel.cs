@@ -19,7 +19,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Configuration;
 
 public abstract partial class ConfigurationViewModel : ObservableViewModel, IPidSelectorInformation
 {
-    private readonly DashboardItem dashboardItem;
+    protected readonly DashboardItem dashboardItem;
     private readonly IUnitSystemProvider unitSystemProvider;
     private readonly IDialogService dialogService;
     private readonly ILoggableItemSupportService loggableItemSupportService;
@@ -80,7 +80,7 @@ public abstract partial class ConfigurationViewModel : ObservableViewModel, IPid
     public string PidName
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => configuredLoggableItem.Name;
+        get => configuredLoggableItem.Title;
     }
 
     public string UnitsName
@@ -138,6 +138,7 @@ public abstract partial class ConfigurationViewModel : ObservableViewModel, IPid
         // they are applied.
         changesMade = false;
         ApplyChanges();
+        dashboardItem.ChangesMade(true);
     }
 
     public event AsyncEventHandler CloseRequested;
@@ -153,7 +154,7 @@ public abstract partial class ConfigurationViewModel : ObservableViewModel, IPid
         // nothing is shown.
         if (pidSelected && !IsPidSupported)
         {
-            await dialogService.ShowAlertAsync("Configuration Needed", "Please select another item");
+            await dialogService.DisplayOKAlert("Configuration Needed", "Please select another item");
         }
     }
 
@@ -163,14 +164,14 @@ public abstract partial class ConfigurationViewModel : ObservableViewModel, IPid
     {
         userCanceled = true;
         // When nobody handles CloseRequested, this awaits a completed task instead of a null one.
-        await (CloseRequested?.Invoke(sender: this) ?? Task.CompletedTask);
+        await (CloseRequested?.Invoke(sender: this, EventArgs.Empty) ?? Task.CompletedTask);
     }
 
     [RelayCommand]
     [MethodImpl(MethodImplOptions.NoInlining)]
     async Task OK()
     {
-        await (CloseRequested?.Invoke(sender: this) ?? Task.CompletedTask);
+        await (CloseRequested?.Invoke(sender: this, EventArgs.Empty) ?? Task.CompletedTask);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -190,13 +191,13 @@ public abstract partial class ConfigurationViewModel : ObservableViewModel, IPid
 
         try
         {
-            ILoggableItemSelectionResult result = await loggableItemSupportService.SelectNewLoggableItemAsync();
-            if (!result.HasData)
+            ILoggableItemSelectionResult result = await dialogService.DisplayLoggableItemSelector(true, LoggableItemSelectionOptions.Default, item => item.PID == configuredLoggableItem.PID);
+            if (!result.ShouldApplyChanges || result.SelectedItem is null)
             {
                 return false;
             }
 
-            ConfiguredLoggableItem = result.Selected;
+            ConfiguredLoggableItem = result.SelectedItem;
 
             // ConfiguredLoggableItem must already hold the new item here, because subclasses
             // compare its numerical type against the stored configuration.
@@ -204,7 +205,7 @@ public abstract partial class ConfigurationViewModel : ObservableViewModel, IPid
 
             // ConfigureAwait(true) resumes on the captured context, so the PropertyChanged raised
             // by IsPidSupported comes from that context.
-            IsPidSupported = await loggableItemSupportService.IsLoggableItemSupportedAsync(this).ConfigureAwait(true);
+            IsPidSupported = await loggableItemSupportService.IsSupportedAsync(configuredLoggableItem).ConfigureAwait(true);
 
             return true;
         }

@@ -1,5 +1,7 @@
 using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards;
+using WelmeBex.Utilities;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.OBD2.Units;
 using System;
@@ -18,6 +20,17 @@ public class DigitalGaugeConfigurationViewModel : ConfigurationViewModel
 
     readonly string[] numberOfDecimalsOptions;
     private int numberOfDecimalsSelectedIndex;
+
+    public DigitalGaugeConfigurationViewModel(DashboardItem dashboardItem, IUnitSystemProvider unitSystemProvider, IDialogService dialogService,
+        ILoggableItemSupportService loggableItemSupportService, IErrorService errorService)
+        : base(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService)
+    {
+        configuration = (DigitalGaugeConfiguration)dashboardItem.ViewSettings;
+        numberOfDecimalsOptions = Enum.GetValues<NumberOfDecimals>().Select(decimals => decimals.GetDescription()).ToArray();
+        title = configuration.Title1;
+        numberOfDecimalsSelectedIndex = (int)configuration.NumDecimals;
+        InitializationComplete();
+    }
 
     public string Title
     {
@@ -58,11 +71,11 @@ public class DigitalGaugeConfigurationViewModel : ConfigurationViewModel
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void ApplyChanges()
     {
-        configuration.Title = title;
+        configuration.Title1 = title;
         // The selected index is cast directly to the enum value, so the options must be listed in
         // the enum's declaration order. For example, index 2 maps to the member whose value is 2.
-        configuration.NumberOfDecimals =
+        configuration.NumDecimals =
             (NumberOfDecimals)Enum.ToObject(typeof(NumberOfDecimals), numberOfDecimalsSelectedIndex);
-        configuration.LoggableItem = ConfiguredLoggableItem;
+        dashboardItem.LoggableItem = ConfiguredLoggableItem;
     }
 }

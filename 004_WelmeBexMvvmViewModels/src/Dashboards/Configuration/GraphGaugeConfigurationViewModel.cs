@@ -34,6 +34,23 @@ public class GraphGaugeConfigurationViewModel : ConfigurationViewModel
     readonly string[] graphTypeOptions;
     private int graphTypeSelectedIndex;
 
+    public GraphGaugeConfigurationViewModel(DashboardItem dashboardItem, IUnitSystemProvider unitSystemProvider, IDialogService dialogService,
+        ILoggableItemSupportService loggableItemSupportService, IErrorService errorService)
+        : base(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService)
+    {
+        configuration = (GraphGaugeConfiguration)dashboardItem.ViewSettings;
+        numberDecimalsOptions = Enum.GetValues<NumberOfDecimals>().Select(decimals => decimals.GetDescription()).ToArray();
+        graphTypeOptions = Enum.GetValues<GraphGaugeType>().Distinct().Select(type => type.GetDescription()).ToArray();
+        title = configuration.Title1;
+        autoMinMax = configuration.AutoMinMax;
+        min = configuration.MinValue.ToString();
+        max = configuration.MaxValue.ToString();
+        numberOfSamples = configuration.NumberOfPoints.ToString();
+        numberOfDecimalsSelectedIndex = (int)configuration.NumDecimals;
+        graphTypeSelectedIndex = (int)configuration.GraphType;
+        InitializationComplete();
+    }
+
     public string Title
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -137,29 +154,29 @@ public class GraphGaugeConfigurationViewModel : ConfigurationViewModel
         // Min and Max are reloaded from the graph only when the new item's numerical type differs
         // from the one the configuration was set up for. If the type matches, the user's range is
         // kept.
-        if (configuration.NumericalTypeForLoggableItem != ConfiguredLoggableItem.LoggableItemNumericalType)
+        if (dashboardItem.LoggableItem.LoggableItemNumericalType != ConfiguredLoggableItem.LoggableItemNumericalType)
         {
-            Min = configuration.Graph.Min.ToString();
-            Max = configuration.Graph.Max.ToString();
+            Min = configuration.MinValue.ToString();
+            Max = configuration.MaxValue.ToString();
         }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void ApplyChanges()
     {
-        configuration.Title = title;
+        configuration.Title1 = title;
         configuration.AutoMinMax = autoMinMax;
         // double.Parse and int.Parse use the current culture, so the text must be in that
         // culture's number format.
-        configuration.Min = double.Parse(min);
-        configuration.Max = double.Parse(max);
-        configuration.NumberOfSamples = int.Parse(numberOfSamples);
-        configuration.NumberOfDecimals =
+        configuration.MinValue = double.Parse(min);
+        configuration.MaxValue = double.Parse(max);
+        configuration.NumberOfPoints = int.Parse(numberOfSamples);
+        configuration.NumDecimals =
             (NumberOfDecimals)Enum.ToObject(typeof(NumberOfDecimals), numberOfDecimalsSelectedIndex);
         // The graph style comes from the index by its position in the enum, so GraphTypeOptions
         // must follow the enum order.
-        configuration.GraphStyle =
+        configuration.GraphType =
             (GraphGaugeType)Enum.ToObject(typeof(GraphGaugeType), graphTypeSelectedIndex);
-        configuration.LoggableItem = ConfiguredLoggableItem;
+        dashboardItem.LoggableItem = ConfiguredLoggableItem;
     }
 }

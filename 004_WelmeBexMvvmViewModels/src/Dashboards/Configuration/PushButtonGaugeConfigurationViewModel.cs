@@ -1,6 +1,7 @@
 using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
@@ -18,6 +19,16 @@ public class PushButtonGaugeConfigurationViewModel : ConfigurationViewModel
 
     readonly string[] actionOptions;
     private int actionSelectedIndex;
+
+    public PushButtonGaugeConfigurationViewModel(DashboardItem dashboardItem, IUnitSystemProvider unitSystemProvider, IDialogService dialogService,
+        ILoggableItemSupportService loggableItemSupportService, IErrorService errorService)
+        : base(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService)
+    {
+        configuration = (PushButtonGaugeConfiguration)dashboardItem.ViewSettings;
+        actionOptions = Enum.GetValues<PushButtonAction>().Select(action => action.GetDescription()).ToArray();
+        actionSelectedIndex = (int)configuration.Action;
+        InitializationComplete();
+    }
 
     public string[] ActionOptions
     {
@@ -43,7 +54,7 @@ public class PushButtonGaugeConfigurationViewModel : ConfigurationViewModel
         // The picker index becomes a UserInitiatedAction by its numeric value, so ActionOptions
         // must list the actions in enum order.
         configuration.Action =
-            (UserInitiatedAction)Enum.ToObject(typeof(UserInitiatedAction), actionSelectedIndex);
+            (PushButtonAction)Enum.ToObject(typeof(PushButtonAction), actionSelectedIndex);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,6 +1,7 @@
 using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
@@ -25,6 +26,24 @@ public class RadialGaugeConfigurationViewModel : ConfigurationViewModel
 
     readonly string[] multiplierOptions;
     private int multiplierSelectedIndex;
+
+    /// <summary>
+    /// The fields start at the gauge's configuration; loading them is no edit.
+    /// </summary>
+    public RadialGaugeConfigurationViewModel(DashboardItem dashboardItem, IUnitSystemProvider unitSystemProvider, IDialogService dialogService,
+        ILoggableItemSupportService loggableItemSupportService, IErrorService errorService)
+        : base(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService)
+    {
+        configuration = (RadialGaugeConfiguration)dashboardItem.ViewSettings;
+        numberOfDecimalsOptions = Enum.GetValues<NumberOfDecimals>().Select(decimals => decimals.GetDescription()).ToArray();
+        multiplierOptions = Enum.GetValues<ValueMultiplier>().Select(multiplier => multiplier.GuiString).ToArray();
+        title = configuration.Title;
+        min = configuration.MinValue.ToString();
+        max = configuration.MaxValue.ToString();
+        numberOfDecimalsSelectedIndex = (int)configuration.NumDecimals;
+        multiplierSelectedIndex = Array.IndexOf(Enum.GetValues<ValueMultiplier>(), configuration.ValueMultiplier);
+        InitializationComplete();
+    }
 
     public string Title
     {
@@ -101,30 +120,30 @@ public class RadialGaugeConfigurationViewModel : ConfigurationViewModel
     {
         // When the numerical type is unchanged, the user's current Min and Max still apply and are
         // left alone.
-        if (ConfiguredLoggableItem.LoggableItemNumericalType == configuration.NumericalTypeForLoggableItem)
+        if (ConfiguredLoggableItem.LoggableItemNumericalType == dashboardItem.LoggableItem.LoggableItemNumericalType)
         {
             return;     // No change
         }
 
         // These go through the property setters, so the reset range is also marked as an unsaved
         // change.
-        Min = configuration.MinimumGaugeValue.ToString();
-        Max = configuration.MaximumGaugeValue.ToString();
+        Min = configuration.MinValue.ToString();
+        Max = configuration.MaxValue.ToString();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void ApplyChanges()
     {
-        configuration.Title = title;
+        configuration.Title1 = title;
         // The parse uses the current culture's number format.
-        configuration.MinimumGaugeValue = double.Parse(min);
-        configuration.MaximumGaugeValue = double.Parse(max);
-        configuration.NumberOfDecimals =
+        configuration.MinValue = double.Parse(min);
+        configuration.MaxValue = double.Parse(max);
+        configuration.NumDecimals =
             (NumberOfDecimals)Enum.ToObject(typeof(NumberOfDecimals), numberOfDecimalsSelectedIndex);
         // The multiplier is taken by its position in the enum, so MultiplierOptions must follow
         // the enum order.
         configuration.ValueMultiplier =
-            (ValueMultiplier)Enum.ToObject(typeof(ValueMultiplier), multiplierSelectedIndex);
-        configuration.LoggableItem = ConfiguredLoggableItem;
+            Enum.GetValues<ValueMultiplier>()[multiplierSelectedIndex];
+        dashboardItem.LoggableItem = ConfiguredLoggableItem;
     }
 }

@@ -1,4 +1,4 @@
-using CommunityToolkit.Maui.Markup;
+using OBDFusion.Views;
 using WelmeBex.Mvvm.ViewModels.Color;
 using System.Diagnostics.CodeAnalysis;
 
