@@ -7,4 +7,10 @@ public static class StringExtensions
     /// </summary>
     public static IEnumerable<string> ToLines(this string text) =>
         (text ?? string.Empty).Split('\n').Select(line => line.Trim()).Where(line => line.Length > 0);
+
+    /// <summary>
+    /// Whole-number text clamped to the range; other text is kept as it is.
+    /// </summary>
+    public static string LimitRange(this string text, int minimum, int maximum) =>
+        int.TryParse(text, out int value) ? Math.Clamp(value, minimum, maximum).ToString() : text;
 }
