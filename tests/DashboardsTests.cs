@@ -351,6 +351,24 @@ public class DashboardsTests
         Assert.Empty(map.Pins);
     });
 
+    [Fact]
+    public void MapModePickedInTheMapGaugesEditorShowsOnItsMapAndIsSaved() => WithAppMaps(() =>
+    {
+        var path = Path.GetTempFileName();
+        File.WriteAllText(path, MapPage);
+        var item = Assert.IsType<MapGaugeDashboardItem>(Assert.Single(LoadPage(path).DashboardItems));
+        SendLoaded((MapGaugeView)item.View);
+        var editor = new WelmeBex.Mvvm.ViewModels.Dashboards.Configuration.MapGaugeConfigurationViewModel(item, DashboardViewModelsTests.Stand<IUnitSystemProvider>(),
+            DashboardViewModelsTests.Stand<WelmeBex.AppCore.Services.IDialogService>(), DashboardViewModelsTests.Stand<WelmeBex.AppCore.PIDs.ILoggableItemSupportService>(),
+            DashboardViewModelsTests.Stand<WelmeBex.AppCore.Services.IErrorService>());
+
+        editor.MapModeSelectedIndex = Array.IndexOf(editor.MapModeOptions, nameof(MapDisplayMode.Satellite));
+        editor.OnDisappearing();
+
+        Assert.Equal(Microsoft.Maui.Maps.MapType.Satellite, ((OBDFusion.Maps.MapRenderer)((MapGaugeView)item.View).MapFrame.Content).Map.MapType);
+        Assert.Equal(MapDisplayMode.Satellite, ((MapGaugeConfiguration)Assert.Single(LoadPage(path).DashboardItems).ViewSettings).MapDisplayMode);
+    });
+
     private sealed class TestApplication(IServiceProvider services) : IPlatformApplication
     {
         public IServiceProvider Services => services;

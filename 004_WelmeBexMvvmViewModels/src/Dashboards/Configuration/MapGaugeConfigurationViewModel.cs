@@ -1,7 +1,9 @@
 using WelmeBex.AppCore.PIDs;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 using System;
 using System.Runtime.CompilerServices;
@@ -17,6 +19,16 @@ public class MapGaugeConfigurationViewModel : ConfigurationViewModel
 
     readonly string[] mapModeOptions;
     private int mapModeSelectedIndex;
+
+    public MapGaugeConfigurationViewModel(DashboardItem dashboardItem, IUnitSystemProvider unitSystemProvider, IDialogService dialogService,
+        ILoggableItemSupportService loggableItemSupportService, IErrorService errorService)
+        : base(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService)
+    {
+        configuration = (MapGaugeConfiguration)dashboardItem.ViewSettings;
+        mapModeOptions = Enum.GetValues<MapDisplayMode>().Select(mode => mode.GetMapTypeName()).ToArray();
+        mapModeSelectedIndex = (int)configuration.MapDisplayMode;
+        InitializationComplete();
+    }
 
     public string[] MapModeOptions
     {
@@ -41,9 +53,9 @@ public class MapGaugeConfigurationViewModel : ConfigurationViewModel
     {
         // The picker index becomes a MapDisplayMode by its numeric value, so MapModeOptions must
         // list the modes in enum order.
-        configuration.MapMode =
+        configuration.MapDisplayMode =
             (MapDisplayMode)Enum.ToObject(typeof(MapDisplayMode), mapModeSelectedIndex);
-        configuration.LoggableItem = ConfiguredLoggableItem;
+        dashboardItem.LoggableItem = ConfiguredLoggableItem;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

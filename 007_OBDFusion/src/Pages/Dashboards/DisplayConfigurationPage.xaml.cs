@@ -26,6 +26,7 @@ public partial class DisplayConfigurationPage : ContentPage
             DashboardItemType.ArcGauge => new ArcGaugeConfigurationViewModel(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService),
             DashboardItemType.GraphGauge => new GraphGaugeConfigurationViewModel(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService),
             DashboardItemType.PushButton => new PushButtonGaugeConfigurationViewModel(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService),
+            DashboardItemType.MapGauge => new MapGaugeConfigurationViewModel(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService),
             _ => new ClockGaugeConfigurationViewModel(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService)
         };
         BindingContext = viewModel;
