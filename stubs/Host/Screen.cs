@@ -303,7 +303,7 @@ public sealed class Screen
     {
         public VisualElement List => list;
 
-        public List<string> Texts => view is null ? [data.ToString()!]
+        public List<string> Texts => view is null ? [data.ToString()!.Trim()]
             : new Screen.TextCollector().Collect(view);
 
         public void Tap()
