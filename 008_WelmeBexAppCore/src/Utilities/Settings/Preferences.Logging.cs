@@ -40,7 +40,7 @@ public partial class Preferences
     /// </summary>
     public string FieldLoggingFileSaveAsDirectory
     {
-        get => Get(nameof(FieldLoggingFileSaveAsDirectory), Path.Combine(Microsoft.Maui.Storage.FileSystem.Current.AppDataDirectory, "Logs"));
+        get => Get(nameof(FieldLoggingFileSaveAsDirectory), (string)null) ?? Path.Combine(Microsoft.Maui.Storage.FileSystem.Current.AppDataDirectory, "Logs");
         set => Set(nameof(FieldLoggingFileSaveAsDirectory), value);
     }
 
