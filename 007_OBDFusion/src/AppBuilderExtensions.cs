@@ -110,6 +110,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
         builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();
+        builder.Services.AddTransient<IMapProvider, OBDFusion.Maps.MapRenderer>();
+        builder.Services.AddSingleton<IMapProviderService, OBDFusion.Maps.MapProviderService>();
         builder.Services.AddSingleton<IDashboardManager, DashboardManager>();
         builder.Services.AddSingleton<DashboardManager.DashboardPageFactory>(MauiSingleDashboardPage.Create);
         builder.Services.AddSingleton<ApplicationSettings>();
@@ -209,6 +211,11 @@ internal static class AppBuilderExtensions
 
         // The settings' categories.
         builder.Services.AddTransient<GeneralPage>();
+        builder.Services.AddTransient<UnitsPage>();
+        builder.Services.AddTransient<LoggingSettingsPage>();
+        builder.Services.AddTransient<AdvancedPage>();
+        builder.Services.AddTransient<OBDFusion.PageModels.Settings.AdvancedViewModel>();
+        builder.Services.AddTransient<HelpPage>();
         builder.Services.AddTransient<PreferencesPage>();
         builder.Services.AddTransient<CloudSettingsPage>();
         builder.Services.AddTransient<AboutPage>();
