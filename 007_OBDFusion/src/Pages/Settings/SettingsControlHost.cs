@@ -30,7 +30,6 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
             category<PreferencesPage>("Preferences"),
             category<LoggingSettingsPage>("Logging"),
             category<AdvancedPage>("Advanced"),
-            category<Alerts.AlertsPage>("Alerts"),
             category<AboutPage>("About")
         ]);
         return view;
