@@ -30,7 +30,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     IDashboardNavigation, IVehicleEditorNavigation, ITroubleCodeNavigation, IPerformanceNavigation, ILogNavigation,
     IDiagnosticNavigation, ISettingsNavigation, ICustomizeNavigation, IHelpNavigation, IViewNavigation
 {
-    private static INavigation Navigation => Application.Current!.Windows[0].Page!.Navigation;
+    private static INavigation Navigation => Application.Current!.Windows[0].Page is FlyoutPage flyoutPage ? flyoutPage.Detail.Navigation : Application.Current!.Windows[0].Page!.Navigation;
 
     public IDashboardNavigation Dashboard => this;
     public IVehicleEditorNavigation VehicleEditor => this;
@@ -170,7 +170,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     public Task OpenCustomizeHistoryPageAsync() => openAsync("Customize.CustomizeHistoryPage", false);
 
-    public Task OpenHelpPageAsync(string helpPagePath, bool displayModally) => openAsync("Settings.HelpPage", displayModally, helpPagePath);
+    public Task OpenHelpPageAsync(string helpPagePath, bool displayModally) => openAsync("Settings.HelpFilePage", displayModally, helpPagePath);
     public Task OpenHelpCategoryPageAsync() => openAsync("Settings.HelpPage", false);
 
     public Task OpenHtmlWebViewAsync(string html, HtmlWebViewDisplayOptions displayOptions) => openAsync("Common.HtmlWebViewPage", false, html, displayOptions);
