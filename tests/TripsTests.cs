@@ -1,3 +1,4 @@
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Maps;
 using WelmeBex.Mvvm.ViewModels.Trips;
@@ -106,6 +107,30 @@ public class TripsTests : IDisposable
 
         await trips.ResetFilterCommand.ExecuteAsync(null);
         Assert.Equal([business, personal], trips.Models.Select(model => model.Trip));
+        Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    [Fact]
+    public async Task TagPickedForATripInTheListIsStoredWithIt()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var vehicle = new Vehicle { Id = "7", Name = "Test car", IsActive = true };
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = vehicle;
+        var tripManager = new TripManager(Answers.Of<IPIDMonitor>(), Answers.Of<IDistanceCalculator>(), new AppData(dataDirectory));
+        tripManager.StartNewTrip(vehicle);
+        tripManager.CurrentTrip.TripState = TripState.Closed;
+        var dialogs = Answers.Of<IDialogService>();
+        // The sheet lists the tags by name: Business, Commute, Personal.
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayActionSheet)] = new ActionSheetResult { SelectedButtonIndex = 1 };
+        var errors = Answers.Of<IErrorService>();
+        var trips = new TripCollectionViewModel(new ScanTool().UnitSystemProvider, vehicles, tripManager, dialogs, new InlineMainThread(),
+            new AppData(dataDirectory), Answers.Of<WelmeBex.Utilities.Services.IAppInformationService>(), new Preferences(), errors);
+        await trips.OnPageAppearingAsync();
+
+        await trips.SelectTagCommand.ExecuteAsync(Assert.Single(trips.Models));
+        var stored = await new TripManager(Answers.Of<IPIDMonitor>(), Answers.Of<IDistanceCalculator>(), new AppData(dataDirectory)).GetKnownTripsForVehicleAsync(vehicle);
+        Assert.Equal(TripTag.Get("Commute"), Assert.Single(stored).Tag);
         Assert.Empty(Answers.For(errors).Calls);
     }
 }

@@ -138,6 +138,18 @@ public partial class TripTagSelectorViewModel : ObservableViewModel, ICloseableA
         SelectedItem = option == null ? SelectedItem : (TripTagOption)option;
     }
 
+    /// <summary>
+    /// Whether the app's flyout may open while the selector shows, set after the delay.
+    /// </summary>
+    public bool IsFlyoutEnabled { get; private set; } = true;
+
+    public async Task EnableFlyoutAfterDelay(bool enable, System.TimeSpan delay)
+    {
+        await Task.Delay(delay);
+        IsFlyoutEnabled = enable;
+        RaisePropertyChanged(nameof(IsFlyoutEnabled));
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void TearDown()
     {

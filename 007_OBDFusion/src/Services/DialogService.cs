@@ -377,6 +377,15 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     public async Task<ContactSupportInformation> DisplayContactSupportInformationPromptAsync()
     {
         var viewModel = ActivatorUtilities.CreateInstance<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>(serviceProvider);
+        await presentModalAsync<OBDFusion.Pages.Common.ContactSupportInformationPage>(viewModel);
+        return viewModel.IsCanceled ? null : viewModel.Information;
+    }
+
+    /// <summary>
+    /// The view model's page, modal until the view model asks to close it.
+    /// </summary>
+    private async Task presentModalAsync<TPage>(ICloseableAsync viewModel) where TPage : Page
+    {
         var closed = new TaskCompletionSource();
         viewModel.CloseRequested += async (_, _) =>
         {
@@ -385,17 +394,21 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         };
         await presentAsync(async page =>
         {
-            await page.Navigation.PushModalAsync(ActivatorUtilities.CreateInstance<OBDFusion.Pages.Common.ContactSupportInformationPage>(serviceProvider, viewModel));
+            await page.Navigation.PushModalAsync(ActivatorUtilities.CreateInstance<TPage>(serviceProvider, viewModel));
             return true;
         });
         await closed.Task;
-        return viewModel.IsCanceled ? null : viewModel.Information;
     }
 
+    /// <summary>
+    /// The tag selector page, modal until a tag is picked, OK or Cancel; null when cancelled.
+    /// </summary>
     public async Task<TripTag> DisplayTripTagSelectorAsync(TripTag selectedTag = null)
     {
-        string choice = await presentAsync(page => page.DisplayActionSheetAsync(selectedTag?.Name, Strings.CancelText, null, TripTag.GetList().Select(t => t.Name).ToArray()));
-        return TripTag.GetList().FirstOrDefault(t => t.Name == choice);
+        var viewModel = new TripTagSelectorViewModel(serviceProvider.GetRequiredService<IErrorService>(), selectedTag);
+        await presentModalAsync<TripTagSelectorPage>(viewModel);
+        viewModel.TearDown();
+        return viewModel.IsCanceled ? null : viewModel.SelectedTag;
     }
 
     /// <summary>
