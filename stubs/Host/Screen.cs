@@ -117,13 +117,14 @@ public sealed class Screen
     }
 
     /// <summary>
-    /// Shows the current page as a platform does: its handler's platform view is up (so the
-    /// page's alerts are sent), and its window takes alerts.
+    /// Shows the current page (and the tabbed page holding it) as a platform does: its handler's
+    /// platform view is up (so the page's alerts are sent), and its window takes alerts.
     /// </summary>
     private void Show()
     {
         dialogs.Attach(window);
-        typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.SetValue(CurrentPage, true);
+        foreach (Page page in new[] { CurrentPage, Tabs }.OfType<Page>())
+            typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.SetValue(page, true);
     }
 
     public string Run(string command)
