@@ -213,6 +213,14 @@ public partial class DashboardViewModel(
     [RelayCommand]
     private async Task addDashboard()
     {
+        // Dashboards belong to a vehicle; without one, the user is told, as on removing one.
+        if (vehicleManagementService.ActiveVehicle is null)
+        {
+            await dialogService.DisplayOKAlert("Information", "No vehicle quick selects found," +
+                " add one on the Vehicle Manager to pair a vehicle.");
+            return;
+        }
+
         dashboardService.Manager.AddNewDashboardPage(vehicleManagementService.ActiveVehicle);
         await loadDashboardPagesFromDatabase();
     }

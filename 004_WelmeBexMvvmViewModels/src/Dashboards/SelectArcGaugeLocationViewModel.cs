@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Mvvm.Core.Sequencer;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Utilities;
@@ -39,15 +40,47 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
             {
                 var style = new GaugeArcStyle(ArcGaugeBuiltInStyle.ArcNeon);
                 style.Frame.GaugeLocation = location;
-                locationOptions.Add(new ArcGaugeLocationOption
+                var preview = SelectNewDisplayStyleViewModel.CreateDashboardItem(
+                        new AddNewDisplayState { SuggestedLocation = addNewDisplayState.SuggestedLocation, DashboardPage = addNewDisplayState.DashboardPage, OnNewDisplayAdded = () => { }, DisplayType = DashboardItemType.ArcGauge, ArcGaugeLocation = location },
+                        style, errorService);
+                TemplateGaugesForPreview.Add(preview);
+                var option = new ArcGaugeLocationOption
                 {
                     Name = location.ToString(),
                     Location = location,
-                    GaugeView = (GaugeView)SelectNewDisplayStyleViewModel.CreateDashboardItem(
-                        new AddNewDisplayState { SuggestedLocation = addNewDisplayState.SuggestedLocation, DashboardPage = addNewDisplayState.DashboardPage, OnNewDisplayAdded = () => { }, DisplayType = DashboardItemType.ArcGauge, ArcGaugeLocation = location },
-                        style, errorService).View,
+                    GaugeView = (GaugeView)preview.View,
                     IsSelected = location == selectedLocation
-                });
+                };
+                // A row the page marks selected is the location chosen.
+                option.PropertyChanged += (_, e) =>
+                {
+                    if (e.PropertyName == nameof(ArcGaugeLocationOption.IsSelected) && option.IsSelected)
+                    {
+                        RowSelected(option);
+                    }
+                };
+                locationOptions.Add(option);
+            }
+        }
+
+        /// <summary>
+        /// Raised before the options are replaced.
+        /// </summary>
+        public event EventHandler? ArcGaugeLocationOptionsUpdating;
+
+        /// <summary>
+        /// The preview gauge of each option, in the options' order.
+        /// </summary>
+        public List<DashboardItem> TemplateGaugesForPreview { get; } = [];
+
+        /// <summary>
+        /// The previews start again from no value.
+        /// </summary>
+        public void RestoreDeviceSnapshot()
+        {
+            foreach (var preview in TemplateGaugesForPreview)
+            {
+                preview.View.ResetAllCurrentValues();
             }
         }
 
@@ -123,5 +156,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         /// Gets or sets whether the row is selected.
         /// </summary>
         public bool IsSelected { get => isSelected; set => SetProperty(ref isSelected, value); }
+
+        public SequencerBindableObject SequencerBindableObjectBackingValue { get; set; } = new();
     }
 }

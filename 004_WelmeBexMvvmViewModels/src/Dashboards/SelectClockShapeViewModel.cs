@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Mvvm.Core.Sequencer;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Utilities;
@@ -35,7 +36,23 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
             roundClockView = ClockView(ClockGaugeShape.Round);
             isSquareShapeSelected = addNewDisplayState.ClockGaugeShape == ClockGaugeShape.Square;
             isRoundShapeSelected = !isSquareShapeSelected;
+            AvailableArcGaugeShapeOptions = [new ArcGaugeShapeOption(ClockGaugeShape.Square, SelectSquareShape), new ArcGaugeShapeOption(ClockGaugeShape.Round, SelectRoundShape)];
         }
+
+        /// <summary>
+        /// Raised before the options are replaced.
+        /// </summary>
+        public event EventHandler? ArcGaugeShapeOptionsUpdating;
+
+        /// <summary>
+        /// The shapes to choose from, as rows.
+        /// </summary>
+        public List<ArcGaugeShapeOption> AvailableArcGaugeShapeOptions { get; }
+
+        /// <summary>
+        /// The row of the selected shape.
+        /// </summary>
+        public ArcGaugeShapeOption SelectedArcGaugeShapeOption => AvailableArcGaugeShapeOptions.Single(option => option.Shape == SelectedClockGaugeShape);
 
         private IClockGaugeView ClockView(ClockGaugeShape shape) => (IClockGaugeView)SelectNewDisplayStyleViewModel.CreateDashboardItem(
             new AddNewDisplayState { SuggestedLocation = AddNewDisplayState.SuggestedLocation, DashboardPage = AddNewDisplayState.DashboardPage, OnNewDisplayAdded = () => { }, DisplayType = DashboardItemType.Clock, ClockGaugeShape = shape },
@@ -94,5 +111,39 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
             AddNewDisplayState.ClockGaugeShape = SelectedClockGaugeShape;
             return AddNewDisplayState;
         }
+    }
+
+    /// <summary>
+    /// A clock shape to choose, as a row; the row marked selected chooses its shape.
+    /// </summary>
+    public class ArcGaugeShapeOption : ObservableViewModel
+    {
+        private readonly Action select;
+        private bool isSelected;
+
+        public ArcGaugeShapeOption(ClockGaugeShape shape, Action select)
+        {
+            Shape = shape;
+            this.select = select;
+        }
+
+        public ClockGaugeShape Shape { get; }
+
+        public string Name => Shape.ToString();
+
+        public bool IsSelected
+        {
+            get => isSelected;
+            set
+            {
+                SetProperty(ref isSelected, value);
+                if (value)
+                {
+                    select();
+                }
+            }
+        }
+
+        public SequencerBindableObject SequencerBindableObjectBackingValue { get; set; } = new();
     }
 }

@@ -44,16 +44,64 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
             this.directoryService = directoryService;
             this.pushButtonGaugeResponder = pushButtonGaugeResponder;
             var type = addNewDisplayState.DisplayType;
-            gaugeStyles = [new DashboardGaugeStyleRowGroup(type.ToString(), BuiltInStyles(type).Select(style => new DashboardGaugeStyleRow
+            var templates = BuiltInStyles(type);
+            TemplateGaugesForPreview = [.. templates.Select(style => CreateDashboardItem(addNewDisplayState, style.Style, errorService))];
+            gaugeStyles = [new DashboardGaugeStyleRowGroup(type.ToString(), templates.Select((style, index) => new DashboardGaugeStyleRow
             {
                 GroupName = type.ToString(),
                 DashboardItemType = type,
                 Name = style.Name,
-                GaugeView = CreateDashboardItem(addNewDisplayState, style.Style, errorService).View,
+                GaugeView = TemplateGaugesForPreview[index].View,
                 Style = style.Style,
                 CanDelete = false
             }))];
             selectedGaugeStyle = gaugeStyles[0][0].Style;
+            selectedGaugeLayoutRow = gaugeStyles[0][0];
+        }
+
+        /// <summary>
+        /// Raised before the style rows are replaced.
+        /// </summary>
+        public event EventHandler? StyleOptionsUpdating;
+
+        private DashboardGaugeStyleRow selectedGaugeLayoutRow;
+
+        /// <summary>
+        /// The row of the chosen style; setting it chooses the row's style.
+        /// </summary>
+        public DashboardGaugeStyleRow SelectedGaugeLayoutRow
+        {
+            get => selectedGaugeLayoutRow;
+            set
+            {
+                selectedGaugeLayoutRow = value;
+                RowSelected(value);
+            }
+        }
+
+        /// <summary>
+        /// The preview gauge of each style row, and their views.
+        /// </summary>
+        public List<DashboardItem> TemplateGaugesForPreview { get; }
+
+        public List<IGaugeView> TemplateGaugeViewsForPreview => [.. TemplateGaugesForPreview.Select(gauge => gauge.View)];
+
+        /// <summary>
+        /// How many displays of the suggested size the page holds side by side.
+        /// </summary>
+        public int MaxRecommendedGaugesAsync { get; set; }
+
+        public Task<int> ReadMaxRecommendedGaugesAsync() =>
+            Task.FromResult((int)(100 / Math.Max(1, AddNewDisplayState.SuggestedLocation.WidthPercentage)) * (int)(100 / Math.Max(1, AddNewDisplayState.SuggestedLocation.HeightPercentage)));
+
+        /// <summary>
+        /// The rows of the groups, none marked selected, the chosen row first.
+        /// </summary>
+        public List<DashboardGaugeStyleRow> ResetAndSortRowGroupWithSelectedGaugeLayoutsAsync(List<DashboardGaugeStyleRowGroup> groups)
+        {
+            var rows = groups.SelectMany(group => group).ToList();
+            rows.ForEach(row => row.IsSelected = false);
+            return [.. rows.OrderByDescending(row => row == selectedGaugeLayoutRow)];
         }
 
         #region Properties

@@ -127,7 +127,11 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task<bool> OpenDashboardManagementAsync() => openForResultAsync<bool>("Dashboards.DashboardManagementPage");
     public Task OpenGaugeSizeAndLocationEditorAsync(SingleDashboardPage dashboardPage, DashboardItem dashboardItem) => openAsync("Dashboards.GaugeLocationEditorPage", false, dashboardPage, dashboardItem);
     public Task<bool> OpenCopyAndLinkDashboardsPageAsync(Vehicle activeVehicle) => openForResultAsync<bool>("Dashboards.CopyAndLinkDashboardsPage", activeVehicle);
-    public Task OpenAddNewDisplayPageAsync(AddNewDisplayState addNewDisplayState) => openAsync("Dashboards.SelectNewDisplayStylePage", false, addNewDisplayState);
+    /// <summary>
+    /// The steps of adding a display follow each other in a modal navigation page, its type first.
+    /// </summary>
+    public Task OpenAddNewDisplayPageAsync(AddNewDisplayState addNewDisplayState) => MainThread.InvokeOnMainThreadAsync(() => Navigation.PushModalAsync(new NavigationPage(
+        ActivatorUtilities.CreateInstance<Pages.Dashboards.SelectNewDisplayTypePage>(serviceProvider, addNewDisplayState))));
     public Task<Color?> OpenDashboardSettingsPageAsync(SingleDashboardPage dashboardPage) => openForResultAsync<Color?>("Dashboards.DashboardSettingsPage", dashboardPage);
     public Task OpenDashboardTutorialPageAsync() => openAsync("Dashboards.DashboardTutorialPage", true);
 

@@ -1,6 +1,7 @@
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.Core.Sequencer;
 using WelmeBex.Mvvm.Core.ViewModels;
 
 namespace WelmeBex.AppCore.Primitives;
@@ -86,6 +87,8 @@ public class DashboardGaugeStyleRow : ObservableViewModel, IGroupableItem
             SetProperty(ref mCanDelete, value);
         }
     }
+
+    public SequencerBindableObject SequencerBindableObjectBackingValue { get; set; } = new();
 
     /// <summary>
     /// Clears bound properties, then drops the gauge view reference so the row no longer holds it

@@ -16,6 +16,11 @@ public class NextSequencerContentPage : ContentPage
     /// </summary>
     protected virtual Page? CreateNextPage() => null;
 
+    /// <summary>
+    /// What choosing a row of the step does: the step's Next.
+    /// </summary>
+    protected System.Windows.Input.ICommand? SelectionCommand => viewModel?.NextCommand;
+
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();

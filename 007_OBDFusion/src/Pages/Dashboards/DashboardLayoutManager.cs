@@ -84,7 +84,7 @@ public class DashboardLayoutManager : AbsoluteLayoutManager
 					rect = new Rect(x, y, width, height).SnapTo(gridSpacing);
 					child.Arrange(rect);
 					break;
-				case DashboardSnapToGridMode.None:
+				case DashboardSnapToGridMode.Disabled:
 					width = bounds.Width * (isLandscape
 						? panelLayout.LandscapeWidthPercent
 						: panelLayout.PortraitWidthPercent);

@@ -2,18 +2,25 @@ using OBDFusion.Pages.Common;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
-using WelmeBex.Maui.Controls;
-using WelmeBex.Maui.Services;
 using WelmeBex.Mvvm.ViewModels.Dashboards;
-using WelmeBex.Mvvm.ViewModels.Dashboards.Wizards;
 using WelmeBex.Utilities.Messages;
-using WelmeBex.ViewModels.Common;
 using Syncfusion.Maui.ListView;
 
 namespace OBDFusion.Pages.Dashboards;
 
 public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 {
+	private readonly IServiceProvider services;
+
+	public SelectArcGaugeLocationPage(SelectArcGaugeLocationViewModel viewModel, IServiceProvider services)
+	{
+		this.services = services;
+		InitializeComponent();
+		BindingContext = viewModel;
+	}
+
+	protected override Page? CreateNextPage() => SelectNewDisplayTypePage.CreateStyleStep((SelectArcGaugeLocationViewModel)BindingContext, services);
+
 	#region Operator Overrides
 
 	protected override async void OnAppearing()
@@ -30,7 +37,7 @@ public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 			};
 
 
-			arcLocationOptionsView.ItemsSource = vm.AvailableArcGaugeLocationOptions;
+			arcLocationOptionsView.ItemsSource = vm.LocationOptions;
 			arcLocationOptionsView.BindingContext = vm;
 			arcLocationOptionsView.ItemSizeChanged += (lv, e) =>
 			{
@@ -55,9 +62,7 @@ public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 						// Only the first template gauge's type is sent, so all template gauges are
 						// treated as sharing one type.
 						MessageSenderEngine.SendGauge(this, new(MessageType.SetGaugeSnapshotsRequest,
-							vm.TemplateGaugesForPreview[0].GaugeType,
-							Gauge.VehiclePropertyValuesFromGauges(vm.TemplateGaugesForPreview),
-							Gauge.CycleValuesFromTemplateGauges(vm.TemplateGaugesForPreview)));
+								vm.TemplateGaugesForPreview));
 					}
 
 					MessageSenderEngine.SendGauge(this, new(MessageType.SmoothUpdateRequest,

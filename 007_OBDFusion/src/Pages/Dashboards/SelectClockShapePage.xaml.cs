@@ -1,17 +1,25 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using OBDFusion.Pages.Common;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Maui.Services;
 using WelmeBex.Mvvm.ViewModels.Dashboards;
-using WelmeBex.Mvvm.ViewModels.Dashboards.Wizards;
 using WelmeBex.Utilities.Messages;
-using WelmeBex.ViewModels.Common;
 using Syncfusion.Maui.ListView;
 
 namespace OBDFusion.Pages.Dashboards;
 
 public partial class SelectClockShapePage : NextSequencerContentPage
 {
+	private readonly IServiceProvider services;
+
+	public SelectClockShapePage(SelectClockShapeViewModel viewModel, IServiceProvider services)
+	{
+		this.services = services;
+		InitializeComponent();
+		BindingContext = viewModel;
+	}
+
+	protected override Page? CreateNextPage() => SelectNewDisplayTypePage.CreateStyleStep((SelectClockShapeViewModel)BindingContext, services);
+
 	#region Protected Internal Methods
 
 	protected override async void OnAppearing()

@@ -1,29 +1,35 @@
 using WelmeBex.Mvvm.Core.Sequencer;
 using WelmeBex.Utilities;
-using WelmeBex.Utilities.Collections;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Gauges;
-using WelmeBex.Maui.Controls;
 using WelmeBex.Mvvm.ViewModels.Dashboards;
-using WelmeBex.Mvvm.ViewModels.Dashboards.Wizards;
 using WelmeBex.Utilities.Messages;
-using WelmeBex.ViewModels.Common;
 using CommunityToolkit.Mvvm.Input;
 using OBDFusion.Pages.Common;
-using OBDFusion.Comparers;
-using WelmeBex.Mvvm.Services;
-using WelmeBex.Dashboards.Gauges.Maui;
 using CommunityToolkit.Mvvm.ComponentModel;
-using WelmeBex.Resources.Strings;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Maui.Services;
 using Syncfusion.Maui.ListView;
 
 namespace OBDFusion.Pages.Dashboards;
 
 public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 {
+	public SelectNewDisplayStylePage(SelectNewDisplayStyleViewModel viewModel)
+	{
+		InitializeComponent();
+		BindingContext = viewModel;
+	}
+
+	/// <summary>
+	/// The last step: the display is added to the page and saved, and the steps end.
+	/// </summary>
+	protected override Page? CreateNextPage()
+	{
+		(BindingContext as SelectNewDisplayStyleViewModel)?.ApplyNewDashboardItemAndSave();
+		return null;
+	}
+
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
@@ -35,11 +41,11 @@ public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 				styleOptionView.PropertyChanged -= StyleOptionView_PropertyChanged;
 			};
 
-			if (vm.StyleGroupOptions != null)
+			if (vm.GaugeStyles != null)
 			{
 				// The rows are reset and sorted so that the selected layouts are grouped together
 				// before they are shown.
-				styleOptionView.ItemsSource = vm.ResetAndSortRowGroupWithSelectedGaugeLayoutsAsync(vm.StyleGroupOptions);
+				styleOptionView.ItemsSource = vm.ResetAndSortRowGroupWithSelectedGaugeLayoutsAsync(vm.GaugeStyles);
 				styleOptionView.BindingContext = vm;
 				styleOptionView.ItemSizeChanged += (lv, e) =>
 				{
@@ -53,7 +59,7 @@ public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 							{
 								MessageSenderEngine.SendGauge(
 									lv,
-									new GaugeMessage(MessageType.UpdateGaugeViewRequest, maxRow.Gauge));
+									new GaugeMessage(MessageType.UpdateGaugeViewRequest, maxRow.GaugeView));
 							}
 						}
 					}
@@ -72,10 +78,10 @@ public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 					{
 						await Task.Delay(500);
 
-						if (vm.SelectedLayout != null)
+						if (vm.SelectedGaugeLayoutRow != null)
 						{
 							vm.MaxRecommendedGaugesAsync = await vm.ReadMaxRecommendedGaugesAsync();
-							vm.SelectedLayout.IsSelected = true;
+							vm.SelectedGaugeLayoutRow.IsSelected = true;
 						}
 					});
 				});
@@ -121,13 +127,13 @@ public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 
 						// If the previous row had a gauge, its auto-gen state is fetched; only
 						// when it had none is the new row's state set.
-						if (selectedGaugeLayout?.Gauge != null)
+						if (selectedGaugeLayout?.GaugeView != null)
 						{
-							MessageSenderEngine.SendGauge(this, new(MessageType.GetItemAutoGenRequest, selectedGaugeLayout.Gauge));
+							MessageSenderEngine.SendGauge(this, new(MessageType.GetItemAutoGenRequest, selectedGaugeLayout.GaugeView));
 						}
-						else if (newRow.Gauge != null)
+						else if (newRow.GaugeView != null)
 						{
-							MessageSenderEngine.SendGauge(this, new(MessageType.SetItemAutoGenRequest, newRow.Gauge));
+							MessageSenderEngine.SendGauge(this, new(MessageType.SetItemAutoGenRequest, newRow.GaugeView));
 						}
 
 						newRow.SequencerBindableObjectBackingValue =
