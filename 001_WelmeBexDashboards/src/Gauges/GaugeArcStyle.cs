@@ -43,7 +43,7 @@ namespace WelmeBex.Dashboards.Gauges
     /// Initializes a new instance of the <see cref="GaugeArcStyle"/> class.
     /// </summary>
     /// <param name="style">The preset style to use.</param>
-    public GaugeArcStyle(ArcGaugeBuiltInStyle style)
+    public GaugeArcStyle(ArcGaugeBuiltInStyle style) : this()
     {
       SetStyle(style);
     }
@@ -169,7 +169,8 @@ namespace WelmeBex.Dashboards.Gauges
     
     public void SetStyle(ArcGaugeBuiltInStyle style)
     {
-      // Only ArcNeon is handled, and any other preset leaves the style unchanged.
+      // Only ArcNeon is handled, and any other preset leaves the style unchanged (a new style
+      // starts as neon).
       switch (style)
       {
         case ArcGaugeBuiltInStyle.ArcNeon:

@@ -108,6 +108,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
             }
 
             selectedLocation = row.Location;
+            OnPropertyChanged(nameof(SelectedLocation));
         }
 
         public override AddNewDisplayState Apply()

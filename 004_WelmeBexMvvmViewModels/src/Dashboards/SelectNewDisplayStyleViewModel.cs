@@ -76,6 +76,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
             {
                 selectedGaugeLayoutRow = value;
                 RowSelected(value);
+                OnPropertyChanged();
             }
         }
 
