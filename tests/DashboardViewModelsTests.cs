@@ -56,6 +56,51 @@ public class DashboardViewModelsTests : IDisposable
         Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgba(220, 200, 30), item.ViewSettings.Style.Cursors[1].Style.Color);
     }
 
+    /// <summary>
+    /// An arc gauge's steps as its pages take them: the location row the page marks selected, the
+    /// style row it sets, the gauge added last.
+    /// </summary>
+    [Fact]
+    public void ArcGaugeAddedWithTheLocationAndStyleItsPagesChoose()
+    {
+        var page = LoadPage();
+        var state = new AddNewDisplayState { SuggestedLocation = new PanelLayoutLocation(30, 30, 10, 20), DashboardPage = page, OnNewDisplayAdded = () => { }, DisplayType = DashboardItemType.ArcGauge };
+        var errorService = Stand<IErrorService>();
+
+        var location = new SelectArcGaugeLocationViewModel(state, null, null, errorService);
+        location.LocationOptions.Single(option => option.Location == ArcGaugeLocation.Right).IsSelected = true;
+        location.ApplyNewDashboardItemAndSave();
+        var style = new SelectNewDisplayStyleViewModel(location.AddNewDisplayState, null, null, null, null, errorService);
+        style.SelectedGaugeLayoutRow = style.GaugeStyles[0].Single(row => row.Name == nameof(ArcGaugeBuiltInStyle.Dark));
+        style.ApplyNewDashboardItemAndSave();
+
+        var item = Assert.IsType<ArcGaugeDashboardItem>(Assert.Single(page.DashboardItems));
+        Assert.Equal(ArcGaugeLocation.Right, ((GaugeArcStyle)item.ViewSettings.Style).Frame.GaugeLocation);
+        Assert.IsType<ArcGaugeDashboardItem>(Assert.Single(LoadPage().DashboardItems));
+    }
+
+    /// <summary>
+    /// Add Dashboard with no vehicle profile tells the user and adds nothing.
+    /// </summary>
+    [Fact]
+    public async Task DashboardAddedWithNoVehicleIsRefusedWithAMessage()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var preferences = new WelmeBex.Utilities.Settings.Preferences();
+        var scanTool = new WelmeBex.OBD2.ScanTool();
+        var dialogs = Answers.Of<IDialogService>();
+        var manager = Answers.Of<WelmeBex.Dashboards.Management.IDashboardManager>();
+        var dashboards = Answers.Of<IDashboardService>();
+        Answers.For(dashboards).Results["get_" + nameof(IDashboardService.Manager)] = manager;
+        var viewModel = new DashboardViewModel(scanTool, new PIDMonitor(scanTool, new PIDMonitorInitialization(preferences), scanTool.UnitSystemProvider), preferences,
+            Answers.Of<IVehicleManagementService>(), dashboards, dialogs, Answers.Of<IErrorService>(), Answers.Of<INavigationService>(), new InlineMainThread(), Answers.Of<IDeviceDisplayService>());
+
+        await viewModel.addDashboardCommand.ExecuteAsync(null);
+
+        Assert.Contains(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayOKAlert));
+        Assert.Empty(Answers.For(manager).Calls);
+    }
+
     [Fact]
     public void GaugeMovedAndSizedInTheLocationEditorIsSavedWithinItsBounds()
     {
