@@ -137,4 +137,53 @@ public class LoggingTests : IDisposable
         // At half speed the playback takes twice the logged time.
         Assert.True(DateTime.Now - started >= TimeSpan.FromSeconds(2 * (log.TimeOf(log.Count - 1) - log.TimeOf(0)) - 0.05));
     }
+
+    /// <summary>
+    /// A recorded log's details open from the log list: its start and duration; Open plays it
+    /// back in the list's player, Delete deletes its file.
+    /// </summary>
+    [Fact]
+    public async Task LogDetailsOpenFromTheListAndTheLogIsPlayedAndDeleted()
+    {
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        pidMonitor.Options.SelectedPids.Add(PID.SAE.EngineRPM);
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        await loggingManager.StartLoggingAsync();
+        var fileName = loggingManager.CurrentCsvFileName;
+        await Task.Delay(1300);
+        await loggingManager.StopLoggingAsync();
+        await pidMonitor.StopEverything();
+        var errors = Answers.Of<IErrorService>();
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
+        var logNavigation = Answers.Of<ILogNavigation>();
+        var navigation = Answers.Of<INavigationService>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Log)] = logNavigation;
+        var playback = new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread());
+        var list = new LogFilesViewModel(playback, scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), loggingManager,
+            new DataLoggingManager(), dialogs, navigation, null!, errors, new InlineMainThread());
+        list.SelectedLogFileType = LogFileType.CSV;
+        await list.RefreshCommand.ExecuteAsync(null);
+        await list.DisplayLogFileDetailsCommand.ExecuteAsync(Assert.Single(list.LogFiles));
+        var log = (CSVLogDisplayItem)Assert.Single(Answers.For(logNavigation).Calls).Args[0]!;
+
+        var details = new LogFileDetailsViewModel(settings, loggingManager, dialogs, navigation, errors);
+        details.SetCanDelete(true);
+        await details.InitializeAsync(log.FilePath);
+        Assert.Equal(fileName, details.Title);
+        Assert.Equal(["Start Time", "Duration"], details.Rows.Select(row => row.Name));
+        Assert.Equal("00:00:01", details.Rows[1].Details);
+
+        await details.OpenCommand.ExecuteAsync(null);
+        Assert.Equal(fileName, playback.LoadedLogFile);
+        playback.StopPlaybackCommand.Execute(null);
+        await details.DeleteCommand.ExecuteAsync(null);
+        Assert.False(File.Exists(fileName));
+        Assert.True(details.WasLogFileDeleted);
+        Assert.False(details.DeleteCommand.CanExecute(null));
+        Assert.Empty(Answers.For(errors).Calls);
+    }
 }

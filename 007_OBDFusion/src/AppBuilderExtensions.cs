@@ -182,6 +182,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.Alerts.AlertsConfigurationViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFileDetailsViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.VehicleEditorViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.ManuallyAddVehicleViewModel>();

@@ -3,12 +3,12 @@ using WelmeBex.AppCore.Maps;
 namespace WelmeBex.Mvvm.ViewModels.Logs;
 
 /// <summary>
-/// Map data for a log. LoadAndRenderMapAsync takes a factory so a renderer is made only when it is
+/// Map data for a log. LoadMapLocationsAsync takes a factory so a renderer is made only when it is
 /// needed.
 /// </summary>
 public interface IMapLocationProvider
 {
 	bool HasLocationData { get; }
 
-	Task<bool> LoadAndRenderMapAsync(Func<IMapRenderer> mapRendererFactory);
+	Task<bool> LoadMapLocationsAsync(Func<IMapRenderer?> mapRendererFactory);
 }

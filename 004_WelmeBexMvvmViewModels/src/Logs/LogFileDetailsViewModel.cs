@@ -13,7 +13,6 @@ using WelmeBex.Utilities.Locations;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Logging.Csv;
 using WelmeBex.Utilities.Logging.Data;
-using WelmeBex.Utilities.Logging.Data.Enumerables;
 using WelmeBex.Utilities.Results;
 
 namespace WelmeBex.Mvvm.ViewModels.Logs
@@ -144,7 +143,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 return;
             }
 
-            await this.dialogService.DisplayAsync(
+            await this.dialogService.DisplayOKAlert(
                 Localized.LogFilesDetails_OpenData,
                 Localized.LogFilesDetails_ShareLogMessage);
 
@@ -163,7 +162,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 return;
             }
 
-            var confirm = await this.dialogService.AlertAsync(
+            var confirm = await this.dialogService.DisplayTwoButtonAlert(Localized.LogFilesDetails_DeleteFileConfirm,
                 string.Format(Localized.LogFilesDetails_DeleteFilePromptf, this.csvLogDisplayItem.LogName),
                 Localized.LogFilesDetails_DeleteFileConfirm,
                 Localized.Cancel);
@@ -177,7 +176,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 {
                     this.WasLogFileDeleted = true;
 
-                    await this.dialogService.DisplayAsync(
+                    await this.dialogService.DisplayOKAlert(
                         string.Format(Localized.LogFilesDetails_DeleteFileDeleted,
                         this.csvLogDisplayItem.LogName),
                         string.Format(Localized.LogFilesDetails_DeleteFileDeleted, this.csvLogDisplayItem.LogName));
@@ -185,7 +184,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 }
                 else
                 {
-                    await this.dialogService.DisplayAsync(
+                    await this.dialogService.DisplayOKAlert(
                         Localized.LogFilesDetails_DeletionFileNotFound,
                         string.Format(Localized.LogFilesDetails_DeleteFileCannotBeDeleted, this.csvLogDisplayItem.LogName));
                 }
@@ -250,6 +249,8 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
         /// <param name="value"></param>
         public void SetCanDelete(bool value)
             => this.canDelete = value;
+
+        public Task CloseAsync() => this.CloseRequested?.InvokeAsync(this) ?? Task.CompletedTask;
 
         /// <summary>
         /// Draws the GPS route stored in the CSV log's PID rows on the renderer returned by the

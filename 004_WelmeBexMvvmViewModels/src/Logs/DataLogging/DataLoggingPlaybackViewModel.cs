@@ -18,6 +18,7 @@ public partial class DataLoggingPlaybackViewModel : DataLoggingPlaybackObserver
         : base(scanTool, pidMonitor, errorService)
     {
         this.mainThreadService = mainThreadService;
+        LogFilePlayerViewModel.Player = this;
     }
 
     /// <summary>

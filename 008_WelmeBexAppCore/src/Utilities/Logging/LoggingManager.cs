@@ -183,7 +183,10 @@ public class LoggingManager : IReadPIDs
         csvLogFiles = found;
     }
 
-    public static Task<CSVLogDisplayItem> CreateAsync(string filePath) => CSVLogDisplayItem.ReadAsync(filePath);
+    /// <summary>
+    /// Reads the log; null when its file is gone.
+    /// </summary>
+    public static Task<CSVLogDisplayItem> CreateAsync(string filePath) => File.Exists(filePath) ? CSVLogDisplayItem.ReadAsync(filePath) : Task.FromResult<CSVLogDisplayItem>(null);
 
     public Task DeleteLogFileAsync(string filePath)
     {

@@ -1,4 +1,5 @@
 using System.Globalization;
+using WelmeBex.Utilities.Results;
 
 namespace WelmeBex.Utilities.Logging.Csv;
 
@@ -10,14 +11,38 @@ public class CSVLogDisplayItem
 {
     private readonly List<CsvFileLoggerItem> items;
 
-    private CSVLogDisplayItem(string filePath, List<CsvFileLoggerItem> items, int samplesCount)
+    private CSVLogDisplayItem(string filePath, List<CsvFileLoggerItem> items, int samplesCount, string sessionDuration, Dictionary<string, IEnumerable<ValueUnitResult>> pidRows)
     {
         FilePath = filePath;
         this.items = items;
         SamplesCount = samplesCount;
+        SessionDuration = sessionDuration;
+        PidRows = pidRows;
     }
 
     public string FilePath { get; }
+
+    /// <summary>
+    /// The log's name, the full path of its file, by which it is opened and deleted.
+    /// </summary>
+    public string LogName => FilePath;
+
+    public FileInfo FileInfo => new(FilePath);
+
+    /// <summary>
+    /// The start of the session, from the file's name (yyyy-MM-dd_HH-mm-ss, local time), round-trip formatted; null when the name holds none.
+    /// </summary>
+    public string StartTime => DateTime.TryParseExact(Path.GetFileNameWithoutExtension(FilePath), "yyyy-MM-dd_HH-mm-ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var start) ? start.ToString("o", CultureInfo.InvariantCulture) : null;
+
+    /// <summary>
+    /// The time of the last line, as a time span (c format).
+    /// </summary>
+    public string SessionDuration { get; }
+
+    /// <summary>
+    /// Each column's values, line by line, under the column's name.
+    /// </summary>
+    public IReadOnlyDictionary<string, IEnumerable<ValueUnitResult>> PidRows { get; }
 
     public string FileName => Path.GetFileName(FilePath);
 
@@ -47,7 +72,10 @@ public class CSVLogDisplayItem
         var last = lines.Length > 1 ? CsvLine.Split(lines[^1]) : [];
 
         var items = header.Skip(1).Select((name, index) => new CsvFileLoggerItem(name, index + 1 < last.Length ? last[index + 1] : string.Empty)).ToList();
-        return new CSVLogDisplayItem(filePath, items, Math.Max(0, lines.Length - 1));
+        var rows = lines.Skip(1).Select(CsvLine.Split).ToArray();
+        var pidRows = header.Select((name, column) => (name, column)).Skip(1).ToDictionary(c => c.name, c => (IEnumerable<ValueUnitResult>)rows.Select(row => new ValueUnitResult(c.column < row.Length ? row[c.column] : string.Empty)).ToArray());
+        var duration = last.Length > 0 && double.TryParse(last[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) ? TimeSpan.FromSeconds(seconds).ToString("c", CultureInfo.InvariantCulture) : null;
+        return new CSVLogDisplayItem(filePath, items, Math.Max(0, lines.Length - 1), duration, pidRows);
     }
 }
 
