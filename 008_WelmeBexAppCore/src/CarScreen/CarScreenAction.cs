@@ -1,4 +1,4 @@
-using WelmeBex.Utilities.Actions;
+using UserInitiatedAction = WelmeBex.Dashboards.Gauges.PushButtonAction;
 
 namespace WelmeBex.AppCore.CarScreen;
 
