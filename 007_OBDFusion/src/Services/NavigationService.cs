@@ -45,6 +45,8 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     public Type? CurrentPageType => Navigation.NavigationStack.LastOrDefault()?.GetType();
 
+    public DateTime ViewLastAppearedDateTimeUtc { get; private set; }
+
     public Task PushAsync(Type pageType) =>
         MainThread.InvokeOnMainThreadAsync(() => Navigation.PushAsync((Page)ActivatorUtilities.GetServiceOrCreateInstance(serviceProvider, pageType)));
 
@@ -52,6 +54,17 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     /// The app has no routes of its own: every route returns to the root page.
     /// </summary>
     public Task NavigateToAsync(string route) => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopToRootAsync());
+
+    /// <summary>
+    /// The view model's page stands under OBDFusion.Pages as the view model under WelmeBex.Mvvm.ViewModels.
+    /// </summary>
+    public Task NavigateToAsync<TViewModel>() => openAsync(typeof(TViewModel).FullName!["WelmeBex.Mvvm.ViewModels.".Length..].Replace("ViewModel", "Page"), false);
+
+    public Task<string?> DisplayInputBoxAsync(string title, string message, string accept, string cancel, string? initialValue) =>
+        MainThread.InvokeOnMainThreadAsync(() => Application.Current!.Windows[0].Page!.DisplayPromptAsync(title, message, accept, cancel, initialValue: initialValue ?? string.Empty))!;
+
+    public Task DisplayAlert(string title, string message, string cancel) =>
+        MainThread.InvokeOnMainThreadAsync(() => Application.Current!.Windows[0].Page!.DisplayAlertAsync(title, message, cancel));
 
     public Task PopAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopAsync());
 
@@ -103,6 +116,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
         Type pageType = typeof(NavigationService).Assembly.GetType("OBDFusion.Pages." + pageName, throwOnError: true)!;
         var page = (Page)ActivatorUtilities.CreateInstance(serviceProvider, pageType, arguments);
         await (modal ? Navigation.PushModalAsync(page) : Navigation.PushAsync(page));
+        ViewLastAppearedDateTimeUtc = DateTime.UtcNow;
         return page;
     });
 

@@ -17,6 +17,23 @@ public static class ErrorServiceExtensions
         }
     }
 
+    /// <summary>
+    /// Runs the action; an error it throws is shown. False when it threw.
+    /// </summary>
+    public static async Task<bool> RunAndShowErrorsAsync(this IErrorService errorService, Func<Task> action)
+    {
+        try
+        {
+            await action();
+            return true;
+        }
+        catch (Exception ex)
+        {
+            await errorService.ShowError(ex);
+            return false;
+        }
+    }
+
     public static Task InvokeActionAsync(this IErrorService errorService, Action action, string context)
         => errorService.InvokeActionAsync(() =>
         {

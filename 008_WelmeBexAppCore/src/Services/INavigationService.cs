@@ -29,6 +29,18 @@ public interface INavigationService
     Task NavigateToAsync(string route);
 
     /// <summary>
+    /// Opens the page of the view model.
+    /// </summary>
+    Task NavigateToAsync<TViewModel>();
+
+    /// <summary>
+    /// Asks for a text; null when cancelled.
+    /// </summary>
+    Task<string?> DisplayInputBoxAsync(string title, string message, string accept, string cancel, string? initialValue);
+
+    Task DisplayAlert(string title, string message, string cancel);
+
+    /// <summary>
     /// Pops the modal asynchronous.
     /// </summary>
     /// <returns></returns>
@@ -65,6 +77,11 @@ public interface INavigationService
     /// The type of the page on top of the navigation stack, if any.
     /// </summary>
     Type? CurrentPageType { get; }
+
+    /// <summary>
+    /// When a page was last opened (UTC).
+    /// </summary>
+    DateTime ViewLastAppearedDateTimeUtc { get; }
 
     /// <summary>
     /// Shows the licence agreement; accepting it runs <paramref name="accepted"/>.

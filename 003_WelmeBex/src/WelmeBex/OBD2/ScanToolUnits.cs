@@ -18,7 +18,7 @@ namespace WelmeBex.OBD2
         public UnitSystem UnitSystem
         {
             get { return unitSystem; }
-            set { unitSystem = value; }
+            set { unitSystem = value; ScanTool.OnUnitSystemChanged(value); }
         }
     }
 }

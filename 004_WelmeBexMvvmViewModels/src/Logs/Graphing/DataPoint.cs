@@ -17,6 +17,11 @@ public class DataPoint
 
     #region Properties - Public
 
+    /// <summary>
+    /// No point: what a series reports when it removed none.
+    /// </summary>
+    public static DataPoint None { get; } = new(double.NaN, double.NaN);
+
     public double X { get; }
     public double Y { get; }
 

@@ -46,7 +46,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
         /// <param name="navigationService">The navigation service</param>
         /// <param name="errorService">The error service to be used by the base class</param>
         public GraphConfigurationViewModel(IFilePathService filePathService, INavigationService navigationService, IErrorService errorService)
-            : base(navigationService, errorService)
+            : base()
         {
             this.filePathService = filePathService;
             this.navigationService = navigationService;
@@ -62,38 +62,38 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
         /// </summary>
         [Required]
         [Range(MinTimeWindow, MaxTimeWindow, ErrorMessageResourceType = typeof(Properties.StringResources), ErrorMessageResourceName = nameof(Properties.StringResources.MinOrMaxValueInvalid))]
-        public string TimeWindow { set => SetProperty(ref timeWindow, value, graphConfiguration, (t, v) => t.TimeWindow = v); }
+        public string TimeWindow { get => timeWindow; set => SetProperty(ref timeWindow, value, graphConfiguration, (t, v) => t.TimeWindow = v); }
         /// <summary>
         /// Determines if the legend should be display or not. It will only be displayed
         /// for graphs with more than one PID on them.
         /// </summary>
-        public bool DisplayLegend { set => SetProperty(ref displayLegend, value, graphConfiguration, (t, v) => t.DisplayLegend = v); }
+        public bool DisplayLegend { get => displayLegend; set => SetProperty(ref displayLegend, value, graphConfiguration, (t, v) => t.DisplayLegend = v); }
         /// <summary>
         /// Determines if the X axis labels should be displayed or not
         /// </summary>
-        public bool DisplayXAxisLabels { set => SetProperty(ref displayXAxisLabels, value, graphConfiguration, (t, v) => t.DisplayXAxisLabels = v); }
+        public bool DisplayXAxisLabels { get => displayXAxisLabels; set => SetProperty(ref displayXAxisLabels, value, graphConfiguration, (t, v) => t.DisplayXAxisLabels = v); }
         /// <summary>
         /// Determines if the Y axis labels should be displayed or not
         /// </summary>
-        public bool DisplayYAxisLabels { set => SetProperty(ref displayYAxisLabels, value, graphConfiguration, (t, v) => t.DisplayYAxisLabels = v); }
+        public bool DisplayYAxisLabels { get => displayYAxisLabels; set => SetProperty(ref displayYAxisLabels, value, graphConfiguration, (t, v) => t.DisplayYAxisLabels = v); }
         /// <summary>
         /// Sets the font sitze of the axis titles.
         /// Constrains the allowable values based on a range. Also only allows 2 digits after the decimal point.
         /// </summary>
         [Range(GraphConfiguration.MinFontSize, GraphConfiguration.MaxFontSize, ErrorMessageResourceType = typeof(Properties.StringResources), ErrorMessageResourceName = nameof(Properties.StringResources.MinOrMaxValueInvalid))]
-        public string AxisTitleFontSize { set => SetProperty(ref axisTitleFontSize, value, graphConfiguration, (t, v) => t.AxisTitleFontSize = v, true, FontSizeMaxNumberOfDecimalPlaces); }
+        public string AxisTitleFontSize { get => axisTitleFontSize; set => SetProperty(ref axisTitleFontSize, value, graphConfiguration, (t, v) => t.AxisTitleFontSize = v, true, FontSizeMaxNumberOfDecimalPlaces); }
         /// <summary>
         /// Sets the font sitze of the axis numeric labels.
         /// Constrains the allowable values based on a range. Also only allows 2 digits after the decimal point.
         /// </summary>
         [Range(GraphConfiguration.MinFontSize, GraphConfiguration.MaxFontSize, ErrorMessageResourceType = typeof(Properties.StringResources), ErrorMessageResourceName = nameof(Properties.StringResources.MinOrMaxValueInvalid))]
-        public string AxisNumberLabelsFontSize { set => SetProperty(ref axisNumberLabelsFontSize, value, graphConfiguration, (t, v) => t.AxisNumberLabelsFontSize = v, true, FontSizeMaxNumberOfDecimalPlaces); }
+        public string AxisNumberLabelsFontSize { get => axisNumberLabelsFontSize; set => SetProperty(ref axisNumberLabelsFontSize, value, graphConfiguration, (t, v) => t.AxisNumberLabelsFontSize = v, true, FontSizeMaxNumberOfDecimalPlaces); }
         /// <summary>
         /// Sets the font sitze of the legend labels.
         /// Constrains the allowable values based on a range. Also only allows 2 digits after the decimal point.
         /// </summary>
         [Range(GraphConfiguration.MinFontSize, GraphConfiguration.MaxFontSize, ErrorMessageResourceType = typeof(Properties.StringResources), ErrorMessageResourceName = nameof(Properties.StringResources.MinOrMaxValueInvalid))]
-        public string LegendLabelFontSize { set => SetProperty(ref legendLabelFontSize, value, graphConfiguration, (t, v) => t.LegendLabelFontSize = v, true, FontSizeMaxNumberOfDecimalPlaces); }
+        public string LegendLabelFontSize { get => legendLabelFontSize; set => SetProperty(ref legendLabelFontSize, value, graphConfiguration, (t, v) => t.LegendLabelFontSize = v, true, FontSizeMaxNumberOfDecimalPlaces); }
         /// <summary>
         /// Options for the number of rows that can be selected from the UI selection
         /// </summary>
@@ -105,20 +105,20 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
         /// <summary>
         /// Sets the number of rows for the graph layout
         /// </summary>
-        public int NumberOfRows { set => SetProperty(ref numberOfRows, value, graphConfiguration, (t, v) => t.GraphLayout.NumberOfRows = v); }
+        public int NumberOfRows { get => numberOfRows; set => SetProperty(ref numberOfRows, value, graphConfiguration, (t, v) => t.GraphLayout.NumberOfRows = v); }
         /// <summary>
         /// Sets the number of columnss for the graph layout
         /// </summary>
-        public int NumberOfColumns { set => SetProperty(ref numberOfColumns, value, graphConfiguration, (t, v) => t.GraphLayout.NumberOfColumns = v); }
+        public int NumberOfColumns { get => numberOfColumns; set => SetProperty(ref numberOfColumns, value, graphConfiguration, (t, v) => t.GraphLayout.NumberOfColumns = v); }
         /// <summary>
         /// Changes are applied only when something was edited and every validated property passes,
         /// so an untouched dialog skips validation and a failing field blocks saving.
         /// </summary>
-        private bool ShouldApplyChanges => changeTracker.FieldsAndPropertiesChanged && ValidateAllPropertiesAndTrack();
+        private bool ShouldApplyChanges => changeTracker.ChangesMade && ValidateAllPropertiesAndTrack();
         /// <summary>
         /// Indicates if the graph layout has required a refresh
         /// </summary>
-        public bool GraphLayoutRefreshRequired { set => graphLayoutRefreshRequired = value; }
+        public bool GraphLayoutRefreshRequired { get => graphLayoutRefreshRequired; set => graphLayoutRefreshRequired = value; }
         /// <summary>
         /// Sets the configuration for the <see cref="GraphConfigurationViewModel"/>
         /// </summary>
@@ -205,10 +205,51 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
             // before any subscriber closes the view.
             await GraphConfiguration.SaveAsync(graphSettings.GetGraphFilePath(filePathService, FilePathDirectory.GraphingFull));
             if (CloseRequested != null)
-                await CloseRequested(this);
+                await CloseRequested.InvokeAsync(this);
+        }
+
+        public Task CloseAsync() => CancelAsync();
+
+        /// <summary>
+        /// Any property set outside a reset counts as a change.
+        /// </summary>
+        protected override void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            changeTracker.SetChanged(true);
         }
 
         #region Private Methods
+        static readonly int[] column2Sequence = [1, 2];
+
+        /// <summary>
+        /// Fills the fields from the configuration; this counts as no change.
+        /// </summary>
+        void ResetProperties(GraphConfiguration configuration)
+        {
+            changeTracker.Pause();
+            TimeWindow = configuration.TimeWindow.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            DisplayLegend = configuration.DisplayLegend;
+            DisplayXAxisLabels = configuration.DisplayXAxisLabels;
+            DisplayYAxisLabels = configuration.DisplayYAxisLabels;
+            AxisTitleFontSize = configuration.AxisTitleFontSize.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            AxisNumberLabelsFontSize = configuration.AxisNumberLabelsFontSize.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            LegendLabelFontSize = configuration.LegendLabelFontSize.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            NumberOfRows = configuration.GraphLayout.NumberOfRows;
+            NumberOfColumns = configuration.GraphLayout.NumberOfColumns;
+            changeTracker.Resume();
+        }
+
+        /// <summary>
+        /// Shows the configuration as it now is, and redraws the layout.
+        /// </summary>
+        Task OnResetRequested()
+        {
+            ResetProperties(graphConfiguration);
+            GraphLayoutRefreshRequired = true;
+            return Task.CompletedTask;
+        }
+
         /// <summary>
         /// Moves a graph item from one graph to another
         /// </summary>
@@ -291,7 +332,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
             {
                 // The modal dialog edits graphConfiguration for this key, and its bool result
                 // reports whether the graph was deleted.
-                var wasDeleted = await navigationService.ShowPageModallyAsync<LogSettings.DashboardConfigurationDialog, LogSettings.DashboardConfigurationViewModel, EditGraphViewModel, bool, GraphConfiguration>(graphConfiguration, (model, graphConfiguration) => model.EditGraphViewModel.SetGraphConfiguration(graphConfiguration, graphKey));
+                var wasDeleted = await navigationService.Log.OpenEditGraphAsync(graphConfiguration, graphNumber);
                 if (wasDeleted)
                 {
                     // After a deletion the view model resets on the main thread. Any error is

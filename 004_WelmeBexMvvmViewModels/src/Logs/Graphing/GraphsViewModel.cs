@@ -4,15 +4,12 @@ using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using WelmeBex.AppCore.Interfaces;
-using WelmeBex.AppCore.Interfaces.NavigationData;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.Graphing;
 using WelmeBex.OBD2;
-using WelmeBex.OBD2.Events;
 using WelmeBex.OBD2.Filter;
 using WelmeBex.OBD2.Parameters;
-using WelmeBex.OBD2.Parameters.Services;
 using WelmeBex.Resources;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging;
@@ -66,7 +63,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
         pidMonitor.NewPIDResponseArrived += PIDMonitor_NewPIDResponseArrived;
     }
 
-    private static GraphItem[] DefaultGraphItems { get; } = [new GraphItem(PIDs.EngineRPM, RGraphColor.Red)];
+    private static GraphItem[] DefaultGraphItems { get; } = [new GraphItem(PID.SAE.EngineRPM, RGraphColor.Red)];
 
     private bool IsCollecting => pidMonitor.PollingState == PollingMode.RealTimeCollection;
     private bool CanStartGraphing => !IsCollecting;
@@ -93,7 +90,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
         }
     }
 
-    public PID[] RequiredPIDs { get; } = [];
+    public PID[] RequiredPIDs { get; private set; } = [];
 
     public event EventHandler? RequiredPIDsChanged;
 
@@ -127,11 +124,11 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
         // The renderer is copied to a local so that a SetRenderer call made before the main-thread
         // callback runs does not change which renderer is used.
         var graph = graphRenderer;
-        if (graph != null) mainThreadService.RunOnMainThread(() => graph.RequestRender());
+        if (graph != null) mainThreadService.BeginInvokeOnMainThread(() => graph.NotifyFrameComplete());
     }
     private void PIDMonitor_NewPIDResponseArrived(object sender, PIDResponseEventArgs e)
     {
-        PIDResponseDescriptor response = new(e.Response);
+        PIDResponseDescriptor response = new(e.PIDResponse);
         // A response whose value cannot be shown in the current unit system asks the scan tool to
         // choose units automatically. Responses that are empty or malformed are dropped quietly.
         switch (DataPointGraphDataSource.TryCreate(PIDDataSource.Preferred, response, scanTool.UnitSystem, out var pidDataSource))
@@ -151,7 +148,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
             // Any other result, including an unknown one, throws because a PID that cannot supply
             // data points should never be requested for graphing.
             default:
-                throw new InvalidOperationException($"PID {response.PID.MetadataName} is not a PIDDataPoint and cannot be added to the graph.");
+                throw new InvalidOperationException($"PID {response.PID.Name} is not a PIDDataPoint and cannot be added to the graph.");
         }
     }
 
@@ -161,8 +158,52 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
     /// </summary>
     private void HandleCollectionTypeChanged(object? sender, EventArgs e) => graphSettingsOutOfDate = !IsCollecting;
 
+    /// <summary>
+    /// Builds the graph of the settings' items (the default ones when none are set), a series for
+    /// each enabled item, and asks for their PIDs; while collecting, the rebuild waits until it stops.
+    /// </summary>
+    private void constructGraphConfiguration()
+    {
+        if (IsCollecting)
+        {
+            graphSettingsOutOfDate = true;
+            return;
+        }
+        isApplyingGraphConfiguration = true;
+        var configuration = new GraphConfiguration { Graphs = [new Graph { GraphItems = graphSettings.GraphItems.Length == 0 ? DefaultGraphItems : graphSettings.GraphItems }] };
+        var enabledItems = configuration.GraphItems.Where(item => item.IsEnabled).ToArray();
+        foreach (var item in enabledItems)
+            configuration.Graph.AddSeries(item.PidName, new SeriesGraphDataSource(mainThreadService));
+        graphConfiguration = configuration;
+        RequiredPIDs = enabledItems.Select(item => item.PID).Distinct().ToArray();
+        isApplyingGraphConfiguration = false;
+        OnRequiredPIDsChanged(EventArgs.Empty);
+    }
+
+    private Task ensureGraphConfigurationMatchesPIDs()
+    {
+        if (graphConfiguration == null || graphSettingsOutOfDate)
+        {
+            graphSettingsOutOfDate = false;
+            constructGraphConfiguration();
+        }
+        return Task.CompletedTask;
+    }
+
+    public Task OnPageAppearingAsync() => ensureGraphConfigurationMatchesPIDs();
+
+    public async Task OnPageDisappearingAsync()
+    {
+        if (IsCollecting)
+            await StopCommand.ExecuteAsync(null);
+    }
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync() => Task.CompletedTask;
+
     [ExcludeFromCodeCoverage, RelayCommand(CanExecute = nameof(CanStartGraphing))]
-    private async Task start()
+    private async Task Start()
     {
         // The configuration has to match the PIDs before polling starts, because the monitor reads
         // RequiredPIDs from this instance when it starts.
@@ -171,14 +212,14 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
         notifyStartStopStateChanged();
     }
     [ExcludeFromCodeCoverage, RelayCommand(CanExecute = nameof(CanStopGraphing))]
-    private async Task stop()
+    private async Task Stop()
     {
         await pidMonitor.StopAsync();
         notifyStartStopStateChanged();
     }
 
     [ExcludeFromCodeCoverage, RelayCommand(CanExecute = nameof(CanConfigureGraphs))]
-    private async Task showMenu() => await navigationService.NavigateToAsync<GraphConfigurationViewModel>();
+    private async Task ShowMenu() => await navigationService.NavigateToAsync<GraphConfigurationViewModel>();
 }
 
 /// <summary>

@@ -36,3 +36,11 @@ public enum DirectoryIds
 }
 
 public record DirectoryPath(string AbsolutePath);
+
+/// <summary>
+/// The folders of the files the app saves.
+/// </summary>
+public enum FilePathDirectory
+{
+    GraphingFull,
+}

@@ -14,4 +14,10 @@ public enum SettingsImportedType
 /// <summary>
 /// Sent when settings have been imported; the value tells what was imported.
 /// </summary>
-public class SettingsImportedMessage(SettingsImportedType value) : ValueChangedMessage<SettingsImportedType>(value);
+public class SettingsImportedMessage(SettingsImportedType value) : ValueChangedMessage<SettingsImportedType>(value)
+{
+    /// <summary>
+    /// The graph settings imported with them.
+    /// </summary>
+    public WelmeBex.Graphing.GraphSettings GraphSettings { get; init; } = WelmeBex.Graphing.GraphSettings.Default;
+}

@@ -25,10 +25,39 @@ namespace WelmeBex.OBD2.Filter
         #endregion
 
         #region Constructors
+        /// <summary>
+        /// The tap count is taken down to a power of two (at least one).
+        /// </summary>
+        public FIRFilterSingle(int numberOfTaps = 4, bool equalizeOutput = true)
+        {
+            syncLock = new object();
+            this.numberOfTaps = NearestPowerOfTwo(numberOfTaps);
+            this.equalizeOutput = equalizeOutput;
+            data = new Queue<float>(this.numberOfTaps);
+        }
         #endregion
 
         #region Methods
-
+        /// <summary>
+        /// Adds the sample and returns the mean of the latest NumberOfTaps samples.
+        /// </summary>
+        public float Filter(double input)
+        {
+            lock (syncLock)
+            {
+                Insert((float)input);
+                while (data.Count > numberOfTaps)
+                {
+                    data.Dequeue();
+                }
+                foreach (float sample in data)
+                {
+                    filterOutput += sample;
+                }
+                filterOutput /= data.Count;
+                return filterOutput;
+            }
+        }
         #endregion
 
 
