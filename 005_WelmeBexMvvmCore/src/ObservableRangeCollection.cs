@@ -18,6 +18,8 @@ namespace WelmeBex.Mvvm.Core
 		{
 		}
 
+		public bool IsNotEmpty => Count > 0;
+
 		public void AddRange(IEnumerable<T> items)
 		{
 			CheckReentrancy();

@@ -36,6 +36,12 @@ public static partial class Strings
     public static string General_Yes => "Yes";
 
     public static string LogFilesViewModel_Title => "Logs";
+
+    public static string Logs_Graphing_EditGraphEntityName => "Graph";
+
+    public static string Logs_Graphing_EditGraphDeleteGraphItemTitle => "Delete Graph Item";
+
+    public static string Logs_Graphing_EditGraphDeleteGraphItemMessage => "Delete {0} from the graph?";
 }
 
 /// <summary>

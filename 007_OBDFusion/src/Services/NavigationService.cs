@@ -162,7 +162,16 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task OpenQuarterMileDetailsAsync(QuarterMileResults results) => openAsync("Performance.QuarterMileDetailsPage", false, results);
 
     public Task<bool> OpenLogFileDetailsAsync(CSVLogDisplayItem csvLogDisplayItem) => openForResultAsync<bool>("Logs.LogFileDetailsPage", csvLogDisplayItem);
-    public Task<bool> OpenEditGraphAsync(GraphConfiguration graphConfiguration, int graphNumber) => openForResultAsync<bool>("Logs.EditGraphPage", graphConfiguration, graphNumber);
+    /// <summary>
+    /// The editor changes the configuration's graph in place; it deletes no graph, so false.
+    /// </summary>
+    public async Task<bool> OpenEditGraphAsync(GraphConfiguration graphConfiguration, int graphNumber)
+    {
+        var editor = serviceProvider.GetRequiredService<WelmeBex.Mvvm.ViewModels.Logs.Graphing.EditGraphViewModel>();
+        editor.SetGraphConfiguration(graphConfiguration, graphNumber);
+        await openUntilClosedAsync("Logs.EditGraphPage", editor);
+        return false;
+    }
 
     public Task OpenTestResults(string title, List<DiagnosticTestResultRowGroup> groupedRows) => openAsync("Monitors.TestResultsPage", false, title, groupedRows);
     public Task OpenPIDResults(List<PIDNameValueRow> rows) => openAsync("Monitors.PIDResultsPage", false, rows);

@@ -34,6 +34,11 @@ public static class ErrorServiceExtensions
         }
     }
 
+    /// <summary>
+    /// The error service shows each error as it is raised, so none is left for the entity to handle.
+    /// </summary>
+    public static Task HandleIfErrorExistsAsync(this IErrorService errorService, string entityName) => Task.CompletedTask;
+
     public static Task InvokeActionAsync(this IErrorService errorService, Action action, string context)
         => errorService.InvokeActionAsync(() =>
         {

@@ -17,10 +17,11 @@ public partial class AxisScalingViewModel(GraphItem graphItem, UnitSystem unitSy
     private string axisMaximum = graphItem.AxisMaximum is null ? "?" : graphItem.AxisMaximum.Value.ToString();
 
     public AxisScalingType AxisScalingType => graphItem.AxisScalingType;
-    public bool IsAutomatic { set => SetAxisScalingType(value); }
-    public bool IsManual { set => SetAxisScalingType(!value); }
+    public bool IsAutomatic { get => AxisScalingType == AxisScalingType.Automatic; set => SetAxisScalingType(value); }
+    public bool IsManual { get => AxisScalingType == AxisScalingType.Manual; set => SetAxisScalingType(!value); }
     public string AxisMinimum
     {
+        get => axisMinimum;
         set
         {
             // The text is kept even while scaling is automatic, but only written to the graph item
@@ -32,6 +33,7 @@ public partial class AxisScalingViewModel(GraphItem graphItem, UnitSystem unitSy
 
     public string AxisMaximum
     {
+        get => axisMaximum;
         set
         {
             SetProperty(ref axisMaximum, value, true);
@@ -44,15 +46,15 @@ public partial class AxisScalingViewModel(GraphItem graphItem, UnitSystem unitSy
     {
         // With no range, or a range of 0 to 0, there is nothing to pad, so a plain 0 to 1 axis is
         // offered.
-        if (graphItem.Range is null or { ValueLow: 0.0, ValueHigh: 0.0 })
+        if (graphItem.Range is null or { Min: 0.0, Max: 0.0 })
         {
             AxisMinimum = "0";
             AxisMaximum = "1";
             return;
         }
 
-        double min = graphItem.Range.ValueLow;
-        double max = graphItem.Range.ValueHigh;
+        double min = graphItem.Range.Min;
+        double max = graphItem.Range.Max;
         // Pads each end by a twentieth of the span outward from zero; for example 10 to 30 gives
         // an increment of 1 and suggests 9 to 31.
         double increment = (max - min) / 20.0;

@@ -6,7 +6,7 @@ using WelmeBex.Graphing;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2.Units;
-using WelmeBex.Resources;
+using WelmeBex.Resources.Resx;
 
 namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing;
 
@@ -33,14 +33,52 @@ public partial class EditGraphViewModel : ObservableViewModel
         this.dialogService = dialogService;
         this.loggableItemSupportService = loggableItemSupportService;
         this.errorService = errorService;
-        graphConfiguration = new GraphConfiguration(SortOrder.Descending, string.Empty, Colors.Orange);
+        graphConfiguration = new GraphConfiguration();
         graphItems = [];
     }
 
+    private string EntityName { get; }
     public bool ChangesMade { get; }
     public ObservableRangeCollection<GraphItemViewModel> GraphItems => graphItems;
     public bool IsNotEmpty => graphItems.IsNotEmpty;
     public int MaximumNumberOfGraphItems { set => maximumNumberOfGraphItems = value; }
+
+    /// <summary>
+    /// Every item of the configuration, once a PID; Selected when it is on the graph edited.
+    /// </summary>
+    public List<GraphItemViewModel> AvailableGraphItems { get; } = [];
+
+    /// <summary>
+    /// Edits the graph of that number of the configuration.
+    /// </summary>
+    public void SetGraphConfiguration(GraphConfiguration configuration, int graphNumber)
+    {
+        graphConfiguration = configuration;
+        this.graphNumber = graphNumber;
+        var unitSystem = unitSystemProvider.UnitSystem;
+        var onGraph = configuration.Graphs[graphNumber].GraphItems;
+        AvailableGraphItems.Clear();
+        foreach (var item in configuration.GraphItems.DistinctBy(item => item.PidName))
+        {
+            var graphItemViewModel = GraphItemViewModel.Create(item, unitSystem, graphNumber);
+            graphItemViewModel.Selected = onGraph.Any(onGraphItem => onGraphItem.PidName == item.PidName);
+            AvailableGraphItems.Add(graphItemViewModel);
+        }
+    }
+
+    /// <summary>
+    /// Puts the item on the graph edited, or takes it off.
+    /// </summary>
+    [RelayCommand]
+    private void SelectGraphItem(GraphItemViewModel graphItemViewModel)
+    {
+        graphItemViewModel.Selected = !graphItemViewModel.Selected;
+        var graph = graphConfiguration.Graphs[graphNumber];
+        graphConfiguration.Graphs[graphNumber] = graph with
+        {
+            GraphItems = graphItemViewModel.Selected ? [.. graph.GraphItems, graphItemViewModel.GraphItem] : graph.GraphItems.Where(item => item.PidName != graphItemViewModel.PidName).ToArray()
+        };
+    }
 
     /// <summary>
     /// Gets whether or not new <see cref="GraphItemViewModel">GraphItems</see> can be added.
@@ -84,7 +122,7 @@ public partial class EditGraphViewModel : ObservableViewModel
             if (graphItemViewModel is not null)
             {
                 // The dialog defaults to No, so dismissing it keeps the item.
-                bool deleteItem = await dialogService.DisplayConfirmationAsync(Strings.Logs_Graphing_EditGraphDeleteGraphItemTitle, string.Format(Strings.Logs_Graphing_EditGraphDeleteGraphItemMessage, graphItemViewModel.FormalName), IAsyncDialogService.Response.No);
+                bool deleteItem = await dialogService.DisplayYesNoAlert(Strings.Logs_Graphing_EditGraphDeleteGraphItemTitle, string.Format(Strings.Logs_Graphing_EditGraphDeleteGraphItemMessage, graphItemViewModel.DisplayName));
                 if (deleteItem)
                 {
                     await errorService.HandleIfErrorExistsAsync(EntityName);
@@ -102,14 +140,14 @@ public partial class EditGraphViewModel : ObservableViewModel
         if (IsNotBusy)
         {
             IsBusy = true;
-            var pid = await loggableItemSupportService.SelectPidAsync(Strings.Logs_Graphing_EditGraphSelectGraphItemDialogTitle);
+            var pid = (await dialogService.DisplayLoggableItemSelector(true, LoggableItemSelectionOptions.Default, _ => false)) is { ShouldApplyChanges: true, SelectedItem: { } item } ? item.PID : null;
             // Nothing changes unless a PID is picked and its loggable item is a GraphItem;
             // cancelling leaves the row as it was.
-            if (pid is OBD2.Parameters.PID chosenPid && (await loggableItemSupportService.CreateLoggableItemFromPIDAsync(chosenPid, Strings.Logs_Graphing_EditGraphUserDefinedDisplayNameTitle)).Item is GraphItem graphItem)
+            if (pid is OBD2.Parameters.PID chosenPid && new GraphItem(chosenPid, RGraphColor.Red) is GraphItem graphItem)
             {
                 // The item keeps its own graph number, not the one currently set on this view
                 // model.
-                graphItemViewModel!.Value = GraphItemViewModel.Create(graphItem, unitSystemProvider.UnitSystem, graphItemViewModel.GraphNumber);
+                graphItems[graphItems.IndexOf(graphItemViewModel!)] = GraphItemViewModel.Create(graphItem, unitSystemProvider.UnitSystem, graphItemViewModel.GraphNumber);
                 await errorService.HandleIfErrorExistsAsync(EntityName);
             }
             IsBusy = false;

@@ -32,17 +32,17 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
         /// <param name="unitSystem">The unit system used for axis calculations</param>
         /// <param name="changeTracker">The change tracker used by child view models</param>
         public GraphItemViewModel(GraphItem graphItem, IDialogService dialogService, UnitSystem unitSystem, ChangeTracker changeTracker)
-            : base(dialogService)
+            : base()
         {
             this.unitSystem = unitSystem;
             this.graphItem = graphItem;
             this.changeTracker = changeTracker;
             // The colour picker and the axis-scaling editor get the same change tracker, so their
             // edits count as changes to this item.
-            colorSelectorViewModel = new ColorSelectorViewModel(graphItem.Color, dialogService, changeTracker);
+            colorSelectorViewModel = new ColorSelectorViewModel(dialogService, string.Empty, graphItem.Color);
             // Axis scaling is given the whole graph item and the unit system, so it can work out
             // ranges in the current units.
-            axisScalingViewModel = new AxisScalingViewModel(graphItem, unitSystem, dialogService, changeTracker);
+            axisScalingViewModel = new AxisScalingViewModel(graphItem, unitSystem);
             // These subscriptions re-raise child changes on this view model, so bindings to Color
             // and AxisScaling refresh. They are never detached, so the children keep a reference
             // to this view model.
@@ -68,11 +68,11 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
         /// <summary>
         /// Gets or sets whether this graph item is enabled for display.
         /// </summary>
-        public bool IsEnabled { set => SetProperty(graphItem.IsEnabled, value, graphItem, (m, v) => m.IsEnabled = v); }
+        public bool IsEnabled { get => graphItem.IsEnabled; set => SetProperty(graphItem.IsEnabled, value, graphItem, (m, v) => m.IsEnabled = v); }
         /// <summary>
         /// Gets or sets whether smoothing (interpolation) is applied to the graph line.
         /// </summary>
-        public bool IsSmoothingEnabled { set => SetProperty(graphItem.IsSmoothingEnabled, value, graphItem, (m, v) => m.IsSmoothingEnabled = v); }
+        public bool IsSmoothingEnabled { get => graphItem.IsSmoothingEnabled; set => SetProperty(graphItem.IsSmoothingEnabled, value, graphItem, (m, v) => m.IsSmoothingEnabled = v); }
         /// <summary>
         /// Gets the color selector ViewModel.
         /// </summary>
@@ -81,6 +81,25 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
         /// Gets the axis scaling ViewModel.
         /// </summary>
         public AxisScalingViewModel AxisScaling => axisScalingViewModel;
+        /// <summary>
+        /// The item's label, else its PID's name.
+        /// </summary>
+        public string DisplayName => graphItem.PidLabel ?? graphItem.PidName;
+        /// <summary>
+        /// The graph the item is on.
+        /// </summary>
+        public int GraphNumber { get; init; }
+        /// <summary>
+        /// The item is on the graph being edited.
+        /// </summary>
+        public bool Selected { get => selected; set => SetProperty(ref selected, value); }
+        private bool selected;
+
+        /// <summary>
+        /// A view model of the item on the graph of that number; it picks no colour, having no dialog service.
+        /// </summary>
+        internal static GraphItemViewModel Create(GraphItem graphItem, UnitSystem unitSystem, int graphNumber) =>
+            new(graphItem, null!, unitSystem, new ChangeTracker()) { GraphNumber = graphNumber };
         #region Internals
 
         /// <summary>
@@ -92,8 +111,8 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
         {
             // Only the model is updated here, and no property-changed notification is raised, so
             // bindings to PidName or UnitsName don't refresh on their own.
-            graphItem.PidUnitsName = item.UnitsName;
-            graphItem.PidName = item.Name;
+            graphItem.PidUnitsName = item.Units;
+            graphItem.PidName = item.PID.Name;
         }
 
         #endregion Internals

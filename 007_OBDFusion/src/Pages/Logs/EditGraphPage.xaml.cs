@@ -1,4 +1,4 @@
-using WelmeBex.Core.Extensions;
+using OBDFusion.Views;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Logs.Graphing;
 
