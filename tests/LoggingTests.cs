@@ -1,3 +1,4 @@
+using WelmeBex.AppCore.Maps;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Logs;
 using WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
@@ -185,5 +186,39 @@ public class LoggingTests : IDisposable
         Assert.True(details.WasLogFileDeleted);
         Assert.False(details.DeleteCommand.CanExecute(null));
         Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    /// <summary>
+    /// A data log's details: its session's rows and PIDs read from its header, its GPS records
+    /// drawn as a route, and the file deleted once that is confirmed.
+    /// </summary>
+    [Fact]
+    public async Task DataLogDetailsShowTheSessionDrawItsRouteAndDeleteIt()
+    {
+        string gps(double latitude, double longitude) => Convert.ToHexString([.. BitConverter.GetBytes(latitude), .. BitConverter.GetBytes(longitude)]);
+        var path = Path.Combine(logDirectory, "trip.oct");
+        File.WriteAllLines(path, ["Start=2026-05-01T10:00:00.0000000Z", "End=2026-05-01T10:25:30.0000000Z", "Distance=16.0934", "PID=GPS Latitude", "PID=GPS Longitude", "",
+            $"0\tGPS Latitude\t48.1\t{gps(48.1, 11.5)}", "0\tGPS Longitude\t11.5\t00", $"1\tGPS Latitude\t48.2\t{gps(48.2, 11.6)}", "1\tGPS Longitude\t11.6\t00"]);
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
+        var viewModel = new DataLogFileDetailsViewModel(new Settings(logDirectory), dialogs, Answers.Of<IErrorService>());
+        var map = Answers.Of<IMapRenderer>();
+        Answers.For(map).Results[nameof(IMapRenderer.CreatePolyline)] = Answers.Of<IPolyline>();
+
+        await viewModel.InitializeAsync(path);
+        Assert.Equal("Log trip.oct", viewModel.Title);
+        Assert.Equal(["00:25:30", new DateTime(2026, 5, 1, 10, 0, 0, DateTimeKind.Utc).ToLocalTime().ToLongTimeString(), "16.1 km"], viewModel.FileDetails.Select(row => row.Details));
+        Assert.Equal(["GPS Latitude", "GPS Longitude"], viewModel.PIDs.Select(pid => pid.PIDNameMetadata));
+        Assert.True(await ((IMapLocationProvider)viewModel).LoadMapLocationsAsync(() => map));
+        Assert.Equal(2, Answers.For(map).Calls.Count(call => call.Name == nameof(IMapRenderer.AddPolyline)));
+        var centre = (WelmeBex.Utilities.Locations.Location)Answers.For(map).Calls.Last(call => call.Name == nameof(IMapRenderer.MoveToRegion)).Args[0]!;
+        Assert.Equal(new WelmeBex.OBD2.ECU.LatLon(48.2, 11.6), centre.LatLon);
+
+        Assert.False(viewModel.DeleteCommand.CanExecute(null));
+        viewModel.SetCanDelete(true);
+        await viewModel.DeleteCommand.ExecuteAsync(null);
+        Assert.False(File.Exists(path));
+        Assert.True(viewModel.WasLogFileDeleted);
+        Assert.Empty(viewModel.PIDs);
     }
 }

@@ -17,6 +17,10 @@ public record GpsPID(string PID, MeasurementType MeasurementType)
 public static class SupportedData
 {
     public static GpsPID GpsAltitudePID { get; } = new("GPS", MeasurementType.Metric);
+
+    public static GpsPID GpsLatitudePID { get; } = new("GPS Latitude", MeasurementType.Metric);
+
+    public static GpsPID GpsLongitudePID { get; } = new("GPS Longitude", MeasurementType.Metric);
 }
 
 public enum MeasurementType

@@ -127,7 +127,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             // metadata, so there is no file name to prompt with yet.
             if (this.dataLogFileMetadata is null) { return; }
 
-            var confirm = await this.dialogService.AlertAsync(string.Format(Localized.LogFilesDetails_DeleteFilePromptf, this.dataLogFileMetadata.FileName), Localized.LogFilesDetails_DeleteFileConfirm, Localized.Cancel);
+            var confirm = await this.dialogService.DisplayTwoButtonAlert(Localized.LogFilesDetails_DeleteFileConfirm, string.Format(Localized.LogFilesDetails_DeleteFilePromptf, this.dataLogFileMetadata.FileName), Localized.LogFilesDetails_DeleteFileConfirm, Localized.Cancel);
 
             if (confirm)
             {
@@ -138,12 +138,12 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 {
                     this.WasLogFileDeleted = true;
 
-                    await this.dialogService.DisplayAsync(string.Format(Localized.LogFilesDetails_DeleteFileDeleted, this.dataLogFileMetadata.FileName));
+                    await this.dialogService.DisplayToast(string.Format(Localized.LogFilesDetails_DeleteFileDeleted, this.dataLogFileMetadata.FileName));
 
                 }
                 else
                 {
-                    await this.dialogService.DisplayAsync(string.Format(Localized.LogFilesDetails_DeleteFileCannotBeDeleted, this.dataLogFileMetadata.FileName));
+                    await this.dialogService.DisplayToast(string.Format(Localized.LogFilesDetails_DeleteFileCannotBeDeleted, this.dataLogFileMetadata.FileName));
                 }
 
                 // Reloads from the same path so that WasLogFileDeleted and the metadata reflect
@@ -221,6 +221,8 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             // CanDelete may now return a different value.
             this.DeleteCommand.NotifyCanExecuteChanged();
         }
+
+        public Task CloseAsync() => this.CloseRequested?.InvokeAsync(this) ?? Task.CompletedTask;
 
         /// <summary>
         /// Populates the map renderer created by <paramref name="mapRendererFactory"/> with the location points read from the log file.

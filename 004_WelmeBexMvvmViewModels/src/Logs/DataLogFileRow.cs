@@ -29,6 +29,7 @@ public class DataLogFileRow : ObservableViewModel, ILogFileRow
 
     public string Name => name;
     public string Details => details;
+    public string FileName => metadata.FullFilePath;
     public bool IsInProgress => false;
 
     public bool IsPlaying

@@ -11,6 +11,10 @@ public static class Localized
 
     public static string LogFileDetails_StartTimeHeader => "Start Time";
 
+    public static string LogFileDetails_TitleFileName__ => "Log {0}";
+
+    public static string LogFileDetails_TravelDistanceHeader => "Distance";
+
     public static string LogFilesDetails_DeleteFileCannotBeDeleted => "{0} could not be deleted.";
 
     public static string LogFilesDetails_DeleteFileConfirm => "Delete";
@@ -24,4 +28,8 @@ public static class Localized
     public static string LogFilesDetails_OpenData => "Share Log";
 
     public static string LogFilesDetails_ShareLogMessage => "The log is a CSV file in the log folder; share it from the log list.";
+
+    public static string PolylineMap_ErrorNoLocationData => "The log holds no location data.";
+
+    public static string PolylineMap_ErrorNoMapRendererProvided => "No map to draw the route on.";
 }

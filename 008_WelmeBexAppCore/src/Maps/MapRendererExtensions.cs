@@ -1,4 +1,5 @@
 using WelmeBex.Core.Graphics;
+using WelmeBex.Utilities.Locations;
 
 namespace WelmeBex.AppCore.Maps;
 
@@ -17,4 +18,9 @@ public static class MapRendererExtensions
         mapRenderer.AddPolyline(polyline);
         return polyline;
     }
+
+    /// <summary>
+    /// Centres the map on the route's latest point.
+    /// </summary>
+    public static void FinalizeLocation(this IMapRenderer mapRenderer, Location location) => mapRenderer.MoveToRegion(location, new Distance(1000));
 }

@@ -72,6 +72,11 @@ namespace WelmeBex.OBD2.Units
         public Unit GetUnit(UnitGroup unitGroup) => IsEnglish(unitGroup) && unitGroup.English != null ? unitGroup.English : unitGroup.Metric;
 
         /// <summary>
+        /// The unit distances are shown in.
+        /// </summary>
+        public Unit DistanceUnit => GetUnit(UnitGroups.Distance);
+
+        /// <summary>
         /// A changeable "Custom" system that starts with this one's units.
         /// </summary>
         public UnitSystem ToCustom()
