@@ -221,4 +221,21 @@ public class LoggingTests : IDisposable
         Assert.True(viewModel.WasLogFileDeleted);
         Assert.Empty(viewModel.PIDs);
     }
+
+    /// <summary>
+    /// A CSV log's PID column as a row of its statistics: its unit apart from its name, and its
+    /// lowest, highest and mean value over the lines that hold a number.
+    /// </summary>
+    [Fact]
+    public async Task CsvLogColumnRowShowsTheColumnsStatistics()
+    {
+        var path = Path.Combine(logDirectory, "log.csv");
+        File.WriteAllLines(path, ["Time (s),Engine RPM (RevolutionsPerMinute),Note", "0,700,a", "1,,b", "2,3200,c"]);
+
+        var rows = (await CSVLogDisplayItem.ReadAsync(path)).GetColumnItems().Select(item => new CsvLogFileRow(item)).ToArray();
+
+        Assert.Equal(["Engine RPM (Revolutions Per Minute)", "Note (??????????)"], rows.Select(row => row.Name));
+        Assert.Equal("(700 to 3200)   Avg: 1950.0   Samples: 2", rows[0].Details);
+        Assert.Equal(path, rows[0].FileName);
+    }
 }

@@ -1,3 +1,4 @@
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging.Csv;
 
 namespace WelmeBex.Mvvm.ViewModels.Logs;
@@ -22,6 +23,8 @@ public class CsvLogFileRow : ILogFileRow
     public string Name { get; }
 
     public string Details { get; }
+
+    public string FileName => CsvLogDisplayItem.FilePath;
 
     public bool IsInProgress => false;
 }

@@ -13,4 +13,12 @@ public static class StringExtensions
     /// </summary>
     public static string LimitRange(this string text, int minimum, int maximum) =>
         int.TryParse(text, out int value) ? Math.Clamp(value, minimum, maximum).ToString() : text;
+
+    public static bool IsNullOrEmpty(this string text) => string.IsNullOrEmpty(text);
+
+    /// <summary>
+    /// PascalCase words set apart: "MilesPerHour" becomes "Miles Per Hour".
+    /// </summary>
+    public static string SpacesAwayFromPascalCaps(this string text) =>
+        string.Concat(text.Select((c, i) => i > 0 && char.IsUpper(c) && char.IsLower(text[i - 1]) ? $" {c}" : c.ToString()));
 }

@@ -58,6 +58,39 @@ public class CSVLogDisplayItem
     public int SamplesCount { get; }
 
     /// <summary>
+    /// For an item of one column (<see cref="GetColumnItems"/>): the PID's name, its unit, and its
+    /// lowest, highest and mean value; CSV logs hold no range.
+    /// </summary>
+    public string AbbreviatedName { get; private init; }
+
+    public string Unit { get; private init; }
+
+    public string Range => null;
+
+    public double Min { get; private init; }
+
+    public double Max { get; private init; }
+
+    public double Mean { get; private init; }
+
+    /// <summary>
+    /// Each PID column ("Name (unit)") as an item of its own, of its numeric values.
+    /// </summary>
+    public IEnumerable<CSVLogDisplayItem> GetColumnItems() => PidRows.Select(column =>
+    {
+        var values = column.Value.Select(v => double.TryParse(v.Value?.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : double.NaN).Where(value => !double.IsNaN(value)).ToArray();
+        var unitStart = column.Key.LastIndexOf(" (", StringComparison.Ordinal);
+        return new CSVLogDisplayItem(FilePath, items, values.Length, SessionDuration, new Dictionary<string, IEnumerable<ValueUnitResult>> { [column.Key] = column.Value })
+        {
+            AbbreviatedName = unitStart < 0 ? column.Key : column.Key[..unitStart],
+            Unit = unitStart < 0 ? null : column.Key[(unitStart + 2)..].TrimEnd(')'),
+            Min = values.DefaultIfEmpty().Min(),
+            Max = values.DefaultIfEmpty().Max(),
+            Mean = values.DefaultIfEmpty().Average(),
+        };
+    });
+
+    /// <summary>
     /// Each PID column with its last logged value.
     /// </summary>
     public IReadOnlyList<CsvFileLoggerItem> GetCsvFileLoggerItems() => items;
