@@ -238,4 +238,30 @@ public class LoggingTests : IDisposable
         Assert.Equal("(700 to 3200)   Avg: 1950.0   Samples: 2", rows[0].Details);
         Assert.Equal(path, rows[0].FileName);
     }
+
+    /// <summary>
+    /// The emulated adapter has no logging module: its data logging is offered as a premium
+    /// feature, whose purchase page opens once the user agrees; CSV logging isn't offered there.
+    /// </summary>
+    [Fact]
+    public async Task DataLoggingWithoutALoggingModuleOpensThePurchasePage()
+    {
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
+        var navigation = Answers.Of<INavigationService>();
+        var purchase = Answers.Of<ISettingsNavigation>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Settings)] = purchase;
+        var viewModel = new DataLoggingViewModel(scanTool, pidMonitor, Answers.Of<IErrorService>(), new InlineMainThread(),
+            new LoggingManager(settings, pidMonitor, settings), new DataLoggingManager(), navigation, Answers.Of<IVehicleManagementService>(), dialogs);
+
+        Assert.False(viewModel.StartOrStopCsvLoggingCommand.CanExecute(null));
+        await viewModel.StartOrStopDataLoggingCommand.ExecuteAsync(null);
+
+        Assert.Equal(nameof(ISettingsNavigation.OpenPurchaseExtrasPageAsync), Assert.Single(Answers.For(purchase).Calls).Name);
+        Assert.False(viewModel.IsDataLoggingActive);
+    }
 }

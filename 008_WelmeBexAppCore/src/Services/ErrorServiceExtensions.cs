@@ -23,4 +23,15 @@ public static class ErrorServiceExtensions
             action();
             return Task.CompletedTask;
         }, context);
+
+    /// <summary>
+    /// Shows the error, or only logs it.
+    /// </summary>
+    public static void HandleError(this IErrorService errorService, object sender, Exception ex, bool show)
+    {
+        if (show)
+            _ = errorService.ShowError(ex, sender?.GetType().Name);
+        else
+            errorService.LogError(ex, sender?.GetType().Name);
+    }
 }

@@ -25,3 +25,27 @@ public interface IMainThreadService
     /// </summary>
     Task RunOnMainThreadAsync(Action action);
 }
+
+public static class MainThreadServiceExtensions
+{
+    /// <summary>
+    /// Runs the asynchronous work on the main thread; the task completes when the work has.
+    /// </summary>
+    public static Task PostOnMainThreadAsync(this IMainThreadService mainThreadService, Func<Task> work)
+    {
+        var done = new TaskCompletionSource();
+        mainThreadService.BeginInvokeOnMainThread(async () =>
+        {
+            try
+            {
+                await work();
+                done.SetResult();
+            }
+            catch (Exception ex)
+            {
+                done.SetException(ex);
+            }
+        });
+        return done.Task;
+    }
+}

@@ -2,12 +2,10 @@ using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
-using WelmeBex.Core.Logging.Loggers;
 using WelmeBex.Mvvm.Core.Resources;
 using WelmeBex.OBD2;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging;
-using WelmeBex.Utilities.Logging.CommunicationLogging;
 
 namespace WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
 
@@ -19,6 +17,23 @@ public partial class DataLoggingViewModel : DataLoggingPlaybackViewModel
     private readonly INavigationService navigationService;
     private readonly IVehicleManagementService vehicleManagementService;
     private readonly IDialogService dialogService;
+
+    public DataLoggingViewModel(ScanTool scanTool, IPIDMonitor pidMonitor, IErrorService errorService, IMainThreadService mainThreadService,
+        LoggingManager loggingManager, IDataLoggingManager dataLoggingManager, INavigationService navigationService,
+        IVehicleManagementService vehicleManagementService, IDialogService dialogService)
+        : base(scanTool, pidMonitor, errorService, mainThreadService)
+    {
+        this.loggingManager = loggingManager;
+        this.dataLoggingManager = dataLoggingManager;
+        this.mainThreadService = mainThreadService;
+        this.navigationService = navigationService;
+        this.vehicleManagementService = vehicleManagementService;
+        this.dialogService = dialogService;
+        loggingManager.IsLoggingCsvChanged += this.LoggingManagerOnIsLoggingActiveChanged;
+        loggingManager.IsLoggingCsvChanged += this.LoggingManagerOnCanStartOrStopLoggingChanged;
+        dataLoggingManager.IsLoggingChanged += this.DataLoggingManagerOnIsLoggingActiveChanged;
+        dataLoggingManager.IsLoggingChanged += this.DataLoggingManagerOnCanStartOrStopLoggingChanged;
+    }
 
     public bool IsDataLoggingActive => this.dataLoggingManager.IsLogging;
 
@@ -72,7 +87,7 @@ public partial class DataLoggingViewModel : DataLoggingPlaybackViewModel
             var result = await this.dialogService.DisplayMessage(CommonStrings.FeaturePremiumOnly, ">>>");
 
             if (result == ChoiceResult.Affirmative)
-                await this.navigationService.NavigateToPremiumPurchaseScreenAsync();
+                await this.navigationService.Settings.OpenPurchaseExtrasPageAsync();
             return;    
         }
 
@@ -84,7 +99,7 @@ public partial class DataLoggingViewModel : DataLoggingPlaybackViewModel
                 
                 var loggingModuleInfo = new LoggingModuleInfo
                 {
-                    VIN = this.vehicleManagementService.VIN?.VIN ?? string.Empty,
+                    VIN = this.vehicleManagementService.ActiveVehicle?.VIN ?? string.Empty,
                     FirmwareInfo = versionInfo.FirmwareVersion.ToBasicString(),
                     HardwareInfo = versionInfo.HardwareVersion.ToBasicString(),
                     WiFiInfo = versionInfo.WiFiVersion.ToBasicString(),

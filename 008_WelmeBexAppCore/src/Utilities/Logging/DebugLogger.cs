@@ -13,9 +13,42 @@ public sealed class DebugLogger(DebugLoggerSettings settings) : IDebugLogger, ID
     private readonly Channel<DebugMessage> messages = Channel.CreateUnbounded<DebugMessage>();
     private Task? writing;
     private StreamWriter? file;
+    private static DebugLogger? instance;
+    private bool recording;
+
+    /// <summary>
+    /// The debug log last started; when none was, one of every message type to the console.
+    /// </summary>
+    public static DebugLogger BuildInstance() =>
+        instance ??= new DebugLogger(new DebugLoggerSettings([], null, Enum.GetValues<DebugMessageType>(), 10, string.Empty, string.Empty, true) { EnableConsole = true });
+
+    /// <summary>
+    /// Starts the log for a data logging session, unless it runs already.
+    /// </summary>
+    public void ActivateRecording()
+    {
+        if (writing == null)
+        {
+            recording = true;
+            Start(true);
+        }
+    }
+
+    /// <summary>
+    /// Stops the log that <see cref="ActivateRecording"/> started.
+    /// </summary>
+    public void DisableRecording()
+    {
+        if (recording)
+        {
+            recording = false;
+            _ = StopAsync();
+        }
+    }
 
     public void Start(bool appendToFile)
     {
+        instance = this;
         if (settings.EnableTextFile)
         {
             file = new StreamWriter(settings.FilePath, appendToFile || settings.AppendToFile) { AutoFlush = true };
