@@ -264,4 +264,20 @@ public class LoggingTests : IDisposable
         Assert.Equal(nameof(ISettingsNavigation.OpenPurchaseExtrasPageAsync), Assert.Single(Answers.For(purchase).Calls).Name);
         Assert.False(viewModel.IsDataLoggingActive);
     }
+
+    /// <summary>
+    /// A data log's PID is graphed on a vertical axis fixed at the PID's range, in the unit
+    /// system in force: the vehicle speed's 0 to 255 km/h in miles per hour.
+    /// </summary>
+    [Fact]
+    public void DataLogGraphAxisSpansThePidsRangeInTheUnitSystem()
+    {
+        var english = Answers.Of<IUnitSystemProvider>();
+        Answers.For(english).Results["get_" + nameof(IUnitSystemProvider.UnitSystem)] = UnitSystem.English;
+
+        var source = new DataLoggingGraphDataSource(new WelmeBex.Utilities.Logging.Data.DataLogFile("trip.oct"), new("VehicleSpeed"), english);
+
+        Assert.Equal(0, source.YAxisMin);
+        Assert.Equal(158.45, source.YAxisMax, 2);
+    }
 }

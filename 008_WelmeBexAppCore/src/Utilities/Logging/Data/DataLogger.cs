@@ -88,3 +88,11 @@ public class PidValueMetadata(string pidName) : IPidMetadata
 /// The PIDs a log holds, in the order of its header.
 /// </summary>
 public class PidMetadataCollection(IEnumerable<IPidMetadata> pids) : List<IPidMetadata>(pids);
+
+/// <summary>
+/// A data log whose PIDs are graphed.
+/// </summary>
+public class DataLogFile(string fullFilePath)
+{
+    public string FullFilePath { get; } = fullFilePath;
+}
