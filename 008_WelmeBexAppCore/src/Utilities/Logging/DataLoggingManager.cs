@@ -3,8 +3,9 @@ using WelmeBex.OBD2.Parameters;
 namespace WelmeBex.Utilities.Logging;
 
 /// <summary>
-/// Data logging into the adapter's own data log files (.OCT): their format is read or written
-/// nowhere in this program, so a data log can't be started here and none is ever running.
+/// Data logging into the adapter's own data log files (.OCT): the adapters this program talks to
+/// have no logging module (<see cref="WelmeBex.OBD2.ScanTool.CanLog"/>), so a data log can't be
+/// started here and none is ever running.
 /// </summary>
 public class DataLoggingManager : IDataLoggingManager
 {
@@ -27,5 +28,5 @@ public class DataLoggingManager : IDataLoggingManager
 
     public Task EndLoggingManualBackgroundLoggerAsync(VehicleLog vehicleLog) => Task.CompletedTask;
 
-    private static NotSupportedException NotSupported() => new("The adapter's data log format is not known to this program; use CSV logging.");
+    private static NotSupportedException NotSupported() => new("The adapter has no logging module; use CSV logging.");
 }
