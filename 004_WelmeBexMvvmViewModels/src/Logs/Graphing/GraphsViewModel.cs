@@ -63,7 +63,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
         pidMonitor.NewPIDResponseArrived += PIDMonitor_NewPIDResponseArrived;
     }
 
-    private static GraphItem[] DefaultGraphItems { get; } = [new GraphItem(PID.SAE.EngineRPM, RGraphColor.Red)];
+    private static GraphItem[] DefaultGraphItems { get; } = [new GraphItem(PIDs.EngineRPM, RGraphColor.Red)];
 
     private bool IsCollecting => pidMonitor.PollingState == PollingMode.RealTimeCollection;
     private bool CanStartGraphing => !IsCollecting;

@@ -7,6 +7,8 @@ namespace WelmeBex.OBD2.Parameters
     /// </summary>
     public static class PIDs
     {
+        public static PID EngineRPM => PID.SAE.EngineRPM;
+
         /// <summary>
         /// The SAE, calculated, fuel, system, hybrid or GPS PID of the name; null for none.
         /// </summary>
