@@ -225,6 +225,7 @@ public class DashboardsTests
         touch.DoTouchMotion(TouchMotion.Down, 195, 195);
         touch.DoTouchMotion(TouchMotion.Move, 295, 255);
         graph.ViewSettings.SetStyle(new GaugeGraphStyle(GraphGaugeBuiltInStyle.NeonCyan));
+        ((GraphGaugeConfiguration)graph.ViewSettings).NumberOfPoints = 120;
         graph.ChangesMade(true);
 
         var reloaded = Load(Assert.Single(await Manager(vehicles, folder).GetPagesAsync()));
@@ -234,6 +235,7 @@ public class DashboardsTests
         Assert.Equal(22, item.Location.WidthPercentage, 1);
         Assert.Equal(22, item.Location.HeightPercentage, 1);
         Assert.Equal(WelmeBex.Core.Graphics.Colors.Cyan, ((GraphGaugeConfiguration)item.ViewSettings).GraphStyle.Axis.GraphColor);
+        Assert.Equal(120, ((GraphGaugeConfiguration)item.ViewSettings).NumberOfPoints);
     }
 
     [Fact]

@@ -42,6 +42,20 @@ public class SettingsPagesTests
     }
 
     /// <summary>
+    /// A unit chosen for a group is shown again after a restart.
+    /// </summary>
+    [Fact]
+    public void ACustomUnitSystemIsReadBackAtStart()
+    {
+        string data = Directory.CreateTempSubdirectory().FullName;
+        StartTests.RunHost("tap Settings\ntap Units\ntap km/h\ntap mph\nquit\n", data);
+
+        string output = StartTests.RunHost("tap Settings\ntap Units\nprint\nquit\n", data);
+
+        Assert.Contains("label: Speed\n  button: mph\n  label: Distance\n  button: km\n", output.Split("== UnitsPage")[^1]);
+    }
+
+    /// <summary>
     /// The logging page's time format and decimals are the ones the CSV log is written with.
     /// </summary>
     [Fact]

@@ -9,9 +9,9 @@ namespace WelmeBex.Tests;
 /// </summary>
 public class StartTests
 {
-    internal static string RunHost(string input)
+    internal static string RunHost(string input, string data = null)
     {
-        var start = new ProcessStartInfo("dotnet", [Path.Combine(AppContext.BaseDirectory, "WelmeBex.Host.dll"), "--data", Directory.CreateTempSubdirectory().FullName])
+        var start = new ProcessStartInfo("dotnet", [Path.Combine(AppContext.BaseDirectory, "WelmeBex.Host.dll"), "--data", data ?? Directory.CreateTempSubdirectory().FullName])
         {
             RedirectStandardInput = true,
             RedirectStandardOutput = true,

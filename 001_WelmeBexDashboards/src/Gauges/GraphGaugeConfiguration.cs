@@ -93,6 +93,7 @@ namespace WelmeBex.Dashboards.Gauges
             writer.WriteAttributeString("AutoMinMax", autoMinMax ? "1" : "0");
             writer.WriteAttributeString("MinValue", minValue.ToString(CultureInfo.InvariantCulture));
             writer.WriteAttributeString("MaxValue", maxValue.ToString(CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("NumberOfPoints", numberOfPoints.ToString(CultureInfo.InvariantCulture));
 
             // Writing an unknown graph type throws, while reading one falls back to Chart.
             writer.WriteAttributeString("GraphType", graphType switch
@@ -124,8 +125,8 @@ namespace WelmeBex.Dashboards.Gauges
                 // Only the exact value "1" means true; a missing attribute turns auto min/max off.
                 autoMinMax = xmlNode.Attributes["AutoMinMax"]?.Value == "1";
 
-                // Min and max are kept unchanged when their attributes are missing or cannot be
-                // parsed.
+                // Min, max and the number of points are kept unchanged when their attributes are
+                // missing or cannot be parsed.
                 if (double.TryParse(xmlNode.Attributes["MinValue"]?.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 {
                     minValue = value;
@@ -134,6 +135,11 @@ namespace WelmeBex.Dashboards.Gauges
                 if (double.TryParse(xmlNode.Attributes["MaxValue"]?.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 {
                     maxValue = value;
+                }
+
+                if (int.TryParse(xmlNode.Attributes["NumberOfPoints"]?.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out int points))
+                {
+                    numberOfPoints = points;
                 }
 
                 var gt = xmlNode.Attributes["GraphType"]?.Value;

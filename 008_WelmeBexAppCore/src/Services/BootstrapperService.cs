@@ -160,6 +160,10 @@ namespace WelmeBex.AppCore.Services
                 this.preferences.Initialize();
 
                 this.applicationSettings.Initialize();
+
+                // The units values are shown in: a custom system saved by the units page, else the preferred one.
+                string unitSystemPath = this.filePathService.UnitSystemConfigurationFilePath;
+                this.scantool.Units.UnitSystem = File.Exists(unitSystemPath) ? WelmeBex.OBD2.Units.UnitSystem.Load(unitSystemPath, this.preferences.UnitSystem) : this.preferences.UnitSystem;
             });
 
             this.Run(() =>

@@ -144,6 +144,19 @@ namespace WelmeBex.OBD2.Units
 			}
 		}
 
+		/// <summary>
+		/// Reads back a custom system that Save wrote; the groups it names no unit for keep the base system's.
+		/// </summary>
+		public static UnitSystem Load (string filePath, UnitSystem baseSystem)
+		{
+			var document = new XmlDocument();
+			document.Load(filePath);
+			UnitSystem custom = baseSystem.ToCustom();
+			foreach (XmlElement unit in document.DocumentElement.GetElementsByTagName("Unit"))
+				custom.configuration[Enum.Parse<UnitCategory>(unit.GetAttribute("Category"))] = unit.InnerText;
+			return custom;
+		}
+
 		#endregion
 		
 	}

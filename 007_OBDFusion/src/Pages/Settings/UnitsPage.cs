@@ -99,12 +99,13 @@ public partial class UnitsPage : ContentPage
     private UnitSystem unitSystem => scantool.Units.UnitSystem ?? preferences.UnitSystem;
 
     /// <summary>
-    /// Metric or English for every group, kept in the preferences.
+    /// Metric or English for every group, kept in the preferences; the custom system's file goes.
     /// </summary>
     private void selectUnitSystem(UnitSystem selected)
     {
         preferences.UnitSystem = selected;
         scantool.Units.UnitSystem = selected;
+        File.Delete(filePathService.UnitSystemConfigurationFilePath);
         preferenceView.RefreshPreferences();
         notifyUnitsChanged();
     }
