@@ -173,7 +173,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
         var configuration = new GraphConfiguration { Graphs = [new Graph { GraphItems = graphSettings.GraphItems.Length == 0 ? DefaultGraphItems : graphSettings.GraphItems }] };
         var enabledItems = configuration.GraphItems.Where(item => item.IsEnabled).ToArray();
         foreach (var item in enabledItems)
-            configuration.Graph.AddSeries(item.PidName, new SeriesGraphDataSource(mainThreadService));
+            configuration.Graph.AddSeries(item.PidName, new SeriesGraphDataSource(mainThreadService) { XPeriod = configuration.TimeWindow });
         graphConfiguration = configuration;
         RequiredPIDs = enabledItems.Select(item => item.PID).Distinct().ToArray();
         isApplyingGraphConfiguration = false;
