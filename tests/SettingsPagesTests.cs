@@ -118,4 +118,21 @@ public class SettingsPagesTests
         Assert.Contains("== DashboardsHelpPage", output);
         Assert.Contains("The help for \"Dashboards\" is not installed.", output);
     }
+
+    /// <summary>
+    /// An image picked for a car screen's screen is written to its configuration, which then needs saving.
+    /// </summary>
+    [Fact]
+    public void AnImagePickedForACarScreenIsWrittenToItsConfiguration()
+    {
+        var configuration = new CarScreenItem();
+        new OBDFusion.Pages.Settings.CarScreen.CarScreenConfigurationViewModel(configuration) { Image = WelmeBex.AppCore.CarScreen.CarScreenImage.Oil };
+        Assert.Equal("Oil", configuration.ImageSource);
+        Assert.True(configuration.IsSaveRequired);
+    }
+
+    private sealed class CarScreenItem() : WelmeBex.AppCore.CarScreen.CarScreenLoggableItemConfiguration("Speed")
+    {
+        protected override string GetImageSource(WelmeBex.AppCore.CarScreen.CarScreenImage image) => image.ToString();
+    }
 }

@@ -133,4 +133,24 @@ public class TripsTests : IDisposable
         Assert.Equal(TripTag.Get("Commute"), Assert.Single(stored).Tag);
         Assert.Empty(Answers.For(errors).Calls);
     }
+
+    /// <summary>
+    /// A trip event's pin shows its icon with the white of the image drawn in red; a tag is shown
+    /// in its name and its own colour.
+    /// </summary>
+    [Fact]
+    public void PinsAreDrawnInRedAndTagsInTheirColour()
+    {
+        var pin = new OBDFusion.Pages.Trips.PinImage();
+        pin.SetValue(OBDFusion.Pages.Trips.PinImage.EventTypeProperty, TripEventType.Refuel);
+        using var stream = ((Microsoft.Maui.Controls.StreamImageSource)pin.Source).Stream(CancellationToken.None).Result;
+        var pixel = BigGustave.Png.Open(stream).GetPixel(0, 0);
+        Assert.Equal((255, 0, 0), (pixel.R, pixel.G, pixel.B));
+
+        var view = new OBDFusion.Pages.Trips.TripTagView { Tag = TripTag.Get("Business") };
+        var border = (Microsoft.Maui.Controls.Border)view.Content;
+        Assert.Equal("Business", ((Microsoft.Maui.Controls.Label)border.Content).Text);
+        Assert.Equal(TripTag.Get("Business").Color.AsMaui, border.BackgroundColor);
+        Assert.NotEqual(TripTag.Get("Personal").Color, TripTag.Get("Business").Color);
+    }
 }

@@ -169,7 +169,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
         return result;
     }
     public Task OpenCarScreenScreensConfigurationPageAsync() => openAsync("Settings.CarScreen.CarScreenScreensPage", false);
-    public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => openAsync("Settings.CarScreen.CarScreenConfigurationPage", false, configuration);
+    public Task OpenCarScreenConfigurationPageAsync(CarScreenLoggableItemConfiguration configuration) => openAsync("Settings.CarScreen.CarScreenConfigurationPage", false, new OBDFusion.Pages.Settings.CarScreen.CarScreenConfigurationViewModel(configuration));
     public Task OpenAlertsConfigurationPageAsync() => openAsync("Settings.Alerts.AlertsConfigurationPage", false);
 
     public Task OpenCustomizeHistoryPageAsync() => openAsync("Customize.CustomizeHistoryPage", false);

@@ -26,6 +26,31 @@ public abstract class LifecycleContentPage : ContentPage
         this.Unloaded += LifecycleContentPage_Unloaded;
     }
 
+    /// <summary>
+    /// For a page that binds its view model itself: the view model it binds, where that is a
+    /// lifecycle responder, answers.
+    /// </summary>
+    protected LifecycleContentPage()
+        : this(new BindingContextResponder())
+    {
+        ((BindingContextResponder)_lifecycleResponder).Page = this;
+    }
+
+    private sealed class BindingContextResponder : ILifecycleResponder
+    {
+        internal BindableObject? Page { get; set; }
+
+        private ILifecycleResponder? Bound => Page?.BindingContext as ILifecycleResponder;
+
+        public Task OnPageAppearingAsync() => Bound?.OnPageAppearingAsync() ?? Task.CompletedTask;
+
+        public Task OnPageDisappearingAsync() => Bound?.OnPageDisappearingAsync() ?? Task.CompletedTask;
+
+        public Task OnPageLoadedAsync() => Bound?.OnPageLoadedAsync() ?? Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Bound?.OnPageUnloadedAsync() ?? Task.CompletedTask;
+    }
+
     #endregion
 
     #region Events

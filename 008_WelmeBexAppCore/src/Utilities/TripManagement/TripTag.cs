@@ -7,6 +7,8 @@ public class TripTag : IEquatable<TripTag>
 {
     private static readonly Dictionary<string, TripTag> tags = [];
 
+    private static readonly WelmeBex.Core.Graphics.Color[] palette = new WelmeBex.AppCore.Maps.ColorMap(false).Colors;
+
     public static readonly TripTag None = Get("None");
 
     static TripTag()
@@ -16,9 +18,18 @@ public class TripTag : IEquatable<TripTag>
         Get("Commute");
     }
 
-    protected TripTag(string name) => Name = name;
+    protected TripTag(string name)
+    {
+        Name = name;
+        Color = palette[tags.Count % palette.Length];
+    }
 
     public string Name { get; }
+
+    /// <summary>
+    /// The colour the tag is shown in: the tags take the map palette's colours in the order they are made.
+    /// </summary>
+    public WelmeBex.Core.Graphics.Color Color { get; }
 
     /// <summary>
     /// The known tags by name.

@@ -53,6 +53,8 @@ namespace WelmeBex.Core.Graphics
 
         public Microsoft.Maui.Graphics.Color AsMaui => Microsoft.Maui.Graphics.Color.FromRgba(R, G, B, A);
 
+        public Microsoft.Maui.Graphics.Color GetColor() => AsMaui;
+
         public static Color Argb(int a, int r, int g, int b) =>
             new(((uint)(byte)a << 24) | ((uint)(byte)r << 16) | ((uint)(byte)g << 8) | (byte)b);
 

@@ -1,4 +1,3 @@
-using OBDFusion.Helpers;
 using OBDFusion.Pages.Common;
 using OBDFusion.Pages.Settings.CarScreen;
 

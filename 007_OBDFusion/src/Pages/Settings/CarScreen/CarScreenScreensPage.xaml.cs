@@ -1,5 +1,4 @@
 using Microsoft.Maui.Controls.Shapes;
-using WelmeBex.Mvvm.Primitives;
 using OBDFusion.Pages.Common;
 using OBDFusion.Pages.Settings.CarScreen;
 
