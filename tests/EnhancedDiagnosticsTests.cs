@@ -244,7 +244,16 @@ public class EnhancedDiagnosticsTests : IDisposable
         network.Open(scanTool);
         var provider = (WelmeBex.OBD2.Enhanced.Toyota.ToyotaEnhancedDiagnosticProvider)network.Provider;
         var setting = provider.ReadCodingSetting(scanTool, network.Channel, coding);
-        var write = provider.WriteCodingSetting(scanTool, network.Channel, coding, coding.Settings.Single(s => s.Name == "Off"));
+        // The customisation screen's item offers the coding's settings; "Off" is picked and written.
+        var (dialogs, errors) = (Answers.Of<WelmeBex.AppCore.Services.IDialogService>(), Answers.Of<WelmeBex.AppCore.Services.IErrorService>());
+        var item = new WelmeBex.Mvvm.ViewModels.Customize.CustomizeItem(coding, () => { }, dialogs, errors);
+        Answers.For(dialogs).Results["DisplaySingleOptionSelector"] = new WelmeBex.Mvvm.Core.Primitives.SingleOptionItem("Off", Array.FindIndex(coding.Settings, s => s.Name == "Off"));
+        await item.SelectSettingCommand.ExecuteAsync(null);
+        Assert.True(item.IsSettingChangedFromActiveValue);
+        var write = provider.WriteCodingSetting(scanTool, network.Channel, coding, item.SelectedSetting);
+        item.SetWriteCodingResult(write);
+        Assert.Equal("Error! unit rejected because The module refused the new setting.", item.ErrorMessage);
+        Assert.Equal("Post", Assert.Single(Answers.For(errors).Calls).Name);
 
         Assert.Equal(("Daytime running lights", "Lights"), (coding.Name, coding.Category));
         // The simulated MIL status 00 07 E5 00 holds 7 in bits 0 to 2 of its second byte.

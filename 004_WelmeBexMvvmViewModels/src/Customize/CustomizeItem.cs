@@ -70,7 +70,7 @@ public partial class CustomizeItem : ObservableViewModel, IGroupableItem
     public string Details
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => coding.Details;
+        get => coding.Description;
     }
     public bool HasDetails
     {
@@ -81,13 +81,13 @@ public partial class CustomizeItem : ObservableViewModel, IGroupableItem
     {
         // "Unknown" is shown when the coding has no active setting.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => coding.ActiveSetting?.SettingName ?? "Unknown";
+        get => coding.ActiveSetting?.Name ?? "Unknown";
     }
 
     public IEnumerable<IEnhancedCodingSetting> AvailableSettings
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => coding.AvailableSettings;
+        get => coding.Settings;
     }
 
     public IEnhancedCodingSetting SelectedSetting
@@ -139,7 +139,7 @@ public partial class CustomizeItem : ObservableViewModel, IGroupableItem
     async Task SelectSetting()
     {
         // With fewer than two settings there is nothing to choose between, so no dialog is shown.
-        if (coding.AvailableSettings.Count() < 2)
+        if (coding.Settings.Count() < 2)
         {
             return;
         }

@@ -19,6 +19,13 @@ namespace WelmeBex.Mvvm.Core.Primitives
 
 		public object Option { get; set; }
 
+		/// <summary>
+		/// The options the item was chosen from, and the index of the one chosen.
+		/// </summary>
+		public IList<string> List { get; set; }
+
+		public int IndexSelected { get; set; }
+
 		private bool isSelected;
 
 		/// <summary>

@@ -37,6 +37,10 @@ namespace WelmeBex.OBD2.Enhanced
 
 		public EnhancedCoding Coding => this.coding;
 
+		public SetEnhancedCodingStatus Status => this.succeeded ? SetEnhancedCodingStatus.Succeeded : SetEnhancedCodingStatus.Failed;
+
+		public string Message => this.failedErrorMessage;
+
 		public IEnhancedCodingSetting PreviousSetting
 		{
 			get => this.previousSetting;
@@ -48,5 +52,16 @@ namespace WelmeBex.OBD2.Enhanced
 			get => this.newSetting;
 			internal set => this.newSetting = value;
 		}
+	}
+
+	/// <summary>
+	/// How a coding change went.
+	/// </summary>
+	[Flags]
+	public enum SetEnhancedCodingStatus
+	{
+		Succeeded = 0,
+		Failed = 1,
+		FailedThenRecovered = 2
 	}
 }

@@ -27,6 +27,8 @@ namespace WelmeBex.Enhanced.Toyota.Tables {
         [Preserve(Conditional = true)]
         public int NameMetaDataId { get; set; }
 
+        public override string ToString() => Name;
+
         public bool IsEqualTo(IEnhancedCodingSetting other) => other != null && other.Value == Value && other.Name == Name;
     }
 }
