@@ -394,6 +394,42 @@ public class DashboardsTests
         Assert.DoesNotContain(await manager.GetPagesAsync(), p => p.Id == added.DashboardId);
     }
 
+    /// <summary>
+    /// Manage Dashboards as its page drives it: the vehicle's dashboard cloned, copied for the
+    /// vehicle and deleted, the page indexes kept in list order.
+    /// </summary>
+    [Fact]
+    public async Task DashboardsManagedForTheActiveVehicleAreClonedCopiedAndDeleted()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var vehicles = new WelmeBex.AppCore.Services.VehicleManagementService(Answers.Of<WelmeBex.AppCore.Services.IDialogService>(),
+            Answers.Of<WelmeBex.AppCore.Services.INavigationService>(), Answers.Of<WelmeBex.InAppPurchasing.IInAppPurchaseService>());
+        await vehicles.InitializeAsync(folder, "app");
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("1FTFW1E50PFA00000", 2023, "Ford", "F-150", string.Empty));
+        var manager = Manager(vehicles, folder);
+        await manager.InitializeAsync();
+        var original = manager.CreateDashboardPage(Assert.Single(manager.GetDashboardsForVehicle(vehicles.ActiveVehicle)).Filename).FilePath;
+        File.WriteAllText(original, "<dashboarddescriptionfile />");
+        var dialogs = Answers.Of<WelmeBex.AppCore.Services.IDialogService>();
+        Answers.For(dialogs).Results[nameof(WelmeBex.AppCore.Services.IDialogService.ActionSheet)] = WelmeBex.AppCore.OperationResult.OK;
+        var viewModel = new WelmeBex.Mvvm.ViewModels.Dashboards.Management.DashboardManagementViewModel(vehicles,
+            new WelmeBex.AppCore.Services.DashboardService(vehicles, new TestDashboardPreferences(), manager), dialogs, null!, null!);
+        SingleDashboardPage Row(int index) => viewModel.DashboardRows[index].DashboardView.Dashboard;
+
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.AddNewDashboardCommand.ExecuteAsync(null);
+        await viewModel.CopyOrUnlinkDashboardCommand.ExecuteAsync(viewModel.DashboardRows[0]);
+        Assert.NotEqual(original, Row(0).FilePath);
+        Assert.False(File.Exists(original));
+        await viewModel.DeleteDashboardCommand.ExecuteAsync(viewModel.DashboardRows[0]);
+        await viewModel.OnPageAppearingAsync();
+
+        Assert.True(viewModel.ChangesMade);
+        var clone = Assert.Single(manager.GetDashboardsForVehicle(vehicles.ActiveVehicle));
+        Assert.Equal((Row(0).Id, 0), (clone.DashboardId, clone.PageIndex));
+        Assert.Equal("<dashboarddescriptionfile />", File.ReadAllText(Row(0).FilePath));
+    }
+
     private static async Task<TestVehicles> ActiveVehicle(string folder)
     {
         var vehicles = new TestVehicles();
@@ -402,7 +438,7 @@ public class DashboardsTests
         return vehicles;
     }
 
-    private static DashboardManager Manager(TestVehicles vehicles, string folder) =>
+    private static DashboardManager Manager(VehicleManagementBase vehicles, string folder) =>
         new(vehicles, new TestLog(), new TestFolders(folder), null, null, new TestDashboardPreferences(), null,
             (path, units, log, preferences, mainThread, responder) => new TestDashboardPage(path));
 

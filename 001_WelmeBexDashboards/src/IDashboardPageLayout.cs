@@ -16,6 +16,11 @@ public interface IDashboardPageLayout : IDashboardLayout
     /// </summary>
     void Deflate();
 
+    /// <summary>
+    /// Lets go of the layout for good, its views first.
+    /// </summary>
+    void Dispose() => Deflate();
+
     void ShowLoadingErrorMessage();
 
     void ShowBackupLoadedMessage();

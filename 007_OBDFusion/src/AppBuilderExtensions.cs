@@ -165,6 +165,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
         builder.Services.AddTransient<DashboardViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Dashboards.Management.DashboardManagementViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.SettingsViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.InformationViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Support.ContactSupportInformationViewModel>();

@@ -85,8 +85,7 @@ public partial class DashboardManager(
         if (vehicle != null)
         {
             UpdateAvailableDashboardsForVehicle(vehicle);
-            foreach (var dashboardInformation in dashboardHelper.GetDashboardFolderForVehicle(vehicle).VehicleDashboards
-                         .Select(GetDashboardInformation).Where(d => d != null).OrderBy(d => d.PageIndex))
+            foreach (var dashboardInformation in GetDashboardsForVehicle(vehicle))
             {
                 AddToDashboardPages(dashboardInformation);
             }
@@ -94,6 +93,10 @@ public partial class DashboardManager(
 
         return Task.CompletedTask;
     }
+
+    public List<DashboardInformation> GetDashboardsForVehicle(Vehicle vehicle) =>
+        dashboardHelper.GetDashboardFolderForVehicle(vehicle).VehicleDashboards
+            .Select(GetDashboardInformation).Where(d => d != null).OrderBy(d => d.PageIndex).ToList();
 
     /// <summary>
     /// A vehicle with no dashboards is linked to the default ones.

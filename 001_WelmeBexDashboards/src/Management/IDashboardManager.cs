@@ -107,6 +107,11 @@ namespace WelmeBex.Dashboards.Management
         Task LoadDashboardsForActiveVehicleAsync();
 
         /// <summary>
+        /// The vehicle's dashboards, in page order.
+        /// </summary>
+        List<DashboardInformation> GetDashboardsForVehicle(Vehicle vehicle);
+
+        /// <summary>
         /// Removes from dashboard pages.
         /// </summary>
         /// <param name="dashboardPage">The dashboard page.</param>

@@ -13,6 +13,7 @@ using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.TroubleCodes;
+using WelmeBex.Utilities.DashboardManagement.Repository;
 using WelmeBex.Utilities.Logging.Csv;
 using WelmeBex.Utilities.Performance;
 using WelmeBex.Utilities.VehicleManagement;
@@ -56,6 +57,12 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task PopAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopAsync());
 
     public Task PopModalAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopModalAsync());
+
+    /// <summary>
+    /// Account sign-in stand-in: the templates are the account's, and no account is signed in, so
+    /// none is picked.
+    /// </summary>
+    public Task<DashboardInformation?> GetDashboardFromTemplate(string vehicleId, int pageIndex) => Task.FromResult<DashboardInformation?>(null);
 
     /// <summary>
     /// Completes when the modal page on top now is popped.
@@ -124,7 +131,8 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     public Task OpenDisplayConfigurationAsync(DashboardItem dashboardItem) => openAsync("Dashboards.DisplayConfigurationPage", false, dashboardItem);
     public Task OpenStyleEditorAsync(DashboardItem dashboardItem) => openAsync("Dashboards.StyleEditorPage", false, dashboardItem);
-    public Task<bool> OpenDashboardManagementAsync() => openForResultAsync<bool>("Dashboards.DashboardManagementPage");
+    public async Task<bool> OpenDashboardManagementAsync() =>
+        ((WelmeBex.Mvvm.ViewModels.Dashboards.Management.DashboardManagementViewModel)(await openUntilClosedAsync("Dashboards.DashboardManagementPage")).BindingContext).ChangesMade;
     public Task OpenGaugeSizeAndLocationEditorAsync(SingleDashboardPage dashboardPage, DashboardItem dashboardItem) => openAsync("Dashboards.GaugeLocationEditorPage", false, dashboardPage, dashboardItem);
     public Task<bool> OpenCopyAndLinkDashboardsPageAsync(Vehicle activeVehicle) => openForResultAsync<bool>("Dashboards.CopyAndLinkDashboardsPage", activeVehicle);
     /// <summary>

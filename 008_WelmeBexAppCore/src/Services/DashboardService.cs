@@ -1,6 +1,8 @@
 using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Management;
+using WelmeBex.Utilities.DashboardManagement.Repository;
 using WelmeBex.Utilities.Settings.Dashboards;
+using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.AppCore.Services
 {
@@ -55,5 +57,93 @@ namespace WelmeBex.AppCore.Services
         );
 
         public Task InitializeAsync() => this.dashboardManager.InitializeAsync();
+
+        private Vehicle findVehicle(string vehicleId) => this.vehicleManagementService.VehicleDatabase.FindById(vehicleId);
+
+        private List<DashboardInformation> getDashboards(Vehicle vehicle)
+        {
+            var dashboards = this.dashboardManager.GetDashboardsForVehicle(vehicle);
+            dashboards.ForEach(dashboard => dashboard.VehicleId = vehicle.Id);
+            return dashboards;
+        }
+
+        public SingleDashboardPage BuildDashboardPage(DashboardInformation dashboardInformation)
+        {
+            var page = this.dashboardManager.CreateDashboardPage(dashboardInformation.Filename);
+            page.Id = dashboardInformation.DashboardId;
+            return page;
+        }
+
+        public void UpdatePageIndex(DashboardInformation dashboardInformation) =>
+            this.dashboardManager.LinkDashboardWithVehicle(findVehicle(dashboardInformation.VehicleId), dashboardInformation);
+
+        public Task DeleteDashboard(DashboardInformation dashboardInformation)
+        {
+            this.dashboardManager.DeleteDashboard(dashboardInformation.VehicleId, dashboardInformation.DashboardId);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Account sign-in stand-in: no account is signed in, so there is no account edit to open.
+        /// </summary>
+        public Task EditPendingForVehicle(Vehicle vehicle) => Task.CompletedTask;
+
+        /// <summary>
+        /// Account sign-in stand-in: no account is signed in, so the dashboards stay on this device.
+        /// </summary>
+        public Task AddDashboardForVehicle(Vehicle vehicle) => Task.CompletedTask;
+
+        /// <summary>
+        /// Without an account the vehicle's own dashboard is a copy, on this device, of the one at
+        /// the page index.
+        /// </summary>
+        public Task<DashboardInformation> GetDashboard(Vehicle vehicle, int pageIndex)
+        {
+            var copy = this.dashboardManager.CopyDashboardForVehicleWithIndex(vehicle, getDashboards(vehicle)[pageIndex], pageIndex);
+            return Task.FromResult(getDashboards(vehicle).First(dashboard => dashboard.DashboardId == copy.DashboardId));
+        }
+
+        public Task<DashboardUserSettings> GetDashboardUserSettings(string vehicleId, int dashboardNumber)
+        {
+            var page = BuildDashboardPage(getDashboards(findVehicle(vehicleId)).First(dashboard => dashboard.Number == dashboardNumber));
+            return Task.FromResult(new DashboardUserSettings
+            {
+                VehicleId = vehicleId,
+                DashboardNumber = dashboardNumber,
+                PageLayout = File.Exists(page.FilePath) ? File.ReadAllText(page.FilePath) : null,
+            });
+        }
+
+        public Task AddDashboardToLocalDatabase(DashboardUserSettings dashboardUserSettings, DashboardInformation dashboardInformation, bool linkToVehicle)
+        {
+            if (dashboardUserSettings.PageLayout != null)
+            {
+                File.WriteAllText(BuildDashboardPage(dashboardInformation).FilePath, dashboardUserSettings.PageLayout);
+            }
+
+            dashboardInformation.PageIndex = dashboardUserSettings.DashboardNumber;
+            if (linkToVehicle)
+            {
+                this.dashboardManager.LinkDashboardWithVehicle(findVehicle(dashboardUserSettings.VehicleId), dashboardInformation);
+            }
+
+            return Task.CompletedTask;
+        }
+
+        public Task AddDashboardAsync(string vehicleId, int pageIndex)
+        {
+            this.dashboardManager.LinkDashboardWithVehicle(findVehicle(vehicleId), new DashboardInformation(vehicleId, pageIndex, null, 1, Guid.Empty));
+            return Task.CompletedTask;
+        }
+
+        public Task<DashboardInformation> AddRemoteDashboardToLocalDatabase(DashboardInformation dashboardInformation, int version, bool linkToVehicle)
+        {
+            if (linkToVehicle)
+            {
+                this.dashboardManager.LinkDashboardWithVehicle(findVehicle(dashboardInformation.VehicleId), dashboardInformation);
+            }
+
+            return Task.FromResult(dashboardInformation);
+        }
     }
 }

@@ -1,5 +1,8 @@
 using System.Threading.Tasks;
+using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Management;
+using WelmeBex.Utilities.DashboardManagement.Repository;
+using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.AppCore.Services
 {
@@ -25,5 +28,55 @@ namespace WelmeBex.AppCore.Services
         /// Asynchronously initializes the dashboard service.
         /// </summary>
         Task InitializeAsync();
+
+        /// <summary>
+        /// A page showing the dashboard.
+        /// </summary>
+        SingleDashboardPage BuildDashboardPage(DashboardInformation dashboardInformation);
+
+        /// <summary>
+        /// Stores the dashboard's page index.
+        /// </summary>
+        void UpdatePageIndex(DashboardInformation dashboardInformation);
+
+        /// <summary>
+        /// Takes the dashboard off its vehicle; one that no vehicle shows any more is deleted.
+        /// </summary>
+        Task DeleteDashboard(DashboardInformation dashboardInformation);
+
+        /// <summary>
+        /// Opens an edit of the dashboards of a vehicle the account owns.
+        /// </summary>
+        Task EditPendingForVehicle(Vehicle vehicle);
+
+        /// <summary>
+        /// Gives the account's dashboards a place for a vehicle it doesn't own.
+        /// </summary>
+        Task AddDashboardForVehicle(Vehicle vehicle);
+
+        /// <summary>
+        /// The vehicle's own dashboard at the page index.
+        /// </summary>
+        Task<DashboardInformation> GetDashboard(Vehicle vehicle, int pageIndex);
+
+        /// <summary>
+        /// What the user set up on the vehicle's dashboard with that number.
+        /// </summary>
+        Task<DashboardUserSettings> GetDashboardUserSettings(string vehicleId, int dashboardNumber);
+
+        /// <summary>
+        /// Saves the settings as the dashboard's and links it with the settings' vehicle.
+        /// </summary>
+        Task AddDashboardToLocalDatabase(DashboardUserSettings dashboardUserSettings, DashboardInformation dashboardInformation, bool linkToVehicle);
+
+        /// <summary>
+        /// Adds a blank dashboard to the vehicle at the page index.
+        /// </summary>
+        Task AddDashboardAsync(string vehicleId, int pageIndex);
+
+        /// <summary>
+        /// Keeps a dashboard from the account, in the given version, in the local database.
+        /// </summary>
+        Task<DashboardInformation> AddRemoteDashboardToLocalDatabase(DashboardInformation dashboardInformation, int version, bool linkToVehicle);
     }
 }

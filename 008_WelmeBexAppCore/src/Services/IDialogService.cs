@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
@@ -97,6 +98,14 @@ namespace WelmeBex.AppCore.Services
         /// Displays an action sheet.
         /// </summary>
         Task<ActionSheetResult> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons);
+        /// <summary>
+        /// Displays an action sheet of the options; the chosen option's result, or Cancelled.
+        /// </summary>
+        async Task<OperationResult> ActionSheet(string title, string description, IList<ActionSheetOption> options)
+        {
+            var result = await DisplayActionSheet(title, "Cancel", null, options.Select(option => option.Text).ToArray());
+            return options.FirstOrDefault(option => !result.SelectedCancel && option.Text == result.SelectedValue)?.Result ?? OperationResult.Cancelled;
+        }
         /// <summary>
         /// Displays an alert with a prompt that takes a string value.
         /// </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using WelmeBex.AppCore.Interfaces;
+using WelmeBex.Utilities.DashboardManagement.Repository;
 using WelmeBex.Utilities.Logging.Csv;
 using WelmeBex.Graphing;
 
@@ -34,6 +35,12 @@ public interface INavigationService
     /// <returns></returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
     Task PopModalAsync();
+
+    /// <summary>
+    /// Lets the user pick one of the account's dashboard templates for the vehicle's page index;
+    /// null when none is picked.
+    /// </summary>
+    Task<DashboardInformation?> GetDashboardFromTemplate(string vehicleId, int pageIndex);
 
     /// <summary>
     /// Waits for modal to close asynchronous.

@@ -64,4 +64,9 @@ public interface IVehicleManagementService :
     /// <returns></returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
     Task ScanForSupportedEnhancedPidsAsync(bool rescan, EnhancedNetwork[]? networks = null);
+
+    /// <summary>
+    /// True when the vehicle belongs to the signed-in account.
+    /// </summary>
+    bool DoesUserOwnVehicle(Vehicle vehicle);
 }

@@ -35,6 +35,11 @@ public class VehicleManagementService(IDialogService dialogService, INavigationS
 
     public bool HasLicensedEnhancedDiagnostics(int year, string make) => inAppPurchaseService.WereEnhancedDiagnosticsObtainedForYearAndMake(year, make);
 
+    /// <summary>
+    /// Account sign-in stand-in: no account is signed in, so no vehicle is owned by one.
+    /// </summary>
+    public bool DoesUserOwnVehicle(Vehicle vehicle) => false;
+
     public Task OpenPurchaseExtrasForVehiclePageAsync(Vehicle vehicle) => navigationService.Settings.OpenPurchaseExtrasPageAsync();
 
     /// <summary>

@@ -7,6 +7,7 @@ using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.Dashboards;
+using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
@@ -102,6 +103,13 @@ public abstract partial class ConfigurationViewModel : ObservableViewModel, IPid
         [MethodImpl(MethodImplOptions.NoInlining)]
         private set => SetProperty(ref isPidSupported, value);
     }
+
+    /// <summary>
+    /// The texts of the decimals and multiplier pickers, in enum order.
+    /// </summary>
+    protected static (string[] NumberOfDecimalsOptions, string[] MultiplierOptions) BuildNumberOptions() =>
+        (Enum.GetValues<NumberOfDecimals>().Select(decimals => decimals.GetDescription()).ToArray(),
+         Enum.GetValues<ValueMultiplier>().Select(multiplier => multiplier.GuiString).ToArray());
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected void InitializationComplete()

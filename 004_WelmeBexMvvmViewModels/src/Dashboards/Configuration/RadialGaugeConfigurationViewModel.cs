@@ -35,8 +35,7 @@ public class RadialGaugeConfigurationViewModel : ConfigurationViewModel
         : base(dashboardItem, unitSystemProvider, dialogService, loggableItemSupportService, errorService)
     {
         configuration = (RadialGaugeConfiguration)dashboardItem.ViewSettings;
-        numberOfDecimalsOptions = Enum.GetValues<NumberOfDecimals>().Select(decimals => decimals.GetDescription()).ToArray();
-        multiplierOptions = Enum.GetValues<ValueMultiplier>().Select(multiplier => multiplier.GuiString).ToArray();
+        (numberOfDecimalsOptions, multiplierOptions) = BuildNumberOptions();
         title = configuration.Title;
         min = configuration.MinValue.ToString();
         max = configuration.MaxValue.ToString();

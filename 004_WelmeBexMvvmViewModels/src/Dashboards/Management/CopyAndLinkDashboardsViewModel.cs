@@ -41,6 +41,14 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards.Management
             get => isLoading;
             private set => SetProperty(ref isLoading, value);
         }
+
+        public Task OnPageAppearingAsync() => Task.CompletedTask;
+
+        public Task OnPageDisappearingAsync() => Task.CompletedTask;
+
+        public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+        public Task OnPageUnloadedAsync() => Task.CompletedTask;
     }
 
     /// <summary>

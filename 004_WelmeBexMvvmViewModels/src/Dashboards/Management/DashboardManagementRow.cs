@@ -2,6 +2,7 @@ using WelmeBex.AppCore;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Dashboards;
 using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.Resources;
 using WelmeBex.Utilities.DashboardManagement.Repository;
 
 namespace WelmeBex.Mvvm.ViewModels.Dashboards.Management;

@@ -5,6 +5,7 @@ using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.Resources;
 using WelmeBex.Utilities.DashboardManagement.Repository;
 using WelmeBex.Utilities.VehicleManagement;
 
@@ -108,6 +109,54 @@ public partial class DashboardManagementViewModel : ObservableViewModel, ILifecy
         this.CanAddNewDashboard = this.dashboardRows.Count < 20;
 
         this.AddNewDashboardCommand.NotifyCanExecuteChanged();
+    }
+
+    /// <summary>
+    /// True once a dashboard was added, deleted, copied or unlinked, so the dashboards shown are
+    /// reloaded.
+    /// </summary>
+    public bool ChangesMade => this.changesMade;
+
+    /// <summary>
+    /// Lists the active vehicle's dashboards, each row at its page index.
+    /// </summary>
+    public Task OnPageAppearingAsync()
+    {
+        this.IsLoading = true;
+        this.activeVehicle = this.vehicleManagementService.ActiveVehicle;
+        this.VehicleName = this.activeVehicle.Name;
+        this.deflateAllDashboards();
+        this.dashboardRows.Clear();
+        foreach (var dashboardInformation in this.dashboardService.Manager.GetDashboardsForVehicle(this.activeVehicle))
+        {
+            dashboardInformation.VehicleId = this.activeVehicle.Id;
+            this.addNewDashboardRow(dashboardInformation);
+        }
+
+        this.reIndexDashboardPages();
+        this.FinishLoading();
+        return Task.CompletedTask;
+    }
+
+    public Task OnPageDisappearingAsync()
+    {
+        this.deflateAllDashboards();
+        return Task.CompletedTask;
+    }
+
+    public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+    public Task OnPageUnloadedAsync() => Task.CompletedTask;
+
+    private bool DeviceIsOnline() => System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+
+    /// <summary>
+    /// Ends loading with the last row in view.
+    /// </summary>
+    private void FinishLoading()
+    {
+        this.IsLoading = false;
+        this.OnScrollRowIntoView(this.dashboardRows.Count - 1);
     }
 
     public event EventHandler<ScrollRowIntoViewEventArgs>? ScrollRowIntoView;

@@ -14,6 +14,12 @@ public class Vehicle
     [PrimaryKey]
     public string Id { get; set; }
 
+    /// <summary>
+    /// The id that the vehicle's dashboards are kept under: its profile's id.
+    /// </summary>
+    [Ignore]
+    public string WelmeBexVehicleId => Id;
+
     public string Name { get; set; }
 
     public string VIN { get; set; }
