@@ -154,7 +154,8 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     /// </summary>
     public Task OpenAddNewDisplayPageAsync(AddNewDisplayState addNewDisplayState) => MainThread.InvokeOnMainThreadAsync(() => Navigation.PushModalAsync(new NavigationPage(
         ActivatorUtilities.CreateInstance<Pages.Dashboards.SelectNewDisplayTypePage>(serviceProvider, addNewDisplayState))));
-    public Task<Color?> OpenDashboardSettingsPageAsync(SingleDashboardPage dashboardPage) => openForResultAsync<Color?>("Dashboards.DashboardSettingsPage", dashboardPage);
+    public async Task<Color?> OpenDashboardSettingsPageAsync(SingleDashboardPage dashboardPage) =>
+        (await openUntilClosedAsync("Dashboards.DashboardSettingsPage", dashboardPage)).BindingContext is WelmeBex.Mvvm.ViewModels.Dashboards.DashboardSettingsViewModel { UserCanceled: false } settings ? settings.BackgroundColor.Color : null;
     public Task OpenDashboardTutorialPageAsync() => openAsync("Dashboards.DashboardTutorialPage", true);
 
     public Task OpenVehicleEditorAsync(bool displayModal) => openAsync("Settings.VehicleEditorPage", displayModal);
