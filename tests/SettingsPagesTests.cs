@@ -42,6 +42,20 @@ public class SettingsPagesTests
     }
 
     /// <summary>
+    /// A unit chosen for a group is shown again after a restart.
+    /// </summary>
+    [Fact]
+    public void ACustomUnitSystemIsReadBackAtStart()
+    {
+        string data = Directory.CreateTempSubdirectory().FullName;
+        StartTests.RunHost("tap Settings\ntap Units\ntap km/h\ntap mph\nquit\n", data);
+
+        string output = StartTests.RunHost("tap Settings\ntap Units\nprint\nquit\n", data);
+
+        Assert.Contains("label: Speed\n  button: mph\n  label: Distance\n  button: km\n", output.Split("== UnitsPage")[^1]);
+    }
+
+    /// <summary>
     /// The logging page's time format and decimals are the ones the CSV log is written with.
     /// </summary>
     [Fact]
@@ -117,5 +131,22 @@ public class SettingsPagesTests
         Assert.Contains("button: Connecting to a Vehicle", output);
         Assert.Contains("== DashboardsHelpPage", output);
         Assert.Contains("The help for \"Dashboards\" is not installed.", output);
+    }
+
+    /// <summary>
+    /// An image picked for a car screen's screen is written to its configuration, which then needs saving.
+    /// </summary>
+    [Fact]
+    public void AnImagePickedForACarScreenIsWrittenToItsConfiguration()
+    {
+        var configuration = new CarScreenItem();
+        new OBDFusion.Pages.Settings.CarScreen.CarScreenConfigurationViewModel(configuration) { Image = WelmeBex.AppCore.CarScreen.CarScreenImage.Oil };
+        Assert.Equal("Oil", configuration.ImageSource);
+        Assert.True(configuration.IsSaveRequired);
+    }
+
+    private sealed class CarScreenItem() : WelmeBex.AppCore.CarScreen.CarScreenLoggableItemConfiguration("Speed")
+    {
+        protected override string GetImageSource(WelmeBex.AppCore.CarScreen.CarScreenImage image) => image.ToString();
     }
 }

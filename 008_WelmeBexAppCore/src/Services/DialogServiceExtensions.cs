@@ -1,3 +1,5 @@
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Resources.Strings;
 
 namespace WelmeBex.AppCore.Services;
@@ -12,7 +14,7 @@ public enum ChoiceResult
 }
 
 /// <summary>
-/// A message with one or two choices, and a toast.
+/// A message with one or two choices, a toast, and a choice of one of several options.
 /// </summary>
 public static class DialogServiceExtensions
 {
@@ -26,4 +28,21 @@ public static class DialogServiceExtensions
     /// Shows the message as a toast; the icon is not drawn here.
     /// </summary>
     public static Task ShowToast(this IDialogService dialogService, string message, string icon) => dialogService.DisplayToast(message);
+
+    /// <summary>
+    /// A choice of one of the options: the item chosen, holding the options and the index chosen;
+    /// null when dismissed.
+    /// </summary>
+    public static async Task<SingleOptionItem> SelectSingleOptionAsync(this IDialogService dialogService, string title, string cancelText, string[] options)
+    {
+        var items = options.Select((option, index) => new SingleOptionItem(option, index)).ToArray();
+        var selected = await dialogService.DisplaySingleOptionSelector(title, items, new SingleOptionSelectorDialogOptions { DisplayCancelButton = true, CancelButtonText = cancelText });
+        if (selected != null)
+        {
+            selected.List = options;
+            selected.IndexSelected = (int)selected.Option;
+        }
+
+        return selected;
+    }
 }
