@@ -266,7 +266,7 @@ public partial class DashboardViewModel(
     [RelayCommand]
     private async Task manageDashboards()
     {
-        await ToggleDashboardManagementLayout(true);
+        await ToggleDashboardManagementLayout(!isDisplayingDashboardManagementPage);
         if (isDisplayingDashboardManagementPage)
             await toolbarManager!.EditToolbar();
         else await toolbarManager!.DefaultToolbar();
@@ -438,9 +438,7 @@ public partial class DashboardViewModel(
         if (doPopNavigation)
             await navigationService.PopAsync();
 
-        // This flips the flag instead of setting it, so simpleDashboardManagement has no effect
-        // and two calls cancel each other.
-        isDisplayingDashboardManagementPage = !isDisplayingDashboardManagementPage;
+        isDisplayingDashboardManagementPage = simpleDashboardManagement;
 
         if (doPopNavigation && dashboardPageType is not null)
             await navigationService.PushAsync(dashboardPageType);
