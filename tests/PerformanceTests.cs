@@ -1,10 +1,15 @@
 using System.Reflection;
 using Microsoft.Maui.Storage;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Core.ProgramInformation;
+using WelmeBex.Dashboards;
+using WelmeBex.Dashboards.Dials.Speed;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Performance;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Distance;
@@ -114,5 +119,34 @@ public class PerformanceTests : IDisposable
 
         Assert.Equal("0-97 km/h", viewModel.SpeedRangeString);
         Assert.Equal("Aborted by the user", viewModel.LastResult);
+    }
+
+    /// <summary>
+    /// The four dials go on the factory layout while the VIN is unknown, on the swatch once it is
+    /// known; a speed response reaches the speed dial alone, the others keep the null response.
+    /// </summary>
+    [Fact]
+    public void PerformanceDashboardShowsSpeedOnItsDial()
+    {
+        var dashboards = new DashboardService(null!, null!, null!);
+        var dashboard = new PerformanceDashboard(dashboards);
+        dashboard.CreateDashboard();
+        dashboard.SetPIDResponse(new PIDResponse(PID.SAE.VehicleSpeed, DateTime.Now, 88));
+
+        Assert.IsNotType<SwatchDashboardLayout>(dashboard.Layout);
+        Assert.Equal(["88", "", "", ""], dashboards.Select(dial => dial.Text));
+        Assert.Equal(88, dashboards.OfType<SpeedEllipticalDashboardItem>().Single().Value);
+
+        StaticData.IsUnknownVin = false;
+        try
+        {
+            dashboard = new PerformanceDashboard(new DashboardService(null!, null!, null!));
+            dashboard.CreateDashboard();
+            Assert.IsType<SwatchDashboardLayout>(dashboard.Layout);
+        }
+        finally
+        {
+            StaticData.IsUnknownVin = true;
+        }
     }
 }

@@ -24,4 +24,9 @@ public interface IDashboardPageLayout : IDashboardLayout
     void ShowLoadingErrorMessage();
 
     void ShowBackupLoadedMessage();
+
+    /// <summary>
+    /// The dashboard's layout changed: lays the gauges out again.
+    /// </summary>
+    void InvokeLayoutChanged() => InvalidateLayout();
 }

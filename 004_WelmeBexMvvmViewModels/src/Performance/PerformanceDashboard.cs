@@ -8,11 +8,11 @@ using WelmeBex.Dashboards.Dials.EngineRPM;
 using WelmeBex.Dashboards.Dials.Power;
 using WelmeBex.Dashboards.Dials.Speed;
 using WelmeBex.Dashboards.Dials.Torque;
-using WelmeBex.Dashboards.Text.CoolantTemp;
 using WelmeBex.OBD2.Parameters.Responses;
 using System.Runtime.CompilerServices;
 using WelmeBex.Utilities;
 using WelmeBex.Graphing;
+using Colors = WelmeBex.Core.Colors;
 
 namespace WelmeBex.Mvvm.ViewModels.Performance;
 

@@ -1,4 +1,6 @@
+using System.Collections;
 using WelmeBex.Dashboards;
+using WelmeBex.Dashboards.Dials;
 using WelmeBex.Dashboards.Management;
 using WelmeBex.Utilities.DashboardManagement.Repository;
 using WelmeBex.Utilities.Settings.Dashboards;
@@ -10,6 +12,7 @@ namespace WelmeBex.AppCore.Services
     {
         private readonly IVehicleManagementService vehicleManagementService;
         private readonly IDashboardPreferences dashboardPreferences;
+        private readonly List<EllipticalDashboardItem> dashboardItems = new();
 
         private readonly WelmeBex.Dashboards.Management.IDashboardManager dashboardManager;
 
@@ -145,5 +148,15 @@ namespace WelmeBex.AppCore.Services
 
             return Task.FromResult(dashboardInformation);
         }
+
+        public event Action DashboardLayoutChanged;
+
+        public void Add(EllipticalDashboardItem dashboardItem) => this.dashboardItems.Add(dashboardItem);
+
+        public void ForEachDashboardItem(Action<EllipticalDashboardItem> action) => this.dashboardItems.ForEach(action);
+
+        public IEnumerator<EllipticalDashboardItem> GetEnumerator() => this.dashboardItems.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
     }
 }

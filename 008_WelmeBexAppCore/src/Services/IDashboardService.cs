@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using WelmeBex.Dashboards;
+using WelmeBex.Dashboards.Dials;
 using WelmeBex.Dashboards.Management;
 using WelmeBex.Utilities.DashboardManagement.Repository;
 using WelmeBex.Utilities.VehicleManagement;
@@ -9,7 +10,7 @@ namespace WelmeBex.AppCore.Services
     /// <summary>
     /// Represents a service that interfaces with the <see cref="IDashboardManager"/> object to perform various dashboard operations.
     /// </summary>
-    public interface IDashboardService
+    public interface IDashboardService : IEnumerable<EllipticalDashboardItem>
     {
         /// <summary>
         /// The dashboard manager instance.
@@ -78,5 +79,17 @@ namespace WelmeBex.AppCore.Services
         /// Keeps a dashboard from the account, in the given version, in the local database.
         /// </summary>
         Task<DashboardInformation> AddRemoteDashboardToLocalDatabase(DashboardInformation dashboardInformation, int version, bool linkToVehicle);
+
+        /// <summary>
+        /// Raised when the layout of the dashboard items changes.
+        /// </summary>
+        event Action DashboardLayoutChanged;
+
+        /// <summary>
+        /// Adds a dashboard item; the service lists the items it holds.
+        /// </summary>
+        void Add(EllipticalDashboardItem dashboardItem);
+
+        void ForEachDashboardItem(Action<EllipticalDashboardItem> action);
     }
 }

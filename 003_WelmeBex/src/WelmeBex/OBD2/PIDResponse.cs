@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using WelmeBex.OBD2.DataItems;
 using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2.Parameters.Responses {
@@ -40,6 +41,18 @@ namespace WelmeBex.OBD2.Parameters.Responses {
                 double english = scale * ValueEnglish + offset;
                 // Divides by the English scale factor, so a zero factor gives Infinity or NaN.
                 ValueMetric = pid.Converter == null ? english : (english - pid.Converter.EnglishOffset) / pid.Converter.ToEnglishScaleFactor;
+            }
+        }
+
+        /// <summary>
+        /// The value with its text in the given number format; null when the format is not one.
+        /// </summary>
+        public PIDLoggableItem CreatePIDLoggableItem(string formatString) {
+            try {
+                return new PIDLoggableItem(PID, Value, Value.ToString(formatString, System.Globalization.CultureInfo.CurrentCulture));
+            }
+            catch (FormatException) {
+                return null;
             }
         }
     }

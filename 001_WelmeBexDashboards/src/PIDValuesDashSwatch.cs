@@ -1,0 +1,8 @@
+namespace WelmeBex.Dashboards;
+
+/// <summary>
+/// The swatch of a dashboard of PID values.
+/// </summary>
+public class PIDValuesDashSwatch
+{
+}

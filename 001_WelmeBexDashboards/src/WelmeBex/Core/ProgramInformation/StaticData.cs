@@ -1,0 +1,13 @@
+namespace WelmeBex.Core.ProgramInformation
+{
+    /// <summary>
+    /// What the running program knows about the vehicle it is connected to.
+    /// </summary>
+    public static class StaticData
+    {
+        /// <summary>
+        /// True until the vehicle's VIN is known.
+        /// </summary>
+        public static bool IsUnknownVin { get; set; } = true;
+    }
+}
