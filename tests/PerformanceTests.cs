@@ -133,7 +133,7 @@ public class PerformanceTests : IDisposable
         dashboard.CreateDashboard();
         dashboard.SetPIDResponse(new PIDResponse(PID.SAE.VehicleSpeed, DateTime.Now, 88));
 
-        Assert.IsNotType<SwatchDashboardLayout>(dashboard.Layout);
+        Assert.IsType<MyFactoryLayout>(dashboard.Layout);
         Assert.Equal(["88", "", "", ""], dashboards.Select(dial => dial.Text));
         Assert.Equal(88, dashboards.OfType<SpeedEllipticalDashboardItem>().Single().Value);
 
