@@ -94,6 +94,27 @@ public class ServicesTests
     }
 
     /// <summary>
+    /// A vehicle the user picks while no adapter is connected becomes the active, stored one.
+    /// </summary>
+    [Fact]
+    public async Task UserSelectedVehicleBecomesActive()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var vehicles = new VehicleProfiles();
+        await vehicles.InitializeAsync(folder, "WelmeBex");
+        vehicles.AddNewVehicle("", 2012, "Honda", "Civic", "1.8L");
+        Vehicle picked = vehicles.AddNewVehicle("", 2016, "Mazda", "CX-5", "2.5L");
+        var handler = new WelmeBex.AppCore.Actions.UserInitiatedActionHandler(new WelmeBex.OBD2.ScanTool(), vehicles,
+            null!, null!, null!, null!, new WelmeBex.Utilities.OBD2.DiagnosticReportSequencer(), null!);
+
+        await handler.HandleDynamicOptionAsync(picked, throwOnError: true);
+
+        var restarted = new VehicleProfiles();
+        await restarted.InitializeAsync(folder, "WelmeBex");
+        Assert.Equal("CX-5", restarted.ActiveVehicle.Model);
+    }
+
+    /// <summary>
     /// The app's vehicle management service; its dialogs, navigation and purchases play no part here.
     /// </summary>
     private sealed class VehicleProfiles() : VehicleManagementService(null!, null!, null!);

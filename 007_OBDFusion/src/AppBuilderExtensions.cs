@@ -110,6 +110,13 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<IInAppPurchaseService>(static serviceProvider => serviceProvider.GetRequiredService<InAppPurchaseService>());
         builder.Services.AddSingleton<IDashboardPreferences>(static serviceProvider => serviceProvider.GetRequiredService<Preferences>());
         builder.Services.AddSingleton<IPushButtonGaugeResponder, PushButtonGaugeResponder>();
+        builder.Services.AddSingleton<WelmeBex.Utilities.OBD2.DiagnosticReportSequencer>();
+        builder.Services.AddSingleton<WelmeBex.Utilities.Actions.IUserInitiatedActionHandler>(static serviceProvider =>
+        {
+            // The handler's unlock check reads the app's purchases.
+            WelmeBex.Utilities.EnhancedVersionUnlockHelper.InAppPurchaseService = serviceProvider.GetRequiredService<IInAppPurchaseService>();
+            return ActivatorUtilities.CreateInstance<WelmeBex.AppCore.Actions.UserInitiatedActionHandler>(serviceProvider);
+        });
         builder.Services.AddTransient<IMapProvider, OBDFusion.Maps.MapRenderer>();
         builder.Services.AddSingleton<IMapProviderService, OBDFusion.Maps.MapProviderService>();
         builder.Services.AddSingleton<IDashboardManager, DashboardManager>();

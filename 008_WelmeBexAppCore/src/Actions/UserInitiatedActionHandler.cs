@@ -60,7 +60,7 @@ public partial class UserInitiatedActionHandler : IUserInitiatedActionHandler
             break;
          case LoggingManager.StartLoggingResult.CantCreateLogFile:
             // need to bring up an error dialog.
-            await dialogService.DisplayMessageBoxAsync( "Create a data log file", "Can not create a data log file." );
+            await dialogService.DisplayOKAlert( "Create a data log file", "Can not create a data log file." );
             break;
       }
 
@@ -83,7 +83,7 @@ public partial class UserInitiatedActionHandler : IUserInitiatedActionHandler
                break;
             case LoggingManager.StartLoggingResult.CantCreateLogFile:
                // need to bring up an error dialog.
-               await dialogService.DisplayMessageBoxAsync( "Create a log file", "Can not create a csv log file." );
+               await dialogService.DisplayOKAlert( "Create a log file", "Can not create a csv log file." );
                break;
          }
       }
@@ -134,7 +134,7 @@ public partial class UserInitiatedActionHandler : IUserInitiatedActionHandler
             if( !isScanToolConnected )
             {
                // Sets the correct value for the alerts flag and the CarScreen configuration
-               vehicleManagementService.SetVehicle( vehicle );
+               await vehicleManagementService.SetActiveVehicle( vehicle );
                // With throwOnError set, load errors go to the outer catch, which rethrows them.
                // Otherwise they are printed and the vehicle is still selected.
                if( throwOnError )
@@ -154,7 +154,7 @@ public partial class UserInitiatedActionHandler : IUserInitiatedActionHandler
          }
 
          // Show the user that he selected something.
-         vehicleManagementService.SetVehicle( vehicle );
+         await vehicleManagementService.SetActiveVehicle( vehicle );
       }
       catch( Exception e )
       {

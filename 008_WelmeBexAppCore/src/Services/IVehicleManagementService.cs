@@ -64,4 +64,15 @@ public interface IVehicleManagementService :
     /// <returns></returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
     Task ScanForSupportedEnhancedPidsAsync(bool rescan, EnhancedNetwork[]? networks = null);
+
+    /// <summary>
+    /// Makes the vehicle the active one and loads its car-screen configuration; false when that
+    /// fails and <paramref name="throwOnError"/> is off.
+    /// </summary>
+    Task<bool> LoadVehicleCarScreenConfigurationAsync(Vehicle vehicle, bool throwOnError);
+
+    /// <summary>
+    /// Makes the vehicle the active one and loads its configuration (the car screen's).
+    /// </summary>
+    Task LoadConfigurationAsync(Vehicle vehicle);
 }

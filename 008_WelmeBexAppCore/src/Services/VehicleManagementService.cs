@@ -12,7 +12,7 @@ namespace WelmeBex.AppCore.Services;
 /// Derives from VehicleManagementBase and supplies the three override hooks below, each with an
 /// empty body, so these events cause no action in this class.
 /// </summary>
-public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService, ScanTool? scanTool = null)
+public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService, ScanTool? scanTool = null, ICarScreenService? carScreenService = null)
     : VehicleManagementBase, IVehicleManagementService
 {
     public event EventHandler NewEnhancedDiagnosticLoaded;
@@ -41,6 +41,26 @@ public class VehicleManagementService(IDialogService dialogService, INavigationS
     /// The library here has no scan of a network's supported enhanced PIDs, and nothing calls this.
     /// </summary>
     public Task ScanForSupportedEnhancedPidsAsync(bool rescan, EnhancedNetwork[]? networks = null) => throw new NotSupportedException();
+
+    public async Task<bool> LoadVehicleCarScreenConfigurationAsync(Vehicle vehicle, bool throwOnError)
+    {
+        try
+        {
+            await LoadConfigurationAsync(vehicle);
+            return true;
+        }
+        catch (Exception) when (!throwOnError)
+        {
+            return false;
+        }
+    }
+
+    public async Task LoadConfigurationAsync(Vehicle vehicle)
+    {
+        await SetActiveVehicle(vehicle);
+        if (carScreenService != null)
+            await carScreenService.LoadConfigurationAsync();
+    }
 
     #region classOverrides
 
