@@ -280,4 +280,25 @@ public class LoggingTests : IDisposable
         Assert.Equal(0, source.YAxisMin);
         Assert.Equal(158.45, source.YAxisMax, 2);
     }
+
+    /// <summary>
+    /// The messages the app posts are listed as status messages; the menu's clear empties them.
+    /// </summary>
+    [Fact]
+    public async Task StatusMessagesAreListedAndCleared()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var dialogs = Answers.Of<IDialogService>();
+        var errors = new ErrorService(new WelmeBex.Utilities.Settings.Preferences(), dialogs, null!, null!, null!);
+        var messages = new MessagesViewModel(Answers.Of<ICustomerSupportService>(), new WelmeBex.Utilities.Settings.Preferences(), dialogs, errors);
+
+        errors.LogMessage("Connection", "Adapter found");
+        await messages.RefreshCommand.ExecuteAsync(null);
+        Assert.EndsWith("Connection: Adapter found", messages.Messages.Last());
+
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayActionSheetAsync)] = "Clear all messages to date";
+        await messages.ShowMenuCommand.ExecuteAsync(null);
+        await messages.RefreshCommand.ExecuteAsync(null);
+        Assert.Empty(messages.Messages);
+    }
 }

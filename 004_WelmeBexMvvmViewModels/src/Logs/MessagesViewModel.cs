@@ -87,7 +87,7 @@ public partial class MessagesViewModel
         if (IsNotBusy)
         {
             IsBusy = true;
-            await customerSupportService.EmailDebugReportAsync();
+            await customerSupportService.SendDebugLogAsync();
             IsBusy = false;
         }
     }

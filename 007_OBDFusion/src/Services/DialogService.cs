@@ -196,6 +196,9 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         }
     }
 
+    public async Task<string> DisplayActionSheetAsync(string title, string? message, string cancel, params string[] buttons) =>
+        await presentAsync(page => page.DisplayActionSheetAsync(message == null ? title : $"{title}\n{message}", cancel, null, buttons)) ?? cancel;
+
     public async Task<ActionSheetResult> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons)
     {
         string choice = await presentAsync(page => page.DisplayActionSheetAsync(title, cancel, destruction, buttons));

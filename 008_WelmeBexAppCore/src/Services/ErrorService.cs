@@ -257,11 +257,16 @@ public class ErrorService : IErrorService, IMessageLogService
     public void LogMessage(string tag, string message) => Post(LogLevel.INFO, tag, message);
 
     /// <summary>
-    /// Writes the message to the debug log: errors as errors, warnings as alerts, the rest as information.
+    /// Writes the message to the status messages and the debug log: errors as errors, warnings as
+    /// alerts, the rest as information.
     /// </summary>
-    public void Post(LogLevel level, string tag, string message) =>
-        AddDebugMessage(string.IsNullOrEmpty(tag) ? message : $"{tag}: {message}",
+    public void Post(LogLevel level, string tag, string message)
+    {
+        string text = string.IsNullOrEmpty(tag) ? message : $"{tag}: {message}";
+        Log.Instance.Add(text);
+        AddDebugMessage(text,
             level == LogLevel.ERROR ? DebugMessageType.Error : level == LogLevel.WARN ? DebugMessageType.Alert : DebugMessageType.Information);
+    }
 
     public void Write(string message) => Post(LogLevel.DEBUG, null, message);
 

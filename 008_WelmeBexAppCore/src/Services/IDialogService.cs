@@ -98,6 +98,10 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         Task<ActionSheetResult> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons);
         /// <summary>
+        /// Displays an action sheet with a message; the text of the button chosen, cancel's when none is.
+        /// </summary>
+        Task<string> DisplayActionSheetAsync(string title, string? message, string cancel, params string[] buttons);
+        /// <summary>
         /// Displays an alert with a prompt that takes a string value.
         /// </summary>
         Task<string> DisplayPromptAsync(string title, string message, string initialValue = null);
