@@ -75,4 +75,9 @@ public interface IVehicleManagementService :
     /// Makes the vehicle the active one and loads its configuration (the car screen's).
     /// </summary>
     Task LoadConfigurationAsync(Vehicle vehicle);
+
+    /// <summary>
+    /// True when the vehicle belongs to the signed-in account.
+    /// </summary>
+    bool DoesUserOwnVehicle(Vehicle vehicle);
 }
