@@ -271,9 +271,13 @@ public partial class DashboardViewModel(
             await toolbarManager!.EditToolbar();
         else await toolbarManager!.DefaultToolbar();
 
-        // The pages are reloaded when the management page reports changes.
-        if (isDisplayingDashboardManagementPage && await navigationService.Dashboard.OpenDashboardManagementAsync())
+        // The pages are reloaded when the management page reports changes; closing it ends managing.
+        if (!isDisplayingDashboardManagementPage)
+            return;
+        if (await navigationService.Dashboard.OpenDashboardManagementAsync())
             await loadDashboardPagesFromDatabase();
+        await ToggleDashboardManagementLayout(false);
+        await toolbarManager!.DefaultToolbar();
     }
 
     [RelayCommand]
