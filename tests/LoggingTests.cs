@@ -131,7 +131,7 @@ public class LoggingTests : IDisposable
 
         Assert.True(log.Count >= 3);
         Assert.Equal(["EngineRPM (rpm)", "VehicleSpeed (km/h)"], log.DataItems.Select(item => item.Name));
-        Assert.InRange(log.Max("VehicleSpeed (km/h)"), 0, 20);
+        Assert.InRange(log.Max("VehicleSpeed (km/h)"), 0, 120);
         Assert.Equal(Enumerable.Range(0, log.Count), played);
         Assert.Equal([PlaybackState.Playing, PlaybackState.Completed], states);
         // At half speed the playback takes twice the logged time.

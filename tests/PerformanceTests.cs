@@ -41,7 +41,7 @@ public class PerformanceTests : IDisposable
     }
 
     /// <summary>
-    /// The emulated vehicle averages 10 km/h, so the run takes about two and a half minutes; the
+    /// The emulated vehicle drives off to 120 km/h and back, so the run takes under a minute; the
     /// run is kept and opens in its details.
     /// </summary>
     [Fact]
@@ -75,7 +75,7 @@ public class PerformanceTests : IDisposable
         var results = Assert.Single(QuarterMileResults.GetFromJsonFile());
         Assert.Equal(["EighthMile", "QuarterMile"], results.Distances.Select(distance => distance.Name));
         Assert.True(results.IsMetricResults);
-        Assert.Equal([10, 20], results.Splits.Select(split => split.Speed));
+        Assert.Equal([10, 20], results.Splits.Take(2).Select(split => split.Speed));
         Assert.True(results.Distances[0].Time < results.Distances[1].Time);
 
         Answers.For(dialogs).Results[nameof(IDialogService.DisplaySingleOptionSelector)] = new ValueSingleOptionItem<QuarterMileResults>(results);
@@ -88,10 +88,11 @@ public class PerformanceTests : IDisposable
 
     /// <summary>
     /// The delta-speed timer waits for the emulated vehicle to pull away from a standstill and
-    /// then measures; the same command aborts the run, which the last result tells.
+    /// then measures until it reaches 97 km/h; the same command aborts a run, which the last
+    /// result tells.
     /// </summary>
     [Fact]
-    public async Task DeltaSpeedRunIsMeasuredAndAborted()
+    public async Task DeltaSpeedRunIsMeasuredToItsFinishSpeedAndAborted()
     {
         var settings = new Settings();
         var scanTool = new ScanTool();
@@ -100,14 +101,19 @@ public class PerformanceTests : IDisposable
         var vehicles = Answers.Of<IVehicleManagementService>();
         Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = "1", Name = "Test car" };
         var viewModel = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread());
-        var measuring = new TaskCompletionSource();
-        viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.Status) && viewModel.Status == DeltaSpeedStatus.Measuring) measuring.TrySetResult(); };
+        var statuses = new List<DeltaSpeedStatus>();
+        var complete = new TaskCompletionSource();
+        viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.Status)) statuses.Add(viewModel.Status); };
+        viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.LastResult) && viewModel.LastResult.EndsWith(" sec")) complete.TrySetResult(); };
 
         viewModel.SetActive();
         Assert.Equal(DeltaSpeedStatus.Ready, viewModel.Status);
         viewModel.StartCommand.Execute(null);
         Assert.Equal(DeltaSpeedStatus.GettingSpeed, viewModel.Status);
-        await measuring.Task.WaitAsync(TimeSpan.FromMinutes(3));
+        await complete.Task.WaitAsync(TimeSpan.FromMinutes(1));
+        Assert.Equal([DeltaSpeedStatus.GettingSpeed, DeltaSpeedStatus.Measuring, DeltaSpeedStatus.Complete], statuses);
+        Assert.Matches(@"^\d+(\.\d)? sec$", viewModel.LastResult);
+        viewModel.StartCommand.Execute(null);
         viewModel.StartCommand.Execute(null);
         viewModel.SetNotActive();
         await pidMonitor.StopEverything();

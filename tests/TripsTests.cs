@@ -68,8 +68,8 @@ public class TripsTests : IDisposable
         var trip = model.Trip;
         Assert.False(trip.IsEmpty);
         Assert.True(trip.Duration > TimeSpan.Zero);
-        // The emulated speed swings between 0 and 20 km/h.
-        Assert.InRange(trip.MaximumSpeed, 1, 20);
+        // The emulated speed swings between 0 and 120 km/h.
+        Assert.InRange(trip.MaximumSpeed, 1, 120);
         Assert.Equal(TripFormat.Distance(trip.Distance, scanTool.UnitSystemProvider.UnitSystem), model.Distance);
         Assert.Equal([TripEventType.TripStart, TripEventType.TripEnd],
             (await trip.GetEventsAsync(new HashSet<TripEventType>(Enum.GetValues<TripEventType>()))).Select(e => e.EventType));

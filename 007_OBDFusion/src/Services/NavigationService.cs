@@ -145,7 +145,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task OpenTroubleCodeDetailsAsync(TroubleCodeModel troubleCode) => openAsync("Diagnostics.TroubleCodeDetailPage", false, troubleCode);
     public Task OpenTroubleCodesViewerAsync(TroubleCodeGroup troubleCodeGroup) => openAsync("Diagnostics.TroubleCodesViewerPage", false, troubleCodeGroup);
 
-    public Task OpenQuarterMileDetailsAsync(QuarterMileResults results) => openAsync("Performance.QuarterMileDetailsPage", false, results);
+    public Task OpenQuarterMileDetailsAsync(QuarterMileResults results) => new PerformanceNavigation(serviceProvider).OpenQuarterMileDetailsAsync(results);
 
     public Task<bool> OpenLogFileDetailsAsync(CSVLogDisplayItem csvLogDisplayItem) => openForResultAsync<bool>("Logs.LogFileDetailsPage", csvLogDisplayItem);
     public Task<bool> OpenEditGraphAsync(GraphConfiguration graphConfiguration, int graphNumber) => openForResultAsync<bool>("Logs.EditGraphPage", graphConfiguration, graphNumber);

@@ -31,6 +31,11 @@ public class QuarterMileResults
 
     public List<QuarterMileSplit> Splits { get; set; } = [];
 
+    /// <summary>
+    /// A run is listed by its start.
+    /// </summary>
+    public override string ToString() => Created.ToString();
+
     public static List<QuarterMileResults> GetFromJsonFile() =>
         File.Exists(FilePath) ? JsonSerializer.Deserialize<List<QuarterMileResults>>(File.ReadAllText(FilePath)) : [];
 

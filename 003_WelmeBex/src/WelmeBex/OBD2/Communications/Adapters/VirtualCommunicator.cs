@@ -238,13 +238,14 @@ namespace WelmeBex.OBD2.Communications.Adapters
             /// One engine ECU on 11-bit CAN. Each sine provider takes frequency in Hz, minimum,
             /// maximum and number of bytes, in the raw units of the PID: for example the raw RPM
             /// swings 700 to 3200 at 10 Hz in 2 bytes, and module voltage 12000 to 16000 mV at 1 Hz.
+            /// The vehicle drives off from a standstill to 120 km/h and back every 20 seconds.
             /// </summary>
             internal static VehicleSimulator Create()
             {
                 var engine = new VehicleSimulatorEcu(
                     new PIDWithResponse(0x01 /* MIL status */, new ConstantPIDValueProvider(0x00, 0x07, 0xE5, 0x00)),
                     new PIDWithResponse(0x0C /* engine RPM */, new SineWavePIDValueProvider(10, 700, 3200, 2)),
-                    new PIDWithResponse(0x0D /* vehicle speed */, new SineWavePIDValueProvider(10, 0, 20, 1)),
+                    new PIDWithResponse(0x0D /* vehicle speed */, new SineWavePIDValueProvider(0.05, 0, 120, 1)),
                     new PIDWithResponse(0x11 /* throttle position */, new SineWavePIDValueProvider(0.5, 30, 90, 1)),
                     new PIDWithResponse(0x34 /* O2 sensor 1 wide range lambda, current */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
                     new PIDWithResponse(0x35 /* O2 sensor 2 */, new SineWavePIDValueProvider(0.1, 30, 90, 4)),
