@@ -6,6 +6,7 @@ using WelmeBex.Mvvm.ViewModels.Diagnostics;
 using WelmeBex.Mvvm.ViewModels.Monitors;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Utilities;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
@@ -124,6 +125,27 @@ public class ViewModelsDiagnosticsTests
         Assert.NotEmpty(rows);
         Assert.All(rows, row => Assert.Contains(row.Status, new[] { "Passed", "Failed" }));
         Assert.Contains(rows, row => row.Details.Contains(" (") && row.Details.EndsWith(")"));
+    }
+
+    /// <summary>
+    /// Service 05 answers on the K-line only: the Elm327 stand-in on ISO 9141-2 gives the tests of
+    /// bank 1 sensors 1 and 3.
+    /// </summary>
+    [Fact]
+    public async Task OxygenSensorTestsAreShownPerSensorWithTheirLimitsAndVerdict()
+    {
+        using var adapter = ConnectionTests.Elm327StandIn.Start("--bus", "iso9141", "--o2-tests", "1/1=150/120/180,3/2=100/40/90");
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = adapter.Port });
+        var viewModel = new OxygenSensorsViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread());
+
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.RefreshCommand.ExecutionTask!;
+
+        Assert.Equal(["Bank 1 Sensor 1", "Bank 1 Sensor 3"], viewModel.Items.Select(group => group.Name));
+        Assert.Equal(("0.75 V (0.6 - 0.9)", "Passed"), (viewModel.Items[0].Single().Details, viewModel.Items[0].Single().Status));
+        Assert.Equal(("0.5 V (0.2 - 0.45)", "Failed"), (viewModel.Items[1].Single().Details, viewModel.Items[1].Single().Status));
+        Assert.False(viewModel.NoOxygenSensorsMonitored);
     }
 
     [Fact]

@@ -10,6 +10,8 @@
 //                     --stored P0301,P0420 --pending P0171 --engine-running true
 //                     --tests 21/81/24=36/0/80        (Service 06: monitor/test/unit and scaling ID
 //                                                      in hex = value/minimum/maximum, comma-separated)
+//                     --o2-tests 1/1=150/120/180       (Service 05, K-line only: oxygen sensor number/test
+//                                                      ID in hex = value/minimum/maximum bytes, comma-separated)
 //   dotnet Elm327.dll --port 35000 --state vehicle.txt      (the same keys, one "key=value" a line)
 //
 // Port 0 takes a free port; the port listened on is printed as "Listening on 127.0.0.1:<port>".
@@ -48,6 +50,7 @@ class Vehicle
     internal int Protocol, IsoBaud, InitAddress;
     internal string FreezeFrameCode;
     internal List<(byte Mid, byte Tid, byte UnitAndScaling, ushort Value, ushort Min, ushort Max)> Tests;
+    internal List<(byte Sensor, byte Tid, byte Value, byte Min, byte Max)> OxygenSensorTests;
 
     internal Vehicle(Dictionary<string, string> options)
     {
@@ -69,6 +72,12 @@ class Vehicle
             var ids = test.Split('=')[0].Split('/').Select(id => byte.Parse(id, NumberStyles.HexNumber)).ToArray();
             var values = test.Split('=')[1].Split('/').Select(value => ushort.Parse(value, CultureInfo.InvariantCulture)).ToArray();
             return (ids[0], ids[1], ids[2], values[0], values[1], values[2]);
+        }).ToList();
+        OxygenSensorTests = Codes("o2-tests").Select(test =>
+        {
+            var ids = test.Split('=')[0].Split('/').Select(id => byte.Parse(id, NumberStyles.HexNumber)).ToArray();
+            var values = test.Split('=')[1].Split('/').Select(value => byte.Parse(value, CultureInfo.InvariantCulture)).ToArray();
+            return (ids[0], ids[1], values[0], values[1], values[2]);
         }).ToList();
     }
 
@@ -119,6 +128,10 @@ class Vehicle
                     PendingCodes.Clear();
                     FreezeFrameCode = null;
                     return new byte[] { 0x44 };
+                case 0x05 when request.Length > 2 && Protocol != 6:
+                    // Service 05 (not on CAN): 45, the test ID, the sensor number, value, minimum, maximum.
+                    var o2Test = OxygenSensorTests.FirstOrDefault(test => test.Tid == request[1] && test.Sensor == request[2]);
+                    return o2Test.Sensor == 0 ? null : new byte[] { 0x45, o2Test.Tid, o2Test.Sensor, o2Test.Value, o2Test.Min, o2Test.Max };
                 case 0x06 when request.Length > 1 && Tests.Count > 0:
                     return Mode06(request[1]);
                 case 0x09 when request.Length > 1:
@@ -136,15 +149,18 @@ class Vehicle
 
     /// <summary>
     /// Mode 01 data bytes per SAE J1979: 00 and 20 the support bitmaps, 01 the monitor status
-    /// (MIL and stored-code count), 05 coolant A-40 °C, 0C RPM (256A+B)/4, 0D speed A km/h.
+    /// (MIL and stored-code count), 05 coolant A-40 °C, 0C RPM (256A+B)/4, 0D speed A km/h, 13 the
+    /// oxygen sensors present (bit 0 bank 1 sensor 1 ... bit 7 bank 2 sensor 4) when Service 05 tests are given.
     /// </summary>
     private byte[] Mode01(byte pid)
     {
         switch (pid)
         {
             case 0x00:
-                // PIDs 01, 05, 0C and 0D, and none above 0x20.
-                return new byte[] { 0x88, 0x18, 0x00, 0x00 };
+                // PIDs 01, 05, 0C and 0D (and 13 with oxygen sensor tests), and none above 0x20.
+                return new byte[] { 0x88, 0x18, (byte)(OxygenSensorTests.Count > 0 ? 0x20 : 0x00), 0x00 };
+            case 0x13 when OxygenSensorTests.Count > 0:
+                return new[] { (byte)OxygenSensorTests.Aggregate(0, (present, test) => present | 1 << (test.Sensor - 1)) };
             case 0x01:
                 var count = Math.Min(StoredCodes.Count, 0x7F);
                 return new byte[] { (byte)((count > 0 ? 0x80 : 0) | count), 0x07, 0x65, 0x00 };

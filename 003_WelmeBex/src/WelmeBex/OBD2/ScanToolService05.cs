@@ -35,7 +35,7 @@ namespace WelmeBex.OBD2
                 var tests = new List<TIDResultO2>();
                 foreach (TID tid in Enum.GetValues<TID>().Where(tid => tid <= TID.SensorPeriod))
                 {
-                    byte[] reply = ScanTool.ReadVehicleData(new VehicleMessage(0x05, (byte)tid, (byte)sensor.OxygenSensorLocationMask)).Data
+                    byte[] reply = ScanTool.ReadVehicleData(new VehicleMessage(0x05, (byte)tid, (byte)sensor.OxygenSensorNumber)).Data
                         .SelectMany(ecuResponses => ecuResponses.Value).FirstOrDefault(reply => reply.Length >= 4 && reply[1] == (byte)tid);
                     if (reply == null)
                     {
@@ -44,9 +44,9 @@ namespace WelmeBex.OBD2
                     }
 
                     bool isTime = tid is TID.RichtoLeanSwitchTime or TID.LeantoRichSwitchTime or TID.TimeBetweenSensorTransitions or TID.SensorPeriod;
-                    double scale = isTime ? 0.004 : 0.005;
-                    tests.Add(new TIDResultO2(tid, tid.ToString(), isTime ? "s" : "V", reply[3] * scale, (reply.Length >= 6 ? reply[4] : reply[3]) * scale,
-                        (reply.Length >= 6 ? reply[5] : reply[3]) * scale));
+                    double bitsPerUnit = isTime ? 250 : 200;
+                    tests.Add(new TIDResultO2(tid, tid.ToString(), isTime ? "s" : "V", reply[3] / bitsPerUnit, (reply.Length >= 6 ? reply[4] : reply[3]) / bitsPerUnit,
+                        (reply.Length >= 6 ? reply[5] : reply[3]) / bitsPerUnit));
                 }
 
                 results.Add(new OxygenSensorTestResult(sensor, tests));
