@@ -1,3 +1,4 @@
+using WelmeBex.AppCore.Maps;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Logs;
 using WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
@@ -185,5 +186,98 @@ public class LoggingTests : IDisposable
         Assert.True(details.WasLogFileDeleted);
         Assert.False(details.DeleteCommand.CanExecute(null));
         Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    /// <summary>
+    /// A data log's details: its session's rows and PIDs read from its header, its GPS records
+    /// drawn as a route, and the file deleted once that is confirmed.
+    /// </summary>
+    [Fact]
+    public async Task DataLogDetailsShowTheSessionDrawItsRouteAndDeleteIt()
+    {
+        string gps(double latitude, double longitude) => Convert.ToHexString([.. BitConverter.GetBytes(latitude), .. BitConverter.GetBytes(longitude)]);
+        var path = Path.Combine(logDirectory, "trip.oct");
+        File.WriteAllLines(path, ["Start=2026-05-01T10:00:00.0000000Z", "End=2026-05-01T10:25:30.0000000Z", "Distance=16.0934", "PID=GPS Latitude", "PID=GPS Longitude", "",
+            $"0\tGPS Latitude\t48.1\t{gps(48.1, 11.5)}", "0\tGPS Longitude\t11.5\t00", $"1\tGPS Latitude\t48.2\t{gps(48.2, 11.6)}", "1\tGPS Longitude\t11.6\t00"]);
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
+        var viewModel = new DataLogFileDetailsViewModel(new Settings(logDirectory), dialogs, Answers.Of<IErrorService>());
+        var map = Answers.Of<IMapRenderer>();
+        Answers.For(map).Results[nameof(IMapRenderer.CreatePolyline)] = Answers.Of<IPolyline>();
+
+        await viewModel.InitializeAsync(path);
+        Assert.Equal("Log trip.oct", viewModel.Title);
+        Assert.Equal(["00:25:30", new DateTime(2026, 5, 1, 10, 0, 0, DateTimeKind.Utc).ToLocalTime().ToLongTimeString(), "16.1 km"], viewModel.FileDetails.Select(row => row.Details));
+        Assert.Equal(["GPS Latitude", "GPS Longitude"], viewModel.PIDs.Select(pid => pid.PIDNameMetadata));
+        Assert.True(await ((IMapLocationProvider)viewModel).LoadMapLocationsAsync(() => map));
+        Assert.Equal(2, Answers.For(map).Calls.Count(call => call.Name == nameof(IMapRenderer.AddPolyline)));
+        var centre = (WelmeBex.Utilities.Locations.Location)Answers.For(map).Calls.Last(call => call.Name == nameof(IMapRenderer.MoveToRegion)).Args[0]!;
+        Assert.Equal(new WelmeBex.OBD2.ECU.LatLon(48.2, 11.6), centre.LatLon);
+
+        Assert.False(viewModel.DeleteCommand.CanExecute(null));
+        viewModel.SetCanDelete(true);
+        await viewModel.DeleteCommand.ExecuteAsync(null);
+        Assert.False(File.Exists(path));
+        Assert.True(viewModel.WasLogFileDeleted);
+        Assert.Empty(viewModel.PIDs);
+    }
+
+    /// <summary>
+    /// A CSV log's PID column as a row of its statistics: its unit apart from its name, and its
+    /// lowest, highest and mean value over the lines that hold a number.
+    /// </summary>
+    [Fact]
+    public async Task CsvLogColumnRowShowsTheColumnsStatistics()
+    {
+        var path = Path.Combine(logDirectory, "log.csv");
+        File.WriteAllLines(path, ["Time (s),Engine RPM (RevolutionsPerMinute),Note", "0,700,a", "1,,b", "2,3200,c"]);
+
+        var rows = (await CSVLogDisplayItem.ReadAsync(path)).GetColumnItems().Select(item => new CsvLogFileRow(item)).ToArray();
+
+        Assert.Equal(["Engine RPM (Revolutions Per Minute)", "Note (??????????)"], rows.Select(row => row.Name));
+        Assert.Equal("(700 to 3200)   Avg: 1950.0   Samples: 2", rows[0].Details);
+        Assert.Equal(path, rows[0].FileName);
+    }
+
+    /// <summary>
+    /// The emulated adapter has no logging module: its data logging is offered as a premium
+    /// feature, whose purchase page opens once the user agrees; CSV logging isn't offered there.
+    /// </summary>
+    [Fact]
+    public async Task DataLoggingWithoutALoggingModuleOpensThePurchasePage()
+    {
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
+        var navigation = Answers.Of<INavigationService>();
+        var purchase = Answers.Of<ISettingsNavigation>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Settings)] = purchase;
+        var viewModel = new DataLoggingViewModel(scanTool, pidMonitor, Answers.Of<IErrorService>(), new InlineMainThread(),
+            new LoggingManager(settings, pidMonitor, settings), new DataLoggingManager(), navigation, Answers.Of<IVehicleManagementService>(), dialogs);
+
+        Assert.False(viewModel.StartOrStopCsvLoggingCommand.CanExecute(null));
+        await viewModel.StartOrStopDataLoggingCommand.ExecuteAsync(null);
+
+        Assert.Equal(nameof(ISettingsNavigation.OpenPurchaseExtrasPageAsync), Assert.Single(Answers.For(purchase).Calls).Name);
+        Assert.False(viewModel.IsDataLoggingActive);
+    }
+
+    /// <summary>
+    /// A data log's PID is graphed on a vertical axis fixed at the PID's range, in the unit
+    /// system in force: the vehicle speed's 0 to 255 km/h in miles per hour.
+    /// </summary>
+    [Fact]
+    public void DataLogGraphAxisSpansThePidsRangeInTheUnitSystem()
+    {
+        var english = Answers.Of<IUnitSystemProvider>();
+        Answers.For(english).Results["get_" + nameof(IUnitSystemProvider.UnitSystem)] = UnitSystem.English;
+
+        var source = new DataLoggingGraphDataSource(new WelmeBex.Utilities.Logging.Data.DataLogFile("trip.oct"), new("VehicleSpeed"), english);
+
+        Assert.Equal(0, source.YAxisMin);
+        Assert.Equal(158.45, source.YAxisMax, 2);
     }
 }
