@@ -94,6 +94,8 @@ public class ViewModelsDiagnosticsTests
         Assert.InRange(double.Parse(row.Min), -40, double.Parse(row.Mean));
         Assert.InRange(double.Parse(row.Max), double.Parse(row.Mean), 215);
         Assert.InRange(double.Parse(row.Value), double.Parse(row.Min), double.Parse(row.Max));
+        // The PIDs chosen are the monitor's, which a log records.
+        Assert.Equal([PID.SAE.EngineCoolantTemp], pidMonitor.Options.SelectedPids);
     }
 
     [Fact]

@@ -210,8 +210,11 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
                       .ToList()
                       .ForEach(row => Items.Add(row));
 
-                // The new rows take their statistics, and the monitor polls their PIDs.
+                // The new rows take their statistics, and the monitor polls their PIDs; they are the
+                // monitor's chosen PIDs, which a log records.
                 createRows();
+                pidMonitor.Options.SelectedPids.Clear();
+                pidMonitor.Options.SelectedPids.AddRange(result.SelectedItems.Select(item => item.PID));
                 notifyConfigurationChanged();
             }
         }
