@@ -46,7 +46,18 @@ public class CloudSettingsPage : ContentPage
                 }
             };
             var syncCsvLogs = new Switch { IsToggled = provider.SyncCsvLogs };
-            syncCsvLogs.Toggled += (_, e) => provider.SyncCsvLogs = e.Value;
+            syncCsvLogs.Toggled += (_, e) =>
+            {
+                // A provider that can't sync the logs (Dropbox) refuses the setting.
+                try
+                {
+                    provider.SyncCsvLogs = e.Value;
+                }
+                catch (NotSupportedException ex)
+                {
+                    errorService.ShowError(ex);
+                }
+            };
             layout.Add(state);
             layout.Add(signIn);
             layout.Add(new Label { Text = "Sync CSV Logs" });
