@@ -6,7 +6,9 @@ using WelmeBex.Core.Logging;
 using WelmeBex.Enhanced.Common.Tables;
 using WelmeBex.Enhanced.Mitsubishi.Database;
 using WelmeBex.Enhanced.Mitsubishi.Tables;
+using WelmeBex.AppCore.Services;
 using WelmeBex.InAppPurchasing;
+using WelmeBex.Mvvm.ViewModels.Customize;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Enhanced;
@@ -262,6 +264,44 @@ public class EnhancedDiagnosticsTests : IDisposable
         Assert.False(write.Succeeded);
         Assert.Same(setting, write.PreviousSetting);
         Assert.Same(setting, coding.ActiveSetting);
+    }
+
+    [Fact]
+    public async Task CustomisationListsTheCodingsWritesAPickedSettingAndShowsTheModulesRefusal()
+    {
+        StoreAccount.PayableProductIds.Add(ToyotaProduct);
+        var (scanTool, manager) = await ConnectAsync();
+        manager.LoadDiagnostic(2015, "Toyota", "Prius", null, null);
+        var (diagnostics, errors, navigation) = (Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IErrorService>(), Answers.Of<INavigationService>());
+        Answers.For(diagnostics).Results["get_Manager"] = manager;
+        Answers.For(navigation).Results["get_Customize"] = Answers.Of<ICustomizeNavigation>();
+        var vehicles = new VehicleManagementService(Answers.Of<IDialogService>(), navigation, Answers.Of<IInAppPurchaseService>(), scanTool, diagnostics);
+        await vehicles.InitializeAsync(folder, null);
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle(null, 2015, "Toyota", "Prius", null));
+        var customize = new CustomizeViewModel(scanTool, Answers.Of<IDialogService>(), errors, new InlineMainThread(), vehicles, navigation);
+
+        await customize.OnPageAppearingAsync();
+        while (customize.IsInProgress)
+        {
+            await Task.Delay(50);
+        }
+        var coding = Assert.Single(Assert.Single(customize.Groups));
+        Assert.Equal("Lights", coding.Name);
+        Assert.Equal(["On", "Off"], coding.Select(item => item.Value));
+        customize.SelectedItem = coding[1];
+        customize.ClearCommand.Execute(null);
+        Assert.False(customize.ApplyCommand.CanExecute(null));
+        customize.SelectedItem = coding[0];
+        await customize.ApplyCommand.ExecuteAsync(null);
+        await customize.DisplayHistoryCommand.ExecuteAsync(null);
+
+        // The emulated vehicle refuses the write, so the history holds none.
+        Assert.Equal("Daytime running lights: The module refused the new setting.", Assert.IsType<WelmeBex.AppCore.Exceptions.ScanToolException>(Answers.For(errors).Calls.Single(c => c.Name == "ShowError").Args[0]).Message);
+        Assert.False(customize.ApplyCommand.CanExecute(null));
+        Assert.Empty(new CustomizeHistoryViewModel(vehicles, errors).Items);
+        vehicles.Insert([new WelmeBex.Utilities.VehicleManagement.VehicleEnhancedCodingHistoryItem { Module = "Body", Name = "Daytime running lights", PreviousSetting = "On", NewSetting = "Off" }]);
+        var written = Assert.Single(Assert.Single(new CustomizeHistoryViewModel(vehicles, errors).Items));
+        Assert.Equal(("Body", "On", "Off"), (written.GroupName, written.PreviousSetting, written.NewSetting));
     }
 
     [Fact]

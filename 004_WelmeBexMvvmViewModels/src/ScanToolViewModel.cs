@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
@@ -36,6 +37,7 @@ namespace WelmeBex.Mvvm.ViewModels
         private int isBusyCount;
         private string? progressText = PleaseWaitEllipsis;
         private bool isPageVisible;
+        private object? selectedItem;
 
         protected abstract bool DisplayWarningIfEngineRunning { get; set; }
 
@@ -92,6 +94,33 @@ namespace WelmeBex.Mvvm.ViewModels
         }
 
         public bool IsInProgress => IsBusy;
+
+        /// <summary>
+        /// The groups shown, each a list of items.
+        /// </summary>
+        public ObservableCollection<TItem>? Groups { get; } = [];
+
+        public object? SelectedItem
+        {
+            get => selectedItem;
+            set => SetProperty(ref selectedItem, value);
+        }
+
+        /// <summary>
+        /// True while the page is shown.
+        /// </summary>
+        protected bool IsActive => isPageVisible;
+
+        protected void AddGroupedItem(TItem group)
+        {
+            Groups!.Add(group);
+            SetItems(group);
+        }
+
+        /// <summary>
+        /// Tells the view that every value may have changed.
+        /// </summary>
+        protected void StateChanged() => OnPropertyChanged(string.Empty);
 
         public string? ProgressText
         {
@@ -292,8 +321,18 @@ namespace WelmeBex.Mvvm.ViewModels
         public Task OnPageDisappearingAsync()
         {
             isPageVisible = false;
+            AfterOnPageDisappearing();
             return Task.CompletedTask;
         }
+
+        protected virtual void AfterOnPageDisappearing()
+        {
+        }
+
+        /// <summary>
+        /// Ends the pull-to-refresh indicator when a page stops refreshing.
+        /// </summary>
+        protected virtual void AfterOnPageRefreshStopped() => IsRefreshing = false;
 
         public Task OnPageLoadedAsync() => Task.CompletedTask;
 

@@ -47,6 +47,35 @@ public partial class CustomizeItem : ObservableViewModel, IGroupableItem
         this.coding = coding;
     }
 
+    /// <summary>
+    /// An item for one setting of a coding, shown by its value and units.
+    /// </summary>
+    internal CustomizeItem(IEnhancedCodingSetting setting)
+    {
+        Setting = setting;
+    }
+
+    internal IEnhancedCodingSetting Setting { get; }
+
+    public string Value { get; set; } = string.Empty;
+
+    public string UnitsPlaceholder { get; set; } = string.Empty;
+
+    /// <summary>
+    /// True once the item is picked and until its setting is written or cleared.
+    /// </summary>
+    internal bool UpdateNonTransmittedData { get; set; }
+
+    /// <summary>
+    /// Takes the picked value, which is still to be written.
+    /// </summary>
+    internal void UpdatePickerData(string value)
+    {
+        Value = value;
+        UpdateNonTransmittedData = true;
+        OnPropertyChanged(nameof(Value));
+    }
+
     public string GroupName
     {
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,7 +1,9 @@
 using System.Collections.ObjectModel;
+using CommunityToolkit.Mvvm.Input;
 using Microsoft.Maui.ApplicationModel;
 using WelmeBex.AppCore.Classes;
 using WelmeBex.AppCore.Exceptions;
+using WelmeBex.Utilities;
 using WelmeBex.AppCore.Services;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Utilities.Logging;
@@ -13,6 +15,28 @@ public partial class CustomizeViewModel : ScanToolViewModel<CustomizeItemsGroupe
     #region Fields - Private
 
     private EnhancedNetwork? connectedNetwork;
+    private readonly INavigationService navigationService;
+
+    #endregion
+
+    #region Constructors
+
+    public CustomizeViewModel(WelmeBex.OBD2.ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService,
+        IVehicleManagementService vehicleManagementService, INavigationService navigationService)
+        : base(scanTool, dialogService, errorService, mainThreadService)
+    {
+        VehicleManagementService = vehicleManagementService;
+        this.navigationService = navigationService;
+        vehicleManagementService.NewEnhancedDiagnosticLoaded += VehicleManagementService_NewEnhancedDiagnosticLoaded;
+        // Picking a setting's item stages it to be written.
+        PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName != nameof(SelectedItem) || SelectedItem is not CustomizeItem { Setting: { } setting }) return;
+            onSelectedSettingChanged();
+            VehicleManagementService.Macro.StageSetting(setting);
+            setApplyAndClearButtonStates();
+        };
+    }
 
     #endregion
 
@@ -23,6 +47,7 @@ public partial class CustomizeViewModel : ScanToolViewModel<CustomizeItemsGroupe
     /// </summary>
     protected override bool DisplayWarningIfEngineRunning
     {
+        get => false;
         set
         {
             if (!value) return;
@@ -38,6 +63,15 @@ public partial class CustomizeViewModel : ScanToolViewModel<CustomizeItemsGroupe
     #endregion
 
     #region Properties - Private
+
+    private IVehicleManagementService VehicleManagementService { get; }
+
+    /// <summary>
+    /// No groups: the list shown when the module has no codings.
+    /// </summary>
+    private static CustomizeItemsGroupedByCategory EmptyListItemGroups => [];
+
+    private IEnumerable<CustomizeItem> StagedItems => Groups!.SelectMany(g => g).SelectMany(i => i).Where(i => i.UpdateNonTransmittedData);
 
     private EnhancedNetwork? ConnectedNetwork
     {
@@ -86,13 +120,38 @@ public partial class CustomizeViewModel : ScanToolViewModel<CustomizeItemsGroupe
 
     #region Methods - Private
 
+    private bool canApplyOrClearChanges() => IsActive && VehicleManagementService.Macro.CanChangeEnhancedSettings && StagedItems.Any();
+
+    private void applyError(Exception exception, LogEvent logEvent) =>
+        mainThreadService.BeginInvokeOnMainThread(async () => await errorService.ShowError(exception, logEvent.ToString()));
+
+    /// <summary>
+    /// Reads a value the page can't do without; a failure is shown and gives the default.
+    /// </summary>
+    private T required<T>(Func<T> read)
+    {
+        try
+        {
+            return read();
+        }
+        catch (Exception ex)
+        {
+            applyError(ex, LogEvent.InvalidOperationException);
+            return default!;
+        }
+    }
+
+    private void afterPageAppearing() => enableOrDisableContinuousProcessingIfSupported(true);
+
+    private void enableOrDisableContinuousProcessingIfSupported(bool enable) => VehicleManagementService.Macro.EnableContinuousProcessing(enable);
+
     private void setCanDisplayHistory()
     {
         // Falls back to the high network and an unavailable address when nothing is connected or
         // selected.
         VehicleManagementService.Macro.
             ForModuleShowCodingHistoryIfAvailableAsync(ConnectedNetwork?.NetworkType ?? EnhancedNetworkType.High,
-                SelectedModule?.Address ?? Constants.UNAVAILABLE_AS_BYTE).
+                SelectedModule?.Address?.Id ?? Constants.UNAVAILABLE_AS_BYTE).
             ContinueWith(task => { CanDisplayHistory = task is { IsCompleted: true, Result: true }; });
     }
 
@@ -184,6 +243,16 @@ public partial class CustomizeViewModel : ScanToolViewModel<CustomizeItemsGroupe
 
     #region Methods - Protected
 
+    /// <summary>
+    /// Reads each coding's active setting from its module and lists the codings.
+    /// </summary>
+    protected override async Task RefreshCore()
+    {
+        if (!VehicleManagementService.Macro.IsModuleSupported) return;
+        await Task.Run(VehicleManagementService.Macro.ReadEnhancedCodings);
+        addCodingsToUI(VehicleManagementService.Macro.EnhancedCodings);
+    }
+
     protected override void AfterOnPageAppearing(bool didRefresh)
     {
         base.AfterOnPageAppearing(didRefresh);
@@ -236,6 +305,46 @@ public partial class CustomizeViewModel : ScanToolViewModel<CustomizeItemsGroupe
         Items.Clear();
         IsFeatureSupported = false;
     }
+
+    #endregion
+
+    #region Commands
+
+    /// <summary>
+    /// Writes the picked settings to their modules; a module's refusal is shown.
+    /// </summary>
+    [RelayCommand(CanExecute = nameof(canApplyOrClearChanges))]
+    private async Task Apply()
+    {
+        var results = await Task.Run(VehicleManagementService.Macro.WriteStagedSettings);
+        foreach (var item in StagedItems.ToList())
+        {
+            item.UpdateNonTransmittedData = false;
+        }
+        foreach (var failed in results.Where(r => !r.Succeeded))
+        {
+            applyError(new ScanToolException(LogEvent.InvalidOperationException, $"{failed.Coding.Name}: {failed.Message}"), LogEvent.InvalidOperationException);
+        }
+        setApplyAndClearButtonStates();
+        setCanDisplayHistory();
+    }
+
+    /// <summary>
+    /// Drops the picked settings not written.
+    /// </summary>
+    [RelayCommand(CanExecute = nameof(canApplyOrClearChanges))]
+    private void Clear()
+    {
+        foreach (var item in StagedItems.ToList())
+        {
+            VehicleManagementService.Macro.ClearSetting(item.Setting);
+            item.UpdateNonTransmittedData = false;
+        }
+        setApplyAndClearButtonStates();
+    }
+
+    [RelayCommand]
+    private Task DisplayHistory() => navigationService.Customize.OpenCustomizeHistoryPageAsync();
 
     #endregion
 

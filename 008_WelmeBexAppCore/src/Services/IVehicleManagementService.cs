@@ -22,6 +22,16 @@ public interface IVehicleManagementService :
     event EventHandler NewEnhancedDiagnosticLoaded;
 
     /// <summary>
+    /// The coding changes of the loaded enhanced diagnostic.
+    /// </summary>
+    EnhancedCodingMacro Macro { get; }
+
+    /// <summary>
+    /// Closes the coding network's channel when it is open.
+    /// </summary>
+    void DisconnectEnhancedNetworkIfAlreadyConnected();
+
+    /// <summary>
     /// Displays the possible vehicles selector asynchronous.
     /// </summary>
     /// <param name="possibleVehicles">The possible vehicles.</param>

@@ -12,10 +12,16 @@ namespace WelmeBex.AppCore.Services;
 /// Derives from VehicleManagementBase and supplies the three override hooks below, each with an
 /// empty body, so these events cause no action in this class.
 /// </summary>
-public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService, ScanTool? scanTool = null)
+public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService, ScanTool? scanTool = null, IEnhancedDiagnosticService? enhancedDiagnosticService = null)
     : VehicleManagementBase, IVehicleManagementService
 {
     public event EventHandler NewEnhancedDiagnosticLoaded;
+
+    private EnhancedCodingMacro? macro;
+
+    public EnhancedCodingMacro Macro => macro ??= new EnhancedCodingMacro(this, scanTool, enhancedDiagnosticService);
+
+    public void DisconnectEnhancedNetworkIfAlreadyConnected() => Macro.ConnectedNetwork?.Channel?.Close();
 
     /// <summary>
     /// The user picks one of the vehicles in the vehicle selector; null when none is picked.

@@ -86,6 +86,13 @@ namespace WelmeBex.OBD2.Enhanced
             internal set;
         }
 
+        /// <summary>
+        /// A module can be reached once its communication characteristics are known.
+        /// </summary>
+        public bool IsSupported => characteristics != null;
+
+        public bool IsEnabled { get; internal set; } = true;
+
         public virtual string Discriminator
         {
             get;

@@ -112,6 +112,8 @@ namespace WelmeBex.OBD2.Enhanced
 
 		internal CANBusPins CANBusPins { get; }
 
+		public EnhancedNetworkType NetworkType => this.CANBusPins == CANBusPins.Pins_3_11 ? EnhancedNetworkType.Medium : EnhancedNetworkType.High;
+
 		internal int? CANBaudRate { get; }
 
 		/// <summary>
