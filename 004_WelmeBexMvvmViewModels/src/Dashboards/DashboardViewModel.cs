@@ -266,14 +266,18 @@ public partial class DashboardViewModel(
     [RelayCommand]
     private async Task manageDashboards()
     {
-        await ToggleDashboardManagementLayout(true);
+        await ToggleDashboardManagementLayout(!isDisplayingDashboardManagementPage);
         if (isDisplayingDashboardManagementPage)
             await toolbarManager!.EditToolbar();
         else await toolbarManager!.DefaultToolbar();
 
-        // The pages are reloaded when the management page reports changes.
-        if (isDisplayingDashboardManagementPage && await navigationService.Dashboard.OpenDashboardManagementAsync())
+        // The pages are reloaded when the management page reports changes; closing it ends managing.
+        if (!isDisplayingDashboardManagementPage)
+            return;
+        if (await navigationService.Dashboard.OpenDashboardManagementAsync())
             await loadDashboardPagesFromDatabase();
+        await ToggleDashboardManagementLayout(false);
+        await toolbarManager!.DefaultToolbar();
     }
 
     [RelayCommand]
@@ -438,9 +442,7 @@ public partial class DashboardViewModel(
         if (doPopNavigation)
             await navigationService.PopAsync();
 
-        // This flips the flag instead of setting it, so simpleDashboardManagement has no effect
-        // and two calls cancel each other.
-        isDisplayingDashboardManagementPage = !isDisplayingDashboardManagementPage;
+        isDisplayingDashboardManagementPage = simpleDashboardManagement;
 
         if (doPopNavigation && dashboardPageType is not null)
             await navigationService.PushAsync(dashboardPageType);
