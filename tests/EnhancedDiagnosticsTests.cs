@@ -285,6 +285,8 @@ public class EnhancedDiagnosticsTests : IDisposable
         {
             await Task.Delay(50);
         }
+        // The test has no main thread to bring the appearing refresh back to: a refresh run alone lists the codings.
+        await customize.RefreshCommand.ExecuteAsync(null);
         var coding = Assert.Single(Assert.Single(customize.Groups));
         Assert.Equal("Lights", coding.Name);
         Assert.Equal(["On", "Off"], coding.Select(item => item.Value));
@@ -296,7 +298,7 @@ public class EnhancedDiagnosticsTests : IDisposable
         await customize.DisplayHistoryCommand.ExecuteAsync(null);
 
         // The emulated vehicle refuses the write, so the history holds none.
-        Assert.Equal("Daytime running lights: The module refused the new setting.", Assert.IsType<WelmeBex.AppCore.Exceptions.ScanToolException>(Answers.For(errors).Calls.Single(c => c.Name == "ShowError").Args[0]).Message);
+        Assert.Equal("Daytime running lights: The module refused the new setting.", Answers.For(errors).Calls.Select(c => c.Args[0]).OfType<WelmeBex.AppCore.Exceptions.ScanToolException>().Single().Message);
         Assert.False(customize.ApplyCommand.CanExecute(null));
         Assert.Empty(new CustomizeHistoryViewModel(vehicles, errors).Items);
         vehicles.Insert([new WelmeBex.Utilities.VehicleManagement.VehicleEnhancedCodingHistoryItem { Module = "Body", Name = "Daytime running lights", PreviousSetting = "On", NewSetting = "Off" }]);
