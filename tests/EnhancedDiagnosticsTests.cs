@@ -275,7 +275,7 @@ public class EnhancedDiagnosticsTests : IDisposable
         var (diagnostics, errors, navigation) = (Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IErrorService>(), Answers.Of<INavigationService>());
         Answers.For(diagnostics).Results["get_Manager"] = manager;
         Answers.For(navigation).Results["get_Customize"] = Answers.Of<ICustomizeNavigation>();
-        var vehicles = new VehicleManagementService(Answers.Of<IDialogService>(), navigation, Answers.Of<IInAppPurchaseService>(), scanTool, diagnostics);
+        var vehicles = new VehicleManagementService(Answers.Of<IDialogService>(), navigation, Answers.Of<IInAppPurchaseService>(), scanTool, enhancedDiagnosticService: diagnostics);
         await vehicles.InitializeAsync(folder, null);
         await vehicles.SetActiveVehicle(vehicles.AddNewVehicle(null, 2015, "Toyota", "Prius", null));
         var customize = new CustomizeViewModel(scanTool, Answers.Of<IDialogService>(), errors, new InlineMainThread(), vehicles, navigation);

@@ -99,6 +99,10 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         Task<ActionSheetResult> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons);
         /// <summary>
+        /// Displays an action sheet with a message; the text of the button chosen, cancel's when none is.
+        /// </summary>
+        Task<string> DisplayActionSheetAsync(string title, string? message, string cancel, params string[] buttons);
+        /// <summary>
         /// Displays an action sheet of the options; the chosen option's result, or Cancelled.
         /// </summary>
         async Task<OperationResult> ActionSheet(string title, string description, IList<ActionSheetOption> options)
