@@ -22,12 +22,12 @@ QuarterMileDetailsPage : ContentPage
 	void
     SetDistanceIntervals(QuarterMileDetailsViewModel viewModel)
     {
+        distanceIntervalsGrid.Clear();
         for (var i = 0;
 		     i < viewModel.DistanceIntervals.Count;
 		     i++)
         {
-                // Each entry goes into row i, column 0, and cells are added again on every change
-                // without removing the old ones.
+                // Each entry goes into row i, column 0; the old cells are cleared first.
                 distanceIntervalsGrid.Add(new Label {
                      Text = Convert.ToString(viewModel.DistanceIntervals[i]),
                      Margin = new(3), 
@@ -39,6 +39,7 @@ QuarterMileDetailsPage : ContentPage
 	void
 	SetSpeedSplits(QuarterMileDetailsViewModel viewModel)
 	{
+		speedSplitsGrid.Clear();
 		for (var i = 0;
 		     i < viewModel.SpeedSplits.Count;
 		     i++)

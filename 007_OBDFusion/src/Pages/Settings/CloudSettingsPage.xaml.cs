@@ -48,13 +48,17 @@ public class CloudSettingsPage : ContentPage
             var syncCsvLogs = new Switch { IsToggled = provider.SyncCsvLogs };
             syncCsvLogs.Toggled += (_, e) =>
             {
-                // A provider that can't sync the logs (Dropbox) refuses the setting.
+                // A provider that can't sync the logs (Dropbox) refuses the setting; the switch goes
+                // back to the provider's value.
+                if (e.Value == provider.SyncCsvLogs)
+                    return;
                 try
                 {
                     provider.SyncCsvLogs = e.Value;
                 }
                 catch (NotSupportedException ex)
                 {
+                    syncCsvLogs.IsToggled = provider.SyncCsvLogs;
                     errorService.ShowError(ex);
                 }
             };

@@ -45,7 +45,8 @@ public sealed class SettingsControlHost(INavigationService navigationService, IE
         {
             this.viewModel = viewModel;
             BindingContext = viewModel;
-            viewModel.PageSelectionRequested += (index, animated) => categories[index].SelectedCommand.ExecuteAsync(null);
+            // Page 0 is the menu, the category list this view shows; page n is the n-th category.
+            viewModel.PageSelectionRequested += (index, animated) => index == 0 ? Task.CompletedTask : categories[index - 1].SelectedCommand.ExecuteAsync(null);
             Content = new ScrollView { Content = layout };
         }
 
