@@ -66,11 +66,16 @@ public class ViewModelsSettingsTests : IDisposable
         ServicesTests.PlatformPreferences.Install();
         var scanTool = new ScanTool();
         var dialogs = Answers.Of<IDialogService>();
-        var units = new SetupAssistantUnitsViewModel(scanTool, new Preferences(), Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), dialogs, new InlineMainThread(), Answers.Of<IErrorService>());
+        var paths = Answers.Of<IFilePathService>();
+        var customUnits = Path.Combine(directory, "units.xml");
+        Answers.For(paths).Results["get_" + nameof(IFilePathService.UnitSystemConfigurationFilePath)] = customUnits;
+        File.WriteAllText(customUnits, "");
+        var units = new SetupAssistantUnitsViewModel(scanTool, new Preferences(), paths, dialogs, new InlineMainThread(), Answers.Of<IErrorService>());
 
         units.HandleItemSelectedCommand.Execute(units.Items.Single(item => item.Value == UnitSystem.English));
         Assert.Equal(UnitSystem.English, new Preferences().UnitSystem);
         Assert.Equal(UnitSystem.English, scanTool.Units.UnitSystem);
+        Assert.False(File.Exists(customUnits));
 
         // Metric asks first; a refusal keeps English.
         units.HandleItemSelectedCommand.Execute(units.Items.Single(item => item.Value == UnitSystem.Metric));

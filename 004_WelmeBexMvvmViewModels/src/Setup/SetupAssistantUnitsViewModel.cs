@@ -62,14 +62,15 @@ public partial class SetupAssistantUnitsViewModel : NextSequencerViewModel
 
             selectedItem = (ValueSingleOptionItem<UnitSystem>)option;
 
-            // The preference is written, and the scan tool's units set, only when the value
-            // actually changes.
+            // The preference is written only when the value actually changes; the choice replaces
+            // custom units, as the Units page's does, so their file goes.
             if (preferences.UnitSystem != SelectedUnitSystem)
             {
                 preferences.UnitSystem = SelectedUnitSystem;
-
-                scanTool.Units.UnitSystem = SelectedUnitSystem;
             }
+
+            scanTool.Units.UnitSystem = SelectedUnitSystem;
+            File.Delete(filePathService.UnitSystemConfigurationFilePath);
 
             OnPropertyChanged(nameof(SelectedItem));
         }
