@@ -222,8 +222,8 @@ public class ViewModelsSettingsTests : IDisposable
         Assert.Equal(["CloudSettings: 1 files"], log);
     }
 
-    private sealed class MailingSupport(IAppInformationService appInformation, IVehicleManagementService vehicles, IDirectoryService folders)
-        : CustomerSupportService(new Preferences(), null!, appInformation, vehicles, Answers.Of<IDialogService>(), folders, Answers.Of<IInAppPurchaseService>(), Answers.Of<IErrorService>())
+    private sealed class MailingSupport(IAppInformationService appInformation, IVehicleManagementService vehicles, IDirectoryService folders, IDialogService? dialogs = null)
+        : CustomerSupportService(new Preferences(), null!, appInformation, vehicles, dialogs ?? Answers.Of<IDialogService>(), folders, Answers.Of<IInAppPurchaseService>(), Answers.Of<IErrorService>())
     {
         public List<(List<string> To, string Subject, string Body, string[] Attachments)> Mails { get; } = [];
 
@@ -253,5 +253,22 @@ public class ViewModelsSettingsTests : IDisposable
         Assert.Contains("Test car", mail.Body);
         Assert.Contains("Test device", mail.Body);
         Assert.Single(mail.Attachments);
+    }
+
+    [Fact]
+    public async Task SetupAssistantContactSupportMailsTheProblemTheUserDescribes()
+    {
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
+        var support = new MailingSupport(new InAppPurchasingTests.AppInformation(), Answers.Of<IVehicleManagementService>(), new InAppPurchasingTests.AppFolders(directory), dialogs);
+        var viewModel = new SetupAssistantContactSupportViewModel(dialogs, null!, support, Answers.Of<IErrorService>());
+        viewModel.Initialize(WelmeBex.OBD2.Communications.InterfaceCommunicationType.Wifi, false);
+
+        await viewModel.contactSupportCommand.ExecuteAsync(null);
+        Assert.Empty(support.Mails);
+
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayContactSupportInformationPromptAsync)] = new ContactSupportInformation { ProblemDescription = "No answer from the adapter" };
+        await viewModel.contactSupportCommand.ExecuteAsync(null);
+        Assert.Contains("No answer from the adapter", Assert.Single(support.Mails).Body);
     }
 }

@@ -56,13 +56,14 @@ public partial class SetupAssistantContactSupportViewModel : ICloseableAsync
             if (await dialogService.DisplayYesNoAlert(AppResources.ContactSupportTitle, AppResources.ComposeEmailQuestionText))
             {
                 // The e-mail reports the interface type and whether the adapter answered, with the
-                // device's information and the debug log.
+                // device's information, the debug log and the user's description of the problem.
                 await customerSupportService.OpenEmailFeedbackClientAsync(new EmailFeedbackOptions
                 {
                     SubjectPostFix = $"{selectedCommunicationType}, adapter connected: {didConnectToAdapter}",
                     AdapterName = selectedCommunicationType.ToString(),
                     IncludeDebugLog = true,
-                    IncludeDeviceInformation = true
+                    IncludeDeviceInformation = true,
+                    PromptForContactSupportInformation = true
                 });
             }
         }

@@ -82,11 +82,25 @@ namespace WelmeBex.AppCore.Services
                     return;
                 }
 
+                // When asked, the user describes the adapter, vehicle and problem first; a cancel
+                // sends nothing.
+                var contact = options.PromptForContactSupportInformation ? await dialogService.DisplayContactSupportInformationPromptAsync() : null;
+                if (options.PromptForContactSupportInformation && contact is null)
+                    return;
+
                 var information = new Dictionary<string, string>
                 {
                     ["App"] = $"{appInformationService.AppName} {appInformationService.Version}",
                     ["Platform"] = appInformationService.PlatformName
                 };
+                if (contact is not null)
+                {
+                    information[nameof(contact.AdapterName)] = contact.AdapterName;
+                    information[nameof(contact.VehicleBuild)] = contact.VehicleBuild;
+                    information[nameof(contact.VehicleCountry)] = contact.VehicleCountry;
+                    information[nameof(contact.ProblemDescription)] = contact.ProblemDescription;
+                    information[nameof(contact.AdditionalInformation)] = contact.AdditionalInformation;
+                }
                 if (options.IncludeDeviceInformation)
                 {
                     foreach (var (name, value) in GetPlatformDeviceInformation())
