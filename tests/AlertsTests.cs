@@ -52,9 +52,12 @@ public class AlertsTests
         await alerts.OnPageAppearingAsync();
         Assert.Equal("1", alerts.NumberOfAlertsText);
 
+        // The alert monitor, subscribed first, has notified by the time the first coolant
+        // temperature's handlers reach this one.
+        var coolantRead = new TaskCompletionSource();
+        pidMonitor.NewPIDResponseArrived += (_, e) => { if (e.PIDResponse.PID == PID.SAE.EngineCoolantTemp) coolantRead.TrySetResult(); };
         pidMonitor.Start();
-        for (int wait = 0; wait < 100 && Answers.For(notifier).Calls.Count == 0; wait++)
-            await Task.Delay(50);
+        await coolantRead.Task.WaitAsync(TimeSpan.FromMinutes(1));
         await pidMonitor.StopAsync();
 
         var (_, args) = Assert.Single(Answers.For(notifier).Calls);

@@ -73,9 +73,9 @@ public class LoggingTests : IDisposable
         Assert.False(viewModel.StartCsvLoggingCommand.CanExecute(null));
         await fourLines.Task.WaitAsync(TimeSpan.FromSeconds(20));
         await viewModel.StopCsvLoggingCommand.ExecuteAsync(null);
-        await pidMonitor.StopEverything();
-        viewModel.SelectedLogFileType = LogFileType.CSV;
+        // The list shows CSV logs while the monitor runs; refreshed then, no other load races this one.
         await viewModel.RefreshCommand.ExecuteAsync(null);
+        await pidMonitor.StopEverything();
 
         Assert.Empty(Answers.For(errors).Calls);
         Assert.False(loggingManager.IsLoggingCsv);
@@ -156,7 +156,6 @@ public class LoggingTests : IDisposable
         var fileName = loggingManager.CurrentCsvFileName;
         await Task.Delay(1300);
         await loggingManager.StopLoggingAsync();
-        await pidMonitor.StopEverything();
         var errors = Answers.Of<IErrorService>();
         var dialogs = Answers.Of<IDialogService>();
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
@@ -166,8 +165,9 @@ public class LoggingTests : IDisposable
         var playback = new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread());
         var list = new LogFilesViewModel(playback, scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), loggingManager,
             new DataLoggingManager(), dialogs, navigation, null!, errors, new InlineMainThread());
-        list.SelectedLogFileType = LogFileType.CSV;
+        // The list shows CSV logs while the monitor runs; refreshed then, no other load races this one.
         await list.RefreshCommand.ExecuteAsync(null);
+        await pidMonitor.StopEverything();
         await list.DisplayLogFileDetailsCommand.ExecuteAsync(Assert.Single(list.LogFiles));
         var log = (CSVLogDisplayItem)Assert.Single(Answers.For(logNavigation).Calls).Args[0]!;
 

@@ -122,15 +122,17 @@ public class LoggingManager : IReadPIDs
             return;
 
         pidMonitor.PIDFrameCompleted -= PidMonitor_PIDFrameCompleted;
-        loggedPIDs = [];
-        RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
 
+        // The file is closed to a frame still being written before its PIDs are cleared, so that
+        // frame's line is written whole or not at all.
         StreamWriter closing;
         lock (writerLock)
         {
             closing = writer;
             writer = null;
         }
+        loggedPIDs = [];
+        RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
         await closing.DisposeAsync();
         CurrentCsvFileName = null;
         IsLoggingCsvChanged?.Invoke(this, EventArgs.Empty);
