@@ -9,6 +9,8 @@ using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.Core;
+using WelmeBex.Utilities.OBD2;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
 using Xunit;
 
@@ -164,6 +166,30 @@ public class ViewModelsDiagnosticsTests
         Assert.Equal("MIL", ecu[1].Name);
         Assert.Contains(ecu, row => row.Name == "Misfire" && row.Details == "Complete");
         Assert.StartsWith("Ready", ecu[0].Details);
+    }
+
+    [Fact]
+    public void DiagnosticReportRowsShowEachItemsCountStandardAndState()
+    {
+        var report = new WelmeBex.Utilities.OBD2.DiagnosticReport
+        {
+            RetrievedDTCsState = DiagnosticItemState.Successful, RetrievedDTCs = ["P0101", "P0300", "P0420"],
+            PendingDTCsState = DiagnosticItemState.Successful, PendingDTCs = ["P0171"],
+            ObdStandardCodeState = DiagnosticItemState.Successful, ObdStandardCode = OBD_Standards.CARB, ProtocolName = "ISO 15765-4",
+            EcmScanToolDateState = DiagnosticItemState.Failure,
+        };
+        DiagnosticReportRow Row(DiagnosticItem item) => new() { Name = item.ToString(), DiagnosticItem = item, Item = report };
+
+        var stored = Row(DiagnosticItem.StoredCount);
+        Assert.Equal(("Warning32.png", "3 stored trouble codes."), (stored.Image, stored.Description));
+        var pending = Row(DiagnosticItem.PendingCount);
+        Assert.Equal(("Success32.png", "One pending trouble code."), (pending.Image, pending.Description));
+        var standard = Row(DiagnosticItem.ObdStandardCode);
+        Assert.Equal(("ObdI32.png", "The OBD standard for ISO 15765-4 is based on CARB, OBD and emissions"), (standard.Image, standard.Description));
+        Assert.Equal("Not available.", Row(DiagnosticItem.Dtcs).Description);
+        var date = Row(DiagnosticItem.EcmScanToolDate);
+        Assert.Equal("Warning32.png", date.Image);
+        Assert.False(date.HasDescription);
     }
 
     [Fact]

@@ -1,9 +1,11 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.Resources;
 using WelmeBex.Resx;
 using WelmeBex.Utilities.Core;
 using WelmeBex.Utilities.OBD2;
+using WelmeBex.Utilities.Settings;
 
 namespace WelmeBex.Mvvm.ViewModels.Diagnostics
 {

@@ -104,4 +104,15 @@ public partial class Preferences
         }
         set => Set(nameof(IntArrayValue), value == null ? "" : string.Join(",", value));
     }
+
+    /// <summary>
+    /// The diagnostic report counts calibration IDs and CVNs even when none are reported; unset
+    /// (null) until chosen.
+    /// </summary>
+    public static bool? ShowUnreportedCalidsAndCvns
+    {
+        get => Microsoft.Maui.Storage.Preferences.Default.ContainsKey(nameof(ShowUnreportedCalidsAndCvns))
+            ? Microsoft.Maui.Storage.Preferences.Default.Get(nameof(ShowUnreportedCalidsAndCvns), false) : null;
+        set => Microsoft.Maui.Storage.Preferences.Default.Set(nameof(ShowUnreportedCalidsAndCvns), value ?? false);
+    }
 }
