@@ -234,9 +234,9 @@ public partial class SettingsViewModel
 
         SingleOptionItem selectedOption = null;
 
-        // The picker, a signed-in provider beside the USB device, is skipped when no provider is
-        // signed in and USB access was not granted; then the local path branch below runs.
-        if (cloudProviders.Count > 0 || hasAllowHttpClient)
+        // The picker is skipped when only one provider is listed and USB access was not granted;
+        // then no option is selected and the local path branch below runs.
+        if (cloudProviders.Count > 1 || hasAllowHttpClient)
             selectedOption = await dialogService.DisplayPromptSingleOptionSinglePageAsync(LabelsAndMessagesHelper.Instance.GetMessageFor("selection_import_options2")
                                         , cloudProviders.Select(cloudProvider2 => new SingleOptionItem { Name = cloudProvider2.Name, Option = cloudProvider2 })
                                         .Prepend(new SingleOptionItem { Name = nonCloudProviderOptionName, Option = null })
@@ -334,12 +334,12 @@ public partial class SettingsViewModel
                 , onCancelActionInOtherThread: (_) => fileNamePaths);
 
             // A cancel result that is to be recalled ends the loop with its value; otherwise the
-            // prompt is shown again. Plain text becomes a name in the folder asked for.
+            // prompt is shown again. Plain text becomes a name with no path.
             return resultFileName is CancelInputActionResult cancelInputActionResult
                 ? cancelInputActionResult.CancelActionResult.RecallCancelAction is true
                     ? (AskAgain: false, FileNamePath: cancelInputActionResult.CancelActionResult.Value as FileNamePath)
                     : (AskAgain: true, FileNamePath: null)
-                : (AskAgain: false, FileNamePath: new FileNamePath { Name = resultFileName as string, Path = $"{path.TrimEnd('/')}/{resultFileName}" });
+                : (AskAgain: false, FileNamePath: new FileNamePath { Name = resultFileName as string });
         }
 
         FileNamePath fileNamePath = null;
