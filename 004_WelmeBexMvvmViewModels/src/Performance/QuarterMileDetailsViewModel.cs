@@ -12,7 +12,7 @@ using WelmeBex.Utilities.Services;
 
 namespace WelmeBex.Mvvm.ViewModels.Performance;
 
-public partial class QuarterMileDetailsViewModel
+public partial class QuarterMileDetailsViewModel : CommunityToolkit.Mvvm.ComponentModel.ObservableObject
 {
     private readonly IAppInformationService appInformationService;
     private readonly IVehicleManagementService vehicleManagementService;
@@ -54,6 +54,7 @@ public partial class QuarterMileDetailsViewModel
         results = quarterMileResults;
 
         Date = results.Created.ToString();
+        OnPropertyChanged(nameof(Date));
 
         foreach (var distance in results.Distances)
         {
