@@ -5,22 +5,13 @@ namespace WelmeBex.AppCore.Services;
 /// </summary>
 public static class ErrorServiceExtensions
 {
-    public static async Task InvokeActionAsync(this IErrorService errorService, Func<Task> action, string context)
-    {
-        try
-        {
-            await action();
-        }
-        catch (Exception ex)
-        {
-            await errorService.ShowError(ex, context);
-        }
-    }
+    public static Task InvokeActionAsync(this IErrorService errorService, Func<Task> action, string context)
+        => errorService.RunAndShowErrorsAsync(action, context);
 
     /// <summary>
     /// Runs the action; an error it throws is shown. False when it threw.
     /// </summary>
-    public static async Task<bool> RunAndShowErrorsAsync(this IErrorService errorService, Func<Task> action)
+    public static async Task<bool> RunAndShowErrorsAsync(this IErrorService errorService, Func<Task> action, string? context = null)
     {
         try
         {
@@ -29,7 +20,7 @@ public static class ErrorServiceExtensions
         }
         catch (Exception ex)
         {
-            await errorService.ShowError(ex);
+            await errorService.ShowError(ex, context);
             return false;
         }
     }
