@@ -160,7 +160,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
             }
             catch (Exception ex)
             {
-                errorService.LogError(ex);
+                errorService.Error(ex, this);
                 await dialogService.DisplayOKAlert(Strings.Trips_Error, Strings.Error_EditingNote);
             }
         }
@@ -250,7 +250,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
-                errorService.LogError(ex);
+                errorService.Error(ex, this);
                 await dialogService.DisplayOKAlert(Strings.Trips_Error, Strings.Trips_ExportError);
             }
         }
@@ -352,7 +352,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
-                errorService.LogError(ex);
+                errorService.Error(ex, this);
                 await dialogService.DisplayOKAlert(Strings.Trips_Error, Strings.Error_RetrievingTrips);
             }
         }
@@ -399,7 +399,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
-                errorService.LogError(ex);
+                errorService.Error(ex, this);
                 await dialogService.DisplayOKAlert(Strings.Trips_Error, Strings.Error_RetrievingTripList);
             }
             finally
@@ -460,7 +460,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
             catch (Exception ex)
             {
                 Debug.WriteLine(ex);
-                errorService.LogError(ex);
+                errorService.Error(ex, this);
             }
             finally
             {
