@@ -71,5 +71,11 @@ public class AlertsTests
         await restarted.LoadConfigurationAsync();
         var alert = Assert.Single(restarted.Configuration.PIDAlerts);
         Assert.Equal((PID.SAE.EngineCoolantTemp, -40d, true, true), (alert.LoggableItem.PID, alert.Threshold, alert.IsEnabled, restarted.Configuration.ActiveActionSettings.DisplayNotification));
+
+        // An action chosen on the alerts screen alone is kept as the screen is left.
+        alerts.InactiveActionSettings.Vibrate = true;
+        await alerts.OnPageDisappearingAsync();
+        await restarted.LoadConfigurationAsync();
+        Assert.True(restarted.Configuration.InactiveActionSettings.Vibrate);
     }
 }

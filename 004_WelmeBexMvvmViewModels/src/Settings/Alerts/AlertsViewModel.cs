@@ -50,7 +50,10 @@ public partial class AlertsViewModel
       OnPropertyChanged(nameof(NumberOfAlertsText));
    }
 
-   public Task OnPageDisappearingAsync() => Task.CompletedTask;
+   /// <summary>
+   /// The actions chosen on this screen are saved as it is left.
+   /// </summary>
+   public Task OnPageDisappearingAsync() => alertMonitor.SaveConfigurationAsync();
 
    public Task OnPageLoadedAsync() => Task.CompletedTask;
 
