@@ -224,6 +224,19 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
+    /// A colour typed in the colour picker as six hex digits is opaque; eight give its alpha.
+    /// </summary>
+    [Fact]
+    public void ColourTypedAsSixHexDigitsIsOpaque()
+    {
+        var picker = new WelmeBex.Mvvm.ViewModels.Color.ColorPickerViewModel(WelmeBex.Core.Graphics.Color.Black, Answers.Of<IErrorService>());
+        picker.ColorHex = "#3366CC";
+        Assert.Equal("#FF3366CC", picker.Color.Hex);
+        picker.ColorHex = "#803366CC";
+        Assert.Equal("#803366CC", picker.Color.Hex);
+    }
+
+    /// <summary>
     /// HUD mode stays locked while no product unlocks the app (the billing stand-in answers unpaid).
     /// </summary>
     [Fact]

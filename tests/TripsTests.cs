@@ -110,6 +110,23 @@ public class TripsTests : IDisposable
         Assert.Empty(Answers.For(errors).Calls);
     }
 
+    /// <summary>
+    /// With no vehicle profile the trip list stays empty; its failed load is written to the log, not
+    /// shown.
+    /// </summary>
+    [Fact]
+    public async Task TripListWithNoVehicleShowsNoError()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var errors = Answers.Of<IErrorService>();
+        var trips = new TripCollectionViewModel(new ScanTool().UnitSystemProvider, Answers.Of<IVehicleManagementService>(), Answers.Of<ITripManager>(), Answers.Of<IDialogService>(),
+            new InlineMainThread(), new AppData(dataDirectory), Answers.Of<WelmeBex.Utilities.Services.IAppInformationService>(), new Preferences(), errors);
+
+        await trips.OnPageAppearingAsync();
+        Assert.Empty(trips.Models);
+        Assert.Equal([nameof(IErrorService.Error)], Answers.For(errors).Calls.Select(call => call.Name));
+    }
+
     [Fact]
     public async Task TagPickedForATripInTheListIsStoredWithIt()
     {

@@ -11,7 +11,8 @@ namespace WelmeBex.Core.Graphics
     }
 
     /// <summary>
-    /// Finds colours by the name they are saved under: a standard name or a #AARRGGBB hex form.
+    /// Finds colours by the name they are saved under: a standard name, or a #AARRGGBB hex form
+    /// (#RRGGBB is opaque).
     /// </summary>
     public sealed class ColorManager
     {
@@ -34,7 +35,8 @@ namespace WelmeBex.Core.Graphics
                 return color;
             }
 
-            return new Color(uint.Parse(name.TrimStart('#'), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture));
+            string hex = name.TrimStart('#');
+            return new Color(uint.Parse(hex, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture) | (hex.Length <= 6 ? 0xFF000000 : 0));
         }
     }
 }
