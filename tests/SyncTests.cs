@@ -1,6 +1,14 @@
+using CommunityToolkit.Mvvm.Messaging;
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.AppCore.Services;
 using WelmeBex.AppCore.Sync;
+using WelmeBex.Mvvm.Core.Primitives;
+using WelmeBex.Mvvm.ViewModels.Settings;
+using WelmeBex.Utilities.Messages;
+using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.Sync;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
 using Xunit;
 
 namespace WelmeBex.Tests;
@@ -10,6 +18,7 @@ namespace WelmeBex.Tests;
 /// account in a folder.
 /// </summary>
 [Collection(nameof(SyncTests))]
+[CollectionDefinition(nameof(SyncTests), DisableParallelization = true)]
 public class SyncTests : IDisposable
 {
     private readonly string folder = Directory.CreateTempSubdirectory("welmebex-sync-").FullName;
@@ -69,5 +78,41 @@ public class SyncTests : IDisposable
         Assert.True(await again.DeleteAsync("/WelmeBex/trip.csv"));
         Assert.Equal(0, again.SignIns);
         Assert.Empty(await again.GetFileNamesAndPath("/WelmeBex"));
+    }
+
+    [Fact]
+    public async Task SettingsExportedToDropboxAreImportedFromIt()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var app = new AppData(Path.Combine(folder, "app"));
+        var units = app.GetConfigurationFilePath(ConfigurationFileDesignations.UnitSystem);
+        Directory.CreateDirectory(Path.GetDirectoryName(units)!);
+        await File.WriteAllTextAsync(units, "<units />");
+        var sync = new CloudSyncService([new SignedInDropbox()], app);
+        sync.Initialize();
+        (await sync.GetProvidersAsync())[0].Connect();
+        var settings = new ApplicationSettings(new Preferences(), app) { ExportApplicationAllowUsbAccess = true, ImportApplicationAllowUsbAccess = true };
+        // The user allows the USB device, picks Dropbox (the last place offered), then the file.
+        var messenger = new WeakReferenceMessenger();
+        messenger.Register<UsbAccessMessage>(this, (_, message) => message.Reply(new UsbAccessMessageRequest.Result { Authorized = true }));
+        var dialogs = Answers.Of<IDialogService>();
+        var progress = Answers.Of<IProgressTaskView>();
+        Answers.For(progress).Results["get_" + nameof(IProgressTaskView.CancellationTokenSource)] = new CancellationTokenSource();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayProgressAsync)] = progress;
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptSingleOptionSinglePageAsync)] = (Func<object?[], object?>)(args => ((SingleOptionItem[])args[1]!).Last());
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = new[] { new MultipleOptionItem(nameof(SettingsImportOptions.Settings), "Settings") };
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptStringAsync)] = "backup";
+        var viewModel = new SettingsViewModel(null!, null!, null!, null!, null!, null!, new Preferences(), settings, null!, Answers.Of<INavigationService>(), dialogs,
+            sync, app, null!, new FilePathService(app), null!, messenger, Answers.Of<IErrorService>());
+        // The import ends on the app's shell; the app is the process's own, so no other test runs.
+        _ = new Application { MainPage = new Shell() };
+
+        await viewModel.ExportSettingsCommand.ExecuteAsync(null);
+        Assert.True(File.Exists(Path.Combine(folder, "dropbox", "standin", "WelmeBex", "backup")));
+
+        File.Delete(units);
+        await viewModel.ImportSettingsCommand.ExecuteAsync(null);
+        Assert.Equal("<units />", await File.ReadAllTextAsync(units));
+        Application.Current = null;
     }
 }

@@ -228,8 +228,9 @@ internal sealed class InlineMainThread : IMainThreadService
 }
 
 /// <summary>
-/// An interface whose members record their calls and answer from a table (else a completed task
-/// of the default value), for the app's dialog and error services.
+/// An interface whose members record their calls and answer from a table (a function there answers
+/// from the call's arguments; else a completed task of the default value), for the app's dialog
+/// and error services.
 /// </summary>
 public class Answers : DispatchProxy
 {
@@ -245,7 +246,9 @@ public class Answers : DispatchProxy
     {
         Calls.Add((method!.Name, args ?? []));
         Type type = method.ReturnType;
-        if (Results.TryGetValue(method.Name, out object? result))
+        if (Results.TryGetValue(method.Name, out object? result) && result is Func<object?[], object?> answer)
+            result = answer(args ?? []);
+        if (Results.ContainsKey(method.Name))
             return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>) ? typeof(Task).GetMethod(nameof(Task.FromResult))!.MakeGenericMethod(type.GetGenericArguments()[0]).Invoke(null, [result]) : result;
         if (type == typeof(Task))
             return Task.CompletedTask;

@@ -7,6 +7,7 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using WelmeBex.AppCore;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Utilities.Messages;
 using WelmeBex.Utilities.Settings;
 using System.Diagnostics;
 using OBDFusion.Pages.Settings;
@@ -68,6 +69,12 @@ public sealed partial class App : Application
                 MainThread.BeginInvokeOnMainThread(() => setAppTheme());
             }
         });
+
+        // As a platform asks before an app reaches a USB device, the user allows the access to the
+        // device's files or not.
+        messenger.Register<UsbAccessMessage>(this, (recipient, message) => message.Reply(serviceProvider.GetRequiredService<IDialogService>()
+            .DisplayYesNoAlert("USB Device", $"Allow access to the USB device at {message.Request.HttpAddress}?")
+            .ContinueWith(answer => new UsbAccessMessageRequest.Result { Authorized = answer.Result })));
     }
 
     private Page firstPage;

@@ -89,19 +89,35 @@ public abstract partial class DropboxSyncProvider
         return new DropboxAuthenticationResult { Code = result.Properties["code"], State = result.Properties["state"] };
     }
 
+    /// <summary>
+    /// Keeps the file on this device until <see cref="CloudSyncProvider.UploadAsync" /> sends it to
+    /// Dropbox.
+    /// </summary>
     public override async Task SaveFileAsync(string path, Stream stream, IProgress<double> progress)
     {
-        EnsureInitializedAndLoggedIn();
-        await client!.Files.UploadAsync(path, WriteMode.Overwrite.Instance, body: stream);
+        Directory.CreateDirectory(Path.GetDirectoryName(LocalPath(path))!);
+        await using (var file = File.Create(LocalPath(path)))
+            await stream.CopyToAsync(file);
         progress?.Report(1);
     }
 
+    protected override async Task UploadFileAsync(string remotePath, Stream stream, IProgress<double> progress)
+    {
+        EnsureInitializedAndLoggedIn();
+        await client!.Files.UploadAsync(remotePath, WriteMode.Overwrite.Instance, body: stream);
+        progress?.Report(1);
+    }
+
+    /// <summary>
+    /// The files uploaded: whichever folder of the app is asked for, in Dropbox it is
+    /// <see cref="CloudSyncProvider.RemoteFolder" />.
+    /// </summary>
     public override async Task<List<FileNamePath>> GetFileNamesAndPath(string path)
     {
         EnsureInitializedAndLoggedIn();
         try
         {
-            var folder = await client!.Files.ListFolderAsync(path);
+            var folder = await client!.Files.ListFolderAsync(RemoteFolder);
             return folder.Entries.Where(entry => entry.IsFile).Select(entry => new FileNamePath { Name = entry.Name, Path = entry.PathDisplay }).ToList();
         }
         catch (ApiException<ListFolderError>)

@@ -92,8 +92,8 @@ public abstract class CloudSyncProvider
     public virtual string RemoteFolder => "/WelmeBex";
 
     /// <summary>
-    /// Uploads each local file into <see cref="RemoteFolder" /> under its name; gives a line per
-    /// file.
+    /// Uploads each file saved here into <see cref="RemoteFolder" /> under its name; gives a line
+    /// per file.
     /// </summary>
     public async Task<IReadOnlyList<string>> UploadAsync(IEnumerable<FileNamePath> files, IProgress<double> progress, CancellationToken cancellationToken)
     {
@@ -101,10 +101,20 @@ public abstract class CloudSyncProvider
         foreach (var file in files)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            await using var stream = File.OpenRead(file.Path);
-            await SaveFileAsync($"{RemoteFolder}/{file.Name}", stream, progress);
+            await using var stream = File.OpenRead(LocalPath(file.Path));
+            await UploadFileAsync($"{RemoteFolder}/{file.Name}", stream, progress);
             log.Add($"{file.Name} uploaded to {Name}.");
         }
         return log;
     }
+
+    /// <summary>
+    /// Where a file saved here is kept: a path with no folder is in <see cref="SettingsDirectory" />.
+    /// </summary>
+    protected string LocalPath(string path) => Path.Combine(SettingsDirectory ?? string.Empty, path);
+
+    /// <summary>
+    /// Writes a file into the provider's remote folder; a provider that saves there already saves.
+    /// </summary>
+    protected virtual Task UploadFileAsync(string remotePath, Stream stream, IProgress<double> progress) => SaveFileAsync(remotePath, stream, progress);
 }
