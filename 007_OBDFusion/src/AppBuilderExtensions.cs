@@ -194,6 +194,8 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFileDetailsViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.Graphing.EditGraphViewModel>();
+        builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.Graphing.GraphsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.Graphing.GraphConfigurationViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Performance.PerformanceViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.VehicleEditorViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Settings.ManuallyAddVehicleViewModel>();
@@ -250,6 +252,8 @@ internal static class AppBuilderExtensions
         // The vehicles' and user-defined PIDs' pages that the settings open.
         builder.Services.AddTransient<VehicleEditorPage>();
         builder.Services.AddTransient<UserDefinedPidsPage>();
+        // The graphs' configuration, which the graphs' menu opens.
+        builder.Services.AddTransient<OBDFusion.Pages.Logs.Graphing.GraphConfigurationPage>();
         return builder;
     }
 }

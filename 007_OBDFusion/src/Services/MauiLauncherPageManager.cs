@@ -19,7 +19,8 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
     /// </summary>
     internal static readonly string[] PageNames =
         ["Dashboards.DashboardPage", "Diagnostics.TroubleCodesPage", "Monitors.MonitorsPage", "Trips.TripsPage", "Maps.MapsPage", "Settings.SettingsPage", "Settings.HelpPage",
-         "Logs.LogFilesPage", "Performance.PerformancePage", "Diagnostics.FreezeFramePage", "Diagnostics.PIDValuesPage"];
+         "Logs.LogFilesPage", "Performance.PerformancePage", "Diagnostics.FreezeFramePage", "Diagnostics.PIDValuesPage",
+         "Logs.Graphing.GraphsPage"];
 
     public override LauncherPageItem[] DefaultOrderedLauncherItems { get; } =
     [
@@ -33,7 +34,8 @@ public sealed class MauiLauncherPageManager(Preferences preferences, IDeviceInfo
         Item(8, Strings.LogsText, "Logs", PageNames[7]),
         Item(9, Strings.PerformanceText, "Performance", PageNames[8]),
         Item(10, Strings.FreezeFrameText, "FreezeFrame", PageNames[9]),
-        Item(11, Strings.PidValuesText, "PidValues", PageNames[10])
+        Item(11, Strings.PidValuesText, "PidValues", PageNames[10]),
+        Item(12, Strings.GraphsText, "Graphs", PageNames[11])
     ];
 
     public override LauncherPageItem DashboardsPage => DefaultOrderedLauncherItems[0];

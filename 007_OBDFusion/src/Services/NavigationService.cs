@@ -172,12 +172,13 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     public Task<bool> OpenLogFileDetailsAsync(CSVLogDisplayItem csvLogDisplayItem) => openForResultAsync<bool>("Logs.LogFileDetailsPage", csvLogDisplayItem);
     /// <summary>
-    /// The editor changes the configuration's graph in place; it deletes no graph, so false.
+    /// The editor changes the configuration's graph (its number counted from 1) in place; it deletes
+    /// no graph, so false.
     /// </summary>
     public async Task<bool> OpenEditGraphAsync(GraphConfiguration graphConfiguration, int graphNumber)
     {
         var editor = serviceProvider.GetRequiredService<WelmeBex.Mvvm.ViewModels.Logs.Graphing.EditGraphViewModel>();
-        editor.SetGraphConfiguration(graphConfiguration, graphNumber);
+        editor.SetGraphConfiguration(graphConfiguration, graphNumber - 1);
         await openUntilClosedAsync("Logs.EditGraphPage", editor);
         return false;
     }

@@ -1,4 +1,8 @@
 using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Text.Json.Serialization;
+using Color = WelmeBex.Core.Graphics.Color;
+using WelmeBex.OBD2.Parameters;
 using WelmeBex.Utilities.Services;
 
 namespace WelmeBex.Graphing;
@@ -20,6 +24,7 @@ public class GraphConfiguration
     public double AxisNumberLabelsFontSize { get; set; } = 10;
     public double LegendLabelFontSize { get; set; } = 10;
     public GraphLayout GraphLayout { get; private set; } = new();
+    [JsonIgnore]
     public Graph[] Graphs { get; set; } = [new Graph()];
 
     /// <summary>
@@ -33,12 +38,12 @@ public class GraphConfiguration
     public GraphItem[] GraphItems => Graphs.SelectMany(graph => graph.GraphItems).ToArray();
 
     /// <summary>
-    /// The index of the graph at the key's row and column, or -1 when the layout has none there.
+    /// The number, from 1, of the graph at the key's row and column, or 0 when the layout has none there.
     /// </summary>
     public int GetGraphNumber(GraphKey graphKey)
     {
-        int graphNumber = graphKey.Row * GraphLayout.NumberOfColumns + graphKey.Column;
-        return graphKey.Row < 0 || graphKey.Column < 0 || graphKey.Column >= GraphLayout.NumberOfColumns || graphNumber >= Graphs.Length ? -1 : graphNumber;
+        int graphNumber = graphKey.Row * GraphLayout.NumberOfColumns + graphKey.Column + 1;
+        return graphKey.Row < 0 || graphKey.Column < 0 || graphKey.Column >= GraphLayout.NumberOfColumns || graphNumber > Graphs.Length ? 0 : graphNumber;
     }
 
     public GraphConfiguration Copy()
@@ -66,6 +71,32 @@ public class GraphConfiguration
                 AxisScalingType = item.AxisScalingType.ToString(), item.AxisMinimum, item.AxisMaximum,
             })),
         });
+    }
+
+    /// <summary>
+    /// The configuration SaveAsync wrote to the file, or null when there is none; an item of a PID
+    /// the program doesn't know is left out.
+    /// </summary>
+    public static GraphConfiguration? Load(string filePath)
+    {
+        if (!File.Exists(filePath))
+            return null;
+        var saved = JsonNode.Parse(File.ReadAllText(filePath))!;
+        var configuration = saved.Deserialize<GraphConfiguration>()!;
+        configuration.GraphLayout.NumberOfRows = (int)saved[nameof(GraphLayout.NumberOfRows)]!;
+        configuration.GraphLayout.NumberOfColumns = (int)saved[nameof(GraphLayout.NumberOfColumns)]!;
+        configuration.Graphs = saved[nameof(Graphs)]!.AsArray().Select(graph => new Graph { GraphItems = graph!.AsArray().Select(item => loadItem(item!)).OfType<GraphItem>().ToArray() }).ToArray();
+        return configuration;
+
+        static GraphItem? loadItem(JsonNode item) => PIDs.PIDForName((string)item[nameof(GraphItem.PidName)]!) is not { } pid ? null : new GraphItem(pid, new Color((string)item[nameof(GraphItem.Color)]!))
+        {
+            PidLabel = (string?)item[nameof(GraphItem.PidLabel)],
+            IsEnabled = (bool)item[nameof(GraphItem.IsEnabled)]!,
+            IsSmoothingEnabled = (bool)item[nameof(GraphItem.IsSmoothingEnabled)]!,
+            AxisScalingType = Enum.Parse<AxisScalingType>((string)item[nameof(GraphItem.AxisScalingType)]!),
+            AxisMinimum = (double?)item[nameof(GraphItem.AxisMinimum)],
+            AxisMaximum = (double?)item[nameof(GraphItem.AxisMaximum)],
+        };
     }
 }
 

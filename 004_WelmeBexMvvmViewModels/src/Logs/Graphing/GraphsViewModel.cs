@@ -70,6 +70,16 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
     private bool CanStopGraphing => IsCollecting;
     private bool CanConfigureGraphs => ! (IsCollecting || scanTool.IsScanning);
     public void SetRenderer(IGraphRenderer renderer) => graphRenderer = renderer;
+
+    /// <summary>
+    /// The configuration graphed, its first graph holding a series for each enabled item.
+    /// </summary>
+    public GraphConfiguration? GraphConfiguration => graphConfiguration;
+
+    /// <summary>
+    /// Hands the settings and the configuration graphed to the configuration page's view model.
+    /// </summary>
+    public void ShowConfiguration(GraphConfigurationViewModel viewModel) => viewModel.SetConfiguration(graphSettings, graphConfiguration!);
     /// <summary>
     /// Refreshes the can-execute state of all three commands, because each one depends on whether
     /// collection is running.
@@ -159,8 +169,9 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
     private void HandleCollectionTypeChanged(object? sender, EventArgs e) => graphSettingsOutOfDate = !IsCollecting;
 
     /// <summary>
-    /// Builds the graph of the settings' items (the default ones when none are set), a series for
-    /// each enabled item, and asks for their PIDs; while collecting, the rebuild waits until it stops.
+    /// Builds the configuration saved by the configuration page (else one graph of the settings'
+    /// items, the default ones when none are set), a series for each enabled item, and asks for
+    /// their PIDs; while collecting, the rebuild waits until it stops.
     /// </summary>
     private void constructGraphConfiguration()
     {
@@ -170,7 +181,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
             return;
         }
         isApplyingGraphConfiguration = true;
-        var configuration = new GraphConfiguration { Graphs = [new Graph { GraphItems = graphSettings.GraphItems.Length == 0 ? DefaultGraphItems : graphSettings.GraphItems }] };
+        var configuration = GraphConfiguration.Load(graphSettings.GetGraphFilePath(filePathService, FilePathDirectory.GraphingFull)) ?? new GraphConfiguration { Graphs = [new Graph { GraphItems = graphSettings.GraphItems.Length == 0 ? DefaultGraphItems : graphSettings.GraphItems }] };
         var enabledItems = configuration.GraphItems.Where(item => item.IsEnabled).ToArray();
         foreach (var item in enabledItems)
             configuration.Graph.AddSeries(item.PidName, new SeriesGraphDataSource(mainThreadService) { XPeriod = configuration.TimeWindow });
@@ -190,7 +201,15 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
         return Task.CompletedTask;
     }
 
-    public Task OnPageAppearingAsync() => ensureGraphConfigurationMatchesPIDs();
+    /// <summary>
+    /// The configuration is built again each time the page appears, so that what the configuration
+    /// page saved is graphed.
+    /// </summary>
+    public Task OnPageAppearingAsync()
+    {
+        constructGraphConfiguration();
+        return Task.CompletedTask;
+    }
 
     public async Task OnPageDisappearingAsync()
     {
@@ -249,6 +268,11 @@ public class SeriesGraphDataSource : GraphDataSource, IYAxisRange, INotifyCollec
     public override double XMax => dataPoints.TryPeek(out var first) ? lastX - first.X : lastX;
     public override double LastX => lastX;
     public override int Count => dataPoints.Count;
+
+    /// <summary>
+    /// The points held, oldest first.
+    /// </summary>
+    public IEnumerable<DataPoint> Points => dataPoints;
 
     protected override void Add(double x, double y)
     {
