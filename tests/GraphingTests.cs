@@ -73,7 +73,7 @@ public class GraphingTests
 
     /// <summary>
     /// Moving an item between graphs asks its title there; a move onto the same graph is refused
-    /// with an alert. OK saves only once something was changed.
+    /// with an alert. OK saves only once something was changed, and the graphs then build what it saved.
     /// </summary>
     [Fact]
     public async Task GraphItemsAreMovedAndChangedConfigurationsSaved()
@@ -100,6 +100,12 @@ public class GraphingTests
         viewModel.TimeWindow = "45";
         await viewModel.OKCommand.ExecuteAsync(null);
         Assert.Contains("\"TimeWindow\":45", File.ReadAllText(Path.Combine(folder, "graphs.json")));
+        var graphs = new GraphsViewModel(new ScanTool(), Answers.Of<IPIDMonitor>(), Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
+            filePaths, new InlineMainThread(), navigation, Answers.Of<IDialogService>(), new StrongReferenceMessenger(), Answers.Of<IErrorService>());
+        await graphs.OnPageAppearingAsync();
+        Assert.Equal(45, graphs.GraphConfiguration!.TimeWindow);
+        Assert.Equal("Engine speed", graphs.GraphConfiguration.Graphs[1].GraphItems.Single().PidLabel);
+        Assert.Equal([PID.SAE.EngineRPM], graphs.RequiredPIDs);
         Directory.Delete(folder, true);
     }
 
