@@ -24,8 +24,18 @@ public class GraphConfiguration
     public double AxisNumberLabelsFontSize { get; set; } = 10;
     public double LegendLabelFontSize { get; set; } = 10;
     public GraphLayout GraphLayout { get; private set; } = new();
+    private Graph[] graphs = [new Graph()];
+
+    /// <summary>
+    /// A graph for each place of the layout at least: a layout made larger gets empty graphs.
+    /// </summary>
     [JsonIgnore]
-    public Graph[] Graphs { get; set; } = [new Graph()];
+    public Graph[] Graphs
+    {
+        get => graphs.Length >= GraphLayout.NumberOfRows * GraphLayout.NumberOfColumns ? graphs
+            : graphs = [.. graphs, .. Enumerable.Range(graphs.Length, GraphLayout.NumberOfRows * GraphLayout.NumberOfColumns - graphs.Length).Select(_ => new Graph())];
+        set => graphs = value;
+    }
 
     /// <summary>
     /// The graph drawn live: the first.
