@@ -133,9 +133,9 @@ public partial class SettingsViewModel
 
                 await dialogService.DisplayAlertAsync(LabelsAndMessagesHelper.Instance.GetMessageFor("import_successful"), ApplicationSettings.GetImportLog(importLog, "\n"), LabelsAndMessagesHelper.Instance.GetLabelFor("ok"));
                 await navigationService.NavigateToAsync($"//MainLayout/HomePage");
-                // After import every shell item is made visible again; the cast throws when the
-                // main page is not a Shell.
-                ShellExtensionMethods.TrasverseElements(Application.Current.MainPage as Shell ?? throw new InvalidCastException(nameof(Application.Current.MainPage)), (baseShellItem) => baseShellItem.IsVisible = true, true);
+                // After import every shell item is made visible again, where the main page is a Shell.
+                if (Application.Current.MainPage is Shell shell)
+                    ShellExtensionMethods.TrasverseElements(shell, (baseShellItem) => baseShellItem.IsVisible = true, true);
             }
         }
     }

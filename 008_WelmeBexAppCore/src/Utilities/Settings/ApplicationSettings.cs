@@ -41,15 +41,19 @@ public class ApplicationSettings(Preferences preferences, IDirectoryService dire
     {
     }
 
+    /// <summary>
+    /// Import and export offer the USB device (and so the provider picker) unless turned off; the
+    /// platform still asks the user for the access.
+    /// </summary>
     public bool ImportApplicationAllowUsbAccess
     {
-        get => preferences.Get(nameof(ImportApplicationAllowUsbAccess), false);
+        get => preferences.Get(nameof(ImportApplicationAllowUsbAccess), true);
         set => preferences.Set(nameof(ImportApplicationAllowUsbAccess), value);
     }
 
     public bool ExportApplicationAllowUsbAccess
     {
-        get => preferences.Get(nameof(ExportApplicationAllowUsbAccess), false);
+        get => preferences.Get(nameof(ExportApplicationAllowUsbAccess), true);
         set => preferences.Set(nameof(ExportApplicationAllowUsbAccess), value);
     }
 
