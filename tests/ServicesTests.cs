@@ -105,7 +105,7 @@ public class ServicesTests
         vehicles.AddNewVehicle("", 2012, "Honda", "Civic", "1.8L");
         Vehicle picked = vehicles.AddNewVehicle("", 2016, "Mazda", "CX-5", "2.5L");
         var handler = new WelmeBex.AppCore.Actions.UserInitiatedActionHandler(new WelmeBex.OBD2.ScanTool(), vehicles,
-            null!, null!, null!, null!, new WelmeBex.Utilities.OBD2.DiagnosticReportSequencer(), null!);
+            null!, null!, null!, null!, new WelmeBex.Utilities.OBD2.DiagnosticReportSequencer(new WelmeBex.OBD2.ScanTool()), null!);
 
         await handler.HandleDynamicOptionAsync(picked, throwOnError: true);
 

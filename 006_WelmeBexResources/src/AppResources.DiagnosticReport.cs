@@ -48,4 +48,13 @@ public static partial class AppResources
     public static string NoModulesReported => "No modules reported.";
     public static string OneModuleWithDtcs => "One module reports trouble codes.";
     public static string MultipleModulesWithDtcs => "{0} modules report trouble codes.";
+    public static string CaptionUpdateReport => "Update report";
+    public static string PromptYesNoUpdateReport => "Replace the stored diagnostic report with this one?";
+    public static string CaptionSaveReport => "Save report";
+    public static string PromptYesNoSaveReport => "Store this diagnostic report with the vehicle?";
+    public static string PromptSelectReport => General.Strings.SelectDiagnosticReportCaptionText;
+    public static string PromptNoStoredReports => General.Strings.NoStoredDiagnosticReportsText;
+    public static string TitleDiagnosticReport => General.Strings.DiagnosticReportText;
+    public static string SubjectDiagnosticReport => "Diagnostic report ({0})";
+    public static string ImageDiagnosticReport => "diagnostic_report.png";
 }

@@ -170,6 +170,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddTransient<IMReadinessViewModel>();
         builder.Services.AddTransient<OxygenSensorsViewModel>();
         builder.Services.AddTransient<OnBoardMonitoringViewModel>();
+        builder.Services.AddTransient<DiagnosticReportViewModel>();
         builder.Services.AddTransient<VehicleInformationViewModel>();
         builder.Services.AddTransient<DashboardViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Dashboards.Management.DashboardManagementViewModel>();

@@ -4,6 +4,8 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.Services;
 using WelmeBex.Mvvm.Dialogs;
+using WelmeBex.OBD2;
+using WelmeBex.Resources;
 using WelmeBex.Resx;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Core;
@@ -11,6 +13,7 @@ using WelmeBex.Utilities.OBD2;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Serialization;
 using WelmeBex.Utilities.Settings;
+using WelmeBex.Utilities.Temperature;
 using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.Mvvm.ViewModels.Diagnostics
@@ -195,6 +198,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
         /// </summary>
         protected override bool DisplayWarningIfEngineRunning
         {
+            get => false;
             set { }
         }
 
@@ -209,7 +213,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
                 // Reports count as available on every connection type except the simulator.
                 return
                 (
-                    Preferences.ConnectionType != ConnectionType.Simulator
+                    Preferences.InterfaceCommunicationType != WelmeBex.OBD2.Communications.InterfaceCommunicationType.DemoMode
                 );
             }
         }
@@ -252,12 +256,16 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
                     !Preferences.JustLooking)
                 {
                     if (preferences.StoredDiagnosticReport != null)
-                        await appInformationService.PromptYesNoAsync(
+                    {
+                        if (await appInformationService.PromptYesNoAsync(
                             AppResources.CaptionUpdateReport,
-                            AppResources.PromptYesNoUpdateReport);
-                    else if (CanStoreDiagnosticReport)
+                            AppResources.PromptYesNoUpdateReport))
+                            storeDiagnosticReport(diagnosticReportSequencer.Report, this);
+                    }
+                    else if (CanStoreDiagnosticReport &&
                         await appInformationService.PromptYesNoAsync(
-                            AppResources.CaptionSaveReport, AppResources.PromptYesNoSaveReport);
+                            AppResources.CaptionSaveReport, AppResources.PromptYesNoSaveReport))
+                        storeDiagnosticReport(diagnosticReportSequencer.Report, this);
                 }
             }
             catch (Exception ex)

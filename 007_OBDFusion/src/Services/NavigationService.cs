@@ -69,6 +69,8 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     public Task PopAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopAsync());
 
+    public Task PopupAsync(string viewName, bool animated) => openAsync(viewName, true);
+
     public Task PopModalAsync() => MainThread.InvokeOnMainThreadAsync(() => Navigation.PopModalAsync());
 
     /// <summary>

@@ -69,6 +69,11 @@ public interface INavigationService
     Task PopAsync();
 
     /// <summary>
+    /// Shows the view of that name over the page shown.
+    /// </summary>
+    Task PopupAsync(string viewName, bool animated);
+
+    /// <summary>
     /// Gets the page appearing awaiter.
     /// </summary>
     /// <returns></returns>

@@ -90,4 +90,19 @@ public interface IVehicleManagementService :
     /// True when the vehicle belongs to the signed-in account.
     /// </summary>
     bool DoesUserOwnVehicle(Vehicle vehicle);
+
+    /// <summary>
+    /// True while a vehicle is active, whose stored diagnostic reports can be loaded.
+    /// </summary>
+    bool CanLoadStoredDiagnosticReports();
+
+    /// <summary>
+    /// The active vehicle's stored data of that type, oldest first.
+    /// </summary>
+    Task<List<IStoredVehicleDataItem>> GetStoredDataItems(StoredVehicleDataItemType type);
+
+    /// <summary>
+    /// Stores the data, serialized, with the active vehicle.
+    /// </summary>
+    Task StoreVehicleData(object data, StoredVehicleDataItemType type);
 }

@@ -1,3 +1,4 @@
+using WelmeBex.Utilities.Serialization;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.OBD2.Interfaces;
@@ -71,6 +72,17 @@ public class VehicleManagementService(IDialogService dialogService, INavigationS
         await SetActiveVehicle(vehicle);
         if (carScreenService != null)
             await carScreenService.LoadConfigurationAsync();
+    }
+
+    public bool CanLoadStoredDiagnosticReports() => ActiveVehicle != null;
+
+    public Task<List<IStoredVehicleDataItem>> GetStoredDataItems(StoredVehicleDataItemType type) =>
+        Task.FromResult(Load<StoredVehicleDataItem>().Where(item => item.Type == type).OrderBy(item => item.Date).ToList<IStoredVehicleDataItem>());
+
+    public Task StoreVehicleData(object data, StoredVehicleDataItemType type)
+    {
+        Insert([new StoredVehicleDataItem { Type = type, Date = DateTime.Now, Content = SerializerFactory.Create(SerializerKind.Json).ToSerializedValue(data) }]);
+        return Task.CompletedTask;
     }
 
     #region classOverrides

@@ -29,6 +29,8 @@ namespace WelmeBex.OBD2
 
 		public int Count => testResults.Count;
 
+		public List<TestResult> TestResults => testResults;
+
 		public IEnumerator<TestResult> GetEnumerator() => testResults.GetEnumerator();
 
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -1,3 +1,4 @@
+using Microsoft.Maui.Devices;
 using Microsoft.Maui.Storage;
 using WelmeBex.Utilities.Services;
 
@@ -18,4 +19,20 @@ public abstract class BaseDirectoryService : IDirectoryService
 
     public string GetConfigurationFilePath(ConfigurationFileDesignations designation) =>
         Path.Combine(Directory.CreateDirectory(Path.Combine(AppDataDirectory, "Configuration")).FullName, designation + ".xml");
+
+    public string TempFolder => Directory.CreateDirectory(Path.Combine(FileSystem.Current.CacheDirectory, "Temp")).FullName;
+
+    public string ReportSupport => Path.Combine(AppDataDirectory, "ReportSupport");
+
+    public string Images => Path.Combine(AppDataDirectory, "Images");
+
+    public string Combine(string path1, string path2) => Path.Combine(path1, path2);
+
+    public bool Exists(string path) => Directory.Exists(path) || File.Exists(path);
+
+    public bool IsVehicleExcludedImagesQualifier(FileInfo file, string folder) => folder.StartsWith("/vehicles/") || folder.StartsWith("\\vehicles\\");
+
+    public bool IsProhibitedBuildQualifierImage(FileInfo file) =>
+        new[] { "android", "ios", "maccatalyst", "windows" }.Any(platform => file.Name.Contains($".{platform}.", StringComparison.OrdinalIgnoreCase)
+            && !platform.Equals(DeviceInfo.Current.Platform.ToString(), StringComparison.OrdinalIgnoreCase));
 }

@@ -1,4 +1,6 @@
 using Microsoft.Maui.ApplicationModel;
+using WelmeBex.Mvvm.Dialogs;
+using WelmeBex.Utilities.OBD2;
 using WelmeBex.Utilities.Services;
 
 namespace WelmeBex.Utilities.Settings;
@@ -15,4 +17,18 @@ public abstract class MauiAppInformationService : IAppInformationService
     public string PackageName => AppInfo.Current.PackageName;
 
     public abstract string PlatformName { get; }
+
+    public Version AppVersion => AppInfo.Current.Version;
+
+    public abstract bool IsUserInterfaceBusy { get; }
+
+    public abstract Task DisplayErrorAsync(string message, string? reason);
+
+    public abstract Task<bool> PromptYesNoAsync(string caption, string? prompt = null);
+
+    public abstract Task<DialogResult?> DisplayDiagnosticReportAsync(IDiagnosticReportView view);
+
+    public abstract Task<T?> PromptEnumerableValuePickerAsync<T>(string prompt, IEnumerable<T> options) where T : class;
+
+    public abstract Task ShareAsHtmlAsync(string subject, string title, string image, byte[] content, object? criteria, bool waitCursor);
 }

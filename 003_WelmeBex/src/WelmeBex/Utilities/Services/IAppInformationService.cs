@@ -1,3 +1,6 @@
+using WelmeBex.Mvvm.Dialogs;
+using WelmeBex.Utilities.OBD2;
+
 namespace WelmeBex.Utilities.Services;
 
 /// <summary>
@@ -15,4 +18,33 @@ public interface IAppInformationService
     /// The platform the app runs on.
     /// </summary>
     string PlatformName { get; }
+
+    Version AppVersion { get; }
+
+    /// <summary>
+    /// True while a dialog is shown.
+    /// </summary>
+    bool IsUserInterfaceBusy { get; }
+
+    Task DisplayErrorAsync(string message, string? reason);
+
+    /// <summary>
+    /// Asks a yes or no question; true for yes.
+    /// </summary>
+    Task<bool> PromptYesNoAsync(string caption, string? prompt = null);
+
+    /// <summary>
+    /// Shows the diagnostic report that the view holds; null when it is closed without a choice.
+    /// </summary>
+    Task<DialogResult?> DisplayDiagnosticReportAsync(IDiagnosticReportView view);
+
+    /// <summary>
+    /// Lets the user pick one of the options; null when none is picked.
+    /// </summary>
+    Task<T?> PromptEnumerableValuePickerAsync<T>(string prompt, IEnumerable<T> options) where T : class;
+
+    /// <summary>
+    /// Shares a document with the subject and title given.
+    /// </summary>
+    Task ShareAsHtmlAsync(string subject, string title, string image, byte[] content, object? criteria, bool waitCursor);
 }
