@@ -205,6 +205,58 @@ public class ViewModelsDiagnosticsTests
         Assert.Equal(("VIN", scanTool.Service09.ReadVin()), (identification[0].Name, identification[0].Details));
         Assert.Contains(identification, row => row.Name.StartsWith("Calibration ID"));
     }
+
+    /// <summary>
+    /// The report's refresh reads every item through the app's sequencer; each row takes its data
+    /// and state as it is read, and the report completes with what the emulated vehicle holds.
+    /// </summary>
+    [Fact]
+    public async Task DiagnosticReportIsReadItemByItemAndCompletes()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var scanTool = await ConnectAsync();
+        var sequencer = new DiagnosticReportSequencer(scanTool);
+        var viewModel = new DiagnosticReportViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(),
+            Answers.Of<INavigationService>(), Answers.Of<WelmeBex.Utilities.Services.IAppInformationService>(), Answers.Of<WelmeBex.Utilities.Services.IDirectoryService>(),
+            Answers.Of<IVehicleManagementService>(), new Preferences(), Answers.Of<IDeviceDisplayService>(), sequencer);
+        var completed = new TaskCompletionSource<WelmeBex.Utilities.OBD2.DiagnosticReport?>();
+        sequencer.DiagnosticReportComplete += (_, e) => completed.TrySetResult(e.Report);
+
+        await viewModel.OnPageAppearingAsync();
+        var report = await completed.Task.WaitAsync(TimeSpan.FromSeconds(60));
+
+        Assert.False(sequencer.IsReadingDiagnosticReport);
+        Assert.Equal(Enum.GetValues<DiagnosticItem>().Length, report!.DataItemStates.Count);
+        DiagnosticReportRow Row(DiagnosticItem item) => viewModel.Items.Single(row => row.DiagnosticItem == item);
+        Assert.Equal(("Success32.png", "TESTVIN"), (Row(DiagnosticItem.SubVIN).Image, Row(DiagnosticItem.SubVIN).Description));
+        Assert.Single(report.RetrievedDTCs);
+        Assert.Equal(("Warning32.png", "One stored trouble code."), (Row(DiagnosticItem.StoredCount).Image, Row(DiagnosticItem.StoredCount).Description));
+        Assert.NotEmpty(report.Mode6Results);
+        Assert.Equal(string.Format("{0} on-board measurements are available.", report.Mode6Results.Count), Row(DiagnosticItem.AnswerConversion).Description);
+        Assert.Equal(DiagnosticItemState.Successful, report.DataItemStates[DiagnosticItem.Calibrations]);
+    }
+
+    /// <summary>
+    /// A report read from the emulated vehicle fills the report's HTML template: the VIN hidden but
+    /// for its end, its codes listed, an unfilled contact left out; the page carries its style, and
+    /// its PDF holds a page.
+    /// </summary>
+    [Fact]
+    public async Task DiagnosticReportFillsItsHtmlTemplate()
+    {
+        var report = await new DiagnosticReportSequencer(await ConnectAsync()).ReadDiagnosticReportAsync(Answers.Of<IDiagnosticReportView>());
+        string html = report.PopulateFormattedVehicleInfoContent(DiagnosticReportHelper.FormattedHtmlContentTemplate.Split('\n'),
+            WelmeBex.Utilities.Settings.PreferencesHelper.PreferenceValueStatusReadyId, WelmeBex.Utilities.Settings.PreferencesHelper.OfficeContactId,
+            hideVin: true, emptyOutVin: false, includeCommandHistory: false);
+        report.FormattedHtmlContent = WelmeBex.Mvvm.Core.Services.HtmlTransform.Transform(html, "td { color: red; }", string.Empty);
+
+        Assert.Contains("<tr><td>VIN</td><td>*ESTVIN</td></tr>", html);
+        Assert.Contains($"<td>{string.Join(", ", report.RetrievedDTCs)}</td>", html);
+        Assert.DoesNotContain("OfficeContact", html);
+        Assert.Contains($"<p id=\"StatusReady\">{report.MonitorStates}</p>", html);
+        Assert.Contains("<style>\ntd { color: red; }", report.FormattedHtmlContent[..report.FormattedHtmlContent.IndexOf("</head>")]);
+        Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(report.ToPdf()[..4]));
+    }
 }
 
 /// <summary>
