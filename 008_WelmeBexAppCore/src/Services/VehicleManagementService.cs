@@ -1,8 +1,8 @@
-using WelmeBex.Utilities.Serialization;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.OBD2.Interfaces;
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.Serialization;
 using WelmeBex.Utilities.VehicleManagement;
 using CommunityToolkit.Mvvm.ComponentModel;
 using WelmeBex.Resources;

@@ -30,7 +30,7 @@ public abstract class BaseDirectoryService : IDirectoryService
 
     public bool Exists(string path) => Directory.Exists(path) || File.Exists(path);
 
-    public bool IsVehicleExcludedImagesQualifier(FileInfo file, string folder) => folder.StartsWith("/vehicles/") || folder.StartsWith("\\vehicles\\");
+    public bool IsVehicleExcludedImagesQualifier(FileInfo file, string folder) => folder.TrimStart('/', '\\').StartsWith("vehicle");
 
     public bool IsProhibitedBuildQualifierImage(FileInfo file) =>
         new[] { "android", "ios", "maccatalyst", "windows" }.Any(platform => file.Name.Contains($".{platform}.", StringComparison.OrdinalIgnoreCase)
