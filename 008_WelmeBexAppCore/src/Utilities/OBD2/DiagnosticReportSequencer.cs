@@ -1,5 +1,6 @@
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.TroubleCodes;
+using WelmeBex.Resources.General;
 using WelmeBex.Utilities.Core;
 
 namespace WelmeBex.Utilities.OBD2;
@@ -138,11 +139,13 @@ public class DiagnosticReportSequencer(ScanTool scanTool)
                 report.ModuleIdentificationStatuses.AddRange(from status in m
                                                              where status.NumberOfTroubleCodes > 0
                                                              select $"{status.EcuName}: {status.NumberOfTroubleCodes}")));
-            await read(DiagnosticItem.ErrorOrWarnLights, () =>
+            // The lamp's state is Successful while it is on and None while it is off.
+            report.EngineLampState = DiagnosticItemState.Failure;
+            await read(DiagnosticItem.ErrorOrWarnLights, () => readMonitors(m =>
             {
-                report.EngineLampState = readMonitors(m => report.LampStatus = m.IsMILOn ? "MIL on" : "MIL off");
-                return report.EngineLampState;
-            });
+                report.LampStatus = m.IsMILOn ? Strings.MILOnText : Strings.MILOffText;
+                report.EngineLampState = m.IsMILOn ? DiagnosticItemState.Successful : DiagnosticItemState.None;
+            }));
             await read(DiagnosticItem.MonitorStatus, () => readMonitors(m =>
                 report.MonitorStates = string.Join(", ", from status in m
                                                          from test in status.MonitorStatus.GetTests()
