@@ -251,7 +251,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
             {
                 // Acts only when reading has just stopped. A report already in preferences leads
                 // to the update prompt; otherwise the save prompt appears only if a report can be
-                // stored.
+                // stored. A yes to either stores the report read.
                 if (!diagnosticReportSequencer.IsReadingDiagnosticReport &&
                     !Preferences.JustLooking)
                 {
