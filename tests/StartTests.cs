@@ -37,4 +37,14 @@ public class StartTests
         Assert.True(pages[2].StartsWith("DashboardPage") || pages[2].StartsWith("Alert") && pages[2].Contains("Dashboards"), pages[2]);
         Assert.Contains("No \"Nowhere\" to tap on this", output);
     }
+
+    [Fact]
+    public void AStartWithNoAdapterSetUpOpensTheFullSetupAssistant()
+    {
+        string data = Directory.CreateTempSubdirectory().FullName;
+        RunHost("tap Settings\ntap Communications\ntap Wifi\nquit\n", data);
+
+        string[] pages = RunHost("quit\n", data).Split("== ", StringSplitOptions.RemoveEmptyEntries);
+        Assert.StartsWith("SetupAssistantAdapterSelectionPage", pages[1]);
+    }
 }

@@ -91,6 +91,7 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         this.licenseService = licenseService;
         this.compatibilityService = compatibilityService;
         this.launcherPageManager = launcherPageManager;
+        isFirstTimeAppearing = true;
         ErrorService = errorService;
         LicenseService = licenseService;
 
@@ -307,6 +308,27 @@ public abstract partial class MainPageViewModel : ObservableViewModel
 
             return shouldDisplaySetupAssistant;
         }
+    }
+
+    /// <summary>
+    ///   Called when the main page appears: the first time, the platform's startup dialogs, then the
+    ///   full setup assistant while no adapter is set up, then the app's first appearing.
+    /// </summary>
+    public async Task OnPageAppearingAsync()
+    {
+        if (!isFirstTimeAppearing)
+        {
+            return;
+        }
+
+        isFirstTimeAppearing = false;
+        await DisplayPlatformStartupDialogsAsync();
+        if (ShouldDisplaySetupAssistant)
+        {
+            await navigationService.View.OpenSetupAssistantAsync(true);
+        }
+
+        await (AppFirstAppearing?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask);
     }
 
     /// <summary>

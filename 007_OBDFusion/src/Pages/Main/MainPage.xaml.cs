@@ -18,10 +18,11 @@ public partial class MainPage : ContentPage, IRequestBarColor
         viewModel.PropertyChanged += ViewModelOnPropertyChanged;
     }
 
-    protected override void OnAppearing()
+    protected override async void OnAppearing()
     {
         base.OnAppearing();
         setGridOrientation();
+        await viewModel.OnPageAppearingAsync();
     }
 
     /// <summary>
