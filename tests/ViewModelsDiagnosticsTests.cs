@@ -113,6 +113,7 @@ public class ViewModelsDiagnosticsTests
         string code = scanTool.TroubleCodes.ReadTroubleCodes(new WelmeBex.OBD2.TroubleCodes.ReadCodeOptions { IncludeGenericOBD2 = true }).Codes[0].Code;
         Assert.StartsWith(code, frame.Name);
         Assert.Contains(frame, row => row.Name == PID.SAE.EngineCoolantTemp.ShortDescription && row.Details.EndsWith("°C"));
+        Assert.Contains(frame, row => row.Name == PID.SAE.FreezeFrameDTC.ShortDescription && row.Details == code);
     }
 
     [Fact]

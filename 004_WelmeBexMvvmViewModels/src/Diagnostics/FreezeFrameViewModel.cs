@@ -50,7 +50,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
                 frame.Data.SelectMany(result => result).Select(response => new NameDetailsImageRow
                 {
                     Name = response.PID.ShortDescription,
-                    Details = response is PIDResponse value ? $"{value.Value} {value.UnitName}" : response.ValueDescription,
+                    Details = response switch { PIDResponse value => $"{value.Value} {value.UnitName}", TroubleCodePIDResponse code => code.TroubleCode?.Code, _ => response.ValueDescription },
                 }))).ToList();
         }
 
