@@ -1,5 +1,5 @@
 // Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
-// device information, the main thread, the file picker), which throw on plain net10.0. MAUI's own setters for them
+// device information, the main thread, the file picker, the browser), which throw on plain net10.0. MAUI's own setters for them
 // are internal, so they are called by reflection.
 using System.Reflection;
 using System.Text.Json;
@@ -21,6 +21,7 @@ public static class PlatformServices
         Set(typeof(WebAuthenticator), "SetDefault", new HostWebAuthenticator());
         Set(typeof(Email), "SetDefault", new HostEmail());
         Set(typeof(FilePicker), "SetDefault", new HostFilePicker());
+        Set(typeof(Browser), "SetDefault", new HostBrowser());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -67,6 +68,18 @@ public static class PlatformServices
             await Dialogs.Instance.Prompt(options?.PickerTitle ?? "Pick a file", "Path", "OK", "Cancel", null) is { Length: > 0 } path ? new FileResult(path) : null;
 
         public async Task<IEnumerable<FileResult?>> PickMultipleAsync(PickOptions? options = null) => [await PickAsync(options)];
+    }
+
+    /// <summary>
+    /// The browser: the address it opens is printed.
+    /// </summary>
+    private sealed class HostBrowser : IBrowser
+    {
+        public Task<bool> OpenAsync(Uri uri, BrowserLaunchOptions options)
+        {
+            Console.WriteLine($"== Browser: {uri}");
+            return Task.FromResult(true);
+        }
     }
 
     private sealed class HostFileSystem(string dataDirectory) : IFileSystem
