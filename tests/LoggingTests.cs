@@ -1,15 +1,20 @@
+using System.Globalization;
+using CommunityToolkit.Mvvm.Messaging;
 using WelmeBex.AppCore.Maps;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Logs;
 using WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
+using WelmeBex.Mvvm.ViewModels.Logs.Graphing;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Logging.Csv;
 using WelmeBex.Utilities.Logging.Playback;
+using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
 using Xunit;
@@ -137,6 +142,46 @@ public class LoggingTests : IDisposable
         Assert.Equal([PlaybackState.Playing, PlaybackState.Completed], states);
         // At half speed the playback takes twice the logged time.
         Assert.True(DateTime.Now - started >= TimeSpan.FromSeconds(2 * (log.TimeOf(log.Count - 1) - log.TimeOf(0)) - 0.05));
+    }
+
+    /// <summary>
+    /// A log played with the vehicle disconnected hands on its values as the PID monitor's
+    /// responses, as they were logged; the graphs start as it plays and graph them.
+    /// </summary>
+    [Fact]
+    public async Task PlayedLogsValuesAreThePIDMonitorsResponsesAndGraphed()
+    {
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        pidMonitor.Options.SelectedPids.Add(PID.SAE.EngineRPM);
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        await loggingManager.StartLoggingAsync();
+        var fileName = loggingManager.CurrentCsvFileName;
+        await Task.Delay(600);
+        await loggingManager.StopLoggingAsync();
+        await pidMonitor.StopEverything();
+        scanTool.Disconnect();
+        scanTool.Units.UnitSystem = UnitSystem.Metric;
+        var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
+            Answers.Of<IFilePathService>(), new InlineMainThread(), Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), new StrongReferenceMessenger(),
+            Answers.Of<IErrorService>());
+        await graphs.OnPageAppearingAsync();
+        var playback = new DataLoggingPlaybackViewModel(scanTool, pidMonitor, Answers.Of<IErrorService>(), new InlineMainThread());
+        var rpm = new List<double>();
+        pidMonitor.NewPIDResponseArrived += (_, e) => rpm.Add(((PIDResponse)e.PIDResponse).Value);
+        var completed = new TaskCompletionSource();
+        playback.RecordedPlaybackChanged += (_, e) => { if (e.PlaybackState == PlaybackState.Completed) completed.TrySetResult(); };
+
+        await playback.StartPlayback(fileName);
+        Assert.False(graphs.StartCommand.CanExecute(null));
+        await completed.Task.WaitAsync(TimeSpan.FromSeconds(20));
+
+        var log = await CSVLog.FromLogFile(fileName, null);
+        Assert.True(log.Count >= 3);
+        Assert.Equal(Enumerable.Range(0, log.Count).Select(row => double.Parse((string)log[row]["EngineRPM (rpm)"]!, CultureInfo.InvariantCulture)), rpm);
+        Assert.Equal(log.Count, graphs.GraphConfiguration!.Graph.Series["EngineRPM"].Count);
     }
 
     /// <summary>

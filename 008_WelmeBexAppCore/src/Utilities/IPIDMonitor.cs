@@ -1,5 +1,6 @@
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.Utilities.Logging.Playback;
 
 namespace WelmeBex.Utilities;
 
@@ -23,6 +24,17 @@ public interface IPIDMonitor
     event EventHandler<PIDResponseEventArgs> NewPIDResponseArrived;
 
     event EventHandler<PIDFrameCompletedEventArgs> PIDFrameCompleted;
+
+    /// <summary>
+    /// The log played in place of the vehicle, or null: each row it plays arrives as a frame of
+    /// responses.
+    /// </summary>
+    CSVLogPlayback PlaybackDataStream { get; set; }
+
+    /// <summary>
+    /// The log began or ended playing (a paused log still plays).
+    /// </summary>
+    event EventHandler<BoolChangedEventArgs> IsPlaybackActiveChanged;
 
     /// <summary>
     /// Starts polling the selected PIDs and those of the readers.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Messages;
 using WelmeBex.OBD2.Parameters;
@@ -5,6 +6,7 @@ using WelmeBex.OBD2.Parameters.Converters;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities.Locations;
+using WelmeBex.Utilities.Logging.Playback;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
 
@@ -24,6 +26,8 @@ public class PIDMonitor : IPIDMonitor
     private PID[] monitoredPIDs = [];
     private CancellationTokenSource cancellation;
     private Task polling = Task.CompletedTask;
+    private CSVLogPlayback playbackDataStream;
+    private bool isPlaybackActive;
 
     /// <summary>
     /// The last fix of the app's location service, which the GPS PIDs read.
@@ -52,6 +56,28 @@ public class PIDMonitor : IPIDMonitor
     public event EventHandler<PIDResponseEventArgs> NewPIDResponseArrived;
 
     public event EventHandler<PIDFrameCompletedEventArgs> PIDFrameCompleted;
+
+    public event EventHandler<BoolChangedEventArgs> IsPlaybackActiveChanged;
+
+    public CSVLogPlayback PlaybackDataStream
+    {
+        get => playbackDataStream;
+        set
+        {
+            if (playbackDataStream != null)
+            {
+                playbackDataStream.PlaybackFrameProcessed -= Playback_PlaybackFrameProcessed;
+                playbackDataStream.PlaybackStateChanged -= Playback_PlaybackStateChanged;
+            }
+
+            playbackDataStream = value;
+            if (value != null)
+            {
+                value.PlaybackFrameProcessed += Playback_PlaybackFrameProcessed;
+                value.PlaybackStateChanged += Playback_PlaybackStateChanged;
+            }
+        }
+    }
 
     public void Start()
     {
@@ -120,6 +146,39 @@ public class PIDMonitor : IPIDMonitor
     }
 
     private void Reader_RequiredPIDsChanged(object sender, EventArgs e) => UpdateMonitoredPIDs();
+
+    private void Playback_PlaybackStateChanged(object sender, PlaybackStateEventArgs e)
+    {
+        var active = e.PlaybackState is PlaybackState.Playing or PlaybackState.FastForward or PlaybackState.Paused;
+        if (active != isPlaybackActive)
+            IsPlaybackActiveChanged?.Invoke(this, new BoolChangedEventArgs(isPlaybackActive = active));
+    }
+
+    /// <summary>
+    /// A played row is a frame read now: each logged value of a PID that the program knows by its
+    /// column's name, taken back to metric from the unit the column names.
+    /// </summary>
+    private void Playback_PlaybackFrameProcessed(object sender, CSVDataPlaybackFrameEventArgs e)
+    {
+        var log = ((CSVLogPlayback)sender).Log;
+        var responses = new List<GenericPIDResponse>();
+        foreach (var item in log.DataItems)
+        {
+            var unitAt = item.Name.LastIndexOf(" (", StringComparison.Ordinal);
+            var pid = PIDs.PIDForName(item.Name) ?? (unitAt < 0 ? null : PIDs.PIDForName(item.Name[..unitAt]));
+            var group = pid?.UnitGroup;
+            var unit = group?.English != null && item.Name.EndsWith($"({group.English.Name})", StringComparison.Ordinal) ? group.English : group?.Metric;
+            var text = log[e.RowNo][item.Name] as string;
+            double? value = unit != null ? text.ConvertToObdUnit(unit)
+                : double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : null;
+            if (pid != null && value != null)
+                responses.Add(new PIDResponse(pid, DateTime.Now, value.Value) { UnitSystem = unitSystemProvider.UnitSystem });
+        }
+
+        foreach (var response in responses)
+            NewPIDResponseArrived?.Invoke(this, new PIDResponseEventArgs(response));
+        PIDFrameCompleted?.Invoke(this, new PIDFrameCompletedEventArgs(DateTime.Now, responses));
+    }
 
     private async Task Poll(CancellationToken token)
     {

@@ -129,9 +129,9 @@ public class DataLoggingPlaybackObserver : ObservableViewModel
     }
 
     /// <summary>
-    /// The log being played, or null.
+    /// The log being played, or null: the PID monitor's, which hands on its values.
     /// </summary>
-    protected CSVLogPlayback PlaybackDataStream { get; set; }
+    protected CSVLogPlayback PlaybackDataStream { get => this.pidMonitor.PlaybackDataStream; set => this.pidMonitor.PlaybackDataStream = value; }
 
     public event EventHandler<PlaybackStateEventArgs> RecordedPlaybackChanged;
 
@@ -197,7 +197,7 @@ public class DataLoggingPlaybackObserver : ObservableViewModel
 
     private void PidMonitorOnNewPIDResponseArrived(object sender, PIDResponseEventArgs pidResponseEventArgs)
     {
-        var playback = this.PlaybackDataStream;
+        var playback = pidMonitor.PlaybackDataStream;
 
         // Only the RPM response refreshes the speed, so it updates once per cycle; it is skipped
         // when no playback stream is set.

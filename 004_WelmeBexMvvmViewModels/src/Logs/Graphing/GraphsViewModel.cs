@@ -61,6 +61,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
 
         pidMonitor.PIDFrameCompleted += PIDMonitor_PIDFrameCompleted;
         pidMonitor.NewPIDResponseArrived += PIDMonitor_NewPIDResponseArrived;
+        pidMonitor.IsPlaybackActiveChanged += PlaybackOnIsPlaybackActiveChanged;
     }
 
     private static GraphItem[] DefaultGraphItems { get; } = [new GraphItem(PIDs.EngineRPM, RGraphColor.Red)];

@@ -24,6 +24,8 @@ public class CSVLogPlayback(CSVLog log)
 
     public PlaybackState State { get; private set; } = PlaybackState.Stopped;
 
+    public CSVLog Log => log;
+
     public double SpeedRatio { get; set; } = 1;
 
     public double PlaybackSpeed => SpeedRatio;
