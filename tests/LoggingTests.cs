@@ -107,22 +107,31 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
-    /// A log started as the app's logging controls start it, of the PIDs chosen for the monitor.
+    /// Logs the PIDs on the emulated adapter for a moment, as the app's logging controls start it.
     /// </summary>
-    [Fact]
-    public async Task LoggedCsvFileIsPlayedBackAtItsPace()
+    private async Task<(ScanTool, PIDMonitor, string)> LogOnTheEmulatedAdapterAsync(params PID[] pids)
     {
         var settings = new Settings(logDirectory);
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var pidMonitor = new PIDMonitor(scanTool, settings, settings);
-        pidMonitor.Options.SelectedPids.AddRange([PID.SAE.EngineRPM, PID.SAE.VehicleSpeed]);
+        pidMonitor.Options.SelectedPids.AddRange(pids);
         var loggingManager = new LoggingManager(settings, pidMonitor, settings);
         Assert.Equal(LoggingManager.StartLoggingResult.Started, await loggingManager.StartLoggingAsync());
         var fileName = loggingManager.CurrentCsvFileName;
         await Task.Delay(600);
         await loggingManager.StopLoggingAsync();
         await pidMonitor.StopEverything();
+        return (scanTool, pidMonitor, fileName);
+    }
+
+    /// <summary>
+    /// A logged CSV file plays back row after row, at its logged pace slowed by the speed ratio.
+    /// </summary>
+    [Fact]
+    public async Task LoggedCsvFileIsPlayedBackAtItsPace()
+    {
+        var (_, _, fileName) = await LogOnTheEmulatedAdapterAsync(PID.SAE.EngineRPM, PID.SAE.VehicleSpeed);
 
         var log = await CSVLog.FromLogFile(fileName, null);
         var playback = new CSVLogPlayback(log) { SpeedRatio = 0.5 };
@@ -151,17 +160,7 @@ public class LoggingTests : IDisposable
     [Fact]
     public async Task PlayedLogsValuesAreThePIDMonitorsResponsesAndGraphed()
     {
-        var settings = new Settings(logDirectory);
-        var scanTool = new ScanTool();
-        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
-        pidMonitor.Options.SelectedPids.Add(PID.SAE.EngineRPM);
-        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
-        await loggingManager.StartLoggingAsync();
-        var fileName = loggingManager.CurrentCsvFileName;
-        await Task.Delay(600);
-        await loggingManager.StopLoggingAsync();
-        await pidMonitor.StopEverything();
+        var (scanTool, pidMonitor, fileName) = await LogOnTheEmulatedAdapterAsync(PID.SAE.EngineRPM);
         scanTool.Disconnect();
         scanTool.Units.UnitSystem = UnitSystem.Metric;
         var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
