@@ -155,7 +155,7 @@ public class LoggingTests : IDisposable
 
     /// <summary>
     /// A log played with the vehicle disconnected hands on its values as the PID monitor's
-    /// responses, as they were logged; the graphs start as it plays and graph them.
+    /// responses, as they were logged, in a session of the monitor; the graphs start as it plays and graph them.
     /// </summary>
     [Fact]
     public async Task PlayedLogsValuesAreThePIDMonitorsResponsesAndGraphed()
@@ -175,6 +175,7 @@ public class LoggingTests : IDisposable
 
         await playback.StartPlayback(fileName);
         Assert.False(graphs.StartCommand.CanExecute(null));
+        Assert.True(pidMonitor.IsSessionValid);
         await completed.Task.WaitAsync(TimeSpan.FromSeconds(20));
 
         var log = await CSVLog.FromLogFile(fileName, null);

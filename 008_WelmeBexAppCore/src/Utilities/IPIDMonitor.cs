@@ -13,7 +13,7 @@ public interface IPIDMonitor
     PIDMonitorOptions Options { get; }
 
     /// <summary>
-    /// The monitor is polling a connected vehicle.
+    /// The monitor is polling a connected vehicle, or a log plays.
     /// </summary>
     bool IsSessionValid { get; }
 

@@ -47,7 +47,7 @@ public class PIDMonitor : IPIDMonitor
 
     public PIDMonitorOptions Options { get; } = new();
 
-    public bool IsSessionValid => cancellation != null && scanTool.IsConnected;
+    public bool IsSessionValid => cancellation != null && (scanTool.IsConnected || isPlaybackActive);
 
     public PollingMode PollingState { get; private set; }
 
