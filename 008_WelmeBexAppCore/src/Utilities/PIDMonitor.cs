@@ -149,9 +149,10 @@ public class PIDMonitor : IPIDMonitor
 
     private void Playback_PlaybackStateChanged(object sender, PlaybackStateEventArgs e)
     {
-        var active = e.PlaybackState is PlaybackState.Playing or PlaybackState.FastForward or PlaybackState.Paused;
-        if (active != isPlaybackActive)
-            IsPlaybackActiveChanged?.Invoke(this, new BoolChangedEventArgs(isPlaybackActive = active));
+        var wasActive = isPlaybackActive;
+        isPlaybackActive = e.PlaybackState is PlaybackState.Playing or PlaybackState.FastForward or PlaybackState.Paused;
+        if (isPlaybackActive != wasActive)
+            IsPlaybackActiveChanged?.Invoke(this, new BoolChangedEventArgs(isPlaybackActive));
     }
 
     /// <summary>
@@ -184,7 +185,8 @@ public class PIDMonitor : IPIDMonitor
     {
         while (!token.IsCancellationRequested && scanTool.IsConnected)
         {
-            var pids = monitoredPIDs;
+            // While a log plays, its rows are the frames, in place of the vehicle's.
+            PID[] pids = isPlaybackActive ? [] : monitoredPIDs;
             var responses = new List<GenericPIDResponse>();
 
             foreach (var pid in pids)
