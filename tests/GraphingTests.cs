@@ -39,13 +39,14 @@ public class GraphingTests
 
     /// <summary>
     /// Graphing polls the default item's PID (engine RPM) on the emulated adapter and draws each
-    /// frame; each response becomes a point of its value at its time.
+    /// frame; each response becomes a point of its value at its time, within the series' Y axis.
     /// </summary>
     [Fact]
     public async Task GraphingPollsTheGraphedPIDsAndDrawsEachFrame()
     {
         var settings = new Settings();
         var scanTool = new ScanTool();
+        scanTool.Units.UnitSystem = UnitSystem.Metric;
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var pidMonitor = new PIDMonitor(scanTool, settings, settings);
         var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
@@ -63,6 +64,8 @@ public class GraphingTests
         await renderer.Rendered.Task.WaitAsync(TimeSpan.FromSeconds(20));
         var rpm = await response.Task;
         await graphs.StopCommand.ExecuteAsync(null);
+        var series = (SeriesGraphDataSource)graphs.GraphConfiguration!.Graph.Series[PID.SAE.EngineRPM.Name];
+        Assert.InRange(series.Points.Last().Y, series.YAxisMin, series.YAxisMax);
         Assert.True(graphs.StartCommand.CanExecute(null));
 
         Assert.Equal(DataPointGraphDataSource.ConstructorResult.Success, DataPointGraphDataSource.TryCreate(PIDDataSource.Preferred, rpm, UnitSystem.Metric, out var points));
@@ -107,6 +110,33 @@ public class GraphingTests
         Assert.Equal("Engine speed", graphs.GraphConfiguration.Graphs[1].GraphItems.Single().PidLabel);
         Assert.Equal([PID.SAE.EngineRPM], graphs.RequiredPIDs);
         Directory.Delete(folder, true);
+    }
+
+    /// <summary>
+    /// A graph edited in the graph editor counts as a change: OK saves it.
+    /// </summary>
+    [Fact]
+    public async Task GraphEditedInTheEditorIsSavedOnOK()
+    {
+        var file = Path.Combine(Directory.CreateTempSubdirectory("welmebex-graphs-").FullName, "graphs.json");
+        var filePaths = Answers.Of<IFilePathService>();
+        Answers.For(filePaths).Results["get_" + nameof(IFilePathService.GraphConfigurationFilePath)] = file;
+        var logNavigation = Answers.Of<ILogNavigation>();
+        Answers.For(logNavigation).Results[nameof(ILogNavigation.OpenEditGraphAsync)] = (Func<object?[], object?>)(args =>
+        {
+            var editor = new EditGraphViewModel(new Settings(), Answers.Of<IDialogService>(), Answers.Of<ILoggableItemSupportService>(), Answers.Of<IErrorService>());
+            editor.SetGraphConfiguration((GraphConfiguration)args[0]!, (int)args[1]! - 1);
+            editor.SelectGraphItemCommand.Execute(editor.AvailableGraphItems[0]);
+            return false;
+        });
+        var navigation = Answers.Of<INavigationService>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Log)] = logNavigation;
+        var viewModel = new GraphConfigurationViewModel(filePaths, navigation, Answers.Of<IErrorService>());
+        viewModel.SetConfiguration(GraphSettings.Default, new GraphConfiguration { Graphs = [new Graph { GraphItems = [new GraphItem(PID.SAE.EngineRPM, RGraphColor.Red)] }] });
+
+        await viewModel.EditGraphCommand.ExecuteAsync(new GraphRowColumn(0, 0));
+        await viewModel.OKCommand.ExecuteAsync(null);
+        Assert.Empty(GraphConfiguration.Load(file)!.Graphs[0].GraphItems);
     }
 
     /// <summary>

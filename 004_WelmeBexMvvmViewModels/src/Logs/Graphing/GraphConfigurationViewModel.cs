@@ -111,10 +111,11 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
         /// </summary>
         public int NumberOfColumns { get => numberOfColumns; set => SetProperty(ref numberOfColumns, value, graphConfiguration, (t, v) => t.GraphLayout.NumberOfColumns = v); }
         /// <summary>
-        /// Changes are applied only when something was edited and every validated property passes,
-        /// so an untouched dialog skips validation and a failing field blocks saving.
+        /// Changes are applied only when something was edited (a property, or a graph edited or moved
+        /// in the configuration field) and every validated property passes, so an untouched dialog
+        /// skips validation and a failing field blocks saving.
         /// </summary>
-        private bool ShouldApplyChanges => changeTracker.ChangesMade && ValidateAllPropertiesAndTrack();
+        private bool ShouldApplyChanges => (changeTracker.ChangesMade || !graphConfiguration.Graphs.SequenceEqual(originalGraphConfiguration.Graphs)) && ValidateAllPropertiesAndTrack();
         /// <summary>
         /// Indicates if the graph layout has required a refresh
         /// </summary>

@@ -254,8 +254,8 @@ public class SeriesGraphDataSource : GraphDataSource, IYAxisRange, INotifyCollec
     private double yMin;
     private bool recalculateYMinMax; // = false
     private double lastX;
-    public double YAxisMin { get; private set; }
-    public double YAxisMax { get; private set; }
+    public double YAxisMin { get => yMin; private set => yMin = value; }
+    public double YAxisMax { get => yMax; private set => yMax = value; }
     private bool canDispatchNotificationsToMainThread;
     public bool DispatchCollectionChangesOnMainThread { set => canDispatchNotificationsToMainThread = value; }
 

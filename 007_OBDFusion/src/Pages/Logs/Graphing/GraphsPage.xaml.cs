@@ -20,12 +20,13 @@ public partial class GraphsPage : LifecycleContentPage, IGraphRenderer, IDrawabl
     }
 
     /// <summary>
-    /// The configuration's items with their series' points.
+    /// The configuration's items with their series and its points.
     /// </summary>
-    private IEnumerable<(WelmeBex.Graphing.GraphItem Item, DataPoint[] Points)> Series =>
+    private IEnumerable<(WelmeBex.Graphing.GraphItem Item, SeriesGraphDataSource Source, DataPoint[] Points)> Series =>
         viewModel.GraphConfiguration is { } configuration
             ? configuration.GraphItems.Where(item => configuration.Graph.Series.ContainsKey(item.PidName)).DistinctBy(item => item.PidName)
-                .Select(item => (item, ((SeriesGraphDataSource)configuration.Graph.Series[item.PidName]).Points.ToArray()))
+                .Select(item => (item, source: (SeriesGraphDataSource)configuration.Graph.Series[item.PidName]))
+                .Select(series => (series.item, series.source, series.source.Points.ToArray()))
             : [];
 
     public void NotifyFrameComplete()
@@ -35,18 +36,27 @@ public partial class GraphsPage : LifecycleContentPage, IGraphRenderer, IDrawabl
         graphView.Invalidate();
     }
 
+    /// <summary>
+    /// Shows the configuration built as the page appears, such as one the configuration page saved.
+    /// </summary>
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+        NotifyFrameComplete();
+    }
+
     // The plain graph neither zooms nor pans.
     public void EnableZoomingAndPanning() { }
     public void DisableZoomingAndPanning() { }
 
     /// <summary>
-    /// Each series across the time window that ends at its last point, up from its lowest value to its highest.
+    /// Each series across the time window that ends at its last point, up its Y axis range.
     /// </summary>
     public void Draw(ICanvas canvas, RectF dirtyRect)
     {
-        foreach (var (item, points) in Series.Where(series => series.Points.Length > 1))
+        foreach (var (item, source, points) in Series.Where(series => series.Points.Length > 1))
         {
-            double firstX = points[^1].X - (viewModel.GraphConfiguration?.TimeWindow ?? 30), minY = points.Min(point => point.Y), spanY = Math.Max(points.Max(point => point.Y) - minY, 1);
+            double firstX = points[^1].X - (viewModel.GraphConfiguration?.TimeWindow ?? 30), minY = source.YAxisMin, spanY = Math.Max(source.YAxisMax - minY, 1);
             PointF at(DataPoint point) => new(dirtyRect.Left + (float)((point.X - firstX) / (points[^1].X - firstX) * dirtyRect.Width),
                 dirtyRect.Bottom - (float)((point.Y - minY) / spanY * dirtyRect.Height));
             canvas.StrokeColor = item.Color.AsMaui;
