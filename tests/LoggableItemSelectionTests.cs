@@ -17,7 +17,7 @@ public class LoggableItemSelectionTests
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var selector = LoggableItemSelectorProvider.Create(true, scanTool.PIDs, scanTool.UnitSystemProvider.UnitSystem, item => item.PID == PID.SAE.EngineRPM);
-        var category = selector.BindableCategories.OfType<LoggableItemCategory>().Single();
+        var category = selector.BindableCategories.OfType<LoggableItemCategory>().First();
         var coolant = category.DisplayItems.Single(option => option.Item.PID == PID.SAE.EngineCoolantTemp);
 
         category.SelectedOption = coolant;

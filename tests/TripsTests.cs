@@ -65,6 +65,8 @@ public class TripsTests : IDisposable
         await trips.OnPageAppearingAsync();
         var model = Assert.Single(trips.Models);
         Assert.True(model.DisplayTripDetails);
+        // A gasoline engine's trips show fuel figures, not electric energy.
+        Assert.Equal((true, false), (model.DisplayFuelData, model.DisplayElectricEnergyData));
         var trip = model.Trip;
         Assert.False(trip.IsEmpty);
         Assert.True(trip.Duration > TimeSpan.Zero);

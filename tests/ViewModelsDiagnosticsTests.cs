@@ -71,23 +71,30 @@ public class ViewModelsDiagnosticsTests
         Assert.Equal("--", viewModel.Items.Single().Single().Name);
     }
 
+    /// <summary>
+    /// The PID Values screen shown, with the PIDs that the selector gives chosen; their one row.
+    /// </summary>
+    private static async Task<(PIDValuesViewModel, PIDValueRow)> PIDValuesSelectedAsync(ScanTool scanTool, PIDMonitor pidMonitor, ILoggableItemSelectionResult selection)
+    {
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
+        var viewModel = new PIDValuesViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs,
+            Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), Answers.Of<IDeviceDisplayService>());
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.selectPidsCommand.ExecuteAsync(null);
+        return (viewModel, Assert.Single(viewModel.Items));
+    }
+
     [Fact]
     public async Task LivePIDValuesShowTheirMinimumMeanAndMaximum()
     {
         ServicesTests.PlatformPreferences.Install();
         var scanTool = await ConnectAsync();
         var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
-        var dialogs = Answers.Of<IDialogService>();
         var selection = Answers.Of<ILoggableItemSelectionResult>();
         Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
         Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItems)] = new[] { new LoggableItem(PID.SAE.EngineCoolantTemp) };
-        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
-        var viewModel = new PIDValuesViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs,
-            Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), Answers.Of<IDeviceDisplayService>());
-        await viewModel.OnPageAppearingAsync();
-
-        await viewModel.selectPidsCommand.ExecuteAsync(null);
-        var row = Assert.Single(viewModel.Items);
+        var (viewModel, row) = await PIDValuesSelectedAsync(scanTool, pidMonitor, selection);
         for (int wait = 0; wait < 100 && !(double.TryParse(row.Min, out double min) && double.TryParse(row.Max, out double max) && min < max); wait++)
             await Task.Delay(50);
         await viewModel.OnPageDisappearingAsync();
@@ -98,6 +105,37 @@ public class ViewModelsDiagnosticsTests
         Assert.InRange(double.Parse(row.Value), double.Parse(row.Min), double.Parse(row.Max));
         // The PIDs chosen are the monitor's, which a log records.
         Assert.Equal([PID.SAE.EngineCoolantTemp], pidMonitor.Options.SelectedPids);
+    }
+
+    [Fact]
+    public async Task AUserPIDIsOfferedOnPIDValuesAndReadByItsOwnRequest()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        UserPIDManager.Initialize(folder);
+        try
+        {
+            // Engine speed read as a J1979-2 data identifier, which the emulated adapter answers.
+            UserPIDManager.AddUserDefinedPID(new AdvancedUserPID("Engine speed DID", string.Empty, "Engine", string.Empty, string.Empty, "22", "F40C", "((A*256)+B)/4",
+                "rpm", "rpm", 1, 0, new Bounds(0, 16000), 0, UpdatePriority.Medium, new UniqueId("engine-speed-did")));
+            var scanTool = await ConnectAsync();
+            var selector = WelmeBex.AppCore.PIDs.LoggableItemSelectorProvider.Create(false, scanTool.PIDs, scanTool.UnitSystemProvider.UnitSystem, _ => false);
+            selector.BindableCategories.OfType<WelmeBex.AppCore.PIDs.LoggableItemCategory>().SelectMany(category => category.DisplayItems).Single(option => option.Name == "Engine speed DID").IsSelected = true;
+            selector.ShouldApplyChanges = true;
+            var (viewModel, row) = await PIDValuesSelectedAsync(scanTool, new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider), selector);
+            for (int wait = 0; wait < 100 && !double.TryParse(row.Value, out _); wait++)
+                await Task.Delay(50);
+            await viewModel.OnPageDisappearingAsync();
+
+            Assert.Equal("Engine speed DID (rpm)", row.Name);
+            // The emulated engine speed swings between 175 and 800 rpm.
+            Assert.InRange(double.Parse(row.Value), 175, 800);
+        }
+        finally
+        {
+            UserPIDManager.Uninitialize();
+            Directory.Delete(folder, true);
+        }
     }
 
     [Fact]

@@ -288,12 +288,13 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     {
         var scanTool = serviceProvider.GetRequiredService<ScanTool>();
         var selector = LoggableItemSelectorProvider.Create(isSingleSelection, scanTool.PIDs, scanTool.UnitSystemProvider.UnitSystem, isItemSelected);
-        var category = selector.BindableCategories.OfType<LoggableItemCategory>().Single();
+        var categories = selector.BindableCategories.OfType<LoggableItemCategory>().ToList();
         while (true)
         {
-            string choice = await presentAsync(page => page.DisplayActionSheetAsync(category.Name, isSingleSelection ? Strings.CancelText : Strings.DoneText, null,
-                category.DisplayItems.Select(o => isSingleSelection ? o.Name : (o.IsSelected ? "[x] " : "[ ] ") + o.Name).ToArray()));
-            var option = category.DisplayItems.FirstOrDefault(o => choice != null && (isSingleSelection ? choice : choice[4..]) == o.Name);
+            var items = categories.SelectMany(c => c.DisplayItems.Select(o => (Category: c, Option: o))).ToList();
+            string choice = await presentAsync(page => page.DisplayActionSheetAsync(string.Join(", ", categories.Select(c => c.Name)), isSingleSelection ? Strings.CancelText : Strings.DoneText, null,
+                items.Select(i => isSingleSelection ? i.Option.Name : (i.Option.IsSelected ? "[x] " : "[ ] ") + i.Option.Name).ToArray()));
+            var (category, option) = items.FirstOrDefault(i => choice != null && (isSingleSelection ? choice : choice[4..]) == i.Option.Name);
             if (isSingleSelection && option != null)
                 category.SelectedOption = option;
             else if (option != null)

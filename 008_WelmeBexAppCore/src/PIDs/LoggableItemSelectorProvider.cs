@@ -20,17 +20,20 @@ namespace WelmeBex.AppCore.PIDs
     public static class LoggableItemSelectorProvider
     {
         /// <summary>
-        /// A selector of the SAE PIDs that the vehicle supports, those that <paramref name="isItemSelected"/>
-        /// picks selected.
+        /// A selector of the SAE PIDs that the vehicle supports and of the user-defined PIDs, those that
+        /// <paramref name="isItemSelected"/> picks selected.
         /// </summary>
         public static LoggableItemSelector Create(bool isSingleSelection, IPIDProvider pidProvider, UnitSystem unitSystem, Func<LoggableItem, bool> isItemSelected)
         {
-            var options = pidProvider.GetNumericSAEPIDs()
-                .Select(pid => new LoggableItemOption(new LoggableItem(pid), pid.Converter?.UnitNames(unitSystem)[0] ?? string.Empty))
-                .ToList();
+            List<LoggableItemOption> Options(IEnumerable<PID> pids) =>
+                [.. pids.Select(pid => new LoggableItemOption(new LoggableItem(pid), pid.Converter?.UnitNames(unitSystem)[0] ?? string.Empty))];
+            var options = Options(pidProvider.GetNumericSAEPIDs());
+            var userOptions = Options(UserPIDManager.UserDefinedPIDs.OfType<AdvancedUserPID>());
             var category = new SupportedByVehicleLoggableItemCategory("SAE PIDs", isSingleSelection, [.. options.Select(option => option.Item.PID)], true) { Items = options };
-            var selector = new LoggableItemSelector(isSingleSelection, [category]);
-            foreach (var option in options.Where(option => isItemSelected(option.Item)))
+            // A user PID is read by its own request, so it counts as supported by the vehicle.
+            var userCategory = new SupportedByVehicleLoggableItemCategory("User-Defined PIDs", isSingleSelection, [], true) { Items = userOptions };
+            var selector = new LoggableItemSelector(isSingleSelection, [category, userCategory]);
+            foreach (var option in options.Concat(userOptions).Where(option => isItemSelected(option.Item)))
             {
                 option.IsSelected = true;
             }

@@ -157,9 +157,9 @@ public class PIDMonitor : IPIDMonitor
     }
 
     /// <summary>
-    /// Reads a mode 01 PID of the active ECU (the first to answer) and converts its bytes; a PID
-    /// the vehicle doesn't answer gives nothing. A calculated PID is worked out from the PIDs it
-    /// requires, read in turn. A GPS PID gives its coordinate of the last location fix, once there is one.
+    /// Reads a mode 01 PID, or a user PID by its own request, of the active ECU (the first to answer)
+    /// and converts its bytes; a PID the vehicle doesn't answer gives nothing. A calculated PID is
+    /// worked out from the PIDs it requires, read in turn. A GPS PID gives its coordinate of the last location fix, once there is one.
     /// </summary>
     private IEnumerable<GenericPIDResponse> Read(PID pid)
     {
@@ -169,12 +169,15 @@ public class PIDMonitor : IPIDMonitor
         if (pid is CalculatedPID calculated)
             return calculated.GetRequiredPIDs().SelectMany(Read).OfType<PIDResponse>().Select(calculated.AddPIDResponse).Where(response => response != null).ToList();
 
-        if (pid is not SAEPID || pid.Converter == null)
+        VehicleMessage message = pid is AdvancedUserPID userPID ? userPID.VehicleMessage : pid is SAEPID && pid.Converter != null ? new Mode01Message(pid.Number) : null;
+        if (message == null)
             return [];
 
-        var reply = scanTool.ExecuteAndCatchException(() => scanTool.ReadVehicleData(new Mode01Message(pid.Number)));
-        var data = reply?.Data.SelectMany(ecu => ecu.Value).FirstOrDefault(bytes => bytes.Length > 2 && bytes[0] == 0x41 && bytes[1] == pid.Number);
+        // A positive answer is the request with 0x40 added to its mode, then the data.
+        var request = message.Payload;
+        var reply = scanTool.ExecuteAndCatchException(() => scanTool.ReadVehicleData(message));
+        var data = reply?.Data.SelectMany(ecu => ecu.Value).FirstOrDefault(bytes => bytes.Length > request.Length && bytes[0] == request[0] + 0x40 && bytes.AsSpan(1, request.Length - 1).SequenceEqual(request.AsSpan(1)));
 
-        return data == null ? [] : pid.Converter.Convert(data.AsSpan(2), reply.TimeStamp, unitSystemProvider.UnitSystem, ConverterOptions.Default);
+        return data == null ? [] : pid.Converter.Convert(data.AsSpan(request.Length), reply.TimeStamp, unitSystemProvider.UnitSystem, ConverterOptions.Default);
     }
 }

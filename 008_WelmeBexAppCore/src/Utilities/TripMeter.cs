@@ -88,13 +88,14 @@ public static class VehicleTripMeters
         public VehicleTripMeterState MileageStats => StatesOf(vehicle)[2];
 
         /// <summary>
-        /// A profile holds no fuel type, so no fuel or energy figures are shown for it.
+        /// A vehicle with an engine (ICE or a hybrid) burns its fuel type; one driven by a battery
+        /// (EV or a hybrid) is electric.
         /// </summary>
-        public bool IsGasolinePowered => false;
+        public bool IsGasolinePowered => vehicle.PowertrainType is PowertrainType.ICE or PowertrainType.HEV or PowertrainType.PHEV or PowertrainType.EREV && vehicle.FuelType != WelmeBex.OBD2.UserFuelType.Diesel;
 
-        public bool IsDieselPowered => false;
+        public bool IsDieselPowered => vehicle.PowertrainType is PowertrainType.ICE or PowertrainType.HEV or PowertrainType.PHEV or PowertrainType.EREV && vehicle.FuelType == WelmeBex.OBD2.UserFuelType.Diesel;
 
-        public bool IsElectric => false;
+        public bool IsElectric => vehicle.PowertrainType is PowertrainType.EV or PowertrainType.HEV or PowertrainType.PHEV or PowertrainType.EREV;
     }
 
     extension(IVehicleManagementService vehicleManagementService)
