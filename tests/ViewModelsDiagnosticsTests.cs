@@ -116,8 +116,9 @@ public class ViewModelsDiagnosticsTests
         try
         {
             // Engine speed read as a J1979-2 data identifier, which the emulated adapter answers.
-            UserPIDManager.AddUserDefinedPID(new AdvancedUserPID("Engine speed DID", string.Empty, "Engine", string.Empty, string.Empty, "22", "F40C", "((A*256)+B)/4",
-                "rpm", "rpm", 1, 0, new Bounds(0, 16000), 0, UpdatePriority.Medium, new UniqueId("engine-speed-did")));
+            var pid = new AdvancedUserPID("Engine speed DID", string.Empty, "Engine", string.Empty, string.Empty, "22", "F40C", "((A*256)+B)/4",
+                "rpm", "rpm", 1, 0, new Bounds(0, 16000), 0, UpdatePriority.Medium, new UniqueId("engine-speed-did"));
+            UserPIDManager.AddUserDefinedPID(pid);
             var scanTool = await ConnectAsync();
             var selector = WelmeBex.AppCore.PIDs.LoggableItemSelectorProvider.Create(false, scanTool.PIDs, scanTool.UnitSystemProvider.UnitSystem, _ => false);
             selector.BindableCategories.OfType<WelmeBex.AppCore.PIDs.LoggableItemCategory>().SelectMany(category => category.DisplayItems).Single(option => option.Name == "Engine speed DID").IsSelected = true;
@@ -130,6 +131,15 @@ public class ViewModelsDiagnosticsTests
             Assert.Equal("Engine speed DID (rpm)", row.Name);
             // The emulated engine speed swings between 175 and 800 rpm.
             Assert.InRange(double.Parse(row.Value), 175, 800);
+            // A gauge or alert saved with the user PID finds it again by its id.
+            var saved = new System.Xml.XmlDocument();
+            using (var writer = saved.CreateNavigator()!.AppendChild())
+            {
+                writer.WriteStartElement("LoggableItem");
+                new LoggableItem(pid).ToXml(writer, System.Globalization.CultureInfo.InvariantCulture);
+                writer.WriteEndElement();
+            }
+            Assert.Same(pid, LoggableItem.FromXml(saved.DocumentElement!).PID);
         }
         finally
         {
