@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.Messaging;
 using WelmeBex.AppCore.PIDs;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Graphing;
 using WelmeBex.Mvvm.ViewModels.Logs;
@@ -141,15 +142,22 @@ public class GraphingTests
 
     /// <summary>
     /// The graph editor lists every item, switched on where it is on the graph, and a switch puts
-    /// its item on the graph or takes it off; an item's axis is suggested padded outward from zero.
+    /// its item on the graph or takes it off; Add puts the PID picked on it, Delete takes a row off;
+    /// an item's axis is suggested padded outward from zero.
     /// </summary>
     [Fact]
-    public void GraphEditorSwitchesItemsAndSuggestsAxes()
+    public async Task GraphEditorSwitchesItemsAndSuggestsAxes()
     {
         var rpm = new GraphItem(PID.SAE.EngineRPM, RGraphColor.Red);
         var speed = new GraphItem(PID.SAE.VehicleSpeed, RGraphColor.Red);
         var configuration = new GraphConfiguration { Graphs = [new Graph { GraphItems = [rpm] }, new Graph { GraphItems = [speed] }] };
-        var editor = new EditGraphViewModel(new Settings(), Answers.Of<IDialogService>(), Answers.Of<ILoggableItemSupportService>(), Answers.Of<IErrorService>());
+        var dialogs = Answers.Of<IDialogService>();
+        var selection = Answers.Of<ILoggableItemSelectionResult>();
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItem)] = new LoggableItem(PID.SAE.EngineCoolantTemp);
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
+        var editor = new EditGraphViewModel(new Settings(), dialogs, Answers.Of<ILoggableItemSupportService>(), Answers.Of<IErrorService>());
 
         editor.SetGraphConfiguration(configuration, 1);
         Assert.Equal([false, true], editor.AvailableGraphItems.Select(item => item.Selected));
@@ -157,6 +165,10 @@ public class GraphingTests
         Assert.Equal([speed.PidName, rpm.PidName], configuration.Graphs[1].GraphItems.Select(item => item.PidName));
         editor.SelectGraphItemCommand.Execute(editor.AvailableGraphItems[1]);
         Assert.Equal([rpm.PidName], configuration.Graphs[1].GraphItems.Select(item => item.PidName));
+        await editor.AddCommand.ExecuteAsync(null);
+        await editor.DeleteCommand.ExecuteAsync(editor.GraphItems[0]);
+        Assert.Equal([PID.SAE.EngineCoolantTemp.Name], configuration.Graphs[1].GraphItems.Select(item => item.PidName));
+        Assert.Equal([false, false], editor.AvailableGraphItems.Select(item => item.Selected));
 
         var axis = editor.AvailableGraphItems[0].AxisScaling;
         axis.IsManual = true;

@@ -35,6 +35,14 @@ public partial class EditGraphViewModel : ObservableViewModel
         this.errorService = errorService;
         graphConfiguration = new GraphConfiguration();
         graphItems = [];
+        // The rows are the graph edited: each change of them is written to its graph, and the
+        // switches show which items are on it.
+        graphItems.CollectionChanged += (_, _) =>
+        {
+            graphConfiguration.Graphs[graphNumber] = graphConfiguration.Graphs[graphNumber] with { GraphItems = graphItems.Select(row => row.GraphItem).ToArray() };
+            foreach (var item in AvailableGraphItems)
+                item.Selected = graphItems.Any(row => row.PidName == item.PidName);
+        };
     }
 
     private string EntityName { get; }
@@ -64,6 +72,7 @@ public partial class EditGraphViewModel : ObservableViewModel
             graphItemViewModel.Selected = onGraph.Any(onGraphItem => onGraphItem.PidName == item.PidName);
             AvailableGraphItems.Add(graphItemViewModel);
         }
+        graphItems.ReplaceRange(AvailableGraphItems.Where(item => item.Selected));
     }
 
     /// <summary>
@@ -72,12 +81,10 @@ public partial class EditGraphViewModel : ObservableViewModel
     [RelayCommand]
     private void SelectGraphItem(GraphItemViewModel graphItemViewModel)
     {
-        graphItemViewModel.Selected = !graphItemViewModel.Selected;
-        var graph = graphConfiguration.Graphs[graphNumber];
-        graphConfiguration.Graphs[graphNumber] = graph with
-        {
-            GraphItems = graphItemViewModel.Selected ? [.. graph.GraphItems, graphItemViewModel.GraphItem] : graph.GraphItems.Where(item => item.PidName != graphItemViewModel.PidName).ToArray()
-        };
+        if (graphItemViewModel.Selected)
+            graphItems.Remove(graphItems.First(row => row.PidName == graphItemViewModel.PidName));
+        else
+            graphItems.Add(graphItemViewModel);
     }
 
     /// <summary>
@@ -94,22 +101,9 @@ public partial class EditGraphViewModel : ObservableViewModel
     {
         if (IsNotBusy)
         {
-            IsBusy = true;
-            var configuration = graphConfiguration;
-            // Copies are taken before the query, because the LINQ select is deferred and runs only
-            // inside AddRange.
-            int graphNumber = this.graphNumber;
-            var unitSystem = unitSystemProvider.UnitSystem;
-            var addedGraphItemViewModels = from graphItem in configuration.GraphItems
-                                           select GraphItemViewModel.Create(graphItem, unitSystem, graphNumber);
-            graphItems.AddRange(addedGraphItemViewModels);
-            // Assumes AddRange added at least one item; on an empty list with no configured items
-            // this index throws.
-            var graphItemViewModel = graphItems[^1];
-            // The busy flag must be cleared first, or SelectPidAsync would see the view model as
-            // busy and do nothing.
-            IsBusy = false;
-            await SelectPidAsync(graphItemViewModel);
+            // The new row is the PID picked for it; cancelling the selector adds none, so a graph
+            // emptied in the editor gets its rows back this way.
+            await SelectPidAsync(null);
         }
     }
 
@@ -146,8 +140,12 @@ public partial class EditGraphViewModel : ObservableViewModel
             if (pid is OBD2.Parameters.PID chosenPid && new GraphItem(chosenPid, RGraphColor.Red) is GraphItem graphItem)
             {
                 // The item keeps its own graph number, not the one currently set on this view
-                // model.
-                graphItems[graphItems.IndexOf(graphItemViewModel!)] = GraphItemViewModel.Create(graphItem, unitSystemProvider.UnitSystem, graphItemViewModel.GraphNumber);
+                // model; with no row given, the item is a new row of the graph edited.
+                var row = GraphItemViewModel.Create(graphItem, unitSystemProvider.UnitSystem, graphItemViewModel?.GraphNumber ?? graphNumber);
+                if (graphItemViewModel is null)
+                    graphItems.Add(row);
+                else
+                    graphItems[graphItems.IndexOf(graphItemViewModel)] = row;
                 await errorService.HandleIfErrorExistsAsync(EntityName);
             }
             IsBusy = false;

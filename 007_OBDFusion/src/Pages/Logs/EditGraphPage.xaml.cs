@@ -9,6 +9,7 @@ public partial class EditGraphPage : ContentPage
     public EditGraphPage(EditGraphViewModel viewModel)
     {
         InitializeComponent();
+        BindingContext = viewModel;
 
         // The index is stored as Identifier, so each switch matches its item's position in
         // AvailableGraphItems.
