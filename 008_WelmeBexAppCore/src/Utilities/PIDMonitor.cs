@@ -6,6 +6,7 @@ using WelmeBex.OBD2.Parameters.Converters;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities.Locations;
+using WelmeBex.Utilities.Logging.Csv;
 using WelmeBex.Utilities.Logging.Playback;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
@@ -165,8 +166,8 @@ public class PIDMonitor : IPIDMonitor
         var responses = new List<GenericPIDResponse>();
         foreach (var item in log.DataItems)
         {
-            var unitAt = item.Name.LastIndexOf(" (", StringComparison.Ordinal);
-            var pid = PIDs.PIDForName(item.Name) ?? (unitAt < 0 ? null : PIDs.PIDForName(item.Name[..unitAt]));
+            var (name, unitName) = CsvLine.SplitColumnName(item.Name);
+            var pid = PIDs.PIDForName(item.Name) ?? (unitName == null ? null : PIDs.PIDForName(name));
             var group = pid?.UnitGroup;
             var unit = group?.English != null && item.Name.EndsWith($"({group.English.Name})", StringComparison.Ordinal) ? group.English : group?.Metric;
             var text = log[e.RowNo][item.Name] as string;

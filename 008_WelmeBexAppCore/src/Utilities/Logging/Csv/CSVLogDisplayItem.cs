@@ -79,11 +79,11 @@ public class CSVLogDisplayItem
     public IEnumerable<CSVLogDisplayItem> GetColumnItems() => PidRows.Select(column =>
     {
         var values = column.Value.Select(v => double.TryParse(v.Value?.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : double.NaN).Where(value => !double.IsNaN(value)).ToArray();
-        var unitStart = column.Key.LastIndexOf(" (", StringComparison.Ordinal);
+        var (name, unit) = CsvLine.SplitColumnName(column.Key);
         return new CSVLogDisplayItem(FilePath, items, values.Length, SessionDuration, new Dictionary<string, IEnumerable<ValueUnitResult>> { [column.Key] = column.Value })
         {
-            AbbreviatedName = unitStart < 0 ? column.Key : column.Key[..unitStart],
-            Unit = unitStart < 0 ? null : column.Key[(unitStart + 2)..].TrimEnd(')'),
+            AbbreviatedName = name,
+            Unit = unit,
             Min = values.DefaultIfEmpty().Min(),
             Max = values.DefaultIfEmpty().Max(),
             Mean = values.DefaultIfEmpty().Average(),
@@ -146,6 +146,16 @@ internal static class CsvLine
         }
         fields.Add(field.ToString());
         return fields.ToArray();
+    }
+
+    /// <summary>
+    /// A column's name as the log writes it ("Name (unit)") split into the name and the unit; the
+    /// unit is null when the column names none.
+    /// </summary>
+    internal static (string Name, string Unit) SplitColumnName(string column)
+    {
+        var unitStart = column.LastIndexOf(" (", StringComparison.Ordinal);
+        return unitStart < 0 ? (column, null) : (column[..unitStart], column[(unitStart + 2)..].TrimEnd(')'));
     }
 
     internal static string Format(double value) => value.ToString(CultureInfo.InvariantCulture);
