@@ -80,7 +80,12 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
     /// <summary>
     /// Hands the settings and the configuration graphed to the configuration page's view model.
     /// </summary>
-    public void ShowConfiguration(GraphConfigurationViewModel viewModel) => viewModel.SetConfiguration(graphSettings, graphConfiguration!);
+    public void ShowConfiguration(GraphConfigurationViewModel viewModel)
+    {
+        viewModel.SetConfiguration(graphSettings, graphConfiguration!);
+        // What the configuration page saves is graphed as the graphs appear again.
+        graphSettingsOutOfDate = true;
+    }
     /// <summary>
     /// Refreshes the can-execute state of all three commands, because each one depends on whether
     /// collection is running.
@@ -203,14 +208,10 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
     }
 
     /// <summary>
-    /// The configuration is built again each time the page appears, so that what the configuration
-    /// page saved is graphed.
+    /// The configuration is built on the first appearing and again after the configuration page,
+    /// so that what it saved is graphed.
     /// </summary>
-    public Task OnPageAppearingAsync()
-    {
-        constructGraphConfiguration();
-        return Task.CompletedTask;
-    }
+    public Task OnPageAppearingAsync() => ensureGraphConfigurationMatchesPIDs();
 
     public async Task OnPageDisappearingAsync()
     {
