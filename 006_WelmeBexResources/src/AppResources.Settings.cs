@@ -55,7 +55,7 @@ public static partial class AppResources
 
     public static string EnhancedDiagnostics_DiscoveredAdvancedDataMessage => "Enhanced diagnostics are available for this vehicle.";
 
-    public static string EnhancedDiagnosticsFeatures_NotAvailableMessage => "Enhanced diagnostics for this vehicle are not licensed. Would you like to see the extras that offer them?";
+    public static string EnhancedDiagnosticsFeatures_NotAvailableMessage => "Enhanced diagnostics are not available for this vehicle.";
 
     public static string YearDialog_Title => "Year";
 

@@ -22,9 +22,13 @@ public class EnhancedNetworkOption : SingleOptionItem
     // Nothing to do
   }
 
+  /// <summary>
+  /// The option is named by its network's name and adapter requirements.
+  /// </summary>
   public EnhancedNetworkOption(EnhancedNetwork enhancedNetwork)
   {
     this.enhancedNetwork = enhancedNetwork;
+    Name = enhancedNetwork.NameWithSpecialAdapterRequirements;
   }
 
   #endregion // Constructors
@@ -32,6 +36,11 @@ public class EnhancedNetworkOption : SingleOptionItem
   #region Properties
 
   public EnhancedNetwork EnhancedNetwork => enhancedNetwork;
+
+  /// <summary>
+  /// The network's OBD protocol, which the options are grouped by.
+  /// </summary>
+  public string ProtocolText => enhancedNetwork.OBDProtocol.ToString();
 
   #endregion // Properties
 }

@@ -4,14 +4,20 @@ using System.Linq;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
+using WelmeBex.AppCore;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.Mvvm.ViewModels.Enhanced;
 using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Logging;
+using WelmeBex.OBD2.Enhanced;
 using WelmeBex.Resources;
 using WelmeBex.Utilities;
+using WelmeBex.Utilities.Fuel;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
@@ -37,7 +43,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         private IVehicleMakeDatabase vehicleMakeDatabase;
         private VehicleChangeTracker changeTracker = new();
 
-        private Vehicle activeVehicle;
+        private Vehicle activeVehicle = new();
 
         public VehicleEditorViewModel(
             IVehicleManagementService vehicleManagementService,
@@ -221,7 +227,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public string VehicleName
         {
-            get => activeVehicle?.Name;
+            get => activeVehicle.Name;
             set
             {
                 if (activeVehicle.Name != value)
@@ -251,46 +257,49 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public string Make
         {
-            get => activeVehicle?.Make;
+            get => activeVehicle.Make;
             set
             {
                 if (activeVehicle.Make != value)
                 {
                     activeVehicle.Make = value;
                     changeTracker.SetChanged();
+                    OnPropertyChanged();
                 }
             }
         }
 
         public string Model
         {
-            get => activeVehicle?.Model;
+            get => activeVehicle.Model;
             set
             {
                 if (activeVehicle.Model != value)
                 {
                     activeVehicle.Model = value;
                     changeTracker.SetChanged();
+                    OnPropertyChanged();
                 }
             }
         }
 
         public string Option
         {
-            get => activeVehicle?.Option;
+            get => activeVehicle.Option;
             set
             {
                 if (activeVehicle.Option != value)
                 {
                     activeVehicle.Option = value;
                     changeTracker.SetChanged();
+                    OnPropertyChanged();
                 }
             }
         }
 
         public VehicleType VehicleType
         {
-            get => activeVehicle?.VehicleType ?? VehicleType.Unspecified;
+            get => activeVehicle.VehicleType;
             set
             {
                 if (activeVehicle.VehicleType != value)
@@ -304,7 +313,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public PowertrainType PowertrainType
         {
-            get => activeVehicle?.PowertrainType ?? PowertrainType.Unspecified;
+            get => activeVehicle.PowertrainType;
             set
             {
                 if (activeVehicle.PowertrainType != value)
@@ -326,12 +335,24 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         public UserFuelType FuelType
         {
-            get => activeVehicle?.FuelType ?? default;
+            get => activeVehicle.FuelType;
             set
             {
                 if (activeVehicle.FuelType != value)
                 {
                     updateActiveVehicleProperty(v => v.FuelType = value);
+                }
+            }
+        }
+
+        public FuelRateCalculationMethod FuelCalculationMethod
+        {
+            get => activeVehicle.FuelRateCalculationMethod;
+            set
+            {
+                if (activeVehicle.FuelRateCalculationMethod != value)
+                {
+                    updateActiveVehicleProperty(v => v.FuelRateCalculationMethod = value);
                 }
             }
         }
@@ -346,7 +367,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double maxDisplacement = 20000;
                     const double minDisplacement = 50.0;
-                    activeVehicle.DisplacementCcPerRev = ValidateAndBound(value, activeVehicle.DisplacementCcPerRev, minDisplacement, maxDisplacement);
+                    activeVehicle.DisplacementCcPerRev = vehicleManagementService.ValidateAndBound(value, activeVehicle.DisplacementCcPerRev, minDisplacement, maxDisplacement);
                     changeTracker.SetChanged();
                 }
             }
@@ -362,7 +383,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double max = 300;
                     const double min = 1;
-                    activeVehicle.VolumetricEfficiency = ValidateAndBound(value, activeVehicle.VolumetricEfficiency, min, max);
+                    activeVehicle.VolumetricEfficiency = vehicleManagementService.ValidateAndBound(value, activeVehicle.VolumetricEfficiency, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -378,7 +399,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double max = 600;
                     const double min = 1;
-                    activeVehicle.FuelTankCapacity = ValidateAndBound(value, activeVehicle.FuelTankCapacity, min, max);
+                    activeVehicle.FuelTankCapacity = vehicleManagementService.ValidateAndBound(value, activeVehicle.FuelTankCapacity, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -394,7 +415,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double max = 500;
                     const double min = 100;
-                    activeVehicle.BrakeSpecificFuelConsumption = ValidateAndBound(value, activeVehicle.BrakeSpecificFuelConsumption, min, max);
+                    activeVehicle.BrakeSpecificFuelConsumption = vehicleManagementService.ValidateAndBound(value, activeVehicle.BrakeSpecificFuelConsumption, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -410,7 +431,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double max = 100;
                     const double min = 0.0;
-                    activeVehicle.FuelCostPerUnit = ValidateAndBound(value, activeVehicle.FuelCostPerUnit, min, max);
+                    activeVehicle.FuelCostPerUnit = vehicleManagementService.ValidateAndBound(value, activeVehicle.FuelCostPerUnit, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -426,7 +447,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double max = 100;
                     const double min = 0.0;
-                    activeVehicle.EnergyCostPerkWh = ValidateAndBound(value, activeVehicle.EnergyCostPerkWh, min, max);
+                    activeVehicle.EnergyCostPerkWh = vehicleManagementService.ValidateAndBound(value, activeVehicle.EnergyCostPerkWh, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -442,7 +463,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double max = 150;
                     const double min = 70;
-                    activeVehicle.FuelEconomyScaleFactor = ValidateAndBound(value, activeVehicle.FuelEconomyScaleFactor, min, max);
+                    activeVehicle.FuelEconomyScaleFactor = vehicleManagementService.ValidateAndBound(value, activeVehicle.FuelEconomyScaleFactor, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -458,7 +479,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double max = 150;
                     const double min = 70;
-                    activeVehicle.SpeedScaleFactor = ValidateAndBound(value, activeVehicle.SpeedScaleFactor, min, max);
+                    activeVehicle.SpeedScaleFactor = vehicleManagementService.ValidateAndBound(value, activeVehicle.SpeedScaleFactor, min, max);
                     changeTracker.SetChanged();
                 }
             }
@@ -474,19 +495,151 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 {
                     const double max = 2000;
                     const double min = 0.05;
-                    activeVehicle.HighVoltageBatteryCapacity = ValidateAndBound(value, activeVehicle.HighVoltageBatteryCapacity, min, max);
+                    activeVehicle.HighVoltageBatteryCapacity = vehicleManagementService.ValidateAndBound(value, activeVehicle.HighVoltageBatteryCapacity, min, max);
                     changeTracker.SetChanged();
                 }
             }
         }
 
+        void setEnhancedNetworkName(Vehicle vehicle)
+        {
+            if (vehicle != null)
+            {
+                var network = vehicle.EnhancedNetworkInfo;
+                if (network != null)
+                {
+                    EnhancedNetwork = network.GroupingCode;
+                    return;
+                }
+            }
+
+            EnhancedNetwork = AppResources.VehiclesPage_NoValueText;
+        }
+
+        private async void VehicleManagementService_ActiveVehicleChanged(object sender, VehicleEventArgs e)
+        {
+            EnhancedNetwork = null;
+            var selecteVehicle = vehicleManagementService.GetActiveVehicle();
+            if (activeVehicle != selecteVehicle)
+            {
+                activeVehicle = selecteVehicle;
+                await Task.Run(SetAllControlValues);
+            }
+
+            await applyVehicle(e.SelectedVehicle);
+            setEnhancedNetworkName(e.SelectedVehicle);
+        }
+
+        private async void VehicleManagementService_NewEnhancedDiagnosticLoaded(object sender, EventArgs e)
+        {
+            await Task.Run(setAvailableEnhancedOptions);
+            changeTracker.SetBuildChanged();
+            setEnhancedNetworkName(this.activeVehicle);
+        }
+
+
+        private bool PageLoaded { get; set; }
+
+        public async Task OnPageAppearingAsync()
+        {
+            vehicleManagementService.ActiveVehicleChanged += VehicleManagementService_ActiveVehicleChanged;
+            vehicleManagementService.NewEnhancedDiagnosticLoaded += VehicleManagementService_NewEnhancedDiagnosticLoaded;
+            await SetAllControlValues();
+            changeTracker.Pause();
+            await applyVehicle(vehicleManagementService.GetActiveVehicle());
+            setEnhancedNetworkName(vehicleManagementService.GetActiveVehicle());
+            changeTracker.Resume();
+        }
+
+        public async Task OnPageDisappearingAsync()
+        {
+            vehicleManagementService.ActiveVehicleChanged -= VehicleManagementService_ActiveVehicleChanged;
+            vehicleManagementService.NewEnhancedDiagnosticLoaded -= VehicleManagementService_NewEnhancedDiagnosticLoaded;
+            await saveChanges();
+        }
+
+        public Task OnPageLoadedAsync()
+        {
+            PageLoaded = true;
+            return Task.CompletedTask;
+        }
+
+        public Task OnPageUnloadedAsync()
+        {
+            PageLoaded = false;
+            return Task.CompletedTask;
+        }
 
         /// <summary>
-        /// A number typed into a field, kept within its bounds; text that is no number keeps the
-        /// current value.
+        /// Closes the editor where it was opened as a modal page.
         /// </summary>
-        private static double ValidateAndBound(string value, double currentValue, double min, double max)
-            => double.TryParse(value, out double number) ? Math.Clamp(number, min, max) : currentValue;
+        public Task ClosePage() => navigationService.PopModalAsync();
+
+        /// <summary>
+        /// Shows the active vehicle's values; with no vehicle the editor shows its empty text, over
+        /// a vehicle of this year that no profile holds.
+        /// </summary>
+        private Task SetAllControlValues()
+        {
+            changeTracker.Pause();
+            var vehicle = vehicleManagementService.GetActiveVehicle();
+            activeVehicle = vehicle ?? new Vehicle { Year = DateTime.Now.Year };
+            HasActiveVehicle = vehicle != null;
+            HasNoVehiclesInVehicleDatabase = vehicleManagementService.GetVehicles().Count == 0;
+            Vin = activeVehicle.VIN;
+            HasVin = !string.IsNullOrEmpty(Vin);
+            year = activeVehicle.Year.ToString();
+            engineSize = activeVehicle.DisplacementCcPerRev.ToString();
+            volumetricEfficiency = activeVehicle.VolumetricEfficiency.ToString();
+            fuelTankCapacity = activeVehicle.FuelTankCapacity.ToString();
+            brakeSpecificFuelConsumption = activeVehicle.BrakeSpecificFuelConsumption.ToString();
+            fuelCostPerUnit = activeVehicle.FuelCostPerUnit.ToString();
+            electricEnergyCostPerkWh = activeVehicle.EnergyCostPerkWh.ToString();
+            fuelEconomyScaleFactor = activeVehicle.FuelEconomyScaleFactor.ToString();
+            speedScaleFactor = activeVehicle.SpeedScaleFactor.ToString();
+            highVoltageBatteryCapacity = activeVehicle.HighVoltageBatteryCapacity.ToString();
+            vehicleMakeDatabase = null;
+            CanSelectMake = HasActiveVehicle;
+            CanSelectModel = CanSelectOption = false;
+            if (vehicleMakeDatabaseProvider != null && HasActiveVehicle)
+            {
+                vehicleMakeDatabase = vehicleMakeDatabaseProvider.GetVehicleMakesAsync(activeVehicle.Year, activeVehicle.VehicleType, activeVehicle.UnitsType).Result;
+                CanSelectModel = vehicleMakeDatabase.DoesMakeHaveModels(year, Make);
+                CanSelectOption = vehicleMakeDatabase.DoesModelHaveOptions(year, Make, Model);
+            }
+
+            SetFuelLabels();
+            OnPropertyChanged(string.Empty);
+            changeTracker.Reset();
+            changeTracker.Resume();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Saves the edits of the active vehicle; a changed build has its enhanced diagnostics
+        /// applied again.
+        /// </summary>
+        private async Task<bool> SaveActiveVehicle()
+        {
+            IsInProgress = true;
+            try
+            {
+                vehicleManagementService.SaveVehicles();
+                if (changeTracker.BuildChanged)
+                {
+                    changeTracker.Pause();
+                    await applyVehicle(vehicleManagementService.GetActiveVehicle());
+                    changeTracker.Resume();
+                }
+
+                changeTracker.Reset();
+                return true;
+            }
+            finally
+            {
+                IsInProgress = false;
+            }
+        }
 
         private void updateActiveVehicleProperty(Action<Vehicle> update)
         {
@@ -504,93 +657,138 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         }
 
         /// <summary>
-        /// Shows the active vehicle's values; with no vehicle the editor shows its empty text.
+        /// The pickers shown again with the vehicle's type, powertrain and fuel figures.
         /// </summary>
-        private Task SetAllControlValues()
+        private Task updateAdvancedSettings()
         {
-            changeTracker.Pause();
-            activeVehicle = vehicleManagementService.GetActiveVehicle();
-            HasActiveVehicle = activeVehicle != null;
-            HasNoVehiclesInVehicleDatabase = vehicleManagementService.GetVehicles().Count == 0;
-
-            if (activeVehicle != null)
-            {
-                Vin = activeVehicle.VIN;
-                HasVin = !string.IsNullOrEmpty(Vin);
-                year = activeVehicle.Year.ToString();
-                engineSize = activeVehicle.DisplacementCcPerRev.ToString();
-                volumetricEfficiency = activeVehicle.VolumetricEfficiency.ToString();
-                fuelTankCapacity = activeVehicle.FuelTankCapacity.ToString();
-                brakeSpecificFuelConsumption = activeVehicle.BrakeSpecificFuelConsumption.ToString();
-                fuelCostPerUnit = activeVehicle.FuelCostPerUnit.ToString();
-                electricEnergyCostPerkWh = activeVehicle.EnergyCostPerkWh.ToString();
-                fuelEconomyScaleFactor = activeVehicle.FuelEconomyScaleFactor.ToString();
-                speedScaleFactor = activeVehicle.SpeedScaleFactor.ToString();
-                highVoltageBatteryCapacity = activeVehicle.HighVoltageBatteryCapacity.ToString();
-                CanSelectMake = CanSelectModel = CanSelectOption = true;
-                HasSupportedSaePids = scantool.IsOpen;
-                HasEnhancedDiagnostics = vehicleManagementService.HasLicensedEnhancedDiagnostics(activeVehicle.Year, activeVehicle.Make);
-                SetFuelLabels();
-            }
-
-            OnPropertyChanged(string.Empty);
-            changeTracker.Reset();
-            changeTracker.Resume();
+            OnPropertyChanged(nameof(VehicleType));
+            OnPropertyChanged(nameof(PowertrainType));
+            OnPropertyChanged(nameof(FuelCalculationMethod));
             return Task.CompletedTask;
         }
 
         /// <summary>
-        /// Saves the edits of the active vehicle.
+        /// Offers the items in a selector, the ones of a group together (the selector here, a list
+        /// of names, has no search); a choice other than the current one is handed to
+        /// onNewValueSelected. Returns whether a choice was made.
         /// </summary>
-        private Task<bool> SaveActiveVehicle()
+        private async Task<bool> pickerSingleSelect<T>(IEnumerable<T> items, object currentName, string title, Func<T, Task> onNewValueSelected, Func<T, string> groupSelector = null, bool searchEnabled = true)
         {
-            vehicleManagementService.SaveVehicles();
-            changeTracker.Reset();
-            return Task.FromResult(true);
-        }
-
-        /// <summary>
-        /// Offers the items in a selector; a new choice is handed to onNewValueSelected. Returns
-        /// whether one was made.
-        /// </summary>
-        private async Task<bool> pickerSingleSelect<T>(IEnumerable<T> items, object currentName, string title, Func<T, Task> onNewValueSelected)
-        {
-            SingleOptionItem selected = await dialogService.DisplaySingleOptionSelector(title, items.Select(item => new SingleOptionItem(item.ToString(), item)));
-
-            if (selected?.Option is not T value || Equals(value.ToString(), currentName?.ToString()))
+            var options = items.OrderBy(item => groupSelector?.Invoke(item)).Select(item => item as SingleOptionItem ?? new SingleOptionItem(item.ToString(), item)).ToList();
+            var selected = await dialogService.DisplaySingleOptionSelector(title, options);
+            if (selected == null)
             {
                 return false;
             }
 
-            await onNewValueSelected(value);
+            var value = selected is T option ? option : (T)selected.Option;
+            if (selected.Name != ((currentName as SingleOptionItem)?.Name ?? currentName?.ToString()))
+            {
+                await onNewValueSelected(value);
+            }
+
             return true;
         }
 
-        private async void VehicleManagementService_ActiveVehicleChanged(object sender, VehicleEventArgs e)
-        {
-            await SetAllControlValues();
-        }
-
-        public async Task OnPageAppearingAsync()
-        {
-            vehicleManagementService.ActiveVehicleChanged += VehicleManagementService_ActiveVehicleChanged;
-            await SetAllControlValues();
-        }
-
-        public async Task OnPageDisappearingAsync()
-        {
-            vehicleManagementService.ActiveVehicleChanged -= VehicleManagementService_ActiveVehicleChanged;
-            await saveChanges();
-        }
-
-        public Task OnPageLoadedAsync() => Task.CompletedTask;
+        private Task<bool> pickerSingleSelect<T>(IEnumerable<T> items, object currentName, string title, Action<T> onNewValueSelected, Func<T, string> groupSelector = null, bool searchEnabled = true) =>
+            pickerSingleSelect(items, currentName, title, value => { onNewValueSelected(value); return Task.CompletedTask; }, groupSelector, searchEnabled);
 
         /// <summary>
-        /// Closes the editor where it was opened as a modal page.
+        /// Applies the vehicle's enhanced diagnostics: those licensed for it are loaded from the
+        /// extras on the device, and the editor offers what they hold, what may be bought and the
+        /// PIDs the connected vehicle supports.
         /// </summary>
-        public Task ClosePage() => navigationService.PopModalAsync();
+        private async Task applyVehicle(Vehicle vehicle)
+        {
+            if (vehicle != null)
+            {
+                vehicle.EnhancedPackPurchased = vehicleManagementService.HasLicensedEnhancedDiagnostics(vehicle.Year, vehicle.Make);
+                try
+                {
+                    await enhancedDiagnosticService.LoadLicensedDiagnosticProvidersAsync(vehicleManagementService);
+                    await Task.Run(() => enhancedDiagnosticService.Manager.LoadDiagnostic(vehicle.Year, vehicle.Make, vehicle.Model, vehicle.Option, null));
+                }
+                catch (Exception ex)
+                {
+                    // Manufacturer data on the device that serve the vehicle but are not bought
+                    // refuse it as not licensed: the extras offer them.
+                    errorService.Logger?.AddMessage(new DebugMessage($"The vehicle's enhanced diagnostics were not loaded {ex.Message}", DebugMessageType.Information));
+                }
 
-        public Task OnPageUnloadedAsync() => Task.CompletedTask;
+                vehicle.EnhancedDiagnostics = enhancedDiagnosticService.AreEnhancedDiagnosticsLoaded(vehicle);
+            }
+
+            HasEnhancedDiagnostics = vehicle?.EnhancedDiagnostics == true;
+            HasEnhancedDiagnosticsForPurchase = vehicle?.EnhancedPackPurchased == false;
+            HasSupportedSaePids = scantool.IsOpen && scantool.PIDs.HasPIDSupport;
+            OnPropertyChanged(nameof(HasEnhancedFeatureSelection));
+            await setAvailableEnhancedOptions();
+        }
+
+        /// <summary>
+        /// A network chosen for the vehicle is opened anew on the next connection to it.
+        /// </summary>
+        private void focusCommunicationSettingsChange() => vehicleManagementService.DisconnectEnhancedNetworkIfAlreadyConnected();
+
+        private void selectEnhancedNetwork(EnhancedNetwork network) => scantool.SelectEnhancedNetwork(network);
+
+        /// <summary>
+        /// Asks the user to set the connected adapter up again in the setup assistant, so that the
+        /// features it supports are found.
+        /// </summary>
+        private async Task askToFixAdapterSetup(Action fixAdapterSetupSuccessful = null)
+        {
+            if (await dialogService.DisplayYesNoAlert(AppResources.AdapterSetupDialog_Title, AppResources.AdapterSetupDialog_Message))
+            {
+                await navigationService.View.OpenSetupAssistantAsync(false);
+                fixAdapterSetupSuccessful?.Invoke();
+            }
+        }
+
+        /// <summary>
+        /// The vehicle's features to view: its enhanced networks and features, when its enhanced
+        /// diagnostics are loaded, and the SAE PIDs it supports.
+        /// </summary>
+        private async Task displayViewAllFeaturesDialog()
+        {
+            var diagnostic = enhancedDiagnosticService.Manager?.Diagnostic;
+            var choices = new List<string>();
+            if (HasEnhancedDiagnostics && diagnostic != null)
+            {
+                choices.Add(AppResources.EnhancedNetworksText);
+                choices.Add(AppResources.EnhancedFeaturesText);
+            }
+
+            choices.Add(AppResources.SupportedPidsTitle);
+            var choice = await dialogService.DisplaySingleOptionSelector(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, choices.Select(c => new SingleOptionItem(c, c)));
+            if (choice?.Name == AppResources.EnhancedNetworksText)
+            {
+                await navigationService.VehicleEditor.OpenEnhancedNetworkViewerAsync(vehicleManagementService.GetActiveVehicle(), diagnostic);
+            }
+            else if (choice?.Name == AppResources.EnhancedFeaturesText)
+            {
+                await navigationService.VehicleEditor.OpenEnhancedFeatureViewerAsync(diagnostic);
+            }
+            else if (choice?.Name == AppResources.SupportedPidsTitle)
+            {
+                await viewSupportedSaePidsDialog();
+            }
+        }
+
+        /// <summary>
+        /// The SAE PIDs the vehicle's ECUs report as supported, read over the open connection.
+        /// </summary>
+        private async Task viewSupportedSaePidsDialog()
+        {
+            if (!scantool.IsOpen)
+            {
+                await dialogService.DisplayOKAlert(AppResources.SupportedPidsTitle, AppResources.SupportedPidsNotConnectedMessage);
+                return;
+            }
+
+            await navigationService.VehicleEditor.OpenSupportedPidsViewerAsync(
+                [.. scantool.PIDs.supportedPIDs.Select(ecu => new EcuSupportedItemsViewModel { Name = ecu.Key.ToString(), Items = [.. ecu.Value.Select(pid => pid.Name)] })]);
+        }
 
         [RelayCommand]
         async Task selectVehicle()
@@ -599,12 +797,10 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
             if (willSelectNewVehicle)
             {
-                var vehicle = await dialogService.DisplayVehicleSelectorAsync(vehicleManagementService.GetVehicles(), activeVehicle);
+                _ = navigationService.PopAsync();
 
-                if (vehicle != null)
-                {
-                    await vehicleManagementService.SetActiveVehicle(vehicle);
-                }
+                await mainThreadService.InvokeOnMainThreadWithDelay(3000);
+                vehicleManagementService.DisplayVehicleSelection(false);
             }
         }
 
@@ -617,7 +813,6 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             {
                 vehicleManagementService.DeleteVehicle(vehicle);
                 vehicleManagementService.SelectInitialVehicle();
-                await SetAllControlValues();
             }
         }
 
@@ -659,13 +854,16 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             }
         }
 
-        /// <summary>
-        /// Adds a vehicle from the name and VIN the user enters, and makes it the active one; a
-        /// cancelled entry leaves the active vehicle as it was.
-        /// </summary>
+        private class VehicleBuildOption : SingleOptionItem
+        {
+            internal bool IsNotListedOption { get; init; }
+        }
+
         [RelayCommand]
         async Task addVehicle()
         {
+            var originalVehicle = activeVehicle;
+
             bool shouldContinue = await saveChanges();
 
             if (!shouldContinue)
@@ -673,24 +871,41 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            var vinResult = await navigationService.VehicleEditor.OpenManuallyAddVehiclePageAsync();
+            var numberOfVehicles = vehicleManagementService.GetVehicles().Count;
+            var vinResult = await vehicleManagementService.ShowManualVinInputWindow(EntryPointType.AddVehicle);
 
-            if (vinResult == null)
+            if (vinResult == OperationResult.OK)
             {
+                _ = navigationService.PopAsync();
+
+                vehicleManagementService.DisplayVehicleSelection(false);
                 return;
             }
 
-            var vehicle = vehicleManagementService.AddNewVehicle(vinResult.VehicleVin ?? "", DateTime.Now.Year, "", "", "");
-            vehicle.Name = vinResult.VehicleName;
-            await vehicleManagementService.SetActiveVehicle(vehicle);
-            vehicleManagementService.SaveVehicles();
-            await SetAllControlValues();
+            // Add failed, reset to original active vehicle
+            if (numberOfVehicles == 0)
+            {
+                var defaultVehicle = this.vehicleManagementService.AddNewVehicle("", activeVehicle.Year, activeVehicle.Make, activeVehicle.Model, activeVehicle.Option);
+
+                this.vehicleManagementService.SetActiveVehicle(defaultVehicle);
+                vehicleManagementService.SaveVehicles();
+                await SetAllControlValues();
+            }
+            else
+            {
+                vehicleManagementService.SetActiveVehicle(originalVehicle);
+            }
+
+            vehicleManagementService.VehicleUpdateBegin();
+            await Task.Delay(10);
+            vehicleManagementService.VehicleUpdateComplete();
         }
 
         [RelayCommand]
         async Task showMenu()
         {
             await saveChanges();
+            _ = navigationService.PopAsync();
         }
 
         private async Task<bool> saveChanges()
@@ -708,20 +923,29 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             return true;
         }
 
+        public async void AppPausedHandler()
+        {
+            // Save current vehicle if user doesn't click save and instead pauses the app
+            // To the user, it won't appear the vehicle was saved (no visual confirmation he would see)
+            if (PageLoaded)
+            {
+                await Task.Run(saveChanges);
+            }
+
+        }
+
         [RelayCommand]
         async Task selectYear()
         {
             await pickerSingleSelect(
-                items: Enumerable.Range(1996, DateTime.Now.Year - 1994).Reverse().Select(y => y.ToString()),
+                items: Year.GetYearOptions(),
                 currentName: Year,
+                searchEnabled: false,
                 title: AppResources.YearDialog_Title,
-                onNewValueSelected: value => { Year = value; return Task.CompletedTask; }
+                onNewValueSelected: value => Year = value
             );
         }
 
-        /// <summary>
-        /// The make, model and option are typed in, as no vehicle make database lists them here.
-        /// </summary>
         [RelayCommand]
         async Task selectMake()
         {
@@ -730,13 +954,36 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            var value = await dialogService.DisplayPromptAsync(AppResources.MakeDialog_Title, null, Make);
-
-            if (value != null && value != Make)
+            if (vehicleMakeDatabase == null)
             {
-                Make = value;
-                OnPropertyChanged(nameof(Make));
+                var vehicle = vehicleManagementService.GetActiveVehicle();
+
+                vehicleMakeDatabase = await vehicleMakeDatabaseProvider.GetVehicleMakesAsync(
+                    vehicle.Year,
+                    vehicle.VehicleType,
+                    vehicle.UnitsType);
             }
+
+            var makeOptions = vehicleMakeDatabase.GetAvailableMakes(Year);
+
+            if (makeOptions.Count == 0)
+            {
+                await dialogService.DisplayOKAlert(AppResources.MakeDialog_Title, AppResources.MakeDialog_NoOptionsMessage);
+                return;
+            }
+
+            await pickerSingleSelect(
+                items: makeOptions,
+                currentName: Make,
+                title: AppResources.MakeDialog_Title,
+                onNewValueSelected: async value =>
+                {
+                    Make = value;
+                    Model = null;
+                    Option = null;
+
+                    await updateModelAndOption();
+                });
         }
 
         [RelayCommand]
@@ -747,13 +994,25 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            var value = await dialogService.DisplayPromptAsync(AppResources.ModelDialog_Title, null, Model);
+            var modelOptions = vehicleMakeDatabase.GetAvailableModels(Year, Make);
 
-            if (value != null && value != Model)
+            if (modelOptions.Count == 0)
             {
-                Model = value;
-                OnPropertyChanged(nameof(Model));
+                await dialogService.DisplayOKAlert(AppResources.ModelDialog_Title, AppResources.ModelDialog_NoOptionsMessage);
+                return;
             }
+
+            await pickerSingleSelect(
+                items: modelOptions,
+                currentName: Model,
+                title: AppResources.ModelDialog_Title,
+                onNewValueSelected: async value =>
+                {
+                    Model = value;
+                    Option = null;
+
+                    await updateModelAndOption();
+                });
         }
 
         [RelayCommand]
@@ -764,12 +1023,65 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            var value = await dialogService.DisplayPromptAsync(AppResources.OptionDialog_Title, null, Option);
+            var optionOptions = vehicleMakeDatabase.GetAvailableOptions(Year, Make, Model);
 
-            if (value != null && value != Option)
+            if (optionOptions.Count == 0)
             {
-                Option = value;
-                OnPropertyChanged(nameof(Option));
+                await dialogService.DisplayOKAlert(AppResources.OptionDialog_Title, AppResources.OptionDialog_NoOptionsMessage);
+                return;
+            }
+
+            await pickerSingleSelect(
+                items: optionOptions,
+                currentName: Option,
+                title: AppResources.OptionDialog_Title,
+                onNewValueSelected: async value =>
+                {
+                    Option = value;
+
+                    await updateModelAndOption();
+                });
+        }
+
+        private async Task updateModelAndOption()
+        {
+            CanSelectModel = vehicleMakeDatabase.DoesMakeHaveModels(Year, Make);
+            CanSelectOption = vehicleMakeDatabase.DoesModelHaveOptions(Year, Make, Model);
+
+            if (activeVehicle.ManufacturerDataOptimized)
+            {
+                activeVehicle.SetManufacturerOptimizedData(false);
+
+                try
+                {
+                    var updatedVehicle = await vehicleManagementService.GetAddVehicleVinDecodeInfo(activeVehicle.Make, activeVehicle.Model, activeVehicle.Option);
+
+                    if (updatedVehicle != null)
+                    {
+                        activeVehicle.FuelEconomyScaleFactor = updatedVehicle.FuelEconomyScaleFactor;
+                        activeVehicle.SpeedScaleFactor = updatedVehicle.SpeedScaleFactor;
+                        activeVehicle.VolumetricEfficiency = updatedVehicle.VolumetricEfficiency;
+                        activeVehicle.ManufacturerDataOptimized = updatedVehicle.ManufacturerDataOptimized;
+                        activeVehicle.PartNumbers = updatedVehicle.PartNumbers;
+
+                        // GVWR specs from VIN decode (US: 8,500-14,000; EU: 3,500-7,499)
+                        if (updatedVehicle.VehicleType is VehicleType.MediumDuty or VehicleType.HeavyDuty)
+                        {
+                            activeVehicle.VehicleType = updatedVehicle.VehicleType;
+                        }
+
+                        if (!updatedVehicle.DisplacementCcPerRev.IsInvalid() && updatedVehicle.DisplacementCcPerRev != activeVehicle.DisplacementCcPerRev)
+                        {
+                            activeVehicle.DisplacementCcPerRev = updatedVehicle.DisplacementCcPerRev;
+                            this.EngineSize = updatedVehicle.DisplacementCcPerRev.ToString();
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // No longer return if an exception occurs. Let user continue creating vehicle.
+                    errorService.Logger?.AddMessage(new DebugMessage($"Failed to get manufacturer vehicle specs {ex}", DebugMessageType.Information));
+                }
             }
         }
 
@@ -780,11 +1092,13 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 items: Enum.GetValues<VehicleType>().Where(a => a != VehicleType.Unspecified).ToArray(),
                 currentName: VehicleType,
                 title: AppResources.VehicleTypeHelpText,
-                onNewValueSelected: vehicleType =>
+                onNewValueSelected: async vehicleType =>
                 {
                     VehicleType = vehicleType;
-                    OnPropertyChanged(nameof(VehicleType));
-                    return Task.CompletedTask;
+
+                    await changeFuelCalculationTypeIfNotSupported();
+
+                    await updateAdvancedSettings();
                 });
         }
 
@@ -798,7 +1112,6 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 onNewValueSelected: async powertrainType =>
                 {
                     PowertrainType = powertrainType;
-                    OnPropertyChanged(nameof(PowertrainType));
 
                     var powertrainHelpSummaryText = powertrainType switch
                     {
@@ -810,47 +1123,285 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                         _ => string.Empty
                     };
 
+                    await changeFuelCalculationTypeIfNotSupported();
+
                     await dialogService.DisplayOKAlert(AppResources.PowertrainType, powertrainHelpSummaryText);
+
+                    await updateAdvancedSettings();
                 });
         }
 
-        /// <summary>
-        /// The enhanced diagnostics of the vehicle's make and year, when licensed; otherwise the
-        /// extras that offer them.
-        /// </summary>
-        [RelayCommand]
-        async Task displayEnhancedFeatures()
+        private async Task changeFuelCalculationTypeIfNotSupported()
         {
-            if (HasEnhancedDiagnostics)
+            var methods = AppExtensions.GetFuelCalculationMethods(scantool.FuelCalculationMethods);
+
+            if (!methods.Contains(activeVehicle.FuelRateCalculationMethod))
             {
-                await dialogService.DisplayOKAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, AppResources.EnhancedDiagnostics_DiscoveredAdvancedDataMessage);
-            }
-            else if (await dialogService.DisplayYesNoAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, AppResources.EnhancedDiagnosticsFeatures_NotAvailableMessage))
-            {
-                await vehicleManagementService.OpenPurchaseExtrasForVehiclePageAsync(activeVehicle);
+                changeTracker.Pause();
+                FuelCalculationMethod = methods.FirstOrDefault();
+                changeTracker.Resume();
+                await dialogService.DisplayOKAlert(AppResources.CalculationMethodDialog_Title, AppResources.CalculationMethodDialog_AutoChangeMessage);
             }
         }
 
-        /// <summary>
-        /// The SAE PIDs the vehicle's ECUs report as supported, read over the open connection.
-        /// </summary>
-        [RelayCommand]
-        async Task displaySupportedSaePids()
+        private async Task<bool> askToCreateNewVehicle()
         {
-            if (!scantool.IsOpen)
+            // Send user to add vehicle screen
+            if (!await dialogService.DisplayYesNoAlert(string.Empty, AppResources.AddVehicle_UserConfiguredDynamicParamsRecommendationMessage))
             {
-                await dialogService.DisplayOKAlert(AppResources.SupportedPidsTitle, AppResources.SupportedPidsNotConnectedMessage);
+                return false;
+            }
+
+            if (vehicleManagementService.GetVehicles().Count == 1)
+            {
+                // The vehicle saved was the 1st one created. Delete it and display empty screen
+                vehicleManagementService.DeleteVehicle(activeVehicle);
+                vehicleManagementService.SelectInitialVehicle();
+                return true;
+            }
+
+            // Revert back to previous selection
+            await applyVehicle(activeVehicle);
+            vehicleManagementService.DeleteVehicle(activeVehicle);
+
+            var otherVehicles = vehicleManagementService.GetVehicles();
+            var nextVehicle = otherVehicles.FirstOrDefault();
+
+            if (nextVehicle == null)
+            {
+                vehicleManagementService.SelectInitialVehicle();
+                return true;
+            }
+
+            await vehicleManagementService.SetActiveVehicle(nextVehicle);
+            return true;
+        }
+
+        private async Task setAvailableEnhancedOptions()
+        {
+            void hasUpdateHandler(object sender, HasUpdateArgs args)
+            {
+                vehicleManagementService.CheckForEnhancedDiagnosticsUpdate -= hasUpdateHandler;
+                this.changeTracker.Pause();
+                this.HasDownloadableEnhancedDiagnosticContent = args.HasUpdate;
+                this.changeTracker.Resume();
+            }
+
+            if (scantool.IsOpen && scantool.Settings.Protocol.IsCAN())
+            {
+                this.changeTracker.Pause();
+                
+                vehicleManagementService.CheckForEnhancedDiagnosticsUpdate -= hasUpdateHandler;
+                vehicleManagementService.CheckForEnhancedDiagnosticsUpdate += hasUpdateHandler;
+                vehicleManagementService.RequestCheckForEnhancedDiagnosticsUpdate();
+
+                this.changeTracker.Resume();
+            }
+        }
+
+        [RelayCommand]
+        async Task selectEnhancedNetwork()
+        {
+            var selectedNetwork = vehicleManagementService.GetActiveVehicle().EnhancedNetworkInfo;
+
+            var networks = vehicleManagementService.EnhancedNetworkOptions.Select(a => new EnhancedNetworkOption(a)).ToList();
+
+            var confirmed = await pickerSingleSelect(
+                items: networks.ToList(),
+                currentName: selectedNetwork,
+                groupSelector: a => a.ProtocolText,
+                searchEnabled: true,
+                title: AppResources.EnhancedNetworkDialog_Title,
+                onNewValueSelected: a =>
+                {
+                    if (vehicleManagementService.GetActiveVehicle().EnhancedNetworkInfo != a.EnhancedNetwork)
+                    {
+                        vehicleManagementService.GetActiveVehicle().SetEnhancedNetwork(a.EnhancedNetwork);
+                        focusCommunicationSettingsChange();
+                        changeTracker.SetBuildChanged();
+                    }
+                });
+
+            setEnhancedNetworkName(vehicleManagementService.GetActiveVehicle());
+        }
+
+        [RelayCommand]
+        async Task displayEnhancedNetworks()
+        {
+            var vehicle = vehicleManagementService.GetActiveVehicle();
+            var enhancedProtocol = scantool.Settings.Protocol;
+
+            if (!enhancedProtocol.IsCAN() || (!vehicle.EnhancedDiagnostics && !vehicle.EnhancedPackPurchased && !EnhancedHelpers.AllowEnhancedInitFallback))
+            {
+                await dialogService.DisplayOKAlert(AppResources.EnhancedNetworkDialog_Title, AppResources.EnhancedNetworkNotOnCanBus_DialogMessage);
                 return;
             }
 
-            await navigationService.VehicleEditor.OpenSupportedPidsViewerAsync(
-                [.. scantool.PIDs.supportedPIDs.Select(ecu => new EcuSupportedItemsViewModel { Name = ecu.Key.ToString(), Items = [.. ecu.Value.Select(pid => pid.Name)] })]);
+            if (!await dialogService.DisplayYesNoAlert(AppResources.EnhancedNetworkDialog_Title, AppResources.EnhancedNetwork_SelectionExplanationMessage))
+            {
+                return;
+            }
+
+            var enhancedNetworkGroupingCode = vehicle.VehicleAttributes.EnhancedNetworkGrouping;
+
+            var networks = vehicleManagementService.EnhancedNetworkOptions
+                .Where(a => string.IsNullOrEmpty(enhancedNetworkGroupingCode) || a.GroupingCode == enhancedNetworkGroupingCode)
+                .Select(a => new EnhancedNetworkOption(a))
+                .ToList();
+
+            var confirmed = await pickerSingleSelect(
+                items: networks.ToList(),
+                currentName: scantool.GetSelectedEnhancedNetwork(),
+                groupSelector: a => a.ProtocolText,
+                searchEnabled: true,
+                title: AppResources.EnhancedNetworkDialog_Title,
+                onNewValueSelected: a => selectEnhancedNetwork(a.EnhancedNetwork)
+            );
+
+            if (confirmed)
+            {
+                await vehicleManagementService.EnhancedInitAndQuietModeAsync();
+            }
+        }
+
+        [RelayCommand]
+        async Task displayEnhancedFeatures()
+        {
+            // Left out (README): the SDF adapter's SLCAN check needs that adapter, its setup tool and CAN
+            // logging settings, which this program has nowhere.
+            //if (scantool.IsOpen && scantool.CurrentDevice.IsSdf && loggingManager.CurrentSettingsFile.IsCAN() && scantool.AdapterSetupTool.TestSlcanVanity())
+            //{
+            //    await askToFixAdapterSetup();
+            //    return;
+            //}
+
+            string message;
+            var hasEnhancedDiagnostics = this.HasEnhancedDiagnostics;
+            var hasEnhancedDiagnosticsForPurchase = this.HasEnhancedDiagnosticsForPurchase;
+            var hasDownloadableEnhancedDiagnosticContent = this.hasDownloadableEnhancedDiagnosticContent;
+            var hasSupportedSaePids = this.hasSupportedSaePids;
+
+            if (scantool.IsConnected && hasDownloadableEnhancedDiagnosticContent)
+            {
+                displayEnhancedDiagnosticDownloadable_DisplayMessage();
+                return;
+            }
+            else if (hasEnhancedDiagnostics && hasSupportedSaePids)
+            {
+                await displayViewAllFeaturesDialog();
+            }
+            else if (hasEnhancedDiagnostics && !hasSupportedSaePids)
+            {
+                message = mainThreadService.InvokeOnMainThread(() => AppResources.EnhancedDiagnostics_DiscoveredAdvancedDataMessage);
+
+                await dialogService.DisplayOKAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, message);
+            }
+            else if (!hasEnhancedDiagnostics && !hasEnhancedDiagnosticsForPurchase && hasSupportedSaePids)
+            {
+                message = mainThreadService.InvokeOnMainThread(() => AppResources.Advanced_DiagnosticsForVehicleMessage);
+                await dialogService.DisplayOKAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, message);
+            }
+            else
+            {
+                message = mainThreadService.InvokeOnMainThread(() => AppResources.EnhancedDiagnosticsFeatures_NotAvailableMessage);
+                await dialogService.DisplayOKAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, message);
+            }
+        }
+
+        [RelayCommand]
+        async Task displaySupportedSaePids()
+        {
+            // Left out (README): the SDF adapter's SLCAN check needs that adapter, its setup tool and CAN
+            // logging settings, which this program has nowhere.
+            //if (scantool.IsOpen && scantool.CurrentDevice.IsSdf && loggingManager.CurrentSettingsFile.IsCAN() && scantool.AdapterSetupTool.TestSlcanVanity())
+            //{
+            //    await askToFixAdapterSetup();
+            //    return;
+            //}
+
+            if (scantool.IsConnected && hasDownloadableEnhancedDiagnosticContent)
+            {
+                displayEnhancedDiagnosticDownloadable_DisplayMessage();
+                return;
+            }
+            else if (this.HasSupportedSaePids)
+            {
+                await displayViewAllFeaturesDialog();
+            }
+            else
+            {
+                await viewSupportedSaePidsDialog();
+            }
+        }
+
+        private void displayEnhancedDiagnosticDownloadable_DisplayMessage()
+        {
+            void homePageDownloadAvailableEventHandler(object sender, EventArgs e)
+            {
+                mainThreadService.BeginInvokeOnMainThread(
+                    () =>
+                    {
+                        var message = AppResources.EnhancedContent_DownloadableContentMessage;
+                        dialogService.DisplayOKAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, message);
+                    },
+                    DispatchPriority.Background);
+
+                enhancedDiagnosticService.EnhancedDiagnosticDownloadStateChanged -= homePageDownloadAvailableEventHandler;
+                vehicleManagementService.HomePage_DownloadAvailableStateChanged -= homePageDownloadAvailableEventHandler;
+            }
+
+            void manageFilesPage_DownloadDiagnosticContentClicked(object sender, EventArgs e)
+            {
+                vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked -= manageFilesPage_DownloadDiagnosticContentClicked;
+
+                enhancedDiagnosticService.EnhancedDiagnosticDownloadStateChanged += homePageDownloadAvailableEventHandler;
+                vehicleManagementService.HomePage_DownloadAvailableStateChanged += homePageDownloadAvailableEventHandler;
+            }
+
+            mainThreadService.BeginInvokeOnMainThread(
+                    () =>
+                    {
+                        var message = mainThreadService.InvokeOnMainThread(() => $"{AppResources.EnhancedDiagnostics_DownloadableDataMessage} {AppResources.EnhancedDiagnostics_InstructionMessage}");
+                        mainThreadService.BeginInvokeOnMainThread(
+                            async () =>
+                            {
+                                if (await dialogService.DisplayYesNoAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, message))
+                                {
+                                    this.vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked += manageFilesPage_DownloadDiagnosticContentClicked;
+                                    this.vehicleManagementService.NavigateToManageFiles();
+                                }
+                            },
+                            DispatchPriority.Normal);
+                    },
+                    DispatchPriority.Normal);
         }
 
         [RelayCommand]
         async Task openPurchaseExtrasPage()
         {
-            await vehicleManagementService.OpenPurchaseExtrasForVehiclePageAsync(activeVehicle);
+            vehicleManagementService.OpenPage(PageLink.Upgrade);
+            await Task.CompletedTask;
+        }
+
+        [RelayCommand]
+        async Task checkForEnhancedSupport()
+        {
+            if (EnhancedHelpers.AllowEnhancedInitFallback)
+            {
+                copyVinCommand.Execute(null);
+            }
+
+            if (this.scantool.IsOpen)
+            {
+                await askToFixAdapterSetup(
+                    fixAdapterSetupSuccessful: () =>
+                    {
+                        changeTracker.SetBuildChanged();
+                        changeTracker.SetChanged();
+                    });
+            }
+
+            await Task.CompletedTask;
         }
 
         [RelayCommand]
@@ -861,8 +1412,15 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                 return;
             }
 
-            await clipboardService.SetTextAsync(Vin);
-            await dialogService.DisplayToast(AppResources.ClipboardDialog_SuccessMessage);
+            var result = await clipboardService.SetTextAsync(Vin);
+
+            if (result.IsSuccess)
+            {
+                await dialogService.DisplayToast(AppResources.ClipboardDialog_SuccessMessage);
+                return;
+            }
+
+            await dialogService.DisplayOKAlert(string.Empty, result.Error);
         }
     }
 }

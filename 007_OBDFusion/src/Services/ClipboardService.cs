@@ -1,4 +1,5 @@
 using Microsoft.Maui.ApplicationModel.DataTransfer;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 
 namespace OBDFusion.Services;
@@ -10,7 +11,21 @@ public sealed class ClipboardService : IClipboardService
 {
     public bool HasText => Clipboard.Default.HasText;
 
-    public Task SetTextAsync(string text) => Clipboard.Default.SetTextAsync(text);
+    /// <summary>
+    /// A platform without a clipboard answers with its error.
+    /// </summary>
+    public async Task<ClipboardResult> SetTextAsync(string text)
+    {
+        try
+        {
+            await Clipboard.Default.SetTextAsync(text);
+            return new ClipboardResult(true);
+        }
+        catch (Exception ex)
+        {
+            return new ClipboardResult(false, ex.Message);
+        }
+    }
 
     public Task<string> GetTextAsync() => Clipboard.Default.GetTextAsync();
 }

@@ -67,4 +67,13 @@ public class EnhancedDiagnosticService : IEnhancedDiagnosticService, IEnhancedMo
     /// leave out.
     /// </summary>
     public EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions() => di.Diagnostic;
+
+    /// <summary>
+    /// The add-ons' downloads, which bring the enhanced diagnostic content.
+    /// </summary>
+    public event EventHandler EnhancedDiagnosticDownloadStateChanged
+    {
+        add => inAppPurchaseService.HasActiveDownloadsChanged += value;
+        remove => inAppPurchaseService.HasActiveDownloadsChanged -= value;
+    }
 }

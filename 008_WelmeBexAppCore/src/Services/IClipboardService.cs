@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using WelmeBex.AppCore.Primitives;
 
 namespace WelmeBex.AppCore.Services
 {
@@ -15,7 +16,7 @@ namespace WelmeBex.AppCore.Services
 		/// <summary>
 		/// Replaces the clipboard contents with the given text.
 		/// </summary>
-		Task SetTextAsync(string text);
+		Task<ClipboardResult> SetTextAsync(string text);
         /// <summary>
         /// Gets the text currently on the clipboard.
         /// </summary>

@@ -41,5 +41,10 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         /// <returns>The enhanced diagnostic instance.</returns>
         EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions();
+
+        /// <summary>
+        /// Raised as the downloads of enhanced diagnostic content start and end.
+        /// </summary>
+        event EventHandler EnhancedDiagnosticDownloadStateChanged;
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.OBD2.Enhanced;
 using WelmeBex.OBD2.Interfaces;
 using WelmeBex.Utilities.VehicleManagement;
@@ -105,4 +106,67 @@ public interface IVehicleManagementService :
     /// Stores the data, serialized, with the active vehicle.
     /// </summary>
     Task StoreVehicleData(object data, StoredVehicleDataItemType type);
+
+    /// <summary>
+    /// Adds a vehicle from the name and VIN the user enters, its year decoded from the VIN and its
+    /// build picked among the vehicles of that year, and makes it the active one; OK once added.
+    /// </summary>
+    Task<OperationResult> ShowManualVinInputWindow(EntryPointType entryPoint);
+
+    /// <summary>
+    /// The manufacturer's figures of the build, in a vehicle marked as optimised by them; null for
+    /// a build of which none are known.
+    /// </summary>
+    Task<Vehicle> GetAddVehicleVinDecodeInfo(string make, string model, string option);
+
+    /// <summary>
+    /// Lets the user pick the vehicle in use.
+    /// </summary>
+    void DisplayVehicleSelection(bool requireVehicleSelection);
+
+    /// <summary>
+    /// Bracket a change made to the active vehicle: its listeners read it again when it completes.
+    /// </summary>
+    void VehicleUpdateBegin();
+
+    void VehicleUpdateComplete();
+
+    /// <summary>
+    /// The enhanced networks of the active vehicle's enhanced diagnostic.
+    /// </summary>
+    IEnumerable<EnhancedNetwork> EnhancedNetworkOptions { get; }
+
+    /// <summary>
+    /// Opens the enhanced network chosen for the connection on the scan tool.
+    /// </summary>
+    Task EnhancedInitAndQuietModeAsync();
+
+    /// <summary>
+    /// Answers, through CheckForEnhancedDiagnosticsUpdate, whether bought enhanced diagnostic
+    /// content waits to be downloaded; HomePage_DownloadAvailableStateChanged is raised as that
+    /// answer changes.
+    /// </summary>
+    void RequestCheckForEnhancedDiagnosticsUpdate();
+
+    event EventHandler<HasUpdateArgs> CheckForEnhancedDiagnosticsUpdate;
+
+    event EventHandler HomePage_DownloadAvailableStateChanged;
+
+    /// <summary>
+    /// Raised as a download of content starts on the page that manages the add-ons' files.
+    /// </summary>
+    event EventHandler ManageFilesPage_DownloadDiagnosticContentClicked;
+
+    /// <summary>
+    /// Opens the page that manages the add-ons' files: the extras, where they are downloaded.
+    /// </summary>
+    void NavigateToManageFiles();
+
+    void OpenPage(PageLink page);
+
+    /// <summary>
+    /// A number typed into a field, kept within its bounds; text that is no number keeps the
+    /// current value.
+    /// </summary>
+    double ValidateAndBound(string value, double currentValue, double min, double max);
 }

@@ -13,7 +13,7 @@ namespace WelmeBex.AppCore.Services;
 /// Derives from VehicleManagementBase and supplies the three override hooks below, each with an
 /// empty body, so these events cause no action in this class.
 /// </summary>
-public class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService, ScanTool? scanTool = null, ICarScreenService? carScreenService = null, IEnhancedDiagnosticService? enhancedDiagnosticService = null)
+public partial class VehicleManagementService(IDialogService dialogService, INavigationService navigationService, WelmeBex.InAppPurchasing.IInAppPurchaseService inAppPurchaseService, ScanTool? scanTool = null, ICarScreenService? carScreenService = null, IEnhancedDiagnosticService? enhancedDiagnosticService = null, WelmeBex.Vehicles.Database.IVehicleMakeDatabaseHelper? vehicleMakeDatabaseHelper = null)
     : VehicleManagementBase, IVehicleManagementService
 {
     public event EventHandler NewEnhancedDiagnosticLoaded;
@@ -29,7 +29,7 @@ public class VehicleManagementService(IDialogService dialogService, INavigationS
     /// </summary>
     public async Task<VinDecodedVehicle?> DisplayPossibleVehiclesSelectorAsync(List<VinDecodedVehicle> possibleVehicles, bool displayVehicleEditorButton, bool isDisplayingDueToBetterVehicleMatch)
     {
-        var vehicles = possibleVehicles.Select(v => new Vehicle { VIN = v.VIN, Year = v.Year, Make = v.Make, Model = v.Model, Option = v.Option }).ToList();
+        var vehicles = possibleVehicles.Select(v => new Vehicle { Name = v.ToString(), VIN = v.VIN, Year = v.Year, Make = v.Make, Model = v.Model, Option = v.Option }).ToList();
         var chosen = await dialogService.DisplayVehicleSelectorAsync(vehicles, null);
         return chosen == null ? null : possibleVehicles[vehicles.IndexOf(chosen)];
     }

@@ -17,6 +17,18 @@ public static class StringExtensions
     public static bool IsNullOrEmpty(this string text) => string.IsNullOrEmpty(text);
 
     /// <summary>
+    /// The model years offered for a vehicle, newest first: from 1996, when OBD-II came in, to the
+    /// next year, and the year given where it is another.
+    /// </summary>
+    public static List<string> GetYearOptions(this string year)
+    {
+        var years = Enumerable.Range(1996, DateTime.Now.Year - 1994).Reverse().Select(y => y.ToString()).ToList();
+        if (int.TryParse(year, out _) && !years.Contains(year))
+            years.Add(year);
+        return years;
+    }
+
+    /// <summary>
     /// PascalCase words set apart: "MilesPerHour" becomes "Miles Per Hour".
     /// </summary>
     public static string SpacesAwayFromPascalCaps(this string text) =>

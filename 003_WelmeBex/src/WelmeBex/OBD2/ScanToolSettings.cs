@@ -19,6 +19,11 @@ namespace WelmeBex.OBD2
         private bool supportsEnhancedDiagnostics;
         private bool disableJ1850SafeMode;
 
+        /// <summary>
+        /// The protocol of the connection's generic OBD-II channel; Automatic before a connection.
+        /// </summary>
+        public CommunicationProtocol Protocol => ScanTool.Connection.ConnectionInformation?.GenericOBD2Protocol ?? CommunicationProtocol.Automatic;
+
         public InterfaceCommunicationType InterfaceCommunicationType
         {
             get { return interfaceCommunicationType; }

@@ -48,4 +48,42 @@ public static class MainThreadServiceExtensions
         });
         return done.Task;
     }
+
+    /// <summary>
+    /// Queues the action on the main thread; the dispatcher here runs its queue in order, so the
+    /// priority is not told apart.
+    /// </summary>
+    public static void BeginInvokeOnMainThread(this IMainThreadService mainThreadService, Action action, DispatchPriority priority) =>
+        mainThreadService.BeginInvokeOnMainThread(action);
+
+    /// <summary>
+    /// The function's result, worked out on the main thread; the caller waits for it.
+    /// </summary>
+    public static T InvokeOnMainThread<T>(this IMainThreadService mainThreadService, Func<T> function)
+    {
+        if (mainThreadService.RunningOnMainThread)
+            return function();
+
+        T result = default;
+        mainThreadService.InvokeOnMainThreadAsync(() => result = function()).Wait();
+        return result;
+    }
+
+    /// <summary>
+    /// Completes on the main thread once the delay has passed.
+    /// </summary>
+    public static async Task InvokeOnMainThreadWithDelay(this IMainThreadService mainThreadService, int milliseconds)
+    {
+        await Task.Delay(milliseconds);
+        await mainThreadService.InvokeOnMainThreadAsync(() => { });
+    }
+}
+
+/// <summary>
+/// How soon queued work should run on the main thread.
+/// </summary>
+public enum DispatchPriority
+{
+    Background,
+    Normal
 }

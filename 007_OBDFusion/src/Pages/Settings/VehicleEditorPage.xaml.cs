@@ -19,7 +19,14 @@ public partial class VehicleEditorPage : LifecycleContentPage
         InitializeComponent();
         this.viewModel = viewModel;
         BindingContext = viewModel;
+        // The vehicle is saved as the app goes to the background while the page shows.
+        Loaded += (_, _) => (window = Window).Stopped += Window_Stopped;
+        Unloaded += (_, _) => window.Stopped -= Window_Stopped;
     }
+
+    private Window window;
+
+    private void Window_Stopped(object? sender, EventArgs e) => viewModel.AppPausedHandler();
 
     /// <summary>
     /// Called when the close button is clicked. Closes the page.

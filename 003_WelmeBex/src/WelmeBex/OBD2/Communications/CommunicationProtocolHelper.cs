@@ -3,9 +3,9 @@ namespace WelmeBex.OBD2.Communications
     /// <summary>
     /// Groups the protocols by bus: CAN (ISO 15765, J1939, the user and MS-CAN buses), J1850 and K-line.
     /// </summary>
-    internal static class CommunicationProtocolHelper
+    public static class CommunicationProtocolHelper
     {
-        internal static bool IsCAN(CommunicationProtocol protocol) => protocol >= CommunicationProtocol.ISO15765_4CAN_11_500;
+        public static bool IsCAN(this CommunicationProtocol protocol) => protocol >= CommunicationProtocol.ISO15765_4CAN_11_500;
 
         internal static bool IsJ1850(CommunicationProtocol protocol) => protocol == CommunicationProtocol.SAEJ1850PWM || protocol == CommunicationProtocol.SAEJ1850VPW;
 

@@ -50,7 +50,7 @@ namespace WelmeBex.OBD2.Enhanced
         {
             this.scanTool = scanTool;
             this.licenseVerifier = licenseVerifier;
-            diagnosticDataRootPath = Path.Combine(directoryService.AppDataDirectory, "AddOns", "Content");
+            diagnosticDataRootPath = GetDiagnosticDataRootPath(directoryService);
             messageLog = scanTool.MessageLog;
         }
 
@@ -67,15 +67,13 @@ namespace WelmeBex.OBD2.Enhanced
         /// </summary>
         public void LoadLicensedDiagnosticProviders(IVehicleDatabaseProxy vehicleProxy)
         {
-            var manifestPaths = Directory.Exists(diagnosticDataRootPath)
-                ? Directory.GetFiles(diagnosticDataRootPath, ManifestFileName, SearchOption.AllDirectories)
-                : Array.Empty<string>();
+            var manifestPaths = GetManifestPaths(diagnosticDataRootPath);
             var licensedProviders = new List<EnhancedDiagnosticProvider>();
             var unlicensed = new List<EnhancedProductMetadata>();
             foreach (var manifestPath in manifestPaths)
             {
                 var manifest = EnhancedDiagnosticManifest.Load(manifestPath);
-                var provider = CreateProvider(manifest, vehicleProxy);
+                var provider = CreateProvider(manifest, diagnosticDataRootPath, vehicleProxy, messageLog);
                 if (provider == null)
                 {
                     continue;
@@ -118,7 +116,20 @@ namespace WelmeBex.OBD2.Enhanced
             }
         }
 
-        private EnhancedDiagnosticProvider CreateProvider(EnhancedDiagnosticManifest manifest, IVehicleDatabaseProxy vehicleProxy)
+        /// <summary>
+        /// The add-ons' content lies in the app's data folder.
+        /// </summary>
+        internal static string GetDiagnosticDataRootPath(IDirectoryService directoryService) => Path.Combine(directoryService.AppDataDirectory, "AddOns", "Content");
+
+        internal static string[] GetManifestPaths(string diagnosticDataRootPath) => Directory.Exists(diagnosticDataRootPath)
+            ? Directory.GetFiles(diagnosticDataRootPath, ManifestFileName, SearchOption.AllDirectories)
+            : Array.Empty<string>();
+
+        /// <summary>
+        /// The provider of the manifest's manufacturer over the database that the manifest names;
+        /// null for a manufacturer this version does not serve.
+        /// </summary>
+        internal static EnhancedDiagnosticProvider CreateProvider(EnhancedDiagnosticManifest manifest, string diagnosticDataRootPath, IVehicleDatabaseProxy vehicleProxy, MessageLog messageLog)
         {
             var databasePath = Path.Combine(diagnosticDataRootPath, manifest.DatabaseDirectoryRelativePath ?? string.Empty, manifest.DatabaseFileName);
             var manufacturer = Format.Capitalize(manifest.Manufacturer);

@@ -51,7 +51,7 @@ namespace WelmeBex.OBD2.Enhanced
             this.featureIdentifier = featureIdentifier;
         }
 
-        protected EnhancedDatabase Database => database;
+        internal EnhancedDatabase Database => database;
 
         /// <summary>
         /// Whether the provider's modules take Toyota's one-byte addressing over CAN.

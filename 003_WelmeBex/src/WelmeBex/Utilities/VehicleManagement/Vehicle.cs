@@ -1,4 +1,6 @@
 using SQLite;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Enhanced;
 
 namespace WelmeBex.Utilities.VehicleManagement;
 
@@ -62,6 +64,44 @@ public class Vehicle
     public double SpeedScaleFactor { get; set; } = 100;
 
     public double HighVoltageBatteryCapacity { get; set; } = 1;
+
+    /// <summary>
+    /// How the fuel rate is worked out for the vehicle's fuel figures.
+    /// </summary>
+    public FuelRateCalculationMethod FuelRateCalculationMethod { get; set; } = FuelRateCalculationMethod.MassAirflow;
+
+    public UnitsType UnitsType { get; set; }
+
+    /// <summary>
+    /// Set while the figures above come from the manufacturer's data of the vehicle's build, as its
+    /// VIN was decoded; the part numbers are those of the build.
+    /// </summary>
+    public bool ManufacturerDataOptimized { get; set; }
+
+    public void SetManufacturerOptimizedData(bool optimized) => ManufacturerDataOptimized = optimized;
+
+    public string PartNumbers { get; set; }
+
+    /// <summary>
+    /// Set while the manufacturer's (enhanced) diagnostics of the vehicle are loaded, and while
+    /// they are bought for its make and year.
+    /// </summary>
+    [Ignore]
+    public bool EnhancedDiagnostics { get; set; }
+
+    [Ignore]
+    public bool EnhancedPackPurchased { get; set; }
+
+    /// <summary>
+    /// The enhanced network chosen for the vehicle in this run of the app.
+    /// </summary>
+    [Ignore]
+    public EnhancedNetwork EnhancedNetworkInfo { get; private set; }
+
+    public void SetEnhancedNetwork(EnhancedNetwork network) => EnhancedNetworkInfo = network;
+
+    [Ignore]
+    public VehicleAttributes VehicleAttributes { get; } = new();
 
     /// <summary>
     /// Set on the one profile that is in use.

@@ -23,3 +23,21 @@ public enum PowertrainType
     PHEV,
     EREV
 }
+
+/// <summary>
+/// The units a vehicle's figures are given in.
+/// </summary>
+public enum UnitsType
+{
+    English,
+    Metric
+}
+
+/// <summary>
+/// What the manufacturer's data tell of a vehicle's build: the grouping code of the enhanced
+/// networks it has, when known.
+/// </summary>
+public class VehicleAttributes
+{
+    public string EnhancedNetworkGrouping { get; set; }
+}

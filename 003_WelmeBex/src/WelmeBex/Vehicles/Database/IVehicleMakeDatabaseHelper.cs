@@ -1,3 +1,5 @@
+using WelmeBex.Utilities.VehicleManagement;
+
 namespace WelmeBex.Vehicles.Database;
 
 /// <summary>
@@ -6,11 +8,29 @@ namespace WelmeBex.Vehicles.Database;
 public interface IVehicleMakeDatabaseHelper
 {
     IVehicleMakeDatabase GetVehicleMakeDatabase(int year, string make);
+
+    /// <summary>
+    /// The makes, models and options of the vehicles that the make databases on the device hold.
+    /// </summary>
+    Task<IVehicleMakeDatabase> GetVehicleMakesAsync(int year, VehicleType vehicleType, UnitsType unitsType);
 }
 
 public interface IVehicleMakeDatabase
 {
     IDataPackageManifestHelper DataPackageManifestHelper { get; }
+
+    /// <summary>
+    /// The lists below are sorted, each name once; a year that is no number has none.
+    /// </summary>
+    List<string> GetAvailableMakes(string year);
+
+    List<string> GetAvailableModels(string year, string make);
+
+    List<string> GetAvailableOptions(string year, string make, string model);
+
+    bool DoesMakeHaveModels(string year, string make);
+
+    bool DoesModelHaveOptions(string year, string make, string model);
 }
 
 /// <summary>

@@ -56,6 +56,30 @@ namespace WelmeBex.Enhanced.Common.Database
         internal abstract WelmeBex.Enhanced.Common.Vehicle CreateVehicle(int year, string make, string model, string option);
 
         /// <summary>
+        /// The make, model and option of each vehicle of the year that the database holds, read
+        /// from its vehicle, make, model and option tables; the databases without a make table
+        /// name the manufacturer's make.
+        /// </summary>
+        internal virtual List<(string Make, string Model, string Option)> GetVehicleNames(int year, string manufacturer) =>
+            sqlConnection.Query<VehicleName>(
+                "SELECT VehicleMake.Name AS Make, VehicleModel.Name AS Model, VehicleOption.Name AS Option FROM Vehicle " +
+                "JOIN VehicleMake ON VehicleMake.Id = Vehicle.MakeId JOIN VehicleModel ON VehicleModel.Id = Vehicle.ModelId " +
+                "LEFT JOIN VehicleOption ON VehicleOption.Id = Vehicle.OptionId WHERE Vehicle.Year = ?", year)
+                .Select(v => (v.Make ?? manufacturer, v.Model, v.Option)).ToList();
+
+        /// <summary>
+        /// A row of the vehicle names read.
+        /// </summary>
+        protected class VehicleName
+        {
+            public string Make { get; set; }
+
+            public string Model { get; set; }
+
+            public string Option { get; set; }
+        }
+
+        /// <summary>
         /// Only the major numbers are compared, so a database whose major is at least the software
         /// major counts as compatible whatever its minor. For example, database 3.0 with software
         /// 3.9 is compatible, and database 2.9 is not.

@@ -16,6 +16,13 @@ internal abstract class MdbDatabase : EnhancedDatabase
     internal override SQLiteConnection GetNewDatabaseConnection(bool async = true) => OpenConnection(Key, async);
 
     /// <summary>
+    /// The builds of the year, their make the manufacturer's and their option the build's type,
+    /// as a vehicle of the database is made from them.
+    /// </summary>
+    internal override List<(string Make, string Model, string Option)> GetVehicleNames(int year, string manufacturer) =>
+        sqlConnection.Table<VehicleBuild>().Where(b => b.Year == year).ToList().Select(b => (manufacturer, b.Model, b.Type)).ToList();
+
+    /// <summary>
     /// Finds the vehicle's builds once: its alias for the year, make and model is taken when there
     /// is one, then the builds of the year, model and (when given) type.
     /// </summary>

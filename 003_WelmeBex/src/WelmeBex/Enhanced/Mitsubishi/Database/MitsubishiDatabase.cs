@@ -34,6 +34,15 @@ namespace WelmeBex.Enhanced.Mitsubishi.Database
         internal override SQLiteConnection GetNewDatabaseConnection(bool async = true) => OpenConnection(Key, async);
 
         /// <summary>
+        /// The Mitsubishi vehicles have no make table: their make is the manufacturer's.
+        /// </summary>
+        internal override List<(string Make, string Model, string Option)> GetVehicleNames(int year, string manufacturer) =>
+            sqlConnection.Query<VehicleName>(
+                "SELECT VehicleModel.Name AS Model, VehicleOption.Name AS Option FROM Vehicle JOIN VehicleModel ON VehicleModel.Id = Vehicle.ModelId " +
+                "LEFT JOIN VehicleOption ON VehicleOption.Id = Vehicle.OptionId WHERE Vehicle.Year = ?", year)
+                .Select(v => (manufacturer, v.Model, v.Option)).ToList();
+
+        /// <summary>
         /// Looks up the model and option ids of the vehicle once; a vehicle without an option
         /// matches any option.
         /// </summary>
