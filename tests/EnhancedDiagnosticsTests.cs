@@ -307,6 +307,39 @@ public class EnhancedDiagnosticsTests : IDisposable
     }
 
     [Fact]
+    public async Task VehicleEditorChoosesAndInitialisesALicensedVehiclesEnhancedNetworkAndOpensItsViewer()
+    {
+        StoreAccount.PayableProductIds.Add(ToyotaProduct);
+        var (scanTool, manager) = await ConnectAsync();
+        var (diagnostics, dialogs, navigation, viewers, purchases) = (Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IDialogService>(), Answers.Of<INavigationService>(), Answers.Of<IVehicleEditorNavigation>(), Answers.Of<IInAppPurchaseService>());
+        Answers.For(diagnostics).Results["get_Manager"] = manager;
+        Answers.For(diagnostics).Results[nameof(IEnhancedDiagnosticService.AreEnhancedDiagnosticsLoaded)] = (Func<object?[], object?>)(_ => manager.Diagnostic != null);
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.VehicleEditor)] = viewers;
+        Answers.For(purchases).Results[nameof(IInAppPurchaseService.GetLicenseFeatureInformation)] = new List<LicenseFeatureInformation>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplaySingleOptionSelector)] = (Func<object?[], object?>)(args => ((IEnumerable<WelmeBex.Mvvm.Core.Primitives.SingleOptionItem>)args[1]!).First());
+        var vehicles = new VehicleManagementService(dialogs, navigation, purchases, scanTool, enhancedDiagnosticService: diagnostics);
+        await vehicles.InitializeAsync(folder, null);
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle(null, 2015, "Toyota", "Prius", null));
+        var editor = new WelmeBex.Mvvm.ViewModels.Settings.VehicleEditorViewModel(vehicles, scanTool, new WelmeBex.Utilities.Settings.Preferences(), null!, diagnostics, Answers.Of<IErrorService>(),
+            dialogs, navigation, new InlineMainThread(), null!, Answers.Of<IClipboardService>());
+        await editor.OnPageAppearingAsync();
+
+        await editor.displayEnhancedNetworksCommand.ExecuteAsync(null);
+        await editor.selectEnhancedNetworkCommand.ExecuteAsync(null);
+        await editor.displayEnhancedFeaturesCommand.ExecuteAsync(null);
+
+        var network = Assert.Single(manager.Diagnostic.Networks);
+        Assert.Same(network, scanTool.GetSelectedEnhancedNetwork());
+        Assert.NotNull(network.Channel);
+        Assert.Same(network, vehicles.ActiveVehicle.EnhancedNetworkInfo);
+        Assert.Equal(network.GroupingCode, editor.EnhancedNetwork);
+        // Enhanced Features offers the enhanced networks first; their viewer opens on the diagnostic.
+        var viewer = Assert.Single(Answers.For(viewers).Calls);
+        Assert.Equal((nameof(IVehicleEditorNavigation.OpenEnhancedNetworkViewerAsync), manager.Diagnostic), (viewer.Name, viewer.Args[1]));
+    }
+
+    [Fact]
     public void ManufacturerDatabaseIsReadOnlyWithItsKeyAndWhenNotOlderThanTheSoftware()
     {
         string path = Path.Combine(folder, "content", Product, "Mitsubishi", "Mitsubishi.db");

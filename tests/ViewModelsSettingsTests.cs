@@ -100,6 +100,8 @@ public class ViewModelsSettingsTests : IDisposable
         Assert.True(editor.HasNoVehiclesInVehicleDatabase);
 
         await editor.addVehicleCommand.ExecuteAsync(null);
+        // The vehicle added, the user comes back to the editor.
+        await editor.OnPageAppearingAsync();
         Assert.Equal(("Work truck", "1FTFW1ET5DFC10312"), (editor.VehicleName, editor.Vin));
         editor.Year = "2013";
         editor.Make = "Ford";

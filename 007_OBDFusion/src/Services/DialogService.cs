@@ -371,8 +371,8 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     public async Task<Vehicle> DisplayVehicleSelectorAsync(IList<Vehicle> vehicles, Vehicle activeVehicle, bool requireVehicleSelection = false)
     {
         string choice = await presentAsync(page => page.DisplayActionSheetAsync(Strings.SelectVehicleText, requireVehicleSelection ? null : Strings.CancelText, null,
-            vehicles.Select(v => v.Name).ToArray()));
-        return vehicles.FirstOrDefault(v => v.Name == choice) ?? (requireVehicleSelection ? activeVehicle : null);
+            vehicles.Select(v => v.Description).ToArray()));
+        return vehicles.FirstOrDefault(v => v.Description == choice) ?? (requireVehicleSelection ? activeVehicle : null);
     }
 
     /// <summary>
