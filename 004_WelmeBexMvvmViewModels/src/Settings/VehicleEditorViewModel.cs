@@ -579,7 +579,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
         /// Shows the active vehicle's values; with no vehicle the editor shows its empty text, over
         /// a vehicle of this year that no profile holds.
         /// </summary>
-        private Task SetAllControlValues()
+        private async Task SetAllControlValues()
         {
             changeTracker.Pause();
             var vehicle = vehicleManagementService.GetActiveVehicle();
@@ -603,7 +603,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             CanSelectModel = CanSelectOption = false;
             if (vehicleMakeDatabaseProvider != null && HasActiveVehicle)
             {
-                vehicleMakeDatabase = vehicleMakeDatabaseProvider.GetVehicleMakesAsync(activeVehicle.Year, activeVehicle.VehicleType, activeVehicle.UnitsType).Result;
+                vehicleMakeDatabase = await vehicleMakeDatabaseProvider.GetVehicleMakesAsync(activeVehicle.Year, activeVehicle.VehicleType, activeVehicle.UnitsType);
                 CanSelectModel = vehicleMakeDatabase.DoesMakeHaveModels(year, Make);
                 CanSelectOption = vehicleMakeDatabase.DoesModelHaveOptions(year, Make, Model);
             }
@@ -612,7 +612,6 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             OnPropertyChanged(string.Empty);
             changeTracker.Reset();
             changeTracker.Resume();
-            return Task.CompletedTask;
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ public static class MainThreadServiceExtensions
     }
 
     /// <summary>
-    /// Completes on the main thread once the delay has passed.
+    /// Completes once the delay has passed and the main thread has run what was queued on it.
     /// </summary>
     public static async Task InvokeOnMainThreadWithDelay(this IMainThreadService mainThreadService, int milliseconds)
     {
