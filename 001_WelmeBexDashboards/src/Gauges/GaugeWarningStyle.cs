@@ -142,6 +142,40 @@ public class GaugeWarning
     private WelmeBex.Core.Graphics.Color color;
 
     /// <summary>
+    /// Backing field for <see cref="Name"/>
+    /// </summary>
+    private string name;
+
+    public GaugeWarning()
+    {
+    }
+
+    /// <summary>
+    /// A warning of the given comparisons, thresholds and colour, named as the designer numbers
+    /// it. The id, the second name, the value after the first threshold and the last number are
+    /// another version's, which this warning, one threshold a comparison, does not hold.
+    /// </summary>
+    public GaugeWarning(int id, string name, string secondName, ThresholdComparison comparison, double value, double otherValue,
+        ThresholdComparison comparison2, double value2, System.Drawing.Color color, int otherNumber)
+    {
+        this.name = name;
+        thresholdComparison = comparison;
+        thresholdValue = value;
+        thresholdComparison2 = comparison2;
+        thresholdValue2 = value2;
+        this.color = new WelmeBex.Core.Graphics.Color((uint)color.ToArgb());
+    }
+
+    /// <summary>
+    /// The warning's name: its number among the gauge's warnings.
+    /// </summary>
+    public string Name
+    {
+        get => name;
+        set => name = value;
+    }
+
+    /// <summary>
     /// Sets the value that the comparison is made to.
     /// </summary>
     /// <value>The value.</value>
@@ -212,6 +246,10 @@ public class GaugeWarning
         // The second comparison is stored by its enum name, so renaming a ThresholdComparison
         // member breaks reading of existing files.
         writer.WriteNonNullableAttributeString(XmlKeys.ThresholdComparison2, thresholdComparison2.ToString());
+        if (name is not null)
+        {
+            writer.WriteAttributeString(XmlKeys.WarningName, name);
+        }
     }
 
     /// <summary>
@@ -243,6 +281,8 @@ public class GaugeWarning
         {
             thresholdComparison2 = Enum.Parse<ThresholdComparison>(comparison2);
         }
+
+        name = xmlNode.AttributeText(XmlKeys.WarningName) ?? name;
     }
 
     /// <summary>
@@ -258,6 +298,8 @@ public class GaugeWarning
         ThresholdComparison.NotEqualTo => value != threshold,
         ThresholdComparison.GreaterThan => value > threshold,
         ThresholdComparison.LessThan => value < threshold,
+        ThresholdComparison.LessThanOrEqual => value <= threshold,
+        ThresholdComparison.GreaterThanOrEqual => value >= threshold,
         _ => false,
     };
 

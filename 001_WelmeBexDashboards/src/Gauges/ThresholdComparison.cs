@@ -30,5 +30,13 @@ namespace WelmeBex.Dashboards.Gauges
         /// Less than
         /// </summary>
         [Description("<")]  LessThan,
+        /// <summary>
+        /// Less than or equal to
+        /// </summary>
+        [Description("≤")]  LessThanOrEqual,
+        /// <summary>
+        /// Greater than or equal to
+        /// </summary>
+        [Description("≥")]  GreaterThanOrEqual,
     }
 }

@@ -18,6 +18,7 @@ namespace WelmeBex.Core
         public const string ThresholdComparison = "ThresholdComparison";
         public const string ThresholdValue2 = "ThresholdValue2";
         public const string ThresholdComparison2 = "ThresholdComparison2";
+        public const string WarningName = "Name";
         public const string Color = "Color";
     }
 

@@ -67,7 +67,7 @@ public partial class GaugeWarningViewModel : StyleViewModel
 	{
 		// The new warning starts at the configuration minimum, with a second value of half the
 		// minimum; with a minimum of 0 both thresholds are 0.
-		GaugeWarning warning = new() { Comparison = ThresholdComparison.LessThan, Value = configurationMinValue, Comparison2 = ThresholdComparison.LessThan, Value2 = configurationMinValue / 2, Color = WelmeBex.Core.Graphics.Color.Red };
+		GaugeWarning warning = new(1001, "1", "2", ThresholdComparison.LessThan, configurationMinValue, configurationMinValue / 2, ThresholdComparison.LessThan, configurationMinValue, System.Drawing.Color.Red, 0);
 		// The style list is updated before the view model list so the warning is saved and the new
 		// view model wraps the same instance.
 		warningStyle.Warnings.Add(warning);
@@ -107,12 +107,22 @@ public partial class GaugeWarningViewModel : StyleViewModel
 		{
 			warningStyle.Warnings.Clear();
 
-			// This default has a second value of twice the minimum, unlike the one AddWarning
-			// creates.
-			GaugeWarning defaultWarning = new() { Comparison = ThresholdComparison.LessThan, Value = configurationMinValue, Comparison2 = ThresholdComparison.LessThan, Value2 = configurationMinValue * 2, Color = WelmeBex.Core.Graphics.Color.Red };
+			// This default uses LessThanOrEqual and a second value of twice the minimum, unlike
+			// the one AddWarning creates.
+			GaugeWarning defaultWarning = new(1001, "1", "2", ThresholdComparison.LessThanOrEqual, configurationMinValue, configurationMinValue / 2, ThresholdComparison.LessThanOrEqual, configurationMinValue * 2, System.Drawing.Color.Red, 0);
 			warningStyle.Warnings.Add(defaultWarning);
 
 			Warnings.Add(new WarningViewModel(Warnings.Count.ToString(), defaultWarning, configurationMinValue, configurationMaxValue, configurationNumberOfDecimals, OnStyleChanged, dialogService));
+		}
+
+		// After a delete the warnings are renumbered so style names stay 0, 1, 2… with no gaps;
+		// the view models keep the names they were created with.
+		int iterator = 0;
+
+		foreach (GaugeWarning item in warningStyle.Warnings)
+		{
+			item.Name = iterator.ToString();
+			iterator++;
 		}
 
 		OnStyleChanged();
@@ -143,12 +153,20 @@ public class WarningViewModel
 		this.warning = warning;
 		this.name = name;
 
-		ThresholdComparison[] comparisons = Enum.GetValues<ThresholdComparison>();
+		ThresholdComparison[] comparisons =
+		[
+			ThresholdComparison.LessThan,
+			ThresholdComparison.LessThanOrEqual,
+			ThresholdComparison.GreaterThan,
+			ThresholdComparison.GreaterThanOrEqual,
+			ThresholdComparison.EqualTo
+		];
 		// Choices are kept as enum names so a list index can be turned back into a
 		// ThresholdComparison with Enum.Parse.
 		comparisonOptions = comparisons.Select(comparison => comparison.ToString()).ToList();
 
 		value1 = new SliderViewModel(configurationMinValue, configurationMaxValue, warning.Value, configurationNumberOfDecimals, Value1_ValueChanged, dialogService);
+		// IndexOf gives -1 if the saved comparison is not one of the five listed options.
 		comparison1SelectedIndex = comparisonOptions.IndexOf(warning.Comparison.ToString());
 
 		value2 = new SliderViewModel(configurationMinValue, configurationMaxValue, warning.Value2, configurationNumberOfDecimals, Value2_ValueChanged, dialogService);
