@@ -26,6 +26,14 @@ namespace WelmeBex.Dashboards
         private readonly ArcGaugeConfiguration gaugeConfiguration;
         private ArcGaugeView gaugeView;
 
+        /// <summary>
+        /// A box of this kind of item, which a page fills from its file (FromXml).
+        /// </summary>
+        internal ArcGaugeDashboardItem()
+            : base(null, null, null)
+        {
+        }
+
         internal ArcGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, ArcGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

@@ -28,6 +28,14 @@ namespace WelmeBex.Dashboards
         private readonly ClockGaugeConfiguration gaugeConfiguration;
         private IClockGaugeView? gaugeView;
 
+        /// <summary>
+        /// A box of this kind of item, which a page fills from its file (FromXml).
+        /// </summary>
+        internal ClockGaugeDashboardItem()
+            : base(null, null, null)
+        {
+        }
+
         internal ClockGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, ClockGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

@@ -25,6 +25,14 @@ namespace WelmeBex.Dashboards
         private readonly CompassGaugeConfiguration gaugeConfiguration;
         private CompassGaugeView gaugeView;
 
+        /// <summary>
+        /// A box of this kind of item, which a page fills from its file (FromXml).
+        /// </summary>
+        internal CompassGaugeDashboardItem()
+            : base(null, null, null)
+        {
+        }
+
         internal CompassGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, CompassGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

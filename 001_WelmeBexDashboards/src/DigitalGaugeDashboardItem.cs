@@ -20,6 +20,14 @@ namespace WelmeBex.Dashboards
         /// <summary>
         /// Initializes an instance of the DigitalGaugeDashboardItem class.
         /// </summary>
+        /// <summary>
+        /// A box of this kind of item, which a page fills from its file (FromXml).
+        /// </summary>
+        internal DigitalGaugeDashboardItem()
+            : base(null, null, null)
+        {
+        }
+
         internal DigitalGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, DigitalGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

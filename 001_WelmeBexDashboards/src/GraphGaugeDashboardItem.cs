@@ -19,6 +19,14 @@ namespace WelmeBex.Dashboards
         /// <summary>
         /// Initializes an instance of the GraphGaugeDashboardItem class.
         /// </summary>
+        /// <summary>
+        /// A box of this kind of item, which a page fills from its file (FromXml).
+        /// </summary>
+        internal GraphGaugeDashboardItem()
+            : base(null, null, null)
+        {
+        }
+
         internal GraphGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, GraphGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

@@ -31,6 +31,14 @@ namespace WelmeBex.Dashboards
         /// <summary>
         /// Initializes an instance of the MapGaugeDashboardItem class.
         /// </summary>
+        /// <summary>
+        /// A box of this kind of item, which a page fills from its file (FromXml).
+        /// </summary>
+        internal MapGaugeDashboardItem()
+            : base(null, null, null)
+        {
+        }
+
         internal MapGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, MapGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

@@ -19,6 +19,14 @@ namespace WelmeBex.Dashboards
         /// <summary>
         /// Initializes an instance of the PushButtonDashboardItem class.
         /// </summary>
+        /// <summary>
+        /// A box of this kind of item, which a page fills from its file (FromXml).
+        /// </summary>
+        internal PushButtonDashboardItem()
+            : base(null, null, null)
+        {
+        }
+
         internal PushButtonDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, PushButtonGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

@@ -16,6 +16,14 @@ namespace WelmeBex.Dashboards
         /// <summary>
         /// Initializes an instance of the RadialGaugeDashboardItem class.
         /// </summary>
+        /// <summary>
+        /// A box of this kind of item, which a page fills from its file (FromXml).
+        /// </summary>
+        internal RadialGaugeDashboardItem()
+            : base(null, null, null)
+        {
+        }
+
         internal RadialGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, RadialGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

@@ -526,6 +526,9 @@ namespace WelmeBex.Dashboards
             }
             
 
+            // Make sure we have the latest unit system
+            var unitSystem = UnitSystem;
+
             // See if it is one we can handle from the file
             if (!File.Exists(dashboardFilePath))
             {
@@ -580,13 +583,62 @@ namespace WelmeBex.Dashboards
                             // We have new content to create, so find the type of item
                             DashboardItemType type = Enum.Parse<DashboardItemType>(reader.GetAttribute(StringLiterals.TypeAttribute));
 
-                            // The item is built from its subtree: its loggable item, location and view data
-                            DashboardItem? newView = DashboardItem.FromXml(reader.ReadSubtree(), type, this, cultureInfo);
+                            // Current model is a tempoary box that holds the gauge
+                            DashboardItem? newView = null;
+                            switch (type)
+                            {
+                                case DashboardItemType.ArcGauge:
+                                {
+                                    newView = new ArcGaugeDashboardItem();
+                                    break;
+                                }
 
-                            // DO NOT REMOVE - Three Strikes Your Out logic is invoking a case that is not implemented,
-                            // In their logic they instantiate a secondary instances of Dashboard items,
-                            // however they have not implemented their instantiate code
-                            // This causes a crash when using 3 strikes, for example when you delete a UI item
+                                case DashboardItemType.Clock:
+                                {
+                                    newView = new ClockGaugeDashboardItem();
+                                    break;
+                                }
+
+                                case DashboardItemType.CompassGauge:
+                                {
+                                    newView = new CompassGaugeDashboardItem();
+                                    break;
+                                }
+
+                                case DashboardItemType.DigitalGauge:
+                                {
+                                    newView = new DigitalGaugeDashboardItem();
+                                    break;
+                                }
+
+                                case DashboardItemType.RadialGauge:
+                                {
+                                    newView = new RadialGaugeDashboardItem();
+                                    break;
+                                }
+
+                                case DashboardItemType.GraphGauge:
+                                {
+                                    newView = new GraphGaugeDashboardItem();
+                                    break;
+                                }
+
+                                case DashboardItemType.PushButton:
+                                {
+                                    newView = new PushButtonDashboardItem();
+                                    break;
+                                }
+
+                                // DO NOT REMOVE - Three Strikes Your Out logic is invoking a case that is not implemented,
+                                // In their logic they instantiate a secondary instances of Dashboard items,
+                                // however they have not implemented their instantiate code
+                                // This causes a crash when using 3 strikes, for example when you delete a UI item
+                                default: continue;
+                            }
+
+                            // Load data into it
+                            newView = newView.FromXml(reader.ReadSubtree(), unitSystem, cultureInfo, messageLogService, this);
+                            // An item whose PID is not known is left out
                             if (newView is null)
                             {
                                 continue;
@@ -600,7 +652,8 @@ namespace WelmeBex.Dashboards
                         case StringLiterals.DashboardMapItem:
                         {
                             // Add a map, map does not call load so load the contents from file
-                            DashboardItem? newView = DashboardItem.FromXml(reader.ReadSubtree(), DashboardItemType.MapGauge, this, cultureInfo);
+                            DashboardItem newView = new MapGaugeDashboardItem();
+                            newView = newView.FromXml(reader.ReadSubtree(), unitSystem, cultureInfo, messageLogService, this);
                             if (newView is not null)
                             {
                                 DashboardItems.Add(newView);
