@@ -1,3 +1,7 @@
+using WelmeBex.Dashboards.Gauges;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
+
 namespace WelmeBex.Dashboards;
 
 /// <summary>
@@ -29,4 +33,39 @@ public interface IDashboardPageLayout : IDashboardLayout
     /// The dashboard's layout changed: lays the gauges out again.
     /// </summary>
     void InvokeLayoutChanged() => InvalidateLayout();
+
+    /// <summary>
+    /// Whether the screen is kept on while the layout is shown; null when the page doesn't say.
+    /// </summary>
+    bool? IsScreenOn => Dashboard.IsScreenOn;
+
+    /// <summary>
+    /// The PIDs the layout's gauges read.
+    /// </summary>
+    PID[] RequiredPIDs => Dashboard.RequiredPIDs;
+
+    /// <summary>
+    /// The PIDs that the layout's gauges no longer read.
+    /// </summary>
+    PID[] AllOtherUnusedPIDs => Dashboard.AllOtherUnusedPIDs;
+
+    /// <summary>
+    /// True when every gauge of the layout reads the vehicle's bus.
+    /// </summary>
+    bool HasOnlyCanBusGauges => Dashboard.HasOnlyCanBusGauges;
+
+    /// <summary>
+    /// The views of the layout's gauges, once inflated.
+    /// </summary>
+    IGaugeView[] GaugeViews => Dashboard.GaugeViews;
+
+    /// <summary>
+    /// Shows the layout, for the adapter connected at the address (or the simulated one).
+    /// </summary>
+    void Inflate(string adapterAddress, bool isSimulationModeEnabled) => Dashboard.Inflate(adapterAddress, isSimulationModeEnabled);
+
+    /// <summary>
+    /// A value read goes to the layout's gauges.
+    /// </summary>
+    void SetPIDResponse(PIDResponse pidResponse) => Dashboard.SetPIDResponse(pidResponse);
 }

@@ -24,6 +24,7 @@ namespace WelmeBex.Dashboards
         const string RESOURCE_ID_SettingsNode = "dashboardsettings";
         const string RESOURCE_ID_BackGroundColor = "backgroundcolor";
         const string RESOURCE_ID_BackgroundColorName = "backgroundcolorname";
+        const string RESOURCE_ID_IsScreenOn = "isscreenon";
 
         /// <summary>
         /// Only the major part of the active file version is written; for example "3.2" becomes 3.
@@ -138,6 +139,115 @@ namespace WelmeBex.Dashboards
         }
         public Color BackgroundColor { get; set; } = ColorManager.Instance.GetColor(StandardColorNames.Black);
         public PID[] RequiredPIDs { get; private set; } = [];
+
+        /// <summary>
+        /// The PIDs that the page's gauges read before its last change and no longer read.
+        /// </summary>
+        public PID[] AllOtherUnusedPIDs { get; private set; } = [];
+
+        /// <summary>
+        /// Whether the screen is kept on while the page is shown; null when the page doesn't say.
+        /// </summary>
+        public bool? IsScreenOn { get; set; }
+
+        /// <summary>
+        /// True while the page's gauges are shown replicated in a combined page.
+        /// </summary>
+        public bool IsReplicationMode { get; internal set; }
+
+        /// <summary>
+        /// True when the page has gauges and each reads only the vehicle's bus: SAE, user-defined
+        /// and manufacturer PIDs, not the adapter, the device's sensors, GPS, trips or values worked
+        /// out from others.
+        /// </summary>
+        public bool HasOnlyCanBusGauges
+        {
+            get
+            {
+                lock (DashboardItemsSyncLock)
+                {
+                    return DashboardItems.Count > 0 && DashboardItems.All(item => item.PIDs.Length > 0 && item.PIDs.All(pid => pid.PIDType is PIDType.SAE
+                        or PIDType.AdvancedUser or PIDType.FordEnhanced or PIDType.MazdaEnhanced or PIDType.ToyotaEnhanced or PIDType.NissanEnhanced
+                        or PIDType.FcaEnhanced or PIDType.MitsubishiEnhanced or PIDType.HybridEV));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The views of the page's gauges, once inflated.
+        /// </summary>
+        public IGaugeView[] GaugeViews
+        {
+            get
+            {
+                lock (DashboardItemsSyncLock)
+                {
+                    return DashboardItems.Select(item => item.View).Where(view => view is not null).ToArray();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Loads the page and inflates its gauges, which are drawn with the dashboard preferences;
+        /// done when they are.
+        /// </summary>
+        public Task PrepareForDrawing(IDashboardPreferences preferences)
+        {
+            var prepared = new TaskCompletionSource();
+            BeginLoadAndInflate(_ => prepared.TrySetResult());
+            return prepared.Task;
+        }
+
+        /// <summary>
+        /// Loads and inflates the page ahead of its showing, unless it is already.
+        /// </summary>
+        public void Preload(IDashboardPreferences preferences, string adapterAddress, bool isSimulationModeEnabled) =>
+            Inflate(adapterAddress, isSimulationModeEnabled);
+
+        /// <summary>
+        /// Shows the page: it is loaded and inflated unless it is already. Its gauges are the same
+        /// whichever adapter is connected.
+        /// </summary>
+        public void Inflate(string adapterAddress, bool isSimulationModeEnabled)
+        {
+            if (!isInflated)
+            {
+                BeginLoadAndInflate();
+            }
+        }
+
+        /// <summary>
+        /// The item as its page's file holds it, to be pasted or cloned.
+        /// </summary>
+        public SerializedDashboardItem SerializeItem(DashboardItem item)
+        {
+            using var memoryStream = new MemoryStream();
+            using (var writer = XmlWriter.Create(memoryStream, new XmlWriterSettings { Encoding = System.Text.Encoding.UTF8 }))
+            {
+                item.ToXml(writer, CultureInfo.InvariantCulture);
+            }
+
+            return new SerializedDashboardItem(memoryStream.ToArray(), FileName);
+        }
+
+        /// <summary>
+        /// A copy of the serialized item, added to the page and saved; null when it can't be built.
+        /// </summary>
+        public DashboardItem AddSerializedItem(SerializedDashboardItem serializedItem)
+        {
+            using var reader = XmlReader.Create(new MemoryStream(serializedItem.SerializedData));
+            reader.MoveToContent();
+            var type = reader.Name == StringLiterals.DashboardMapItem ? DashboardItemType.MapGauge
+                : Enum.Parse<DashboardItemType>(reader.GetAttribute(StringLiterals.TypeAttribute));
+            DashboardItem item = DashboardItem.FromXml(reader, type, this, CultureInfo.InvariantCulture);
+            if (item is not null)
+            {
+                AddDashboardItem(PlatformContext.Instance, item);
+                Save();
+            }
+
+            return item;
+        }
 
         #region Add, Delete, Sort Dashboard Items
         /// <summary>
@@ -355,6 +465,7 @@ namespace WelmeBex.Dashboards
             }
 
             // Distinct removes PIDs shared by several gauges, so each one is requested only once.
+            AllOtherUnusedPIDs = RequiredPIDs.Except(pids).ToArray();
             RequiredPIDs = pids.Distinct().ToArray();
         }
 
@@ -524,6 +635,8 @@ namespace WelmeBex.Dashboards
                 // In black-and-white mode the current background is kept unless the file sets one.
                 BackgroundColor = ColorManager.Instance.GetColor(StandardColorNames.Black);
             }
+
+            IsScreenOn = null;
             
 
             // Make sure we have the latest unit system
@@ -559,6 +672,7 @@ namespace WelmeBex.Dashboards
                         case RESOURCE_ID_SettingsNode:
                         {
                             var backgroundColorName = reader.GetAttribute(RESOURCE_ID_BackgroundColorName);
+                            IsScreenOn = bool.TryParse(reader.GetAttribute(RESOURCE_ID_IsScreenOn), out var isScreenOn) ? isScreenOn : null;
 
                             // Files without a colour name attribute fall back to reading the older
                             // colour-value attribute.
@@ -694,6 +808,10 @@ namespace WelmeBex.Dashboards
             // Only the colour name is written, so the older colour-value form is read on load but
             // never written.
             writer.WriteAttributeString(RESOURCE_ID_BackgroundColorName, BackgroundColor.ColorName);
+            if (IsScreenOn is { } isScreenOn)
+            {
+                writer.WriteAttributeString(RESOURCE_ID_IsScreenOn, isScreenOn ? "true" : "false");
+            }
             writer.WriteEndElement();
 
             // Write out each child in order

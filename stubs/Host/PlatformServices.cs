@@ -1,5 +1,5 @@
 // Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
-// device information, the main thread, the file picker, the browser), which throw on plain net10.0. MAUI's own setters for them
+// device information, the main thread, the file picker, the browser, the display), which throw on plain net10.0. MAUI's own setters for them
 // are internal, so they are called by reflection.
 using System.Reflection;
 using System.Text.Json;
@@ -22,6 +22,7 @@ public static class PlatformServices
         Set(typeof(Email), "SetDefault", new HostEmail());
         Set(typeof(FilePicker), "SetDefault", new HostFilePicker());
         Set(typeof(Browser), "SetDefault", new HostBrowser());
+        Set(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -80,6 +81,29 @@ public static class PlatformServices
             Console.WriteLine($"== Browser: {uri}");
             return Task.FromResult(true);
         }
+    }
+
+    /// <summary>
+    /// The display: a landscape screen that prints whether it is kept on as that changes.
+    /// </summary>
+    private sealed class HostDeviceDisplay : IDeviceDisplay
+    {
+        private bool keepScreenOn;
+
+        public bool KeepScreenOn
+        {
+            get => keepScreenOn;
+            set
+            {
+                if (keepScreenOn != value)
+                    Console.WriteLine(value ? "== Screen kept on" : "== Screen may sleep");
+                keepScreenOn = value;
+            }
+        }
+
+        public DisplayInfo MainDisplayInfo { get; } = new(1920, 1080, 1, DisplayOrientation.Landscape, DisplayRotation.Rotation0);
+
+        public event EventHandler<DisplayInfoChangedEventArgs>? MainDisplayInfoChanged { add { } remove { } }
     }
 
     private sealed class HostFileSystem(string dataDirectory) : IFileSystem

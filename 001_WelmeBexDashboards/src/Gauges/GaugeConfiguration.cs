@@ -60,6 +60,11 @@ namespace WelmeBex.Dashboards.Gauges
         /// </summary>
         public bool UseEnhancedDataRequest { get; set; }
 
+        /// <summary>
+        /// How the gauge is had: a free gauge, unless it is one of the premium gauges.
+        /// </summary>
+        public WelmeBex.Dashboards.Enums.ProductType ProductType { get; set; }
+
         public PID[] EnhancedPIDs { get; set; }
 
         /// <summary>

@@ -9,6 +9,10 @@ namespace WelmeBex.Dashboards.Gauges
     public interface IGaugeView : IPanelLayoutLocation, Microsoft.Maui.IView
     {
         /// <summary>
+        /// The view's id, which the view's element has.
+        /// </summary>
+        Guid Id { get; }
+        /// <summary>
         /// Gets or sets the smoothing.
         /// </summary>
         /// <value>

@@ -13,6 +13,7 @@ public partial class DashboardSettingsViewModel : ICloseableAsync
     private readonly IErrorService errorService;
     private bool userCanceled;
     private readonly ColorSelectorViewModel colorSelector;
+    private readonly SingleDashboardPage dashboardPage;
     private AsyncEventHandler? closeRequested;
 
 
@@ -20,6 +21,8 @@ public partial class DashboardSettingsViewModel : ICloseableAsync
         IErrorService errorService)
     {
         this.errorService = errorService;
+        this.dashboardPage = dashboardPage;
+        KeepScreenOn = dashboardPage.IsScreenOn == true;
         colorSelector = new ColorSelectorViewModel("Background Color", dashboardPage.BackgroundColor, dialogService);
     }
 
@@ -27,6 +30,11 @@ public partial class DashboardSettingsViewModel : ICloseableAsync
     /// True once the user cancelled, so the chosen colour is not applied.
     /// </summary>
     public bool UserCanceled => userCanceled;
+
+    /// <summary>
+    /// Keep the screen on while the page is shown; the page takes it on OK.
+    /// </summary>
+    public bool KeepScreenOn { get; set; }
 
     public Task CloseAsync() => closeRequested?.Invoke(this, EventArgs.Empty) ?? Task.CompletedTask;
 
@@ -45,6 +53,7 @@ public partial class DashboardSettingsViewModel : ICloseableAsync
     private async Task OK()
     {
         // OK leaves userCanceled unchanged, so after a Cancel it still reads true.
+        dashboardPage.IsScreenOn = KeepScreenOn;
         if (closeRequested != null)
             await closeRequested.Invoke(this, EventArgs.Empty);
     }

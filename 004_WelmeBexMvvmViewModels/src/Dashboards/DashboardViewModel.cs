@@ -33,7 +33,8 @@ public partial class DashboardViewModel(
     INavigationService navigationService,
     IMainThreadService mainThreadService,
     IDeviceDisplayService deviceDisplayService)
-    : ObservableViewModel, ILifecycleResponder, IOnLongClickListener, IEditModeListener, IReadPIDs
+    : ObservableViewModel, ILifecycleResponder, IOnLongClickListener, IEditModeListener, IReadPIDs,
+        IDashboardPageHost
 {
     private readonly ScanTool scantool = scantool;
     private readonly IPIDMonitor pidMonitor = pidMonitor;
@@ -55,6 +56,8 @@ public partial class DashboardViewModel(
     private bool isHudModeEnabled = false;
 
     public ObservableRangeCollection<IDashboardPageLayout> DashboardLayouts { get; } = [];
+
+    IReadOnlyList<IDashboardPageLayout> IDashboardPageHost.DashboardLayouts => DashboardLayouts;
 
     public bool UseSimpleDashboardManagement { get; } = false;
 
@@ -116,7 +119,7 @@ public partial class DashboardViewModel(
         DashboardLayouts.Clear();
     }
 
-    private void setActiveDashboardPage(SingleDashboardPage dashboard,
+    private void setActiveDashboardPage(IDashboardPageLayout dashboard,
         bool setActiveDashboardIndex = true)
     {
         if (setActiveDashboardIndex)
@@ -128,6 +131,9 @@ public partial class DashboardViewModel(
         dashboardDrawingThread.RequestPause();
         dashboardDrawingThread.Start();
         ActiveDashboardLayout = dashboard;
+        // IsScreenOn is nullable, so comparing with true makes an unset value mean the screen may
+        // sleep.
+        DeviceDisplay.Current.KeepScreenOn = dashboard.IsScreenOn == true;
 
         // Runs after activeDashboardLayout is assigned, because reconfiguration reads RequiredPIDs
         // from the layout that was just set.
@@ -145,18 +151,34 @@ public partial class DashboardViewModel(
         // Only SingleDashboardPage entries can be preloaded; other layout types give null and are
         // skipped.
         var singleDashboardPage = DashboardLayouts[index] as SingleDashboardPage;
-        singleDashboardPage?.BeginLoadAndInflate();
+        singleDashboardPage?.Preload(preferences,
+            preferences.BluetoothDeviceId, scantool.IsSimulationModeEnabled);
     }
 
     private void reconfigureReadersForDashboardChanges()
     {
         if (activeDashboardLayout is not null)
         {
-            // The monitor reads the PIDs this page needs (RequiredPIDs), so it stops reading values
-            // that no gauge on screen shows.
-            OnRequiredPIDsChanged(EventArgs.Empty);
-            // Paging is on while more than one page is loaded.
-            IsPagingEnabled = preferences.AllowScreenSwiping && DashboardLayouts.Count > 1;
+            // The monitor gets both the PIDs this page needs and the rest as unused, so it can
+            // stop reading values that no gauge on screen shows.
+            pidMonitor.ReconfigureReadersForDashboardChanges(activeDashboardLayout.RequiredPIDs,
+                activeDashboardLayout.AllOtherUnusedPIDs);
+            // Paging is switched off while the active layout shows only CAN bus gauges.
+            IsPagingEnabled = !activeDashboardLayout.HasOnlyCanBusGauges;
+            // The layout's gauges changed, so the screen shows them afresh.
+            OnPropertyChanged(nameof(ActiveDashboardLayout));
+
+            // The screen-on setting is pushed to the device only when the page differs from the
+            // stored preference, the call is off the main thread and the device supports keeping
+            // the screen on.
+            if (activeDashboardLayout is SingleDashboardPage singleDashboardPage &&
+                preferences.DashboardKeepScreenOn != singleDashboardPage.IsScreenOn &&
+                Helpers.IsOffTheMainThread && deviceDisplayService.CanKeepScreenOn())
+            {
+                // The null-forgiving cast assumes IsScreenOn is set here; a null value would
+                // throw.
+                deviceDisplayService.SetIsScreenOn((bool)singleDashboardPage.IsScreenOn!);
+            }
         }
     }
 
@@ -164,7 +186,7 @@ public partial class DashboardViewModel(
     {
         // A value read goes to the page shown, whose gauges draw it at their next refresh.
         if (e.PIDResponse is PIDResponse pidResponse)
-            activeDashboardLayout?.Dashboard.SetPIDResponse(pidResponse);
+            activeDashboardLayout?.SetPIDResponse(pidResponse);
     }
 
     private async void HandleDashboardReloadRequired(object? sender, EventArgs e)
@@ -178,7 +200,7 @@ public partial class DashboardViewModel(
             "Dashboards reloaded & scan tool settings applied.");
     }
 
-    public PID[] RequiredPIDs => activeDashboardLayout?.Dashboard.RequiredPIDs ?? [];
+    public PID[] RequiredPIDs => activeDashboardLayout?.RequiredPIDs ?? [];
     public event EventHandler? RequiredPIDsChanged;
 
     private void OnRequiredPIDsChanged(EventArgs e)
@@ -193,6 +215,7 @@ public partial class DashboardViewModel(
     [RelayCommand]
     private async Task addDisplay()
     {
+        await ToggleDashboardManagementLayout(false);
         if (activeDashboardLayout is null)
             return;
 
@@ -213,6 +236,7 @@ public partial class DashboardViewModel(
     [RelayCommand]
     private async Task addDashboard()
     {
+        await ToggleDashboardManagementLayout(false, true);
         // Dashboards belong to a vehicle; without one, the user is told, as on removing one.
         if (vehicleManagementService.ActiveVehicle is null)
         {
@@ -230,10 +254,11 @@ public partial class DashboardViewModel(
     {
         try
         {
-            var result = vehicleManagementService.GetVehicles();
+            var result =
+                await vehicleManagementService.DeserializeAndSplitVehicleQuickSelectList();
             // With no vehicle quick selects there is nothing to load dashboards for, so the pages
             // are torn down and the empty text is shown.
-            if (result.Count is 0)
+            if (result.Item1.Count is 0)
             {
                 isLoadingAndSettingDashboards = false;
                 clearAndDeflateAllDashboards();
@@ -292,6 +317,7 @@ public partial class DashboardViewModel(
         {
             dashboard.BackgroundColor = color;
             dashboard.Save();
+            setActiveDashboardPage(dashboard);
         }
         isLoadingAndSettingDashboards = false;
         await ToggleDashboardManagementLayout(false);
@@ -299,27 +325,47 @@ public partial class DashboardViewModel(
 
     private async Task loadDashboardPagesFromDatabase()
     {
-        // The pages are the active vehicle's, which the vehicle service keeps.
-        var activeVehicle = vehicleManagementService.ActiveVehicle?.Id;
+        // The tuple order matters: the first item is the list of quick select names and the second
+        // is the active vehicle.
+        var (vehicleNames, activeVehicle) = await
+            vehicleManagementService.DeserializeAndSplitVehicleQuickSelectList();
         await loadDashboards(activeVehicle);
         var isLoaded = DashboardLayouts.Count > 0;
 
         IsPagingEnabled = preferences.AllowScreenSwiping && isLoaded;
+
+        if (isLoaded)
+        {
+#if LONG_TERM_PROFILING
+            // The scan tool's long-term profiling and its scan-tool-specific settings are another
+            // version's; this library has neither, so these lines stay out as they were written.
+            // Long-term profiling and scan tool settings are applied only when at least one page
+            // loaded.
+            scantool.IsLongTermProfilingEnabled = true;
+            scantool.ApplyAllScanToolSpecificSettings();
+#endif
+
+            // The active vehicle name is saved only when more than one quick select exists; with
+            // one or none an empty name is stored.
+            var vehicleName = vehicleNames.Count is > 1 ? activeVehicle : "";
+
+            await vehicleManagementService.SerializeVehicleQuickSelectList(vehicleNames,
+                vehicleName);
+        }
     }
 
     private async Task loadDashboards(string? quickSelect)
     {
         // Every page currently shown is written back before the collection is cleared, so unsaved
         // gauge changes are not lost on reload.
-        await Task.WhenAll(DashboardLayouts.Select(dashboard => Task.Run(dashboard.Dashboard
-            .Save)));
+        await Task.WhenAll(DashboardLayouts.Select(dashboard => dashboardService
+            .SerializeDashboard(quickSelect, dashboard)));
 
         // Pages are deflated before they are removed from the collection, so their resources are
         // released first.
         clearAndDeflateAllDashboards();
 
-        await dashboardService.Manager.LoadDashboardsForActiveVehicleAsync();
-        var dashboards = await dashboardService.Manager.GetPagesAsync();
+        var dashboards = await dashboardService.GetSerializedDashboards(quickSelect);
 
         if (dashboards.Count is 0)
         {
@@ -333,25 +379,66 @@ public partial class DashboardViewModel(
             EmptyText = "";
             IsInitializing = true;
 
+            var firstPageWithOnlyCanBusGauges = new DashboardPage();
+
+            var x = 0;
             foreach (var singleDashboardPage in dashboards)
             {
                 singleDashboardPage.SetOnLongClickListener(this);
+                await singleDashboardPage.PrepareForDrawing(preferences);
                 DashboardLayouts.Add(singleDashboardPage);
+
+                // Every page after the first that holds only CAN bus gauges is replicated into one
+                // combined page. The first page, and any mixed page, only adds its gauge
+                // components.
+                if (x > 0 && singleDashboardPage.HasOnlyCanBusGauges)
+                    firstPageWithOnlyCanBusGauges.ReplicateGaugeCellsAndAddDashboard(
+                        singleDashboardPage);
+                else firstPageWithOnlyCanBusGauges.AddGaugeComponents(singleDashboardPage);
+
+                x++;
             }
 
-                // activeDashboardIndex is kept within the pages loaded, for example after one was
-                // removed.
-                activeDashboardIndex = Math.Min(activeDashboardIndex, DashboardLayouts.Count - 1);
-                var inflated = new TaskCompletionSource();
-                DashboardLayouts[activeDashboardIndex].Dashboard.BeginLoadAndInflate(_ => inflated.TrySetResult());
-                await inflated.Task;
-                setActiveDashboardPage(DashboardLayouts[activeDashboardIndex].Dashboard);
+            // The combined page is placed at index 0 only when it gained at least one gauge view.
+            if (firstPageWithOnlyCanBusGauges.GaugeViews.Length > 0)
+                DashboardLayouts.Insert(0, firstPageWithOnlyCanBusGauges);
+
+            // The per-VIN page is allowed only when the combined grid is exactly 1 row by 2
+            // columns.
+            var canUsePersistDashboardPageByVin = firstPageWithOnlyCanBusGauges.Rows is 1 &&
+                firstPageWithOnlyCanBusGauges.Columns is 2;
+
+            // activeDashboardIndex is kept within the pages loaded, for example after one was
+            // removed; the page at it is the one shown.
+            activeDashboardIndex = Math.Min(activeDashboardIndex, DashboardLayouts.Count - 1);
+            var activeLayout = DashboardLayouts[activeDashboardIndex];
+
+            // activeDashboardIndex is used without a bounds check, so it must be below
+            // DashboardLayouts.Count here; the per-VIN page is also inserted at 0, which shifts
+            // every later index by one.
+            if (DashboardLayouts[activeDashboardIndex].HasOnlyCanBusGauges &&
+                DashboardLayouts.Count > 1 && canUsePersistDashboardPageByVin)
+            {
+                var personalizedDashboardPageByVin = new PersonalizedDashboardPageByVin(
+                    showMenuCommand,
+                    manageDashboardsCommand) { HostViewModel = this };
+                personalizedDashboardPageByVin.Inflate(preferences.BluetoothDeviceId,
+                    scantool.IsSimulationModeEnabled);
+                DashboardLayouts.Insert(0, personalizedDashboardPageByVin);
+            }
+            else
+            {
+                DashboardLayouts[activeDashboardIndex].Inflate(preferences.BluetoothDeviceId,
+                    scantool.IsSimulationModeEnabled);
                 // With paging on, the page after the active one is preloaded; with paging off,
                 // page 0 is preloaded. For example, with active index 2 and paging on, page 3 is
                 // preloaded, if it exists.
                 var dashboardToPreload = IsPagingEnabled ? activeDashboardIndex + 1 : 0;
                 if (DashboardLayouts.Count > 1 && dashboardToPreload < DashboardLayouts.Count)
                     await Task.Run(() => PreloadDashboardAtIndex(dashboardToPreload));
+            }
+
+            setActiveDashboardPage(activeLayout);
 
             // IsInitializing is cleared only after the toolbar is reset. An exception before this
             // line leaves it true.
@@ -381,6 +468,25 @@ public partial class DashboardViewModel(
     }
 
     [RelayCommand]
+    private async Task paste()
+    {
+        var page = activeDashboardLayout;
+        // A single page that is not in replication mode gets a clipboard gauge copy; replicated or
+        // combined pages fall through to adding a dashboard.
+        if (page is SingleDashboardPage singleDashboardPage
+            && !singleDashboardPage.IsReplicationMode)
+        {
+            await dashboardService.CopyGaugeToClipboard(singleDashboardPage);
+            reconfigureReadersForDashboardChanges();
+        }
+        else if (page is SingleDashboardPage)
+        {
+            await addDashboard();
+        }
+    }
+
+
+    [RelayCommand]
     private async Task toggleHudMode()
     {
         var skInformation = await vehicleManagementService.GetSkInformation();
@@ -402,9 +508,17 @@ public partial class DashboardViewModel(
             await dialogService.DisplayToast("App must be unlocked for HUD feature.");
             return;
         }
-        // The page shown is mirrored, to be read from the windscreen.
-        isHudModeEnabled = !isHudModeEnabled;
-        activeDashboardLayout?.SetHudMode(isHudModeEnabled);
+        var setIsHudModeEnabled = deviceDisplayService.ToggleMirrorScreenMode();
+        // A null result means the toggle failed, so the local flag is resynced from the device's
+        // actual mirroring state.
+        if (setIsHudModeEnabled is null)
+        {
+            isHudModeEnabled = deviceDisplayService.GetIsMirroringScreenToHud()!.Value;
+            await dialogService.DisplayToast("Cannot toggle HUD Mode.");
+            return;
+        }
+
+        isHudModeEnabled = setIsHudModeEnabled.Value;
     }
 
     [RelayCommand]
@@ -435,7 +549,7 @@ public partial class DashboardViewModel(
         }
 
         if (deflatePersonalizedDashboardPageByVin)
-            foreach (var page in DashboardLayouts.OfType<SingleDashboardPage>())
+            foreach (var page in DashboardLayouts.OfType<PersonalizedDashboardPageByVin>())
                 page.Deflate();
 
         var dashboardPageType = navigationService.CurrentPageType;
@@ -524,11 +638,19 @@ public partial class DashboardViewModel(
 
         var result =
             await dialogService.DisplayActionSheet("Edit Dashboard", "Cancel", null, "Edit", "Cut",
-                "Style", "Size and Location");
+                "Clone", "Style", "Size and Location");
         switch (result.WasButtonSelected ? result.SelectedButtonIndex : -1)
         {
             case 0:
             {
+                // The gauge edited is copied to the clipboard, from where Paste adds it again.
+                await dashboardService.CopyGaugeToClipboard(dashboardItem);
+
+                var serializedDashboardItem =
+                    await dashboardService.InflateDashboardGauge(dashboardItem);
+
+                SerializedDashboardItem = serializedDashboardItem;
+
                 isLoadingAndSettingDashboards = true;
 
                 await navigationService.Dashboard.OpenDisplayConfigurationAsync(dashboardItem);
@@ -567,9 +689,23 @@ public partial class DashboardViewModel(
                 reconfigureReadersForDashboardChanges();
                 break;
             case 2:
-                await navigationService.Dashboard.OpenStyleEditorAsync(dashboardItem);
+                var dashboardItem2 = dashboardService.GetDashboardItem(gaugeView.Id);
+                // The clone is the gauge as its page's file holds it, added to the same page.
+                var clonePage = DashboardLayouts.OfType<SingleDashboardPage>().First(x => x.DashboardItems.Contains(dashboardItem2));
+                var clonedView = clonePage.AddSerializedItem(clonePage.SerializeItem(dashboardItem2));
+                if (clonedView is null)
+                {
+                    await dialogService.DisplayToast(
+                        "Something went wrong while cloning gauge.");
+                    return;
+                }
+
+                reconfigureReadersForDashboardChanges();
                 break;
             case 3:
+                await navigationService.Dashboard.OpenStyleEditorAsync(dashboardItem);
+                break;
+            case 4:
                 await navigationService.Dashboard.OpenGaugeSizeAndLocationEditorAsync(
                     DashboardLayouts.OfType<SingleDashboardPage>().First(x => x.DashboardItems.Contains(dashboardItem)), dashboardItem);
                 break;

@@ -145,21 +145,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
         /// <summary>
         /// The built-in styles of a kind of display, by name.
         /// </summary>
-        internal static List<GaugeTemplate> BuiltInStyles(DashboardItemType type) => type switch
-        {
-            DashboardItemType.RadialGauge => Templates<RadialGaugeBuiltInStyle>(style => new GaugeRadialStyle(style)),
-            DashboardItemType.DigitalGauge => Templates<DigitalGaugeBuiltInStyle>(style => new GaugeDigitalStyle(style)),
-            DashboardItemType.ArcGauge => Templates<ArcGaugeBuiltInStyle>(style => new GaugeArcStyle(style)),
-            DashboardItemType.CompassGauge => Templates<CompassGaugeBuiltInStyle>(style => new GaugeCompassStyle(style)),
-            DashboardItemType.GraphGauge => Templates<GraphGaugeBuiltInStyle>(style => new GaugeGraphStyle(style)),
-            DashboardItemType.PushButton => Templates<PushButtonGaugeBuiltInStyle>(style => new GaugePushButtonStyle(style)),
-            DashboardItemType.MapGauge => Templates<MapGaugeBuiltInStyle>(style => new GaugeMapStyle(style)),
-            DashboardItemType.Clock => Templates<ClockGaugeBuiltInStyle>(style => new GaugeClockStyle(style)),
-            _ => throw new NotSupportedException($"Unknown gauge type: {type}")
-        };
-
-        private static List<GaugeTemplate> Templates<TStyle>(Func<TStyle, GaugeStyle> create) where TStyle : struct, Enum =>
-            Enum.GetValues<TStyle>().Select(style => new GaugeTemplate { Name = style.ToString(), Style = create(style) }).ToList();
+        internal static List<GaugeTemplate> BuiltInStyles(DashboardItemType type) => WelmeBex.Resources.Dashboards.DashboardTemplate.BuiltInStyles(type);
 
         /// <summary>
         /// A display of the state's type in the style, at the suggested place on the state's page,

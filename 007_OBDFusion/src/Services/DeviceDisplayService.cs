@@ -48,5 +48,17 @@ public sealed class DeviceDisplayService : IDeviceDisplayService
     {
     }
 
+    public bool CanKeepScreenOn() => true;
+
+    public void SetIsScreenOn(bool isScreenOn) => MainThread.BeginInvokeOnMainThread(() => DeviceDisplay.Current.KeepScreenOn = isScreenOn);
+
+    /// <summary>
+    /// The head-up display is a device that mirrors the screen onto the windscreen; this machine
+    /// has none (a plain stand-in), so mirroring can't be switched and the screen is not mirrored.
+    /// </summary>
+    public bool? ToggleMirrorScreenMode() => null;
+
+    public bool? GetIsMirroringScreenToHud() => false;
+
     private void OnMainDisplayInfoChanged(object sender, DisplayInfoChangedEventArgs e) => displayInfoChanged?.Invoke(this, EventArgs.Empty);
 }

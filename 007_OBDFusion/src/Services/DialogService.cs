@@ -125,6 +125,27 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     public Task<bool> DisplayTwoButtonAlert(string title, string message, string positiveButtonText, string negativeButtonText, AlertPriority priority = AlertPriority.Normal) =>
         presentAsync(page => page.DisplayAlertAsync(title, message, positiveButtonText, negativeButtonText));
 
+    /// <summary>
+    /// An alert with the dialog's message and its action; once the user continues, the action
+    /// runs only if the dialog allows it, else the user is told the features are locked.
+    /// </summary>
+    public async void PresentDialog(WelmeBex.Dashboards.Designer.WelmeBexDialogViewModel dialog)
+    {
+        var content = dialog.Content;
+        if (!await DisplayTwoButtonAlert("Premium Gauge", content.Message, content.Action.Title, Strings.CancelText))
+            return;
+
+        if (!await dialog.ContinueAsync(serviceProvider.GetRequiredService<IVehicleManagementService>()))
+            await DisplayOKAlert("Premium Gauge", "The premium gauges are not unlocked.");
+    }
+
+    /// <summary>
+    /// The dialog presented is an alert, which closed as its button was tapped.
+    /// </summary>
+    public void DismissDialog()
+    {
+    }
+
     public Task DisplayDisconnectAlert(string title, string message, string doNotDisconnectButtonText) =>
         presentAsync(async page => { await page.DisplayAlertAsync(title, message, doNotDisconnectButtonText); return true; });
 

@@ -14,6 +14,12 @@ namespace WelmeBex.AppCore.Services
         private readonly IDashboardPreferences dashboardPreferences;
         private readonly List<EllipticalDashboardItem> dashboardItems = new();
 
+        /// <summary>
+        /// The pages last handed out, and the gauge copied from one of them.
+        /// </summary>
+        private IReadOnlyList<SingleDashboardPage> pages = [];
+        private SerializedDashboardItem clipboard;
+
         private readonly WelmeBex.Dashboards.Management.IDashboardManager dashboardManager;
 
         public WelmeBex.Dashboards.Management.IDashboardManager Manager
@@ -154,6 +160,45 @@ namespace WelmeBex.AppCore.Services
         public void Add(EllipticalDashboardItem dashboardItem) => this.dashboardItems.Add(dashboardItem);
 
         public void ForEachDashboardItem(Action<EllipticalDashboardItem> action) => this.dashboardItems.ForEach(action);
+
+        public Task SerializeDashboard(string quickSelect, IDashboardPageLayout dashboard) =>
+            dashboard is SingleDashboardPage page ? Task.Run(page.Save) : Task.CompletedTask;
+
+        public async Task<IReadOnlyList<SingleDashboardPage>> GetSerializedDashboards(string quickSelect)
+        {
+            var vehicle = this.vehicleManagementService.GetVehicles().FirstOrDefault(v => v.Description == quickSelect);
+            if (vehicle != null && vehicle.Id != this.vehicleManagementService.ActiveVehicle?.Id)
+            {
+                await this.vehicleManagementService.SetActiveVehicle(vehicle);
+            }
+
+            await this.dashboardManager.LoadDashboardsForActiveVehicleAsync();
+            return this.pages = await this.dashboardManager.GetPagesAsync();
+        }
+
+        public DashboardItem GetDashboardItem(Guid gaugeId) =>
+            this.pages.SelectMany(page => page.DashboardItems).FirstOrDefault(item => item.View?.Id == gaugeId);
+
+        private SingleDashboardPage pageOf(DashboardItem dashboardItem) => this.pages.First(page => page.DashboardItems.Contains(dashboardItem));
+
+        public Task CopyGaugeToClipboard(DashboardItem dashboardItem)
+        {
+            this.clipboard = pageOf(dashboardItem).SerializeItem(dashboardItem);
+            return Task.CompletedTask;
+        }
+
+        public Task CopyGaugeToClipboard(SingleDashboardPage dashboardPage)
+        {
+            if (this.clipboard != null)
+            {
+                dashboardPage.AddSerializedItem(this.clipboard);
+            }
+
+            return Task.CompletedTask;
+        }
+
+        public Task<SerializedDashboardItem> InflateDashboardGauge(DashboardItem dashboardItem) =>
+            Task.FromResult(pageOf(dashboardItem).SerializeItem(dashboardItem));
 
         public IEnumerator<EllipticalDashboardItem> GetEnumerator() => this.dashboardItems.GetEnumerator();
 

@@ -91,5 +91,36 @@ namespace WelmeBex.AppCore.Services
         void Add(EllipticalDashboardItem dashboardItem);
 
         void ForEachDashboardItem(Action<EllipticalDashboardItem> action);
+
+        /// <summary>
+        /// Writes the page of the quick select's dashboards.
+        /// </summary>
+        Task SerializeDashboard(string quickSelect, IDashboardPageLayout dashboard);
+
+        /// <summary>
+        /// The pages of the vehicle that the quick select names, which becomes the active one; the
+        /// active vehicle's with none.
+        /// </summary>
+        Task<IReadOnlyList<SingleDashboardPage>> GetSerializedDashboards(string quickSelect);
+
+        /// <summary>
+        /// The gauge of one of the pages, by its view's id; null when none has it.
+        /// </summary>
+        DashboardItem GetDashboardItem(Guid gaugeId);
+
+        /// <summary>
+        /// Keeps a copy of the gauge on the clipboard.
+        /// </summary>
+        Task CopyGaugeToClipboard(DashboardItem dashboardItem);
+
+        /// <summary>
+        /// Pastes: the gauge on the clipboard is added to the page again, and saved with it.
+        /// </summary>
+        Task CopyGaugeToClipboard(SingleDashboardPage dashboardPage);
+
+        /// <summary>
+        /// The gauge as its page's file holds it.
+        /// </summary>
+        Task<SerializedDashboardItem> InflateDashboardGauge(DashboardItem dashboardItem);
     }
 }

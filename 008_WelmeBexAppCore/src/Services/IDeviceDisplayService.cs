@@ -27,5 +27,26 @@ namespace WelmeBex.AppCore.Services
         /// Switches the status bar between shown and hidden.
         /// </summary>
         void ShowOrHideStatusBar();
+
+        /// <summary>
+        /// True when the device can keep its screen awake.
+        /// </summary>
+        bool CanKeepScreenOn();
+
+        /// <summary>
+        /// Keeps the screen awake, or lets it sleep again.
+        /// </summary>
+        void SetIsScreenOn(bool isScreenOn);
+
+        /// <summary>
+        /// Switches mirroring the screen to a head-up display; the new state, or null when it
+        /// could not be switched.
+        /// </summary>
+        bool? ToggleMirrorScreenMode();
+
+        /// <summary>
+        /// Whether the screen is mirrored to a head-up display; null when that is not known.
+        /// </summary>
+        bool? GetIsMirroringScreenToHud();
     }
 }

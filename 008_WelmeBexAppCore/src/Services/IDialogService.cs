@@ -118,6 +118,17 @@ namespace WelmeBex.AppCore.Services
         /// Displays a toast message.
         /// </summary>
         Task DisplayToast(string message);
+
+        /// <summary>
+        /// Presents one of the app's dialogs: its action runs when the user continues and the
+        /// dialog allows it.
+        /// </summary>
+        void PresentDialog(WelmeBex.Dashboards.Designer.WelmeBexDialogViewModel dialog);
+
+        /// <summary>
+        /// Closes the dialog presented.
+        /// </summary>
+        void DismissDialog();
         /// <summary>
         /// Displays a snackbar to the user when supported. Otherwise displays a toast message.
         /// </summary>

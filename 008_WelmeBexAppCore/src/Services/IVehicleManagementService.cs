@@ -43,6 +43,17 @@ public interface IVehicleManagementService :
     /// </summary>
     Task<SkInformation> GetSkInformation();
 
+    /// <summary>
+    /// The vehicle quick selects, the vehicles' names in the order last stored, and the one
+    /// selected: the active vehicle's.
+    /// </summary>
+    Task<(List<string> VehicleNames, string ActiveVehicle)> DeserializeAndSplitVehicleQuickSelectList();
+
+    /// <summary>
+    /// Stores the quick selects and the name of the one selected.
+    /// </summary>
+    Task SerializeVehicleQuickSelectList(List<string> vehicleNames, string activeVehicleName);
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     Task<VinDecodedVehicle?> DisplayPossibleVehiclesSelectorAsync(
         List<VinDecodedVehicle> possibleVehicles,

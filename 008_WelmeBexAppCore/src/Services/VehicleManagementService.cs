@@ -40,6 +40,24 @@ public class VehicleManagementService(IDialogService dialogService, INavigationS
         ProductId = inAppPurchaseService.GetLicenseFeatureInformation().FirstOrDefault(feature => feature.Purchased)?.FeatureIdentifier,
     });
 
+    private const string VehicleQuickSelectListKey = "VehicleQuickSelectList";
+    private const string VehicleQuickSelectKey = "VehicleQuickSelect";
+
+    public Task<(List<string> VehicleNames, string ActiveVehicle)> DeserializeAndSplitVehicleQuickSelectList()
+    {
+        var names = GetVehicles().Select(vehicle => vehicle.Description).ToList();
+        var stored = Microsoft.Maui.Storage.Preferences.Default.Get(VehicleQuickSelectListKey, string.Empty).Split('\n', StringSplitOptions.RemoveEmptyEntries);
+        var quickSelects = stored.Where(names.Contains).Concat(names).Distinct().ToList();
+        return Task.FromResult((quickSelects, ActiveVehicle?.Description ?? Microsoft.Maui.Storage.Preferences.Default.Get(VehicleQuickSelectKey, string.Empty)));
+    }
+
+    public Task SerializeVehicleQuickSelectList(List<string> vehicleNames, string activeVehicleName)
+    {
+        Microsoft.Maui.Storage.Preferences.Default.Set(VehicleQuickSelectListKey, string.Join('\n', vehicleNames));
+        Microsoft.Maui.Storage.Preferences.Default.Set(VehicleQuickSelectKey, activeVehicleName ?? string.Empty);
+        return Task.CompletedTask;
+    }
+
     public bool HasLicensedEnhancedDiagnostics(int year, string make) => inAppPurchaseService.WereEnhancedDiagnosticsObtainedForYearAndMake(year, make);
 
     /// <summary>

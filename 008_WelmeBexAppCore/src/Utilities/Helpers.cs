@@ -23,4 +23,23 @@ public static class Helpers
             return false;
         }
     }
+
+    /// <summary>
+    /// True when the caller runs off the app's main thread; a platform with no main thread of its
+    /// own counts as on it.
+    /// </summary>
+    public static bool IsOffTheMainThread
+    {
+        get
+        {
+            try
+            {
+                return !MainThread.IsMainThread;
+            }
+            catch (NotImplementedException)
+            {
+                return false;
+            }
+        }
+    }
 }

@@ -59,6 +59,12 @@ public interface IPIDMonitor
     /// Takes up changes to the selected PIDs and the readers' PIDs at the next frame.
     /// </summary>
     void UpdateMonitoredPIDs();
+
+    /// <summary>
+    /// The dashboard shown needs the first PIDs and no longer the others: those are read, and the
+    /// others only while a reader or the options still need them.
+    /// </summary>
+    void ReconfigureReadersForDashboardChanges(PID[] requiredPIDs, PID[] allOtherUnusedPIDs);
 }
 
 /// <summary>

@@ -148,6 +148,15 @@ public class PIDMonitor : IPIDMonitor
 
     private void Reader_RequiredPIDsChanged(object sender, EventArgs e) => UpdateMonitoredPIDs();
 
+    public void ReconfigureReadersForDashboardChanges(PID[] requiredPIDs, PID[] allOtherUnusedPIDs)
+    {
+        lock (readers)
+        {
+            PID[] needed = [.. Options.SelectedPids, .. readers.SelectMany(reader => reader.RequiredPIDs)];
+            monitoredPIDs = needed.Concat(requiredPIDs).Distinct().Where(pid => needed.Contains(pid) || !allOtherUnusedPIDs.Contains(pid)).ToArray();
+        }
+    }
+
     private void Playback_PlaybackStateChanged(object sender, PlaybackStateEventArgs e)
     {
         var wasActive = isPlaybackActive;

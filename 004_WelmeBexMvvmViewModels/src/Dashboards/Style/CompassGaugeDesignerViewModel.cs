@@ -2,6 +2,9 @@ using WelmeBex.Dashboards;
 using WelmeBex.Utilities.Settings.Dashboards;
 using WelmeBex.Utilities.Services;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Dashboards.Designer;
+using WelmeBex.Dashboards.Enums;
+using WelmeBex.InAppPurchasing;
 using WelmeBex.Dashboards.Gauges;
 using WelmeBex.Utilities.Settings;
 using System.Runtime.CompilerServices;
@@ -99,6 +102,9 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
             TearDown();
         }
 
+        // Null when the detail view is not a compass gauge view; later steps do not depend on this
+        // field.
+        compassGauge = Gauge as CompassGaugeView;
         var style = (GaugeCompassStyle)CompassGaugeConfiguration.Style;
         frame = new GaugeValueFrameViewModel(style.Frame, style.Frame, DialogService);
         axis = new GaugeAxisViewModel(style.Axis, DialogService);
@@ -111,6 +117,67 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
 
         OnPropertyChanged(string.Empty);
         compassGauge.SetValue(gaugeValue);
+
+        // Read once here so both the free path and the dialog's continue action use the same
+        // stored template name.
+        var templateName = Preferences.Get<string>(Preferences.AppKey.LastTemplateSelected.ToString());
+
+        MainThread.BeginInvokeOnMainThread(() =>
+        {
+            // Freebie gauges apply a template at once; any other product type first shows the
+            // subscription prompt and only applies a template once the user picks continue.
+            if (CompassGaugeConfiguration.ProductType == ProductType.Freebie)
+            {
+                SetDesignCallback(this);
+                var templates = Resources.Dashboards.DashboardTemplate.TemplateGroupFor(Resources.Dashboards.TemplateGroup.Gauge);
+                // Default pick is the first gauge template that generates a compass configuration
+                // of the same product type.
+                var template = templates?.FirstOrDefault(a =>
+                    a.GeneratesType == ConfigurationType.CompassGaugeConfiguration &&
+                    a.ProductType == CompassGaugeConfiguration.ProductType);
+
+                // A stored name replaces the default, searching the whole gauge group without the
+                // type filter; an unmatched name leaves the template null and nothing is applied.
+                if (templateName?.Length > 0)
+                    template = templates?.FirstOrDefault(a => a.Name == templateName);
+
+                if (template is not null)
+                    MainThread.BeginInvokeOnMainThread(() => NewTemplateSelected(template));
+            }
+            else
+                MainThread.BeginInvokeOnMainThread(() =>
+                {
+                    // Runs only when the user picks continue; the dialog is dismissed before the
+                    // design callback is set and the template is applied.
+                    var action = new DialogAction(() =>
+                    {
+                        DialogService?.DismissDialog();
+                        SetDesignCallback(this);
+                        var templates = Resources.Dashboards.DashboardTemplate.TemplateGroupFor(Resources.Dashboards.TemplateGroup.Gauge);
+                        var template = templates?.FirstOrDefault(a =>
+                            a.GeneratesType == ConfigurationType.CompassGaugeConfiguration &&
+                            a.ProductType == CompassGaugeConfiguration.ProductType);
+
+                        if (templateName?.Length > 0)
+                            template = templates?.FirstOrDefault(a => a.Name == templateName);
+
+                        if (template is not null)
+                            MainThread.BeginInvokeOnMainThread(() => NewTemplateSelected(template));
+                    })
+                    {
+                        Title = Resources.General.Strings.ContinueText,
+                        Style = DialogActionStyle.Continue,
+                        Enabled = true
+                    };
+
+                    var premiumContent = new SubscriptionRequestDialogContent(Resources.Dashboards.Strings.CompassGaugePremium,
+                        IAPGroup.PremiumGauges,
+                        CompassGaugeConfiguration.ProductType)
+                    { Action = action };
+
+                    DialogService?.PresentDialog(new WelmeBexDialogViewModel(premiumContent));
+                });
+        });
     }
 
     /// <summary>
@@ -130,6 +197,9 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
         Needle?.TearDown();
 
         Rose?.TearDown();
+
+        IsValid = DataValidation.ValidNotChecked;
+        FeedbackMessage = string.Empty;
     }
     #endregion
 }

@@ -35,6 +35,9 @@ public abstract partial
 
     private string? activeTemplateName;
     private bool userCanceled;
+    private GaugeDesignerViewModel? designCallback;
+    private WelmeBex.Dashboards.Enums.DataValidation isValid;
+    private string feedbackMessage = string.Empty;
 
     private readonly GaugeConfiguration gaugeConfiguration;
     private readonly bool canSetValue;
@@ -84,6 +87,43 @@ public abstract partial
     }
 
     protected IDialogService DialogService => dialogService;
+
+    /// <summary>
+    /// Whether the design was checked, and how it came out.
+    /// </summary>
+    public WelmeBex.Dashboards.Enums.DataValidation IsValid
+    {
+        get => isValid;
+        protected set => SetProperty(ref isValid, value);
+    }
+
+    /// <summary>
+    /// What the designer tells the user about the design.
+    /// </summary>
+    public string FeedbackMessage
+    {
+        get => feedbackMessage;
+        protected set => SetProperty(ref feedbackMessage, value);
+    }
+
+    /// <summary>
+    /// The designer that the templates selected are applied to.
+    /// </summary>
+    protected void SetDesignCallback(GaugeDesignerViewModel designer) => designCallback = designer;
+
+    /// <summary>
+    /// A template selected is applied to the design callback's gauge, unless it is the one applied
+    /// already, and the designer's editors take its style.
+    /// </summary>
+    protected void NewTemplateSelected(DashboardTemplate template)
+    {
+        var designer = designCallback ?? this;
+        if (designer.activeTemplateName == template.Template.Name)
+            return;
+
+        designer.ApplyTemplate(template.Template);
+        designer.OnNewStyleApplied();
+    }
 
     protected DashboardItem DashboardItem => dashboardItem;
 
@@ -177,6 +217,9 @@ public abstract partial
 
         activeTemplateName = templateName;
         gaugeConfiguration.SetStyle(styleOption.Style);
+        // The template is the one the next designer opens with.
+        Microsoft.Maui.Storage.Preferences.Default.Set(WelmeBex.Utilities.Settings.Preferences.AppKey.LastTemplateSelected.ToString(),
+            DashboardTemplate.NameOf(dashboardItem.DashboardItemType, styleOption));
     }
 
     private void OnClosing()

@@ -23,6 +23,8 @@ public partial class DashboardPage : Pages.Common.LifecycleContentPage, Services
 		InitializeComponent();
 		BindingContext = this.viewModel = viewModel;
 		viewModel.RegisterToolbarManager(this);
+		// Paste stands with the screen's commands.
+		((FlexLayout)((Grid)Content).Children[0]).Children.Add(new Button { Text = "Paste", Command = viewModel.pasteCommand });
 		viewModel.PropertyChanged += (_, e) =>
 		{
 			if (e.PropertyName == nameof(DashboardViewModel.ActiveDashboardLayout))
@@ -40,8 +42,30 @@ public partial class DashboardPage : Pages.Common.LifecycleContentPage, Services
 
 	private void ShowGauges()
 	{
-		gaugeView.Content = viewModel.ActiveDashboardLayout?.Dashboard.Layout as View;
-		gaugeList.ItemsSource = viewModel.ActiveDashboardLayout?.Dashboard.DashboardItems.Select(item => new GaugeRow(item)).ToList();
+		// The combined page, and the page per VIN that shows it, hold the replicated pages side by
+		// side, a column each.
+		var combined = viewModel.ActiveDashboardLayout switch
+		{
+			WelmeBex.Dashboards.DashboardPage page => page,
+			PersonalizedDashboardPageByVin page => page.CombinedPage,
+			_ => null
+		};
+		IEnumerable<SingleDashboardPage> pages = combined?.ReplicatedPages ?? (viewModel.ActiveDashboardLayout?.Dashboard is { } dashboard ? [dashboard] : []);
+		var grid = new Grid();
+		foreach (var page in pages)
+		{
+			if (page.Layout is View view)
+			{
+				if (view.Parent is Layout parent)
+					parent.Remove(view);
+				else if (view.Parent is ContentView content)
+					content.Content = null;
+				grid.ColumnDefinitions.Add(new ColumnDefinition(GridLength.Star));
+				grid.Add(view, grid.ColumnDefinitions.Count - 1);
+			}
+		}
+		gaugeView.Content = grid;
+		gaugeList.ItemsSource = pages.SelectMany(page => page.DashboardItems).Select(item => new GaugeRow(item)).ToList();
 	}
 
 	/// <summary>

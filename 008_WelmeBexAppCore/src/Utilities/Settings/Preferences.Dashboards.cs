@@ -7,6 +7,22 @@ namespace WelmeBex.Utilities.Settings;
 /// </summary>
 public partial class Preferences : IDashboardPreferences
 {
+    /// <summary>
+    /// Keys of values the app keeps beside its settings.
+    /// </summary>
+    public enum AppKey
+    {
+        /// <summary>
+        /// The name of the gauge template last applied in a designer.
+        /// </summary>
+        LastTemplateSelected,
+    }
+
+    /// <summary>
+    /// The value kept under the key; the type's default when there is none.
+    /// </summary>
+    public static T Get<T>(string key) => Microsoft.Maui.Storage.Preferences.Default.Get(key, default(T));
+
     public int GaugeGlassEffectPercentage => Get(nameof(GaugeGlassEffectPercentage), 0);
 
     public int GaugeGlassEffectRimMaxDimensionPercentage => Get(nameof(GaugeGlassEffectRimMaxDimensionPercentage), 0);
@@ -30,4 +46,9 @@ public partial class Preferences : IDashboardPreferences
     /// Dashboards page by swiping while more than one is loaded.
     /// </summary>
     public bool AllowScreenSwiping => Get(nameof(AllowScreenSwiping), true);
+
+    /// <summary>
+    /// Keep the screen on while dashboards show; a page can say otherwise. Off by default.
+    /// </summary>
+    public bool DashboardKeepScreenOn => Get(nameof(DashboardKeepScreenOn), false);
 }
