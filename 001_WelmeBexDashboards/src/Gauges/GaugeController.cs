@@ -16,6 +16,17 @@ namespace WelmeBex.Dashboards.Gauges
         public GaugeConfiguration Configuration { get; }
 
         /// <summary>
+        /// Closes the app's menu (the flyout of the window's page) if it is open.
+        /// </summary>
+        public void CancelDropDownMenu()
+        {
+            if (Microsoft.Maui.Controls.Application.Current?.Windows.FirstOrDefault()?.Page is Microsoft.Maui.Controls.FlyoutPage flyoutPage)
+            {
+                flyoutPage.IsPresented = false;
+            }
+        }
+
+        /// <summary>
         /// Writes the value as an element of the given name.
         /// </summary>
         internal static void SaveToXml(XmlWriter writer, string name, object value, CultureInfo cultureInfo)

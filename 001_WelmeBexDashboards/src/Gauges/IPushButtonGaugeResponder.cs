@@ -15,6 +15,11 @@ namespace WelmeBex.Dashboards.Gauges
         /// </value>
         bool IsLoggingActive { get; }
         /// <summary>
+        /// True while no values of the vehicle are being recorded: no recording, or one of GPS
+        /// values only.
+        /// </summary>
+        bool IsLoggingGpsOnly => !IsLoggingActive;
+        /// <summary>
         /// Resets the total fuel economy asynchronous.
         /// </summary>
         /// <param name="actionStarted">The action started.</param>

@@ -151,6 +151,7 @@ namespace WelmeBex.Dashboards.Gauges
     {
       if (pushButtonResponder != null)
       {
+        _ = doPushButtonActionAsync();
         setButtonPressedState(false);
       }
     }
@@ -191,34 +192,88 @@ namespace WelmeBex.Dashboards.Gauges
     [SuppressMessage("ReSharper", "VoidMethodIsAsyncWhichIsNotAwaited", Justification = "Need to know how to await _ args")]
     private async void TapGesture_Tapped(object e, TappedEventArgs _)
     {
-      await DoPushButtonActionAsync();
+      // Taps are ignored while any app dialog is open, which stops re-entry during the wait loop
+      // below.
+      if (!AppDialog.IsOpen)
+      {
+        if (pushButtonMode == PushButtonMode.IgnorePress)
+        {
+          startPushButtonAction();
+        }
+        else if (pushButtonResponder != null)
+        {
+          // Once the user initiates a push button action we will no longer maintain the push button state.
+          // It takes the other pushButtons to keep this tap one un-tapped.
+          var pushButtonAction = doPushButtonActionAsync();
+          // We have to close the hamburger menu if it is still open
+          GaugeController.CancelDropDownMenu();
+          {
+            if (pushButtonMode != PushButtonMode.IgnoreAction)
+            {
+              setButtonPressedState(!isButtonPressed);
+            }
+          }
+
+          // dialogClosed is true only when the log finished within the wait. If the user dismissed
+          // the dialog or it timed out, the dialog is not closed here.
+          var dialogClosed = false;
+          if (!pushButtonResponder.IsLoggingGpsOnly)
+          {
+            await Dispatcher.DispatchAsync(() =>
+            {
+              AppDialog.Open("STOPPING RECORDING...PLEASE WAIT...");
+            });
+
+            // This must match the text passed to AppDialog.Open above. A different text means the
+            // dialog has been changed or closed by the user, and the wait ends.
+            const string pleaseWait = "STOPPING RECORDING...PLEASE WAIT...";
+            var milliSecondsToWait = 20;
+
+            // Wait for the event log to complete
+            for (var j = 0; j < 20; j++)
+            {
+              if (!pushButtonResponder.IsLoggingActive)
+              {
+                dialogClosed = true;
+                break;
+              }
+
+              // User is trying to close the dialog.
+              if (AppDialog.Text != pleaseWait)
+              {
+                break;
+              }
+
+              await Task.Delay(TimeSpan.FromMilliseconds(milliSecondsToWait));
+            }
+          }
+
+          // Completed is sent whether or not the event log finished.
+          await pushButtonAction;
+          if (dialogClosed)
+          {
+            await Dispatcher.DispatchAsync(() =>
+            {
+              AppDialog.Close();
+            });
+          }
+        }
+      }
     }
 
     /// <summary>
-    /// The button shows pressed until the responder has started its action; in IgnoreAction mode
-    /// a tap only toggles the pressed state.
+    /// The responder starts the configured action, which clears the pressed state as it starts.
     /// </summary>
-    internal Task DoPushButtonActionAsync()
+    private Task doPushButtonActionAsync() => configuration.Action switch
     {
-      if (pushButtonMode != PushButtonMode.IgnorePress)
-      {
-        setButtonPressedState(!isButtonPressed);
-      }
+      PushButtonAction.ResetTotalFuelEconomy => pushButtonResponder.ResetTotalFuelEconomyAsync(clearPressedState),
+      PushButtonAction.StartOrStopLogging => pushButtonResponder.StartOrStopLoggingAsync(clearPressedState),
+      PushButtonAction.CalibrateDeviceSensors => pushButtonResponder.CalibrateDeviceSensorsAsync(clearPressedState),
+      PushButtonAction.ResetTrip => pushButtonResponder.ResetTripAsync(clearPressedState),
+      _ => Task.CompletedTask,
+    };
 
-      if (pushButtonResponder == null || pushButtonMode == PushButtonMode.IgnoreAction)
-      {
-        return Task.CompletedTask;
-      }
-
-      return configuration.Action switch
-      {
-        PushButtonAction.ResetTotalFuelEconomy => pushButtonResponder.ResetTotalFuelEconomyAsync(startPushButtonAction),
-        PushButtonAction.StartOrStopLogging => pushButtonResponder.StartOrStopLoggingAsync(startPushButtonAction),
-        PushButtonAction.CalibrateDeviceSensors => pushButtonResponder.CalibrateDeviceSensorsAsync(startPushButtonAction),
-        PushButtonAction.ResetTrip => pushButtonResponder.ResetTripAsync(startPushButtonAction),
-        _ => Task.CompletedTask,
-      };
-    }
+    private void clearPressedState() => setButtonPressedState(false);
 
     private class StringSize
     {

@@ -37,6 +37,8 @@ namespace WelmeBex.AppCore.Dashboards
 
         public bool IsLoggingActive => loggingManager.IsLoggingCsv;
 
+        public bool IsLoggingGpsOnly => !IsLoggingActive || loggingManager.RequiredPIDs.All(pid => pid.PIDType == OBD2.Parameters.PIDType.Gps);
+
         public Task StartOrStopLoggingAsync(Action actionStarted)
         {
             actionStarted?.Invoke();
