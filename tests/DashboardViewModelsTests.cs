@@ -121,6 +121,7 @@ public class DashboardViewModelsTests : IDisposable
     [Fact]
     public async Task GaugeStyledInItsDesignerFromATemplateIsSavedWithThePageAndTheTemplate()
     {
+        ServicesTests.PlatformPreferences.Install();
         var page = LoadPage();
         page.AddDashboardItem(PlatformContext.Instance, new RadialGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
             new PanelLayoutLocation(30, 30, 10, 20), page, new RadialGaugeConfiguration(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark))));
@@ -183,7 +184,9 @@ public class DashboardViewModelsTests : IDisposable
         var page = LoadPage();
         page.AddDashboardItem(PlatformContext.Instance, new RadialGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
             new PanelLayoutLocation(30, 30, 10, 20), page, new RadialGaugeConfiguration(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark))));
+        page.IsScreenOn = true;
         page.Save();
+        var display = DashboardJobsTests.TestDisplay.Install();
         var scanTool = new WelmeBex.OBD2.ScanTool();
         await scanTool.Connection.ConnectAsync(WelmeBex.OBD2.Communications.InterfaceCommunicationType.DemoMode, null);
         ServicesTests.PlatformPreferences.Install();
@@ -193,8 +196,11 @@ public class DashboardViewModelsTests : IDisposable
         Answers.For(manager).Results["GetPagesAsync"] = new List<SingleDashboardPage> { page }.AsReadOnly();
         var dashboards = Answers.Of<IDashboardService>();
         Answers.For(dashboards).Results["get_" + nameof(IDashboardService.Manager)] = manager;
+        Answers.For(dashboards).Results[nameof(IDashboardService.GetSerializedDashboards)] = new List<SingleDashboardPage> { page };
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results[nameof(IVehicleManagementService.DeserializeAndSplitVehicleQuickSelectList)] = (new List<string> { "Car" }, "Car");
         var errors = Answers.Of<IErrorService>();
-        var viewModel = new DashboardViewModel(scanTool, pidMonitor, preferences, Answers.Of<IVehicleManagementService>(), dashboards,
+        var viewModel = new DashboardViewModel(scanTool, pidMonitor, preferences, vehicles, dashboards,
             Answers.Of<IDialogService>(), errors, Answers.Of<INavigationService>(), new InlineMainThread(), Answers.Of<IDeviceDisplayService>());
         viewModel.RegisterToolbarManager(Answers.Of<WelmeBex.AppCore.Interfaces.IToolbarManager>());
 
@@ -205,6 +211,8 @@ public class DashboardViewModelsTests : IDisposable
         await viewModel.OnPageDisappearingAsync();
 
         Assert.Same(page, viewModel.ActiveDashboardLayout);
+        // The page asks for the screen to be kept on while it shows.
+        Assert.True(display.KeepScreenOn);
         Assert.Equal([WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM], viewModel.RequiredPIDs);
         Assert.InRange(((GaugeView)item.View).CurrentValue, 1, 16383);
         Assert.Empty(Answers.For(errors).Calls.Where(call => call.Name != "WriteMessage"));
@@ -212,7 +220,7 @@ public class DashboardViewModelsTests : IDisposable
         // A gauge held down and cut leaves the page, which is saved without it.
         var dialogs = Answers.Of<IDialogService>();
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayActionSheet)] = new WelmeBex.AppCore.Primitives.ActionSheetResult { SelectedButtonIndex = 1 };
-        viewModel = new DashboardViewModel(scanTool, pidMonitor, preferences, Answers.Of<IVehicleManagementService>(), dashboards,
+        viewModel = new DashboardViewModel(scanTool, pidMonitor, preferences, vehicles, dashboards,
             dialogs, errors, Answers.Of<INavigationService>(), new InlineMainThread(), Answers.Of<IDeviceDisplayService>());
         viewModel.RegisterToolbarManager(Answers.Of<WelmeBex.AppCore.Interfaces.IToolbarManager>());
         await viewModel.OnPageAppearingAsync();

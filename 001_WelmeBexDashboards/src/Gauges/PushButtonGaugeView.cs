@@ -219,7 +219,7 @@ namespace WelmeBex.Dashboards.Gauges
           var dialogClosed = false;
           if (!pushButtonResponder.IsLoggingGpsOnly)
           {
-            await Dispatcher.DispatchAsync(() =>
+            await Microsoft.Maui.ApplicationModel.MainThread.InvokeOnMainThreadAsync(() =>
             {
               AppDialog.Open("STOPPING RECORDING...PLEASE WAIT...");
             });
@@ -252,7 +252,7 @@ namespace WelmeBex.Dashboards.Gauges
           await pushButtonAction;
           if (dialogClosed)
           {
-            await Dispatcher.DispatchAsync(() =>
+            await Microsoft.Maui.ApplicationModel.MainThread.InvokeOnMainThreadAsync(() =>
             {
               AppDialog.Close();
             });
