@@ -719,27 +719,16 @@ namespace WelmeBex.Dashboards
                                     break;
                                 }
 
-                                case DashboardItemType.DigitalGauge:
+                                // This version's other gauges
+                                case DashboardItemType.DigitalGauge or DashboardItemType.RadialGauge or DashboardItemType.GraphGauge or DashboardItemType.PushButton:
                                 {
-                                    newView = new DigitalGaugeDashboardItem();
-                                    break;
-                                }
-
-                                case DashboardItemType.RadialGauge:
-                                {
-                                    newView = new RadialGaugeDashboardItem();
-                                    break;
-                                }
-
-                                case DashboardItemType.GraphGauge:
-                                {
-                                    newView = new GraphGaugeDashboardItem();
-                                    break;
-                                }
-
-                                case DashboardItemType.PushButton:
-                                {
-                                    newView = new PushButtonDashboardItem();
+                                    newView = type switch
+                                    {
+                                        DashboardItemType.DigitalGauge => new DigitalGaugeDashboardItem(),
+                                        DashboardItemType.RadialGauge => new RadialGaugeDashboardItem(),
+                                        DashboardItemType.GraphGauge => new GraphGaugeDashboardItem(),
+                                        _ => new PushButtonDashboardItem(),
+                                    };
                                     break;
                                 }
 
