@@ -60,6 +60,11 @@ public interface IDashboardPageLayout : IDashboardLayout
     IGaugeView[] GaugeViews => Dashboard.GaugeViews;
 
     /// <summary>
+    /// True when the layout has no gauges.
+    /// </summary>
+    bool IsEmpty => Dashboard is null || Dashboard.DashboardItems.Count == 0;
+
+    /// <summary>
     /// Shows the layout, for the adapter connected at the address (or the simulated one).
     /// </summary>
     void Inflate(string adapterAddress, bool isSimulationModeEnabled) => Dashboard.Inflate(adapterAddress, isSimulationModeEnabled);

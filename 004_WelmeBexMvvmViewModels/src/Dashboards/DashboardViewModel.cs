@@ -73,7 +73,7 @@ public partial class DashboardViewModel(
     public IDashboardPageLayout? ActiveDashboardLayout
     {
         get => activeDashboardLayout;
-        private set => SetProperty(ref activeDashboardLayout, value);
+        private set => activeDashboardLayout = value;
     }
 
     private bool isInitializing = true;
@@ -130,7 +130,8 @@ public partial class DashboardViewModel(
         // reconfigured.
         dashboardDrawingThread.RequestPause();
         dashboardDrawingThread.Start();
-        ActiveDashboardLayout = dashboard;
+        activeDashboardLayout = dashboard;
+        OnPropertyChanged(nameof(ActiveDashboardLayout));
         // IsScreenOn is nullable, so comparing with true makes an unset value mean the screen may
         // sleep.
         DeviceDisplay.Current.KeepScreenOn = dashboard.IsScreenOn == true;
@@ -270,10 +271,11 @@ public partial class DashboardViewModel(
             {
                 isLoadingAndSettingDashboards = false;
 
-                // The shown page is unlinked from the active vehicle. This call is not awaited, so
-                // the reload below can start before the pop and push navigation has finished.
+                // The shown page is unlinked from the active vehicle.
                 dashboardService.Manager.DeleteDashboard(vehicleManagementService.ActiveVehicle.Id, activeDashboardLayout!.Dashboard.Id);
-                _ = ToggleDashboardManagementLayout(false, true, true);
+                // This call is not awaited, so the reload below can start before the pop and push
+                // navigation has finished.
+                ToggleDashboardManagementLayout(false, true, true);
                 await loadDashboardPagesFromDatabase();
                 await dialogService.DisplayToast(
                     "Dashboards reloaded & scan tool settings applied.");
@@ -479,7 +481,7 @@ public partial class DashboardViewModel(
             await dashboardService.CopyGaugeToClipboard(singleDashboardPage);
             reconfigureReadersForDashboardChanges();
         }
-        else if (page is SingleDashboardPage)
+        else if (page is SingleDashboardPage or DashboardPage)
         {
             await addDashboard();
         }
@@ -664,7 +666,7 @@ public partial class DashboardViewModel(
                 dashboardDrawingThread.SetLoopDelay(Timeout.Infinite);
                 var oldDashboard =
                     (from x in DashboardLayouts.OfType<SingleDashboardPage>()
-                        where x.DashboardItems.Contains(dashboardItem)
+                        where x.GaugeViews.Any(y => y.Id == gaugeView.Id)
                         select x).FirstOrDefault();
 
                 if (oldDashboard is null)
@@ -678,7 +680,7 @@ public partial class DashboardViewModel(
                 for (var index = 0; index < DashboardLayouts.Count; index++)
                 {
                     var page = DashboardLayouts[index];
-                    if (page.Dashboard.DashboardItems.Count is 0)
+                    if (page.IsEmpty)
                     {
                         DashboardLayouts.RemoveAt(index);
                         index--;
