@@ -170,7 +170,7 @@ public class PIDMonitor : IPIDMonitor
             var pid = PIDs.PIDForName(item.Name) ?? (unitName == null ? null : PIDs.PIDForName(name));
             var group = pid?.UnitGroup;
             var unit = group?.English != null && item.Name.EndsWith($"({group.English.Name})", StringComparison.Ordinal) ? group.English : group?.Metric;
-            var text = log[e.RowNo][item.Name] as string;
+            var text = Convert.ToString(log[e.RowNo][item.Name], CultureInfo.InvariantCulture);
             double? value = unit != null ? text.ConvertToObdUnit(unit)
                 : double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : null;
             if (pid != null && value != null)

@@ -90,7 +90,7 @@ public class LoggingManager : IReadPIDs
         }
 
         loggedPIDs = pids.Distinct().ToArray();
-        await writer.WriteLineAsync(CsvLine.Join(loggedPIDs.Select(pid => pid.Converter == null ? pid.Name : $"{pid.Name} ({pid.Converter.UnitNames(unitSystemProvider.UnitSystem)[0]})").Prepend("Time (s)")));
+        await writer.WriteLineAsync(CsvLine.Join(loggedPIDs.Select(pid => pid.Converter == null ? pid.Name : $"{pid.Name} ({pid.Converter.UnitNames(unitSystemProvider.UnitSystem)[0]})").Prepend(settings.TimeFormat == Csv.CsvLogFileSettings.TimeFormat.TimeOfDay ? "Time" : "Time (s)")));
         lastLineTime = DateTime.MinValue;
 
         pidMonitor.PIDFrameCompleted += PidMonitor_PIDFrameCompleted;

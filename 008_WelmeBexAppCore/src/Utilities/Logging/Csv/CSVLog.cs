@@ -1,13 +1,12 @@
 using System.Collections.Specialized;
-using System.Globalization;
 using WelmeBex.OBD2.ECU;
 using WelmeBex.Utilities.Locations;
 
 namespace WelmeBex.Utilities.Logging.Csv;
 
 /// <summary>
-/// A CSV log read whole: a row per logged line, each value under its column's name. The first
-/// column is the time in seconds; a log with GPS has Latitude and Longitude columns.
+/// A CSV log read whole: a row per logged line, each value under its column's name, a number where
+/// it is one. The first column is the time; a log with GPS has Latitude and Longitude columns.
 /// </summary>
 public class CSVLog
 {
@@ -43,7 +42,7 @@ public class CSVLog
             var fields = CsvLine.Split(lines[i]);
             var row = new OrderedDictionary();
             for (int column = 0; column < header.Length; column++)
-                row[header[column]] = column < fields.Length ? fields[column] : string.Empty;
+                row[header[column]] = column >= fields.Length ? string.Empty : column > 0 && CsvLine.Parse(fields[column]) is double value ? value : fields[column];
             rows.Add(row);
             progress?.Invoke((double)i / (lines.Length - 1));
         }
@@ -54,7 +53,7 @@ public class CSVLog
     /// <summary>
     /// The seconds from the start of the log to the row.
     /// </summary>
-    public double TimeOf(int rowNo) => Parse(rows[rowNo], timeColumn) ?? rowNo;
+    public double TimeOf(int rowNo) => CsvLine.Seconds(rows[rowNo][timeColumn] as string, rows[0][timeColumn] as string) ?? rowNo;
 
     public double Min(string item) => Values(item).DefaultIfEmpty().Min();
 
@@ -75,8 +74,7 @@ public class CSVLog
 
     private IEnumerable<double> Values(string item) => rows.Select(row => Parse(row, item)).OfType<double>();
 
-    private static double? Parse(OrderedDictionary row, string column) =>
-        column != null && row[column] is string text && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : null;
+    private static double? Parse(OrderedDictionary row, string column) => column != null && row[column] is double value ? value : null;
 }
 
 public record CSVLogDataItem(string Name);

@@ -35,7 +35,7 @@ public class CSVLogDisplayItem
     public string StartTime => DateTime.TryParseExact(Path.GetFileNameWithoutExtension(FilePath), "yyyy-MM-dd_HH-mm-ss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var start) ? start.ToString("o", CultureInfo.InvariantCulture) : null;
 
     /// <summary>
-    /// The time of the last line, as a time span (c format).
+    /// The time of the last line from the start, as a time span (c format).
     /// </summary>
     public string SessionDuration { get; }
 
@@ -103,11 +103,12 @@ public class CSVLogDisplayItem
         var lines = (await File.ReadAllLinesAsync(filePath).ConfigureAwait(false)).Where(line => line.Length > 0).ToArray();
         var header = lines.Length > 0 ? CsvLine.Split(lines[0]) : [];
         var last = lines.Length > 1 ? CsvLine.Split(lines[^1]) : [];
+        var first = lines.Length > 1 ? CsvLine.Split(lines[1]) : [];
 
         var items = header.Skip(1).Select((name, index) => new CsvFileLoggerItem(name, index + 1 < last.Length ? last[index + 1] : string.Empty)).ToList();
         var rows = lines.Skip(1).Select(CsvLine.Split).ToArray();
         var pidRows = header.Select((name, column) => (name, column)).Skip(1).ToDictionary(c => c.name, c => (IEnumerable<ValueUnitResult>)rows.Select(row => new ValueUnitResult(c.column < row.Length ? row[c.column] : string.Empty)).ToArray());
-        var duration = last.Length > 0 && double.TryParse(last[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) ? TimeSpan.FromSeconds(seconds).ToString("c", CultureInfo.InvariantCulture) : null;
+        var duration = last.Length > 0 && CsvLine.Seconds(last[0], first[0]) is double seconds ? TimeSpan.FromSeconds(seconds).ToString("c", CultureInfo.InvariantCulture) : null;
         return new CSVLogDisplayItem(filePath, items, Math.Max(0, lines.Length - 1), duration, pidRows);
     }
 }
@@ -159,4 +160,14 @@ internal static class CsvLine
     }
 
     internal static string Format(double value) => value.ToString(CultureInfo.InvariantCulture);
+
+    internal static double? Parse(string field) => double.TryParse(field, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : null;
+
+    /// <summary>
+    /// The seconds from the start of the log that a line's time tells: the seconds it holds, or, for
+    /// a time of day (HH:mm:ss.fff), the time since the first line's.
+    /// </summary>
+    internal static double? Seconds(string time, string firstTime) => Parse(time)
+        ?? (TimeSpan.TryParse(time, CultureInfo.InvariantCulture, out var timeOfDay) && TimeSpan.TryParse(firstTime, CultureInfo.InvariantCulture, out var start)
+            ? ((timeOfDay - start).TotalSeconds + 86400) % 86400 : null);
 }
