@@ -1,4 +1,3 @@
-using System.Globalization;
 using CommunityToolkit.Mvvm.Messaging;
 using WelmeBex.AppCore.Maps;
 using WelmeBex.AppCore.Services;
@@ -180,7 +179,7 @@ public class LoggingTests : IDisposable
 
         var log = await CSVLog.FromLogFile(fileName, null);
         Assert.True(log.Count >= 3);
-        Assert.Equal(Enumerable.Range(0, log.Count).Select(row => double.Parse((string)log[row]["EngineRPM (rpm)"]!, CultureInfo.InvariantCulture)), rpm);
+        Assert.Equal(Enumerable.Range(0, log.Count).Select(row => (double)log[row]["EngineRPM (rpm)"]!), rpm);
         Assert.Equal(log.Count, graphs.GraphConfiguration!.Graph.Series["EngineRPM"].Count);
     }
 
@@ -231,6 +230,42 @@ public class LoggingTests : IDisposable
         Assert.True(details.WasLogFileDeleted);
         Assert.False(details.DeleteCommand.CanExecute(null));
         Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    /// <summary>
+    /// A log the app records with its GPS PIDs opens on the map and is drawn: its columns are named
+    /// as the map reads them, its values are numbers.
+    /// </summary>
+    [Fact]
+    public async Task LogRecordedWithGpsIsDrawnOnTheMap()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var settings = new Settings(logDirectory);
+        var pidMonitor = Answers.Of<IPIDMonitor>();
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        await loggingManager.StartLoggingCsvAsync(new VehicleLog(settings.Vehicle), [PID.SAE.EngineRPM, PID.GPSLatitude, PID.GPSLongitude]);
+        var frame = (EventHandler<PIDFrameCompletedEventArgs>)Answers.For(pidMonitor).Calls.Single(call => call.Name == "add_PIDFrameCompleted").Args[0]!;
+        frame(pidMonitor, new PIDFrameCompletedEventArgs(DateTime.Now,
+            [new PIDResponse(PID.SAE.EngineRPM, DateTime.Now, 1726.25), new PIDResponse(PID.GPSLatitude, DateTime.Now, 48.85), new PIDResponse(PID.GPSLongitude, DateTime.Now, 2.35)]));
+        var fileName = loggingManager.CurrentCsvFileName;
+        await loggingManager.StopLoggingAsync();
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplaySingleOptionSelector)] = new WelmeBex.Mvvm.Core.Primitives.SingleOptionItem(Path.GetFileName(fileName), fileName);
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayProgressDialog)] = Answers.Of<WelmeBex.AppCore.Interfaces.IProgressView>();
+        var errors = Answers.Of<IErrorService>();
+        var locations = new OBDFusion.Services.GeoLocationService();
+        locations.Initialize();
+        var maps = new WelmeBex.Mvvm.ViewModels.Maps.MapsViewModel(new ScanTool(), Answers.Of<IVehicleManagementService>(), new WelmeBex.Utilities.Settings.Preferences(), loggingManager, null!, locations,
+            Answers.Of<IDeviceDisplayService>(), dialogs, errors, new InlineMainThread());
+        var map = Answers.Of<IMapRenderer>();
+        maps.SetRenderer(map);
+
+        await maps.OpenCommand.ExecuteAsync(null);
+        await maps.OnPageAppearingAsync();
+
+        Assert.Empty(Answers.For(errors).Calls);
+        var route = (List<WelmeBex.Utilities.Locations.LocationPoint>)Answers.For(map).Calls.First(call => call.Name == nameof(IMapRenderer.DisplayColorPath)).Args[0]!;
+        Assert.Equal((new WelmeBex.OBD2.ECU.LatLon(48.85, 2.35), 1726), (Assert.Single(route).LatLon, route[0].LogItemValue));
     }
 
     /// <summary>

@@ -39,5 +39,12 @@ public abstract class GeoLocationServiceBase : IGeoLocationService
             _ = Task.Run(RequestSingleFix);
     }
 
-    private void LocationProvider_Changed(object sender, LocationEventArgs e) => LocationChanged?.Invoke(this, e);
+    /// <summary>
+    /// Hands on the fixes; the provider's state changes carry no location.
+    /// </summary>
+    private void LocationProvider_Changed(object sender, LocationEventArgs e)
+    {
+        if (e.Location != null)
+            LocationChanged?.Invoke(this, e);
+    }
 }

@@ -48,11 +48,12 @@ namespace WelmeBex.OBD2.Parameters
         public static HybridEVPIDs HybridEV => hybridEVPIDs.Value;
 
         /// <summary>
-        /// The latitude and longitude of the device's location, which a map gauge follows.
+        /// The latitude and longitude of the device's location, which a map gauge follows; a log
+        /// names their columns as the maps read them.
         /// </summary>
-        public static GpsPID GPSLatitude { get; } = new GpsPID("GPS Latitude");
+        public static GpsPID GPSLatitude { get; } = new GpsPID("Latitude");
 
-        public static GpsPID GPSLongitude { get; } = new GpsPID("GPS Longitude");
+        public static GpsPID GPSLongitude { get; } = new GpsPID("Longitude");
 
         /// <summary>
         /// Registers the PID loader.
