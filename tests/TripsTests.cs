@@ -4,6 +4,8 @@ using WelmeBex.Mvvm.ViewModels.Maps;
 using WelmeBex.Mvvm.ViewModels.Trips;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Distance;
 using WelmeBex.Utilities.Settings;
@@ -127,6 +129,45 @@ public class TripsTests : IDisposable
         await trips.OnPageAppearingAsync();
         Assert.Empty(trips.Models);
         Assert.Equal([nameof(IErrorService.Error)], Answers.For(errors).Calls.Select(call => call.Name));
+    }
+
+    /// <summary>
+    /// A trip's distance is the speed read during it: a trip right after another leaves out the
+    /// seconds between them.
+    /// </summary>
+    [Fact]
+    public async Task TripDistanceLeavesOutTheGapBeforeIt()
+    {
+        var vehicle = new Vehicle { Id = "7", Name = "Test car" };
+        var pidMonitor = Answers.Of<IPIDMonitor>();
+        var tripManager = new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), new AppData(dataDirectory));
+        var start = DateTime.Now;
+        void raise<T>(string name, T args)
+        {
+            var calls = Answers.For(pidMonitor).Calls;
+            foreach (var handler in calls.Where(call => call.Name == "add_" + name).Select(call => call.Args[0]).Distinct().ToList())
+                if (calls.Count(call => call.Name == "add_" + name && Equals(call.Args[0], handler)) > calls.Count(call => call.Name == "remove_" + name && Equals(call.Args[0], handler)))
+                    ((EventHandler<T>)handler!)(pidMonitor, args);
+        }
+        // The speed is read every 0.2 s from the first second to the last.
+        void drive(double from, double to)
+        {
+            for (var reading = 0; reading <= Math.Round((to - from) / 0.2); reading++)
+            {
+                var speed = new PIDResponse(PID.SAE.VehicleSpeed, start.AddSeconds(from + reading * 0.2), 50);
+                raise(nameof(IPIDMonitor.NewPIDResponseArrived), new PIDResponseEventArgs(speed));
+                raise(nameof(IPIDMonitor.PIDFrameCompleted), new PIDFrameCompletedEventArgs(speed.Time, [speed]));
+            }
+        }
+
+        tripManager.StartNewTrip(vehicle);
+        drive(0, 3);
+        tripManager.StartNewTrip(vehicle);
+        drive(8.8, 21.6);
+        tripManager.CurrentTrip.TripState = TripState.Closed;
+
+        var trips = await tripManager.GetKnownTripsForVehicleAsync(vehicle);
+        Assert.Equal([Math.Round(50 * 3 / 3600.0, 4), Math.Round(50 * 12.8 / 3600, 4)], trips.Select(trip => Math.Round(trip.Distance, 4)).Order());
     }
 
     [Fact]

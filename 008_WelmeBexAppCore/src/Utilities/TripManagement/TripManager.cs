@@ -68,7 +68,6 @@ public class TripManager : ITripManager, IReadPIDs
             Database.Insert(trip);
             Database.Insert(new TripEvent { TripId = trip.Id, Time = trip.StartTime, EventType = TripEventType.TripStart });
             distanceCalculator.Start();
-            distanceAtStart = distanceCalculator.Distance;
             lastFrameTime = lastSaveTime = trip.StartTime;
             isStopped = false;
             CurrentTrip = trip;
@@ -141,6 +140,9 @@ public class TripManager : ITripManager, IReadPIDs
             else
                 isStopped = false;
 
+            // The trip's distance counts from its first reading, not the time before it.
+            if (trip.SampleCount == 0)
+                distanceAtStart = distanceCalculator.Distance;
             trip.MaximumSpeed = Math.Max(trip.MaximumSpeed, speed.ValueMetric);
             trip.Distance = distanceCalculator.Distance - distanceAtStart;
             trip.SampleCount++;
