@@ -75,6 +75,8 @@ public class PerformanceTests : IDisposable
         await pidMonitor.StopEverything();
 
         Assert.Equal(["Waiting for the vehicle to pull away", "Recording", "Complete"], statuses);
+        // Another run can be started once one is complete.
+        Assert.True(viewModel.StartCommand.CanExecute(null));
         Assert.True(viewModel.DistanceIntervals[0].IsCompleted);
         Assert.Matches(@"^\d+\.\d\d$", viewModel.DistanceIntervals[0].Time);
         var results = Assert.Single(QuarterMileResults.GetFromJsonFile());

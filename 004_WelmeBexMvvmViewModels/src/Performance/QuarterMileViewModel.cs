@@ -78,7 +78,7 @@ public partial class QuarterMileViewModel : PerformanceTimerViewModel
         _ => QuarterMileStatus.Ready
     };
 
-    private bool CanStartNewRun => PerformanceTimerStatus.Ready == TimerStatus;
+    private bool CanStartNewRun => TimerStatus is PerformanceTimerStatus.Ready or PerformanceTimerStatus.PerformanceComplete;
 
     private bool CanDisplayResults => PerformanceTimerStatus.PerformanceComplete == TimerStatus;
 
@@ -94,7 +94,7 @@ public partial class QuarterMileViewModel : PerformanceTimerViewModel
 
     #region RelayCommands
     /// <summary>
-    /// Allowed only when the status is Ready. Each start creates a new timer and new subscriptions,
+    /// Allowed when the status is Ready or a run is complete. Each start creates a new timer and new subscriptions,
     /// and earlier timers are never unsubscribed.
     /// </summary>
     [RelayCommand(CanExecute = nameof(CanStartNewRun))]
