@@ -20,13 +20,18 @@ namespace WelmeBex.AppCore.PIDs
     public static class LoggableItemSelectorProvider
     {
         /// <summary>
+        /// The item of each PID, the same in every selector, as the rows chosen in one are found in the next.
+        /// </summary>
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<PID, LoggableItem> items = new();
+
+        /// <summary>
         /// A selector of the SAE PIDs that the vehicle supports and of the user-defined PIDs, those that
         /// <paramref name="isItemSelected"/> picks selected.
         /// </summary>
         public static LoggableItemSelector Create(bool isSingleSelection, IPIDProvider pidProvider, UnitSystem unitSystem, Func<LoggableItem, bool> isItemSelected)
         {
             List<LoggableItemOption> Options(IEnumerable<PID> pids) =>
-                [.. pids.Select(pid => new LoggableItemOption(new LoggableItem(pid), pid.Converter?.UnitNames(unitSystem)[0] ?? string.Empty))];
+                [.. pids.Select(pid => new LoggableItemOption(items.GetOrAdd(pid, pid => new LoggableItem(pid)), pid.Converter?.UnitNames(unitSystem)[0] ?? string.Empty))];
             var options = Options(pidProvider.GetNumericSAEPIDs());
             var userOptions = Options(UserPIDManager.UserDefinedPIDs.OfType<AdvancedUserPID>());
             var category = new SupportedByVehicleLoggableItemCategory("SAE PIDs", isSingleSelection, [.. options.Select(option => option.Item.PID)], true) { Items = options };

@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Responses;
+using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.Utilities;
 
@@ -11,6 +12,7 @@ public class PIDStatisticsCalculator(IPIDMonitor pidMonitor) : IPIDStatisticsCal
 {
     private readonly ConcurrentDictionary<PID, PIDStatistics> statistics = new();
     private bool isStarted;
+    private UnitSystem unitSystem;
 
     public void Start()
     {
@@ -25,6 +27,9 @@ public class PIDStatisticsCalculator(IPIDMonitor pidMonitor) : IPIDStatisticsCal
     {
         if (e.PIDResponse is PIDResponse response)
         {
+            // The figures are of values in one unit system: they start again when it changes.
+            if (Interlocked.Exchange(ref unitSystem, response.UnitSystem) != response.UnitSystem)
+                statistics.Clear();
             var pidStatistics = statistics.GetOrAdd(response.PID, pid => new PIDStatistics(pid));
             lock (pidStatistics)
                 pidStatistics.Add(response.Value);
