@@ -99,9 +99,13 @@ public class DashboardJobsTests
         var viewModel = Screen(new DashboardService(vehicles, new TestDashboardPreferences(), manager), dialogs, navigation);
 
         await viewModel.OnPageAppearingAsync();
-        viewModel.OnLongClick(page.DashboardItems[0].View);
-        viewModel.OnLongClick(page.DashboardItems[0].View);
-        await viewModel.pasteCommand.ExecuteAsync(null);
+        // On the main thread, as the page's taps are, so the drawing thread's refresh doesn't walk the page as it changes.
+        new InlineMainThread().BeginInvokeOnMainThread(() =>
+        {
+            viewModel.OnLongClick(page.DashboardItems[0].View);
+            viewModel.OnLongClick(page.DashboardItems[0].View);
+            viewModel.pasteCommand.ExecuteAsync(null).GetAwaiter().GetResult();
+        });
         await viewModel.OnPageDisappearingAsync();
 
         Assert.Equal(3, page.DashboardItems.Count);
