@@ -164,20 +164,32 @@ public class ViewModelsDiagnosticsTests
         Assert.Contains(frame, row => row.Name == PID.SAE.FreezeFrameDTC.ShortDescription && row.Details == code);
     }
 
+    /// <summary>
+    /// The emulated engine runs: the results are read once the user agrees to the warning, under
+    /// the list of the monitor IDs tracked, a group for each monitor ID with tests.
+    /// </summary>
     [Fact]
-    public async Task Mode06ShowsEachTestWithItsLimitsAndVerdict()
+    public async Task Mode06WarnsWhileTheEngineRunsAndListsTheMonitorIDsAndTheirTests()
     {
         var scanTool = await ConnectAsync();
         ServicesTests.PlatformPreferences.Install();
-        var viewModel = new OnBoardMonitoringViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(), new Preferences());
+        var dialogs = Answers.Of<IDialogService>();
+        var viewModel = new OnBoardMonitoringViewModel(scanTool, dialogs, Answers.Of<IErrorService>(), new InlineMainThread(), new Preferences());
 
         await viewModel.OnPageAppearingAsync();
         await viewModel.RefreshCommand.ExecutionTask!;
+        Assert.Equal(nameof(IDialogService.DisplayYesNoAlert), Answers.For(dialogs).Calls.Single().Name);
+        Assert.Empty(viewModel.Items);
 
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
+        await viewModel.RefreshCommand.ExecuteAsync(null);
+
+        var monitorIds = scanTool.Service06.ReadTestResults().Data.Keys.Select(id => $"${id:X2}");
+        Assert.Equal($"\nMonitor IDs (OBDMID): {string.Join(", ", monitorIds)}\n", viewModel.Text.ReplaceLineEndings("\n"));
+        Assert.Equal(viewModel.Items.Select(group => group.Name), monitorIds.Select(id => id[1..]));
         var rows = viewModel.Items.SelectMany(group => group).ToList();
-        Assert.NotEmpty(rows);
         Assert.All(rows, row => Assert.Contains(row.Status, new[] { "Passed", "Failed" }));
-        Assert.Contains(rows, row => row.Details.Contains(" (") && row.Details.EndsWith(")"));
+        Assert.Contains(rows, row => Enum.IsDefined(Enum.Parse<TID>(row.Name)) && row.Details.Contains(" (") && row.Details.EndsWith(")"));
     }
 
     /// <summary>

@@ -22,4 +22,12 @@ public static partial class AppResources
     public static string TitleFreezeFrame => "Freeze Frame";
 
     public static string InfoNoFreezeFrames => "No freeze frames were stored.";
+
+    public static string EngineRunningTitle => "Engine Running";
+
+    public static string EngineRunningReadTestResultsMessage => "The engine is running, so the monitors may still be completing their tests. Read the test results anyway?";
+
+    public static string MonitorIDsOBDMID => "Monitor IDs (OBDMID):";
+
+    public static string MonitorIDsNotTracked => "No monitor IDs are tracked.";
 }

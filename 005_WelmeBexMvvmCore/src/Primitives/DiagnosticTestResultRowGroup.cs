@@ -13,10 +13,17 @@ namespace WelmeBex.Mvvm.Core.Primitives
 	/// </summary>
 	public class DiagnosticTestResultRow(string name, string details, string status)
 	{
+		public DiagnosticTestResultRow(string name, string details, string status, int background) : this(name, details, status) => Background = background;
+
 		public string Name { get; } = name;
 
 		public string Details { get; } = details;
 
 		public string Status { get; } = status;
+
+		/// <summary>
+		/// The row's background colour, as a 32-bit ARGB value.
+		/// </summary>
+		public int Background { get; }
 	}
 }

@@ -26,18 +26,20 @@ namespace WelmeBex.OBD2
         public Service06Results ReadTestResults()
         {
             Channel channel = ScanTool.Connection.ConnectionInformation.GenericOBD2Channel;
-            var results = new List<TestResult>();
+            var data = new Dictionary<byte, List<TestResult>>();
+            supportAnswered = false;
             if (channel.IsCAN)
             {
                 foreach (var monitors in readSupportedTIDs<OBDMID>(channel))
                 {
                     foreach (OBDMID monitor in monitors.Value)
                     {
+                        data.TryAdd((byte)monitor, []);
                         foreach (byte[] reply in read(monitors.Key, (byte)monitor))
                         {
                             for (int i = 1; i + 9 <= reply.Length; i += 9)
                             {
-                                results.Add(new OBDMIDResult(monitors.Key, monitor, (TID)reply[i + 1], reply[i + 2], BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 3)),
+                                data[(byte)monitor].Add(new OBDMIDResult(monitors.Key, monitor, (TID)reply[i + 1], reply[i + 2], BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 3)),
                                     BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 5)), BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(i + 7))));
                             }
                         }
@@ -50,15 +52,16 @@ namespace WelmeBex.OBD2
                 {
                     foreach (TID test in tests.Value)
                     {
+                        data.TryAdd((byte)test, []);
                         foreach (byte[] reply in read(tests.Key, (byte)test).Where(reply => reply.Length >= 7))
                         {
-                            results.Add(new TIDResult(test, reply[2], BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(3)), BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(5))));
+                            data[(byte)test].Add(new TIDResult(test, reply[2], BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(3)), BinaryPrimitives.ReadUInt16BigEndian(reply.AsSpan(5))));
                         }
                     }
                 }
             }
 
-            return new Service06Results(results, channel.IsCAN);
+            return new Service06Results([.. data.Values.SelectMany(tests => tests)], channel.IsCAN, data, supportAnswered);
         }
 
         /// <summary>
@@ -71,6 +74,11 @@ namespace WelmeBex.OBD2
                 .SelectMany(ecuResponses => ecuResponses.Value)
                 .Where(reply => reply.Length > 2 && reply[1] == id);
         }
+
+        /// <summary>
+        /// Whether an ECU answered the last read's request for the supported IDs.
+        /// </summary>
+        private bool supportAnswered;
 
         /// <summary>
         /// The support bitmaps of Service 06 (IDs 00, 20, 40 ...) of every ECU, read on while an
@@ -89,6 +97,7 @@ namespace WelmeBex.OBD2
                     {
                         uint supportedItems = BinaryPrimitives.ReadUInt32BigEndian(reply.AsSpan(2));
                         bitmaps.Add(new SupportedItemBitmap { EcuId = ecuResponses.Key, SupportedItemsRequest = request, SupportedItems = supportedItems });
+                        supportAnswered = true;
                         more |= (supportedItems & 1) != 0;
                     }
                 }

@@ -31,10 +31,41 @@ namespace WelmeBex.OBD2
         public bool IsConnectedToJ1850Protocol => ScanTool.Communicator is ElmCommunicator &&
                                                   ScanTool.Connection.ConnectionInformation?.GenericOBD2Channel?.IsJ1850 == true;
 
-        /// <summary>
-        /// OBD on UDS when the vehicle answered that way, else classic J1979.
-        /// </summary>
-        public ApplicationProtocol ApplicationProtocol => ScanTool.Connection.IsOBDonUDS ? ApplicationProtocol.OBDonUDS : ApplicationProtocol.J1979Classic;
+        public ApplicationProtocol ApplicationProtocol
+        {
+            get
+            {
+                // This maps the protocol the adapter detected to an application protocol, for
+                // example SAE J1850 VPW to J1850VPW, and any protocol not listed (or none before a
+                // connection) maps to Unknown.
+                CommunicationProtocol? protocol = ScanTool.Connection.ConnectionInformation?.GenericOBD2Protocol;
+                if (protocol == CommunicationProtocol.SAEJ1850VPW)
+                {
+                    return ApplicationProtocol.J1850VPW;
+                }
+                else if (protocol == CommunicationProtocol.SAEJ1850PWM)
+                {
+                    return ApplicationProtocol.J1850PWM;
+                }
+                else if (protocol == CommunicationProtocol.ISO9141_2)
+                {
+                    return ApplicationProtocol.ISO9141;
+                }
+                else if (protocol == CommunicationProtocol.ISO14230_4KWP ||
+                         protocol == CommunicationProtocol.ISO14230_4KWP_FAST)
+                {
+                    return ApplicationProtocol.ISO14230KWP;
+                }
+                else if (protocol is >= CommunicationProtocol.ISO15765_4CAN_11_500 and <= CommunicationProtocol.ISO15765_4CAN_29_250)
+                {
+                    return ApplicationProtocol.ISO15765;
+                }
+                else
+                {
+                    return ApplicationProtocol.Unknown;
+                }
+            }
+        }
 
         /// <summary>
         /// Each read asks _IsConnected again, because ConnectionStatus is not cached.
@@ -87,5 +118,13 @@ namespace WelmeBex.OBD2
         }
 
         private int CheckAdapterErrorCount() => ScanTool.Communicator?.AdapterErrorCount ?? 0;
+
+        /// <summary>
+        /// This queries the adapter on each read, and if an exception is caught the default value
+        /// is passed on to ConvertToBoolean.
+        /// </summary>
+        internal bool IsEngineRunning => Converter.ConvertToBoolean(ScanTool.ExecuteAndCatchException(()=> ScanTool.Communicator.Channel.ExecuteParameterCommand(InternalTransmitParameterCommands.IsEngineRunning).ParameterValue, true));
+
+        private TriStateBoolean IsVehicleInMotion => Converter.ConvertToTriStateBoolean(ScanTool.ExecuteAndCatchException(()=> ScanTool.Communicator.Channel.ExecuteParameterCommand(InternalTransmitParameterCommands.IsVehicleInMotion).ParameterValue, true));
     }
 }

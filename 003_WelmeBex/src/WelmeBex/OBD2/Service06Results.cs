@@ -21,11 +21,24 @@ namespace WelmeBex.OBD2
 		/// <remarks>Responses to 067F command, see SAE J1979.</remarks>
 		public bool IsCAN => isCAN;
 
-		internal Service06Results(List<TestResult> testResults, bool isCAN)
+		internal Service06Results(List<TestResult> testResults, bool isCAN, Dictionary<byte, List<TestResult>> data, bool didSucceed)
 		{
 			this.testResults = testResults;
 			this.isCAN = isCAN;
+			Data = data;
+			DidSucceed = didSucceed;
 		}
+
+		/// <summary>
+		/// The IDs the vehicle supports, in the order read (the monitor IDs on CAN, the test IDs on
+		/// the older protocols), each with its tests; an ID can have none.
+		/// </summary>
+		public Dictionary<byte, List<TestResult>> Data { get; }
+
+		/// <summary>
+		/// Whether an ECU answered the request for the supported IDs, even with none.
+		/// </summary>
+		public bool DidSucceed { get; }
 
 		public int Count => testResults.Count;
 

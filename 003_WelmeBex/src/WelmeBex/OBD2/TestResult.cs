@@ -58,6 +58,19 @@ namespace WelmeBex.OBD2
 		/// <summary>Gets the test id</summary>
 		public string TestId => tid.ToString();
 
+		/// <summary>Gets the test id</summary>
+		public TID TID => tid;
+
+		/// <summary>The value with its units and its limits, in metric or English units</summary>
+		public string HelpText(bool isMetric)
+		{
+			UnitSystem = isMetric ? UnitSystem.Metric : UnitSystem.English;
+			return $"{Value} {Units} ({Min} - {Max})";
+		}
+
+		/// <summary>Whether the value passed its limits</summary>
+		public string StatusText() => Passed ? "Passed" : "Failed";
+
 		/// <summary>Gets the value as string</summary>
 		public string Value => GetValue();
 

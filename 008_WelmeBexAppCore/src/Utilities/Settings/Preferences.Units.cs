@@ -17,6 +17,8 @@ public partial class Preferences
         set => Set(nameof(UnitSystem), value.Description);
     }
 
+    public bool IsMetric => UnitSystem.IsMetric;
+
     public TemperatureUnits TemperatureUnits
     {
         get => (TemperatureUnits)Get(nameof(TemperatureUnits), (int)TemperatureUnits.Celsius);

@@ -100,9 +100,21 @@ namespace WelmeBex.OBD2.Communications.Adapters
         /// </summary>
         internal DateTime LastVehicleCommunicationTime { get => lastVehicleCommunicationTime; set => lastVehicleCommunicationTime = value; }
         /// <summary>
-        /// The channel that the connection to the vehicle was made on.
+        /// The channel that the connection to the vehicle was made on; it asks this communicator
+        /// when a state is read from the vehicle through it.
         /// </summary>
-        internal Channel Channel { get; set; }
+        internal Channel Channel
+        {
+            get => channel;
+            set
+            {
+                channel = value;
+                if (value != null)
+                    value.Communicator = this;
+            }
+        }
+
+        private Channel channel;
 
         protected ChannelController ChannelController { get => channelController; private set => channelController = value; }
 

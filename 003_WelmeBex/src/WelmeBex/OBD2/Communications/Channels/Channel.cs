@@ -89,10 +89,25 @@ namespace WelmeBex.OBD2.Communications.Channels
         internal void SetActualProtocol(CommunicationProtocol protocol) => actualProtocol = protocol;
 
         /// <summary>
-        /// Asks the adapter for a state it watches itself; the ELM-style and emulated adapters
-        /// here watch none.
+        /// The communicator that made the connection on this channel.
         /// </summary>
-        internal ParameterCommandResponse ExecuteParameterCommand(InternalTransmitParameterCommands command) => throw new AdapterFeatureNotSupportedException();
+        internal Adapters.Communicator Communicator { get; set; }
+
+        /// <summary>
+        /// Asks for a state of the vehicle that an adapter may watch itself. The ELM-style and
+        /// emulated adapters watch none, so the vehicle is asked: the engine runs while an ECU
+        /// reports an engine speed (PID 0C) above zero, and the vehicle moves while one reports a
+        /// speed (PID 0D) above zero. No answer gives no value, an unknown state.
+        /// </summary>
+        internal ParameterCommandResponse ExecuteParameterCommand(InternalTransmitParameterCommands command)
+        {
+            byte pid = command == InternalTransmitParameterCommands.IsEngineRunning ? (byte)0x0C : (byte)0x0D;
+            Responses.VehicleResponse response;
+            lock (Communicator.CommLock)
+                response = Communicator.ReadData(this, new VehicleMessage(0x01, pid), null);
+            byte[][] replies = response.Data.SelectMany(ecuReplies => ecuReplies.Value).Where(reply => reply.Length > 2 && reply[1] == pid).ToArray();
+            return new ParameterCommandResponse(replies.Length == 0 ? null : replies.Any(reply => reply.Skip(2).Any(value => value != 0)) ? "1" : "0");
+        }
 
         internal void SetHeader(OBDHeader header)
         {

@@ -1,3 +1,4 @@
+using WelmeBex.OBD2.DataItems;
 using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2.Parameters.Responses
@@ -68,6 +69,23 @@ namespace WelmeBex.OBD2.Parameters.Responses
         /// Sets/gets the response's unit system
         /// </summary>
         public UnitSystem UnitSystem { get => this.unitSystem; set => this.unitSystem = value; }
+
+        /// <summary>
+        /// The English value when it was given with the metric one, not worked out from it.
+        /// </summary>
+        private readonly double? valueEnglish;
+
+        /// <summary>
+        /// The value with its text in the given number format; null when the format is not one.
+        /// </summary>
+        public PIDLoggableItem CreatePIDLoggableItem(string formatString) {
+            try {
+                return new PIDLoggableItem(PID, Value, Value.ToString(formatString, System.Globalization.CultureInfo.CurrentCulture));
+            }
+            catch (FormatException) {
+                return null;
+            }
+        }
 
         #endregion
         #endregion
