@@ -142,6 +142,7 @@ public class InAppPurchasingTests : IDisposable
         public bool IsUserInterfaceBusy => false;
         public Task DisplayErrorAsync(string message, string? reason) => throw new NotSupportedException();
         public Task<bool> PromptYesNoAsync(string caption, string? prompt = null) => throw new NotSupportedException();
+        public Task DisplayInformationAsync(string message) => throw new NotSupportedException();
         public Task<WelmeBex.Mvvm.Dialogs.DialogResult?> DisplayDiagnosticReportAsync(WelmeBex.Utilities.OBD2.IDiagnosticReportView view) => throw new NotSupportedException();
         public Task<T?> PromptEnumerableValuePickerAsync<T>(string prompt, IEnumerable<T> options) where T : class => throw new NotSupportedException();
         public Task ShareAsHtmlAsync(string subject, string title, string image, byte[] content, object? criteria, bool waitCursor) => throw new NotSupportedException();

@@ -1,4 +1,6 @@
 using System.Reflection;
+using Microsoft.Maui.Accessibility;
+using Microsoft.Maui.ApplicationModel.Communication;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
@@ -8,6 +10,7 @@ using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.TroubleCodes;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Core;
 using WelmeBex.Utilities.OBD2;
@@ -45,6 +48,42 @@ public class ViewModelsDiagnosticsTests
         Assert.Equal("VIN", viewModel.Items[0][0].Name);
     }
 
+    /// <summary>
+    /// The trouble codes screen as the app builds it over the scan tool, with the app's enhanced
+    /// diagnostics unless others are given.
+    /// </summary>
+    internal static TroubleCodesViewModel TroubleCodes(ScanTool scanTool, IDialogService dialogs, INavigationService navigation, IEmail? email = null,
+        IScanToolHelperService? connection = null, IEnhancedDiagnosticService? enhancedDiagnostics = null)
+    {
+        ServicesTests.PlatformPreferences.Install();
+        return new(scanTool, dialogs, Answers.Of<IErrorService>(), new InlineMainThread(), navigation, Answers.Of<WelmeBex.Utilities.Services.IAnalyticsService>(),
+            Answers.Of<IVehicleManagementService>(), enhancedDiagnostics ?? new EnhancedDiagnosticService(scanTool, Answers.Of<WelmeBex.InAppPurchasing.IInAppPurchaseService>(),
+            new InAppPurchasingTests.AppFolders(Path.GetTempPath()), Answers.Of<IErrorService>(), dialogs), new InAppPurchasingTests.AppInformation(), new Preferences(),
+            Answers.Of<WelmeBex.Utilities.Services.IDirectoryService>(), connection ?? Answers.Of<IScanToolHelperService>(), email ?? Answers.Of<IEmail>());
+    }
+
+    private static async Task<TroubleCodesViewModel> TroubleCodesReadAsync(IDialogService dialogs, INavigationService navigation, IEmail? email = null)
+    {
+        var viewModel = TroubleCodes(await ConnectAsync(), dialogs, navigation, email);
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.RefreshCommand.ExecuteAsync(null);
+        return viewModel;
+    }
+
+    /// <summary>
+    /// The text of a PDF shared through the dialog service.
+    /// </summary>
+    private static string SharedPdfText(IDialogService dialogs)
+    {
+        var share = Answers.For(dialogs).Calls.Last(call => call.Name == nameof(IDialogService.DisplayFileShareDialog));
+        using var pdf = UglyToad.PdfPig.PdfDocument.Open((string)share.Args[1]!);
+        return string.Join("\n", pdf.GetPages().Select(page => page.Text));
+    }
+
+    /// <summary>
+    /// Clearing asks which enhanced modules to clear too (the emulated vehicle's diagnostics
+    /// loaded none), clears, and tells so.
+    /// </summary>
     [Fact]
     public async Task TroubleCodesAreReadOpenInDetailAndCleared()
     {
@@ -53,7 +92,7 @@ public class ViewModelsDiagnosticsTests
         var navigation = Answers.Of<INavigationService>();
         var troubleCodeNavigation = Answers.Of<ITroubleCodeNavigation>();
         Answers.For(navigation).Results["get_" + nameof(INavigationService.TroubleCode)] = troubleCodeNavigation;
-        var viewModel = new TroubleCodesViewModel(scanTool, dialogs, Answers.Of<IErrorService>(), new InlineMainThread(), navigation, Answers.Of<WelmeBex.Utilities.Services.IAnalyticsService>());
+        var viewModel = TroubleCodes(scanTool, dialogs, navigation);
         await viewModel.OnPageAppearingAsync();
 
         await viewModel.RefreshCommand.ExecuteAsync(null);
@@ -64,11 +103,77 @@ public class ViewModelsDiagnosticsTests
         var details = (TroubleCodeModel)Answers.For(troubleCodeNavigation).Calls.Single().Args[0]!;
         Assert.Equal((rows[0].Name, rows[0].Details), (details.Code, details.Description));
 
-        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
         await viewModel.ClearCodesCommand.ExecuteAsync(null);
+        Assert.Equal([nameof(IDialogService.DisplayMultipleOptionSelector), nameof(IDialogService.DisplayOKAlert)], Answers.For(dialogs).Calls.Select(call => call.Name));
+        Assert.Empty((System.Collections.IEnumerable)Answers.For(dialogs).Calls[0].Args[1]!);
+        Assert.Equal("Trouble codes cleared.", Answers.For(dialogs).Calls[1].Args[1]);
         Assert.Equal("--", viewModel.Items.Single().Single().Name);
         await viewModel.RefreshCommand.ExecuteAsync(null);
         Assert.Equal("--", viewModel.Items.Single().Single().Name);
+    }
+
+    /// <summary>
+    /// Clear Codes with no connection connects first, as the Connect button does; when no connection
+    /// is made the screen closes and nothing is cleared.
+    /// </summary>
+    [Fact]
+    public async Task ClearingWithNoConnectionConnectsFirstOrClosesTheScreen()
+    {
+        var dialogs = Answers.Of<IDialogService>();
+        var navigation = Answers.Of<INavigationService>();
+        var connection = Answers.Of<IScanToolHelperService>();
+        var viewModel = TroubleCodes(new ScanTool(), dialogs, navigation, connection: connection);
+
+        await viewModel.ClearCodesCommand.ExecuteAsync(null);
+
+        Assert.Equal(nameof(IScanToolHelperService.ConnectAsync), Answers.For(connection).Calls.Single().Name);
+        Assert.Equal(nameof(INavigationService.PopAsync), Answers.For(navigation).Calls.Single().Name);
+        Assert.Empty(Answers.For(dialogs).Calls);
+    }
+
+    [Fact]
+    public async Task TroubleCodesAreSharedByEMail()
+    {
+        var email = Answers.Of<IEmail>();
+        var viewModel = await TroubleCodesReadAsync(Answers.Of<IDialogService>(), Answers.Of<INavigationService>(), email);
+
+        await viewModel.ShareCommand.ExecuteAsync(null);
+
+        var message = (EmailMessage)Answers.For(email).Calls.Single().Args[0]!;
+        string[] codes = [.. viewModel.Items.SelectMany(group => group).Select(row => row.Name)];
+        Assert.Equal($"Dear WelmeBex,\nPlease review the following DTCs:\n{string.Join("\n", codes)}", message.Body.ReplaceLineEndings("\n"));
+    }
+
+    /// <summary>
+    /// The menu prints the codes (a PDF to the share sheet) or shows the help; the print window shows
+    /// the codes last read and prints them.
+    /// </summary>
+    [Fact]
+    public async Task TroubleCodesMenuAndPrintWindowPrintTheCodes()
+    {
+        typeof(SemanticScreenReader).GetMethod("SetDefault", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [Answers.Of<ISemanticScreenReader>()]);
+        var dialogs = Answers.Of<IDialogService>();
+        var navigation = Answers.Of<INavigationService>();
+        var troubleCodeNavigation = Answers.Of<ITroubleCodeNavigation>();
+        var help = Answers.Of<IHelpNavigation>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.TroubleCode)] = troubleCodeNavigation;
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Help)] = help;
+        var viewModel = await TroubleCodesReadAsync(dialogs, navigation);
+        string code = viewModel.Items[0][0].Name;
+
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayActionSheetAsync)] = "Print";
+        await viewModel.ShowMenuCommand.ExecuteAsync(null);
+        Assert.Contains(code, SharedPdfText(dialogs));
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayActionSheetAsync)] = "Print for Help";
+        await viewModel.ShowMenuCommand.ExecuteAsync(null);
+        Assert.Equal(nameof(IHelpNavigation.OpenHelpPageAsync), Answers.For(help).Calls.Single().Name);
+        Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayFileShareDialog));
+
+        await viewModel.OpenFullScreenForPrintingCommand.ExecuteAsync(null);
+        var window = Answers.For(troubleCodeNavigation).Calls.Single();
+        Assert.Equal(code, ((TroubleCodeGroup)window.Args[0]!).Codes[0].Code);
+        Assert.Equal(2, Answers.For(dialogs).Calls.Count(call => call.Name == nameof(IDialogService.DisplayFileShareDialog)));
+        Assert.Contains(code, SharedPdfText(dialogs));
     }
 
     /// <summary>
@@ -152,7 +257,9 @@ public class ViewModelsDiagnosticsTests
     public async Task FreezeFrameShowsTheValuesStoredWithTheCodeThatStoredIt()
     {
         var scanTool = await ConnectAsync();
-        var viewModel = new FreezeFrameViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread());
+        ServicesTests.PlatformPreferences.Install();
+        var viewModel = new FreezeFrameViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(),
+            new InAppPurchasingTests.AppInformation(), Answers.Of<IVehicleManagementService>(), new Preferences());
 
         await viewModel.OnPageAppearingAsync();
         await viewModel.RefreshCommand.ExecutionTask!;
@@ -162,6 +269,48 @@ public class ViewModelsDiagnosticsTests
         Assert.StartsWith(code, frame.Name);
         Assert.Contains(frame, row => row.Name == PID.SAE.EngineCoolantTemp.ShortDescription && row.Details.EndsWith("°C"));
         Assert.Contains(frame, row => row.Name == PID.SAE.FreezeFrameDTC.ShortDescription && row.Details == code);
+    }
+
+    [Fact]
+    public async Task FreezeFrameIsSharedAsAPdf()
+    {
+        var scanTool = await ConnectAsync();
+        ServicesTests.PlatformPreferences.Install();
+        var dialogs = Answers.Of<IDialogService>();
+        var viewModel = new FreezeFrameViewModel(scanTool, dialogs, Answers.Of<IErrorService>(), new InlineMainThread(),
+            new InAppPurchasingTests.AppInformation(), Answers.Of<IVehicleManagementService>(), new Preferences());
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.RefreshCommand.ExecutionTask!;
+
+        await viewModel.ShareCommand.ExecuteAsync(null);
+
+        string text = SharedPdfText(dialogs);
+        Assert.StartsWith("Freeze Frame", text);
+        Assert.Contains(viewModel.Items[0].Name, text);
+        // The standard font has no degree sign.
+        Assert.Contains($"{PID.SAE.EngineCoolantTemp.ShortDescription}  {viewModel.Items[0].Single(row => row.Name == PID.SAE.EngineCoolantTemp.ShortDescription).Details.Replace("°", "deg")}", text);
+    }
+
+    /// <summary>
+    /// The stored report's freeze frames are cleared only once the user agrees to the warning.
+    /// </summary>
+    [Fact]
+    public async Task StoredFreezeFramesAreClearedAfterTheWarning()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var information = Answers.Of<WelmeBex.Utilities.Services.IAppInformationService>();
+        var viewModel = new FreezeFrameViewModel(new ScanTool(), Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(),
+            information, Answers.Of<IVehicleManagementService>(), new Preferences { StoredDiagnosticReport = new WelmeBex.Utilities.OBD2.DiagnosticReport() });
+
+        await viewModel.ClearFreezeFramesCommand.ExecuteAsync(null);
+        Answers.For(information).Results[nameof(WelmeBex.Utilities.Services.IAppInformationService.PromptYesNoAsync)] = true;
+        await viewModel.ClearFreezeFramesCommand.ExecuteAsync(null);
+
+        var calls = Answers.For(information).Calls;
+        Assert.Equal(["Clear Freeze Frames", "Warning: you are responsible for the data you clear."], calls[0].Args.Where((_, i) => i is 0 or 2));
+        Assert.Equal([nameof(WelmeBex.Utilities.Services.IAppInformationService.PromptYesNoAsync), nameof(WelmeBex.Utilities.Services.IAppInformationService.PromptYesNoAsync),
+            nameof(WelmeBex.Utilities.Services.IAppInformationService.DisplayInformationAsync)], calls.Select(call => call.Name));
+        Assert.Equal("The freeze frame data was cleared.", calls[2].Args[0]);
     }
 
     /// <summary>

@@ -32,6 +32,17 @@ namespace WelmeBex.Mvvm.ViewModels
         /// </summary>
         protected virtual Task OnItemSelectedAsync(NameDetailsImageRow row) => Task.CompletedTask;
 
+        /// <summary>
+        /// The groups and rows shown, under the title, as a PDF offered to the platform's share
+        /// sheet, which sends it by e-mail or text or to a printer.
+        /// </summary>
+        protected async Task shareToolDataAsPdfAsync(string title)
+        {
+            string file = Path.Combine(Path.GetTempPath(), string.Join("_", title.Split(Path.GetInvalidFileNameChars())) + ".pdf");
+            await File.WriteAllBytesAsync(file, PdfText.FromLines(Items.SelectMany(group => group.Select(row => $"{row.Name}  {row.Details}").Prepend(group.Name)).Prepend(title)));
+            await dialogService.DisplayFileShareDialog(title, file);
+        }
+
         protected override void AfterOnPageAppearing(bool didRefresh)
         {
             // Skips the reload when items are already shown and the base did not just refresh, so

@@ -23,6 +23,28 @@ public static partial class AppResources
 
     public static string InfoNoFreezeFrames => "No freeze frames were stored.";
 
+    public static string TroubleCodes => "Trouble Codes";
+
+    public static string TroubleCodesCleared => "Trouble codes cleared.";
+
+    public static string Dashes => "--";
+
+    public static string ConnectTroubleCodeReader => "Connect the scan tool to read the trouble codes.";
+
+    public static string Opening => "Opening";
+
+    public static string ChooseModulesToClear => "Also clear the codes of these modules";
+
+    public static string ClearingTroubleCodesOfModuleFormat => "Clearing the trouble codes of {0}...";
+
+    public static string CaptionClearFreezeFrames => "Clear Freeze Frames";
+
+    public static string PromptClearFreezeFrames => "The freeze frames of the stored diagnostic report will be cleared.";
+
+    public static string MessageWarningResponsibility => "Warning: you are responsible for the data you clear.";
+
+    public static string InfoFreezeFrameDataCleared => "The freeze frame data was cleared.";
+
     public static string EngineRunningTitle => "Engine Running";
 
     public static string EngineRunningReadTestResultsMessage => "The engine is running, so the monitors may still be completing their tests. Read the test results anyway?";

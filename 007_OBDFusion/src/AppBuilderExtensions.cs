@@ -63,6 +63,7 @@ internal static class AppBuilderExtensions
         // Using the static default keeps injected callers and direct VersionTracking calls on the
         // same instance.
         builder.Services.AddSingleton(_ => VersionTracking.Default);
+        builder.Services.AddSingleton(_ => Email.Default);
         builder.Services.AddSingleton<IMessageLogService, MessageLogService>();
         // A factory method builds the instance; it runs on first resolution, not at registration.
         builder.Services.AddSingleton<VehicleManagementBase, VehicleManagementService>();

@@ -1,5 +1,5 @@
 // Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
-// device information, the main thread, the file picker, the browser), which throw on plain net10.0. MAUI's own setters for them
+// device information, the main thread, the file picker, the browser, the screen reader), which throw on plain net10.0. MAUI's own setters for them
 // are internal, so they are called by reflection.
 using System.Reflection;
 using System.Text.Json;
@@ -22,6 +22,7 @@ public static class PlatformServices
         Set(typeof(Email), "SetDefault", new HostEmail());
         Set(typeof(FilePicker), "SetDefault", new HostFilePicker());
         Set(typeof(Browser), "SetDefault", new HostBrowser());
+        Set(typeof(Microsoft.Maui.Accessibility.SemanticScreenReader), "SetDefault", new HostScreenReader());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -80,6 +81,14 @@ public static class PlatformServices
             Console.WriteLine($"== Browser: {uri}");
             return Task.FromResult(true);
         }
+    }
+
+    /// <summary>
+    /// The screen reader: what it announces is printed.
+    /// </summary>
+    private sealed class HostScreenReader : Microsoft.Maui.Accessibility.ISemanticScreenReader
+    {
+        public void Announce(string text) => Console.WriteLine($"== Screen reader: {text}");
     }
 
     private sealed class HostFileSystem(string dataDirectory) : IFileSystem

@@ -26,6 +26,9 @@ public sealed class AppInformationService(IDialogService dialogService, IDirecto
     public override Task<bool> PromptYesNoAsync(string caption, string? prompt = null) =>
         dialogService.DisplayYesNoAlert(caption, prompt ?? string.Empty);
 
+    public override Task DisplayInformationAsync(string message) =>
+        dialogService.DisplayOKAlert(Strings.GeneralInformationText, message);
+
     /// <summary>
     /// Offers opening the report read, or loading a stored one instead; an error is handed back.
     /// </summary>

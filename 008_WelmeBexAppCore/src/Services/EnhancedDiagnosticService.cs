@@ -1,6 +1,9 @@
 using WelmeBex.InAppPurchasing;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Enhanced;
+using WelmeBex.OBD2.TroubleCodes;
+using WelmeBex.Resources;
+using WelmeBex.Resources.General;
 using WelmeBex.Utilities.OBD2;
 using WelmeBex.Utilities.Services;
 
@@ -67,4 +70,24 @@ public class EnhancedDiagnosticService : IEnhancedDiagnosticService, IEnhancedMo
     /// leave out.
     /// </summary>
     public EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions() => di.Diagnostic;
+
+    public async Task<bool> ClearAllTroubleCodes(ClearCodeOptions clearCodeOptions, Action<string> updateStatus)
+    {
+        EnhancedDiagnostic diagnostic = di.Diagnostic;
+        var modules = diagnostic?.Modules.Where(module => clearCodeOptions.EnhancedModulesToInclude?.Contains(module.Address) == true
+            && (!clearCodeOptions.HighSpeedCanRespondersOnly || clearCodeOptions.CanRespondingEcuAddresses.Contains(module.Address))).ToList() ?? [];
+        clearCodeOptions.IncludeGenericOBD2 = true;
+        updateStatus(Strings.ClearingTroubleCodesCaption);
+        bool cleared = (await Task.Run(() => scanTool.TroubleCodes.ClearTroubleCodes(clearCodeOptions))).Count == 0;
+        if (!cleared)
+            updateStatus(Strings.ClearTroubleCodesEngineRunningWarning);
+        foreach (EnhancedModule module in modules)
+        {
+            updateStatus(string.Format(AppResources.ClearingTroubleCodesOfModuleFormat, module.Name));
+            EnhancedNetwork network = diagnostic.Networks.First(network => network.Modules.Contains(module));
+            cleared &= await Task.Run(() => network.ClearTroubleCodes(scanTool, module));
+        }
+
+        return cleared;
+    }
 }

@@ -41,5 +41,11 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         /// <returns>The enhanced diagnostic instance.</returns>
         EnhancedDiagnostic GetEnhancedDiagnosticWithConnectionRestrictions();
+
+        /// <summary>
+        /// Clears the generic OBD-II codes, and the codes of the enhanced modules that the options
+        /// include, telling each step; true when every one was cleared.
+        /// </summary>
+        Task<bool> ClearAllTroubleCodes(WelmeBex.OBD2.TroubleCodes.ClearCodeOptions clearCodeOptions, Action<string> updateStatus);
     }
 }

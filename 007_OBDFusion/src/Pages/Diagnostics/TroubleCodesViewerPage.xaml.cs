@@ -1,4 +1,3 @@
-using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Diagnostics;
 using WelmeBex.OBD2.TroubleCodes;
 
@@ -14,8 +13,7 @@ public partial class TroubleCodesViewerPage : ContentPage
         InitializeComponent();
         BindingContext = new TroubleCodesViewerViewModel
         {
-            Items = [.. troubleCodeGroup.Codes.GroupBy(code => code.Status)
-                .Select(status => new NameDetailsImageGroup(status.Key.ToString(), status.Select(code => new TroubleCodeRow { Name = code.Code, Details = code.Description, Code = code })))]
+            Items = TroubleCodeRows.ByStatus(troubleCodeGroup.AsTroubleRows, Title)
         };
     }
 }

@@ -1,10 +1,6 @@
 using System.Net;
 using System.Text.Json.Serialization;
 using System.Text.RegularExpressions;
-using UglyToad.PdfPig.Content;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Writer;
 using WelmeBex.OBD2.Units;
 using WelmeBex.OBD2;
 using WelmeBex.Utilities.Core;
@@ -161,23 +157,8 @@ public class DiagnosticReport
     /// </summary>
     public byte[] ToPdf()
     {
-        var builder = new PdfDocumentBuilder();
-        PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
         string text = WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(FormattedHtmlContent,
             "<(style|script)[^>]*>.*?</\\1>", string.Empty, RegexOptions.Singleline), "<[^>]+>", " "));
-        PdfPageBuilder? page = null;
-        double y = 0;
-        foreach (string line in text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0))
-        {
-            if (page == null || y < 40)
-            {
-                page = builder.AddPage(PageSize.A4);
-                y = page.PageSize.Height - 50;
-            }
-            page.AddText(line, 10, new PdfPoint(40, y), font);
-            y -= 14;
-        }
-        builder.AddPage(PageSize.A4);
-        return builder.Build();
+        return PdfText.FromLines(text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0));
     }
 }

@@ -26,6 +26,8 @@ public abstract class MauiAppInformationService : IAppInformationService
 
     public abstract Task<bool> PromptYesNoAsync(string caption, string? prompt = null);
 
+    public abstract Task DisplayInformationAsync(string message);
+
     public abstract Task<DialogResult?> DisplayDiagnosticReportAsync(IDiagnosticReportView view);
 
     public abstract Task<T?> PromptEnumerableValuePickerAsync<T>(string prompt, IEnumerable<T> options) where T : class;

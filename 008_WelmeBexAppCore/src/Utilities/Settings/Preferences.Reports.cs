@@ -100,6 +100,15 @@ public partial class Preferences
     }
 
     /// <summary>
+    /// Whether the trouble codes may be cleared through the adapter; on by default.
+    /// </summary>
+    public bool AdapterSupportsClearCodes
+    {
+        get => Get(nameof(AdapterSupportsClearCodes), true);
+        set => Set(nameof(AdapterSupportsClearCodes), value);
+    }
+
+    /// <summary>
     /// The freeze frames and Mode 6 results last read.
     /// </summary>
     public List<FreezeFrame> FreezeFrames { get; private set; } = [];

@@ -82,6 +82,15 @@ namespace WelmeBex.OBD2.Enhanced
 			return pid.Convert(reply, DateTime.Now, UnitSystem.Metric);
 		}
 
+		/// <summary>
+		/// Clears the codes of one of the network's modules; true when the module confirms it.
+		/// </summary>
+		public bool ClearTroubleCodes(ScanTool scanTool, EnhancedModule module)
+		{
+			this.Open(scanTool);
+			return this.diagnosticProvider.Request(scanTool, this.Channel, module, this.diagnosticProvider.GetClearCodesMessage(this.Channel, module).Payload) != null;
+		}
+
 		public bool RequiresNonDefaultDiagnosticSession { get; }
 
 		internal int NetworkIndex

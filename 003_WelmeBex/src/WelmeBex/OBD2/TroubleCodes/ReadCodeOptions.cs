@@ -11,6 +11,16 @@ public class ClearCodeOptions
     public bool IncludeGenericOBD2 { get; set; }
 
     public HashSet<EcuId> EnhancedModulesToInclude {get; set;}
+
+    /// <summary>
+    /// The enhanced modules that answered on CAN.
+    /// </summary>
+    public EcuId[] CanRespondingEcuAddresses { get; set; } = [];
+
+    /// <summary>
+    /// Of the enhanced modules to include, only those that answered on CAN.
+    /// </summary>
+    public bool HighSpeedCanRespondersOnly { get; set; }
 }
 
 /// <summary>

@@ -34,6 +34,23 @@ public interface IAppInformationService
     Task<bool> PromptYesNoAsync(string caption, string? prompt = null);
 
     /// <summary>
+    /// Asks a yes or no question under a title, the caption above the prompt; true for yes. A
+    /// prompt put aside answers no, the default here.
+    /// </summary>
+    Task<bool> PromptYesNoAsync(string caption, string? prompt, string title, bool defaultResult) =>
+        PromptYesNoAsync(title, $"{caption}\n{prompt}");
+
+    /// <summary>
+    /// Tells the user something, until it is read.
+    /// </summary>
+    Task DisplayInformationAsync(string message);
+
+    /// <summary>
+    /// The toolbox image, shown where a list has nothing else to show.
+    /// </summary>
+    string ToolboxImageUri => "Toolbox32.png";
+
+    /// <summary>
     /// Shows the diagnostic report that the view holds; null when it is closed without a choice.
     /// </summary>
     Task<DialogResult?> DisplayDiagnosticReportAsync(IDiagnosticReportView view);
