@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using WelmeBex.OBD2;
@@ -186,6 +187,22 @@ public class ConnectionTests
     /// <summary>
     /// stubs/Elm327 run as its own process on a free port of 127.0.0.1.
     /// </summary>
+    /// <summary>
+    /// The status tells the application protocol from the protocol the vehicle answered on, and
+    /// asks the vehicle whether its engine runs and whether it moves.
+    /// </summary>
+    [Fact]
+    public async Task StatusTellsTheProtocolAndWhetherTheEngineRunsAndTheVehicleMoves()
+    {
+        using var adapter = Elm327StandIn.Start("--bus", "kwp", "--rpm", "0", "--speed", "50");
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.Wifi, new WifiSettings { Host = "127.0.0.1", Port = adapter.Port });
+
+        Assert.Equal(ApplicationProtocol.ISO14230KWP, scanTool.Status.ApplicationProtocol);
+        Assert.False(scanTool.Status.IsEngineRunning);
+        Assert.Equal(TriStateBoolean.True, typeof(ScanToolStatus).GetProperty("IsVehicleInMotion", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(scanTool.Status));
+    }
+
     internal sealed class Elm327StandIn : IDisposable
     {
         private readonly Process process;

@@ -33,6 +33,7 @@ public class EnhancedDiagnosticsTests : IDisposable
 
     private readonly string folder = Directory.CreateTempSubdirectory("enhanced").FullName;
     private readonly FeatureDownloadServer.FeatureDownloadServer server;
+    private EnhancedDiagnosticService enhancedDiagnosticService;
 
     public EnhancedDiagnosticsTests()
     {
@@ -183,7 +184,8 @@ public class EnhancedDiagnosticsTests : IDisposable
 
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var manager = new EnhancedDiagnosticManager(scanTool, purchases, folders);
+        enhancedDiagnosticService = new EnhancedDiagnosticService(scanTool, purchases, folders, Answers.Of<IErrorService>(), Answers.Of<IDialogService>());
+        var manager = (EnhancedDiagnosticManager)enhancedDiagnosticService.Manager;
         manager.LoadLicensedDiagnosticProviders(null);
         return (scanTool, manager);
     }
@@ -229,6 +231,33 @@ public class EnhancedDiagnosticsTests : IDisposable
         Assert.Equal(2, scan.NumberOfModulesScanned);
         Assert.Equal("Engine control module", Assert.Single(scan.AffectedModules).Name);
         Assert.True(scan.ScanPerformed);
+    }
+
+    /// <summary>
+    /// Clear Codes offers the enhanced modules that answer a tester present; the one picked is sent
+    /// the clear with the generic codes, which the emulated engine module refuses.
+    /// </summary>
+    [Fact]
+    public async Task ClearingTroubleCodesOffersTheModulesThatAnswerAndClearsThosePicked()
+    {
+        StoreAccount.PayableProductIds.Add(Product);
+        var (scanTool, manager) = await ConnectAsync();
+        manager.LoadDiagnostic(2015, "Mitsubishi", "Outlander", null, null);
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayMultipleOptionSelector)] = (Func<object?[], object?>)(args =>
+        {
+            var options = ((IEnumerable<WelmeBex.Mvvm.Core.Primitives.MultipleOptionItem>)args[1]!).ToArray();
+            options[0].IsSelected = true;
+            return options;
+        });
+        var viewModel = ViewModelsDiagnosticsTests.TroubleCodes(scanTool, dialogs, Answers.Of<INavigationService>(), enhancedDiagnostics: enhancedDiagnosticService);
+
+        await viewModel.ClearCodesCommand.ExecuteAsync(null);
+
+        var offered = (IEnumerable<WelmeBex.Mvvm.Core.Primitives.MultipleOptionItem>)Answers.For(dialogs).Calls.Single().Args[1]!;
+        Assert.Equal(["Engine control module"], offered.Select(option => option.Name));
+        Assert.Equal("Clearing the trouble codes of Engine control module...", viewModel.ProgressText);
+        Assert.Empty(scanTool.TroubleCodes.ReadTroubleCodes(new WelmeBex.OBD2.TroubleCodes.ReadCodeOptions { IncludeGenericOBD2 = true }).Codes);
     }
 
     [Fact]

@@ -189,6 +189,12 @@ public class PIDsTests
         Assert.Equal(36, value.ValueMetric, 6);
         Assert.Equal(1800 / (50 / 1.609344), value.ValueEnglish, 6);
         Assert.Equal(Time.AddSeconds(1), value.Time);
+        // A description of the value is what its XML holds.
+        value.SetValueDescription("36 rpm/(km/h)");
+        var xml = new System.Text.StringBuilder();
+        using (var writer = System.Xml.XmlWriter.Create(xml, new() { OmitXmlDeclaration = true }))
+            value.ToXml(writer, System.Globalization.CultureInfo.InvariantCulture);
+        Assert.Equal("<CustomParameter Name=\"Revs per speed\" Value=\"36 rpm/(km/h)\" />", xml.ToString());
 
         // A copy is written out and read back, the PIDs it works on found again by their ids.
         CombinationUserPID copy = pid.Clone();
