@@ -14,22 +14,10 @@ using AppResources = WelmeBex.Resources.AppResources;
 
 namespace WelmeBex.Mvvm.ViewModels.Diagnostics
 {
-    public partial class FreezeFrameViewModel : NameDetailsImageGroupScanToolViewModel
+    public partial class FreezeFrameViewModel(ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService,
+        IAppInformationService appInformationService, IVehicleManagementService vehicleManagementService, Preferences preferences)
+        : NameDetailsImageGroupScanToolViewModel(scanTool, dialogService, errorService, mainThreadService)
     {
-        private readonly IAppInformationService appInformationService;
-        private readonly IVehicleManagementService vehicleManagementService;
-        private readonly Preferences preferences;
-
-        public FreezeFrameViewModel(ScanTool scanTool, IDialogService dialogService, IErrorService errorService, IMainThreadService mainThreadService,
-            IAppInformationService appInformationService, IVehicleManagementService vehicleManagementService, Preferences preferences)
-            : base(scanTool, dialogService, errorService, mainThreadService)
-        {
-            this.appInformationService = appInformationService;
-            this.vehicleManagementService = vehicleManagementService;
-            this.preferences = preferences;
-            // The freeze frames are read through this scan tool.
-            preferences.ScanTool = scanTool;
-        }
 
         #region Properties
 
@@ -55,6 +43,8 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
         /// </summary>
         protected override async Task RefreshCore()
         {
+            // The freeze frames are read through this scan tool.
+            Preferences.ScanTool = this.scanTool;
             await performReadFreezeFrameAsync();
             Items = Preferences.FreezeFrames.Select(frame => new NameDetailsImageGroup(
                 $"{frame.TroubleCode?.Code} {frame.TroubleCode?.Description}",
@@ -117,7 +107,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
         async Task<FreezeFrames> readFreezeFrameDataAsync()
         {
             // The scan tool reads the frames that the vehicle stored.
-            return await Task.Run(scanTool.FreezeFrame.ReadFreezeFrames);
+            return await Task.Run(this.scanTool.FreezeFrame.ReadFreezeFrames);
         }
 
         async Task<bool> confirmFreezeFrameReset()

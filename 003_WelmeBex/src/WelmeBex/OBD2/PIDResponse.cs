@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using WelmeBex.OBD2.TroubleCodes;
 using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.OBD2.Parameters.Responses {
@@ -122,6 +121,7 @@ namespace WelmeBex.OBD2.Parameters.Responses {
         }
     }
 
+#if false // A repeat of Parameters/Responses/TroubleCodePIDResponse.cs, which the program builds.
     public class TroubleCodePIDResponse : GenericPIDResponse {
         private TroubleCode troubleCode;
         /// <summary>
@@ -133,4 +133,5 @@ namespace WelmeBex.OBD2.Parameters.Responses {
         }
         public TroubleCode TroubleCode { get {return troubleCode;}}
     }
+#endif
 }

@@ -7,9 +7,15 @@ namespace WelmeBex.OBD2.Parameters.Responses
     /// </summary>
     public class TroubleCodePIDResponse : GenericPIDResponse
     {
+        internal TroubleCodePIDResponse(PID pid, DateTime timeStamp, TroubleCode troubleCode)
+            : base(pid, timeStamp, 0)
+        {
+            this.troubleCode = troubleCode;
+        }
+
         public TroubleCode TroubleCode
         {
-            get;
+            get => troubleCode;
         }
 
         private readonly TroubleCode troubleCode;
