@@ -1,5 +1,5 @@
 // Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
-// device information, the main thread, the file picker, the browser, the display), which throw on plain net10.0. MAUI's own setters for them
+// device information, the main thread, the file picker, the browser, the display, the screen reader), which throw on plain net10.0. MAUI's own setters for them
 // are internal, so they are called by reflection.
 using System.Reflection;
 using System.Text.Json;
@@ -23,6 +23,7 @@ public static class PlatformServices
         Set(typeof(FilePicker), "SetDefault", new HostFilePicker());
         Set(typeof(Browser), "SetDefault", new HostBrowser());
         Set(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
+        Set(typeof(Microsoft.Maui.Accessibility.SemanticScreenReader), "SetDefault", new HostScreenReader());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -104,6 +105,14 @@ public static class PlatformServices
         public DisplayInfo MainDisplayInfo { get; } = new(1920, 1080, 1, DisplayOrientation.Landscape, DisplayRotation.Rotation0);
 
         public event EventHandler<DisplayInfoChangedEventArgs>? MainDisplayInfoChanged { add { } remove { } }
+    }
+
+    /// <summary>
+    /// The screen reader: what it announces is printed.
+    /// </summary>
+    private sealed class HostScreenReader : Microsoft.Maui.Accessibility.ISemanticScreenReader
+    {
+        public void Announce(string text) => Console.WriteLine($"== Screen reader: {text}");
     }
 
     private sealed class HostFileSystem(string dataDirectory) : IFileSystem

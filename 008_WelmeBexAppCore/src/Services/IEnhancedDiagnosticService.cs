@@ -46,5 +46,11 @@ namespace WelmeBex.AppCore.Services
         /// Raised as the downloads of enhanced diagnostic content start and end.
         /// </summary>
         event EventHandler EnhancedDiagnosticDownloadStateChanged;
+
+        /// <summary>
+        /// Clears the generic OBD-II codes, and the codes of the enhanced modules that the options
+        /// include, telling each step; true when every one was cleared.
+        /// </summary>
+        Task<bool> ClearAllTroubleCodes(WelmeBex.OBD2.TroubleCodes.ClearCodeOptions clearCodeOptions, Action<string> updateStatus);
     }
 }
