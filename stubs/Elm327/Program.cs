@@ -115,11 +115,11 @@ class Vehicle
                     var frameValue = FreezeFrame(request[1]);
                     return frameValue == null ? null : new byte[] { 0x42, request[1], 0x00 }.Concat(frameValue).ToArray();
                 case 0x03:
-                    return Codes(0x43, StoredCodes);
+                    return Codes(0x43, StoredCodes, Protocol == 6);
                 case 0x07:
-                    return Codes(0x47, PendingCodes);
+                    return Codes(0x47, PendingCodes, Protocol == 6);
                 case 0x0A:
-                    return Codes(0x4A, new List<string>());
+                    return Codes(0x4A, new List<string>(), Protocol == 6);
                 case 0x04:
                     // Codes are cleared only with the engine off: conditions not correct otherwise.
                     if (EngineRunning)
@@ -183,7 +183,7 @@ class Vehicle
     private byte[] FreezeFrame(byte pid)
     {
         if (pid == 0x02)
-            return FreezeFrameCode == null ? new byte[2] : Codes(0x42, new List<string> { FreezeFrameCode })[2..];
+            return FreezeFrameCode == null ? new byte[2] : Codes(0x42, new List<string> { FreezeFrameCode }, true)[2..];
         if (pid == 0x00)
             return FreezeFrameCode == null ? new byte[] { 0x40, 0x00, 0x00, 0x00 } : new byte[] { 0x48, 0x18, 0x00, 0x00 };
         return FreezeFrameCode != null && pid is 0x05 or 0x0C or 0x0D ? Mode01(pid) : null;
@@ -222,17 +222,22 @@ class Vehicle
 
     /// <summary>
     /// A code such as P0301 is two bytes: the letter (P, C, B, U) in the top two bits, then the
-    /// four digits; on CAN the reply carries the count first.
+    /// four digits. On CAN the reply carries the count first; on the K-line it is padded with 0000
+    /// to three codes a message (SAE J1979).
     /// </summary>
-    private static byte[] Codes(byte responseMode, List<string> codes)
+    private static byte[] Codes(byte responseMode, List<string> codes, bool can)
     {
-        var reply = new List<byte> { responseMode, (byte)codes.Count };
+        var reply = new List<byte> { responseMode };
+        if (can)
+            reply.Add((byte)codes.Count);
         foreach (var code in codes)
         {
             var value = ("PCBU".IndexOf(char.ToUpperInvariant(code[0])) << 14) | int.Parse(code[1..], NumberStyles.HexNumber);
             reply.Add((byte)(value >> 8));
             reply.Add((byte)value);
         }
+        while (!can && (reply.Count == 1 || reply.Count % 6 != 1))
+            reply.AddRange(new byte[2]);
         return reply.ToArray();
     }
 }
@@ -342,6 +347,9 @@ class Adapter
     /// </summary>
     string KLine(int protocol, byte[] message)
     {
+        // Trouble codes go out three a message, each message led by the mode.
+        if (message.Length > 7 && message[0] is 0x43 or 0x47 or 0x4A)
+            return string.Join(End, message.Skip(1).Chunk(6).Select(codes => KLine(protocol, [message[0], .. codes])));
         var header = protocol == 3 ? new byte[] { 0x48, 0x6B, 0x10 } : new byte[] { (byte)(0x80 | message.Length), 0xF1, 0x10 };
         var bytes = headers ? header.Concat(message).ToList() : message.ToList();
         if (headers)

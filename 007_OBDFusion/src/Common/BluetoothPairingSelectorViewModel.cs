@@ -3,10 +3,13 @@ namespace OBDFusion.Common;
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.Input;
 using InTheHand.Net;
+using InTheHand.Net.Bluetooth;
 using InTheHand.Net.Sockets;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
+using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
 
 /// <summary>
@@ -28,6 +31,9 @@ public partial class BluetoothPairingSelectorViewModel(Preferences preferences, 
     {
         try
         {
+            // The radio is asked for first, as the Bluetooth driver does: no client is made without one.
+            if (await Task.Run(() => BluetoothRadio.Default) is not { Mode: not RadioMode.PowerOff })
+                throw new ConnectionFailureException(InterfaceCommunicationType.Bluetooth, ConnectionFailureReason.BluetoothNotEnabled);
             foreach (BluetoothDeviceInfo device in await Task.Run(() => new BluetoothClient().DiscoverDevices()))
             {
                 Devices.Add(new SingleOptionItem(device.DeviceName, device.DeviceAddress));

@@ -27,14 +27,24 @@ public sealed class PermissionService : IPermissionService
 
     private static async Task<PermissionResult> checkAndRequestAsync<T>() where T : Permissions.BasePermission, new()
     {
-        PermissionStatus status = await Permissions.CheckStatusAsync<T>();
+        PermissionStatus status = await checkStatusAsync<T>();
         if (status != PermissionStatus.Granted)
             status = await Permissions.RequestAsync<T>();
         return convert(status);
     }
 
     private static async Task<PermissionDetails> detailsAsync<T>() where T : Permissions.BasePermission, new() =>
-        new() { Status = convert(await Permissions.CheckStatusAsync<T>()), Permissions = [typeof(T).Name] };
+        new() { Status = convert(await checkStatusAsync<T>()), Permissions = [typeof(T).Name] };
+
+    /// <summary>
+    /// A platform with no runtime permissions (a desktop; MAUI's Permissions have no implementation
+    /// there) grants what the app declares.
+    /// </summary>
+    private static async Task<PermissionStatus> checkStatusAsync<T>() where T : Permissions.BasePermission, new()
+    {
+        try { return await Permissions.CheckStatusAsync<T>(); }
+        catch (NotImplementedException) { return PermissionStatus.Granted; }
+    }
 
     private static PermissionResult convert(PermissionStatus status) => status switch
     {

@@ -1,6 +1,7 @@
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Communications.Drivers;
 using WelmeBex.OBD2.Communications.Drivers.Bluetooth;
+using WelmeBex.OBD2.Communications.Drivers.BluetoothLE;
 using WelmeBex.OBD2.Communications.Drivers.WiFi;
 using WelmeBex.OBD2.OBD.CommunicationManagement.FastPolling;
 
@@ -12,11 +13,12 @@ namespace WelmeBex.Utilities.Settings;
 public partial class Preferences
 {
     /// <summary>
-    /// The kind of adapter; the app's emulated adapter until another is chosen.
+    /// The kind of adapter; until one is chosen, a WiFi adapter with no address, which the setup
+    /// assistant is opened for.
     /// </summary>
     public InterfaceCommunicationType InterfaceCommunicationType
     {
-        get => (InterfaceCommunicationType)Get(nameof(InterfaceCommunicationType), (int)InterfaceCommunicationType.DemoMode);
+        get => (InterfaceCommunicationType)Get(nameof(InterfaceCommunicationType), (int)InterfaceCommunicationType.Wifi);
         set => Set(nameof(InterfaceCommunicationType), (int)value);
     }
 
@@ -70,6 +72,7 @@ public partial class Preferences
     {
         InterfaceCommunicationType.Wifi => new WifiSettings { Host = WiFiDeviceIp, Port = WiFiDevicePort },
         InterfaceCommunicationType.Bluetooth => new BluetoothSettings(BluetoothDeviceId),
+        InterfaceCommunicationType.BluetoothLE => new BluetoothLeSettings(BluetoothLEConnectionMode.Automatic),
         _ => null
     };
 }
