@@ -1,9 +1,10 @@
 // Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
-// device information, the main thread, the file picker, the browser), which throw on plain net10.0. MAUI's own setters for them
+// device information, the main thread, the file picker, the browser, the share sheet), which throw on plain net10.0. MAUI's own setters for them
 // are internal, so they are called by reflection.
 using System.Reflection;
 using System.Text.Json;
 using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Storage;
 
@@ -22,6 +23,7 @@ public static class PlatformServices
         Set(typeof(Email), "SetDefault", new HostEmail());
         Set(typeof(FilePicker), "SetDefault", new HostFilePicker());
         Set(typeof(Browser), "SetDefault", new HostBrowser());
+        Set(typeof(Share), "SetDefault", new HostShare());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -79,6 +81,24 @@ public static class PlatformServices
         {
             Console.WriteLine($"== Browser: {uri}");
             return Task.FromResult(true);
+        }
+    }
+
+    /// <summary>
+    /// The share sheet: what is shared is printed, its title and the text or the files' paths.
+    /// </summary>
+    private sealed class HostShare : IShare
+    {
+        public Task RequestAsync(ShareTextRequest request) => Print(request.Title, request.Text ?? request.Uri);
+
+        public Task RequestAsync(ShareFileRequest request) => Print(request.Title, request.File!.FullPath);
+
+        public Task RequestAsync(ShareMultipleFilesRequest request) => Print(request.Title, string.Join(", ", request.Files!.Select(file => file.FullPath)));
+
+        private static Task Print(string? title, string? shared)
+        {
+            Console.WriteLine($"== Share: {title}: {shared}");
+            return Task.CompletedTask;
         }
     }
 
