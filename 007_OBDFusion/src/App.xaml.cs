@@ -75,6 +75,10 @@ public sealed partial class App : Application
         messenger.Register<UsbAccessMessage>(this, (recipient, message) => message.Reply(serviceProvider.GetRequiredService<IDialogService>()
             .DisplayYesNoAlert("USB Device", $"Allow access to the USB device at {message.Request.HttpAddress}?")
             .ContinueWith(answer => new UsbAccessMessageRequest.Result { Authorized = answer.Result })));
+        // A text the app asks for (such as the USB device's folder) is typed in at a prompt.
+        messenger.Register<StringInputMessage>(this, (recipient, message) => message.Reply(serviceProvider.GetRequiredService<IDialogService>()
+            .DisplayPromptAsync(message.Request.Title, message.Request.Message, message.Request.Value)
+            .ContinueWith(answer => new StringInputMessageRequest.Result { Success = answer.Result != null, Value = answer.Result })));
     }
 
     private Page firstPage;

@@ -130,6 +130,8 @@ public partial class SettingsViewModel
                 var importLog = await applicationSettings.ImportEverythingAsync(fileResult.ResultStream, importOptions, progressView.Progress, progressView.CancellationTokenSource.Token);
 
                 await progressView.DismissAsync();
+                // The parts of the app that hold imported settings (graphs, alerts) read them again.
+                messenger.Send(new SettingsImportedMessage(SettingsImportedType.SettingsBackup));
 
                 await dialogService.DisplayAlertAsync(LabelsAndMessagesHelper.Instance.GetMessageFor("import_successful"), ApplicationSettings.GetImportLog(importLog, "\n"), LabelsAndMessagesHelper.Instance.GetLabelFor("ok"));
                 await navigationService.NavigateToAsync($"//MainLayout/HomePage");
@@ -244,11 +246,11 @@ public partial class SettingsViewModel
 
         if (selectedOption?.Option is not CloudSyncProvider cloudSyncProvider)
         {
-            // Only when USB access was not granted earlier is permission asked again and a local
-            // path requested; otherwise a non-cloud pick returns null.
-            if (!hasAllowHttpClient)
+            // The USB device picked after its access was granted, or the access granted now, asks for
+            // the folder's path; the picker cancelled returns null.
+            if (!hasAllowHttpClient || selectedOption is not null)
             {
-                var httpAccessPermission = await messenger.CheckPermissionRequestAsync<UsbAccessMessage, UsbAccessMessageRequest, UsbAccessMessageRequest.Request, UsbAccessMessageRequest.Result>(new UsbAccessMessageRequest.Request { HttpAddress = WebServices.WebServices.DefaultAddress });
+                var httpAccessPermission = hasAllowHttpClient ? new UsbAccessMessageRequest.Result { Authorized = true } : await messenger.CheckPermissionRequestAsync<UsbAccessMessage, UsbAccessMessageRequest, UsbAccessMessageRequest.Request, UsbAccessMessageRequest.Result>(new UsbAccessMessageRequest.Request { HttpAddress = WebServices.WebServices.DefaultAddress });
                 if (httpAccessPermission.Authorized)
                 {
                     var stringResult = await messenger.CheckPermissionRequestAsync<StringInputMessage, StringInputMessageRequest, StringInputMessageRequest.Request, StringInputMessageRequest.Result>(new StringInputMessageRequest.Request

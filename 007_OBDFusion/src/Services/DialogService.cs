@@ -234,11 +234,17 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         public Task DismissAsync() => Task.CompletedTask;
     }
 
+    /// <summary>
+    /// The text entered is given by the button titled cancelButtonTitle (else OK); the other button
+    /// runs the cancel action, titled acceptText, where one is given with that title, and else
+    /// (cancelText) gives null.
+    /// </summary>
     public async Task<object> DisplayPromptStringAsync(string message, string acceptText, string cancelText, string initialValue, string cancelButtonTitle = null,
         Func<object, Task<CancelActionResult>> onPreCancel = null, Func<object, object> onCancelActionInOtherThread = null)
     {
-        string text = await presentAsync(page => page.DisplayPromptAsync(string.Empty, message, acceptText, cancelButtonTitle ?? cancelText, initialValue: initialValue));
-        if (text != null || onPreCancel == null)
+        bool offersCancelAction = onPreCancel != null && cancelButtonTitle != null;
+        string text = await presentAsync(page => page.DisplayPromptAsync(string.Empty, message, cancelButtonTitle ?? Strings.OKText, offersCancelAction ? acceptText : cancelText, initialValue: initialValue));
+        if (text != null || !offersCancelAction)
             return text;
 
         CancelActionResult result = await onPreCancel(null);

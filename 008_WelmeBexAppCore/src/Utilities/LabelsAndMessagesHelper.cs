@@ -38,7 +38,7 @@ public sealed class LabelsAndMessagesHelper
         ["settings"] = "settings",
         ["selection_export_file_name"] = "Enter a name for the file.",
         ["selection_export_file_name_choose_existing_file"] = "Or choose an existing file to replace.",
-        ["selection_export_file_name_exists"] = "Files are there already: <yes_delete> deletes the first, <no_use> keeps them, <ok> saves under the name entered.",
+        ["selection_export_file_name_exists"] = "Files are there already: <yes_delete> deletes the first, <ok> saves under the name entered.",
         ["first_file_default_value"] = "settings"
     };
 

@@ -121,6 +121,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
         // ...(via user intervention or imports...)
         // ...and dispatch it to a background thread in case we need to do some work..
         graphSettings = message.GraphSettings;
+        graphSettingsOutOfDate = true;
     });
     private void PlaybackOnIsPlaybackActiveChanged(object sender, BoolChangedEventArgs e) =>
         _ = StartCommand.ExecuteAsync(null);
