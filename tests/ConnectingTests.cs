@@ -20,9 +20,9 @@ public class ConnectingTests
     private static (IScanToolHelperService Service, IDialogService Dialogs) CreateService(Preferences preferences) =>
         CreateService(preferences, Answers.Of<IDialogService>());
 
-    private static (IScanToolHelperService, IDialogService) CreateService(Preferences preferences, IDialogService dialogs) =>
+    private static (IScanToolHelperService, IDialogService) CreateService(Preferences preferences, IDialogService dialogs, IPermissionService? permissions = null) =>
         (new ScanToolHelperService(new ScanTool(), Answers.Of<IPIDMonitor>(), preferences, new ApplicationSettings(preferences, Answers.Of<WelmeBex.Utilities.Services.IDirectoryService>()), Answers.Of<IVehicleManagementService>(),
-            Answers.Of<IEnhancedDiagnosticService>(), Answers.Of<IPermissionService>(), dialogs, Answers.Of<ILicenseService>(), Answers.Of<IInAppPurchaseService>(),
+            Answers.Of<IEnhancedDiagnosticService>(), permissions ?? Answers.Of<IPermissionService>(), dialogs, Answers.Of<ILicenseService>(), Answers.Of<IInAppPurchaseService>(),
             Answers.Of<INetworkConnectivityService>(), Answers.Of<IAppLifecycleService>(), Answers.Of<IDeviceDisplayService>(), new StrongReferenceMessenger(),
             Answers.Of<IErrorService>()), dialogs);
 
@@ -63,6 +63,45 @@ public class ConnectingTests
         await service.ConnectAsync(isReconnecting: true);
         Assert.False(service.IsConnected);
         Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayCommunicationErrorAlert));
+    }
+
+    /// <summary>
+    /// This machine is a desktop with no runtime permissions and no Bluetooth radio: the Bluetooth
+    /// permission is granted, so the driver's own answer is shown.
+    /// </summary>
+    [Fact]
+    public async Task BluetoothLeIsConnectedThroughItsPermissionAndItsDriversAnswerShown()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var (service, dialogs) = CreateService(new Preferences { InterfaceCommunicationType = InterfaceCommunicationType.BluetoothLE }, Answers.Of<IDialogService>(), new OBDFusion.Services.PermissionService());
+
+        await service.ConnectAsync();
+
+        var alert = Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayCommunicationErrorAlert));
+        Assert.Equal(nameof(ConnectionFailureReason.BluetoothLENotSupportedByThisDevice), alert.Args[0]);
+    }
+
+    [Fact]
+    public async Task SetupAssistantOpensOnTheFirstStartUntilAnAdapterIsChosen()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        // A fresh data folder: no adapter chosen.
+        Microsoft.Maui.Storage.Preferences.Default.Clear();
+        async Task<bool> opensAssistant()
+        {
+            var navigation = Answers.Of<INavigationService>();
+            var view = Answers.Of<IViewNavigation>();
+            Answers.For(navigation).Results["get_" + nameof(INavigationService.View)] = view;
+            var (scanToolHelper, _) = CreateService(new Preferences());
+            await new OBDFusion.ViewModels.AppMainPageViewModel(scanToolHelper, new Preferences(), Answers.Of<IDialogService>(), Answers.Of<IActiveDownloadState>(),
+                Answers.Of<IErrorService>(), navigation, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(), new StrongReferenceMessenger(),
+                Answers.Of<ILicenseService>(), new OBDFusion.Services.MauiLauncherPageManager(new Preferences(), Answers.Of<IDeviceInformationService>(), Answers.Of<IErrorService>(), null!)).OnPageAppearingAsync();
+            return Answers.For(view).Calls.Any(call => call.Name == nameof(IViewNavigation.OpenSetupAssistantAsync));
+        }
+
+        Assert.True(await opensAssistant());
+        new Preferences().InterfaceCommunicationType = InterfaceCommunicationType.DemoMode;
+        Assert.False(await opensAssistant());
     }
 
     [Fact]

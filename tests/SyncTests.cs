@@ -91,19 +91,15 @@ public class SyncTests : IDisposable
         var sync = new CloudSyncService([new SignedInDropbox()], app);
         sync.Initialize();
         (await sync.GetProvidersAsync())[0].Connect();
-        var settings = new ApplicationSettings(new Preferences(), app) { ExportApplicationAllowUsbAccess = true, ImportApplicationAllowUsbAccess = true };
         // The user allows the USB device, picks Dropbox (the last place offered), then the file.
-        var messenger = new WeakReferenceMessenger();
-        messenger.Register<UsbAccessMessage>(this, (_, message) => message.Reply(new UsbAccessMessageRequest.Result { Authorized = true }));
-        var dialogs = Answers.Of<IDialogService>();
+        var (viewModel, messenger, dialogs) = CreateSettingsViewModel(app, sync, places => places.Last());
+        SettingsImportedMessage? imported = null;
+        messenger.Register<SettingsImportedMessage>(this, (_, message) => imported = message);
         var progress = Answers.Of<IProgressTaskView>();
         Answers.For(progress).Results["get_" + nameof(IProgressTaskView.CancellationTokenSource)] = new CancellationTokenSource();
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayProgressAsync)] = progress;
-        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptSingleOptionSinglePageAsync)] = (Func<object?[], object?>)(args => ((SingleOptionItem[])args[1]!).Last());
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = new[] { new MultipleOptionItem(nameof(SettingsImportOptions.Settings), "Settings") };
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptStringAsync)] = "backup";
-        var viewModel = new SettingsViewModel(null!, null!, null!, null!, null!, null!, new Preferences(), settings, null!, Answers.Of<INavigationService>(), dialogs,
-            sync, app, null!, new FilePathService(app), null!, messenger, Answers.Of<IErrorService>());
         // The import ends on the app's shell; the app is the process's own, so no other test runs.
         _ = new Application { MainPage = new Shell() };
 
@@ -113,6 +109,36 @@ public class SyncTests : IDisposable
         File.Delete(units);
         await viewModel.ImportSettingsCommand.ExecuteAsync(null);
         Assert.Equal("<units />", await File.ReadAllTextAsync(units));
+        // The graphs and the alerts read what was imported at once.
+        Assert.Equal(SettingsImportedType.SettingsBackup, imported?.Value);
         Application.Current = null;
+    }
+
+    [Fact]
+    public async Task TheUsbDevicePickedAfterItsAccessIsAllowedAsksForItsFolder()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var app = new AppData(Path.Combine(folder, "app"));
+        var (viewModel, messenger, _) = CreateSettingsViewModel(app, new CloudSyncService([], app), places => places[0]);
+        string? asked = null;
+        messenger.Register<StringInputMessage>(this, (_, message) => message.Reply(new StringInputMessageRequest.Result { Value = asked = message.Request.Title }));
+
+        await viewModel.ExportSettingsCommand.ExecuteAsync(null);
+
+        Assert.Equal("Folder", asked);
+    }
+
+    /// <summary>
+    /// The settings page, where the user allows the USB device and picks a place of those offered.
+    /// </summary>
+    private (SettingsViewModel, IMessenger, IDialogService) CreateSettingsViewModel(AppData app, CloudSyncService sync, Func<SingleOptionItem[], SingleOptionItem> pick)
+    {
+        var settings = new ApplicationSettings(new Preferences(), app) { ExportApplicationAllowUsbAccess = true, ImportApplicationAllowUsbAccess = true };
+        var messenger = new WeakReferenceMessenger();
+        messenger.Register<UsbAccessMessage>(this, (_, message) => message.Reply(new UsbAccessMessageRequest.Result { Authorized = true }));
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptSingleOptionSinglePageAsync)] = (Func<object?[], object?>)(args => pick((SingleOptionItem[])args[1]!));
+        return (new SettingsViewModel(null!, null!, null!, null!, null!, null!, new Preferences(), settings, null!, Answers.Of<INavigationService>(), dialogs,
+            sync, app, null!, new FilePathService(app), null!, messenger, Answers.Of<IErrorService>()), messenger, dialogs);
     }
 }

@@ -49,6 +49,15 @@ public class TroubleCodesTests
         Assert.False(ReadCodes(scanTool).HasCodes);
     }
 
+    [Fact]
+    public async Task OnTheKLineCodesAreReadThreeAMessageWithoutACount()
+    {
+        using var adapter = Elm327StandIn.Start("--bus", "kwp-fast", "--stored", "P0133,P0301,P0420,C0035");
+        var scanTool = await ConnectAsync(adapter);
+
+        Assert.Equal(new[] { "P0133", "P0301", "P0420", "C0035" }, ReadCodes(scanTool).ConfirmedCodes.Select(code => code.Code));
+    }
+
     [Theory]
     [InlineData(new byte[] { 0x03, 0x01 }, "P0301", TroubleCodeType.PowerTrain, "Cylinder 1 Misfire Detected")]
     [InlineData(new byte[] { 0x40, 0x35 }, "C0035", TroubleCodeType.Chassis, "Left Front Wheel Speed Sensor Circuit")]
