@@ -47,7 +47,7 @@ public class SettingsPagesTests
     [Fact]
     public void ACustomUnitSystemIsReadBackAtStart()
     {
-        string data = Directory.CreateTempSubdirectory().FullName;
+        string data = StartTests.DataFolderWithTheEmulatedAdapter();
         StartTests.RunHost("tap Settings\ntap Units\ntap km/h\ntap mph\nquit\n", data);
 
         string output = StartTests.RunHost("tap Settings\ntap Units\nprint\nquit\n", data);

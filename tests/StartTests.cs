@@ -11,7 +11,7 @@ public class StartTests
 {
     internal static string RunHost(string input, string data = null)
     {
-        var start = new ProcessStartInfo("dotnet", [Path.Combine(AppContext.BaseDirectory, "WelmeBex.Host.dll"), "--data", data ?? Directory.CreateTempSubdirectory().FullName])
+        var start = new ProcessStartInfo("dotnet", [Path.Combine(AppContext.BaseDirectory, "WelmeBex.Host.dll"), "--data", data ?? DataFolderWithTheEmulatedAdapter()])
         {
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
@@ -23,6 +23,17 @@ public class StartTests
         string output = host.StandardOutput.ReadToEnd();
         Assert.True(host.WaitForExit(60_000));
         return output + host.StandardError.ReadToEnd();
+    }
+
+    /// <summary>
+    /// A data folder (the host's preferences) where the emulated adapter is chosen, so that the
+    /// start goes to the launcher, not to the setup assistant.
+    /// </summary>
+    internal static string DataFolderWithTheEmulatedAdapter()
+    {
+        string data = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(data, "preferences.json"), $$$"""{"":{"InterfaceCommunicationType":"{{{(int)WelmeBex.OBD2.Communications.InterfaceCommunicationType.DemoMode}}}"}}""");
+        return data;
     }
 
     [Fact]
