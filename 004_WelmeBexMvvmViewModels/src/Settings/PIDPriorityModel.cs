@@ -11,6 +11,7 @@ public class PIDPriorityModel : ObservableViewModel
    readonly PID pid;
    readonly IPIDMonitor pidMonitor;
    bool changesMade;
+   UpdatePriority? priority;
 
    internal PIDPriorityModel(PID pid, IPIDMonitor pidMonitor)
    {
@@ -30,29 +31,36 @@ public class PIDPriorityModel : ObservableViewModel
 
    public UpdatePriority Priority
    {
-      // Read live from the PID each time, so the value always reflects the stored priority.
-      get => pid.Priority;
-      // Setting only flags a change when the value differs; the value itself is not stored here.
+      // Read live from the monitor until the user picks another, which is kept here until the
+      // owner saves it.
+      get => priority ?? pidMonitor.FastOrSlowPIDs.GetPriorityForPID(pid.PartialPidBytes);
+      // Setting flags a change when the value differs from the stored priority.
       set
       {
-         if (pid.Priority != value)
+         if (pidMonitor.FastOrSlowPIDs.GetPriorityForPID(pid.PartialPidBytes) != value)
+         {
+            ChangesMade = true;
+         }
+
+         priority = value;
+      }
+   }
+
+   uint SchedulingPriority
+   {
+      set
+      {
+         if (pidMonitor.FastOrSlowPIDs.GetSchedulingPriorityForPID(pid.PartialPidBytes) != value)
          {
             ChangesMade = true;
          }
       }
    }
 
-   uint SchedulingPriority
-   {
-      get => (uint)pid.Priority;
-      set
-      {
-         if ((uint)pid.Priority != value)
-         {
-            ChangesMade = true;
-         }
-      }
-   }
+   /// <summary>
+   /// The bytes of the request that names the PID, by which the monitor keeps its priority.
+   /// </summary>
+   internal byte[] PartialPidBytes => pid.PartialPidBytes;
 
    /// <summary>
    /// Lets the owner refresh the bound priority after the monitor's data changes underneath it.

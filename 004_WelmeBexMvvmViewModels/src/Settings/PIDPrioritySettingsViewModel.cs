@@ -3,14 +3,16 @@ using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
 using WelmeBex.AppCore.Services;
+using WelmeBex.AppCore.Interfaces;
+using WelmeBex.Resources.General;
+using static WelmeBex.AppCore.Services.IErrorService.ErrorCategories;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
 
 using WelmeBex.OBD2;
-using WelmeBex.OBD2.Parameters;
 using System.Collections.Generic;
 
-public partial class PIDPrioritySettingsViewModel : ObservableViewModel
+public partial class PIDPrioritySettingsViewModel : ObservableViewModel, ILifecycleResponder
 {
    readonly IErrorService errorService;
    readonly IPIDMonitor pidMonitor;
@@ -32,14 +34,17 @@ public partial class PIDPrioritySettingsViewModel : ObservableViewModel
 
    public List<PIDPriorityModel> PIDPriorities => pidPriorities;
 
-   bool WereChangesMade { get; set; }
+   // An edit of any listed priority is a change to save.
+   bool WereChangesMade { get => wereChangesMade || pidPriorities.Exists(model => model.ChangesMade); set => wereChangesMade = value; }
+
+   bool wereChangesMade;
 
    [RelayCommand]
    void SetDefaults()
    {
       wereDefaultsApplied = true;
-      // Makes the monitor reload its list, then reloads the list from it.
-      this.pidMonitor.UpdateMonitoredPIDs();
+      // Resets the stored monitoring data in the app data folder, then reloads the list from it.
+      DataInitialization.Initialize(this.pidMonitor, this.filePathService.ApplicationDataDirectory);
 
       LoadData();
    }
@@ -50,12 +55,12 @@ public partial class PIDPrioritySettingsViewModel : ObservableViewModel
       // around it.
       var wereChangesMade = WereChangesMade;
       pidPriorities.Clear();
-      var monitoredPids = pidMonitor.Options.SelectedPids;
+      var monitoredPids = DataInitialization.GetMonitoredPIDs();
 
       foreach (var p in monitoredPids)
       {
-         // Only numeric readings other than the user's own are listed for priority editing.
-         if (p.IsNumeric is false || p is UserPID)
+         // Only general, non-specialty readings are listed for priority editing.
+         if (p.KeyType.HasFlag(KeyType.General) is false || p.IsSpecialty)
          {
             continue;
          }
@@ -68,14 +73,44 @@ public partial class PIDPrioritySettingsViewModel : ObservableViewModel
 
    }
 
-   /// <summary>
-   /// Called when the page leaves: edits or a defaults reset make the monitor reload its list.
-   /// </summary>
-   public void OnUnsubscribed()
+   /// <inheritdoc cref="ViewModel.OnUnsubscribed" />
+   protected override void OnUnsubscribed()
    {
-      if (WereChangesMade || wereDefaultsApplied)
+      base.OnUnsubscribed();
+
+      // Explicit edits are written back and saved; a defaults reset alone only makes the monitor
+      // reload its list.
+      if (WereChangesMade)
+      {
+         foreach (var pidModel in pidPriorities)
+         {
+            pidMonitor.FastOrSlowPIDs.UpdatePriorityForPID(pidModel.PartialPidBytes, pidModel.Priority);
+         }
+
+         // A failed save is reported without blocking the page from leaving.
+         if (!pidMonitor.FastOrSlowPIDs.Save())
+         {
+            _ = errorService.ShowError(new SaveFailedException(IErrorService.ErrorCategories.Settings, Strings.UnableToSavePIDPriorityInformationText));
+         }
+      }
+      else if (wereDefaultsApplied)
       {
          pidMonitor.UpdateMonitoredPIDs();
       }
    }
+
+   public Task OnPageAppearingAsync() => Task.CompletedTask;
+
+   /// <summary>
+   /// Leaving the page saves the priorities edited.
+   /// </summary>
+   public Task OnPageDisappearingAsync()
+   {
+      OnUnsubscribed();
+      return Task.CompletedTask;
+   }
+
+   public Task OnPageLoadedAsync() => Task.CompletedTask;
+
+   public Task OnPageUnloadedAsync() => Task.CompletedTask;
 }

@@ -35,5 +35,12 @@ namespace WelmeBex.Mvvm.Core.ViewModels
 
 		public void RaisePropertyChanged([CallerMemberName] string? propertyName = null)
 			=> OnPropertyChanged(propertyName);
+
+		/// <summary>
+		/// Called when the view showing the view model has left.
+		/// </summary>
+		protected virtual void OnUnsubscribed()
+		{
+		}
 	}
 }

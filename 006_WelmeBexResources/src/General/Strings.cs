@@ -4313,6 +4313,14 @@ namespace WelmeBex.Resources.General
             }
         }
 
+        public static string ProductionDateText
+        {
+            get
+            {
+                return "Production Date";
+            }
+        }
+
         public static string ProductIDText
         {
             get
@@ -5708,6 +5716,14 @@ namespace WelmeBex.Resources.General
             get
             {
                 return "UDS Status";
+            }
+        }
+
+        public static string UnableToSavePIDPriorityInformationText
+        {
+            get
+            {
+                return "The PID priorities could not be saved.";
             }
         }
 

@@ -171,6 +171,7 @@ namespace WelmeBex.AppCore.Services
                 var userPidDirectory = Path.Combine(this.filePathService.ApplicationDataDirectory, "UserPIDs");
                 Directory.CreateDirectory(userPidDirectory);
                 WelmeBex.OBD2.Parameters.UserPIDManager.Initialize(userPidDirectory);
+                this.pidMonitor.FastOrSlowPIDs.Load(Path.Combine(this.filePathService.ApplicationDataDirectory, WelmeBex.Utilities.DataInitialization.PrioritiesFileName));
             });
 
             await this.RunAsync(async () =>

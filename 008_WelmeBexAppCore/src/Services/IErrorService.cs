@@ -12,6 +12,15 @@ namespace WelmeBex.AppCore.Services;
 public interface IErrorService : IMessageLogService
 {
     /// <summary>
+    /// What an error concerns.
+    /// </summary>
+    public enum ErrorCategories
+    {
+        General,
+        Settings,
+    }
+
+    /// <summary>
     /// Gets the logger.
     /// </summary>
     /// <value>

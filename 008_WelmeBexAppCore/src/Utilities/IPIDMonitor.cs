@@ -13,6 +13,11 @@ public interface IPIDMonitor
     PIDMonitorOptions Options { get; }
 
     /// <summary>
+    /// The polling priority the user gave each PID.
+    /// </summary>
+    FastOrSlowPIDs FastOrSlowPIDs { get; }
+
+    /// <summary>
     /// The monitor is polling a connected vehicle, or a log plays.
     /// </summary>
     bool IsSessionValid { get; }

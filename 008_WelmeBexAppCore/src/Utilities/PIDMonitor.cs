@@ -48,6 +48,8 @@ public class PIDMonitor : IPIDMonitor
 
     public PIDMonitorOptions Options { get; } = new();
 
+    public FastOrSlowPIDs FastOrSlowPIDs { get; } = new();
+
     public bool IsSessionValid => cancellation != null && (scanTool.IsConnected || isPlaybackActive);
 
     public PollingMode PollingState { get; private set; }
