@@ -138,6 +138,9 @@ public class InAppPurchasingTests : IDisposable
         public string Version => "1.0";
         public string PackageName => "WelmeBex";
         public string PlatformName => "Linux";
+        public string Company => "WelmeBex";
+        public string MAUIBuild => "1";
+        public string Copyright => "";
         public Version AppVersion => new(1, 0);
         public bool IsUserInterfaceBusy => false;
         public Task DisplayErrorAsync(string message, string? reason) => throw new NotSupportedException();

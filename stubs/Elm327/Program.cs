@@ -304,6 +304,8 @@ class Adapter
                 return End + Identity;
             case "I":
                 return Identity;
+            case "@1":
+                return "OBDII to RS232 Interpreter";
             case "E0": echo = false; return "OK";
             case "E1": echo = true; return "OK";
             case "L0": lineFeeds = false; return "OK";

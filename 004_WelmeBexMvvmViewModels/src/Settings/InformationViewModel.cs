@@ -2,12 +2,14 @@ using System.ComponentModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Core;
 using WelmeBex.Mvvm.Core;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.OBD2;
 using WelmeBex.Resources.General;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
+using Html = WelmeBex.Resources.Html;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
 
@@ -26,7 +28,6 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
    readonly string version;
    readonly string copyright;
    readonly ObservableRangeCollection<NameValueRow> items = new();
-   DateTime lastFrameTime;
 
    /// <summary>
    /// Initializes a new instance of the <see cref="InformationViewModel"/> class.
@@ -39,9 +40,9 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
       this.errorService = errorService;
 
       appName = appInformationService.AppName;
-      company = appInformationService.PackageName;
-      version = $"{appInformationService.Version} ({appInformationService.PlatformName})";
-      copyright = $"© {appName}";
+      company = appInformationService.Company;
+      version = $"{appInformationService.Version} ({appInformationService.MAUIBuild})";
+      copyright = appInformationService.Copyright;
    }
 
    /// <inheritdoc cref="INotifyPropertyChanged.PropertyChanged"/>
@@ -84,26 +85,26 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
    public ObservableRangeCollection<NameValueRow> Items => items;
 
    /// <summary>
-   /// Runs whenever the monitor completes a frame, so the refresh row tracks the time it took to
-   /// refresh all monitored PIDs.
+   /// Runs whenever the monitor reports a timing, so the refresh row tracks the current cycle
+   /// length.
    /// </summary>
-   void PidMonitor_NewPIDTimingAvailable(object? sender, PIDFrameCompletedEventArgs e)
+   void PidMonitor_NewPIDTimingAvailable(object? sender, PIDMonitorTimingEventArgs e)
    {
-      // The first frame only starts the clock.
-      if (lastFrameTime != default)
-      {
-         var refreshRateInSeconds = (e.Time - lastFrameTime).TotalSeconds;
-         refreshRateRow.ValueText = refreshRateInSeconds.ToString("n1") + " seconds";
-      }
-
-      lastFrameTime = e.Time;
+      // Integer division drops the fraction when the milliseconds value is an integer type, e.g.
+      // 2500 gives 2 and shows "2.0".
+      var refreshRateInSeconds = e.MillisecondsToRefreshAllMonitoredPIDs / 1000;
+      refreshRateRow.ValueText = refreshRateInSeconds.ToString("n1") + " seconds";
    }
 
-   /// <inheritdoc cref="ILifecycleResponder.OnPageAppearingAsync"/>
-   public Task OnPageAppearingAsync()
+   /// <inheritdoc cref="ILifecycleResponder.OnSubscribed"/>
+   public async void OnSubscribed()
    {
       // Things change over time, so this information is refreshed every time the user hits this page
       items.Clear();
+
+      // Started before the rows are built so the adapter query overlaps with the local setup; it
+      // is awaited further down.
+      var deviceInformationTask = scanTool.ReadDeviceInformationAsync();
 
       refreshRateRow = new NameValueRow
       {
@@ -112,46 +113,92 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
       };
       items.Add(refreshRateRow);
 
-      // The count is the scan tool's, read as the page appears.
+      // The watch counts only General errors under the adapter key; its count feeds the error row
+      // below.
+      var watch = errorService.AddWatch(Strings.AdapterText, [IErrorService.ErrorCategories.General]);
       adapterErrorCountRow = new NameValueRow
       {
-         Name = "Adapter Errors",
-         ValueText = scanTool.Status.AdapterErrorCount.ToString()
+         Name = Strings.AdapterErrorCountText,
+         ValueText = watch.ErrorCount.ToString()
       };
       items.Add(adapterErrorCountRow);
 
-      // The adapter row and the timing subscription appear only while connected; otherwise the
-      // page shows app rows only.
-      if (scanTool.IsConnected)
+      // Local handler captures this visit's watch and row; it reads the running count from the
+      // watch instead of the event args.
+      void ErrorAdded(object? sender, EventArgs<FailableOperationResult<object?>> e)
       {
-         items.Add(new NameValueRow
-         {
-            Name = "Adapter",
-            ValueText = scanTool.AdapterName
-         });
-
-         // Subscribed once per connected visit and removed when the page disappears, keeping one
-         // handler per visible page.
-         lastFrameTime = default;
-         pidMonitor.PIDFrameCompleted += PidMonitor_NewPIDTimingAvailable;
+         adapterErrorCountRow.ValueText = watch.ErrorCount.ToString();
       }
 
+      // This handler is never detached in OnUnsubscribed, so each visit adds another subscription.
+      errorService.ErrorAdded += ErrorAdded;
+
+      // Adapter rows and the timing subscription appear only when the device query succeeds; on
+      // failure the page shows app rows only.
+      if (await deviceInformationTask is FailableOperationResult<DeviceInformation>.Success info)
+      {
+         items.AddRange(new[]
+         {
+            new NameValueRow
+            {
+               Name = Strings.AdapterText,
+               ValueText = info.Value.DeviceName
+            },
+            new NameValueRow
+            {
+               Name = Strings.FirmwareVersionText,
+               ValueText = info.Value.FirmwareID
+            },
+            new NameValueRow
+            {
+               Name = Strings.ProductionDateText,
+               ValueText = info.Value.ProductionDate
+            },
+            new NameValueRow
+            {
+               Name = Strings.SerialNumberText,
+               ValueText = info.Value.SerialNumber
+            }
+         });
+
+         // Subscribed once per successful visit and removed in OnUnsubscribed, keeping one handler
+         // per visible page.
+         pidMonitor.NewPIDTimingAvailable += PidMonitor_NewPIDTimingAvailable;
+      }
+
+      // Appended after the await, so these rows always follow the adapter rows when present.
       items.Add(new NameValueRow
       {
          Name = "App Copyright",
          ValueText = Copyright
       });
-      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(HasItems)));
-      return Task.CompletedTask;
+
+      // IsHtml marks values that hold markup rather than plain text.
+      items.Add(new NameValueRow{Name = Strings.TermsOfUseCaption, ValueText = Html.TermsAndConditions, IsHtml = true});
+      items.Add(new NameValueRow{Name = Strings.PrivacyPolicyText, ValueText = Html.PrivacyPolicy, IsHtml = true});
    }
 
-   /// <inheritdoc cref="ILifecycleResponder.OnPageDisappearingAsync" />
-   public Task OnPageDisappearingAsync()
+   /// <inheritdoc cref="ILifecycleResponder.OnUnsubscribed" />
+   public void OnUnsubscribed()
    {
       // Cleared so the next visit rebuilds every row from fresh data.
       items.Clear();
 
-      pidMonitor.PIDFrameCompleted -= PidMonitor_NewPIDTimingAvailable;
+      pidMonitor.NewPIDTimingAvailable -= PidMonitor_NewPIDTimingAvailable;
+   }
+
+   /// <summary>
+   /// The page's appearing and leaving are its subscribing and unsubscribing.
+   /// </summary>
+   public Task OnPageAppearingAsync()
+   {
+      OnSubscribed();
+      return Task.CompletedTask;
+   }
+
+   public Task OnPageDisappearingAsync()
+   {
+      OnUnsubscribed();
       return Task.CompletedTask;
    }
 

@@ -1,3 +1,4 @@
+using WelmeBex.Core;
 using WelmeBex.Core.Logging;
 using WelmeBex.OBD2.Logging;
 using WelmeBex.Utilities.Logging;
@@ -92,6 +93,42 @@ public class ErrorService : IErrorService, IMessageLogService
         AddDebugMessage(ex.BuildMessageWithAdditionalInformation(), (preferences.IsDebugLoggingEnabled) ? DebugMessageType.Information : DebugMessageType.Alert);
 
         AddMessage(message);
+        Count(ex);
+    }
+
+    /// <summary>
+    /// A new watch counts the errors logged since the app started.
+    /// </summary>
+    public ErrorWatch AddWatch(string key, IErrorService.ErrorCategories[] categories)
+    {
+        lock (watches)
+        {
+            if (!watches.TryGetValue(key, out var watch))
+            {
+                watches[key] = watch = new ErrorWatch(categories);
+                errorCategories.ForEach(watch.Count);
+            }
+
+            return watch;
+        }
+    }
+
+    public event EventHandler<EventArgs<FailableOperationResult<object?>>>? ErrorAdded;
+
+    /// <summary>
+    /// The error counts in the watches of its category, then ErrorAdded tells of it.
+    /// </summary>
+    private void Count(Exception ex)
+    {
+        var category = ex is SaveFailedException saveFailed ? saveFailed.Category : IErrorService.ErrorCategories.General;
+        lock (watches)
+        {
+            errorCategories.Add(category);
+            foreach (var watch in watches.Values)
+                watch.Count(category);
+        }
+
+        ErrorAdded?.Invoke(this, new(new FailableOperationResult<object?>.Failure(ex)));
     }
 
     /// <summary>
@@ -270,7 +307,11 @@ public class ErrorService : IErrorService, IMessageLogService
 
     public void Write(string message) => Post(LogLevel.DEBUG, null, message);
 
-    public void Error(Exception exception, object sender) => Post(LogLevel.ERROR, sender?.GetType().Name, exception.BuildMessageWithAdditionalInformation());
+    public void Error(Exception exception, object sender)
+    {
+        Post(LogLevel.ERROR, sender?.GetType().Name, exception.BuildMessageWithAdditionalInformation());
+        Count(exception);
+    }
 
     private readonly Preferences preferences;
     private readonly IDialogService dialogService;
@@ -278,4 +319,6 @@ public class ErrorService : IErrorService, IMessageLogService
     private readonly IAppInformationService appInformationService;
     private readonly IAppPlatformSettingsService appPlatformSettingsService;
     private DebugLogger? debugLogger;
+    private readonly Dictionary<string, ErrorWatch> watches = [];
+    private readonly List<IErrorService.ErrorCategories> errorCategories = [];
 }

@@ -2,6 +2,7 @@ using System;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using WelmeBex.Core;
 using WelmeBex.Core.Logging;
 
 namespace WelmeBex.AppCore.Services;
@@ -48,6 +49,17 @@ public interface IErrorService : IMessageLogService
     /// Logs an error that a step of the app ran into, and shows it to the user.
     /// </summary>
     public void NotifyError(Exception ex);
+
+    /// <summary>
+    /// Counts the errors of the categories that are logged; the watch of a key already watched goes
+    /// on counting.
+    /// </summary>
+    public ErrorWatch AddWatch(string key, ErrorCategories[] categories);
+
+    /// <summary>
+    /// An error was logged: the failure it ended an operation with.
+    /// </summary>
+    public event EventHandler<EventArgs<FailableOperationResult<object?>>> ErrorAdded;
 
     /// <summary>
     /// Initializes this instance.

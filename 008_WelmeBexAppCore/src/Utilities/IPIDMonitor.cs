@@ -31,6 +31,11 @@ public interface IPIDMonitor
     event EventHandler<PIDFrameCompletedEventArgs> PIDFrameCompleted;
 
     /// <summary>
+    /// A frame was polled: how long it took to refresh every monitored PID.
+    /// </summary>
+    event EventHandler<PIDMonitorTimingEventArgs> NewPIDTimingAvailable;
+
+    /// <summary>
     /// The log played in place of the vehicle, or null: each row it plays arrives as a frame of
     /// responses.
     /// </summary>
@@ -87,4 +92,9 @@ public class PIDFrameCompletedEventArgs(DateTime time, IReadOnlyList<GenericPIDR
     public DateTime Time { get; } = time;
 
     public IReadOnlyList<GenericPIDResponse> Responses { get; } = responses;
+}
+
+public class PIDMonitorTimingEventArgs(double millisecondsToRefreshAllMonitoredPIDs) : EventArgs
+{
+    public double MillisecondsToRefreshAllMonitoredPIDs { get; } = millisecondsToRefreshAllMonitoredPIDs;
 }

@@ -60,6 +60,8 @@ public class PIDMonitor : IPIDMonitor
 
     public event EventHandler<PIDFrameCompletedEventArgs> PIDFrameCompleted;
 
+    public event EventHandler<PIDMonitorTimingEventArgs> NewPIDTimingAvailable;
+
     public event EventHandler<BoolChangedEventArgs> IsPlaybackActiveChanged;
 
     public CSVLogPlayback PlaybackDataStream
@@ -191,6 +193,7 @@ public class PIDMonitor : IPIDMonitor
             // While a log plays, its rows are the frames, in place of the vehicle's.
             PID[] pids = isPlaybackActive ? [] : monitoredPIDs;
             var responses = new List<GenericPIDResponse>();
+            var frameStarted = DateTime.UtcNow;
 
             foreach (var pid in pids)
             {
@@ -207,7 +210,10 @@ public class PIDMonitor : IPIDMonitor
             if (pids.Length == 0 && isKeepAliveEnabled)
                 scanTool.ExecuteAndCatchException(() => scanTool.ReadVehicleData(new Mode01Message(0)));
             else if (pids.Length > 0)
+            {
                 PIDFrameCompleted?.Invoke(this, new PIDFrameCompletedEventArgs(DateTime.Now, responses));
+                NewPIDTimingAvailable?.Invoke(this, new PIDMonitorTimingEventArgs((DateTime.UtcNow - frameStarted).TotalMilliseconds));
+            }
 
             try
             {

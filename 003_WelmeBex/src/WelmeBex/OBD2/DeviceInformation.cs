@@ -22,6 +22,22 @@ namespace WelmeBex.OBD2
         {
         }
 
+        /// <summary>
+        /// What an adapter tells of itself; a value it doesn't tell is null.
+        /// </summary>
+        internal DeviceInformation(string deviceName, string firmwareId, string serialNumber, string productionDate)
+        {
+            this.deviceName = deviceName;
+            this.firmwareId = firmwareId;
+            this.serialNumber = serialNumber;
+            ProductionDate = productionDate;
+        }
+
+        /// <summary>
+        /// When the adapter was made.
+        /// </summary>
+        public string ProductionDate { get; }
+
         [UsedImplicitly]
         public string DeviceName
         {

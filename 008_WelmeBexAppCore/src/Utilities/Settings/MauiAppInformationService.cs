@@ -1,3 +1,4 @@
+using System.Reflection;
 using Microsoft.Maui.ApplicationModel;
 using WelmeBex.Mvvm.Dialogs;
 using WelmeBex.Utilities.OBD2;
@@ -17,6 +18,15 @@ public abstract class MauiAppInformationService : IAppInformationService
     public string PackageName => AppInfo.Current.PackageName;
 
     public abstract string PlatformName { get; }
+
+    /// <summary>
+    /// The company and copyright are the app assembly's (that of the platform's service).
+    /// </summary>
+    public string Company => GetType().Assembly.GetCustomAttribute<AssemblyCompanyAttribute>()?.Company;
+
+    public string MAUIBuild => AppInfo.Current.BuildString;
+
+    public string Copyright => GetType().Assembly.GetCustomAttribute<AssemblyCopyrightAttribute>()?.Copyright;
 
     public Version AppVersion => AppInfo.Current.Version;
 

@@ -19,6 +19,18 @@ public interface IAppInformationService
     /// </summary>
     string PlatformName { get; }
 
+    /// <summary>
+    /// The maker of the app.
+    /// </summary>
+    string Company { get; }
+
+    /// <summary>
+    /// The platform's build number of the app.
+    /// </summary>
+    string MAUIBuild { get; }
+
+    string Copyright { get; }
+
     Version AppVersion { get; }
 
     /// <summary>

@@ -545,7 +545,16 @@ namespace WelmeBex.OBD2.Communications.Adapters
             }
         }
 
-        internal override DeviceInformation ReadDeviceInformation() => null;
+        /// <summary>
+        /// The adapter's description of itself (AT@1) is its model and its identity (ATI) its
+        /// firmware; an ELM327 keeps no serial number or production date. A command the adapter
+        /// doesn't know answers nothing.
+        /// </summary>
+        internal override DeviceInformation ReadDeviceInformation()
+        {
+            string Read(string command) => SendElmCommand(command, ReadElmCommandOptions.DoNotVerify) is var reply && reply != ELMResponses.UnknownCommandResponse ? reply : null;
+            return new(Read(ELMCommands.GetVendorName), Read(ELMCommands.Identify), null, null);
+        }
 
         /// <summary>
         /// An ELM-style adapter passes every OBD-II mode through; manufacturer modes need an

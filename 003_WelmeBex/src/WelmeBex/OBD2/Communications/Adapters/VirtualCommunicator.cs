@@ -183,7 +183,11 @@ namespace WelmeBex.OBD2.Communications.Adapters
 
         internal override bool VerifyInterfaceConnection() => communicatorState != null;
 
-        internal override DeviceInformation ReadDeviceInformation() => null;
+        /// <summary>
+        /// The emulated adapter is its name, on the library's version; it has no serial number or
+        /// production date.
+        /// </summary>
+        internal override DeviceInformation ReadDeviceInformation() => new(AdapterName, typeof(VirtualCommunicator).Assembly.GetName().Version?.ToString(), null, null);
 
         internal override bool IsFeatureSupported(AdapterFeature feature) => feature != AdapterFeature.EnhancedModes;
 
