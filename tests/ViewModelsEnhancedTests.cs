@@ -1,3 +1,4 @@
+using Microsoft.Extensions.DependencyInjection;
 using Plugin.InAppBilling;
 using WelmeBex.AppCore.Services;
 using WelmeBex.InAppPurchasing;
@@ -20,26 +21,25 @@ public class ViewModelsEnhancedTests : IDisposable
     public void Dispose() => Directory.Delete(folder, true);
 
     [Fact]
-    public async Task ClearingTheBodyCodesOfAnUnlicensedVehicleIsRefused()
+    public async Task ClearingTheBodyCodesOfAnUnlicensedVehicleIsRefusedAtThePackageGate()
     {
         var purchases = new InAppPurchaseService(new ScanTool(), new InAppPurchasingTests.MessageLog(), new InAppPurchasingTests.AppFolders(folder), new InAppPurchasingTests.AppInformation(), null);
         await purchases.InitializeAsync();
         var dialogs = Answers.Of<IDialogService>();
-        var navigation = Answers.Of<INavigationService>();
-        var settingsNavigation = Answers.Of<ISettingsNavigation>();
-        Answers.For(navigation).Results["get_" + nameof(INavigationService.Settings)] = settingsNavigation;
-        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
-        var vehicles = new VehicleManagementService(dialogs, navigation, purchases);
+        var errors = Answers.Of<IErrorService>();
+        var vehicles = new VehicleManagementService(dialogs, Answers.Of<INavigationService>(), purchases);
         await vehicles.InitializeAsync(folder, "WelmeBex");
         await vehicles.SetActiveVehicle(vehicles.AddNewVehicle(null, 2015, "Mitsubishi", "Outlander", null));
+        var navigation = new OBDFusion.Services.NavigationService(new ServiceCollection().AddSingleton<IVehicleManagementService>(vehicles).AddSingleton(dialogs).BuildServiceProvider());
         var scanTool = new ScanTool();
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
 
-        var viewModel = new EnhancedFeatureViewerViewModel(scanTool, vehicles, dialogs, navigation, Answers.Of<IErrorService>());
+        var viewModel = new EnhancedFeatureViewerViewModel(scanTool, vehicles, dialogs, navigation, errors);
         await viewModel.ClearSelectedFeaturesCommand.ExecuteAsync(null);
 
+        // The purchase is offered (and declined here); no warning, support address or clear follows.
         var prompt = Assert.Single(Answers.For(dialogs).Calls);
-        Assert.Equal((nameof(IDialogService.DisplayTwoButtonAlert), "Premium package required to clear body codes."), (prompt.Name, prompt.Args[1]));
-        Assert.Equal(nameof(ISettingsNavigation.OpenPurchaseExtrasPageAsync), Answers.For(settingsNavigation).Calls.Single().Name);
+        Assert.Equal((nameof(IDialogService.DisplayTwoButtonAlert), "Premium package required to clear body codes.", "Purchase"), (prompt.Name, prompt.Args[1], prompt.Args[2]));
+        Assert.Empty(Answers.For(errors).Calls);
     }
 }

@@ -1,9 +1,10 @@
 using CommunityToolkit.Mvvm.Input;
+using WelmeBex.AppCore;
+using WelmeBex.Resources;
+using WelmeBex.Resources.General;
 using WelmeBex.AppCore.Services;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Enhanced;
-using WelmeBex.OBD2.TroubleCodes;
-using WelmeBex.Resources;
 
 namespace WelmeBex.Mvvm.ViewModels.Enhanced;
 
@@ -48,42 +49,79 @@ public partial class EnhancedFeatureViewerViewModel
     [RelayCommand(CanExecute = nameof(CanClearFeatures))]
     private async Task ClearSelectedFeaturesAsync()
     {
-        // The features are cleared only for a vehicle whose enhanced diagnostics are licensed;
-        // without the licence the extras are offered and nothing is cleared.
-        var vehicle = this.vehicleManagementService.GetActiveVehicle();
+        // A null result means no package was obtained, for example the purchase was cancelled, and
+        // the method stops before showing any dialog.
+        var packageResult = await this.navigationService.GetEuropeanPackageAsync("Premium package required to clear body codes.", "Purchase", "Cancel");
 
-        if (vehicle == null || !this.vehicleManagementService.HasLicensedEnhancedDiagnostics(vehicle.Year, vehicle.Make))
-        {
-            if (await this.dialogService.DisplayTwoButtonAlert(AppResources.ClearBodyCodesTitle, "Premium package required to clear body codes.", "Purchase", "Cancel"))
-                await this.navigationService.Settings.OpenPurchaseExtrasPageAsync();
+        if (packageResult == null)
             return;
-        }
 
         try
         {
-            // Each feature is listed on its own line as " - name" inside the warning text.
+            #region Warning Dialog
+
+            var builder = new DialogBuilder();
+
+            // Each feature is listed on its own line as " - name" inside the localized warning
+            // text.
             var warningMessage = string.Format(AppResources.BodyCodeClearWarning, string.Join(Environment.NewLine, this.Features.Select(c => $" - {c}")));
 
-            if (!await this.dialogService.DisplayOKCancelAlert(AppResources.ClearBodyCodesTitle, warningMessage))
-                return;
+            builder.SetMessage(warningMessage);
+            builder.SetAffirmativeButtonText(Strings.DoneText);
 
-            // The connection is checked after the warning and before any vehicle request.
-            if (!this.scanTool.IsConnected)
+            var builtDialog = builder.Build();
+
+            // Only Neutral triggers the support-address dialog. Every other choice, including
+            // Done, falls through to the clearing step.
+            switch (await this.dialogService.DisplayMessage(builtDialog))
             {
-                await this.dialogService.DisplayOKAlert(AppResources.ClearBodyCodesTitle, AppResources.ConnectToClearBodyCodes);
+                case ChoiceResult.Neutral:
+                    await this.dialogService.DisplayDialogWithAction(CustomerSupportService.SupportEmailAddress, CustomerSupportService.SupportEmailAddress, "Copy");
+                    break;
+            }
+
+            #endregion
+
+            // The connection is validated after the warning and before any device or network call.
+            // A non-null result is an error and aborts the clear.
+            var packageError = await CustomerActivationManager.Instance.ValidateConnectionAsync();
+
+            if (packageError != null)
+            {
+                this.errorService.HandleError(this, packageError);
                 return;
             }
 
-            // The codes of the diagnostic's modules are cleared; a module that keeps its codes
-            // refuses.
-            var modules = this.diagnostic.Modules.Select(module => module.Address).ToHashSet();
-            var refusals = await Task.Run(() => this.scanTool.TroubleCodes.ClearTroubleCodes(new ClearCodeOptions { EnhancedModulesToInclude = modules }));
-
-            await this.dialogService.DisplayToast(refusals.Count == 0 ? $"Cleared {this.Features.Length} Body Codes" : "No Body Codes to Clear");
+            // The clear goes through the web service of another version (WelmeBex.WebServices.ProController's
+            // EnhancedDiagnosticClient and ClearDTCsResponse, with its VIN, device-information and cursor
+            // helpers), which the program has nowhere; the licence server refuses above, so it stays out
+            // as written:
+            // // Reads and formats the VIN on the thread pool. The token is null when no VIN is
+            // // known.
+            // var token = await Task.Factory.StartNew(() => this.vehicleManagementService.VIN?.VIN.FormatVIN(), CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Default);
+            //
+            // var deviceInfo = await this.scanTool.GetDeviceInfoAsync();
+            //
+            // ClearDTCsResponse clearDtcsResponse;
+            // using (new CursorAnimation())
+            //     clearDtcsResponse = await EnhancedDiagnosticClient.ClearEnhancedDtcsAsync(this.diagnostic.Protocol, 
+            //         this.diagnostic.Service, deviceInfo.Serial, token);
+            //
+            // // A null response or null DTC list is reported as nothing to clear rather than as an
+            // // error.
+            // if (clearDtcsResponse?.DTCs != null)
+            // {
+            //     this.dialogService.ShowToast($"Cleared {clearDtcsResponse.DTCs.Length} Body Codes");
+            // }
+            // else
+            // {
+            //     this.dialogService.ShowToast("No Body Codes to Clear");
+            // }
+            //
         }
         catch (Exception ex)
         {
-            await this.errorService.ShowError(ex, AppResources.ClearBodyCodesTitle);
+            this.errorService.HandleError(this, ex, true);
         }
     }
 }

@@ -117,6 +117,18 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
         Navigation.PushModalAsync(licensePage);
     }
 
+    public async Task<Vehicle?> GetEuropeanPackageAsync(string message, string purchaseText, string cancelText)
+    {
+        var vehicles = serviceProvider.GetRequiredService<IVehicleManagementService>();
+        var vehicle = vehicles.GetActiveVehicle();
+        if (vehicle != null && vehicles.HasLicensedEnhancedDiagnostics(vehicle.Year, vehicle.Make))
+            return vehicle;
+
+        if (await serviceProvider.GetRequiredService<IDialogService>().DisplayTwoButtonAlert(string.Empty, message, purchaseText, cancelText))
+            await Settings.OpenPurchaseExtrasPageAsync();
+        return null;
+    }
+
     /// <summary>
     /// Opens the page OBDFusion.Pages.<paramref name="pageName"/>, built with the given arguments.
     /// </summary>

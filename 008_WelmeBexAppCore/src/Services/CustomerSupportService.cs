@@ -31,7 +31,10 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         public abstract bool CanSendEmail { get; }
 
-        private static readonly string SupportEmailAddress;
+        /// <summary>
+        /// The address that support answers at.
+        /// </summary>
+        public static readonly string SupportEmailAddress;
 
         private static readonly string DebugLogEmailAddress;
 

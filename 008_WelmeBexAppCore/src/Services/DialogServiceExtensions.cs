@@ -11,6 +11,27 @@ public enum ChoiceResult
 {
     Affirmative,
     Negative,
+    /// <summary>
+    /// The third button, of a message that has one.
+    /// </summary>
+    Neutral,
+}
+
+/// <summary>
+/// A message and its button, built up before it is shown.
+/// </summary>
+public record DialogDefinition(string Message, string AffirmativeButtonText);
+
+public class DialogBuilder
+{
+    private string message = string.Empty;
+    private string affirmativeButtonText = WelmeBex.Resources.General.Strings.OKText;
+
+    public void SetMessage(string message) => this.message = message;
+
+    public void SetAffirmativeButtonText(string text) => affirmativeButtonText = text;
+
+    public DialogDefinition Build() => new(message, affirmativeButtonText);
 }
 
 /// <summary>
@@ -23,6 +44,21 @@ public static class DialogServiceExtensions
     /// </summary>
     public static async Task<ChoiceResult> DisplayMessage(this IDialogService dialogService, string message, string affirmative, string negative = null) =>
         await dialogService.DisplayTwoButtonAlert(string.Empty, message, affirmative, negative ?? Localized.Cancel) ? ChoiceResult.Affirmative : ChoiceResult.Negative;
+
+    /// <summary>
+    /// Shows the built message with its button, which the user's choice is.
+    /// </summary>
+    public static async Task<ChoiceResult> DisplayMessage(this IDialogService dialogService, DialogDefinition dialog)
+    {
+        await dialogService.DisplayAlertAsync(string.Empty, dialog.Message, dialog.AffirmativeButtonText);
+        return ChoiceResult.Affirmative;
+    }
+
+    /// <summary>
+    /// Shows the message with the action's button and Cancel; true when the action was chosen.
+    /// </summary>
+    public static Task<bool> DisplayDialogWithAction(this IDialogService dialogService, string title, string message, string actionText) =>
+        dialogService.DisplayTwoButtonAlert(title, message, actionText, Localized.Cancel);
 
     /// <summary>
     /// Shows the message as a toast; the icon is not drawn here.

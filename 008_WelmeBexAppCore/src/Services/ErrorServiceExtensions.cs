@@ -40,7 +40,7 @@ public static class ErrorServiceExtensions
     /// <summary>
     /// Shows the error, or only logs it.
     /// </summary>
-    public static void HandleError(this IErrorService errorService, object sender, Exception ex, bool show)
+    public static void HandleError(this IErrorService errorService, object sender, Exception ex, bool show = true)
     {
         if (show)
             _ = errorService.ShowError(ex, sender?.GetType().Name);

@@ -101,6 +101,12 @@ public interface INavigationService
     void DisplayLicenseAgreement(Action accepted);
 
     /// <summary>
+    /// The premium package that the active vehicle's enhanced features need: the vehicle, when its
+    /// package was bought; else the message offers the purchase, and null is returned.
+    /// </summary>
+    Task<Utilities.VehicleManagement.Vehicle?> GetEuropeanPackageAsync(string message, string purchaseText, string cancelText);
+
+    /// <summary>
     /// Gets the dashboard.
     /// </summary>
     /// <value>
