@@ -1,4 +1,10 @@
+using System.Collections.ObjectModel;
+using System.Reflection;
+using Microsoft.Maui.ApplicationModel;
+using Plugin.InAppBilling;
 using WelmeBex.AppCore.Services;
+using WelmeBex.InAppPurchasing;
+using WelmeBex.Mvvm.ViewModels.Settings.Extras;
 using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
@@ -13,11 +19,27 @@ namespace WelmeBex.Tests;
 /// The settings, setup, extras and enhanced screens' jobs, through their view models as the app
 /// joins them.
 /// </summary>
+[Collection(nameof(StoreAccount))]
 public class SettingsRestoredTests : IDisposable
 {
     private readonly string directory = Directory.CreateTempSubdirectory().FullName;
 
-    public void Dispose() => Directory.Delete(directory, true);
+    public void Dispose()
+    {
+        lock (StoreAccount.Purchases)
+            StoreAccount.Purchases.Clear();
+        Directory.Delete(directory, true);
+    }
+
+    private InAppPurchaseService NewStore() =>
+        new(new ScanTool(), new InAppPurchasingTests.MessageLog(), new InAppPurchasingTests.AppFolders(directory), new InAppPurchasingTests.AppInformation(), null);
+
+    private static IDialogService PermittedDialogs()
+    {
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.HandleScannerPermissionsAsync)] = (true, ScannerPermissions.Granted);
+        return dialogs;
+    }
 
     [Fact]
     public async Task EditedPidPrioritiesAreSavedAndAFailedSaveIsTold()
@@ -54,5 +76,91 @@ public class SettingsRestoredTests : IDisposable
         failing.PIDPriorities[0].Priority = failing.PIDPriorities[0].Priority == UpdatePriority.Low ? UpdatePriority.High : UpdatePriority.Low;
         await failing.OnPageDisappearingAsync();
         Assert.IsType<SaveFailedException>(Assert.Single(Answers.For(errors).Calls, call => call.Name == nameof(IErrorService.ShowError)).Args[0]);
+    }
+
+    [Fact]
+    public async Task ExtrasWaitForTheAdaptersPermissionAndOfferItsSettings()
+    {
+        var appInfo = Answers.Of<IAppInfo>();
+        typeof(AppInfo).GetMethod("SetCurrent", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [appInfo]);
+        var store = NewStore();
+        await store.InitializeAsync();
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.HandleScannerPermissionsAsync)] = (false, ScannerPermissions.NeedsPrompting);
+        Answers.For(dialogs).Results[nameof(IDialogService.RequestScannerPermissionsAsync)] = ((bool?)false, ScannerPermissions.NeedsPrompting);
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
+        var category = new ExtrasCategoryViewModel(store, new ScanTool(), Answers.Of<INavigationService>(), Answers.Of<INetworkConnectivityService>(), dialogs, Answers.Of<IErrorService>());
+        category.SetInAppProductCategory((await store.GetCategoriesAsync())[0]);
+
+        await category.OnPageAppearingAsync();
+
+        Assert.True(category.IsEmpty);
+        var prompt = Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayTwoButtonAlert));
+        Assert.Equal((string.Format(WelmeBex.Resources.AppResources.ObdPermissionRequiredMessage, WelmeBex.Resources.AppResources.BackgroundPermissionName, Environment.NewLine, Environment.NewLine,
+            WelmeBex.Resources.AppResources.OpenSettingsText), WelmeBex.Resources.AppResources.OpenSettingsText), (prompt.Args[1], prompt.Args[2]));
+        Assert.Contains(Answers.For(appInfo).Calls, call => call.Name == nameof(IAppInfo.ShowSettingsUI));
+    }
+
+    [Fact]
+    public async Task ADownloadOverCellularDataIsWarnedOfAndNoneWithoutANetwork()
+    {
+        const string bought = "com.welmebex.diagnostics.enhanced.mitsubishi.2015";
+        lock (StoreAccount.Purchases)
+            StoreAccount.Purchases.Add(new InAppBillingPurchase { Id = "1", ProductId = bought, PurchaseToken = "1", State = PurchaseState.Purchased, TransactionDateUtc = DateTime.UtcNow });
+        var store = NewStore();
+        await store.InitializeAsync();
+        var category = (await store.GetCategoriesAsync()).Single(category => category.Name == "Mitsubishi");
+        var dialogs = PermittedDialogs();
+        var network = Answers.Of<INetworkConnectivityService>();
+        Answers.For(network).Results[nameof(INetworkConnectivityService.GetConnectivityStateAsync)] = NetworkConnectivityState.Cellular;
+        var viewModel = new ExtrasCategoryViewModel(store, new ScanTool(), Answers.Of<INavigationService>(), network, dialogs, Answers.Of<IErrorService>());
+        viewModel.SetInAppProductCategory(category);
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.OnPageAppearingAsync();
+        var product = viewModel.Products.Single(product => product.Product.ProductIdentifier == bought);
+
+        // Declined: nothing is downloaded.
+        await viewModel.DownloadProductCommand.ExecuteAsync(product);
+        var warning = Answers.For(dialogs).Calls.Last();
+        Assert.Equal((nameof(IDialogService.DisplayTwoButtonAlert), WelmeBex.Resources.AppResources.RequiredExtrasDownloadWarningMessage, WelmeBex.Resources.AppResources.ButtonContinue),
+            (warning.Name, warning.Args[0], warning.Args[2]));
+        Assert.False(store.HasActiveDownloads);
+
+        Answers.For(network).Results[nameof(INetworkConnectivityService.GetConnectivityStateAsync)] = NetworkConnectivityState.Disconnected;
+        await viewModel.DownloadProductCommand.ExecuteAsync(product);
+        Assert.Equal((nameof(IDialogService.DisplayOKAlert), WelmeBex.Resources.AppResources.RequiredInternetConnectionNotAvailableMessage),
+            (Answers.For(dialogs).Calls.Last().Name, Answers.For(dialogs).Calls.Last().Args[1]));
+    }
+
+    /// <summary>
+    /// A category that lists its products as a group of features.
+    /// </summary>
+    private sealed class FeatureGroup(IInAppPurchaseService store, IDialogService dialogs)
+        : ExtrasCategoryViewModel(store, new ScanTool(), Answers.Of<INavigationService>(), Answers.Of<INetworkConnectivityService>(), dialogs, Answers.Of<IErrorService>()), IExtrasGroupViewModel
+    {
+        public ObservableCollection<ExtrasFeatureProductViewModel> FeatureViewModels { get; } = [];
+    }
+
+    [Fact]
+    public async Task AGroupListsTheSignInThemeAndScreensProductsFirstAndLeavesTheHiddenOut()
+    {
+        string[] identifiers = ["00200", "00100", "00004", ExtrasCategoryViewModel.signInProductId, "11000", "00003", "00300"];
+        var category = new InAppProductCategoryViewModel
+        {
+            Name = "Features", Description = "", Restrictions = "", UsesSharedDatabase = false, HasDownloadableContent = false,
+            Products = [.. identifiers.Select(identifier => new InAppProductViewModel(identifier, false, false))]
+        };
+        var store = NewStore();
+        await store.InitializeAsync();
+        var group = new FeatureGroup(store, PermittedDialogs());
+        var dispatcher = new WelmeBex.Host.HostDispatcher();
+        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(dispatcher);
+        await dispatcher.InvokeAsync(() => Task.FromResult(new OBDFusion.Pages.Settings.Extras.ExtrasCategoryPage(group, category)));
+
+        await group.OnPageAppearingAsync();
+
+        Assert.Equal([typeof(SignInExtrasProductViewModel), typeof(ThemeExtrasProductViewModel), typeof(MaximumScreensExtrasProductViewModel), typeof(ProFeatureExtrasProductViewModel), typeof(ProFeatureExtrasProductViewModel)],
+            group.FeatureViewModels.Select(feature => feature.GetType()));
+        Assert.Equal([ExtrasCategoryViewModel.signInProductId, "00003", "00004", "00200", "00300"], group.FeatureViewModels.Select(feature => feature.Product.Product.ProductIdentifier));
     }
 }

@@ -23,6 +23,7 @@ public class ViewModelsExtrasTests : IDisposable
     {
         var service = new InAppPurchaseService(new ScanTool(), new InAppPurchasingTests.MessageLog(), new InAppPurchasingTests.AppFolders(folder), new InAppPurchasingTests.AppInformation(), null);
         var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.HandleScannerPermissionsAsync)] = (true, ScannerPermissions.Granted);
         var errors = Answers.Of<IErrorService>();
         var navigation = Answers.Of<INavigationService>();
         var settingsNavigation = Answers.Of<ISettingsNavigation>();

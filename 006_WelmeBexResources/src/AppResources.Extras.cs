@@ -57,9 +57,19 @@ public static partial class AppResources
 
     public static string ExtrasDownloadCompleteMessage => "Downloaded";
 
-    public static string ClearBodyCodesTitle => "Clear Body Codes";
-
     public static string BodyCodeClearWarning => "The trouble codes of these modules will be cleared:{0}";
 
-    public static string ConnectToClearBodyCodes => "Connect to the vehicle to clear its body codes.";
+    public static string ObdPermissionRequiredMessage => "The adapter can't be reached without the {0} permission.{1}{2}Tap {3} to grant it in the app's settings.";
+
+    public static string BackgroundPermissionName => "Bluetooth (also in the background)";
+
+    public static string OpenSettingsText => "Open Settings";
+
+    public static string CellularRequiredNoWifiMessage => "No Wi-Fi network is connected: the extra will be downloaded over cellular data, which may be charged.";
+
+    public static string RequiredExtrasDownloadWarningMessage => "Download over Cellular Data";
+
+    public static string ButtonContinue => "Continue";
+
+    public static string Retry => "Retry";
 }

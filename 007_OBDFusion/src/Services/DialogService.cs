@@ -211,6 +211,35 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
         };
     }
 
+    /// <summary>
+    /// The permissions are those that the adapter chosen needs and that aren't granted, as the scan
+    /// tool's helper lists them (a Bluetooth adapter needs the Bluetooth permission).
+    /// </summary>
+    public async Task<(bool, ScannerPermissions)?> HandleScannerPermissionsAsync(ScanTool scanTool)
+    {
+        var required = await serviceProvider.GetRequiredService<IScanToolHelperService>().GetPermissionsRequiredToConnectAsync();
+        return required.Count == 0 ? (true, ScannerPermissions.Granted)
+            : required.All(permission => permission.Status is PermissionResult.Denied or PermissionResult.Unknown) ? (false, ScannerPermissions.NeedsPrompting)
+            : (false, ScannerPermissions.Denied);
+    }
+
+    /// <summary>
+    /// The user is asked for the Bluetooth permission; not when no page can show the question.
+    /// </summary>
+    public async Task<(bool?, ScannerPermissions)> RequestScannerPermissionsAsync(INavigationService navigationService, ScanTool scanTool)
+    {
+        if (!IsInPresentableState)
+            return (null, ScannerPermissions.NeedsPrompting);
+
+        return await serviceProvider.GetRequiredService<IPermissionService>().CheckAndRequestBluetoothPermission() == PermissionResult.Granted
+            ? (true, ScannerPermissions.Granted) : (false, ScannerPermissions.NeedsPrompting);
+    }
+
+    /// <summary>
+    /// A page change runs on the main thread: once it has done what it was given, the page is shown.
+    /// </summary>
+    public Task WaitForPageChangeAsync() => MainThread.InvokeOnMainThreadAsync(() => { });
+
     public Task DisplayAlertAsync(string title, string message, string buttonText) =>
         presentAsync(async page => { await page.DisplayAlertAsync(title, message, buttonText); return true; });
 

@@ -194,6 +194,24 @@ namespace WelmeBex.AppCore.Services
         Task DisplayTripEventSelectionAsync(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter);
     
         /// <summary>
+        /// Where the permissions that the scan tool's adapter needs stand (Bluetooth, also in the
+        /// background, for a Bluetooth adapter): true with Granted when they are granted; null when
+        /// that can't be told.
+        /// </summary>
+        Task<(bool, ScannerPermissions)?> HandleScannerPermissionsAsync(WelmeBex.OBD2.ScanTool scanTool);
+
+        /// <summary>
+        /// Asks the user for the permissions that the scan tool's adapter needs: true with Granted
+        /// once granted; null granted when the user wasn't asked.
+        /// </summary>
+        Task<(bool?, ScannerPermissions)> RequestScannerPermissionsAsync(INavigationService navigationService, WelmeBex.OBD2.ScanTool scanTool);
+
+        /// <summary>
+        /// Waits until the page being opened or closed is shown.
+        /// </summary>
+        Task WaitForPageChangeAsync();
+
+        /// <summary>
         /// An alert with one button.
         /// </summary>
         Task DisplayAlertAsync(string title, string message, string buttonText);

@@ -30,7 +30,23 @@ public interface INetworkConnectivityService
     Task<bool> IsDeviceReachableAsync(System.Net.IPAddress ipAddress, int timeoutMsec = 2000);
 
     /// <summary>
+    /// How the device reaches the network now.
+    /// </summary>
+    Task<NetworkConnectivityState> GetConnectivityStateAsync();
+
+    /// <summary>
     /// Occurs when [connectivity changed].
     /// </summary>
     event EventHandler? ConnectivityChanged;
+}
+
+/// <summary>
+/// How the device reaches the network: not at all, over a local network (Wi-Fi, Ethernet), or only
+/// over cellular data.
+/// </summary>
+public enum NetworkConnectivityState
+{
+    Disconnected,
+    Connected,
+    Cellular,
 }

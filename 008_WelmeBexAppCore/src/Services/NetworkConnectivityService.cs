@@ -17,6 +17,20 @@ public class NetworkConnectivityService : INetworkConnectivityService
     public bool HasInternetAccess => NetworkInterface.GetIsNetworkAvailable();
 
     /// <summary>
+    /// From the network interfaces that are up: none but loopback is no connection, and only
+    /// mobile broadband (WWAN) ones is cellular data.
+    /// </summary>
+    public Task<NetworkConnectivityState> GetConnectivityStateAsync()
+    {
+        var up = NetworkInterface.GetAllNetworkInterfaces()
+            .Where(networkInterface => networkInterface.OperationalStatus == OperationalStatus.Up && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+            .ToList();
+        return Task.FromResult(up.Count == 0 ? NetworkConnectivityState.Disconnected
+            : up.All(networkInterface => networkInterface.NetworkInterfaceType is NetworkInterfaceType.Wwanpp or NetworkInterfaceType.Wwanpp2) ? NetworkConnectivityState.Cellular
+            : NetworkConnectivityState.Connected);
+    }
+
+    /// <summary>
     /// True when the device answers a ping within the timeout.
     /// </summary>
     public async Task<bool> IsDeviceReachableAsync(IPAddress ipAddress, int timeoutMsec = 2000)

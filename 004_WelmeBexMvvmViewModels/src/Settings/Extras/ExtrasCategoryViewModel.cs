@@ -9,8 +9,10 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.InAppPurchasing;
 using WelmeBex.Resources;
+using WelmeBex.Resources.Strings;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.OBD2;
+using Permissions = WelmeBex.AppCore.Services.ScannerPermissions;
 using MainThread = Microsoft.Maui.ApplicationModel.MainThread;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
@@ -34,6 +36,11 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         List<ExtrasProduct> products;
         bool isInProgress;
         string emptyText;
+
+        /// <summary>
+        /// The product that signing in to an account gives.
+        /// </summary>
+        public const string signInProductId = "00001";
 
         #endregion
 
@@ -92,6 +99,11 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
             
             private set => SetProperty(ref emptyText, value); 
         }
+
+        /// <summary>
+        /// Hands the products, once loaded, to the view, which lays out a group's features.
+        /// </summary>
+        public Action<ExtrasCategoryViewModel, List<ExtrasProduct>> LoadCategoryWithFeatures { get; set; }
 
         #endregion
 
@@ -191,8 +203,51 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         async Task LoadInAppProductsAsync(bool showFromProductUrl, 
                                           CancellationToken cancellationToken = default)
         {
-            // No scanner permission guards the store here: the products are read at once.
-            await GetInAppProductsAsync(showFromProductUrl, cancellationToken);
+            (bool, Permissions)? hasPermissions = 
+                await dialogService.HandleScannerPermissionsAsync(scanTool);
+
+            switch(hasPermissions)
+            {
+                case (true, _):
+                    await GetInAppProductsAsync(showFromProductUrl, cancellationToken); 
+                    return;
+                case (false, not Permissions.NeedsPrompting): return;
+            }
+
+            await dialogService.WaitForPageChangeAsync();
+
+            if(isPageActive)
+            {
+                await HandlePermissionsAsync();
+            }
+        }
+        
+        private async Task HandlePermissionsAsync()
+        {
+            var (permissionGranted, permissionStatus) = 
+            await dialogService.RequestScannerPermissionsAsync(navigationService, 
+                                                               scanTool);
+
+            switch(permissionStatus)
+            {
+                case Permissions.NeedsPrompting when permissionGranted == null: return;
+                case Permissions.NeedsPrompting when permissionGranted == false:
+                {
+                    bool grantAccess =
+                        await dialogService.DisplayTwoButtonAlert(string.Empty,
+                        string.Format(AppResources.ObdPermissionRequiredMessage,
+                                      AppResources.BackgroundPermissionName, Environment.NewLine, 
+                                      Environment.NewLine, AppResources.OpenSettingsText), AppResources.OpenSettingsText, AppResources.CancelText);
+
+                    if(grantAccess)
+                    {
+                        AppInfo.Current.ShowSettingsUI();
+                    }
+
+                    break;
+                }
+                default: return;
+            }
         }
 
 
@@ -210,7 +265,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
             Products = 
                 inAppProducts?.Select(product => new ExtrasProduct(product)).ToList() ??
                           new List<ExtrasProduct>();
-            
+            LoadCategoryWithFeatures?.Invoke(this, Products);
             
             if (showFromProductUrl)
             {
@@ -228,6 +283,14 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
             Products.ForEach(extrasProduct =>
                              {
+                                 extrasProduct.DownloadProgress = -1;
+
+                                 extrasProduct.DownloadStatus = null;
+
+                                 extrasProduct.HasDownloadError = false;
+
+                                 extrasProduct.DownloadErrorText = null;
+
                                  extrasProduct.UpdateState();
                              });
         }
@@ -243,13 +306,32 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
 
         async Task<bool> CheckConnectivityAsync()
         {
-            // Whether the connection is cellular isn't known here: only no connection stops the
-            // download.
-            if (!networkConnectivityService.HasInternetAccess)
-            {
-                await dialogService.DisplayOKAlert(AppResources.Download, AppResources.RequiredInternetConnectionNotAvailableMessage);
+            NetworkConnectivityState connectivityState = await networkConnectivityService.GetConnectivityStateAsync();
 
-                return false;
+            switch(connectivityState)
+            {
+                case NetworkConnectivityState.Disconnected:
+                {
+                    await dialogService.DisplayOKAlert(AppResources.Download, AppResources.RequiredInternetConnectionNotAvailableMessage);
+
+                    return false;
+                }
+            #if PHONE || MAC
+                case NetworkConnectivityState.CellularDataCapped: break;
+            #endif
+                case NetworkConnectivityState.Cellular:
+                {
+                    bool connect = await dialogService.DisplayTwoButtonAlert(AppResources.RequiredExtrasDownloadWarningMessage,
+                                                                   AppResources.CellularRequiredNoWifiMessage,
+                                                                   AppResources.ButtonContinue, AppResources.CancelText);
+
+                    if(!connect)
+                    {
+                        return false;
+                    }
+
+                    break;
+                }
             }
 
             return true;
@@ -307,7 +389,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
             {
                 UpdateProductDownloadStates(e.DownloadInfo);
 
-                dialogService.DisplayOKAlert(AppResources.ExtrasTitle, AppResources.ExtrasDownloadFailedMessage);
+                dialogService.DisplayAlertAsync(AppResources.ExtrasTitle, AppResources.ExtrasDownloadFailedMessage, AppResources.Retry);
             });
         }
 

@@ -89,28 +89,28 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         {
             get => downloadStatus;
 
-            private set => SetProperty(ref downloadStatus, value);
+            internal set => SetProperty(ref downloadStatus, value);
         }
 
         public bool HasDownloadError
         {
             get => hasDownloadError;
 
-            private set => SetProperty(ref hasDownloadError, value);
+            internal set => SetProperty(ref hasDownloadError, value);
         }
 
         public string DownloadErrorText
         {
             get => downloadErrorText;
 
-            private set => SetProperty(ref downloadErrorText, value);
+            internal set => SetProperty(ref downloadErrorText, value);
         }
 
         public double DownloadProgress
         {
             get => downloadProgress;
 
-            private set => SetProperty(ref downloadProgress, value);
+            internal set => SetProperty(ref downloadProgress, value);
         }
 
         public DownloadActionState DownloadActionState

@@ -17,8 +17,43 @@ ExtrasCategoryPage : LifecycleContentPage
 	{
 		InitializeComponent();
         viewModel.SetInAppProductCategory(category);
+        viewModel.LoadCategoryWithFeatures = LoadCategoryWithFeatures;
         BindingContext = viewModel;
 		return;
+
+		// Does nothing unless the category view model also implements IExtrasGroupViewModel.
+		static
+		void LoadCategoryWithFeatures(ExtrasCategoryViewModel categoryViewModel, List<ExtrasProduct> products)
+		{
+            if (categoryViewModel is not IExtrasGroupViewModel group)
+                return;
+
+            // The sign-in, "00003" and "00004" products go first, in that order; Single throws if
+            // any of them is missing or listed twice.
+            group.FeatureViewModels
+                .Add(new SignInExtrasProductViewModel(products.Single(it => it.Product.ProductIdentifier == ExtrasCategoryViewModel.signInProductId)
+                ));
+
+			group.FeatureViewModels.Add(new ThemeExtrasProductViewModel(products.Single(it => it.Product.ProductIdentifier == "00003")));
+            group.FeatureViewModels.Add(new MaximumScreensExtrasProductViewModel(products.Single(it => it.Product.ProductIdentifier == "00004")));
+
+            // Every remaining product gets a generic view model in list order, except the three
+            // added above and the excluded IDs.
+            foreach (ExtrasProduct product in products)
+            {
+                if (product.Product.ProductIdentifier == ExtrasCategoryViewModel.signInProductId || product.Product.ProductIdentifier == "00003" ||
+                    product.Product.ProductIdentifier == "00004")
+                    continue; // Already handled
+
+                // Exceptions, products that should not be shown here
+                if (product.Product.ProductIdentifier == "00100" || product.Product.ProductIdentifier == "11000")
+                    continue;
+
+                group.FeatureViewModels.Add(new ProFeatureExtrasProductViewModel(product));
+            }
+
+            return;
+		}
     }
 
 }
