@@ -73,8 +73,13 @@ public class ConnectingTests
         var selection = new WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantAdapterSelectionViewModel(preferences, Answers.Of<IDialogService>(), new InlineMainThread(), Answers.Of<IErrorService>());
         selection.HandleItemSelectedCommand.Execute(selection.Items.First(item => item.Value == InterfaceCommunicationType.DemoMode));
         var result = new WelmeBex.AppCore.Primitives.SetupAssistantResult();
-        var connection = new WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantConnectionViewModel(new ScanTool(), preferences, result, Answers.Of<INavigationService>(),
-            Answers.Of<IDialogService>(), Answers.Of<IAppPlatformSettingsService>(), new InlineMainThread(), Answers.Of<IErrorService>());
+        var helper = Answers.Of<IScanToolHelperService>();
+        Answers.For(helper).Results["get_" + nameof(IScanToolHelperService.ScanTool)] = new ScanTool();
+        var network = Answers.Of<INetworkConnectivityService>();
+        Answers.For(network).Results[nameof(INetworkConnectivityService.GetConnectivityStateAsync)] = NetworkConnectivityState.Connected;
+        var connection = new WelmeBex.Mvvm.ViewModels.Setup.SetupAssistantConnectionViewModel(helper, preferences, new ApplicationSettings(preferences, Answers.Of<WelmeBex.Utilities.Services.IDirectoryService>()), result,
+            Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), Answers.Of<WelmeBex.Utilities.Services.IAppInformationService>(), network, Answers.Of<IDeviceDisplayService>(),
+            Answers.Of<IAppPlatformSettingsService>(), new InlineMainThread(), Answers.Of<IErrorService>());
 
         await connection.connectCommand.ExecuteAsync(null);
 

@@ -5,6 +5,11 @@ using Plugin.InAppBilling;
 using WelmeBex.AppCore.Services;
 using WelmeBex.InAppPurchasing;
 using WelmeBex.Mvvm.ViewModels.Settings.Extras;
+using WelmeBex.Mvvm.ViewModels.Setup;
+using WelmeBex.AppCore.Primitives;
+using WelmeBex.OBD2.Communications;
+using WelmeBex.Resources;
+using Microsoft.Maui.Devices;
 using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
@@ -162,5 +167,77 @@ public class SettingsRestoredTests : IDisposable
         Assert.Equal([typeof(SignInExtrasProductViewModel), typeof(ThemeExtrasProductViewModel), typeof(MaximumScreensExtrasProductViewModel), typeof(ProFeatureExtrasProductViewModel), typeof(ProFeatureExtrasProductViewModel)],
             group.FeatureViewModels.Select(feature => feature.GetType()));
         Assert.Equal([ExtrasCategoryViewModel.signInProductId, "00003", "00004", "00200", "00300"], group.FeatureViewModels.Select(feature => feature.Product.Product.ProductIdentifier));
+    }
+
+    /// <summary>
+    /// The connection step of the setup assistant for a Wi-Fi adapter, over the helper, display,
+    /// network and navigation services given.
+    /// </summary>
+    private static SetupAssistantConnectionViewModel NewConnectionStep(SetupAssistantResult result, IScanToolHelperService helper, IDeviceDisplayService display, INetworkConnectivityService network, IDialogService dialogs, INavigationService navigation)
+    {
+        ServicesTests.PlatformPreferences.Install();
+        typeof(DeviceInfo).GetMethod("SetCurrent", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [Answers.Of<IDeviceInfo>()]);
+        var preferences = new Preferences { InterfaceCommunicationType = InterfaceCommunicationType.Wifi };
+        return new SetupAssistantConnectionViewModel(helper, preferences, new WelmeBex.Utilities.Settings.ApplicationSettings(preferences, Answers.Of<IDirectoryService>()), result, navigation, dialogs,
+            Answers.Of<IAppInformationService>(), network, display, Answers.Of<IAppPlatformSettingsService>(), new InlineMainThread(), Answers.Of<IErrorService>());
+    }
+
+    [Fact]
+    public async Task TheGuidedWiFiSetupLinksOpensAndTestsAndStartsAgainAfterSupport()
+    {
+        var helper = Answers.Of<IScanToolHelperService>();
+        Answers.For(helper).Results[nameof(IScanToolHelperService.LinkInterface)] = true;
+        Answers.For(helper).Results[nameof(IScanToolHelperService.Open)] = true;
+        Answers.For(helper).Results[nameof(IScanToolHelperService.BeginTestAsync)] = new ScanToolTestResult(false, SetupAssistantMessages.ConnectionConnectedNoSSID, null);
+        var display = Answers.Of<IDeviceDisplayService>();
+        Answers.For(display).Results[nameof(IDeviceDisplayService.ShowWiFiSettingsDialogAsync)] = true;
+        Answers.For(display).Results["get_" + nameof(IDeviceDisplayService.WiFiIsEnabled)] = true;
+        var navigation = Answers.Of<INavigationService>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.View)] = Answers.Of<IViewNavigation>();
+        var result = new SetupAssistantResult();
+        var step = NewConnectionStep(result, helper, display, Answers.Of<INetworkConnectivityService>(), Answers.Of<IDialogService>(), navigation);
+
+        // The settings dialog opens, then the adapter row links (settings again), links the
+        // interface, opens the port and tests: no SSID leaves the vehicle ready to scan again.
+        async Task RunTheAdapterStepsAsync()
+        {
+            await step.Instructions[0].OnActionAsync();
+            await step.Instructions[0].OnActionAsync();
+        }
+
+        await RunTheAdapterStepsAsync();
+        Assert.Equal(SetupAssistantNextActionType.WiFi, result.NextActionType);
+        Assert.Equal(2, Answers.For(display).Calls.Count(call => call.Name == nameof(IDeviceDisplayService.ShowWiFiSettingsDialogAsync)));
+        Assert.Equal([nameof(IScanToolHelperService.LinkInterface), nameof(IScanToolHelperService.Open), nameof(IScanToolHelperService.BeginTestAsync)], Answers.For(helper).Calls.Select(call => call.Name));
+        Assert.Equal(SetupAssistantMessages.VehicleConnectionName, Assert.Single(step.Instructions).Instruction);
+        Assert.False(step.CanNavigateFrom);
+
+        // Support closed, the Wi-Fi setup starts again; the network's name refused asks for the permission.
+        Answers.For(helper).Results[nameof(IScanToolHelperService.BeginTestAsync)] = new ScanToolTestResult(false, SetupAssistantMessages.ConnectionConnectedSSIDDenied, null);
+        await step.contactSupportCommand.ExecuteAsync(null);
+        Assert.Equal(2, step.Instructions.Count);
+        await RunTheAdapterStepsAsync();
+        Assert.Equal(("Enable Location Permission", false), (step.VehicleConnectionStatus.ActionName, step.IsContactSupportVisible));
+
+        // A port that doesn't open ends the run: the button closes the assistant.
+        Answers.For(helper).Results[nameof(IScanToolHelperService.Open)] = false;
+        await step.contactSupportCommand.ExecuteAsync(null);
+        await RunTheAdapterStepsAsync();
+        Assert.Equal(SetupAssistantMessages.ConnectionCloseButtonText, step.ConnectButtonText);
+    }
+
+    [Fact]
+    public async Task ConnectingWithoutANetworkIsRefused()
+    {
+        var dialogs = Answers.Of<IDialogService>();
+        var helper = Answers.Of<IScanToolHelperService>();
+        var network = Answers.Of<INetworkConnectivityService>();
+        Answers.For(network).Results[nameof(INetworkConnectivityService.GetConnectivityStateAsync)] = NetworkConnectivityState.Disconnected;
+        var step = NewConnectionStep(new SetupAssistantResult(), helper, Answers.Of<IDeviceDisplayService>(), network, dialogs, Answers.Of<INavigationService>());
+
+        await step.connectCommand.ExecuteAsync(null);
+
+        Assert.Equal((nameof(IDialogService.DisplayOKAlert), SetupAssistantMessages.ConnectionConnectErrorTitle), (Answers.For(dialogs).Calls.Last().Name, Answers.For(dialogs).Calls.Last().Args[0]));
+        Assert.Empty(Answers.For(helper).Calls);
     }
 }

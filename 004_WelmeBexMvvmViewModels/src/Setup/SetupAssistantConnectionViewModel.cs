@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
-using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
@@ -14,11 +13,14 @@ namespace WelmeBex.Mvvm.ViewModels.Setup;
 
 public partial class SetupAssistantConnectionViewModel : NextSequencerViewModel, ICanNavigate
 {
-    private readonly ScanTool scanTool;
+    private readonly IScanToolHelperService scanToolHelperService;
     private readonly Preferences preferences;
+    private readonly ApplicationSettings applicationSettings;
     private readonly INavigationService navigationService;
     private readonly IDialogService dialogService;
-    private readonly IAppPlatformSettingsService appPlatformSettingsService;
+    private readonly IAppInformationService appInformationService;
+    private readonly INetworkConnectivityService networkConnectivityService;
+    private readonly IDeviceDisplayService deviceDisplayService;
     private readonly SetupAssistantResult setupAssistantResult;
     private readonly InterfaceCommunicationType interfaceCommunicationType;
     private ConnectionVerificationState connectionVerificationState;
@@ -30,31 +32,31 @@ public partial class SetupAssistantConnectionViewModel : NextSequencerViewModel,
     private bool isContactSupportVisible;
 
     /// <summary>
-    /// The adapter is the one chosen on the adapter selection page, kept in the preferences.
+    /// The adapter is the one chosen on the adapter selection page, kept in the preferences; a
+    /// Wi-Fi adapter starts with the guided Wi-Fi setup.
     /// </summary>
-    public SetupAssistantConnectionViewModel(ScanTool scanTool, Preferences preferences, SetupAssistantResult setupAssistantResult, INavigationService navigationService,
-        IDialogService dialogService, IAppPlatformSettingsService appPlatformSettingsService, IMainThreadService mainThreadService, IErrorService errorService)
+    public SetupAssistantConnectionViewModel(IScanToolHelperService scanToolHelperService, Preferences preferences, ApplicationSettings applicationSettings, SetupAssistantResult setupAssistantResult,
+        INavigationService navigationService, IDialogService dialogService, IAppInformationService appInformationService, INetworkConnectivityService networkConnectivityService,
+        IDeviceDisplayService deviceDisplayService, IAppPlatformSettingsService appPlatformSettingsService, IMainThreadService mainThreadService, IErrorService errorService)
         : base(mainThreadService, errorService)
     {
-        this.scanTool = scanTool;
+        this.scanToolHelperService = scanToolHelperService;
         this.preferences = preferences;
+        this.applicationSettings = applicationSettings;
         this.setupAssistantResult = setupAssistantResult;
         this.navigationService = navigationService;
         this.dialogService = dialogService;
-        this.appPlatformSettingsService = appPlatformSettingsService;
+        this.appInformationService = appInformationService;
+        this.networkConnectivityService = networkConnectivityService;
+        this.deviceDisplayService = deviceDisplayService;
         interfaceCommunicationType = preferences.InterfaceCommunicationType;
         adapterConnectionStatus = new ConnectionStatusModel(SetupAssistantMessages.AdapterConnectionName, dialogService, appPlatformSettingsService, errorService);
         vehicleConnectionStatus = new ConnectionStatusModel(SetupAssistantMessages.VehicleConnectionName, dialogService, appPlatformSettingsService, errorService);
 
         if (interfaceCommunicationType == InterfaceCommunicationType.Wifi)
         {
-            instructions.Add(new ConnectionInstruction
-            {
-                Instruction = WiFiInstructionsText,
-                CanPerformAction = true,
-                ActionName = PerformWiFiInstructionActionName,
-                OnActionAsync = () => { appPlatformSettingsService.ShowSettingsUI(); return Task.CompletedTask; }
-            });
+            setupAssistantResult.NextActionType = SetupAssistantNextActionType.WiFi;
+            _ = wifi();
         }
     }
 
@@ -84,7 +86,11 @@ public partial class SetupAssistantConnectionViewModel : NextSequencerViewModel,
     {
         get
         {
-            return "Open App Settings";
+            return DeviceInfo.Current.Platform switch
+            {
+                var platform when platform == DevicePlatform.WinUI => "Open Settings",
+                _ => "Open App Settings",
+            };
         }
     }
 
@@ -113,30 +119,43 @@ public partial class SetupAssistantConnectionViewModel : NextSequencerViewModel,
         connectionVerificationState = state;
     }
 
-    /// <summary>
-    /// Tests the connection to the adapter and then to the vehicle, each row showing its outcome;
-    /// once a run has ended with issues, the button closes the assistant.
-    /// </summary>
     [RelayCommand]
     private async Task connect()
     {
+        // A device with no network access at all cannot reach the adapter, so the attempt stops
+        // here with an error and the state is left unchanged.
+        if (await networkConnectivityService.GetConnectivityStateAsync() == NetworkConnectivityState.Disconnected)
+        {
+            await dialogService.DisplayOKAlert(SetupAssistantMessages.ConnectionConnectErrorTitle, SetupAssistantMessages.ConnectionConnectErrorMessage);
+
+            return;
+        }
+
         // Once a run has ended with issues, the button acts as Close: it leaves the assistant
         // without asking for a restart and does not start a new scan.
         if (connectionVerificationState == ConnectionVerificationState.ScanCompleteWithIssues)
         {
-            setupAssistantResult.ConnectedSuccessfully = false;
+            setupAssistantResult.ShouldRestartApp = false;
             await navigationService.PopModalAsync();
             return;
         }
 
-        // Both rows are reset to scanning; the vehicle row's result follows the adapter's.
+        // Only the adapter row stays actionable after a reset; the vehicle row waits until the
+        // adapter step has succeeded.
         setState(ConnectionVerificationState.ReadyToScan);
-        AdapterConnectionStatus.State = ConnectionVerificationState.ReadyToScan;
-        VehicleConnectionStatus.State = ConnectionVerificationState.ReadyToScan;
-        Instructions.Clear();
-        Instructions.Add(new ConnectionInstruction { Instruction = SetupAssistantMessages.ConnectionScanningInProgressMessage });
 
-        Task onResult(ConnectionStatusModel status, ConnectionTestResult result)
+        var adapterInstruction = ConnectionInstruction.Convert(AdapterConnectionStatus);
+        adapterInstruction.CanPerformAction = true;
+
+        var vehicleInstruction = ConnectionInstruction.Convert(VehicleConnectionStatus);
+        vehicleInstruction.CanPerformAction = false;
+
+        Instructions.Clear();
+        Instructions.Add(adapterInstruction);
+        Instructions.Add(vehicleInstruction);
+
+        // The adapter is tested, then the vehicle; each row shows its outcome as it comes.
+        Task onResult(ConnectionStatusModel status, WelmeBex.OBD2.ConnectionTestResult result)
         {
             status.State = result.DidConnect ? ConnectionVerificationState.ScanSuccess : ConnectionVerificationState.ScanNoSuccess;
 
@@ -145,13 +164,15 @@ public partial class SetupAssistantConnectionViewModel : NextSequencerViewModel,
                 status.SetFailure(result.Error, interfaceCommunicationType);
             }
 
-            Instructions.Add(ConnectionInstruction.Convert(status));
+            Instructions.Clear();
+            Instructions.Add(ConnectionInstruction.Convert(AdapterConnectionStatus));
+            Instructions.Add(ConnectionInstruction.Convert(VehicleConnectionStatus));
             return Task.CompletedTask;
         }
 
-        var connectionTestResult = await scanTool.Connection.TestConnectionAsync(interfaceCommunicationType, preferences.ConnectionSettings,
+        var connectionTestResult = await scanToolHelperService.ScanTool.Connection.TestConnectionAsync(interfaceCommunicationType, preferences.ConnectionSettings,
             result => onResult(AdapterConnectionStatus, result), result => onResult(VehicleConnectionStatus, result));
-        Instructions.RemoveAt(0);
+        setupAssistantResult.DidConnectToAdapter = connectionTestResult.InterfaceResult.DidConnect;
 
         if (connectionTestResult.VehicleResult.DidConnect)
         {
@@ -169,9 +190,26 @@ public partial class SetupAssistantConnectionViewModel : NextSequencerViewModel,
     [RelayCommand]
     private async Task contactSupport()
     {
+        // When support is closed, the panel hides first and the WiFi flow starts again if that was
+        // the pending next action. The 100 ms pause gives the panel time to close before the flow
+        // rebuilds the instruction list.
+        async Task closeRequestedEventHandler()
+        {
+            IsContactSupportVisible = false;
+            await Task.Delay(100);
+
+            switch (setupAssistantResult.NextActionType)
+            {
+                case SetupAssistantNextActionType.WiFi:
+                    await wifi();
+                    break;
+            }
+        }
+
+        // Support is shown over the assistant; its closing is the close request.
         IsContactSupportVisible = true;
-        await navigationService.View.OpenSetupAssistantContactSupportAsync(interfaceCommunicationType, AdapterConnectionStatus.State == ConnectionVerificationState.ScanSuccess);
-        IsContactSupportVisible = false;
+        await navigationService.View.OpenSetupAssistantContactSupportAsync(interfaceCommunicationType, setupAssistantResult.DidConnectToAdapter);
+        await closeRequestedEventHandler();
     }
 
     /// <summary>
@@ -183,6 +221,177 @@ public partial class SetupAssistantConnectionViewModel : NextSequencerViewModel,
         setState(ConnectionVerificationState.ScanCompleteWithIssues);
         ConnectButtonText = SetupAssistantMessages.ConnectionCloseButtonText;
         CanNavigateFrom = false;
+        setupAssistantResult.ShouldRestartApp = false;
         setupAssistantResult.ConnectedSuccessfully = false;
+    }
+
+    /// <summary>
+    /// The WiFi flow runs as a chain: link opens the system WiFi dialog, linkAsync links the
+    /// adapter, and connectToPort opens the port and runs the vehicle test. Each step replaces the
+    /// instruction list with its own row.
+    /// </summary>
+    private async Task wifi()
+    {
+        async Task link(string instruction)
+        {
+            var success = await deviceDisplayService.ShowWiFiSettingsDialogAsync();
+
+            if (!success)
+            {
+                setFailedState(SetupAssistantMessages.ConnectionNoWiFi);
+                return;
+            }
+
+            ConnectButtonText = SetupAssistantMessages.ConnectionConnectButtonText;
+
+            var adapterInstruction = new ConnectionInstruction
+            {
+                Instruction = instruction,
+                CanPerformAction = true,
+                ActionName = PerformWiFiInstructionActionName,
+                OnActionAsync = linkAsync
+            };
+
+            Instructions.Clear();
+            Instructions.Add(adapterInstruction);
+        }
+
+        async Task connectToPort()
+        {
+            var success = scanToolHelperService.Open(InterfaceCommunicationType.Wifi);
+
+            if (!success)
+            {
+                setFailedState(SetupAssistantMessages.ConnectionNoPort);
+                return;
+            }
+
+            VehicleConnectionStatus.State = ConnectionVerificationState.ReadyToScan;
+
+            var vehicleInstruction = new ConnectionInstruction
+            {
+                Instruction = SetupAssistantMessages.ConnectionScanningInProgressMessage,
+                CanPerformAction = false,
+                ActionName = PerformWiFiInstructionActionName,
+                OnActionAsync = connectToPort
+            };
+
+            Instructions.Clear();
+            Instructions.Add(vehicleInstruction);
+
+            var connectionTestResult = await scanToolHelperService.BeginTestAsync();
+
+            // The semi-success message counts as success, so a partial vehicle reply still unlocks
+            // navigation.
+            if (connectionTestResult.IsConnected || connectionTestResult.Message == SetupAssistantMessages.ConnectionVehicleScanSemiSuccessMessage)
+            {
+                setState(ConnectionVerificationState.ScanSuccess);
+
+                ConnectButtonText = SetupAssistantMessages.ConnectionSuccessButtonText;
+
+                CanNavigateFrom = true;
+                setupAssistantResult.ShouldRestartApp = false;
+                setupAssistantResult.ConnectedSuccessfully = connectionTestResult.IsConnected;
+
+                VehicleConnectionStatus.State = ConnectionVerificationState.ScanSuccess;
+
+                vehicleInstruction = ConnectionInstruction.Convert(VehicleConnectionStatus);
+
+                Instructions.Clear();
+                Instructions.Add(vehicleInstruction);
+            }
+            else if (connectionTestResult.Message == SetupAssistantMessages.ConnectionConnectedNoSSID)
+            {
+                setState(ConnectionVerificationState.ReadyToScan);
+
+                VehicleConnectionStatus.State = ConnectionVerificationState.ReadyToScan;
+
+                vehicleInstruction = ConnectionInstruction.Convert(VehicleConnectionStatus);
+
+                Instructions.Clear();
+                Instructions.Add(vehicleInstruction);
+            }
+            else if (connectionTestResult.Message == SetupAssistantMessages.ConnectionConnectedSSIDDenied)
+            {
+                setState(ConnectionVerificationState.ReadyToScan);
+
+                VehicleConnectionStatus.State = ConnectionVerificationState.ReadyToScan;
+
+                var failureError = new NetworkLocationPermissionException(interfaceCommunicationType);
+                VehicleConnectionStatus.SetFailure(failureError, interfaceCommunicationType);
+
+                vehicleInstruction = ConnectionInstruction.Convert(VehicleConnectionStatus);
+
+                Instructions.Clear();
+                Instructions.Add(vehicleInstruction);
+            }
+            else
+            {
+                setState(ConnectionVerificationState.ScanNoSuccess);
+
+                VehicleConnectionStatus.State = ConnectionVerificationState.ScanNoSuccess;
+
+                var failureError = new Exception(connectionTestResult.Message);
+                VehicleConnectionStatus.SetFailure(failureError, interfaceCommunicationType);
+
+                vehicleInstruction = ConnectionInstruction.Convert(VehicleConnectionStatus);
+
+                Instructions.Clear();
+                Instructions.Add(vehicleInstruction);
+
+                // Only unclassified failures are logged, with the raw message and exception.
+                errorService.LogError(connectionTestResult.Exception ?? failureError, interfaceCommunicationType.ToString());
+            }
+        }
+
+        async Task linkAsync()
+        {
+            // When WiFi is off, the network-state permission must be granted before WiFi is
+            // switched on. The 5 s wait gives the radio time to come up before linking.
+            if (!deviceDisplayService.WiFiIsEnabled)
+            {
+                var status = await Permissions.RequestAsync<Permissions.NetworkState>();
+
+                if (status != PermissionStatus.Granted)
+                {
+                    setFailedState(SetupAssistantMessages.ConnectionNoWiFi);
+                    return;
+                }
+
+                deviceDisplayService.EnableWiFi();
+
+                await Task.Delay(5000);
+            }
+
+            var success = await scanToolHelperService.LinkInterface(InterfaceCommunicationType.Wifi);
+
+            if (!success)
+            {
+                setFailedState(SetupAssistantMessages.ConnectionNoLink);
+                return;
+            }
+
+            await connectToPort();
+        }
+
+        // The initial layout shows the setup text with an actionable adapter row and an inactive
+        // vehicle row, in place of the rows of an earlier run (the flow starts again after support).
+        Instructions.Clear();
+        var adapterInstruction = new ConnectionInstruction
+        {
+            Instruction = WiFiInstructionsText,
+            CanPerformAction = true,
+            ActionName = PerformWiFiInstructionActionName,
+            OnActionAsync = async () => await link(WiFiInstructionsText),
+        };
+
+        var vehicleInstruction = ConnectionInstruction.Convert(VehicleConnectionStatus);
+        vehicleInstruction.CanPerformAction = false;
+
+        Instructions.Add(adapterInstruction);
+        Instructions.Add(vehicleInstruction);
+
+        // The settings dialog also opens right away; its result is ignored here, unlike in link.
+        await deviceDisplayService.ShowWiFiSettingsDialogAsync();
     }
 }

@@ -1,3 +1,4 @@
+using System.Net.NetworkInformation;
 using Microsoft.Maui.Devices;
 using WelmeBex.AppCore.Services;
 
@@ -46,6 +47,29 @@ public sealed class DeviceDisplayService : IDeviceDisplayService
     /// </summary>
     public void ShowOrHideStatusBar()
     {
+    }
+
+    /// <summary>
+    /// On a desktop the adapter's network is joined through the system's network, which is on when
+    /// a network interface other than loopback (Wi-Fi or Ethernet) is up.
+    /// </summary>
+    public bool WiFiIsEnabled => NetworkInterface.GetAllNetworkInterfaces().Any(networkInterface =>
+        networkInterface.OperationalStatus == OperationalStatus.Up && networkInterface.NetworkInterfaceType is NetworkInterfaceType.Wireless80211 or NetworkInterfaceType.Ethernet);
+
+    /// <summary>
+    /// The desktop's network is the system's to switch on; the app leaves it as it is.
+    /// </summary>
+    public void EnableWiFi()
+    {
+    }
+
+    /// <summary>
+    /// The Wi-Fi networks are joined in the system's settings, opened from the app's.
+    /// </summary>
+    public async Task<bool> ShowWiFiSettingsDialogAsync()
+    {
+        await MainThread.InvokeOnMainThreadAsync(AppInfo.Current.ShowSettingsUI);
+        return true;
     }
 
     private void OnMainDisplayInfoChanged(object sender, DisplayInfoChangedEventArgs e) => displayInfoChanged?.Invoke(this, EventArgs.Empty);

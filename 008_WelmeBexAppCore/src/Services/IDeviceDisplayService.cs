@@ -27,5 +27,20 @@ namespace WelmeBex.AppCore.Services
         /// Switches the status bar between shown and hidden.
         /// </summary>
         void ShowOrHideStatusBar();
+
+        /// <summary>
+        /// The device's Wi-Fi (its local network) is on.
+        /// </summary>
+        bool WiFiIsEnabled { get; }
+
+        /// <summary>
+        /// Turns the device's Wi-Fi on.
+        /// </summary>
+        void EnableWiFi();
+
+        /// <summary>
+        /// Shows the settings where the device joins a Wi-Fi network; true when they were shown.
+        /// </summary>
+        Task<bool> ShowWiFiSettingsDialogAsync();
     }
 }

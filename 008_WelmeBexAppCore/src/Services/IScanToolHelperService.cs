@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using WelmeBex.OBD2;
+using WelmeBex.OBD2.Communications;
 
 namespace WelmeBex.AppCore.Services;
 
@@ -50,6 +51,21 @@ public interface IScanToolHelperService
     /// <returns></returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
     Task DisconnectAsync();
+
+    /// <summary>
+    /// Links the device to the adapter; true once linked.
+    /// </summary>
+    Task<bool> LinkInterface(InterfaceCommunicationType interfaceCommunicationType);
+
+    /// <summary>
+    /// Opens the adapter's port; true when it is open.
+    /// </summary>
+    bool Open(InterfaceCommunicationType interfaceCommunicationType);
+
+    /// <summary>
+    /// Tests the connection to the chosen adapter and the vehicle, for the setup assistant.
+    /// </summary>
+    Task<ScanToolTestResult> BeginTestAsync();
 
     /// <summary>
     /// Tests the connection.

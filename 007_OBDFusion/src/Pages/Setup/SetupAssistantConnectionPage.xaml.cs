@@ -52,6 +52,24 @@ public partial class SetupAssistantConnectionPage : NextSequencerContentPage
     }
 
     /// <summary>
+    /// Tapping an instruction that can act runs its step (of the guided Wi-Fi setup, or a fix).
+    /// </summary>
+    private async void OnInstructionSelected(object? sender, SelectionChangedEventArgs e)
+    {
+        try
+        {
+            if (e.CurrentSelection.FirstOrDefault() is not ConnectionInstruction { CanPerformAction: true, OnActionAsync: { } action })
+                return;
+            ((CollectionView)sender!).SelectedItem = null;
+            await action();
+        }
+        catch (Exception ex)
+        {
+            await services.GetRequiredService<IErrorService>().ShowError(ex);
+        }
+    }
+
+    /// <summary>
     /// Reacts to property changes on this page while it is visible.
     /// </summary>
     private void ConnectionViewModel_PropertyChanged(object? sender, PropertyChangedEventArgs e)
