@@ -13,6 +13,7 @@ using Microsoft.Maui.Devices;
 using WelmeBex.Mvvm.ViewModels.Settings;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
@@ -33,6 +34,7 @@ public class SettingsRestoredTests : IDisposable
     {
         lock (StoreAccount.Purchases)
             StoreAccount.Purchases.Clear();
+        UserPIDManager.Uninitialize();
         Directory.Delete(directory, true);
     }
 
@@ -239,5 +241,38 @@ public class SettingsRestoredTests : IDisposable
 
         Assert.Equal((nameof(IDialogService.DisplayOKAlert), SetupAssistantMessages.ConnectionConnectErrorTitle), (Answers.For(dialogs).Calls.Last().Name, Answers.For(dialogs).Calls.Last().Args[0]));
         Assert.Empty(Answers.For(helper).Calls);
+    }
+
+    private static AdvancedUserPID Boost(string equation) =>
+        new("Boost", "Boost", "Engine", "Generic", string.Empty, "01", "0C", equation, "rpm", "rpm", 1, 0, new Bounds(0, 20000), 0, UpdatePriority.Medium, new UniqueId("AdvancedUserPIDboost"));
+
+    [Fact]
+    public async Task AnEditedPidIsPolledOnceMonitoringStartsAgainAndTheFilesItReplacesAreBackedUp()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        UserPIDManager.Initialize(directory);
+        UserPIDManager.AddUserDefinedPID(Boost("(A*256+B)/4"));
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var monitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
+        monitor.Options.SelectedPids.Add(Assert.Single(UserPIDManager.UserDefinedPIDs));
+        monitor.Start();
+        var edited = Boost("(A*256+B)/8");
+        var polled = new TaskCompletionSource<double>(TaskCreationOptions.RunContinuationsAsynchronously);
+        monitor.NewPIDResponseArrived += (_, e) => { if (e.PIDResponse.PID == edited && e.PIDResponse is PIDResponse response) polled.TrySetResult(response.ValueMetric); };
+        var settings = Answers.Of<ISettingsNavigation>();
+        Answers.For(settings).Results[nameof(ISettingsNavigation.OpenUserPIDEditorAsync)] = edited;
+        var navigation = Answers.Of<INavigationService>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Settings)] = settings;
+        var viewModel = new UserDefinedPidsViewModel(scanTool, navigation, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new Preferences());
+
+        await viewModel.EditPidCommand.ExecuteAsync(Assert.Single(Assert.Single(viewModel.PIDGroups)));
+
+        Assert.Same(edited, Assert.Single(monitor.Options.SelectedPids));
+        Assert.Same(polled.Task, await Task.WhenAny(polled.Task, Task.Delay(TimeSpan.FromSeconds(20))));
+        await monitor.StopEverything();
+        Assert.Equal("(A*256+B)/8", ((AdvancedUserPID)Assert.Single(UserPIDManager.UserDefinedPIDs)).Formula.Equation);
+        await using var backup = File.OpenRead(Path.Combine(directory, UserPIDs.BackupFolderName, "UserPIDs" + UserPIDManager.FileExtension));
+        Assert.Equal("(A*256+B)/4", Assert.Single(await UserPIDs.I.TryReadPidsAsync(backup)).Formula.Equation);
     }
 }

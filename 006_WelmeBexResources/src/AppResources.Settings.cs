@@ -23,7 +23,23 @@ public static partial class AppResources
 
     public static string ChooseManufacturer => "Choose a Manufacturer";
 
-    public static string ChoosePidsToImport => "Import a Built-in PID";
+    public static string ChoosePidsToImport => "Choose PIDs to Import";
+
+    public static string ImportBuiltInPids => "Import Built-in PIDs";
+
+    public static string NoPids => "No PIDs";
+
+    public static string NoPidsMessageListener => "There are no built-in PIDs for {0}.";
+
+    public static string ImportingPidsHeader => "Importing PIDs";
+
+    public static string ImportingPidsMessageStart => "Importing the PIDs chosen...";
+
+    public static string ImportingPidsMessageUpdate => "Importing {0} {1}";
+
+    public static string ImportingPidsComplete => "Import Complete";
+
+    public static string ImportingPidsCompleteText => "The PIDs chosen were imported.";
 
     public static string ImportPidFromFile => "Import a PID File";
 

@@ -8,6 +8,7 @@ using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.Resources;
 using AppResources = WelmeBex.Resources.AppResources;
+using WelmeBex.Utilities;
 using WelmeBex.Utilities.Settings;
 
 namespace WelmeBex.Mvvm.ViewModels.Settings;
@@ -136,19 +137,69 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
             return;
         }
 
-        // The edited PID replaces the old one; a failure is reported and the list is reloaded as
-        // stored.
-        try
+        // Monitoring must be stopped before the stored PID list is changed; a false result aborts
+        // the edit with nothing modified.
+        bool proceed = await scanTool.StopMonitoringAsync(this);
+        if (proceed is false)
         {
-            UserPIDManager.RemoveUserDefinedPID(row.PID);
-            UserPIDManager.AddUserDefinedPID(pid);
-        }
-        catch (Exception ex)
-        {
-            await errorService.ShowError(ex, "The PID could not be edited");
+            return;
         }
 
+        // If the edited PID is the selected one, the selection is moved to the new instance so it
+        // does not keep pointing at the replaced object.
+        if (row.PID.Equals(UserPIDs.I.Current))
+        {
+            UserPIDs.I.Current = pid;
+        }
+
+        // Finds the position of the old PID in its list. If no element is equal, index ends at
+        // parameters.Count and the assignment below throws.
+        int index = 0;
+        IList<AdvancedUserPID> parameters = UserPIDs.I[row.PID];
+        foreach (AdvancedUserPID parameter in parameters)
+        {
+            if (parameter.Equals(row.PID))
+            {
+                break;
+            }
+
+            index++;
+        }
+
+        // The edited PID replaces the old one in place, keeping its position in the list.
+        parameters[index] = pid;
+
+        // The group key is "Manufacturer/Category", e.g. "Ford/Engine"; it is recomputed because
+        // the edit may have moved the PID to another group.
+        row.GroupName = $"{pid.Manufacturer}/{pid.Category}";
+        // Passing null to OnPropertyChanged re-raises every property; the row holds the PID it was
+        // made with, so the groups are made again from the edited PIDs.
+        row.Refresh();
         PIDGroups = LoadPIDGroups();
+
+        // The in-memory change is already made when saving fails; only the error is reported and
+        // monitoring stays stopped.
+        bool saved = UserPIDs.I.TrySaveToDisk();
+
+        if (saved is false)
+        {
+            errorService.NotifyError(new Exception("The PID could not be edited"));
+            return;
+        }
+
+        // A second stop call comes before restarting; monitoring is only resumed with the new PID
+        // set when the connection is still open.
+        proceed = await scanTool.StopMonitoringAsync(this);
+        if (proceed is false)
+        {
+            return;
+        }
+
+        if (scanTool.IsOpen)
+        {
+            scanTool.SetPids(UserPIDs.I.CurrentPids);
+            scanTool.StartMonitoringAsync(this);
+        }
     }
 
     /// <summary>
@@ -168,9 +219,13 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
         // The confirmation is skipped when the user has turned it off through ConfirmDeletePID.
         if (this.confirmDeletePid)
         {
-            string warning = string.Format(AppResources.DeletePidWarning, pid.Name);
+            string warning = string.Format(
+                AppResources.DeletePidWarning,
+                pid.Name);
 
-            bool confirmed = await dialogService.DisplayYesNoAlert(AppResources.DeletePidTitle, warning);
+            bool confirmed = await dialogService.DisplayYesNoAlert(
+                AppResources.DeletePidTitle,
+                warning);
 
             if (confirmed is false)
             {
@@ -178,18 +233,30 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
             }
         }
 
-        try
+        bool proceed = await scanTool.StopMonitoringAsync(this);
+        if (proceed is false)
         {
-            UserPIDManager.RemoveUserDefinedPID(pid);
+            return;
         }
-        catch (Exception ex)
+
+        bool saved = UserPIDs.I.TryDelete(pid);
+        if (saved is false)
         {
-            await errorService.ShowError(ex, "The PID could not be deleted");
+            errorService.NotifyError(new Exception("The PID could not be deleted"));
+            return;
         }
 
         // The whole group list is reloaded from storage rather than removing a single row, so
         // groups that become empty disappear.
         PIDGroups = LoadPIDGroups();
+
+        proceed = await scanTool.StopMonitoringAsync(this);
+
+        if (proceed && scanTool.IsOpen)
+        {
+            scanTool.SetPids(UserPIDs.I.CurrentPids);
+            await scanTool.StartMonitoringAsync(this);
+        }
     }
 
     /// <summary>
@@ -204,7 +271,7 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
             return;
         }
 
-        // The editor opens prefilled as a new PID, which gets its own id when saved.
+        // The editor opens prefilled as a new PID, which gets its own id and is added when saved.
         await this.AddPid(await navigationService.Settings.OpenUserPIDEditorAsync(row.PID, isNewPid: true));
     }
 
@@ -216,7 +283,12 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
     {
         if (this.confirmDeletePid)
         {
-            bool confirmed = await this.dialogService.DisplayYesNoAlert(AppResources.DeleteAllPidsTitle, AppResources.DeleteAllPidsWarning);
+            bool confirmed = await this.dialogService
+                .DisplayYesNoAlert(
+                    AppResources
+                        .DeleteAllPidsTitle,
+                    AppResources
+                        .DeleteAllPidsWarning);
 
             if (confirmed is false)
             {
@@ -224,55 +296,150 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
             }
         }
 
-        try
+        // After a successful stop, proceed is always true, so the later check only depends on
+        // IsOpen.
+        bool proceed = await this.scanTool.StopMonitoringAsync(this);
+        if (proceed is false)
         {
-            UserPIDManager.RemoveAllUserDefinedPIDs();
+            return;
         }
-        catch (Exception ex)
+
+        bool saved = UserPIDs.I.TryDeleteAll();
+
+        if (saved is false)
         {
-            await this.errorService.ShowError(ex, "All PIDs could not be deleted");
+            this.errorService.NotifyError(
+                new Exception("All PIDs could not be deleted"));
+
+            return;
         }
 
         this.PIDGroups = LoadPIDGroups();
+
+        if (proceed && this.scanTool.IsOpen)
+        {
+            this.scanTool.SetPids(UserPIDs.I.CurrentPids);
+            // Restarting is fire-and-forget here, unlike the other commands, so the command
+            // finishes before monitoring has started.
+            _ = this.scanTool.StartMonitoringAsync(this);
+        }
     }
 
     /// <summary>
-    /// Adds a built-in PID to the user's existing list: the editor opens with its name,
-    /// manufacturer and category.
+    /// Adds built-in PIDs to the user's existing list
     /// </summary>
     [RelayCommand]
     private async Task ImportBuiltInPids()
     {
         // Each option lists a distinct, non-empty manufacturer in sorted order.
-        IList<NameManufacturerCategory> allParameters = AdvancedUserPID.PredefinedPids;
+        IList<NameManufacturerCategory> allParameters
+            = AdvancedUserPID.PredefinedPids;
 
-        SingleOptionItem selectedManufacturerOption = await this.dialogService.DisplaySingleOptionSelector(
-            AppResources.ChooseManufacturer,
-            allParameters
-                .Where(x => !string.IsNullOrEmpty(x.Manufacturer))
-                .Select(x => x.Manufacturer)
-                .Distinct()
-                .OrderBy(x => x)
-                .Select(x => new SingleOptionItem(x)));
+        SingleOptionItem selectedManufacturerOption;
 
-        // Closing the selector without a choice simply ends the import.
-        if (selectedManufacturerOption is null)
+        // Closing a popup without a choice surfaces as TaskCanceledException and simply ends the
+        // import.
+        try
+        {
+            selectedManufacturerOption = await this.dialogService
+                .DisplaySingleOptionSelector(
+                        AppResources.ChooseManufacturer,
+                            allParameters
+                                .Where(x =>
+                                    !string.IsNullOrEmpty(x.Manufacturer))
+                                .Select(x => x.Manufacturer)
+                                .Distinct()
+                                .OrderBy(x => x)
+                                .Select(
+                                    x => new SingleOptionItem(x)))
+                ?? throw new TaskCanceledException();
+        }
+        catch (TaskCanceledException)
         {
             return;
         }
 
-        NameManufacturerCategory[] pids = [.. allParameters.Where(x => x.Manufacturer == selectedManufacturerOption.Name)];
+        // User-defined PIDs are excluded so only built-in parameters are offered for import.
+        NameManufacturerCategory[] pids = [.. allParameters
+            .Where(x => !(x is AdvancedUserPID))
+            .Where(x =>
+                x.Manufacturer == selectedManufacturerOption.ToString())];
 
-        SingleOptionItem selectedPid = await this.dialogService.DisplaySingleOptionSelector(
-            AppResources.ChoosePidsToImport,
-            pids.Select(x => new SingleOptionItem(x.Name, x)));
+        // A manufacturer with only user-defined entries yields an empty list, which is reported
+        // instead of opening an empty selection popup.
+        if (pids.Length is 0)
+        {
+            await this.dialogService.DisplayOKAlert(
+                AppResources.NoPids,
+                string.Format(
+                    AppResources
+                        .NoPidsMessageListener,
+                    selectedManufacturerOption));
 
-        if (selectedPid?.Option is not NameManufacturerCategory parameter)
+            return;
+        }
+
+        MultipleOptionItem[] selectedPids;
+        try
+        {
+            selectedPids = await this.dialogService
+                .DisplayMultipleOptionSelector(
+                            AppResources.ChoosePidsToImport,
+                            pids
+                                .Select(
+                                    x =>
+                                        new ValueMultipleOptionItem<NameManufacturerCategory>(
+                                            x)).ToList());
+        }
+        catch (TaskCanceledException)
         {
             return;
         }
 
-        await this.AddPid(await navigationService.Settings.OpenUserPIDEditorAsync(NewPid(parameter.Name, parameter.Manufacturer, parameter.Category), isNewPid: true));
+        IProgressBarView progress = await this.dialogService.DisplayProgressBarDialog(string.Empty,
+            AppResources.ImportingPidsMessageStart);
+        double progressPercentage = 0;
+
+        progress.UpdateTitle(
+            AppResources.ImportingPidsHeader);
+
+        foreach (NameManufacturerCategory pidName in selectedPids
+                     .Cast<ValueMultipleOptionItem<NameManufacturerCategory>>()
+                     .Select(x => x.Value))
+        {
+            // Progress grows by a fixed 1.15 per item regardless of how many items were selected.
+            progress.UpdateProgress(progressPercentage += 1.15);
+            progress.UpdateStatus(string.Format(
+                AppResources
+                    .ImportingPidsMessageUpdate,
+                selectedManufacturerOption, pidName.Name));
+
+            // addCount: false is passed for each item; the single TrySaveToDisk after the loop
+            // persists the batch, and individual add failures are not reported.
+            UserPIDs.I.TryAdd(
+                AdvancedUserPID.GetPredefinedPid(pidName),
+                addCount: false);
+        }
+
+        UserPIDs.I.TrySaveToDisk();
+
+        // Unlike edit and delete, monitoring is only stopped after the PIDs are added and saved,
+        // just before the new set is applied.
+        bool pMonitor = await this.scanTool.StopMonitoringAsync(this);
+
+        if (pMonitor && this.scanTool.IsOpen)
+        {
+            this.scanTool.SetPids(UserPIDs.I.CurrentPids);
+
+            await this.scanTool.StartMonitoringAsync(this);
+        }
+
+        this.PIDGroups = LoadPIDGroups();
+
+        await progress.CloseAsync();
+        await this.dialogService.DisplayOKAlert(
+            AppResources.ImportingPidsComplete,
+            AppResources.ImportingPidsCompleteText);
     }
 
     /// <summary>
@@ -281,28 +448,99 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
     [RelayCommand]
     private async Task ImportFromFile()
     {
-        IFileResult? result = await this.dialogService.DisplaySingleFilePicker(AppResources.ChoosePidsToImport, PickerFileType.Any);
+        IFileResult? result;
 
-        // A null result means the user picked no file.
+        try
+        {
+            result = await this.dialogService.DisplaySingleFilePicker(AppResources.ImportPidFromFile, PickerFileType.Any);
+        }
+        catch (TaskCanceledException)
+        {
+            return;
+        }
+
+        // A null result also means the user picked no file.
         if (result is null)
         {
             return;
         }
 
-        AdvancedUserPID pid;
-        try
+        IList<AdvancedUserPID>? pids;
+
+        // The stream is disposed before the selection popup opens; the parsed PIDs no longer
+        // depend on it.
+        await using (Stream stream = File.OpenRead(result.FullPath))
         {
-            pid = UserPIDManager.Read(result.FullPath);
+            pids = await UserPIDs.I.TryReadPidsAsync(stream);
         }
-        catch (Exception)
+
+        // An unreadable file (null) and a file with no PIDs give the same error message.
+        if (pids is null || pids.Count is 0)
         {
-            // An unreadable file gives the import error message.
-            await this.dialogService.DisplayOKAlert(AppResources.PidsFileImportError, AppResources.PidsFileImportErrorMessage);
+            await this.dialogService.DisplayOKAlert(
+                AppResources.PidsFileImportError,
+                AppResources
+                    .PidsFileImportErrorMessage);
 
             return;
         }
 
-        await this.AddPid(pid);
+        MultipleOptionItem[] selectedPids;
+        try
+        {
+            selectedPids = await this.dialogService
+                .DisplayMultipleOptionSelector(
+                            AppResources.ChoosePidsToImport,
+                            pids
+                                .Select(
+                                    x =>
+                                        new ValueMultipleOptionItem<AdvancedUserPID>(
+                                            x)).ToList());
+        }
+        catch (TaskCanceledException)
+        {
+            return;
+        }
+
+        IProgressBarView progress = await this.dialogService.DisplayProgressBarDialog(string.Empty,
+            AppResources.ImportingPidsMessageStart);
+        double progressPercentage = 0;
+
+        progress.UpdateTitle(
+            AppResources.ImportingPidsHeader);
+
+        // The items are the ValueMultipleOptionItem<AdvancedUserPID> instances created above, so
+        // the cast holds for the selected options.
+        foreach (AdvancedUserPID pid in selectedPids
+                     .Cast<ValueMultipleOptionItem<AdvancedUserPID>>()
+                     .Select(x => x.Value))
+        {
+            progress.UpdateProgress(progressPercentage += 1.15);
+            progress.UpdateStatus(string.Format(
+                AppResources
+                    .ImportingPidsMessageUpdate,
+                pid.Manufacturer, pid.Name));
+
+            UserPIDs.I.TryAdd(pid, addCount: false);
+        }
+
+        UserPIDs.I.TrySaveToDisk();
+
+        bool pMonitor = await this.scanTool.StopMonitoringAsync(this);
+
+        if (pMonitor && this.scanTool.IsOpen)
+        {
+            this.scanTool.SetPids(UserPIDs.I.CurrentPids);
+
+            await this.scanTool.StartMonitoringAsync(this);
+        }
+
+        this.PIDGroups = LoadPIDGroups();
+
+        await progress.CloseAsync();
+        await this.dialogService.DisplayOKAlert(
+            AppResources.ImportingPidsComplete,
+            AppResources.ImportingPidsCompleteText);
     }
 
     /// <summary>
@@ -311,9 +549,20 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
     [RelayCommand]
     private async Task CreateNewPid()
     {
-        AdvancedUserPID? pid = await this.navigationService.Settings.OpenUserPIDEditorAsync(NewPid(AppResources.NewPidName, string.Empty, string.Empty), isNewPid: true);
+        AdvancedUserPID? pid;
 
-        await this.AddPid(pid);
+        try
+        {
+            pid = await this.navigationService.Settings
+                .OpenUserPIDEditorAsync(NewPid(AppResources.NewPidName, string.Empty, string.Empty), isNewPid: true);
+        }
+        catch (TaskCanceledException)
+        {
+            return;
+        }
+
+        // A new PID is saved without a backup, while AddPid defaults to creating one.
+        await this.AddPid(pid, createBackup: false);
     }
 
     /// <summary>
@@ -338,25 +587,42 @@ public partial class UserDefinedPidsViewModel : ObservableViewModel, ILifecycleR
     /// <summary>
     /// A null pid, as returned when the editor is dismissed without saving, is ignored.
     /// </summary>
-    private async Task AddPid(AdvancedUserPID? pid)
+    private async Task AddPid(AdvancedUserPID? pid, bool createBackup = true)
     {
         if (pid is null)
         {
             return;
         }
 
-        try
+        bool proceed = await this.scanTool.StopMonitoringAsync(this);
+        if (proceed is false)
         {
-            UserPIDManager.AddUserDefinedPID(pid);
+            return;
         }
-        catch (Exception ex)
+
+        bool success = UserPIDs.I.TryAdd(pid);
+        if (success is false)
         {
-            await this.errorService.ShowError(ex, "The PID could not be created");
+            this.errorService
+                .NotifyError(new Exception("The PID could not be created"));
 
             return;
         }
 
+        // Monitoring is stopped again before the list is reloaded and the PID set reapplied.
+        proceed = await this.scanTool.StopMonitoringAsync(this);
+
+        if (proceed && this.scanTool.IsOpen)
+        {
+            this.scanTool.SetPids(UserPIDs.I.CurrentPids);
+            await this.scanTool.StartMonitoringAsync(this);
+        }
+
         this.PIDGroups = LoadPIDGroups();
+
+        // The PID is saved only after the list is reloaded and monitoring is restarted; a failed
+        // save is not reported.
+        UserPIDs.I.TrySaveToDisk(createBackup);
     }
 
     /// <summary>

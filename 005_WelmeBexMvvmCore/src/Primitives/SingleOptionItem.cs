@@ -47,5 +47,10 @@ namespace WelmeBex.Mvvm.Core.Primitives
 		public string Details { get; set; } = string.Empty;
 
 		public bool HasDetails() => !string.IsNullOrEmpty(Details);
+
+		/// <summary>
+		/// The option's name, as it is offered.
+		/// </summary>
+		public override string ToString() => Name;
 	}
 }

@@ -17,7 +17,7 @@ namespace WelmeBex.Utilities;
 /// Polls the monitored mode 01 PIDs on a pool thread, a frame after another with the dwell time in
 /// between, and raises an event for each value and for each completed frame.
 /// </summary>
-public class PIDMonitor : IPIDMonitor
+public class PIDMonitor : IPIDMonitor, IScanToolMonitor
 {
     private readonly ScanTool scanTool;
     private readonly IUnitSystemProvider unitSystemProvider;
@@ -29,6 +29,7 @@ public class PIDMonitor : IPIDMonitor
     private Task polling = Task.CompletedTask;
     private CSVLogPlayback playbackDataStream;
     private bool isPlaybackActive;
+    private readonly HashSet<object> stoppedBy = [];
 
     /// <summary>
     /// The last fix of the app's location service, which the GPS PIDs read.
@@ -44,6 +45,7 @@ public class PIDMonitor : IPIDMonitor
         isKeepAliveEnabled = initialization.IsKeepAliveEnabled;
         dwellTimeMSec = initialization.DwellTimeMSec;
         CalculatedPID.Initialize(scanTool, new CalculatedPIDSettings());
+        scanTool.Monitor = this;
     }
 
     public PIDMonitorOptions Options { get; } = new();
@@ -148,6 +150,51 @@ public class PIDMonitor : IPIDMonitor
     {
         lock (readers)
             monitoredPIDs = Options.SelectedPids.Concat(readers.SelectMany(reader => reader.RequiredPIDs)).Distinct().ToArray();
+    }
+
+    /// <summary>
+    /// Polling stops for the owner's change; the owner's start polls again if it was polling.
+    /// </summary>
+    public async Task<bool> StopMonitoringAsync(object owner)
+    {
+        if (cancellation != null)
+        {
+            lock (stoppedBy)
+                stoppedBy.Add(owner);
+            await StopAsync().ConfigureAwait(false);
+        }
+
+        return true;
+    }
+
+    /// <summary>
+    /// The selected user PIDs are the PIDs of the same id given (as the user now defines them); one
+    /// no longer given is dropped.
+    /// </summary>
+    public void SetPids(IEnumerable<PID> pids)
+    {
+        var current = pids.OfType<UserPID>().ToDictionary(pid => pid.UniqueId);
+        for (int index = Options.SelectedPids.Count - 1; index >= 0; index--)
+        {
+            if (Options.SelectedPids[index] is not UserPID selected)
+                continue;
+            if (current.TryGetValue(selected.UniqueId, out var now))
+                Options.SelectedPids[index] = now;
+            else
+                Options.SelectedPids.RemoveAt(index);
+        }
+
+        UpdateMonitoredPIDs();
+    }
+
+    public Task StartMonitoringAsync(object owner)
+    {
+        bool wasPolling;
+        lock (stoppedBy)
+            wasPolling = stoppedBy.Remove(owner);
+        if (wasPolling)
+            Start();
+        return Task.CompletedTask;
     }
 
     private void Reader_RequiredPIDsChanged(object sender, EventArgs e) => UpdateMonitoredPIDs();

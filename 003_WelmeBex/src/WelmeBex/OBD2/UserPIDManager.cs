@@ -52,7 +52,16 @@ namespace WelmeBex.OBD2.Parameters
 		{
 			using (FileStream stream = new FileStream(file, FileMode.Open))
 			{
-				BinaryReader reader = new BinaryReader(stream);
+				return Read(new BinaryReader(stream));
+			}
+		}
+
+		/// <summary>
+		/// Reads the next PID that save wrote to the reader's stream.
+		/// </summary>
+		internal static AdvancedUserPID Read(BinaryReader reader)
+		{
+			{
 				// Header order must match save: version, name, manufacturer, number, enhanced
 				// flag.
 				string version = reader.ReadString();
@@ -64,7 +73,7 @@ namespace WelmeBex.OBD2.Parameters
 				string manufacturer = reader.ReadString();
 				int userPIDNumber = reader.ReadInt32();
 				bool isEnhanced = reader.ReadBoolean();
-				// The rest of the stream is the PID's own settings, as ToXmlComplete wrote them.
+				// The rest of the record is the PID's own settings, as ToXmlComplete wrote them.
 				return AdvancedUserPID.FromXml(reader.ReadString());
 			}
 		}

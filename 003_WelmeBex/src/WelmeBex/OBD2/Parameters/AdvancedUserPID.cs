@@ -327,6 +327,33 @@ public partial class AdvancedUserPID : UserPID
             return output;
         }
     }
+
+    /// <summary>
+    /// A new PID of the predefined entry, built from its line of the predefined list: after the
+    /// name, manufacturer and category, the mode, PID number, equation, metric and English units,
+    /// metric-to-English scale factor and offset, metric minimum and maximum, and decimal places.
+    /// </summary>
+    public static AdvancedUserPID GetPredefinedPid(NameManufacturerCategory entry)
+    {
+        using var reader = new StreamReader(AssemblyResourceProvider.Value.GetEmbeddedFile("DefaultAutomotivePIDs.csv"));
+        while (reader.ReadLine()?.Split(",") is { } p)
+        {
+            if (p[0] == entry.Name && (p[1] == "None" ? string.Empty : p[1]) == entry.Manufacturer && p[2] == entry.Category)
+            {
+                var invariant = global::System.Globalization.CultureInfo.InvariantCulture;
+                return new AdvancedUserPID(p[0], p[0], p[2], entry.Manufacturer, string.Empty, p[3], p[4], p[5], p[6], p[7], double.Parse(p[8], invariant), double.Parse(p[9], invariant),
+                    new Bounds(double.Parse(p[10], invariant), double.Parse(p[11], invariant)), int.Parse(p[12], invariant), UpdatePriority.Medium,
+                    new UniqueId(nameof(AdvancedUserPID) + Guid.NewGuid().ToString("N")));
+            }
+        }
+
+        throw new ArgumentException($"{entry.Name} is not a predefined PID.", nameof(entry));
+    }
+
+    /// <summary>
+    /// The PID's name, as it is offered in a list.
+    /// </summary>
+    public override string ToString() => this.Name;
 }
 
 #endregion

@@ -49,6 +49,11 @@ public partial class NameManufacturerCategory
     /// </summary>
     public string UniqueId { set => this.uniqueId = value; }
 
+    /// <summary>
+    /// The PID's name, as it is offered in a list.
+    /// </summary>
+    public override string ToString() => this.name;
+
     #endregion
     #endregion
 }
