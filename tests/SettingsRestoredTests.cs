@@ -1,23 +1,23 @@
 using System.Collections.ObjectModel;
 using System.Reflection;
 using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Devices;
 using Plugin.InAppBilling;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.InAppPurchasing;
 using WelmeBex.Mvvm.ViewModels.Settings.Extras;
-using WelmeBex.Mvvm.ViewModels.Setup;
-using WelmeBex.AppCore.Primitives;
-using WelmeBex.OBD2.Communications;
-using WelmeBex.Resources;
-using Microsoft.Maui.Devices;
 using WelmeBex.Mvvm.ViewModels.Settings;
-using WelmeBex.OBD2;
-using WelmeBex.OBD2.Parameters;
+using WelmeBex.Mvvm.ViewModels.Setup;
+using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Parameters.Responses;
-using WelmeBex.Utilities;
+using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2;
+using WelmeBex.Resources;
 using WelmeBex.Utilities.Services;
-using Preferences = WelmeBex.Utilities.Settings.Preferences;
+using WelmeBex.Utilities;
 using Xunit;
+using Preferences = WelmeBex.Utilities.Settings.Preferences;
 
 namespace WelmeBex.Tests;
 
