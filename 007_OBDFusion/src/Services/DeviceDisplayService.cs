@@ -31,24 +31,6 @@ public sealed class DeviceDisplayService : IDeviceDisplayService
         }
     }
 
-    public Task DisableKeepScreenOnAsync() => MainThread.InvokeOnMainThreadAsync(() => DeviceDisplay.Current.KeepScreenOn = false);
-
-    /// <summary>
-    /// True when the screen is now kept on.
-    /// </summary>
-    public Task<bool> EnableKeepScreenOnAsync() => MainThread.InvokeOnMainThreadAsync(() =>
-    {
-        DeviceDisplay.Current.KeepScreenOn = true;
-        return DeviceDisplay.Current.KeepScreenOn;
-    });
-
-    /// <summary>
-    /// MAUI has no status bar API of its own, so the platform's status bar stays as it is.
-    /// </summary>
-    public void ShowOrHideStatusBar()
-    {
-    }
-
     /// <summary>
     /// On a desktop the adapter's network is joined through the system's network, which is on when
     /// a network interface other than loopback (Wi-Fi or Ethernet) is up.
@@ -70,6 +52,24 @@ public sealed class DeviceDisplayService : IDeviceDisplayService
     {
         await MainThread.InvokeOnMainThreadAsync(AppInfo.Current.ShowSettingsUI);
         return true;
+    }
+
+    public Task DisableKeepScreenOnAsync() => MainThread.InvokeOnMainThreadAsync(() => DeviceDisplay.Current.KeepScreenOn = false);
+
+    /// <summary>
+    /// True when the screen is now kept on.
+    /// </summary>
+    public Task<bool> EnableKeepScreenOnAsync() => MainThread.InvokeOnMainThreadAsync(() =>
+    {
+        DeviceDisplay.Current.KeepScreenOn = true;
+        return DeviceDisplay.Current.KeepScreenOn;
+    });
+
+    /// <summary>
+    /// MAUI has no status bar API of its own, so the platform's status bar stays as it is.
+    /// </summary>
+    public void ShowOrHideStatusBar()
+    {
     }
 
     private void OnMainDisplayInfoChanged(object sender, DisplayInfoChangedEventArgs e) => displayInfoChanged?.Invoke(this, EventArgs.Empty);

@@ -15,20 +15,6 @@ namespace WelmeBex.AppCore.Services
         event EventHandler DisplayInfoChanged;
 
         /// <summary>
-        /// Lets the screen turn off again under the normal system timeout.
-        /// </summary>
-        Task DisableKeepScreenOnAsync();
-        /// <summary>
-        /// Keeps the screen awake; the result is true if the request succeeded.
-        /// </summary>
-        Task<Boolean> EnableKeepScreenOnAsync();
-
-        /// <summary>
-        /// Switches the status bar between shown and hidden.
-        /// </summary>
-        void ShowOrHideStatusBar();
-
-        /// <summary>
         /// The device's Wi-Fi (its local network) is on.
         /// </summary>
         bool WiFiIsEnabled { get; }
@@ -42,5 +28,19 @@ namespace WelmeBex.AppCore.Services
         /// Shows the settings where the device joins a Wi-Fi network; true when they were shown.
         /// </summary>
         Task<bool> ShowWiFiSettingsDialogAsync();
+
+        /// <summary>
+        /// Lets the screen turn off again under the normal system timeout.
+        /// </summary>
+        Task DisableKeepScreenOnAsync();
+        /// <summary>
+        /// Keeps the screen awake; the result is true if the request succeeded.
+        /// </summary>
+        Task<Boolean> EnableKeepScreenOnAsync();
+
+        /// <summary>
+        /// Switches the status bar between shown and hidden.
+        /// </summary>
+        void ShowOrHideStatusBar();
     }
 }
