@@ -15,6 +15,21 @@ namespace WelmeBex.AppCore.Services
         event EventHandler DisplayInfoChanged;
 
         /// <summary>
+        /// The device's Wi-Fi (its local network) is on.
+        /// </summary>
+        bool WiFiIsEnabled { get; }
+
+        /// <summary>
+        /// Turns the device's Wi-Fi on.
+        /// </summary>
+        void EnableWiFi();
+
+        /// <summary>
+        /// Shows the settings where the device joins a Wi-Fi network; true when they were shown.
+        /// </summary>
+        Task<bool> ShowWiFiSettingsDialogAsync();
+
+        /// <summary>
         /// Lets the screen turn off again under the normal system timeout.
         /// </summary>
         Task DisableKeepScreenOnAsync();

@@ -13,6 +13,11 @@ public interface IPIDMonitor
     PIDMonitorOptions Options { get; }
 
     /// <summary>
+    /// The polling priority the user gave each PID.
+    /// </summary>
+    FastOrSlowPIDs FastOrSlowPIDs { get; }
+
+    /// <summary>
     /// The monitor is polling a connected vehicle, or a log plays.
     /// </summary>
     bool IsSessionValid { get; }
@@ -24,6 +29,11 @@ public interface IPIDMonitor
     event EventHandler<PIDResponseEventArgs> NewPIDResponseArrived;
 
     event EventHandler<PIDFrameCompletedEventArgs> PIDFrameCompleted;
+
+    /// <summary>
+    /// A frame was polled: how long it took to refresh every monitored PID.
+    /// </summary>
+    event EventHandler<PIDMonitorTimingEventArgs> NewPIDTimingAvailable;
 
     /// <summary>
     /// The log played in place of the vehicle, or null: each row it plays arrives as a frame of
@@ -88,4 +98,9 @@ public class PIDFrameCompletedEventArgs(DateTime time, IReadOnlyList<GenericPIDR
     public DateTime Time { get; } = time;
 
     public IReadOnlyList<GenericPIDResponse> Responses { get; } = responses;
+}
+
+public class PIDMonitorTimingEventArgs(double millisecondsToRefreshAllMonitoredPIDs) : EventArgs
+{
+    public double MillisecondsToRefreshAllMonitoredPIDs { get; } = millisecondsToRefreshAllMonitoredPIDs;
 }
