@@ -134,8 +134,10 @@ namespace WelmeBex.Dashboards.Gauges
     protected virtual void SetDefaultStyle()
     {
       _axis = new GaugeAxisStyle();
-      needle = new GaugeRadialNeedleStyle();
+      // The needle is white, as the axis's marker, until a style colours it.
+      needle = new GaugeRadialNeedleStyle { Visible = true, Color = Color.White, KnobColor = Color.White };
       _frame = new GaugeRadialFrameStyle();
+      SetDefaultFrameTitleFontScaleAndPosition(_frame);
       range = new GaugeRangeStyle();
       warning = new GaugeWarningStyle();
       useBoldFont = false;
@@ -228,6 +230,28 @@ namespace WelmeBex.Dashboards.Gauges
         case RadialGaugeBuiltInStyle.NeonPurple:
           SetNeonStyle(new Color(255, 33, 161));
           break;
+        // The others take their frame's preset, as the digital and clock styles do.
+        case RadialGaugeBuiltInStyle.Dark:
+          _frame.FrameThickness = 0.08f;
+          _frame.SetToDark();
+          break;
+        case RadialGaugeBuiltInStyle.DarkFill:
+          _frame.SetToDark();
+          break;
+        case RadialGaugeBuiltInStyle.DarkBlueFill:
+          _frame.SetToDarkBlue();
+          break;
+        case RadialGaugeBuiltInStyle.DarkRedFill:
+          _frame.SetToDarkRed();
+          break;
+        case RadialGaugeBuiltInStyle.Bevel:
+          _frame.FrameThickness = 0.08f;
+          _frame.SetToBevel();
+          break;
+        case RadialGaugeBuiltInStyle.Light:
+          _frame.FrameThickness = 0.08f;
+          _frame.SetToLight();
+          break;
         // Unknown styles rebuild every part, which discards anything set before.
         default:
           SetDefaultStyle();
@@ -246,6 +270,7 @@ namespace WelmeBex.Dashboards.Gauges
       Color nonUsedColor = new Color(165, 44, 0);
       Color warningColor = new Color(255, 200, 0);
 
+      _frame.SetToNeon(primaryColor);
       _frame.TitleFontColor = primaryColor;
       _frame.InnerBackgroundColor = new Color(25);
       _frame.InnerBorderColor = primaryColor;
