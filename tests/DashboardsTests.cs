@@ -189,6 +189,62 @@ public class DashboardsTests
 
     private static SingleDashboardPage EmptyPage() => LoadPage(Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid():N}.dashboard"));
 
+    /// <summary>
+    /// An arc's and a clock's styles come back with their page: the arc's place and neon rim, the
+    /// clock's neon hands (the page was read with default styles).
+    /// </summary>
+    [Fact]
+    public void ArcAndClockKeepTheirStylesWhenTheirPageIsLoadedAgain()
+    {
+        var page = EmptyPage();
+        try
+        {
+            var arcStyle = new GaugeArcStyle(ArcGaugeBuiltInStyle.NeonOrange);
+            arcStyle.Frame.GaugeLocation = ArcGaugeLocation.Top;
+            page.AddDashboardItem(PlatformContext.Instance, new ArcGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(0, 0, 50, 50), page, new ArcGaugeConfiguration(arcStyle)));
+            page.AddDashboardItem(PlatformContext.Instance, new ClockGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(50, 0, 50, 50), page,
+                new ClockGaugeConfiguration(new GaugeClockStyle(ClockGaugeBuiltInStyle.NeonCobalt))));
+            page.Save();
+
+            var items = LoadPage(page.FilePath).DashboardItems;
+
+            var arc = (GaugeArcStyle)items[0].ViewSettings.Style;
+            Assert.Equal(ArcGaugeLocation.Top, arc.Frame.GaugeLocation);
+            Assert.Equal(arcStyle.RimColor, arc.RimColor);
+            Assert.Equal(Color.FromRgba(67, 142, 225), items[1].ViewSettings.Style.Cursors[0].Style.Color);
+        }
+        finally
+        {
+            File.Delete(page.FilePath);
+            File.Delete(page.FilePath + ".bkp");
+        }
+    }
+
+    /// <summary>
+    /// A radial template saved from the Dark style loads back with its frame, colours, title and
+    /// needle (the styles other than neon saved zeroed parts).
+    /// </summary>
+    [Fact]
+    public void RadialDarkTemplateLoadsBackWithItsFrameColoursAndNeedle()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark).Save(path);
+            var style = new GaugeRadialStyle(RadialGaugeBuiltInStyle.NeonRed);
+            style.Load(path);
+
+            Assert.Equal(0.08f, style.Frame.FrameThickness);
+            Assert.Equal(Color.FromWhite(0.15f).Hex, style.Frame.InnerBackgroundColor.Hex);
+            Assert.Equal(0.25f, style.Frame.TitleFontScale);
+            Assert.Equal(Color.White.Hex, style.Needle.Color.Hex);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
     [Fact]
     public void GraphGaugeDrawsItsPidValuesAsALineBetweenItsMinimumAndMaximum()
     {
@@ -369,6 +425,43 @@ public class DashboardsTests
 
         Assert.Equal(Microsoft.Maui.Maps.MapType.Satellite, ((OBDFusion.Maps.MapRenderer)((MapGaugeView)item.View).MapFrame.Content).Map.MapType);
         Assert.Equal(MapDisplayMode.Satellite, ((MapGaugeConfiguration)Assert.Single(LoadPage(path).DashboardItems).ViewSettings).MapDisplayMode);
+    });
+
+    /// <summary>
+    /// An arc gauge given another PID in its editor asks its page for that PID once the editor
+    /// closes, and is saved with it (OK threw: the arc's multiplier was no value of its enum). The
+    /// arc redraws through the app's services.
+    /// </summary>
+    [Fact]
+    public void ArcGaugeGivenAnotherPidInItsEditorIsReadAndSavedWithIt() => WithAppMaps(() =>
+    {
+        var page = EmptyPage();
+        try
+        {
+            page.AddDashboardItem(PlatformContext.Instance, new ArcGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM),
+                new PanelLayoutLocation(30, 30, 10, 20), page, new ArcGaugeConfiguration(new GaugeArcStyle())));
+            var dialogs = Answers.Of<WelmeBex.AppCore.Services.IDialogService>();
+            var selection = Answers.Of<WelmeBex.AppCore.Primitives.ILoggableItemSelectionResult>();
+            Answers.For(selection).Results["get_ShouldApplyChanges"] = true;
+            Answers.For(selection).Results["get_SelectedItem"] = new LoggableItem(PID.SAE.VehicleSpeed);
+            Answers.For(dialogs).Results["DisplayLoggableItemSelector"] = selection;
+            var editor = new WelmeBex.Mvvm.ViewModels.Dashboards.Configuration.ArcGaugeConfigurationViewModel(page.DashboardItems[0],
+                Answers.Of<IUnitSystemProvider>(), dialogs, Answers.Of<WelmeBex.AppCore.PIDs.ILoggableItemSupportService>(), Answers.Of<WelmeBex.AppCore.Services.IErrorService>());
+
+            editor.SelectPidCommand.ExecuteAsync(null).Wait();
+            editor.OKCommand.ExecuteAsync(null).Wait();
+            editor.OnDisappearing();
+
+            Assert.Equal([PID.SAE.VehicleSpeed], page.RequiredPIDs);
+            var item = Assert.Single(LoadPage(page.FilePath).DashboardItems);
+            Assert.Same(PID.SAE.VehicleSpeed, item.LoggableItem.PID);
+            Assert.Equal(170, ((ArcGaugeConfiguration)item.ViewSettings).MaxValue);
+        }
+        finally
+        {
+            File.Delete(page.FilePath);
+            File.Delete(page.FilePath + ".bkp");
+        }
     });
 
     private sealed class TestApplication(IServiceProvider services) : IPlatformApplication

@@ -71,6 +71,7 @@ namespace WelmeBex.Dashboards
                     // Defaults are applied before saving so the file holds the settings derived
                     // from the new item, not the old ones.
                     this.SetDefaultsFromLoggableItem();
+                    this.parent.ReloadEnhancedAndPlaceholderPIDs();
                     this.parent.Save();
                 }
             }

@@ -6,7 +6,7 @@ namespace WelmeBex.Dashboards.Gauges;
 public class ArcGaugeConfiguration : GaugeConfiguration
 {
     #region Private Fields
-    private ValueMultiplier valueMultiplier;
+    private ValueMultiplier valueMultiplier = ValueMultiplier.x1;
     private double minValue;
     private double maxValue;
     private GaugeArcStyle style;
@@ -136,6 +136,7 @@ public class ArcGaugeConfiguration : GaugeConfiguration
 
         writer.WriteAttributeString("min", minValue.ToString(cultureInfo));
         writer.WriteAttributeString("max", maxValue.ToString(cultureInfo));
+        style.ToXml(writer, cultureInfo);
 
         base.ToXml(writer, cultureInfo);
 
@@ -148,6 +149,12 @@ public class ArcGaugeConfiguration : GaugeConfiguration
         // to stringToDouble.
         minValue = stringToDouble(xmlNode.Attributes!["min"]?.Value, cultureInfo);
         maxValue = stringToDouble(xmlNode.Attributes["max"]?.Value, cultureInfo);
+        // The saved style's parts are read into the preset's, which keeps what they do not save.
+        style.Axis.FromXml(xmlNode, cultureInfo);
+        if (xmlNode[nameof(GaugeArcFrameStyle)] is XmlNode frame)
+            style.Frame.FromXml(frame, cultureInfo);
+        if (xmlNode[nameof(GaugeRangeStyle)] is XmlNode range)
+            style.Range.FromXml(range, cultureInfo);
 
         base.FromXml(xmlNode, cultureInfo);
     }

@@ -103,6 +103,7 @@ public class ClockGaugeConfiguration : GaugeConfiguration
         // Shape is stored as its integer value in invariant culture. Use24HourTime is written with
         // bool.ToString, as "True" or "False".
         writer.WriteAttributeString("shape", ((int)shape).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        style.ToXml(writer, cultureInfo);
 
         base.ToXml(writer, cultureInfo);
         writer.WriteEndElement();
@@ -114,6 +115,7 @@ public class ClockGaugeConfiguration : GaugeConfiguration
         // throws.
         shape = (ClockGaugeShape)int.Parse(xmlNode.Attributes?["shape"]?.Value ?? "0");
         use24HourTime = bool.Parse(xmlNode.Attributes?["use24HourTime"]?.Value ?? "false");
+        style.FromXml(xmlNode, cultureInfo);
         base.FromXml(xmlNode, cultureInfo);
     }
 

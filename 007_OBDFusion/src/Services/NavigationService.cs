@@ -145,7 +145,15 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
         return page;
     }
 
-    public Task OpenDisplayConfigurationAsync(DashboardItem dashboardItem) => openAsync("Dashboards.DisplayConfigurationPage", false, dashboardItem);
+    /// <summary>
+    /// Completes once the configuration page is closed (the page under it appears again), its changes applied.
+    /// </summary>
+    public async Task OpenDisplayConfigurationAsync(DashboardItem dashboardItem)
+    {
+        var closed = GetPageAppearingAwaiter();
+        await openAsync("Dashboards.DisplayConfigurationPage", false, dashboardItem);
+        await closed.WaitAsync();
+    }
     public Task OpenStyleEditorAsync(DashboardItem dashboardItem) => openAsync("Dashboards.StyleEditorPage", false, dashboardItem);
     public async Task<bool> OpenDashboardManagementAsync() =>
         ((WelmeBex.Mvvm.ViewModels.Dashboards.Management.DashboardManagementViewModel)(await openUntilClosedAsync("Dashboards.DashboardManagementPage")).BindingContext).ChangesMade;

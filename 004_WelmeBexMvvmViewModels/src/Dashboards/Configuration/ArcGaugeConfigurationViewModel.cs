@@ -83,15 +83,16 @@ public class ArcGaugeConfigurationViewModel : ConfigurationViewModel
 
     /// <summary>
     /// Copies the edited values back into the gauge configuration; min and max are read from the
-    /// entered text.
+    /// entered text, text that is no number keeping the value as it was.
     /// </summary>
     protected override void ApplyChanges()
     {
         this.configuration.Title1 = this.title;
-        this.configuration.MinValue = double.Parse(this.min);
-        this.configuration.MaxValue = double.Parse(this.max);
+        this.configuration.MinValue = double.TryParse(this.min, out double value) ? value : this.configuration.MinValue;
+        this.configuration.MaxValue = double.TryParse(this.max, out value) ? value : this.configuration.MaxValue;
         // Casting back assumes the selected index is a valid enum value.
         this.configuration.NumDecimals = (NumberOfDecimals)this.numberOfDecimalsSelectedIndex;
         this.configuration.ValueMultiplier = Enum.GetValues<ValueMultiplier>()[this.multiplierSelectedIndex];
+        this.dashboardItem.LoggableItem = this.ConfiguredLoggableItem;
     }
 }
