@@ -174,6 +174,29 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
+    /// A colour or a maximum typed wrong keeps the value it had (a colour that was no colour ended
+    /// the app, a maximum that was no number left the editor open).
+    /// </summary>
+    [Fact]
+    public void ColourOrMaximumTypedWrongKeepsTheOldValue()
+    {
+        var selector = new WelmeBex.Mvvm.ViewModels.Color.ColorSelectorViewModel("Background", WelmeBex.Core.Graphics.Color.Black, Answers.Of<IDialogService>());
+        selector.ColorHex = "blue-ish";
+        var picker = new WelmeBex.Mvvm.ViewModels.Color.ColorPickerViewModel(WelmeBex.Core.Graphics.Color.White, Answers.Of<IErrorService>());
+        picker.ColorHex = "#XYZ12";
+        var page = LoadPage();
+        page.AddDashboardItem(PlatformContext.Instance, new RadialGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
+            new PanelLayoutLocation(30, 30, 10, 20), page, new RadialGaugeConfiguration(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark)) { MaxValue = 8000 }));
+        var editor = new WelmeBex.Mvvm.ViewModels.Dashboards.Configuration.RadialGaugeConfigurationViewModel(page.DashboardItems[0],
+            Stand<WelmeBex.OBD2.Units.IUnitSystemProvider>(), Stand<IDialogService>(), Stand<WelmeBex.AppCore.PIDs.ILoggableItemSupportService>(), Stand<IErrorService>()) { Max = "abc" };
+        editor.OnDisappearing();
+
+        Assert.Equal("#FF000000", selector.Color.Hex);
+        Assert.Equal("#FFFFFFFF", picker.Color.Hex);
+        Assert.Equal(8000, ((RadialGaugeConfiguration)Assert.Single(LoadPage().DashboardItems).ViewSettings).MaxValue);
+    }
+
+    /// <summary>
     /// The dashboard screen's view model loads the active vehicle's pages, shows the first and
     /// has its gauges read from the emulated adapter while the screen is shown.
     /// </summary>

@@ -91,7 +91,8 @@ public partial class ColorPickerViewModel : ObservableViewModel
 	}
 
 	/// <summary>
-	/// The typed text is kept even when Color is null, and only reaches Color when a colour exists.
+	/// The typed text is kept even when Color is null, and only reaches Color when a colour exists
+	/// and the text names a colour; else the colour stays as it was.
 	/// </summary>
 	public string ColorHex
 	{
@@ -100,9 +101,9 @@ public partial class ColorPickerViewModel : ObservableViewModel
 		{
 			colorHex = value;
 
-			if(this.Color != null)
+			if(this.Color != null && ColorManager.Instance.TryGetColor(colorHex, out Color color))
 			{
-				this.Color = new Color(colorHex);
+				this.Color = color;
 			}
 		}
 	}

@@ -65,7 +65,7 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 	public string Name { get; }
 
 	/// <summary>
-	/// The colour as text; a name or #AARRGGBB sets the colour.
+	/// The colour as text; a name or #AARRGGBB sets the colour, other text keeps it as it was.
 	/// </summary>
 	public string ColorHex
 	{
@@ -73,7 +73,8 @@ public partial class ColorSelectorViewModel : ObservableViewModel
 		set
 		{
 			colorHex = value;
-			this.Color = new Color(value);
+			if (ColorManager.Instance.TryGetColor(value, out Color color))
+				this.Color = color;
 		}
 	}
 

@@ -134,9 +134,10 @@ public class RadialGaugeConfigurationViewModel : ConfigurationViewModel
     protected override void ApplyChanges()
     {
         configuration.Title1 = title;
-        // The parse uses the current culture's number format.
-        configuration.MinValue = double.Parse(min);
-        configuration.MaxValue = double.Parse(max);
+        // The parse uses the current culture's number format; text that is no number keeps the
+        // value as it was.
+        configuration.MinValue = double.TryParse(min, out double value) ? value : configuration.MinValue;
+        configuration.MaxValue = double.TryParse(max, out value) ? value : configuration.MaxValue;
         configuration.NumDecimals =
             (NumberOfDecimals)Enum.ToObject(typeof(NumberOfDecimals), numberOfDecimalsSelectedIndex);
         // The multiplier is taken by its position in the enum, so MultiplierOptions must follow

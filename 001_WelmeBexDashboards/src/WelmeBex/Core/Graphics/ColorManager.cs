@@ -28,15 +28,22 @@ namespace WelmeBex.Core.Graphics
         /// <summary>
         /// Throws a FormatException for a name that is neither standard nor hex.
         /// </summary>
-        public Color GetColor(string name)
+        public Color GetColor(string name) => TryGetColor(name, out var color) ? color : throw new FormatException($"'{name}' names no colour.");
+
+        /// <summary>
+        /// False for a name that is neither standard nor hex, such as one typed wrong.
+        /// </summary>
+        public bool TryGetColor(string name, out Color color)
         {
-            if (standardColors.TryGetValue(name, out var color))
+            if (standardColors.TryGetValue(name, out color))
             {
-                return color;
+                return true;
             }
 
             string hex = name.TrimStart('#');
-            return new Color(uint.Parse(hex, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture) | (hex.Length <= 6 ? 0xFF000000 : 0));
+            bool isHex = uint.TryParse(hex, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out uint argb);
+            color = new Color(argb | (hex.Length <= 6 ? 0xFF000000 : 0));
+            return isHex;
         }
     }
 }
