@@ -86,7 +86,7 @@ public partial class DashboardViewModel(
     public int ActiveDashboardIndex
     {
         get => activeDashboardIndex;
-        set => activeDashboardIndex = value;
+        set { if (value != activeDashboardIndex && DashboardLayouts.ElementAtOrDefault(value) is { } layout) layout.Dashboard.BeginLoadAndInflate(page => mainThreadService.BeginInvokeOnMainThread(() => setActiveDashboardPage(page))); activeDashboardIndex = value; }
     }
 
     private bool isPagingEnabled;
