@@ -89,7 +89,16 @@ public partial class DashboardViewModel(
     public int ActiveDashboardIndex
     {
         get => activeDashboardIndex;
-        set { if (value != activeDashboardIndex && DashboardLayouts.ElementAtOrDefault(value) is { } layout) layout.Dashboard.BeginLoadAndInflate(page => mainThreadService.BeginInvokeOnMainThread(() => setActiveDashboardPage(page))); activeDashboardIndex = value; }
+        set => activeDashboardIndex = value;
+    }
+
+    /// <summary>
+    /// Shows the page at the index (Next Dashboard): it is loaded, then shown and its PIDs read.
+    /// </summary>
+    public void ShowDashboardAt(int index)
+    {
+        if (index != activeDashboardIndex && DashboardLayouts.ElementAtOrDefault(index) is { } layout)
+            layout.Dashboard.BeginLoadAndInflate(page => mainThreadService.BeginInvokeOnMainThread(() => setActiveDashboardPage(page)));
     }
 
     private bool isPagingEnabled;

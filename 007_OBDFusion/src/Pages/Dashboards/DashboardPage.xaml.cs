@@ -84,7 +84,7 @@ public partial class DashboardPage : Pages.Common.LifecycleContentPage, Services
 	/// The vehicle's next dashboard is shown, the first after the last (a platform pages to it by a swipe).
 	/// </summary>
 	private void OnNextDashboard(object? sender, EventArgs e) =>
-		viewModel.ActiveDashboardIndex = (viewModel.DashboardLayouts.IndexOf(viewModel.ActiveDashboardLayout!) + 1) % viewModel.DashboardLayouts.Count;
+		viewModel.ShowDashboardAt((viewModel.DashboardLayouts.IndexOf(viewModel.ActiveDashboardLayout!) + 1) % viewModel.DashboardLayouts.Count);
 
 	#region Operator Overides
 
