@@ -1,7 +1,9 @@
 using System.Globalization;
 using CommunityToolkit.Mvvm.Messaging;
 using WelmeBex.AppCore.Maps;
+using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
+using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Logs;
 using WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
 using WelmeBex.Mvvm.ViewModels.Logs.Graphing;
@@ -13,6 +15,7 @@ using WelmeBex.OBD2.Units;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging;
 using WelmeBex.Utilities.Logging.Csv;
+using WelmeBex.Utilities.Logging.Data;
 using WelmeBex.Utilities.Logging.Playback;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.Settings;
@@ -185,8 +188,8 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
-    /// A recorded log's details open from the log list: its start and duration; Open plays it
-    /// back in the list's player, Delete deletes its file.
+    /// A recorded log's details: its start and duration; Open plays it back in the list's player,
+    /// Delete deletes its file.
     /// </summary>
     [Fact]
     public async Task LogDetailsOpenFromTheListAndTheLogIsPlayedAndDeleted()
@@ -204,21 +207,13 @@ public class LoggingTests : IDisposable
         var errors = Answers.Of<IErrorService>();
         var dialogs = Answers.Of<IDialogService>();
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
-        var logNavigation = Answers.Of<ILogNavigation>();
         var navigation = Answers.Of<INavigationService>();
-        Answers.For(navigation).Results["get_" + nameof(INavigationService.Log)] = logNavigation;
         var playback = new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread());
-        var list = new LogFilesViewModel(playback, scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), loggingManager,
-            new DataLoggingManager(), dialogs, navigation, null!, errors, new InlineMainThread());
-        // The list shows CSV logs while the monitor runs; refreshed then, no other load races this one.
-        await list.RefreshCommand.ExecuteAsync(null);
         await pidMonitor.StopEverything();
-        await list.DisplayLogFileDetailsCommand.ExecuteAsync(Assert.Single(list.LogFiles));
-        var log = (CSVLogDisplayItem)Assert.Single(Answers.For(logNavigation).Calls).Args[0]!;
 
         var details = new LogFileDetailsViewModel(settings, loggingManager, dialogs, navigation, errors);
         details.SetCanDelete(true);
-        await details.InitializeAsync(log.FilePath);
+        await details.InitializeAsync(fileName);
         Assert.Equal(fileName, details.Title);
         Assert.Equal(["Start Time", "Duration"], details.Rows.Select(row => row.Name));
         Assert.Equal("00:00:01", details.Rows[1].Details);
@@ -230,6 +225,97 @@ public class LoggingTests : IDisposable
         Assert.False(File.Exists(fileName));
         Assert.True(details.WasLogFileDeleted);
         Assert.False(details.DeleteCommand.CanExecute(null));
+        Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    /// <summary>
+    /// A CSV log's Details converts it to a data log beside it, under the name the options give,
+    /// of the PIDs chosen among its columns while a progress that can be cancelled shows; the data
+    /// log's details open. Cancelled before the PIDs are chosen, nothing is written.
+    /// </summary>
+    [Fact]
+    public async Task CsvLogsDetailsConvertItToADataLogOfThePidsChosen()
+    {
+        var (scanTool, pidMonitor, fileName) = await LogOnTheEmulatedAdapterAsync(PID.SAE.EngineRPM, PID.SAE.VehicleSpeed);
+        var settings = new Settings(logDirectory);
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        var dialogs = Answers.Of<IDialogService>();
+        var progress = Answers.Of<IProgressBarView>();
+        CancellationTokenSource cancellation = null!;
+        Answers.For(dialogs).Results[nameof(IDialogService.PromptUserForDataLogFileConverterOptionsAsync)] = new DataLogFileConverterOptions("converted");
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayProgressBarDialog)] = (Func<object?[], object?>)(args => { cancellation = (CancellationTokenSource)args[2]!; return progress; });
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = (Func<object?[], object?>)(args =>
+        {
+            var options = (MultipleOptionItem[])args[3]!;
+            options.Single(option => option.Name == "VehicleSpeed").IsSelected = true;
+            return options;
+        });
+        var logNavigation = Answers.Of<ILogNavigation>();
+        var navigation = Answers.Of<INavigationService>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Log)] = logNavigation;
+        var errors = Answers.Of<IErrorService>();
+        var list = new LogFilesViewModel(new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread()), scanTool, pidMonitor,
+            Answers.Of<IVehicleManagementService>(), loggingManager, new DataLoggingManager(), dialogs, navigation, null!, errors, new InlineMainThread())
+        { SelectedLogFileType = LogFileType.CSV };
+        await list.RefreshCommand.ExecuteAsync(null);
+
+        await list.DisplayLogFileDetailsCommand.ExecuteAsync(Assert.Single(list.LogFiles));
+
+        var dataLog = (string)Assert.Single(Answers.For(logNavigation).Calls).Args[0]!;
+        Assert.Equal(Path.Combine(Path.GetDirectoryName(fileName)!, "converted.oct"), dataLog);
+        Assert.Equal(nameof(IProgressBarView.CloseAsync), Answers.For(progress).Calls.Last().Name);
+        DataLogger.OpenAndReadFileMetadata(dataLog, out var metadata, out var pids);
+        Assert.Equal(["VehicleSpeed"], pids.Select(pid => pid.PIDNameMetadata));
+        var log = await CSVLog.FromLogFile(fileName, null);
+        Assert.Equal(Enumerable.Range(0, log.Count).Select(row => (string)log[row]["VehicleSpeed (km/h)"]!), dataLog.ReadLogPIDData().Select(record => (string)record.Value));
+        Assert.Equal(log.TimeOf(log.Count - 1), (metadata.EndDate - metadata.StartDate).TotalSeconds, 3);
+
+        File.Delete(dataLog);
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = (Func<object?[], object?>)(args =>
+        {
+            cancellation.Cancel();
+            return args[3];
+        });
+        await list.DisplayLogFileDetailsCommand.ExecuteAsync(list.LogFiles[0]);
+        Assert.Single(Answers.For(logNavigation).Calls);
+        Assert.Empty(loggingManager.DataLogFiles);
+        Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    /// <summary>
+    /// The log list's menu offers CSV logging through an ELM327 adapter only, not on an SAE J1850
+    /// connection, and Delete All only while nothing is being logged.
+    /// </summary>
+    [Fact]
+    public async Task LogListsMenuOffersCsvLoggingByTheAdapterType()
+    {
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = settings.Vehicle;
+        var dialogs = Answers.Of<IDialogService>();
+        var errors = Answers.Of<IErrorService>();
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        var list = new LogFilesViewModel(new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread()), scanTool, pidMonitor,
+            vehicles, loggingManager, new DataLoggingManager(), dialogs, Answers.Of<INavigationService>(), null!, errors, new InlineMainThread());
+        string[] offered() => [.. ((WelmeBexMenuItem[])Answers.For(dialogs).Calls.Last().Args[1]!).Where(item => item.IsAvailable).Select(item => item.Text)];
+
+        await list.ShowMenuCommand.ExecuteAsync(null);
+        Assert.Equal(["Start Data Logging", "Start CSV Logging", "Delete All Log Files"], offered());
+        await loggingManager.StartLoggingAsync();
+        await list.ShowMenuCommand.ExecuteAsync(null);
+        Assert.Equal(["Start Data Logging", "Stop CSV Logging"], offered());
+        await loggingManager.StopLoggingAsync();
+        await pidMonitor.StopEverything();
+
+        var connection = scanTool.Connection.ConnectionInformation;
+        var j1850 = typeof(ConnectionInformation).GetConstructors(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Single()
+            .Invoke([null, CommunicationProtocol.SAEJ1850VPW, connection.AdapterName, false, null]);
+        typeof(ScanToolConnection).GetProperty(nameof(ScanToolConnection.ConnectionInformation))!.SetValue(scanTool.Connection, j1850);
+        await list.ShowMenuCommand.ExecuteAsync(null);
+        Assert.Equal(["Start Data Logging", "Delete All Log Files"], offered());
         Assert.Empty(Answers.For(errors).Calls);
     }
 

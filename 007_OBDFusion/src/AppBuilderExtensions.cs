@@ -194,6 +194,7 @@ internal static class AppBuilderExtensions
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.DataLogging.DataLoggingPlaybackViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFilesViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.LogFileDetailsViewModel>();
+        builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.DataLogFileDetailsViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.Graphing.EditGraphViewModel>();
         builder.Services.AddSingleton<WelmeBex.Mvvm.ViewModels.Logs.Graphing.GraphsViewModel>();
         builder.Services.AddTransient<WelmeBex.Mvvm.ViewModels.Logs.Graphing.GraphConfigurationViewModel>();

@@ -1,5 +1,7 @@
+using System.Globalization;
 using WelmeBex.Resources.Resx;
 using WelmeBex.Utilities.Logging.Csv;
+using WelmeBex.Utilities.Logging.Data;
 
 namespace WelmeBex.Mvvm.ViewModels.Logs;
 
@@ -45,6 +47,25 @@ public class LogFileRow : ILogFileRow
     public string Details { get; }
     public string FileName => CsvLogDisplayItem.FilePath;
     public bool IsInProgress => false;
+
+    #endregion
+
+    #region Methods - Internal
+
+    /// <summary>
+    /// The PIDs the log holds.
+    /// </summary>
+    internal Task<PidMetadataCollection> GetPidsFromFileAsync(CancellationToken cancellationToken) => DataLogger.ReadCsvLogPidsAsync(FileName, cancellationToken);
+
+    /// <summary>
+    /// Converts the log's values of the PIDs to a data log beside it, begun when the log began; the
+    /// data log's name.
+    /// </summary>
+    internal async Task<string> CreateDataLogFileAsync(IPidMetadata[] pids, DataLogFileConverterOptions options, CancellationToken cancellationToken)
+    {
+        var start = DateTime.TryParse(CsvLogDisplayItem.StartTime, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out var startTime) ? startTime : File.GetCreationTime(FileName);
+        return Path.GetFileNameWithoutExtension(await DataLogger.CreateFromCsvLogAsync(FileName, start, pids, options, cancellationToken));
+    }
 
     #endregion
 }

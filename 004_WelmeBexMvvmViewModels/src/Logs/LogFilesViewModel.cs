@@ -7,9 +7,11 @@ using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Mvvm.ViewModels.Logs.DataLogging;
 using WelmeBex.OBD2;
+using WelmeBex.Resources.Icons;
 using WelmeBex.Resources.Resx;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Logging;
+using WelmeBex.Utilities.Logging.Data;
 using WelmeBex.Utilities.Logging.Playback;
 using WelmeBex.Utilities.Services;
 using WelmeBex.Utilities.VehicleManagement;
@@ -202,22 +204,19 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             }
             catch (Exception ex)
             {
-                await errorService.ShowError(ex);
+                errorService.NotifyError(ex);
             }
         }
 
         /// <summary>
-        /// Lists the CSV logs, or the recorded data logs, of every vehicle.
+        /// Lists the CSV logs, or the data logs, of every vehicle.
         /// </summary>
         private async Task GetLogFilesAsync()
         {
             IsLoading = true;
-            ILogFileRow[] rows = [];
-            if (logFileType == LogFileType.CSV)
-            {
-                await loggingManager.RefreshCsvLogFilesAsync();
-                rows = loggingManager.CsvLogFiles.Select(csvLogDisplayItem => new LogFileRow(csvLogDisplayItem)).ToArray();
-            }
+            ILogFileRow[] rows = logFileType == LogFileType.CSV
+                ? [.. await loggingManager.GetLogFileRowsAsync<LogFileRow>()]
+                : [.. await loggingManager.GetLogFileRowsAsync<DataLogFileRow>()];
 
             mainThreadService.BeginInvokeOnMainThread(() =>
             {
@@ -262,7 +261,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             }
             catch (Exception ex)
             {
-                await errorService.ShowError(ex);
+                errorService.NotifyError(ex);
             }
         }
 
@@ -274,7 +273,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 if (await dialogService.DisplayTwoButtonAlert(Strings.Dialog_Alert_Warning_Title, Strings.DataLogging_Subs_Playback_Dialog_ClearHistory, Strings.General_Yes, Strings.General_No))
                     await playbackViewModel.StartPlayback(row.FileName);
             }
-            catch (Exception ex) { await errorService.ShowError(ex); }
+            catch (Exception ex) { errorService.NotifyError(ex); }
         }
 
         [RelayCommand]
@@ -284,7 +283,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             {
                 await dialogService.DisplayFileShareDialog(row.Name, row.FileName);
             }
-            catch (Exception ex) { await errorService.ShowError(ex); }
+            catch (Exception ex) { errorService.NotifyError(ex); }
         }
 
         [RelayCommand]
@@ -305,12 +304,76 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
 
                 try
                 {
+                    DataLogFileRow dataRow;
+
                     if (row is LogFileRow csvRow)
-                        await navigationService.Log.OpenLogFileDetailsAsync(csvRow.CsvLogDisplayItem);
+                    {
+                        var dataLogOptions = await dialogService.PromptUserForDataLogFileConverterOptionsAsync();
+
+                        // A null result means the user dismissed the options prompt, so nothing is
+                        // converted.
+                        if (dataLogOptions == null)
+                            return;
+
+                        PidMetadataCollection pidsFromFile;
+
+                        using (var cts = new CancellationTokenSource())
+                        {
+                            var view = await dialogService.DisplayProgressBarDialog(Strings.Dialog_Alert_ProgressBar_Caption_Title, Strings.Dialog_Alert_ProgressBar_ConvertingPleaseWait_Message, cts);
+
+                            try
+                            {
+                                pidsFromFile = await csvRow.GetPidsFromFileAsync(cts.Token);
+                                MultipleOptionItem[] pidOptions = pidsFromFile.Select(x => new ValueMultipleOptionItem<IPidMetadata>(x)).ToArray();
+
+                                // Reading the PIDs may finish even after Cancel was pressed, so
+                                // cancellation is checked again before the user is prompted.
+                                if (!cts.IsCancellationRequested)
+                                {
+                                    foreach (var pid in pidsFromFile)
+                                        view.UpdateStatus(string.Format(Strings.Dialog_Alert_ProgressBar_ExportingPid_Message, pid.PIDNameMetadata));
+
+                                    // A dismissed selection prompt returns null. It is treated as
+                                    // an empty selection, which ends the conversion at the next
+                                    // check.
+                                    pidOptions = await dialogService.DisplayPromptMultipleOptionSinglePageAsync(Strings.LogFilesViewModel_ChoosePids, true, true, pidOptions) ?? Array.Empty<MultipleOptionItem>();
+                                    var selectedPids = pidOptions.Where(x => x.IsSelected).Select(x => (IPidMetadata)((ValueMultipleOptionItem<IPidMetadata>)x).Value).ToArray();
+
+                                    // Returning here still runs the finally below, so the progress
+                                    // view is always closed.
+                                    if (selectedPids.Length == 0 || cts.IsCancellationRequested)
+                                        return;
+
+                                    var fileName = await csvRow.CreateDataLogFileAsync(selectedPids, dataLogOptions, cts.Token);
+                                    // The CSV list is refreshed so that the newly written data log
+                                    // can be found by its title.
+                                    await loggingManager.RefreshCsvLogFilesAsync();
+                                    // First throws when no row's title matches the returned file
+                                    // name. The outer catch reports that as an error.
+                                    dataRow = (await loggingManager.GetLogFileRowsAsync<DataLogFileRow>()).First(x => x.Name == fileName);
+                                }
+                                else
+                                    return;
+                            }
+                            finally
+                            {
+                                // The progress view is closed on the main thread whether the
+                                // conversion finished, was cancelled or threw.
+                                mainThreadService.BeginInvokeOnMainThread(async () =>
+                                {
+                                    await view.CloseAsync();
+                                });
+                            }
+                        }
+                    }
+                    else
+                        dataRow = (DataLogFileRow)row;
+
+                    await navigationService.Log.OpenDataLogFileDetailsAsync(dataRow.FileName);
                 }
                 catch (Exception ex)
                 {
-                    await errorService.ShowError(ex);
+                    errorService.NotifyError(ex);
                 }
             }
             finally
@@ -336,7 +399,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                         );
                 }
             }
-            catch (Exception ex) { await errorService.ShowError(ex); }
+            catch (Exception ex) { errorService.NotifyError(ex); }
         }
 
         [RelayCommand(CanExecute = nameof(CanStopCsvLoggingManually))]
@@ -353,7 +416,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                         await loggingManager.StopLoggingCsvAsync(new VehicleLog(vehicle));
                 }
             }
-            catch (Exception ex) { await errorService.ShowError(ex); }
+            catch (Exception ex) { errorService.NotifyError(ex); }
         }
 
         [RelayCommand(CanExecute = nameof(CanStartDataLoggingManually))]
@@ -376,7 +439,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                     notifyStartLoggingCanExecuteChanged();
                 }
             }
-            catch (Exception ex) { await errorService.ShowError(ex); }
+            catch (Exception ex) { errorService.NotifyError(ex); }
         }
 
         [RelayCommand(CanExecute = nameof(CanStopDataLoggingManually))]
@@ -389,7 +452,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 if (vehicle != null)
                     await dataLoggingManager.EndLoggingManualBackgroundLoggerAsync(new VehicleLog(vehicle));
             }
-            catch (Exception ex) { await errorService.ShowError(ex); }
+            catch (Exception ex) { errorService.NotifyError(ex); }
         }
 
         [RelayCommand]
@@ -402,20 +465,64 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             // The menu is not shown at all while there is no adapter connection.
             if (!scanTool.HasActiveConnection)
                 return;
-            string startStopDataLogText = dataLoggingManager.IsLogging ? Strings.DataLogging_Menu_StopDataLogging : Strings.DataLogging_Menu_StartDataLogging;
-            string startStopCsvLogText = loggingManager.IsLoggingCsv ? Strings.DataLogging_Menu_StopCsvLogging : Strings.DataLogging_Menu_StartCsvLogging;
+            // Any protocol other than SAE J1850 PWM or VPW counts as ELM327 here. For example, a
+            // J1850 VPW connection gives false.
+            var adapterIsELM327 = scanTool.Connection.ConnectionInformation.GenericOBD2Protocol != CommunicationProtocol.SAEJ1850PWM && scanTool.Connection.ConnectionInformation.GenericOBD2Protocol != CommunicationProtocol.SAEJ1850VPW;
 
-            // Each entry's command is fixed at the moment the menu opens.
-            var itemsToDisplay = new Dictionary<string, IAsyncRelayCommand>
+            string startStopDataLogText;
+            ImageSource? startStopDataLogSource;
+
+            if (dataLoggingManager.IsLogging)
             {
-                [startStopDataLogText] = dataLoggingManager.IsLogging ? StopDataLoggingCommand : StartDataLoggingCommand,
-                [startStopCsvLogText] = loggingManager.IsLoggingCsv ? StopCsvLoggingCommand : StartCsvLoggingCommand,
-                [Strings.DataLogging_Menu_DeleteAllLogFiles] = DeleteAllRowsCommand,
-            };
+                startStopDataLogText = Strings.DataLogging_Menu_StopDataLogging;
+                startStopDataLogSource = Icons.StopData;
+            }
+            else
+            {
+                startStopDataLogText = Strings.DataLogging_Menu_StartDataLogging;
+                startStopDataLogSource = Icons.Start;
+            }
 
-            var choice = await dialogService.DisplayActionSheet(Strings.DataLogging_Menu_Title, Strings.General_Cancel_Text, null, [.. itemsToDisplay.Keys]);
-            if (choice is { WasButtonSelected: true } && itemsToDisplay.Values.ElementAt(choice.SelectedButtonIndex) is var command && command.CanExecute(null))
-                await command.ExecuteAsync(null);
+            string startStopCsvLogText;
+            ImageSource? startStopCsvLogSource;
+
+            if (loggingManager.IsLoggingCsv)
+            {
+                startStopCsvLogText = Strings.DataLogging_Menu_StopCsvLogging;
+                startStopCsvLogSource = Icons.StopCsv;
+            }
+            else
+            {
+                startStopCsvLogText = Strings.DataLogging_Menu_StartCsvLogging;
+                startStopCsvLogSource = Icons.Start;
+            }
+
+            // Each entry's command and visual flags are fixed at the moment the menu opens. A
+            // state change while the menu is open does not update them.
+            WelmeBexMenuItem[] itemsToDisplay = [
+                new(
+                    text: startStopDataLogText,
+                    image: startStopDataLogSource,
+                    visual: !adapterIsELM327
+                            ? WelmeBexVisualFlags.DataLoggingAvailableVisual | WelmeBexVisualFlags.SAE1850Visual
+                            : WelmeBexVisualFlags.DataLoggingAvailableVisual,
+                    command: dataLoggingManager.IsLogging ? StopDataLoggingCommand : StartDataLoggingCommand),
+                new(
+                    text: startStopCsvLogText,
+                    image: startStopCsvLogSource,
+                    visual: adapterIsELM327 ? WelmeBexVisualFlags.CSVLoggingAvailableVisual : WelmeBexVisualFlags.CSVLoggingDisabledVisual,
+                    command: loggingManager.IsLoggingCsv ? StopCsvLoggingCommand : StartCsvLoggingCommand),
+                new(
+                    text: Strings.DataLogging_Menu_DeleteAllLogFiles,
+                    image: Icons.Delete,
+                    visual: dataLoggingManager.IsLogging || loggingManager.IsLoggingCsv
+                            ? !adapterIsELM327
+                                ? WelmeBexVisualFlags.DataIsLoggingVisual | WelmeBexVisualFlags.SAE1850Visual
+                                : WelmeBexVisualFlags.DataIsLoggingVisual | WelmeBexVisualFlags.CSVIsLoggingVisual
+                            : WelmeBexVisualFlags.AlwaysVisible,
+                    command: DeleteAllRowsCommand)];
+
+            await dialogService.DisplayMenuAsync(Strings.DataLogging_Menu_Title, [.. itemsToDisplay], WelmeBexVisualFlags.AlwaysVisible);
         }
 
         [RelayCommand]
@@ -442,7 +549,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                     });
                 }
             }
-            catch (Exception ex) { await errorService.ShowError(ex); }
+            catch (Exception ex) { errorService.NotifyError(ex); }
         }
 
         [RelayCommand(CanExecute = nameof(CanDeleteAllLogFiles))]
@@ -463,7 +570,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                     });
                 }
             }
-            catch (Exception ex) { await errorService.ShowError(ex); }
+            catch (Exception ex) { errorService.NotifyError(ex); }
         }
         #endregion Functions
     }

@@ -27,6 +27,16 @@ public static partial class Strings
 
     public static string Dialog_Alert_DeleteConfirm_Message => "Delete this log file?";
 
+    public static string Dialog_Alert_ProgressBar_Caption_Title => "Converting";
+
+    public static string Dialog_Alert_ProgressBar_ConvertingPleaseWait_Message => "Converting the log to a data log, please wait...";
+
+    public static string Dialog_Alert_ProgressBar_ExportingPid_Message => "Exporting {0}...";
+
+    public static string Dialog_Alert_DataLogFileConverterOptions_Title => "Convert to a Data Log";
+
+    public static string Dialog_Alert_DataLogFileConverterOptions_Message => "The data log's name (empty: the CSV log's name):";
+
     public static string Dialog_Alert_Warning_Title => "Warning";
 
     public static string General_Cancel_Text => "Cancel";
@@ -34,6 +44,8 @@ public static partial class Strings
     public static string General_No => "No";
 
     public static string General_Yes => "Yes";
+
+    public static string LogFilesViewModel_ChoosePids => "Choose the PIDs to convert";
 
     public static string LogFilesViewModel_Title => "Logs";
 

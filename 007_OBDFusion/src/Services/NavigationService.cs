@@ -173,6 +173,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task OpenQuarterMileDetailsAsync(QuarterMileResults results) => new PerformanceNavigation(serviceProvider).OpenQuarterMileDetailsAsync(results);
 
     public Task<bool> OpenLogFileDetailsAsync(CSVLogDisplayItem csvLogDisplayItem) => openForResultAsync<bool>("Logs.LogFileDetailsPage", csvLogDisplayItem);
+    public Task<bool> OpenDataLogFileDetailsAsync(string dataLogFilePath) => openForResultAsync<bool>("Logs.DataLogFileDetailsPage", dataLogFilePath);
     /// <summary>
     /// The editor changes the configuration's graph (its number counted from 1) in place; it deletes
     /// no graph, so false.

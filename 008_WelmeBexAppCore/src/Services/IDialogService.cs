@@ -111,6 +111,25 @@ namespace WelmeBex.AppCore.Services
             return options.FirstOrDefault(option => !result.SelectedCancel && option.Text == result.SelectedValue)?.Result ?? OperationResult.Cancelled;
         }
         /// <summary>
+        /// Displays a menu of the items that <paramref name="visibleFlags"/> shows (every item for
+        /// AlwaysVisible) and that are available; the item chosen runs its command.
+        /// </summary>
+        async Task DisplayMenuAsync(string title, WelmeBexMenuItem[] items, WelmeBexVisualFlags visibleFlags)
+        {
+            var offered = items.Where(item => item.IsAvailable && (visibleFlags.HasFlag(WelmeBexVisualFlags.AlwaysVisible) || (item.Visual & visibleFlags) != 0)).ToArray();
+            var result = await DisplayActionSheet(title, "Cancel", null, offered.Select(item => item.Text).ToArray());
+            if (!result.SelectedCancel && result.SelectedButtonIndex >= 0 && offered[result.SelectedButtonIndex].Command.CanExecute(null))
+                await offered[result.SelectedButtonIndex].Command.ExecuteAsync(null);
+        }
+        /// <summary>
+        /// Asks for the options of a CSV log's conversion to a data log; null when dismissed.
+        /// </summary>
+        async Task<Utilities.Logging.Data.DataLogFileConverterOptions> PromptUserForDataLogFileConverterOptionsAsync()
+        {
+            var name = await DisplayPromptAsync(Resources.Resx.Strings.Dialog_Alert_DataLogFileConverterOptions_Title, Resources.Resx.Strings.Dialog_Alert_DataLogFileConverterOptions_Message);
+            return name is null ? null : new Utilities.Logging.Data.DataLogFileConverterOptions(name.Trim());
+        }
+        /// <summary>
         /// Displays an alert with a prompt that takes a string value.
         /// </summary>
         Task<string> DisplayPromptAsync(string title, string message, string initialValue = null);

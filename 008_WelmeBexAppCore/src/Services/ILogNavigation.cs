@@ -21,6 +21,11 @@ public interface ILogNavigation
     Task<bool> OpenLogFileDetailsAsync(CSVLogDisplayItem csvLogDisplayItem);
 
     /// <summary>
+    /// Opens the details of the data log at the path.
+    /// </summary>
+    Task<bool> OpenDataLogFileDetailsAsync(string dataLogFilePath);
+
+    /// <summary>
     /// Opens the edit graph.
     /// </summary>
     /// <param name="graphConfiguration">The graph configuration.</param>

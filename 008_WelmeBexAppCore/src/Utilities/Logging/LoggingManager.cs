@@ -10,7 +10,7 @@ namespace WelmeBex.Utilities.Logging;
 /// CSV logging: while it runs, the PID monitor reads the logged PIDs, and a line of their values is
 /// written at most once per sample time to a file in the vehicle's folder of the log directory.
 /// </summary>
-public class LoggingManager : IReadPIDs
+public partial class LoggingManager : IReadPIDs
 {
     /// <summary>
     /// How starting a log ended.

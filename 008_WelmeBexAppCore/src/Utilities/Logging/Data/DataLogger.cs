@@ -1,4 +1,5 @@
 using System.Globalization;
+using WelmeBex.Utilities.Logging.Csv;
 using WelmeBex.Utilities.Logging.Data.Enumerables;
 
 namespace WelmeBex.Utilities.Logging.Data;
@@ -11,6 +12,8 @@ namespace WelmeBex.Utilities.Logging.Data;
 /// </summary>
 public static class DataLogger
 {
+    public const string FileExtension = ".oct";
+
     /// <summary>
     /// Reads the header of the log; a path with no file gives metadata with its name alone and no PIDs.
     /// </summary>
@@ -26,6 +29,61 @@ public static class DataLogger
     }
 
     /// <summary>
+    /// The PIDs a CSV log holds: its columns but the time, by their names without the unit.
+    /// </summary>
+    public static async Task<PidMetadataCollection> ReadCsvLogPidsAsync(string csvFilePath, CancellationToken cancellationToken)
+    {
+        var log = await Task.Run(() => CSVLog.FromLogFile(csvFilePath, null), cancellationToken);
+        return new PidMetadataCollection(log.DataItems.Select(item => new PidValueMetadata(CsvLine.SplitColumnName(item.Name).Name)));
+    }
+
+    /// <summary>
+    /// Writes a data log of the PIDs' values in the CSV log, begun at <paramref name="start"/>, beside
+    /// it under the options' name (the CSV log's when empty); its path. A record's frame is its value's
+    /// bytes.
+    /// </summary>
+    public static async Task<string> CreateFromCsvLogAsync(string csvFilePath, DateTime start, IEnumerable<IPidMetadata> pids, DataLogFileConverterOptions options, CancellationToken cancellationToken)
+    {
+        var log = await CSVLog.FromLogFile(csvFilePath, null);
+        var names = pids.Select(pid => pid.PIDNameMetadata).ToHashSet();
+        var columns = log.DataItems.Select(item => (Column: item.Name, CsvLine.SplitColumnName(item.Name).Name)).Where(column => names.Contains(column.Name)).ToList();
+        var name = string.IsNullOrEmpty(options.FileName) ? Path.GetFileNameWithoutExtension(csvFilePath) : options.FileName;
+        var filePath = Path.Combine(Path.GetDirectoryName(csvFilePath)!, name + FileExtension);
+
+        try
+        {
+            await WriteFromCsvLogAsync(filePath, log, start, columns, cancellationToken);
+        }
+        catch
+        {
+            File.Delete(filePath);
+            throw;
+        }
+
+        return filePath;
+    }
+
+    private static async Task WriteFromCsvLogAsync(string filePath, CSVLog log, DateTime start, List<(string Column, string Name)> columns, CancellationToken cancellationToken)
+    {
+        await using var writer = new StreamWriter(filePath, false);
+        await writer.WriteLineAsync($"Start={start.ToUniversalTime():o}");
+        await writer.WriteLineAsync($"End={start.AddSeconds(log.Count == 0 ? 0 : log.TimeOf(log.Count - 1)).ToUniversalTime():o}");
+        foreach (var column in columns)
+            await writer.WriteLineAsync($"PID={column.Name}");
+        await writer.WriteLineAsync();
+        for (int rowNo = 0; rowNo < log.Count; rowNo++)
+        {
+            cancellationToken.ThrowIfCancellationRequested();
+            foreach (var column in columns.Where(column => log[rowNo][column.Column] is string { Length: > 0 }))
+            {
+                var value = (string)log[rowNo][column.Column];
+                var bytes = double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? BitConverter.GetBytes(number) : [];
+                await writer.WriteLineAsync(string.Join('\t', log.TimeOf(rowNo).ToString("F3", CultureInfo.InvariantCulture), column.Name, value, Convert.ToHexString(bytes)));
+            }
+        }
+    }
+
+    /// <summary>
     /// Every record of the log, in order; each carries the frames of all its PID's records.
     /// </summary>
     public static IEnumerable<PidRecordRepresentation> ReadLogPIDData(this string filePath)
@@ -36,6 +94,11 @@ public static class DataLogger
         return records.Select(fields => new PidRecordRepresentation(fields[1], fields[2], frames[fields[1]])).ToList();
     }
 }
+
+/// <summary>
+/// How a CSV log is converted to a data log: the data log's name, or empty for the CSV log's.
+/// </summary>
+public record DataLogFileConverterOptions(string FileName);
 
 /// <summary>
 /// What the header of a data log tells of its session.
@@ -82,6 +145,8 @@ public interface IPidMetadata
 public class PidValueMetadata(string pidName) : IPidMetadata
 {
     public string PIDNameMetadata { get; } = pidName;
+
+    public override string ToString() => PIDNameMetadata;
 }
 
 /// <summary>
