@@ -157,6 +157,36 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
+    /// A paused playback resumes where it was paused, its pause the last state told before it
+    /// plays on to its end.
+    /// </summary>
+    [Fact]
+    public async Task PausedPlaybackResumesWhereItWasPaused()
+    {
+        var path = Path.Combine(logDirectory, "log.csv");
+        File.WriteAllLines(path, ["Time (s),EngineRPM (rpm)", .. Enumerable.Range(0, 10).Select(row => $"{row * 0.2:F1},{800 + row}")]);
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        var playback = new DataLoggingPlaybackViewModel(scanTool, new PIDMonitor(scanTool, settings, settings), Answers.Of<IErrorService>(), new InlineMainThread());
+        var states = new List<PlaybackState>();
+        var completed = new TaskCompletionSource();
+        playback.RecordedPlaybackChanged += (_, e) => { states.Add(e.PlaybackState); if (e.PlaybackState == PlaybackState.Completed) completed.TrySetResult(); };
+        await playback.StartPlayback(path);
+        await Task.Delay(500);
+        playback.PausePlaybackCommand.Execute(null);
+        var paused = playback.PlaybackTimeRemaining;
+
+        Assert.True(playback.ResumePlaybackCommand.CanExecute(null));
+        var resuming = playback.ResumePlaybackCommand.ExecuteAsync(null);
+        await Task.Delay(300);
+        Assert.Equal([PlaybackState.Playing, PlaybackState.Paused], states);
+        await resuming;
+        Assert.Equal(paused, playback.PlaybackTimeRemaining);
+        await completed.Task.WaitAsync(TimeSpan.FromSeconds(5));
+        Assert.Equal([PlaybackState.Playing, PlaybackState.Paused, PlaybackState.Playing, PlaybackState.Completed], states);
+    }
+
+    /// <summary>
     /// A log played with the vehicle disconnected hands on its values as the PID monitor's
     /// responses, as they were logged, in a session of the monitor; the graphs start as it plays and graph them.
     /// </summary>

@@ -70,9 +70,27 @@ public partial class DataLoggingPlaybackViewModel : DataLoggingPlaybackObserver
     }
 
     [RelayCommand(CanExecute = nameof(CanResume))]
-    private void ResumePlayback()
+    private async Task ResumePlaybackAsync()
     {
-        this.PlaybackDataStream?.Play();
+        try
+        {
+            // Transitions are muted during the disconnect, so the stop does not reach the UI as a
+            // normal stopped state before reconnecting.
+            this.PlaybackDataStream.HaltNotifyingOfTransitions();
+
+            this.PlaybackDataStream.Pause();
+
+            this.PlaybackDataStream.ResumeNotifyingOfTransitions();
+
+            // Gives the disconnect a fixed 750 ms to settle before the reconnect resumes playback.
+            await Task.Delay(750);
+
+            this.PlaybackDataStream.Play();
+        }
+        catch (Exception e)
+        {
+            this.errorService.HandleError(this, e, true);
+        }
     }
 
     /// <summary>

@@ -21,6 +21,7 @@ public class CSVLogPlayback(CSVLog log)
     private readonly object stateLock = new();
     private CancellationTokenSource playing;
     private int rowNo;
+    private bool notifyingOfTransitions = true;
 
     public PlaybackState State { get; private set; } = PlaybackState.Stopped;
 
@@ -106,6 +107,13 @@ public class CSVLogPlayback(CSVLog log)
     }
 
     /// <summary>
+    /// Until <see cref="ResumeNotifyingOfTransitions"/>, state changes raise no PlaybackStateChanged.
+    /// </summary>
+    public void HaltNotifyingOfTransitions() => notifyingOfTransitions = false;
+
+    public void ResumeNotifyingOfTransitions() => notifyingOfTransitions = true;
+
+    /// <summary>
     /// Moves the playback the rows forward, or back when negative, within the log.
     /// </summary>
     public void Step(int rows)
@@ -140,7 +148,8 @@ public class CSVLogPlayback(CSVLog log)
     private void SetState(PlaybackState state)
     {
         State = state;
-        PlaybackStateChanged?.Invoke(this, new PlaybackStateEventArgs(state) { PlaybackPercentage = log.Count == 0 ? 0 : 100.0 * rowNo / log.Count });
+        if (notifyingOfTransitions)
+            PlaybackStateChanged?.Invoke(this, new PlaybackStateEventArgs(state) { PlaybackPercentage = log.Count == 0 ? 0 : 100.0 * rowNo / log.Count });
     }
 }
 
