@@ -1,3 +1,4 @@
+using CommunityToolkit.Mvvm.Messaging;
 using System.Reflection;
 using Microsoft.Maui.Storage;
 using WelmeBex.AppCore.Services;
@@ -34,6 +35,45 @@ public class ServicesTests
         Assert.Equal(6, restarted.AppLicenseAgreementVersionSetting);
         // Debug logging left on is announced at start, so its logger starts again.
         Assert.Equal([true], announced);
+    }
+
+    /// <summary>
+    /// The sensor manager hands each reading on with the time it was taken and its accuracy; the
+    /// orientation's pitch, roll and yaw are the rates it turns at, from the reading before.
+    /// </summary>
+    [Fact]
+    public async Task SensorReadingsCarryTheirTimeAndAccuracyAndTheOrientationsTurn()
+    {
+        var sensor = Answers.Of<Microsoft.Maui.Devices.Sensors.IOrientationSensor>();
+        var setDefault = typeof(Microsoft.Maui.Devices.Sensors.OrientationSensor).GetMethod("SetDefault", BindingFlags.NonPublic | BindingFlags.Static)!;
+        setDefault.Invoke(null, [sensor]);
+        var readings = new List<WelmeBex.Utilities.Sensors.SensorReading>();
+        var recipient = new object();
+        WeakReferenceMessenger.Default.Register<WelmeBex.Utilities.Sensors.SensorChangedMessage>(recipient, (_, message) => readings.Add(message.Reading));
+        try
+        {
+            new OBDFusion.Services.SensorManagerService().Start([new() { Sensor = WelmeBex.Utilities.Sensors.SensorMeasuringDevice.SensorMode.Orientation }]);
+            var readingChanged = (EventHandler<Microsoft.Maui.Devices.Sensors.OrientationSensorChangedEventArgs>)Answers.For(sensor).Calls.Single(call => call.Name == "add_ReadingChanged").Args[0]!;
+            readingChanged(sensor, new(new(0, 0, 0, 1)));
+            await Task.Delay(100);
+            var turned = System.Numerics.Quaternion.CreateFromAxisAngle(System.Numerics.Vector3.UnitZ, 0.1f);
+            readingChanged(sensor, new(new(turned.X, turned.Y, turned.Z, turned.W)));
+        }
+        finally
+        {
+            WeakReferenceMessenger.Default.UnregisterAll(recipient);
+            setDefault.Invoke(null, [null]);
+        }
+
+        var orientation = Assert.IsType<WelmeBex.Utilities.Sensors.OrientationReading>(readings[1]);
+        Assert.Equal("Orientation", orientation.SensorName);
+        Assert.Equal(WelmeBex.Utilities.Sensors.SensorReading.ReadingAccuracy.Unknown, orientation.SensorAccuracy);
+        Assert.InRange(orientation.ReadingTimeMilliseconds, 0, 999);
+        // A tenth of a radian about Z in a tenth of a second or more: under a radian a second.
+        Assert.Equal(0, orientation.PitchDegrees, 3);
+        Assert.Equal(0, orientation.RollDegrees, 3);
+        Assert.InRange(orientation.YawDegrees, 0.05, 1.0);
+        Assert.Equal(orientation.YawDegrees, orientation.Z);
     }
 
     [Fact]

@@ -102,9 +102,9 @@ public class SensorManagerService : SensorManagerBase, ISensorManagerService
         accelerometerReading.RadsX = e.Reading.Acceleration.X;
         accelerometerReading.RadsY = e.Reading.Acceleration.Y;
         accelerometerReading.RadsZ = e.Reading.Acceleration.Z;
-        // MAUI's readings carry no time or accuracy: the reading takes the millisecond component
-        // (0–999) of the time it arrives, and its accuracy stays Unknown.
-        accelerometerReading.ReadingTimeMilliseconds = DateTime.Now.Millisecond;
+        // Only the millisecond component (0–999) of the timestamp is kept, not elapsed time;
+        // 12:00:01.250 gives 250.
+        accelerometerReading.ReadingTimeMilliseconds = e.Reading.Timestamp.Millisecond;
         accelerometerReading.SensorName = SensorMeasuringDevice.SensorMode.Accelerometer.ToString();
         // The generic X, Y, Z mirror the sensor-specific fields so consumers can read any reading
         // type the same way.
@@ -112,6 +112,25 @@ public class SensorManagerService : SensorManagerBase, ISensorManagerService
         accelerometerReading.Y = accelerometerReading.RadsY;
         accelerometerReading.Z = accelerometerReading.RadsZ;
 
+        // Accuracy values not listed leave the reading's default accuracy in place.
+        switch (e.Reading.ReadingAccuracy)
+        {
+            case SensorAccuracy.Unknown:
+                accelerometerReading.SensorAccuracy = AccelerometerReading.ReadingAccuracy.Unknown;
+                break;
+
+            case SensorAccuracy.Low:
+                accelerometerReading.SensorAccuracy = AccelerometerReading.ReadingAccuracy.Low;
+                break;
+
+            case SensorAccuracy.Medium:
+                accelerometerReading.SensorAccuracy = AccelerometerReading.ReadingAccuracy.Medium;
+                break;
+
+            case SensorAccuracy.High:
+                accelerometerReading.SensorAccuracy = AccelerometerReading.ReadingAccuracy.High;
+                break;
+        }
 
         //Notify
         SensorChangedMessage message = new SensorChangedMessage(this, accelerometerReading);
@@ -125,12 +144,30 @@ public class SensorManagerService : SensorManagerBase, ISensorManagerService
         gyroscopeReading.RadiansPerSecondY = e.Reading.AngularVelocity.Y;
         gyroscopeReading.RadiansPerSecondZ = e.Reading.AngularVelocity.Z;
         // As with the accelerometer, this is the millisecond component only, 0–999.
-        gyroscopeReading.ReadingTimeMilliseconds = DateTime.Now.Millisecond;
+        gyroscopeReading.ReadingTimeMilliseconds = e.Reading.Timestamp.Millisecond;
         gyroscopeReading.SensorName = SensorMeasuringDevice.SensorMode.Gyroscope.ToString();
         gyroscopeReading.X = gyroscopeReading.RadiansPerSecondX;
         gyroscopeReading.Y = gyroscopeReading.RadiansPerSecondY;
         gyroscopeReading.Z = gyroscopeReading.RadiansPerSecondZ;
 
+        switch (e.Reading.ReadingAccuracy)
+        {
+            case SensorAccuracy.Unknown:
+                gyroscopeReading.SensorAccuracy = GyroscopeReading.ReadingAccuracy.Unknown;
+                break;
+
+            case SensorAccuracy.Low:
+                gyroscopeReading.SensorAccuracy = GyroscopeReading.ReadingAccuracy.Low;
+                break;
+
+            case SensorAccuracy.Medium:
+                gyroscopeReading.SensorAccuracy = GyroscopeReading.ReadingAccuracy.Medium;
+                break;
+
+            case SensorAccuracy.High:
+                gyroscopeReading.SensorAccuracy = GyroscopeReading.ReadingAccuracy.High;
+                break;
+        }
 
         //Notify
         SensorChangedMessage message = new SensorChangedMessage(this, gyroscopeReading);
@@ -140,17 +177,35 @@ public class SensorManagerService : SensorManagerBase, ISensorManagerService
     private void Orientation_ReadingChanged(object? sender, OrientationSensorChangedEventArgs e)
     {
         OrientationReading orientationReading = new OrientationReading();
-        // The orientation values come from the reading's quaternion components, taken as pitch,
-        // roll and yaw in order X, Y, Z.
-        orientationReading.PitchDegrees = e.Reading.Orientation.X;
-        orientationReading.RollDegrees = e.Reading.Orientation.Y;
-        orientationReading.YawDegrees = e.Reading.Orientation.Z;
-        orientationReading.ReadingTimeMilliseconds = DateTime.Now.Millisecond;
+        // The orientation values come from the reading's AngularVelocity components, taken as
+        // pitch, roll and yaw in order X, Y, Z.
+        orientationReading.PitchDegrees = e.Reading.AngularVelocity.X;
+        orientationReading.RollDegrees = e.Reading.AngularVelocity.Y;
+        orientationReading.YawDegrees = e.Reading.AngularVelocity.Z;
+        orientationReading.ReadingTimeMilliseconds = e.Reading.Timestamp.Millisecond;
         orientationReading.SensorName = SensorMeasuringDevice.SensorMode.Orientation.ToString();
         orientationReading.X = orientationReading.PitchDegrees;
         orientationReading.Y = orientationReading.RollDegrees;
         orientationReading.Z = orientationReading.YawDegrees;
 
+        switch (e.Reading.ReadingAccuracy)
+        {
+            case SensorAccuracy.Unknown:
+                orientationReading.SensorAccuracy = OrientationReading.ReadingAccuracy.Unknown;
+                break;
+
+            case SensorAccuracy.Low:
+                orientationReading.SensorAccuracy = OrientationReading.ReadingAccuracy.Low;
+                break;
+
+            case SensorAccuracy.Medium:
+                orientationReading.SensorAccuracy = OrientationReading.ReadingAccuracy.Medium;
+                break;
+
+            case SensorAccuracy.High:
+                orientationReading.SensorAccuracy = OrientationReading.ReadingAccuracy.High;
+                break;
+        }
 
         //Notify
         SensorChangedMessage message = new SensorChangedMessage(this, orientationReading);
@@ -165,12 +220,30 @@ public class SensorManagerService : SensorManagerBase, ISensorManagerService
         magnetometerReading.MicroTeslaX = e.Reading.MagneticField.X;
         magnetometerReading.MicroTeslaY = e.Reading.MagneticField.Y;
         magnetometerReading.MicroTeslaZ = e.Reading.MagneticField.Z;
-        magnetometerReading.ReadingTimeMilliseconds = DateTime.Now.Millisecond;
+        magnetometerReading.ReadingTimeMilliseconds = e.Reading.Timestamp.Millisecond;
         magnetometerReading.SensorName = SensorMeasuringDevice.SensorMode.Magnetometer.ToString();
         magnetometerReading.X = magnetometerReading.MicroTeslaX;
         magnetometerReading.Y = magnetometerReading.MicroTeslaY;
         magnetometerReading.Z = magnetometerReading.MicroTeslaZ;
 
+        switch (e.Reading.ReadingAccuracy)
+        {
+            case SensorAccuracy.Unknown:
+                magnetometerReading.SensorAccuracy = MagnetometerReading.ReadingAccuracy.Unknown;
+                break;
+
+            case SensorAccuracy.Low:
+                magnetometerReading.SensorAccuracy = MagnetometerReading.ReadingAccuracy.Low;
+                break;
+
+            case SensorAccuracy.Medium:
+                magnetometerReading.SensorAccuracy = MagnetometerReading.ReadingAccuracy.Medium;
+                break;
+
+            case SensorAccuracy.High:
+                magnetometerReading.SensorAccuracy = MagnetometerReading.ReadingAccuracy.High;
+                break;
+        }
 
         //Notify
         SensorChangedMessage message = new SensorChangedMessage(this, magnetometerReading);
