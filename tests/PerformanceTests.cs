@@ -128,6 +128,47 @@ public class PerformanceTests : IDisposable
     }
 
     /// <summary>
+    /// Shown, the performance page's dashboard takes the graph colours and is drawn again and
+    /// again, its dials showing the emulated vehicle's speed; a change of the speed units is told
+    /// to the delta-speed timer while the page shows. Hidden, drawing pauses.
+    /// </summary>
+    [Fact]
+    public async Task PerformanceDashboardIsDrawnWithTheVehiclesSpeedWhileShown()
+    {
+        var settings = new Settings();
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var dashboards = new DashboardService(null!, null!, null!);
+        var viewModel = new PerformanceViewModel(scanTool, null!, pidMonitor, new DistanceCalculator(pidMonitor), Answers.Of<IVehicleManagementService>(),
+            Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), Answers.Of<IDeviceDisplayService>(), dashboards, Answers.Of<IErrorService>(), new InlineMainThread());
+        var drawn = 0;
+        viewModel.DashboardLayout.LayoutInvalidated += (_, _) => drawn++;
+        var speedRanges = 0;
+        viewModel.DeltaSpeed.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(DeltaSpeedViewModel.SpeedRangeString)) speedRanges++; };
+
+        await viewModel.OnPageAppearingAsync();
+        Assert.Equal(WelmeBex.Core.ColorScheme.Graph.FontColor, viewModel.DashboardLayout.FontColor);
+        var speedDial = dashboards.OfType<SpeedEllipticalDashboardItem>().Single();
+        var deadline = DateTime.Now.AddSeconds(10);
+        while (speedDial.Value == 0 && DateTime.Now < deadline)
+            await Task.Delay(100);
+        StaticData.RaiseSpeedMeasurementSystemChanged(this, EventArgs.Empty);
+        await Task.Delay(500);
+        await viewModel.OnPageDisappearingAsync();
+        await Task.Delay(200);
+        var drawnWhileShown = drawn;
+        StaticData.RaiseSpeedMeasurementSystemChanged(this, EventArgs.Empty);
+        await Task.Delay(300);
+        await pidMonitor.StopEverything();
+
+        Assert.True(speedDial.Value > 0);
+        Assert.True(drawnWhileShown > 2);
+        Assert.Equal(drawnWhileShown, drawn);
+        Assert.Equal(1, speedRanges);
+    }
+
+    /// <summary>
     /// The four dials go on the factory layout while the VIN is unknown, on the swatch once it is
     /// known; a speed response reaches the speed dial alone, the others keep the null response.
     /// </summary>

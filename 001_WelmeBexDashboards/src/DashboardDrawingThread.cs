@@ -8,7 +8,7 @@ namespace WelmeBex.Dashboards
     /// Class to handle the drawing of a dashboard by running separate thread to invalidate all the
     /// gauges on a dashboard
     /// </summary>
-    public class DashboardDrawingThread
+    public partial class DashboardDrawingThread
     {
         private readonly IMessageLogService messageLogService;
         private readonly IMainThreadService mainThreadService;

@@ -28,9 +28,26 @@ public class MyFactoryLayout : IDashboardPageLayout
     public string EmptyText { get; set; }
 
     /// <summary>
-    /// The rectangle is fixed: nothing to measure again.
+    /// The colour and font of the layout's texts.
     /// </summary>
-    public void InvalidateLayout() { }
+    public Color FontColor { get; set; }
+
+    public string FontPath { get; set; }
+
+    /// <summary>
+    /// Raised as the layout is drawn again, for the view that shows it.
+    /// </summary>
+    public event EventHandler LayoutInvalidated;
+
+    /// <summary>
+    /// The rectangle is fixed: the gauges are drawn again in it.
+    /// </summary>
+    public void InvalidateLayout() => LayoutInvalidated?.Invoke(this, EventArgs.Empty);
+
+    /// <summary>
+    /// Draws the layout again in its colours.
+    /// </summary>
+    public void UpdateColorHandler() => InvalidateLayout();
 
     public void AddView(IGaugeView gauge) => this.views.Add(gauge);
 

@@ -51,6 +51,16 @@ public static class StringConstants
     public static string SpeedUnitStringMetric => "km/h";
 }
 
+/// <summary>
+/// The texts of the performance page's errors.
+/// </summary>
+public static class ErrorStrings
+{
+    public static string DashboardCreationProblem_Title => "Dashboard";
+
+    public static string DashboardCreationProblem_Text => "The performance dashboard could not be created.";
+}
+
 public static class PerformanceStrings
 {
     public static string QuarterMileRun_FullAndShort => "Quarter Mile (1/4 mi)";

@@ -59,6 +59,12 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 
 	public string SpeedRangeString => $"{this.StartSpeedInUnitSystem}-{this.FinishSpeedInUnitSystem} {this.SpeedUnits}";
 
+	/// <summary>
+	/// The speeds are shown in the unit system's unit again.
+	/// </summary>
+	internal void StaticData_SpeedMeasurementSystemChanged( object? sender, EventArgs e )
+		=> this.OnPropertyChanged( nameof( this.SpeedRangeString ) );
+
 	private PerformanceTimerStatus TimerStatus
 		=> this.PerformanceTimer?.Status ?? PerformanceTimerStatus.Unavailable;
 

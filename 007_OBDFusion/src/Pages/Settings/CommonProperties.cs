@@ -7,5 +7,9 @@ public static class CommonProperties
 {
     public static event EventHandler? UnitsOfMeasurementChanged;
 
-    public static void RaiseUnitsOfMeasurementChanged(object sender, EventArgs e) => UnitsOfMeasurementChanged?.Invoke(sender, e);
+    public static void RaiseUnitsOfMeasurementChanged(object sender, EventArgs e)
+    {
+        UnitsOfMeasurementChanged?.Invoke(sender, e);
+        WelmeBex.Core.ProgramInformation.StaticData.RaiseSpeedMeasurementSystemChanged(sender, e);
+    }
 }

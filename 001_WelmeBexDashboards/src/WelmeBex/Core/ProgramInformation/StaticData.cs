@@ -9,5 +9,12 @@ namespace WelmeBex.Core.ProgramInformation
         /// True until the vehicle's VIN is known.
         /// </summary>
         public static bool IsUnknownVin { get; set; } = true;
+
+        /// <summary>
+        /// Raised when the units that speeds are shown in may have changed.
+        /// </summary>
+        public static event EventHandler SpeedMeasurementSystemChanged;
+
+        public static void RaiseSpeedMeasurementSystemChanged(object sender, EventArgs e) => SpeedMeasurementSystemChanged?.Invoke(sender, e);
     }
 }
