@@ -128,6 +128,50 @@ public class PerformanceTests : IDisposable
     }
 
     /// <summary>
+    /// Edit sets the vehicle's delta-speed test's speeds, which the timer then runs to; the run's
+    /// time is kept with the vehicle, shown as its last and fastest once the timer is active again.
+    /// </summary>
+    [Fact]
+    public async Task DeltaSpeedTestsSpeedsAreEditedAndItsRunKeptWithTheVehicle()
+    {
+        var vehicles = new VehicleManagementService(Answers.Of<IDialogService>(), Answers.Of<INavigationService>(), Answers.Of<WelmeBex.InAppPurchasing.IInAppPurchaseService>());
+        await vehicles.InitializeAsync(appDataDirectory, "WelmeBex");
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("", 2012, "Honda", "Civic", ""));
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.ShowViewAsync)] = (Func<object?[], object?>)(args =>
+        {
+            var tests = (TestContainerViewModel)args[0]!;
+            tests.FinishSpeed = "50";
+            return tests.SaveCommand.ExecuteAsync(null);
+        });
+        var settings = new Settings();
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var viewModel = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, dialogs, Answers.Of<IErrorService>(), new InlineMainThread());
+        var complete = new TaskCompletionSource();
+        viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.LastResult) && viewModel.LastResult.EndsWith(" sec")) complete.TrySetResult(); };
+
+        await viewModel.EditCommand.ExecuteAsync(null);
+        Assert.Equal("0-50 km/h", viewModel.SpeedRangeString);
+        Assert.Equal(50, vehicles.VehicleDatabase.FindById(vehicles.ActiveVehicle.Id).DeltaSpeedFinishSpeed);
+        Assert.Equal(nameof(IDialogService.DisplayToast), Answers.For(dialogs).Calls.Last().Name);
+        viewModel.SetActive();
+        viewModel.StartCommand.Execute(null);
+        await complete.Task.WaitAsync(TimeSpan.FromMinutes(1));
+        viewModel.SetNotActive();
+        await pidMonitor.StopEverything();
+
+        var stored = vehicles.VehicleDatabase.FindById(vehicles.ActiveVehicle.Id);
+        Assert.Equal(stored.LastDeltaSpeed, stored.FastestDeltaSpeed);
+        var again = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, dialogs, Answers.Of<IErrorService>(), new InlineMainThread());
+        again.SetActive();
+        Assert.Equal($"{stored.LastDeltaSpeed:#,0.#} sec", again.LastResult);
+        Assert.Equal(again.LastResult, again.FastestResult);
+        again.SetNotActive();
+    }
+
+    /// <summary>
     /// Shown, the performance page's dashboard takes the graph colours and is drawn again and
     /// again, its dials showing the emulated vehicle's speed; a change of the speed units is told
     /// to the delta-speed timer while the page shows. Hidden, drawing pauses.

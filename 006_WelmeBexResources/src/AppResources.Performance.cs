@@ -15,6 +15,12 @@ public static partial class AppResources
 
         public static string NoBoundVehicle_str => "No vehicle is selected.";
 
+        public static string OperationTimedOut_str => "The vehicle could not be read in time.";
+
+        public static string VehicleNotFound_str => "The vehicle was not found.";
+
+        public static string UpdateFailedVehicleNotFound_str => "The test could not be updated: the vehicle was not found.";
+
         public static string ReleasePrimaryMonitor_str => "Reading the vehicle's values could not be stopped.";
 
         public static string UpdateAfterRun_str => "The run's result could not be shown.";
@@ -27,6 +33,8 @@ public static partial class AppResources
         public static string TestFailed_str => "Test failed";
 
         public static string Testing_str => "Testing...";
+
+        public static string UpdatedSuccessfully_str => "Updated successfully.";
     }
 }
 

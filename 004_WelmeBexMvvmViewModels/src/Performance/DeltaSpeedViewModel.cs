@@ -8,6 +8,7 @@ using WelmeBex.Utilities;
 using WelmeBex.Utilities.Performance;
 using WelmeBex.Utilities.Settings;
 using WelmeBex.Utilities.VehicleManagement;
+using WelmeBex.WebServices.Http;
 using CommunityToolkit.Mvvm.Input;
 
 using ResStrings = Resources.AppResources;
@@ -41,23 +42,27 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 	public string LastResult
 	{
 		get => this.lastResult;
-		set => this.SetProperty( ref this.lastResult, value );
+		set => this.TrySetProperty( storage: ref this.lastResult, value );
 	}
 
 	public string FastestResult
 	{
 		get => this.fastestResult;
-		set => this.SetProperty( ref this.fastestResult, value );
+		set => this.TrySetProperty( storage: ref this.fastestResult, value );
 	}
 
-	internal int StartSpeedInUnitSystem => 0;
-
 	/// <summary>
-	/// The timer's finish speed, 60 mph, in the unit system's speed unit.
+	/// The vehicle's test's start and finish speeds, in the unit system's speed unit.
 	/// </summary>
-	internal int FinishSpeedInUnitSystem => this.SpeedUnits == Resources.StringConstants.SpeedUnitStringImperial ? 60 : 97;
+	internal int StartSpeedInUnitSystem => this.InUnitSystem( this.SpeedTest.StartSpeedKph );
+
+	internal int FinishSpeedInUnitSystem => this.InUnitSystem( this.SpeedTest.FinishSpeedKph );
 
 	public string SpeedRangeString => $"{this.StartSpeedInUnitSystem}-{this.FinishSpeedInUnitSystem} {this.SpeedUnits}";
+
+	private DeltaSpeedTestSection SpeedTest => ( this.vehicleManagementService.ActiveVehicle ?? Vehicle.Empty ).GetTestSections().DeltaSpeed;
+
+	private int InUnitSystem( double kph ) => (int)Math.Round( this.SpeedUnits == Resources.StringConstants.SpeedUnitStringImperial ? kph / DeltaSpeedTestSection.KphPerMph : kph );
 
 	/// <summary>
 	/// The speeds are shown in the unit system's unit again.
@@ -150,6 +155,8 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 			this.deltaSpeedTimer.TimerUpdated += this.DeltaSpeedTimer_TimerUpdated;
 			this.deltaSpeedTimer.RunCompleted += this.DeltaSpeedTimer_RunCompleted;
 			this.deltaSpeedTimer.SpeedThresholdReached += this.DeltaSpeedTimer_SpeedThresholdReached;
+			this.deltaSpeedTimer.SpeedThresholdsSource = () => this.SpeedTest;
+			this.deltaSpeedTimer.UpdateSpeedThresholds();
 			this.SetTimer( this.deltaSpeedTimer );
 			break;
 
@@ -186,9 +193,10 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 
 		var defaultString = ResStrings.Generic.NoResult_str;
 
-		// The results of this session's runs; a null result shows the no-result text.
-		this.LastResult ??= defaultString;
-		this.FastestResult ??= defaultString;
+		// Stored last and fastest values are formatted through the vehicle's test sections. A null
+		// result shows the no-result text.
+		this.LastResult = boundVehicle.GetTestSections().UpdateDeltaSpeed( boundVehicle.LastDeltaSpeed ).ResultString ?? defaultString;
+		this.FastestResult = boundVehicle.GetTestSections().UpdateDeltaSpeed( boundVehicle.FastestDeltaSpeed ).ResultString ?? defaultString;
 	}
 
 
@@ -229,9 +237,15 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 				return;
 			}
 
+			// The run is kept with the vehicle: its last time, and its fastest when no run was faster.
+			var fastest = vehicle.FastestDeltaSpeed;
+			vehicle.LastDeltaSpeed = e.CalculatedRun?.Formatted;
+			vehicle.FastestDeltaSpeed = fastest is null || vehicle.LastDeltaSpeed < fastest ? vehicle.LastDeltaSpeed : fastest;
+			this.vehicleManagementService.SaveVehicles();
+
 			// Result properties are set on the main thread because they are bound to the UI.
 			await this.mainThreadService.InvokeOnMainThreadAsync(
-					new Action( () =>
+					action: new Action( () =>
 							{
 								this.fastestTime = 0.0;
 								this.LastResult = $"{(e.CalculatedRun?.Formatted ?? double.NaN):#,0.#} sec";
@@ -253,5 +267,64 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 			return;
 
 		this.deltaSpeedTimer.End( e.CurrentTime );
+	}
+
+
+
+	[RelayCommand]
+	private async Task EditAsync()
+	{
+		var vehicleInbound = this.vehicleManagementService.ActiveVehicle;
+		if( vehicleInbound is null )
+		{
+			await this.dialogService.DisplayToast( ResStrings.Errors.NoBoundVehicle_str );
+			return;
+		}
+
+		// Loading base information is limited to 2 minutes. A cancel shows as a timeout message.
+		var cancellationTokenSource = new CancellationTokenSource();
+		cancellationTokenSource.CancelAfter( TimeSpan.FromMinutes( minutes: 2 ) );
+
+		var baseVehicle = await this.vehicleManagementService.GetBaseInformationForUpdateAsync(
+				vehicleId: vehicleInbound.Id,
+				userCancellationToken: cancellationTokenSource.Token );
+		if( baseVehicle is null )
+		{
+			// A null result with a cancellation as the last exception means the time limit ran
+			// out. Anything else is shown as vehicle not found.
+			var message = this.vehicleManagementService.LastException is OperationCanceledException
+					? ResStrings.Errors.OperationTimedOut_str
+					: ResStrings.Errors.VehicleNotFound_str;
+			await this.dialogService.DisplayToast( message );
+			return;
+		}
+
+		var testSections = baseVehicle.TestingSectionBuilder.Build();
+		var viewModel = new TestContainerViewModel( testSections, vehicleManagementService: this.vehicleManagementService, errorService: this.errorService );
+
+		// A new handler is added on every edit and never removed. Raising the event commits
+		// through every dialog view model opened so far.
+		this.SpeedThresholdsChanged += async (sender, e) =>
+		{
+			var modificationSuccessful = await viewModel.CommitVehicleSpeedTestChanges( baseVehicle );
+			if( modificationSuccessful )
+			{
+				// Only after a successful commit does the running timer reload its thresholds.
+				this.deltaSpeedTimer?.UpdateSpeedThresholds();
+				await this.dialogService.DisplayToast( ResStrings.Generic.UpdatedSuccessfully_str );
+			}
+			else
+				await this.dialogService.DisplayToast( ResStrings.Errors.UpdateFailedVehicleNotFound_str );
+		};
+
+		// Modal, so the edit command finishes only when the dialog closes.
+		await this.dialogService.ShowViewAsync( viewModel, isModal: true );
+
+		// Saved, the speeds are committed and shown.
+		if( viewModel.IsSaved )
+		{
+			this.SpeedThresholdsChanged?.Invoke( this, EventArgs.Empty );
+			this.OnPropertyChanged( nameof( this.SpeedRangeString ) );
+		}
 	}
 }

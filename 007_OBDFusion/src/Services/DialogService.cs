@@ -386,6 +386,15 @@ public sealed class DialogService(IServiceProvider serviceProvider) : IDialogSer
     }
 
     /// <summary>
+    /// The view model's page, modal until the view model asks to close it: a vehicle's tests' editor.
+    /// </summary>
+    public Task ShowViewAsync(ICloseableAsync viewModel, bool isModal) => viewModel switch
+    {
+        WelmeBex.Mvvm.ViewModels.Performance.TestContainerViewModel => presentModalAsync<Pages.Performance.TestContainerPage>(viewModel),
+        _ => throw new NotSupportedException($"No page shows {viewModel.GetType().Name}.")
+    };
+
+    /// <summary>
     /// The view model's page, modal until the view model asks to close it.
     /// </summary>
     private async Task presentModalAsync<TPage>(ICloseableAsync viewModel) where TPage : Page

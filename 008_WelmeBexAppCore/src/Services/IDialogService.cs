@@ -130,6 +130,10 @@ namespace WelmeBex.AppCore.Services
             return name is null ? null : new Utilities.Logging.Data.DataLogFileConverterOptions(name.Trim());
         }
         /// <summary>
+        /// Shows the view model's view, until the view model asks to close it.
+        /// </summary>
+        Task ShowViewAsync(ICloseableAsync viewModel, bool isModal);
+        /// <summary>
         /// Displays an alert with a prompt that takes a string value.
         /// </summary>
         Task<string> DisplayPromptAsync(string title, string message, string initialValue = null);

@@ -76,6 +76,22 @@ public class VehicleManagementService(IDialogService dialogService, INavigationS
 
     public bool CanLoadStoredDiagnosticReports() => ActiveVehicle != null;
 
+    public Exception? LastException { get; private set; }
+
+    public async Task<Vehicle?> GetBaseInformationForUpdateAsync(string vehicleId, CancellationToken userCancellationToken)
+    {
+        LastException = null;
+        try
+        {
+            return await Task.Run(() => VehicleDatabase.FindById(vehicleId), userCancellationToken);
+        }
+        catch (Exception ex)
+        {
+            LastException = ex;
+            return null;
+        }
+    }
+
     public Task<List<IStoredVehicleDataItem>> GetStoredDataItems(StoredVehicleDataItemType type) =>
         Task.FromResult(Load<StoredVehicleDataItem>().Where(item => item.Type == type).OrderBy(item => item.Date).ToList<IStoredVehicleDataItem>());
 

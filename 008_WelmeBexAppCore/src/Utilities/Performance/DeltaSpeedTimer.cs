@@ -19,7 +19,8 @@ public enum PerformanceTimerStatus
 /// <summary>
 /// Times a run from a standstill over the vehicle speed the PID monitor reads: started, it waits
 /// for the vehicle to stand still, starts the clock at the last standstill once it pulls away, and
-/// tells the elapsed time until the run is ended or aborted. Reaching 60 mph is announced.
+/// tells the elapsed time until the run is ended or aborted. Reaching 60 mph is announced. Given
+/// its speed thresholds, it times the run from its start speed and announces its finish speed.
 /// </summary>
 public class DeltaSpeedTimer : IReadPIDs
 {
@@ -30,6 +31,8 @@ public class DeltaSpeedTimer : IReadPIDs
     private Timer updateTimer;
     private DateTime? lastStandstill;
     private DateTime runStart;
+    private double startSpeedKph;
+    private double finishSpeedKph = FinishSpeedKph;
 
     public DeltaSpeedTimer(IPIDMonitor pidMonitor)
         : this(TimeSpan.FromMilliseconds(100), pidMonitor)
@@ -64,6 +67,17 @@ public class DeltaSpeedTimer : IReadPIDs
     public event EventHandler<ThresholdReachedEventArgs> SpeedThresholdReached;
 
     public event EventHandler<RunCompletedEventArgs> RunCompleted;
+
+    /// <summary>
+    /// The test whose speeds the timer reads again on <see cref="UpdateSpeedThresholds"/>.
+    /// </summary>
+    public Func<DeltaSpeedTestSection> SpeedThresholdsSource { get; set; }
+
+    public void UpdateSpeedThresholds()
+    {
+        if (SpeedThresholdsSource?.Invoke() is { } test)
+            (startSpeedKph, finishSpeedKph) = (test.StartSpeedKph, test.FinishSpeedKph);
+    }
 
     public void Start()
     {
@@ -142,7 +156,7 @@ public class DeltaSpeedTimer : IReadPIDs
 
         if (Status == PerformanceTimerStatus.Waiting)
         {
-            if (speed.ValueMetric <= 0)
+            if (speed.ValueMetric <= startSpeedKph)
             {
                 lastStandstill = speed.Time;
                 OnStandstill();
@@ -171,7 +185,7 @@ public class DeltaSpeedTimer : IReadPIDs
         var elapsedSeconds = (speed.Time - runStart).TotalSeconds;
         OnRunSpeedRead(speed, runStart, elapsedSeconds);
 
-        if (Status == PerformanceTimerStatus.MeasuringPerformance && speed.ValueMetric >= FinishSpeedKph)
+        if (Status == PerformanceTimerStatus.MeasuringPerformance && speed.ValueMetric >= finishSpeedKph)
             SpeedThresholdReached?.Invoke(this, new ThresholdReachedEventArgs(elapsedSeconds));
     }
 }

@@ -64,6 +64,18 @@ public class Vehicle
     public double HighVoltageBatteryCapacity { get; set; } = 1;
 
     /// <summary>
+    /// The delta-speed test's start and finish speeds in km/h (none: 0 to 60 mph), and its last
+    /// and fastest times in seconds.
+    /// </summary>
+    public double? DeltaSpeedStartSpeed { get; set; }
+
+    public double? DeltaSpeedFinishSpeed { get; set; }
+
+    public double? LastDeltaSpeed { get; set; }
+
+    public double? FastestDeltaSpeed { get; set; }
+
+    /// <summary>
     /// Set on the one profile that is in use.
     /// </summary>
     public bool IsActive { get; set; }
