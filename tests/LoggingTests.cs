@@ -319,10 +319,8 @@ public class LoggingTests : IDisposable
     [Fact]
     public async Task LogListsMenuOffersCsvLoggingByTheAdapterType()
     {
+        var (scanTool, pidMonitor, _) = await LogOnTheEmulatedAdapterAsync();
         var settings = new Settings(logDirectory);
-        var scanTool = new ScanTool();
-        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
         var vehicles = Answers.Of<IVehicleManagementService>();
         Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = settings.Vehicle;
         var dialogs = Answers.Of<IDialogService>();

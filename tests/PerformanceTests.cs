@@ -127,6 +127,14 @@ public class PerformanceTests : IDisposable
         Assert.Equal("Aborted by the user", viewModel.LastResult);
     }
 
+    private static async Task<(ScanTool, PIDMonitor)> OnTheEmulatedAdapterAsync()
+    {
+        var settings = new Settings();
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        return (scanTool, new PIDMonitor(scanTool, settings, settings));
+    }
+
     /// <summary>
     /// Edit sets the vehicle's delta-speed test's speeds, which the timer then runs to; the run's
     /// time is kept with the vehicle, shown as its last and fastest once the timer is active again.
@@ -144,10 +152,7 @@ public class PerformanceTests : IDisposable
             tests.FinishSpeed = "50";
             return tests.SaveCommand.ExecuteAsync(null);
         });
-        var settings = new Settings();
-        var scanTool = new ScanTool();
-        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
         var viewModel = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, dialogs, Answers.Of<IErrorService>(), new InlineMainThread());
         var complete = new TaskCompletionSource();
         viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.LastResult) && viewModel.LastResult.EndsWith(" sec")) complete.TrySetResult(); };
@@ -179,10 +184,7 @@ public class PerformanceTests : IDisposable
     [Fact]
     public async Task PerformanceDashboardIsDrawnWithTheVehiclesSpeedWhileShown()
     {
-        var settings = new Settings();
-        var scanTool = new ScanTool();
-        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
         var dashboards = new DashboardService(null!, null!, null!);
         var viewModel = new PerformanceViewModel(scanTool, null!, pidMonitor, new DistanceCalculator(pidMonitor), Answers.Of<IVehicleManagementService>(),
             Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), Answers.Of<IDeviceDisplayService>(), dashboards, Answers.Of<IErrorService>(), new InlineMainThread());

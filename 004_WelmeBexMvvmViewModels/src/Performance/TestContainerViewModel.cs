@@ -1,9 +1,6 @@
 using System.Globalization;
 using CommunityToolkit.Mvvm.Input;
-using WelmeBex.AppCore.Interfaces;
 using WelmeBex.AppCore.Services;
-using WelmeBex.Core;
-using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Utilities.Performance;
 using WelmeBex.Utilities.VehicleManagement;
 
@@ -13,24 +10,13 @@ namespace WelmeBex.Mvvm.ViewModels.Performance;
 /// Edits a vehicle's tests: the delta-speed test's start and finish speeds, in km/h. Saved, they
 /// are committed to the vehicle's profile.
 /// </summary>
-public partial class TestContainerViewModel : ObservableViewModel, ICloseableAsync
+public partial class TestContainerViewModel(VehicleTestSections testSections, IVehicleManagementService vehicleManagementService, IErrorService errorService)
+    : Mvvm.Core.ViewModels.ObservableViewModel, AppCore.Interfaces.ICloseableAsync
 {
-    private readonly VehicleTestSections testSections;
-    private readonly IVehicleManagementService vehicleManagementService;
-    private readonly IErrorService errorService;
-    private string startSpeed;
-    private string finishSpeed;
+    private string startSpeed = testSections.DeltaSpeed.StartSpeedKph.ToString("0.#", CultureInfo.CurrentCulture);
+    private string finishSpeed = testSections.DeltaSpeed.FinishSpeedKph.ToString("0.#", CultureInfo.CurrentCulture);
 
-    public TestContainerViewModel(VehicleTestSections testSections, IVehicleManagementService vehicleManagementService, IErrorService errorService)
-    {
-        this.testSections = testSections;
-        this.vehicleManagementService = vehicleManagementService;
-        this.errorService = errorService;
-        startSpeed = testSections.DeltaSpeed.StartSpeedKph.ToString("0.#", CultureInfo.CurrentCulture);
-        finishSpeed = testSections.DeltaSpeed.FinishSpeedKph.ToString("0.#", CultureInfo.CurrentCulture);
-    }
-
-    public event AsyncEventHandler? CloseRequested;
+    public event WelmeBex.Core.AsyncEventHandler? CloseRequested;
 
     public string StartSpeed
     {

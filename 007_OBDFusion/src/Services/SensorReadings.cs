@@ -24,26 +24,11 @@ public static class SensorReadings
     private static readonly object orientationLock = new();
     private static (Quaternion Orientation, long Timestamp, Vector3 AngularVelocity)? lastOrientation;
 
-    extension(AccelerometerData reading)
-    {
-        public DateTimeOffset Timestamp => DateTimeOffset.Now;
+    extension(AccelerometerData reading) { public DateTimeOffset Timestamp => DateTimeOffset.Now; public SensorAccuracy ReadingAccuracy => SensorAccuracy.Unknown; }
 
-        public SensorAccuracy ReadingAccuracy => SensorAccuracy.Unknown;
-    }
+    extension(GyroscopeData reading) { public DateTimeOffset Timestamp => DateTimeOffset.Now; public SensorAccuracy ReadingAccuracy => SensorAccuracy.Unknown; }
 
-    extension(GyroscopeData reading)
-    {
-        public DateTimeOffset Timestamp => DateTimeOffset.Now;
-
-        public SensorAccuracy ReadingAccuracy => SensorAccuracy.Unknown;
-    }
-
-    extension(MagnetometerData reading)
-    {
-        public DateTimeOffset Timestamp => DateTimeOffset.Now;
-
-        public SensorAccuracy ReadingAccuracy => SensorAccuracy.Unknown;
-    }
+    extension(MagnetometerData reading) { public DateTimeOffset Timestamp => DateTimeOffset.Now; public SensorAccuracy ReadingAccuracy => SensorAccuracy.Unknown; }
 
     extension(OrientationSensorData reading)
     {

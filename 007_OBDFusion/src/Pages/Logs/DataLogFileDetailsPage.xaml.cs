@@ -8,25 +8,13 @@ namespace OBDFusion.Pages.Logs;
 /// </summary>
 public partial class DataLogFileDetailsPage : ContentPage
 {
-    private readonly DataLogFileDetailsViewModel viewModel;
-
     public DataLogFileDetailsPage(DataLogFileDetailsViewModel viewModel, string dataLogFilePath)
     {
-        this.viewModel = viewModel;
         InitializeComponent();
         viewModel.SetCanDelete(true);
         viewModel.CloseRequested += (_, _) => Navigation.PopModalAsync();
-        _ = showAsync(dataLogFilePath);
+        closeButton.Command = new Command(() => viewModel.CloseAsync());
+        // The view model tells no changes: it is bound once the log is read.
+        _ = viewModel.InitializeAsync(dataLogFilePath).ContinueWith(_ => Dispatcher.Dispatch(() => BindingContext = viewModel));
     }
-
-    /// <summary>
-    /// The view model tells no changes: it is bound once the log is read.
-    /// </summary>
-    private async Task showAsync(string filePath)
-    {
-        await viewModel.InitializeAsync(filePath);
-        await Dispatcher.DispatchAsync(() => BindingContext = viewModel);
-    }
-
-    private async void OnCloseClicked(object? sender, EventArgs e) => await viewModel.CloseAsync();
 }
