@@ -259,95 +259,6 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
-    /// A CSV log's Details converts it to a data log beside it, under the name the options give,
-    /// of the PIDs chosen among its columns while a progress that can be cancelled shows; the data
-    /// log's details open. Cancelled before the PIDs are chosen, nothing is written.
-    /// </summary>
-    [Fact]
-    public async Task CsvLogsDetailsConvertItToADataLogOfThePidsChosen()
-    {
-        var (scanTool, pidMonitor, fileName) = await LogOnTheEmulatedAdapterAsync(PID.SAE.EngineRPM, PID.SAE.VehicleSpeed);
-        var settings = new Settings(logDirectory);
-        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
-        var dialogs = Answers.Of<IDialogService>();
-        var progress = Answers.Of<IProgressBarView>();
-        CancellationTokenSource cancellation = null!;
-        Answers.For(dialogs).Results[nameof(IDialogService.PromptUserForDataLogFileConverterOptionsAsync)] = new DataLogFileConverterOptions("converted");
-        Answers.For(dialogs).Results[nameof(IDialogService.DisplayProgressBarDialog)] = (Func<object?[], object?>)(args => { cancellation = (CancellationTokenSource)args[2]!; return progress; });
-        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = (Func<object?[], object?>)(args =>
-        {
-            var options = (MultipleOptionItem[])args[3]!;
-            options.Single(option => option.Name == "VehicleSpeed").IsSelected = true;
-            return options;
-        });
-        var logNavigation = Answers.Of<ILogNavigation>();
-        var navigation = Answers.Of<INavigationService>();
-        Answers.For(navigation).Results["get_" + nameof(INavigationService.Log)] = logNavigation;
-        var errors = Answers.Of<IErrorService>();
-        var list = new LogFilesViewModel(new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread()), scanTool, pidMonitor,
-            Answers.Of<IVehicleManagementService>(), loggingManager, new DataLoggingManager(), dialogs, navigation, null!, errors, new InlineMainThread())
-        { SelectedLogFileType = LogFileType.CSV };
-        await list.RefreshCommand.ExecuteAsync(null);
-
-        await list.DisplayLogFileDetailsCommand.ExecuteAsync(Assert.Single(list.LogFiles));
-
-        var dataLog = (string)Assert.Single(Answers.For(logNavigation).Calls).Args[0]!;
-        Assert.Equal(Path.Combine(Path.GetDirectoryName(fileName)!, "converted.oct"), dataLog);
-        Assert.Equal(nameof(IProgressBarView.CloseAsync), Answers.For(progress).Calls.Last().Name);
-        DataLogger.OpenAndReadFileMetadata(dataLog, out var metadata, out var pids);
-        Assert.Equal(["VehicleSpeed"], pids.Select(pid => pid.PIDNameMetadata));
-        var log = await CSVLog.FromLogFile(fileName, null);
-        Assert.Equal(Enumerable.Range(0, log.Count).Select(row => (string)log[row]["VehicleSpeed (km/h)"]!), dataLog.ReadLogPIDData().Select(record => (string)record.Value));
-        Assert.Equal(log.TimeOf(log.Count - 1), (metadata.EndDate - metadata.StartDate).TotalSeconds, 3);
-
-        File.Delete(dataLog);
-        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = (Func<object?[], object?>)(args =>
-        {
-            cancellation.Cancel();
-            return args[3];
-        });
-        await list.DisplayLogFileDetailsCommand.ExecuteAsync(list.LogFiles[0]);
-        Assert.Single(Answers.For(logNavigation).Calls);
-        Assert.Empty(loggingManager.DataLogFiles);
-        Assert.Empty(Answers.For(errors).Calls);
-    }
-
-    /// <summary>
-    /// The log list's menu offers CSV logging through an ELM327 adapter only, not on an SAE J1850
-    /// connection, and Delete All only while nothing is being logged.
-    /// </summary>
-    [Fact]
-    public async Task LogListsMenuOffersCsvLoggingByTheAdapterType()
-    {
-        var (scanTool, pidMonitor, _) = await LogOnTheEmulatedAdapterAsync();
-        var settings = new Settings(logDirectory);
-        var vehicles = Answers.Of<IVehicleManagementService>();
-        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = settings.Vehicle;
-        var dialogs = Answers.Of<IDialogService>();
-        var errors = Answers.Of<IErrorService>();
-        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
-        var list = new LogFilesViewModel(new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread()), scanTool, pidMonitor,
-            vehicles, loggingManager, new DataLoggingManager(), dialogs, Answers.Of<INavigationService>(), null!, errors, new InlineMainThread());
-        string[] offered() => [.. ((WelmeBexMenuItem[])Answers.For(dialogs).Calls.Last().Args[1]!).Where(item => item.IsAvailable).Select(item => item.Text)];
-
-        await list.ShowMenuCommand.ExecuteAsync(null);
-        Assert.Equal(["Start Data Logging", "Start CSV Logging", "Delete All Log Files"], offered());
-        await loggingManager.StartLoggingAsync();
-        await list.ShowMenuCommand.ExecuteAsync(null);
-        Assert.Equal(["Start Data Logging", "Stop CSV Logging"], offered());
-        await loggingManager.StopLoggingAsync();
-        await pidMonitor.StopEverything();
-
-        var connection = scanTool.Connection.ConnectionInformation;
-        var j1850 = typeof(ConnectionInformation).GetConstructors(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Single()
-            .Invoke([null, CommunicationProtocol.SAEJ1850VPW, connection.AdapterName, false, null]);
-        typeof(ScanToolConnection).GetProperty(nameof(ScanToolConnection.ConnectionInformation))!.SetValue(scanTool.Connection, j1850);
-        await list.ShowMenuCommand.ExecuteAsync(null);
-        Assert.Equal(["Start Data Logging", "Delete All Log Files"], offered());
-        Assert.Empty(Answers.For(errors).Calls);
-    }
-
-    /// <summary>
     /// A data log's details: its session's rows and PIDs read from its header, its GPS records
     /// drawn as a route, and the file deleted once that is confirmed.
     /// </summary>
@@ -438,6 +349,95 @@ public class LoggingTests : IDisposable
 
         Assert.Equal(0, source.YAxisMin);
         Assert.Equal(158.45, source.YAxisMax, 2);
+    }
+
+    /// <summary>
+    /// A CSV log's Details converts it to a data log beside it, under the name the options give,
+    /// of the PIDs chosen among its columns while a progress that can be cancelled shows; the data
+    /// log's details open. Cancelled before the PIDs are chosen, nothing is written.
+    /// </summary>
+    [Fact]
+    public async Task CsvLogsDetailsConvertItToADataLogOfThePidsChosen()
+    {
+        var (scanTool, pidMonitor, fileName) = await LogOnTheEmulatedAdapterAsync(PID.SAE.EngineRPM, PID.SAE.VehicleSpeed);
+        var settings = new Settings(logDirectory);
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        var dialogs = Answers.Of<IDialogService>();
+        var progress = Answers.Of<IProgressBarView>();
+        CancellationTokenSource cancellation = null!;
+        Answers.For(dialogs).Results[nameof(IDialogService.PromptUserForDataLogFileConverterOptionsAsync)] = new DataLogFileConverterOptions("converted");
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayProgressBarDialog)] = (Func<object?[], object?>)(args => { cancellation = (CancellationTokenSource)args[2]!; return progress; });
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = (Func<object?[], object?>)(args =>
+        {
+            var options = (MultipleOptionItem[])args[3]!;
+            options.Single(option => option.Name == "VehicleSpeed").IsSelected = true;
+            return options;
+        });
+        var logNavigation = Answers.Of<ILogNavigation>();
+        var navigation = Answers.Of<INavigationService>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Log)] = logNavigation;
+        var errors = Answers.Of<IErrorService>();
+        var list = new LogFilesViewModel(new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread()), scanTool, pidMonitor,
+            Answers.Of<IVehicleManagementService>(), loggingManager, new DataLoggingManager(), dialogs, navigation, null!, errors, new InlineMainThread())
+        { SelectedLogFileType = LogFileType.CSV };
+        await list.RefreshCommand.ExecuteAsync(null);
+
+        await list.DisplayLogFileDetailsCommand.ExecuteAsync(Assert.Single(list.LogFiles));
+
+        var dataLog = (string)Assert.Single(Answers.For(logNavigation).Calls).Args[0]!;
+        Assert.Equal(Path.Combine(Path.GetDirectoryName(fileName)!, "converted.oct"), dataLog);
+        Assert.Equal(nameof(IProgressBarView.CloseAsync), Answers.For(progress).Calls.Last().Name);
+        DataLogger.OpenAndReadFileMetadata(dataLog, out var metadata, out var pids);
+        Assert.Equal(["VehicleSpeed"], pids.Select(pid => pid.PIDNameMetadata));
+        var log = await CSVLog.FromLogFile(fileName, null);
+        Assert.Equal(Enumerable.Range(0, log.Count).Select(row => Convert.ToString(log[row]["VehicleSpeed (km/h)"], System.Globalization.CultureInfo.InvariantCulture)), dataLog.ReadLogPIDData().Select(record => (string)record.Value));
+        Assert.Equal(log.TimeOf(log.Count - 1), (metadata.EndDate - metadata.StartDate).TotalSeconds, 3);
+
+        File.Delete(dataLog);
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = (Func<object?[], object?>)(args =>
+        {
+            cancellation.Cancel();
+            return args[3];
+        });
+        await list.DisplayLogFileDetailsCommand.ExecuteAsync(list.LogFiles[0]);
+        Assert.Single(Answers.For(logNavigation).Calls);
+        Assert.Empty(loggingManager.DataLogFiles);
+        Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    /// <summary>
+    /// The log list's menu offers CSV logging through an ELM327 adapter only, not on an SAE J1850
+    /// connection, and Delete All only while nothing is being logged.
+    /// </summary>
+    [Fact]
+    public async Task LogListsMenuOffersCsvLoggingByTheAdapterType()
+    {
+        var (scanTool, pidMonitor, _) = await LogOnTheEmulatedAdapterAsync();
+        var settings = new Settings(logDirectory);
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = settings.Vehicle;
+        var dialogs = Answers.Of<IDialogService>();
+        var errors = Answers.Of<IErrorService>();
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        var list = new LogFilesViewModel(new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread()), scanTool, pidMonitor,
+            vehicles, loggingManager, new DataLoggingManager(), dialogs, Answers.Of<INavigationService>(), null!, errors, new InlineMainThread());
+        string[] offered() => [.. ((WelmeBexMenuItem[])Answers.For(dialogs).Calls.Last().Args[1]!).Where(item => item.IsAvailable).Select(item => item.Text)];
+
+        await list.ShowMenuCommand.ExecuteAsync(null);
+        Assert.Equal(["Start Data Logging", "Start CSV Logging", "Delete All Log Files"], offered());
+        await loggingManager.StartLoggingAsync();
+        await list.ShowMenuCommand.ExecuteAsync(null);
+        Assert.Equal(["Start Data Logging", "Stop CSV Logging"], offered());
+        await loggingManager.StopLoggingAsync();
+        await pidMonitor.StopEverything();
+
+        var connection = scanTool.Connection.ConnectionInformation;
+        var j1850 = typeof(ConnectionInformation).GetConstructors(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Single()
+            .Invoke([null, CommunicationProtocol.SAEJ1850VPW, connection.AdapterName, false, null]);
+        typeof(ScanToolConnection).GetProperty(nameof(ScanToolConnection.ConnectionInformation))!.SetValue(scanTool.Connection, j1850);
+        await list.ShowMenuCommand.ExecuteAsync(null);
+        Assert.Equal(["Start Data Logging", "Delete All Log Files"], offered());
+        Assert.Empty(Answers.For(errors).Calls);
     }
 
     /// <summary>

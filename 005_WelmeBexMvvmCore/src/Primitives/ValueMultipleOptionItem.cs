@@ -1,14 +1,10 @@
 namespace WelmeBex.Mvvm.Core.Primitives
 {
 	/// <summary>
-	/// An option of a multiple-option selector that stands for a typed value.
+	/// An option that holds the value it offers, named as the value names itself.
 	/// </summary>
-	public class ValueMultipleOptionItem<T> : MultipleOptionItem
+	public class ValueMultipleOptionItem<T>(T value) : MultipleOptionItem(value?.ToString() ?? string.Empty, null)
 	{
-		public ValueMultipleOptionItem(T value)
-			: base(value?.ToString() ?? string.Empty, value?.ToString() ?? string.Empty)
-			=> Value = value;
-
-		public T Value { get; set; }
+		public T Value => value;
 	}
 }

@@ -92,6 +92,14 @@ public interface IVehicleManagementService :
     bool DoesUserOwnVehicle(Vehicle vehicle);
 
     /// <summary>
+    /// The vehicle's stored profile, read again to be updated; null when it isn't stored or
+    /// couldn't be read, <see cref="LastException"/> telling why.
+    /// </summary>
+    Task<Vehicle?> GetBaseInformationForUpdateAsync(string vehicleId, CancellationToken userCancellationToken);
+
+    Exception? LastException { get; }
+
+    /// <summary>
     /// True while a vehicle is active, whose stored diagnostic reports can be loaded.
     /// </summary>
     bool CanLoadStoredDiagnosticReports();
@@ -105,12 +113,4 @@ public interface IVehicleManagementService :
     /// Stores the data, serialized, with the active vehicle.
     /// </summary>
     Task StoreVehicleData(object data, StoredVehicleDataItemType type);
-
-    /// <summary>
-    /// The vehicle's stored profile, read again to be updated; null when it isn't stored or
-    /// couldn't be read, <see cref="LastException"/> telling why.
-    /// </summary>
-    Task<Vehicle?> GetBaseInformationForUpdateAsync(string vehicleId, CancellationToken userCancellationToken);
-
-    Exception? LastException { get; }
 }

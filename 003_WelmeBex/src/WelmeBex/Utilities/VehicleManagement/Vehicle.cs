@@ -64,6 +64,11 @@ public class Vehicle
     public double HighVoltageBatteryCapacity { get; set; } = 1;
 
     /// <summary>
+    /// Set on the one profile that is in use.
+    /// </summary>
+    public bool IsActive { get; set; }
+
+    /// <summary>
     /// The delta-speed test's start and finish speeds in km/h (none: 0 to 60 mph), and its last
     /// and fastest times in seconds.
     /// </summary>
@@ -74,11 +79,6 @@ public class Vehicle
     public double? LastDeltaSpeed { get; set; }
 
     public double? FastestDeltaSpeed { get; set; }
-
-    /// <summary>
-    /// Set on the one profile that is in use.
-    /// </summary>
-    public bool IsActive { get; set; }
 
     /// <summary>
     /// The profile as the user reads it: its name, else year, make and model.

@@ -74,9 +74,11 @@ public static class DataLogger
         for (int rowNo = 0; rowNo < log.Count; rowNo++)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            foreach (var column in columns.Where(column => log[rowNo][column.Column] is string { Length: > 0 }))
+            foreach (var column in columns)
             {
-                var value = (string)log[rowNo][column.Column];
+                var value = Convert.ToString(log[rowNo][column.Column], CultureInfo.InvariantCulture);
+                if (string.IsNullOrEmpty(value))
+                    continue;
                 var bytes = double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? BitConverter.GetBytes(number) : [];
                 await writer.WriteLineAsync(string.Join('\t', log.TimeOf(rowNo).ToString("F3", CultureInfo.InvariantCulture), column.Name, value, Convert.ToHexString(bytes)));
             }
