@@ -129,6 +129,93 @@ public class PerformanceTests : IDisposable
         Assert.Equal("Aborted by the user", viewModel.LastResult);
     }
 
+    private static async Task<(ScanTool, PIDMonitor)> OnTheEmulatedAdapterAsync()
+    {
+        var settings = new Settings();
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        return (scanTool, new PIDMonitor(scanTool, settings, settings));
+    }
+
+    /// <summary>
+    /// Edit sets the vehicle's delta-speed test's speeds, which the timer then runs to; the run's
+    /// time is kept with the vehicle, shown as its last and fastest once the timer is active again.
+    /// </summary>
+    [Fact]
+    public async Task DeltaSpeedTestsSpeedsAreEditedAndItsRunKeptWithTheVehicle()
+    {
+        var vehicles = new VehicleManagementService(Answers.Of<IDialogService>(), Answers.Of<INavigationService>(), Answers.Of<WelmeBex.InAppPurchasing.IInAppPurchaseService>());
+        await vehicles.InitializeAsync(appDataDirectory, "WelmeBex");
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("", 2012, "Honda", "Civic", ""));
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.ShowViewAsync)] = (Func<object?[], object?>)(args =>
+        {
+            var tests = (TestContainerViewModel)args[0]!;
+            tests.FinishSpeed = "50";
+            return tests.SaveCommand.ExecuteAsync(null);
+        });
+        var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
+        var viewModel = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, dialogs, Answers.Of<IErrorService>(), new InlineMainThread());
+        var complete = new TaskCompletionSource();
+        viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.LastResult) && viewModel.LastResult.EndsWith(" sec")) complete.TrySetResult(); };
+
+        await viewModel.EditCommand.ExecuteAsync(null);
+        Assert.Equal("0-50 km/h", viewModel.SpeedRangeString);
+        Assert.Equal(50, vehicles.VehicleDatabase.FindById(vehicles.ActiveVehicle.Id).DeltaSpeedFinishSpeed);
+        Assert.Equal(nameof(IDialogService.DisplayToast), Answers.For(dialogs).Calls.Last().Name);
+        viewModel.SetActive();
+        viewModel.StartCommand.Execute(null);
+        await complete.Task.WaitAsync(TimeSpan.FromMinutes(1));
+        viewModel.SetNotActive();
+        await pidMonitor.StopEverything();
+
+        var stored = vehicles.VehicleDatabase.FindById(vehicles.ActiveVehicle.Id);
+        Assert.Equal(stored.LastDeltaSpeed, stored.FastestDeltaSpeed);
+        var again = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, dialogs, Answers.Of<IErrorService>(), new InlineMainThread());
+        again.SetActive();
+        Assert.Equal($"{stored.LastDeltaSpeed:#,0.#} sec", again.LastResult);
+        Assert.Equal(again.LastResult, again.FastestResult);
+        again.SetNotActive();
+    }
+
+    /// <summary>
+    /// Shown, the performance page's dashboard takes the graph colours and is drawn again and
+    /// again, its dials showing the emulated vehicle's speed; a change of the speed units is told
+    /// to the delta-speed timer while the page shows. Hidden, drawing pauses.
+    /// </summary>
+    [Fact]
+    public async Task PerformanceDashboardIsDrawnWithTheVehiclesSpeedWhileShown()
+    {
+        var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
+        var dashboards = new DashboardService(null!, null!, null!);
+        var viewModel = new PerformanceViewModel(scanTool, null!, pidMonitor, new DistanceCalculator(pidMonitor), Answers.Of<IVehicleManagementService>(),
+            Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), Answers.Of<IDeviceDisplayService>(), dashboards, Answers.Of<IErrorService>(), new InlineMainThread());
+        var drawn = 0;
+        viewModel.DashboardLayout.LayoutInvalidated += (_, _) => drawn++;
+        var speedRanges = 0;
+        viewModel.DeltaSpeed.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(DeltaSpeedViewModel.SpeedRangeString)) speedRanges++; };
+
+        await viewModel.OnPageAppearingAsync();
+        Assert.Equal(WelmeBex.Core.ColorScheme.Graph.FontColor, viewModel.DashboardLayout.FontColor);
+        var speedDial = dashboards.OfType<SpeedEllipticalDashboardItem>().Single();
+        var deadline = DateTime.Now.AddSeconds(10);
+        while (speedDial.Value == 0 && DateTime.Now < deadline)
+            await Task.Delay(100);
+        StaticData.RaiseSpeedMeasurementSystemChanged(this, EventArgs.Empty);
+        await Task.Delay(500);
+        await viewModel.OnPageDisappearingAsync();
+        await Task.Delay(200);
+        var drawnWhileShown = drawn;
+        StaticData.RaiseSpeedMeasurementSystemChanged(this, EventArgs.Empty);
+        await Task.Delay(300);
+        await pidMonitor.StopEverything();
+
+        Assert.True(speedDial.Value > 0);
+        Assert.True(drawnWhileShown > 2);
+        Assert.Equal(drawnWhileShown, drawn);
+        Assert.Equal(1, speedRanges);
+    }
+
     /// <summary>
     /// The four dials go on the factory layout while the VIN is unknown, on the swatch once it is
     /// known; a speed response reaches the speed dial alone, the others keep the null response.

@@ -109,6 +109,18 @@ public class Vehicle
     public bool IsActive { get; set; }
 
     /// <summary>
+    /// The delta-speed test's start and finish speeds in km/h (none: 0 to 60 mph), and its last
+    /// and fastest times in seconds.
+    /// </summary>
+    public double? DeltaSpeedStartSpeed { get; set; }
+
+    public double? DeltaSpeedFinishSpeed { get; set; }
+
+    public double? LastDeltaSpeed { get; set; }
+
+    public double? FastestDeltaSpeed { get; set; }
+
+    /// <summary>
     /// The profile as the user reads it: its name, else year, make and model.
     /// </summary>
     [Ignore]
