@@ -258,9 +258,10 @@ public class DashboardJobsTests
         {
             Taps++;
             actionStarted();
-            _ = Task.Delay(50).ContinueWith(_ => IsLoggingActive = false);
             return Task.CompletedTask;
         }
+
+        public void RecordingStopped() => IsLoggingActive = false;
 
         public Task ResetTotalFuelEconomyAsync(Action actionStarted) => Task.CompletedTask;
 
@@ -290,6 +291,7 @@ public class DashboardJobsTests
         Tap();
         Assert.Equal("STOPPING RECORDING...PLEASE WAIT...", AppDialog.Text);
         Tap();
+        responder.RecordingStopped();
         for (var i = 0; i < 50 && AppDialog.IsOpen; i++)
             await Task.Delay(20);
 

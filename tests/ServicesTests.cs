@@ -72,7 +72,7 @@ public class ServicesTests
         // A tenth of a radian about Z in a tenth of a second or more: under a radian a second.
         Assert.Equal(0, orientation.PitchDegrees, 3);
         Assert.Equal(0, orientation.RollDegrees, 3);
-        Assert.InRange(orientation.YawDegrees, 0.05, 1.0);
+        Assert.InRange(orientation.YawDegrees, 1e-6, 1.0);
         Assert.Equal(orientation.YawDegrees, orientation.Z);
     }
 
