@@ -1,5 +1,6 @@
 using System.IO.Compression;
 using System.Reflection;
+using Microsoft.Extensions.DependencyInjection;
 using Plugin.InAppBilling;
 using SQLite;
 using WelmeBex.Core.Logging;
@@ -34,6 +35,7 @@ public class EnhancedDiagnosticsTests : IDisposable
     private readonly string folder = Directory.CreateTempSubdirectory("enhanced").FullName;
     private readonly FeatureDownloadServer.FeatureDownloadServer server;
     private EnhancedDiagnosticService enhancedDiagnosticService;
+    private InAppPurchaseService purchases;
 
     public EnhancedDiagnosticsTests()
     {
@@ -163,7 +165,7 @@ public class EnhancedDiagnosticsTests : IDisposable
     private async Task<(ScanTool ScanTool, EnhancedDiagnosticManager Manager)> ConnectAsync()
     {
         var folders = new InAppPurchasingTests.AppFolders(Path.Combine(folder, "app"));
-        var purchases = new InAppPurchaseService(new ScanTool(), new InAppPurchasingTests.MessageLog(), folders, new InAppPurchasingTests.AppInformation(), null);
+        purchases = new InAppPurchaseService(new ScanTool(), new InAppPurchasingTests.MessageLog(), folders, new InAppPurchasingTests.AppInformation(), null);
         await purchases.InitializeAsync();
         foreach (string product in new[] { Product, ToyotaProduct })
         {
@@ -333,6 +335,32 @@ public class EnhancedDiagnosticsTests : IDisposable
         vehicles.Insert([new WelmeBex.Utilities.VehicleManagement.VehicleEnhancedCodingHistoryItem { Module = "Body", Name = "Daytime running lights", PreviousSetting = "On", NewSetting = "Off" }]);
         var written = Assert.Single(Assert.Single(new CustomizeHistoryViewModel(vehicles, errors).Items));
         Assert.Equal(("Body", "On", "Off"), (written.GroupName, written.PreviousSetting, written.NewSetting));
+    }
+
+    /// <summary>
+    /// Past the package gate (the add-on bought), clearing the body codes warns with the modules
+    /// listed and stops at the licence server's refusal, which is shown.
+    /// </summary>
+    [Fact]
+    public async Task ClearingTheBodyCodesOfALicensedVehicleWarnsAndIsRefusedByTheLicenceServer()
+    {
+        StoreAccount.PayableProductIds.Add(Product);
+        var (scanTool, manager) = await ConnectAsync();
+        manager.LoadDiagnostic(2015, "Mitsubishi", "Outlander", null, null);
+        var (dialogs, errors) = (Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+        var vehicles = new VehicleManagementService(dialogs, Answers.Of<INavigationService>(), purchases);
+        await vehicles.InitializeAsync(folder, null);
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle(null, 2015, "Mitsubishi", "Outlander", null));
+        var navigation = new OBDFusion.Services.NavigationService(new ServiceCollection().AddSingleton<IVehicleManagementService>(vehicles).AddSingleton(dialogs).BuildServiceProvider());
+        var viewer = new WelmeBex.Mvvm.ViewModels.Enhanced.EnhancedFeatureViewerViewModel(scanTool, vehicles, dialogs, navigation, errors);
+        viewer.Initialize(manager.Diagnostic);
+
+        await viewer.ClearSelectedFeaturesCommand.ExecuteAsync(null);
+
+        var warning = Assert.Single(Answers.For(dialogs).Calls);
+        Assert.Equal(nameof(IDialogService.DisplayAlertAsync), warning.Name);
+        Assert.Contains(" - Engine control module" + Environment.NewLine + " - Transmission control module", (string)warning.Args[1]!);
+        Assert.IsType<UnauthorizedAccessException>(Assert.Single(Answers.For(errors).Calls).Args[0]);
     }
 
     [Fact]
