@@ -55,7 +55,8 @@ public class ServicesTests
             new OBDFusion.Services.SensorManagerService().Start([new() { Sensor = WelmeBex.Utilities.Sensors.SensorMeasuringDevice.SensorMode.Orientation }]);
             var readingChanged = (EventHandler<Microsoft.Maui.Devices.Sensors.OrientationSensorChangedEventArgs>)Answers.For(sensor).Calls.Single(call => call.Name == "add_ReadingChanged").Args[0]!;
             readingChanged(sensor, new(new(0, 0, 0, 1)));
-            await Task.Delay(100);
+            // The timers' coarse clock may end a delay a few milliseconds early by the stopwatch.
+            await Task.Delay(110);
             var turned = System.Numerics.Quaternion.CreateFromAxisAngle(System.Numerics.Vector3.UnitZ, 0.1f);
             readingChanged(sensor, new(new(turned.X, turned.Y, turned.Z, turned.W)));
         }
