@@ -184,6 +184,24 @@ public class DashboardJobsTests
     }
 
     /// <summary>
+    /// A free compass's designer opens with the template last applied, its editors made afresh for
+    /// the template's style (the rose's editor was left unmade, and tearing it down threw).
+    /// </summary>
+    [Fact]
+    public void CompassDesignerOpensWithTheLastTemplateApplied()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        InstallMainThread();
+        Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "CompassGauge Retro");
+        var item = Page((PID.SAE.EngineRPM, DashboardItemType.CompassGauge)).DashboardItems[0];
+
+        _ = new CompassGaugeDesignerViewModel(item, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
+            Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+
+        Assert.Equal(WelmeBex.Core.Graphics.Color.FromWhite(0.3f).Hex, ((GaugeCompassStyle)item.ViewSettings.Style).Rose.Color.Hex);
+    }
+
+    /// <summary>
     /// A premium compass's designer asks for the premium gauges first; continuing is refused while
     /// no product unlocks them (the store answers unpaid), and the template is not applied.
     /// </summary>

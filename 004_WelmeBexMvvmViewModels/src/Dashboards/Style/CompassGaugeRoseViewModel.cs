@@ -26,6 +26,13 @@ public class CompassGaugeRoseViewModel : StyleViewModel
     [MethodImpl(MethodImplOptions.NoInlining)]
     public CompassGaugeRoseViewModel(GaugeCompassRoseStyle roseStyle, IDialogService dialogService)
     {
+        // The editors start from the rose's values and write their changes back to it.
+        this.roseStyle = roseStyle;
+        roseVisible = roseStyle.Visible;
+        roseWidth = new SliderViewModel(0, 1, roseStyle.Width, 2, RoseWidth_ValueChanged, dialogService);
+        roseMajorLength = new SliderViewModel(0, 1, roseStyle.MajorLength, 2, RoseMajorLength_ValueChanged, dialogService);
+        roseMinorLength = new SliderViewModel(0, 1, roseStyle.MinorLength, 2, RoseMinorLength_ValueChanged, dialogService);
+        roseColor = new Color.ColorSelectorViewModel(roseStyle.Color, RoseColor_ColorChanged, dialogService);
     }
     #endregion
 
@@ -33,7 +40,13 @@ public class CompassGaugeRoseViewModel : StyleViewModel
     public bool RoseVisible
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        set { }
+        set
+        {
+            roseVisible = value;
+            roseStyle.Visible = value;
+            OnPropertyChanged();
+            OnStyleChanged();
+        }
     }
 
     public SliderViewModel RoseWidth
@@ -87,21 +100,29 @@ public class CompassGaugeRoseViewModel : StyleViewModel
     [MethodImpl(MethodImplOptions.NoInlining)]
     void RoseWidth_ValueChanged(object sender, EventArgs e)
     {
+        roseStyle.Width = roseWidth.ValueFloat;
+        OnStyleChanged();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void RoseMajorLength_ValueChanged(object sender, EventArgs e)
     {
+        roseStyle.MajorLength = roseMajorLength.ValueFloat;
+        OnStyleChanged();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void RoseMinorLength_ValueChanged(object sender, EventArgs e)
     {
+        roseStyle.MinorLength = roseMinorLength.ValueFloat;
+        OnStyleChanged();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     void RoseColor_ColorChanged(object sender, EventArgs e)
     {
+        roseStyle.Color = roseColor.Color;
+        OnStyleChanged();
     }
     #endregion
 }
