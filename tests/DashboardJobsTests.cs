@@ -142,6 +142,12 @@ public class DashboardJobsTests
         Assert.Same(combined, viewModel.ActiveDashboardLayout);
         Assert.Equal(3, combined.GaugeViews.Length);
         Assert.Equivalent(new[] { PID.SAE.EngineRPM, PID.SAE.VehicleSpeed }, viewModel.RequiredPIDs);
+
+        // Paged to (Next Dashboard), the page per VIN is shown, not the first page it combines.
+        viewModel.ShowDashboardAt(0);
+        for (var i = 0; i < 100 && viewModel.ActiveDashboardIndex != 0; i++)
+            await Task.Delay(20);
+        Assert.Same(vinPage, viewModel.ActiveDashboardLayout);
     }
 
     /// <summary>

@@ -93,12 +93,13 @@ public partial class DashboardViewModel(
     }
 
     /// <summary>
-    /// Shows the page at the index (Next Dashboard): it is loaded, then shown and its PIDs read.
+    /// Shows the page at the index (Next Dashboard): it is loaded, then shown and its PIDs read; the
+    /// combined page and the page per VIN are shown themselves, not the first page they hold.
     /// </summary>
     public void ShowDashboardAt(int index)
     {
         if (index != activeDashboardIndex && DashboardLayouts.ElementAtOrDefault(index) is { } layout)
-            layout.Dashboard.BeginLoadAndInflate(page => mainThreadService.BeginInvokeOnMainThread(() => setActiveDashboardPage(page)));
+            layout.Dashboard.BeginLoadAndInflate(_ => mainThreadService.BeginInvokeOnMainThread(() => setActiveDashboardPage(layout)));
     }
 
     private bool isPagingEnabled;
