@@ -151,6 +151,27 @@ public class DashboardJobsTests
     }
 
     /// <summary>
+    /// From the start, with Dashboards never opened, a vehicle added is linked to the default
+    /// dashboard and one deleted loses its links (the dashboard manager followed the vehicles only
+    /// once Dashboards had loaded).
+    /// </summary>
+    [Fact]
+    public void VehicleAddedGetsTheDefaultDashboardAndLosesItsLinksWhenDeleted()
+    {
+        string data = StartTests.DataFolderWithTheEmulatedAdapter();
+        int Links()
+        {
+            using var dashboards = new SQLite.SQLiteConnection(Path.Combine(data, "Dashboards", "Dashboards.db3"));
+            return dashboards.Table<WelmeBex.Utilities.DashboardManagement.Repository.VehicleDashboard>().Count();
+        }
+
+        StartTests.RunHost("tap Settings\ntap Vehicles\ntap Add Vehicle\ntype Vehicle name=Civic\ntype VIN=1HGCM82633A004352\ntap OK\ntap Civic\nquit\n", data);
+        Assert.Equal(1, Links());
+        StartTests.RunHost("tap Settings\ntap Vehicles\ntap Delete Vehicle\ntap Yes\nquit\n", data);
+        Assert.Equal(0, Links());
+    }
+
+    /// <summary>
     /// The vehicle quick selects keep the order stored, new vehicles after them, and the selected
     /// one is the active vehicle's.
     /// </summary>

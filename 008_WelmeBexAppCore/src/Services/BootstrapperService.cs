@@ -205,6 +205,10 @@ namespace WelmeBex.AppCore.Services
         /// </summary>
         private async Task InitializeDefaultDashboardsAsync()
         {
+            // The dashboard manager follows the vehicles from the start: one added is linked to the
+            // default dashboards, one deleted loses its links, whether Dashboards was opened or not.
+            await this.dashboardService.InitializeAsync();
+
             if (this.dashboardService.IsDatabaseInitialized)
             {
                 // Every dashboard is wrapped in its own RunAsync, so one failed dashboard does not
