@@ -29,9 +29,13 @@ namespace WelmeBex.Dashboards.Management
         // kept in a .dashboards file, with a copy of each for every vehicle and its peer vehicles)
         // through another version's dashboard database (DashboardDatabase, DashboardPackageInfo,
         // PeerVehicles, the shared dashboard file of DashboardInformation), which this program has
-        // nowhere, and nothing calls them: the dashboard manager links dashboards and vehicles
-        // through the dashboard repository (DashboardHelper.2.cs). They stay out of the build as
-        // the first commit wrote them.
+        // nowhere, and nothing calls them. The program's own jobs stand in DashboardManager, over the
+        // dashboard repository (DashboardHelper.2.cs): a vehicle added or made active is linked to
+        // the stored dashboards, one deleted loses its links; a dashboard is shared by its id and its
+        // page reads its one file. Built, these would need a package and peers for each vehicle, a
+        // .dashboards file and a file per vehicle that no page reads, and their DeleteDashboard would
+        // unlink every dashboard of a vehicle one of whose pages is deleted. They stay out of the
+        // build as the first commit wrote them.
 #if DASHBOARD_PACKAGES
         /// <summary>
         /// Configures the dashboard helper at startup. 
