@@ -194,38 +194,27 @@ public class DashboardJobsTests
     }
 
     /// <summary>
-    /// A digital gauge's designer opens with the template last applied in a designer.
+    /// A digital gauge's designer, and a free compass's, opens with the template last applied in a
+    /// designer; the compass's editors are made afresh for the template's style (the rose's editor
+    /// was left unmade, and tearing it down threw).
     /// </summary>
     [Fact]
-    public void DigitalDesignerOpensWithTheLastTemplateApplied()
+    public void DigitalAndCompassDesignersOpenWithTheLastTemplateApplied()
     {
         ServicesTests.PlatformPreferences.Install();
         InstallMainThread();
+        var digital = Page((PID.SAE.EngineRPM, DashboardItemType.DigitalGauge)).DashboardItems[0];
+        var compass = Page((PID.SAE.EngineRPM, DashboardItemType.CompassGauge)).DashboardItems[0];
+
         Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "DigitalGauge NeonGold");
-        var item = Page((PID.SAE.EngineRPM, DashboardItemType.DigitalGauge)).DashboardItems[0];
-
-        _ = new DigitalGaugeDesignerViewModel(item, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
+        _ = new DigitalGaugeDesignerViewModel(digital, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
             Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
-
-        Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgba(220, 200, 30), item.ViewSettings.Style.Cursors[1].Style.Color);
-    }
-
-    /// <summary>
-    /// A free compass's designer opens with the template last applied, its editors made afresh for
-    /// the template's style (the rose's editor was left unmade, and tearing it down threw).
-    /// </summary>
-    [Fact]
-    public void CompassDesignerOpensWithTheLastTemplateApplied()
-    {
-        ServicesTests.PlatformPreferences.Install();
-        InstallMainThread();
         Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "CompassGauge Retro");
-        var item = Page((PID.SAE.EngineRPM, DashboardItemType.CompassGauge)).DashboardItems[0];
-
-        _ = new CompassGaugeDesignerViewModel(item, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
+        _ = new CompassGaugeDesignerViewModel(compass, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
             Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
 
-        Assert.Equal(WelmeBex.Core.Graphics.Color.FromWhite(0.3f).Hex, ((GaugeCompassStyle)item.ViewSettings.Style).Rose.Color.Hex);
+        Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgba(220, 200, 30), digital.ViewSettings.Style.Cursors[1].Style.Color);
+        Assert.Equal(WelmeBex.Core.Graphics.Color.FromWhite(0.3f).Hex, ((GaugeCompassStyle)compass.ViewSettings.Style).Rose.Color.Hex);
     }
 
     /// <summary>
