@@ -142,6 +142,33 @@ public class DashboardJobsTests
         Assert.Same(combined, viewModel.ActiveDashboardLayout);
         Assert.Equal(3, combined.GaugeViews.Length);
         Assert.Equivalent(new[] { PID.SAE.EngineRPM, PID.SAE.VehicleSpeed }, viewModel.RequiredPIDs);
+
+        // Paged to (Next Dashboard), the page per VIN is shown, not the first page it combines.
+        viewModel.ShowDashboardAt(0);
+        for (var i = 0; i < 100 && viewModel.ActiveDashboardIndex != 0; i++)
+            await Task.Delay(20);
+        Assert.Same(vinPage, viewModel.ActiveDashboardLayout);
+    }
+
+    /// <summary>
+    /// From the start, with Dashboards never opened, a vehicle added is linked to the default
+    /// dashboard and one deleted loses its links (the dashboard manager followed the vehicles only
+    /// once Dashboards had loaded).
+    /// </summary>
+    [Fact]
+    public void VehicleAddedGetsTheDefaultDashboardAndLosesItsLinksWhenDeleted()
+    {
+        string data = StartTests.DataFolderWithTheEmulatedAdapter();
+        int Links()
+        {
+            using var dashboards = new SQLite.SQLiteConnection(Path.Combine(data, "Dashboards", "Dashboards.db3"));
+            return dashboards.Table<WelmeBex.Utilities.DashboardManagement.Repository.VehicleDashboard>().Count();
+        }
+
+        StartTests.RunHost("tap Settings\ntap Vehicles\ntap Add Vehicle\ntype Vehicle name=Civic\ntype VIN=1HGCM82633A004352\ntap OK\ntap Civic\nquit\n", data);
+        Assert.Equal(1, Links());
+        StartTests.RunHost("tap Settings\ntap Vehicles\ntap Delete Vehicle\ntap Yes\nquit\n", data);
+        Assert.Equal(0, Links());
     }
 
     /// <summary>
@@ -167,20 +194,27 @@ public class DashboardJobsTests
     }
 
     /// <summary>
-    /// A digital gauge's designer opens with the template last applied in a designer.
+    /// A digital gauge's designer, and a free compass's, opens with the template last applied in a
+    /// designer; the compass's editors are made afresh for the template's style (the rose's editor
+    /// was left unmade, and tearing it down threw).
     /// </summary>
     [Fact]
-    public void DigitalDesignerOpensWithTheLastTemplateApplied()
+    public void DigitalAndCompassDesignersOpenWithTheLastTemplateApplied()
     {
         ServicesTests.PlatformPreferences.Install();
         InstallMainThread();
-        Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "DigitalGauge NeonGold");
-        var item = Page((PID.SAE.EngineRPM, DashboardItemType.DigitalGauge)).DashboardItems[0];
+        var digital = Page((PID.SAE.EngineRPM, DashboardItemType.DigitalGauge)).DashboardItems[0];
+        var compass = Page((PID.SAE.EngineRPM, DashboardItemType.CompassGauge)).DashboardItems[0];
 
-        _ = new DigitalGaugeDesignerViewModel(item, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
+        Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "DigitalGauge NeonGold");
+        _ = new DigitalGaugeDesignerViewModel(digital, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
+            Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+        Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "CompassGauge Retro");
+        _ = new CompassGaugeDesignerViewModel(compass, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
             Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
 
-        Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgba(220, 200, 30), item.ViewSettings.Style.Cursors[1].Style.Color);
+        Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgba(220, 200, 30), digital.ViewSettings.Style.Cursors[1].Style.Color);
+        Assert.Equal(WelmeBex.Core.Graphics.Color.FromWhite(0.3f).Hex, ((GaugeCompassStyle)compass.ViewSettings.Style).Rose.Color.Hex);
     }
 
     /// <summary>
