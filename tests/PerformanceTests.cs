@@ -138,7 +138,7 @@ public class PerformanceTests : IDisposable
     }
 
     /// <summary>
-    /// Edit sets the vehicle's delta-speed test's speeds, which the timer then runs to; the run's
+    /// Edit sets the vehicle's delta-speed test's speeds, shown in the speed's unit, which the timer then runs to; the run's
     /// time is kept with the vehicle, shown as its last and fastest once the timer is active again.
     /// </summary>
     [Fact]
@@ -161,6 +161,12 @@ public class PerformanceTests : IDisposable
 
         await viewModel.EditCommand.ExecuteAsync(null);
         Assert.Equal("0-50 km/h", viewModel.SpeedRangeString);
+        // A custom unit system with the speed in mph shows the speeds in mph.
+        var mphSpeed = UnitSystem.Metric.ToCustom();
+        mphSpeed.SetUnit(UnitGroups.Speed, UnitGroups.Speed.English.Descriptive);
+        scanTool.Units.UnitSystem = mphSpeed;
+        Assert.Equal("0-31 mph", viewModel.SpeedRangeString);
+        scanTool.Units.UnitSystem = UnitSystem.Metric;
         Assert.Equal(50, vehicles.VehicleDatabase.FindById(vehicles.ActiveVehicle.Id).DeltaSpeedFinishSpeed);
         Assert.Equal(nameof(IDialogService.DisplayToast), Answers.For(dialogs).Calls.Last().Name);
         viewModel.SetActive();

@@ -52,7 +52,7 @@ public abstract partial class PerformanceTimerViewModel : ObservableViewModel
         };
     }
 
-    internal string SpeedUnits => unitSystemProvider.UnitSystem == UnitSystem.English ? StringConstants.SpeedUnitStringImperial : StringConstants.SpeedUnitStringMetric;
+    internal string SpeedUnits => unitSystemProvider.UnitSystem?.IsEnglish(UnitGroups.Speed) == true ? StringConstants.SpeedUnitStringImperial : StringConstants.SpeedUnitStringMetric;
 
     #region StatusText
     public string StatusText
