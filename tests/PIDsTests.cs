@@ -252,7 +252,6 @@ public class PIDsTests
             var frame = new TaskCompletionSource<IReadOnlyList<GenericPIDResponse>>();
             monitor.PIDFrameCompleted += (_, e) => frame.TrySetResult(e.Responses);
             monitor.Options.SelectedPids.AddRange([PID.GPSLatitude, PID.GPSLongitude]);
-            await locations.RequestSingleFix();
 
             monitor.Start();
             var responses = await frame.Task.WaitAsync(TimeSpan.FromSeconds(10));

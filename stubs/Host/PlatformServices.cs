@@ -1,5 +1,5 @@
 // Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
-// device information, the main thread, the file picker, the browser, the display, the screen reader, the share sheet), which throw on plain net10.0. MAUI's own setters for them
+// device information, the main thread, the file picker, the browser, the display, the screen reader, the share sheet, the location), which throw on plain net10.0. MAUI's own setters for them
 // are internal, so they are called by reflection.
 using System.Reflection;
 using System.Text.Json;
@@ -26,6 +26,7 @@ public static class PlatformServices
         Set(typeof(DeviceDisplay), "SetCurrent", new HostDeviceDisplay());
         Set(typeof(Microsoft.Maui.Accessibility.SemanticScreenReader), "SetDefault", new HostScreenReader());
         Set(typeof(Share), "SetDefault", new HostShare());
+        Set(typeof(Microsoft.Maui.Devices.Sensors.Geolocation), "SetDefault", new HostGeolocation());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -133,6 +134,37 @@ public static class PlatformServices
             Console.WriteLine($"== Share: {title}: {shared}");
             return Task.CompletedTask;
         }
+    }
+
+    /// <summary>
+    /// The location: this desktop has no GPS device, so every fix is the position that
+    /// WELMEBEX_HOST_LOCATION gives ("latitude,longitude"), by default 48.8584,2.2945.
+    /// </summary>
+    private sealed class HostGeolocation : Microsoft.Maui.Devices.Sensors.IGeolocation
+    {
+        private static Microsoft.Maui.Devices.Sensors.Location Fix()
+        {
+            double[] position = (Environment.GetEnvironmentVariable("WELMEBEX_HOST_LOCATION") ?? "48.8584,2.2945").Split(',')
+                .Select(part => double.Parse(part, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            return new(position[0], position[1], DateTimeOffset.Now);
+        }
+
+        public Task<Microsoft.Maui.Devices.Sensors.Location?> GetLastKnownLocationAsync() => Task.FromResult<Microsoft.Maui.Devices.Sensors.Location?>(Fix());
+
+        public Task<Microsoft.Maui.Devices.Sensors.Location?> GetLocationAsync(Microsoft.Maui.Devices.Sensors.GeolocationRequest request, CancellationToken cancelToken) =>
+            Task.FromResult<Microsoft.Maui.Devices.Sensors.Location?>(Fix());
+
+        public bool IsListeningForeground => false;
+
+        public bool IsEnabled => true;
+
+        public event EventHandler<Microsoft.Maui.Devices.Sensors.GeolocationLocationChangedEventArgs>? LocationChanged { add { } remove { } }
+
+        public event EventHandler<Microsoft.Maui.Devices.Sensors.GeolocationListeningFailedEventArgs>? ListeningFailed { add { } remove { } }
+
+        public Task<bool> StartListeningForegroundAsync(Microsoft.Maui.Devices.Sensors.GeolocationListeningRequest request) => Task.FromResult(false);
+
+        public void StopListeningForeground() { }
     }
 
     private sealed class HostFileSystem(string dataDirectory) : IFileSystem

@@ -316,6 +316,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
         {
             if (this.geoLocationService is GeoLocationServiceBase locations)
                 locations.LocationChanged += this.GeoLocationService_LocationChanged;
+            this.geoLocationService.IsMapsActive = true;
             this.geoLocationService.StartListening();
             return this.defaultMapMode();
         }
@@ -324,6 +325,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
         {
             if (this.geoLocationService is GeoLocationServiceBase locations)
                 locations.LocationChanged -= this.GeoLocationService_LocationChanged;
+            this.geoLocationService.IsMapsActive = false;
             this.geoLocationService.StopListening();
             return Task.CompletedTask;
         }

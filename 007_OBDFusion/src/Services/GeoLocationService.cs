@@ -10,6 +10,15 @@ namespace OBDFusion.Services;
 
 public partial class GeoLocationService : GeoLocationServiceBase, IGeoLocationService, ILocationProvider
 {
+    /// <summary>
+    /// The provider's state changes are followed too, for the maps' first fix.
+    /// </summary>
+    public override void Initialize()
+    {
+        base.Initialize();
+        LocationProvider.LocationChanged += LocationProvider_LocationChanged;
+    }
+
     private void LocationProvider_LocationChanged(object? sender, LocationEventArgs e)
     {
         switch (e.LocationChangedType)

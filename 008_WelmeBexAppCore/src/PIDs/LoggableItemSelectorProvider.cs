@@ -25,7 +25,7 @@ namespace WelmeBex.AppCore.PIDs
         private static readonly System.Collections.Concurrent.ConcurrentDictionary<PID, LoggableItem> items = new();
 
         /// <summary>
-        /// A selector of the SAE PIDs that the vehicle supports and of the user-defined PIDs, those that
+        /// A selector of the SAE PIDs that the vehicle supports, of the user-defined PIDs and of the GPS PIDs, those that
         /// <paramref name="isItemSelected"/> picks selected.
         /// </summary>
         public static LoggableItemSelector Create(bool isSingleSelection, IPIDProvider pidProvider, UnitSystem unitSystem, Func<LoggableItem, bool> isItemSelected)
@@ -37,8 +37,11 @@ namespace WelmeBex.AppCore.PIDs
             var category = new SupportedByVehicleLoggableItemCategory("SAE PIDs", isSingleSelection, [.. options.Select(option => option.Item.PID)], true) { Items = options };
             // A user PID is read by its own request, so it counts as supported by the vehicle.
             var userCategory = new SupportedByVehicleLoggableItemCategory("User-Defined PIDs", isSingleSelection, [], true) { Items = userOptions };
-            var selector = new LoggableItemSelector(isSingleSelection, [category, userCategory]);
-            foreach (var option in options.Concat(userOptions).Where(option => isItemSelected(option.Item)))
+            // The device's location, which the app reads itself.
+            var gpsOptions = Options([PID.GPSLatitude, PID.GPSLongitude]);
+            var gpsCategory = new SupportedByVehicleLoggableItemCategory("GPS", isSingleSelection, [], true) { Items = gpsOptions };
+            var selector = new LoggableItemSelector(isSingleSelection, [category, userCategory, gpsCategory]);
+            foreach (var option in options.Concat(userOptions).Concat(gpsOptions).Where(option => isItemSelected(option.Item)))
             {
                 option.IsSelected = true;
             }

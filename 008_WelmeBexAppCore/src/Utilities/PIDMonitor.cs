@@ -36,9 +36,12 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
     /// </summary>
     private Location location;
 
+    private readonly GeoLocationServiceBase locations;
+
     public PIDMonitor(ScanTool scanTool, IPIDMonitorInitialization initialization, IUnitSystemProvider unitSystemProvider, IGeoLocationService geoLocationService = null)
     {
-        if (geoLocationService is GeoLocationServiceBase locations)
+        locations = geoLocationService as GeoLocationServiceBase;
+        if (locations != null)
             locations.LocationChanged += (sender, e) => location = e.Location ?? location;
         this.scanTool = scanTool;
         this.unitSystemProvider = unitSystemProvider;
@@ -250,6 +253,11 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
             PID[] pids = isPlaybackActive ? [] : monitoredPIDs;
             var responses = new List<GenericPIDResponse>();
             var frameStarted = DateTime.UtcNow;
+
+            // A frame with GPS PIDs asks the location service for a fix; its coordinates read the
+            // last fix come.
+            if (locations != null && pids.OfType<GpsPID>().Any())
+                _ = locations.RequestSingleFix();
 
             foreach (var pid in pids)
             {

@@ -7,7 +7,7 @@ namespace WelmeBex.Utilities.Locations;
 /// The app's location service: it hands on the fixes of its location provider, the device's own
 /// unless another is set, while it listens.
 /// </summary>
-public abstract class GeoLocationServiceBase : IGeoLocationService
+public abstract class GeoLocationServiceBase
 {
     protected bool? isMapsActive;
 
@@ -17,7 +17,7 @@ public abstract class GeoLocationServiceBase : IGeoLocationService
 
     public event EventHandler<LocationEventArgs> LocationChanged;
 
-    public void Initialize() => LocationProvider.LocationChanged += LocationProvider_Changed;
+    public virtual void Initialize() => LocationProvider.LocationChanged += LocationProvider_Changed;
 
     public void StartListening() => LocationProvider.Start();
 

@@ -10,4 +10,9 @@ public interface IGeoLocationService
     void StartListening();
 
     void StopListening();
+
+    /// <summary>
+    /// Set while the maps show, which want a fix as soon as the location is listened to.
+    /// </summary>
+    bool IsMapsActive { set; }
 }
