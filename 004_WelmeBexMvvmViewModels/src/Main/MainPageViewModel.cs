@@ -112,6 +112,13 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         // the injected messenger, so the registration does not keep this view model alive.
         WeakReferenceMessenger.Default.Register<AppLifecycleMessage>(this, LifecycleMessageHandler);
 
+        // The adapter chosen elsewhere (the setup assistant, Communications) is named at once.
+        WeakReferenceMessenger.Default.Register<PreferenceChangedMessage>(this, (recipient, message) =>
+        {
+            if (message.PreferenceKey == nameof(Preferences.InterfaceCommunicationType))
+                Communications_InterfaceCommunicationTypeChanged(this, new InterfaceCommunicationTypeEventArgs(preferences.InterfaceCommunicationType));
+        });
+
         // Register the action to be performed when a launcher page item is invoked
         launcherPageManager.InvokedAction = async launcherPageItem =>
         {
@@ -549,7 +556,6 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         if (option?.Option is InterfaceCommunicationType type)
         {
             preferences.InterfaceCommunicationType = type;
-            Communications_InterfaceCommunicationTypeChanged(this, new InterfaceCommunicationTypeEventArgs(type));
         }
     }
 

@@ -31,8 +31,9 @@ public partial class BluetoothPairingSelectorViewModel(Preferences preferences, 
     {
         try
         {
-            // The radio is asked for first, as the Bluetooth driver does: no client is made without one.
-            if (await Task.Run(() => BluetoothRadio.Default) is not { Mode: not RadioMode.PowerOff })
+            // The radio is asked for first, as the Bluetooth driver does: no client is made without one,
+            // nor when the radio can't be asked.
+            if (await Task.Run(() => BluetoothRadio.Default).ContinueWith(radio => radio.IsFaulted ? null : radio.Result) is not { Mode: not RadioMode.PowerOff })
                 throw new ConnectionFailureException(InterfaceCommunicationType.Bluetooth, ConnectionFailureReason.BluetoothNotEnabled);
             foreach (BluetoothDeviceInfo device in await Task.Run(() => new BluetoothClient().DiscoverDevices()))
             {

@@ -23,12 +23,12 @@ public class TripFilter
     }
 
     /// <summary>
-    /// The trips that started in the period and carry the tag, or null when nothing is filtered.
+    /// The trips that started in the period and carry the tag; all of them when nothing is filtered.
     /// </summary>
     public List<Trip> Filter(List<Trip> trips)
     {
         if (TimePeriod == FilterDateRange.All && Tag == null)
-            return null;
+            return trips;
 
         var range = TimePeriod == FilterDateRange.Custom
             ? new DateRange(FromDate.Date, ToDate.Date.AddDays(1).AddTicks(-1))
