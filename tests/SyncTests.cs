@@ -119,13 +119,18 @@ public class SyncTests : IDisposable
     {
         ServicesTests.PlatformPreferences.Install();
         var app = new AppData(Path.Combine(folder, "app"));
-        var (viewModel, messenger, _) = CreateSettingsViewModel(app, new CloudSyncService([], app), places => places[0]);
+        var sync = new CloudSyncService([], app);
+        var (viewModel, messenger, _) = CreateSettingsViewModel(app, sync, places => places[0]);
         string? asked = null;
         messenger.Register<StringInputMessage>(this, (_, message) => message.Reply(new StringInputMessageRequest.Result { Value = asked = message.Request.Title }));
 
         await viewModel.ExportSettingsCommand.ExecuteAsync(null);
 
         Assert.Equal("Folder", asked);
+        // A folder entered again replaces the USB device added before: it is offered once, and an upload finds one.
+        sync.AddProvider(WelmeBex.WebServices.WebServices.DefaultAddress);
+        sync.AddProvider(WelmeBex.WebServices.WebServices.DefaultAddress);
+        Assert.Single(await sync.GetProvidersAsync());
     }
 
     /// <summary>

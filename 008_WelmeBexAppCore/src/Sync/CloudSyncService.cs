@@ -23,6 +23,8 @@ public class CloudSyncService(IEnumerable<CloudSyncProvider> providers, IDirecto
     {
         var provider = new WebServiceClient(httpAddress) { SettingsDirectory = Path.Combine(directoryService.AppDataDirectory, "CloudSync", CloudSyncProvider.UsbAccessId) };
         provider.Initialize();
+        // The USB device is one place: a folder entered again replaces the provider added before.
+        providers.RemoveAll(existing => existing.Id == provider.Id);
         providers.Add(provider);
     }
 
