@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace WelmeBex.Core.Extensions;
 
@@ -12,7 +11,7 @@ public static class TextExtensions
     /// <summary>
     /// Two hex digits, upper case: 0x2A is "2A".
     /// </summary>
-    public static string ToHexString(this byte value) => value.ToString("X2", CultureInfo.InvariantCulture);
+    public static string ToHexString(this byte value) => WelmeBex.OBD2.Utilities.FormatAsHex(value);
 
     /// <summary>
     /// The items separated by commas: "a, b, c".
