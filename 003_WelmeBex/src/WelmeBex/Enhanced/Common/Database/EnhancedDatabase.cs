@@ -57,15 +57,19 @@ namespace WelmeBex.Enhanced.Common.Database
 
         /// <summary>
         /// The make, model and option of each vehicle of the year that the database holds, read
-        /// from its vehicle, make, model and option tables; the databases without a make table
-        /// name the manufacturer's make.
+        /// by VehicleNamesQuery; a vehicle read without a make has the manufacturer's.
         /// </summary>
         internal virtual List<(string Make, string Model, string Option)> GetVehicleNames(int year, string manufacturer) =>
-            sqlConnection.Query<VehicleName>(
-                "SELECT VehicleMake.Name AS Make, VehicleModel.Name AS Model, VehicleOption.Name AS Option FROM Vehicle " +
-                "JOIN VehicleMake ON VehicleMake.Id = Vehicle.MakeId JOIN VehicleModel ON VehicleModel.Id = Vehicle.ModelId " +
-                "LEFT JOIN VehicleOption ON VehicleOption.Id = Vehicle.OptionId WHERE Vehicle.Year = ?", year)
-                .Select(v => (v.Make ?? manufacturer, v.Model, v.Option)).ToList();
+            sqlConnection.Query<VehicleName>(VehicleNamesQuery, year).Select(v => (v.Make ?? manufacturer, v.Model, v.Option)).ToList();
+
+        /// <summary>
+        /// The names of the year's vehicles (the year its one parameter), from the vehicle, make,
+        /// model and option tables; a database without a make table selects no make.
+        /// </summary>
+        protected virtual string VehicleNamesQuery =>
+            "SELECT VehicleMake.Name AS Make, VehicleModel.Name AS Model, VehicleOption.Name AS Option FROM Vehicle " +
+            "JOIN VehicleMake ON VehicleMake.Id = Vehicle.MakeId JOIN VehicleModel ON VehicleModel.Id = Vehicle.ModelId " +
+            "LEFT JOIN VehicleOption ON VehicleOption.Id = Vehicle.OptionId WHERE Vehicle.Year = ?";
 
         /// <summary>
         /// A row of the vehicle names read.

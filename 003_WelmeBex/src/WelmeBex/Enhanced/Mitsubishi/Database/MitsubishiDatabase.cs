@@ -36,11 +36,9 @@ namespace WelmeBex.Enhanced.Mitsubishi.Database
         /// <summary>
         /// The Mitsubishi vehicles have no make table: their make is the manufacturer's.
         /// </summary>
-        internal override List<(string Make, string Model, string Option)> GetVehicleNames(int year, string manufacturer) =>
-            sqlConnection.Query<VehicleName>(
-                "SELECT VehicleModel.Name AS Model, VehicleOption.Name AS Option FROM Vehicle JOIN VehicleModel ON VehicleModel.Id = Vehicle.ModelId " +
-                "LEFT JOIN VehicleOption ON VehicleOption.Id = Vehicle.OptionId WHERE Vehicle.Year = ?", year)
-                .Select(v => (manufacturer, v.Model, v.Option)).ToList();
+        protected override string VehicleNamesQuery =>
+            "SELECT VehicleModel.Name AS Model, VehicleOption.Name AS Option FROM Vehicle JOIN VehicleModel ON VehicleModel.Id = Vehicle.ModelId " +
+            "LEFT JOIN VehicleOption ON VehicleOption.Id = Vehicle.OptionId WHERE Vehicle.Year = ?";
 
         /// <summary>
         /// Looks up the model and option ids of the vehicle once; a vehicle without an option
