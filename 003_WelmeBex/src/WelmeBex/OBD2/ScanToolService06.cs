@@ -27,7 +27,6 @@ namespace WelmeBex.OBD2
         {
             Channel channel = ScanTool.Connection.ConnectionInformation.GenericOBD2Channel;
             var data = new Dictionary<byte, List<TestResult>>();
-            supportAnswered = false;
             if (channel.IsCAN)
             {
                 foreach (var monitors in readSupportedTIDs<OBDMID>(channel))
@@ -97,12 +96,12 @@ namespace WelmeBex.OBD2
                     {
                         uint supportedItems = BinaryPrimitives.ReadUInt32BigEndian(reply.AsSpan(2));
                         bitmaps.Add(new SupportedItemBitmap { EcuId = ecuResponses.Key, SupportedItemsRequest = request, SupportedItems = supportedItems });
-                        supportAnswered = true;
                         more |= (supportedItems & 1) != 0;
                     }
                 }
             }
 
+            supportAnswered = bitmaps.Count > 0;
             return bitmaps;
         }
 
