@@ -16,10 +16,16 @@ public class VehicleMakeDatabaseHelper(IDirectoryService directoryService, IAppI
         new VehicleMakeDatabase(Path.Combine(directoryService.GetDatabaseDirectory(appInformationService.PackageName), $"{make}{year}.db3"), EnhancedDiagnosticManager.GetDiagnosticDataRootPath(directoryService));
 
     /// <summary>
-    /// The add-on databases hold no vehicle type or region, so every vehicle of a year is listed.
+    /// The add-on databases hold no vehicle type or region, so every vehicle of a year is listed;
+    /// the year's vehicles are read here, off the caller's thread, before the lists are asked for.
     /// </summary>
     public Task<IVehicleMakeDatabase> GetVehicleMakesAsync(int year, VehicleType vehicleType, UnitsType unitsType) =>
-        Task.Run(() => GetVehicleMakeDatabase(year, null));
+        Task.Run(() =>
+        {
+            var database = GetVehicleMakeDatabase(year, null);
+            database.GetAvailableMakes(year.ToString());
+            return database;
+        });
 
     /// <summary>
     /// The make's database file, whose path is null while the file isn't installed, and the
