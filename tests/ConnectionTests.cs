@@ -185,9 +185,6 @@ public class ConnectionTests
     }
 
     /// <summary>
-    /// stubs/Elm327 run as its own process on a free port of 127.0.0.1.
-    /// </summary>
-    /// <summary>
     /// The status tells the application protocol from the protocol the vehicle answered on, and
     /// asks the vehicle whether its engine runs and whether it moves.
     /// </summary>
@@ -203,6 +200,9 @@ public class ConnectionTests
         Assert.Equal(TriStateBoolean.True, typeof(ScanToolStatus).GetProperty("IsVehicleInMotion", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(scanTool.Status));
     }
 
+    /// <summary>
+    /// stubs/Elm327 run as its own process on a free port of 127.0.0.1.
+    /// </summary>
     internal sealed class Elm327StandIn : IDisposable
     {
         private readonly Process process;
