@@ -141,7 +141,6 @@ public partial class DashboardViewModel(
         dashboardDrawingThread.RequestPause();
         dashboardDrawingThread.Start();
         activeDashboardLayout = dashboard;
-        OnPropertyChanged(nameof(ActiveDashboardLayout));
         // IsScreenOn is nullable, so comparing with true makes an unset value mean the screen may
         // sleep.
         DeviceDisplay.Current.KeepScreenOn = dashboard.IsScreenOn == true;
