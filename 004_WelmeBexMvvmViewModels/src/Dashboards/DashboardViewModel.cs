@@ -93,13 +93,18 @@ public partial class DashboardViewModel(
     }
 
     /// <summary>
-    /// Shows the page at the index (Next Dashboard): it is loaded, then shown and its PIDs read; the
-    /// combined page and the page per VIN are shown themselves, not the first page they hold.
+    /// Shows the page at the index (Next Dashboard) and reads its PIDs; the combined page and the
+    /// page per VIN are shown themselves, not the first page they hold. The screen loaded and
+    /// inflated every page as it loaded them (PrepareForDrawing), and Inflate loads one only if it
+    /// isn't, so no page is read from its file again here.
     /// </summary>
     public void ShowDashboardAt(int index)
     {
         if (index != activeDashboardIndex && DashboardLayouts.ElementAtOrDefault(index) is { } layout)
-            layout.Dashboard.BeginLoadAndInflate(_ => mainThreadService.BeginInvokeOnMainThread(() => setActiveDashboardPage(layout)));
+        {
+            layout.Inflate(preferences.BluetoothDeviceId, scantool.IsSimulationModeEnabled);
+            setActiveDashboardPage(layout);
+        }
     }
 
     private bool isPagingEnabled;
