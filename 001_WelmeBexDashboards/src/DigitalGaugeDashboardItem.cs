@@ -18,9 +18,6 @@ namespace WelmeBex.Dashboards
         private DigitalGaugeView gaugeView;
 
         /// <summary>
-        /// Initializes an instance of the DigitalGaugeDashboardItem class.
-        /// </summary>
-        /// <summary>
         /// A box of this kind of item, which a page fills from its file (FromXml).
         /// </summary>
         internal DigitalGaugeDashboardItem()
@@ -28,6 +25,9 @@ namespace WelmeBex.Dashboards
         {
         }
 
+        /// <summary>
+        /// Initializes an instance of the DigitalGaugeDashboardItem class.
+        /// </summary>
         internal DigitalGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, DigitalGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

@@ -17,9 +17,6 @@ namespace WelmeBex.Dashboards
         private GraphGaugeView gaugeView;
 
         /// <summary>
-        /// Initializes an instance of the GraphGaugeDashboardItem class.
-        /// </summary>
-        /// <summary>
         /// A box of this kind of item, which a page fills from its file (FromXml).
         /// </summary>
         internal GraphGaugeDashboardItem()
@@ -27,6 +24,9 @@ namespace WelmeBex.Dashboards
         {
         }
 
+        /// <summary>
+        /// Initializes an instance of the GraphGaugeDashboardItem class.
+        /// </summary>
         internal GraphGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, GraphGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

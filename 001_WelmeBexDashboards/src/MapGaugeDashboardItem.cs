@@ -29,9 +29,6 @@ namespace WelmeBex.Dashboards
         private MapGaugeView gaugeView;
 
         /// <summary>
-        /// Initializes an instance of the MapGaugeDashboardItem class.
-        /// </summary>
-        /// <summary>
         /// A box of this kind of item, which a page fills from its file (FromXml).
         /// </summary>
         internal MapGaugeDashboardItem()
@@ -39,6 +36,9 @@ namespace WelmeBex.Dashboards
         {
         }
 
+        /// <summary>
+        /// Initializes an instance of the MapGaugeDashboardItem class.
+        /// </summary>
         internal MapGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, MapGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

@@ -17,9 +17,6 @@ namespace WelmeBex.Dashboards
         private PushButtonGaugeView gaugeView;
 
         /// <summary>
-        /// Initializes an instance of the PushButtonDashboardItem class.
-        /// </summary>
-        /// <summary>
         /// A box of this kind of item, which a page fills from its file (FromXml).
         /// </summary>
         internal PushButtonDashboardItem()
@@ -27,6 +24,9 @@ namespace WelmeBex.Dashboards
         {
         }
 
+        /// <summary>
+        /// Initializes an instance of the PushButtonDashboardItem class.
+        /// </summary>
         internal PushButtonDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, PushButtonGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {

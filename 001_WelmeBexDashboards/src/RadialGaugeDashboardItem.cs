@@ -14,9 +14,6 @@ namespace WelmeBex.Dashboards
         private RadialGaugeView gaugeView;
 
         /// <summary>
-        /// Initializes an instance of the RadialGaugeDashboardItem class.
-        /// </summary>
-        /// <summary>
         /// A box of this kind of item, which a page fills from its file (FromXml).
         /// </summary>
         internal RadialGaugeDashboardItem()
@@ -24,6 +21,9 @@ namespace WelmeBex.Dashboards
         {
         }
 
+        /// <summary>
+        /// Initializes an instance of the RadialGaugeDashboardItem class.
+        /// </summary>
         internal RadialGaugeDashboardItem(LoggableItem loggableItem, PanelLayoutLocation location, SingleDashboardPage parent, RadialGaugeConfiguration gaugeConfiguration)
             : base(loggableItem, location, parent)
         {
