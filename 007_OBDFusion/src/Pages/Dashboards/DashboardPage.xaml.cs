@@ -23,8 +23,6 @@ public partial class DashboardPage : Pages.Common.LifecycleContentPage, Services
 		InitializeComponent();
 		BindingContext = this.viewModel = viewModel;
 		viewModel.RegisterToolbarManager(this);
-		// Paste stands with the screen's commands.
-		((FlexLayout)((Grid)Content).Children[0]).Children.Add(new Button { Text = "Paste", Command = viewModel.pasteCommand });
 		viewModel.PropertyChanged += (_, e) =>
 		{
 			if (e.PropertyName == nameof(DashboardViewModel.ActiveDashboardLayout))
