@@ -128,7 +128,11 @@ public class DashboardJobsTests
         var dashboards = Answers.Of<IDashboardService>();
         Answers.For(dashboards).Results[nameof(IDashboardService.GetSerializedDashboards)] = new List<SingleDashboardPage> { first, second, third };
         Answers.For(dashboards).Results["get_" + nameof(IDashboardService.Manager)] = Answers.Of<WelmeBex.Dashboards.Management.IDashboardManager>();
-        var viewModel = Screen(dashboards, Answers.Of<IDialogService>());
+        var navigation = Answers.Of<INavigationService>();
+        var dashboardNavigation = Answers.Of<IDashboardNavigation>();
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.Dashboard)] = dashboardNavigation;
+        Answers.For(dashboardNavigation).Results[nameof(IDashboardNavigation.OpenDashboardSettingsPageAsync)] = (WelmeBex.Core.Graphics.Color?)WelmeBex.Core.Graphics.Color.Black;
+        var viewModel = Screen(dashboards, Answers.Of<IDialogService>(), navigation);
 
         await viewModel.OnPageAppearingAsync();
         await viewModel.OnPageDisappearingAsync();
@@ -142,6 +146,10 @@ public class DashboardJobsTests
         Assert.Same(combined, viewModel.ActiveDashboardLayout);
         Assert.Equal(3, combined.GaugeViews.Length);
         Assert.Equivalent(new[] { PID.SAE.EngineRPM, PID.SAE.VehicleSpeed }, viewModel.RequiredPIDs);
+
+        // Its settings applied, the combined page stays shown, not the first page it holds.
+        await viewModel.configureDashboardSettingsCommand.ExecuteAsync(null);
+        Assert.Same(combined, viewModel.ActiveDashboardLayout);
 
         // Paged to (Next Dashboard), the page per VIN is shown, not the first page it combines.
         viewModel.ShowDashboardAt(0);

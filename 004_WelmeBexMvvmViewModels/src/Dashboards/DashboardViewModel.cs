@@ -333,7 +333,7 @@ public partial class DashboardViewModel(
         {
             dashboard.BackgroundColor = color;
             dashboard.Save();
-            setActiveDashboardPage(dashboard);
+            setActiveDashboardPage(activeDashboardLayout!);
         }
         isLoadingAndSettingDashboards = false;
         await ToggleDashboardManagementLayout(false);
