@@ -62,7 +62,7 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 
 	private DeltaSpeedTestSection SpeedTest => ( this.vehicleManagementService.ActiveVehicle ?? Vehicle.Empty ).GetTestSections().DeltaSpeed;
 
-	private int InUnitSystem( double kph ) => (int)Math.Round( this.SpeedUnits == Resources.StringConstants.SpeedUnitStringImperial ? kph / DeltaSpeedTestSection.KphPerMph : kph );
+	private int InUnitSystem( double kph ) => (int)Math.Round( this.SpeedUnits == Resources.StringConstants.SpeedUnitStringImperial ? kph / UnitConverter.KilometersPerMile : kph );
 
 	/// <summary>
 	/// The speeds are shown in the unit system's unit again.

@@ -1,3 +1,4 @@
+using WelmeBex.OBD2;
 using WelmeBex.Utilities.VehicleManagement;
 
 namespace WelmeBex.Utilities.Performance;
@@ -8,11 +9,9 @@ namespace WelmeBex.Utilities.Performance;
 /// </summary>
 public class DeltaSpeedTestSection
 {
-    public const double KphPerMph = 1.609344;
-
     public double StartSpeedKph { get; set; }
 
-    public double FinishSpeedKph { get; set; } = 60 * KphPerMph;
+    public double FinishSpeedKph { get; set; } = 60 * UnitConverter.KilometersPerMile;
 
     public double? Result { get; internal set; }
 
