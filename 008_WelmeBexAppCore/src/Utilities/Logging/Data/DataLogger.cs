@@ -74,13 +74,16 @@ public static class DataLogger
         for (int rowNo = 0; rowNo < log.Count; rowNo++)
         {
             cancellationToken.ThrowIfCancellationRequested();
+            var time = log.TimeOf(rowNo).ToString("F3", CultureInfo.InvariantCulture);
             foreach (var column in columns)
             {
-                var value = Convert.ToString(log[rowNo][column.Column], CultureInfo.InvariantCulture);
+                var cell = log[rowNo][column.Column];
+                var value = Convert.ToString(cell, CultureInfo.InvariantCulture);
                 if (string.IsNullOrEmpty(value))
                     continue;
-                var bytes = double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? BitConverter.GetBytes(number) : [];
-                await writer.WriteLineAsync(string.Join('\t', log.TimeOf(rowNo).ToString("F3", CultureInfo.InvariantCulture), column.Name, value, Convert.ToHexString(bytes)));
+                // The log holds a number as a double already.
+                var bytes = cell is double number ? BitConverter.GetBytes(number) : [];
+                await writer.WriteLineAsync(string.Join('\t', time, column.Name, value, Convert.ToHexString(bytes)));
             }
         }
     }
