@@ -103,12 +103,11 @@ public class CSVLogDisplayItem
         var lines = (await File.ReadAllLinesAsync(filePath).ConfigureAwait(false)).Where(line => line.Length > 0).ToArray();
         var header = lines.Length > 0 ? CsvLine.Split(lines[0]) : [];
         var last = lines.Length > 1 ? CsvLine.Split(lines[^1]) : [];
-        var first = lines.Length > 1 ? CsvLine.Split(lines[1]) : [];
 
         var items = header.Skip(1).Select((name, index) => new CsvFileLoggerItem(name, index + 1 < last.Length ? last[index + 1] : string.Empty)).ToList();
         var rows = lines.Skip(1).Select(CsvLine.Split).ToArray();
         var pidRows = header.Select((name, column) => (name, column)).Skip(1).ToDictionary(c => c.name, c => (IEnumerable<ValueUnitResult>)rows.Select(row => new ValueUnitResult(c.column < row.Length ? row[c.column] : string.Empty)).ToArray());
-        var duration = last.Length > 0 && CsvLine.Seconds(last[0], first[0]) is double seconds ? TimeSpan.FromSeconds(seconds).ToString("c", CultureInfo.InvariantCulture) : null;
+        var duration = last.Length > 0 && CsvLine.Seconds(last[0], rows[0][0]) is double seconds ? TimeSpan.FromSeconds(seconds).ToString("c", CultureInfo.InvariantCulture) : null;
         return new CSVLogDisplayItem(filePath, items, Math.Max(0, lines.Length - 1), duration, pidRows);
     }
 }
