@@ -152,8 +152,13 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
     public void UpdateMonitoredPIDs()
     {
         lock (readers)
-            monitoredPIDs = Options.SelectedPids.Concat(readers.SelectMany(reader => reader.RequiredPIDs)).Distinct().ToArray();
+            monitoredPIDs = NeededPIDs.Distinct().ToArray();
     }
+
+    /// <summary>
+    /// The PIDs that the options select and the readers need; read under the readers' lock.
+    /// </summary>
+    private IEnumerable<PID> NeededPIDs => Options.SelectedPids.Concat(readers.SelectMany(reader => reader.RequiredPIDs));
 
     /// <summary>
     /// Polling stops for the owner's change; the owner's start polls again if it was polling.
@@ -205,10 +210,7 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
     public void ReconfigureReadersForDashboardChanges(PID[] requiredPIDs, PID[] allOtherUnusedPIDs)
     {
         lock (readers)
-        {
-            PID[] needed = [.. Options.SelectedPids, .. readers.SelectMany(reader => reader.RequiredPIDs)];
-            monitoredPIDs = needed.Concat(requiredPIDs).Distinct().Where(pid => needed.Contains(pid) || !allOtherUnusedPIDs.Contains(pid)).ToArray();
-        }
+            monitoredPIDs = NeededPIDs.Concat(requiredPIDs.Except(allOtherUnusedPIDs)).Distinct().ToArray();
     }
 
     private void Playback_PlaybackStateChanged(object sender, PlaybackStateEventArgs e)
