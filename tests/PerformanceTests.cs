@@ -53,10 +53,7 @@ public class PerformanceTests : IDisposable
     public async Task QuarterMileIsTimedOverASimulatedRun()
     {
         typeof(FileSystem).GetMethod("SetCurrent", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new AppFileSystem(appDataDirectory)]);
-        var settings = new Settings();
-        var scanTool = new ScanTool();
-        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
         var vehicles = Answers.Of<IVehicleManagementService>();
         Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = "1", Name = "Test car" };
         var dialogs = Answers.Of<IDialogService>();
@@ -101,10 +98,7 @@ public class PerformanceTests : IDisposable
     [Fact]
     public async Task DeltaSpeedRunIsMeasuredToItsFinishSpeedAndAborted()
     {
-        var settings = new Settings();
-        var scanTool = new ScanTool();
-        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
         var vehicles = Answers.Of<IVehicleManagementService>();
         Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = "1", Name = "Test car" };
         var viewModel = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread());
