@@ -1,3 +1,4 @@
+using WelmeBex.Core.Extensions;
 using WelmeBex.Mvvm.Core.ViewModels;
 using WelmeBex.Utilities.Performance;
 

@@ -1,3 +1,4 @@
+using WelmeBex.Core.Extensions;
 using WelmeBex.AppCore.Services;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
@@ -14,11 +15,6 @@ public enum QuarterMileDistance
     EighthMile = 660,
     QuarterMile = 1320,
     HalfMile = 2640,
-}
-
-public static class QuarterMileDistanceExtensions
-{
-    public static string ToXmlString(this QuarterMileDistance distance) => distance.ToString();
 }
 
 /// <summary>
