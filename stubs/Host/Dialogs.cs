@@ -46,12 +46,12 @@ public sealed class Dialogs
         subscriptionField.SetValue(alertManager, subscription);
     }
 
-    /// <summary>A prompt: the text typed when accepted, else null.</summary>
+    /// <summary>A prompt: the entry's text when accepted (its initial value, or "" with none typed), else null.</summary>
     public async Task<string?> Prompt(string title, string? message, string accept, string cancel, string? initialValue)
     {
         var dialog = new Dialog(title, message, [accept, cancel], true, new()) { Text = initialValue };
         open.Add(dialog);
-        return await dialog.Answer.Task == accept ? dialog.Text : null;
+        return await dialog.Answer.Task == accept ? dialog.Text ?? "" : null;
     }
 
     private Task<string?> Show(string title, string? message, string?[] buttons, bool hasEntry)

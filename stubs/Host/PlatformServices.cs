@@ -65,12 +65,12 @@ public static class PlatformServices
     }
 
     /// <summary>
-    /// The file picker: the file's path is typed at a prompt; an empty path picks none.
+    /// The file picker: the file's path is typed at a prompt; a path of no file picks none, as a cancelled picker.
     /// </summary>
     private sealed class HostFilePicker : IFilePicker
     {
         public async Task<FileResult?> PickAsync(PickOptions? options = null) =>
-            await Dialogs.Instance.Prompt(options?.PickerTitle ?? "Pick a file", "Path", "OK", "Cancel", null) is { Length: > 0 } path ? new FileResult(path) : null;
+            await Dialogs.Instance.Prompt(options?.PickerTitle ?? "Pick a file", "Path", "OK", "Cancel", null) is { } path && File.Exists(path) ? new FileResult(path) : null;
 
         public async Task<IEnumerable<FileResult?>> PickMultipleAsync(PickOptions? options = null) => [await PickAsync(options)];
     }

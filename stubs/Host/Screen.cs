@@ -32,6 +32,7 @@ public sealed class Screen
         IPlatformApplication.Current = new PlatformApplication(mauiApp.Services, application);
         window = (Window)application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
         dialogs.Attach(window);
+        window.ModalPushing += (_, e) => Enable(e.Modal is NavigationPage { CurrentPage: { } root } ? [e.Modal, root] : [e.Modal]);
         ((IWindow)window).Created();
         return true;
     }
@@ -120,10 +121,13 @@ public sealed class Screen
     /// Shows the current page (and the tabbed page holding it) as a platform does: its handler's
     /// platform view is up (so the page's alerts are sent), and its window takes alerts.
     /// </summary>
-    private void Show()
+    private void Show() => Enable(new[] { CurrentPage, Tabs }.OfType<Page>());
+
+    /// <summary>Makes pages ready for alerts as a platform shows them, a modal page as it is pushed.</summary>
+    private void Enable(IEnumerable<Page> pages)
     {
         dialogs.Attach(window);
-        foreach (Page page in new[] { CurrentPage, Tabs }.OfType<Page>())
+        foreach (Page page in pages)
             typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.SetValue(page, true);
     }
 
@@ -157,15 +161,15 @@ public sealed class Screen
             dialogs.Answer(text);
             return "";
         }
+        string[] row = text.Split(" | ");
         foreach (var (element, line) in Visible(CurrentPage))
         {
             switch (element)
             {
                 case Button button when button.Text == text:
-                    if (!button.IsEnabled)
-                        return $"\"{text}\" is disabled.";
-                    button.SendClicked();
-                    return "";
+                    return Click(button);
+                case Item item when row.Length == 2 && item.Texts.Contains(row[0]) && item.Button(row[1]) is { } rowButton:
+                    return Click(rowButton);
                 case Switch toggle when SwitchName(toggle) == text:
                     toggle.IsToggled = !toggle.IsToggled;
                     return "";
@@ -183,6 +187,14 @@ public sealed class Screen
             return "";
         }
         return $"No \"{text}\" to tap on this page.";
+    }
+
+    private static string Click(Button button)
+    {
+        if (!button.IsEnabled)
+            return $"\"{button.Text}\" is disabled.";
+        button.SendClicked();
+        return "";
     }
 
     private string Type(string argument)
@@ -303,6 +315,9 @@ public sealed class Screen
     private sealed class Item(VisualElement list, object data, View? view)
     {
         public VisualElement List => list;
+
+        /// <summary>The button of that text inside the row.</summary>
+        public Button? Button(string text) => view?.GetVisualTreeDescendants().OfType<Button>().FirstOrDefault(button => button.Text == text);
 
         public List<string> Texts => view is null ? [data.ToString()!.Trim()]
             : new Screen.TextCollector().Collect(view);
