@@ -203,8 +203,9 @@ public class DashboardJobsTests
 
     /// <summary>
     /// A digital gauge's designer, and a free compass's, opens with the template last applied in a
-    /// designer; the compass's editors are made afresh for the template's style (the rose's editor
-    /// was left unmade, and tearing it down threw).
+    /// designer, another kind's passed over (its style was cast to the kind's and threw); the compass's
+    /// editors are made afresh for the template's style (the rose's editor was left unmade, and tearing
+    /// it down threw).
     /// </summary>
     [Fact]
     public void DigitalAndCompassDesignersOpenWithTheLastTemplateApplied()
@@ -214,12 +215,18 @@ public class DashboardJobsTests
         var digital = Page((PID.SAE.EngineRPM, DashboardItemType.DigitalGauge)).DashboardItems[0];
         var compass = Page((PID.SAE.EngineRPM, DashboardItemType.CompassGauge)).DashboardItems[0];
 
+        DigitalGaugeDesignerViewModel Digital() => new(digital, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
+            Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+        CompassGaugeDesignerViewModel Compass() => new(compass, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
+            Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+
+        Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "RadialGauge Light");
+        _ = Digital();
         Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "DigitalGauge NeonGold");
-        _ = new DigitalGaugeDesignerViewModel(digital, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
-            Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+        _ = Digital();
+        _ = Compass();
         Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "CompassGauge Retro");
-        _ = new CompassGaugeDesignerViewModel(compass, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
-            Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+        _ = Compass();
 
         Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgba(220, 200, 30), digital.ViewSettings.Style.Cursors[1].Style.Color);
         Assert.Equal(WelmeBex.Core.Graphics.Color.FromWhite(0.3f).Hex, ((GaugeCompassStyle)compass.ViewSettings.Style).Rose.Color.Hex);
@@ -252,8 +259,9 @@ public class DashboardJobsTests
     }
 
     /// <summary>
-    /// A warning set to ≥ fires from its threshold on and is saved so; deleting warnings numbers
-    /// the rest again, and deleting the last leaves the default ≤ warning.
+    /// A warning set to ≥ fires from its threshold on and is saved so; warnings are numbered as
+    /// added (each was "1"), a delete numbers the rest and their labels again, and deleting the last
+    /// leaves the default ≤ warning.
     /// </summary>
     [Fact]
     public void WarningAtOrAboveIsSavedAndWarningsAreNumberedAgainAfterADelete()
@@ -262,6 +270,7 @@ public class DashboardJobsTests
         var warnings = new GaugeWarningViewModel(style, 0, 100, 0, Answers.Of<IDialogService>());
         warnings.AddWarningCommand.Execute(null);
         warnings.AddWarningCommand.Execute(null);
+        Assert.Equal(["0", "1"], style.Warnings.Select(warning => warning.Name));
         var atOrAbove = warnings.Warnings[1];
         atOrAbove.Comparison1SelectedIndex = atOrAbove.ComparisonOptions.IndexOf(nameof(ThresholdComparison.GreaterThanOrEqual));
         atOrAbove.Value1.Value = 50;
@@ -286,6 +295,7 @@ public class DashboardJobsTests
 
         warnings.DeleteWarningCommand.Execute(warnings.Warnings[0]);
         Assert.Equal("0", Assert.Single(style.Warnings).Name);
+        Assert.Equal("0", Assert.Single(warnings.Warnings).Name);
         warnings.DeleteWarningCommand.Execute(warnings.Warnings[0]);
         Assert.Equal(ThresholdComparison.LessThanOrEqual, Assert.Single(style.Warnings).Comparison);
     }

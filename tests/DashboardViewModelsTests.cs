@@ -144,6 +144,21 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
+    /// An arc gauge's designer, opened, leaves the gauge's range (it was set to the style's 0..100).
+    /// </summary>
+    [Fact]
+    public void ArcGaugeDesignerOpenedKeepsTheGaugesRange()
+    {
+        var page = LoadPage();
+        page.AddDashboardItem(PlatformContext.Instance, new ArcGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
+            new PanelLayoutLocation(30, 30, 10, 20), page, new ArcGaugeConfiguration(new GaugeArcStyle()) { MaxValue = 200 }));
+
+        _ = new ArcGaugeDesignerViewModel(page.DashboardItems[0], new TestDashboardPreferences(), Stand<IDirectoryService>(), null, Stand<IDialogService>(), Stand<IErrorService>());
+
+        Assert.Equal(200, ((ArcGaugeConfiguration)page.DashboardItems[0].ViewSettings).MaxValue);
+    }
+
+    /// <summary>
     /// A gauge edited in its configuration (the dashboard's Edit) keeps its title, range and
     /// multiplier after the page is reloaded; a cancelled edit leaves it as it was.
     /// </summary>

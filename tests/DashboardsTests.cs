@@ -138,6 +138,10 @@ public class DashboardsTests
         }
     }
 
+    /// <summary>
+    /// A gauge added, here on the GPS latitude, is saved and loads back, and Select PID takes the GPS
+    /// as supported (it was dropped as it loaded, and warned "Configuration Needed").
+    /// </summary>
     [Fact]
     public void AddedGaugeIsSavedAndLoadsBack()
     {
@@ -146,7 +150,7 @@ public class DashboardsTests
         {
             File.WriteAllText(path, DigitalRpmPage);
             var page = LoadPage(path);
-            var speed = new DigitalGaugeDashboardItem(new LoggableItem(PID.SAE.VehicleSpeed), new PanelLayoutLocation(25, 25, 50, 50), page,
+            var speed = new DigitalGaugeDashboardItem(new LoggableItem(PID.GPSLatitude), new PanelLayoutLocation(25, 25, 50, 50), page,
                 new DigitalGaugeConfiguration(new GaugeDigitalStyle(DigitalGaugeBuiltInStyle.NeonGold)));
             page.AddDashboardItem(PlatformContext.Instance, speed);
             page.Save();
@@ -155,7 +159,8 @@ public class DashboardsTests
 
             Assert.Equal(2, reloaded.DashboardItems.Count);
             var item = reloaded.DashboardItems[1];
-            Assert.Same(PID.SAE.VehicleSpeed, item.LoggableItem.PID);
+            Assert.Same(PID.GPSLatitude, item.LoggableItem.PID);
+            Assert.True(new WelmeBex.AppCore.PIDs.LoggableItemSupportService(new WelmeBex.OBD2.ScanTool(), null, null).IsSupportedAsync(item.LoggableItem).Result);
             Assert.Equal(50, item.Location.LeftPercentage);
             Assert.Equal(Color.FromRgba(220, 200, 30), ((DigitalGaugeConfiguration)item.ViewSettings).Style.Cursors[1].Style.Color);
             Assert.True(File.Exists(path + ".bkp"));

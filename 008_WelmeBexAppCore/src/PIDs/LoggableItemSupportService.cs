@@ -45,10 +45,11 @@ public class LoggableItemSupportService : ILoggableItemSupportService
     }
 
     /// <summary>
-    /// An item is supported when the connected vehicle reports its PID supported.
+    /// An item is supported when the connected vehicle reports its PID supported; the device's
+    /// location (GPS) and a user PID, read by its own request, always are.
     /// </summary>
     public Task<bool> IsSupportedAsync(LoggableItem item) =>
-        Task.FromResult(this.GetPIDProvider().GetSAEPIDs().Contains(item.PID));
+        Task.FromResult(item.PID is WelmeBex.OBD2.Parameters.GpsPID or AdvancedUserPID || this.GetPIDProvider().GetSAEPIDs().Contains(item.PID));
 
     /// <summary>
     /// The PIDs are those the connected vehicle supports.

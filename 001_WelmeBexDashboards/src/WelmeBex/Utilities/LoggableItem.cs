@@ -83,17 +83,19 @@ namespace WelmeBex.Utilities
         }
 
         /// <summary>
-        /// SAE PIDs are found by their number, user PIDs by their id; an item of another kind of PID
-        /// reads as null.
+        /// SAE PIDs are found by their number, user and GPS PIDs by their id; an item of another kind
+        /// of PID reads as null.
         /// </summary>
         public static LoggableItem FromXml(XmlElement reader)
         {
-            if (reader is null || !Enum.TryParse(reader.GetAttribute(PidTypeAttribute), out PIDType pidType) || pidType is not (PIDType.SAE or PIDType.AdvancedUser))
+            if (reader is null || !Enum.TryParse(reader.GetAttribute(PidTypeAttribute), out PIDType pidType) || pidType is not (PIDType.SAE or PIDType.AdvancedUser or PIDType.Gps))
             {
                 return null;
             }
 
-            PID pid = pidType == PIDType.AdvancedUser ? UserPIDManager.Find(new WelmeBex.OBD2.Parameters.UniqueId(reader.GetAttribute(UniqueIdAttribute)))
+            var uniqueId = new WelmeBex.OBD2.Parameters.UniqueId(reader.GetAttribute(UniqueIdAttribute));
+            PID pid = pidType == PIDType.AdvancedUser ? UserPIDManager.Find(uniqueId)
+                : pidType == PIDType.Gps ? new PID[] { PID.GPSLatitude, PID.GPSLongitude }.FirstOrDefault(gps => gps.UniqueId.Equals(uniqueId))
                 : PID.SAE.Find(int.Parse(reader.GetAttribute(UniqueIdAttribute), CultureInfo.InvariantCulture));
             return pid is null ? null : new LoggableItem(pid) { Title = reader.GetAttribute(TitleAttribute) ?? pid.ShortDescription };
         }

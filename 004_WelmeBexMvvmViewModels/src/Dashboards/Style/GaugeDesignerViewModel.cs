@@ -118,7 +118,8 @@ public abstract partial
     protected void NewTemplateSelected(DashboardTemplate template)
     {
         var designer = designCallback ?? this;
-        if (designer.activeTemplateName == template.Template.Name)
+        // The last template may be another kind's, whose style this gauge can't take.
+        if (designer.activeTemplateName == template.Template.Name || template.Name != DashboardTemplate.NameOf(designer.dashboardItem.DashboardItemType, template.Template))
             return;
 
         designer.ApplyTemplate(template.Template);
@@ -134,11 +135,13 @@ public abstract partial
         Task.FromResult<IList<GaugeTemplate>>(SelectNewDisplayStyleViewModel.BuiltInStyles(dashboardItemType));
 
     /// <summary>
-    /// The designed configuration, with the style given.
+    /// The designed configuration, with the style given; its own style is left as it is (setting it
+    /// again would reset an arc gauge's range).
     /// </summary>
     protected TConfiguration StyledConfiguration<TConfiguration>(GaugeStyle style) where TConfiguration : GaugeConfiguration
     {
-        gaugeConfiguration.SetStyle(style);
+        if (style != gaugeConfiguration.Style)
+            gaugeConfiguration.SetStyle(style);
         return (TConfiguration)gaugeConfiguration;
     }
 

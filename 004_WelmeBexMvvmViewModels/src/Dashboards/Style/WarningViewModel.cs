@@ -68,6 +68,7 @@ public partial class GaugeWarningViewModel : StyleViewModel
 		// The new warning starts at the configuration minimum, with a second value of half the
 		// minimum; with a minimum of 0 both thresholds are 0.
 		GaugeWarning warning = new(1001, "1", "2", ThresholdComparison.LessThan, configurationMinValue, configurationMinValue / 2, ThresholdComparison.LessThan, configurationMinValue, System.Drawing.Color.Red, 0);
+		warning.Name = Warnings.Count.ToString();
 		// The style list is updated before the view model list so the warning is saved and the new
 		// view model wraps the same instance.
 		warningStyle.Warnings.Add(warning);
@@ -115,13 +116,13 @@ public partial class GaugeWarningViewModel : StyleViewModel
 			Warnings.Add(new WarningViewModel(Warnings.Count.ToString(), defaultWarning, configurationMinValue, configurationMaxValue, configurationNumberOfDecimals, OnStyleChanged, dialogService));
 		}
 
-		// After a delete the warnings are renumbered so style names stay 0, 1, 2… with no gaps;
-		// the view models keep the names they were created with.
+		// After a delete the warnings, and their view models, are renumbered so names stay 0, 1, 2…
+		// with no gaps.
 		int iterator = 0;
 
-		foreach (GaugeWarning item in warningStyle.Warnings)
+		foreach (WarningViewModel item in Warnings)
 		{
-			item.Name = iterator.ToString();
+			item.Name = item.Warning.Name = iterator.ToString();
 			iterator++;
 		}
 
@@ -133,12 +134,12 @@ public partial class GaugeWarningViewModel : StyleViewModel
 /// <summary>
 /// View model for configuring a single gauge warning with threshold values and colors.
 /// </summary>
-public class WarningViewModel
+public class WarningViewModel : CommunityToolkit.Mvvm.ComponentModel.ObservableObject
 {
 	readonly Action onStyleChanged;
 	readonly GaugeWarning warning;
 
-	readonly string name;
+	string name;
 	readonly List<string> comparisonOptions;
 	readonly SliderViewModel value1;
 	readonly SliderViewModel value2;
@@ -180,7 +181,11 @@ public class WarningViewModel
 	/// <summary>
 	/// Gets the warning name.
 	/// </summary>
-	public string Name => name;
+	public string Name
+	{
+		get => name;
+		internal set => SetProperty(ref name, value);
+	}
 
 	/// <summary>
 	/// Gets the comparison operators that can be used between threshold values.
