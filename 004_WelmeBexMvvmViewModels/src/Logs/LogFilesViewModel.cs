@@ -270,13 +270,16 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
         {
             try
             {
-                if (await dialogService.DisplayTwoButtonAlert(Strings.Dialog_Alert_Warning_Title, Strings.DataLogging_Subs_Playback_Dialog_ClearHistory, Strings.General_Yes, Strings.General_No))
+                // A selection cleared (the rows replaced) plays nothing.
+                if (row != null && await dialogService.DisplayTwoButtonAlert(Strings.Dialog_Alert_Warning_Title, Strings.DataLogging_Subs_Playback_Dialog_ClearHistory, Strings.General_Yes, Strings.General_No))
                     await playbackViewModel.StartPlayback(row.FileName);
             }
             catch (Exception ex) { errorService.NotifyError(ex); }
         }
 
-        [RelayCommand]
+        private static bool IsRow(ILogFileRow row) => row != null;
+
+        [RelayCommand(CanExecute = nameof(IsRow))]
         private async Task ShareAsync(ILogFileRow row)
         {
             try
@@ -289,7 +292,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
         [RelayCommand]
         private Task RefreshAsync() => GetLogFilesAsync();
 
-        [RelayCommand]
+        [RelayCommand(CanExecute = nameof(IsRow))]
         private async Task DisplayLogFileDetailsAsync(ILogFileRow row)
         {
             // Guards against a second tap opening another details page while one is still

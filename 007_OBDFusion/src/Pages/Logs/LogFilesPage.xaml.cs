@@ -16,5 +16,7 @@ public partial class LogFilesPage : LifecycleContentPage
 
 		BindingContext = viewModel;
 		playbackControls.BindingContext = playbackViewModel;
+		// The rows are replaced as the list reloads (after a log is deleted too): no row stays selected.
+		viewModel.LogFiles.CollectionChanged += (_, _) => logFilesList.SelectedItem = null;
 	}
 }
