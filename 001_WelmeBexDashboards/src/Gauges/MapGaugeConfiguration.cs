@@ -28,7 +28,7 @@ namespace WelmeBex.Dashboards.Gauges
       : base(style)
     {
       gaugeStyle = style;
-      mapDisplayMode = MapDisplayMode.MapVacuumInchesMercury;
+      mapDisplayMode = MapDisplayMode.Street;
     }
 
     /// <summary>
@@ -120,15 +120,15 @@ namespace WelmeBex.Dashboards.Gauges
       gaugeStyle.FromXml(xmlNode["GaugeMapStyle"], cultureInfo);
       
       // For files at version 12, the display mode is taken from the global settings and the stored
-      // attribute is ignored. Any other version reads the attribute and falls back to vacuum
-      // inches of mercury.
+      // attribute is ignored. Any other version reads the attribute and falls back to the street
+      // map.
       if (XposeXmlVersion.HasCurrentVersion(12, "12"))
       {
         mapDisplayMode = WelmeBex.Utilities.Settings.Settings.Instance.MapDisplayMode;
       }
       else
       {
-        mapDisplayMode = xmlNode.AttributeValueAsEnum(nameof(MapDisplayMode), MapDisplayMode.MapVacuumInchesMercury);
+        mapDisplayMode = xmlNode.AttributeValueAsEnum(nameof(MapDisplayMode), MapDisplayMode.Street);
       }
     }
 #pragma warning restore CS8775

@@ -775,9 +775,9 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 // column.
                 if (this.ActiveLogItem == null || !this.LogItems.Contains(this.ActiveLogItem))
                 {
-                    // A file with no data items makes First() throw here. Setting ActiveLogItem
-                    // re-enters displayLogFileOnMapSafe through its setter.
-                    this.ActiveLogItem = items.First().Name;
+                    // A file with no data items makes First() throw here. The field is set, not
+                    // the property, whose setter would draw the map again within this drawing.
+                    this.SetProperty(ref this.activeLogItem, items.First().Name, nameof(this.ActiveLogItem));
                 }
 
                 var locations = new List<LocationPoint>();
@@ -786,8 +786,8 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 {
                     // A missing Latitude or Longitude string falls back to "0". A cell that does
                     // not parse as a double throws, and that exception reaches the caller.
-                    var latitude = double.Parse(item["Latitude"].ToString() ?? "0");
-                    var longitude = double.Parse(item["Longitude"].ToString() ?? "0");
+                    var latitude = double.Parse(item["Latitude"]?.ToString() ?? "0");
+                    var longitude = double.Parse(item["Longitude"]?.ToString() ?? "0");
                     // Each point is stored with the active item's value truncated to an int,
                     // together with the column maximum, so the renderer can scale the color. The
                     // maximum is recomputed for every row.

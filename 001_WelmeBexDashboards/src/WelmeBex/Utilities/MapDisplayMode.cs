@@ -5,7 +5,6 @@ namespace WelmeBex.Utilities
     /// </summary>
     public enum MapDisplayMode
     {
-        MapVacuumInchesMercury,
         Street,
         Satellite,
         Hybrid,
