@@ -235,10 +235,10 @@ public class PIDsTests
     }
 
     [Fact]
-    public async Task TheMonitorReadsTheGpsPIDsFromTheAppsLastLocationFix()
+    public async Task TheMonitorReadsTheGpsPIDsFromTheAppsLastLocationFixBesideTheVehiclesWithTheirStatistics()
     {
         var device = Answers.Of<Microsoft.Maui.Devices.Sensors.IGeolocation>();
-        Answers.For(device).Results["GetLocationAsync"] = new Microsoft.Maui.Devices.Sensors.Location(48.85, 2.35);
+        Answers.For(device).Results["GetLocationAsync"] = new Microsoft.Maui.Devices.Sensors.Location(48.8584, 2.35);
         var setDefault = typeof(Microsoft.Maui.Devices.Sensors.Geolocation).GetMethod("SetDefault", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!;
         setDefault.Invoke(null, [device]);
         try
@@ -249,15 +249,19 @@ public class PIDsTests
             locations.Initialize();
             var settings = new MonitorSettings();
             var monitor = new WelmeBex.Utilities.PIDMonitor(scanTool, settings, settings, locations);
+            var statistics = new WelmeBex.Utilities.PIDStatisticsCalculator(monitor);
+            statistics.Start();
             var frame = new TaskCompletionSource<IReadOnlyList<GenericPIDResponse>>();
             monitor.PIDFrameCompleted += (_, e) => frame.TrySetResult(e.Responses);
-            monitor.Options.SelectedPids.AddRange([PID.GPSLatitude, PID.GPSLongitude]);
+            monitor.Options.SelectedPids.AddRange([PID.SAE.EngineRPM, PID.GPSLatitude, PID.GPSLongitude]);
 
             monitor.Start();
             var responses = await frame.Task.WaitAsync(TimeSpan.FromSeconds(10));
             await monitor.StopEverything();
 
-            Assert.Equal([(PID.GPSLatitude, 48.85), (PID.GPSLongitude, 2.35)], responses.Cast<PIDResponse>().Select(r => ((PID)r.PID, r.Value)));
+            Assert.Equal([(PID.GPSLatitude, 48.8584), (PID.GPSLongitude, 2.35)], responses.Cast<PIDResponse>().Where(r => r.PID != PID.SAE.EngineRPM).Select(r => ((PID)r.PID, r.Value)));
+            Assert.NotNull(statistics.GetStatistics(PID.SAE.EngineRPM));
+            Assert.Equal(48.8584.ToString("F6"), statistics.GetStatistics(PID.GPSLatitude)!.FormatMean());
         }
         finally
         {

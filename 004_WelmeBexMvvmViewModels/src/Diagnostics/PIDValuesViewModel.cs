@@ -123,7 +123,7 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
     }
 
     private void stopUpdates()
-        => pidMonitor.Stop();
+        => pidMonitor.StopAsync(this).GetAwaiter().GetResult();
 
     /// <summary>
     /// Skipped while busy, so a call made during a build leaves rowByPid as it was. The dictionary

@@ -61,6 +61,11 @@ public interface IPIDMonitor
     Task StopAsync();
 
     /// <summary>
+    /// Stops polling and forgets the reader's PIDs.
+    /// </summary>
+    Task StopAsync(IReadPIDs reader);
+
+    /// <summary>
     /// Stops polling and forgets the readers.
     /// </summary>
     Task StopEverything();

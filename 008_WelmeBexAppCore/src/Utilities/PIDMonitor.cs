@@ -135,6 +135,14 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
         SessionStateChanged?.Invoke(this, EventArgs.Empty);
     }
 
+    public Task StopAsync(IReadPIDs reader)
+    {
+        lock (readers)
+            if (readers.Remove(reader))
+                reader.RequiredPIDsChanged -= Reader_RequiredPIDsChanged;
+        return StopAsync();
+    }
+
     public async Task StopEverything()
     {
         await StopAsync().ConfigureAwait(false);
@@ -300,7 +308,7 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
     private IEnumerable<GenericPIDResponse> Read(PID pid)
     {
         if (pid is GpsPID)
-            return location == null ? [] : [new PIDResponse(pid, DateTime.Now, pid == PID.GPSLatitude ? location.LatLon.Latitude : location.LatLon.Longitude)];
+            return location == null ? [] : [new PIDResponse(pid, DateTime.Now, pid == PID.GPSLatitude ? location.LatLon.Latitude : location.LatLon.Longitude) { UnitSystem = unitSystemProvider.UnitSystem }];
 
         if (pid is CalculatedPID calculated)
             return calculated.GetRequiredPIDs().SelectMany(Read).OfType<PIDResponse>().Select(calculated.AddPIDResponse).Where(response => response != null).ToList();

@@ -146,7 +146,7 @@ public partial class LoggingManager : IReadPIDs
         lastLineTime = e.Time;
         var values = loggedPIDs.Select(pid => e.Responses.FirstOrDefault(response => response.PID == pid) switch
         {
-            PIDResponse response => CsvLine.Format(Math.Round(response.Value, (int)settings.NumberOfDecimals)),
+            PIDResponse response => CsvLine.Format(Math.Round(response.Value, Math.Max((int)settings.NumberOfDecimals, pid is GpsPID ? pid.NumberOfDecimalPlaces : 0))),
             GenericPIDResponse response => response.ValueDescription ?? string.Empty,
             null => string.Empty,
         });

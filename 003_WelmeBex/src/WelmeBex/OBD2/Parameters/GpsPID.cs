@@ -15,5 +15,10 @@ public class GpsPID : PID
 
     public override string ShortDescription => this.Name;
 
+    /// <summary>
+    /// Degrees to a tenth of a metre or so.
+    /// </summary>
+    public override int NumberOfDecimalPlaces => 6;
+
     public override PIDType PIDType => PIDType.Gps;
 }
