@@ -52,12 +52,10 @@ public class AlertsTests
         await alerts.OnPageAppearingAsync();
         Assert.Equal("1", alerts.NumberOfAlertsText);
 
-        // The alert monitor, subscribed first, has notified by the time the first coolant
-        // temperature's handlers reach this one.
-        var coolantRead = new TaskCompletionSource();
-        pidMonitor.NewPIDResponseArrived += (_, e) => { if (e.PIDResponse.PID == PID.SAE.EngineCoolantTemp) coolantRead.TrySetResult(); };
+        // The alert is dispatched as the coolant temperature read crosses it, and notified as the
+        // dispatch runs, which a loaded machine may delay.
         pidMonitor.Start();
-        await coolantRead.Task.WaitAsync(TimeSpan.FromMinutes(1));
+        Assert.True(SpinWait.SpinUntil(() => Answers.For(notifier).Calls.Count > 0, TimeSpan.FromMinutes(1)));
         await pidMonitor.StopAsync();
 
         var (_, args) = Assert.Single(Answers.For(notifier).Calls);
