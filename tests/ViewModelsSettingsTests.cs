@@ -207,21 +207,53 @@ public class ViewModelsSettingsTests : IDisposable
         preferences.AppNavigationMode = AppNavigationMode.NavigationPage;
     }
 
+    /// <summary>
+    /// A row of Appearance > Navigation dragged (taken out and put in at its new place, as a platform's
+    /// drag does) sets the launcher's page order as the page is left.
+    /// </summary>
+    [Fact]
+    public void NavigationOrderDraggedIsSavedAsThePageIsLeft()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var launcher = new OBDFusion.Services.MauiLauncherPageManager(new Preferences(), Answers.Of<IDeviceInformationService>(), Answers.Of<IErrorService>(), null!);
+        var viewModel = new NavigationAppearanceViewModel(launcher, Answers.Of<IErrorService>());
+        var last = viewModel.Items[^1];
+
+        viewModel.Items.Remove(last);
+        viewModel.Items.Insert(0, last);
+        viewModel.OnNavigatedFrom();
+
+        Assert.Equal(last.Id, launcher.AllLauncherItems.First().Id);
+        launcher.ResetPageOrder();
+    }
+
+    /// <summary>
+    /// An export carries the preferences, the user PIDs and the cloud sign-ins, not the copies of earlier
+    /// exports kept beside them; an import brings each back.
+    /// </summary>
     [Fact]
     public async Task SettingsExportedAreImportedIntoTheirFolders()
     {
         ServicesTests.PlatformPreferences.Install();
-        var settings = new ApplicationSettings(new Preferences(), new InAppPurchasingTests.AppFolders(directory));
+        var preferences = new Preferences { UnitSystem = UnitSystem.English };
+        var settings = new ApplicationSettings(preferences, new InAppPurchasingTests.AppFolders(directory));
         var login = Path.Combine(directory, "CloudSync", "dropbox", "dropbox.json");
+        var userPid = Path.Combine(Directory.CreateDirectory(Path.Combine(directory, "UserPIDs")).FullName, "Boost.2upid");
         Directory.CreateDirectory(Path.GetDirectoryName(login)!);
         File.WriteAllText(login, "{}");
+        File.WriteAllText(Path.Combine(directory, "CloudSync", "dropbox", "dbx-1"), "an earlier export");
+        File.WriteAllText(userPid, "Boost");
+        var parts = SettingsImportOptions.Preferences | SettingsImportOptions.CloudSettings | SettingsImportOptions.Parameters;
 
-        using var archive = await settings.ExportEverythingAsync(SettingsImportOptions.CloudSettings | SettingsImportOptions.Settings, null, default);
+        using var archive = await settings.ExportEverythingAsync(parts | SettingsImportOptions.Settings, null, default);
         Directory.Delete(Path.Combine(directory, "CloudSync"), true);
-        var log = await settings.ImportEverythingAsync(archive, SettingsImportOptions.CloudSettings, null, default);
+        File.Delete(userPid);
+        preferences.UnitSystem = UnitSystem.Metric;
+        var log = await settings.ImportEverythingAsync(archive, parts, null, default);
 
-        Assert.Equal("{}", File.ReadAllText(login));
-        Assert.Equal(["CloudSettings: 1 files"], log);
+        Assert.Equal(("{}", "Boost"), (File.ReadAllText(login), File.ReadAllText(userPid)));
+        Assert.Equal(UnitSystem.English, preferences.UnitSystem);
+        Assert.Equal(["Preferences: 1 files", "CloudSettings: 1 files", "Parameters: 1 files"], log);
     }
 
     private sealed class MailingSupport(IAppInformationService appInformation, IVehicleManagementService vehicles, IDirectoryService folders, IDialogService? dialogs = null)

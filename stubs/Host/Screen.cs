@@ -143,8 +143,10 @@ public sealed class Screen
                 return Type(argument);
             case "back":
                 return Back();
+            case "drag":
+                return Drag(argument);
             default:
-                return $"Unknown command \"{verb}\": print, tap TEXT, type [FIELD=]TEXT, back, quit.";
+                return $"Unknown command \"{verb}\": print, tap TEXT, type [FIELD=]TEXT, drag TEXT to TEXT, back, quit.";
         }
     }
 
@@ -217,7 +219,35 @@ public sealed class Screen
             _ = root.Navigation.PopModalAsync();
             return "";
         }
-        return root.SendBackButtonPressed() ? "" : "Nothing to go back to.";
+        Page leaving = CurrentPage;
+        if (!root.SendBackButtonPressed())
+            return "Nothing to go back to.";
+        // The platform's navigation, once the page is popped, tells it that it was navigated from.
+        if (CurrentPage != leaving)
+            typeof(Page).GetMethod("SendNavigatedFrom", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(leaving,
+                [Activator.CreateInstance(typeof(NavigatedFromEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, [CurrentPage, NavigationType.Pop], null), true]);
+        return "";
+    }
+
+    /// <summary>
+    /// A row of a reorderable list dragged onto another row's place, as a platform's drag does: taken out of
+    /// the list's source and put in at that place, then the reorder reported.
+    /// </summary>
+    private string Drag(string argument)
+    {
+        string[] texts = argument.Split(" to ", 2);
+        var rows = Visible(CurrentPage).Select(v => v.Element).OfType<Item>().Where(row => row.List is ReorderableItemsView { CanReorderItems: true }).ToList();
+        var from = rows.FirstOrDefault(row => row.Texts.Contains(texts[0]));
+        var to = rows.FirstOrDefault(row => row.List == from?.List && texts.Length > 1 && row.Texts.Contains(texts[1]));
+        if (from is null || to is null)
+            return $"No rows \"{argument}\" to drag in a reorderable list: drag TEXT to TEXT.";
+        var list = (ReorderableItemsView)from.List;
+        var source = (IList)list.ItemsSource;
+        int place = source.IndexOf(to.Data);
+        source.Remove(from.Data);
+        source.Insert(place, from.Data);
+        list.SendReorderCompleted();
+        return "";
     }
 
     /// <summary>A switch is named by the label before it.</summary>
@@ -303,6 +333,8 @@ public sealed class Screen
     private sealed class Item(VisualElement list, object data, View? view)
     {
         public VisualElement List => list;
+
+        public object Data => data;
 
         public List<string> Texts => view is null ? [data.ToString()!.Trim()]
             : new Screen.TextCollector().Collect(view);

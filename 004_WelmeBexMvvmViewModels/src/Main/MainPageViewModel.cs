@@ -413,8 +413,9 @@ public abstract partial class MainPageViewModel : ObservableViewModel
     /// <param name="e">An <see cref="EventArgs" /> instance containing the data.</param>
     private void LauncherPageManagerOnPageOrderChanged(object sender, EventArgs e)
     {
-        // A change of page order can affect connection-dependent display, so the status is
-        // re-announced.
+        // The launcher shows the pages in their new order; a change of page order can affect
+        // connection-dependent display, so the status is re-announced.
+        OnPropertyChanged(nameof(AllLauncherItems));
         NotifyConnectionStatusChanged();
     }
 

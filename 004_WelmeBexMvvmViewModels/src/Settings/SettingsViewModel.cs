@@ -213,9 +213,11 @@ public partial class SettingsViewModel
     {
         bool hasAllowHttpClient = false;
         string nonCloudProviderOptionName = "USB Device";
+        // The USB device, once added as a provider, is listed by its own entry below alone.
         var cloudProviders = (await cloudSyncService.GetProvidersAsync())
             .Where(cloudProvider => cloudProvider.IsAuthorized
-                                    && !cloudProvider.IsLoggedOut)
+                                    && !cloudProvider.IsLoggedOut
+                                    && cloudProvider.Id != CloudSyncProvider.UsbAccessId)
             .ToList();
 
         // Indexing the first provider throws when no provider is authorized and logged in and a

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using CommunityToolkit.Mvvm.Messaging;
 using WelmeBex.Dashboards.Management;
 using WelmeBex.AppCore.Extensions;
 using WelmeBex.AppCore.Primitives;
@@ -116,6 +117,13 @@ namespace WelmeBex.AppCore.Services
             this.appLifecycleService = appLifecycleService;
 
             this.initializationErrors = [];
+
+            // Settings imported bring their unit system and user PIDs in at once, as a start does.
+            WeakReferenceMessenger.Default.Register<SettingsImportedMessage>(this, (_, _) =>
+            {
+                this.Run(this.LoadUnitSystem);
+                this.Run(this.LoadUserPIDs);
+            });
         }
 
         /// <summary>
@@ -161,16 +169,12 @@ namespace WelmeBex.AppCore.Services
 
                 this.applicationSettings.Initialize();
 
-                // The units values are shown in: a custom system saved by the units page, else the preferred one.
-                string unitSystemPath = this.filePathService.UnitSystemConfigurationFilePath;
-                this.scantool.Units.UnitSystem = File.Exists(unitSystemPath) ? WelmeBex.OBD2.Units.UnitSystem.Load(unitSystemPath, this.preferences.UnitSystem) : this.preferences.UnitSystem;
+                this.LoadUnitSystem();
             });
 
             this.Run(() =>
             {
-                var userPidDirectory = Path.Combine(this.filePathService.ApplicationDataDirectory, "UserPIDs");
-                Directory.CreateDirectory(userPidDirectory);
-                WelmeBex.OBD2.Parameters.UserPIDManager.Initialize(userPidDirectory);
+                this.LoadUserPIDs();
                 this.pidMonitor.FastOrSlowPIDs.Load(Path.Combine(this.filePathService.ApplicationDataDirectory, WelmeBex.Utilities.DataInitialization.PrioritiesFileName));
             });
 
@@ -186,6 +190,26 @@ namespace WelmeBex.AppCore.Services
                     this.appInformationService.PackageName
                 );
             });
+        }
+
+        /// <summary>
+        /// The units values are shown in: a custom system saved by the units page, else the preferred one.
+        /// </summary>
+        private void LoadUnitSystem()
+        {
+            string unitSystemPath = this.filePathService.UnitSystemConfigurationFilePath;
+            this.scantool.Units.UnitSystem = File.Exists(unitSystemPath) ? WelmeBex.OBD2.Units.UnitSystem.Load(unitSystemPath, this.preferences.UnitSystem) : this.preferences.UnitSystem;
+        }
+
+        /// <summary>
+        /// The user-defined PIDs of the UserPIDs folder, in place of those read before.
+        /// </summary>
+        private void LoadUserPIDs()
+        {
+            var userPidDirectory = Path.Combine(this.filePathService.ApplicationDataDirectory, "UserPIDs");
+            Directory.CreateDirectory(userPidDirectory);
+            WelmeBex.OBD2.Parameters.UserPIDManager.Uninitialize();
+            WelmeBex.OBD2.Parameters.UserPIDManager.Initialize(userPidDirectory);
         }
 
         private void CreateImagesDirectory()

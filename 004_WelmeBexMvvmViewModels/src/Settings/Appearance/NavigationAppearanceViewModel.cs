@@ -84,12 +84,13 @@ public partial class NavigationAppearanceViewModel : ObservableViewModel
     }
 
     /// <summary>
-    /// Only Move actions count as a reorder. Adds, removes and resets leave the flag unchanged.
+    /// A Move counts as a reorder, and so does the add of a drag in the list, which takes the item out
+    /// and puts it in at its new place. Removes and resets leave the flag unchanged.
     /// </summary>
     private void ItemsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
     {
         // flip a switch to save state on exit, if needed
-        if (e.Action == NotifyCollectionChangedAction.Move)
+        if (e.Action is NotifyCollectionChangedAction.Move or NotifyCollectionChangedAction.Add)
         {
             pageOrderChanged = true;
         }

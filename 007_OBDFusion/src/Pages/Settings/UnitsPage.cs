@@ -203,6 +203,7 @@ public partial class UnitsPage : ContentPage
                 UnitSystem unitSystem = page.editableUnitSystem();
                 Set(unitSystem, unitGroup, unit, page.notifyUnitsChanged);
                 unitSystem.Save(page.filePathService.UnitSystemConfigurationFilePath);
+                page.preferenceView.RefreshPreferences();
             };
         }
 

@@ -70,18 +70,23 @@ public class ApplicationSettings(Preferences preferences, IDirectoryService dire
     }
 
     /// <summary>
-    /// The folder of the app's data that each part of the settings is kept in.
+    /// The folder of the app's data that each part of the settings is kept in; the preferences, kept in
+    /// the platform's store, pass through a file there.
     /// </summary>
     private string FolderOf(SettingsImportOptions option) => option switch
     {
         SettingsImportOptions.Settings => Path.GetDirectoryName(directoryService.GetConfigurationFilePath(ConfigurationFileDesignations.UnitSystem)),
         SettingsImportOptions.CloudSettings => Path.Combine(directoryService.AppDataDirectory, "CloudSync"),
         SettingsImportOptions.ScreenBuilderViews => directoryService.DashboardDirectory,
+        SettingsImportOptions.Parameters => Path.Combine(directoryService.AppDataDirectory, "UserPIDs"),
         _ => Path.Combine(directoryService.AppDataDirectory, option.ToString())
     };
 
+    private string PreferencesFile => Path.Combine(Directory.CreateDirectory(FolderOf(SettingsImportOptions.Preferences)).FullName, "Preferences.json");
+
     /// <summary>
-    /// An archive with the files of each part chosen, each under the part's name.
+    /// An archive with the files of each part chosen, each under the part's name; of the cloud sync
+    /// folder, the providers' settings (a sign-in) alone, not the copies of the exports kept beside them.
     /// </summary>
     public async Task<Stream> ExportEverythingAsync(SettingsImportOptions options, IProgress<double> progress, CancellationToken cancellationToken)
     {
@@ -92,8 +97,10 @@ public class ApplicationSettings(Preferences preferences, IDirectoryService dire
             {
                 cancellationToken.ThrowIfCancellationRequested();
                 var folder = FolderOf(option);
+                if (option == SettingsImportOptions.Preferences)
+                    File.WriteAllText(PreferencesFile, preferences.Export());
                 if (Directory.Exists(folder))
-                    foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                    foreach (var file in Directory.GetFiles(folder, option == SettingsImportOptions.CloudSettings ? "*.json" : "*", SearchOption.AllDirectories))
                         await Task.Run(() => archive.CreateEntryFromFile(file, $"{option}/{Path.GetRelativePath(folder, file).Replace('\\', '/')}"), cancellationToken);
                 progress?.Report(1);
             }
@@ -119,6 +126,8 @@ public class ApplicationSettings(Preferences preferences, IDirectoryService dire
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 await Task.Run(() => entry.ExtractToFile(path, overwrite: true), cancellationToken);
             }
+            if (option == SettingsImportOptions.Preferences && entries.Count > 0)
+                preferences.Import(File.ReadAllText(PreferencesFile));
             log.Add($"{option}: {entries.Count} files");
             progress?.Report(1);
         }

@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Text.Json;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.Storage;
 using WelmeBex.AppCore.Primitives;
@@ -20,6 +22,31 @@ public partial class Preferences
 
         WeakReferenceMessenger.Default.Send(new PreferenceChangedMessage(key));
     }
+
+    /// <summary>
+    /// The settings of this class and of <see cref="CommonPreferences" /> that the store holds, as JSON
+    /// by key, each as the store keeps it (an enum as its number, a unit system or a list as its text).
+    /// </summary>
+    public string Export() => JsonSerializer.Serialize(Settings().Where(setting => store.ContainsKey(setting.Key))
+        .ToDictionary(setting => setting.Key, setting => typeof(IPreferences).GetMethod(nameof(IPreferences.Get))!.MakeGenericMethod(setting.Type)
+            .Invoke(store, [setting.Key, setting.Type.IsValueType ? Activator.CreateInstance(setting.Type) : null, null])));
+
+    /// <summary>
+    /// Sets each setting that an export holds, each change announced.
+    /// </summary>
+    public void Import(string json)
+    {
+        var values = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(json)!;
+        foreach (var (key, type) in Settings().Where(setting => values.ContainsKey(setting.Key)))
+            typeof(Preferences).GetMethod(nameof(Set))!.MakeGenericMethod(type).Invoke(this, [key, values[key].Deserialize(type)]);
+    }
+
+    /// <summary>
+    /// The key and stored type of each setting that the user sets, named by its property.
+    /// </summary>
+    private static IEnumerable<(string Key, Type Type)> Settings() => new[] { typeof(Preferences), typeof(CommonPreferences) }
+        .SelectMany(type => type.GetProperties(BindingFlags.Public | BindingFlags.Instance)).Where(property => property.SetMethod?.IsPublic == true)
+        .Select(property => (property.Name, property.PropertyType.IsEnum ? typeof(int) : property.PropertyType.IsPrimitive ? property.PropertyType : typeof(string)));
 
     /// <summary>
     /// Connect to the last adapter on its own when the app starts or comes back; off by default.
