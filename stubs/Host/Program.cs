@@ -1,6 +1,6 @@
 // Stands in for MAUI's platform host: builds the app through MauiProgram.CreateMauiApp(), creates
 // its window as a platform does, raises the window's lifecycle events, then takes commands from
-// standard input: print, tap TEXT, type [FIELD=]TEXT, back, quit.
+// standard input: print, tap TEXT, tap ROW | BUTTON, type [FIELD=]TEXT, drag TEXT to TEXT, back, quit.
 using Microsoft.Maui.Dispatching;
 using WelmeBex.Host;
 
