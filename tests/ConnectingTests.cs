@@ -24,7 +24,7 @@ public class ConnectingTests
         (new ScanToolHelperService(new ScanTool(), Answers.Of<IPIDMonitor>(), preferences, new ApplicationSettings(preferences, Answers.Of<WelmeBex.Utilities.Services.IDirectoryService>()), Answers.Of<IVehicleManagementService>(),
             Answers.Of<IEnhancedDiagnosticService>(), permissions ?? Answers.Of<IPermissionService>(), dialogs, Answers.Of<ILicenseService>(), Answers.Of<IInAppPurchaseService>(),
             Answers.Of<INetworkConnectivityService>(), Answers.Of<IAppLifecycleService>(), Answers.Of<IDeviceDisplayService>(), new StrongReferenceMessenger(),
-            Answers.Of<IErrorService>()), dialogs);
+            new ErrorService(preferences, dialogs, null!, null!, null!)), dialogs);
 
     [Fact]
     public async Task ConnectsToTheEmulatedAdapterWithTheProgressDialogOpen()
@@ -57,12 +57,13 @@ public class ConnectingTests
             await service.DisconnectAsync();
         }
 
-        // Nothing answers on the port once the adapter is gone: the failure is shown, and a
-        // reconnection fails quietly.
+        // Nothing answers on the port once the adapter is gone: the failure is shown once, in
+        // words, and a reconnection fails quietly.
         await service.ConnectAsync();
         await service.ConnectAsync(isReconnecting: true);
         Assert.False(service.IsConnected);
-        Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayCommunicationErrorAlert));
+        var alert = Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayOKAlert));
+        Assert.EndsWith(": " + WelmeBex.Resources.OBD2Localization.PleaseVerifyThatTheSpecifiedDeviceIsAvailableOnTheExpectedPort, (string)alert.Args[1]!);
     }
 
     /// <summary>
@@ -77,8 +78,7 @@ public class ConnectingTests
 
         await service.ConnectAsync();
 
-        var alert = Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayCommunicationErrorAlert));
-        Assert.Equal(nameof(ConnectionFailureReason.BluetoothLENotSupportedByThisDevice), alert.Args[0]);
+        Assert.Single(Answers.For(dialogs).Calls, call => call.Name == nameof(IDialogService.DisplayOKAlert));
     }
 
     [Fact]

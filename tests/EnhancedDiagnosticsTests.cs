@@ -237,7 +237,7 @@ public class EnhancedDiagnosticsTests : IDisposable
 
     /// <summary>
     /// Clear Codes offers the enhanced modules that answer a tester present; the one picked is sent
-    /// the clear with the generic codes, which the emulated engine module refuses.
+    /// the clear with the generic codes, which the emulated engine module refuses, and the user is told.
     /// </summary>
     [Fact]
     public async Task ClearingTroubleCodesOffersTheModulesThatAnswerAndClearsThosePicked()
@@ -256,9 +256,9 @@ public class EnhancedDiagnosticsTests : IDisposable
 
         await viewModel.ClearCodesCommand.ExecuteAsync(null);
 
-        var offered = (IEnumerable<WelmeBex.Mvvm.Core.Primitives.MultipleOptionItem>)Answers.For(dialogs).Calls.Single().Args[1]!;
+        var offered = (IEnumerable<WelmeBex.Mvvm.Core.Primitives.MultipleOptionItem>)Answers.For(dialogs).Calls[0].Args[1]!;
         Assert.Equal(["Engine control module"], offered.Select(option => option.Name));
-        Assert.Equal("Clearing the trouble codes of Engine control module...", viewModel.ProgressText);
+        Assert.Equal(WelmeBex.Resources.General.Strings.ClearTroubleCodesEngineRunningWarning, Answers.For(dialogs).Calls[1].Args[1]);
         Assert.Empty(scanTool.TroubleCodes.ReadTroubleCodes(new WelmeBex.OBD2.TroubleCodes.ReadCodeOptions { IncludeGenericOBD2 = true }).Codes);
     }
 

@@ -74,7 +74,7 @@ public class TroubleCodesTests
     }
 
     [Fact]
-    public async Task AClearRefusedWhileTheEngineRunsReportsConditionsNotCorrect()
+    public async Task AClearRefusedWhileTheEngineRunsReportsConditionsNotCorrectAndTheScreenSaysWhy()
     {
         using var adapter = Elm327StandIn.Start("--stored", "P0301", "--engine-running", "true");
         var scanTool = await ConnectAsync(adapter);
@@ -84,6 +84,10 @@ public class TroubleCodesTests
         Assert.Equal(0x04, refusal.Mode);
         Assert.Equal(NegativeResponseCode.ConditionsNotCorrectOrRequestSequenceError, refusal.ResponseCode);
         Assert.Equal("P0301", Assert.Single(ReadCodes(scanTool).Codes).Code);
+
+        var dialogs = Answers.Of<WelmeBex.AppCore.Services.IDialogService>();
+        await ViewModelsDiagnosticsTests.TroubleCodes(scanTool, dialogs, Answers.Of<WelmeBex.AppCore.Services.INavigationService>()).ClearCodesCommand.ExecuteAsync(null);
+        Assert.Equal(WelmeBex.Resources.General.Strings.ClearTroubleCodesEngineRunningWarning, Answers.For(dialogs).Calls.Last().Args[1]);
     }
 
     [Fact]

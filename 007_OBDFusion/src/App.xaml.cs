@@ -6,6 +6,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using WelmeBex.AppCore;
+using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Utilities.Messages;
 using WelmeBex.Utilities.Settings;
@@ -86,11 +87,19 @@ public sealed partial class App : Application
     private void startPage(Page page) => firstPage = page;
 
     /// <summary>
-    /// The platform asks for the app's window once; the startup runs on its first activation.
+    /// The platform asks for the app's window once; the startup runs on its first activation. The
+    /// window's lifecycle events are sent on as AppLifecycleMessage, the first activation's before
+    /// the startup builds the pages that connect on an activation.
     /// </summary>
     protected override Window CreateWindow(IActivationState? activationState)
     {
         var window = new Window(firstPage);
+        void send(AppLifecycleState state) => messenger.Send(new AppLifecycleMessage(state));
+        window.Activated += (_, _) => send(AppLifecycleState.Activated);
+        window.Deactivated += (_, _) => send(AppLifecycleState.Deactivated);
+        window.Stopped += (_, _) => send(AppLifecycleState.Stopped);
+        window.Resumed += (_, _) => send(AppLifecycleState.Resumed);
+        window.Destroying += (_, _) => send(AppLifecycleState.Destroying);
         window.Activated += Window_Activated;
         return window;
     }

@@ -1,5 +1,5 @@
 // Stands in for what a MAUI platform gives its Essentials APIs (preferences, file system, app and
-// device information, the main thread, the file picker, the browser, the display, the screen reader, the share sheet, the location), which throw on plain net10.0. MAUI's own setters for them
+// device information, the main thread, the file picker, the browser, the display, the screen reader, the share sheet, the location, the text-to-speech, the vibration), which throw on plain net10.0. MAUI's own setters for them
 // are internal, so they are called by reflection.
 using System.Reflection;
 using System.Text.Json;
@@ -27,6 +27,8 @@ public static class PlatformServices
         Set(typeof(Microsoft.Maui.Accessibility.SemanticScreenReader), "SetDefault", new HostScreenReader());
         Set(typeof(Share), "SetDefault", new HostShare());
         Set(typeof(Microsoft.Maui.Devices.Sensors.Geolocation), "SetDefault", new HostGeolocation());
+        Set(typeof(Microsoft.Maui.Media.TextToSpeech), "SetDefault", new HostTextToSpeech());
+        Set(typeof(Vibration), "SetDefault", new HostVibration());
         typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
             .Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(action => dispatcher.Dispatch(action))]);
     }
@@ -165,6 +167,34 @@ public static class PlatformServices
         public Task<bool> StartListeningForegroundAsync(Microsoft.Maui.Devices.Sensors.GeolocationListeningRequest request) => Task.FromResult(false);
 
         public void StopListeningForeground() { }
+    }
+
+    /// <summary>
+    /// The text-to-speech: what is spoken is printed.
+    /// </summary>
+    private sealed class HostTextToSpeech : Microsoft.Maui.Media.ITextToSpeech
+    {
+        public Task<IEnumerable<Microsoft.Maui.Media.Locale>> GetLocalesAsync() => Task.FromResult(Enumerable.Empty<Microsoft.Maui.Media.Locale>());
+
+        public Task SpeakAsync(string text, Microsoft.Maui.Media.SpeechOptions? options = null, CancellationToken cancelToken = default)
+        {
+            Console.WriteLine($"== Speak: {text}");
+            return Task.CompletedTask;
+        }
+    }
+
+    /// <summary>
+    /// The vibration: that the device vibrates is printed.
+    /// </summary>
+    private sealed class HostVibration : IVibration
+    {
+        public bool IsSupported => true;
+
+        public void Vibrate() => Vibrate(TimeSpan.FromMilliseconds(500));
+
+        public void Vibrate(TimeSpan duration) => Console.WriteLine($"== Vibrate: {duration.TotalMilliseconds} ms");
+
+        public void Cancel() { }
     }
 
     private sealed class HostFileSystem(string dataDirectory) : IFileSystem

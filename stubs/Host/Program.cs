@@ -1,6 +1,6 @@
 // Stands in for MAUI's platform host: builds the app through MauiProgram.CreateMauiApp(), creates
 // its window as a platform does, raises the window's lifecycle events, then takes commands from
-// standard input: print, tap TEXT, type [FIELD=]TEXT, back, quit.
+// standard input: print, tap TEXT, type [FIELD=]TEXT, back, quit (the window is then closed as on a desktop).
 using Microsoft.Maui.Dispatching;
 using WelmeBex.Host;
 
@@ -29,3 +29,5 @@ while (Console.ReadLine() is { } line)
     screen.WaitUntilQuiet();
     Console.WriteLine(await dispatcher.InvokeAsync(() => Task.FromResult(screen.Print())));
 }
+await dispatcher.InvokeAsync(() => Task.FromResult(screen.Quit()));
+screen.WaitUntilQuiet();

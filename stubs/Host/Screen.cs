@@ -46,6 +46,15 @@ public sealed class Screen
         return true;
     }
 
+    /// <summary>Closes the window as a desktop does: it is deactivated, stopped and destroyed.</summary>
+    public bool Quit()
+    {
+        ((IWindow)window).Deactivated();
+        ((IWindow)window).Stopped();
+        ((IWindow)window).Destroying();
+        return true;
+    }
+
     /// <summary>Waits until the app has dispatched nothing for a while, so its navigation has settled.</summary>
     public void WaitUntilQuiet()
     {

@@ -122,6 +122,11 @@ public partial class TroubleCodesViewModel : NameDetailsImageGroupScanToolViewMo
             displayCodes(noTroubleCodes);
             await dialogService.DisplayOKAlert(Strings.ClearTroubleCodesText, StringLookup.TroubleCodesCleared);
         }
+        else
+        {
+            // No progress view shows a clear's status: a refused clear tells its last one (why).
+            await dialogService.DisplayOKAlert(Strings.ClearTroubleCodesText, ProgressText);
+        }
 
         // Analytics are logged whether or not the clear completed, with Success carrying the
         // outcome.

@@ -237,7 +237,7 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
     public Task OpenHtmlFileWebViewAsync(string htmlFilePath, bool displayModally) => openAsync("Common.HtmlWebViewPage", displayModally, htmlFilePath);
     public Task OpenNameDetailsCollectionViewAsync(string? title, List<NameDetailsRow> rows) => openAsync("Common.NameDetailsCollectionPage", false, title ?? "", rows);
     public Task OpenNameDetailsImageGroupedCollectionViewAsync(string? title, List<NameDetailsImageGroup> groupedRows) => openAsync("Common.NameDetailsImageGroupedCollectionPage", false, title ?? "", groupedRows);
-    public Task OpenTermsOfUseAsync(bool showAgreeButtons) => openAsync("Settings.LicensePage", true);
+    public Task OpenTermsOfUseAsync(bool showAgreeButtons) => openAsync("Settings.LicensePage", true, showAgreeButtons);
 
     /// <summary>
     /// The assistant's steps follow each other in a modal navigation page; true when it ends with

@@ -88,14 +88,14 @@ public class EnhancedDiagnosticService : IEnhancedDiagnosticService, IEnhancedMo
         clearCodeOptions.IncludeGenericOBD2 = true;
         updateStatus(Strings.ClearingTroubleCodesCaption);
         bool cleared = (await Task.Run(() => scanTool.TroubleCodes.ClearTroubleCodes(clearCodeOptions))).Count == 0;
-        if (!cleared)
-            updateStatus(Strings.ClearTroubleCodesEngineRunningWarning);
         foreach (EnhancedModule module in modules)
         {
             updateStatus(string.Format(AppResources.ClearingTroubleCodesOfModuleFormat, module.Name));
             EnhancedNetwork network = diagnostic.Networks.First(network => network.Modules.Contains(module));
             cleared &= await Task.Run(() => network.ClearTroubleCodes(scanTool, module));
         }
+        if (!cleared)
+            updateStatus(Strings.ClearTroubleCodesEngineRunningWarning);
 
         return cleared;
     }

@@ -316,9 +316,8 @@ public partial class ScanToolHelperService : IScanToolHelperService {
             }
             StoreConnectionSettingsAfterSuccessfulConnection (connectionSettings);
         } catch (Exception ex) when (ex is WelmeBexException or OperationCanceledException) {
-            errorService.LogError (ex, nameof (ConnectAsync));
             if (isReconnecting == false && ex is not OperationCanceledException)
-                await dialogService.DisplayCommunicationErrorAlert (ex.Message);
+                errorService.LogError (ex, nameof (ConnectAsync));
         } finally {
             isConnecting = false;
         }

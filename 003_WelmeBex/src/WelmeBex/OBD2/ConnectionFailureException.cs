@@ -17,7 +17,7 @@ public class ConnectionFailureException : CommunicationException
     private readonly ConnectionFailureReason _reason;
 
     public ConnectionFailureException(InterfaceCommunicationType communicationType, ConnectionFailureReason reason, string resolution = null, Exception innerException = null)
-        : base(reason.ToString(), resolution, innerException)
+        : base(resolution ?? reason.ToString(), resolution, innerException)
     {
         _communicationType = communicationType;
         _reason = reason;

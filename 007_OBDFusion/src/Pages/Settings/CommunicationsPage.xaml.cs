@@ -48,7 +48,11 @@ public partial class CommunicationsPage : LifecycleContentPage
     public InterfaceCommunicationType InterfaceCommunicationType
     {
         get => Preferences.InterfaceCommunicationType;
-        set => OnInterfaceCommunicationTypeChanged(value);
+        set
+        {
+            OnInterfaceCommunicationTypeChanged(value);
+            OnPropertyChanged();
+        }
     }
 
     public string WiFiHost

@@ -1,13 +1,15 @@
 namespace OBDFusion.Pages.Settings;
 
 /// <summary>
-/// The licence agreement: agreeing runs Accepted; not agreeing closes the app.
+/// The licence agreement: agreeing runs Accepted; not agreeing closes the app. Read only (no
+/// agree buttons), it is the terms of use.
 /// </summary>
 public partial class LicensePage : ContentPage
 {
-    public LicensePage()
+    public LicensePage(bool showAgreeButtons = true)
     {
         InitializeComponent();
+        agreeButton.IsVisible = doNotAgreeButton.IsVisible = showAgreeButtons;
     }
 
     public Action? Accepted { get; set; }
