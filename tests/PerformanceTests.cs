@@ -27,6 +27,8 @@ public class PerformanceTests : IDisposable
 {
     private readonly string appDataDirectory = Directory.CreateTempSubdirectory("welmebex-performance-").FullName;
 
+    public PerformanceTests() => ServicesTests.PlatformPreferences.Install();
+
     public void Dispose() => Directory.Delete(appDataDirectory, true);
 
     private sealed class Settings : IPIDMonitorInitialization, IUnitSystemProvider
@@ -92,15 +94,15 @@ public class PerformanceTests : IDisposable
 
     /// <summary>
     /// The delta-speed timer waits for the emulated vehicle to pull away from a standstill and
-    /// then measures until it reaches 97 km/h; the same command aborts a run, which the last
-    /// result tells.
+    /// then measures until it reaches 97 km/h; the fastest shown stays that of a faster run before;
+    /// the same command aborts a run, which the last result tells.
     /// </summary>
     [Fact]
     public async Task DeltaSpeedRunIsMeasuredToItsFinishSpeedAndAborted()
     {
         var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
         var vehicles = Answers.Of<IVehicleManagementService>();
-        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = "1", Name = "Test car" };
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = "1", Name = "Test car", FastestDeltaSpeed = 1.5 };
         var viewModel = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread());
         var statuses = new List<DeltaSpeedStatus>();
         var complete = new TaskCompletionSource();
@@ -114,6 +116,7 @@ public class PerformanceTests : IDisposable
         await complete.Task.WaitAsync(TimeSpan.FromMinutes(1));
         Assert.Equal([DeltaSpeedStatus.GettingSpeed, DeltaSpeedStatus.Measuring, DeltaSpeedStatus.Complete], statuses);
         Assert.Matches(@"^\d+(\.\d)? sec$", viewModel.LastResult);
+        Assert.Equal("1.5 sec", viewModel.FastestResult);
         viewModel.StartCommand.Execute(null);
         viewModel.StartCommand.Execute(null);
         viewModel.SetNotActive();
@@ -121,6 +124,33 @@ public class PerformanceTests : IDisposable
 
         Assert.Equal("0-97 km/h", viewModel.SpeedRangeString);
         Assert.Equal("Aborted by the user", viewModel.LastResult);
+    }
+
+    /// <summary>
+    /// With the speed in mph in a custom unit system, the splits are the times at each 10 mph, and
+    /// the results say so.
+    /// </summary>
+    [Fact]
+    public void QuarterMileSplitsAreInTheSpeedUnitOfACustomUnitSystem()
+    {
+        var pidMonitor = Answers.Of<IPIDMonitor>();
+        var distance = Answers.Of<IDistanceCalculator>();
+        var timer = new QuarterMileTimer(TimeSpan.FromSeconds(1), pidMonitor, distance, Answers.Of<IVehicleManagementService>(), Answers.Of<IErrorService>());
+        QuarterMileResults? results = null;
+        timer.QuarterMileRunCompleted += (_, e) => results = e.Results;
+        var mphSpeed = UnitSystem.Metric.ToCustom();
+        mphSpeed.SetUnit(UnitGroups.Speed, UnitGroups.Speed.English.Descriptive);
+
+        timer.Start();
+        var speedRead = (EventHandler<PIDResponseEventArgs>)Answers.For(pidMonitor).Calls.Single(c => c.Name == "add_" + nameof(IPIDMonitor.NewPIDResponseArrived)).Args[0]!;
+        foreach (var (second, kph) in new[] { (0, 0.0), (1, 17.0), (2, 33.0) })
+        {
+            Answers.For(distance).Results["get_" + nameof(IDistanceCalculator.Distance)] = second * 0.25;
+            speedRead(pidMonitor, new PIDResponseEventArgs(new PIDResponse(PID.SAE.VehicleSpeed, DateTime.Now.AddSeconds(second), kph) { UnitSystem = mphSpeed }));
+        }
+
+        Assert.False(results!.IsMetricResults);
+        Assert.Equal([10, 20], results.Splits.Select(split => split.Speed));
     }
 
     private static async Task<(ScanTool, PIDMonitor)> OnTheEmulatedAdapterAsync()

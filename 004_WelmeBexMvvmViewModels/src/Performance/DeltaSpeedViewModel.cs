@@ -249,7 +249,7 @@ public partial class DeltaSpeedViewModel( ScanTool scanTool, Preferences prefere
 							{
 								this.fastestTime = 0.0;
 								this.LastResult = $"{(e.CalculatedRun?.Formatted ?? double.NaN):#,0.#} sec";
-								this.FastestResult = $"{(e.CalculatedRun?.Formatted ?? 0.0):#,0.#} sec";
+								this.FastestResult = $"{(vehicle.FastestDeltaSpeed ?? 0.0):#,0.#} sec";
 							} ) );
 		}
 		catch( Exception ex )

@@ -65,6 +65,8 @@ PerformancePage : LifecycleContentPage, IRequestBarColor, IRequestStatusBarColor
 			new SegmentedViewItem("QuarterMile{I0412E22E71EF48AE96520ACEAA600726}", PerformanceViewModel.QuarterMileViewName, true),
 			new SegmentedViewItem("DeltaSpeed{0E66FF9314A04C16A9F9F3B1B2B8415B}", viewModel.DeltaSpeedViewName)
 		];
+		// The delta-speed segment's title follows the test's speeds as they are edited.
+		segmentedView.GetVisualTreeDescendants().OfType<SegmentDisplayView>().Last().Content.SetBinding(Label.TextProperty, new Binding("DeltaSpeed.SpeedRangeString", source: viewModel));
 	}
 
 	public View

@@ -60,7 +60,7 @@ public class QuarterMileTimer : DeltaSpeedTimer
             {
                 Created = runStart,
                 VehicleId = vehicleManagementService.ActiveVehicle?.Id,
-                IsMetricResults = speed.UnitSystem != UnitSystem.English,
+                IsMetricResults = speed.UnitSystem?.IsEnglish(UnitGroups.Speed) != true,
                 LengthOfRun = QuarterMileRunLength.QuarterMile,
             };
 
