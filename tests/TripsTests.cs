@@ -1,3 +1,4 @@
+using System.Reflection;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
 using WelmeBex.Mvvm.ViewModels.Maps;
@@ -138,6 +139,7 @@ public class TripsTests : IDisposable
     [Fact]
     public async Task TripDistanceLeavesOutTheGapBeforeIt()
     {
+        ServicesTests.PlatformPreferences.Install();
         var vehicle = new Vehicle { Id = "7", Name = "Test car" };
         var pidMonitor = Answers.Of<IPIDMonitor>();
         var tripManager = new TripManager(pidMonitor, new DistanceCalculator(pidMonitor), new AppData(dataDirectory));
@@ -168,6 +170,37 @@ public class TripsTests : IDisposable
 
         var trips = await tripManager.GetKnownTripsForVehicleAsync(vehicle);
         Assert.Equal([Math.Round(50 * 3 / 3600.0, 4), Math.Round(50 * 12.8 / 3600, 4)], trips.Select(trip => Math.Round(trip.Distance, 4)).Order());
+    }
+
+    /// <summary>
+    /// The meters since the first startup and of the total mileage count on after a restart (the
+    /// distance calculator and the meters made anew); the one since the last startup starts again.
+    /// </summary>
+    [Fact]
+    public async Task TripMetersSinceFirstStartupOutliveTheAppsRun()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results["get_" + nameof(IVehicleManagementService.ActiveVehicle)] = new Vehicle { Id = Guid.NewGuid().ToString("N") };
+        async Task<string[]> runAsync()
+        {
+            ((System.Collections.IDictionary)typeof(VehicleTripMeters).GetField("states", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!).Clear();
+            var pidMonitor = Answers.Of<IPIDMonitor>();
+            new DistanceCalculator(pidMonitor).Start();
+            var meters = new TripMeterViewModel(new ScanTool().UnitSystemProvider, pidMonitor, vehicles, Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+            // 72 km/h for 5 s: 0.1 km.
+            PIDResponse speed = null!;
+            foreach (var second in new[] { 0, 5 })
+                ((EventHandler<PIDResponseEventArgs>)Answers.For(pidMonitor).Calls.Single(c => c.Name == "add_" + nameof(IPIDMonitor.NewPIDResponseArrived)).Args[0]!)(
+                    pidMonitor, new PIDResponseEventArgs(speed = new PIDResponse(PID.SAE.VehicleSpeed, DateTime.Today.AddSeconds(second), 72)));
+            ((EventHandler<PIDFrameCompletedEventArgs>)Answers.For(pidMonitor).Calls.Single(c => c.Name == "add_" + nameof(IPIDMonitor.PIDFrameCompleted)).Args[0]!)(
+                pidMonitor, new PIDFrameCompletedEventArgs(speed.Time, [speed]));
+            await meters.OnPageAppearingAsync();
+            return meters.TripMeters.Select(meter => meter.Distance).ToArray();
+        }
+
+        Assert.Equal(["0.1 km", "0.1 km", "0.1 km"], await runAsync());
+        Assert.Equal(["0.2 km", "0.1 km", "0.2 km"], await runAsync());
     }
 
     [Fact]

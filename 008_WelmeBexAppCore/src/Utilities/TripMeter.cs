@@ -15,21 +15,33 @@ public enum EconomyRating
 }
 
 /// <summary>
-/// The distance driven since the meter was last reset, in kilometres, taken from the odometer.
+/// The distance driven since the app started or the meter was last reset, in kilometres, taken
+/// from the odometer; a meter with a key keeps the odometer's reading at its start in the
+/// preferences, so it counts on across the app's runs.
 /// </summary>
-public class TripMeter
+public class TripMeter(string? key = null)
 {
-    private double start = Odometer();
+    private double start = key is not null && Microsoft.Maui.Storage.Preferences.Default.ContainsKey(key)
+        ? Microsoft.Maui.Storage.Preferences.Default.Get(key, 0.0) : Keep(key, OdometerAtStartup);
 
     /// <summary>
-    /// The distance driven while the app read the vehicle, in kilometres; the distance calculator
-    /// sets it.
+    /// The distance driven while the app read the vehicle, in kilometres, in this run and the
+    /// earlier ones; the distance calculator sets it, and its reading as the app started.
     /// </summary>
     public static Func<double> Odometer { get; set; } = () => 0;
 
+    public static double OdometerAtStartup { get; set; }
+
     public double Distance => Odometer() - start;
 
-    public void Reset() => start = Odometer();
+    public void Reset() => start = Keep(key, Odometer());
+
+    private static double Keep(string? key, double start)
+    {
+        if (key is not null)
+            Microsoft.Maui.Storage.Preferences.Default.Set(key, start);
+        return start;
+    }
 }
 
 /// <summary>
@@ -41,7 +53,10 @@ public record TripMeterData(string DistanceString, string FuelString, string Fue
 /// <summary>
 /// The trip meters of a vehicle: the current trip's and one accumulated over its trips.
 /// </summary>
-public class VehicleTripMeterState(TripMeter currentTripMeter)
+/// <remarks>
+/// The accumulated meter is kept under the key, when one is given.
+/// </remarks>
+public class VehicleTripMeterState(TripMeter currentTripMeter, string? key = null)
 {
     public static string FirstStartupCaption => "Since First Startup";
 
@@ -49,7 +64,7 @@ public class VehicleTripMeterState(TripMeter currentTripMeter)
 
     public TripMeter CurrentTripMeter { get; } = currentTripMeter;
 
-    public TripMeter AccumulatedTripMeter { get; } = new();
+    public TripMeter AccumulatedTripMeter { get; } = new(key);
 
     /// <summary>
     /// Starts the meters again from the vehicle's present distance.
@@ -62,7 +77,8 @@ public class VehicleTripMeterState(TripMeter currentTripMeter)
 }
 
 /// <summary>
-/// The trip meters of each vehicle and of the one being read, for as long as the app runs.
+/// The trip meters of each vehicle and of the one being read: those since the first startup and of
+/// the total mileage are kept beyond the app's run.
 /// </summary>
 public static class VehicleTripMeters
 {
@@ -74,8 +90,9 @@ public static class VehicleTripMeters
     {
         lock (states)
         {
-            return states.TryGetValue(vehicle.Id ?? string.Empty, out var vehicleStates) ? vehicleStates
-                : states[vehicle.Id ?? string.Empty] = [new(new()), new(new()), new(new())];
+            string id = vehicle.Id ?? string.Empty;
+            return states.TryGetValue(id, out var vehicleStates) ? vehicleStates
+                : states[id] = [new(new(), $"TripMeter.{id}.FirstStartup"), new(new()), new(new($"TripMeter.{id}.TotalMileage"))];
         }
     }
 

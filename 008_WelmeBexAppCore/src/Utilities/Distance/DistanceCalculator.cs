@@ -8,10 +8,22 @@ namespace WelmeBex.Utilities.Distance;
 /// </summary>
 public class DistanceCalculator : PIDRateIntegrator, IDistanceCalculator
 {
+    private const string OdometerKey = "TripMeter.Odometer";
+
     /// <summary>
-    /// The trip meters count on this distance.
+    /// The distance of the app's earlier runs, kept in the preferences.
     /// </summary>
-    public DistanceCalculator(IPIDMonitor pidMonitor) : base(pidMonitor, PID.SAE.VehicleSpeed) => TripMeter.Odometer = () => Distance;
+    private readonly double earlierRuns = Microsoft.Maui.Storage.Preferences.Default.Get(OdometerKey, 0.0);
+
+    /// <summary>
+    /// The trip meters count on this distance, after that of the earlier runs; it is kept as each
+    /// frame of values read completes.
+    /// </summary>
+    public DistanceCalculator(IPIDMonitor pidMonitor) : base(pidMonitor, PID.SAE.VehicleSpeed)
+    {
+        (TripMeter.Odometer, TripMeter.OdometerAtStartup) = (() => earlierRuns + Distance, earlierRuns);
+        pidMonitor.PIDFrameCompleted += (_, _) => Microsoft.Maui.Storage.Preferences.Default.Set(OdometerKey, earlierRuns + Distance);
+    }
 
     public double Distance => Total;
 }
