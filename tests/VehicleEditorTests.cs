@@ -111,6 +111,24 @@ public class VehicleEditorTests : IDisposable
         Assert.False(vehicles.ActiveVehicle.ManufacturerDataOptimized);
     }
 
+    /// <summary>
+    /// Add Vehicle's OK with an entry that is no VIN says so and stays open; with a VIN it closes.
+    /// </summary>
+    [Fact]
+    public async Task VehicleIsAddedOnlyWithAValidVin()
+    {
+        var adding = new ManuallyAddVehicleViewModel(dialogs, Answers.Of<IErrorService>()) { VehicleName = "Daily", VehicleVin = "ABC123" };
+        var closed = 0;
+        adding.CloseRequested += (_, _) => { closed++; return Task.CompletedTask; };
+
+        await adding.OKCommand.ExecuteAsync(null);
+        Assert.Equal(0, closed);
+        Assert.Equal(nameof(IDialogService.DisplayOKAlert), Answers.For(dialogs).Calls.Single().Name);
+        adding.VehicleVin = "JTDKN3DU5F0000001";
+        await adding.OKCommand.ExecuteAsync(null);
+        Assert.Equal(1, closed);
+    }
+
     [Fact]
     public async Task FuelCalculationMethodTheVehicleDoesNotSupportIsChangedWithAMessage()
     {

@@ -68,8 +68,12 @@ public partial class ManuallyAddVehicleViewModel : ICloseableAsync
    [RelayCommand]
    async Task OK()
    {
-      // Closes only with a result; otherwise the dialog stays open.
-      if (Result is not null)
+      // Closes only with a result of a valid VIN; otherwise the dialog stays open.
+      if (!IsVehicleVinValid)
+      {
+         await dialogService.DisplayOKAlert(Resources.General.Strings.AddVehicleCaption, Resources.General.Strings.ValidVinRequiredToManuallyAddVehicleText).ConfigureAwait(false);
+      }
+      else if (Result is not null)
       {
          await CloseAsync().ConfigureAwait(false);
       }
