@@ -112,11 +112,14 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         // the injected messenger, so the registration does not keep this view model alive.
         WeakReferenceMessenger.Default.Register<AppLifecycleMessage>(this, LifecycleMessageHandler);
 
-        // The adapter chosen elsewhere (the setup assistant, Communications) is named at once.
+        // The adapter chosen elsewhere (the setup assistant, Communications) is named at once, and a
+        // page order set elsewhere (an import) is shown.
         WeakReferenceMessenger.Default.Register<PreferenceChangedMessage>(this, (recipient, message) =>
         {
             if (message.PreferenceKey == nameof(Preferences.InterfaceCommunicationType))
                 Communications_InterfaceCommunicationTypeChanged(this, new InterfaceCommunicationTypeEventArgs(preferences.InterfaceCommunicationType));
+            if (message.PreferenceKey == nameof(Preferences.IntArrayValue))
+                OnPropertyChanged(nameof(AllLauncherItems));
         });
 
         // Register the action to be performed when a launcher page item is invoked

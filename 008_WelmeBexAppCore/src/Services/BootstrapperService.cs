@@ -118,11 +118,12 @@ namespace WelmeBex.AppCore.Services
 
             this.initializationErrors = [];
 
-            // Settings imported bring their unit system and user PIDs in at once, as a start does.
+            // Settings imported bring their unit system, user PIDs and cloud sign-ins in at once, as a start does.
             WeakReferenceMessenger.Default.Register<SettingsImportedMessage>(this, (_, _) =>
             {
                 this.Run(this.LoadUnitSystem);
                 this.Run(this.LoadUserPIDs);
+                this.Run(this.cloudSyncService.Initialize);
             });
         }
 
