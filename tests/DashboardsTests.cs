@@ -496,7 +496,8 @@ public class DashboardsTests
 
     /// <summary>
     /// Manage Dashboards as its page drives it: the vehicle's dashboard cloned, copied for the
-    /// vehicle and deleted, the page indexes kept in list order.
+    /// vehicle and deleted, the page indexes kept in list order; the row deleted is no longer selected
+    /// (a second Delete or Copy / Unlink acted on it again).
     /// </summary>
     [Fact]
     public async Task DashboardsManagedForTheActiveVehicleAreClonedCopiedAndDeleted()
@@ -521,7 +522,15 @@ public class DashboardsTests
         await viewModel.CopyOrUnlinkDashboardCommand.ExecuteAsync(viewModel.DashboardRows[0]);
         Assert.NotEqual(original, Row(0).FilePath);
         Assert.False(File.Exists(original));
-        await viewModel.DeleteDashboardCommand.ExecuteAsync(viewModel.DashboardRows[0]);
+        var dispatcher = new WelmeBex.Host.HostDispatcher();
+        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(dispatcher);
+        Assert.Null(await dispatcher.InvokeAsync(async () =>
+        {
+            var rows = new OBDFusion.Pages.Dashboards.DashboardManagementPage(viewModel).FindByName<Microsoft.Maui.Controls.CollectionView>("rows");
+            rows.SelectedItem = viewModel.DashboardRows[0];
+            await viewModel.DeleteDashboardCommand.ExecuteAsync(viewModel.DashboardRows[0]);
+            return rows.SelectedItem;
+        }));
         await viewModel.OnPageAppearingAsync();
 
         Assert.True(viewModel.ChangesMade);

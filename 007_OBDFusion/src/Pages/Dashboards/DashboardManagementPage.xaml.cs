@@ -11,5 +11,8 @@ public partial class DashboardManagementPage : Pages.Common.LifecycleContentPage
 	{
 		InitializeComponent();
 		BindingContext = viewModel;
+		// A row taken out of the list (deleted, replaced by its copy, or reloaded) is no longer selected: a
+		// platform's CollectionView keeps it, and Delete or Copy / Unlink would act on it again.
+		viewModel.DashboardRows.CollectionChanged += (_, _) => rows.SelectedItem = viewModel.DashboardRows.Contains(rows.SelectedItem as DashboardManagementRow) ? rows.SelectedItem : null;
 	}
 }
