@@ -213,6 +213,15 @@ public class PIDsTests
         public UnitSystem UnitSystem => UnitSystem.Metric;
     }
 
+    /// <summary>
+    /// Needs the PIDs given, such as those chosen in the monitor's options, as a log of them does.
+    /// </summary>
+    internal sealed class Reader(Func<PID[]> pids) : WelmeBex.Utilities.IReadPIDs
+    {
+        public PID[] RequiredPIDs => pids();
+        public event EventHandler RequiredPIDsChanged { add { } remove { } }
+    }
+
     [Fact]
     public async Task TheMonitorWorksOutACalculatedPIDFromTheValuesItReadsForIt()
     {
@@ -224,7 +233,7 @@ public class PIDsTests
         monitor.NewPIDResponseArrived += (_, e) => arrived.TrySetResult(e.PIDResponse);
         monitor.Options.SelectedPids.Add(PID.Calculated.AFRatioCommanded);
 
-        monitor.Start();
+        await monitor.StartAsync(WelmeBex.Utilities.PollingMode.RealTimeCollection, new Reader(monitor.Options.SelectedPids.ToArray));
         var response = Assert.IsType<PIDResponse>(await arrived.Task.WaitAsync(TimeSpan.FromSeconds(10)));
         await monitor.StopEverything();
 
@@ -255,7 +264,7 @@ public class PIDsTests
             monitor.PIDFrameCompleted += (_, e) => frame.TrySetResult(e.Responses);
             monitor.Options.SelectedPids.AddRange([PID.SAE.EngineRPM, PID.GPSLatitude, PID.GPSLongitude]);
 
-            monitor.Start();
+            await monitor.StartAsync(WelmeBex.Utilities.PollingMode.RealTimeCollection, new Reader(monitor.Options.SelectedPids.ToArray));
             var responses = await frame.Task.WaitAsync(TimeSpan.FromSeconds(10));
             await monitor.StopEverything();
 

@@ -256,7 +256,7 @@ public class SettingsRestoredTests : IDisposable
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var monitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
         monitor.Options.SelectedPids.Add(Assert.Single(UserPIDManager.UserDefinedPIDs));
-        monitor.Start();
+        await monitor.StartAsync(PollingMode.RealTimeCollection, new PIDsTests.Reader(monitor.Options.SelectedPids.ToArray));
         var edited = Boost("(A*256+B)/8");
         var polled = new TaskCompletionSource<double>(TaskCreationOptions.RunContinuationsAsynchronously);
         monitor.NewPIDResponseArrived += (_, e) => { if (e.PIDResponse.PID == edited && e.PIDResponse is PIDResponse response) polled.TrySetResult(response.ValueMetric); };

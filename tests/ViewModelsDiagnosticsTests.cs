@@ -210,6 +210,13 @@ public class ViewModelsDiagnosticsTests
         Assert.InRange(double.Parse(row.Value), double.Parse(row.Min), double.Parse(row.Max));
         // The PIDs chosen are the monitor's, which a log records.
         Assert.Equal([PID.SAE.EngineCoolantTemp], pidMonitor.Options.SelectedPids);
+
+        // Left, the page's PIDs are no longer read beside another reader's.
+        var frame = new TaskCompletionSource<IEnumerable<PID>>(TaskCreationOptions.RunContinuationsAsynchronously);
+        pidMonitor.PIDFrameCompleted += (_, e) => frame.TrySetResult(e.Responses.Select(response => (PID)response.PID));
+        await pidMonitor.StartAsync(PollingMode.RealTimeCollection, new PIDsTests.Reader(() => [PID.SAE.VehicleSpeed]));
+        Assert.Equal([PID.SAE.VehicleSpeed], await frame.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+        await pidMonitor.StopEverything();
     }
 
     [Fact]

@@ -47,7 +47,7 @@ public interface IPIDMonitor
     event EventHandler<BoolChangedEventArgs> IsPlaybackActiveChanged;
 
     /// <summary>
-    /// Starts polling the selected PIDs and those of the readers.
+    /// Starts polling the readers' PIDs.
     /// </summary>
     void Start();
 
@@ -71,19 +71,19 @@ public interface IPIDMonitor
     Task StopEverything();
 
     /// <summary>
-    /// Takes up changes to the selected PIDs and the readers' PIDs at the next frame.
+    /// Takes up changes to the readers' PIDs at the next frame.
     /// </summary>
     void UpdateMonitoredPIDs();
 
     /// <summary>
     /// The dashboard shown needs the first PIDs and no longer the others: those are read, and the
-    /// others only while a reader or the options still need them.
+    /// others only while a reader still needs them.
     /// </summary>
     void ReconfigureReadersForDashboardChanges(PID[] requiredPIDs, PID[] allOtherUnusedPIDs);
 }
 
 /// <summary>
-/// The PIDs the user chose to monitor (and log).
+/// The PIDs the user chose, which a log records (the log reads them).
 /// </summary>
 public class PIDMonitorOptions
 {

@@ -164,9 +164,9 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
     }
 
     /// <summary>
-    /// The PIDs that the options select and the readers need; read under the readers' lock.
+    /// The PIDs that the readers need (a log those that the options select); read under the readers' lock.
     /// </summary>
-    private IEnumerable<PID> NeededPIDs => Options.SelectedPids.Concat(readers.SelectMany(reader => reader.RequiredPIDs));
+    private IEnumerable<PID> NeededPIDs => readers.SelectMany(reader => reader.RequiredPIDs);
 
     /// <summary>
     /// Polling stops for the owner's change; the owner's start polls again if it was polling.
