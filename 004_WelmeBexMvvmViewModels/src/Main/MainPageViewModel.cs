@@ -113,7 +113,7 @@ public abstract partial class MainPageViewModel : ObservableViewModel
         WeakReferenceMessenger.Default.Register<AppLifecycleMessage>(this, LifecycleMessageHandler);
 
         // The adapter chosen elsewhere (the setup assistant, Communications) is named at once, and a
-        // page order set elsewhere (an import) is shown.
+        // page order saved (reordered, or imported) is shown.
         WeakReferenceMessenger.Default.Register<PreferenceChangedMessage>(this, (recipient, message) =>
         {
             if (message.PreferenceKey == nameof(Preferences.InterfaceCommunicationType))
@@ -416,9 +416,8 @@ public abstract partial class MainPageViewModel : ObservableViewModel
     /// <param name="e">An <see cref="EventArgs" /> instance containing the data.</param>
     private void LauncherPageManagerOnPageOrderChanged(object sender, EventArgs e)
     {
-        // The launcher shows the pages in their new order; a change of page order can affect
-        // connection-dependent display, so the status is re-announced.
-        OnPropertyChanged(nameof(AllLauncherItems));
+        // A change of page order can affect connection-dependent display, so the status is
+        // re-announced.
         NotifyConnectionStatusChanged();
     }
 

@@ -16,13 +16,22 @@ public class DistanceCalculator : PIDRateIntegrator, IDistanceCalculator
     private readonly double earlierRuns = Microsoft.Maui.Storage.Preferences.Default.Get(OdometerKey, 0.0);
 
     /// <summary>
+    /// This run's distance last kept: a frame that drove no further writes nothing.
+    /// </summary>
+    private double kept;
+
+    /// <summary>
     /// The trip meters count on this distance, after that of the earlier runs; it is kept as each
-    /// frame of values read completes.
+    /// frame of values read completes, when it has changed.
     /// </summary>
     public DistanceCalculator(IPIDMonitor pidMonitor) : base(pidMonitor, PID.SAE.VehicleSpeed)
     {
         (TripMeter.Odometer, TripMeter.OdometerAtStartup) = (() => earlierRuns + Distance, earlierRuns);
-        pidMonitor.PIDFrameCompleted += (_, _) => Microsoft.Maui.Storage.Preferences.Default.Set(OdometerKey, earlierRuns + Distance);
+        pidMonitor.PIDFrameCompleted += (_, _) =>
+        {
+            if (Distance != kept)
+                Microsoft.Maui.Storage.Preferences.Default.Set(OdometerKey, earlierRuns + (kept = Distance));
+        };
     }
 
     public double Distance => Total;
