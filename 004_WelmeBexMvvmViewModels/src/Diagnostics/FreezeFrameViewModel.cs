@@ -51,7 +51,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
                 frame.Data.SelectMany(result => result).Select(response => new NameDetailsImageRow
                 {
                     Name = response.PID.ShortDescription,
-                    Details = response switch { PIDResponse value => $"{value.Value} {value.UnitName}", TroubleCodePIDResponse code => code.TroubleCode?.Code, _ => response.ValueDescription },
+                    Details = response switch { PIDResponse value => $"{value.Value.ToString("F" + value.PID.NumberOfDecimalPlaces)} {value.UnitName}", TroubleCodePIDResponse code => code.TroubleCode?.Code, _ => response.ValueDescription },
                 }))).ToList();
         }
 
