@@ -23,12 +23,12 @@ public class CloudSettingsPage : ContentPage
     }
 
     /// <summary>
-    /// A row per provider: its state, its sign-in and whether CSV logs are synced.
+    /// A row per cloud provider (not the USB device): its state, its sign-in and whether CSV logs are synced.
     /// </summary>
     private void CreateAndSetContent()
     {
         var layout = new VerticalStackLayout();
-        foreach (var provider in cloudSyncService.GetProvidersAsync().Result)
+        foreach (var provider in cloudSyncService.GetProvidersAsync().Result.Where(provider => provider.Id != CloudSyncProvider.UsbAccessId))
         {
             var state = new Label { Text = $"{provider.Name}: {(provider.IsAuthorized ? "signed in" : "not signed in")}" };
             var signIn = new Button { Text = $"Sign In to {provider.Name}" };
