@@ -2,6 +2,7 @@ using WelmeBex.OBD2;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.OBD2.Units;
+using WelmeBex.Utilities;
 using Xunit;
 using FuelSystemStatus = WelmeBex.OBD2.Parameters.FuelSystemStatus;
 
@@ -276,6 +277,25 @@ public class PIDsTests
         {
             setDefault.Invoke(null, [null]);
         }
+    }
+
+    /// <summary>
+    /// A PID's Min/Avg/Max start again when the unit it is shown in changes, also when a custom unit
+    /// system is changed in place (Settings, Units, Speed: mph).
+    /// </summary>
+    [Fact]
+    public void APIDsStatisticsStartAgainWhenTheUnitItIsShownInChanges()
+    {
+        var monitor = Answers.Of<IPIDMonitor>();
+        var statistics = new PIDStatisticsCalculator(monitor);
+        statistics.Start();
+        var arrived = (EventHandler<PIDResponseEventArgs>)Answers.For(monitor).Calls.Single().Args[0]!;
+        UnitSystem custom = UnitSystem.Metric.ToCustom();
+        arrived(monitor, new PIDResponseEventArgs(Decode(PID.SAE.VehicleSpeed, custom, 100).PIDResponse));
+        custom.SetUnit(UnitGroups.Speed, UnitGroups.Speed.English.Descriptive);
+        arrived(monitor, new PIDResponseEventArgs(Decode(PID.SAE.VehicleSpeed, custom, 50).PIDResponse));
+
+        Assert.Equal(31.07, statistics.GetStatistics(PID.SAE.VehicleSpeed)!.Maximum, 2);
     }
 
     [Theory]

@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Parameters.Responses;
-using WelmeBex.OBD2.Units;
 
 namespace WelmeBex.Utilities;
 
@@ -11,8 +10,8 @@ namespace WelmeBex.Utilities;
 public class PIDStatisticsCalculator(IPIDMonitor pidMonitor) : IPIDStatisticsCalculator
 {
     private readonly ConcurrentDictionary<PID, PIDStatistics> statistics = new();
+    private readonly ConcurrentDictionary<PID, string> units = new();
     private bool isStarted;
-    private UnitSystem unitSystem;
 
     public void Start()
     {
@@ -27,9 +26,10 @@ public class PIDStatisticsCalculator(IPIDMonitor pidMonitor) : IPIDStatisticsCal
     {
         if (e.PIDResponse is PIDResponse response)
         {
-            // The figures are of values in one unit system: they start again when it changes.
-            if (Interlocked.Exchange(ref unitSystem, response.UnitSystem) != response.UnitSystem)
-                statistics.Clear();
+            // A PID's figures are of values in one unit: they start again when the unit it is shown in changes.
+            if (units.TryGetValue(response.PID, out string? unit) && unit != response.UnitName)
+                statistics.TryRemove(response.PID, out _);
+            units[response.PID] = response.UnitName;
             var pidStatistics = statistics.GetOrAdd(response.PID, pid => new PIDStatistics(pid));
             lock (pidStatistics)
                 pidStatistics.Add(response.Value);
