@@ -441,6 +441,30 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
+    /// Delete All Log Files, shown the data logs, deletes the data logs with the CSV logs.
+    /// </summary>
+    [Fact]
+    public async Task DeleteAllLogFilesDeletesTheDataLogsWithTheCsvLogs()
+    {
+        var (scanTool, pidMonitor, fileName) = await LogOnTheEmulatedAdapterAsync(PID.SAE.VehicleSpeed);
+        await DataLogger.CreateFromCsvLogAsync(fileName, DateTime.Now, await DataLogger.ReadCsvLogPidsAsync(fileName, default), new DataLogFileConverterOptions("converted"), default);
+        var settings = new Settings(logDirectory);
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
+        var errors = Answers.Of<IErrorService>();
+        var list = new LogFilesViewModel(new DataLoggingPlaybackViewModel(scanTool, pidMonitor, errors, new InlineMainThread()), scanTool, pidMonitor,
+            Answers.Of<IVehicleManagementService>(), new LoggingManager(settings, pidMonitor, settings), new DataLoggingManager(), dialogs, Answers.Of<INavigationService>(), null!, errors, new InlineMainThread());
+        await list.RefreshCommand.ExecuteAsync(null);
+        Assert.IsType<DataLogFileRow>(Assert.Single(list.LogFiles));
+
+        await list.DeleteAllRowsCommand.ExecuteAsync(null);
+
+        Assert.Empty(list.LogFiles);
+        Assert.Empty(Directory.GetFiles(logDirectory, "*", SearchOption.AllDirectories));
+        Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    /// <summary>
     /// The log list's menu offers CSV logging through an ELM327 adapter only, not on an SAE J1850
     /// connection, and Delete All only while nothing is being logged.
     /// </summary>

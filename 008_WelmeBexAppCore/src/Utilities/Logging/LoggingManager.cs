@@ -199,11 +199,14 @@ public partial class LoggingManager : IReadPIDs
         return Task.CompletedTask;
     }
 
+    /// <summary>
+    /// Deletes all the log files: the CSV logs (but the one being written) and the data logs.
+    /// </summary>
     public async Task DeleteAllLogFilesAsync()
     {
         await RefreshCsvLogFilesAsync();
-        foreach (var file in csvLogFiles)
-            File.Delete(file.FilePath);
+        foreach (var file in csvLogFiles.Select(file => file.FilePath).Concat(DataLogFiles))
+            File.Delete(file);
         csvLogFiles = [];
     }
 }
