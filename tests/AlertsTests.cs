@@ -64,9 +64,9 @@ public class AlertsTests
         Assert.StartsWith(item.PidName + " > -40: ", state.AlertMessage);
         Assert.True(((AlertActionSettings)args[1]!).DisplayNotification);
 
-        // The configuration is kept: a monitor started anew reads the alert back.
+        // The configuration is kept: a monitor started anew reads the alert back, as it is made.
         var restarted = new AlertMonitor(pidMonitor, scanTool, Answers.Of<IVehicleManagementService>(), notifier, filePaths, Answers.Of<IMessageLogService>(), new WeakReferenceMessenger());
-        await restarted.LoadConfigurationAsync();
+        Assert.True(SpinWait.SpinUntil(() => restarted.Configuration.PIDAlerts.Count > 0, TimeSpan.FromMinutes(1)));
         var alert = Assert.Single(restarted.Configuration.PIDAlerts);
         Assert.Equal((PID.SAE.EngineCoolantTemp, -40d, true, true), (alert.LoggableItem.PID, alert.Threshold, alert.IsEnabled, restarted.Configuration.ActiveActionSettings.DisplayNotification));
 
