@@ -81,6 +81,7 @@ namespace WelmeBex.Mvvm.ViewModels.Dashboards
             }
 
             selectedDashboardItemType = row.DashboardItemType;
+            OnPropertyChanged(nameof(SelectedDashboardItemType));
         }
 
         public override AddNewDisplayState Apply()
