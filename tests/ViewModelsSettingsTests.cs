@@ -256,6 +256,24 @@ public class ViewModelsSettingsTests : IDisposable
         Assert.Equal(["Preferences: 1 files", "CloudSettings: 1 files", "Parameters: 1 files"], log);
     }
 
+    /// <summary>
+    /// Settings exported while Metric or English was chosen hold no custom unit system: imported, they leave
+    /// the unit system exported, so the folder's custom one goes.
+    /// </summary>
+    [Fact]
+    public async Task SettingsImportedWithoutACustomUnitSystemDeleteTheFoldersOne()
+    {
+        var folders = new InAppPurchasingTests.AppFolders(directory);
+        var settings = new ApplicationSettings(new Preferences(), folders);
+        using var archive = await settings.ExportEverythingAsync(SettingsImportOptions.Settings, null, default);
+        var custom = folders.GetConfigurationFilePath(ConfigurationFileDesignations.UnitSystem);
+        File.WriteAllText(custom, "<units />");
+
+        await settings.ImportEverythingAsync(archive, SettingsImportOptions.Settings, null, default);
+
+        Assert.False(File.Exists(custom));
+    }
+
     private sealed class MailingSupport(IAppInformationService appInformation, IVehicleManagementService vehicles, IDirectoryService folders, IDialogService? dialogs = null)
         : CustomerSupportService(new Preferences(), null!, appInformation, vehicles, dialogs ?? Answers.Of<IDialogService>(), folders, Answers.Of<IInAppPurchaseService>(), Answers.Of<IErrorService>())
     {

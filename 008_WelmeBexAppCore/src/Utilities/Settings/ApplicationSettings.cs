@@ -128,6 +128,11 @@ public class ApplicationSettings(Preferences preferences, IDirectoryService dire
             }
             if (option == SettingsImportOptions.Preferences && entries.Count > 0)
                 preferences.Import(File.ReadAllText(PreferencesFile));
+            // Settings exported while Metric or English was chosen hold no custom unit system: the folder's goes,
+            // as the Units page's Metric/English pick deletes it, so the unit system exported is the one loaded.
+            var unitSystemFile = directoryService.GetConfigurationFilePath(ConfigurationFileDesignations.UnitSystem);
+            if (option == SettingsImportOptions.Settings && archive.GetEntry($"{option}/{Path.GetFileName(unitSystemFile)}") is null)
+                File.Delete(unitSystemFile);
             log.Add($"{option}: {entries.Count} files");
             progress?.Report(1);
         }
