@@ -36,7 +36,7 @@ public class LoggingTests : IDisposable
     private sealed class Settings(string directory) : ILoggingManagerSettingsProvider, IPIDMonitorInitialization, IUnitSystemProvider
     {
         public bool IsEnabled => true;
-        public LoggingTrigger Trigger => LoggingTrigger.PlayButton;
+        public LoggingTrigger Trigger { get; init; } = LoggingTrigger.PlayButton;
         public LoggingControl Control => LoggingControl.PushLogButtons;
         public int SampleTime => 0;
         public string LogfileDirectory => directory;
@@ -106,6 +106,31 @@ public class LoggingTests : IDisposable
         await played.Task.WaitAsync(TimeSpan.FromSeconds(20));
         Assert.True(playback.CanStart);
         Assert.Empty(Answers.For(errors).Calls);
+    }
+
+    /// <summary>
+    /// Start Logging: WhenConnected starts the CSV log of the PIDs chosen as the adapter connects, as
+    /// the app's lifecycle service hears it; PlayButton, the default, leaves the start to the button.
+    /// </summary>
+    [Theory]
+    [InlineData(LoggingTrigger.WhenConnected, 1)]
+    [InlineData(LoggingTrigger.PlayButton, 0)]
+    public async Task ConnectingStartsACsvLogWhenTheTriggerIsWhenConnected(LoggingTrigger trigger, int logs)
+    {
+        var settings = new Settings(logDirectory) { Trigger = trigger };
+        var scanTool = new ScanTool();
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        pidMonitor.Options.SelectedPids.Add(PID.SAE.EngineRPM);
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        new AppLifecycleService(scanTool, loggingManager, pidMonitor, Answers.Of<IGeoLocationService>(), Answers.Of<ICarScreenService>(),
+            new StrongReferenceMessenger(), Answers.Of<IErrorService>()).StartHandlingEvents();
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        Assert.Equal(logs == 1, loggingManager.IsLoggingCsv);
+        await loggingManager.StopLoggingAsync();
+        await pidMonitor.StopEverything();
+        await loggingManager.RefreshCsvLogFilesAsync();
+        Assert.Equal(logs, loggingManager.CsvLogFiles.Count);
     }
 
     /// <summary>

@@ -123,6 +123,10 @@ namespace WelmeBex.AppCore.Services
                     /* Set isInForeground to true to force starting data collection */
                     this.isInForeground = true;
 
+                    /* Start Logging: WhenConnected starts the CSV log of the active vehicle, as the play button does */
+                    if (this.loggingManager.Trigger == Utilities.Logging.LoggingTrigger.WhenConnected)
+                        await this.loggingManager.StartLoggingAsync();
+
                     /* If GPS is enabled, start listening for location updates at the polling interval */
 #if NET8_0_IOS || NET8_0_MACCATALYST
                     if (((Utilities.IPIDConfigurationManager)this.pidMonitor.ConfigurationManager).IsGpsEnabled)

@@ -46,6 +46,11 @@ public partial class LoggingManager : IReadPIDs
     /// </summary>
     public bool IsActive => settings.IsEnabled;
 
+    /// <summary>
+    /// What starts a log: the play button, or connecting to the adapter.
+    /// </summary>
+    public LoggingTrigger Trigger => settings.Trigger;
+
     public bool CanStartLogging => IsActive && !IsLoggingCsv;
 
     public bool CanStopLogging => IsLoggingCsv;
