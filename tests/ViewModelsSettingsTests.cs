@@ -1,3 +1,4 @@
+using CommunityToolkit.Mvvm.Messaging;
 using WelmeBex.AppCore.CarScreen;
 using WelmeBex.AppCore.Primitives;
 using WelmeBex.AppCore.Services;
@@ -272,6 +273,28 @@ public class ViewModelsSettingsTests : IDisposable
         await settings.ImportEverythingAsync(archive, SettingsImportOptions.Settings, null, default);
 
         Assert.False(File.Exists(custom));
+    }
+
+    /// <summary>
+    /// An imported Preferences part leaves each setting as exported: one that the export doesn't hold (left at
+    /// its default there) is back at its default, its change announced.
+    /// </summary>
+    [Fact]
+    public async Task PreferencesImportedPutASettingTheExportDoesntHoldBackAtItsDefault()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        Microsoft.Maui.Storage.Preferences.Default.Remove(nameof(Preferences.UnitSystem));
+        var preferences = new Preferences();
+        var settings = new ApplicationSettings(preferences, new InAppPurchasingTests.AppFolders(directory));
+        using var archive = await settings.ExportEverythingAsync(SettingsImportOptions.Preferences, null, default);
+        preferences.UnitSystem = UnitSystem.English;
+        var changed = new List<string>();
+        WeakReferenceMessenger.Default.Register<PreferenceChangedMessage>(changed, (_, message) => changed.Add(message.PreferenceKey));
+
+        await settings.ImportEverythingAsync(archive, SettingsImportOptions.Preferences, null, default);
+
+        Assert.Equal(UnitSystem.Metric, preferences.UnitSystem);
+        Assert.Contains(nameof(Preferences.UnitSystem), changed);
     }
 
     private sealed class MailingSupport(IAppInformationService appInformation, IVehicleManagementService vehicles, IDirectoryService folders, IDialogService? dialogs = null)

@@ -32,13 +32,20 @@ public partial class Preferences
             .Invoke(store, [setting.Key, setting.Type.IsValueType ? Activator.CreateInstance(setting.Type) : null, null])));
 
     /// <summary>
-    /// Sets each setting that an export holds, each change announced.
+    /// Sets each setting that an export holds, and puts back at its default each that it doesn't hold (one
+    /// left at its default is not stored, so not exported), each change announced.
     /// </summary>
     public void Import(string json)
     {
         var values = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(json)!;
-        foreach (var (key, type) in Settings().Where(setting => values.ContainsKey(setting.Key)))
-            typeof(Preferences).GetMethod(nameof(Set))!.MakeGenericMethod(type).Invoke(this, [key, values[key].Deserialize(type)]);
+        foreach (var (key, type) in Settings())
+            if (values.ContainsKey(key))
+                typeof(Preferences).GetMethod(nameof(Set))!.MakeGenericMethod(type).Invoke(this, [key, values[key].Deserialize(type)]);
+            else if (store.ContainsKey(key))
+            {
+                store.Remove(key);
+                WeakReferenceMessenger.Default.Send(new PreferenceChangedMessage(key));
+            }
     }
 
     /// <summary>
