@@ -183,11 +183,23 @@ public class ViewModelsDiagnosticsTests
     {
         var dialogs = Answers.Of<IDialogService>();
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
-        var viewModel = new PIDValuesViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs,
-            Answers.Of<WelmeBex.Utilities.Services.IFilePathService>(), Answers.Of<IDeviceDisplayService>());
+        var viewModel = PIDValues(scanTool, pidMonitor, dialogs, PIDValuesFile());
         await viewModel.OnPageAppearingAsync();
         await viewModel.selectPidsCommand.ExecuteAsync(null);
         return (viewModel, Assert.Single(viewModel.Items));
+    }
+
+    private static PIDValuesViewModel PIDValues(ScanTool scanTool, PIDMonitor pidMonitor, IDialogService dialogs, WelmeBex.Utilities.Services.IFilePathService filePaths) =>
+        new(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), new PIDStatisticsCalculator(pidMonitor), Answers.Of<IErrorService>(), dialogs, filePaths, Answers.Of<IDeviceDisplayService>());
+
+    /// <summary>
+    /// The app's files with a PID values configuration file of its own.
+    /// </summary>
+    private static WelmeBex.Utilities.Services.IFilePathService PIDValuesFile()
+    {
+        var filePaths = Answers.Of<WelmeBex.Utilities.Services.IFilePathService>();
+        Answers.For(filePaths).Results["get_" + nameof(WelmeBex.Utilities.Services.IFilePathService.PidValuesConfigurationFilePath)] = Path.Combine(Directory.CreateTempSubdirectory().FullName, "PidValues.xml");
+        return filePaths;
     }
 
     [Fact]
@@ -217,6 +229,34 @@ public class ViewModelsDiagnosticsTests
         await pidMonitor.StartAsync(PollingMode.RealTimeCollection, new PIDsTests.Reader(() => [PID.SAE.VehicleSpeed]));
         Assert.Equal([PID.SAE.VehicleSpeed], await frame.Task.WaitAsync(TimeSpan.FromSeconds(10)));
         await pidMonitor.StopEverything();
+    }
+
+    /// <summary>
+    /// The PIDs chosen on PID Values are kept over a restart: the page shows their rows again, and a
+    /// log records them from the start.
+    /// </summary>
+    [Fact]
+    public async Task PIDValuesChosenAreKeptOverARestart()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var scanTool = await ConnectAsync();
+        var filePaths = PIDValuesFile();
+        var selection = Answers.Of<ILoggableItemSelectionResult>();
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItems)] = new[] { new LoggableItem(PID.SAE.EngineCoolantTemp), new LoggableItem(PID.SAE.VehicleSpeed) };
+        var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
+        var viewModel = PIDValues(scanTool, pidMonitor, dialogs, filePaths);
+        await viewModel.selectPidsCommand.ExecuteAsync(null);
+
+        var restarted = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
+        var again = PIDValues(scanTool, restarted, Answers.Of<IDialogService>(), filePaths);
+
+        Assert.Equal(["EngineCoolantTemp (°C)", "VehicleSpeed (km/h)"], again.Items.Select(row => row.Name));
+        Assert.Equal(pidMonitor.Options.SelectedPids, again.RequiredPIDs);
+        // What the start gives the monitor's chosen PIDs, which a log records.
+        Assert.Equal(pidMonitor.Options.SelectedPids, PidValuesConfiguration.LoadItems(filePaths.PidValuesConfigurationFilePath).Select(item => item.PID));
     }
 
     [Fact]

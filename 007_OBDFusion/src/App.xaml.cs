@@ -141,6 +141,9 @@ public sealed partial class App : Application
         // Ensure bootstrapper initialization completes
         // (Started at app construction for parallel execution, but we MUST wait before proceeding)
         var splashCompletionTime = await bootstrapperInitializationTask;
+        // A log records the PIDs chosen on PID Values from the start (their user PIDs are loaded now).
+        serviceProvider.GetRequiredService<WelmeBex.Utilities.IPIDMonitor>().Options.SelectedPids.AddRange(WelmeBex.Mvvm.ViewModels.Diagnostics.PidValuesConfiguration
+            .LoadItems(serviceProvider.GetRequiredService<WelmeBex.Utilities.Services.IFilePathService>().PidValuesConfigurationFilePath).Select(item => item.PID));
 
         // IMPORTANT: Wait for ALL splash animations to complete before navigating to page
         // This eliminates any competition for the UI thread during page transition

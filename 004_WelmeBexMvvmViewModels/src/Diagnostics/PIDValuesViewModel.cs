@@ -23,6 +23,7 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
     private readonly IDialogService                           dialogService;
     private readonly IFilePathService                         filePathService;
     private readonly IDeviceDisplayService                    deviceDisplayService;
+    private          PidValuesConfiguration                   configuration;
     private          Dictionary<WelmeBex.OBD2.Parameters.PID, PIDValueRow> rowByPid;
     private          bool                                     isSelectingLoggableItems;
     private          bool                                     rowsEdited;
@@ -42,6 +43,9 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
         this.dialogService            = dialogService;
         this.filePathService          = filePathService;
         this.deviceDisplayService     = deviceDisplayService;
+        // The rows chosen before, kept in the configuration file, show again.
+        configuration                 = new PidValuesConfiguration { PIDValueRows = [.. PidValuesConfiguration.LoadItems(filePathService.PidValuesConfigurationFilePath).Select(newRow)] };
+        Items.AddRange(configuration.PIDValueRows);
         pidMonitor.PIDFrameCompleted += PidMonitor_PIDFrameCompleted;
     }
 
@@ -201,12 +205,7 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
                 // get a new one, added one at a time so each raises CollectionChanged.
                 result.SelectedItems
                       .Where(item => Items.Count(row => ReferenceEquals(row.Item, item)) == 0)
-                      .Select(item => new PIDValueRow
-                                      {
-                                          Name        = item.Title + " (" + item.PID.Converter?.UnitNames(scantool.UnitSystem)[0] + ")",
-                                          Item        = item,
-                                          IsConnected = true
-                                      })
+                      .Select(newRow)
                       .ToList()
                       .ForEach(row => Items.Add(row));
 
@@ -215,6 +214,9 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
                 createRows();
                 pidMonitor.Options.SelectedPids.Clear();
                 pidMonitor.Options.SelectedPids.AddRange(result.SelectedItems.Select(item => item.PID));
+                // The rows of the items chosen are saved, to show again and be logged from the next start.
+                configuration.PIDValueRows = [.. Items.Where(row => result.SelectedItems.Contains(row.Item))];
+                configuration.Save(filePathService.PidValuesConfigurationFilePath);
                 notifyConfigurationChanged();
             }
         }
@@ -225,6 +227,17 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
     }
 
     #endregion
+
+    /// <summary>
+    /// A row of the item, named with its unit in the scan tool's unit system.
+    /// </summary>
+    private PIDValueRow newRow(LoggableItem item)
+        => new PIDValueRow
+           {
+               Name        = item.Title + " (" + item.PID.Converter?.UnitNames(scantool.UnitSystem)[0] + ")",
+               Item        = item,
+               IsConnected = true
+           };
 
     [RelayCommand]
     private async Task resetMinAverageMax()
@@ -238,9 +251,11 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
             // Rebuilding right after the reset reloads statistics from the calculator; rows with
             // no statistics keep their old text until the loop below clears them.
             createRows();
-            // The rows are cleared until new values bring new statistics.
+            // The configuration rows are cleared separately because they can differ from Items;
+            // this dereferences configuration, so it must be assigned before the command runs.
+            if (configuration.PIDValueRows is not null)
             {
-                foreach (var row in Items)
+                foreach (var row in configuration.PIDValueRows)
                 {
                     row.Min  = String.Empty;
                     row.Max  = String.Empty;
@@ -264,6 +279,8 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
             // Removing a row changes RequiredPIDs, but notifyConfigurationChanged is not called
             // here.
             Items.Remove(row);
+            configuration.PIDValueRows.Remove(row);
+            configuration.Save(filePathService.PidValuesConfigurationFilePath);
         }
     }
 }

@@ -25,13 +25,18 @@ namespace WelmeBex.AppCore.PIDs
         private static readonly System.Collections.Concurrent.ConcurrentDictionary<PID, LoggableItem> items = new();
 
         /// <summary>
+        /// The selectors' item of the PID.
+        /// </summary>
+        public static LoggableItem ItemOf(PID pid) => items.GetOrAdd(pid, pid => new LoggableItem(pid));
+
+        /// <summary>
         /// A selector of the SAE PIDs that the vehicle supports, of the user-defined PIDs and of the GPS PIDs, those that
         /// <paramref name="isItemSelected"/> picks selected.
         /// </summary>
         public static LoggableItemSelector Create(bool isSingleSelection, IPIDProvider pidProvider, UnitSystem unitSystem, Func<LoggableItem, bool> isItemSelected)
         {
             List<LoggableItemOption> Options(IEnumerable<PID> pids) =>
-                [.. pids.Select(pid => new LoggableItemOption(items.GetOrAdd(pid, pid => new LoggableItem(pid)), pid.Converter?.UnitNames(unitSystem)[0] ?? string.Empty))];
+                [.. pids.Select(pid => new LoggableItemOption(ItemOf(pid), pid.Converter?.UnitNames(unitSystem)[0] ?? string.Empty))];
             var options = Options(pidProvider.GetNumericSAEPIDs());
             var userOptions = Options(UserPIDManager.UserDefinedPIDs.OfType<AdvancedUserPID>());
             var category = new SupportedByVehicleLoggableItemCategory("SAE PIDs", isSingleSelection, [.. options.Select(option => option.Item.PID)], true) { Items = options };
