@@ -109,13 +109,10 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
-    /// Start Logging: WhenConnected starts the CSV log of the PIDs chosen as the adapter connects, as
-    /// the app's lifecycle service hears it; PlayButton, the default, leaves the start to the button.
+    /// The PID monitor, the CSV logging of the engine speed and the app's lifecycle service, which hears
+    /// the scan tool connect.
     /// </summary>
-    [Theory]
-    [InlineData(LoggingTrigger.WhenConnected, 1)]
-    [InlineData(LoggingTrigger.PlayButton, 0)]
-    public async Task ConnectingStartsACsvLogWhenTheTriggerIsWhenConnected(LoggingTrigger trigger, int logs)
+    private (ScanTool, PIDMonitor, LoggingManager) LoggingAsTheAdapterConnects(LoggingTrigger trigger)
     {
         var settings = new Settings(logDirectory) { Trigger = trigger };
         var scanTool = new ScanTool();
@@ -124,6 +121,19 @@ public class LoggingTests : IDisposable
         var loggingManager = new LoggingManager(settings, pidMonitor, settings);
         new AppLifecycleService(scanTool, loggingManager, pidMonitor, Answers.Of<IGeoLocationService>(), Answers.Of<ICarScreenService>(),
             new StrongReferenceMessenger(), Answers.Of<IErrorService>()).StartHandlingEvents();
+        return (scanTool, pidMonitor, loggingManager);
+    }
+
+    /// <summary>
+    /// Start Logging: WhenConnected starts the CSV log of the PIDs chosen as the adapter connects, as
+    /// the app's lifecycle service hears it; PlayButton, the default, leaves the start to the button.
+    /// </summary>
+    [Theory]
+    [InlineData(LoggingTrigger.WhenConnected, 1)]
+    [InlineData(LoggingTrigger.PlayButton, 0)]
+    public async Task ConnectingStartsACsvLogWhenTheTriggerIsWhenConnected(LoggingTrigger trigger, int logs)
+    {
+        var (scanTool, pidMonitor, loggingManager) = LoggingAsTheAdapterConnects(trigger);
 
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         Assert.Equal(logs == 1, loggingManager.IsLoggingCsv);
@@ -131,6 +141,59 @@ public class LoggingTests : IDisposable
         await pidMonitor.StopEverything();
         await loggingManager.RefreshCsvLogFilesAsync();
         Assert.Equal(logs, loggingManager.CsvLogFiles.Count);
+    }
+
+    /// <summary>
+    /// A page left (PID Values' reader, Graphs) stops the polling of its own PIDs only: the open log,
+    /// a reader still reading, gets its rows on.
+    /// </summary>
+    [Fact]
+    public async Task AnOpenLogGetsRowsOnAfterThePagesReadingBesideItAreLeft()
+    {
+        var (scanTool, pidMonitor, loggingManager) = LoggingAsTheAdapterConnects(LoggingTrigger.WhenConnected);
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var page = new PIDsTests.Reader(() => [PID.SAE.VehicleSpeed]);
+        await pidMonitor.StartAsync(PollingMode.RealTimeCollection, page);
+        await pidMonitor.StopAsync(page);
+        var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
+            Answers.Of<IFilePathService>(), new InlineMainThread(), Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), new StrongReferenceMessenger(),
+            Answers.Of<IErrorService>());
+        await graphs.OnPageAppearingAsync();
+        await graphs.OnPageDisappearingAsync();
+
+        var frames = await FramesAsync(pidMonitor, 2);
+        await loggingManager.StopLoggingAsync();
+        Assert.Equal([PID.SAE.EngineRPM], frames[1].Responses.Select(response => response.PID));
+    }
+
+    /// <summary>
+    /// A log left open over a Disconnect gets rows again once the adapter connects again.
+    /// </summary>
+    [Fact]
+    public async Task AnOpenLogGetsRowsAgainAfterTheAdapterConnectsAgain()
+    {
+        var (scanTool, pidMonitor, loggingManager) = LoggingAsTheAdapterConnects(LoggingTrigger.WhenConnected);
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        scanTool.Disconnect();
+        // The polling ends with the connection.
+        await Task.Delay(300);
+
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        await FramesAsync(pidMonitor, 1);
+        await loggingManager.StopLoggingAsync();
+    }
+
+    /// <summary>
+    /// The next frames that the monitor reads; it is stopped then.
+    /// </summary>
+    private static async Task<List<PIDFrameCompletedEventArgs>> FramesAsync(PIDMonitor pidMonitor, int count)
+    {
+        var frames = new List<PIDFrameCompletedEventArgs>();
+        var read = new TaskCompletionSource();
+        pidMonitor.PIDFrameCompleted += (_, e) => { lock (frames) { frames.Add(e); if (frames.Count == count) read.TrySetResult(); } };
+        await read.Task.WaitAsync(TimeSpan.FromSeconds(5));
+        await pidMonitor.StopEverything();
+        return frames;
     }
 
     /// <summary>

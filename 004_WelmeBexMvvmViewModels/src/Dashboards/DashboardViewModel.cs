@@ -748,7 +748,7 @@ public partial class DashboardViewModel(
         dashboardService.Manager.DashboardReloadRequired -= HandleDashboardReloadRequired;
         dashboardDrawingThread.SetLoopDelay(Timeout.Infinite);
         pidMonitor.NewPIDResponseArrived -= PIDMonitor_NewPIDResponseArrived;
-        await pidMonitor.StopAsync();
+        await pidMonitor.StopAsync(this);
     }
 
     public Task OnPageLoadedAsync() => Task.CompletedTask;

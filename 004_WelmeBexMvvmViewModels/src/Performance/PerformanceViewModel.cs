@@ -228,6 +228,7 @@ public class PerformanceViewModel : ObservableViewModel, IReadPIDs, ILifecycleRe
         // Unsubscribes before pausing so no PID response reaches the dashboard once drawing has
         // stopped.
         await dashboardDrawingThread.PauseDrawingAsync();
+        await pidMonitor.StopAsync(this);
         DeltaSpeed.SetNotActive();
         QuarterMile.SetNotActive();
     }

@@ -127,6 +127,10 @@ namespace WelmeBex.AppCore.Services
                     if (this.loggingManager.Trigger == Utilities.Logging.LoggingTrigger.WhenConnected)
                         await this.loggingManager.StartLoggingAsync();
 
+                    /* A log left open over a disconnect gets its rows again: its polling ended with the connection */
+                    if (this.loggingManager.IsLoggingCsv)
+                        this.pidMonitor.Start();
+
                     /* If GPS is enabled, start listening for location updates at the polling interval */
 #if NET8_0_IOS || NET8_0_MACCATALYST
                     if (((Utilities.IPIDConfigurationManager)this.pidMonitor.ConfigurationManager).IsGpsEnabled)

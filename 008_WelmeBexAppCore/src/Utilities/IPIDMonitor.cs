@@ -61,7 +61,7 @@ public interface IPIDMonitor
     Task StopAsync();
 
     /// <summary>
-    /// Stops polling and forgets the reader's PIDs.
+    /// Forgets the reader's PIDs; the polling stops unless another reader still needs PIDs.
     /// </summary>
     Task StopAsync(IReadPIDs reader);
 

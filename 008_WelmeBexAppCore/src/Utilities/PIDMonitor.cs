@@ -140,7 +140,10 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
         lock (readers)
             if (readers.Remove(reader))
                 reader.RequiredPIDsChanged -= Reader_RequiredPIDsChanged;
-        return StopAsync();
+        UpdateMonitoredPIDs();
+
+        // A reader still reading (a log, a timer) keeps the polling, of its PIDs only.
+        return monitoredPIDs.Length > 0 ? Task.CompletedTask : StopAsync();
     }
 
     public async Task StopEverything()

@@ -236,7 +236,7 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
     [ExcludeFromCodeCoverage, RelayCommand(CanExecute = nameof(CanStopGraphing))]
     private async Task Stop()
     {
-        await pidMonitor.StopAsync();
+        await pidMonitor.StopAsync(this);
         notifyStartStopStateChanged();
     }
 
