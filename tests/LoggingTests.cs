@@ -167,6 +167,32 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
+    /// Beside an open log, Graphs' Start graphs its PIDs (Menu refused meanwhile); Stop ends Graphs'
+    /// polling, enables Start and Menu again, and the log's PIDs go on being polled.
+    /// </summary>
+    [Fact]
+    public async Task GraphsStartAndStopBesideAnOpenLog()
+    {
+        var (scanTool, pidMonitor, loggingManager) = LoggingAsTheAdapterConnects(LoggingTrigger.WhenConnected);
+        pidMonitor.Options.SelectedPids[0] = PID.SAE.VehicleSpeed;
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
+            Answers.Of<IFilePathService>(), new InlineMainThread(), Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), new StrongReferenceMessenger(),
+            Answers.Of<IErrorService>());
+        await graphs.OnPageAppearingAsync();
+
+        Assert.True(graphs.StartCommand.CanExecute(null));
+        await graphs.StartCommand.ExecuteAsync(null);
+        Assert.False(graphs.ShowMenuCommand.CanExecute(null));
+        await graphs.StopCommand.ExecuteAsync(null);
+        Assert.True(graphs.StartCommand.CanExecute(null));
+        Assert.True(graphs.ShowMenuCommand.CanExecute(null));
+        var frames = await FramesAsync(pidMonitor, 2);
+        await loggingManager.StopLoggingAsync();
+        Assert.Equal([PID.SAE.VehicleSpeed], frames[1].Responses.Select(response => response.PID));
+    }
+
+    /// <summary>
     /// A log left open over a Disconnect gets rows again once the adapter connects again.
     /// </summary>
     [Fact]

@@ -208,7 +208,7 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
       }
 
       if( start )
-         _ = pidMonitor.StartAsync( pidMonitor.PollingState, this );
+         _ = pidMonitor.StartAsync( PollingMode.None, this );
    }
 
    private string ConfigurationFilePath => Path.Combine( filePathService.UserDataPath, "Alerts.xml" );

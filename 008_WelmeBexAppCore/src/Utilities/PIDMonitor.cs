@@ -24,6 +24,7 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
     private readonly bool isKeepAliveEnabled;
     private readonly int dwellTimeMSec;
     private readonly List<IReadPIDs> readers = [];
+    private readonly Dictionary<IReadPIDs, PollingMode> pollingModes = [];
     private PID[] monitoredPIDs = [];
     private CancellationTokenSource cancellation;
     private Task polling = Task.CompletedTask;
@@ -57,7 +58,11 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
 
     public bool IsSessionValid => cancellation != null && (scanTool.IsConnected || isPlaybackActive);
 
-    public PollingMode PollingState { get; private set; }
+    /// <summary>
+    /// RealTimeCollection while a reader started for it (Graphs graphing, a page shown) still reads;
+    /// a log, an alert or a trip reads beside it with None.
+    /// </summary>
+    public PollingMode PollingState { get { lock (readers) return pollingModes.ContainsValue(PollingMode.RealTimeCollection) ? PollingMode.RealTimeCollection : PollingMode.None; } }
 
     public event EventHandler SessionStateChanged;
 
@@ -103,7 +108,15 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
         SessionStateChanged?.Invoke(this, EventArgs.Empty);
     }
 
-    public void Stop() => StopAsync().GetAwaiter().GetResult();
+    /// <summary>
+    /// Stops the polling unless a reader still needs PIDs.
+    /// </summary>
+    public void Stop()
+    {
+        UpdateMonitoredPIDs();
+        if (monitoredPIDs.Length == 0)
+            StopAsync().GetAwaiter().GetResult();
+    }
 
     public Task StartAsync(PollingMode pollingMode, IReadPIDs reader)
     {
@@ -114,9 +127,9 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
                 readers.Add(reader);
                 reader.RequiredPIDsChanged += Reader_RequiredPIDsChanged;
             }
+            pollingModes[reader] = pollingMode;
         }
 
-        PollingState = pollingMode;
         Start();
         return Task.CompletedTask;
     }
@@ -130,7 +143,6 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
         running.Cancel();
         await polling.ConfigureAwait(false);
         cancellation = null;
-        PollingState = PollingMode.None;
         running.Dispose();
         SessionStateChanged?.Invoke(this, EventArgs.Empty);
     }
@@ -138,8 +150,11 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
     public Task StopAsync(IReadPIDs reader)
     {
         lock (readers)
+        {
+            pollingModes.Remove(reader);
             if (readers.Remove(reader))
                 reader.RequiredPIDsChanged -= Reader_RequiredPIDsChanged;
+        }
         UpdateMonitoredPIDs();
 
         // A reader still reading (a log, a timer) keeps the polling, of its PIDs only.
@@ -155,6 +170,7 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
             foreach (var reader in readers)
                 reader.RequiredPIDsChanged -= Reader_RequiredPIDsChanged;
             readers.Clear();
+            pollingModes.Clear();
         }
 
         UpdateMonitoredPIDs();

@@ -100,7 +100,7 @@ public partial class LoggingManager : IReadPIDs
 
         pidMonitor.PIDFrameCompleted += PidMonitor_PIDFrameCompleted;
         RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
-        await pidMonitor.StartAsync(PollingMode.RealTimeCollection, this);
+        await pidMonitor.StartAsync(PollingMode.None, this);
         IsLoggingCsvChanged?.Invoke(this, EventArgs.Empty);
         return StartLoggingResult.Started;
     }

@@ -77,7 +77,7 @@ public class TripManager : ITripManager, IReadPIDs
         pidMonitor.PIDFrameCompleted += PidMonitor_PIDFrameCompleted;
         requiredPIDs = [PID.SAE.VehicleSpeed, PID.SAE.EngineRPM];
         RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
-        pidMonitor.StartAsync(PollingMode.RealTimeCollection, this);
+        pidMonitor.StartAsync(PollingMode.None, this);
     }
 
     private void CurrentTrip_TripStateChanged(object sender, EventArgs e)
