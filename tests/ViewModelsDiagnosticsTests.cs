@@ -259,6 +259,86 @@ public class ViewModelsDiagnosticsTests
         Assert.Equal(pidMonitor.Options.SelectedPids, PidValuesConfiguration.LoadItems(filePaths.PidValuesConfigurationFilePath).Select(item => item.PID));
     }
 
+    /// <summary>
+    /// A selector's Done with the items given chosen.
+    /// </summary>
+    private static ILoggableItemSelectionResult Chosen(params LoggableItem[] items)
+    {
+        var selection = Answers.Of<ILoggableItemSelectionResult>();
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
+        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItems)] = items;
+        return selection;
+    }
+
+    /// <summary>
+    /// PID Values, with a configuration file of its own, over an adapter not connected; its monitor and file.
+    /// </summary>
+    private static (PIDValuesViewModel, PIDMonitor, string) PIDValuesNotConnected(IDialogService dialogs)
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var scanTool = new ScanTool();
+        var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
+        var filePaths = PIDValuesFile();
+        return (PIDValues(scanTool, pidMonitor, dialogs, filePaths), pidMonitor, filePaths.PidValuesConfigurationFilePath);
+    }
+
+    /// <summary>
+    /// Edit shows a chosen row's Delete (its CanEdit, announced to the page's binding); Edit again hides it.
+    /// </summary>
+    [Fact]
+    public async Task EditShowsAChosenRowsDeleteUntilEditAgain()
+    {
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = Chosen(new LoggableItem(PID.SAE.EngineRPM));
+        var (viewModel, _, _) = PIDValuesNotConnected(dialogs);
+        await viewModel.selectPidsCommand.ExecuteAsync(null);
+        var row = Assert.Single(viewModel.Items);
+        var shown = new List<bool>();
+        row.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(PIDValueRow.CanEdit)) shown.Add(row.CanEdit); };
+
+        viewModel.ToggleEditCommand.Execute(null);
+        viewModel.ToggleEditCommand.Execute(null);
+
+        Assert.Equal([true, false], shown);
+    }
+
+    /// <summary>
+    /// Select PIDs ticks the items last chosen: after an untick-all and a tick-all, Done with no change keeps both.
+    /// </summary>
+    [Fact]
+    public async Task SelectPIDsTicksTheItemsChosenAfterAnUntickAll()
+    {
+        var dialogs = Answers.Of<IDialogService>();
+        var (viewModel, _, file) = PIDValuesNotConnected(dialogs);
+        LoggableItem[] both = [new(PID.SAE.EngineRPM), new(PID.SAE.VehicleSpeed)];
+        foreach (var selection in new[] { Chosen(both), Chosen(), Chosen(both), null })
+        {
+            // Last, Done on the selector as Select PIDs ticks it.
+            Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection ?? (object)(Func<object?[], object?>)(args => Chosen([.. both.Where((Func<LoggableItem, bool>)args[2]!)]));
+            await viewModel.selectPidsCommand.ExecuteAsync(null);
+        }
+
+        Assert.Equal([PID.SAE.EngineRPM, PID.SAE.VehicleSpeed], PidValuesConfiguration.LoadItems(file).Select(item => item.PID));
+    }
+
+    /// <summary>
+    /// A log started after a row's Delete records the rows still chosen, as after a restart.
+    /// </summary>
+    [Fact]
+    public async Task ARowDeletedOnPIDValuesIsNoLongerLogged()
+    {
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = Chosen(new(PID.SAE.EngineCoolantTemp), new(PID.SAE.VehicleSpeed));
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
+        var (viewModel, pidMonitor, file) = PIDValuesNotConnected(dialogs);
+        await viewModel.selectPidsCommand.ExecuteAsync(null);
+
+        await viewModel.deleteRowCommand.ExecuteAsync(viewModel.Items[0]);
+
+        Assert.Equal([PID.SAE.VehicleSpeed], pidMonitor.Options.SelectedPids);
+        Assert.Equal(pidMonitor.Options.SelectedPids, PidValuesConfiguration.LoadItems(file).Select(item => item.PID));
+    }
+
     [Fact]
     public async Task AUserPIDIsOfferedOnPIDValuesAndReadByItsOwnRequest()
     {

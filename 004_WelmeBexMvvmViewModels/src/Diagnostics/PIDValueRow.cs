@@ -50,15 +50,14 @@ public class PIDValueRow : ObservableViewModel
     }
 
     /// <summary>
-    /// CanEdit is computed, so changing IsPageInEditMode or IsConnected does not raise a change for
-    /// CanEdit on its own.
+    /// CanEdit is computed; a change of IsPageInEditMode or IsConnected raises a change for it too.
     /// </summary>
     public bool CanEdit => IsPageInEditMode && IsConnected;
 
     public bool IsPageInEditMode
     {
         get => isPageInEditMode;
-        set => SetProperty(ref isPageInEditMode, value);
+        set { if (SetProperty(ref isPageInEditMode, value)) OnPropertyChanged(nameof(CanEdit)); }
     }
 
     /// <summary>
@@ -68,7 +67,7 @@ public class PIDValueRow : ObservableViewModel
     internal bool IsConnected
     {
         get => isConnected;
-        set => SetProperty(ref isConnected, value);
+        set { if (SetProperty(ref isConnected, value)) OnPropertyChanged(nameof(CanEdit)); }
     }
 
     /// <summary>

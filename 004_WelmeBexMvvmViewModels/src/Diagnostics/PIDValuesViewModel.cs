@@ -102,7 +102,8 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
     public bool IsEditEnabled
     {
         get => isEditEnabled;
-        private set => SetProperty(ref isEditEnabled, value);
+        // Each row's Delete shows while Edit is on, as its CanEdit allows.
+        private set { if (SetProperty(ref isEditEnabled, value)) foreach (var row in Items) row.IsPageInEditMode = value; }
     }
 
     [RelayCommand]
@@ -200,6 +201,8 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
                    .Where(row => result.SelectedItems.Count(item => ReferenceEquals(item, row.Item)) == 0)
                    .ToList()
                    .ForEach(row => row.IsConnected = false);
+                // A row whose item is chosen again is connected again, so Select PIDs ticks it next time.
+                Items.Where(row => result.SelectedItems.Any(item => ReferenceEquals(item, row.Item))).ToList().ForEach(row => row.IsConnected = true);
 
                 // Items are matched by reference, not by PID, so only selected items without a row
                 // get a new one, added one at a time so each raises CollectionChanged.
@@ -236,7 +239,9 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
            {
                Name        = item.Title + " (" + item.PID.Converter?.UnitNames(scantool.UnitSystem)[0] + ")",
                Item        = item,
-               IsConnected = true
+               IsConnected = true,
+               // A row added while Edit is on shows its Delete too.
+               IsPageInEditMode = IsEditEnabled
            };
 
     [RelayCommand]
@@ -281,6 +286,8 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
             Items.Remove(row);
             configuration.PIDValueRows.Remove(row);
             configuration.Save(filePathService.PidValuesConfigurationFilePath);
+            // A log records the rows still chosen, as after a restart.
+            pidMonitor.Options.SelectedPids.Remove(row.Item.PID);
         }
     }
 }
