@@ -127,6 +127,33 @@ public class PerformanceTests : IDisposable
     }
 
     /// <summary>
+    /// A delta-speed run left mid-way is ended as the page is left: the vehicle's speed is no longer
+    /// read for it, as no other reader needs PIDs.
+    /// </summary>
+    [Fact]
+    public async Task DeltaSpeedRunLeftMidwayIsEnded()
+    {
+        var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
+        var viewModel = new PerformanceViewModel(scanTool, null!, pidMonitor, new DistanceCalculator(pidMonitor), Answers.Of<IVehicleManagementService>(),
+            Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), Answers.Of<IDeviceDisplayService>(), new DashboardService(null!, null!, null!), Answers.Of<IErrorService>(), new InlineMainThread());
+        var measuring = new TaskCompletionSource();
+        viewModel.DeltaSpeed.PropertyChanged += (_, _) => { if (viewModel.DeltaSpeed.Status == DeltaSpeedStatus.Measuring) measuring.TrySetResult(); };
+
+        await viewModel.OnPageAppearingAsync();
+        viewModel.DeltaSpeed.StartCommand.Execute(null);
+        await measuring.Task.WaitAsync(TimeSpan.FromMinutes(1));
+        await viewModel.OnPageDisappearingAsync();
+        var readsAfterLeaving = 0;
+        pidMonitor.NewPIDResponseArrived += (_, _) => readsAfterLeaving++;
+        await Task.Delay(300);
+        var polling = pidMonitor.IsSessionValid;
+        await pidMonitor.StopEverything();
+
+        Assert.Equal(0, readsAfterLeaving);
+        Assert.False(polling);
+    }
+
+    /// <summary>
     /// With the speed in mph in a custom unit system, the splits are the times at each 10 mph, and
     /// the results say so.
     /// </summary>

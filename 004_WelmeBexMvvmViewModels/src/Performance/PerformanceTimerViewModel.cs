@@ -86,13 +86,14 @@ public abstract partial class PerformanceTimerViewModel : ObservableViewModel
     }
 
     /// <summary>
-    /// A run that is in progress is put back to Ready. Waiting and Complete states are left as they
-    /// are.
+    /// A run that is in progress is ended, so its timer reads no more, and put back to Ready. Waiting
+    /// and Complete states are left as they are.
     /// </summary>
     public virtual void SetNotActive()
     {
         if (TimerStatus is PerformanceTimerStatus.MeasuringPerformance)
         {
+            timer.Abort();
             SetStatus(PerformanceTimerStatus.Ready);
         }
     }

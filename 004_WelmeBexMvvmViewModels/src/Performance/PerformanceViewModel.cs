@@ -228,9 +228,10 @@ public class PerformanceViewModel : ObservableViewModel, IReadPIDs, ILifecycleRe
         // Unsubscribes before pausing so no PID response reaches the dashboard once drawing has
         // stopped.
         await dashboardDrawingThread.PauseDrawingAsync();
-        await pidMonitor.StopAsync(this);
+        // A run left is ended first, so the polling stops once no other reader needs PIDs.
         DeltaSpeed.SetNotActive();
         QuarterMile.SetNotActive();
+        await pidMonitor.StopAsync(this);
     }
 
     public Task OnPageLoadedAsync() => Task.CompletedTask;
