@@ -283,9 +283,12 @@ public sealed class Screen
     }
 
     /// <summary>The labels, entries, buttons and list items of a page, in visual-tree order.</summary>
-    private IEnumerable<(object Element, string Line)> Visible(Element root)
+    private IEnumerable<(object Element, string Line)> Visible(Element root) => Visible(Children(root));
+
+    /// <summary>Those of the elements given and of their children, a hidden element skipped with all it holds.</summary>
+    private IEnumerable<(object Element, string Line)> Visible(IEnumerable<object> children)
     {
-        foreach (var child in Children(root))
+        foreach (var child in children)
         {
             if (child is VisualElement { IsVisible: false })
                 continue;
@@ -345,23 +348,25 @@ public sealed class Screen
                     view.BindingContext = data;
                     view.Parent = list;
                 }
-                items[data] = item = new Item(list, data, view);
+                items[data] = item = new Item(list, data, view, Visible);
             }
             yield return item;
         }
     }
 
-    private sealed class Item(VisualElement list, object data, View? view)
+    /// <summary>A list's row: its view, bound to the row's data, shows (and is tapped) as the page's elements do.</summary>
+    private sealed class Item(VisualElement list, object data, View? view, Func<IEnumerable<object>, IEnumerable<(object Element, string Line)>> visible)
     {
         public VisualElement List => list;
 
-        /// <summary>The button of that text inside the row.</summary>
-        public Button? Button(string text) => view?.GetVisualTreeDescendants().OfType<Button>().FirstOrDefault(button => button.Text == text);
+        /// <summary>The button of that text shown inside the row.</summary>
+        public Button? Button(string text) => view is null ? null : visible([view]).Select(v => v.Element).OfType<Button>().FirstOrDefault(button => button.Text == text);
 
         public object Data => data;
 
+        /// <summary>The texts of the row's labels and buttons that show.</summary>
         public List<string> Texts => view is null ? [data.ToString()!.Trim()]
-            : new Screen.TextCollector().Collect(view);
+            : [.. visible([view]).Where(v => v.Element is Label or Microsoft.Maui.Controls.Button).Select(v => v.Line.Split(": ", 2)[1]).Where(text => text.Length > 0)];
 
         public void Tap()
         {
@@ -377,21 +382,6 @@ public sealed class Screen
                 int index = listView.ItemsSource.Cast<object>().ToList().IndexOf(data);
                 listView.NotifyRowTapped(index, listView.TemplatedItems[index]);
             }
-        }
-    }
-
-    private sealed class TextCollector
-    {
-        public List<string> Collect(Element element)
-        {
-            var texts = new List<string>();
-            if (element is Label { Text: { Length: > 0 } text })
-                texts.Add(text);
-            else if (element is Button { Text: { Length: > 0 } buttonText })
-                texts.Add(buttonText);
-            foreach (var child in ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>())
-                texts.AddRange(Collect(child));
-            return texts;
         }
     }
 }
