@@ -147,10 +147,13 @@ public class PerformanceTests : IDisposable
         pidMonitor.NewPIDResponseArrived += (_, _) => readsAfterLeaving++;
         await Task.Delay(300);
         var polling = pidMonitor.IsSessionValid;
+        var pollingState = pidMonitor.PollingState;
         await pidMonitor.StopEverything();
 
         Assert.Equal(0, readsAfterLeaving);
         Assert.False(polling);
+        // The ended run's timer leaves Graphs' Start enabled.
+        Assert.Equal(PollingMode.None, pollingState);
     }
 
     /// <summary>
@@ -207,7 +210,7 @@ public class PerformanceTests : IDisposable
         });
         var (scanTool, pidMonitor) = await OnTheEmulatedAdapterAsync();
         var viewModel = new DeltaSpeedViewModel(scanTool, null!, pidMonitor, vehicles, dialogs, Answers.Of<IErrorService>(), new InlineMainThread());
-        var complete = new TaskCompletionSource();
+        var complete = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
         viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.LastResult) && viewModel.LastResult.EndsWith(" sec")) complete.TrySetResult(); };
 
         await viewModel.EditCommand.ExecuteAsync(null);

@@ -60,7 +60,7 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
 
     /// <summary>
     /// RealTimeCollection while a reader started for it (Graphs graphing, a page shown) still reads;
-    /// a log, an alert or a trip reads beside it with None.
+    /// a log, an alert, a trip or a performance timer reads beside it with None.
     /// </summary>
     public PollingMode PollingState { get { lock (readers) return pollingModes.ContainsValue(PollingMode.RealTimeCollection) ? PollingMode.RealTimeCollection : PollingMode.None; } }
 

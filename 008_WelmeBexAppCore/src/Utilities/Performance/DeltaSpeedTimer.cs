@@ -92,7 +92,7 @@ public class DeltaSpeedTimer : IReadPIDs
 
         pidMonitor.NewPIDResponseArrived += PidMonitor_NewPIDResponseArrived;
         RequiredPIDsChanged?.Invoke(this, EventArgs.Empty);
-        _ = pidMonitor.StartAsync(PollingMode.RealTimeCollection, this);
+        _ = pidMonitor.StartAsync(PollingMode.None, this);
     }
 
     /// <summary>
