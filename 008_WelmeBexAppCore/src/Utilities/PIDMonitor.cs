@@ -111,12 +111,7 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
     /// <summary>
     /// Stops the polling unless a reader still needs PIDs.
     /// </summary>
-    public void Stop()
-    {
-        UpdateMonitoredPIDs();
-        if (monitoredPIDs.Length == 0)
-            StopAsync().GetAwaiter().GetResult();
-    }
+    public void Stop() => StopUnlessReadAsync().GetAwaiter().GetResult();
 
     public Task StartAsync(PollingMode pollingMode, IReadPIDs reader)
     {
@@ -155,9 +150,15 @@ public class PIDMonitor : IPIDMonitor, IScanToolMonitor
             if (readers.Remove(reader))
                 reader.RequiredPIDsChanged -= Reader_RequiredPIDsChanged;
         }
-        UpdateMonitoredPIDs();
+        return StopUnlessReadAsync();
+    }
 
-        // A reader still reading (a log, a timer) keeps the polling, of its PIDs only.
+    /// <summary>
+    /// A reader still reading (a log, a timer) keeps the polling, of its PIDs only.
+    /// </summary>
+    private Task StopUnlessReadAsync()
+    {
+        UpdateMonitoredPIDs();
         return monitoredPIDs.Length > 0 ? Task.CompletedTask : StopAsync();
     }
 
