@@ -39,6 +39,14 @@ public class GraphingTests
     }
 
     /// <summary>
+    /// The Graphs page's view model on the scan tool and monitor given, its services answering defaults.
+    /// </summary>
+    internal static GraphsViewModel Graphs(ScanTool scanTool, IPIDMonitor pidMonitor)
+        => new(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
+            Answers.Of<IFilePathService>(), new InlineMainThread(), Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), new StrongReferenceMessenger(),
+            Answers.Of<IErrorService>());
+
+    /// <summary>
     /// Graphing polls the default item's PID (engine RPM) on the emulated adapter and draws each
     /// frame; each response becomes a point of its value at its time, within the series' Y axis.
     /// </summary>
@@ -50,9 +58,7 @@ public class GraphingTests
         scanTool.Units.UnitSystem = UnitSystem.Metric;
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
         var pidMonitor = new PIDMonitor(scanTool, settings, settings);
-        var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
-            Answers.Of<IFilePathService>(), new InlineMainThread(), Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), new StrongReferenceMessenger(),
-            Answers.Of<IErrorService>());
+        var graphs = Graphs(scanTool, pidMonitor);
         var renderer = new Renderer();
         graphs.SetRenderer(renderer);
         var response = new TaskCompletionSource<PIDResponseDescriptor>();

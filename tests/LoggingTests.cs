@@ -155,9 +155,7 @@ public class LoggingTests : IDisposable
         var page = new PIDsTests.Reader(() => [PID.SAE.VehicleSpeed]);
         await pidMonitor.StartAsync(PollingMode.RealTimeCollection, page);
         await pidMonitor.StopAsync(page);
-        var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
-            Answers.Of<IFilePathService>(), new InlineMainThread(), Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), new StrongReferenceMessenger(),
-            Answers.Of<IErrorService>());
+        var graphs = GraphingTests.Graphs(scanTool, pidMonitor);
         await graphs.OnPageAppearingAsync();
         await graphs.OnPageDisappearingAsync();
 
@@ -176,9 +174,7 @@ public class LoggingTests : IDisposable
         var (scanTool, pidMonitor, loggingManager) = LoggingAsTheAdapterConnects(LoggingTrigger.WhenConnected);
         pidMonitor.Options.SelectedPids[0] = PID.SAE.VehicleSpeed;
         await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
-        var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
-            Answers.Of<IFilePathService>(), new InlineMainThread(), Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), new StrongReferenceMessenger(),
-            Answers.Of<IErrorService>());
+        var graphs = GraphingTests.Graphs(scanTool, pidMonitor);
         await graphs.OnPageAppearingAsync();
 
         Assert.True(graphs.StartCommand.CanExecute(null));
@@ -309,9 +305,7 @@ public class LoggingTests : IDisposable
         var (scanTool, pidMonitor, fileName) = await LogOnTheEmulatedAdapterAsync(PID.SAE.EngineRPM);
         scanTool.Disconnect();
         scanTool.Units.UnitSystem = UnitSystem.Metric;
-        var graphs = new GraphsViewModel(scanTool, pidMonitor, Answers.Of<IVehicleManagementService>(), Answers.Of<IDeviceDisplayService>(),
-            Answers.Of<IFilePathService>(), new InlineMainThread(), Answers.Of<INavigationService>(), Answers.Of<IDialogService>(), new StrongReferenceMessenger(),
-            Answers.Of<IErrorService>());
+        var graphs = GraphingTests.Graphs(scanTool, pidMonitor);
         await graphs.OnPageAppearingAsync();
         var playback = new DataLoggingPlaybackViewModel(scanTool, pidMonitor, Answers.Of<IErrorService>(), new InlineMainThread());
         var rpm = new List<double>();
