@@ -8,7 +8,7 @@ namespace OBDFusion.Views;
 /// </summary>
 public partial class PlaybackButtonsView : ContentView
 {
-    public static readonly BindableProperty IsStepVisibleProperty = BindableProperty.Create(nameof(IsStepVisible), typeof(bool), typeof(PlaybackButtonsView), propertyChanged: OnIsStepVisibleChanged);
+    public static readonly BindableProperty IsStepVisibleProperty = BindableProperty.Create(nameof(IsStepVisible), typeof(bool), typeof(PlaybackButtonsView), true, propertyChanged: OnIsStepVisibleChanged);
 
     public static readonly BindableProperty RewindCommandProperty = BindableProperty.Create(nameof(RewindCommand), typeof(ICommand), typeof(PlaybackButtonsView), propertyChanged: OnRewindCommandChanged);
 
