@@ -57,4 +57,16 @@ public class ViewModelsExtrasTests : IDisposable
         Assert.Equal((nameof(IDialogService.DisplayOKAlert), (object)WelmeBex.Resources.General.Strings.PurchaseErrorText),
             (Answers.For(dialogs).Calls.Last().Name, Answers.For(dialogs).Calls.Last().Args[0]));
     }
+
+    [Fact]
+    public async Task AClearedProductSelectionOpensNothing()
+    {
+        var navigation = Answers.Of<INavigationService>();
+        var category = new ExtrasCategoryViewModel(Answers.Of<IInAppPurchaseService>(), new ScanTool(), navigation, Answers.Of<INetworkConnectivityService>(), Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+
+        // The page clears the tapped row's selection, which runs the command again with no product.
+        await category.ProductSelectedCommand.ExecuteAsync(null);
+
+        Assert.Empty(Answers.For(navigation).Calls);
+    }
 }

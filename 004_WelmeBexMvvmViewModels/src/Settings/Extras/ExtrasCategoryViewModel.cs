@@ -112,7 +112,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings.Extras
         [RelayCommand]
         async Task ProductSelectedAsync(ExtrasProduct product)
         {
-            if (!IsInProgress)
+            if (product != null && !IsInProgress)
             {
                 await navigationService.Settings.OpenExtrasProductPageAsync(product.Product);
             }
