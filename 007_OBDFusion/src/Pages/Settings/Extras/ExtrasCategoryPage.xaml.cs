@@ -56,6 +56,11 @@ ExtrasCategoryPage : LifecycleContentPage
 		}
     }
 
+	/// <summary>
+	/// The row's command has run: the selection is cleared, so the same row can be tapped again.
+	/// </summary>
+	private void OnRowSelected(object? sender, SelectionChangedEventArgs e) => ((CollectionView)sender!).SelectedItem = null;
+
 }
 
 public partial class
