@@ -23,4 +23,9 @@ public partial class UserDefinedPidsPage : LifecycleContentPage
         InitializeComponent();
         BindingContext = viewModel;
     }
+
+    /// <summary>
+    /// The row's command has run: the selection is cleared, so the same row can be tapped again.
+    /// </summary>
+    private void OnRowSelected(object? sender, SelectionChangedEventArgs e) => ((CollectionView)sender!).SelectedItem = null;
 }
