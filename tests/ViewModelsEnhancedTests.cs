@@ -42,4 +42,20 @@ public class ViewModelsEnhancedTests : IDisposable
         Assert.Equal((nameof(IDialogService.DisplayTwoButtonAlert), "Premium package required to clear body codes.", "Purchase"), (prompt.Name, prompt.Args[1], prompt.Args[2]));
         Assert.Empty(Answers.For(errors).Calls);
     }
+
+    /// <summary>
+    /// A network viewer's row tapped opens the features once: the selection cleared after it (no row) opens nothing.
+    /// </summary>
+    [Fact]
+    public async Task NetworkViewerOpensTheFeaturesOncePerRowTapped()
+    {
+        var (navigation, viewers) = (Answers.Of<INavigationService>(), Answers.Of<IVehicleEditorNavigation>());
+        Answers.For(navigation).Results["get_" + nameof(INavigationService.VehicleEditor)] = viewers;
+        var viewModel = new EnhancedNetworkViewerViewModel(new ScanTool(), navigation, Answers.Of<IVehicleManagementService>(), Answers.Of<IErrorService>());
+
+        await viewModel.RowSelectedCommand.ExecuteAsync(new EnhancedModuleRow());
+        await viewModel.RowSelectedCommand.ExecuteAsync(null);
+
+        Assert.Equal(nameof(IVehicleEditorNavigation.OpenEnhancedFeatureViewerAsync), Assert.Single(Answers.For(viewers).Calls).Name);
+    }
 }

@@ -55,11 +55,12 @@ public partial class EnhancedNetworkViewerViewModel
 
   /// <summary>
   /// Opens the features of the diagnostic that holds the row's module; a row built without a
-  /// module still opens them.
+  /// module still opens them, no row (the list's selection cleared) opens nothing.
   /// </summary>
   [RelayCommand]
   private async Task RowSelected(EnhancedModuleRow moduleRow)
   {
+    if (moduleRow is null) return;
     await navigationService.VehicleEditor.OpenEnhancedFeatureViewerAsync(diagnostic!);
   }
 }

@@ -24,4 +24,9 @@ public partial class EnhancedNetworkViewerPage : ContentPage
     }
 
     #endregion
+
+    /// <summary>
+    /// The row's command has run: the selection is cleared, so the same row can be tapped again.
+    /// </summary>
+    private void OnRowSelected(object? sender, SelectionChangedEventArgs e) => ((CollectionView)sender!).SelectedItem = null;
 }
