@@ -208,9 +208,7 @@ public class ViewModelsDiagnosticsTests
         ServicesTests.PlatformPreferences.Install();
         var scanTool = await ConnectAsync();
         var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
-        var selection = Answers.Of<ILoggableItemSelectionResult>();
-        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
-        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItems)] = new[] { new LoggableItem(PID.SAE.EngineCoolantTemp) };
+        var selection = Chosen(new LoggableItem(PID.SAE.EngineCoolantTemp));
         var (viewModel, row) = await PIDValuesSelectedAsync(scanTool, pidMonitor, selection);
         for (int wait = 0; wait < 100 && !(double.TryParse(row.Min, out double min) && double.TryParse(row.Max, out double max) && min < max); wait++)
             await Task.Delay(50);
@@ -241,9 +239,7 @@ public class ViewModelsDiagnosticsTests
         ServicesTests.PlatformPreferences.Install();
         var scanTool = await ConnectAsync();
         var filePaths = PIDValuesFile();
-        var selection = Answers.Of<ILoggableItemSelectionResult>();
-        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.ShouldApplyChanges)] = true;
-        Answers.For(selection).Results["get_" + nameof(ILoggableItemSelectionResult.SelectedItems)] = new[] { new LoggableItem(PID.SAE.EngineCoolantTemp), new LoggableItem(PID.SAE.VehicleSpeed) };
+        var selection = Chosen(new LoggableItem(PID.SAE.EngineCoolantTemp), new LoggableItem(PID.SAE.VehicleSpeed));
         var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
         var dialogs = Answers.Of<IDialogService>();
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = selection;
