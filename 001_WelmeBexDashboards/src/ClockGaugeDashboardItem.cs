@@ -83,7 +83,7 @@ namespace WelmeBex.Dashboards
             float maximumValue = (float)LoggableItem.MaximumValue;
 
             // Border width and line scale go along with each other
-            float proportionOfHeight = (float)(maximumValue - minimumValue) / maximumValue;
+            float proportionOfHeight = maximumValue != 0 ? (float)(maximumValue - minimumValue) / maximumValue : 1f;
 
             gaugeConfiguration.ArcColor = DashboardConstants.ArcColorDefault;
             gaugeConfiguration.ArcWidth = ClockGaugeView.ARC_Width * proportionOfHeight;

@@ -66,7 +66,7 @@ namespace WelmeBex.Dashboards
             }
 
             // Border width and line scale go along with each other
-            float proportionOfHeight = (float)(maximumValue - minimumValue) / maximumValue;
+            float proportionOfHeight = maximumValue != 0 ? (float)(maximumValue - minimumValue) / maximumValue : 1f;
 
             gaugeConfiguration.FaceColor = ColorManager.Instance.GetColor(StandardColorNames.White);
 
