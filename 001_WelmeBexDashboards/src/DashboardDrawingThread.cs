@@ -64,8 +64,8 @@ namespace WelmeBex.Dashboards
 
             // Start a thread to invalidate the gauge for drawing
             messageLogService.WriteMessage($"Starting new {threadName} Thread");
-            // The thread handle is never cleared, so after Stop a second Start is refused with the
-            // "already running" message.
+            // Stop clears the thread handle, so Start can run again after Stop.
+            stopDrawingThread = false;
             gaugeDrawingThread = new Thread(drawingThreadRun);
             gaugeDrawingThread.Name = threadName;
             gaugeDrawingThread.Start();
@@ -83,6 +83,7 @@ namespace WelmeBex.Dashboards
             {
                 // We are asking the drawing thread to stop
                 stopDrawingThread = true;
+                gaugeDrawingThread = null;
             }
         }
 
@@ -105,7 +106,8 @@ namespace WelmeBex.Dashboards
         {
             // The page is fetched on every pass, so a page swapped in by getDashboardPage is
             // picked up on the next iteration.
-            while (!stopDrawingThread)
+            var thisThread = Thread.CurrentThread;
+            while (!stopDrawingThread && ReferenceEquals(gaugeDrawingThread, thisThread))
             {
                 if (pauseDrawingThread || loopDelay == Timeout.Infinite)
                 {
