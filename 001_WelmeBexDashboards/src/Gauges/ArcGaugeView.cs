@@ -475,7 +475,7 @@ public sealed partial class ArcGaugeView : GaugeView
 
         var text = $"{CurrentValue:N2}";
 
-        canvas.RotateRadians(theta, x, y);
+        canvas.Rotate(theta, x, y);
 
         // Bottom text
         canvas.DrawString(
@@ -513,7 +513,7 @@ public sealed partial class ArcGaugeView : GaugeView
 
                 var path = createArcPath(
                     drawingRects.GaugeContent.Center,
-                    -1,
+                    rimWidth,
                     angleStartActual < angleEndActual ? angleStartActual : angleEndActual,
                     angleStartActual > angleEndActual ? angleStartActual : angleEndActual,
                     Configuration.InnerArcWidth);

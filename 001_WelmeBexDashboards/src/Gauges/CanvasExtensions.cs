@@ -23,8 +23,6 @@ namespace WelmeBex.Dashboards.Gauges
                 canvas.FontSize = fontSize;
             }
 
-            public void RotateRadians(float radians, float x, float y) => canvas.Rotate((float)(radians * 180 / Math.PI), x, y);
-
             public void ClipCircle(PointF center, float radius)
             {
                 var path = new PathF();
