@@ -118,11 +118,13 @@ internal class ClockGaugeHelper
             canvas.FontColor = gaugeView.TextColor;
             canvas.SetFontSize(fontSize, configuration.FontDescription);
 
-            // Each character advances x by 0.12·width. x never resets between rows, so rows
-            // continue rightwards while y steps down by 0.7·fontSize until it reaches the width.
-            for (float x = width * 0.02F, y = width * 0.38F, fx = width * 0.12F; y < width; y += fontSize * 0.7F)
+            // Each character advances x by 0.12·width. Each line of the text is drawn on its own row,
+            // x resets for every row, and y steps down by 0.7·fontSize until it reaches the width.
+            var lines = text.Split('\n', ' ');
+            var row = 0;
+            for (float x = width * 0.02F, y = width * 0.38F, fx = width * 0.12F; y < width && row < lines.Length; y += fontSize * 0.7F, row++, x = width * 0.02F)
             {
-                foreach (var c in text)
+                foreach (var c in lines[row])
                 {
                     canvas.DrawString(
                         c.ToString(),
