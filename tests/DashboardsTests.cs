@@ -131,6 +131,10 @@ public class DashboardsTests
             var canvas = Draw(item.View);
             Assert.Contains("1726", canvas.Strings);
             Assert.Contains("Engine speed", canvas.Strings);
+            // Drawn again with the value unchanged (any redraw), it still shows its title and value.
+            canvas = Draw(item.View);
+            Assert.Contains("1726", canvas.Strings);
+            Assert.Contains("Engine speed", canvas.Strings);
         }
         finally
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using Microsoft.Maui.Graphics;
 
@@ -200,6 +201,7 @@ namespace WelmeBex.Dashboards.Gauges
         protected override void DrawForeground(ICanvas canvas, in DrawingRects drawingRects)
         {
             DrawBackdrop(canvas, drawingRects, Configuration.ForegroundColor.AsMaui);
+            lastDrawnValue = double.NaN;
 
             if (currentValue != lastDrawnValue)
             {
@@ -232,11 +234,12 @@ namespace WelmeBex.Dashboards.Gauges
             if (currentValue != lastDrawnValue)
             {
                 var fontSize32 = (float)Configuration.FontConfiguration.MidFontSize;
-                var size = canvas.GetStringSize(CurrentValueString, font, fontSize32);
+                string valueString = CurrentValueString;
+                var size = canvas.GetStringSize(valueString, font, fontSize32);
                 while (fontSize32 > 1.0F && (size.Width > (drawingRects.Width - drawingRects.Width * 0.05F) || size.Height > (drawingRects.Height - drawingRects.Height * 0.005F)))
                 {
                     fontSize32 = fontSize32 - 1.0F;
-                    size = canvas.GetStringSize(CurrentValueString, font, fontSize32);
+                    size = canvas.GetStringSize(valueString, font, fontSize32);
                 }
 
                 // We have to maintain a backup copy here because Graphics is NOT stable for MAUI for some weird reason.
@@ -265,7 +268,7 @@ namespace WelmeBex.Dashboards.Gauges
                             }
                         }
                     }
-                    else if (IsEditModeEnabled && !double.IsNaN(Configuration.MinValue))
+                    else if (IsEditModeEnabled && !double.IsNaN(Configuration.MinValue) && Configuration.Warnings.Any())
                     {
                         if (Random.Shared.Next(500) % 2 == 0)
                         {
@@ -274,7 +277,7 @@ namespace WelmeBex.Dashboards.Gauges
                         }
                     }
 
-                    canvas.DrawString(CurrentValueString, drawingRects.Width * (0.5F + headerFooterXOffset), drawingRects.HalfHeight, drawingRects.Width, drawingRects.Height,
+                    canvas.DrawString(valueString, drawingRects.Width * (0.5F + headerFooterXOffset), drawingRects.HalfHeight, drawingRects.Width, drawingRects.Height,
                         HorizontalAlignment.Center, VerticalAlignment.Center);
 
                     activeWarning = unstripedActiveWarning;
