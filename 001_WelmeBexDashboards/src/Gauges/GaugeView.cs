@@ -258,6 +258,7 @@ namespace WelmeBex.Dashboards.Gauges
         {
             GaugeEditMode = editMode;
             RespondToEditModeChange();
+            OnEditModeChanged(EventArgs.Empty);
         }
 
         public virtual DashboardGaugeSmoothing Smoothing
@@ -408,7 +409,7 @@ namespace WelmeBex.Dashboards.Gauges
         {
             if (!String.IsNullOrWhiteSpace(text))
             {
-                canvas.DrawString(text, (bounds.Right + bounds.Left) * 0.5F, (bounds.Top - bounds.Bottom) * 0.5F, bounds.Width, bounds.Height, horizontalAlignment, verticalAlignment);
+                canvas.DrawString(text, (bounds.Right + bounds.Left) * 0.5F, (bounds.Top + bounds.Bottom) * 0.5F, bounds.Width, bounds.Height, horizontalAlignment, verticalAlignment);
             }
         }
 
@@ -562,6 +563,7 @@ namespace WelmeBex.Dashboards.Gauges
         internal void DrawTextCentered(ICanvas canvas, string text, PointF point, in DrawingRects drawingRects, float fontSize)
         {
             canvas.Translate(point.X, point.Y);
+            canvas.FontSize = fontSize;
             canvas.DrawString(text, 0.0F, drawingRects.HalfHeight, drawingRects.Width, drawingRects.Height, HorizontalAlignment.Center, VerticalAlignment.Center);
             canvas.Translate(-point.X, -point.Y);
         }
@@ -589,7 +591,7 @@ namespace WelmeBex.Dashboards.Gauges
                 canvas.StrokeSize = 2;
                 canvas.StrokeColor = CoreColors.Red.AsMaui;
                 // The 2-unit inset keeps the 2-unit red stroke inside the view.
-                canvas.DrawRectangle(2.0F, 2.0F, drawingRects.Width - 2.0F, drawingRects.Height - 2.0F);
+                canvas.DrawRectangle(2.0F, 2.0F, drawingRects.Width - 4.0F, drawingRects.Height - 4.0F);
                 canvas.StrokeColor = Microsoft.Maui.Graphics.Colors.Black;
                 canvas.RestoreState();
             }
