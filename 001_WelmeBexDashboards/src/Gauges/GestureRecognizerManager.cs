@@ -35,6 +35,11 @@ internal class GestureRecognizerManager
     private IOnLongClickListener? longClickListener;
 
     /// <summary>
+    /// The view margin when the current pan started
+    /// </summary>
+    private Microsoft.Maui.Thickness panStartMargin;
+
+    /// <summary>
     /// Initializes a new instance of the <see cref="GestureRecognizerManager" /> class.
     /// </summary>
     /// <param name="gaugeView">The gauge view</param>
@@ -120,6 +125,7 @@ internal class GestureRecognizerManager
         {
             case GestureStatus.Started:
                 {
+                    panStartMargin = view.Margin;
                     break;
                 }
             case GestureStatus.Canceled:
@@ -128,10 +134,9 @@ internal class GestureRecognizerManager
                 }
             case GestureStatus.Running:
                 {
-                    Microsoft.Maui.Thickness thickness = view.Margin;
+                    Microsoft.Maui.Thickness thickness = panStartMargin;
                     // TotalX and TotalY are measured from the start of the pan, not from the last
-                    // update, so adding them on every Running event builds up the margin: two
-                    // updates at TotalX 10 and 20 move it 30 to the right.
+                    // update, so they are added to the margin captured when the pan started.
                     thickness.Left += e.TotalX;
                     thickness.Top += e.TotalY;
                     view.Margin = thickness;
