@@ -342,10 +342,10 @@ namespace WelmeBex.Dashboards.Gauges
         canvas.FillCircle(drawingRects.FaceOrigin, PanelFrameWidth.FaceSize * 0.98f / 2);
 
         canvas.FillColor = Convert.ToColor(middleBorderColor);
-        canvas.DrawCircle(drawingRects.FaceOrigin, PanelFrameWidth.FaceSize * 0.86f / 2);
+        canvas.FillCircle(drawingRects.FaceOrigin, PanelFrameWidth.FaceSize * 0.86f / 2);
 
         canvas.FillColor = Convert.ToColor(middleBorderColor.Blend(outerBorderColor, 0.5f));
-        canvas.DrawCircle(drawingRects.FaceOrigin, PanelFrameWidth.FaceSize * 0.83f / 2);
+        canvas.FillCircle(drawingRects.FaceOrigin, PanelFrameWidth.FaceSize * 0.83f / 2);
 
         if (pushButtonMode != PushButtonMode.IgnorePress)
         {
