@@ -346,7 +346,7 @@ namespace WelmeBex.Dashboards.Gauges
         configuration.RotateRight();
 
         // Green range.
-        if ((j >= 0 && j <= (ticks - 1)) && (rangeMax <= ((((double)j / ticks) * range) + configuration.MinValueScale)))
+        if ((j >= 0 && j <= (ticks - 1)) && (((((double)j / ticks) * range) + configuration.MinValueScale) <= rangeMin))
         {
           canvas.StrokeColor = Convert.ToColor(OcColor.Green);
           canvas.StrokeSize = PanelFrameWidth.InnerBorderSize;
@@ -354,7 +354,7 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         // Yellow range.
-        if ((j > 0 && j < ticks) && ((((double)j / ticks) * range) + configuration.MinValueScale >= rangeMin && rangeMax <= ((((double)j / ticks) * range) + configuration.MinValueScale)))
+        if ((j > 0 && j < ticks) && ((((double)j / ticks) * range) + configuration.MinValueScale >= rangeMin && ((((double)j / ticks) * range) + configuration.MinValueScale) <= rangeMax))
         {
           canvas.StrokeColor = Convert.ToColor(OcColor.Yellow);
           canvas.StrokeSize = PanelFrameWidth.InnerBorderSize;
@@ -414,14 +414,13 @@ namespace WelmeBex.Dashboards.Gauges
 
         int breakIndex;
 
-        for (breakIndex = 0; breakIndex < breakCount; ++breakIndex)
+        for (breakIndex = 0; breakIndex < breakCount - 1; ++breakIndex)
         {
           var portion = configuration.Title.Substring(0, breaks[breakIndex]);
           var length = portion.Length;
 
           // adjustedSize appears on both sides, so this accepts the first candidate of 25
-          // characters or fewer. If none fits, breakIndex reaches breakCount and indexes past the
-          // filled entries.
+          // characters or fewer. If none fits, breakIndex stops at the last filled entry.
           if ((length * adjustedSize) <= (25 * adjustedSize))
           {
             break;
