@@ -123,20 +123,20 @@ namespace WelmeBex.Dashboards.Gauges
         heightDelta = panelLayoutLocation.PanelHeightScalePortrait * (1.0f + proportionalY);
       }
 
-      // The upper limit is 1, which is the full parent. The lower limit of -1 still allows zero or
-      // negative scales.
+      // The upper limit is 1, which is the full parent. A result of zero or below keeps the
+      // previous scale.
       widthDelta = widthDelta.Clamp(minClamp, 1.0f);
       heightDelta = heightDelta.Clamp(minClamp, 1.0f);
 
       if (isLandscape)
       {
-        panelLayoutLocation.PanelWidthScaleLandscape = widthDelta;
-        panelLayoutLocation.PanelHeightScaleLandscape = heightDelta;
+        panelLayoutLocation.PanelWidthScaleLandscape = widthDelta > 0.0f ? widthDelta : panelLayoutLocation.PanelWidthScaleLandscape;
+        panelLayoutLocation.PanelHeightScaleLandscape = heightDelta > 0.0f ? heightDelta : panelLayoutLocation.PanelHeightScaleLandscape;
       }
       else
       {
-        panelLayoutLocation.PanelWidthScalePortrait = widthDelta;
-        panelLayoutLocation.PanelHeightScalePortrait = heightDelta;
+        panelLayoutLocation.PanelWidthScalePortrait = widthDelta > 0.0f ? widthDelta : panelLayoutLocation.PanelWidthScalePortrait;
+        panelLayoutLocation.PanelHeightScalePortrait = heightDelta > 0.0f ? heightDelta : panelLayoutLocation.PanelHeightScalePortrait;
       }
     }
 
