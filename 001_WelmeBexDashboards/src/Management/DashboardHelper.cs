@@ -169,7 +169,7 @@ namespace WelmeBex.Dashboards.Management
 
                     // This handles the case where there are no known dashboards in the .dashboards file, but the DB has an entry
                     // when a vehicle is missing a file considered to be a default dashboard (this method initializes said dashboards)
-                    if (File.Exists(file))
+                    if (File.Exists(file) && dashboardInfo.SharedDashboardFileExists(vehicleDashboard.fileName).Item1 == false)
                     {
                         dashboardInfo.AddSharedDashboardInformation(vehicleDashboard.guid, vehicleDashboard.fileName, vehicle.VehicleId);
                         modified = true;
@@ -204,7 +204,7 @@ namespace WelmeBex.Dashboards.Management
             var vehicleDashboards = this.vehicleManagement.DashboardDatabase.GetDashboardsById(dashboardId);
 
             // A single mapping means only one vehicle uses this id; its file is removed unless the
-            // package is shared, and all of that vehicle's mappings are dropped.
+            // package is shared, and that vehicle's mapping for this id is dropped.
             if (vehicleDashboards.Length == 1)
             {
                 // Only delete when the dashboard being deleted is not shared using dashboard package info.  
@@ -214,7 +214,7 @@ namespace WelmeBex.Dashboards.Management
                     file.FullName.DeleteFilesInDirectoryMatchingPattern(file.Name, 1, true);
                 }
 
-                this.vehicleManagement.DashboardDatabase.DeleteAllDashboardMappngsForVehicle(vehicleDashboards[0].Vehicle);
+                this.vehicleManagement.DashboardDatabase.DeleteDashboardMapping(vehicleDashboards[0].Vehicle, dashboardId);
             }
             else
             {
