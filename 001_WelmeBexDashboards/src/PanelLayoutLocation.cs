@@ -176,8 +176,9 @@ namespace WelmeBex.Dashboards
             // Ensure square points are taken into consideration
             if(isSquare && heightPercentage > widthPercentage)
             {
-                float adjustableHeight = widthPercentage;
+                float adjustableHeight = System.Math.Min(width, height);
                 height = adjustableHeight;
+                width  = adjustableHeight;
             }
             widthPercentage  = width;
             heightPercentage = height;
