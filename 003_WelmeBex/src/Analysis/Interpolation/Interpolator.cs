@@ -89,7 +89,7 @@ namespace Analysis.Interpolation
             private readonly List<RangeEntry> entries;
             public RangeTable(IList<Database.PriceQuote> quotes)
             {
-                entries = quotes.Select((Database.PriceQuote quote) => new RangeEntry(quote.abbg, quote.abbh, quote.abbd)).ToList();
+                entries = quotes.Select((Database.PriceQuote quote) => new RangeEntry((long)quote.abbg, (long)quote.abbh, quote.abbd)).ToList();
             }
             internal class RangeEntry
             {
