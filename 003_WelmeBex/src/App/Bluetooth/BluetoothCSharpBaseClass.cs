@@ -301,6 +301,11 @@ namespace App.Bluetooth
                         continue;
                     }
 
+                    foreach (var remaining in availableDevices.Skip(availableDevices.IndexOf(candidate) + 1))
+                    {
+                        remaining.Dispose();
+                    }
+
                     break;
                 }
 
