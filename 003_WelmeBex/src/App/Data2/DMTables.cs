@@ -484,9 +484,9 @@ namespace App.Data2
         public override int GetHashCode()
         {
             // Code is upper-cased before NormalizeCode so that codes differing only in letter
-            // case, which Equals treats alike, feed the same text to the hash. Code must be
-            // non-null here because ToUpperInvariant is called on it directly.
-            var upperCode = Code.ToUpperInvariant();
+            // case, which Equals treats alike, feed the same text to the hash. A null Code
+            // stays null and is passed to NormalizeCode as Equals does.
+            var upperCode = Code?.ToUpperInvariant();
             // The masks and the normalized code are formatted into one string with the agqx format
             // and hashed by HashHelper.cpp, so the hash draws on the same fields that Equals
             // compares.
