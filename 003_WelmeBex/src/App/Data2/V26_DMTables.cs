@@ -3,7 +3,7 @@
  * that holds many of them, and small single-column tables. Every class names its table through
  * TableMappingAttribute with a TableKind, so the actual name comes from SchemaInfo when the
  * attribute is constructed. Membership and Location compare by content through an overridden
- * Equals while keeping the base hash. Summary and Order build their ToString text from a format
+ * Equals and a hash that matches it. Summary and Order build their ToString text from a format
  * string returned by ResourceLookup. Summary first folds a sequence of ints into one string
  * through delegates cached in static fields.
  */
@@ -51,11 +51,11 @@ namespace App.Data2
         }
 
         /// <summary>
-        /// Uses the KeyedEntity base hash instead of one built from Status.
+        /// Builds the hash from Status, the only field compared in Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return EqualityComparer<StatusCode>.Default.GetHashCode(Status);
         }
     }
 
@@ -213,11 +213,20 @@ namespace App.Data2
         }
 
         /// <summary>
-        /// Hashes through the KeyedEntity base, not through the fields compared above.
+        /// Hashes the exactly compared fields and the normalized Name; the doubles are compared
+        /// with a tolerance and so are left out.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = IsMil.GetHashCode();
+                hash = hash * 31 + Confirmed.GetHashCode();
+                hash = hash * 31 + Pending.GetHashCode();
+                var name = NormalizeCode(Name);
+                hash = hash * 31 + (name == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(name));
+                return hash;
+            }
         }
 
         public override string ToString()
