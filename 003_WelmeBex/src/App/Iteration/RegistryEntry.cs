@@ -55,7 +55,7 @@ namespace App.Iteration
             string name, int address, bool retrieveOnlyOnce,
             Diagnostics.EntryLevel interestLevel, Configuration3.MeasureKind decoder,
             Measurement idGenerator, ParameterKey uniqueIdGenerator)
-            : this(name, address, true, (ab.Formula)null, interestLevel, decoder, idGenerator, uniqueIdGenerator)
+            : this(name, address, retrieveOnlyOnce, (ab.Formula)null, interestLevel, decoder, idGenerator, uniqueIdGenerator)
         {
         }
 
