@@ -80,8 +80,8 @@ namespace Configuration3
         /// </summary>
         static UnitSystem()
         {
-            MetricName = App.Core.ResourceLookup.MetricText();
-            ImperialName = App.Core.ResourceLookup.ImperialText();
+            MetricName = (string)App.Core.ResourceLookup.MetricText();
+            ImperialName = (string)App.Core.ResourceLookup.ImperialText();
         }
     }
     public class Unit
