@@ -606,5 +606,7 @@ namespace Database
 		private string comment;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private List<DataRecord> records;
+
+		internal List<DataRecord> Records => records;
 	}
 }
