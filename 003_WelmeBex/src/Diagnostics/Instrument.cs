@@ -348,10 +348,10 @@ namespace Diagnostics
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// Hashes the same fields that Equals compares, in the same order: StringData, then
-			// ValueData.Data. If both are empty it falls back to the reference-based hash.
-			if (!string.IsNullOrEmpty(StringData)) return StringData.GetHashCode();
-			if ((ValueData != null) && !string.IsNullOrEmpty(ValueData.Data)) return ValueData.Data.GetHashCode();
+			// Equals matches on either StringData or ValueData.Data, so every identity with either
+			// one non-empty shares one hash value. If both are empty it falls back to the reference-based hash.
+			if (!string.IsNullOrEmpty(StringData)) return 0;
+			if ((ValueData != null) && !string.IsNullOrEmpty(ValueData.Data)) return 0;
 			return base.GetHashCode();
 		}
 	}
