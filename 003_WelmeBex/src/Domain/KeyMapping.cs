@@ -50,14 +50,14 @@ namespace Domain
         }
 
         /// <summary>
-        /// Tests this key first: if any adkq element satisfies ngp the result is -1, whatever other
-        /// holds. Only otherwise is other read, giving 1 if one of its adkq elements matches and 0
+        /// Tests this key first: if any adkq element satisfies ngp the result is -1, or 0 when other
+        /// matches too. Otherwise other is read, giving 1 if one of its adkq elements matches and 0
         /// if neither key matches.
         /// </summary>
         public int CompareTo(KeyMapping other)
         {
             if (adkq.Any(ngp))
-                return -1;
+                return other.adkq.Any(ngp) ? 0 : -1;
             else if (other.adkq.Any(ngp))
                 return 1;
             else
