@@ -31,15 +31,17 @@ namespace Domain
             else
             {
                 StringBuilder builder = new StringBuilder();
+                bool first = true;
                 foreach (aiv item in adil)
                 {
-                    // A comma is added only once the builder holds text, so there is never a
+                    // A comma is added before every item but the first, so there is never a
                     // leading or trailing comma. Empty values still matter: items "A", "", "C"
-                    // give "A,,C", but a leading empty item adds no comma, so "", "B" gives "B".
-                    if (builder.Length > 0)
+                    // give "A,,C", and a leading empty item keeps its place, so "", "B" gives ",B".
+                    if (!first)
                     {
                         builder.Append(',');
                     }
+                    first = false;
                     builder.Append(item.adik);
                 }
                 return builder.ToString();
