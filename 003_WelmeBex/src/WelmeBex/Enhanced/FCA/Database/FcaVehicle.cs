@@ -26,9 +26,9 @@ namespace WelmeBex.Enhanced.FCA.Database
 		internal string BodyStyle { get => _bodyStyle; private set => _bodyStyle = value; }
 
 		/// <summary>
-		/// Throws if Model is null. ToLower uses the current culture.
+		/// Throws if Model is null. Lowercasing uses the invariant culture.
 		/// </summary>
-		internal bool IsDiesel => Model.ToLower().Contains("diesel");
+		internal bool IsDiesel => Model.ToLowerInvariant().Contains("diesel");
 
 		#endregion
 	}
