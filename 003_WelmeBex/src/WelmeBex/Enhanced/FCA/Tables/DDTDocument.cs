@@ -58,7 +58,7 @@ namespace WelmeBex.Enhanced.FCA.Tables
         /// <summary>
         /// Variant and DiagnosticVersion together pick the document for a module, the same pairing
         /// ModuleIdentification holds as Variant and Version; ISOCodeCombined is derived state and
-        /// is not stored, so it has to be rebuilt after a row is read.
+        /// is not stored, so it is rebuilt whenever ISOCode is assigned.
         /// </summary>
         [Preserve(Conditional = true)]
         public int Variant { get; set; }
@@ -73,7 +73,27 @@ namespace WelmeBex.Enhanced.FCA.Tables
         /// ISO TP code represented as array of bytes
         /// </summary>
         [Preserve(Conditional = true)]
-        public byte[] ISOCode { get; set; }
+        public byte[] ISOCode
+        {
+            get => isoCode;
+            set
+            {
+                isoCode = value;
+                ISOCodeCombined = CombineIsoCode(value);
+            }
+        }
+
+        private byte[] isoCode;
+
+        private static ulong CombineIsoCode(byte[] code)
+        {
+            ulong combined = 0;
+            if (code == null)
+                return combined;
+            foreach (var b in code)
+                combined = (combined << 8) | b;
+            return combined;
+        }
 
         /// <summary>
         /// Minor version of document
