@@ -335,7 +335,7 @@ namespace WelmeBex.Enhanced.Mitsubishi.Tables
         /// <summary>
         /// The Months (Engineering) UnitType.
         /// </summary>
-        [DescriptionAttribute("m")]
+        [DescriptionAttribute("month")]
         Months,
 
         /// <summary>
