@@ -54,12 +54,13 @@ namespace WelmeBex.OBD2
 
                     if (idCount != uniqueIdCount)
                     {
+                        int conflictCount = idCount - uniqueIdCount;
                         // It must be one of the uniqueness violation.
                         foreach (var pid in all)
                         {
                             // Each pid matches exactly one distinct ID, so this loop subtracts one
-                            // per pid and leaves idCount at the number of distinct IDs, not the
-                            // number of duplicates.
+                            // per pid and leaves idCount at zero; the message counts conflicts
+                            // from the counts taken before the loop instead.
                             foreach (var uniqueId in uniqueIds)
                             {
                                 if (pid.UniqueId.Equals(uniqueId))
@@ -69,9 +70,10 @@ namespace WelmeBex.OBD2
                             }
                         }
 
-                        // This throw leaves the all field set, so a second read of All returns the
-                        // array without checking again.
-                        throw new ApplicationException("Each auxiliary pid must be unique! - Found " + idCount + " conflicts");
+                        // The all field is cleared before this throw, so a second read of All
+                        // runs the check again.
+                        all = null;
+                        throw new ApplicationException("Each auxiliary pid must be unique! - Found " + conflictCount + " conflicts");
                     }
 				}
 
