@@ -58,8 +58,8 @@ namespace WelmeBex.OBD2
 			this.Identifier = this.peripheral.Handle.ToString();
 			this.DeviceName = this.peripheral.Name;
 
-			// Connection state starts empty and is updated only when the central reports a
-			// connection to this peripheral.
+			// Connection state starts empty and is updated when the central reports a
+			// connection to or disconnection from this peripheral.
 			this.ConnectionState = new BLEConnectionState(null);
 		}
 
@@ -81,6 +81,7 @@ namespace WelmeBex.OBD2
 			// Must be set before connecting so the discovery callbacks that follow the connection
 			// reach this object.
 			this.peripheral.Delegate = this;
+			this.characteristicsResetEvent?.Close();
 			this.characteristicsResetEvent = new ManualResetEvent(false);
 			this.central.ConnectPeripheral(this.peripheral, new PeripheralConnectionOptions { NotifyOnDisconnection = true });
 		}
@@ -178,6 +179,8 @@ namespace WelmeBex.OBD2
 			if (e.Peripheral.Identifier.AsString() == this.peripheral.Identifier.AsString())
 			{
 				Debug.WriteLine(string.Format("Disconnected from ble device {0}", this.peripheral.Name));
+				this.ConnectionState.Update(this.peripheral.State);
+				this.OnDeviceDisconnected(new EventArgs());
 			}
 		}
 
@@ -226,16 +229,16 @@ namespace WelmeBex.OBD2
 					this.discoveredTxService = true;
 				}
 
-				//trigger characteristics discovery only for the first valid service found
-				if (this.discoveredRxService || this.discoveredTxService)
+				//trigger characteristics discovery for every valid service found
+				if (service.UUID?.ToString() == BluetoothLEDeviceInformation.RxServiceUUID?.Uuid.ToString() || service.UUID?.ToString() == BluetoothLEDeviceInformation.TxServiceUUID?.Uuid.ToString())
 				{
 					peripheral.DiscoverCharacteristics(service);
-					return;
+					continue;
 				}
 			}
 
 			// if verything is not valid notify all subscribers
-			if (!this.discoveredRxService || !this.discoveredTxService)
+			if (!this.discoveredRxService && !this.discoveredTxService)
 			{
 				this.OnDeviceConnected(new EventArgs());
 			}
@@ -275,9 +278,6 @@ namespace WelmeBex.OBD2
 
 			//looking up other characteristics of the service, if found
 			var otherCharacteristics = from c in service.Characteristics where c.UUID != BluetoothLEDeviceInformation.RxCharacteristicsUUID?.Uuid && c.UUID != BluetoothLEDeviceInformation.TxCharacteristicsUUID?.Uuid select c.UUID;
-			// Starts another discovery for the remaining characteristics, which calls back into
-			// this method again for the same service.
-			peripheral.DiscoverCharacteristics(otherCharacteristics.ToArray(), service);
 
 			// if all characteristics have been discovered, notify all subscribers that the device is connected
 			if (this.discoveredRxCharacteristic && this.discoveredTxCharacteristic)
