@@ -14,6 +14,8 @@ namespace WelmeBex.OBD2
         
         bool isScanning = false;
 
+        int scanGeneration = 0;
+
         /// <summary>
         /// Milliseconds the scan runs before it stops by itself.
         /// </summary>
@@ -37,9 +39,8 @@ namespace WelmeBex.OBD2
 
         public bool IsBluetoothLESupported 
         { 
-            // Reports the same PoweredOn state as IsBluetoothEnabled, so an unsupported radio and
-            // a switched-off one look alike.
-            get { return this._central.State == CBCentralManagerState.PoweredOn; }
+            // Only the Unsupported state means the hardware lacks low energy support.
+            get { return this._central.State != CBCentralManagerState.Unsupported; }
         }
 
         public bool IsBluetoothEnabled
@@ -138,18 +139,26 @@ namespace WelmeBex.OBD2
         {     
             // Set before the tasks start, so discoveries that arrive early are forwarded.
             IsScanning = true;
+            int generation = Interlocked.Increment(ref this.scanGeneration);
 
             // Scanning starts off the calling thread because the wait blocks.
             Task.Run(() =>
             {
             	waitForCentralManagerInitializeComplete();
+                if (generation != Volatile.Read(ref this.scanGeneration))
+                    return;
+                if (this._central.State != CBCentralManagerState.PoweredOn)
+                {
+                    IsScanning = false;
+                    return;
+                }
                 this._central.ScanForPeripherals(null);
             });
 
             Task.Run(async () => 
             { 
                 // A dedicated thread sleeps through the whole timeout. Calling this method again
-                // starts a second timer, which stops the newer scan early.
+                // starts a second timer; only the timer of the newest call stops the scan.
                 var processThread = new Thread( () =>
                 { 
                     const int SleepTime = 50;
@@ -162,8 +171,11 @@ namespace WelmeBex.OBD2
                     }
 
                     // Stops the scan before clearing IsScanning.
-                    StopScanningForDevices();
-                    IsScanning = false;
+                    if (generation == Volatile.Read(ref this.scanGeneration))
+                    {
+                        StopScanningForDevices();
+                        IsScanning = false;
+                    }
                 } );
 
                 processThread.Start();
@@ -174,7 +186,9 @@ namespace WelmeBex.OBD2
         public void StopScanningForDevices()
         {
             messageLog.WriteLine("Stopping scanning");
+            Interlocked.Increment(ref this.scanGeneration);
             this._central.StopScan();
+            IsScanning = false;
         }
         #endregion
 
