@@ -44,8 +44,10 @@ namespace WelmeBex.OBD2
 		/// <param name="completionHandler"></param>
 		public void ScanForCompatibleBleDevices(Action completionHandler)
 		{
-			// Each scan makes a new manager; calling this again drops the earlier manager without
-			// stopping it.
+			// Each scan makes a new manager; calling this again stops and releases the earlier manager.
+			this.StopScanForBleDevices();
+			this.releaseScanManager();
+			this.WasSupportedDeviceFound = false;
 			this.bleScanManager = new BluetoothLEScanManager();
 			this.bleScanManager.Configure();
 
@@ -86,9 +88,20 @@ namespace WelmeBex.OBD2
 			}
 		}
 
+		private void releaseScanManager()
+		{
+			if (this.bleScanManager != null)
+			{
+				this.bleScanManager.DeviceDiscovered -= this.handleDeviceDiscovered;
+				this.bleScanManager.Dispose();
+				this.bleScanManager = null;
+			}
+		}
+
 		public void Dispose()
 		{
 			this.StopScanForBleDevices();
+			this.releaseScanManager();
 			this.discoverResetEvent?.Close();
 			this.discoverResetEvent = null;
 		}

@@ -40,6 +40,7 @@ namespace WelmeBex.OBD2.Communications.Drivers.BluetoothLE
         /// </summary>
         public async Task<IReadOnlyList<IDiscoveredBleDevice>> StartScanningAsync(CancellationToken cancellationToken)
         {
+            bleScanManager?.Dispose();
             bleScanManager = new BluetoothLEScanManager(messageLogService);
             if (!await bleScanManager.IsBluetoothLESupportedAsync().ConfigureAwait(false) || !await bleScanManager.IsBluetoothEnabledAsync().ConfigureAwait(false))
                 return [];
