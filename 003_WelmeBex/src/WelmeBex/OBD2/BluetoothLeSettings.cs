@@ -24,7 +24,7 @@ namespace WelmeBex.OBD2
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(BluetoothLeSettings);
+				return new BluetoothLeSettings();
 			}
 		}
 
