@@ -13,7 +13,7 @@ namespace WelmeBex.OBD2
 		/// Maps advertised device names to adapter hardware; a null value means the name is not
 		/// counted as supported.
 		/// </summary>
-		internal static readonly Dictionary<string, HardwareDevice?> SupportedProtocolDevices;
+		internal static readonly Dictionary<string, HardwareDevice?> SupportedProtocolDevices = new Dictionary<string, HardwareDevice?>();
 
 		#endregion Fields
 	}
