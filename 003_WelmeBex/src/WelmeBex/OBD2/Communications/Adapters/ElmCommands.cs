@@ -33,9 +33,9 @@ namespace WelmeBex.OBD2.Communications.Adapters
         internal static readonly string CloseProtocol = Cmd("ATPC");
 
         /// <summary>
-        /// The same text as SetISOInitAddress, so both names send the same command.
+        /// Skips the ISO initialization sequence; it differs from SetISOInitAddress.
         /// </summary>
-        internal static readonly string BypassInitializationSequence = Cmd("ATIIA");
+        internal static readonly string BypassInitializationSequence = Cmd("ATBI");
         /// <summary>
         /// The number added picks the ISO rate: 10 for 10400, 48 for 4800, 96 for 9600.
         /// </summary>
@@ -56,7 +56,7 @@ namespace WelmeBex.OBD2.Communications.Adapters
         internal static readonly string SetCANIDMask = Cmd("ATCM"); //dont-care bits (hardware)
         internal static readonly string AutomaticallySetReceiveAddress = Cmd("ATCAR");
 
-        internal static readonly string SetCANFlowControlDataBytes = Cmd("ATCFCSD");
+        internal static readonly string SetCANFlowControlDataBytes = Cmd("ATFCSD");
         internal static readonly string SetFlowControlHeader = Cmd("ATFCSH");
         internal static readonly string SetCANFlowControlMode0 = Cmd("ATFCSM0");
         internal static readonly string SetCANFlowControlMode1 = Cmd("ATFCSM1");
