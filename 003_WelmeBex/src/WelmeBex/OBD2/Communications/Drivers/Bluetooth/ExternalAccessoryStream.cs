@@ -35,7 +35,7 @@ internal class ExternalAccessoryStream : Stream, IStreamReadAll
 	{
 		System.Diagnostics.Debug.WriteLine($"{nameof(this.ClearInputBuffer)} Start");
 		// Repeats while each 350 ms wait sees a HasBytesAvailable event, reading up to 1024 bytes
-		// per pass, and stops on the first quiet wait.
+		// per pass, and stops on the first quiet wait or empty read.
 		do
 		{
 			// Drain the stream as many times as we can.
@@ -43,12 +43,14 @@ internal class ExternalAccessoryStream : Stream, IStreamReadAll
 
 			EventHandler<NSStreamEventArgs>? inputStreamHandler = default;
 			byte[] buffer = new byte[1024];
+			nint bytesRead = 0;
 		
 			inputStreamHandler = delegate(object? sender, NSStreamEventArgs args)
 			{
 				if (args.StreamEvent == NSStreamEvent.HasBytesAvailable && sender is NSInputStream inputStream)
 				{
-					if (inputStream.Read(buffer, 1024) == 0)
+					bytesRead = inputStream.Read(buffer, 1024);
+					if (bytesRead == 0)
 					{
 						System.Diagnostics.Debug.WriteLine($"Found 0 Bytes in {nameof(this.ClearInputBuffer)} Read={buffer.Length}");
 					}
@@ -71,7 +73,7 @@ internal class ExternalAccessoryStream : Stream, IStreamReadAll
 			// finished pass.
 			this.externalAccessorySession.InputStream.OnEvent -= inputStreamHandler;
 
-			if (!isDrained || buffer.Length == 0)
+			if (!isDrained || bytesRead <= 0)
 			{
 				break;
 			}
@@ -101,6 +103,11 @@ internal class ExternalAccessoryStream : Stream, IStreamReadAll
 			// the pointer advances by what was actually written.
 			nint wellFormedChunk = buffer.Length < remainingCount ? buffer.Length : remainingCount;
 			int writtenByCount = (int)this.externalAccessorySession.OutputStream.Write(arrayOffsetPointer, (nuint)wellFormedChunk);
+			if (writtenByCount < 0)
+			{
+				arrayHandle.Free();
+				throw new IOException("The output stream reported a write error.");
+			}
 			remainingCount -= writtenByCount;
 			arrayOffsetPointer = new(arrayOffsetPointer.ToInt64() + writtenByCount);
 
@@ -131,8 +138,8 @@ internal class ExternalAccessoryStream : Stream, IStreamReadAll
 				};
 
 				this.externalAccessorySession.OutputStream.OnEvent += outputStreamHandler;
-				// Blocks with no timeout until the output stream raises HasSpaceAvailable.
-				mre.WaitOne(); // Force the hard wait thread to block until the RunLoop thead is ready.
+				// Blocks with no timeout until the output stream raises HasSpaceAvailable, unless space is already available.
+				isOutputStreamInExpectedState = this.externalAccessorySession.OutputStream.HasSpaceAvailable() || mre.WaitOne(); // Force the hard wait thread to block until the RunLoop thead is ready.
 				this.externalAccessorySession.OutputStream.OnEvent -= outputStreamHandler;
 			} // While the output stream is in not availabel state
 		}
