@@ -77,8 +77,9 @@ namespace WelmeBex.OBD2.Communications
         }
 
         /// <summary>
-        /// Valid only for a one-byte header, whose single byte is widened to the address. Any other
-        /// length throws InvalidOperationException, so check the header length first.
+        /// Valid only for a one-byte header, whose single byte is widened to the address, or a
+        /// two-byte header, read high byte first. Any other length throws
+        /// InvalidOperationException, so check the header length first.
         /// </summary>
         internal ushort CAN11BitAddress
         {
@@ -87,6 +88,10 @@ namespace WelmeBex.OBD2.Communications
                 if (bytes.Length == 1)
                 {
                     return bytes[0];
+                }
+                if (bytes.Length == 2)
+                {
+                    return (ushort)((bytes[0] << 8) | bytes[1]);
                 }
                 throw new InvalidOperationException();
             }
