@@ -282,7 +282,7 @@ namespace WelmeBex.OBD2
         {
             // Reads the protected isConnecting flag set during a connect.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return isConnecting; }
         }
 
         /// <summary>
@@ -294,6 +294,7 @@ namespace WelmeBex.OBD2
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                interfaceConnected = value;
             }
         }
 
@@ -306,6 +307,7 @@ namespace WelmeBex.OBD2
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ecuConnected = value;
             }
         }
 
@@ -316,7 +318,7 @@ namespace WelmeBex.OBD2
         {
             // True only when both the interface and the ECU are connected.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return interfaceConnected && ecuConnected; }
         }
 
         /// <summary>
