@@ -100,6 +100,7 @@ namespace WelmeBex.OBD2
 
         internal void ConnectToScanTool(InterfaceCommunicationType interfaceCommunicationType, ConnectionSettings connectionSettings, bool disconnectOnResetTimeout = true)
         {
+            this.cancelConnect = false;
             InitializeAndOpenConnection(interfaceCommunicationType, connectionSettings);
             connectToScanTool(disconnectOnResetTimeout);
         }
@@ -209,14 +210,16 @@ namespace WelmeBex.OBD2
                         // so that we properly differentiate the two (in case the electrical
                         // interface is different.
 
-                        productID = "IxtaVel_" + productID;
+                        if (!productID.StartsWith("IxtaVel_"))
+                            productID = "IxtaVel_" + productID;
                     }
 
                     PrintNoConnectionDebugInformation();
                     CheckForCancel();
 
 					// Only if we're at least v2.3 of the IxtaVel firmware.
-					if (productID.Contains("IxtaVel_") && double.Parse(productID.Substring(8), CultureInfo.InvariantCulture) >= 2.3)
+					double firmwareVersion;
+					if (productID.Contains("IxtaVel_") && double.TryParse(productID.Substring(8).Split('/', '_')[0], NumberStyles.Float, CultureInfo.InvariantCulture, out firmwareVersion) && firmwareVersion >= 2.3)
 					{
 						GetDeviceSummary();
                         CheckForCancel();
@@ -232,9 +235,8 @@ namespace WelmeBex.OBD2
 				}
 				catch (IOException ex)
 				{
-			        // An IOException is wrapped and handled here. If that path rethrows, the outer
-			        // catch handles it again.
-			        handleExceptionDuringConnect(new ConnectionException("Interface good, but can't establish communications with vehicle", ex));
+			        // An IOException is wrapped here and handled once by the outer catch.
+			        throw new ConnectionException("Interface good, but can't establish communications with vehicle", ex);
 				}
 
 				this.messageLog.WriteLine("Protocol: " + EnumUtility.GetDescription(this.CommunicationProtocol));
@@ -483,9 +485,9 @@ namespace WelmeBex.OBD2
             }
             catch (IOException)
             {
-                // The IOException is swallowed. The writer becomes null, so a later Write throws
-                // NullReferenceException, which this catch does not handle.
+                // The port is cleaned up and the IOException is passed on to the caller.
                 cleanupPortOnIOException();
+                throw;
             }
         }
 
