@@ -25,9 +25,8 @@ namespace WelmeBex.OBD2
 						return "Noncompliance";
 				}
 
-				// The upper-nibble mask leaves only multiples of 0x10, so 0x01, 0x02 and 0x08
-				// never match and such values fall to the default text.
-				switch ((int)emissionRequirements & 0xF0)
+				// Values below 0x10 name the standard directly; otherwise the upper nibble is used.
+				switch ((int)emissionRequirements < 0x10 ? (int)emissionRequirements : (int)emissionRequirements & 0xF0)
 				{
 					case 0x01:
 						returnString += "CARB-OBD";
@@ -58,7 +57,7 @@ namespace WelmeBex.OBD2
 						break;
 				}
 
-				switch ((int)emissionRequirements & 0x0F)
+				switch ((int)emissionRequirements < 0x10 ? 0 : (int)emissionRequirements & 0x0F)
 				{
 					case 0x02:
 						returnString += ", HDOBD ENGINE";
