@@ -5,12 +5,14 @@ namespace WelmeBex.OBD2
     public class FuelSystemStatusPIDResponse : PIDResponse
     {
         /// <summary>
-        /// Never assigned in this class, so the description reflects the enum default unless the
-        /// field is set elsewhere.
+        /// Assigned from the numeric value when the response is created.
         /// </summary>
         private FuelSystemStatus fuelSystemStatus;
 
-        internal FuelSystemStatusPIDResponse(PID pid, DateTime timeStamp, double numericValue) : base(pid, timeStamp, numericValue) { }
+        internal FuelSystemStatusPIDResponse(PID pid, DateTime timeStamp, double numericValue) : base(pid, timeStamp, numericValue)
+        {
+            fuelSystemStatus = (FuelSystemStatus)(int)numericValue;
+        }
 
         public FuelSystemStatus FuelSystemStatus { get{ return fuelSystemStatus; }}
 
