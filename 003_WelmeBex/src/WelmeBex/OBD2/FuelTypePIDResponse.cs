@@ -6,11 +6,11 @@ namespace WelmeBex.OBD2 {
     /// </summary>
     public class FuelTypePIDResponse : PIDResponse {
         /// <summary>
-        /// Never assigned here, so it keeps the enum default unless it is set elsewhere.
+        /// Assigned in the constructor from the numeric value.
         /// </summary>
         private FuelType fuelType;
 
-        internal FuelTypePIDResponse(PID pid, DateTime timeStamp, double numericValue) : base(pid, timeStamp, numericValue) { }
+        internal FuelTypePIDResponse(PID pid, DateTime timeStamp, double numericValue) : base(pid, timeStamp, numericValue) { fuelType = (FuelType)(int)numericValue; }
         public FuelType FuelType { get { return fuelType; } }
         public override string ValueDescription { get { return this.FuelType.ToFriendlyString(); } }
         public override bool HasValueDecsription { get { return true; } }
