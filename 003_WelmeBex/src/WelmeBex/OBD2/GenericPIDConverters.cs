@@ -205,44 +205,13 @@ namespace WelmeBex.OBD2
     }
 
 	/// <summary>
-	/// Bank8 maps to timers 71 to 80, so the timer range is ten times the bank number plus 1 to 10.
+	/// Bank8 maps to timers 81 to 90, so the timer range is ten times the bank number plus 1 to 10.
 	/// </summary>
 	internal class EngineRunTimeForAECD89Converter : EngineRunTimeForAECDConverter
     {
         protected override PID SupportPid
         {
             get { return PID.EngineRunTimeForAECDBank8; }
-        }
-
-        protected override PID[] TimerPids
-        {
-            get
-            {
-                return new PID[10]
-                {
-                    PID.EngineRunTimeForAECD71,
-                    PID.EngineRunTimeForAECD72,
-                    PID.EngineRunTimeForAECD73,
-                    PID.EngineRunTimeForAECD74,
-                    PID.EngineRunTimeForAECD75,
-                    PID.EngineRunTimeForAECD76,
-                    PID.EngineRunTimeForAECD77,
-                    PID.EngineRunTimeForAECD78,
-                    PID.EngineRunTimeForAECD79,
-                    PID.EngineRunTimeForAECD80,
-                };
-            }
-        }
-    }
-
-	/// <summary>
-	/// Bank9 maps to timers 81 to 90.
-	/// </summary>
-	internal class EngineRunTimeForAECD8AConverter : EngineRunTimeForAECDConverter
-    {
-        protected override PID SupportPid
-        {
-            get { return PID.EngineRunTimeForAECDBank9; }
         }
 
         protected override PID[] TimerPids
@@ -261,6 +230,37 @@ namespace WelmeBex.OBD2
                     PID.EngineRunTimeForAECD88,
                     PID.EngineRunTimeForAECD89,
                     PID.EngineRunTimeForAECD90,
+                };
+            }
+        }
+    }
+
+	/// <summary>
+	/// Bank9 maps to timers 91 to 100.
+	/// </summary>
+	internal class EngineRunTimeForAECD8AConverter : EngineRunTimeForAECDConverter
+    {
+        protected override PID SupportPid
+        {
+            get { return PID.EngineRunTimeForAECDBank9; }
+        }
+
+        protected override PID[] TimerPids
+        {
+            get
+            {
+                return new PID[10]
+                {
+                    PID.EngineRunTimeForAECD91,
+                    PID.EngineRunTimeForAECD92,
+                    PID.EngineRunTimeForAECD93,
+                    PID.EngineRunTimeForAECD94,
+                    PID.EngineRunTimeForAECD95,
+                    PID.EngineRunTimeForAECD96,
+                    PID.EngineRunTimeForAECD97,
+                    PID.EngineRunTimeForAECD98,
+                    PID.EngineRunTimeForAECD99,
+                    PID.EngineRunTimeForAECD100,
                 };
             }
         }
