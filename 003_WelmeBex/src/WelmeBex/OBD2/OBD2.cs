@@ -482,7 +482,7 @@ namespace WelmeBex.OBD2
                 writer.WriteEndElement();
 
                 writer.WriteStartElement("HeadersOn");
-                writer.WriteString((true).ToString(cultureInfo));
+                writer.WriteString(this.headersEnabled.ToString(cultureInfo));
                 writer.WriteEndElement();
 
                 // Records the static scale values that were in effect when the log was saved, so
