@@ -113,7 +113,7 @@ public class PIDCalibrationTable
                 writer.WriteEndElement();
             }
         }
-        catch { }
+        catch { throw; }
         this.fileName = fileName;
         isModified = false;                      
     }
