@@ -14,10 +14,9 @@ namespace WelmeBex.OBD2
         private static int ECUIdIndex = 1;
         private static CommunicationProtocol CommunicationProtocol;
         /// <summary>
-        /// Never initialized in this class, so registering a pair before the dictionary exists
-        /// throws NullReferenceException.
+        /// Created when the class is initialized, so pairs can be registered at any time.
         /// </summary>
-        private static Dictionary<ushort, ushort> canIdPairs;
+        private static Dictionary<ushort, ushort> canIdPairs = new Dictionary<ushort, ushort>();
 
         internal static void Register11BitCANIdPair(ushort toolToEcuAddress, ushort ecuToToolAddress)
         {
