@@ -5,13 +5,12 @@ namespace WelmeBex.OBD2
     public class SecondaryAirStatusPIDResponse : PIDResponse
     {
         /// <summary>
-        /// Not assigned in this class; the description shows the enum default unless the field is
-        /// set elsewhere.
+        /// Set from the numeric value when the response is created.
         /// </summary>
         private SecondaryAirStatus secondaryAirStatus;
 
         internal SecondaryAirStatusPIDResponse(PID pid, DateTime timeStamp, double numericValue) 
-            : base(pid, timeStamp, numericValue) { }
+            : base(pid, timeStamp, numericValue) { secondaryAirStatus = (SecondaryAirStatus)(int)numericValue; }
 
         public SecondaryAirStatus SecondaryAirStatus { get { return secondaryAirStatus; } }
 
