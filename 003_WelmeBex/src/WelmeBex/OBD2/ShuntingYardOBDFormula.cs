@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using NineRays.Obfuscator;
 
 namespace WelmeBex.OBD2
@@ -71,7 +72,7 @@ namespace WelmeBex.OBD2
 			{
 				double val;
 				// The parse result is ignored; unparsable text becomes 0.
-				Double.TryParse(input, out val);
+				Double.TryParse(input, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val);
 				return new DoubleValueToken(val);//always convert to a double in the event of an operation
 			}
 		}
