@@ -324,7 +324,7 @@ namespace WelmeBex.OBD2.Units
             new UnitNames("cu.in/hr", "cm³/hr"),
             new UnitNames(null, null),
             new UnitNames("cubic inches/hour", "cubic centimeters/hour", "in³/h", "cm³/hr"),
-            new UnitNames("cubic inch/hour", "cubic centimeters/hour", "in³/h", "cm³/hr"),
+            new UnitNames("cubic inch/hour", "cubic centimeter/hour", "in³/h", "cm³/hr"),
             UnitSystem.English);
 
         private static readonly UnitGroup irradiance = new UnitGroup(
@@ -372,20 +372,20 @@ namespace WelmeBex.OBD2.Units
         private static readonly UnitGroup revsPerSecondSquared = new UnitGroup(
             new UnitNames("revs/minute/s", "revs/minute/s"),
             new UnitNames(null, null),
-            new UnitNames("revs/minute/second", "revs/minute/second", "revs/minute/minute/s", "revs/minute/minute/s"),
-            new UnitNames("rev/minute/second", "rev/minute/second", "revs/minute/minute/s", "revs/minute/minute/s"),
+            new UnitNames("revs/minute/second", "revs/minute/second", "revs/minute/s", "revs/minute/s"),
+            new UnitNames("rev/minute/second", "rev/minute/second", "revs/minute/s", "revs/minute/s"),
             null);
 
         private static readonly UnitGroup speedPerRpm = new UnitGroup(
-            new UnitNames("rpm/(km/hr)", "rpm/(mile/hr)"),
+            new UnitNames("rpm/(mile/hr)", "rpm/(km/hr)"),
             new UnitNames(null, null),
-            new UnitNames("rpm/(km/hr)", "rpm/(mile/hr)", "rpm/(km/hr)", "rpm/(mile/hr)"),
-            new UnitNames("rpm/(km/hr)", "rpm/(mile/hr)", "rpm/(km/hr)", "rpm/(mile/hr)"),
+            new UnitNames("rpm/(mile/hr)", "rpm/(km/hr)", "rpm/(mile/hr)", "rpm/(km/hr)"),
+            new UnitNames("rpm/(mile/hr)", "rpm/(km/hr)", "rpm/(mile/hr)", "rpm/(km/hr)"),
             null);
 
         /// <summary>
-        /// The English and metric energy economy groups have the same names in the same order and
-        /// differ only in the owning system.
+        /// The English and metric energy economy groups are mirror images: each lists its own
+        /// system's unit first.
         /// </summary>
         private static readonly UnitGroup energyEconomyEnglish = new UnitGroup(
             new UnitNames("ft per KWh", "km per KWh"),
@@ -395,14 +395,14 @@ namespace WelmeBex.OBD2.Units
             UnitSystem.English);
 
         private static readonly UnitGroup energyEconomyMetric = new UnitGroup(
-            new UnitNames("ft per KWh", "km per KWh"),
+            new UnitNames("km per KWh", "ft per KWh"),
             new UnitNames(null, null),
-            new UnitNames("feet per kilowatt hour", "kilometers per kilowatt hour", "ft/kWh", "km/kWh"),
-            new UnitNames("foot per kilowatt hour", "kilometer per kilowatt hour", "ft/kWh", "km/kWh"),
+            new UnitNames("kilometers per kilowatt hour", "feet per kilowatt hour", "km/kWh", "ft/kWh"),
+            new UnitNames("kilometer per kilowatt hour", "foot per kilowatt hour", "km/kWh", "ft/kWh"),
             UnitSystem.Metric);
 
         private static readonly UnitGroup magneticFluxMicroWebers = new UnitGroup(
-            new UnitNames("MagneticFlux_microWeber", "MagneticFlux_microWeber"),
+            new UnitNames("uWb", "uWb"),
             new UnitNames(null, null),
             new UnitNames("micro-Webers", "micro-Webers", "uWb", "uWb"),
             new UnitNames("micro-Weber", "micro-Weber", "uWb", "uWb"),
@@ -517,17 +517,17 @@ namespace WelmeBex.OBD2.Units
             UnitSystem.English);
 
         /// <summary>
-        /// The short display forms lack the cubic mark that the full and abbreviated forms carry.
+        /// The short display forms carry the cubic mark, as the full and abbreviated forms do.
         /// </summary>
         private static readonly UnitGroup densityMetric = new UnitGroup(
-            new UnitNames("kg/m", "lbs/ft"),
+            new UnitNames("kg/m³", "lbs/ft³"),
             new UnitNames(null, null),
             new UnitNames("kg/m³", "lbs/ft³", "kg/m³", "lbs/ft³"),
             new UnitNames("kg/m³", "lbs/ft³", "kg/m³", "lbs/ft³"),
             UnitSystem.Metric);
 
         private static readonly UnitGroup densityEnglish = new UnitGroup(
-            new UnitNames("lbs/ft", "kg/m"),
+            new UnitNames("lbs/ft³", "kg/m³"),
             new UnitNames(null, null),
             new UnitNames("lbs/ft³", "kg/m³", "lbs/ft³", "kg/m³"),
             new UnitNames("lbs/ft³", "kg/m³", "lbs/ft³", "kg/m³"),
@@ -575,19 +575,19 @@ namespace WelmeBex.OBD2.Units
         private static readonly UnitGroup joulesSquaredPerSecond = new UnitGroup(
             new UnitNames("J²/s", "J²/s"),
             new UnitNames(null, null),
-            new UnitNames("s J²", "s J²", "s J²", "s J²"),
-            new UnitNames("s J²", "s J²", "s J²", "s J²"),
+            new UnitNames("J²/s", "J²/s", "J²/s", "J²/s"),
+            new UnitNames("J²/s", "J²/s", "J²/s", "J²/s"),
             null);
 
         /// <summary>
-        /// The plural and singular slots hold "coulomb" and "coulombs" in the opposite order from
-        /// the other groups; they are kept as written.
+        /// The plural and singular slots hold "coulombs" and "coulomb" in the same order as the
+        /// other groups.
         /// </summary>
         private static readonly UnitGroup coulombs = new UnitGroup(
             new UnitNames("C", "C"),
             new UnitNames(null, null),
-            new UnitNames("coulomb", "coulomb", "C", "C"),
             new UnitNames("coulombs", "coulombs", "C", "C"),
+            new UnitNames("coulomb", "coulomb", "C", "C"),
             null);
 
         private static readonly UnitGroup degreesPerSecond = new UnitGroup(
