@@ -207,10 +207,12 @@ public partial class CustomizeItem : ObservableViewModel, IGroupableItem
         }
         else if (result.Status.HasFlag(SetEnhancedCodingStatus.FailedThenRecovered))
         {   // Still important. An error may have caused this, but shouldn't show in VM. However, still need to log error
+            ErrorMessage = string.Empty;
             errorService.RecordError(Errors.SetEnhancedCodingFailure);
         }
         else
         {   // Changes made correctly. Typically no message occurs, but log as info if it does
+            ErrorMessage = string.Empty;
             if (!string.IsNullOrEmpty(result.Message))
             {
                 errorService.RecordError(ErrorLogger.GetInfoError(ErrorSource.Customize,
