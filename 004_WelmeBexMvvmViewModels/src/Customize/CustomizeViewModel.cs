@@ -152,7 +152,11 @@ public partial class CustomizeViewModel : ScanToolViewModel<CustomizeItemsGroupe
         VehicleManagementService.Macro.
             ForModuleShowCodingHistoryIfAvailableAsync(ConnectedNetwork?.NetworkType ?? EnhancedNetworkType.High,
                 SelectedModule?.Address?.Id ?? Constants.UNAVAILABLE_AS_BYTE).
-            ContinueWith(task => { CanDisplayHistory = task is { IsCompleted: true, Result: true }; });
+            ContinueWith(task =>
+            {
+                var canDisplay = task is { IsCompletedSuccessfully: true, Result: true };
+                MainThread.BeginInvokeOnMainThread(() => CanDisplayHistory = canDisplay);
+            });
     }
 
     private void clearItemsAndShowFeatureNotAvailableText()
