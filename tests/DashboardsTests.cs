@@ -506,19 +506,9 @@ public class DashboardsTests
     [Fact]
     public async Task DashboardsManagedForTheActiveVehicleAreClonedCopiedAndDeleted()
     {
-        string folder = Directory.CreateTempSubdirectory().FullName;
-        var vehicles = new WelmeBex.AppCore.Services.VehicleManagementService(Answers.Of<WelmeBex.AppCore.Services.IDialogService>(),
-            Answers.Of<WelmeBex.AppCore.Services.INavigationService>(), Answers.Of<WelmeBex.InAppPurchasing.IInAppPurchaseService>());
-        await vehicles.InitializeAsync(folder, "app");
-        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("1FTFW1E50PFA00000", 2023, "Ford", "F-150", string.Empty));
-        var manager = Manager(vehicles, folder);
-        await manager.InitializeAsync();
+        var (vehicles, manager, viewModel) = await ManagedDashboards(WelmeBex.AppCore.OperationResult.OK);
         var original = manager.CreateDashboardPage(Assert.Single(manager.GetDashboardsForVehicle(vehicles.ActiveVehicle)).Filename).FilePath;
         File.WriteAllText(original, "<dashboarddescriptionfile />");
-        var dialogs = Answers.Of<WelmeBex.AppCore.Services.IDialogService>();
-        Answers.For(dialogs).Results[nameof(WelmeBex.AppCore.Services.IDialogService.ActionSheet)] = WelmeBex.AppCore.OperationResult.OK;
-        var viewModel = new WelmeBex.Mvvm.ViewModels.Dashboards.Management.DashboardManagementViewModel(vehicles,
-            new WelmeBex.AppCore.Services.DashboardService(vehicles, new TestDashboardPreferences(), manager), dialogs, null!, null!);
         SingleDashboardPage Row(int index) => viewModel.DashboardRows[index].DashboardView.Dashboard;
 
         await viewModel.OnPageAppearingAsync();
@@ -541,6 +531,42 @@ public class DashboardsTests
         var clone = Assert.Single(manager.GetDashboardsForVehicle(vehicles.ActiveVehicle));
         Assert.Equal((Row(0).Id, 0), (clone.DashboardId, clone.PageIndex));
         Assert.Equal("<dashboarddescriptionfile />", File.ReadAllText(Row(0).FilePath));
+    }
+
+    /// <summary>
+    /// A blank dashboard added in Manage Dashboards is listed as a row, so the next one added takes
+    /// the next page index (the list missed it, and the next took the same index).
+    /// </summary>
+    [Fact]
+    public async Task BlankDashboardsAddedAreListedEachAtItsOwnPage()
+    {
+        var (vehicles, manager, viewModel) = await ManagedDashboards(WelmeBex.AppCore.OperationResult.No);
+
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.AddNewDashboardCommand.ExecuteAsync(null);
+        await viewModel.AddNewDashboardCommand.ExecuteAsync(null);
+
+        Assert.Equal([0, 1, 2], manager.GetDashboardsForVehicle(vehicles.ActiveVehicle).Select(dashboard => dashboard.PageIndex));
+        Assert.Equal(manager.GetDashboardsForVehicle(vehicles.ActiveVehicle).Select(dashboard => dashboard.DashboardId),
+            viewModel.DashboardRows.Select(row => row.DashboardInformation.DashboardId));
+    }
+
+    /// <summary>
+    /// Manage Dashboards over a vehicle of its own, the add dialog answered as given.
+    /// </summary>
+    private static async Task<(WelmeBex.AppCore.Services.VehicleManagementService, DashboardManager, WelmeBex.Mvvm.ViewModels.Dashboards.Management.DashboardManagementViewModel)> ManagedDashboards(WelmeBex.AppCore.OperationResult addAnswer)
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var vehicles = new WelmeBex.AppCore.Services.VehicleManagementService(Answers.Of<WelmeBex.AppCore.Services.IDialogService>(),
+            Answers.Of<WelmeBex.AppCore.Services.INavigationService>(), Answers.Of<WelmeBex.InAppPurchasing.IInAppPurchaseService>());
+        await vehicles.InitializeAsync(folder, "app");
+        await vehicles.SetActiveVehicle(vehicles.AddNewVehicle("1FTFW1E50PFA00000", 2023, "Ford", "F-150", string.Empty));
+        var manager = Manager(vehicles, folder);
+        await manager.InitializeAsync();
+        var dialogs = Answers.Of<WelmeBex.AppCore.Services.IDialogService>();
+        Answers.For(dialogs).Results[nameof(WelmeBex.AppCore.Services.IDialogService.ActionSheet)] = addAnswer;
+        return (vehicles, manager, new WelmeBex.Mvvm.ViewModels.Dashboards.Management.DashboardManagementViewModel(vehicles,
+            new WelmeBex.AppCore.Services.DashboardService(vehicles, new TestDashboardPreferences(), manager), dialogs, null!, null!));
     }
 
     private static async Task<TestVehicles> ActiveVehicle(string folder)

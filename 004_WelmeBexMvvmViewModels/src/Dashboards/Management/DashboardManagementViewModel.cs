@@ -203,11 +203,13 @@ public partial class DashboardManagementViewModel : ObservableViewModel, ILifecy
 
 		var dashboardInformation = await this.dashboardService.GetDashboard(this.activeVehicle, dashboardInfo.PageIndex);
 
+		var oldRow = this.dashboardRows[dashboardInfo.PageIndex];
 		row = new(dashboardInformation, this.dashboardService.BuildDashboardPage(dashboardInformation));
 
 		// The row is replaced at its page index, which assumes the list position still equals the
 		// page index kept by reIndexDashboardPages.
 		this.dashboardRows[dashboardInfo.PageIndex] = row;
+		oldRow.TearDown();
 
 		// The old dashboard is deleted only after the new row is in place.
 		await this.dashboardService.DeleteDashboard(dashboardInfo);
@@ -253,8 +255,13 @@ public partial class DashboardManagementViewModel : ObservableViewModel, ILifecy
 		switch (dialogResponse)
 		{
 			case OperationResult.OK:
-				// Cloning copies the last row's user settings; this needs at least one existing
-				// row.
+				// Cloning copies the last row's user settings; with no existing row a blank
+				// dashboard is added instead.
+				if (this.dashboardRows.Count == 0)
+				{
+					goto case OperationResult.No;
+				}
+
 				var lastRowDashboardInfo = this.dashboardRows[^1].DashboardInformation;
 				var dashboardUserSettings = await this.dashboardService.GetDashboardUserSettings(lastRowDashboardInfo.VehicleId, lastRowDashboardInfo.Number);
 				var newDashboardInfo = new DashboardInformation(this.activeVehicle.WelmeBexVehicleId, pageIndex, Language.Dashboard_TabName, 1, Guid.Empty);
@@ -269,9 +276,11 @@ public partial class DashboardManagementViewModel : ObservableViewModel, ILifecy
 				this.changesMade = true;
 				break;
 			case OperationResult.No:
-				// A blank dashboard is saved through the service, but no row is added to the list
-				// here.
+				// A blank dashboard is saved through the service, then added to the list as a row.
 				await this.dashboardService.AddDashboardAsync(this.activeVehicle.WelmeBexVehicleId, pageIndex);
+				var blankDashboardInformation = this.dashboardService.Manager.GetDashboardsForVehicle(this.activeVehicle).Last(dashboard => dashboard.PageIndex == pageIndex);
+				blankDashboardInformation.VehicleId = this.activeVehicle.Id;
+				this.addNewDashboardRow(blankDashboardInformation);
 				this.changesMade = true;
 				break;
 			case OperationResult.Retry:
