@@ -136,10 +136,11 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
                     a.GeneratesType == ConfigurationType.CompassGaugeConfiguration &&
                     a.ProductType == CompassGaugeConfiguration.ProductType);
 
-                // A stored name replaces the default, searching the whole gauge group without the
-                // type filter; an unmatched name leaves the template null and nothing is applied.
+                // A stored name replaces the default when it matches a compass gauge template; an
+                // unmatched name keeps the default.
                 if (templateName?.Length > 0)
-                    template = templates?.FirstOrDefault(a => a.Name == templateName);
+                    template = templates?.FirstOrDefault(a => a.Name == templateName &&
+                        a.GeneratesType == ConfigurationType.CompassGaugeConfiguration) ?? template;
 
                 if (template is not null)
                     MainThread.BeginInvokeOnMainThread(() => NewTemplateSelected(template));
@@ -159,7 +160,8 @@ public sealed class CompassGaugeDesignerViewModel : GaugeDesignerViewModel
                             a.ProductType == CompassGaugeConfiguration.ProductType);
 
                         if (templateName?.Length > 0)
-                            template = templates?.FirstOrDefault(a => a.Name == templateName);
+                            template = templates?.FirstOrDefault(a => a.Name == templateName &&
+                                a.GeneratesType == ConfigurationType.CompassGaugeConfiguration) ?? template;
 
                         if (template is not null)
                             MainThread.BeginInvokeOnMainThread(() => NewTemplateSelected(template));

@@ -124,7 +124,8 @@ public sealed class DigitalGaugeDesignerViewModel : GaugeDesignerViewModel
                     a.ProductType == DigitalGaugeConfiguration.ProductType);
 
                 if (templateName?.Length > 0)
-                    template = templates?.FirstOrDefault(a => a.Name == templateName);
+                    template = templates?.FirstOrDefault(a => a.Name == templateName &&
+                        a.GeneratesType == ConfigurationType.DigitalGaugeConfiguration) ?? template;
 
                 // Unlike the premium path, this call runs directly inside the already queued
                 // main-thread callback.
@@ -145,10 +146,11 @@ public sealed class DigitalGaugeDesignerViewModel : GaugeDesignerViewModel
                             a.GeneratesType == ConfigurationType.DigitalGaugeConfiguration &&
                             a.ProductType == DigitalGaugeConfiguration.ProductType);
 
-                        // A stored name overrides the default and is matched across the whole
-                        // gauge group regardless of configuration type.
+                        // A stored name overrides the default when it matches a digital gauge
+                        // template; an unmatched name keeps the default.
                         if (templateName?.Length > 0)
-                            template = templates?.FirstOrDefault(a => a.Name == templateName);
+                            template = templates?.FirstOrDefault(a => a.Name == templateName &&
+                                a.GeneratesType == ConfigurationType.DigitalGaugeConfiguration) ?? template;
 
                         if (template is not null)
                             MainThread.BeginInvokeOnMainThread(() => NewTemplateSelected(template));
