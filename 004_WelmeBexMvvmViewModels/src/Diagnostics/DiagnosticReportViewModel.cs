@@ -428,7 +428,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
         {
             // ShowVin is inverted here; hideVin is true when the VIN should not be shown.
             bool hideVin = !preferences.ShowVin;
-            bool emptyOutVin = !preferences.StripUserDataFromReports;
+            bool emptyOutVin = preferences.StripUserDataFromReports;
 
             string formattedHtmlTemplate =
                 DiagnosticReportHelper
@@ -542,7 +542,7 @@ namespace WelmeBex.Mvvm.ViewModels.Diagnostics
                             // "/a/img/Car/x.png" give "/car/x.png" after lowercasing.
                             int uniqueIndex = directoryService.Images.Length;
 
-                            foreach (FileInfo file in dir.GetFiles("*"))
+                            foreach (FileInfo file in dir.GetFiles("*", SearchOption.AllDirectories))
                             {
                                 // The relative folder is lowercased before the qualifier checks.
                                 string folder = file.FullName[uniqueIndex..].ToLower();
