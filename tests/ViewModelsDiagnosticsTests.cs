@@ -590,6 +590,41 @@ public class ViewModelsDiagnosticsTests
         Assert.Contains("<style>\ntd { color: red; }", report.FormattedHtmlContent[..report.FormattedHtmlContent.IndexOf("</head>")]);
         Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(report.ToPdf()[..4]));
     }
+
+    /// <summary>
+    /// A PID Values row deleted while the page reads is read no more: the monitor polls the PIDs
+    /// of the rows left (it kept polling the deleted one).
+    /// </summary>
+    [Fact]
+    public async Task PIDValuesRowDeletedIsReadNoMore()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var scanTool = await ConnectAsync();
+        var pidMonitor = new PIDMonitor(scanTool, new PIDMonitorInitialization(new Preferences()), scanTool.UnitSystemProvider);
+        var dialogs = Answers.Of<IDialogService>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayLoggableItemSelector)] = Chosen(new LoggableItem(PID.SAE.EngineCoolantTemp), new LoggableItem(PID.SAE.VehicleSpeed));
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayYesNoAlert)] = true;
+        var viewModel = PIDValues(scanTool, pidMonitor, dialogs, PIDValuesFile());
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.selectPidsCommand.ExecuteAsync(null);
+
+        await viewModel.deleteRowCommand.ExecuteAsync(viewModel.Items[1]);
+        var frames = new List<PID[]>();
+        var secondFrame = new TaskCompletionSource<PID[]>(TaskCreationOptions.RunContinuationsAsynchronously);
+        pidMonitor.PIDFrameCompleted += (_, e) =>
+        {
+            lock (frames)
+            {
+                frames.Add([.. e.Responses.Select(response => (PID)response.PID)]);
+                if (frames.Count == 2)
+                    secondFrame.TrySetResult(frames[1]);
+            }
+        };
+        var read = await secondFrame.Task.WaitAsync(TimeSpan.FromSeconds(20));
+        await viewModel.OnPageDisappearingAsync();
+
+        Assert.Equal([PID.SAE.EngineCoolantTemp], read);
+    }
 }
 
 /// <summary>

@@ -281,13 +281,13 @@ public partial class PIDValuesViewModel : ObservableViewModel, ILifecycleRespond
 
         if (result)
         {
-            // Removing a row changes RequiredPIDs, but notifyConfigurationChanged is not called
-            // here.
+            // Removing a row changes RequiredPIDs, so notifyConfigurationChanged is called here.
             Items.Remove(row);
             configuration.PIDValueRows.Remove(row);
             configuration.Save(filePathService.PidValuesConfigurationFilePath);
             // A log records the rows still chosen, as after a restart.
             pidMonitor.Options.SelectedPids.Remove(row.Item.PID);
+            notifyConfigurationChanged();
         }
     }
 }
