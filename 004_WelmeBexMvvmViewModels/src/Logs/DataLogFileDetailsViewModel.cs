@@ -51,8 +51,8 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             this.unitSystemProvider = unitSystemProvider;
             this.dialogService = dialogService;
             this.errorService = errorService;
-            // Created empty here and only ever appended to; every call to InitializeAsync adds its
-            // rows to whatever is already in the list.
+            // Created empty here; every call to InitializeAsync replaces its rows with the newly
+            // loaded ones.
             this.fileDetails = new List<NameDetailsRow>();
         }
         #endregion Constructors
@@ -147,8 +147,8 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 }
 
                 // Reloads from the same path so that WasLogFileDeleted and the metadata reflect
-                // the file's state after the attempt; the earlier detail rows are still in the
-                // list when the new ones are added.
+                // the file's state after the attempt; the earlier detail rows are replaced by
+                // the new ones.
                 await this.InitializeAsync(this.dataLogFileMetadata.FileName);
             }
         }
@@ -178,6 +178,8 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 // follow the newest read.
                 this.dataLogFileMetadata = metadata;
                 this.pidMetadataCollection = pidCollection;
+
+                this.FileDetails.Clear();
 
                 // Session duration
                 var sessionDuration = this.dataLogFileMetadata.SessionDuration;
