@@ -55,7 +55,7 @@ public partial class AxisScalingViewModel(GraphItem graphItem, UnitSystem unitSy
 
         double min = graphItem.Range.Min;
         double max = graphItem.Range.Max;
-        // Pads each end by a twentieth of the span outward from zero; for example 10 to 30 gives
+        // Pads each end by a twentieth of the span away from the range; for example 10 to 30 gives
         // an increment of 1 and suggests 9 to 31.
         double increment = (max - min) / 20.0;
         // A near-zero span would leave the axis flat, so it is widened by one unit first; the
@@ -67,9 +67,9 @@ public partial class AxisScalingViewModel(GraphItem graphItem, UnitSystem unitSy
         }
         // An end exactly at zero is left unpadded so the axis still starts or ends at zero.
         if (min > 0.0) { min -= increment; }
-        else if (min < 0.0) { min += increment; }
+        else if (min < 0.0) { min -= increment; }
         if (max > 0.0) { max += increment; }
-        else if (max < 0.0) { max -= increment; }
+        else if (max < 0.0) { max += increment; }
 
         // Set through the public setters so validation runs and manual-mode limits reach the graph
         // item.
