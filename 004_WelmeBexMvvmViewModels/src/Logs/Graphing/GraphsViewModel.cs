@@ -170,10 +170,10 @@ public partial class GraphsViewModel : ILifecycleResponder, IReadPIDs
     }
 
     /// <summary>
-    /// This only marks settings as out of date when not collecting. notifyStartStopStateChanged
-    /// clears the flag and rebuilds.
+    /// This marks settings as out of date. notifyStartStopStateChanged clears the flag and rebuilds
+    /// once collection has stopped.
     /// </summary>
-    private void HandleCollectionTypeChanged(object? sender, EventArgs e) => graphSettingsOutOfDate = !IsCollecting;
+    private void HandleCollectionTypeChanged(object? sender, EventArgs e) => graphSettingsOutOfDate = true;
 
     /// <summary>
     /// Builds the configuration saved by the configuration page (else one graph of the settings'
@@ -253,8 +253,8 @@ public class SeriesGraphDataSource : GraphDataSource, IYAxisRange, INotifyCollec
     private readonly IMainThreadService mainThreadService;
     private readonly ConcurrentQueue<DataPoint> dataPoints = new();
     private FIRFilterSingle yFilter = new();
-    private double yMax = 1000;
-    private double yMin;
+    private double yMax = double.MinValue;
+    private double yMin = double.MaxValue;
     private bool recalculateYMinMax; // = false
     private double lastX;
     public double YAxisMin { get => yMin; private set => yMin = value; }
@@ -286,6 +286,7 @@ public class SeriesGraphDataSource : GraphDataSource, IYAxisRange, INotifyCollec
         lastX = x;
         var newDataPoint = new DataPoint(x, y2);
         var lastDequeuedDataPoint = DataPoint.None;
+        List<DataPoint>? removedDataPoints = null;
         dataPoints.Enqueue(newDataPoint);
         // A range rescan is needed only when a new point falls outside the cached bounds or an
         // evicted point sat exactly on one of them.
@@ -295,14 +296,15 @@ public class SeriesGraphDataSource : GraphDataSource, IYAxisRange, INotifyCollec
         while (dataPoints.TryPeek(out var firstDataPoint) && x - firstDataPoint.X > this.XPeriod)
         {
             dataPoints.TryDequeue(out lastDequeuedDataPoint);
+            (removedDataPoints ??= new()).Add(lastDequeuedDataPoint);
             recalculateYMinMax |= lastDequeuedDataPoint.Y == yMin || lastDequeuedDataPoint.Y == yMax;
         }
 
-        // Only the last point evicted is reported, with a removed count of 1, even when several
-        // points were removed.
+        // Every evicted point is reported as a removal at index 0, followed by the addition of the
+        // new point.
         var newDataPointIndex = Count - 1;
-        if (lastDequeuedDataPoint.Equals(DataPoint.None)) NotifyCollectionSinglePointAdded(newDataPoint, newDataPointIndex);
-        else NotifyCollectionSinglePointAddedAndPointsRemoved(newDataPoint, newDataPointIndex, lastDequeuedDataPoint, 1);
+        if (removedDataPoints == null) NotifyCollectionSinglePointAdded(newDataPoint, newDataPointIndex);
+        else NotifyCollectionPointsRemovedAndSinglePointAdded(newDataPoint, newDataPointIndex, removedDataPoints);
 
         if (recalculateYMinMax)
             SetYAxisMinMax();
@@ -331,6 +333,20 @@ public class SeriesGraphDataSource : GraphDataSource, IYAxisRange, INotifyCollec
                 (
                     () => collectionChanged?.Invoke(this, new(NotifyCollectionChangedAction.Replace, newDataPoint, lastDequeuedDataPoint, newDataPointIndex))
                 );
+        }
+    }
+    private void NotifyCollectionPointsRemovedAndSinglePointAdded(DataPoint newDataPoint, int newDataPointIndex, List<DataPoint> removedDataPoints)
+    {
+        if (mainThreadService.RunningOnMainThread || !canDispatchNotificationsToMainThread)
+            raise();
+        else
+            _ = Task.Run(() => mainThreadService.InvokeOnMainThreadAsync(raise));
+
+        void raise()
+        {
+            foreach (var removedDataPoint in removedDataPoints)
+                collectionChanged?.Invoke(this, new(NotifyCollectionChangedAction.Remove, removedDataPoint, 0));
+            collectionChanged?.Invoke(this, new(NotifyCollectionChangedAction.Add, newDataPoint, newDataPointIndex));
         }
     }
     private void NotifyCollectionSinglePointAdded(DataPoint newDataPoint, int newDataPointIndex)
