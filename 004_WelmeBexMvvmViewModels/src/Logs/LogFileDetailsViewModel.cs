@@ -60,8 +60,8 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
             this.dialogService = dialogService;
             this.navigationService = navigationService;
             this.errorService = errorService;
-            // Created empty and only ever appended to; each successful InitializeAsync adds its
-            // start time and duration rows after any rows already present.
+            // Created empty; each successful InitializeAsync replaces its contents with the
+            // start time and duration rows.
             this.rows = [];
         }
 
@@ -213,6 +213,7 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 {
                     // Title
                     this.Title = this.csvLogDisplayItem.LogName;
+                    this.rows.Clear();
 
                     // Checked against the full path of the display item's file, not the argument,
                     // so the deleted flag follows the resolved file.
