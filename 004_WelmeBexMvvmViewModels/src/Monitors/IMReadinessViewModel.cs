@@ -180,8 +180,16 @@ public partial class IMReadinessViewModel : NameDetailsImageGroupScanToolViewMod
     [RelayCommand]
     private async Task selectReadinessStandard()
     {
-        // The chosen option is discarded here; only the menu's own handling takes effect.
-        await displayReadinessStandardMenuAsync(false);
+        // Applies, persists and re-evaluates a newly chosen standard.
+        SingleOptionItem selectedOption = await displayReadinessStandardMenuAsync(false);
+        if (selectedOption is ReadinessOptionItem readinessOption
+            && (readinessStandard is null || readinessOption.StandardName != readinessStandard.Name))
+        {
+            readinessStandard = (ReadinessStandard)readinessOption.Option;
+            SetReadinessStandard(readinessStandard);
+            if (lastReadMonitorStatus is not null)
+                showMonitorStatuses();
+        }
     }
 
     #region Classes
