@@ -52,6 +52,11 @@ internal class PerformanceDashboard
     /// </summary>
     internal void CreateDashboard()
     {
+        if (Layout is not null)
+        {
+            dashboardService.DashboardLayoutChanged -= Layout.InvokeLayoutChanged;
+        }
+
         Colors graphColors = ColorScheme.Graph;
         // Fixed 800x600 design rectangle; the gauge percentages below are measured against the
         // layout, not against the device screen.
