@@ -85,6 +85,11 @@ public partial class QuarterMileDetailsViewModel : CommunityToolkit.Mvvm.Compone
 
             SpeedSplits.Add(splitToAdd);
         }
+
+        if (SpeedSplits.Count > 0)
+        {
+            SpeedSplits[SpeedSplits.Count - 1].IsLast = true;
+        }
     }
 
     #region RelayCommands
