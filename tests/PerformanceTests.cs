@@ -78,6 +78,8 @@ public class PerformanceTests : IDisposable
         Assert.True(viewModel.StartCommand.CanExecute(null));
         Assert.True(viewModel.DistanceIntervals[0].IsCompleted);
         Assert.Matches(@"^\d+\.\d\d$", viewModel.DistanceIntervals[0].Time);
+        // The quarter mile is timed too.
+        Assert.Matches(@"^\d+\.\d\d$", viewModel.DistanceIntervals[1].Time);
         var results = Assert.Single(QuarterMileResults.GetFromJsonFile());
         Assert.Equal(["EighthMile", "QuarterMile"], results.Distances.Select(distance => distance.Name));
         Assert.True(results.IsMetricResults);

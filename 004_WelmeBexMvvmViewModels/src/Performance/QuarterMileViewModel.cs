@@ -51,7 +51,7 @@ public partial class QuarterMileViewModel : PerformanceTimerViewModel
         DistanceIntervals =
         [
             new DistanceInterval { Distance = QuarterMileDistance.EighthMile },
-            new DistanceInterval { Distance = QuarterMileDistance.HalfMile }
+            new DistanceInterval { Distance = QuarterMileDistance.QuarterMile }
         ];
 
         resetAllDistanceIntervals();

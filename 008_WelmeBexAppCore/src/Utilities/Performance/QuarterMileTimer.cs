@@ -82,11 +82,9 @@ public class QuarterMileTimer : DeltaSpeedTimer
                     EndDateTime = speed.Time,
                 });
 
+                DistanceThresholdReached?.Invoke(this, new ThresholdReachedEventArgs(elapsedSeconds, (double)marker));
                 if (marker != QuarterMileDistance.QuarterMile)
-                {
-                    DistanceThresholdReached?.Invoke(this, new ThresholdReachedEventArgs(elapsedSeconds, (double)marker));
                     continue;
-                }
 
                 End(elapsedSeconds);
                 QuarterMileRunCompleted?.Invoke(this, new QuarterMileRunCompletedEventArgs(results));
