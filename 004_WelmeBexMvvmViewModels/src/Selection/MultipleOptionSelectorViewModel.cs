@@ -45,6 +45,8 @@ public partial class MultipleOptionSelectorViewModel
 
       requireSelection = dialogOptions.RequireSelection;
       toggleAllCaption = dialogOptions.ToggleAllCaption;
+
+      areAllItemsSelected = this.items.All(o => o.IsSelected);
    }
 
    public string Title { get; }
