@@ -118,16 +118,23 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel, I
 
    void BeginScanningForDevices()
    {
+      CancelScan();
       IsScanning = true;
-      scanCancellationTokenSource = new();
+      var tokenSource = scanCancellationTokenSource = new();
+      var token = tokenSource.Token;
 
       var bleHelper = new BluetoothLeScanHelper();
       bleHelper.OnDeviceFound += OnDeviceDiscovered;
 
+      // A scan that ends by itself or fails, and is still the current one, stops IsScanning.
       _ = Task.Run(() =>
                    {
-                      return bleHelper.StartScanningAsync(scanCancellationTokenSource.Token);
-                   });
+                      return bleHelper.StartScanningAsync(token);
+                   }).ContinueWith(_ => MainThread.BeginInvokeOnMainThread(() =>
+                   {
+                      if (scanCancellationTokenSource == tokenSource)
+                         IsScanning = false;
+                   }));
    }
 
    static bool AreOptionsEqual(BluetoothLEDeviceOptionItem first, BluetoothLEDeviceOptionItem second) => first.Value.Identifier == second.Value.Identifier;
