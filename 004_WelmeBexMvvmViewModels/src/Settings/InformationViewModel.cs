@@ -23,6 +23,8 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
    readonly IErrorService errorService;
    NameValueRow refreshRateRow;
    NameValueRow adapterErrorCountRow;
+   Action? detachErrorAdded;
+   int visitCount;
    readonly string appName;
    readonly string company;
    readonly string version;
@@ -101,6 +103,7 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
    {
       // Things change over time, so this information is refreshed every time the user hits this page
       items.Clear();
+      var visit = ++visitCount;
 
       // Started before the rows are built so the adapter query overlaps with the local setup; it
       // is awaited further down.
@@ -130,8 +133,9 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
          adapterErrorCountRow.ValueText = watch.ErrorCount.ToString();
       }
 
-      // This handler is never detached in OnUnsubscribed, so each visit adds another subscription.
+      // This handler is detached in OnUnsubscribed, keeping one subscription per visible page.
       errorService.ErrorAdded += ErrorAdded;
+      detachErrorAdded = () => errorService.ErrorAdded -= ErrorAdded;
 
       // Adapter rows and the timing subscription appear only when the device query succeeds; on
       // failure the page shows app rows only.
@@ -163,7 +167,8 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
 
          // Subscribed once per successful visit and removed in OnUnsubscribed, keeping one handler
          // per visible page.
-         pidMonitor.NewPIDTimingAvailable += PidMonitor_NewPIDTimingAvailable;
+         if (visit == visitCount)
+            pidMonitor.NewPIDTimingAvailable += PidMonitor_NewPIDTimingAvailable;
       }
 
       // Appended after the await, so these rows always follow the adapter rows when present.
@@ -185,6 +190,10 @@ public class InformationViewModel : INotifyPropertyChanged, ILifecycleResponder
       items.Clear();
 
       pidMonitor.NewPIDTimingAvailable -= PidMonitor_NewPIDTimingAvailable;
+      visitCount++;
+
+      detachErrorAdded?.Invoke();
+      detachErrorAdded = null;
    }
 
    /// <summary>
