@@ -146,4 +146,28 @@ public class SyncTests : IDisposable
         return (new SettingsViewModel(null!, null!, null!, null!, null!, null!, new Preferences(), settings, null!, Answers.Of<INavigationService>(), dialogs,
             sync, app, null!, new FilePathService(app), null!, messenger, Answers.Of<IErrorService>()), messenger, dialogs);
     }
+
+    /// <summary>
+    /// An export whose file name is left empty is not saved, and its progress view is closed.
+    /// </summary>
+    [Fact]
+    public async Task SettingsExportWithoutAFileNameClosesItsProgress()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var app = new AppData(Path.Combine(folder, "app"));
+        var sync = new CloudSyncService([new SignedInDropbox()], app);
+        sync.Initialize();
+        (await sync.GetProvidersAsync())[0].Connect();
+        var (viewModel, _, dialogs) = CreateSettingsViewModel(app, sync, places => places.Last());
+        var progress = Answers.Of<IProgressTaskView>();
+        Answers.For(progress).Results["get_" + nameof(IProgressTaskView.CancellationTokenSource)] = new CancellationTokenSource();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayProgressAsync)] = progress;
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptMultipleOptionSinglePageAsync)] = new[] { new MultipleOptionItem(nameof(SettingsImportOptions.Settings), "Settings") };
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayPromptStringAsync)] = "";
+
+        await viewModel.ExportSettingsCommand.ExecuteAsync(null);
+
+        Assert.Contains(nameof(IDialogService.DisplayAlertAsync), Answers.For(dialogs).Calls.Select(call => call.Name));
+        Assert.Single(Answers.For(progress).Calls, call => call.Name == nameof(IProgressTaskView.DismissAsync));
+    }
 }

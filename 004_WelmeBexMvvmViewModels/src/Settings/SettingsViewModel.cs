@@ -100,6 +100,7 @@ public partial class SettingsViewModel
         if (selectedFile?.Option is FileNamePath selectedFilePath)
         {
             var fileResult = await cloudProvider.OpenFileAsync(selectedFilePath.Path);
+            using var resultStream = fileResult.ResultStream;
 
             MultipleOptionItem[] options =
             [
@@ -180,10 +181,13 @@ public partial class SettingsViewModel
                 , $"{LabelsAndMessagesHelper.Instance.GetMessageFor("selection_export_file_name")}\n{LabelsAndMessagesHelper.Instance.GetMessageFor("selection_export_file_name_choose_existing_file")}"
                 , promptIfExists: true);
 
-            // A missing or empty name only shows a notice; the exported stream is disposed
-            // unsaved.
+            // A missing or empty name closes the progress view and shows a notice; the exported
+            // stream is disposed unsaved.
             if (string.IsNullOrEmpty(newFileName?.Name))
+            {
+                await progressView.DismissAsync();
                 await dialogService.DisplayAlertAsync(LabelsAndMessagesHelper.Instance.GetLabelFor("information"), LabelsAndMessagesHelper.Instance.GetMessageFor("selection_export_file_name"), LabelsAndMessagesHelper.Instance.GetLabelFor("ok"));
+            }
             else
             {
                 await cloudProvider!.SaveFileAsync(newFileName.Path, exportStream, progressView.Progress);
