@@ -45,6 +45,10 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
         private Vehicle activeVehicle = new();
 
+        // One handler for the manage files page's download click: the service wraps each handler
+        // it is given, so only the same instance can be removed again.
+        private EventHandler downloadDiagnosticContentClickedHandler;
+
         public VehicleEditorViewModel(
             IVehicleManagementService vehicleManagementService,
             ScanTool scantool,
@@ -892,7 +896,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
             }
             else
             {
-                vehicleManagementService.SetActiveVehicle(originalVehicle);
+                await vehicleManagementService.SetActiveVehicle(originalVehicle);
             }
 
             vehicleManagementService.VehicleUpdateBegin();
@@ -1351,7 +1355,7 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
 
             void manageFilesPage_DownloadDiagnosticContentClicked(object sender, EventArgs e)
             {
-                vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked -= manageFilesPage_DownloadDiagnosticContentClicked;
+                vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked -= downloadDiagnosticContentClickedHandler;
 
                 enhancedDiagnosticService.EnhancedDiagnosticDownloadStateChanged += homePageDownloadAvailableEventHandler;
                 vehicleManagementService.HomePage_DownloadAvailableStateChanged += homePageDownloadAvailableEventHandler;
@@ -1366,7 +1370,9 @@ namespace WelmeBex.Mvvm.ViewModels.Settings
                             {
                                 if (await dialogService.DisplayYesNoAlert(AppResources.EnhancedDiagnosticsFeatures_DialogTitle, message))
                                 {
-                                    this.vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked += manageFilesPage_DownloadDiagnosticContentClicked;
+                                    downloadDiagnosticContentClickedHandler ??= manageFilesPage_DownloadDiagnosticContentClicked;
+                                    this.vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked -= downloadDiagnosticContentClickedHandler;
+                                    this.vehicleManagementService.ManageFilesPage_DownloadDiagnosticContentClicked += downloadDiagnosticContentClickedHandler;
                                     this.vehicleManagementService.NavigateToManageFiles();
                                 }
                             },
