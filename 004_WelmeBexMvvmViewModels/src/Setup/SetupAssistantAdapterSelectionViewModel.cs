@@ -65,13 +65,13 @@ public partial class SetupAssistantAdapterSelectionViewModel : NextSequencerView
             item.IsSelected = item == option;
         }
 
-        // Marks exactly one item per value as selected, the one equal to the first selected item,
+        // Marks exactly one item per value as selected, the one equal to the chosen option,
         // so several selected flags collapse to one.
+        InterfaceCommunicationType chosenCommType = option is EnumSingleOptionItem<InterfaceCommunicationType> chosen ? chosen.Value : SelectedInterfaceCommunicationType;
         foreach (InterfaceCommunicationType currentCommType in Items.Select(x => x.Value))
         {
-            // SelectedInterfaceCommunicationType is read again on every pass, so the item picked
-            // on the first pass stays the answer for the rest.
-            Items.First(x => x.Value.Equals(currentCommType)).IsSelected = (currentCommType.Equals(SelectedInterfaceCommunicationType));
+            // The chosen value is taken once before the loop, so every pass compares against it.
+            Items.First(x => x.Value.Equals(currentCommType)).IsSelected = (currentCommType.Equals(chosenCommType));
         }
 
         preferences.InterfaceCommunicationType = SelectedInterfaceCommunicationType;
