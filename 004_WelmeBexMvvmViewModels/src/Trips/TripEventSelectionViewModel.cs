@@ -18,9 +18,9 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
         public TripEventSelectionViewModel(TripEventType[] allEventTypes, HashSet<TripEventType> eventTypesFilter)
         {
             this.eventTypesFilter = eventTypesFilter;
-            // Options are sorted by display name; every option starts unselected whatever the
-            // filter already holds.
-            selectableEventTypes = new List<TripEventTypeOption>(allEventTypes.Select(e => new TripEventTypeOption(e)).OrderBy(vm => vm.Name));
+            // Options are sorted by display name; each option starts selected when the
+            // filter already holds it.
+            selectableEventTypes = new List<TripEventTypeOption>(allEventTypes.Select(e => new TripEventTypeOption(e) { IsSelected = eventTypesFilter.Contains(e) }).OrderBy(vm => vm.Name));
         }
 
         public List<TripEventTypeOption> EventTypes => selectableEventTypes;
