@@ -246,4 +246,20 @@ public class TripsTests : IDisposable
         Assert.Equal(TripTag.Get("Business").Color.AsMaui, border.BackgroundColor);
         Assert.NotEqual(TripTag.Get("Personal").Color, TripTag.Get("Business").Color);
     }
+
+    /// <summary>
+    /// A custom period picked in the filter while a preset one is in force lists the trips in it
+    /// (the date pickers give their dates before Custom is picked).
+    /// </summary>
+    [Fact]
+    public async Task CustomPeriodPickedOverAPresetListsItsTrips()
+    {
+        var filter = new TripFilter { TimePeriod = FilterDateRange.ThisWeek };
+        var popup = new TripFilterViewModel(filter, Answers.Of<IErrorService>()) { MinDate = DateTime.Today, MaxDate = DateTime.Today };
+        popup.FilterDateRangeIndex = (int)FilterDateRange.Custom;
+        await popup.OKCommand.ExecuteAsync(null);
+
+        var today = new Trip { VehicleId = "7", StartTime = DateTime.Today.AddHours(12), EndTime = DateTime.Today.AddHours(13) };
+        Assert.Same(today, Assert.Single(filter.Filter([today])));
+    }
 }

@@ -128,6 +128,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
           case FilterDateRange.LastMonth:
             var dateRange = WelmeBex.Utilities.FilterDateRanges.GetFilterDateRange(tripFilter.TimePeriod);
             SetProperty(ref this.maxDate, dateRange.ToDate);
+            MaxSelectionDate = dateRange.ToDate;
             break;
         }
       }
