@@ -42,8 +42,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
       displayFuelData = true;
       this.tripMeterState = tripMeterState;
       this.tripMeter = tripMeter;
-      // The startup meter gets a new Vehicle, so Reset passes that object rather than a real
-      // vehicle.
+      // The startup meter gets a new Vehicle, as it has no real vehicle of its own.
       vehicle = new Vehicle();
     }
 
@@ -197,9 +196,12 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
     /// <param name="unitSystemProvider">The unit system provider.</param>
     internal void Reset(IUnitSystemProvider unitSystemProvider)
     {
-      // Resetting restarts broadcasting on the state with this model's vehicle, then refreshes so
-      // the UI shows the cleared values at once.
-      this.TripMeterState.StartBroadcasting(this.Vehicle!);
+      // Resetting restarts broadcasting on the state with this model's vehicle for the total meter,
+      // or resets the startup trip meter, then refreshes so the UI shows the cleared values at once.
+      if (this.IsTotalMeter)
+        this.TripMeterState.StartBroadcasting(this.Vehicle!);
+      else
+        this.TripMeter.Reset();
       Refresh(unitSystemProvider);
     }
   }
