@@ -43,7 +43,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
 
       this.tripMeters = new ObservableRangeCollection<TripMeterModel>();
       // Meters are built once from the vehicle current at construction time; a later vehicle
-      // change resets them but does not rebuild the list.
+      // change resets them and rebuilds only the total meter for the new vehicle.
       createTripMeters();
       // Limits trip meter refreshes to at most one every 500 ms; DateTime.MinValue makes the first
       // frame refresh.
@@ -147,12 +147,21 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
     /// <param name="e">A <see cref="VehicleEventArgs"/> that represents the vehicle that changed.</param>
     private void VehicleManagementService_ActiveVehicleChanged(object? sender, VehicleEventArgs e)
     {
-      foreach (var meter in TripMeters)
+      for (var i = 0; i < TripMeters.Count; i++)
       {
+        var meter = TripMeters[i];
         // The total meter resets through its state and refreshes; the others reset only their trip
         // meter and wait for the next refresh to show it.
         if (meter.IsTotalMeter)
         {
+          var currentVehicle = vehicleManagementService.CurrentVehicle;
+          meter = new TripMeterModel("Total Mileage",
+            currentVehicle?.MileageStats ?? vehicleManagementService.TotalMileageStats, currentVehicle)
+          {
+            DisplayFuelData = false,
+            DisplayElectricEnergyData = false
+          };
+          TripMeters[i] = meter;
           meter.Reset(unitSystemProvider);
         }
         else
