@@ -6,7 +6,7 @@ namespace WelmeBex.Tests;
 public class NotifyDataErrorInfoManagerTests
 {
     [Fact]
-    public void KeepsOneMessagePerPropertyAndOnlyClearingNotifies()
+    public void KeepsOneMessagePerPropertyAndNotifiesEachChange()
     {
         var manager = new NotifyDataErrorInfoManager();
         var raised = new List<string?>();
@@ -15,11 +15,11 @@ public class NotifyDataErrorInfoManagerTests
         manager.UpdateErrors(false, "Name", "Required");
         manager.UpdateErrors(false, "Name", "TooLong");
         Assert.Equal(new object[] { "TooLong" }, manager.GetErrors("Name").Cast<object>());
-        Assert.Empty(raised);
+        Assert.Equal(new[] { "Name", "Name" }, raised);
 
         manager.UpdateErrors(true, "Name");
         Assert.False(manager.HasErrors);
-        Assert.Equal(new[] { "Name" }, raised);
+        Assert.Equal(new[] { "Name", "Name", "Name" }, raised);
         Assert.Throws<ArgumentException>(() => manager.AddError("Name", "two words"));
     }
 }

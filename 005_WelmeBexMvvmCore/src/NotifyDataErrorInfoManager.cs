@@ -22,22 +22,29 @@ namespace WelmeBex.Mvvm.Core
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddError([CallerMemberName] string? propertyName = null, string? errorMessage = null)
-			=> errors[propertyName.ThrowIfNullOrEmpty()] = errorMessage.ThrowIfNullOrWhiteSpace().ThrowIfContainsAnyWhiteSpace();
+		{
+			string propName = propertyName.ThrowIfNullOrEmpty();
+			errors[propName] = errorMessage.ThrowIfNullOrWhiteSpace().ThrowIfContainsAnyWhiteSpace();
+			errorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propName));
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UpdateErrors(bool hasValidValue, [CallerMemberName] string? propertyName = null, string? errorMessage = null)
 		{
 			string propName = propertyName.ThrowIfNullOrEmpty();
 
-			// Only clearing raises ErrorsChanged, and only when the property actually had an
-			// error; adding or replacing a message raises nothing.
+			// Clearing raises ErrorsChanged only when the property actually had an
+			// error; adding or replacing a message always raises it.
 			if (hasValidValue)
 			{
 				if (errors.Remove(propName))
 					errorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propName));
 			}
 			else
+			{
 				errors[propName] = errorMessage.ThrowIfNullOrWhiteSpace().ThrowIfContainsAnyWhiteSpace();
+				errorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propName));
+			}
 		}
 
 		/// <summary>

@@ -41,8 +41,7 @@ namespace WelmeBex.Mvvm.Core.ViewModels
 			) => notifyDataErrorInfoManager.AddError(propertyName, errorMessage);
 
 		/// <summary>
-		/// Pass true to clear the property's error and notify, false to record errorMessage without
-		/// notifying.
+		/// Pass true to clear the property's error, false to record errorMessage; either notifies.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void UpdateErrors(bool hasValidValue,[CallerMemberName]string propertyName=default!,string errorMessage= default!)=> notifyDataErrorInfoManager.UpdateErrors(hasValidValue, propertyName,errorMessage);
