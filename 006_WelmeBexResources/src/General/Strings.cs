@@ -4405,11 +4405,11 @@ namespace WelmeBex.Resources.General
         {
             get
             {
-                // Single braces, so this is a real format string that uses one argument three
-                // times with different format specifiers. The time uses hyphens because colons are
+                // Single braces, so this is a real format string that uses one argument twice
+                // with different format specifiers. The time uses hyphens because colons are
                 // not allowed in file names on some systems. tt is the AM/PM designator of the
                 // culture, and MMMM is the full month name.
-                return "quarter mile results for {0} {0:hh-mm-ss tt} {0:MMMM dd yyyy}.html";
+                return "quarter mile results for {0:hh-mm-ss tt} {0:MMMM dd yyyy}.html";
             }
         }
 
