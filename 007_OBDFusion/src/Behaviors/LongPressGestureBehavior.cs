@@ -1,4 +1,5 @@
 using Microsoft.Maui.Controls;
+using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 
@@ -32,7 +33,7 @@ namespace OBDFusion.Behaviors
         #region BindableProperty Changed Handlers.
         
         /// <summary>
-        /// This only asks the element to remeasure. OnLongPress does not read IsEnabled.
+        /// This only asks the element to remeasure. OnLongPress reads IsEnabled at press time.
         /// </summary>
         static void IsEnabledPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
@@ -45,12 +46,14 @@ namespace OBDFusion.Behaviors
             base.OnAttachedTo(bindable);
             // The gesture is rebuilt whenever the element resizes or the device orientation
             // changes.
-            bindable.SizeChanged += (s, e) => { AddGesture(bindable); };
-            WelmeBex.Maui.DeviceInfo.OrientationChanged += (s, e) => { AddGesture(bindable); };
+            bindable.SizeChanged += OnElementChanged;
+            WelmeBex.Maui.DeviceInfo.OrientationChanged += OnElementChanged;
             AddGesture(bindable);
         }
         protected override void OnDetachingFrom(VisualElement bindable)
         {
+            bindable.SizeChanged -= OnElementChanged;
+            WelmeBex.Maui.DeviceInfo.OrientationChanged -= OnElementChanged;
             RemoveGesture();
             base.OnDetachingFrom(bindable);
         }
@@ -72,6 +75,11 @@ namespace OBDFusion.Behaviors
                 }
             }
         }
+        void OnElementChanged(object sender, EventArgs e)
+        {
+            if (AssociatedObject != null)
+                AddGesture(AssociatedObject);
+        }
         void AddGesture(VisualElement bindable)
         {
             // Clearing first keeps repeated calls from stacking recognizers, so only one
@@ -87,6 +95,8 @@ namespace OBDFusion.Behaviors
         /// </summary>
         void OnLongPress()
         {
+            if (!(bool)GetValue(IsEnabledProperty))
+                return;
             ((ICommand)GetValue(CommandProperty))?.Execute(GetValue(CommandParameterProperty));
         }
         #endregion
