@@ -70,7 +70,8 @@ namespace OBDFusion.Maps.Handlers
                                 StrokeColor = line.StrokeColor.ToPlatform(),
                                 LineWidth = line.StrokeWidth <= 0 ? 10 : (float)line.StrokeWidth
                             };
-                            nativeHandler.MapView.OverlayRenderer = (mapView, overlay) => lineRenderer;
+                            var previousRenderer = nativeHandler.MapView.OverlayRenderer;
+                            nativeHandler.MapView.OverlayRenderer = (mapView, overlay) => overlay.Handle == nativePath.Handle ? lineRenderer : previousRenderer?.Invoke(mapView, overlay);
                             nativeHandler.MapView.AddOverlay(nativePath);
                         }
                     }
