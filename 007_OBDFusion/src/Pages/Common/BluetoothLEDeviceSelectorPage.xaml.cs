@@ -36,8 +36,9 @@ public partial class BluetoothLEDeviceSelectorPage : ContentPage
         Content.IsVisible = true;
         Content.IsEnabled = true;
 
-        // The handler is added again on each appearance, so after repeated appearances one
-        // selection change runs the handler more than once.
+        // The handler is removed before it is added, so repeated appearances keep a single
+        // subscription and one selection change runs the handler once.
+        DeviceList.SelectionChanged -= DeviceList_SelectionChanged;
         DeviceList.SelectionChanged += DeviceList_SelectionChanged;
     }
 
