@@ -123,6 +123,13 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void OnDeviceDiscovered(IDiscoveredBleDevice device)
     {
+        // Devices is bound to the UI, so it is only changed on the main thread.
+        if (!MainThread.IsMainThread)
+        {
+            MainThread.BeginInvokeOnMainThread(() => this.OnDeviceDiscovered(device));
+            return;
+        }
+
         // The lock makes find-or-add atomic, so two reports of one device cannot both add an item.
         lock (this.devicesSyncLock)
         {
@@ -227,6 +234,7 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel
                 // into Devices.
                 scanHelper.DiscoveredBleDevices -= DevicesHandler;
                 scanHelper.BleDeviceDiscovered -= DeviceDiscoveredHandler;
+                this.IsScanning = false;
             }
         }
 
@@ -262,7 +270,7 @@ public partial class BluetoothLEDeviceSelectorViewModel : ObservableViewModel
         }
 
         tokenSource.Cancel();
-        // Reset here instead of when the scan task ends, so the UI updates as soon as the user
+        // Reset here as well as when the scan task ends, so the UI updates as soon as the user
         // cancels.
         this.IsScanning = false;
     }
