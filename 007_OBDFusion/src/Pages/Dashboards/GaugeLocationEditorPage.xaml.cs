@@ -7,6 +7,8 @@ public partial class GaugeLocationEditorPage : ContentPage
 {
 	private bool isPageVisible;
 
+	private bool isLandscapeHandlerAdded;
+
 	public GaugeLocationEditorPage(GaugeLocationEditorViewModel viewModel)
 	{
 		BindingContext = viewModel;
@@ -35,8 +37,12 @@ public partial class GaugeLocationEditorPage : ContentPage
 		{
 			setIsLandscape();
 
-			// This handler is added again on every appearance and is never removed.
-			vm.In_IsLandscapeChanged += (b) => setIsLandscape();
+			// This handler is added only once for the page.
+			if (!isLandscapeHandlerAdded)
+			{
+				vm.In_IsLandscapeChanged += (b) => setIsLandscape();
+				isLandscapeHandlerAdded = true;
+			}
 			vm.IsPageVisible = isPageVisible;
 		}
 	}
