@@ -325,4 +325,25 @@ public class DashboardViewModelsTests : IDisposable
             : targetMethod.ReturnType == typeof(Task) ? Task.CompletedTask
             : targetMethod.ReturnType.IsValueType && targetMethod.ReturnType != typeof(void) ? Activator.CreateInstance(targetMethod.ReturnType) : null;
     }
+
+    /// <summary>
+    /// The arc gauge's location step, left for the style step and come back to, lists its
+    /// locations again, bound to its step.
+    /// </summary>
+    [Fact]
+    public void ArcGaugeLocationStepComeBackToListsItsLocationsAgain()
+    {
+        var state = new AddNewDisplayState { SuggestedLocation = new PanelLayoutLocation(30, 30, 10, 20), DashboardPage = LoadPage(), OnNewDisplayAdded = () => { }, DisplayType = DashboardItemType.ArcGauge };
+        var location = new SelectArcGaugeLocationViewModel(state, null, null, Stand<IErrorService>());
+        var page = new OBDFusion.Pages.Dashboards.SelectArcGaugeLocationPage(location, null!);
+        // The page shows, the style step is pushed over it, and the user comes back to it.
+        void send(string lifecycle) => page.GetType().GetMethod(lifecycle, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly)!.Invoke(page, null);
+        send("OnAppearing");
+        send("OnDisappearing");
+        send("OnAppearing");
+
+        var options = page.FindByName<Syncfusion.Maui.ListView.SfListView>("arcLocationOptionsView");
+        Assert.Same(location, page.BindingContext);
+        Assert.Same(location.LocationOptions, options.ItemsSource);
+    }
 }

@@ -10,6 +10,8 @@ namespace OBDFusion.Pages.Dashboards;
 
 public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 {
+	private SelectArcGaugeLocationViewModel? detachedViewModel;
+
 	private readonly IServiceProvider services;
 
 	public SelectArcGaugeLocationPage(SelectArcGaugeLocationViewModel viewModel, IServiceProvider services)
@@ -26,6 +28,11 @@ public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
+
+		if (this.BindingContext == null && detachedViewModel != null)
+		{
+			this.BindingContext = detachedViewModel;
+		}
 
 		if (this.BindingContext is SelectArcGaugeLocationViewModel vm)
 		{
@@ -84,8 +91,9 @@ public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 	{
 		base.OnDisappearing();
 
-		// Clearing BindingContext and ItemsSource releases the view model and its option list when
-		// the page leaves.
+		// Clearing BindingContext and ItemsSource detaches the view model and its option list when
+		// the page leaves; OnAppearing attaches them again.
+		detachedViewModel = BindingContext as SelectArcGaugeLocationViewModel ?? detachedViewModel;
 		BindingContext = null;
 		arcLocationOptionsView.ItemsSource = null;
 		arcLocationOptionsView.PropertyChanged -= ArcLocationOptionsView_PropertyChanged;

@@ -15,6 +15,8 @@ namespace OBDFusion.Pages.Dashboards;
 
 public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 {
+	private SelectNewDisplayStyleViewModel? detachedViewModel;
+
 	public SelectNewDisplayStylePage(SelectNewDisplayStyleViewModel viewModel)
 	{
 		InitializeComponent();
@@ -33,6 +35,11 @@ public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
+
+		if (this.BindingContext == null && detachedViewModel != null)
+		{
+			this.BindingContext = detachedViewModel;
+		}
 
 		if (BindingContext is SelectNewDisplayStyleViewModel vm)
 		{
@@ -103,6 +110,7 @@ public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 	{
 		base.OnDisappearing();
 
+		detachedViewModel = BindingContext as SelectNewDisplayStyleViewModel ?? detachedViewModel;
 		BindingContext = null;
 		styleOptionView.ItemsSource = null;
 		styleOptionView.PropertyChanged -= StyleOptionView_PropertyChanged;
