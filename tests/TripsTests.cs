@@ -262,4 +262,19 @@ public class TripsTests : IDisposable
         var today = new Trip { VehicleId = "7", StartTime = DateTime.Today.AddHours(12), EndTime = DateTime.Today.AddHours(13) };
         Assert.Same(today, Assert.Single(filter.Filter([today])));
     }
+
+    /// <summary>
+    /// The trip map, given one trip and then another, shows the route of the trip given last only.
+    /// </summary>
+    [Fact]
+    public void TripMapShowsOnlyTheRouteOfTheTripGivenLast()
+    {
+        Trip trip(double latitude) => new() { TripRoutePoints = [new() { Time = DateTime.Now, Latitude = latitude, Longitude = 2.35 }] };
+        var view = new OBDFusion.Pages.Trips.TripMapView { DisplayMap = true };
+        view.Trip = trip(48.85);
+        view.Trip = trip(51.5);
+
+        var route = Assert.IsType<Microsoft.Maui.Controls.Maps.Polyline>(Assert.Single(view.FindByName<Microsoft.Maui.Controls.Maps.Map>("mapContentView").MapElements));
+        Assert.Equal(51.5, Assert.Single(route.Geopath).Latitude);
+    }
 }

@@ -55,7 +55,8 @@ public partial class TripMapView : ContentView
                         route.Geopath.Add(new Location(routePoint.Latitude, routePoint.Longitude));
                     }
 
-                    // Each set adds another polyline; routes from earlier trips stay on the map.
+                    // Each set replaces the polyline; routes from earlier trips are removed.
+                    this.mapContentView.MapElements.Clear();
                     this.mapContentView.MapElements.Add(route);
                 }
             }
