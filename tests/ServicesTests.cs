@@ -39,7 +39,7 @@ public class ServicesTests
 
     /// <summary>
     /// The sensor manager hands each reading on with the time it was taken and its accuracy; the
-    /// orientation's pitch, roll and yaw are the rates it turns at, from the reading before.
+    /// orientation's pitch, roll and yaw are the angles, in degrees, its orientation stands at.
     /// </summary>
     [Fact]
     public async Task SensorReadingsCarryTheirTimeAndAccuracyAndTheOrientationsTurn()
@@ -70,10 +70,10 @@ public class ServicesTests
         Assert.Equal("Orientation", orientation.SensorName);
         Assert.Equal(WelmeBex.Utilities.Sensors.SensorReading.ReadingAccuracy.Unknown, orientation.SensorAccuracy);
         Assert.InRange(orientation.ReadingTimeMilliseconds, 0, 999);
-        // A tenth of a radian about Z in a tenth of a second or more: under a radian a second.
+        // A tenth of a radian about Z: 5.73 degrees of yaw.
         Assert.Equal(0, orientation.PitchDegrees, 3);
         Assert.Equal(0, orientation.RollDegrees, 3);
-        Assert.InRange(orientation.YawDegrees, 1e-6, 1.0);
+        Assert.Equal(0.1 * 180 / Math.PI, orientation.YawDegrees, 3);
         Assert.Equal(orientation.YawDegrees, orientation.Z);
     }
 

@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.Messaging;
+using System.Numerics;
 using Microsoft.Maui.Devices.Sensors;
 using WelmeBex.Utilities.Sensors;
 using WelmeBex.AppCore.Services;
@@ -177,11 +178,12 @@ public class SensorManagerService : SensorManagerBase, ISensorManagerService
     private void Orientation_ReadingChanged(object? sender, OrientationSensorChangedEventArgs e)
     {
         OrientationReading orientationReading = new OrientationReading();
-        // The orientation values come from the reading's AngularVelocity components, taken as
-        // pitch, roll and yaw in order X, Y, Z.
-        orientationReading.PitchDegrees = e.Reading.AngularVelocity.X;
-        orientationReading.RollDegrees = e.Reading.AngularVelocity.Y;
-        orientationReading.YawDegrees = e.Reading.AngularVelocity.Z;
+        // The orientation values come from the reading's Orientation quaternion, converted to
+        // angles about X, Y, Z taken as pitch, roll and yaw in that order.
+        var angles = toAnglesDegrees(e.Reading.Orientation);
+        orientationReading.PitchDegrees = angles.X;
+        orientationReading.RollDegrees = angles.Y;
+        orientationReading.YawDegrees = angles.Z;
         orientationReading.ReadingTimeMilliseconds = e.Reading.Timestamp.Millisecond;
         orientationReading.SensorName = SensorMeasuringDevice.SensorMode.Orientation.ToString();
         orientationReading.X = orientationReading.PitchDegrees;
@@ -210,6 +212,14 @@ public class SensorManagerService : SensorManagerBase, ISensorManagerService
         //Notify
         SensorChangedMessage message = new SensorChangedMessage(this, orientationReading);
         WeakReferenceMessenger.Default.Send(message);
+    }
+
+    private static (float X, float Y, float Z) toAnglesDegrees(Quaternion q)
+    {
+        double x = Math.Atan2(2.0 * (q.W * q.X + q.Y * q.Z), 1.0 - 2.0 * (q.X * q.X + q.Y * q.Y));
+        double y = Math.Asin(Math.Clamp(2.0 * (q.W * q.Y - q.Z * q.X), -1.0, 1.0));
+        double z = Math.Atan2(2.0 * (q.W * q.Z + q.X * q.Y), 1.0 - 2.0 * (q.Y * q.Y + q.Z * q.Z));
+        return ((float)(x * 180.0 / Math.PI), (float)(y * 180.0 / Math.PI), (float)(z * 180.0 / Math.PI));
     }
 
     private void Magnetometer_ReadingChanged(object? sender, MagnetometerChangedEventArgs e)
