@@ -225,11 +225,11 @@ public partial class GroupedVerticalCollectionView : VerticalCollectionView
     /// <param name="groupedItemsSource">GroupedItems source that is expected to support IEnumerable</param>
     private void SetItemsSource(object? groupedItemsSource)
     {
-        // A non-null value must be a sequence of groups; any other type throws before the property
+        // A non-null value must be a flat sequence of groupable items; any other type throws before the property
         // is touched.
-        if (groupedItemsSource is not null and not IEnumerable<IGroupedItems>)
+        if (groupedItemsSource is not null and not IEnumerable<IGroupableItem>)
         {
-            throw new InvalidOperationException($"{nameof(GroupedVerticalCollectionView)} grouped ItemsSource must support {nameof(IEnumerable<IGroupedItems>)}");
+            throw new InvalidOperationException($"{nameof(GroupedVerticalCollectionView)} grouped ItemsSource must support {nameof(IEnumerable<IGroupableItem>)}");
         }
 
         // Get the property
