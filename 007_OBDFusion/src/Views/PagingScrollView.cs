@@ -27,6 +27,7 @@ public class PagingScrollView : ScrollView
             // ScrollingEnded.
             oldScrollViewer.DraggingEnded -= ScrollViewOnDraggingEnded;
             oldScrollViewer.DecelerationEnded -= ScrollViewOnDecelerationEnded;
+            oldScrollViewer.ScrollAnimationEnded -= ScrollViewOnDecelerationEnded;
         }
 
         // Check if there is a new handler
@@ -34,6 +35,7 @@ public class PagingScrollView : ScrollView
         {
             newScrollViewer.DraggingEnded += ScrollViewOnDraggingEnded;
             newScrollViewer.DecelerationEnded += ScrollViewOnDecelerationEnded;
+            newScrollViewer.ScrollAnimationEnded += ScrollViewOnDecelerationEnded;
         }
     }
 
@@ -101,7 +103,7 @@ public class PagingScrollView : ScrollView
     /// <param name="e">Event args</param>
     private void ScrollViewOnDecelerationEnded(object? sender, EventArgs e)
     {
-        // Raised once the momentum after a drag stops.
+        // Raised once the momentum after a drag stops, or a programmatic scroll animation ends.
         ScrollingEnded?.Invoke(this, EventArgs.Empty);
     }
 
