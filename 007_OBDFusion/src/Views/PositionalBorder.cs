@@ -143,13 +143,13 @@ public partial class PositionalBorder : Border
                 : solidColorBrush.Color;
 
             // This runs only when the binding context changes; a middle item gets all four corners
-            // rounded here.
+            // squared here.
             StrokeShape = new RoundRectangle
                               {
-                                  CornerRadius = new CornerRadius(UiConfigurationService.DefaultBorderRadius,
-                                      UiConfigurationService.DefaultBorderRadius,
-                                      UiConfigurationService.DefaultBorderRadius,
-                                      UiConfigurationService.DefaultBorderRadius)
+                                  CornerRadius = new CornerRadius(0,
+                                      0,
+                                      0,
+                                      0)
                               };
         }
     }
