@@ -60,7 +60,7 @@ public class RotatingImage : Image
                             (_, _) => animationBegins = false, () => {
                                 // The repeat condition reads a value captured when the animation
                                 // began; it is never refreshed.
-                                return !isRotating;
+                                return isRotating;
                             });
                     }
                     else if (angle >= 359)
