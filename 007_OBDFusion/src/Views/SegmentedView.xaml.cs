@@ -43,7 +43,9 @@ public partial class SegmentedView : ContentView
 				// change with no previous item.
 				if (item.IsSelected)
 				{
+					radioButton.CheckedChanged -= RadioButton_CheckedChanged;
 					radioButton.IsChecked = true;
+					radioButton.CheckedChanged += RadioButton_CheckedChanged;
 
 					SelectedSegmentChanged?.Invoke(this, new SelectedSegmentChangedEventArgs(SelectedSegmentChangedEventArgs.ChangeType.Other, null, item));
 				}
