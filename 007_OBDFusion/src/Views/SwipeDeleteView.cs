@@ -26,17 +26,19 @@ namespace OBDFusion.Views
         }
 
         /// <summary>
-        /// Closes the swipe first, then runs the delete command only if it can execute. Afterwards
-        /// the row content is always hidden, even when the command did not run.
+        /// Closes the swipe first, then runs the delete command only if it can execute. The row
+        /// content is hidden only when the command ran.
         /// </summary>
         private void Item_Invoked(object sender, EventArgs e)
         {
             this.Close();
 
             if (DeleteCommand?.CanExecute(DeleteCommandParameter) == true)
+            {
                 DeleteCommand.Execute(DeleteCommandParameter);
 
-            Content.IsVisible = false;
+                Content.IsVisible = false;
+            }
         }
 
         public bool CanDelete
