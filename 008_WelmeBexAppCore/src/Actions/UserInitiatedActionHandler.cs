@@ -124,11 +124,13 @@ public partial class UserInitiatedActionHandler : IUserInitiatedActionHandler
             else if( !await vehicleManagementService.LoadVehicleCarScreenConfigurationAsync( vehicle, throwOnError ) )
                return;
          }
+         else
+            changeDisplayOptions = true;
 
          if( changeDisplayOptions )
          {
-            // actionStarted is raised only when the flag is set. With the code as shown, that
-            // happens only on a connected scan tool that is not unlocked.
+            // actionStarted is raised only when the flag is set. That happens when the scan tool
+            // is not connected, or when it is connected but not unlocked.
             actionStarted?.Invoke();
 
             if( !isScanToolConnected )
