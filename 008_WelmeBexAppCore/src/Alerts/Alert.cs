@@ -135,9 +135,9 @@ public abstract class Alert : CommunityToolkit.Mvvm.ComponentModel.ObservableObj
     /// </summary>
     internal bool IsActiveStateOn
     {
-        // This is true when the active flag and the recorded active-state flag differ; for
-        // example, active with the flag off gives true.
-        get => this.isActive ^ this.activeStateOn;
+        // This is true when the active flag and the recorded active-state flag are both set; for
+        // example, active with the flag off gives false.
+        get => this.isActive && this.activeStateOn;
     }
 
     /// <summary>
