@@ -50,7 +50,7 @@ public record class AlertActionSettings
     /// <summary>
     /// Gets a value indicating whether or not any of the AlertActionType values are set.
     /// </summary>
-    public bool HasAnyActions => this.actionType != AlertActionType.None;
+    public bool HasAnyActions => this.actionType != default(AlertActionType);
 
     /// <summary>
     /// Sets the display notification value for the <see cref="AlertActionType"/> value.
