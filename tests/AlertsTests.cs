@@ -76,4 +76,22 @@ public class AlertsTests
         await restarted.LoadConfigurationAsync();
         Assert.True(restarted.Configuration.InactiveActionSettings.Vibrate);
     }
+
+    /// <summary>
+    /// An alert's name (its item's title) is saved and read back as written, accents included.
+    /// </summary>
+    [Fact]
+    public async Task AnAlertsNameWithAccentsIsKept()
+    {
+        var filePaths = Answers.Of<IFilePathService>();
+        Answers.For(filePaths).Results["get_" + nameof(IFilePathService.UserDataPath)] = Directory.CreateTempSubdirectory().FullName;
+        AlertMonitor NewMonitor() => new(Answers.Of<IPIDMonitor>(), new ScanTool(), Answers.Of<IVehicleManagementService>(), Answers.Of<IAlertNotifier>(), filePaths, Answers.Of<IMessageLogService>(), new WeakReferenceMessenger());
+        var monitor = NewMonitor();
+        monitor.Configuration.Add(new PIDAlert { LoggableItem = new LoggableItem(PID.SAE.EngineCoolantTemp) { Title = "Température du liquide" } });
+        await monitor.SaveConfigurationAsync();
+
+        var restarted = NewMonitor();
+        Assert.True(await restarted.LoadConfigurationAsync());
+        Assert.Equal("Température du liquide", Assert.Single(restarted.Configuration.PIDAlerts).Name);
+    }
 }

@@ -118,9 +118,8 @@ public class AlertConfiguration
     {
         lock (this.syncRoot)
         {
-            // ASCII encoding is used, so any non-ASCII text in names or attributes cannot be
-            // written as is.
-            XmlTextWriter writer = new XmlTextWriter(filePath, Encoding.ASCII);
+            // UTF-8 encoding is used, so any text in names or attributes is written as is.
+            XmlTextWriter writer = new XmlTextWriter(filePath, new UTF8Encoding(false));
             writer.Formatting = Formatting.Indented;
             // A fixed culture keeps number formats in the file the same whatever the device locale
             // is.
