@@ -77,11 +77,13 @@ namespace WelmeBex.AppCore.CarScreen
         public void Insert(int index, CarScreenLoggableItemConfiguration configuration)
         {
             // Duplicates are ignored. The index must be from 0 to Count, or List.Insert throws.
-            // Insert does not raise RequiredPIDsChanged.
+            // Only an actual insertion raises RequiredPIDsChanged.
             if (itemConfigurations.Contains(configuration) == false)
             {
                 itemConfigurations.Insert(index, configuration);
                 itemConfigurationsChanged = true;
+
+                OnRequiredPIDsChanged();
             }
         }
 
