@@ -54,9 +54,13 @@ public partial class ConnectionProgressViewModel : ObservableViewModel, ICloseab
     public event AsyncEventHandler? CloseRequested;
 
     /// <summary>
-    /// Asks the view to close.
+    /// Stops following the connection messages and asks the view to close.
     /// </summary>
-    public Task CloseAsync() => this.CloseRequested?.Invoke( this, EventArgs.Empty ) ?? Task.CompletedTask;
+    public Task CloseAsync()
+    {
+        this.scantool.MessageLog.ConnectionMessageAvailable -= this.MessageLog_ConnectionMessageAvailable;
+        return this.CloseRequested?.Invoke( this, EventArgs.Empty ) ?? Task.CompletedTask;
+    }
 
     [RelayCommand]
     [MethodImpl( MethodImplOptions.NoInlining )]

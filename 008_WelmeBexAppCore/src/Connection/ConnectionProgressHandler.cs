@@ -23,11 +23,12 @@ namespace WelmeBex.AppCore.Connection
         private Interfaces.ICloseableMessageDialog? connectionDialog;
 
         /// <summary>
-        /// Both subscriptions are added on every call and never removed. Calling this more than
-        /// once will double the handlers.
+        /// Both subscriptions are added on every call; earlier ones are removed first and again
+        /// when the handler is closed.
         /// </summary>
         public void SetConnectionDialog(Interfaces.ICloseableMessageDialog dialog)
         {
+            DetachEvents();
             connectionDialog = dialog;
             connectionDialog.CloseRequested += ConnectionDialog_CloseRequested;
             scanTool.MessageLog.ConnectionMessageAvailable += MessageLog_ConnectionMessageAvailable;
@@ -43,6 +44,7 @@ namespace WelmeBex.AppCore.Connection
             {
                 await connectionDialog.CloseAsync();
             }
+            DetachEvents();
         }
 
         /// <summary>
@@ -76,12 +78,23 @@ namespace WelmeBex.AppCore.Connection
         {
             if (wasCloseCalled)
             {
+                DetachEvents();
                 return;
             }
             if (connectionDialog is not null)
             {
                 await connectionDialog.CloseAsync();
             }
+            DetachEvents();
+        }
+
+        private void DetachEvents()
+        {
+            if (connectionDialog is not null)
+            {
+                connectionDialog.CloseRequested -= ConnectionDialog_CloseRequested;
+            }
+            scanTool.MessageLog.ConnectionMessageAvailable -= MessageLog_ConnectionMessageAvailable;
         }
 
         /// <summary>
