@@ -13,6 +13,9 @@ public static class DashboardInitializer
     public static Task InitializeDefaultDashboardAsync(IVehicleManagementBase vehicleManagement, IDashboardManager manager, Func<Vehicle, DashboardInformation> configuration) =>
         LinkConfiguredDashboardsAsync(vehicleManagement, manager, configuration);
 
+    public static Task InitializeLinkUltraShiftDashboardAsync(IVehicleManagementBase vehicleManagement, IDashboardManager manager, Func<Vehicle, DashboardInformation> configuration) =>
+        LinkConfiguredDashboardsAsync(vehicleManagement, manager, configuration);
+
     public static Task InitializeLinkUltraShiftIndicatorsDashboardAsync(IVehicleManagementBase vehicleManagement, IDashboardManager manager, Func<Vehicle, DashboardInformation> configuration) =>
         LinkConfiguredDashboardsAsync(vehicleManagement, manager, configuration);
 

@@ -252,7 +252,7 @@ namespace WelmeBex.AppCore.Services
 
                 await this.RunAsync
                 (
-                    async () => await DashboardInitializer.InitializeLinkUltraShiftIndicatorsDashboardAsync
+                    async () => await DashboardInitializer.InitializeLinkUltraShiftDashboardAsync
                     (
                         this.vehicleManagementService,
                         this.dashboardService.Manager,
