@@ -69,7 +69,7 @@ namespace App.Http
                     if (state.Reporter == null || !state.TotalBytes.HasValue)
                     {
                         state.Reporter?.ReportProgress(0, 0L, 0L);
-                        await content.CopyToAsync(destination);
+                        await content.CopyToAsync(destination, 81920, cancellationToken);
                         state.Reporter?.ReportProgress(100, 0L, 0L);
                     }
                     else
