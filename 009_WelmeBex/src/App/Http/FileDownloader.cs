@@ -25,7 +25,7 @@ namespace App.Http
         {
             // A file is created only after the response stream is obtained, so a failed request
             // leaves no file.
-            using (var url = await SharedHttp.Client.GetStreamAsync(uri))
+            using (var url = await client.GetStreamAsync(uri))
             using (var fileStream = new FileStream(path, FileMode.Create))
             {
                 await url.CopyToAsync(fileStream);
