@@ -173,7 +173,7 @@ namespace Catalog
         {
             System.Int32 latestYear = DateTime.Now.Year + 3;
             return !System.String.IsNullOrWhiteSpace(Vin)
-                && Mileage >= 1996 && Mileage <= latestYear
+                && Year >= 1996 && Year <= latestYear
                 && !System.String.IsNullOrWhiteSpace(Color) && Color.Length <= MaxLength
                 && !System.String.IsNullOrWhiteSpace(Category) && Category.Length <= MaxLength
                 && (Description == null || Description.Length <= MaxLength);
