@@ -30,7 +30,7 @@ namespace WelmeBex.Dashboards.Management
         // through another version's dashboard database (DashboardDatabase, DashboardPackageInfo,
         // PeerVehicles, the shared dashboard file of DashboardInformation), which this program has
         // nowhere, and nothing calls them. The program's own jobs stand in DashboardManager, over the
-        // dashboard repository (DashboardHelper.2.cs): a vehicle added or made active is linked to
+        // dashboard repository (DashboardHelper.Repository.cs): a vehicle added or made active is linked to
         // the stored dashboards, one deleted loses its links; a dashboard is shared by its id and its
         // page reads its one file. Built, these would need a package and peers for each vehicle, a
         // .dashboards file and a file per vehicle that no page reads, and their DeleteDashboard would
