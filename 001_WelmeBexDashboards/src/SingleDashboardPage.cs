@@ -439,7 +439,7 @@ namespace WelmeBex.Dashboards
                     // Add the basic view
                     pids.AddRange(item.PIDs);
 
-                    // Bug #145: Don't auto query for PIDs on the Dashboard if the Dashboard has
+                    // Don't auto query for PIDs on the Dashboard if the Dashboard has
                     // been set to log enhanced Data, this will be handled by the new enhanced
                     // data logging functionality which allows the user to select the enhanced
                     // specific Parameter(s)

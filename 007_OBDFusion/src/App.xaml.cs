@@ -155,7 +155,7 @@ public sealed partial class App : Application
         // Read redirect destination from Preferences and perform startup navigation
         var performStartupNavigationTask = launcherPageManager.PerformStartupNavigationAsync();
 
-        // Step 2: After redirect completes, turn GridPreviewOverlay invisible
+        // After redirect completes, turn GridPreviewOverlay invisible
         // This must happen on the UI thread to trigger property change notification
         await MainThread.InvokeOnMainThreadAsync(() =>
         {
