@@ -741,7 +741,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 {
                     // FilteredRadius is treated as miles and converted to kilometers on metric
                     // systems, so 10 becomes about 16.09.
-                    double distance = this.preferences.UnitSystem.IsMetric ? this.mapRenderer.FilteredRadius * 1.609344 : this.mapRenderer.FilteredRadius;
+                    double distance = this.preferences.UnitSystem.IsMetric ? this.mapRenderer.FilteredRadius * UnitConverter.KilometersPerMile : this.mapRenderer.FilteredRadius;
 
                     await this.mapRenderer.CenterAndZoomOnMyLocation(distance);
                 }

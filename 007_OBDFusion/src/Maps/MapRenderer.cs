@@ -2,6 +2,7 @@ using Microsoft.Maui.Controls.Maps;
 using Microsoft.Maui.Maps;
 using WelmeBex.AppCore.Maps;
 using WelmeBex.Dashboards.Gauges;
+using WelmeBex.OBD2;
 using WelmeBex.OBD2.ECU;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Locations;
@@ -100,7 +101,7 @@ public class MapRenderer : BasicMapRenderer, IMapRenderer, IMapProvider
     View IMapProvider.Map => this;
 
     public void SetCenterLocation(double latitude, double longitude) =>
-        map.MoveToRegion(MapSpan.FromCenterAndRadius(new MauiLocation(latitude, longitude), Microsoft.Maui.Maps.Distance.FromKilometers(FilteredRadius * 1.609344)));
+        map.MoveToRegion(MapSpan.FromCenterAndRadius(new MauiLocation(latitude, longitude), Microsoft.Maui.Maps.Distance.FromKilometers(FilteredRadius * UnitConverter.KilometersPerMile)));
 
     public void CenterAndMarkLocation(double latitude, double longitude, bool removeOtherMarkers)
     {
@@ -195,7 +196,7 @@ public class MapRenderer : BasicMapRenderer, IMapRenderer, IMapProvider
         if (IsShowingUser)
             userPath.Geopath.Add(ToMaui(position));
         if (center)
-            map.MoveToRegion(MapSpan.FromCenterAndRadius(ToMaui(position), Microsoft.Maui.Maps.Distance.FromKilometers(FilteredRadius * 1.609344)));
+            map.MoveToRegion(MapSpan.FromCenterAndRadius(ToMaui(position), Microsoft.Maui.Maps.Distance.FromKilometers(FilteredRadius * UnitConverter.KilometersPerMile)));
         return Task.CompletedTask;
     }
 

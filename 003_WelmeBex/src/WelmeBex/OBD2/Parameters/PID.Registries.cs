@@ -26,9 +26,7 @@ namespace WelmeBex.OBD2.Parameters
                     var pidId = uniqueId.Value.Substring(nameof(CalculatedPID).Length);
 
                     // Null when no calculated PID has that type name.
-                    var pid = Calculated.All.FirstOrDefault(p => p.GetType().ToString() == pidId) as CalculatedPID;
-
-                    return pid;
+                    return Calculated.All.FirstOrDefault(p => p.GetType().ToString() == pidId);
                 }},
             { nameof(FuelPID), (uniqueId) => Fuel.All.FirstOrDefault(p => p.GetType().ToString() == uniqueId.Value.Substring(nameof(FuelPID).Length)) },
             { nameof(SystemPID), (uniqueId) => System.All.FirstOrDefault(p => p.GetType().ToString() == uniqueId.Value.Substring(nameof(SystemPID).Length)) },
