@@ -300,24 +300,22 @@ public class SeriesGraphDataSource : GraphDataSource, IYAxisRange, INotifyCollec
             recalculateYMinMax |= lastDequeuedDataPoint.Y == yMin || lastDequeuedDataPoint.Y == yMax;
         }
 
-        // Every evicted point is reported as a removal at index 0, followed by the addition of the
-        // new point.
         var newDataPointIndex = Count - 1;
         if (removedDataPoints == null) NotifyCollectionSinglePointAdded(newDataPoint, newDataPointIndex);
-        else NotifyCollectionPointsRemovedAndSinglePointAdded(newDataPoint, newDataPointIndex, removedDataPoints);
+        else NotifyCollectionSinglePointAddedAndPointsRemoved(newDataPoint, newDataPointIndex, removedDataPoints);
 
         if (recalculateYMinMax)
             SetYAxisMinMax();
         recalculateYMinMax = false;
 
     }
-    private void NotifyCollectionSinglePointAddedAndPointsRemoved(DataPoint newDataPoint, int newDataPointIndex, DataPoint lastDequeuedDataPoint, int removedCount)
+    private void NotifyCollectionSinglePointAddedAndPointsRemoved(DataPoint newDataPoint, int newDataPointIndex, List<DataPoint> removedDataPoints)
     {
         // Listeners are invoked directly when already on the main thread or when dispatching is
         // disabled. Otherwise the notification hops through the thread pool and then onto the main
         // thread, so it arrives asynchronously and its index may be out of date by then.
         if (mainThreadService.RunningOnMainThread || !canDispatchNotificationsToMainThread)
-            collectionChanged?.Invoke(this,new(NotifyCollectionChangedAction.Replace, newDataPoint, lastDequeuedDataPoint, newDataPointIndex));
+            raise();
         else
             _ = Task.Run
                 (
@@ -327,21 +325,15 @@ public class SeriesGraphDataSource : GraphDataSource, IYAxisRange, INotifyCollec
         void runOnMainThread()
         {
             if (mainThreadService.RunningOnMainThread)
-                collectionChanged?.Invoke(this, new(NotifyCollectionChangedAction.Replace, newDataPoint, lastDequeuedDataPoint, newDataPointIndex));
+                raise();
             else
                 _ = mainThreadService.InvokeOnMainThreadAsync
                 (
-                    () => collectionChanged?.Invoke(this, new(NotifyCollectionChangedAction.Replace, newDataPoint, lastDequeuedDataPoint, newDataPointIndex))
+                    raise
                 );
         }
-    }
-    private void NotifyCollectionPointsRemovedAndSinglePointAdded(DataPoint newDataPoint, int newDataPointIndex, List<DataPoint> removedDataPoints)
-    {
-        if (mainThreadService.RunningOnMainThread || !canDispatchNotificationsToMainThread)
-            raise();
-        else
-            _ = Task.Run(() => mainThreadService.InvokeOnMainThreadAsync(raise));
 
+        // Every evicted point is reported as a removal at index 0, then the new point as an addition.
         void raise()
         {
             foreach (var removedDataPoint in removedDataPoints)
