@@ -87,9 +87,6 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
       // control log trip.
       var firstStartupStats = currentVehicle?.FirstStartupStats ?? new VehicleTripMeterState(vehicleManagementService.CurrentControlLogTrip);
       var lastStartupStats = currentVehicle?.LastStartupStats ?? new VehicleTripMeterState(vehicleManagementService.CurrentControlLogTrip);
-      // Without a current vehicle the total meter uses the service's total stats and a null
-      // vehicle.
-      var totalStats = currentVehicle?.MileageStats ?? vehicleManagementService.TotalMileageStats;
 
       this.tripMeters.AddRange(new[]
       {
@@ -105,12 +102,24 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
           DisplayFuelData = true,
           DisplayElectricEnergyData = true
         },
-        new TripMeterModel("Total Mileage", totalStats, currentVehicle)
-        {
-          DisplayFuelData = false,
-          DisplayElectricEnergyData = false
-        }
+        createTotalMeter(currentVehicle)
       });
+    }
+
+    /// <summary>
+    /// Creates the total meter of the vehicle.
+    /// </summary>
+    private TripMeterModel createTotalMeter(Vehicle? currentVehicle)
+    {
+      // Without a current vehicle the total meter uses the service's total stats and a null
+      // vehicle.
+      var totalStats = currentVehicle?.MileageStats ?? vehicleManagementService.TotalMileageStats;
+
+      return new TripMeterModel("Total Mileage", totalStats, currentVehicle)
+      {
+        DisplayFuelData = false,
+        DisplayElectricEnergyData = false
+      };
     }
 
     /// <summary>
@@ -154,13 +163,7 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
         // meter and wait for the next refresh to show it.
         if (meter.IsTotalMeter)
         {
-          var currentVehicle = vehicleManagementService.CurrentVehicle;
-          meter = new TripMeterModel("Total Mileage",
-            currentVehicle?.MileageStats ?? vehicleManagementService.TotalMileageStats, currentVehicle)
-          {
-            DisplayFuelData = false,
-            DisplayElectricEnergyData = false
-          };
+          meter = createTotalMeter(vehicleManagementService.CurrentVehicle);
           TripMeters[i] = meter;
           meter.Reset(unitSystemProvider);
         }
