@@ -22,11 +22,7 @@ namespace WelmeBex.Mvvm.Core
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddError([CallerMemberName] string? propertyName = null, string? errorMessage = null)
-		{
-			string propName = propertyName.ThrowIfNullOrEmpty();
-			errors[propName] = errorMessage.ThrowIfNullOrWhiteSpace().ThrowIfContainsAnyWhiteSpace();
-			errorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propName));
-		}
+			=> UpdateErrors(false, propertyName, errorMessage);
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UpdateErrors(bool hasValidValue, [CallerMemberName] string? propertyName = null, string? errorMessage = null)
