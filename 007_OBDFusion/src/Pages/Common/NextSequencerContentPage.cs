@@ -11,6 +11,8 @@ public class NextSequencerContentPage : ContentPage
 {
     private NextSequencerViewModel? viewModel;
 
+    private object? lastBindingContext;
+
     /// <summary>
     /// The page of the step that follows; null when this is the last step.
     /// </summary>
@@ -21,9 +23,20 @@ public class NextSequencerContentPage : ContentPage
     /// </summary>
     protected System.Windows.Input.ICommand? SelectionCommand => viewModel?.NextCommand;
 
+    /// <summary>
+    /// A step that clears its binding context as it disappears gets it back as it appears again
+    /// (after the next step, or back from the background).
+    /// </summary>
+    protected override void OnAppearing()
+    {
+        BindingContext ??= lastBindingContext;
+        base.OnAppearing();
+    }
+
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();
+        lastBindingContext = BindingContext ?? lastBindingContext;
         if (viewModel != null)
         {
             viewModel.GotoNextPage -= ViewModel_GotoNextPage;

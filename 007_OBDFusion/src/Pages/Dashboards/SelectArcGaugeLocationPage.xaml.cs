@@ -10,8 +10,6 @@ namespace OBDFusion.Pages.Dashboards;
 
 public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 {
-	private SelectArcGaugeLocationViewModel? detachedViewModel;
-
 	private readonly IServiceProvider services;
 
 	public SelectArcGaugeLocationPage(SelectArcGaugeLocationViewModel viewModel, IServiceProvider services)
@@ -28,11 +26,6 @@ public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
-
-		if (this.BindingContext == null && detachedViewModel != null)
-		{
-			this.BindingContext = detachedViewModel;
-		}
 
 		if (this.BindingContext is SelectArcGaugeLocationViewModel vm)
 		{
@@ -92,8 +85,7 @@ public partial class SelectArcGaugeLocationPage : NextSequencerContentPage
 		base.OnDisappearing();
 
 		// Clearing BindingContext and ItemsSource detaches the view model and its option list when
-		// the page leaves; OnAppearing attaches them again.
-		detachedViewModel = BindingContext as SelectArcGaugeLocationViewModel ?? detachedViewModel;
+		// the page leaves; the step gets its view model back as it appears again.
 		BindingContext = null;
 		arcLocationOptionsView.ItemsSource = null;
 		arcLocationOptionsView.PropertyChanged -= ArcLocationOptionsView_PropertyChanged;

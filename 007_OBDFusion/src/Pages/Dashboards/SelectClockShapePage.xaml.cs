@@ -9,8 +9,6 @@ namespace OBDFusion.Pages.Dashboards;
 
 public partial class SelectClockShapePage : NextSequencerContentPage
 {
-	private SelectClockShapeViewModel? detachedViewModel;
-
 	private readonly IServiceProvider services;
 
 	public SelectClockShapePage(SelectClockShapeViewModel viewModel, IServiceProvider services)
@@ -27,11 +25,6 @@ public partial class SelectClockShapePage : NextSequencerContentPage
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
-
-		if (this.BindingContext == null && detachedViewModel != null)
-		{
-			this.BindingContext = detachedViewModel;
-		}
 
 		if (BindingContext is SelectClockShapeViewModel vm)
 		{
@@ -55,7 +48,6 @@ public partial class SelectClockShapePage : NextSequencerContentPage
 	{
 		base.OnDisappearing();
 
-		detachedViewModel = BindingContext as SelectClockShapeViewModel ?? detachedViewModel;
 		BindingContext = null;
 		arcShapeOptionsView.ItemsSource = null;
 		arcShapeOptionsView.PropertyChanged -= ArcShapeOptionsView_PropertyChanged;

@@ -15,8 +15,6 @@ namespace OBDFusion.Pages.Dashboards;
 
 public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 {
-	private SelectNewDisplayStyleViewModel? detachedViewModel;
-
 	public SelectNewDisplayStylePage(SelectNewDisplayStyleViewModel viewModel)
 	{
 		InitializeComponent();
@@ -35,11 +33,6 @@ public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
-
-		if (this.BindingContext == null && detachedViewModel != null)
-		{
-			this.BindingContext = detachedViewModel;
-		}
 
 		if (BindingContext is SelectNewDisplayStyleViewModel vm)
 		{
@@ -110,7 +103,6 @@ public partial class SelectNewDisplayStylePage : NextSequencerContentPage
 	{
 		base.OnDisappearing();
 
-		detachedViewModel = BindingContext as SelectNewDisplayStyleViewModel ?? detachedViewModel;
 		BindingContext = null;
 		styleOptionView.ItemsSource = null;
 		styleOptionView.PropertyChanged -= StyleOptionView_PropertyChanged;
