@@ -276,9 +276,6 @@ namespace WelmeBex.OBD2
 				}
 			}
 
-			//looking up other characteristics of the service, if found
-			var otherCharacteristics = from c in service.Characteristics where c.UUID != BluetoothLEDeviceInformation.RxCharacteristicsUUID?.Uuid && c.UUID != BluetoothLEDeviceInformation.TxCharacteristicsUUID?.Uuid select c.UUID;
-
 			// if all characteristics have been discovered, notify all subscribers that the device is connected
 			if (this.discoveredRxCharacteristic && this.discoveredTxCharacteristic)
 			{
