@@ -289,8 +289,8 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
                     titleText = await navigationService.DisplayInputBoxAsync(Properties.StringResources.GraphTitle,
                             $"'{item.PidName}: {item.PidLabel}' {Properties.StringResources.WhatWouldYouLikeToNameGraph}", Properties.StringResources.OK,
                             Properties.StringResources.SkipItem, item.PidLabel ?? item.PidName);
-                    // Skip leaves the prompt loop. The check after the loop then moves on to the
-                    // next item, so only this item stays where it was.
+                    // Skip leaves the prompt loop, and the next item is asked for, so only this
+                    // item stays where it was.
                     if (titleText == null)
                         break;
                     else if (!string.IsNullOrWhiteSpace(titleText))
@@ -310,8 +310,6 @@ namespace WelmeBex.Mvvm.ViewModels.Logs.Graphing
                     }
                 }
                 while (string.IsNullOrWhiteSpace(titleText));
-                if (titleText == null)
-                    continue;
             }
             // Only now does the view model adopt the result. Skipping early still keeps the items
             // that were processed before the skip.
