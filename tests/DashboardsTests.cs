@@ -272,6 +272,27 @@ public class DashboardsTests
         Assert.Equal(180, line.LastPoint.X, 1);
         Assert.Contains(canvas.Calls, call => call.Name == "set_StrokeColor" && Color.Red.AsMaui.Equals(call.Arguments[0]));
     }
+
+    /// <summary>
+    /// A graph of a built-in style draws its grid lines with their labels, its axes and its line
+    /// at a visible width (the style's axis sizes stayed zero).
+    /// </summary>
+    [Fact]
+    public void GraphGaugeOfABuiltInStyleDrawsItsLabelledGridAndVisibleLines()
+    {
+        var page = EmptyPage();
+        var configuration = new GraphGaugeConfiguration(new GaugeGraphStyle(GraphGaugeBuiltInStyle.DefaultGreen)) { MinValue = 0, MaxValue = 4000 };
+        var graph = new GraphGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(0, 0, 50, 50), page, configuration);
+        page.AddDashboardItem(PlatformContext.Instance, graph);
+        page.SetPIDResponse(Rpm(1000).Response);
+
+        var canvas = Draw(graph.View, 200, 200);
+
+        Assert.Contains("0", canvas.Strings);
+        Assert.Contains("4000", canvas.Strings);
+        Assert.Contains(canvas.Calls, call => call.Name == "set_FontSize" && (float)call.Arguments[0] > 0);
+        Assert.DoesNotContain(canvas.Calls, call => call.Name == "set_StrokeSize" && (float)call.Arguments[0] == 0);
+    }
     [Fact]
     public async Task GaugeAddedThroughTheManagerIsMovedResizedStyledAndFoundAfterAReload()
     {

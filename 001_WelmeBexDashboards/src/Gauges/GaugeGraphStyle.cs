@@ -66,6 +66,12 @@ namespace WelmeBex.Dashboards.Gauges
       axis.GraphColor = new Color(37, 151, 15);
       axis.AxisColor = Color.White;
       axis.GridColor = Color.White;
+      // Lines, labels and grid are drawn at these sizes until the user changes them.
+      axis.GraphLineWidth = 2;
+      axis.AxisLineWidth = 2;
+      axis.LabelFontScale = 0.3f;
+      axis.NumberOfYAxisLabels = 5;
+      axis.GridLineWidth = 1;
       // The base is called last, so anything it resets in the frame happens after the axis is
       // built.
       base.SetDefaultStyle();
