@@ -383,6 +383,32 @@ public class DashboardsTests
         Assert.False(File.Exists(path));
     }
 
+    /// <summary>
+    /// A map style saved as a template loads back with its frame, in the form written now (the
+    /// frame in its own element) and in the form first written (the frame's values in the style's
+    /// element); a template was skipped and the first form's frame threw.
+    /// </summary>
+    [Fact]
+    public void MapStyleSavedAsATemplateLoadsBackWithItsFrame()
+    {
+        var folders = new TestFolders(Directory.CreateTempSubdirectory().FullName);
+        var saved = new GaugeMapStyle();
+        saved.Frame.InnerBackgroundColor = Color.Red;
+        saved.Frame.BevelWidth = 0.1f;
+        GaugeStyleTemplateHelper.SaveMapTemplate(folders, "Red map", saved);
+        var path = Path.Combine(folders.GetDashboardTemplateDirectoryForDashboardItemType(DashboardItemType.MapGauge), "Red map" + WelmeBex.Core.FilesInfo.GaugeTemplateFileExtension);
+
+        foreach (string text in new[] { File.ReadAllText(path), File.ReadAllText(path).Replace("<GaugeFrameStyle>", "").Replace("</GaugeFrameStyle>", "") })
+        {
+            File.WriteAllText(path, text);
+            var loaded = new GaugeMapStyle();
+            loaded.Load(path);
+
+            Assert.Equal(Color.Red.AsInt32AlphaRGB, loaded.Frame.InnerBackgroundColor.AsInt32AlphaRGB);
+            Assert.Equal(0.1f, loaded.Frame.BevelWidth);
+        }
+    }
+
     private const string MapPage =
         "<dashboarddescriptionfile fileversion=\"3\"><dashboardmapitem type=\"MapGauge\"><loggableitem pidtype=\"SAE\" uniqueid=\"13\" title=\"Speed\" />" +
         "<location xmlns:e=\"urn:welmebex:dashboard:entry\" e:leftpercentage=\"0\" e:toppercentage=\"0\" e:widthpercentage=\"50\" e:heightpercentage=\"50\" />" +

@@ -102,10 +102,13 @@ namespace WelmeBex.Dashboards.Gauges
     /// <param name="cultureInfo">CultureInfo</param>
     public override void FromXml(XmlNode xmlNode, CultureInfo cultureInfo)
     {
+      // A template holds the style's element inside its root.
+      xmlNode = xmlNode.SelectSingleNode("GaugeMapStyle") ?? xmlNode;
       //check the file version.
       if(FileVersionCheck(xmlNode, this.GetType().FullName)) // Determine file version.
       {
-        XmlNode frameNode = xmlNode.SelectSingleNode("GaugeFrameStyle"); // Read GaugeFrameStyle properties.
+        // Files written before the frame had its own element hold its values in this one.
+        XmlNode frameNode = xmlNode.SelectSingleNode("GaugeFrameStyle") ?? xmlNode; // Read GaugeFrameStyle properties.
         frame.FromXml(frameNode, cultureInfo);
       }
     }
