@@ -702,6 +702,30 @@ public class RoundGaugesTests
         }
     }
 
+    /// <summary>
+    /// A radial configuration made without a style reads a saved one with its style (loading
+    /// threw: it had no style to read into).
+    /// </summary>
+    [Fact]
+    public void RadialConfigurationMadeWithoutAStyleLoadsASavedOne()
+    {
+        var text = new System.Text.StringBuilder();
+        using (var writer = System.Xml.XmlWriter.Create(text))
+        {
+            writer.WriteStartElement("ViewData");
+            new RadialGaugeConfiguration(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark)) { MaxValue = 8000 }.ToXml(writer, System.Globalization.CultureInfo.InvariantCulture);
+            writer.WriteEndElement();
+        }
+        var document = new System.Xml.XmlDocument();
+        document.LoadXml(text.ToString());
+
+        var loaded = new RadialGaugeConfiguration();
+        loaded.FromXml(document.DocumentElement.FirstChild, System.Globalization.CultureInfo.InvariantCulture);
+
+        Assert.Equal(8000, loaded.MaxValue);
+        Assert.Equal(0.08f, loaded.Style.Frame.FrameThickness);
+    }
+
     [Fact]
     public void ArcGaugeSweepsItsActiveArcToThePidValue()
     {

@@ -28,6 +28,7 @@ namespace WelmeBex.Dashboards.Gauges
         }
 
         public RadialGaugeConfiguration()
+            : this(new GaugeRadialStyle())
         {
         }
 
