@@ -272,6 +272,27 @@ public class DashboardsTests
         Assert.Equal(180, line.LastPoint.X, 1);
         Assert.Contains(canvas.Calls, call => call.Name == "set_StrokeColor" && Color.Red.AsMaui.Equals(call.Arguments[0]));
     }
+
+    /// <summary>
+    /// A graph of a built-in style draws its grid lines with their labels, its axes and its line
+    /// at a visible width (the style's axis sizes stayed zero).
+    /// </summary>
+    [Fact]
+    public void GraphGaugeOfABuiltInStyleDrawsItsLabelledGridAndVisibleLines()
+    {
+        var page = EmptyPage();
+        var configuration = new GraphGaugeConfiguration(new GaugeGraphStyle(GraphGaugeBuiltInStyle.DefaultGreen)) { MinValue = 0, MaxValue = 4000 };
+        var graph = new GraphGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(0, 0, 50, 50), page, configuration);
+        page.AddDashboardItem(PlatformContext.Instance, graph);
+        page.SetPIDResponse(Rpm(1000).Response);
+
+        var canvas = Draw(graph.View, 200, 200);
+
+        Assert.Contains("0", canvas.Strings);
+        Assert.Contains("4000", canvas.Strings);
+        Assert.Contains(canvas.Calls, call => call.Name == "set_FontSize" && (float)call.Arguments[0] > 0);
+        Assert.DoesNotContain(canvas.Calls, call => call.Name == "set_StrokeSize" && (float)call.Arguments[0] == 0);
+    }
     [Fact]
     public async Task GaugeAddedThroughTheManagerIsMovedResizedStyledAndFoundAfterAReload()
     {
@@ -360,6 +381,32 @@ public class DashboardsTests
         Assert.Equal(Color.White, loaded.Frame.InnerBackgroundColor);
         GaugeStyleTemplateHelper.DeleteTemplate(DashboardItemType.GraphGauge, folders, "Blue graph");
         Assert.False(File.Exists(path));
+    }
+
+    /// <summary>
+    /// A map style saved as a template loads back with its frame, in the form written now (the
+    /// frame in its own element) and in the form first written (the frame's values in the style's
+    /// element); a template was skipped and the first form's frame threw.
+    /// </summary>
+    [Fact]
+    public void MapStyleSavedAsATemplateLoadsBackWithItsFrame()
+    {
+        var folders = new TestFolders(Directory.CreateTempSubdirectory().FullName);
+        var saved = new GaugeMapStyle();
+        saved.Frame.InnerBackgroundColor = Color.Red;
+        saved.Frame.BevelWidth = 0.1f;
+        GaugeStyleTemplateHelper.SaveMapTemplate(folders, "Red map", saved);
+        var path = Path.Combine(folders.GetDashboardTemplateDirectoryForDashboardItemType(DashboardItemType.MapGauge), "Red map" + WelmeBex.Core.FilesInfo.GaugeTemplateFileExtension);
+
+        foreach (string text in new[] { File.ReadAllText(path), File.ReadAllText(path).Replace("<GaugeFrameStyle>", "").Replace("</GaugeFrameStyle>", "") })
+        {
+            File.WriteAllText(path, text);
+            var loaded = new GaugeMapStyle();
+            loaded.Load(path);
+
+            Assert.Equal(Color.Red.AsInt32AlphaRGB, loaded.Frame.InnerBackgroundColor.AsInt32AlphaRGB);
+            Assert.Equal(0.1f, loaded.Frame.BevelWidth);
+        }
     }
 
     private const string MapPage =
@@ -653,6 +700,30 @@ public class RoundGaugesTests
             File.Delete(path);
             File.Delete(path + ".bkp");
         }
+    }
+
+    /// <summary>
+    /// A radial configuration made without a style reads a saved one with its style (loading
+    /// threw: it had no style to read into).
+    /// </summary>
+    [Fact]
+    public void RadialConfigurationMadeWithoutAStyleLoadsASavedOne()
+    {
+        var text = new System.Text.StringBuilder();
+        using (var writer = System.Xml.XmlWriter.Create(text))
+        {
+            writer.WriteStartElement("ViewData");
+            new RadialGaugeConfiguration(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark)) { MaxValue = 8000 }.ToXml(writer, System.Globalization.CultureInfo.InvariantCulture);
+            writer.WriteEndElement();
+        }
+        var document = new System.Xml.XmlDocument();
+        document.LoadXml(text.ToString());
+
+        var loaded = new RadialGaugeConfiguration();
+        loaded.FromXml(document.DocumentElement.FirstChild, System.Globalization.CultureInfo.InvariantCulture);
+
+        Assert.Equal(8000, loaded.MaxValue);
+        Assert.Equal(0.08f, loaded.Style.Frame.FrameThickness);
     }
 
     [Fact]
