@@ -317,10 +317,10 @@ public class PIDsTests
         Assert.Equal(0x7C, formula.Evaluate(new byte[] { 0x7F, 0x3E }));
     }
 
-    private static AdvancedUserPID UserPID(string equation)
+    private static AdvancedUserPID UserPID(string equation, string id = "turbo-speed")
     {
         return new AdvancedUserPID("Turbo speed", "Turbo speed", "Engine", "None", "7E0", "22", "1234", equation,
-            "rpm", "krpm", 0.001, 0, new Bounds(0, 16000), 0, UpdatePriority.Unknown, new UniqueId("turbo-speed"));
+            "rpm", "krpm", 0.001, 0, new Bounds(0, 16000), 0, UpdatePriority.Unknown, new UniqueId(id));
     }
 
     [Fact]
@@ -344,6 +344,33 @@ public class PIDsTests
             Assert.Equal("rpm", metric.UnitName);
             Assert.Equal(1.726, english.Value, 6);
             Assert.Equal("krpm", english.UnitName);
+        }
+        finally
+        {
+            UserPIDManager.Uninitialize();
+            Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
+    public void UserPIDsOfOneNameAreSavedLoadedAndDeletedEachOnItsOwn()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        try
+        {
+            // A file named by the PID's name, as PIDs were saved before, next to a PID of that name.
+            UserPIDManager.ExportUserDefinedPID(UserPID("A"), folder);
+            UserPIDManager.Initialize(folder);
+            UserPIDManager.AddUserDefinedPID(UserPID("B", "turbo-speed-2"));
+            UserPIDManager.Uninitialize();
+            UserPIDManager.Initialize(folder);
+
+            Assert.Equal(2, UserPIDManager.UserDefinedPIDs.Count());
+            UserPIDManager.RemoveUserDefinedPID(UserPIDManager.Find(new UniqueId("turbo-speed")));
+            UserPIDManager.Uninitialize();
+            UserPIDManager.Initialize(folder);
+
+            Assert.Equal("B", ((AdvancedUserPID)Assert.Single(UserPIDManager.UserDefinedPIDs)).Formula.Equation);
         }
         finally
         {

@@ -80,9 +80,9 @@ namespace WelmeBex.OBD2.Parameters
 
 		public static void Save(UserPID pid)
 		{
-			// The file name comes from the PID name, so two PIDs with the same name overwrite one
-			// file.
-			using (var stream = new FileStream(Path.Combine(UserDefinedPIDPath, pid.Name + FileExtension), FileMode.Create))
+			// The file name comes from the PID's unique id, so two PIDs with the same name keep a file
+			// each.
+			using (var stream = new FileStream(Path.Combine(UserDefinedPIDPath, pid.UniqueId + FileExtension), FileMode.Create))
 			{
 				save(pid, stream);
 			}
@@ -111,11 +111,14 @@ namespace WelmeBex.OBD2.Parameters
 
 		private static void Delete(UserPID pid)
 		{
-			// The name is used as a search pattern, so wildcard characters in it can match other
-			// files.
-			foreach (var file in Directory.GetFiles(UserDefinedPIDPath, pid.Name + FileExtension))
+			// The file is found by the PID it holds, so a file named by the PID's name, as saved
+			// before, is found as well.
+			foreach (var file in Directory.GetFiles(UserDefinedPIDPath, "*" + FileExtension))
 			{
-				File.Delete(file);
+				if (Read(file).UniqueId.Equals(pid.UniqueId))
+				{
+					File.Delete(file);
+				}
 			}
 		}
 

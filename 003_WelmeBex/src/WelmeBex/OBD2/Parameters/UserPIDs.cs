@@ -34,8 +34,8 @@ public sealed class UserPIDs
     public IList<PID> CurrentPids => [.. UserPIDManager.UserDefinedPIDs];
 
     /// <summary>
-    /// Adds the PID, unless one of its id is there. The PID files are named by the PIDs, so a PID
-    /// named as another is numbered after it ("Boost 2") when a count is added, else refused.
+    /// Adds the PID, unless one of its id is there. A PID named as another is numbered after it
+    /// ("Boost 2") when a count is added, else refused.
     /// </summary>
     public bool TryAdd(AdvancedUserPID pid, bool addCount = true)
     {
