@@ -433,4 +433,16 @@ public class EnhancedDiagnosticsTests : IDisposable
         Assert.Equal("HIGH", converter.Convert(new byte[] { 12 }).StateDisplay);
         Assert.Equal("UNKNOWN", converter.Convert(new byte[] { 5 }).StateDisplay);
     }
+
+    [Fact]
+    public void FcaEngineModulesAreTheEngineUnitsAndNotTheGearbox()
+    {
+        // The gas, diesel and hybrid engine units that listings group with the engine (GPCM).
+        foreach (string acronym in new[] { "GPCM", "HFM", "CMFA", "BPC2" })
+        {
+            Assert.True(new WelmeBex.Enhanced.FCA.Tables.Module { EcuAcronym = acronym }.IsEngineModule, acronym);
+        }
+
+        Assert.False(new WelmeBex.Enhanced.FCA.Tables.Module { EcuAcronym = "EGS" }.IsEngineModule);
+    }
 }

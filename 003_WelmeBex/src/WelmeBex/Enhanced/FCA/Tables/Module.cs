@@ -78,7 +78,7 @@ namespace WelmeBex.Enhanced.FCA.Tables
 		/// Exact, case-sensitive match on EcuAcronym. A null or unset acronym gives false.
 		/// </summary>
 		[Ignore]
-		internal bool IsEngineModule => ((string[])["GPCM", "EGS", "CMFA", "BPC2"]).Contains(EcuAcronym);
+		internal bool IsEngineModule => ((string[])["GPCM", "HFM", "CMFA", "BPC2"]).Contains(EcuAcronym);
 
 		[Ignore]
 		internal bool IsTransmissionModule => new[] { "EPAS", "EBCM" }.Contains(EcuAcronym);
