@@ -66,6 +66,8 @@ public class PerformanceTests : IDisposable
         var statuses = new List<string>();
         viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.StatusText) && !viewModel.StatusText.EndsWith("sec")) statuses.Add(viewModel.StatusText); };
 
+        // The ready status shows from the start.
+        Assert.True(viewModel.IsStatusTextAvailable);
         Assert.False(viewModel.DisplayResultsCommand.CanExecute(null));
         viewModel.StartCommand.Execute(null);
         var deadline = DateTime.Now.AddMinutes(4);

@@ -32,10 +32,6 @@ public abstract partial class PerformanceTimerViewModel : ObservableViewModel
         this.unitSystemProvider = unitSystemProvider;
         this.errorService = errorService;
 
-        // Set directly before SetStatus, so StatusText already holds a value before the
-        // constructor finishes.
-        StatusText = StatusStrings.TimerStatus_Ready;
-        SetStatus(PerformanceTimerStatus.Ready);
         // IsStatusTextAvailable is updated only through this handler. It raises no change
         // notification of its own, so bindings see the new value only when they re-read it.
         PropertyChanged += (sender, args) =>
@@ -50,6 +46,10 @@ public abstract partial class PerformanceTimerViewModel : ObservableViewModel
                     break;
             }
         };
+        // Set directly before SetStatus, so StatusText already holds a value before the
+        // constructor finishes.
+        StatusText = StatusStrings.TimerStatus_Ready;
+        SetStatus(PerformanceTimerStatus.Ready);
     }
 
     internal string SpeedUnits => unitSystemProvider.UnitSystem?.IsEnglish(UnitGroups.Speed) == true ? StringConstants.SpeedUnitStringImperial : StringConstants.SpeedUnitStringMetric;
