@@ -49,6 +49,38 @@ public class ViewModelsDiagnosticsTests
     }
 
     /// <summary>
+    /// The page goes as the connection comes up, so its refresh waits for the page's return; the
+    /// refreshes run then leave the page showing progress on a later refresh.
+    /// </summary>
+    [Fact]
+    public async Task RefreshLeftPendingWhileThePageWasAwayLeavesLaterRefreshesShowingProgress()
+    {
+        var scanTool = new ScanTool();
+        var viewModel = new VehicleInformationViewModel(scanTool, Answers.Of<IDialogService>(), Answers.Of<IErrorService>(), new InlineMainThread(), new Preferences());
+        await viewModel.OnPageAppearingAsync();
+        var progress = new List<bool>();
+        viewModel.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName == nameof(viewModel.IsConnected) && viewModel.IsConnected)
+                viewModel.OnPageDisappearingAsync();
+            else if (e.PropertyName == nameof(viewModel.IsInProgress))
+                progress.Add(viewModel.IsInProgress);
+        };
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        await viewModel.OnPageAppearingAsync();
+        await viewModel.RefreshCommand.ExecutionTask!;
+        scanTool.Connection.Disconnect();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        await viewModel.OnPageDisappearingAsync();
+        await viewModel.OnPageAppearingAsync();
+        progress.Clear();
+
+        await viewModel.RefreshCommand.ExecuteAsync(null);
+
+        Assert.Equal([true, false], progress);
+    }
+
+    /// <summary>
     /// The trouble codes screen as the app builds it over the scan tool, with the app's enhanced
     /// diagnostics unless others are given.
     /// </summary>

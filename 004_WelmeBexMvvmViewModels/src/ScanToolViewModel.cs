@@ -71,8 +71,9 @@ namespace WelmeBex.Mvvm.ViewModels
             get => isBusyCount > 0;
             set
             {
-                // Short-circuit late doubly-nested calls
-                if (value && autoRefreshConnectionId < -2)
+                // Short-circuit late doubly-nested calls; their exit finds the count at zero and
+                // is skipped as well.
+                if (value ? autoRefreshConnectionId < -2 : isBusyCount == 0)
                 {
                     scanTool.Logger.AddLog(string.Format(CultureInfo.CurrentUICulture, "{0}::IsBusy({1}) short circuit", typeof(TItem).Name, value));
                     return;
