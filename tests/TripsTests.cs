@@ -25,6 +25,8 @@ public class TripsTests : IDisposable
 {
     private readonly string dataDirectory = Directory.CreateTempSubdirectory("welmebex-trips-").FullName;
 
+    public TripsTests() => DashboardJobsTests.InstallMainThread();
+
     public void Dispose() => Directory.Delete(dataDirectory, true);
 
     private sealed class AppData(string directory) : BaseDirectoryService
@@ -68,6 +70,15 @@ public class TripsTests : IDisposable
         await trips.OnPageAppearingAsync();
         var model = Assert.Single(trips.Models);
         Assert.True(model.DisplayTripDetails);
+        // Its next details page enables the previous page's button, told on the main thread that moved.
+        var previous = new Microsoft.Maui.Controls.Button { Command = model.PreviousDetailPageCommand };
+        var raisedOn = new List<int>();
+        model.PreviousDetailPageCommand.CanExecuteChanged += (_, _) => raisedOn.Add(Environment.CurrentManagedThreadId);
+        Assert.False(previous.IsEnabled);
+        model.NextDetailPageCommand.Execute(null);
+        Assert.True(previous.IsEnabled);
+        Assert.NotEmpty(raisedOn);
+        Assert.All(raisedOn, thread => Assert.Equal(Environment.CurrentManagedThreadId, thread));
         // A gasoline engine's trips show fuel figures, not electric energy.
         Assert.Equal((true, false), (model.DisplayFuelData, model.DisplayElectricEnergyData));
         var trip = model.Trip;

@@ -152,12 +152,12 @@ public partial class TripModel : ObservableViewModel, IGroupableItem
   }
 
   /// <summary>
-  /// The command notifications run on a thread pool task and are not awaited, so callers return
-  /// before CanExecute is re-queried.
+  /// The command notifications run on the main thread, at once when the caller is on it, as the
+  /// buttons bound to the commands update there.
   /// </summary>
   private void UpdateMoveCommandsCanExecute()
   {
-    _ = Task.Run(() =>
+    MainThread.BeginInvokeOnMainThread(() =>
                  {
                    NextDetailPageCommand.NotifyCanExecuteChanged();
                    PreviousDetailPageCommand.NotifyCanExecuteChanged();
