@@ -190,8 +190,8 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
-    /// A colour or a maximum typed wrong keeps the value it had (a colour that was no colour ended
-    /// the app, a maximum that was no number left the editor open).
+    /// A colour, a maximum or a graph's sample count typed wrong keeps the value it had (a colour
+    /// that was no colour ended the app, a maximum that was no number left the editor open).
     /// </summary>
     [Fact]
     public void ColourOrMaximumTypedWrongKeepsTheOldValue()
@@ -206,10 +206,17 @@ public class DashboardViewModelsTests : IDisposable
         var editor = new WelmeBex.Mvvm.ViewModels.Dashboards.Configuration.RadialGaugeConfigurationViewModel(page.DashboardItems[0],
             Stand<WelmeBex.OBD2.Units.IUnitSystemProvider>(), Stand<IDialogService>(), Stand<WelmeBex.AppCore.PIDs.ILoggableItemSupportService>(), Stand<IErrorService>()) { Max = "abc" };
         editor.OnDisappearing();
+        var graph = new GraphGaugeConfiguration(new GaugeGraphStyle(GraphGaugeBuiltInStyle.Dark)) { MaxValue = 6000, NumberOfPoints = 50 };
+        page.AddDashboardItem(PlatformContext.Instance, new GraphGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
+            new PanelLayoutLocation(30, 30, 10, 60), page, graph));
+        new WelmeBex.Mvvm.ViewModels.Dashboards.Configuration.GraphGaugeConfigurationViewModel(page.DashboardItems[1],
+            Stand<WelmeBex.OBD2.Units.IUnitSystemProvider>(), Stand<IDialogService>(), Stand<WelmeBex.AppCore.PIDs.ILoggableItemSupportService>(), Stand<IErrorService>())
+            { Title = "Revs", Max = "abc", NumberOfSamples = "" }.OnDisappearing();
 
         Assert.Equal("#FF000000", selector.Color.Hex);
         Assert.Equal("#FFFFFFFF", picker.Color.Hex);
-        Assert.Equal(8000, ((RadialGaugeConfiguration)Assert.Single(LoadPage().DashboardItems).ViewSettings).MaxValue);
+        Assert.Equal(8000, ((RadialGaugeConfiguration)LoadPage().DashboardItems[0].ViewSettings).MaxValue);
+        Assert.Equal(("Revs", 6000, 50), (graph.Title1, graph.MaxValue, graph.NumberOfPoints));
     }
 
     /// <summary>

@@ -166,11 +166,11 @@ public class GraphGaugeConfigurationViewModel : ConfigurationViewModel
     {
         configuration.Title1 = title;
         configuration.AutoMinMax = autoMinMax;
-        // double.Parse and int.Parse use the current culture, so the text must be in that
-        // culture's number format.
-        configuration.MinValue = double.Parse(min);
-        configuration.MaxValue = double.Parse(max);
-        configuration.NumberOfPoints = int.Parse(numberOfSamples);
+        // double.TryParse and int.TryParse use the current culture; text that is no number in that
+        // culture's format keeps the value the configuration had.
+        configuration.MinValue = double.TryParse(min, out double value) ? value : configuration.MinValue;
+        configuration.MaxValue = double.TryParse(max, out value) ? value : configuration.MaxValue;
+        configuration.NumberOfPoints = int.TryParse(numberOfSamples, out int points) ? points : configuration.NumberOfPoints;
         configuration.NumDecimals =
             (NumberOfDecimals)Enum.ToObject(typeof(NumberOfDecimals), numberOfDecimalsSelectedIndex);
         // The graph style comes from the index by its position in the enum, so GraphTypeOptions
