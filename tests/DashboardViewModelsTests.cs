@@ -144,6 +144,27 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
+    /// A map gauge frame's bevel colours, swapped in its designer, show swapped in their selectors
+    /// and in the style, and the preview is redrawn.
+    /// </summary>
+    [Fact]
+    public void MapFrameBevelColoursSwappedShowInTheirSelectorsAndTheStyle()
+    {
+        var style = new GaugeMapStyle().Frame;
+        var frame = new MapGaugeFrameViewModel(style, Stand<IDialogService>());
+        var (first, second) = (WelmeBex.Core.Graphics.Color.Red, style.BevelColor2);
+        frame.BevelColor1.Color = first;
+        var changes = 0;
+        frame.StyleChanged += (_, _) => changes++;
+
+        frame.SwapBevelColorsCommand.Execute(null);
+
+        Assert.Equal((second, first), (frame.BevelColor1.Color, frame.BevelColor2.Color));
+        Assert.Equal((second, first), (style.BevelColor1, style.BevelColor2));
+        Assert.Equal(2, changes);
+    }
+
+    /// <summary>
     /// An arc gauge's designer, opened, leaves the gauge's range (it was set to the style's 0..100).
     /// </summary>
     [Fact]

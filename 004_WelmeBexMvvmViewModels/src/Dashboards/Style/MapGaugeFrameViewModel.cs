@@ -80,11 +80,11 @@ public partial class MapGaugeFrameViewModel : StyleViewModel
     [RelayCommand]
     private void SwapBevelColors()
     {
-        // This swaps the style values directly, so the color selectors keep showing their previous
-        // colors and no style change is raised.
-        var color = frameStyle.BevelColor1;
-        frameStyle.BevelColor1 = frameStyle.BevelColor2;
-        frameStyle.BevelColor2 = color;
+        // This swaps the selectors' colors; each raises ColorChanged, which writes it to the style
+        // and raises a style change.
+        var color = BevelColor1.Color;
+        BevelColor1.Color = BevelColor2.Color;
+        BevelColor2.Color = color;
     }
 
     /// <inheritdoc/>
