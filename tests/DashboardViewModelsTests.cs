@@ -133,6 +133,8 @@ public class DashboardViewModelsTests : IDisposable
         var neonBlue = new GaugeRadialStyle(RadialGaugeBuiltInStyle.NeonBlue);
 
         await designer.ShowMenuCommand.ExecuteAsync(null);
+        // The radial axis editor offers the labels' Visible and Rotated options.
+        Assert.True(designer.Axis.HasLabelsVisibleAndRotated);
         designer.Axis.MajorTicksColor.Color = WelmeBex.Core.Graphics.Color.FromRgb(10, 20, 30);
         await designer.OKCommand.ExecuteAsync(null);
 

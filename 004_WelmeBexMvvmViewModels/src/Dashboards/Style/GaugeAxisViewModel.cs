@@ -111,12 +111,11 @@ public class GaugeAxisViewModel : StyleViewModel
 
     #region Properties
     /// <summary>
-    /// Returns the constructor flag unchanged, so true here means the flag passed as
-    /// hideLabelsVisibleAndRotated was true.
+    /// The opposite of the constructor flag: true unless hideLabelsVisibleAndRotated was true.
     /// </summary>
     public bool HasLabelsVisibleAndRotated
     {
-        get => hideLabelsVisibleAndRotated;
+        get => !hideLabelsVisibleAndRotated;
     }
 
     public SliderViewModel MajorTicksWidth
