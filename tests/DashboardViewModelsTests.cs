@@ -133,6 +133,8 @@ public class DashboardViewModelsTests : IDisposable
         var neonBlue = new GaugeRadialStyle(RadialGaugeBuiltInStyle.NeonBlue);
 
         await designer.ShowMenuCommand.ExecuteAsync(null);
+        // The radial axis editor offers the labels' Visible and Rotated options.
+        Assert.True(designer.Axis.HasLabelsVisibleAndRotated);
         designer.Axis.MajorTicksColor.Color = WelmeBex.Core.Graphics.Color.FromRgb(10, 20, 30);
         await designer.OKCommand.ExecuteAsync(null);
 
@@ -141,6 +143,27 @@ public class DashboardViewModelsTests : IDisposable
         Assert.Equal(neonBlue.Frame.InnerBackgroundColor, style.Frame.InnerBackgroundColor);
         Assert.NotEqual(new GaugeRadialStyle(RadialGaugeBuiltInStyle.Dark).Frame.InnerBackgroundColor, style.Frame.InnerBackgroundColor);
         Assert.True(File.Exists(Path.Combine(templates, nameof(DashboardItemType.RadialGauge), nameof(RadialGaugeBuiltInStyle.NeonBlue) + ".OctGaugeTemplate")));
+    }
+
+    /// <summary>
+    /// A map gauge frame's bevel colours, swapped in its designer, show swapped in their selectors
+    /// and in the style, and the preview is redrawn.
+    /// </summary>
+    [Fact]
+    public void MapFrameBevelColoursSwappedShowInTheirSelectorsAndTheStyle()
+    {
+        var style = new GaugeMapStyle().Frame;
+        var frame = new MapGaugeFrameViewModel(style, Stand<IDialogService>());
+        var (first, second) = (WelmeBex.Core.Graphics.Color.Red, style.BevelColor2);
+        frame.BevelColor1.Color = first;
+        var changes = 0;
+        frame.StyleChanged += (_, _) => changes++;
+
+        frame.SwapBevelColorsCommand.Execute(null);
+
+        Assert.Equal((second, first), (frame.BevelColor1.Color, frame.BevelColor2.Color));
+        Assert.Equal((second, first), (style.BevelColor1, style.BevelColor2));
+        Assert.Equal(2, changes);
     }
 
     /// <summary>
@@ -190,8 +213,8 @@ public class DashboardViewModelsTests : IDisposable
     }
 
     /// <summary>
-    /// A colour or a maximum typed wrong keeps the value it had (a colour that was no colour ended
-    /// the app, a maximum that was no number left the editor open).
+    /// A colour, a maximum or a graph's sample count typed wrong keeps the value it had (a colour
+    /// that was no colour ended the app, a maximum that was no number left the editor open).
     /// </summary>
     [Fact]
     public void ColourOrMaximumTypedWrongKeepsTheOldValue()
@@ -206,10 +229,17 @@ public class DashboardViewModelsTests : IDisposable
         var editor = new WelmeBex.Mvvm.ViewModels.Dashboards.Configuration.RadialGaugeConfigurationViewModel(page.DashboardItems[0],
             Stand<WelmeBex.OBD2.Units.IUnitSystemProvider>(), Stand<IDialogService>(), Stand<WelmeBex.AppCore.PIDs.ILoggableItemSupportService>(), Stand<IErrorService>()) { Max = "abc" };
         editor.OnDisappearing();
+        var graph = new GraphGaugeConfiguration(new GaugeGraphStyle(GraphGaugeBuiltInStyle.Dark)) { MaxValue = 6000, NumberOfPoints = 50 };
+        page.AddDashboardItem(PlatformContext.Instance, new GraphGaugeDashboardItem(new LoggableItem(WelmeBex.OBD2.Parameters.PID.SAE.EngineRPM),
+            new PanelLayoutLocation(30, 30, 10, 60), page, graph));
+        new WelmeBex.Mvvm.ViewModels.Dashboards.Configuration.GraphGaugeConfigurationViewModel(page.DashboardItems[1],
+            Stand<WelmeBex.OBD2.Units.IUnitSystemProvider>(), Stand<IDialogService>(), Stand<WelmeBex.AppCore.PIDs.ILoggableItemSupportService>(), Stand<IErrorService>())
+            { Title = "Revs", Max = "abc", NumberOfSamples = "" }.OnDisappearing();
 
         Assert.Equal("#FF000000", selector.Color.Hex);
         Assert.Equal("#FFFFFFFF", picker.Color.Hex);
-        Assert.Equal(8000, ((RadialGaugeConfiguration)Assert.Single(LoadPage().DashboardItems).ViewSettings).MaxValue);
+        Assert.Equal(8000, ((RadialGaugeConfiguration)LoadPage().DashboardItems[0].ViewSettings).MaxValue);
+        Assert.Equal(("Revs", 6000, 50), (graph.Title1, graph.MaxValue, graph.NumberOfPoints));
     }
 
     /// <summary>
