@@ -183,7 +183,9 @@ public class VehicleEditorTests : IDisposable
         editor.EngineSize = "1500";
         editor.AppPausedHandler();
 
-        await WaitForAsync(() => vehicles.VehicleDatabase.FindAll().Single().DisplacementCcPerRev == 1500);
+        // The save runs on another thread over the same connection, and a read that meets its
+        // replace can list the row twice, so the wait looks for the row and not for one row.
+        await WaitForAsync(() => vehicles.VehicleDatabase.FindAll().Any(v => v.Id == vehicle.Id && v.DisplacementCcPerRev == 1500));
         Assert.Equal(1500, vehicles.VehicleDatabase.FindAll().Single(v => v.Id == vehicle.Id).DisplacementCcPerRev);
     }
 
