@@ -546,6 +546,28 @@ public class DashboardsTests
     }
 
     /// <summary>
+    /// Relinking (private, nothing calls it yet) links each vehicle once to every stored dashboard
+    /// (it kept the old links and stored none of the new).
+    /// </summary>
+    [Fact]
+    public async Task RelinkLinksTheVehicleToEveryStoredDashboard()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var vehicles = await ActiveVehicle(folder);
+        var manager = Manager(vehicles, folder);
+        await manager.InitializeAsync();
+        var first = Assert.Single(manager.GetDashboardsForVehicle(vehicles.ActiveVehicle));
+        var added = manager.AddNewDashboardPage(vehicles.ActiveVehicle);
+        manager.DeleteDashboardLink(vehicles.ActiveVehicle.Id);
+        manager.LinkDashboardWithVehicle(vehicles.ActiveVehicle, first);
+
+        typeof(DashboardManager).GetMethod("RemoveExistingVehicleLinksAndLinkAllDashboardsToVehicles",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.Invoke(manager, null);
+
+        Assert.Equal([first.DashboardId, added.DashboardId], manager.GetDashboardsForVehicle(vehicles.ActiveVehicle).Select(d => d.DashboardId));
+    }
+
+    /// <summary>
     /// Manage Dashboards as its page drives it: the vehicle's dashboard cloned, copied for the
     /// vehicle and deleted, the page indexes kept in list order; the row deleted is no longer selected
     /// (a second Delete or Copy / Unlink acted on it again).

@@ -355,9 +355,9 @@ public partial class DashboardManager(
     }
 
     /// <summary>
-    /// Walks each vehicle's links from last to first and passes each to the repository, then adds a
-    /// link to every known dashboard and persists it. Afterwards each vehicle is linked to all
-    /// dashboards.
+    /// Walks each vehicle's links from last to first and deletes each from the list and the
+    /// repository, then adds a link to every known dashboard and persists it. Afterwards each
+    /// vehicle is linked once to all dashboards.
     /// </summary>
     private void RemoveExistingVehicleLinksAndLinkAllDashboardsToVehicles()
     {
@@ -367,7 +367,8 @@ public partial class DashboardManager(
             var vehicleDashboards = dashboardFolder.VehicleDashboards;
             for (var index = vehicleDashboards.Count - 1; index >= 0; index--)
             {
-                dashboardRepository.UpdateVehicleDashboard(vehicle.Id, vehicleDashboards[index]);
+                dashboardRepository.DeleteVehicleDashboard(vehicle.Id, vehicleDashboards[index]);
+                vehicleDashboards.RemoveAt(index);
             }
 
             var dashboardInformation = dashboardHelper.GetDashboardInformation();
@@ -379,6 +380,7 @@ public partial class DashboardManager(
                     PageLayout = dashboardInfo.Filename,
                 });
                 dashboardRepository.UpdateDashboard(dashboardInfo);
+                dashboardRepository.UpdateVehicleDashboard(vehicle.Id, vehicleDashboards[^1]);
             }
         }
     }
