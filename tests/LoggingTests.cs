@@ -109,6 +109,31 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
+    /// A dashboard push button that stops the log while the adapter reports an error shows the error.
+    /// </summary>
+    [Fact]
+    public async Task PushButtonStoppingALogShowsTheAdaptersError()
+    {
+        var settings = new Settings(logDirectory);
+        var scanTool = new ScanTool();
+        await scanTool.Connection.ConnectAsync(InterfaceCommunicationType.DemoMode, null);
+        var pidMonitor = new PIDMonitor(scanTool, settings, settings);
+        pidMonitor.Options.SelectedPids.Add(PID.SAE.EngineRPM);
+        var loggingManager = new LoggingManager(settings, pidMonitor, settings);
+        var dialogs = Answers.Of<IDialogService>();
+        var shown = new TaskCompletionSource<string>();
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayOKAlert)] = (Func<object?[], object?>)(args => { shown.TrySetResult((string)args[0]!); return Task.CompletedTask; });
+        var responder = new WelmeBex.AppCore.Dashboards.PushButtonGaugeResponder(scanTool, Answers.Of<IVehicleManagementService>(), loggingManager, null!, dialogs);
+        await loggingManager.StartLoggingAsync();
+        loggingManager.IsLoggingCsvChanged += (_, _) => throw new WelmeBexException("NO DATA");
+
+        await responder.StartOrStopLoggingAsync(null);
+
+        Assert.Equal("Adapter Error", await shown.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+        await pidMonitor.StopEverything();
+    }
+
+    /// <summary>
     /// The PID monitor, the CSV logging of the engine speed and the app's lifecycle service, which hears
     /// the scan tool connect.
     /// </summary>

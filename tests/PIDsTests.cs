@@ -358,8 +358,10 @@ public class PIDsTests
         string folder = Directory.CreateTempSubdirectory().FullName;
         try
         {
-            // A file named by the PID's name, as PIDs were saved before, next to a PID of that name.
+            // A file named by the PID's name, as PIDs were saved before, next to a PID of that name,
+            // and a file of an older format version, which is skipped.
             UserPIDManager.ExportUserDefinedPID(UserPID("A"), folder);
+            File.WriteAllBytes(Path.Combine(folder, "Old" + UserPIDManager.FileExtension), [1, (byte)'3']);
             UserPIDManager.Initialize(folder);
             UserPIDManager.AddUserDefinedPID(UserPID("B", "turbo-speed-2"));
             UserPIDManager.Uninitialize();

@@ -105,11 +105,30 @@ namespace WelmeBex.AppCore.Dashboards
         }
 
         /// <summary>
-        /// This is async void, and nothing here catches an exception from EndLoggingAsync.
+        /// This is async void, so an exception from StopLoggingAsync is shown here, as when starting.
         /// </summary>
         private async void PerformStopLogging()
         {
-            await loggingManager.StopLoggingAsync();
+            try
+            {
+                await loggingManager.StopLoggingAsync();
+            }
+            catch (OBD2.WelmeBexException ex)
+            {
+                var text = $"The adapter reported an error while trying to stop logging:\n\n{ex.Message}";
+
+                var title = "Adapter Error";
+
+                await dialogService.DisplayOKAlert(title, text);
+            }
+            catch(Exception ex)
+            {
+                var text = $"An error occurred while trying to stop logging:\n\n{ex.Message}";
+
+                var title = "Error";
+
+                await dialogService.DisplayOKAlert(title, text);
+            }
         }
     }
 }

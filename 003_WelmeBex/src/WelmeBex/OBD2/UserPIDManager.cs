@@ -20,8 +20,8 @@ namespace WelmeBex.OBD2.Parameters
 		private static readonly Dictionary<UniqueId, UserPID> userDefinedPIDs = new Dictionary<UniqueId, UserPID>();
 
 		/// <summary>
-		/// Files are read in the order the file system returns; a version mismatch throws and stops
-		/// loading the rest.
+		/// Files are read in the order the file system returns; a file of another version is skipped
+		/// and the rest are loaded.
 		/// </summary>
 		private static void loadExistingPIDs()
 		{
@@ -36,7 +36,13 @@ namespace WelmeBex.OBD2.Parameters
 			{
 				// Adding after the stream is closed; a duplicate UniqueId across files throws
 				// here.
-				AddUserDefinedPID(Read(file), true);
+				try
+				{
+					AddUserDefinedPID(Read(file), true);
+				}
+				catch (InvalidOperationException)
+				{
+				}
 			}
 		}
 
@@ -115,9 +121,15 @@ namespace WelmeBex.OBD2.Parameters
 			// before, is found as well.
 			foreach (var file in Directory.GetFiles(UserDefinedPIDPath, "*" + FileExtension))
 			{
-				if (Read(file).UniqueId.Equals(pid.UniqueId))
+				try
 				{
-					File.Delete(file);
+					if (Read(file).UniqueId.Equals(pid.UniqueId))
+					{
+						File.Delete(file);
+					}
+				}
+				catch (InvalidOperationException)
+				{
 				}
 			}
 		}
