@@ -368,6 +368,8 @@ public class PIDsTests
             UserPIDManager.Initialize(folder);
 
             Assert.Equal(2, UserPIDManager.UserDefinedPIDs.Count());
+            Assert.True(UserPIDs.I.TrySaveToDisk());
+            Assert.True(File.Exists(Path.Combine(folder, "Old" + UserPIDManager.FileExtension)));
             UserPIDManager.RemoveUserDefinedPID(UserPIDManager.Find(new UniqueId("turbo-speed")));
             UserPIDManager.Uninitialize();
             UserPIDManager.Initialize(folder);

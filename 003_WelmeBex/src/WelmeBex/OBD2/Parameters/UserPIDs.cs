@@ -59,11 +59,12 @@ public sealed class UserPIDs
 
     /// <summary>
     /// Writes the PIDs in memory to the user PID folder in place of its files, which a backup keeps
-    /// first when asked; false when the folder can't be written.
+    /// first when asked; a file of another version, which can't be read, is left as it is. False
+    /// when the folder can't be written.
     /// </summary>
     public bool TrySaveToDisk(bool createBackup = true) => Try(() =>
     {
-        string[] files = Directory.GetFiles(UserPIDManager.UserDefinedPIDPath, "*" + UserPIDManager.FileExtension);
+        string[] files = [.. Directory.GetFiles(UserPIDManager.UserDefinedPIDPath, "*" + UserPIDManager.FileExtension).Where(file => Try(() => UserPIDManager.Read(file)))];
         if (createBackup && files.Length > 0)
         {
             string backup = Directory.CreateDirectory(Path.Combine(UserPIDManager.UserDefinedPIDPath, BackupFolderName)).FullName;
