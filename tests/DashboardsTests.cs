@@ -196,6 +196,27 @@ public class DashboardsTests
         }
     }
 
+    /// <summary>
+    /// Items of types that this version doesn't build from a dashboard item (another version's map
+    /// item, a gauge it lacks) are left out, and the page's other gauges load.
+    /// </summary>
+    [Fact]
+    public void ItemsOfTypesNotBuiltAreLeftOutAndTheOtherGaugesLoad()
+    {
+        var path = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(path, DigitalRpmPage.Replace("<dashboarditem type=\"DigitalGauge\">", "<dashboarditem type=\"MapGauge\"><loggableitem pidtype=\"SAE\" uniqueid=\"13\" />" +
+                "</dashboarditem><dashboarditem type=\"OEMDashboardGauge\"><location /></dashboarditem><dashboarditem type=\"DigitalGauge\">"));
+
+            Assert.IsType<DigitalGaugeDashboardItem>(Assert.Single(LoadPage(path).DashboardItems));
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
     private static SingleDashboardPage EmptyPage() => LoadPage(Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid():N}.dashboard"));
 
     /// <summary>

@@ -266,7 +266,10 @@ namespace WelmeBex.Dashboards
             RemoveViewFromLayout(oldItem.View);
 
             // Remove the item from the gauge list
-            DashboardItems.Remove(oldItem);
+            lock (DashboardItemsSyncLock)
+            {
+                DashboardItems.Remove(oldItem);
+            }
 
             // Force a PID check
             ReloadEnhancedAndPlaceholderPIDs();
@@ -626,7 +629,10 @@ namespace WelmeBex.Dashboards
             dashboardLayout?.Clear();
             // Items are cleared before the existence check, so a missing file leaves an empty page
             // with no error.
-            DashboardItems.Clear();
+            lock (DashboardItemsSyncLock)
+            {
+                DashboardItems.Clear();
+            }
 
 
             // Reset the background to black, unless we end up using another color
@@ -695,7 +701,7 @@ namespace WelmeBex.Dashboards
                         case StringLiterals.DashboardItem:
                         {
                             // We have new content to create, so find the type of item
-                            DashboardItemType type = Enum.Parse<DashboardItemType>(reader.GetAttribute(StringLiterals.TypeAttribute));
+                            DashboardItemType type = Enum.TryParse(reader.GetAttribute(StringLiterals.TypeAttribute), out DashboardItemType parsedType) ? parsedType : DashboardItemType.Unknown;
 
                             // Current model is a tempoary box that holds the gauge
                             DashboardItem? newView = null;
@@ -736,7 +742,7 @@ namespace WelmeBex.Dashboards
                                 // In their logic they instantiate a secondary instances of Dashboard items,
                                 // however they have not implemented their instantiate code
                                 // This causes a crash when using 3 strikes, for example when you delete a UI item
-                                default: continue;
+                                default: reader.ReadSubtree().Close(); continue;
                             }
 
                             // Load data into it
@@ -747,7 +753,10 @@ namespace WelmeBex.Dashboards
                                 continue;
                             }
 
-                            DashboardItems.Add(newView);
+                            lock (DashboardItemsSyncLock)
+                            {
+                                DashboardItems.Add(newView);
+                            }
 
                             break;
                         }
@@ -759,7 +768,10 @@ namespace WelmeBex.Dashboards
                             newView = newView.FromXml(reader.ReadSubtree(), unitSystem, cultureInfo, messageLogService, this);
                             if (newView is not null)
                             {
-                                DashboardItems.Add(newView);
+                                lock (DashboardItemsSyncLock)
+                                {
+                                    DashboardItems.Add(newView);
+                                }
                             }
 
                             break;
@@ -804,9 +816,12 @@ namespace WelmeBex.Dashboards
             writer.WriteEndElement();
 
             // Write out each child in order
-            foreach (DashboardItem child in DashboardItems)
+            lock (DashboardItemsSyncLock)
             {
-                child.ToXml(writer, cultureInfo);
+                foreach (DashboardItem child in DashboardItems)
+                {
+                    child.ToXml(writer, cultureInfo);
+                }
             }
 
             // Close everything out
@@ -868,9 +883,12 @@ namespace WelmeBex.Dashboards
             dashboardLayout?.InvalidateLayout();
 
             // Just invalidate one pass through here
-            foreach (DashboardItem di in DashboardItems)
+            lock (DashboardItemsSyncLock)
             {
-                di.View.InvalidateLayout();
+                foreach (DashboardItem di in DashboardItems)
+                {
+                    di.View.InvalidateLayout();
+                }
             }
         }
 
