@@ -199,7 +199,7 @@ public class DashboardsTests
     private static SingleDashboardPage EmptyPage() => LoadPage(Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid():N}.dashboard"));
 
     /// <summary>
-    /// An arc's and a clock's styles come back with their page: the arc's place and neon rim, the
+    /// An arc's and a clock's styles come back with their page: the arc's place, neon rim and multiplier, the
     /// clock's neon hands (the page was read with default styles).
     /// </summary>
     [Fact]
@@ -210,7 +210,7 @@ public class DashboardsTests
         {
             var arcStyle = new GaugeArcStyle(ArcGaugeBuiltInStyle.NeonOrange);
             arcStyle.Frame.GaugeLocation = ArcGaugeLocation.Top;
-            page.AddDashboardItem(PlatformContext.Instance, new ArcGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(0, 0, 50, 50), page, new ArcGaugeConfiguration(arcStyle)));
+            page.AddDashboardItem(PlatformContext.Instance, new ArcGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(0, 0, 50, 50), page, new ArcGaugeConfiguration(arcStyle) { ValueMultiplier = ValueMultiplier.TenFold }));
             page.AddDashboardItem(PlatformContext.Instance, new ClockGaugeDashboardItem(new LoggableItem(PID.SAE.EngineRPM), new PanelLayoutLocation(50, 0, 50, 50), page,
                 new ClockGaugeConfiguration(new GaugeClockStyle(ClockGaugeBuiltInStyle.NeonCobalt))));
             page.Save();
@@ -220,6 +220,7 @@ public class DashboardsTests
             var arc = (GaugeArcStyle)items[0].ViewSettings.Style;
             Assert.Equal(ArcGaugeLocation.Top, arc.Frame.GaugeLocation);
             Assert.Equal(arcStyle.RimColor, arc.RimColor);
+            Assert.Equal(ValueMultiplier.TenFold, ((ArcGaugeConfiguration)items[0].ViewSettings).ValueMultiplier);
             Assert.Equal(Color.FromRgba(67, 142, 225), items[1].ViewSettings.Style.Cursors[0].Style.Color);
         }
         finally
@@ -271,6 +272,19 @@ public class DashboardsTests
         Assert.Equal(60, line.LastPoint.Y, 1);
         Assert.Equal(180, line.LastPoint.X, 1);
         Assert.Contains(canvas.Calls, call => call.Name == "set_StrokeColor" && Color.Red.AsMaui.Equals(call.Arguments[0]));
+    }
+
+    /// <summary>
+    /// A graph's buffer before its gauge has a size (unbounded) keeps the range of its values.
+    /// </summary>
+    [Fact]
+    public void GraphBufferOfUnboundedSizeKeepsTheRangeOfItsValues()
+    {
+        var buffer = new DataBuffer();
+        buffer.Add(3000);
+        buffer.Add(1000);
+
+        Assert.Equal((1000, 3000), (buffer.MinValue, buffer.MaxValue));
     }
 
     /// <summary>

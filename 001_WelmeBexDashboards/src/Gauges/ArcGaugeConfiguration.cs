@@ -128,7 +128,7 @@ public class ArcGaugeConfiguration : GaugeConfiguration
 
     /// <summary>
     /// min and max are written in the supplied culture, so reading them back needs the same
-    /// culture. The base settings are written inside this element.
+    /// culture; the multiplier by its name. The base settings are written inside this element.
     /// </summary>
     public override void ToXml(XmlWriter writer, System.Globalization.CultureInfo cultureInfo)
     {
@@ -136,6 +136,7 @@ public class ArcGaugeConfiguration : GaugeConfiguration
 
         writer.WriteAttributeString("min", minValue.ToString(cultureInfo));
         writer.WriteAttributeString("max", maxValue.ToString(cultureInfo));
+        writer.WriteAttributeString("multiplier", valueMultiplier.ToString());
         style.ToXml(writer, cultureInfo);
 
         base.ToXml(writer, cultureInfo);
@@ -149,6 +150,9 @@ public class ArcGaugeConfiguration : GaugeConfiguration
         // to stringToDouble.
         minValue = stringToDouble(xmlNode.Attributes!["min"]?.Value, cultureInfo);
         maxValue = stringToDouble(xmlNode.Attributes["max"]?.Value, cultureInfo);
+        // A file written before the multiplier was saved has none: the multiplier stays as it is.
+        if (Enum.TryParse(xmlNode.Attributes["multiplier"]?.Value, out ValueMultiplier multiplier))
+            valueMultiplier = multiplier;
         // The saved style's parts are read into the preset's, which keeps what they do not save.
         style.Axis.FromXml(xmlNode, cultureInfo);
         if (xmlNode[nameof(GaugeArcFrameStyle)] is XmlNode frame)

@@ -100,18 +100,13 @@ namespace WelmeBex.Dashboards.Gauges
 
     /// <summary>
     /// Recomputes min and max over whatever remains after trimming. A buffer size of zero means
-    /// unbounded, and in that case nothing is trimmed and the min and max are left unchanged.
+    /// unbounded, and in that case nothing is trimmed.
     /// </summary>
     private void trimBuffer()
     {
-      if (bufferSize == 0)
-      {
-        return;
-      }
-
       // Drops the oldest points first, so the queue keeps the newest bufferSize values. For
       // example, a size of 3 after adding 1, 5, 2, 8 leaves 5, 2, 8.
-      while (bufferedPoints.Count > bufferSize)
+      while (bufferSize != 0 && bufferedPoints.Count > bufferSize)
       {
         bufferedPoints.Dequeue();
       }
