@@ -297,6 +297,21 @@ public class DashboardViewModelsTests : IDisposable
 
         Assert.Empty(page.DashboardItems);
         Assert.Empty(LoadPage().DashboardItems);
+
+        // A page whose keep-screen-on is unset, shown off the main thread, lets the screen sleep.
+        page.IsScreenOn = null;
+        page.Save();
+        var keeper = Answers.Of<IDeviceDisplayService>();
+        Answers.For(keeper).Results[nameof(IDeviceDisplayService.CanKeepScreenOn)] = true;
+        viewModel = new DashboardViewModel(scanTool, pidMonitor, preferences, vehicles, dashboards,
+            dialogs, errors, Answers.Of<INavigationService>(), new InlineMainThread(), keeper);
+        viewModel.RegisterToolbarManager(Answers.Of<WelmeBex.AppCore.Interfaces.IToolbarManager>());
+        typeof(Microsoft.Maui.ApplicationModel.MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
+            .Invoke(null, [(Func<bool>)(() => false), (Action<Action>)(action => action())]);
+        try { await viewModel.OnPageAppearingAsync(); }
+        finally { DashboardJobsTests.InstallMainThread(); }
+        await viewModel.OnPageDisappearingAsync();
+        Assert.Equal([false], Assert.Single(Answers.For(keeper).Calls, call => call.Name == nameof(IDeviceDisplayService.SetIsScreenOn)).Args);
     }
 
     /// <summary>

@@ -367,7 +367,8 @@ public class LoggingTests : IDisposable
 
     /// <summary>
     /// A log the app records with its GPS PIDs opens on the map and is drawn: its columns are named
-    /// as the map reads them, its values are numbers.
+    /// as the map reads them, its values are numbers. Play plays the log opened last, and once the
+    /// log is closed, Stop ends the trip that Play started.
     /// </summary>
     [Fact]
     public async Task LogRecordedWithGpsIsDrawnOnTheMap()
@@ -388,7 +389,12 @@ public class LoggingTests : IDisposable
         var errors = Answers.Of<IErrorService>();
         var locations = new OBDFusion.Services.GeoLocationService();
         locations.Initialize();
-        var maps = new WelmeBex.Mvvm.ViewModels.Maps.MapsViewModel(new ScanTool(), Answers.Of<IVehicleManagementService>(), new WelmeBex.Utilities.Settings.Preferences(), loggingManager, null!, locations,
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results[nameof(IVehicleManagementService.GetVehicles)] = new List<Vehicle> { new() { Id = "7", IsActive = true } };
+        var trips = Answers.Of<WelmeBex.Utilities.TripManagement.ITripManager>();
+        var trip = new WelmeBex.Utilities.TripManagement.Trip();
+        Answers.For(trips).Results["get_" + nameof(WelmeBex.Utilities.TripManagement.ITripManager.CurrentTrip)] = trip;
+        var maps = new WelmeBex.Mvvm.ViewModels.Maps.MapsViewModel(new ScanTool(), vehicles, new WelmeBex.Utilities.Settings.Preferences(), loggingManager, trips, locations,
             Answers.Of<IDeviceDisplayService>(), dialogs, errors, new InlineMainThread());
         var map = Answers.Of<IMapRenderer>();
         maps.SetRenderer(map);
@@ -399,6 +405,31 @@ public class LoggingTests : IDisposable
         Assert.Empty(Answers.For(errors).Calls);
         var route = (List<WelmeBex.Utilities.Locations.LocationPoint>)Answers.For(map).Calls.First(call => call.Name == nameof(IMapRenderer.DisplayColorPath)).Args[0]!;
         Assert.Equal((new WelmeBex.OBD2.ECU.LatLon(48.85, 2.35), 1726), (Assert.Single(route).LatLon, route[0].LogItemValue));
+
+        // A log opened after the one played, closed or not, is the one played: its last row is reached.
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplayTwoButtonAlert)] = true;
+        async Task playAnother(string name, int rows, bool closeFirst)
+        {
+            if (closeFirst)
+                await maps.CloseCommand.ExecuteAsync(null);
+            var path = Path.Combine(logDirectory, name);
+            File.WriteAllLines(path, ["Time (s),Latitude,Longitude", .. Enumerable.Repeat("0,48.85,2.35", rows)]);
+            Answers.For(dialogs).Results[nameof(IDialogService.DisplaySingleOptionSelector)] = new WelmeBex.Mvvm.Core.Primitives.SingleOptionItem(name, path);
+            await maps.OpenCommand.ExecuteAsync(null);
+            await maps.PlayCommand.ExecuteAsync(null);
+            var last = TimeSpan.FromSeconds(rows - 1).ToString(@"hh\:mm\:ss");
+            for (var i = 0; i < 50 && maps.PlaybackTime != last; i++)
+                await Task.Delay(100);
+            Assert.Equal(last, maps.PlaybackTime);
+        }
+        await maps.PlayCommand.ExecuteAsync(null);
+        await playAnother("second.csv", 2, true);
+        await playAnother("third.csv", 3, false);
+        await maps.CloseCommand.ExecuteAsync(null);
+        await maps.PlayCommand.ExecuteAsync(null);
+        await maps.StopCommand.ExecuteAsync(null);
+        Assert.Equal(WelmeBex.Utilities.TripManagement.TripState.Closed, trip.TripState);
+        Assert.Empty(Answers.For(errors).Calls);
     }
 
     /// <summary>

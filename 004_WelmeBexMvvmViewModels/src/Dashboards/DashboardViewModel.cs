@@ -190,9 +190,8 @@ public partial class DashboardViewModel(
                 preferences.DashboardKeepScreenOn != singleDashboardPage.IsScreenOn &&
                 Helpers.IsOffTheMainThread && deviceDisplayService.CanKeepScreenOn())
             {
-                // The null-forgiving cast assumes IsScreenOn is set here; a null value would
-                // throw.
-                deviceDisplayService.SetIsScreenOn((bool)singleDashboardPage.IsScreenOn!);
+                // An unset value means the screen may sleep, as when the page was shown.
+                deviceDisplayService.SetIsScreenOn(singleDashboardPage.IsScreenOn == true);
             }
         }
     }

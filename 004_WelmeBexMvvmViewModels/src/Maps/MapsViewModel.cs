@@ -526,6 +526,10 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                 // happens.
                 if (dialogResult == null) return;
 
+                // The playback of a file loaded before goes with it, so Play plays the new file.
+                this.playback?.Stop();
+                this.playback = null;
+
                 (this.ActiveLogFile, _) = await System.Threading.Tasks.Task.Run(async delegate 
                 {
                     return (await CSVLog.FromLogFile(logfilePath, progress => dialogResult.UpdateStatus($"{AppResources.WindowMessage_LoadingLogFile} {progress:P0}")), logfilePath);
@@ -564,6 +568,8 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                     {
                         if (this.playback != null)
                             this.playback.Stop();
+                        // The playback goes with its file, so Play and Stop then act on what comes next.
+                        this.playback = null;
 
                         // The renderer is assumed to be attached here. If it is not, the call
                         // throws and the error is reported.
@@ -632,7 +638,7 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
                         return;
                     }
 
-                    // One playback object is created per view model and reused. Handlers are
+                    // One playback object is created per loaded file and reused. Handlers are
                     // attached only once, so they never double up.
                     if (this.playback == null)
                     {
@@ -686,8 +692,8 @@ namespace WelmeBex.Mvvm.ViewModels.Maps
         {
             try
             {
-                // If a playback object exists, Stop always targets playback, even if live
-                // monitoring was started later.
+                // A playback object exists only while its file is loaded; otherwise Stop ends
+                // live monitoring.
                 if (this.playback != null)
                 {
                     this.playback.Stop();
