@@ -127,6 +127,25 @@ public class TripsTests : IDisposable
     }
 
     /// <summary>
+    /// Each press of Previous Period steps back from the period shown, and Next Period forward from it.
+    /// </summary>
+    [Fact]
+    public async Task PreviousAndNextPeriodStepFromThePeriodShown()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var tripManager = Answers.Of<ITripManager>();
+        Answers.For(tripManager).Results[nameof(ITripManager.CalculateStatisticsByTimeRangeAsync)] = new TripStatisticsCollection();
+        var statistics = new TripStatisticsViewModel(new ScanTool().UnitSystemProvider, new Preferences(), Answers.Of<IVehicleManagementService>(), tripManager,
+            Answers.Of<IDialogService>(), Answers.Of<IErrorService>()) { TimeFrame = TimeFrame.Year };
+
+        await statistics.DisplayPreviousTimePeriodAsync();
+        await statistics.DisplayNextTimePeriodAsync();
+        await statistics.DisplayPreviousTimePeriodAsync();
+        await statistics.DisplayPreviousTimePeriodAsync();
+        Assert.Equal([-1, 0, -1, -2], Answers.For(tripManager).Calls.Select(call => ((TimeFrame)call.Args[0]!).Start.Year - DateTime.Today.Year));
+    }
+
+    /// <summary>
     /// With no vehicle profile the trip list stays empty; its failed load is written to the log, not
     /// shown.
     /// </summary>

@@ -198,8 +198,9 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
             {
                 var previousTimeFrame = currentTimeFrame.GetPrevious();
                 
-                currentTimeFrame = previousTimeFrame;
-                // The counter records how many steps the view sits behind the selected time frame,
+                // The period shown becomes the time frame, so the next press steps back from it.
+                TimeFrame = currentTimeFrame = previousTimeFrame;
+                // The counter records how many steps the view sits behind the time frame chosen,
                 // and stepping forward relies on it.
                 numberOfPreviousTimesFrames++;
                 
@@ -247,8 +248,7 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
             
             data.Clear();
             
-            // Stepping forward starts from the selected time frame, not from the period currently
-            // shown.
+            // Stepping forward starts from the time frame, the period currently shown.
             var currentTimeFrame = timeFrame;
             
             // The loop bound is compared against the counter while the body decrements it, so the
@@ -258,7 +258,7 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
             {
                 var previousTimeFrame = currentTimeFrame.GetNext();
                 
-                currentTimeFrame = previousTimeFrame;
+                TimeFrame = currentTimeFrame = previousTimeFrame;
                 numberOfPreviousTimesFrames--;
                 
                 var tripStatistics = await tripManager.CalculateStatisticsByTimeRangeAsync(previousTimeFrame);
