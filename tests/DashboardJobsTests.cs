@@ -175,7 +175,8 @@ public class DashboardJobsTests
 
         StartTests.RunHost("tap Settings\ntap Vehicles\ntap Add Vehicle\ntype Vehicle name=Civic\ntype VIN=1HGCM82633A004352\ntap OK\ntap Civic\nquit\n", data);
         Assert.Equal(1, Links());
-        StartTests.RunHost("tap Settings\ntap Vehicles\ntap Delete Vehicle\ntap Yes\nquit\n", data);
+        // Add Vehicle cancelled returns to the vehicles, where the vehicle is deleted.
+        StartTests.RunHost("tap Settings\ntap Vehicles\ntap Add Vehicle\ntap Cancel\ntap Delete Vehicle\ntap Yes\nquit\n", data);
         Assert.Equal(0, Links());
     }
 

@@ -108,7 +108,11 @@ public sealed class NavigationService(IServiceProvider serviceProvider) : INavig
 
     public IPageAppearingAwaiter GetPageAppearingAwaiter() => new PageAppearingAwaiter(Navigation.NavigationStack.LastOrDefault() ?? Application.Current!.Windows[0].Page!);
 
-    public void Navigate(ScreenLaunchLocation location) => Navigation.PopToRootAsync();
+    /// <summary>
+    /// Every page launches from the root's navigation here, its modal pages over the whole window, so
+    /// nothing is popped: the pages under the one launched stay (the vehicle editor under Add Vehicle).
+    /// </summary>
+    public void Navigate(ScreenLaunchLocation location) { }
 
     public void DisplayLicenseAgreement(Action accepted)
     {

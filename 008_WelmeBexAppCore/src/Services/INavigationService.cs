@@ -81,7 +81,7 @@ public interface INavigationService
     IPageAppearingAwaiter GetPageAppearingAwaiter();
 
     /// <summary>
-    /// Takes the navigation stack back to the given location.
+    /// Launches the pages next opened from the given location.
     /// </summary>
     void Navigate(ScreenLaunchLocation location);
 

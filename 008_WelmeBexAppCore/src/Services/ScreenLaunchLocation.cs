@@ -1,7 +1,7 @@
 namespace WelmeBex.AppCore.Services;
 
 /// <summary>
-/// Where the navigation service takes the user.
+/// Where the navigation service launches a page from.
 /// </summary>
 public enum ScreenLaunchLocation
 {
