@@ -1,5 +1,7 @@
 using Microsoft.Maui.Controls;
 using OBDFusion.Behaviors;
+using OBDFusion.Primitives;
+using WelmeBex.AppCore.Primitives;
 using Xunit;
 
 namespace WelmeBex.Tests;
@@ -25,5 +27,20 @@ public class ViewsTests
 
         behavior.IsTextValid = false;
         Assert.False(behavior.IsValid);
+    }
+
+    /// <summary>
+    /// The launcher's enabled items, in their order, each take a row of their own.
+    /// </summary>
+    [Fact]
+    public void LauncherTilesTakeARowEach()
+    {
+        DashboardJobsTests.TestDisplay.Install();
+        LauncherPageItem Item(int order, string title) =>
+            new() { Id = order, Title = title, ImageSource80 = "", ImageSource32 = "", TargetType = null, Availability = PageAvailability.Launcher, PreferredDisplayOrder = order };
+        var grid = new OBDFusion.Layouts.LauncherGrid { ItemsSource = [Item(2, "Trips"), Item(1, "Maps"), Item(3, "Logs")] };
+
+        Assert.Equal([("Maps", 0), ("Trips", 1), ("Logs", 2)], grid.Children.Select(tile => (((LauncherPageItem)((TappableFrame)tile).ClickCommandParameter!).Title, Grid.GetRow((BindableObject)tile))));
+        Assert.Equal(3, grid.RowDefinitions.Count);
     }
 }

@@ -59,6 +59,9 @@ namespace OBDFusion.Layouts
                 Content = new LauncherView(launcherPageItem)
             };
             { Grid.SetColumnSpan(itemFrame, 2); }
+            // Spanning both columns, each tile takes the next row, added when the grid has none left.
+            if (RowDefinitions.Count <= Children.Count) { RowDefinitions.Add(new RowDefinition()); }
+            Grid.SetRow(itemFrame, Children.Count);
             AddChild(itemFrame);
         }
         private void AddChild(IView child)
