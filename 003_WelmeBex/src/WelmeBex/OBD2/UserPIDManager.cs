@@ -36,12 +36,10 @@ namespace WelmeBex.OBD2.Parameters
 			{
 				// Adding after the stream is closed; a duplicate UniqueId across files throws
 				// here.
-				try
+				AdvancedUserPID pid = ReadOfThisVersion(file);
+				if (pid != null)
 				{
-					AddUserDefinedPID(Read(file), true);
-				}
-				catch (InvalidOperationException)
-				{
+					AddUserDefinedPID(pid, true);
 				}
 			}
 		}
@@ -59,6 +57,21 @@ namespace WelmeBex.OBD2.Parameters
 			using (FileStream stream = new FileStream(file, FileMode.Open))
 			{
 				return Read(new BinaryReader(stream));
+			}
+		}
+
+		/// <summary>
+		/// Reads a PID file as Read does; null for a file of another version, which is skipped.
+		/// </summary>
+		internal static AdvancedUserPID ReadOfThisVersion(string file)
+		{
+			try
+			{
+				return Read(file);
+			}
+			catch (InvalidOperationException)
+			{
+				return null;
 			}
 		}
 
@@ -121,15 +134,9 @@ namespace WelmeBex.OBD2.Parameters
 			// before, is found as well.
 			foreach (var file in Directory.GetFiles(UserDefinedPIDPath, "*" + FileExtension))
 			{
-				try
+				if (ReadOfThisVersion(file)?.UniqueId.Equals(pid.UniqueId) == true)
 				{
-					if (Read(file).UniqueId.Equals(pid.UniqueId))
-					{
-						File.Delete(file);
-					}
-				}
-				catch (InvalidOperationException)
-				{
+					File.Delete(file);
 				}
 			}
 		}

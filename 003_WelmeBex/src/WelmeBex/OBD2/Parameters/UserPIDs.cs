@@ -64,14 +64,15 @@ public sealed class UserPIDs
     /// </summary>
     public bool TrySaveToDisk(bool createBackup = true) => Try(() =>
     {
-        string[] files = [.. Directory.GetFiles(UserPIDManager.UserDefinedPIDPath, "*" + UserPIDManager.FileExtension).Where(file => Try(() => UserPIDManager.Read(file)))];
-        if (createBackup && files.Length > 0)
+        var files = Directory.GetFiles(UserPIDManager.UserDefinedPIDPath, "*" + UserPIDManager.FileExtension)
+            .Select(file => (file, pid: UserPIDManager.ReadOfThisVersion(file))).Where(read => read.pid != null).ToList();
+        if (createBackup && files.Count > 0)
         {
             string backup = Directory.CreateDirectory(Path.Combine(UserPIDManager.UserDefinedPIDPath, BackupFolderName)).FullName;
-            UserPIDManager.Save([.. files.Select(UserPIDManager.Read)], Path.Combine(backup, "UserPIDs" + UserPIDManager.FileExtension));
+            UserPIDManager.Save([.. files.Select(read => read.pid)], Path.Combine(backup, "UserPIDs" + UserPIDManager.FileExtension));
         }
 
-        foreach (string file in files)
+        foreach (var (file, _) in files)
             File.Delete(file);
         foreach (UserPID pid in UserPIDManager.UserDefinedPIDs)
             UserPIDManager.Save(pid);
