@@ -135,6 +135,12 @@ public class DashboardsTests
             canvas = Draw(item.View);
             Assert.Contains("1726", canvas.Strings);
             Assert.Contains("Engine speed", canvas.Strings);
+
+            // A reading below zero, such as a timing advance of -10 degrees, is shown (it showed the last one).
+            File.WriteAllText(path, DigitalRpmPage.Replace("uniqueid=\"12\"", "uniqueid=\"14\""));
+            page = LoadPage(path);
+            page.SetPIDResponse(PID.SAE.TimingAdvance.Converter.Convert([108], DateTime.Now, UnitSystem.Metric).PIDResponse);
+            Assert.Contains(Draw(Assert.Single(page.DashboardItems).View).Strings, text => text.StartsWith("-10"));
         }
         finally
         {
@@ -767,13 +773,17 @@ public class RoundGaugesTests
         var path = Path.GetTempFileName();
         try
         {
-            LoadAndDraw<ArcGaugeDashboardItem>(path, Page("ArcGauge", "<ArcGaugeConfiguration min=\"0\" max=\"8000\" />"), 2000, out var canvas);
+            LoadAndDraw<ArcGaugeDashboardItem>(path, Page("ArcGauge", "<ArcGaugeConfiguration min=\"0\" max=\"8000\"><Config Title=\"RPM\" /></ArcGaugeConfiguration>"), 2000, out var canvas);
 
             // The arc up to the value is the last one stroked: a quarter of the 270 degree scale.
             var arc = (Microsoft.Maui.Graphics.PathF)canvas.Calls.Last(call => call.Name == "DrawPath").Arguments[0];
             Assert.Equal(-135, arc.GetArcAngle(0), 1);
             Assert.Equal(-202.5, arc.GetArcAngle(1), 1);
             Assert.Contains(2000.0.ToString("N2"), canvas.Strings);
+            // The title's letters (30 wide here) run along the arc, each clear of the next, not bunched in three degrees.
+            var title = canvas.Calls.Where(call => call.Name == "DrawString" && call.Arguments[0] is "R" or "P" or "M").Select(call => new Microsoft.Maui.Graphics.PointF((float)call.Arguments[1], (float)call.Arguments[2])).ToList();
+            Assert.Equal(3, title.Count);
+            Assert.All(title.Zip(title.Skip(1)), pair => Assert.True(pair.First.Distance(pair.Second) > 30));
         }
         finally
         {

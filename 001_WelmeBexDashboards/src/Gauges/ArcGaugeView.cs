@@ -426,9 +426,9 @@ public sealed partial class ArcGaugeView : GaugeView
             pt += widths[i] / 2;
             percent = pt / arclen;
 
-            // percent is added straight to theta in degrees, scaled by π, so each letter offset is
-            // small rather than a full half turn.
-            var theta_i = theta + (float)(percent * 3.14159265358979323846);
+            // percent, from -0.5 to 0.5, is a share of a half turn, in degrees as theta and as the
+            // letter's rotation below.
+            var theta_i = theta + (float)(percent * 180);
 
             var step = new PointF(
                 drawingRects.GaugeContent.Center.X +

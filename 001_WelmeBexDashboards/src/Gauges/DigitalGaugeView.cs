@@ -42,9 +42,10 @@ namespace WelmeBex.Dashboards.Gauges
                     }
 #endif
                     double smoothedValue = filter.Filter(value);
-                    if (Double.IsNegative(smoothedValue))
+                    if (Double.IsNegative(smoothedValue) && !Double.IsNegative(value))
                     {
-                        // This can happen if we're dealing with a negative number and we just applied the filter.
+                        // This can happen if we're dealing with a negative number and we just applied the filter;
+                        // a reading that is negative itself is shown as it is.
                         double lastValue = currentValue;
                         smoothedValue = filter.Filter(lastValue);
 
