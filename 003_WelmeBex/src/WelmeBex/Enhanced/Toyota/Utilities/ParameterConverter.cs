@@ -21,8 +21,8 @@ internal class ParameterConverter {
     private readonly Dictionary<long, string>? stateLookupTable;
 
     /// <summary>
-    /// GetBytes(2000) gives four bytes, of which two are nonzero, so the result is 2 for Numeric,
-    /// BitField and Dependent and 0 for other types.
+    /// GetBytes(2000) gives four bytes, of which two are nonzero, so the result is 2 for the numeric
+    /// types, PatternData and MinMaxPattern and 0 for other types.
     /// </summary>
     internal int ExpectedDataSize => (IsNumeric || dataType == ToyotaDataType.PatternData || dataType == ToyotaDataType.MinMaxPattern) ? BitConverter.GetBytes(2000).Where(b => b != 0).Count() : 0;
 
