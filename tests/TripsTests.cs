@@ -108,6 +108,9 @@ public class TripsTests : IDisposable
         var personal = new Trip { VehicleId = "7", StartTime = DateTime.Now.AddHours(-1), EndTime = DateTime.Now, Tag = TripTag.Get("Personal") };
         var tripManager = Answers.Of<ITripManager>();
         Answers.For(tripManager).Results[nameof(ITripManager.GetKnownTripsForVehicleAsync)] = new List<Trip> { business, personal };
+        // The trip shown is read again with its summaries and details.
+        var loaded = new Trip { VehicleId = "7", StartTime = business.StartTime, EndTime = business.EndTime, Tag = business.Tag, SampleCount = 5 };
+        Answers.For(tripManager).Results[nameof(ITripManager.GetSummariesAndDetailsForTripAsync)] = (Func<object?[], object?>)(args => args[0] == business ? loaded : args[0]);
         var dialogs = Answers.Of<IDialogService>();
         var errors = Answers.Of<IErrorService>();
         var trips = new TripCollectionViewModel(new ScanTool().UnitSystemProvider, vehicles, tripManager, dialogs, new InlineMainThread(),
@@ -119,7 +122,8 @@ public class TripsTests : IDisposable
         popup.TripTagIndex = Array.IndexOf(popup.TripTagNames, "Business");
         await popup.OKCommand.ExecuteAsync(null);
         await trips.OnPageAppearingAsync();
-        Assert.Same(business, Assert.Single(trips.Models).Trip);
+        Assert.Same(loaded, Assert.Single(trips.Models).Trip);
+        Assert.Same(loaded, trips.OpenTrip);
 
         await trips.ResetFilterCommand.ExecuteAsync(null);
         Assert.Equal([business, personal], trips.Models.Select(model => model.Trip));
@@ -143,6 +147,37 @@ public class TripsTests : IDisposable
         await statistics.DisplayPreviousTimePeriodAsync();
         await statistics.DisplayPreviousTimePeriodAsync();
         Assert.Equal([-1, 0, -1, -2], Answers.For(tripManager).Calls.Select(call => ((TimeFrame)call.Args[0]!).Start.Year - DateTime.Today.Year));
+        Assert.Equal((DateTime.Today.Year - 2).ToString(), statistics.Title);
+    }
+
+    /// <summary>
+    /// The day chosen among the trips' days stays shown as the page returns and reads the trips again.
+    /// </summary>
+    [Fact]
+    public async Task DayChosenInTheStatisticsStaysAsThePageReturns()
+    {
+        ServicesTests.PlatformPreferences.Install();
+        var vehicle = new Vehicle { Id = "7", Name = "Test car", IsActive = true };
+        var vehicles = Answers.Of<IVehicleManagementService>();
+        Answers.For(vehicles).Results[nameof(IVehicleManagementService.GetActiveVehicle)] = vehicle;
+        var tripManager = new TripManager(Answers.Of<IPIDMonitor>(), Answers.Of<IDistanceCalculator>(), new AppData(dataDirectory));
+        foreach (var day in new[] { -1, 0 })
+        {
+            tripManager.StartNewTrip(vehicle);
+            tripManager.CurrentTrip.StartTime = tripManager.CurrentTrip.EndTime = DateTime.Now.AddDays(day);
+            tripManager.CurrentTrip.TripState = TripState.Closed;
+        }
+        var statistics = new TripStatisticsViewModel(new ScanTool().UnitSystemProvider, new Preferences(), vehicles, tripManager, Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
+        await statistics.OnPageAppearingAsync();
+        await statistics.DisplayNextTripItemAsync();
+        await statistics.DisplayNextTripItemAsync();
+        var today = (statistics.Title, statistics.DataTitle);
+        Assert.Equal("All Trips", today.Title);
+
+        await statistics.OnPageDisappearingAsync();
+        await statistics.OnPageAppearingAsync();
+        Assert.Equal(today, (statistics.Title, statistics.DataTitle));
+        Assert.Equal(1, statistics.Data.Single(d => d.XValue == "Trips").YValue);
     }
 
     /// <summary>

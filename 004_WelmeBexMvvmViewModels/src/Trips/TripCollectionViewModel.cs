@@ -332,13 +332,13 @@ namespace WelmeBex.Mvvm.ViewModels.Trips
                 {
                     HideTripDetailsForAllTrips();
                     tripModel.DisplayTripDetails = true;
-                    return;
                 }
 
                 // Summaries and details are fetched only for trips that have no data loaded yet.
                 if (tripModel.Trip.IsEmpty)
                 {
                     tripModel.Trip = await tripManager.GetSummariesAndDetailsForTripAsync(tripModel.Trip);
+                    OpenTrip = tripModel.Trip;
 
                     tripModel.DataLoaded = true;
                 }

@@ -125,6 +125,7 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
 
     private void setTitles(TripStatisticsCollection tripStatistics)
     {
+        Title = timeFrame.ToString();
         // With no start time the view shows the no-data title; an end time of null means the range
         // is still open and is shown as the present.
         DataTitle = tripStatistics.TripStartTime == null
@@ -326,10 +327,8 @@ public partial class TripStatisticsViewModel : ObservableViewModel, ILifecycleRe
             // which leads to the first item, the all-trips entry.
             var indexOfFrame = Array.IndexOf(tripDisplayItemsForActiveVehicle, tripDisplayItem);
             
-            // The selection moves one slot back from the previously shown item; for example, an
-            // item found at index 3 is replaced by the item at index 2, and indexes 0 and -1 both
-            // fall back to the first item.
-            var index = indexOfFrame - 1;
+            // The selection stays on the previously shown item, rebuilt with the trips now known.
+            var index = indexOfFrame;
             
             if (0 > index)
             {

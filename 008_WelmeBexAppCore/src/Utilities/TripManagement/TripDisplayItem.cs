@@ -12,6 +12,13 @@ public class TripDisplayItem(object content, IReadOnlyList<Trip> trips)
     public IReadOnlyList<Trip> Trips { get; } = trips;
 
     public override string ToString() => Content.ToString();
+
+    /// <summary>
+    /// The same choice (all trips, or the trips of that day) however often the trips are read.
+    /// </summary>
+    public override bool Equals(object obj) => obj is TripDisplayItem item && Equals(item.Content, Content);
+
+    public override int GetHashCode() => Content.GetHashCode();
 }
 
 /// <summary>
