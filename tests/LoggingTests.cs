@@ -391,8 +391,8 @@ public class LoggingTests : IDisposable
     }
 
     /// <summary>
-    /// A log the app records with its GPS PIDs opens on the map and is drawn: its columns are named
-    /// as the map reads them, its values are numbers. Play plays the log opened last, and once the
+    /// A log the app records with its GPS PIDs opens on the map and is drawn, as in its details: its
+    /// columns are named as the map reads them, its values are numbers. Play plays the log opened last, and once the
     /// log is closed, Stop ends the trip that Play started.
     /// </summary>
     [Fact]
@@ -412,6 +412,18 @@ public class LoggingTests : IDisposable
         Answers.For(dialogs).Results[nameof(IDialogService.DisplaySingleOptionSelector)] = new WelmeBex.Mvvm.Core.Primitives.SingleOptionItem(Path.GetFileName(fileName), fileName);
         Answers.For(dialogs).Results[nameof(IDialogService.DisplayProgressDialog)] = Answers.Of<WelmeBex.AppCore.Interfaces.IProgressView>();
         var errors = Answers.Of<IErrorService>();
+
+        // Its details draw its route too, read as the log writes it whatever the device's culture.
+        var (detailsMap, detailsLine) = (Answers.Of<IMapRenderer>(), Answers.Of<IPolyline>());
+        Answers.For(detailsMap).Results[nameof(IMapRenderer.CreatePolyline)] = detailsLine;
+        var details = new LogFileDetailsViewModel(settings, loggingManager, dialogs, Answers.Of<INavigationService>(), errors);
+        await details.InitializeAsync(fileName);
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new("de-DE");
+        Assert.True(await ((IMapLocationProvider)details).LoadMapLocationsAsync(() => detailsMap));
+        System.Globalization.CultureInfo.CurrentCulture = culture;
+        Assert.Equal([48.85, 2.35], Answers.For(detailsLine).Calls.Single(call => call.Name == nameof(IPolyline.Add)).Args);
+
         var locations = new OBDFusion.Services.GeoLocationService();
         locations.Initialize();
         var vehicles = Answers.Of<IVehicleManagementService>();

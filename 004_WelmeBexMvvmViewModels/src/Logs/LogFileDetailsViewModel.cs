@@ -1,3 +1,4 @@
+using System.Globalization;
 using CommunityToolkit.Mvvm.Input;
 using WelmeBex.AppCore;
 using WelmeBex.AppCore.Interfaces;
@@ -6,6 +7,7 @@ using WelmeBex.AppCore.Services;
 using WelmeBex.Core;
 using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.OBD2;
+using WelmeBex.OBD2.Parameters;
 using WelmeBex.OBD2.Units;
 using WelmeBex.Resources.Strings;
 using WelmeBex.Utilities.Extensions;
@@ -271,12 +273,11 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                 return false;
             }
 
-            // Rows are looked up by this PID number alone; the measurement type given here does
-            // not take part in the lookup.
-            var gpsPid = new GpsPID(SupportedData.GpsAltitudePID.PID, MeasurementType.Imperial);
-
-            if (csvLogItem.PidRows.TryGetValue(gpsPid.Pid, out var gpsPidValues))
+            // The log holds the latitude and the longitude in columns of their own, named as the
+            // GPS PIDs are; each line's pair is read as "latitude longitude".
+            if (csvLogItem.PidRows.TryGetValue(PID.GPSLatitude.Name, out var latitudeValues) && csvLogItem.PidRows.TryGetValue(PID.GPSLongitude.Name, out var longitudeValues))
             {
+                var gpsPidValues = latitudeValues.Zip(longitudeValues, (latitude, longitude) => new ValueUnitResult($"{latitude.Value} {longitude.Value}"));
                 for (int i = 0, loopTo = gpsPidValues.Count() - 1; i <= loopTo; i++)
                 {
                     if (csvLogItem is null)
@@ -297,9 +298,9 @@ namespace WelmeBex.Mvvm.ViewModels.Logs
                     // so "12.5 -3.25" draws the point (12.5, -3.25). A value in any other shape
                     // ends the route at that point.
                     var doubleValueString = stringValue.Split(' ');
-                    // double.TryParse here follows the current culture, so the decimal separator
-                    // the text is expected to use depends on the device settings.
-                    if (doubleValueString.Length != 2 || !double.TryParse(doubleValueString[0], out var doubleValue1) || !double.TryParse(doubleValueString[1], out var doubleValue2))
+                    // The log writes its numbers in the invariant culture, whatever the device's.
+                    if (doubleValueString.Length != 2 || !double.TryParse(doubleValueString[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var doubleValue1)
+                        || !double.TryParse(doubleValueString[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var doubleValue2))
                     {
                         break;
                     }
