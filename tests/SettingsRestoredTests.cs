@@ -214,12 +214,14 @@ public class SettingsRestoredTests : IDisposable
         Assert.Equal(SetupAssistantMessages.VehicleConnectionName, Assert.Single(step.Instructions).Instruction);
         Assert.False(step.CanNavigateFrom);
 
-        // Support closed, the Wi-Fi setup starts again; the network's name refused asks for the permission.
+        // Support closed, the Wi-Fi setup starts again; the network's name refused asks for the permission, its button told that it can act.
         Answers.For(helper).Results[nameof(IScanToolHelperService.BeginTestAsync)] = new ScanToolTestResult(false, SetupAssistantMessages.ConnectionConnectedSSIDDenied, null);
         await step.contactSupportCommand.ExecuteAsync(null);
         Assert.Equal(2, step.Instructions.Count);
+        var fixButtonRefreshed = false;
+        step.VehicleConnectionStatus.performActionCommand.CanExecuteChanged += (_, _) => fixButtonRefreshed = true;
         await RunTheAdapterStepsAsync();
-        Assert.Equal(("Enable Location Permission", false), (step.VehicleConnectionStatus.ActionName, step.IsContactSupportVisible));
+        Assert.Equal(("Enable Location Permission", false, true), (step.VehicleConnectionStatus.ActionName, step.IsContactSupportVisible, fixButtonRefreshed));
 
         // A port that doesn't open ends the run: the button closes the assistant.
         Answers.For(helper).Results[nameof(IScanToolHelperService.Open)] = false;

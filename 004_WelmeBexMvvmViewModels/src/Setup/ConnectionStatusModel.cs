@@ -66,7 +66,7 @@ public partial class ConnectionStatusModel : ObservableViewModel
     public bool HasAction
     {
         get => hasAction;
-        private set => SetProperty(ref hasAction, value);
+        private set { if (SetProperty(ref hasAction, value)) performActionCommand.NotifyCanExecuteChanged(); }
     }
 
     public string ActionName
