@@ -7,6 +7,7 @@ using WelmeBex.Mvvm.ViewModels.Settings.Alerts;
 using WelmeBex.OBD2;
 using WelmeBex.OBD2.Communications;
 using WelmeBex.OBD2.Parameters;
+using WelmeBex.OBD2.Parameters.Responses;
 using WelmeBex.Utilities;
 using WelmeBex.Utilities.Services;
 using Preferences = WelmeBex.Utilities.Settings.Preferences;
@@ -93,5 +94,34 @@ public class AlertsTests
         var restarted = NewMonitor();
         Assert.True(await restarted.LoadConfigurationAsync());
         Assert.Equal("Température du liquide", Assert.Single(restarted.Configuration.PIDAlerts).Name);
+    }
+
+    /// <summary>
+    /// An equal or not-equal alert compares the reading as it is: a voltage two tenths off its
+    /// threshold is not equal to it. A notifier that fails, as a dialog with no page to show on
+    /// does, is logged, not thrown.
+    /// </summary>
+    [Fact]
+    public void AnAlertComparesTheReadingAsItIsAndANotifierThatFailsIsLogged()
+    {
+        var filePaths = Answers.Of<IFilePathService>();
+        Answers.For(filePaths).Results["get_" + nameof(IFilePathService.UserDataPath)] = Directory.CreateTempSubdirectory().FullName;
+        var pidMonitor = Answers.Of<IPIDMonitor>();
+        Answers.For(pidMonitor).Results["get_" + nameof(IPIDMonitor.IsSessionValid)] = true;
+        var notifier = Answers.Of<IAlertNotifier>();
+        Answers.For(notifier).Results[nameof(IAlertNotifier.NotifyAlertChangedAsync)] = Task.FromException(new InvalidOperationException("No page"));
+        var log = Answers.Of<IMessageLogService>();
+        var monitor = new AlertMonitor(pidMonitor, new ScanTool(), Answers.Of<IVehicleManagementService>(), notifier, filePaths, log, new WeakReferenceMessenger());
+        PIDAlert alert(AlertThresholdComparison comparison) => new() { LoggableItem = new LoggableItem(PID.SAE.ControlModuleVoltage), Threshold = 14, ThresholdComparison = comparison, IsEnabled = true };
+        PIDAlert equal = alert(AlertThresholdComparison.EqualTo), notEqual = alert(AlertThresholdComparison.NotEqualTo);
+        monitor.Configuration.Add(equal);
+        monitor.Configuration.Add(notEqual);
+        object handler(string name) => Answers.For(pidMonitor).Calls.Single(c => c.Name == "add_" + name).Args[0]!;
+        ((EventHandler)handler(nameof(IPIDMonitor.SessionStateChanged)))(pidMonitor, EventArgs.Empty);
+
+        ((EventHandler<PIDResponseEventArgs>)handler(nameof(IPIDMonitor.NewPIDResponseArrived)))(pidMonitor, new PIDResponseEventArgs(new PIDResponse(PID.SAE.ControlModuleVoltage, DateTime.Now, 13.8)));
+
+        Assert.Equal((false, true), (equal.IsActive, notEqual.IsActive));
+        Assert.Contains(Answers.For(log).Calls, c => c.Name == nameof(IMessageLogService.Error));
     }
 }

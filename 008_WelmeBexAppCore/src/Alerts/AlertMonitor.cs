@@ -93,8 +93,8 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
    }
 
    /// <summary>
-   /// async void, so any exception from the notifier is not seen by the caller. Completion is
-   /// marked and logged only after the notifier's task finishes.
+   /// async void, so no caller sees an exception from the notifier: it is logged here. Completion
+   /// is marked and logged only after the notifier's task finishes.
    /// </summary>
    private async void DispatchAlertNow( AlertState alertState )
    {
@@ -111,7 +111,15 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
          actionSettings = alertState.Alert.ActionSettings;
       }
 
-      await alertNotifier.NotifyAlertChangedAsync( alertState, actionSettings );
+      try
+      {
+         await alertNotifier.NotifyAlertChangedAsync( alertState, actionSettings );
+      }
+      catch( Exception e )
+      {
+         messageLogService.Error( e, this );
+         return;
+      }
 
       alertState.SetNotificationCompleted();
 
@@ -153,8 +161,8 @@ public partial class AlertMonitor : IReadPIDs, IAlertMonitor
                {
                   AlertThresholdComparison.GreaterThan => evaluateResponse >= pidAlert.Threshold,
                   AlertThresholdComparison.LessThan => evaluateResponse <= pidAlert.Threshold,
-                  AlertThresholdComparison.EqualTo => Math.Round( Math.Abs( evaluateResponse - pidAlert.Threshold ) ) <  0.0000001d,
-                  AlertThresholdComparison.NotEqualTo => Math.Round( Math.Abs( evaluateResponse - pidAlert.Threshold ) ) >  0.0000001d,
+                  AlertThresholdComparison.EqualTo => Math.Abs( evaluateResponse - pidAlert.Threshold ) <  0.0000001d,
+                  AlertThresholdComparison.NotEqualTo => Math.Abs( evaluateResponse - pidAlert.Threshold ) >  0.0000001d,
                   _ => false
                };
 
