@@ -6,6 +6,7 @@ using WelmeBex.Dashboards;
 using WelmeBex.Dashboards.Designer;
 using WelmeBex.Dashboards.Enums;
 using WelmeBex.Dashboards.Gauges;
+using WelmeBex.Mvvm.Core.Primitives;
 using WelmeBex.Mvvm.ViewModels.Dashboards;
 using WelmeBex.Mvvm.ViewModels.Dashboards.Style;
 using WelmeBex.OBD2.Parameters;
@@ -203,33 +204,33 @@ public class DashboardJobsTests
     }
 
     /// <summary>
-    /// A digital gauge's designer, and a free compass's, opens with the template last applied in a
-    /// designer, another kind's passed over (its style was cast to the kind's and threw); the compass's
-    /// editors are made afresh for the template's style (the rose's editor was left unmade, and tearing
-    /// it down threw).
+    /// A digital gauge's designer, and a free compass's, opened keeps the gauge's style (the template
+    /// last applied in a designer replaced it, its warnings lost at OK); a template picked from the
+    /// menu is applied, the compass's editors made afresh for its style (the rose's editor was left
+    /// unmade, and tearing it down threw).
     /// </summary>
     [Fact]
-    public void DigitalAndCompassDesignersOpenWithTheLastTemplateApplied()
+    public async Task DigitalAndCompassDesignersKeepTheGaugesStyleUntilATemplateIsPicked()
     {
         ServicesTests.PlatformPreferences.Install();
         InstallMainThread();
         var digital = Page((PID.SAE.EngineRPM, DashboardItemType.DigitalGauge)).DashboardItems[0];
         var compass = Page((PID.SAE.EngineRPM, DashboardItemType.CompassGauge)).DashboardItems[0];
+        var (digitalStyle, compassStyle) = (digital.ViewSettings.Style, compass.ViewSettings.Style);
+        var (dialogs, directories) = (Answers.Of<IDialogService>(), Answers.Of<IDirectoryService>());
+        Answers.For(directories).Results["get_DashboardTemplateDirectory"] = Directory.CreateTempSubdirectory().FullName;
+        Answers.For(dialogs).Results[nameof(IDialogService.DisplaySingleOptionSelector)] = (Func<object?[], object?>)(args =>
+            ((IEnumerable<SingleOptionItem>)args[1]).First(option => option.Name == nameof(CompassGaugeBuiltInStyle.Retro)));
 
-        DigitalGaugeDesignerViewModel Digital() => new(digital, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
-            Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
-        CompassGaugeDesignerViewModel Compass() => new(compass, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
-            Answers.Of<IDialogService>(), Answers.Of<IErrorService>());
-
-        Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "RadialGauge Light");
-        _ = Digital();
         Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "DigitalGauge NeonGold");
-        _ = Digital();
-        _ = Compass();
-        Microsoft.Maui.Storage.Preferences.Default.Set("LastTemplateSelected", "CompassGauge Retro");
-        _ = Compass();
+        _ = new DigitalGaugeDesignerViewModel(digital, new TestDashboardPreferences(), Answers.Of<IDirectoryService>(), Answers.Of<INavigationService>(),
+            dialogs, Answers.Of<IErrorService>());
+        var designer = new CompassGaugeDesignerViewModel(compass, new TestDashboardPreferences(), directories, Answers.Of<INavigationService>(),
+            dialogs, Answers.Of<IErrorService>());
+        Assert.Same(digitalStyle, digital.ViewSettings.Style);
+        Assert.Same(compassStyle, compass.ViewSettings.Style);
 
-        Assert.Equal(WelmeBex.Core.Graphics.Color.FromRgba(220, 200, 30), digital.ViewSettings.Style.Cursors[1].Style.Color);
+        await designer.ShowMenuCommand.ExecuteAsync(null);
         Assert.Equal(WelmeBex.Core.Graphics.Color.FromWhite(0.3f).Hex, ((GaugeCompassStyle)compass.ViewSettings.Style).Rose.Color.Hex);
     }
 

@@ -112,14 +112,15 @@ public abstract partial
     protected void SetDesignCallback(GaugeDesignerViewModel designer) => designCallback = designer;
 
     /// <summary>
-    /// A template selected is applied to the design callback's gauge, unless it is the one applied
-    /// already, and the designer's editors take its style.
+    /// A template selected is applied to the design callback's gauge, unless none was picked from the
+    /// menu yet (the gauge opened keeps its own style) or it is the one applied already, and the
+    /// designer's editors take its style.
     /// </summary>
     protected void NewTemplateSelected(DashboardTemplate template)
     {
         var designer = designCallback ?? this;
         // The last template may be another kind's, whose style this gauge can't take.
-        if (designer.activeTemplateName == template.Template.Name || template.Name != DashboardTemplate.NameOf(designer.dashboardItem.DashboardItemType, template.Template))
+        if (designer.activeTemplateName is null || designer.activeTemplateName == template.Template.Name || template.Name != DashboardTemplate.NameOf(designer.dashboardItem.DashboardItemType, template.Template))
             return;
 
         designer.ApplyTemplate(template.Template);
