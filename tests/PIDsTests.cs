@@ -204,6 +204,12 @@ public class PIDsTests
         Assert.Equal(36, copy.AddPIDResponse(speed).ValueMetric, 6);
         pid.Reset();
         Assert.Null(pid.AddPIDResponse(speed));
+
+        // So are a fuel, a hybrid and a system PID, each by its own id.
+        var others = new CombinationUserPID("Economy", 0x101, pid.Units, new UniqueId("economy"));
+        foreach (PID each in new PID[] { PID.Fuel.TotalFuelEconomy, PID.HybridEV.TotalElectricEnergyEconomy, PID.System.PidRefreshRate })
+            others.AddOperation(new UserDefinedPIDOperation(MathOperation.Add, each));
+        Assert.Equal(others.GetRequiredPIDs(), others.Clone().GetRequiredPIDs());
     }
 
     private sealed class MonitorSettings : WelmeBex.Utilities.Settings.IPIDMonitorInitialization, IUnitSystemProvider

@@ -17,7 +17,8 @@ namespace WelmeBex.OBD2.Parameters
         private static readonly global::System.Lazy<HybridEVPIDs> hybridEVPIDs = new global::System.Lazy<HybridEVPIDs>(() => new HybridEVPIDs());
 
         /// <summary>
-        /// Keyed by type-name prefix; the rest of the id is the full type name of the PID.
+        /// Keyed by type-name prefix; the rest of the id is a calculated PID's full type name, a fuel
+        /// PID's display type, or a system or hybrid PID's name.
         /// </summary>
         private static readonly Dictionary<string, Loader> pidLoaders = new()
         {
@@ -28,9 +29,9 @@ namespace WelmeBex.OBD2.Parameters
                     // Null when no calculated PID has that type name.
                     return Calculated.All.FirstOrDefault(p => p.GetType().ToString() == pidId);
                 }},
-            { nameof(FuelPID), (uniqueId) => Fuel.All.FirstOrDefault(p => p.GetType().ToString() == uniqueId.Value.Substring(nameof(FuelPID).Length)) },
-            { nameof(SystemPID), (uniqueId) => System.All.FirstOrDefault(p => p.GetType().ToString() == uniqueId.Value.Substring(nameof(SystemPID).Length)) },
-            { nameof(HybridEVPID), (uniqueId) => HybridEV.All.FirstOrDefault(p => p.GetType().ToString() == uniqueId.Value.Substring(nameof(HybridEVPID).Length)) },
+            { nameof(FuelPID), (uniqueId) => Fuel.All.FirstOrDefault(p => p.FuelDisplayType.ToString() == uniqueId.Value.Substring(nameof(FuelPID).Length)) },
+            { nameof(SystemPID), (uniqueId) => System.All.FirstOrDefault(p => p.Name == uniqueId.Value.Substring(nameof(SystemPID).Length)) },
+            { nameof(HybridEVPID), (uniqueId) => HybridEV.All.FirstOrDefault(p => p.Name == uniqueId.Value.Substring(nameof(HybridEVPID).Length)) },
             { nameof(UserPID), (uniqueId) => UserPIDManager.Find(uniqueId) }
         };
 

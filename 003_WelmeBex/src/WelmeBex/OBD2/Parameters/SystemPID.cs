@@ -7,7 +7,7 @@ namespace WelmeBex.OBD2.Parameters;
 public class SystemPID : PID
 {
     internal SystemPID(string name, int number, UnitCategory unitCategory, UnitedBounds bounds)
-        : base(name, number, true, UpdatePriority.Unknown, unitCategory, bounds, new UniqueId(nameof(SystemPID) + typeof(SystemPID)))
+        : base(name, number, true, UpdatePriority.Unknown, unitCategory, bounds, new UniqueId(nameof(SystemPID) + name))
     {
         this.Description = name;
     }
